@@ -1,0 +1,15 @@
+namespace GameMessages
+{
+
+    [global::ProtoBuf.ProtoContract]
+    public sealed partial class AckMessage2 : global::ProtoBuf.IExtensible
+    {
+        /// <summary>
+        /// No fields are declared, so an instance serializes to zero bytes on the wire.
+        /// </summary>
+        public AckMessage2() {}
+        
+        private global::ProtoBuf.IExtension _extensionObject;
+    }
+    
+}

@@ -1,0 +1,61 @@
+using ProtoBuf;
+
+namespace GameProtocol
+{
+	/// <summary>
+	/// Errors are negative, OK is 1 and FAILED is 2. No member is 0, so an unset ResultCode
+	/// (default 0) matches none of them.
+	/// </summary>
+	public enum ResultCode
+	{
+		// ERROR FLAG
+		
+		ERR_FORCE_APPQUIT           = -36,
+		/// <summary>
+		/// Error values run contiguously from -1 to -36; -37 is the next unused one.
+		/// </summary>
+		ERR_LENGTH_NICKNAME         = -35,
+		ERR_NOT_EXIST_GUILD         = -34,
+		ERR_NOT_EXIST_GUILDMEMBER   = -33,
+		ERR_COMBAT_REVENGE_GUILDMEMBER = -32,
+		ERR_INAPP_VERIPICATIONERR	= -31,
+		ERR_CHAT_MAXROOM			= -30,
+		ERR_AUTH_FORCELOGOUT		= -29,
+		ERR_INAPP_UNKNOWNERR		= -28,
+		ERR_INAPP_WRONGITEM		    = -27,
+		ERR_INAPP_ALREADYREG		= -26,
+		ERR_INAPP_CHECKSERVERERR	= -25,
+		ERR_OVER_MAXSILOVALUE       = -24,
+		ERR_EXIST_NICKNAME          = -23,
+		ERR_CASTLE_LV_NOTENOUGH     = -22,
+		ERR_LIMIT_KICKMAIL			= -21,
+		ERR_CONNECT_GUILDSERVER       = -20,
+		ENV_STATUS_NOT_REMOVED      = -19,
+		ALREADY_REMOVE_ENV          = -18,
+        FAIL_REG_TIMER              = -17,
+        ERR_XML_DATA                = -16,
+        NOT_EXIST_ENVOBJECT         = -15,
+        NOT_ENOUGH_RESOURCES        = -14,
+		NOEXIST_GUILDHOUSE			= -13,
+		FAILED_SEARCH_ENEMY         = -12,
+		NOEXIST_ENEMYPLAYERINFO     = -11,
+		NOT_ENOUGH_STAMINA          = -10,
+		CALCULATE_UNIT_ERROR        = -9,
+		NOEXIST_COMBATRESULT 		= -8,
+		NOEXIST_PVEMAP 				= -7,
+		NOT_MATCH_GRADE             = -6,
+		NOT_ENOUGH_WAREHOUSE        = -5,
+		CREATE_BUILDING_WRONGPOS	= -4,
+		CREATE_BUILDING_BUSYHUT     = -3,
+		CREATE_GUILD_DUPLICATE_NAME = -2,
+        CREATE_GUILD_FAILED        = -1 ,
+		
+		// SUCCESS FLAG
+		
+		OK        = 1,
+			
+		// FAILED FLAG
+		
+		FAILED    = 2
+	}
+}

@@ -1,0 +1,1006 @@
+/// <summary>
+/// Where an abnormal-state effect is anchored: on the caster, on the target, or on an area.
+/// </summary>
+public enum AIAbnormalAttach
+{
+    None, 
+    Self, 
+    Target, 
+    Area, 
+}
+/// <summary>
+/// Explicit values suggest these are stored or sent as integers; renumbering would change the
+/// meaning of existing data.
+/// </summary>
+public enum AIAbnormalTargetGroupType
+{
+    None = 0, 
+    Self = 1, 
+    Ally = 2, 
+    Enemy = 3, 
+    All = 4, 
+    Building = 5, 
+}
+/// <summary>
+/// Both means a unit can hit ground and air targets.
+/// </summary>
+public enum AIAttackAirGroundType
+{
+    Ground = 0, 
+    Air = 1, 
+    Both = 2, 
+}
+public enum AIBuildingType
+{
+    Any = 0, 
+    Defense = 1, 
+    Resource = 2, 
+}
+/// <summary>
+/// Shape of the area a damage skill hits; the heal ranges use the same values.
+/// </summary>
+public enum AIDamageRangeType
+{
+    Single = 0, 
+    Circle = 1, 
+    Line = 2, 
+    Fan = 3, 
+    All = 4, 
+}
+/// <summary>
+/// Kept in step with AIDamageRangeType, so the same number means the same shape for damage and
+/// healing.
+/// </summary>
+public enum AIHealRangeType
+{
+    Single = 0, 
+    Circle = 1, 
+    Line = 2, 
+    Fan = 3, 
+    All = 4, 
+}
+public enum AIResurrectionState
+{
+    None = 0, 
+    Dead = 1, 
+    Resurrected = 2, 
+}
+public enum AISkillActionType
+{
+    Attack = 0, 
+    Heal = 1, 
+    Buff = 2, 
+}
+/// <summary>
+/// Trigger that lets an AI skill fire; the value is matched as a number, so reordering breaks
+/// existing skill data.
+/// </summary>
+public enum AISkillConditionType
+{
+    None = 0, 
+    Always = 1, 
+    HpBelow = 2, 
+    HpAbove = 3, 
+    EnemyInRange = 4, 
+    AllyInRange = 5, 
+    TargetHpBelow = 6, 
+    TargetHpAbove = 7, 
+    Attacked = 8, 
+    Cooldown = 9, 
+    Random = 10, 
+    Dead = 11, 
+}
+public enum ATTACKRANGE
+{
+    MELEE = 0, 
+    RANGED = 1, 
+    LONG = 2, 
+}
+public enum AdviceConditionType
+{
+    None = 0, 
+    Level = 1, 
+    Gold = 2, 
+    Lumber = 3, 
+    Building = 4, 
+    Unit = 5, 
+    Hero = 6, 
+    Item = 7, 
+    Guild = 8, 
+    Battle = 9, 
+}
+public enum AlphaEnum
+{
+    None = 0, 
+    FadeIn = 1, 
+    FadeOut = 2, 
+    Blink = 3, 
+}
+public enum ArrowCheckType
+{
+    None = 0, 
+    Building = 1, 
+    Unit = 2, 
+    Button = 3, 
+    Window = 4, 
+    Tab = 5, 
+    Item = 6, 
+    Hero = 7, 
+    Resource = 8, 
+    Shop = 9, 
+    Mission = 10, 
+    Mail = 11, 
+    Guild = 12, 
+    Friend = 13, 
+    Battle = 14, 
+    Map = 15, 
+}
+public enum ArrowTargetType
+{
+    None = 0, 
+    Building = 1, 
+    Unit = 2, 
+    Button = 3, 
+    Window = 4, 
+    Item = 5, 
+    Hero = 6, 
+    Resource = 7, 
+    Shop = 8, 
+    Map = 9, 
+}
+/// <summary>
+/// Eleven deploy slots, 0 to 10; code indexing by slot number relies on these values.
+/// </summary>
+public enum AttackUnitSlotType
+{
+    Slot0 = 0, 
+    Slot1 = 1, 
+    Slot2 = 2, 
+    Slot3 = 3, 
+    Slot4 = 4, 
+    Slot5 = 5, 
+    Slot6 = 6, 
+    Slot7 = 7, 
+    Slot8 = 8, 
+    Slot9 = 9, 
+    Slot10 = 10, 
+}
+/// <summary>
+/// Message ids on the binary channel, grouped by hundreds per feature: chat 1200, battle 1500, room
+/// 1800, keepalive 1900. Each request is followed by its Ack at the next number.
+/// </summary>
+public enum BinaryProtocol
+{
+    ChatLogin = 1200, 
+    ChatLoginAck = 1201, 
+    ChatMessage = 1202, 
+    ChatMessageAck = 1203, 
+    BattleStart = 1500, 
+    BattleStartAck = 1501, 
+    BattleEnd = 1502, 
+    BattleEndAck = 1503, 
+    RoomEnter = 1800, 
+    RoomEnterAck = 1801, 
+    RoomLeave = 1802, 
+    RoomLeaveAck = 1803, 
+    RoomUnitDeploy = 1804, 
+    RoomUnitDeployAck = 1805, 
+    RoomSkillUse = 1806, 
+    RoomSkillUseAck = 1807, 
+    RoomSync = 1808, 
+    RoomSyncAck = 1809, 
+    RoomResult = 1810, 
+    RoomResultAck = 1811, 
+    KeepAlive = 1900, 
+    KeepAliveAck = 1901, 
+    /// <summary>
+    /// Error sits outside the request/Ack pairs and has no Ack.
+    /// </summary>
+    Error = 1950, 
+}
+public enum BonusMedalTypeEnum
+{
+    None = 0, 
+    Medal = 1, 
+    GoldMedal = 2, 
+}
+/// <summary>
+/// PLUS and UP come in pairs per stat; the numeric codes identify the buff, so new kinds go at the
+/// end.
+/// </summary>
+public enum BuffSkillTypeEnum
+{
+    NONE = 0, 
+    UNIT_DAMAGE_PLUS = 1, 
+    UNIT_DAMAGE_UP = 2, 
+    BUILDING_DAMAGE_PLUS = 3, 
+    BUILDING_DAMAGE_UP = 4, 
+    UNIT_HITPOINT_PLUS = 5, 
+    UNIT_HITPOINT_UP = 6, 
+    BUILDING_HITPOINT_PLUS = 7, 
+    BUILDING_HITPOINT_UP = 8, 
+    SHIELD_TIME_UP = 9, 
+    RESOURCE_PRODUCE_UP = 10, 
+    RESOURCE_LOOT_UP = 11, 
+    RESOURCE_INSURANCE = 12, 
+    UNIT_TRAINING_REDUCE = 13, 
+    UNIT_RETURN = 14, 
+    UNIT_UPGRADE_REDUCE = 15, 
+    UNIT_UPGRADE_TIME_REDUCE = 16, 
+    BUILDING_UPGRADE_REDUCE = 17, 
+    BUILDING_UPGRADE_TIME_REDUCE = 18, 
+    BUILDING_ENCHANT_REDUCE = 19, 
+    BUILDING_ENCHANT_VOLUME_REDUCE = 20, 
+    HERO_EXP_UP = 21, 
+    HERO_SLEEP_REDUCE = 22, 
+    SUMMON_BONUS_UP = 23, 
+    SCROLL_BONUS_UP = 24, 
+    HERO_CAPTURE_UP = 25, 
+    STAMINA_REDUCE = 26, 
+    SEARCH_REDUCE = 27, 
+}
+public enum BuildStateEnum
+{
+    Idle = 0, 
+    Building = 1, 
+    Upgrading = 2, 
+    Enchanting = 3, 
+    Complete = 4, 
+}
+public enum BuildingEnchantWindowMode
+{
+    Enchant = 0, 
+    Upgrade = 1, 
+    Info = 2, 
+    Complete = 3, 
+}
+public enum BuildingSpaceTypeEnum
+{
+    Small = 0, 
+    Medium = 1, 
+    Large = 2, 
+}
+/// <summary>
+/// Restart error codes use the 99xx block, which keeps them apart from protocol ids and the close
+/// codes below.
+/// </summary>
+public enum CL_RESTART_ERR_CODE
+{
+    NETWORK_ERROR = 9901, 
+    LOGIN_FAILED = 9902, 
+    SESSION_EXPIRED = 9903, 
+    VERSION_MISMATCH = 9904, 
+    DATA_ERROR = 9905, 
+    TIMEOUT = 9906, 
+    DUPLICATE_LOGIN = 9907, 
+    SERVER_MAINTENANCE = 9908, 
+    PATCH_REQUIRED = 9909, 
+    UNKNOWN = 9910, 
+}
+public enum ChatMessagetypeEnum
+{
+    Normal = 0, 
+    System = 1, 
+    Notice = 2, 
+    Guild = 3, 
+    Whisper = 4, 
+}
+public enum ChatProtoTypeEnum
+{
+    Login = 1, 
+    Message = 2, 
+    Logout = 3, 
+}
+public enum ChatRoomTypeEnum
+{
+    World = 0, 
+    Guild = 1, 
+}
+public enum ChatWindowType
+{
+    World = 0, 
+    Guild = 1, 
+    System = 2, 
+}
+public enum ChestTypeEnum
+{
+    Wood = 0, 
+    Silver = 1, 
+    Gold = 2, 
+    Diamond = 3, 
+}
+/// <summary>
+/// Numbers follow the WebSocket close codes; 3000 to 4999 is the range left for applications, and
+/// Undefined (-1) marks a close with no code.
+/// </summary>
+public enum CloseEventCode
+{
+    Undefined = -1, 
+    Normal = 1000, 
+    Away = 1001, 
+    ProtocolError = 1002, 
+    UnsupportedData = 1003, 
+    Reserved = 1004, 
+    NoStatus = 1005, 
+    Abnormal = 1006, 
+    InvalidData = 1007, 
+    /// <summary>
+    /// ApplicationMin and ApplicationMax mark range bounds, not single codes, so test ranges with
+    /// &gt;= and &lt;=.
+    /// </summary>
+    ApplicationMin = 3000, 
+    ApplicationMax = 4999, 
+}
+public enum CommanderRelation
+{
+    None = 0, 
+    Friend = 1, 
+    Guild = 2, 
+}
+public enum ConnectState
+{
+    Disconnected = 0, 
+    Connecting = 1, 
+    Connected = 2, 
+    Closing = 3, 
+}
+/// <summary>
+/// Selects the transport; the close codes above apply to WebSocket.
+/// </summary>
+public enum ConnectionType
+{
+    Tcp = 0, 
+    WebSocket = 1, 
+}
+public enum CursorMode
+{
+    Normal = 0, 
+    Select = 1, 
+    Move = 2, 
+    Attack = 3, 
+}
+public enum EllipseKind
+{
+    Circle = 0, 
+    Ellipse = 1, 
+}
+public enum ErrorCodeDefinition
+{
+    /// <summary>
+    /// The Description text is attached to the value and can be read by reflection for messages; it
+    /// names the request that failed.
+    /// </summary>
+    [System.ComponentModel.Description("Protocol [CNBuildBuildingRequest] ")]
+    BuildBuildingFailed = 1000, 
+}
+public enum EventConditionEnum
+{
+    None = 0, 
+    Level = 1, 
+    Login = 2, 
+    Battle = 3, 
+    Purchase = 4, 
+    Time = 5, 
+}
+public enum EventRewardMethodEnum
+{
+    Mail = 0, 
+    Direct = 1, 
+}
+/// <summary>
+/// The DC_ entries are discounts, and the Boost entries are split by gold or lumber and by collect
+/// or acquire.
+/// </summary>
+public enum EventRewardTypeEnum
+{
+    None = 0, 
+    Rsc_Cash = 1, 
+    Rsc_Gold = 2, 
+    Rsc_Lumber = 3, 
+    Rsc_GoldLumber = 4, 
+    Medal = 5, 
+    Gold_Medal = 6, 
+    Rsc_Produce_Up = 7, 
+    Rsc_Loot_Up = 8, 
+    GachaItem = 9, 
+    GachaProb = 10, 
+    DC_Rsc_Cash = 11, 
+    DC_Rsc_Gold_Lumber = 12, 
+    Stamina = 13, 
+    Rsc_Gold_Collect_Boost = 14, 
+    Rsc_Lumber_Collect_Boost = 15, 
+    Rsc_Gold_Acquired_Boost = 16, 
+    Rsc_Lumber_Acquired_Boost = 17, 
+}
+public enum EventStateEnum
+{
+    None = 0, 
+    Ready = 1, 
+    Progress = 2, 
+    Complete = 3, 
+    Rewarded = 4, 
+}
+public enum EventTypeEnum
+{
+    NONE = 0, 
+    EVT_ATTENDANCE = 1, 
+    EVT_ATTENDANCE_COMBO = 2, 
+    EVT_LEVEL_UP = 3, 
+    EVT_SPECIAL_LEVEL_UP = 4, 
+    EVT_BATTLE_ENTER = 5, 
+    EVT_BATTLE_WIN = 6, 
+    EVT_SPECIAL_TIME = 7, 
+    EVT_SHOP_PRICE_DC = 8, 
+    EVT_DIA_PRICE_DC = 9, 
+    EVT_RSC_PRODUCE_UP = 10, 
+    EVT_OPEN_HERO_GACHA_DC = 11, 
+}
+public enum ExchangeWindowMode
+{
+    Gold = 0, 
+    Lumber = 1, 
+    Cash = 2, 
+    Stamina = 3, 
+}
+public enum ExpEnum
+{
+    Hero = 0, 
+    Buff = 1, 
+    Item = 2, 
+}
+public enum FreeCellType
+{
+    Empty = 0, 
+    Blocked = 1, 
+}
+public enum FriendWindowMode
+{
+    FriendList = 0, 
+    Invite = 1, 
+    NoInstalledFBFriends = 2, 
+    Request = 3, 
+}
+public enum GachaIconState
+{
+    Normal = 0, 
+    Free = 1, 
+    Disabled = 2, 
+    Event = 3, 
+}
+public enum GachaTypeEnum
+{
+    Normal = 0, 
+    Premium = 1, 
+    Event = 2, 
+    Free = 3, 
+}
+public enum GachaUIItemMode
+{
+    None = 0, 
+    Hero = 1, 
+    Item = 2, 
+    Scroll = 3, 
+    Gold = 4, 
+    Lumber = 5, 
+    Cash = 6, 
+    Medal = 7, 
+    Stamina = 8, 
+    Buff = 9, 
+    Exp = 10, 
+    Chest = 11, 
+    Rare = 12, 
+    Epic = 13, 
+    Legend = 14, 
+    Result = 15, 
+}
+public enum GestureStateEnum
+{
+    None = 0, 
+    Tap = 1, 
+    DoubleTap = 2, 
+    LongPress = 3, 
+    DragStart = 4, 
+    Drag = 5, 
+    DragEnd = 6, 
+    PinchStart = 7, 
+    Pinch = 8, 
+    PinchEnd = 9, 
+    Swipe = 10, 
+    Cancel = 11, 
+}
+/// <summary>
+/// Given a computed path and the current position, returns the next points to move toward.
+/// </summary>
+public delegate UnityEngine.Vector3[] GetNextTargetDelegate(Pathfinding.Path p, UnityEngine.Vector3 currentPosition);
+/// <summary>
+/// Selects which pathfinding value tints graph nodes in debug drawing: G is cost so far, H the
+/// heuristic estimate, F their sum.
+/// </summary>
+public enum GraphDebugMode
+{
+    Areas = 0, 
+    G = 1, 
+    H = 2, 
+    F = 3, 
+    Penalty = 4, 
+    Connections = 5, 
+    Tags = 6, 
+}
+public enum GuildCreateStateEnum
+{
+    None = 0, 
+    Creating = 1, 
+    Created = 2, 
+}
+public enum GuildJoinConditionEnum
+{
+    Anyone = 0, 
+    Approval = 1, 
+}
+public enum GuildJoinMethodEnum
+{
+    Open = 0, 
+    Approval = 1, 
+    Invite = 2, 
+    Closed = 3, 
+}
+public enum GuildLeaveReturnStateEnum
+{
+    Success = 0, 
+    NotMember = 1, 
+    Master = 2, 
+    InWar = 3, 
+    Failed = 4, 
+}
+public enum GuildMemberStateEnum
+{
+    None = 0, 
+    Member = 1, 
+    Applicant = 2, 
+    Invited = 3, 
+    Kicked = 4, 
+    Left = 5, 
+}
+public enum GuildPositionEnum
+{
+    None = 0, 
+    Member = 1, 
+    Elder = 2, 
+    SubMaster = 3, 
+    Master = 4, 
+}
+public enum HeroPopupWindowTab
+{
+    Info = 0, 
+    Skill = 1, 
+    Item = 2, 
+    Upgrade = 3, 
+}
+/// <summary>
+/// Distance estimate for A*; None gives zero, so the search behaves like Dijkstra.
+/// </summary>
+public enum Heuristic
+{
+    Manhattan = 0, 
+    DiagonalManhattan = 1, 
+    Euclidean = 2, 
+    None = 3, 
+}
+public interface IBasePlatform
+{
+    bool IsInitialized { get; }
+    bool IsLoggedIn { get; }
+    void Initialize();
+    void Login();
+    void Logout();
+    void Release();
+    /// <summary>
+    /// All options default to false, so a bare call sends only to the given recipients with no
+    /// dialog.
+    /// </summary>
+    void Invite(string title, string message, string[] recipients, bool excludeInstalled = false, bool excludeInvited = false, bool showDialog = false);
+    /// <summary>
+    /// Returns an IEnumerator so it can run as a coroutine over several frames while the upload
+    /// finishes.
+    /// </summary>
+    System.Collections.IEnumerator PostPhoto(UnityEngine.Texture2D image, string title, string message);
+}
+public interface IFunnelGraph
+{
+    /// <summary>
+    /// Fills left and right with the corridor edges for nodes startIndex through endIndex of path.
+    /// The lists are output, so callers pass them in and read them afterwards.
+    /// </summary>
+    void BuildFunnelCorridor(System.Collections.Generic.List<Pathfinding.Node> path, int startIndex, int endIndex, System.Collections.Generic.List<UnityEngine.Vector3> left, System.Collections.Generic.List<UnityEngine.Vector3> right);
+    /// <summary>
+    /// Appends one portal edge, the shared border between two adjacent nodes, to left and right.
+    /// </summary>
+    void AddPortal(Pathfinding.Node from, Pathfinding.Node to, System.Collections.Generic.List<UnityEngine.Vector3> left, System.Collections.Generic.List<UnityEngine.Vector3> right);
+}
+public enum INAPP_ERROR
+{
+    NONE = 0, 
+    NOT_SUPPORTED = 1, 
+    CANCELED = 2, 
+    FAILED = 3, 
+    ALREADY_OWNED = 4, 
+    VERIFY_FAILED = 5, 
+}
+public interface IPriorityQueue<T>
+{
+    /// <summary>
+    /// Push returns an int, the position in the queue, which can later be passed to RemoveAt.
+    /// </summary>
+    int Push(T item);
+    T Pop();
+    T Peek();
+    void RemoveAt(int index);
+}
+public interface IProcConditionEventHandler
+{
+    void ProcessConditionEventMsg(object val);
+}
+public interface ITcpSession
+{
+    void Connect();
+}
+public interface ITutorialEventHandler
+{
+    void OnTutorialEvent(object arg);
+}
+/// <summary>
+/// This attribute only affects MonoBehaviour classes in the component menu, so on an enum it has no
+/// effect.
+/// </summary>
+[UnityEngine.AddComponentMenu("RelaxUI/InfoGages")]
+public enum InfoGageType
+{
+    /// <summary>
+    /// Kind of stat shown by a gauge bar.
+    /// </summary>
+    Hp = 0, 
+    Attack = 1, 
+    Defense = 2, 
+    Speed = 3, 
+    Range = 4, 
+    AttackSpeed = 5, 
+    Capacity = 6, 
+    Production = 7, 
+    Storage = 8, 
+    Level = 9, 
+    Exp = 10, 
+    Damage = 11, 
+    Heal = 12, 
+    Cost = 13, 
+    Time = 14, 
+    Housing = 15, 
+    Stamina = 16, 
+    Skill = 17, 
+}
+public enum InfoModeInCamp
+{
+    Unit = 0, 
+    Hero = 1, 
+}
+public enum InfoTabState
+{
+    Info = 0, 
+    Upgrade = 1, 
+    Skill = 2, 
+}
+public enum InfoWindowMode
+{
+    Normal = 0, 
+    Upgrade = 1, 
+    Enchant = 2, 
+}
+public enum InvenMode
+{
+    Normal = 0, 
+    Sell = 1, 
+    Equip = 2, 
+    Use = 3, 
+    Select = 4, 
+    Compose = 5, 
+    Upgrade = 6, 
+    Enchant = 7, 
+    Gift = 8, 
+    Exchange = 9, 
+    Lock = 10, 
+    Reward = 11, 
+    View = 12, 
+}
+public enum InvenSort
+{
+    Grade = 0, 
+    Type = 1, 
+}
+public enum InvenTab
+{
+    All = 0, 
+    Hero = 1, 
+    Item = 2, 
+    Scroll = 3, 
+    Etc = 4, 
+}
+public enum ItemGradeEnum
+{
+    Normal = 0, 
+    Rare = 1, 
+    Epic = 2, 
+    Unique = 3, 
+    Legend = 4, 
+}
+public enum ItemParentClassEnum
+{
+    None = 0, 
+    Hero = 1, 
+    Scroll = 2, 
+    Gem = 3, 
+    Consumable = 4, 
+    Material = 5, 
+}
+public enum ItemSortTypeEnum
+{
+    Grade = 0, 
+    Level = 1, 
+    Type = 2, 
+    Recent = 3, 
+}
+public enum ItemState
+{
+    Normal = 0, 
+    Equipped = 1, 
+    Locked = 2, 
+    New = 3, 
+    Disabled = 4, 
+}
+public enum ItemWinTabType
+{
+    All = 0, 
+    Hero = 1, 
+    Item = 2, 
+    Scroll = 3, 
+}
+public enum ItemWinType
+{
+    Inventory = 0, 
+    Shop = 1, 
+}
+public enum JumpState
+{
+    Idle = 0, 
+    Ready = 1, 
+    Rising = 2, 
+    Top = 3, 
+    Falling = 4, 
+    Landing = 5, 
+}
+public enum LeagueStateEnum
+{
+    None = 0, 
+    Ready = 1, 
+    Open = 2, 
+    Progress = 3, 
+    Settling = 4, 
+    Closed = 5, 
+    Rewarded = 6, 
+}
+public enum LoginResult
+{
+    Success = 1, 
+    Failed = 2, 
+    NewUser = 3, 
+}
+public enum MOVETYPE
+{
+    GROUND = 0, 
+    AIR = 1, 
+    JUMP = 2, 
+}
+public enum MailTypeEnum
+{
+    HeadLineMessage = 0, 
+    GuildInvite = 1, 
+    GuildApproval = 2, 
+    GuildTroop = 3, 
+    GuildKick = 4, 
+    GuildReject = 5, 
+    LeagueReward = 6, 
+    GuildRankingReward = 7, 
+    FriendSendPresent = 8, 
+    EventReward = 9, 
+    TutorialReward = 10, 
+}
+/// <summary>
+/// Internal, so it is visible only within this assembly.
+/// </summary>
+internal enum ManualOrderEnum
+{
+    None = 0, 
+    Move = 1, 
+    Attack = 2, 
+}
+public enum MapLookEnum
+{
+    GRASS = 0, 
+    TERRAIN = 1, 
+}
+public enum MissionRequiredTypeEnum
+{
+    None = 0, 
+    Level = 1, 
+    Gold = 2, 
+    Lumber = 3, 
+    Cash = 4, 
+    Medal = 5, 
+    Building = 6, 
+    BuildingLevel = 7, 
+    Unit = 8, 
+    UnitLevel = 9, 
+    Hero = 10, 
+    HeroLevel = 11, 
+    Item = 12, 
+    Scroll = 13, 
+    Battle = 14, 
+    BattleWin = 15, 
+    Attack = 16, 
+    Defense = 17, 
+    Guild = 18, 
+    Friend = 19, 
+    Gacha = 20, 
+    Login = 21, 
+}
+public enum MissionStateEnum
+{
+    Progress = 0, 
+    Complete = 1, 
+    Rewarded = 2, 
+}
+public enum MissionTypeEnum
+{
+    None = 0, 
+    BuildBuilding = 1, 
+    UpgradeBuilding = 2, 
+    TrainUnit = 3, 
+    UpgradeUnit = 4, 
+    CollectGold = 5, 
+    CollectLumber = 6, 
+    Attack = 7, 
+    WinBattle = 8, 
+    Defend = 9, 
+    DestroyBuilding = 10, 
+    DestroyCastle = 11, 
+    UseSkill = 12, 
+    UseScroll = 13, 
+    SummonHero = 14, 
+    UpgradeHero = 15, 
+    CaptureHero = 16, 
+    Gacha = 17, 
+    EnchantBuilding = 18, 
+    JoinGuild = 19, 
+    DonateTroop = 20, 
+    SendPresent = 21, 
+    AddFriend = 22, 
+    LeagueRank = 23, 
+    GetMedal = 24, 
+    SpendCash = 25, 
+    SpendGold = 26, 
+    SpendLumber = 27, 
+    LevelUp = 28, 
+    Login = 29, 
+    RemoveObstacle = 30, 
+    Tutorial = 31, 
+}
+public enum MsgBoxType
+{
+    Ok = 0, 
+    OkCancel = 1, 
+    YesNo = 2, 
+    Notice = 3, 
+}
+public enum NamePlateKind
+{
+    Unit = 0, 
+    Building = 1, 
+}
+public delegate void NodeDelegate(Pathfinding.Node node);
+public enum NoticeMsgType
+{
+    Normal = 0, 
+    Urgent = 1, 
+}
+public enum ObjChangeMode
+{
+    	None = 0,
+    	Move = 1,
+    	Rotate = 2,
+    	Remove = 3,
+}
+/// <summary>
+/// Values come in ranges: units below 1000, buildings from 1000, wall units from 2000, mines from
+/// 3000, decorations from 4000, and exp-up items from 5000. Code may classify by range, so new
+/// entries go inside their block.
+/// </summary>
+public enum ObjectClassTypeEnum
+{
+    NONE = 0, 
+    SOLDIER = 1, 
+    ARCHER = 2, 
+    THIEF = 3, 
+    MAGE = 4, 
+    WALLBREAKER = 5, 
+    GOLEM = 6, 
+    HEALER = 7, 
+    DRAGON = 8, 
+    HATCHLING = 9, 
+    LAMB = 10, 
+    CANNON = 1000, 
+    WATCHTOWER = 1001, 
+    STONETOWER = 1002, 
+    CATAPULT = 1003, 
+    LASERTOWER = 1004, 
+    DISPELTOWER = 1005, 
+    CASTLE = 1006, 
+    HUT = 1007, 
+    DIMENSIONGATE = 1008, 
+    WAREHOUSE = 1009, 
+    GOLDMINE = 1010, 
+    FOREST = 1011, 
+    BANK = 1012, 
+    LUMBERHOUSE = 1013, 
+    WALLGATE = 1014, 
+    OUTERWALL = 1015, 
+    INNERWALL = 1016, 
+    CANAL = 1017, 
+    HEADQUARTER = 1018, 
+    CAMP = 1019, 
+    GUILDHOUSE = 1020, 
+    TRAP_BOMB = 1021, 
+    BALLISTAR = 1022, 
+    HEROALTAR = 1023, 
+    ACADEMY = 1024, 
+    ARCHERONWALL = 2000, 
+    MINE_SMALL = 3000, 
+    MINE_LARGE = 3001, 
+    MINE_AIR = 3002, 
+    MINE_FAN = 3003, 
+    MINE_CIRCLE_LIGHTING = 3004, 
+    DECO_CLASS = 4000, 
+    DECO_INITIAL = 4001, 
+    HERO_EXP_UP = 5000, 
+    	BUFF_EXP_UP = 5001,
+    	ITEM_EXP_UP = 5002,
+}
+public enum ObjectEditModeEnum
+{
+    None = 0, 
+    Move = 1, 
+    Build = 2, 
+}
+/// <summary>
+/// NONE is 12, not 0, so default(ObjectGroupEnum) is NPC, not NONE.
+/// </summary>
+public enum ObjectGroupEnum
+{
+    NPC = 0, 
+    BUILDING = 1, 
+    MOVEUNIT = 2, 
+    ENV = 3, 
+    EFFECT = 4, 
+    PROJECTILE = 5, 
+    RESOURCE = 6, 
+    ITEM = 7, 
+    SCROLL = 8, 
+    SKILL = 9, 
+    ICON = 10, 
+    HERO = 11, 
+    NONE = 12, 
+    LEVEL = 13, 
+    UNITTEMPLATE = 14, 
+    UNITONWALL = 15, 
+    ABNORMAL = 16, 
+    DECO = 17, 
+    BUFFSKILL = 18, 
+    EXPUP = 19, 
+}

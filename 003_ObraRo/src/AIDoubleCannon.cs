@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses AITurret behaviour unchanged.
+/// </summary>
+public class AIDoubleCannon : AITurret
+{ }

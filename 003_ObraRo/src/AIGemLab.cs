@@ -1,0 +1,15 @@
+using UnityEngine;
+using GAME;
+
+/// <summary>
+/// Runs the shared late initialisation every frame.
+/// </summary>
+public class AIGemLab : AIBuilding
+{
+    
+	void Update()
+	{
+		TryLateInit();
+	}
+
+}

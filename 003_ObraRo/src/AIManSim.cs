@@ -1,0 +1,6 @@
+using UnityEngine;
+using ObraRo;
+using GameProtocol;
+public partial class AIMan : AIObject
+{
+}

@@ -1,0 +1,23 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Record for one state machine state: its callbacks, running enumerators and time in state.
+/// </summary>
+public class AIState {
+	/// <summary>
+	/// Defaults to do-nothing delegates so a state without handlers can still be called safely.
+	/// </summary>
+	public System.Action DoUpdate = new System.Action(AIFsm.DoNothing);
+	public System.Action DoLateUpdate = new System.Action(AIFsm.DoNothing);
+	public System.Func<System.Collections.IEnumerator> EnterState = new System.Func<System.Collections.IEnumerator>(AIFsm.DoNothingCoroutine);
+	public System.Func<System.Collections.IEnumerator> ExitState = new System.Func<System.Collections.IEnumerator>(AIFsm.DoNothingCoroutine);
+	public System.Collections.IEnumerator EnterStateEnumerator;
+	public System.Collections.IEnumerator ExitStateEnumerator;
+	public object CurrentState;
+	public System.Collections.Generic.Stack<System.Collections.IEnumerator> EnterStack;
+	public System.Collections.Generic.Stack<System.Collections.IEnumerator> ExitStack;
+	public float StateTime;
+	public AIFsm Owner;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AIWallDefenseTower : AIDefenseTower
+{
+	void Update()
+	{
+		TryLateInit();
+	}
+}

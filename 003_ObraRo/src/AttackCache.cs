@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Caches per-type object lists for one relation: boundary objects, moving objects, and for each
+/// attacker type the object lists it may attack.
+/// </summary>
+public class AttackCache
+{
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> mapBoundaryList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> normalList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+
+	public Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>> properTargetList = new Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> inuseResult = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+
+	public void ResetInuse()
+	{
+		this.inuseResult.Clear();
+	}
+
+	/// <summary>
+	/// Copies only non-empty type lists into inuseResult; the inner dictionaries are shared, not
+	/// copied.
+	/// </summary>
+	public void Build()
+	{
+		if (this.normalList == null)
+		{
+			return;
+		}
+		this.inuseResult.Clear();
+		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>.Enumerator enumerator = this.normalList.GetEnumerator();
+		try
+		{
+			while (enumerator.MoveNext())
+			{
+				KeyValuePair<ObjectTypeEnum, Dictionary<ulong, IsoObject>> current = enumerator.Current;
+				if (current.Value.Count > 0)
+				{
+					this.inuseResult.Add(current.Key, current.Value);
+				}
+			}
+		}
+		finally
+		{
+			((IDisposable)enumerator).Dispose();
+		}
+	}
+
+	/// <summary>
+	/// Throws KeyNotFoundException if _types has no proper-target entry; NONE entries are ignored.
+	/// </summary>
+	public bool IsAttackTypeExist(ObjectTypeEnum _types)
+	{
+		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> dictionary = this.properTargetList[_types];
+		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>.Enumerator enumerator = dictionary.GetEnumerator();
+		try
+		{
+			while (enumerator.MoveNext())
+			{
+				KeyValuePair<ObjectTypeEnum, Dictionary<ulong, IsoObject>> current = enumerator.Current;
+				if (current.Key != ObjectTypeEnum.NONE)
+				{
+					if (current.Value.Count > 0)
+					{
+						return true;
+					}
+				}
+			}
+		}
+		finally
+		{
+			((IDisposable)enumerator).Dispose();
+		}
+		return false;
+	}
+
+	public void ResetAll()
+	{
+		this._OnClear();
+	}
+
+	/// <summary>
+	/// Does nothing unless the global cache flag is set. mapBoundaryList and normalList are not
+	/// cleared first, so a second Init without ResetAll throws on duplicate keys.
+	/// </summary>
+	public void Init(Relation _relation)
+	{
+		if (!MyDefinition.g_bUseAC)
+		{
+			return;
+		}
+		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> dictionary = MyGameManager.instance.m_ActivePlayer.relationManager._GetLocationObjects(_relation);
+		if (dictionary == null)
+		{
+			return;
+		}
+		// Water canals, fences, outer fences and wall gates are kept apart as map boundaries.
+		if (dictionary.ContainsKey(ObjectTypeEnum.WATERCANAL))
+		{
+			if (this.mapBoundaryList == null)
+			{
+				this.mapBoundaryList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>();
+			}
+			this.mapBoundaryList.Add(ObjectTypeEnum.WATERCANAL, dictionary[ObjectTypeEnum.WATERCANAL]);
+		}
+		if (dictionary.ContainsKey(ObjectTypeEnum.FENCE))
+		{
+			if (this.mapBoundaryList == null)
+			{
+				this.mapBoundaryList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>();
+			}
+			this.mapBoundaryList.Add(ObjectTypeEnum.FENCE, dictionary[ObjectTypeEnum.FENCE]);
+		}
+		if (dictionary.ContainsKey(ObjectTypeEnum.OUTERFENCE))
+		{
+			if (this.mapBoundaryList == null)
+			{
+				this.mapBoundaryList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>();
+			}
+			this.mapBoundaryList.Add(ObjectTypeEnum.OUTERFENCE, dictionary[ObjectTypeEnum.OUTERFENCE]);
+		}
+		if (dictionary.ContainsKey(ObjectTypeEnum.WALLGATE))
+		{
+			if (this.mapBoundaryList == null)
+			{
+				this.mapBoundaryList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>();
+			}
+			this.mapBoundaryList.Add(ObjectTypeEnum.WALLGATE, dictionary[ObjectTypeEnum.WALLGATE]);
+		}
+		Dictionary<ObjectTypeEnum, AIRecordXml> dic = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.m_Dic;
+		// This replacement dictionary uses the default comparer, not ObjectTypeEnumComparer.
+		this.properTargetList = new Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>>();
+		Dictionary<ObjectTypeEnum, AIRecordXml>.Enumerator enumerator = dic.GetEnumerator();
+		try
+		{
+			while (enumerator.MoveNext())
+			{
+				KeyValuePair<ObjectTypeEnum, AIRecordXml> current = enumerator.Current;
+				if (current.Value.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
+				{
+				}
+				else if (current.Value.m_ObjectClassType != ObjectClassType.NONE)
+				{
+					AIRecordXml value = current.Value;
+					List<ObjectTypeEnum> data = MyGameManager.instance.m_XmlDb.m_ProperTargetXmlDb.GetData(value.m_ObjectTypeEnum);
+					if (data != null)
+					{
+						if (data.Count > 0)
+						{
+							// Only the first record per object type is used; later duplicates are
+							// skipped.
+							if (!this.properTargetList.ContainsKey(current.Value.m_ObjectTypeEnum))
+							{
+								Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> dictionary2 = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+								this.properTargetList.Add(current.Value.m_ObjectTypeEnum, dictionary2);
+								List<ObjectTypeEnum>.Enumerator enumerator2 = data.GetEnumerator();
+								try
+								{
+									while (enumerator2.MoveNext())
+									{
+										ObjectTypeEnum current2 = enumerator2.Current;
+										if (dictionary.ContainsKey(current2))
+										{
+											// A target type listed twice for one attacker throws,
+											// so target lists must be free of duplicates.
+											if (dictionary2.ContainsKey(current2))
+											{
+												throw new Exception();
+											}
+											dictionary2.Add(current2, dictionary[current2]);
+										}
+									}
+								}
+								finally
+								{
+									((IDisposable)enumerator2).Dispose();
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+		finally
+		{
+			((IDisposable)enumerator).Dispose();
+		}
+		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>.Enumerator enumerator3 = dictionary.GetEnumerator();
+		try
+		{
+			while (enumerator3.MoveNext())
+			{
+				KeyValuePair<ObjectTypeEnum, Dictionary<ulong, IsoObject>> current3 = enumerator3.Current;
+				if (current3.Key == ObjectTypeEnum.NONE)
+				{
+				}
+				else if (!IsoObjectHelper._CheckAINotMove(current3.Key))
+				{
+					if (this.normalList == null)
+					{
+						this.normalList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>();
+					}
+					this.normalList.Add(current3.Key, current3.Value);
+				}
+			}
+		}
+		finally
+		{
+			((IDisposable)enumerator3).Dispose();
+		}
+	}
+
+	public void OnDestroy(Relation _relation)
+	{
+	}
+
+	/// <summary>
+	/// Leaves the lists null; Build then returns early, and IsAttackTypeExist throws, until Init
+	/// runs again.
+	/// </summary>
+	private void _OnClear()
+	{
+		this.mapBoundaryList = null;
+		this.normalList = null;
+		this.properTargetList = null;
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// One unit entry in a battle history record: spec id, type and how many units.
+/// </summary>
+public class BattleUnitInfoData
+{
+    public int m_MySpecsID = 0;
+    public ObjectTypeEnum m_ObjTypeEnum = ObjectTypeEnum.Colonel;
+    public int m_UnitCount = 1;
+}

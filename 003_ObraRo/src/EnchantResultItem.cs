@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using Helper;
+using UnityEngine;
+
+public class EnchantResultItem : UsingGachaItem
+{
+    public Dictionary<ObjectTypeEnum, int> m_dicEffect = new Dictionary<ObjectTypeEnum, int>();
+
+
+    public EnchantResultItem() { }
+
+
+    /// <summary>
+    /// Returns 0 for an effect type that was never added.
+    /// </summary>
+    public int GetEffectValueAt(ObjectTypeEnum effectType)
+    {
+        if (m_dicEffect.ContainsKey(effectType))
+        {
+            return m_dicEffect[effectType];
+        }
+        return 0;
+    }
+
+    public void AddEffect(ObjectTypeEnum type, int iValue)
+    {
+        // Zero values are skipped so they never create an entry.
+        if (iValue == 0)
+        {
+            //값 없은 이퍼트는 추가하지 않는다.
+            return;
+        }
+
+        if (m_dicEffect.ContainsKey(type))
+        {
+            m_dicEffect[type] += iValue;
+        }
+        else
+        {
+            m_dicEffect.Add(type, iValue);
+        }
+
+        // A saved gacha UID of 0 means no owning object, so no change notice is sent.
+        if (iSaved_GachaUID != 0)
+        {
+            AIObject aiObject = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(iSaved_GachaUID);
+            if (aiObject != null)
+            {
+                aiObject.OnItemChange();
+            }
+        }
+        
+    }
+
+    public void UpdateEffect()
+    {        
+        if (ItemXml == null) return;
+
+        // 인챈트 결과 갱신
+        for (int i = 0; i < ItemXml.m_EffectType.Length; ++i)
+        {
+            // Only positive table values are added, so negative or zero entries leave the totals
+            // unchanged.
+            if (ItemXml.m_EffectValue[i] > 0)
+            { 
+                ObjectTypeEnum type = ItemXml.m_EffectType[i];                
+                AddEffect(type, ItemXml.m_EffectValue[i]);                
+            }
+        }
+    }
+
+    public void ResetEffect()
+    {
+        m_dicEffect.Clear();
+    }
+
+    /// <summary>
+    /// Clears before reloading the row; without the reset, each level-up would add the new values
+    /// on top of the old ones.
+    /// </summary>
+    public override void OnLevelUp()
+    {
+        ResetEffect();
+        UpdateInfoFromXml();
+
+        UpdateEffect();
+
+        base.OnLevelUp();
+    }
+
+}

@@ -1,0 +1,943 @@
+using System;
+using System.Collections.Generic;
+using ObraRo;
+using ObraRo.PacketProtocolBufNet;
+using ProtoBuf;
+using UnityEngine;
+
+/// <summary>
+/// Player state for the local client: objects indexed by id, by type and by class, heroes,
+/// resources and league counters, plus reconnection when forced login is set.
+/// </summary>
+public class GameClient : ClientPlayer
+{
+	public AttackCache m_CacheAttack = new AttackCache();
+	public CombatResult m_CombatResult;
+	
+	public ItemManager m_ItemManager;
+	
+	public ScrollManager m_ScrollManager;
+
+	public Dictionary<ObjectTypeEnum, List<BattlePreData>> m_dicLeagueBattleAttackInfo;
+	
+	// 친구 관리
+	public FriendManager m_FriendManager = new FriendManager();
+
+	public ushort m_iLeagueWinStreakCount = 123;
+	public int m_iItemUseCount=123;
+	public int m_iItemUseNeedExp =333;
+	public int m_iTempItemUseCount = 123;
+	public int m_iTempItemUseNeedExp = 123;
+
+	public Zone m_AXZone;//used 4 search attack.
+	
+	public PlayerMode m_PlayerMode;
+
+	public string m_NickName;
+	public float m_fLastUpdateTime;
+
+	private int m_iCash;
+	public int m_iSaveCapacityGold;
+	public int m_iGold;
+	public int m_iSaveCapacityLumber;
+	public int m_iLumber;
+	public int m_iMedal;
+	public int m_iLeagueAttackCount;
+	public int m_iLeagueDefenseCount;
+	public int m_iLeagueWinCount;
+	public int m_iLeagueLoseCount;
+	public int m_iLeagueRevengeCount;
+	public int m_iLeagueRank;
+	public int m_iLeagueGrade = 1;
+	public bool m_bShieldOn;
+	public float m_fShieldLeftTime;
+	public int m_iGuildId;
+	public int m_iGuildMarkId;
+	public GuildPositionEnum m_GuildPosition;
+	public bool m_bGuildJoinRequested;
+
+	public int m_LocalProjectID;
+	private string m_LocalPrjName;
+	
+	/// <summary>
+	/// Every tracked object sits in m_dicTotalObject and in one entry each of the type and class
+	/// maps; AddObject and RemoveObject keep the three in step.
+	/// </summary>
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_dicCategoryObject = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.instance);
+	public Dictionary<ulong, IsoObject> m_dicTotalObject = new Dictionary<ulong, IsoObject>();
+	public List<IsoObject> m_listHero = new List<IsoObject>();
+	
+	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_dicClassCategoryObject = new Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>>(ObjectClassTypeEnumComparer.instance);
+	
+	public Dictionary<ObjectTypeEnum, ushort> m_dicSocialUnitLevel = new Dictionary<ObjectTypeEnum, ushort>(ObjectTypeEnumComparer.instance);
+	
+	public string m_Language = string.Empty;
+	
+	public GuildMemberStateEnum m_GuildMemberState = GuildMemberStateEnum._DISMISSED;
+	
+	public Dictionary<ObjectTypeEnum, int> m_DicComditionShopRefresh = new Dictionary<ObjectTypeEnum, int>(ObjectTypeEnumComparer.instance);
+	
+	public PlayerInfo m_PlayerInfo;
+
+	public GameClient()
+	{
+		m_AXZone = new MyZone(this);
+		m_PlayerInfo = new PlayerInfo(this);
+	}
+
+	public GameClient(int iprjID_, string strprjName_)
+	{
+		m_AXZone = new MyZone(this);
+		m_PlayerInfo = new PlayerInfo(this);
+		
+		// With networking off no session is created and InitNetwork is skipped, so m_ItemManager
+		// and m_ScrollManager stay null.
+		if (false == MyDefinition.IsNetworkEnabled)
+		{
+			return;
+		}
+
+		dor = new UnityTcpSession(iprjID_, strprjName_);
+
+		// Kept so OnClosedNet can rebuild a session with the same arguments.
+		m_LocalProjectID = iprjID_;
+		m_LocalPrjName = strprjName_;
+
+        InitNetwork();
+       
+	}
+
+
+	/// <summary>
+	/// Creates each manager only if it is still null, so repeated calls keep existing instances.
+	/// </summary>
+	public void InitNetwork()
+	{
+		if (m_ItemManager == null)
+		{
+			m_ItemManager = new ItemManager(this);
+		}
+
+		if (m_ScrollManager == null)
+		{
+			m_ScrollManager = new ScrollManager(this);
+		}
+	}
+
+	private bool IsSearchAbleObject(AIObject aio_)
+	{
+		if (true == AIHelper.IsBattleObjectGroup(aio_.m_AIRecord.m_ObjectGroupEnum))
+		{
+			return true;
+		}
+
+		if (	aio_.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.SCROLL)
+		{
+			return true;
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// Rebuilds the map from scratch on every call, grouping battle and scroll objects by type with
+	/// their id and level.
+	/// </summary>
+	public void PreProcessingBattleResult()
+	{
+		m_dicLeagueBattleAttackInfo = new Dictionary<ObjectTypeEnum, List<BattlePreData>>(ObjectTypeEnumComparer.instance);
+		
+		foreach (KeyValuePair<ulong, IsoObject> kvp in m_dicTotalObject)
+		{
+			IsoObject io = kvp.Value;
+			AIObject aio = io.m_AIO;
+
+			if (false == IsSearchAbleObject(aio))
+				continue;
+
+			BattlePreData bpd = new BattlePreData ();
+			bpd.status_unique_id = aio.m_IO.m_UniqueId;
+			bpd.status_type = aio.m_AIRecord.m_ObjectTypeEnum;
+			bpd.status_level = (ushort)aio.Level;
+
+			if (m_dicLeagueBattleAttackInfo.ContainsKey(bpd.status_type) == true)
+			{
+				List<BattlePreData> list;
+				m_dicLeagueBattleAttackInfo.TryGetValue(bpd.status_type, out list);
+				list.Add (bpd);
+			}
+			else
+			{
+				List<BattlePreData> list = new List<BattlePreData>();
+				list.Add(bpd);
+				m_dicLeagueBattleAttackInfo.Add(bpd.status_type, list);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Sums m_Counter over every object of the mapped type; 0 when that type has no objects.
+	/// </summary>
+	public int GetTotalCountByRscType(RscTypeEnum resourceType_)
+	{
+		ObjectTypeEnum type = AIHelper.GetObjectTypeByRscType(resourceType_);
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(type);
+		if (null == dic)
+		{
+			return 0;
+		}
+
+		int count = 0;
+		foreach(KeyValuePair<ulong, IsoObject> kvp in dic)
+		{
+			count += kvp.Value.m_AIO.m_Counter;
+		}
+
+		return count;
+	}
+
+	public void UpdateUserExpUI()
+	{
+		int levelUpExp = MyGameManager.instance.m_XmlDb.m_ExpXmlDb.GetLevelUpExp(m_iLeagueWinStreakCount);
+		m_iItemUseNeedExp = levelUpExp;
+	}
+
+	/// <summary>
+	/// Each pass raises the level and refreshes m_iItemUseNeedExp from the new level;
+	/// m_iItemUseCount is never reduced, so the loop ends only once the looked-up requirement
+	/// exceeds the running total.
+	/// </summary>
+	public void AddMixExp(int add_)
+	{
+		m_iItemUseCount += add_;
+
+		while (m_iItemUseCount >= m_iItemUseNeedExp)
+		{
+			m_iLeagueWinStreakCount++;
+			FaceBookAdsManager.instance.UploadCertificate((int)m_iLeagueWinStreakCount);
+			UpdateUserExpUI();
+		}
+		
+		MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(this, true);
+	}
+
+	/// <summary>
+	/// Capacity skips buildings mid-upgrade, and buildings rebuilding into a different class, but
+	/// their m_Counter still counts toward curCount_.
+	/// </summary>
+	public void GetBuildingCapacityByRscType(ObjectTypeEnum type_, out int cap_, out int curCount_)
+	{
+		cap_ = 0;
+		curCount_ = 0;
+
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(type_);
+		if (null == dic)
+		{
+			return;
+		}
+
+		foreach (KeyValuePair<ulong, IsoObject> kvp in dic)
+		{
+			curCount_ += kvp.Value.m_AIO.m_Counter;
+			
+			AIBuilding aiBuilding = kvp.Value.m_AIO as AIBuilding;
+			if (null == aiBuilding)
+			{
+				continue;
+			}
+			
+			if (null != aiBuilding._AIstate && null != aiBuilding._AIstate.CurrentState)
+			{
+				if (IsoObjectState.BUILDING_UPGRADE == aiBuilding._AIstate.CurrentState)
+				{	
+					continue;
+				}
+				else if (IsoObjectState.BUILDING_REBUILD == aiBuilding._AIstate.CurrentState)
+				{
+					if (null != aiBuilding.m_WorkingItem)
+					{
+						AIRecordXml workingData = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(aiBuilding.m_WorkingItem.m_ObjectType);
+						if (null != workingData)
+						{
+							if (aiBuilding.m_AIRecord.m_ObjectClassType != workingData.m_ObjectClassType)
+							{
+								continue;
+							}
+						}
+					}
+				}
+			}
+			
+			// Buildings with no state, or not an AIBuilding, still add capacity only if they are
+			// AIBuilding; non-buildings were skipped above.
+			cap_ += kvp.Value.m_AIO.m_ObjectLevelRecord.m_SiloCapacity;
+		}
+		
+	}
+
+	private RscTypeEnum GetResourceTypeFromObjectType(ObjectTypeEnum type_)
+	{
+		if (ObjectTypeEnum.RSC_SILO_GOLD == type_)
+		{
+			return RscTypeEnum.RSC_GOLD;
+		}
+		else if (ObjectTypeEnum.RSC_SILO_LUMBER == type_)
+		{
+			return RscTypeEnum.RSC_LUMBER;
+		}
+		
+		return RscTypeEnum.RSC_NONE;
+	}
+
+	/// <summary>
+	/// Outside the player's own world the cached id is used; inside it the first headquarters found
+	/// is returned, 0 if none.
+	/// </summary>
+	public ulong GetHeadQuarterId()
+	{
+		if (false == MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld))
+		{
+			return m_PlayerInfo.m_nHQID;
+		}
+
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(ObjectClassTypeEnum.HEADQUARTER);
+		if (null != dic)
+		{
+			foreach(KeyValuePair<ulong, IsoObject> kvp in dic)
+			{
+				return kvp.Value.m_UniqueId;
+			}
+		}
+
+		return 0;
+	}
+
+	public int GetHeadQuarterLevel()
+	{
+		if (false == MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld))
+		{
+			return m_PlayerInfo.m_nHQLevel;
+		}
+		
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(ObjectClassTypeEnum.HEADQUARTER);
+		if (null != dic)
+		{
+			foreach(KeyValuePair<ulong, IsoObject> kvp in dic)
+			{
+				return kvp.Value.m_AIO.Level;
+			}
+		}
+		
+		return 0;
+	}
+
+	/// <summary>
+	/// Returns the highest-level camp; on equal levels the first one enumerated wins.
+	/// </summary>
+	public AIObject GetCampAIObject()
+	{
+		AIObject retAIObject = null;
+		
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(ObjectClassTypeEnum.CAMP);
+		if (null == dic)
+			return retAIObject;
+		
+		foreach(KeyValuePair<ulong, IsoObject> kvp in dic)
+		{
+			if (null == retAIObject)
+			{
+				retAIObject = kvp.Value.m_AIO;
+				continue;
+			}
+			
+			if (retAIObject.Level < kvp.Value.m_AIO.Level)
+			{
+				retAIObject = kvp.Value.m_AIO;
+			}
+		}
+		
+		return retAIObject;
+	}
+
+	/// <summary>
+	/// In the player's own world the zone absorbs what it can and the return is the amount actually
+	/// stored; elsewhere gold and lumber clamp at capacity yet the full plus_ is returned.
+	/// </summary>
+	public int AddResource(RscTypeEnum resType_, int plus_)
+	{
+		if (0 == plus_)
+		{
+			return 0;
+		}
+		
+		if (RscTypeEnum.RSC_CASH == resType_)
+		{	
+			m_iCash += plus_;
+			return plus_;
+		}
+		else if (RscTypeEnum.RSC_NORMAL_MEDAL == resType_)
+		{
+			m_iMedal += plus_;
+			
+			return plus_;
+		}
+		else if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld))
+		{
+			//자원 증가 처리
+			int ownPlus = plus_;
+			
+			ObjectClassTypeEnum classType = IsoObjectHelper.GetObjectClassTypeByResType(resType_);
+			
+			m_AXZone.Plus_res(classType, ref ownPlus);
+			
+			// Plus_res leaves the unstored remainder in ownPlus, so with plus_ 100 and 30 left
+			// over the result is 70.
+			return plus_ - ownPlus;
+		}
+		
+		if (RscTypeEnum.RSC_GOLD == resType_)
+		{
+			m_iGold += plus_;
+			if (m_iGold > m_iSaveCapacityGold)
+			{
+				m_iGold = m_iSaveCapacityGold;
+			}
+		}
+		else if (RscTypeEnum.RSC_LUMBER == resType_)
+		{
+			m_iLumber += plus_;
+			if (m_iLumber > m_iSaveCapacityLumber)
+			{
+				m_iLumber = m_iSaveCapacityLumber;
+			}
+		}
+		
+		return plus_;
+	}
+
+	public bool AddResource(ObjectTypeEnum type_, int plus_)
+	{
+		RscTypeEnum resType = GetResourceTypeFromObjectType(type_);
+		int ownPlus = AddResource(resType, plus_);
+
+		return true;
+	}
+
+	/// <summary>
+	/// Despite the name this subtracts plus_; cash, medal, gold and lumber may go negative since
+	/// none is checked.
+	/// </summary>
+	public bool AddResourceWithoutServerSave(RscTypeEnum resType_, int plus_)
+	{
+		if (0 == plus_)
+		{
+			return true;
+		}
+
+		if (RscTypeEnum.RSC_CASH == resType_)
+		{
+			m_iCash -= plus_;
+			return true;
+		}
+		else if (RscTypeEnum.RSC_NORMAL_MEDAL == resType_)
+		{
+			m_iMedal -= plus_;
+			return true;
+		}
+		else if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld))
+		{
+			int ownPlus = plus_;
+			ObjectClassTypeEnum classType = IsoObjectHelper.GetObjectClassTypeByResType(resType_);
+			return m_AXZone.Substract_res(classType, ref ownPlus);
+		}
+		else if (RscTypeEnum.RSC_GOLD == resType_)
+		{
+			m_iGold -= plus_;
+		}
+		else if (RscTypeEnum.RSC_LUMBER == resType_)
+		{
+			m_iLumber -= plus_;
+		}
+
+		return true;
+	}
+
+	public bool AddResourceWithoutServerSave(ObjectTypeEnum type_, int plus_)
+	{
+		RscTypeEnum resType = GetResourceTypeFromObjectType(type_);
+		return AddResourceWithoutServerSave(resType, plus_);
+	}
+
+	/// <summary>
+	/// Returns null both for an unknown type and an empty one, so callers test only for null.
+	/// </summary>
+	public Dictionary<ulong, IsoObject> GetAllObjectByCategory(ObjectTypeEnum type_)
+	{
+		if (false == m_dicCategoryObject.ContainsKey(type_))
+		{
+			return null;
+		}
+
+		if (0 == m_dicCategoryObject[type_].Count)
+		{
+			return null;
+		}
+
+		return m_dicCategoryObject[type_];
+	}
+
+	public Dictionary<ulong, IsoObject> GetAllObjectByCategory(ObjectClassTypeEnum type_)
+	{
+		if (false == m_dicClassCategoryObject.ContainsKey(type_))
+		{
+			return null;
+		}
+
+		if (0 == m_dicClassCategoryObject[type_].Count)
+		{
+			return null;
+		}
+
+		return m_dicClassCategoryObject[type_];
+	}
+	/// <summary>
+	/// Pre-creates empty buckets for every trackable record so later lookups find a key;
+	/// untrackable groups get no bucket.
+	/// </summary>
+	public void InitCategoryObjectDictionary()
+	{
+		List<AIRecordXml> list = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.m_List;
+
+		foreach(AIRecordXml rec in list)
+		{
+			if (false == m_dicCategoryObject.ContainsKey(rec.m_ObjectTypeEnum))
+			{
+				if (false == AttackHelper.IsTrackableGroup(rec.m_ObjectGroupEnum))
+				{
+					continue;
+				}
+
+				Dictionary<ulong, IsoObject> dic = new Dictionary<ulong, IsoObject>();
+				m_dicCategoryObject.Add(rec.m_ObjectTypeEnum, dic);
+			}
+		}
+
+		foreach(AIRecordXml rec in list)
+		{
+			if (false == m_dicClassCategoryObject.ContainsKey(rec.m_ObjectClassType))
+			{
+				if (false == AttackHelper.IsTrackableGroup(rec.m_ObjectGroupEnum))
+				{
+					continue;
+				}
+				
+				Dictionary<ulong, IsoObject> dic = new Dictionary<ulong, IsoObject>();
+				m_dicClassCategoryObject.Add(rec.m_ObjectClassType, dic);
+			}
+		}
+	}
+
+	private bool AddClassCategoryObject(AIObject aio_)
+	{
+		ObjectClassTypeEnum type = aio_.m_AIRecord.m_ObjectClassType;
+		if (true == m_dicClassCategoryObject.ContainsKey(type))
+		{
+			m_dicClassCategoryObject[type].Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
+		}
+		else
+		{
+			Dictionary<ulong, IsoObject> dic = new Dictionary<ulong, IsoObject>();
+			dic.Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
+			m_dicClassCategoryObject.Add(type, dic);
+		}
+
+		return true;
+	}
+
+	/// <summary>
+	/// Untrackable groups report success without being stored; a duplicate id returns false before
+	/// any map is touched.
+	/// </summary>
+	public bool AddObject(AIObject aio_)
+	{
+		if (ObjectGroupEnum.NONE != aio_.m_AIRecord.m_ObjectGroupEnum)
+		{
+			if (false == AttackHelper.IsTrackableGroup(aio_.m_AIRecord.m_ObjectGroupEnum))
+			{
+				return true;
+			}
+		}
+
+		if (true == m_dicTotalObject.ContainsKey(aio_.m_IO.m_UniqueId))
+		{
+			return false;
+		}
+
+		m_dicTotalObject.Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
+		// Class map is filled before the type map; a unique id already in either throws from
+		// Dictionary.Add.
+		AddClassCategoryObject(aio_);
+
+		if (false == m_dicCategoryObject.ContainsKey(aio_.m_AIRecord.m_ObjectTypeEnum))
+		{
+			Dictionary<ulong, IsoObject> newCategoryObjectDic = new Dictionary<ulong, IsoObject>();
+			newCategoryObjectDic.Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
+			m_dicCategoryObject.Add(aio_.m_AIRecord.m_ObjectTypeEnum, newCategoryObjectDic);
+		}
+		else
+		{
+			m_dicCategoryObject[aio_.m_AIRecord.m_ObjectTypeEnum].Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
+		}
+
+		if (ObjectGroupEnum.HERO == aio_.m_AIRecord.m_ObjectGroupEnum)
+		{
+			m_listHero.Add(aio_.m_IO);
+		}
+
+		return true;
+	}
+
+	private bool RemoveClassCategoryObject(AIObject aio_)
+	{
+		ObjectClassTypeEnum type = aio_.m_AIRecord.m_ObjectClassType;
+		if (true == m_dicClassCategoryObject.ContainsKey(type))
+		{
+			if (true == m_dicClassCategoryObject[type].ContainsKey(aio_.m_IO.m_UniqueId))
+			{
+				bool removed = m_dicClassCategoryObject[type].Remove(aio_.m_IO.m_UniqueId);
+				return true;
+			}
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// A trackable object whose type bucket was never created throws; the result reflects only
+	/// removal from the total map.
+	/// </summary>
+	public bool RemoveObject(AIObject aio_)
+	{
+		if (false == AttackHelper.IsTrackableGroup(aio_.m_AIRecord.m_ObjectGroupEnum))
+		{
+			return true;
+		}
+
+		if (false == m_dicCategoryObject.ContainsKey(aio_.m_AIRecord.m_ObjectTypeEnum))
+		{
+			throw new Exception();
+		}
+
+		bool bCCR = RemoveClassCategoryObject(aio_);
+		bool bCCOR = m_dicCategoryObject[aio_.m_AIRecord.m_ObjectTypeEnum].Remove(aio_.m_IO.m_UniqueId);
+
+		if (ObjectGroupEnum.HERO == aio_.m_AIRecord.m_ObjectGroupEnum)
+		{
+			bool removeRes = m_listHero.Remove(aio_.m_IO);
+		}
+
+		return m_dicTotalObject.Remove(aio_.m_IO.m_UniqueId);
+	}
+
+	/// <summary>
+	/// A missing entry counts as level 1, as a player is treated as owning every social unit at
+	/// level 1 by default.
+	/// </summary>
+	public ushort GetSocialUnitLevel(ObjectTypeEnum type_)
+	{ 
+		ushort ret = 1;
+		if (false == m_dicSocialUnitLevel.TryGetValue(type_, out ret))
+		{
+			//해당 사회 건물을 레벨 1짜리도 갖고있지 않다고 해도 1은 기본으로 갖고 있는 것으로 본다
+			ret = 1;
+		}
+		
+		return ret;
+	}
+
+	public void SetZone(Zone zone_)
+	{
+		m_AXZone = zone_;
+		switch (m_AXZone.m_ZoneType)
+		{
+		case ZoneType.MyWorld:
+			m_PlayerMode = PlayerMode.Normal;
+			break;
+		case ZoneType.FriendWorld:
+			m_PlayerMode = PlayerMode.Friend;
+			break;
+		case ZoneType.LeagueAttackWorld:
+		case ZoneType.LeagueBattleWorld:
+		case ZoneType.WorldMapAttackWorld:
+		case ZoneType.LeagueRevengeWorld:
+			m_PlayerMode = PlayerMode.Attack;
+			break;
+		case ZoneType.MyWorldAttackWait:
+		case ZoneType.FriendWorldAttackWait:
+			m_PlayerMode = PlayerMode.Attack_Wait;
+			break;
+		}
+	}
+
+	/// <summary>
+	/// This overwrites the project name that OnClosedNet reuses for reconnecting.
+	/// </summary>
+	public void SetLanguage(string str_)
+	{
+		m_LocalPrjName = str_;
+	}
+
+#region TestFunc
+	
+	/// <summary>
+	/// Reconnects only when forced login is on; a fresh session replaces the closed one before
+	/// connecting.
+	/// </summary>
+	public override void OnClosedNet()
+	{
+		if (false == GlobalProtocolDefine.bForceLogIn)
+		{
+			return;
+		}
+		
+		dor = new UnityTcpSession(m_LocalProjectID, m_LocalPrjName);
+		m_SessionProxy.SetConnection(dor);
+		dor.BeginConnect();
+	}
+#endregion
+	
+	/// <summary>
+	/// These gold helpers all act on m_iCash, not m_iGold.
+	/// </summary>
+	public void SetGoldSimple(int NewGold_)
+	{
+		m_iCash = NewGold_;
+	}
+	
+	public int GetGold()
+	{
+		return m_iCash;
+	}
+
+	public bool TrySimpleSubGold(int iNeedGold_)
+	{
+		if (m_iCash < iNeedGold_)
+		{
+			return false;
+		}
+
+		m_iCash -= iNeedGold_;
+
+		return true;
+	}
+
+	public int AddCash(int addCash_)
+	{
+		m_iCash += addCash_;
+		return m_iCash;
+	}
+
+	/// <summary>
+	/// Fee comes from the rank tier for m_iTempItemUseCount; the item buff removes a percentage,
+	/// truncated, e.g. fee 250 at 15% gives 3750*0.01=37.5, so 37 off and 213 charged.
+	/// </summary>
+	public int GetSearchFee(out int reduceRateByItem_)
+	{
+		reduceRateByItem_ = 0;
+		int point = MyGameManager.instance.m_ActivePlayer.m_iTempItemUseCount;
+		
+		int Grade = MyGameManager.instance.m_XmlDb.m_RankXmlDb.GetIndexFromPoint(point);
+		RankXml data = MyGameManager.instance.m_XmlDb.m_RankXmlDb.GetFromIndex(Grade);
+		
+		int searchFee = data.m_SearchFee;
+		
+		int reduceRate = m_ItemManager.GetCurrentItemValue(BuffSkillTypeEnum.SEARCH_REDUCE, false);
+		if (reduceRate > 0)
+		{
+			int reduceAmount = searchFee * reduceRate;
+			float ffff1 = (float)reduceAmount;
+			float ffff2 = ffff1 * 0.01f;
+			int i1 = (int)ffff2;
+
+			searchFee -= i1;
+			// The out value is the amount taken off, not the rate.
+			reduceRateByItem_ = i1;
+		}
+
+		return searchFee;
+	}
+	
+	public static ObjectTypeEnum GetTemplateTypeFromTroopType(ObjectTypeEnum troopType_)
+	{
+		if(ObjectTypeEnum.ARROWMAN == troopType_)
+		{
+			return ObjectTypeEnum.ARROWMAN_Template;
+		}
+		else if(ObjectTypeEnum.KNIGHT == troopType_)
+		{
+			return ObjectTypeEnum.KNIGHT_Template;
+		}
+		else if(ObjectTypeEnum.DRAGON == troopType_)
+		{
+			return ObjectTypeEnum.DRAGON_Template;
+		}
+		else if (ObjectTypeEnum.HEALER == troopType_)
+		{
+			return ObjectTypeEnum.HEALER_Template;
+		}
+		else if (ObjectTypeEnum.THIEF == troopType_)
+		{
+			return ObjectTypeEnum.THIEF_Template;
+		}
+		else if (ObjectTypeEnum.GOLREM == troopType_)
+		{
+			return ObjectTypeEnum.GOLREM_Template;
+		}
+		else if (ObjectTypeEnum.WALLBREAKER == troopType_)
+		{
+			return ObjectTypeEnum.WALLBREAKER_Template;
+		}
+		else if (ObjectTypeEnum.MAGICIAN == troopType_)
+		{
+			return ObjectTypeEnum.MAGICIAN_Template;
+		}
+		
+		return ObjectTypeEnum.NONE;
+	}
+	
+	public void OnBuyItemFromShop(ObjectTypeEnum objtype)
+	{
+	}
+
+	/// <summary>
+	/// Bumps every existing refresh counter, by 5 for resource silos other than wall gates and by 1
+	/// otherwise, then adds new castle and wall gate shop items unlocked exactly at the new level
+	/// with a count of 1.
+	/// </summary>
+	public void OnUpgradeCastle(int inewlevel)
+	{
+		// Iterates a copy because values of the live map are assigned inside the loop.
+		Dictionary<ObjectTypeEnum, int> copyshopitem = new Dictionary<ObjectTypeEnum,int>(m_DicComditionShopRefresh);
+		
+		foreach (KeyValuePair<ObjectTypeEnum, int> opair in copyshopitem)
+		{
+			int val = 1;
+			if (m_DicComditionShopRefresh.ContainsKey(opair.Key))
+			{
+				
+				AIRecordXml xml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(opair.Key);
+				if(xml != null){
+					if(xml.m_ObjectClassType != ObjectClassTypeEnum.WALLGATE){
+						if(IsoObjectHelper.IsResourceSilo(xml.m_ObjectClassType)){
+							val = 5;
+						}
+					}
+				}
+				
+				m_DicComditionShopRefresh[opair.Key] = m_DicComditionShopRefresh[opair.Key] + val;
+			}
+		}
+
+		int iupgradecount = 0;
+		List<ShopItemXml> itemArray_CASTLE_LEVEL = null;
+		if (MyGameManager.instance.m_XmlDb.m_ShopItemListXmlDb.m_Dic.ContainsKey(ShopCategory.CASTLE))
+		{
+			itemArray_CASTLE_LEVEL = MyGameManager.instance.m_XmlDb.m_ShopItemListXmlDb.m_Dic[ShopCategory.CASTLE];
+			iupgradecount = itemArray_CASTLE_LEVEL.Count;
+		}
+
+		for (int i = 0; i < iupgradecount; i++)
+		{
+			if (inewlevel == itemArray_CASTLE_LEVEL[i].m_iMinCastleLevel)
+			{
+
+				if (false == m_DicComditionShopRefresh.ContainsKey(itemArray_CASTLE_LEVEL[i].m_ObjType))
+				{
+					m_DicComditionShopRefresh.Add(itemArray_CASTLE_LEVEL[i].m_ObjType, 1);
+				}
+			}
+		}
+
+		iupgradecount = 0;
+		itemArray_CASTLE_LEVEL = null;
+		if (MyGameManager.instance.m_XmlDb.m_ShopItemListXmlDb.m_Dic.ContainsKey(ShopCategory.WALLGATE))
+		{
+			itemArray_CASTLE_LEVEL = MyGameManager.instance.m_XmlDb.m_ShopItemListXmlDb.m_Dic[ShopCategory.WALLGATE];
+			iupgradecount = itemArray_CASTLE_LEVEL.Count;
+		}
+
+		for (int i = 0; i < iupgradecount; i++)
+		{
+			if (inewlevel == itemArray_CASTLE_LEVEL[i].m_iMinCastleLevel)
+			{
+				
+				if (false == m_DicComditionShopRefresh.ContainsKey(itemArray_CASTLE_LEVEL[i].m_ObjType))
+				{
+					m_DicComditionShopRefresh.Add(itemArray_CASTLE_LEVEL[i].m_ObjType, 1);
+				}
+			}
+		}
+		
+	}
+	
+	/// <summary>
+	/// Looks up the template object for a troop type and returns any one of them, or null.
+	/// </summary>
+	public AIObject GetAIObjAny(ObjectTypeEnum type_)
+	{
+		ObjectTypeEnum bType = GetTemplateTypeFromTroopType(type_);
+		if(bType == ObjectTypeEnum.NONE)
+		{
+			return null;
+		}
+		
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(bType);
+		if (null == dic)
+		{
+			return null;
+		}
+		
+		AIObject aio = null;
+		foreach(KeyValuePair<ulong, IsoObject> kvp in dic)
+		{
+			aio = kvp.Value.m_AIO;
+			break;
+		}
+
+		return aio;
+	}
+	
+	/// <summary>
+	/// Only the active player reads levels from its own objects; other players read the PlayerInfo
+	/// snapshot. Returns 0 when nothing is found.
+	/// </summary>
+	public int GetLevelAny_0me(ObjectTypeEnum type_)
+	{
+		//가상의 game client 인 m_Player가 생성될 당시 m_Zone은 null일수도 있어서
+		bool amIme = false;
+		if (m_AXZone != null)
+		{
+			if (m_AXZone.GetActivePlayer() == this)
+			{
+				amIme = true;
+			}
+		}
+		
+		if (amIme)
+		{
+			AIObject AIObjMask = GetAIObjAny(type_);
+			if (AIObjMask != null)
+			{
+				return AIObjMask.Level;
+			}	
+			return 0;//0:notuse
+		}
+		else if(m_PlayerInfo != null)
+		{
+			return m_PlayerInfo.GetAIObjAnyLevel(type_);
+		}
+		
+		return 0;
+		
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Skill type with no behavior beyond AISkill.
+/// </summary>
+public class LightningSkill : AISkill
+{
+	
+}

@@ -1,0 +1,1427 @@
+/// <summary>
+/// Every member has an explicit number, and client and server share these numbers. protobuf-net
+/// writes enum fields as their integer values, so renumbering or reusing a member changes what
+/// stored or transmitted data means. Add new members at free numbers; don't shift existing ones.
+/// </summary>
+public enum ObjectTypeEnum
+{
+    //all buildings
+    CATAPULT = 0,
+    /// <summary>
+    /// default(ObjectTypeEnum) is 0, which is CATAPULT, not NONE. An uninitialised field or a
+    /// missing protobuf value therefore reads as a real building type.
+    /// </summary>
+    BARRACK = 1,
+    TURRET = 2,
+		ARROWTOWER = 3,
+		LASERTOWER = 4,
+    ARROWMAN=5,
+    DRAGON = 6,
+    FENCE = 7,
+		/// <summary>
+		/// NONE is 8, in the middle of the building ids, so range checks such as "value &lt; 46"
+		/// also include NONE.
+		/// </summary>
+		NONE=8,//정의되지 않은 OBJECT TYPE
+    CASTLE = 9,
+    ATTACKCAMP = 10,
+    BOMB = 11,
+    MAGICLAB = 12,
+    STONETOWER = 13,
+    HUT = 14,
+		WORKER=15,
+    GOLDWORKER = 16,
+    LUMBERWORKER = 17,
+    WORLDTREE = 18,
+    HEALER = 19,
+    KNIGHT = 20,
+    THIEF = 21,
+    GOLREM = 22,
+    DEFENSEDRAGON = 23,
+    WALLBREAKER = 24,
+    MAGICIAN = 25,
+    UPGRADEFENCE = 26,
+    WOLF = 27,
+    BEAR = 28,
+    CIVILHOUSE = 29,
+    CIVILIAN = 30,
+    WALLGATE = 31,
+    STONETOWERADDON = 32,
+    ARROWTOWERADDON = 33,
+    OUTERFENCE = 34,
+    CUREDESPELL_TOWER = 35, // 미사용 건물
+    GEMLAB = 36,
+    GUILDHOUSE = 37,
+    WAREHOUSE = 38,
+    GEMINGAME = 39,           // 미사용 건물
+    ARCHERONWALL = 40,
+    WATERCANAL = 41,
+    DIMENSIONGATE = 42,     // 건설하지 않음
+    /// <summary>
+    /// 43 to 45 are held as reserves so the mage-side buildings can start at 46.
+    /// </summary>
+    RESERVE38 = 43,
+    RESERVE39 = 44,
+    RESERVE40 = 45,
+
+    // 마법사 진영 건물 - 유닛 계열
+    BFLAME = 46,
+    P_MISSILE = 47,          // 포격
+    P_LASER = 48,                // 광선포
+    P_PROJECTILE = 49,    // 투척포
+
+    // 마법사 진영 건물 - 기타
+    DECO = 50,                 // 장식요소
+    // 포격대 성장형 4종
+    BASIC_CANNON = 51,
+    /// <summary>
+    /// Within a family, the member at offset 0 is the basic form. For example, LAVA_CATAPULT = 63 +
+    /// 1.
+    /// </summary>
+    BIG_CANNON = 52,
+    DOUBLE_CANNON = 53,
+    DRAGON_CANNON = 54,
+    // 망루 성장형 4종
+    BASIC_WATCHTOWER = 55,
+    TORCH_WATCHTOWER = 56,
+    ICICLE_WATCHTOWER = 57,
+    SNIPE_WATCHTOWER = 58,
+    // 투척대 성장형 4종
+    STONE_THROWTOWER = 59,
+    LAVA_THROWTOWER = 60,
+    ICE_THROWTOWER = 61,
+    DRAGONNEST_THROWTOWER = 62,
+    // 투석기 성장형 4종
+    BASIC_CATAPULT = 63,
+    LAVA_CATAPULT = 64,
+    ICE_CATAPULT = 65,
+    GOLEM_CATAPULT = 66,
+    // 사수병 성장형 4종
+    TESLA_RAY = 67,
+    FLAME_RAY = 68,
+    FROST_RAY = 69,
+    SOLAR_RAY = 70,
+    // 신상 성장형 4종
+    BLESS_STATUE = 71,
+    HEAL_STATUE = 72,
+    MIST_STATUE = 73,
+    ANGEL_STATUE = 74,
+    // 병사 성장형 4종
+    FENCER_SOLDIER = 75,
+    LANCER_SOLDIER = 76,
+    DEFENDER_SOLDIER = 77,
+    PALADIN_SOLDIER = 78,
+    // 궁사 성장형 4종
+    BASIC_ARCHER = 79,
+    WATCHER_ARCHER = 80,
+    SLINGER_ARCHER = 81,
+    SNIPER_ARCHER = 82,
+    // 도둑 성장형 4종
+    BASIC_THIEF = 83,
+    SHADOWMIST_THIEF = 84,
+    ASSASSIN_THIEF = 85,
+    BIGHAND_THIEF = 86,
+    // 마법사 성장형 4종
+    BASIC_MAGE = 87,
+    FLAME_MAGE = 88,
+    FROST_MAGE = 89,
+    MAGICALWITCH_MAGE = 90,
+    // 파괴병 성장형 4종
+    BITE_BREAKER = 91,
+    LAVA_BREAKER = 92,
+    MIST_BREAKER = 93,
+    JUMPING_BREAKER = 94,
+    // 골렘 성장형 4종
+    BASIC_GOLEM = 95,
+    LAVA_GOLEM = 96,
+    ICE_GOLEM = 97,
+    IRON_GOLEM = 98,
+    // 치유사 성장형 4종
+    NIGHTINGALE_HEALER = 99,
+    PRIESTESS_HEALER = 100,
+    NECROMANCER_HEALER = 101,
+    ARCHANGEL_HEALER = 102,
+    //양
+    LAMB = 103,
+    // 거대전사
+    BOSS_WARRIOR_SOLDIER = 104,
+    // 제단
+    HEROALTAR = 105,
+    // 새로운 성장형 4종
+    BALLISTA = 106,
+    FLAME_BALLISTA = 107,
+    FROST_BALLISTA = 108,
+    EAGLE_BALLISTA = 109,
+    // 부화기
+    HATCHLING = 110,
+    RED_HATCHLING = 111,
+    BLUE_HATCHLING = 112,
+    // 슬라임
+    SMALLSLIME = 113,
+    // 지뢰
+    MINE_SMALL = 114,
+    MINE_LARGE = 115,
+    MINE_AIR = 116,
+    MINE_FAN = 117,
+    MINE_CIRCLE_LIGHTING = 118,
+    //////////////////////////
+	  UPGRADEFENCE4_EFFECT = 119, // 지상 성벽 업그레이드 4단계 효과(보너스 24%)
+    UPGRADEFENCE5_EFFECT = 120, // 지상 성벽 업그레이드 5단계 효과(보너스 34%)
+    ACADEMY = 121,
+    /// <summary>
+    /// ACADEMY and ATTACKGUILDHOUSE are added after the fence effects. The building range therefore
+    /// ends at 122, not 118.
+    /// </summary>
+    ATTACKGUILDHOUSE = 122,  // 성채 전체에서 사용하므로 배틀같은 네트웍에서만 사용
+
+
+    ///////////////////////// white block 1,000~1999
+    // 자연습지 //
+    HABITAT_EARTH = 1000,
+    HABITAT_ICE = 1001,
+    HABITAT_FIRE = 1002,
+    HABITAT_FOREST = 1003,
+    HABITAT_DEFENSE = 1004,
+    HABITAT_WOLF = 1005,
+    HABITAT_BEAR = 1006,
+
+    /// <summary>
+    /// Mines and silos share the same order (gold, food, lumber). Each silo is its mine plus 100:
+    /// RSC_SILO_FOOD 1201 = RSC_MINE_FOOD 1101 + 100.
+    /// </summary>
+    RSC_MINE_GOLD = 1100,
+    RSC_MINE_FOOD = 1101,
+    RSC_MINE_LUMBER = 1102,
+
+
+
+    RSC_SILO_GOLD = 1200,
+    RSC_SILO_FOOD = 1201,
+    RSC_SILO_LUMBER = 1202,
+
+    /// <summary>
+    /// 확률적 보너스는 1316번 부터.
+    /// </summary>
+    ADDHP = 1300,
+    ADDDAMAGE = 1301,
+    GOLDPRODUCETIME = 1302,
+    GOLDPRODUCEQUANTITY = 1303,
+    GOLDRESERVEQUANTITY = 1304,
+    FOODPRODUCETIME = 1305,
+    FOODPRODUCEQUANTITY = 1306,
+    FOODRESERVEQUANTITY = 1307,
+    LUMBERPRODUCETIME = 1308,
+    LUMBERPRODUCEQUANTITY = 1309,
+    LUMBERRESERVEQUANTITY = 1310,
+    DETECTRANGE = 1311,
+    ATTACKVALIDRANGE = 1312,
+    DAMAGERANGE = 1313,
+    HEALVALIDRANGE = 1314,
+    HEALTARGETRANGE = 1315,
+    ADDHPPERCENT = 1316,
+    ADDDAMAGEPERCENT = 1317,
+    GOLDPRODUCETIMEPERCENT = 1318,
+    GOLDPRODUCEQUANTITYPERCENT = 1319,
+    GOLDRESERVEQUANTITYPERCENT = 1320,
+    FOODPRODUCETIMEPERCENT = 1321,
+    FOODPRODUCEQUANTITYPERCENT = 1322,
+    FOODRESERVEQUANTITYPERCENT = 1323,
+    LUMBERPRODUCETIMEPERCENT = 1324,
+    LUMBERPRODUCEQUANTITYPERCENT = 1325,
+    LUMBERRESERVEQUANTITYPERCENT = 1326,
+    /// <summary>
+    /// From 1327 on, the percent bonuses have no flat counterpart, so the +16 pairing stops at
+    /// 1326.
+    /// </summary>
+    ATTACKSPEEDPERCENT = 1327,
+    HEALSPEEDPERCENT = 1328,
+    GOLDSTEALEDPERCENTDEC = 1329,
+    FOODSTEALEDPERCENTDEC = 1330,
+    LUMBERSTEALEDPERCENTDEC = 1331,
+    /// <summary>
+    /// 1332 and 1333 are the last bonus ids. The bonus block is 1300 to 1333.
+    /// </summary>
+    ADD_RESOURCEPRODUCE_QUANTITY = 1332,    // 시설 HP 증가후 일정 비율로 자원생산 증대 
+    ADD_ENCHANTSUCCESS_RATE = 1333,         // 시설 HP 증가후 일정 비율 마석 성공률 증대  
+    /////////////////////////
+    //--------------------------------------CRYSTAL ITEM(1400~1500)-------------------------------/////
+    //노말아이템 ITEMFLAG = 0,  ID : 1
+    ITEM_ENCHANTCRYSTAL = 1400, // 마석 30% 100개 일반 번들 아이템 사용 시점에 결정
+
+    NORMALITEM0 = 1401,//id:2
+
+    // 상세 등급 분류는 마석의 성공률로 0~18 % 를 10% 씩 3단계로 나눈 것
+    MAGICGEM_RUBY = 1402,
+    MAGICGEM_SAPPHIRE = 1403,
+    MAGICGEM_EMERALD = 1404,
+    MAGICGEM_TOPAZ = 1405,
+    ITEM_PEARL = 1406,//진주   
+    ITEM_SHIELD_1DAY = 1407,//id:7 
+    ITEM_SHIELD_2DAY = 1408,//id:8 
+    ITEM_SHIELD_1WEEK = 1409,//id:9
+    ITEM_STAMINA_1 = 1410,       //id:10 
+    ITEM_STAMINA_5 = 1411,       //id:11 
+    ITEM_STAMINA_10 = 1412,       //id:12  
+    ITEM_STAMINA_20 = 1413,       //id:13 
+    ITEM_STAMINA_30 = 1414,       //id:14 
+    ITEM_TOKEN_10 = 1415,       //id:15 
+    ITEM_TOKEN_20 = 1416,       //id:16 
+    ITEM_TOKEN_30 = 1417,       //id:17 
+    ITEM_TOKEN_40 = 1418,       //id:18 
+    ITEM_TOKEN_50 = 1419,       //id:19 
+    //레어아이템 ITEMFLAG = 0  ,ID : 2
+    RAREITEM0 = 1600,
+    //유니크아이템 ITEMFLAG = 0,ID : 4
+    UNIQUEITEM0 = 1650,	//	그냥 화살
+	  //전설아이템 ITEMFLAG = 0,ID : 8 
+    LEGENDITEM0 = 1700,//	그냥 화살
+    /// <summary>
+    /// The enchant ids 2000 to 2023 run in blocks of four: cannon, watchtower, catapult, ballista,
+    /// statue, ray. This order differs from the building growth order, and throw towers have no
+    /// enchant. A building id can't be turned into its enchant id by a single offset; for example,
+    /// BASIC_CATAPULT 63 maps to 2008, but BASIC_WATCHTOWER 55 maps to 2004.
+    /// </summary>
+    BASIC_CANNON_ENCHANT = 2000,
+    BIG_CANNON_ENCHANT = 2001,
+    DOUBLE_CANNON_ENCHANT = 2002,
+    DRAGON_CANNON_ENCHANT = 2003,
+    BASIC_WATCHTOWER_ENCHANT = 2004,
+    TORCH_WATCHTOWER_ENCHANT = 2005,
+    ICICLE_WATCHTOWER_ENCHANT = 2006,
+    SNIPE_WATCHTOWER_ENCHANT = 2007,
+    BASIC_CATAPULT_ENCHANT = 2008,
+    LAVA_CATAPULT_ENCHANT = 2009,
+    ICE_CATAPULT_ENCHANT = 2010,
+    GOLEM_CATAPULT_ENCHANT = 2011,
+    BALLISTA_ENCHANT = 2012,
+    FLAME_BALLISTA_ENCHANT = 2013,
+    FROST_BALLISTA_ENCHANT = 2014,
+    EAGLE_BALLISTA_ENCHANT = 2015,
+    BLESS_STATUE_ENCHANT = 2016,
+    HEAL_STATUE_ENCHANT = 2017,
+    MIST_STATUE_ENCHANT = 2018,
+    ANGEL_STATUE_ENCHANT = 2019,
+    TESLA_RAY_ENCHANT = 2020,
+    FLAME_RAY_ENCHANT = 2021,
+    FROST_RAY_ENCHANT = 2022,
+    SOLAR_RAY_ENCHANT = 2023,
+    //-----------------------------------------------------------------
+    ITEM_GOLD100 = 2100,
+    ITEM_GOLD1000 = 2101,
+    ITEM_GOLD10000 = 2102,
+    ITEM_GOLD100000 = 2103,
+    ITEM_WOOD100 = 2104,
+    ITEM_WOOD1000 = 2105,
+    ITEM_WOOD10000 = 2106,
+    ITEM_WOOD100000 = 2107,
+    ITEM_CASHSIZE1 = 2108,
+    ITEM_CASHSIZE3 =  2109,
+    ITEM_CASHSIZE5 = 2110,
+    ITEM_CASHSIZE10  = 2111,
+    ITEM_MEDAL1 = 2112,
+    ITEM_MEDAL10 = 2113,
+    ITEM_MEDAL50 = 2114,
+    ITEM_GOLDMEDAL1 = 2115,
+    ITEM_GOLDMEDAL5 = 2116,
+    ITEM_GOLDMEDAL10 = 2117,
+    /// <summary>
+    /// The silo top-up items come as 10/50/100 percent triples, with wood at gold + 3.
+    /// </summary>
+    ITEM_LACK_SILO_GOLD_10PER = 2118,
+    ITEM_LACK_SILO_GOLD_50PER = 2119,
+    ITEM_LACK_SILO_GOLD_100PER = 2120,
+    ITEM_LACK_SILO_WOOD_10PER = 2121,
+    ITEM_LACK_SILO_WOOD_50PER = 2122,
+    ITEM_LACK_SILO_WOOD_100PER = 2123,
+    ITEM_DIA_300 = 2124,
+    ITEM_DIA_550 = 2125,
+    ITEM_DIA_1250 = 2126,
+    ITEM_DIA_2700 = 2127,
+    ITEM_DIA_7200 = 2128,
+    ITEM_DIA_16000 = 2129,
+    ITEM_CPI_DIA = 2130,
+    // 세트아이템 ITEMFLAG = 1,ITEMID : 1
+    SETITEM0 = 2200,
+
+    //기가챠 버튼
+    ITEM_GACHA = 2399,
+
+    ////////////////////난수바꾸지 말것,,, ID 기반으로 수행함.
+    ///////////////////// green block 2,400~2,599
+    WARRIORHERO = 2400,
+    ARCHERHERO = 2401,
+    HEALERHERO = 2402,
+    ASSAISINHERO = 2403,
+    FROSTHERO = 2404,
+    BAREHANDHERO = 2405,
+
+    /// <summary>
+    /// Hero kind k (0 to 28) starts at 2406 + 4k, and tier t (1 to 4) is 2406 + 4k + t - 1. For
+    /// example, SNIPER is k = 3, so SNIPER_2_HERO = 2406 + 12 + 1 = 2419. The last,
+    /// BERSERKER_4_HERO, is 2521.
+    /// </summary>
+    PALADIN_1_HERO = 2406,
+    PALADIN_2_HERO = 2407,
+    PALADIN_3_HERO = 2408,
+    PALADIN_4_HERO = 2409,
+
+    LANCER_1_HERO = 2410,
+    LANCER_2_HERO = 2411,
+    LANCER_3_HERO = 2412,
+    LANCER_4_HERO = 2413,
+
+    DEFENDER_1_HERO = 2414,
+    DEFENDER_2_HERO = 2415,
+    DEFENDER_3_HERO = 2416,
+    DEFENDER_4_HERO = 2417,
+
+    SNIPER_1_HERO = 2418,
+    SNIPER_2_HERO = 2419,
+    SNIPER_3_HERO = 2420,
+    SNIPER_4_HERO = 2421,
+
+    WATCHER_1_HERO = 2422,
+    WATCHER_2_HERO = 2423,
+    WATCHER_3_HERO = 2424,
+    WATCHER_4_HERO = 2425,
+
+    SLINGER_1_HERO = 2426,
+    SLINGER_2_HERO = 2427,
+    SLINGER_3_HERO = 2428,
+    SLINGER_4_HERO = 2429,
+
+    BIGHAND_1_HERO = 2430,
+    BIGHAND_2_HERO = 2431,
+    BIGHAND_3_HERO = 2432,
+    BIGHAND_4_HERO = 2433,
+
+    SHADOWMIST_1_HERO = 2434,
+    SHADOWMIST_2_HERO = 2435,
+    SHADOWMIST_3_HERO = 2436,
+    SHADOWMIST_4_HERO = 2437,
+
+    ASSASSIN_1_HERO = 2438,
+    ASSASSIN_2_HERO = 2439,
+    ASSASSIN_3_HERO = 2440,
+    ASSASSIN_4_HERO = 2441,
+
+    IRONGOLEM_1_HERO = 2442,
+    IRONGOLEM_2_HERO = 2443,
+    IRONGOLEM_3_HERO = 2444,
+    IRONGOLEM_4_HERO = 2445,
+
+    LAVAGOLEM_1_HERO = 2446,
+    LAVAGOLEM_2_HERO = 2447,
+    LAVAGOLEM_3_HERO = 2448,
+    LAVAGOLEM_4_HERO = 2449,
+
+    ICEGOLEM_1_HERO = 2450, 
+    ICEGOLEM_2_HERO = 2451,
+    ICEGOLEM_3_HERO = 2452,
+    ICEGOLEM_4_HERO = 2453,
+
+    JUMPINGBREAKER_1_HERO = 2454,
+    JUMPINGBREAKER_2_HERO = 2455,
+    JUMPINGBREAKER_3_HERO = 2456,
+    JUMPINGBREAKER_4_HERO = 2457,
+
+    LAVABREAKER_1_HERO = 2458,
+    LAVABREAKER_2_HERO = 2459,
+    LAVABREAKER_3_HERO = 2460,
+    LAVABREAKER_4_HERO = 2461,
+
+    MISTBREAKER_1_HERO = 2462,
+    MISTBREAKER_2_HERO = 2463,
+    MISTBREAKER_3_HERO = 2464,
+    MISTBREAKER_4_HERO = 2465,
+
+    MAGICWITCH_1_HERO = 2466,
+    MAGICWITCH_2_HERO = 2467,
+    MAGICWITCH_3_HERO = 2468,
+    MAGICWITCH_4_HERO = 2469,
+
+    FLAMEMAGE_1_HERO = 2470,
+    FLAMEMAGE_2_HERO = 2471,
+    FLAMEMAGE_3_HERO = 2472,
+    FLAMEMAGE_4_HERO = 2473,
+
+    FROSTMAGE_1_HERO = 2474,
+    FROSTMAGE_2_HERO = 2475,
+    FROSTMAGE_3_HERO = 2476,
+    FROSTMAGE_4_HERO = 2477,
+
+    ARCHANGEL_1_HERO = 2478,
+    ARCHANGEL_2_HERO = 2479,
+    ARCHANGEL_3_HERO = 2480,
+    ARCHANGEL_4_HERO = 2481,
+
+    PRIESTESS_1_HERO = 2482,
+    PRIESTESS_2_HERO = 2483,
+    PRIESTESS_3_HERO = 2484,
+    PRIESTESS_4_HERO = 2485,
+
+    NECROMANCER_1_HERO = 2486,
+    NECROMANCER_2_HERO = 2487,
+    NECROMANCER_3_HERO = 2488,
+    NECROMANCER_4_HERO = 2489,
+
+    GOLDHATCHLING_1_HERO = 2490,
+    GOLDHATCHLING_2_HERO = 2491,
+    GOLDHATCHLING_3_HERO = 2492,
+    GOLDHATCHLING_4_HERO = 2493,
+
+    REDHATCHLING_1_HERO = 2494,
+    REDHATCHLING_2_HERO = 2495,
+    REDHATCHLING_3_HERO = 2496,
+    REDHATCHLING_4_HERO = 2497,
+
+    BLUEHATCHLING_1_HERO = 2498,
+    BLUEHATCHLING_2_HERO = 2499,
+    BLUEHATCHLING_3_HERO = 2500,
+    BLUEHATCHLING_4_HERO = 2501,
+
+    COOKIEMAN_1_HERO = 2502,
+    COOKIEMAN_2_HERO = 2503,
+    COOKIEMAN_3_HERO = 2504,
+    COOKIEMAN_4_HERO = 2505,
+
+    SLIMEKING_1_HERO = 2506,
+    SLIMEKING_2_HERO = 2507,
+    SLIMEKING_3_HERO = 2508,
+    SLIMEKING_4_HERO = 2509,
+
+    SUCCUBUS_1_HERO = 2510,
+    SUCCUBUS_2_HERO = 2511,
+    SUCCUBUS_3_HERO = 2512,
+    SUCCUBUS_4_HERO = 2513,
+
+    WOLFKING_1_HERO = 2514,
+    WOLFKING_2_HERO = 2515,
+    WOLFKING_3_HERO = 2516,
+    WOLFKING_4_HERO = 2517,
+
+    BERSERKER_1_HERO = 2518,
+    BERSERKER_2_HERO = 2519,
+    BERSERKER_3_HERO = 2520,
+    BERSERKER_4_HERO = 2521,
+
+
+
+    // 태블렛 스킬(호출 스킬로 사용가능 any skill can be used) 2,600~2,699
+    LIGHTNING = 2600,
+    GROUNDIMPACT = 2601,
+    ARCANEARROW = 2602,
+    FURYHIT = 2603,
+    METEOR = 2604,
+    FROST = 2605,
+    HIDE = 2606,//스카우트 오브젝트 처리 끝
+    BAREHAND = 2607,//스카우트 기본공격 재정의
+    HOLYHEAL = 2608,
+    HEALCUREDESPELL_SKILL = 2609,
+    ALL_CURE = 2610,//스태프 오브젝트 처리	
+    ALL_CUREDESPELL = 2611,
+    SPEEDUP_SKILL = 2612,
+    TAKEDAMAGEDECREASE_SKILL = 2613,
+    MAKEDAMGEINCREASEONALL_SKILL = 2614,
+    CANNOTMOVE_SKILL = 2615,
+    CANNOTATTACK_SKILL = 2616,		//스카우트 오브젝트 처리끝
+    SNIPE_SKILL = 2617,
+    STEALRESOURCE_SKILL = 2618,
+    MAKEDAMGEINCREASEONUNIT_SKILL = 2619,
+    GETRESOURCEBONUSWHENKILL_SKILL = 2620,
+    MAKEDAMAGEINCREASEONWALLCLASS_SKILL = 2621,
+    MAKEDAMAGEPERSECZONE_SKILL = 2622,
+    TAKELONGRANGEDAMAGEDECREASEZONE_SKILL = 2623,
+    REFLECTIONDAMAGE_SKILL = 2624,
+    RESURRECTIONSELF_SKILL = 2625,
+    RESUREECTIONOTHER_SKILL = 2626,
+    DRAIN_SKILL = 2627,
+    IMMUNE_SKILL = 2628,
+    REPAIR_SKILL = 2629,
+    OUTBREAK_SKILL = 2630,
+    GOLEMSPAWN_SKILL = 2631,
+    DEATHANDRANGEDAMAGE_SKILL = 2632,
+    DEATHANDRANGESTUN_SKILL = 2633,//스카우트 오브젝트 처리끝
+    DEATHANDGOLDENSKULL_SKILL = 2634,
+    /// <summary>
+    /// The B_ prefix here marks skills at 2635 to 2637. It is separate from the camp button ids
+    /// B_BUILDUNIT and onward at 4200.
+    /// </summary>
+    B_BINDING_SKILL = 2635,
+    B_STONESTUN_SKILL = 2636,
+    B_GASBULLET_SKILL = 2637,
+    ATTACK_BUFF_SKILL = 2638,
+    PIERCE_ARROW_SKILL = 2639,
+    BEANBULLET_SKILL = 2640,
+    ICICLEARROW_SKILL = 2641,
+    ROBBERY_SKILL = 2642,
+    BITEBREAKER_SKILL = 2643,
+    LAVAAREA_SKILL = 2644,
+    WATERMIST_SKILL = 2645,
+    JUMPINGBREAKER_SKILL = 2646,
+    GOLEMSTUN_SKILL = 2647,
+    LAVERUPT_SKILL = 2648,
+    ICESKIN_SKILL = 2649,
+    CONFUSION_MAGE_SKILL = 2650,
+    DETONATION_MAGE_SKILL = 2651,
+    ICEEXPLOSION_MAGE_SKILL = 2652,
+    POLYMORPH_MAGE_SKILL = 2653,
+    HEAL_IMMUNE_SKILL = 2654,
+    HEAL_DRAIN_SKILL = 2655,
+    HEAL_RESURRECTION_SKILL = 2656,
+
+    // 마법사 공격수단
+    OVERHEAT_CANNON_SKILL = 2657,
+    SNOWMAN_CANNON_SKILL = 2658,
+    DRAGONHEART_CANNON_SKILL = 2659,
+    PIERCING_TOWER_SKILL = 2660,
+    ICICLE_TOWER_SKILL = 2661,
+    SNIPE_TOWER_SKILL = 2662,
+    LAVAERUPT_TOWER_SKILL = 2663,
+    AVALANCHE_TOWER_SKILL = 2664,
+    DRAGONBREATH_TOWER_SKILL = 2665,
+    STUN_CATAPULT_SKILL = 2666,
+    LAVA_CATAPULT_SKILL = 2667,
+    GOLEM_CATAPULT_SKILL = 2668,
+    TESLA_RAY_SKILL = 2669,
+    FLAME_RAY_SKILL = 2670,
+    ICE_RAY_SKILL = 2671,
+    SOLAR_RAY_SKILL = 2672,
+    BLESS_STATUE_SKILL = 2673,
+    HEAL_STATUE_SKILL = 2674,
+    MIST_STATUE_SKILL = 2675,
+    ANGEL_STATUE_SKILL = 2676,
+
+    FLAME_HARPOON_SKILL = 2677,
+    ICE_NET_SKILL = 2678,
+    TAMING_SKILL = 2679,
+
+    BLAZINGBREATH_SKILL = 2680,
+    CRYSTALBREATH_SKILL = 2681,
+    SMASH_SKILL = 2682,
+    DELICIOUSCOOKIE_SKILL = 2683,
+    SPLIT_SKILL = 2684,
+    TEMPTATION_SKILL = 2685,
+
+    ROAR_SKILL = 2686,
+    DRAGONFORCE_SKILL = 2687,
+    CRAZYHEAT_SKILL = 2688,
+    UNDAMAGED_SKILL = 2689,
+
+    DUMMY_ASSASSIN_SKILL = 2690,        // 암살자 평타스킬 더미 테블렛 스킬, 위치이동 주의 (CargoShip.ctor참조)
+    HEAL_DESPELL_SKILL = 2691,
+    DESPELL_STATUE_SKILL = 2692,
+
+
+    /////////////////////// 드랍아이템 지정 영역(모든 아이템의 신규정의는 상단 아이템 들 사이에 작성하도록)
+    // 치유사 전용 스카우트
+    // 해당영역에서 (TAB2 HERO BATTLE ITEM CARD 리스트에 추가할 템을 결정하며 실제 헤로 리슽트에서는 등급, 레벨 파라미터가 추가되어 구조화)
+    //마력 스크롤 원본 아이템아이템    ---because id아이템>2500? 마력 스크롤 id 2700 ~ 2800
+    LIGHTNINGSCROLL = 2700,
+    GROUNDIMPACTSCROLL = 2701,
+    METEORSCROLL = 2702,
+    ALL_DESPELL_SCROLL = 2703,
+    ALL_CURE_SCROLL = 2704,
+    ALL_CUREDESPELL_SCROLL = 2705,
+
+    // 마법사 전용 스카우트
+    P_ARCANEARROW = 2800,
+    P_ACIDBALL = 2801,
+    P_FIREBALL = 2802,
+    P_CANNONBALL = 2803,
+    P_ARROW = 2804,
+    P_STONE = 2805,
+    P_METEOR = 2806,
+    P_FROST = 2807,
+    P_HOLYHEAL = 2808,
+    P_ICEBOLT = 2809,
+    P_HEAL = 2810,
+    P_ELECTRICITYBALL = 2811,
+    P_ELECTRICITYBOLT = 2812,
+    P_FIRE = 2813,
+    P_ELECTRICCANONBALL = 2814,
+    P_ELECTRICARROW = 2815,
+    P_ELECTRICSTONE = 2816,
+    P_ELECTRICCATAPULT = 2817,
+    P_HEALCUREDESPELL = 2818,
+    P_SNIPE = 2819,
+    P_BIGCANNONBALL = 2820,
+    P_NORMALARROW = 2821,
+    P_FIREARROW = 2822,
+    P_ICEARROW = 2823,
+    P_SKILLMAGE1 = 2824,
+    P_SKILLHEAL1 = 2825,
+    P_SKILLFIREBALL = 2826,
+    P_SKILLICEBALL = 2827,
+    P_DARKBALL = 2828,
+    P_BASICBALLISTAR = 2829,
+    P_FLAMEBALLISTAR = 2830,
+    P_FROSTBALLISTAR = 2831,
+    P_EAGLEBALLISTAR = 2832,
+    P_HARPOONBALLISTAR = 2833,
+    P_ICENETBALLISTA = 2834,
+    P_TAMINGBALLISTA = 2835,
+    P_LAVACATAPULT = 2836,
+    P_ICECATAPULT = 2837,
+    P_ELECTICLASER = 2838,
+    P_FIRELASER = 2839,
+    P_ICELASER = 2840,
+    P_SUNLASER = 2841,
+    EXP = 2900,
+    PLAYERLEVEL = 2901,
+    OBJECTLEVEL = 2902,
+
+    /////////////////////////////////////////////////////////////////////////////////////////////
+    ///환수태블릿의 미션 카드 마**,반드시 존재해야함. 퀘스트가 아닌 메인 헤로카드 컨텐츠를 지칭.///
+    /////////////////////////////////////////////////////////////////////////////////////////////
+    M0 = 3000,
+    M1 = 3001,
+    M2 = 3002,
+    M3 = 3003,
+    M4 = 3004,
+    M5 = 3005,
+    M6 = 3006,
+    M7 = 3007,
+    M8 = 3008,
+    M9 = 3009,
+
+    M10 = 3010,
+    M11 = 3011,
+    M12 = 3012,
+    M13 = 3013,
+    M14 = 3014,
+    M15 = 3015,
+    M16 = 3016,
+    M17 = 3017,
+    M18 = 3018,
+    M19 = 3019,
+
+    M20 = 3020,
+    M21 = 3021,
+    M22 = 3022,
+    M23 = 3023,
+    M24 = 3024,
+    M25 = 3025,
+    M26 = 3026,
+    M27 = 3027,
+    M28 = 3028,
+    M29 = 3029,
+    M30 = 3030,
+    M31 = 3031,
+    M32 = 3032,
+    M33 = 3033,
+    M34 = 3034,
+    M35 = 3035,
+    M36 = 3036,
+    M37 = 3037,
+    M38 = 3038,
+    M39 = 3039,
+
+    M40 = 3040,
+    M41 = 3041,
+    M42 = 3042,
+    M43 = 3043,
+    M44 = 3044,
+    M45 = 3045,
+    M46 = 3046,
+    M47 = 3047,
+    M48 = 3048,
+    M49 = 3049,
+    ////////////////////////////////////////////////////////// 퀘스트 카드////////////////////
+    P0 = 3300,
+    P1 = 3301,
+    P2 = 3302,
+    P3 = 3303,
+    P4 = 3304,
+    P5 = 3305,
+    P6 = 3306,
+    P7 = 3307,
+    P8 = 3308,
+    P9 = 3309,
+
+    P10 = 3310,
+    P11 = 3311,
+    P12 = 3312,
+    P13 = 3313,
+    P14 = 3314,
+    P15 = 3315,
+    P16 = 3316,
+    P17 = 3317,
+    P18 = 3318,
+    P19 = 3319,
+
+    P20 = 3320,
+    P21 = 3321,
+    P22 = 3322,
+    P23 = 3323,
+    P24 = 3324,
+    P25 = 3325,
+    P26 = 3326,
+    P27 = 3327,
+    P28 = 3328,
+    P29 = 3329,
+
+    //////////////////////////////////////////////////연구 카드///////////////////
+    T0 = 3600,
+    T1 = 3601,
+    T2 = 3602,
+    T3 = 3603,
+    T4 = 3604,
+    T5 = 3605,
+    T6 = 3606,
+    T7 = 3607,
+    T8 = 3608,
+    T9 = 3609,
+
+    T10 = 3610,
+    T11 = 3611,
+    T12 = 3612,
+    T13 = 3613,
+    T14 = 3614,
+    T15 = 3615,
+    T16 = 3616,
+    T17 = 3617,
+    T18 = 3618,
+    T19 = 3619,
+    T20 = 3620,
+    T21 = 3621,
+    T22 = 3622,
+    T23 = 3623,
+    T24 = 3624,
+    T25 = 3625,
+    T26 = 3626,
+    T27 = 3627,
+    T28 = 3628,
+    T29 = 3629,
+
+
+    /////////////////////////////////////////////////////////// PVE STAGE SELECT////////////////////
+    PVEMAP0 = 3900,
+    PVEMAP1 = 3901,
+    PVEMAP2 = 3902,
+    PVEMAP3 = 3903,
+    PVEMAP4 = 3904,
+    PVEMAP5 = 3905,
+    PVEMAP6 = 3906,
+    PVEMAP7 = 3907,
+    PVEMAP8 = 3908,
+    PVEMAP9 = 3909,
+    PVEMAP10 = 3910,
+    PVEMAP11 = 3911,
+    PVEMAP12 = 3912,
+    PVEMAP13 = 3913,
+    PVEMAP14 = 3914,
+    PVEMAP15 = 3915,
+    PVEMAP16 = 3916,
+    PVEMAP17 = 3917,
+    PVEMAP18 = 3918,
+    PVEMAP19 = 3919,
+
+    ////////////////////////////////////////////////////////// CAMP BUTTON ID////////////////////
+    B_BUILDUNIT = 4200,
+    B_COMBAT = 4201,
+    B_SHOP = 4202,
+    B_FRIEND = 4203,
+    B_INFO = 4204, //전시 건물 정보 
+    B_BUILDBUILDING = 4205,
+    B_SELECTFRIENDHERO = 4206,
+    B_DEPLOY = 4207,
+    B_HEROSKILLEXE = 4208,
+    B_SCROLLSKILLEXE = 4209,
+    B_SCROLLSET = 4210,
+    B_PVESELECT = 4211,
+    B_PVPSELECT = 4212,
+
+    ///////////////////////////////////////////////////////// 이펙트(4400~4699)//////////////////
+    COINCOLLECT_EFFECT = 4400,
+    LUMBERCOLLECT_EFFECT = 4401,
+    DSHADOW_EFFECT = 4402,
+    DEBRISSMOKE_EFFECT = 4403,
+    BUILDINGDESTRUCT_EFFECT = 4404,
+    SLEEP_EFFECT = 4405,
+    FROST_EFFECT = 4406,
+    CONFUSION_EFFECT = 4407,
+    SKILLENABLE_EFFECT = 4408,
+    LIGHTNING_EFFECT = 4409,
+    GROUNDIMPACT_EFFECT = 4410,
+    FURYHIT_EFFECT = 4411,
+    BAREHAND_EFFECT = 4412,
+    CUREDESPELL_EFFECT = 4413,
+    HOLYSHIELD_EFFECT = 4414,
+    JUMP_EFFECT = 4415,
+    UNITDIE_EFFECT = 4416,
+    SPLASH_EFFECT = 4417,
+    BROKENHEART_EFFECT = 4418,
+    CANNONHIT_EFFECT = 4419,
+    FLAMEBLUEGAS_EFFECT = 4420,
+    GROUNDHIT_EFFECT = 4421,
+    HITFIREGROUND_EFFECT = 4422,
+    SMOKEPUFF_EFFECT = 4423,
+    SPARKHITDIRECTION_EFFECT = 4424,
+    ICEEXPLOSION_EFFECT = 4425,
+    HOLYRITUAL_EFFECT = 4426,
+    METEOREXPLOSION_EFFECT = 4427,
+    SMOKESHOT_EFFECT = 4428,
+    LASERSHOT_EFFECT = 4429,
+    ELECTRICITYDEBRIS_EFFECT = 4430,
+    SPARKSOURCE_EFFECT = 4431,
+    HEARTONHEAD_EFFECT = 4432,
+    SKULLONHEAD_EFFECT = 4433,
+    GHOSTONHEAD_EFFECT = 4434,
+    SPADEONHEAD_EFFECT = 4435,
+    DIAMONDONHEAD_EFFECT = 4436,
+    FIREEXPLOSION_EFFECT = 4437,
+    ICEEXPLOSION_SMALL_EFFECT = 4438,
+    INVINCIBLE_EFFECT = 4439,
+    POISION_EFFECT = 4440,
+    POLYMORP_EFFECT = 4441,
+    HEAL_EFFECT = 4442,
+    SPEEDUP_EFFECT = 4443,
+    TAKEDAMAGEDECREASE_EFFECT = 4444,
+    MAKEDAMGEINCREASEONALL_EFFECT = 4445,
+    CANNOTMOVE_EFFECT = 4446,
+    CANNOTATTACK_EFFECT = 4447,
+    SNIPE_EFFECT = 4448,
+    STEALRESOURCE_EFFECT = 4449,
+    MAKEDAMGEINCREASEONUNIT_EFFECT = 4450,
+    GETRESOURCEBONUSWHENKILL_EFFECT = 4451,
+    MAKEDAMAGEINCREASEONWALLCLASS_EFFECT = 4452,
+    MAKEDAMAGEPERSECZONE_EFFECT = 4453,
+    TAKELONGRANGEDAMAGEDECREASEZONE_EFFECT = 4454,
+    REFLECTIONDAMAGE_EFFECT = 4455,
+    RESURRECTION_EFFECT = 4456,
+    RESUREECTIONOTHER_EFFECT = 4457,
+    DRAIN_EFFECT = 4458,
+    IMMUNE_EFFECT = 4459,
+    REPAIR_EFFECT = 4460,
+    OUTBREAK_EFFECT = 4461,
+    GOLEMSPAWN_EFFECT = 4462,
+    DEATHANDRANGEDAMAGE_EFFECT = 4463,
+    DEATHANDRANGESTUN_EFFECT = 4464,
+    DEATHANDGOLDENSKULL_EFFECT = 4465,
+    STUN_EFFECT = 4466,
+    EACHCUREDESPELL_EFFECT = 4467,
+    ATTACK_BUFF_EFFECT = 4468,
+    LAVAAREA_EFFECT = 4469,
+    MISTAREA_EFFECT = 4470,
+    LAVAERUPT_EFFECT = 4471,
+    ICESKIN_EFFECT = 4472,
+    FROZENAREA_EFFECT = 4473,
+
+    WARRESULTHALO_EFFECT = 4474,
+
+    GACHAOPEN_EFFECT = 4475,
+    GACHAFLY_EFFECT = 4476,
+
+    BUILDEND_EFFECT = 4477,
+    UPGRADEEND_EFFECT = 4478,
+    SHORTENTIME_EFFECT = 4479,
+
+    CHIMNEY_EFFECT = 4480,
+
+    MOVEBUILDINGEND_EFFECT = 4481,
+    MOVEWALLEND_EFFECT = 4482,
+    //////////////////////////////// UX 용 
+    ZZ_EFFECT = 4483,
+    GOLDCATCH_EFFECT = 4484,
+    WOODCUT_EFFECT = 4485,
+    SING_EFFECT = 4486,
+    COMPLAIN_EFFECT = 4487,
+    STARTWAR_EFFECT = 4488,
+    GACHASHRINE_EFFECT = 4489,//TOPMENU효과
+
+
+
+    /// <summary>
+    /// Each reverse slash is its forward slash + 4: FIRESLASHREVERSE_EFFECT 4494 = FIRESLASH_EFFECT
+    /// 4490 + 4. DEPLOY_EFFECT 4493 sits between the two triples, so a +3 offset does not work.
+    /// </summary>
+    FIRESLASH_EFFECT = 4490,                    //SET EFFECT 주석과 번호 수정시 주의요 
+    VIOLETSLASH_EFFECT = 4491,                // SET EFFECT 주석과 번호 수정시 주의요 
+    ICESLASH_EFFECT = 4492,                   //SET EFFECT  주석과 번호 수정시 주의요  
+    DEPLOY_EFFECT = 4493,                   //주석수정금지 
+    FIRESLASHREVERSE_EFFECT = 4494,                    //SET EFFECT 주석과 번호 수정시 주의요 
+    VIOLETSLASHREVERSE_EFFECT = 4495,                // SET EFFECT 주석과 번호 수정시 주의요 
+    ICESLASHREVERSE_EFFECT = 4496,                   //SET EFFECT  주석과 번호 수정시 주의요  
+    ATTACK_BUFFITEM_EFFECT = 4497,   
+    MUSHROOM_EFFECT = 4498,
+
+    // 직조제 10주년 전 추가된 이펙트 
+    SKILLFAIL_EFFECT = 4499,            // 스킬사용조건 실패 이펙트
+    SKILLSUCCESS_EFFECT = 4500,         // 스킬사용조건 성공 이펙트
+
+    WATERFALL_EFFECT = 4501, 	// 24:00 폭포 
+    FOUNTAIN_EFFECT = 4502,  	// 05:00 분수 
+    RAIN_EFFECT = 4503,       	// 18:00 비 
+
+    HEROALTAR_EFFECT = 4504,   	// 영웅제단에 사용 
+
+    PIERCE_EFFECT = 4505,  
+    PIERCEHIT_EFFECT = 4506,
+    SKILLHIT2_EFFECT = 4507,
+    ELLIPSETARGET_EFFECT = 4508,
+
+    //반드시 4508까지 (3번째 번호 작성부터 수정금지)
+
+    FIREGROUNDHIT_EFFECT = 4509,//반드시 4509까지 (3번째 번호 작성부터 수정금지)
+    FIREHIT2_EFFECT = 4510,         //반드시 4510까지 (3번째 번호 작성부터 수정금지)
+    ICEGROUNDHIT_EFFECT = 4511,       //반드시 4511까지 (3번째 번호 작성부터 수정금지)
+    ICEHIT2_EFFECT = 4512,                                   //반드시 4512까지 (3번째 번호 작성부터 수정금지)
+    ZAPHIT_EFFECT = 4513,                               //반드시 4513까지 (3번째 번호 작성부터 수정금지)
+
+    PIERCEFIRE_EFFECT = 4514,
+    PIERCEICE_EFFECT = 4515,
+    PIERCEFIREHIT_EFFECT = 4516,
+    PIERCEICEHIT_EFFECT = 4517,
+
+    FIREAREA2_EFFECT = 4518,
+    ICEAREA2_EFFECT = 4519,
+    LIGHTNINGAREA2_EFFECT = 4520,
+    POISIONAREA2_EFFECT = 4521,
+    HEALAREA2_EFFECT = 4522,
+
+    /// <summary>
+    /// BUFFSTONEn_EFFECT = 4522 + n for n from 1 to 9. For example, BUFFSTONE4_EFFECT = 4526.
+    /// </summary>
+    BUFFSTONE1_EFFECT = 4523,
+    BUFFSTONE2_EFFECT = 4524,
+    BUFFSTONE3_EFFECT = 4525,
+    BUFFSTONE4_EFFECT = 4526,
+    BUFFSTONE5_EFFECT = 4527,
+    BUFFSTONE6_EFFECT = 4528,
+    BUFFSTONE7_EFFECT = 4529,
+    BUFFSTONE8_EFFECT = 4530,
+    BUFFSTONE9_EFFECT = 4531,
+
+    UNITDIE2_EFFECT = 4532,                 //반드시 4532까지 (3번째 번호 작성부터 수정금지)
+    RESURECTIONKEEP_EFFECT = 4533,//레어템 효과추가
+
+    /// <summary>
+    /// Cores and meltdowns share the order electric, fire, ice. Each meltdown is its core + 3:
+    /// FIREMELTDOWN_EFFECT 4538 = FIRECORE_EFFECT 4535 + 3.
+    /// </summary>
+    ELECTRICCORE_EFFECT = 4534,
+    FIRECORE_EFFECT = 4535,
+    ICECORE_EFFECT = 4536,
+    ELECTRICMELTDOWN_EFFECT = 4537,//id+1주의해서 만들것
+    FIREMELTDOWN_EFFECT = 4538,
+    ICEMELTDOWN_EFFECT = 4539,
+
+    SALUTE_EFFECT = 4540,		//화살_상처_코어
+    CORE_EFFECT = 4541,
+
+    UI_CASH_EFFECT = 4542,           //캐쉬아이템 세일 팡팡,GEM 반짝반짝, MAJUM 뿌우 소환
+    TRANSFORM_EFFECT = 4543,         //로타임프로젝트 눈맞춤 이펙트
+    WHIRL_EFFECT = 4544,           //로타임프로젝트 좀비 이펙트
+
+    UI_LEVELUP_EFFECT = 4545,
+    UI_BUTTON_A_EFFECT = 4546,
+    UI_BUTTON_B_EFFECT = 4547,
+    UI_BUTTON_C_EFFECT = 4548,
+
+    UI_GACHA_RES_EFFECT = 4549,
+    REFLECTIONONHEAD_EFFECT = 4550,
+    UI_SNOW_EFFECT = 4551,//생활방식변화이펙트
+
+    REMODEL_EFFECT = 4552,
+    UI_BLD_UPGRADE_TIMEREDUCE_EFFECT = 4553,
+    UI_UNIT_UPGRADE_TIMEREDUCE_EFEECT = 4554,
+    UI_HERO_LEVELUP_EFFECT = 4555,
+    UI_HERO_GRADEUP_EFFECT = 4556,
+    UI_HERO_LEVELUP_RES_EFFECT = 4557,
+
+    UI_CARD_SHINE_LIGHT_EFFECT = 4558,
+    UI_CARD_RADIAL_GLOW_EFFECT = 4559,
+    UI_CARD_SMOG_EFFECT = 4560,
+    UI_CARD_RADIAL_GLOW_REVERSE_EFFECT = 4561,
+    UI_CARD_FLAME_EFFECT = 4562,
+    UI_CARD_RADIAL_GLOW_L_EFFECT = 4563,
+    UI_CARD_RADIAL_GLOW_REVERSE_L_EFFECT = 4564,
+    UI_CARD_SHINE_LIGHT_L_EFFECT = 4565,
+    UI_CARD_SMOG_L_EFFECT = 4566,
+    UI_CARD_FLAME_L_EFFECT = 4567,
+    UI_CARD_SNOW_FALL_EFFECT = 4568,
+    UI_CARD_SNOW_FALL_L_EFFECT = 4569,
+
+    UI_HERO_EXPUP_EFFECT = 4570,
+
+    UI_CARD_WIND_EFFECT = 4571,
+    UI_CARD_WIND_L_EFFECT = 4572,
+    UI_CARD_TWINKLE_GLOW_02_EFFECT = 4573,
+    UI_CARD_TWINKLE_GLOW_02_L_EFFECT = 4574,
+    UI_CARD_JELLY_EFFECT = 4575,
+    UI_CARD_JELLY_L_EFFECT = 4576,
+    UI_CARD_FLAME_02_EFFECT = 4577,
+    UI_CARD_FLAME_02_L_EFFECT = 4578,
+
+    /// <summary>
+    /// The per-hero card effects come in pairs, with the _L variant at normal + 1. For example,
+    /// UI_CARD_SLIME_L_EFFECT 4594 = 4593 + 1.
+    /// </summary>
+    UI_CARD_IRONGOLEM_EFFECT = 4579,
+    UI_CARD_IRONGOLEM_L_EFFECT = 4580,
+
+    UI_CARD_BERSERKER_EFFECT = 4581,
+    UI_CARD_BERSERKER_L_EFFECT = 4582,
+
+    UI_CARD_ARCHANGEL_EFFECT = 4583,
+    UI_CARD_ARCHANGEL_L_EFFECT = 4584,
+
+    UI_CARD_MAGICWITCH_EFFECT = 4585,
+    UI_CARD_MAGICWITCH_L_EFFECT = 4586,
+
+    UI_CARD_LIONKING_EFFECT = 4587,
+    UI_CARD_LIONKING_L_EFFECT = 4588,
+
+    UI_CARD_SNIPER_EFFECT = 4589,
+    UI_CARD_SNIPER_L_EFFECT = 4590,
+
+    UI_CARD_JUMPINGBOMB_EFFECT = 4591,
+    UI_CARD_JUMPINGBOMB_L_EFFECT = 4592,
+
+    UI_CARD_SLIME_EFFECT = 4593,
+    UI_CARD_SLIME_L_EFFECT = 4594,
+
+    UI_CHANGE_CARD_EFFECT = 4595,
+    UI_LEVELUP_CARD_MAT_EFFECT = 4596,
+    UI_CHANGED_BIG_CARD_EFFECT = 4597,
+    UI_CHANGED_SMALL_CARD_EFFECT = 4598,
+    UI_GRADEUP_CARD_EFFECT = 4599,
+
+    UI_CARD_BIGHAND_EFFECT = 4600,
+    UI_CARD_BIGHAND_L_EFFECT = 4601,
+
+    UI_CARD_SUCCUBUS_EFFECT = 4602,
+    UI_CARD_SUCCUBUS_L_EFFECT = 4603,
+
+    UI_CARD_PALADIN_EFFECT = 4604,
+    UI_CARD_PALADIN_L_EFFECT = 4605,
+
+    UI_CARD_GOLDHATCHLING_EFFECT = 4606,
+    UI_CARD_GOLDHATCHLING_L_EFFECT = 4607,
+
+    UI_CARD_COOKIEMAN_EFFECT = 4608,
+    UI_CARD_COOKIEMAN_L_EFFECT = 4609,
+
+    UI_GRADEUP_INFO_EFFECT = 4610,
+
+    UI_PREMIUM_GACHA_RUN_EFFECT = 4611,
+    UI_NORMAL_GACHA_RUN_EFFECT = 4612,
+
+    CLAW_EFFECT = 4613,
+    DESPELL_AREA_EFFECT = 4614,
+    SHIELD_EFFECT = 4615,
+    SPEEDAREA_EFFECT = 4616,
+    FIRESTUNAREA_EFFECT = 4617,
+    RESURRECTIONAREA_EFFECT = 4618,
+    POLYMORPHAREA_EFFECT = 4619,
+    DRAINAREA_EFFECT = 4620,
+    SKILLDAMAGED_EFFECT = 4621,
+    UI_DIA_BUTTON_EFFECT = 4622,
+    UI_SELECT_P_GACHA_EFFECT = 4623,
+    CONFUSION_AREA1_EFFECT = 4624,
+
+    //////////////////////////////////////////////////////////////////////////////////////////////
+    //////////////////////////비정상적인 상태 전환 건너 뛰는 구간(4700~)  -Char_Abnormal.cs ... 범위..1102로 배정//////////
+    //////////////////////////////////////////////////////////////////////////////////////////////
+    INVINCIBLE_ABNORMAL = 4700,
+    FROST_ABNORMAL = 4701,
+    SLEEP_ABNORMAL = 4702,
+    POISION_ABNORMAL = 4703,
+    CONFUSION_ABNORMAL = 4704,
+    POLYMORP_ABNORMAL = 4705,
+    HEAL_ABNORMAL = 4706,
+    SPEEDUP_ABNORMAL = 4707,
+    TAKEDAMAGEDECREASE_ABNORMAL = 4708,
+    MAKEDAMGEINCREASEONALL_ABNORMAL = 4709,
+    CANNOTMOVE_ABNORMAL = 4710,
+    UNITCANNOTATTACK_ABNORMAL = 4711,
+    SNIPE_ABNORMAL = 4712,
+    STEALRESOURCE_ABNORMAL = 4713,
+    MAKEDAMGEINCREASEONUNIT_ABNORMAL = 4714,
+    GETRESOURCEBONUSWHENKILL_ABNORMAL = 4715,
+    MAKEDAMAGEINCREASEONWALLCLASS_ABNORMAL = 4716,
+    MAKEDAMAGEPERSECZONE_ABNORMAL = 4717,
+    TAKELONGRANGEDAMAGEDECREASEZONE_ABNORMAL = 4718,
+    REFLECTIONDAMAGE_ABNORMAL = 4719,
+    RESURRECTIONSELF_ABNORMAL = 4720,
+    RESUREECTIONOTHER_ABNORMAL = 4721,
+    DRAIN_ABNORMAL = 4722,
+    IMMUNE_ABNORMAL = 4723,
+    REPAIR_ABNORMAL = 4724,
+    OUTBREAK_ABNORMAL = 4725,
+    GOLEMSPAWN_ABNORMAL = 4726,
+    DEATHANDRANGEDAMAGE_ABNORMAL = 4727,
+    DEATHANDRANGESTUN_ABNORMAL = 4728,
+    DEATHANDGOLDENSKULL_ABNORMAL = 4729,
+    POISIONADDED_ABNORMAL = 4730,
+    STUN_ABNORMAL = 4731,
+    EACHCUREDDESPELL_ABNORMAL = 4732,
+    ATTACK_BUFF_ABNORMAL = 4733,
+    BUILDINGCANNOTATTACK_ABNORMAL = 4734,
+    LAVAAREA_ABNORMAL = 4735,
+    FIREDAMAGE_ADDED_ABNORMAL = 4736,
+    MIST_ABNORMAL = 4737,
+
+    MISTPROTECTION_ADDED_ABNORMAL = 4738,
+    LAVAERUPT_ABNORMAL = 4739,
+    DAMAGEEFFECTONLY_ABNORMAL = 4740,
+    CONFUSIONUNIT_ABNORMAL = 4741,
+    FROZENAREA_ABNORMAL = 4742,
+    FROZEN_ADDED_ABNORMAL = 4743,
+    ATTACKSPEED_INC_ABNORMAL = 4744,
+    STUNAREA_ABNORMAL = 4745,
+    STUN_ADDED_ABNORMAL = 4746,
+    DESPELLAREA_ABNORMAL = 4747,
+    DESPELL_ADDED_ABNORMAL = 4748,
+    HEALAREA_ABNORMAL = 4749,
+    HEAL_ADDED_ABNORMAL = 4750,
+    RESURECTIONAREA_ABNORMAL = 4751,
+    RESURECTION_ADDED_ABNORMAL = 4752,
+
+    FLAMEHARPOON_ABNORMAL = 4753,
+    ICENET_ABNORMAL = 4754,
+    TAMING_ABNORMAL = 4755,
+
+    DRAGONFORCE_ABNORMAL = 4756,      // 보스용
+    BLAZINGBREATH_ABNORMAL = 4757,    //  보스용
+    DELICIOUSCOOKIE_ABNORMAL = 4758,   //  보스용
+    SPLIT_ABNORMAL = 4759,             //  보스용
+    FLY_FIREDAMAGE_ADDED_ABNORMAL = 4760, //  보스용
+    FLY_FROZEN_ADDED_ABNORMAL = 4761, //  보스용
+
+    ICESKIN_ABNORMAL = 4762,
+    CRAZYHEAT_ABNORMAL = 4763,
+
+    SPEEDUP_ADDED_ABNORMAL = 4764,
+
+    TAKEDAMAGEDECREASE_AREA_ABNORMAL = 4765,
+    ICESKIN_AREA_ABNORMAL = 4766,
+    IMMUNE_AREA_ABNORMAL = 4767,
+    DRAIN_AREA_ABNORMAL = 4768,
+    UNDAMAGED_ABNORMAL = 4769,
+    POLYMORPH_AREA_ABNORMAL = 4770,
+    POLYMORPH_ADDED_ABNORMAL = 4771,
+    CONFUSIONALL_AREA_ABNORMAL = 4772,
+    CONFUSIONUNIT_AREA_ABNORMAL = 4773,
+    CANNOTMOVE_AREA_ABNORMAL = 4774,
+
+    SMASHHITONCE_AREA_ABNORMAL = 4775,
+    FIRESTUN_AREA_ABNORMAL = 4776,
+
+
+    //////////////////////////////////////////////////////////////////////////////////////////////
+    //////////////////////////저항 상태(4800~ )//////////
+    //////////////////////////////////////////////////////////////////////////////////////////////
+    FROST_RESIST = 4800,
+    SLEEP_RESIST = 4801,
+    POISION_RESIST = 4802,
+    CONFUSION_RESIST = 4803,
+    POLYMORP_RESIST = 4804,
+
+    ////////////유닛템플릿	(5000~----)
+    // 아처,나이트,드래곤,힐러,도둑,골렘,파괴병,마법사
+    // 신규 오브젝트 100단위 예약 약속
+    ARROWMAN_Template = 5000,
+    KNIGHT_Template = 5001,
+    DRAGON_Template = 5002,
+    HEALER_Template = 5003,
+    THIEF_Template = 5004,
+    GOLREM_Template = 5005,
+    WALLBREAKER_Template = 5006,
+    MAGICIAN_Template = 5007,
+    ///////////////////////// white block 6,000~6,099
+    //  환경//
+    ROCK_SMALL_ENV = 6000, 
+    ROCK_MIDDLE_ENV = 6001, 
+    ROCK_LARGE_ENV = 6002,
+    TREE1_ENV = 6003, 
+    TREE2_ENV = 6004, 
+    TREE3_ENV = 6005, 
+    TREE_ROOT1_ENV = 6006, 
+    TREE_ROOT2_ENV = 6007, 
+    TREE_ROOT3_ENV = 6008,
+    SHEAF_ENV = 6009, 
+    WAGON1_ENV = 6010, 
+    WAGON2_ENV = 6011,  
+    GARDEN_SMALL_ENV = 6012, 
+    GARDEN_MIDDLE_ENV = 6013, 
+    FLOWER_ENV = 6014,
+    POOL_SMALL_ENV = 6015, 
+    POOL_MIDDLE_ENV = 6016, 
+    POOL_LARGE_ENV = 6017,
+    //  데코요소 //
+    LAMP1_DECO = 7000, 
+    LAMP2_DECO = 7001, 
+    BED1_DECO = 7002, 
+    BED2_DECO = 7003, 
+    BENCH1_DECO = 7004, 
+    BENCH2_DECO = 7005, 
+    MAILBOX_DECO = 7006,
+    PALADIN_DECO = 7007,       SNIPER_DECO = 7008, 
+    BIGHAND_DECO = 7009, 
+    IRONGOLEM_DECO = 7010, 
+    JUMPINGBREAKER_DECO = 7011, 
+    GOLDHATCHLING_DECO = 7012,
+    MAGICALWITCH_DECO = 7013,  
+    ARCHANGEL_DECO = 7014, 
+    //  숫자요소 //
+    N_1_DECO = 7015,  
+    N_2_DECO = 7016,  
+    N_3_DECO = 7017,  
+    N_4_DECO = 7018,  
+    N_5_DECO = 7019,  
+    N_6_DECO = 7020,  
+    N_7_DECO = 7021,  
+    N_8_DECO = 7022,  
+    N_9_DECO = 7023,  
+    N_0_DECO = 7024,
+    //  알파벳요소 //
+    A_DECO = 7025,  
+    B_DECO = 7026,  
+    C_DECO = 7027,  
+    D_DECO = 7028,  
+    E_DECO = 7029,  
+    F_DECO = 7030,  
+    G_DECO = 7031,  
+    H_DECO = 7032,  
+    I_DECO = 7033, 
+    J_DECO = 7034,  
+    K_DECO = 7035,  
+    L_DECO = 7036,  
+    M_DECO = 7037,  
+    N_DECO = 7038,  
+    O_DECO = 7039,  
+    P_DECO = 7040, 
+    Q_DECO = 7041,  
+    R_DECO = 7042,  
+    S_DECO = 7043,  
+    T_DECO = 7044,  
+    U_DECO = 7045,  
+    V_DECO = 7046,  
+    W_DECO = 7047,  
+    X_DECO = 7048,  
+    Y_DECO = 7049,  
+    Z_DECO = 7050,
+
+    CHERRY_DECO = 7051, 
+    /// <summary>
+    /// The country flags occupy 7052 to 7064. FLAG_DECO_TAI, at 7081, is outside this run.
+    /// </summary>
+    FLAG_DECO_KOR = 7052, 
+    FLAG_DECO_USA = 7053, 
+    FLAG_DECO_GER = 7054, 
+    FLAG_DECO_FRA = 7055, 
+    FLAG_DECO_ESP = 7056, 
+    FLAG_DECO_ITA = 7057, 
+    FLAG_DECO_NED = 7058,
+    FLAG_DECO_NOR = 7059,       FLAG_DECO_RUS = 7060, 
+    FLAG_DECO_BRA = 7061,       FLAG_DECO_TUR = 7062, 
+    FLAG_DECO_JPN = 7063,       FLAG_DECO_CHA = 7064, 
+    //  그림자  //
+    PALADIN_S_DECO = 7065,       SNIPER_S_DECO = 7066, 
+    BIGHAND_S_DECO = 7067,       IRONGOLEM_S_DECO = 7068,       JUMPINGBREAKER_S_DECO = 7069,       GOLDHATCHLING_S_DECO = 7070,
+    MAGICALWITCH_S_DECO = 7071,        ARCHANGEL_S_DECO = 7072, 
+    //  구름  //
+    PALADIN_B_DECO = 7073,       SNIPER_B_DECO = 7074, 
+    BIGHAND_B_DECO = 7075,       IRONGOLEM_B_DECO = 7076,       JUMPINGBREAKER_B_DECO = 7077,       GOLDHATCHLING_B_DECO = 7078, 
+    MAGICALWITCH_B_DECO = 7079,       ARCHANGEL_B_DECO = 7080, 
+    //  나라  //
+    FLAG_DECO_TAI = 7081,
+    
+    //-SOUND ARGUMENT PASSING - Json-//
+    TEST_SOUND = 8000,
+    BGM_BATTLE_SOUND = 8001,
+    BGM_TOWN_SOUND = 8002,
+    ARCHER_ATTACK_SOUND = 8003,
+    ARCHER_DIE1_SOUND = 8004,
+    ARCHER_DIE2_SOUND = 8005,
+    BALLISTA_ATTACK_SOUND = 8006,
+    BANK_TOUCH_SOUND = 8007,
+    BREAKER_ATTACK_SOUND = 8008,
+    BUILDING_COMPLETE_SOUND = 8009,
+    BUILDING_DESTROY1_SOUND = 8010,
+    BUILDING_DESTROY2_SOUND = 8011,
+    BUILDING_DESTROY3_SOUND = 8012,
+    BUILDING_MOVE_SOUND = 8013,
+    BUILDING_TOUCH_SOUND = 8014,
+    BUILDING_SET_SOUND = 8015,
+    CANNON_ATTACK_SOUND = 8016,
+    CATAPULT_ATTACK_SOUND = 8017,
+    CATAPULT_HIT_SOUND = 8018,
+    COLLECT_GOLD_SOUND = 8019,
+    COLLECT_WOOD_SOUND = 8020,
+    FENCER_ATTACK_SOUND = 8021,
+    FENCER_DIE1_SOUND = 8022,
+    FENCER_DIE2_SOUND = 8023,
+    GOLEM_ATTACK_SOUND = 8024,
+    GOLEM_DIE_SOUND = 8025,
+    HATCHLING_ATTACK_SOUND = 8026,
+    HATCHLING_DIE_SOUND = 8027,
+    LUMBERMILL_TOUCH_SOUND = 8028,
+    MAGE_ATTACK_SOUND = 8029,
+    NIGHTINGALE_HEAL_SOUND = 8030,
+    RAYTOWER_ATTACK_SOUND = 8031,
+    SKILL_BUFF_SOUND = 8032,
+    SKILL_DEBUFF_SOUND = 8033,
+    THIEF_ATTACK_SOUND = 8034,
+    THIEF_DIE1_SOUND = 8035,
+    THIEF_DIE2_SOUND = 8036,
+    UI_CAUTION_SOUND = 8037,
+    UI_LOSE_SOUND = 8038,
+    UI_NOTICE_SOUND = 8039,
+    UI_REWARD_SOUND = 8040,
+    UI_SUMMON_SOUND = 8041,
+    UI_TITLE_SOUND = 8042,
+    UI_TOUCH_SOUND = 8043,
+    UI_WIN_SOUND = 8044,
+    UNIT_PUT_SOUND = 8045,
+    SUMMON_SOUND = 8046,
+    TOUCHCARD_SOUND = 8047,
+    FEEDCARDEXP_SOUND = 8048,
+    SETCARD_SOUND = 8049,
+    //************* 서버 연동을 통해 사용하는 부스터 아이템 정보
+    UNIT_DAMAGE_PLUS = 9000,
+    UNIT_DAMAGE_UP = 9001,
+    BUILDING_DAMAGE_PLUS = 9002,
+    BUILDING_DAMAGE_UP = 9003,
+
+    UNIT_HITPOINT_PLUS = 9004,
+    UNIT_HITPOINT_UP = 9005,
+    BUILDING_HITPOINT_PLUS = 9006,
+    BUILDING_HITPOINT_UP = 9007,
+
+    SHIELD_TIME_UP = 9008,
+    RESOURCE_PRODUCE_UP = 9009,
+    RESOURCE_LOOT_UP = 9010,
+    RESOURCE_INSURANCE = 9011,
+    UNIT_TRAINING_REDUCE = 9012,
+    UNIT_RETURN = 9013,
+    UNIT_UPGRADE_REDUCE = 9014,
+    UNIT_UPGRADE_TIME_REDUCE = 9015,
+    BUILDING_UPGRADE_REDUCE = 9016,
+    BUILDING_UPGRADE_TIME_REDUCE = 9017,
+    BUILDING_ENCHANT_REDUCE = 9018,
+    BUILDING_ENCHANT_VOLUME_REDUCE = 9019,
+    HERO_EXP_UP = 9020,
+    HERO_SLEEP_REDUCE = 9021,
+    SUMMON_BONUS_UP = 9022,
+    SCROLL_BONUS_UP = 9023,
+    HERO_CAPTURE_UP = 9024,
+    STAMINA_REDUCE = 9025,
+    SEARCH_REDUCE = 9026,
+    //*************이벤트 보상을 통해 사용하는 영웅 경험치 페이아웃 아이템 정보
+    //       1시간   2시간   3시간
+
+    ITEM_HERO_EXP_UP_1 = 10000,
+    ITEM_HERO_EXP_UP_2 = 10001,
+    ITEM_HERO_EXP_UP_3 = 10002,
+
+    ITEM_BUFF_EXP_UP_1 = 10003,
+    ITEM_BUFF_EXP_UP_2 = 10004,
+    ITEM_BUFF_EXP_UP_3 = 10005,
+
+    ITEM_ITEM_EXP_UP_1 = 10006,
+    ITEM_ITEM_EXP_UP_2 = 10007,
+    ITEM_ITEM_EXP_UP_3 = 10008,
+}

@@ -1,0 +1,8 @@
+namespace ObraRo
+{
+    public class AckPacket
+    {
+        public bool isXor;
+        public FPacket packet;
+    }
+}

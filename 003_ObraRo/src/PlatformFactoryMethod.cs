@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PlatformFactoryMethod
+{
+	/// <summary>
+	/// Both arguments are ignored, so every platform type gets a new BasePlatform.
+	/// </summary>
+	public static IBasePlatform gen(PlatformManager.PlatformTypeEnum platformType, PlatformManager manager)
+	{
+		return new BasePlatform();
+	}
+}

@@ -1,0 +1,1063 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Tile_Enum;
+
+/// <summary>
+/// Holds one player's battle setup: attack slots, defence units, camp room use, guild house data
+/// and a per-type value table. State marked NonSerialized is left out of serialization and is
+/// rebuilt at runtime.
+/// </summary>
+public class PlayerInfo
+{
+    public bool isRecommended = false;
+
+    public int combatPower;
+
+    private GameClient gameClient;
+
+    public int barracksSpace;
+    public int barracksSpaceUsed;
+
+
+    public List<BattleHistoryItemData> attackHistory = new List<BattleHistoryItemData>(); // 戰鬥歷程
+
+
+    public List<BattleHistoryItemData> defenceHistory = new List<BattleHistoryItemData>();
+
+
+    private EnchantResultItem enchantResult;
+
+
+    public Dictionary<ObjectTypeEnum, int> typeValues = new Dictionary<ObjectTypeEnum, int>();
+
+
+    // 英雄出擊清單
+    public List<MyHeroList> heroList = new List<MyHeroList>();
+
+
+    public List<UsedUnitInfo> attackUnits = new List<UsedUnitInfo>();
+    public List<UsedUnitInfo> defenceUnits = new List<UsedUnitInfo>();
+
+
+    [NonSerialized]
+    public int job;
+
+
+    [NonSerialized]
+    public int usedCampRoom;
+
+    [NonSerialized]
+    public int campCapacity;
+
+    [NonSerialized]
+    public ulong roomCount;
+
+    [NonSerialized]
+    public int extraValue1;
+
+    [NonSerialized]
+    public int extraValue2;
+
+    private List<ulong> usedItemKeys = new List<ulong>();
+
+    public Dictionary<ulong, ulong> relationIds = new Dictionary<ulong, ulong>();
+
+    [NonSerialized]
+    public ObjectTypeEnum extraType = ObjectTypeEnum.NONE;
+
+    [NonSerialized]
+    public List<ulong> defenceBuildingKeys = new List<ulong>();
+
+    [NonSerialized]
+    public ObjectTypeEnum guildHouseType = ObjectTypeEnum.GUILDHOUSE;
+
+
+    [NonSerialized]
+    public ulong guildHouseKey;
+    [NonSerialized]
+    public int guildHouseLevel;
+
+    [NonSerialized]
+    private UsedUnitInfo extraHero = new UsedUnitInfo();
+
+    [NonSerialized]
+    public int tournamentValue;
+
+    public Dictionary<int, ClearPveAttackMap> clearedPveMaps = new Dictionary<int, ClearPveAttackMap>();
+
+    public PlayerInfo(GameClient client)
+    {
+        gameClient = client;
+        ResetAttackUnits();
+    }
+
+    private void ClearAttackUnits()
+    {
+        attackUnits.Clear();
+    }
+
+    /// <summary>
+    /// Rebuilds the fixed attack layout in this order: a HERO slot, a HEROEXTRA slot, then four
+    /// SCROLL-group slots. Every slot starts with ddh 0, ddg 1 and type NONE.
+    /// </summary>
+    private void ResetAttackUnits()
+    {
+        this.ClearAttackUnits();
+        UsedUnitInfo usedUnitInfo_base = new UsedUnitInfo();
+        usedUnitInfo_base.ddh = 0; // 數量
+        usedUnitInfo_base.ddg = 1; // 等級
+        usedUnitInfo_base.ddf = ObjectTypeEnum.NONE; // 型態
+        usedUnitInfo_base.dde = ObjectGroupEnum.HERO; // 物件群組
+        usedUnitInfo_base.ddi = AttackUnitSlotType.HERO; // 配置種類
+        this.attackUnits.Add(usedUnitInfo_base);
+        usedUnitInfo_base = new UsedUnitInfo();
+        usedUnitInfo_base.ddh = 0;
+        usedUnitInfo_base.ddg = 1;
+        usedUnitInfo_base.ddf = ObjectTypeEnum.NONE;
+        usedUnitInfo_base.dde = ObjectGroupEnum.HERO;
+        usedUnitInfo_base.ddi = AttackUnitSlotType.HEROEXTRA;
+        this.attackUnits.Add(usedUnitInfo_base);
+        // The four scroll slots take slot types 6 through 9 by numeric value. For example, i = 0
+        // gives 6 and i = 3 gives 9. PrepareAttack fills the same numbers 6..9.
+        for (int i = 0; i < 4; i++)
+        {
+            usedUnitInfo_base = new UsedUnitInfo();
+            usedUnitInfo_base.ddh = 0;
+            usedUnitInfo_base.ddg = 1;
+            usedUnitInfo_base.ddf = ObjectTypeEnum.NONE;
+            usedUnitInfo_base.dde = ObjectGroupEnum.SCROLL;
+            int num = 6;
+            num += i;
+            usedUnitInfo_base.ddi = (AttackUnitSlotType)num;
+            this.attackUnits.Add(usedUnitInfo_base);
+        }
+        // Resetting the attack layout also empties the defence building keys, so BuildDefenceUnits
+        // finds no defence buildings until RefreshDefenceBuildingKeys runs again.
+        this.defenceBuildingKeys.Clear();
+    }
+
+    public void ResetBeforeBattle()
+    {
+    }
+
+    // 自動配置英雄
+    public void AutoAssignHero()
+    {
+        // After ResetAttackUnits the HERO slot always exists, so this lookup is not null. A caller
+        // that changes the attack list without keeping a HERO slot would fail here.
+        UsedUnitInfo usedUnitInfo = this.FindUnit(AttackUnitSlotType.HERO, ObjectTypeEnum.NONE, false);
+
+        foreach (KeyValuePair<ulong, IsoObject> current in this.gameClient.czt)
+        {
+            if (current.Value.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
+            {
+                IsoObject isoObject = current.Value;
+                // An empty slot takes the first hero the map yields. A filled slot only accepts a
+                // hero of the same type. Which hero wins depends on the dictionary's enumeration
+                // order.
+                if (usedUnitInfo.ddf == ObjectTypeEnum.NONE || (usedUnitInfo.ddf != ObjectTypeEnum.NONE && usedUnitInfo.ddf == isoObject.Def.m_ObjectTypeEnum))
+                {
+                    usedUnitInfo.ddd = isoObject.m_UniqueId;
+                    usedUnitInfo.ddf = isoObject.m_AIO.m_AIRecord.m_ObjectTypeEnum;
+                    usedUnitInfo.ddg = isoObject.m_AIO.Level;
+                    usedUnitInfo.ddh = 1;
+                    return;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Returns false when the type has no record. Example: capacity 20, used 14, room need 2, count
+    /// 3 gives 6 needed against 6 free, so it returns true.
+    /// </summary>
+    public bool CanAddUnits(ObjectTypeEnum objType, int count)
+    {
+        AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(objType);
+        if (data != null)
+        {
+            int num = this.GetMaxCampCapacity();
+            int num2 = data.m_CampNeedRoomCount * count;
+            int num3 = num - this.usedCampRoom;
+            if (num3 >= num2)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public void ClearPetCounts()
+    {
+        // Only ddh is zeroed here. usedCampRoom is not recomputed, so it keeps the old figure
+        // until RecalcAttackRoom runs.
+        for (int i = 0; i < this.attackUnits.Count; i++)
+        {
+            if (this.attackUnits[i].ddi == AttackUnitSlotType.PET)
+            {
+                this.attackUnits[i].ddh = 0;
+            }
+        }
+    }
+
+    // 改變該兵數量
+    public bool AddUnitCount(ObjectGroupEnum groupType, ObjectTypeEnum objType, int count)
+    {
+        if (objType == ObjectTypeEnum.NONE)
+        {
+            return false;
+        }
+        bool flag = false;
+        for (int i = 0; i < this.attackUnits.Count; i++)
+        {
+            // Matches on type alone, across every slot kind, and the first match wins. A HERO or
+            // scroll slot holding this type gets the count instead of a PET entry.
+            if (objType == this.attackUnits[i].ddf)
+            {
+                flag = true;
+                // The count is added without bounds, so a negative count lowers ddh and can take
+                // it below zero.
+                this.attackUnits[i].ddh += count;
+                break;
+            }
+        }
+        if (!flag)
+        {
+            UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
+            usedUnitInfo.ddh = count;
+            usedUnitInfo.ddg = 1;
+            usedUnitInfo.ddf = objType;
+            usedUnitInfo.dde = groupType;
+            // Types not found get a new PET entry, so PET entries sit after the six fixed slots.
+            usedUnitInfo.ddi = AttackUnitSlotType.PET;
+            this.attackUnits.Add(usedUnitInfo);
+        }
+        this.RecalcAttackRoom();
+        return true;
+    }
+
+    // 減一隻兵
+    public bool RemoveOneUnit(ObjectTypeEnum objType)
+    {
+        if (objType == ObjectTypeEnum.NONE)
+        {
+            return false;
+        }
+        bool flag = false;
+        for (int i = 0; i < this.attackUnits.Count; i++)
+        {
+            if (objType == this.attackUnits[i].ddf)
+            {
+                flag = true;
+                // If the first entry with this type is already at zero, the search stops and
+                // returns false, even when a later entry has units.
+                if (this.attackUnits[i].ddh > 0)
+                {
+                    this.attackUnits[i].ddh--;
+                    this.RecalcAttackRoom();
+                    return true;
+                }
+                break;
+            }
+        }
+        return false;
+    }
+
+    // 是否為配卷slot
+    private bool IsScrollSlot(AttackUnitSlotType slotNum)
+    {
+        if ((int)slotNum < (int)AttackUnitSlotType.SCROLL1 || (int)slotNum > (int)AttackUnitSlotType.SCROLL4)
+        {
+            return false;
+        }
+        return true;
+    }
+
+    // 對戰結果處理
+    public void HandleCombatResult(CombatResult _combatResult)
+    {
+        // Results that arrive during login skip deduction and hero marking, so they are never
+        // deducted twice.
+        if (!_combatResult.m_CombatResultInLogin)
+        {
+            // Deduction runs before heroes are marked as Deploying.
+            this.DeductDeployedUnits(_combatResult);
+            this.MarkHeroesDeploying(_combatResult);
+        }
+    }
+
+    private void MarkHeroesDeploying(CombatResult _combatResult)
+    {
+        for (int i = 0; i < _combatResult.m_ListMyHero.Count; i++)
+        {
+            UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.czn.mqv((ulong)_combatResult.m_ListMyHero[i].m_iGachaItemID);
+            if (item != null)
+            {
+                item.fmh = ItemState.Deploying;
+            }
+        }
+    }
+
+    // 計算扣卷軸
+    private void DeductDeployedUnits(CombatResult _combatResult)
+    {
+        ItemManager czn = this.gameClient.czn;
+        foreach (KeyValuePair<ulong, GachaCombatUnit> current in _combatResult.m_DicAttackGuildHouseUnit)
+        {
+            UsingGachaItem item = czn.mqv(current.Key);
+            if (item != null)
+            {
+                // The deployed count is subtracted from fmf. When fmf reaches zero or below, the
+                // item is passed to fnf, and the result of fnf is not checked.
+                item.fmf -= current.Value.m_iNumDeploy;
+                if (item.fmf <= 0)
+                {
+                    bool flag = czn.fnf(item);
+                }
+            }
+        }
+    }
+
+    public void ConsumeUsedItems()
+    {
+        for (int i = 0; i < this.usedItemKeys.Count; i++)
+        {
+            GachaItem item = this.gameClient.czn.mqv(this.usedItemKeys[i]);
+            if (item != null)
+            {
+                bool flag = this.gameClient.czn.fnf(item);
+            }
+        }
+        // The claimed keys are cleared after use, so each key is handed to fnf only once per
+        // round.
+        this.usedItemKeys.Clear();
+    }
+
+    public bool SetUnitDeployCount(ObjectTypeEnum objType, int count)
+    {
+        if (objType == ObjectTypeEnum.NONE)
+        {
+            return false;
+        }
+        UsedUnitInfo usedUnitInfo = this.FindUnit(AttackUnitSlotType.PET, objType, false);
+        if (usedUnitInfo == null)
+        {
+            // Adds a zero-count PET entry so that the second lookup can find it. The method
+            // returns true even if that lookup still comes back null.
+            bool flag = this.AddUnitCount(ObjectGroupEnum.MOVEUNIT, objType, 0);
+            usedUnitInfo = this.FindUnit(AttackUnitSlotType.PET, objType, false);
+        }
+        if (usedUnitInfo != null)
+        {
+            usedUnitInfo.ddj = count;
+        }
+        return true;
+    }
+
+    private void RefreshDefenceBuildingKeys()
+    {
+        this.defenceBuildingKeys.Clear();
+        Dictionary<ulong, IsoObject> dictionary = this.gameClient.mli(ObjectTypeEnum.HABITAT_DEFENSE);
+        if (dictionary != null)
+        {
+            foreach (KeyValuePair<ulong, IsoObject> current in dictionary)
+            {
+                this.defenceBuildingKeys.Add(current.Key);
+            }
+        }
+    }
+
+    private void RefreshGuildHouse()
+    {
+        this.RefreshDefenceBuildingKeys();
+        Dictionary<ulong, IsoObject> dictionary = null;
+        dictionary = this.gameClient.mli(ObjectTypeEnum.GUILDHOUSE);
+        if (dictionary != null)
+        {
+            AIGuildHouse aigh = null;
+            foreach (KeyValuePair<ulong, IsoObject> current in dictionary)
+            {
+                // Only the first guild house in the map is read. If it is not an AIGuildHouse, the
+                // earlier key, type and level stay as they were.
+                aigh = (current.Value.m_AIO as AIGuildHouse);
+                break;
+            }
+            if (aigh != null)
+            {
+                this.guildHouseKey = aigh.m_IO.m_UniqueId;
+                this.guildHouseType = aigh.m_AIRecord.m_ObjectTypeEnum;
+                this.guildHouseLevel = aigh.Level;
+            }
+        }
+    }
+
+    // 攻擊陣兵數量上限
+    public int GetMaxCampCapacity()
+    {
+        // Outside NormalMyWorld, the stored campCapacity is used instead of the building data.
+        if (!MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld))
+        {
+            return this.campCapacity;
+        }
+        Dictionary<ulong, IsoObject> dictionary = this.gameClient.mli(ObjectTypeEnum.ATTACKCAMP);
+        if (dictionary == null)
+        {
+            return 0;
+        }
+
+        AIArmyCamp aiac = null;
+        foreach (KeyValuePair<ulong, IsoObject> current in dictionary)
+        {
+            // Only the first attack camp counts. If it is not an AIArmyCamp, the capacity is 0.
+            aiac = (current.Value.m_AIO as AIArmyCamp);
+            break;
+        }
+        if (aiac == null)
+        {
+            return 0;
+        }
+        return aiac.m_ObjectLevelRecord.m_ArmyCampCapacity;
+    }
+
+    // 防守陣兵數量上限
+    public int GetMaxDefCampCapacity()
+    {
+        // Same rule as GetMaxCampCapacity, but it reads the HABITAT_DEFENSE building.
+        if (!MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld))
+        {
+            return this.campCapacity;
+        }
+        Dictionary<ulong, IsoObject> dictionary = this.gameClient.mli(ObjectTypeEnum.HABITAT_DEFENSE);
+        if (dictionary == null)
+        {
+            return 0;
+        }
+
+        AIArmyCamp aiac = null;
+        foreach (KeyValuePair<ulong, IsoObject> current in dictionary)
+        {
+            aiac = (current.Value.m_AIO as AIArmyCamp);
+            break;
+        }
+        if (aiac == null)
+        {
+            return 0;
+        }
+        return aiac.m_ObjectLevelRecord.m_ArmyCampCapacity;
+    }
+
+    public int GetUsedRoomCount(ulong key)
+    {
+        int num = 0;
+        ItemManager czn = MyGameManager.instance.m_ActivePlayer.czn;
+        int count = czn.fmv.Count;
+        for (int i = 0; i < count; i++)
+        {
+            UsingGachaItem usingGachaItem = czn.fmv[i];
+            // Adds up room only for items whose flt equals key. Example: a type needing 3 rooms
+            // with fmf 4 adds 12. Types without a record add nothing.
+            if (usingGachaItem.flt == key)
+            {
+                AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(usingGachaItem.fls);
+                if (data != null)
+                {
+                    num += data.m_CampNeedRoomCount * usingGachaItem.fmf;
+                }
+            }
+        }
+        return num;
+    }
+
+    /// <summary>
+    /// Only PET slots count toward room. A type without a record counts as 0 rooms per unit.
+    /// </summary>
+    private void RecalcAttackRoom()
+    {
+        this.usedCampRoom = 0;
+        for (int i = 0; i < this.attackUnits.Count; i++)
+        {
+            if (this.attackUnits[i].ddi == AttackUnitSlotType.PET)
+            {
+                int num = 0;
+                AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(this.attackUnits[i].ddf);
+                if (data != null)
+                {
+                    num = data.m_CampNeedRoomCount;
+                }
+                this.usedCampRoom += this.attackUnits[i].ddh * num;
+            }
+        }
+    }
+
+    public UsedUnitInfo FindUnit(AttackUnitSlotType slotNum, ObjectTypeEnum objType, bool isDefence)
+    {
+        List<UsedUnitInfo> list;
+        if (isDefence)
+        {
+            list = this.defenceUnits;
+        }
+        else
+        {
+            list = this.attackUnits;
+        }
+        for (int i = 0; i < list.Count; i++)
+        {
+            // A PET search also matches scroll slots of the same type. Any other slot search
+            // matches by slot alone and ignores objType.
+            if (slotNum == AttackUnitSlotType.PET)
+            {
+                if (objType == list[i].ddf)
+                {
+                    if (list[i].ddi == AttackUnitSlotType.PET || ((int)list[i].ddi >= (int)AttackUnitSlotType.SCROLL1 && (int)list[i].ddi <= (int)AttackUnitSlotType.SCROLL4))
+                    {
+                        return list[i];
+                    }
+                }
+            }
+            else if (list[i].ddi == slotNum)
+            {
+                return list[i];
+            }
+        }
+        return null;
+    }
+
+    public void SetExtraHero(ObjectTypeEnum objType, int level, int extraHeroObjectKey)
+    {
+        // extraHero is only stored here. AddExtraHeroUnit copies it into the defence list.
+        UsedUnitInfo usedUnitInfo = this.extraHero;
+        if (usedUnitInfo == null)
+        {
+            return;
+        }
+        usedUnitInfo.ddf = objType;
+        usedUnitInfo.dde = ObjectGroupEnum.HERO;
+        if (objType == ObjectTypeEnum.NONE)
+        {
+            usedUnitInfo.ddh = 0;
+        }
+        else
+        {
+            usedUnitInfo.ddh = 1;
+        }
+        // ddd is zeroed and the key goes into ddl instead. A NONE type gives ddh 0, and
+        // AddExtraHeroUnit then skips it.
+        usedUnitInfo.ddd = 0UL;
+        usedUnitInfo.ddl = (ulong)extraHeroObjectKey;
+        usedUnitInfo.ddg = level;
+    }
+
+    public void SetScrollSlot(AttackUnitSlotType key, ObjectTypeEnum val, int val2, int level, ulong gachaItemKey)
+    {
+        int num = (int)key;
+        // Keys outside SCROLL1..SCROLL4 are ignored without any message.
+        if (num < (int)AttackUnitSlotType.SCROLL1 || num > (int)AttackUnitSlotType.SCROLL4)
+        {
+            return;
+        }
+        UsedUnitInfo usedUnitInfo = this.FindUnit(key, val, false);
+        if (usedUnitInfo != null)
+        {
+            usedUnitInfo.ddg = level;
+            usedUnitInfo.ddf = val;
+            usedUnitInfo.ddh = val2;
+            usedUnitInfo.ddd = gachaItemKey;
+        }
+    }
+
+    /// <summary>
+    /// Returns the first key in fmv that has not been claimed yet and claims it, whatever its type.
+    /// It returns 0 when every key is already claimed.
+    /// </summary>
+    public ulong GetFirstUnusedGachaItemKey(ObjectTypeEnum mapObj, int count)
+    {
+        ItemManager czn = this.gameClient.czn;
+        for (int i = 0; i < czn.fmv.Count; i++)
+        {
+            UsingGachaItem usingGachaItem = czn.fmv[i];
+            if (!this.usedItemKeys.Contains(usingGachaItem.flr))
+            {
+                this.usedItemKeys.Add(usingGachaItem.flr);
+                return usingGachaItem.flr;
+            }
+        }
+        return 0UL;
+    }
+
+    /// <summary>
+    /// Like GetFirstUnusedGachaItemKey, but only items in fms whose fls equals mapObj are
+    /// considered.
+    /// </summary>
+    public ulong GetFirstUnusedScrollKey(ObjectTypeEnum mapObj)
+    {
+        ItemManager czn = MyGameManager.instance.m_ActivePlayer.czn;
+        for (int i = 0; i < czn.fms.Count; i++)
+        {
+            if (czn.fms[i].fls == mapObj)
+            {
+                if (!this.usedItemKeys.Contains(czn.fms[i].flr))
+                {
+                    this.usedItemKeys.Add(czn.fms[i].flr);
+                    return czn.fms[i].flr;
+                }
+            }
+        }
+        return 0UL;
+    }
+
+    // 攻打時清除舊資料
+    private void ClearScrollSlots()
+    {
+        // Clearing the claimed keys lets the same items be claimed again on the next attack.
+        this.usedItemKeys.Clear();
+        for (int i = 0; i < this.attackUnits.Count; i++)
+        {
+            if (this.IsScrollSlot(this.attackUnits[i].ddi))
+            {
+                this.attackUnits[i].ddf = ObjectTypeEnum.NONE;
+                this.attackUnits[i].ddh = 0;
+                this.attackUnits[i].ddd = 0UL;
+                this.attackUnits[i].ddg = 0;
+            }
+        }
+    }
+
+    // 攻擊前清除資料
+    public void PrepareAttack()
+    {
+        // Scroll slots must be cleared first, or slots left over from the last attack would stay
+        // filled when fewer scrolls qualify.
+        this.ClearScrollSlots();
+        ItemManager czn = MyGameManager.instance.m_ActivePlayer.czn;
+        // Fills slot numbers 6..9 in fms order with items that pass fnh, each with count 1.
+        // Scrolls beyond the fourth are left out.
+        int num = 6;
+        for (int i = 0; i < czn.fms.Count; i++)
+        {
+            if (ItemManager.fnh(czn.fms[i].fls))
+            {
+                this.SetScrollSlot((AttackUnitSlotType)num, czn.fms[i].fls, 1, czn.fms[i].flw, czn.fms[i].flr);
+                num++;
+                if (num > 9)
+                {
+                    break;
+                }
+            }
+        }
+    }
+
+    // 增加出擊英雄
+    public void AddHero(ObjectTypeEnum objType, ulong objKey)
+    {
+        MyHeroList item = new MyHeroList
+        {
+            dds = MyGameManager.instance.m_ActivePlayer.daa,
+            ddr = objType,
+            ddq = objKey
+        };
+        this.heroList.Add(item);
+    }
+
+    // 取得objkey
+    private ulong GetObjectKey(ObjectTypeEnum objType)
+    {
+        GameClient activePlayer = MyGameManager.instance.m_ActivePlayer;
+        // In the player's own world the key comes from the live map. Elsewhere it comes from
+        // heroList, first match by type. It returns 0 when nothing is found.
+        if (activePlayer.czx.fqa == ZoneType.MYWORLD)
+        {
+            Dictionary<ulong, IsoObject> dictionary = activePlayer.mli(objType);
+            if (dictionary != null)
+            {
+                foreach (KeyValuePair<ulong, IsoObject> current in dictionary)
+                {
+                    return current.Key;
+                }
+            }
+        }
+        else
+        {
+            for (int i = 0; i < this.heroList.Count; i++)
+            {
+                if (objType == this.heroList[i].ddr)
+                {
+                    return this.heroList[i].ddq;
+                }
+            }
+        }
+        return 0UL;
+    }
+
+    // 返回英雄等級,預設為1
+    private int GetHeroLevel(ObjectTypeEnum objType)
+    {
+        GameClient activePlayer = MyGameManager.instance.m_ActivePlayer;
+        // The level source follows the same zone rule as GetObjectKey.
+        if (activePlayer.czx.fqa == ZoneType.MYWORLD)
+        {
+            Dictionary<ulong, IsoObject> dictionary = activePlayer.mli(objType);
+            if (dictionary != null)
+            {
+                foreach (KeyValuePair<ulong, IsoObject> current in dictionary)
+                {
+                    return current.Value.m_AIO.Level;
+                }
+            }
+        }
+        else
+        {
+            for (int i = 0; i < this.heroList.Count; i++)
+            {
+                if (objType == this.heroList[i].ddr)
+                {
+                    return this.heroList[i].dds;
+                }
+            }
+        }
+        return 1;
+    }
+
+    public EnchantResultItem GetHeroEnchantResult()
+    {
+        UsedUnitInfo usedUnitInfo = this.FindUnit(AttackUnitSlotType.HERO, ObjectTypeEnum.NONE, false);
+        if (usedUnitInfo != null)
+        {
+            List<Item> fms = MyGameManager.instance.m_ActivePlayer.czn.fms;
+            for (int i = 0; i < fms.Count; i++)
+            {
+                // The HERO slot's ddd is matched against flt, not flr. The first match is
+                // returned, and the cast gives null if the item is not an EnchantResultItem.
+                if (fms[i].flt == usedUnitInfo.ddd)
+                {
+                    return (fms[i] as EnchantResultItem);
+                }
+            }
+        }
+        return null;
+    }
+
+    public void SetTypeValue(ObjectTypeEnum objType, int val)
+    {
+        // NONE is never stored, so GetTypeValue(NONE) always returns 0.
+        if (objType == ObjectTypeEnum.NONE)
+        {
+            return;
+        }
+        else if (this.typeValues.ContainsKey(objType))
+        {
+            this.typeValues[objType] = val;
+        }
+        else
+        {
+            this.typeValues.Add(objType, val);
+        }
+    }
+
+    public int GetTypeValue(ObjectTypeEnum objType)
+    {
+        if (this.typeValues.ContainsKey(objType))
+        {
+            return this.typeValues[objType];
+        }
+        return 0;
+    }
+
+    public void Refresh()
+    {
+        this.RefreshGuildHouse();
+    }
+
+    // 依照配兵早晚插入
+    private void InsertDefenceUnit(UsedUnitInfo _usedUnitInfo)
+    {
+        for (int i = 0; i < this.defenceUnits.Count; i++)
+        {
+            // Keeps defenceUnits in ascending ddk order. A new unit goes before existing units
+            // with an equal ddk, so the latest of a tie comes first. Example: with ddk 0, 5, 99,
+            // inserting 5 places it at index 1.
+            if (_usedUnitInfo.ddk <= this.defenceUnits[i].ddk)
+            {
+                this.defenceUnits.Insert(i, _usedUnitInfo);
+                return;
+            }
+        }
+        this.defenceUnits.Add(_usedUnitInfo);
+    }
+
+    private bool IsDefenceBuilding(ulong key)
+    {
+        return this.defenceBuildingKeys.Contains(key);
+    }
+
+    public void BuildDefenceUnits()
+    {
+        // ClearScrollSlots also empties the claimed item keys. defenceBuildingKeys must already be
+        // refreshed, or no MOVEUNIT units are found.
+        this.ClearScrollSlots();
+        this.defenceUnits.Clear();
+        this.relationIds.Clear();
+        ItemManager czn = this.gameClient.czn;
+        for (int i = 0; i < czn.fmv.Count; i++)
+        {
+            if (this.IsDefenceBuilding(czn.fmv[i].flt))
+            {
+                UsingGachaItem usingGachaItem = czn.fmv[i];
+                // Items inside defence buildings count only when they are MOVEUNIT. Other groups
+                // in those buildings are skipped, even heroes.
+                if (usingGachaItem.fme == ObjectGroupEnum.MOVEUNIT)
+                {
+                    UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
+                    usedUnitInfo.ddd = usingGachaItem.flr;
+                    usedUnitInfo.dde = usingGachaItem.fme;
+                    usedUnitInfo.ddf = usingGachaItem.fls;
+                    usedUnitInfo.ddg = usingGachaItem.flw;
+                    usedUnitInfo.ddh = usingGachaItem.fmf;
+                    usedUnitInfo.ddi = AttackUnitSlotType.PET;
+                    usedUnitInfo.ddk = usingGachaItem.fmq;
+                    usedUnitInfo.ddj = 1;
+                    usedUnitInfo.ddl = usingGachaItem.flr;
+                    this.InsertDefenceUnit(usedUnitInfo);
+                }
+            }
+            else if (czn.fmv[i].fme == ObjectGroupEnum.HERO)
+            {
+                // Heroes count only when flt is nonzero and they are not Deploying.
+                // MarkHeroesDeploying is what keeps heroes from the last attack off defence.
+                if (czn.fmv[i].flt != 0UL)
+                {
+                    UsingGachaItem usingGachaItem2 = czn.fmv[i];
+                    if (usingGachaItem2.fmh != ItemState.Deploying)
+                    {
+                        UsedUnitInfo usedUnitInfo2 = new UsedUnitInfo();
+                        usedUnitInfo2.ddd = usingGachaItem2.flr;
+                        usedUnitInfo2.dde = usingGachaItem2.fme;
+                        usedUnitInfo2.ddf = usingGachaItem2.fls;
+                        usedUnitInfo2.ddg = usingGachaItem2.flw;
+                        usedUnitInfo2.ddh = 1;
+                        usedUnitInfo2.ddi = AttackUnitSlotType.HERO;
+                        usedUnitInfo2.ddk = 0;
+                        usedUnitInfo2.ddj = 1;
+                        usedUnitInfo2.ddl = usingGachaItem2.flr;
+                        usedUnitInfo2.ddp = 0UL;
+                        usedUnitInfo2.ddo = false;
+                        this.InsertDefenceUnit(usedUnitInfo2);
+                    }
+                }
+            }
+        }
+        // Room is counted before the guild house and extra hero are added. Those two are not PET
+        // slots, so they would add nothing anyway.
+        this.RecalcDefenceRoom();
+        if (MyGameManager.instance.m_ActivePlayer.czx != null)
+        {
+            // Neither the guild house nor the extra hero is added while attacking in
+            // ATTACKMYWORLD, or when czx is null.
+            if (MyGameManager.instance.m_ActivePlayer.czx.fqa != ZoneType.ATTACKMYWORLD)
+            {
+                this.AddGuildHouseUnit();
+                this.AddExtraHeroUnit();
+            }
+        }
+    }
+
+    private void AddExtraHeroUnit()
+    {
+        if (this.extraHero == null)
+        {
+            return;
+        }
+        else if (this.extraHero.ddf == ObjectTypeEnum.NONE)
+        {
+        }
+        else
+        {
+            UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
+            usedUnitInfo.ddd = this.extraHero.ddd;
+            usedUnitInfo.dde = this.extraHero.dde;
+            usedUnitInfo.ddf = this.extraHero.ddf;
+            usedUnitInfo.ddg = this.extraHero.ddg;
+            usedUnitInfo.ddh = this.extraHero.ddh;
+            usedUnitInfo.ddi = AttackUnitSlotType.HEROEXTRA;
+            // A ddk of 99 sorts these units after ones with lower values.
+            usedUnitInfo.ddk = 99;
+            usedUnitInfo.ddj = 1;
+            usedUnitInfo.ddl = this.extraHero.ddl;
+            usedUnitInfo.ddo = true;
+            usedUnitInfo.ddp = this.extraHero.ddp;
+            this.InsertDefenceUnit(usedUnitInfo);
+        }
+    }
+
+    private void AddGuildHouseUnit()
+    {
+        if (this.guildHouseKey == 0UL)
+        {
+            return;
+        }
+        else
+        {
+            List<UsingGachaItem> list = MyGameManager.instance.m_ActivePlayer.czn.mqy(this.guildHouseKey);
+            if (list == null || list.Count < 1)
+            {
+                return;
+            }
+            else
+            {
+                // The guild house goes into the defence list only when its items hold a total
+                // count above zero. Example: counts 0 and 2 give 2, so it is added.
+                int num = 0;
+                for (int i = 0; i < list.Count; i++)
+                {
+                    num += list[i].fmf;
+                }
+                if (num == 0)
+                {
+                    return;
+                }
+                else
+                {
+                    UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
+                    usedUnitInfo.ddd = this.guildHouseKey;
+                    usedUnitInfo.dde = ObjectGroupEnum.BUILDING;
+                    usedUnitInfo.ddf = this.guildHouseType;
+                    usedUnitInfo.ddg = this.guildHouseLevel;
+                    usedUnitInfo.ddh = 1;
+                    usedUnitInfo.ddi = AttackUnitSlotType.BUILDING;
+                    usedUnitInfo.ddk = 99;
+                    usedUnitInfo.ddj = 1;
+                    usedUnitInfo.ddl = 0UL;
+                    usedUnitInfo.ddo = false;
+                    // ddp carries the active player's db key for this unit.
+                    usedUnitInfo.ddp = MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey;
+                    this.InsertDefenceUnit(usedUnitInfo);
+                }
+            }
+        }
+    }
+
+    // 優先次序 出生時間,漸進堆疊
+    private void AddGachaItemUnit(UsingGachaItem usingGachaItem)
+    {
+        // The relation id is built from flr, the relation kind and the type. Dictionary.Add throws
+        // if this flr is already present.
+        ulong item = GenerateID.dxk(usingGachaItem.flr, Relation.AttackCampItem, (int)usingGachaItem.fls);
+        this.relationIds.Add(usingGachaItem.flr, item);
+        for (int i = 0; i < this.defenceUnits.Count; i++)
+        {
+            // Units stack into one entry when both type and level match, and ddh grows by one.
+            // Otherwise a new entry is inserted by ddk.
+            if (this.defenceUnits[i].ddf == usingGachaItem.fls)
+            {
+                if (this.defenceUnits[i].ddg == usingGachaItem.flw)
+                {
+                    this.defenceUnits[i].ddh++;
+                    return;
+                }
+            }
+        }
+        UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
+        usedUnitInfo.ddd = usingGachaItem.flr;
+        usedUnitInfo.dde = usingGachaItem.fme;
+        usedUnitInfo.ddf = usingGachaItem.fls;
+        usedUnitInfo.ddg = usingGachaItem.flw;
+        usedUnitInfo.ddh = 1;
+        usedUnitInfo.ddk = usingGachaItem.fmq;
+        usedUnitInfo.ddi = AttackUnitSlotType.PET;
+        usedUnitInfo.ddj = 1;
+        usedUnitInfo.ddo = false;
+        usedUnitInfo.ddp = 0UL;
+        this.InsertDefenceUnit(usedUnitInfo);
+    }
+
+    private void RecalcDefenceRoom()
+    {
+        this.usedCampRoom = 0;
+        for (int i = 0; i < this.defenceUnits.Count; i++)
+        {
+            // SCROLL-group entries are excluded, then the same PET-only room rule as attacks
+            // applies.
+            if (this.defenceUnits[i].dde != ObjectGroupEnum.SCROLL)
+            {
+                if (this.defenceUnits[i].ddi == AttackUnitSlotType.PET)
+                {
+                    int num = 0;
+                    AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(this.defenceUnits[i].ddf);
+                    if (data != null)
+                    {
+                        num = data.m_CampNeedRoomCount;
+                    }
+                    this.usedCampRoom += this.defenceUnits[i].ddh * num;
+                }
+            }
+        }
+    }
+}
+
+public class ScrollItem
+{
+    public ulong key;
+    public ObjectTypeEnum type;
+}
+
+/// <summary>
+/// Keeps a flat list of scroll keys and types. Add does not check for duplicates, so a key can
+/// appear more than once.
+/// </summary>
+public class ScrollManager
+{
+    public GameClient client;
+
+    public List<ScrollItem> items = new List<ScrollItem>();
+
+    public ScrollManager(GameClient client)
+    {
+        this.client = client;
+    }
+
+    public bool Add(ObjectTypeEnum Type, ulong key)
+    {
+        ScrollItem scrollItem = new ScrollItem();
+        scrollItem.key = key;
+        scrollItem.type = Type;
+        this.items.Add(scrollItem);
+        return true;
+    }
+
+    public bool Remove(ScrollItem _CheckItem)
+    {
+        // Throws when the item is not in the list. Remove by key checks with Find first, so it
+        // avoids this.
+        if (!this.items.Contains(_CheckItem))
+        {
+            throw new Exception();
+        }
+        bool flag = this.items.Remove(_CheckItem);
+        return true;
+    }
+
+    public bool Remove(ulong key)
+    {
+        ScrollItem scrollItem = this.Find(key);
+        if (scrollItem != null)
+        {
+            return this.Remove(scrollItem);
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Returns the first item with this key, or null when none match.
+    /// </summary>
+    public ScrollItem Find(ulong key)
+    {
+        for (int i = 0; i < this.items.Count; i++)
+        {
+            if (this.items[i].key == key)
+            {
+                return this.items[i];
+            }
+        }
+        return null;
+    }
+}

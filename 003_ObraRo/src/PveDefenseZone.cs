@@ -1,0 +1,23 @@
+using Events.Pelrelio;
+using Events.Pelrelio.UI;
+using Packet.Pelrelio.Battle;
+using Packet.Pelrelio.Game;
+using Packet.Pelrelio.Game.Building;
+using Packet.Pelrelio.Game.Core;
+using Packet.Pelrelio.Game.Item;
+using Packet.Pelrelio.Game.Man;
+using UnityEngine;
+
+/// <summary>
+/// Single-player defence zone: behaves like the PvP defence zone but is typed PVE_DEFENSE and owned
+/// by the player.
+/// </summary>
+public class PveDefenseZone : PvpDefenseZone
+{
+    public PveDefenseZone(GameClient client, CopiedPlayer copiedPlayer)
+        : base(client, copiedPlayer)
+    {
+        m_ZoneType = ZoneType.PVE_DEFENSE;
+        m_Relation = Relation.MY;
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace UnityClient
+{
+    // 连接Timeout的控制
+    internal sealed class TimeOutSocket
+    {
+        private static bool s_IsConnected = false;
+        private static ManualResetEvent s_ConnectDone = new ManualResetEvent(false);
+        private static Exception s_ConnectException;
+
+        public TimeOutSocket()
+        {
+        }
+
+        public static TcpClient edx(IPEndPoint remoteEndPoint, int timeoutMs)
+        {
+            // Reset before BeginConnect so a signal left from an earlier call does not end this
+            // wait at once.
+            s_ConnectDone.Reset();
+            s_ConnectException = null;
+            string text = Convert.ToString(remoteEndPoint.Address);
+            int port = remoteEndPoint.Port;
+            TcpClient tcpClient = new TcpClient();
+            IAsyncResult asyncResult = tcpClient.BeginConnect(text, port, new AsyncCallback(ConnectCallback), tcpClient);
+            bool signaled = s_ConnectDone.WaitOne(timeoutMs, false);
+            if (signaled)
+            {
+                if (TimeOutSocket.s_IsConnected)
+                {
+                    return tcpClient;
+                }
+                // A completed but failed connect rethrows the callback's exception; on timeout the
+                // client is closed instead, which may still fire the callback later.
+                throw TimeOutSocket.s_ConnectException;
+            }
+            else
+            {
+                tcpClient.Close();
+                throw new TimeoutException("TimeOut Exception");
+            }
+        }
+
+        private static void ConnectCallback(IAsyncResult asyncResult)
+        {
+            try
+            {
+                TimeOutSocket.s_IsConnected = false;
+                TcpClient tcpClient = asyncResult.AsyncState as TcpClient;
+                // Client is null once the TcpClient was closed by a timeout, so EndConnect is
+                // skipped and the result stays unconnected.
+                if (tcpClient.Client != null)
+                {
+                    tcpClient.EndConnect(asyncResult);
+                    TimeOutSocket.s_IsConnected = true;
+                }
+                    
+            }
+            catch (Exception ex)
+            {
+                TimeOutSocket.s_IsConnected = false;
+                TimeOutSocket.s_ConnectException = ex;
+            }
+            finally
+            {
+                // Always signals, so the waiting thread wakes on success, failure or a closed
+                // client.
+                TimeOutSocket.s_ConnectDone.Set();
+            }
+        }
+    }
+}

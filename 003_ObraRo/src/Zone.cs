@@ -1,0 +1,465 @@
+using System.Collections.Generic;
+using UnityEngine;
+using System;
+using System.Linq;
+using ObraRo;
+
+/// <summary>
+/// Base for every play area; subclasses supply object lookups, win and lose rules and resource
+/// handling, while this class keeps the shared background, area-kind checks and storage spreading.
+/// </summary>
+public abstract class Zone : Daemon.IZone
+{
+	public Relation m_MainRelation = Relation.NEUTRAL;
+
+	public ZoneState m_State = ZoneState.LOGIN;
+
+	public ZoneType m_Type = ZoneType.MY_ZONE;
+
+	/// <summary>
+	/// Static so one background instance is shared by all areas and survives switching between
+	/// them; ResetBackGround clears the reference without destroying the object.
+	/// </summary>
+	public static GameObject m_BackGroundObject = null;
+	public static MapLookEnum m_SelectedMapLookEnum = MapLookEnum.GRASS;
+
+	ulong _DbKey;
+	public ulong DbKey {
+		get { return _DbKey; }
+		set { _DbKey = value; }
+	}
+
+	public abstract bool CheckRelation(AIObject aio, Relation relation);
+	public abstract bool IsMyObject(AIObject aio);
+	public abstract bool AddExp(AIObject aio, ExpEnum expEnum);
+	public abstract void InitZone();
+	public abstract void ReleaseZone();
+	public abstract void UpdateZone();
+	public abstract bool IsGameOver();
+	public abstract bool IsWin(Relation relation);
+	public abstract bool IsLose(Relation relation);
+	public abstract bool HasObjectGroup(ObjectGroupEnum groupEnum);
+	public abstract Dictionary<ulong, IsoObject> GetClassTypeList(Relation relation, ObjectClassTypeEnum classType);
+	public abstract Dictionary<ulong, IsoObject> GetEnemyClassTypeList(Relation relation, ObjectClassTypeEnum classType);
+	public abstract Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject isoObject);
+	public abstract Dictionary<ulong, IsoObject> GetZoneObjects(Relation relation);
+	public abstract Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetClassTypeDb(Relation relation);
+	public abstract Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetEnemyClassTypeDb(Relation relation);
+	public abstract Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetObjectTypeDb(Relation relation);
+	public abstract Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetAllyObjectTypeDb(IsoObject isoObject);
+	public abstract Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetEnemyObjectTypeDb(Relation relation);
+	public abstract List<IsoObject> GetObjectList(Relation relation);
+	public abstract int GetObjectCount(ObjectTypeEnum objectType);
+	public abstract Dictionary<ulong, IsoObject> GetObjectTypeList(Relation relation, ObjectTypeEnum objectType);
+	public abstract Dictionary<ulong, IsoObject> GetAllyClassTypeList(Relation relation, ObjectClassTypeEnum classType);
+	public abstract Dictionary<ulong, IsoObject> GetMyClassTypeList(ObjectClassTypeEnum classType);
+	public abstract void OnObjectLevelChanged(AIObject aio, uint level);
+	public abstract ulong GetMyDbKey();
+	public abstract ulong GetEnemyDbKey();
+	public abstract void AddResource(RscTypeEnum rscType, int value);
+	public abstract GameClient MyBF();
+	public abstract GameClient GetBF(Relation relation);
+	public abstract void ClearZone();
+	public abstract Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject isoObject, bool includeAll);
+	public abstract Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetFriendObjectTypeDb(IsoObject isoObject, bool includeAll);
+	public abstract int GetZoneLevel();
+	public abstract void OnEnterZone();
+	public abstract void OnLeaveZone();
+	public abstract Dictionary<ulong, IsoObject> GetAllZoneObjects();
+	public abstract void RefreshZone();
+	public abstract AIObject GetCommander(Relation relation);
+
+	#region Zone 활성화
+	public virtual void SetActiveZoneExtension()
+	{ }
+
+	public virtual void SetRelationFlag()
+	{ }
+	#endregion
+
+	#region static 함수들
+	/// <summary>
+	/// Only forgets the tracked background, so the next ShowBackGround builds a new one instead of
+	/// reusing it.
+	/// </summary>
+	public static void ResetBackGround()
+	{
+		m_BackGroundObject = null;
+		m_SelectedMapLookEnum = MapLookEnum.GRASS;
+	}
+
+	public virtual MapLookEnum GetMapLook()
+	{
+		return MapLookEnum.GRASS;
+	}
+
+	/// <summary>
+	/// Builds the background on first call; later calls rebuild only when the look differs, so
+	/// asking twice for the same look does nothing.
+	/// </summary>
+	public void ShowBackGround( MapLookEnum lookEnum )
+	{
+
+		Debug.Log( "background load" + lookEnum.ToString() );
+
+		GameObject asset = null;
+		String bundleName = String.Empty;
+		String assetName = String.Empty;
+		if (m_BackGroundObject == null)
+		{
+			{
+				bundleName = "ro_1_building";
+				assetName = String.Empty;
+				if( MapLookEnum.GRASS == lookEnum )
+					assetName = "Background_GrassLook";
+				else
+					assetName = "Background_TerrainLook";
+				asset = ABundleLoader.LoadAsset( bundleName, assetName, typeof( GameObject ) ) as GameObject;
+
+				// The clone takes the prefab's local transform so it sits exactly where the asset
+				// was authored.
+				m_BackGroundObject = (GameObject)GameObject.Instantiate( asset );
+				m_BackGroundObject.transform.localPosition = asset.transform.localPosition;
+				m_BackGroundObject.transform.localRotation = asset.transform.localRotation;
+				m_BackGroundObject.transform.localScale = asset.transform.localScale;
+				m_SelectedMapLookEnum = lookEnum;
+			}
+
+			// On first creation the tiling-ground toggle and the forced collection below are
+			// skipped; they run only when an existing background is swapped.
+			return;
+		}
+
+		if( m_SelectedMapLookEnum == lookEnum )
+			return;
+
+		//if exist, destroy.
+		GameObject.DestroyImmediate( m_BackGroundObject );
+		{
+			bundleName = "ro_1_building";
+			assetName = String.Empty;
+			if( MapLookEnum.GRASS == lookEnum )
+				assetName = "Background_GrassLook";
+			else
+				assetName = "Background_TerrainLook";
+			asset = ABundleLoader.LoadAsset( bundleName, assetName, typeof( GameObject ) ) as GameObject;
+
+			m_BackGroundObject = (GameObject)GameObject.Instantiate( asset );
+			m_BackGroundObject.transform.localPosition = asset.transform.localPosition;
+			m_BackGroundObject.transform.localRotation = asset.transform.localRotation;
+			m_BackGroundObject.transform.localScale = asset.transform.localScale;
+			m_SelectedMapLookEnum = lookEnum;
+		}
+
+		if (IsoMapManager.m_ObjectLayer != null)
+			IsoMapManager.m_ObjectLayer.ShowTilingGround( false );
+
+		// Forces a collection after the swap to release the replaced background's memory at once.
+		System.GC.Collect();
+	}
+	#endregion
+
+	public virtual void OnLoadganize()
+	{ }
+
+	/// <summary>
+	/// Spawns the battle-start effect from the "p" pool at screen centre, only in area kinds that
+	/// IsSeigeWarState accepts.
+	/// </summary>
+	public void ShowStartWarEffect()
+	{
+		if (!IsSeigeWarState()
+			)
+			return;
+
+		GameObject StartWarEffect = IsoMapManager.instance.db.GetEffectObject( ObjectTypeEnum.STARTWAR_EFFECT );
+		if (StartWarEffect == null)
+			return;
+		// Projects the screen centre 100 units in front of the camera, pushes it 100 further in z,
+		// then snaps y to the tiling height so the effect sits on the ground plane.
+		Vector3 tPosition = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width / 2, Screen.height / 2, 100));
+		tPosition.z += 100;
+		tPosition.y = IsoMapManager.instance.m_IsoObjectManager.GetTilingY(IsoMapManager.m_ObjectLayer);
+		GameObject effect = PoolManager.Pools["p"].Spawn(StartWarEffect, tPosition, StartWarEffect.transform.localRotation);
+	}
+
+	/// <summary>
+	/// Drops ten civilians on random tiles and sends each home; a spawn that yields no clone is
+	/// silently skipped.
+	/// </summary>
+	public void RandomMove()
+	{
+		IsoDefObjectSet defaultObjectSet = IsoMapManager.m_ObjectLayer.GetObjectSet();
+		IsoObject droidObject = defaultObjectSet.GetPrefab(ObjectTypeEnum.CIVILIAN).GetComponent<IsoObject>();
+
+		for (int i = 0; i < 10; i++)
+		{
+			// The upper bound is TILE_COUNT minus one; if Next excludes its upper bound, the last
+			// row and column are never picked, so a 20-tile width gives 0 to 18.
+			int RandX = DRandom.instance.Next(0, (int)IsoMapManager.m_ObjectLayer.TILE_COUNT.x - 1);
+			int RandY = DRandom.instance.Next(0, (int)IsoMapManager.m_ObjectLayer.TILE_COUNT.y - 1);
+			Vector2 RandomPosition = new Vector2(RandX, RandY);
+			// The random tile is snapped to a nearby tiling position and converted back to an
+			// index, so the spawn uses a valid tile rather than the raw random one.
+			Vector3 worldPosition = AttackHelper.getNearTilingPosition(RandomPosition);
+			
+			Vector2 index = IsoMapManager.m_ObjectLayer.GetTileIndexFromWorldPos(worldPosition);
+
+			IsoObject cloneObject = null;
+			bool ok = IsoMapManager.m_ObjectLayer.SpawnObject(droidObject.gameObject, index, out cloneObject, 0, m_MainRelation);
+
+			if (cloneObject != null)
+			{
+				cloneObject.m_AIO.SetCurrentStateFromInt((int)(UnitStateEnum.HOMING));
+			}
+		}
+	}
+
+	public bool IsMyZoneType()
+	{
+		if (ZoneType.MY_ZONE == m_Type || ZoneType.DEBUG_ZONE == m_Type)
+			return true;
+
+		return false;
+	}
+
+	/// <summary>
+	/// Also true for the two occupation kinds besides the player's own and debug areas.
+	/// </summary>
+	public bool IsControllableZone()
+	{
+		if (ZoneType.MY_ZONE == m_Type || ZoneType.DEBUG_ZONE == m_Type 
+			|| ZoneType.SHAKEUNITOCCUPYAREA == m_Type
+			|| ZoneType.SCOURGING_WAR == m_Type	
+		)
+			return true;
+
+		return false;
+	}
+
+	/// <summary>
+	/// Despite the name, this covers every controllable kind plus both siege kinds, so the start
+	/// effect also plays in the player's own area.
+	/// </summary>
+	public bool IsSeigeWarState()
+	{
+		if (ZoneType.MY_ZONE == m_Type || ZoneType.DEBUG_ZONE == m_Type
+			|| ZoneType.SHAKEUNITOCCUPYAREA == m_Type
+			|| ZoneType.SCOURGING_WAR == m_Type
+			|| ZoneType.SEIGE_WAR == m_Type
+			|| ZoneType.SEIGE_WAR_AFTERMATH == m_Type
+		)
+			return true;
+
+		return false;
+	}
+
+	public bool IsPvpControllableZone()
+	{
+		if (ZoneType.SEIGE_WAR == m_Type			
+				|| ZoneType.SEIGE_WAR_AFTERMATH == m_Type)
+			return true;
+
+		return false;
+	}
+
+	public virtual void OnOccupyStateChanged()
+	{ }
+
+	public virtual void ShowOperationResult(AIObject pio)
+	{ }
+
+	public virtual void OnVictoryPointGaugeUpdate()
+	{ }
+
+	public virtual AIObject GetAIObject(IsoObject isoObject)
+	{
+		return null;
+	}
+
+	public virtual void OnObjectRemoved(ulong uniqueId, ObjectTypeEnum objectType)
+	{ }
+
+	public virtual void OnObjectDestroyed(ulong uniqueId)
+	{ }
+
+	#region Event Function
+
+	public void OnStartZone()
+	{
+		ResourceManager.Instance.AddRtoRecvCounter();
+	}
+	#endregion
+
+	#region  Some Methods and Functions
+
+	public bool IsMyAI(AIMan man)
+	{
+		return m_MainRelation == man.m_Relation;
+	}
+	#endregion
+
+
+	#region Skill Method
+	/// <summary>
+	/// Every own moving unit that targets the given object is first reset to target search, then
+	/// moved to immediate search if static or to the attack-upgrade state otherwise.
+	/// </summary>
+	public void SkillAttackUpgrade(IsoObject isoobj)
+	{
+		Dictionary<ulong, IsoObject> zoneObject_buf = MyBF().zoneObject;
+		foreach (KeyValuePair<ulong, IsoObject> kv in zoneObject_buf)
+		{
+			IsoObject tObject = kv.Value;
+
+			if (ObjectGroupEnum.MOVEUNIT == tObject.m_AIO.m_AIRecord.m_ObjectGroupEnum)
+			{
+				if (tObject.m_AIO.TargetGuid == isoobj.m_UniqueId)
+				{
+					AIMan aiMan = tObject.m_AIO as AIMan;
+
+					int stateInt = (int)UnitStateEnum.FINDINGTARGET;
+					aiMan.SetCurrentStateFromInt(stateInt);
+
+					if (tObject.m_AIO.m_AIRecord.m_MoveTypeEnum == MOVETYPE.STATICUNIT)
+					{
+						stateInt = (int)UnitStateEnum.FINDINGTARGETIMMEDIATELY;
+					}
+					else
+					{
+						stateInt = (int)UnitStateEnum.UPGRADEATTACK;
+					}
+					
+					aiMan.SetCurrentStateFromInt(stateInt);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Insertion sort into ascending m_Counter; keys are sorted first so ties keep ascending key
+	/// order, since an equal counter is inserted before the existing entry.
+	/// </summary>
+	public List<AIObject> sortListByCounter(Dictionary<ulong, IsoObject> src)
+	{
+		List<AIObject> dest = new List<AIObject>();
+
+		// Keys sorted up front make the result deterministic regardless of dictionary order.
+		List<ulong> keyList = src.Keys.ToList();
+		keyList.Sort();
+
+		for (int i = 0; i < keyList.Count; i++)
+		{
+			IsoObject tObject = src[keyList[i]];
+			if (0 == dest.Count)
+			{
+				dest.Add(tObject.m_AIO);
+				continue;
+			}
+
+			bool ok = false;
+			int j = 0;
+			foreach (AIObject aiObject in dest)
+			{
+				// The <= puts a new item ahead of equals; with ascending keys, among equal
+				// counters higher keys come first.
+				if (tObject.m_AIO.m_Counter <= aiObject.m_Counter)
+				{
+					dest.Insert(j, tObject.m_AIO);
+					ok = true;
+					break;
+
+				}
+				j++;
+			}
+
+			if (!ok)
+				dest.Add(tObject.m_AIO);
+		}
+
+		return dest;
+	}
+
+	/// <summary>
+	/// Offers value to storage buildings with the lowest counter first; RecvRscAndSet lowers value
+	/// by what it accepts, and the loop stops once value reaches zero.
+	/// </summary>
+	public virtual bool SendRstoSilo(ObjectClassTypeEnum classType, ref int value)
+	{
+		if (ObjectClassTypeEnum.NONE == classType)
+			return false;
+
+		Dictionary<ulong, IsoObject> resourceDb = MyBF().GetClassTypeList(classType);
+		if (resourceDb == null || resourceDb.Count == 0)
+			return false;
+
+		List<AIObject> reResourceList = sortListByCounter(resourceDb);
+
+		foreach (AIObject aio in reResourceList)
+		{
+			RscSilo rsc = aio as RscSilo;
+			if (rsc == null)
+				continue;
+
+			// Build proxies and buildings dead, dying or without a state take nothing.
+			if (aio.m_IO != null && aio.m_IO.m_BuildProxy)
+				continue;
+			if( rsc._AIstate.csStateEnum == AIStateEnum.KILLED 
+				|| rsc._AIstate.csStateEnum == AIStateEnum.PLAY_DEATHANIMATION )
+			{
+				continue;
+			}
+			if (rsc._AIstate.csStateEnum == AIStateEnum.NONE)
+			{
+				continue;
+			}
+
+			bool ok = rsc.RecvRscAndSet(ref value);
+			if (value == 0)
+				break;
+		}
+
+		// True means storage of that kind existed, not that all of value was placed; the caller
+		// reads the leftover from value.
+		return true;
+	}
+
+	/// <summary>
+	/// Takes value out of storage, emptying the lowest counters first. Example: counters 30 and 50
+	/// and value 40 leave 0 and 40 with value 0. Any shortfall stays in value.
+	/// </summary>
+	public virtual bool GrantRsToSilo(ObjectClassTypeEnum classType, ref int value)
+	{
+		if (ObjectClassTypeEnum.NONE == classType)
+			return false;
+
+		Dictionary<ulong, IsoObject> resourceDb = MyBF().GetClassTypeList(classType);
+		if (resourceDb == null || resourceDb.Count == 0)
+			return false;
+
+		List<AIObject> resourceList = sortListByCounter(resourceDb);
+
+		foreach (AIObject aio in resourceList)
+		{
+			RscSilo rsc = aio as RscSilo;
+			if (rsc == null)
+				continue;
+
+			if (rsc.m_Counter <= value)
+			{
+				value = value - rsc.m_Counter;
+				rsc.m_Counter = 0;
+				rsc.OnDecreaseRsc();
+			}
+			else
+			{
+				rsc.m_Counter -= value;
+				value = 0;
+				rsc.OnDecreaseRsc();
+				break;
+			}
+		}
+		return true;
+	}
+	#endregion
+}
