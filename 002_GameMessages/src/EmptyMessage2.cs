@@ -10,6 +10,10 @@ namespace GameMessages
         public EmptyMessage2() {}
         
         private global::ProtoBuf.IExtension _extensionObject;
+        
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref _extensionObject, createIfMissing); }
     }
     
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ProtoBuf;
+using GameProtocol;
 namespace GameMessages
 {
 	/// <summary>

@@ -42,6 +42,8 @@ namespace GameMessages
             set { _tartimes = value; }
         }
         private global::ProtoBuf.IExtension _extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref _extensionObject, createIfMissing); }
     }
     
 }

@@ -62,6 +62,10 @@ namespace GameMessages
         }
 
         private global::ProtoBuf.IExtension _extensionObject;
+
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref _extensionObject, createIfMissing); }
     }
     
 }

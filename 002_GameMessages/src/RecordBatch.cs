@@ -91,9 +91,15 @@ namespace GameMessages
                 set { _rob_max_left = value; }
             }
             private global::ProtoBuf.IExtension _extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+                { return global::ProtoBuf.Extensible.GetExtensionObject(ref _extensionObject, createIfMissing); }
         }
         
         private global::ProtoBuf.IExtension _extensionObject;
+        
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref _extensionObject, createIfMissing); }
     }
     
 }

@@ -61,6 +61,8 @@ namespace GameMessages
             set { _skilltime = value; }
         }
         private global::ProtoBuf.IExtension _extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref _extensionObject, createIfMissing); }
     }
     
 }

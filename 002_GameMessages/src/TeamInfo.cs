@@ -46,6 +46,8 @@ namespace GameMessages
             set { _running = value; }
         }
         private global::ProtoBuf.IExtension _extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref _extensionObject, createIfMissing); }
         [global::ProtoBuf.ProtoContract]
         public sealed partial class TeamMember : global::ProtoBuf.IExtensible
         {
@@ -275,6 +277,8 @@ namespace GameMessages
                 set { _teamgettingrob = value; }
             }
             private global::ProtoBuf.IExtension _extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+                { return global::ProtoBuf.Extensible.GetExtensionObject(ref _extensionObject, createIfMissing); }
         }
     }
     
