@@ -4,44 +4,44 @@ using System;
 
 public sealed partial class GameProtocolModel : TypeModel
 {
-	private static void WritePlayerStatus(GameProtocol.PlayerStatus foo, global::ProtoBuf.ProtoWriter writer)
+	private static void WritePlayerStatus(global::GameMessages.BattleResult foo, global::ProtoBuf.ProtoWriter writer)
 	{
 		global::System.Type type = foo.GetType();
 		// Only the exact type is accepted. A subclass is rejected because its extra members have
 		// no fields here and would be lost.
-		if (type != typeof(GameProtocol.PlayerStatus))
+		if (type != typeof(global::GameMessages.BattleResult))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.PlayerStatus), type);
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.BattleResult), type);
 		}
 		// These field numbers must stay in step with the cases in ReadPlayerStatus. Changing one
 		// side alone sends values to the wrong property or into extension data.
-		bool flag =foo.Flag;
+		bool flag =foo.Won;
 		// Scalars are always written, even when zero. Each header is (field << 3) | 0, so field 1
 		// gives 0x08 and field 3 gives 0x18.
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		// A bool travels as a varint of 0 or 1.
 		ProtoWriter.WriteBoolean(flag, writer);
-		ulong id =foo.Id;
+		ulong id =foo.BattleId;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(id, writer);
-		int value =foo.Value;
+		int value =foo.Damage;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		// An Int32 goes out as a plain varint: 300 takes two bytes (AC 02), while any negative
 		// value takes ten.
 		ProtoWriter.WriteInt32(value, writer);
-		int value2 =foo.Value2;
+		int value2 =foo.Turns;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value2, writer);
-		global::System.Collections.Generic.List<GameProtocol.Inventory.InventoryItem> items = foo.Items;
+		global::System.Collections.Generic.List<global::GameMessages.RankingBoard.RankEntry> items = foo.Rewards;
 		// A null list and an empty list both put no field 5 on the wire.
 		if (items != null)
 		{
-			global::System.Collections.Generic.List<GameProtocol.Inventory.InventoryItem>.Enumerator enumerator = items.GetEnumerator();
+			global::System.Collections.Generic.List<global::GameMessages.RankingBoard.RankEntry>.Enumerator enumerator = items.GetEnumerator();
             try
 			{
 				while (enumerator.MoveNext())
 				{
-					GameProtocol.Inventory.InventoryItem current =enumerator.Current;
+					global::GameMessages.RankingBoard.RankEntry current =enumerator.Current;
 					// Items are not packed. Every element gets its own header, 0x2A here ((5 << 3)
 					// | 2 = 42), followed by a length prefix.
 					ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
@@ -55,10 +55,10 @@ public sealed partial class GameProtocolModel : TypeModel
 				enumerator.Dispose();
 			}
 		}
-		int value3 =foo.Value3;
+		int value3 =foo.Exp;
 		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value3, writer);
-		int value4 =foo.Value4;
+		int value4 =foo.Gold;
 		ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value4, writer);
 		// Unknown fields kept from an earlier read are written after the known ones, so fields
@@ -66,7 +66,7 @@ public sealed partial class GameProtocolModel : TypeModel
 		ProtoWriter.AppendExtensionData(foo, writer);
 	}
 
-	private static GameProtocol.PlayerStatus ReadPlayerStatus(GameProtocol.PlayerStatus foo, global::ProtoBuf.ProtoReader reader)
+	private static global::GameMessages.BattleResult ReadPlayerStatus(global::GameMessages.BattleResult foo, global::ProtoBuf.ProtoReader reader)
 	{
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0)
@@ -76,7 +76,7 @@ public sealed partial class GameProtocolModel : TypeModel
 			// values.
 			if (foo == null)
 			{
-				GameProtocol.PlayerStatus created = new GameProtocol.PlayerStatus();
+				global::GameMessages.BattleResult created = new global::GameMessages.BattleResult();
 				// Registers the new instance with the reader before any field is read into it.
 				ProtoReader.NoteObject(created, reader);
 				foo = created;
@@ -84,25 +84,25 @@ public sealed partial class GameProtocolModel : TypeModel
 			switch (fieldNumber)
 			{
 			case 1:
-				foo.Flag = reader.ReadBoolean();
+				foo.Won = reader.ReadBoolean();
 				// The continue skips the extension-data call below, which is reserved for field
 				// numbers the switch does not handle.
 				continue;
 			case 2:
-				foo.Id = reader.ReadUInt64();
+				foo.BattleId = reader.ReadUInt64();
 				continue;
 			case 3:
-				foo.Value = reader.ReadInt32();
+				foo.Damage = reader.ReadInt32();
 				continue;
 			case 4:
-				foo.Value2 = reader.ReadInt32();
+				foo.Turns = reader.ReadInt32();
 				continue;
 			case 5:
 			{
-				global::System.Collections.Generic.List<GameProtocol.Inventory.InventoryItem> items = foo.Items;
+				global::System.Collections.Generic.List<global::GameMessages.RankingBoard.RankEntry> items = foo.Rewards;
 				if (items == null)
 				{
-					items = new global::System.Collections.Generic.List<GameProtocol.Inventory.InventoryItem>();
+					items = new global::System.Collections.Generic.List<global::GameMessages.RankingBoard.RankEntry>();
 				}
 				int itemField = reader.FieldNumber;
 				do
@@ -113,7 +113,7 @@ public sealed partial class GameProtocolModel : TypeModel
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Passing null makes every element a fresh instance rather than merging into
 					// an earlier one.
-					GameProtocol.Inventory.InventoryItem item = ReadInventoryItem(null, reader);
+					global::GameMessages.RankingBoard.RankEntry item = ReadInventoryItem(null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					items.Add(item);
 				}
@@ -121,10 +121,10 @@ public sealed partial class GameProtocolModel : TypeModel
 				continue;
 			}
 			case 6:
-				foo.Value3 = reader.ReadInt32();
+				foo.Exp = reader.ReadInt32();
 				continue;
 			case 7:
-				foo.Value4 = reader.ReadInt32();
+				foo.Gold = reader.ReadInt32();
 				continue;
 			}
 			// Field numbers with no case above are stored raw on the object, which is what lets
@@ -135,7 +135,7 @@ public sealed partial class GameProtocolModel : TypeModel
 		// back.
 		if (foo == null)
 		{
-			GameProtocol.PlayerStatus created = new GameProtocol.PlayerStatus();
+			global::GameMessages.BattleResult created = new global::GameMessages.BattleResult();
 			ProtoReader.NoteObject(created, reader);
 			foo = created;
 		}
@@ -292,14 +292,14 @@ public sealed partial class GameProtocolModel : TypeModel
 		return foo;
 	}
 
-	private static void WriteNamedEntry(GameProtocol.NamedEntry foo, global::ProtoBuf.ProtoWriter writer)
+	private static void WriteNamedEntry(global::GameMessages.PlayerInfo3 foo, global::ProtoBuf.ProtoWriter writer)
 	{
 		global::System.Type type = foo.GetType();
-		if (type != typeof(GameProtocol.NamedEntry))
+		if (type != typeof(global::GameMessages.PlayerInfo3))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.NamedEntry), type);
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.PlayerInfo3), type);
 		}
-		string text =foo.Text;
+		string text =foo.Name;
 		// A null string writes no field. On read, the property then keeps whatever the instance
 		// already held.
 		if (text != null)
@@ -307,23 +307,23 @@ public sealed partial class GameProtocolModel : TypeModel
 			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 			ProtoWriter.WriteString(text, writer);
 		}
-		ulong id =foo.Id;
+		ulong id =foo.PlayerId;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(id, writer);
-		int value =foo.Value;
+		int value =foo.Level;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value, writer);
 		ProtoWriter.AppendExtensionData(foo, writer);
 	}
 
-	private static GameProtocol.NamedEntry ReadNamedEntry(GameProtocol.NamedEntry foo, global::ProtoBuf.ProtoReader reader)
+	private static global::GameMessages.PlayerInfo3 ReadNamedEntry(global::GameMessages.PlayerInfo3 foo, global::ProtoBuf.ProtoReader reader)
 	{
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0)
 		{
 			if (foo == null)
 			{
-				GameProtocol.NamedEntry created = new GameProtocol.NamedEntry();
+				global::GameMessages.PlayerInfo3 created = new global::GameMessages.PlayerInfo3();
 				ProtoReader.NoteObject(created, reader);
 				foo = created;
 			}
@@ -336,22 +336,22 @@ public sealed partial class GameProtocolModel : TypeModel
 				// overwritten with null.
 				if (text != null)
 				{
-					foo.Text = text;
+					foo.Name = text;
 				}
 				continue;
 			}
 			case 2:
-				foo.Id = reader.ReadUInt64();
+				foo.PlayerId = reader.ReadUInt64();
 				continue;
 			case 3:
-				foo.Value = reader.ReadInt32();
+				foo.Level = reader.ReadInt32();
 				continue;
 			}
 			reader.AppendExtensionData(foo);
 		}
 		if (foo == null)
 		{
-			GameProtocol.NamedEntry created = new GameProtocol.NamedEntry();
+			global::GameMessages.PlayerInfo3 created = new global::GameMessages.PlayerInfo3();
 			ProtoReader.NoteObject(created, reader);
 			foo = created;
 		}
@@ -390,95 +390,95 @@ public sealed partial class GameProtocolModel : TypeModel
 		return foo;
 	}
 
-	private static void WriteProfileData(GameProtocol.ProfileData foo, global::ProtoBuf.ProtoWriter writer)
+	private static void WriteProfileData(global::GameMessages.ServerInfoMessage foo, global::ProtoBuf.ProtoWriter writer)
 	{
 		global::System.Type type = foo.GetType();
-		if (type != typeof(GameProtocol.ProfileData))
+		if (type != typeof(global::GameMessages.ServerInfoMessage))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.ProfileData), type);
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.ServerInfoMessage), type);
 		}
-		int value =foo.Value;
+		int value =foo.ServerId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value, writer);
-		ulong id =foo.Id;
+		ulong id =foo.StartTime;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(id, writer);
-		ulong id2 =foo.Id2;
+		ulong id2 =foo.EndTime;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(id2, writer);
-		ulong id3 =foo.Id3;
+		ulong id3 =foo.UpdateTime;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(id3, writer);
-		string text =foo.Text;
+		string text =foo.HostName;
 		if (text != null)
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
 			ProtoWriter.WriteString(text, writer);
 		}
-		string text2 =foo.Text2;
+		string text2 =foo.Address;
 		if (text2 != null)
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
 			ProtoWriter.WriteString(text2, writer);
 		}
-		string text3 =foo.Text3;
+		string text3 =foo.Region;
 		if (text3 != null)
 		{
 			ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
 			ProtoWriter.WriteString(text3, writer);
 		}
-		string text4 =foo.Text4;
+		string text4 =foo.AccessKey;
 		if (text4 != null)
 		{
 			ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
 			ProtoWriter.WriteString(text4, writer);
 		}
-		int value2 =foo.Value2;
+		int value2 =foo.Capacity;
 		ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value2, writer);
-		int value3 =foo.Value3;
+		int value3 =foo.Population;
 		ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value3, writer);
-		int value4 =foo.Value4;
+		int value4 =foo.MaxPlayers;
 		ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value4, writer);
-		int value5 =foo.Value5;
+		int value5 =foo.Flags;
 		ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value5, writer);
 		ProtoWriter.AppendExtensionData(foo, writer);
 	}
 
-	private static GameProtocol.ProfileData ReadProfileData(GameProtocol.ProfileData foo, global::ProtoBuf.ProtoReader reader)
+	private static global::GameMessages.ServerInfoMessage ReadProfileData(global::GameMessages.ServerInfoMessage foo, global::ProtoBuf.ProtoReader reader)
 	{
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0)
 		{
 			if (foo == null)
 			{
-				GameProtocol.ProfileData created = new GameProtocol.ProfileData();
+				global::GameMessages.ServerInfoMessage created = new global::GameMessages.ServerInfoMessage();
 				ProtoReader.NoteObject(created, reader);
 				foo = created;
 			}
 			switch (fieldNumber)
 			{
 			case 1:
-				foo.Value = reader.ReadInt32();
+				foo.ServerId = reader.ReadInt32();
 				continue;
 			case 2:
-				foo.Id = reader.ReadUInt64();
+				foo.StartTime = reader.ReadUInt64();
 				continue;
 			case 3:
-				foo.Id2 = reader.ReadUInt64();
+				foo.EndTime = reader.ReadUInt64();
 				continue;
 			case 4:
-				foo.Id3 = reader.ReadUInt64();
+				foo.UpdateTime = reader.ReadUInt64();
 				continue;
 			case 5:
 			{
 				string text = reader.ReadString();
 				if (text != null)
 				{
-					foo.Text = text;
+					foo.HostName = text;
 				}
 				continue;
 			}
@@ -487,7 +487,7 @@ public sealed partial class GameProtocolModel : TypeModel
 				string text2 = reader.ReadString();
 				if (text2 != null)
 				{
-					foo.Text2 = text2;
+					foo.Address = text2;
 				}
 				continue;
 			}
@@ -496,7 +496,7 @@ public sealed partial class GameProtocolModel : TypeModel
 				string text3 = reader.ReadString();
 				if (text3 != null)
 				{
-					foo.Text3 = text3;
+					foo.Region = text3;
 				}
 				continue;
 			}
@@ -505,28 +505,28 @@ public sealed partial class GameProtocolModel : TypeModel
 				string text4 = reader.ReadString();
 				if (text4 != null)
 				{
-					foo.Text4 = text4;
+					foo.AccessKey = text4;
 				}
 				continue;
 			}
 			case 9:
-				foo.Value2 = reader.ReadInt32();
+				foo.Capacity = reader.ReadInt32();
 				continue;
 			case 10:
-				foo.Value3 = reader.ReadInt32();
+				foo.Population = reader.ReadInt32();
 				continue;
 			case 11:
-				foo.Value4 = reader.ReadInt32();
+				foo.MaxPlayers = reader.ReadInt32();
 				continue;
 			case 12:
-				foo.Value5 = reader.ReadInt32();
+				foo.Flags = reader.ReadInt32();
 				continue;
 			}
 			reader.AppendExtensionData(foo);
 		}
 		if (foo == null)
 		{
-			GameProtocol.ProfileData created = new GameProtocol.ProfileData();
+			global::GameMessages.ServerInfoMessage created = new global::GameMessages.ServerInfoMessage();
 			ProtoReader.NoteObject(created, reader);
 			foo = created;
 		}

@@ -100,64 +100,64 @@ public sealed partial class GameProtocolModel : TypeModel {
 	/// Fields are written in ascending number order, and numeric fields are always present, even
 	/// when zero.
 	/// </summary>
-	private static void WriteStatusMessage(StatusMessage message, ProtoWriter writer) {
-		if (message.GetType() != typeof(StatusMessage)) {
-			ThrowUnexpectedSubtype(typeof(StatusMessage), message.GetType());
+	private static void WriteStatusMessage(global::GameMessages.PlayerDataMessage message, ProtoWriter writer) {
+		if (message.GetType() != typeof(global::GameMessages.PlayerDataMessage)) {
+			ThrowUnexpectedSubtype(typeof(global::GameMessages.PlayerDataMessage), message.GetType());
 		}
-		int code = message.Code;
+		int code = message.Level;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(code, writer);
-		int status = message.Status;
+		int status = message.Rank;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(status, writer);
-		int count = message.Count;
+		int count = message.Score;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(count, writer);
-		string text = message.Text;
+		string text = message.Nickname;
 		// A null Text is left out entirely. On read, a missing field 4 leaves Text unchanged on
 		// the instance being filled.
 		if (text != null) {
 			ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
 			ProtoWriter.WriteString(text, writer);
 		}
-		int result = message.Result;
+		int result = message.Zone;
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(result, writer);
-		ulong id = message.Id;
+		ulong id = message.Timestamp;
 		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(id, writer);
 		ProtoWriter.AppendExtensionData(message, writer);
 	}
 
-	private static StatusMessage ReadStatusMessage(StatusMessage message, ProtoReader reader) {
+	private static global::GameMessages.PlayerDataMessage ReadStatusMessage(global::GameMessages.PlayerDataMessage message, ProtoReader reader) {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) {
 			if (message == null) {
-				message = new StatusMessage();
+				message = new global::GameMessages.PlayerDataMessage();
 				ProtoReader.NoteObject(message, reader);
 			}
 			switch (field) {
 				case 1:
-					message.Code = reader.ReadInt32();
+					message.Level = reader.ReadInt32();
 					break;
 				case 2:
-					message.Status = reader.ReadInt32();
+					message.Rank = reader.ReadInt32();
 					break;
 				case 3:
-					message.Count = reader.ReadInt32();
+					message.Score = reader.ReadInt32();
 					break;
 				case 4: {
 					string text = reader.ReadString();
 					if (text != null) {
-						message.Text = text;
+						message.Nickname = text;
 					}
 					break;
 				}
 				case 5:
-					message.Result = reader.ReadInt32();
+					message.Zone = reader.ReadInt32();
 					break;
 				case 6:
-					message.Id = reader.ReadUInt64();
+					message.Timestamp = reader.ReadUInt64();
 					break;
 				default:
 					reader.AppendExtensionData(message);
@@ -165,26 +165,26 @@ public sealed partial class GameProtocolModel : TypeModel {
 			}
 		}
 		if (message == null) {
-			message = new StatusMessage();
+			message = new global::GameMessages.PlayerDataMessage();
 			ProtoReader.NoteObject(message, reader);
 		}
 		return message;
 	}
 
-	private static void WriteNestedMessage(NestedMessage message, ProtoWriter writer) {
-		if (message.GetType() != typeof(NestedMessage)) {
-			ThrowUnexpectedSubtype(typeof(NestedMessage), message.GetType());
+	private static void WriteNestedMessage(global::GameMessages.ComplexRecord message, ProtoWriter writer) {
+		if (message.GetType() != typeof(global::GameMessages.ComplexRecord)) {
+			ThrowUnexpectedSubtype(typeof(global::GameMessages.ComplexRecord), message.GetType());
 		}
-		int code = message.Code;
+		int code = message.Level;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(code, writer);
-		int status = message.Status;
+		int status = message.Rank;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(status, writer);
-		int count = message.Count;
+		int count = message.Score;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(count, writer);
-		ChildRecord child = message.Child;
+		global::GameMessages.PlayerProfile2 child = message.Kind;
 		if (child != null) {
 			// The child is written as a length-delimited sub-message. StartSubItem and EndSubItem
 			// must stay paired around WriteChildRecord so the length prefix covers exactly its
@@ -194,49 +194,49 @@ public sealed partial class GameProtocolModel : TypeModel {
 			WriteChildRecord(child, writer);
 			ProtoWriter.EndSubItem(token, writer);
 		}
-		int result = message.Result;
+		int result = message.Index;
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(result, writer);
-		ulong id = message.Id;
+		ulong id = message.Timestamp;
 		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteUInt64(id, writer);
 		ProtoWriter.AppendExtensionData(message, writer);
 	}
 
-	private static NestedMessage ReadNestedMessage(NestedMessage message, ProtoReader reader) {
+	private static global::GameMessages.ComplexRecord ReadNestedMessage(global::GameMessages.ComplexRecord message, ProtoReader reader) {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) {
 			if (message == null) {
-				message = new NestedMessage();
+				message = new global::GameMessages.ComplexRecord();
 				ProtoReader.NoteObject(message, reader);
 			}
 			switch (field) {
 				case 1:
-					message.Code = reader.ReadInt32();
+					message.Level = reader.ReadInt32();
 					break;
 				case 2:
-					message.Status = reader.ReadInt32();
+					message.Rank = reader.ReadInt32();
 					break;
 				case 3:
-					message.Count = reader.ReadInt32();
+					message.Score = reader.ReadInt32();
 					break;
 				case 4: {
 					// The current child is passed in, so a second field 4 merges into the same
 					// instance. A null result leaves Child as it was.
-					ChildRecord existing = message.Child;
+					global::GameMessages.PlayerProfile2 existing = message.Kind;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
-					ChildRecord child = ReadChildRecord(existing, reader);
+					global::GameMessages.PlayerProfile2 child = ReadChildRecord(existing, reader);
 					ProtoReader.EndSubItem(token, reader);
 					if (child != null) {
-						message.Child = child;
+						message.Kind = child;
 					}
 					break;
 				}
 				case 5:
-					message.Result = reader.ReadInt32();
+					message.Index = reader.ReadInt32();
 					break;
 				case 6:
-					message.Id = reader.ReadUInt64();
+					message.Timestamp = reader.ReadUInt64();
 					break;
 				default:
 					reader.AppendExtensionData(message);
@@ -244,7 +244,7 @@ public sealed partial class GameProtocolModel : TypeModel {
 			}
 		}
 		if (message == null) {
-			message = new NestedMessage();
+			message = new global::GameMessages.ComplexRecord();
 			ProtoReader.NoteObject(message, reader);
 		}
 		return message;

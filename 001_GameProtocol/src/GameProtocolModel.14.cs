@@ -66,45 +66,45 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 43: Write((GameProtocol.__n52b8ce9529783f5de541b487)value, dest); return;
 			// ProtocolEnvelope goes through the same Write overload set as the keys before it.
 			// Only the cast tells the overloads apart.
-			case 44: Write((GameProtocol.ProtocolEnvelope)value, dest); return;
+			case 44: Write((global::GameMessages.WorldSnapshot)value, dest); return;
 			// From key 45 the routines carry descriptive names. Several of those names are shared
 			// by more than one key, and overload resolution on the cast type decides which body
 			// runs.
-			case 45: WritePingMessage((GameProtocol.PingMessage)value, dest); return;
-			case 46: WriteCoordinates((GameProtocol.__n24a18920807807c8febae511)value, dest); return;
-			case 47: WriteDimensions((GameProtocol.__n70b8a1eedb165e0b9517ce29)value, dest); return;
+			case 45: WritePingMessage((global::GameMessages.PingMessage)value, dest); return;
+			case 46: WriteCoordinates((global::GameProtocol.Coordinates)value, dest); return;
+			case 47: WriteDimensions((global::GameProtocol.Dimensions)value, dest); return;
 			// WritePosition is also called for key 147 with Position. The two keys use different
 			// parameter types, so they are separate overloads.
 			case 48: WritePosition((GameProtocol.__n0b2971bb3cda0c3dbef0deb1)value, dest); return;
 			// WriteEmptyMessage serves keys 49, 76 and 163, each with a different type. Each cast
 			// must name the exact type that its key stands for.
-			case 49: WriteEmptyMessage((GameProtocol.EmptyMessage4)value, dest); return;
+			case 49: WriteEmptyMessage((global::GameMessages.EmptyMessage4)value, dest); return;
 			// Key 60 casts to EmptyRequest and goes to the plain Write overloads, while
 			// EmptyRequest2 here has its own routine. The two types are not interchangeable.
 			case 50: WriteEmptyRequest((GameProtocol.EmptyRequest2)value, dest); return;
 			case 51: WriteVelocity((GameProtocol.Velocity)value, dest); return;
 			case 52: WriteIdentifier((GameProtocol.Identifier)value, dest); return;
-			case 53: WriteStatus((GameProtocol.Status)value, dest); return;
+			case 53: WriteStatus((global::GameMessages.FlagReply2)value, dest); return;
 			case 54: Write((GameProtocol.__n24425aff3642fda4c9e82267)value, dest); return;
 			case 55: Write((GameProtocol.__n8f70197b722fb84a9fc81172)value, dest); return;
 			case 56: Write((GameProtocol.__nb03d131b284ae9559b9c9434)value, dest); return;
 			case 57: Write((GameProtocol.__nce43ee4403938454977cd110)value, dest); return;
 			case 58: Write((GameProtocol.__ne8c6c784e5a68b6a25c2d9a6)value, dest); return;
 			case 59: Write((GameProtocol.__n51b05cecae8a29507731d305)value, dest); return;
-			case 60: Write((GameProtocol.EmptyRequest)value, dest); return;
+			case 60: Write((global::GameMessages.EmptyRequest)value, dest); return;
 			case 61: WriteStringListMessage((GameProtocol.StringListMessage)value, dest); return;
-			case 62: WriteIntMessage((GameProtocol.__n07653ec08000c93dedea7816)value, dest); return;
+			case 62: WriteIntMessage((global::GameProtocol.IntMessage)value, dest); return;
 			// WriteValueMessage is shared with key 73, which casts to ValueMessage. The cast type
 			// picks the overload.
-			case 63: WriteValueMessage((GameProtocol.ValueMessage2)value, dest); return;
+			case 63: WriteValueMessage((global::GameMessages.ValueMessage2)value, dest); return;
 			// WriteCodeMessage is shared with key 75, which casts to CodeMessage. The cast type
 			// picks the overload.
 			case 64: WriteCodeMessage((GameProtocol.CodeMessage2)value, dest); return;
 			// WritePlayerState is shared with key 115, which casts to PlayerState2.
-			case 65: WritePlayerState((GameProtocol.PlayerState)value, dest); return;
+			case 65: WritePlayerState((global::GameMessages.MailBatch)value, dest); return;
 			case 66: WriteTimestampedValue((GameProtocol.TimestampedValue)value, dest); return;
-			case 67: WriteGameState((GameProtocol.GameState)value, dest); return;
-			case 68: WriteSequencedMessage((GameProtocol.__n10d76ebde09e23d3c615f5d7)value, dest); return;
+			case 67: WriteGameState((global::GameMessages.RosterInfo)value, dest); return;
+			case 68: WriteSequencedMessage((global::GameProtocol.SequencedMessage)value, dest); return;
 			case 69: WriteCountersMessage((GameProtocol.CountersMessage)value, dest); return;
 			case 70: WriteIdPairMessage((GameProtocol.IdPairMessage2)value, dest); return;
 			case 71: WriteSingleIntMessage((GameProtocol.SingleIntMessage)value, dest); return;
@@ -112,47 +112,47 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			// This is the same routine name as key 63, resolved here to the overload taking
 			// ValueMessage.
 			case 73: WriteValueMessage((GameProtocol.ValueMessage)value, dest); return;
-			case 74: WriteQuintetMessage((GameProtocol.__n9fdded952da6a0b5e0b5caa9)value, dest); return;
+			case 74: WriteQuintetMessage((global::GameProtocol.QuintetMessage)value, dest); return;
 			// This is the same routine name as key 64, resolved here to the overload taking
 			// CodeMessage.
 			case 75: WriteCodeMessage((GameProtocol.CodeMessage)value, dest); return;
 			// This is the second of three keys that call WriteEmptyMessage, with EmptyMessage as
 			// the parameter type.
-			case 76: WriteEmptyMessage((GameProtocol.EmptyMessage)value, dest); return;
+			case 76: WriteEmptyMessage((global::GameMessages.EmptyMessage)value, dest); return;
 			case 77: WriteMarkerMessage((GameProtocol.MarkerMessage)value, dest); return;
-			case 78: WriteTextMessage((GameProtocol.TextMessage)value, dest); return;
+			case 78: WriteTextMessage((global::GameMessages.TextMessage)value, dest); return;
 			case 79: WriteSextetMessage((GameProtocol.SextetMessage)value, dest); return;
-			case 80: WritePlainMessage((GameProtocol.EmptyMessage3)value, dest); return;
+			case 80: WritePlainMessage((global::GameMessages.EmptyMessage3)value, dest); return;
 			case 81: WriteStatsMessage((GameProtocol.StatsMessage)value, dest); return;
-			case 82: WriteTimestampMessage((GameProtocol.TimestampMessage)value, dest); return;
-			case 83: WriteScoreMessage((GameProtocol.ScoreMessage)value, dest); return;
-			case 84: WritePlayerMessage((GameProtocol.__n60c2c15bacace4ea1abe2bcf)value, dest); return;
-			case 85: WriteResultMessage((GameProtocol.ResultMessage)value, dest); return;
-			case 86: WriteIdListMessage((GameProtocol.IdListMessage2)value, dest); return;
-			case 87: WriteMixedListMessage((GameProtocol.__ndaf108b2ff5ef7f1628f67a1)value, dest); return;
-			case 88: WriteFlagsMessage((GameProtocol.FlagsMessage)value, dest); return;
+			case 82: WriteTimestampMessage((global::GameMessages.TimeReply)value, dest); return;
+			case 83: WriteScoreMessage((global::GameMessages.CountInfo)value, dest); return;
+			case 84: WritePlayerMessage((global::GameMessages.PlayerInfoReply)value, dest); return;
+			case 85: WriteResultMessage((global::GameMessages.LoginReply2)value, dest); return;
+			case 86: WriteIdListMessage((global::GameMessages.IdList)value, dest); return;
+			case 87: WriteMixedListMessage((global::GameProtocol.MixedListMessage)value, dest); return;
+			case 88: WriteFlagsMessage((global::GameMessages.FlagRecord)value, dest); return;
 			// WriteCounterMessage is shared with key 256, which casts to CounterMessage rather
 			// than CounterMessage2.
 			case 89: WriteCounterMessage((GameProtocol.CounterMessage2)value, dest); return;
 			case 90: WriteListBearingMessage((GameProtocol.ListBearingMessage)value, dest); return;
-			case 91: WriteNestedListMessage((GameProtocol.__n263bed51bfedede78b1263fd)value, dest); return;
+			case 91: WriteNestedListMessage((global::GameProtocol.NestedListMessage)value, dest); return;
 			// A nested type routed through its own named routine, distinct from
 			// WriteNestedListMessage, which serves its containing type at key 91.
-			case 92: WritePairEntry((GameProtocol.__n263bed51bfedede78b1263fd.PairEntry)value, dest); return;
-			case 93: WriteSizedIntMessage((GameProtocol.__n1b660866f12d0bbf96a8dbde)value, dest); return;
+			case 92: WritePairEntry((global::GameProtocol.NestedListMessage.PairEntry)value, dest); return;
+			case 93: WriteSizedIntMessage((global::GameProtocol.SizedIntMessage)value, dest); return;
 			// From key 94 the cases go back to the overloads named Write, so the cast is again the
 			// only thing that selects the body.
 			case 94: Write((GameProtocol.TextListMessage)value, dest); return;
-			case 95: Write((GameProtocol.EmptyMessage2)value, dest); return;
+			case 95: Write((global::GameMessages.EmptyMessage2)value, dest); return;
 			case 96: Write((GameProtocol.Int32Message)value, dest); return;
-			case 97: Write((GameProtocol.__n97eafe52c20479ce5d2e4479)value, dest); return;
+			case 97: Write((global::GameProtocol.IdTextMessage)value, dest); return;
 			case 98: Write((GameProtocol.EmptyEnvelope)value, dest); return;
-			case 99: Write((GameProtocol.IdFlagMessage)value, dest); return;
+			case 99: Write((global::GameMessages.FlagUpdate)value, dest); return;
 			case 100: Write((GameProtocol.EmptyRecord)value, dest); return;
 			case 101: Write((GameProtocol.IntValueMessage)value, dest); return;
 			case 102: Write((GameProtocol.SixFieldMessage)value, dest); return;
 			case 103: Write((GameProtocol.NestedItemsMessage)value, dest); return;
-			case 104: Write((GameProtocol.WideStatsMessage)value, dest); return;
+			case 104: Write((global::GameMessages.PlayerProfile3)value, dest); return;
 			case 105: Write((GameProtocol.__n34a6225b83a638ed08f01ecd)value, dest); return;
 			case 106: Write((GameProtocol.__n75a11da44c802486bc6f6564)value, dest); return;
 			case 107: Write((GameProtocol.__nbe1f70063a010055d00f83bb)value, dest); return;
@@ -167,15 +167,15 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			// This is the second PlayerState routine. It takes PlayerState2, while key 65 takes
 			// PlayerState.
 			case 115: WritePlayerState((GameProtocol.PlayerState2)value, dest); return;
-			case 116: WriteTimeStamp((GameProtocol.__nc3c2c3dcff3b4badbcd94162)value, dest); return;
+			case 116: WriteTimeStamp((global::GameProtocol.TimeStamp)value, dest); return;
 			case 117: WriteScoreSnapshot((GameProtocol.ScoreSnapshot)value, dest); return;
 			case 118: Write((GameProtocol.TimedRecord)value, dest); return;
-			case 119: Write((GameProtocol.FlaggedRecord)value, dest); return;
+			case 119: Write((global::GameMessages.StateSnapshot)value, dest); return;
 			case 120: Write((GameProtocol.CountedRecord)value, dest); return;
 			case 121: Write((GameProtocol.PairRecord)value, dest); return;
 			case 122: Write((GameProtocol.StatsRecord)value, dest); return;
 			case 123: Write((GameProtocol.TaggedRecord)value, dest); return;
-			case 124: Write((GameProtocol.CompositeRecord)value, dest); return;
+			case 124: Write((global::GameMessages.GuildMessage)value, dest); return;
 			case 125: Write((GameProtocol.SwappedPairRecord)value, dest); return;
 			case 126: Write((GameProtocol.__n6d7b54f0ec7443b5090dc85a)value, dest); return;
 			case 127: Write((GameProtocol.__n551f346da20d102527507e36)value, dest); return;
@@ -190,18 +190,18 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 136: Write((GameProtocol.__n4b3ad3a092aaa00fb3f57db4)value, dest); return;
 			case 137: Write((GameProtocol.__n2bc88c94aea0ca2beb655111)value, dest); return;
 			case 138: Write((GameProtocol.__n91eec9f9e2ad2a65cee124b7)value, dest); return;
-			case 139: Write((GameProtocol.__n0dcf836e8c7001d0faf4a4b2)value, dest); return;
+			case 139: Write((global::GameProtocol.CounterTable)value, dest); return;
 			// Keys 140 to 142 are nested types of the type at key 139. Each needs its own case
 			// even though they share a container.
-			case 140: Write((GameProtocol.__n0dcf836e8c7001d0faf4a4b2.__n1d2e36c0b4cdd850e7b387b3)value, dest); return;
-			case 141: Write((GameProtocol.__n0dcf836e8c7001d0faf4a4b2.__nca48add3f02da5be26aadd79)value, dest); return;
-			case 142: Write((GameProtocol.__n0dcf836e8c7001d0faf4a4b2.CounterPair)value, dest); return;
+			case 140: Write((global::GameProtocol.CounterTable.__n1d2e36c0b4cdd850e7b387b3)value, dest); return;
+			case 141: Write((global::GameProtocol.CounterTable.__nca48add3f02da5be26aadd79)value, dest); return;
+			case 142: Write((global::GameProtocol.CounterTable.CounterPair)value, dest); return;
 			// Keys 143 to 147 use named routines. The routine for key 147 shares its name with the
 			// one for key 48.
 			case 143: WriteMetrics((GameProtocol.Metrics)value, dest); return;
-			case 144: WriteProfileRecord((GameProtocol.__n55d89d08086a1c63eedb7894)value, dest); return;
+			case 144: WriteProfileRecord((global::GameMessages.PlayerProfile5)value, dest); return;
 			case 145: WriteSquadRoster((GameProtocol.SquadRoster)value, dest); return;
-			case 146: WriteBounds((GameProtocol.__nabaf3907d9d8ae0f0abff3e5)value, dest); return;
+			case 146: WriteBounds((global::GameMessages.Bounds)value, dest); return;
 			// This resolves to the WritePosition overload taking Position, separate from the one
 			// used for key 48.
 			case 147: WritePosition((GameProtocol.Position)value, dest); return;
@@ -214,28 +214,28 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 154: Write((GameProtocol.__nb8bb74ad7ace7895f89696e6)value, dest); return;
 			case 155: Write((GameProtocol.__n8d1e2e247754cf23af99ac5f)value, dest); return;
 			case 156: Write((GameProtocol.__nf14d0b72b8bd9edd441c881b)value, dest); return;
-			case 157: Write((GameProtocol.Inventory)value, dest); return;
+			case 157: Write((global::GameMessages.RankingBoard)value, dest); return;
 			// This nested type has its own key, apart from Inventory at key 157.
-			case 158: Write((GameProtocol.Inventory.InventoryItem)value, dest); return;
+			case 158: Write((global::GameMessages.RankingBoard.RankEntry)value, dest); return;
 			case 159: Write((GameProtocol.__n8cbe9b40a9caad8751f0d148)value, dest); return;
 			case 160: Write((GameProtocol.__n330f727f4b59150983aa6292)value, dest); return;
 			case 161: Write((GameProtocol.__nfbc5bc32805d29f815000497)value, dest); return;
-			case 162: WritePlayerStatus((GameProtocol.PlayerStatus)value, dest); return;
+			case 162: WritePlayerStatus((global::GameMessages.BattleResult)value, dest); return;
 			// This is the third key that calls WriteEmptyMessage, here with EmptyMessage5.
 			case 163: WriteEmptyMessage((GameProtocol.EmptyMessage5)value, dest); return;
 			case 164: WriteScoreRecord((GameProtocol.ScoreRecord2)value, dest); return;
-			case 165: WritePositionUpdate((GameProtocol.__n44602a999abbebedf7de0ae1)value, dest); return;
-			case 166: WriteNamedEntry((GameProtocol.__nfac59fd986da995eac3ad1fc)value, dest); return;
+			case 165: WritePositionUpdate((global::GameProtocol.PositionUpdate)value, dest); return;
+			case 166: WriteNamedEntry((global::GameMessages.PlayerInfo3)value, dest); return;
 			case 167: WriteEmptyPacket((GameProtocol.EmptyPacket)value, dest); return;
-			case 168: WriteProfileData((GameProtocol.ProfileData)value, dest); return;
+			case 168: WriteProfileData((global::GameMessages.ServerInfoMessage)value, dest); return;
 			case 169: WriteIntPair((GameProtocol.IntPairMessage)value, dest); return;
 			case 170: WriteIdPair((GameProtocol.IdPairMessage)value, dest); return;
-			case 171: WriteStatusMessage((GameProtocol.StatusMessage)value, dest); return;
-			case 172: WriteNestedMessage((GameProtocol.NestedMessage)value, dest); return;
+			case 171: WriteStatusMessage((global::GameMessages.PlayerDataMessage)value, dest); return;
+			case 172: WriteNestedMessage((global::GameMessages.ComplexRecord)value, dest); return;
 			case 173: WriteIntListMessage((GameProtocol.IntListMessage)value, dest); return;
 			case 174: WriteScoreList((GameProtocol.ScoreListMessage)value, dest); return;
 			case 175: WriteIdList((GameProtocol.IdListMessage)value, dest); return;
-			case 176: WriteNamedMessage((GameProtocol.__nadfeab4bbcb45201ceffbedb)value, dest); return;
+			case 176: WriteNamedMessage((global::GameProtocol.NamedMessage)value, dest); return;
 			case 177: Write((GameProtocol.__n453c5964ad7110b8e05e51d3)value, dest); return;
 			case 178: Write((GameProtocol.__n5ea6d85d0fbe5fe428c0ac09)value, dest); return;
 			case 179: Write((GameProtocol.__n5ea6d85d0fbe5fe428c0ac09.__n9eefa461c6e7babd740914c9)value, dest); return;
@@ -272,22 +272,22 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 210: Write((GameProtocol.__nd06f5aa956644f69c80b9236)value, dest); return;
 			case 211: Write((GameProtocol.__n52ea4c3bb569c1f05997042a)value, dest); return;
 			case 212: Write((GameProtocol.__nc04b5bb1a5b2eb3e9cd48054)value, dest); return;
-			case 213: Write((GameProtocol.Modifier)value, dest); return;
-			case 214: Write((GameProtocol.Effect)value, dest); return;
+			case 213: Write((global::GameMessages.Effect)value, dest); return;
+			case 214: Write((global::GameMessages.UnitInfo2)value, dest); return;
 			case 215: Write((GameProtocol.__na352b1a99ea9f8e7a2db9014)value, dest); return;
 			case 216: Write((GameProtocol.__n951a5261ad98036aba4de65a)value, dest); return;
 			case 217: Write((GameProtocol.__nddc33e37775dda87f02e504e)value, dest); return;
 			case 218: Write((GameProtocol.__n12817a5c94a1c41ccc6fa011)value, dest); return;
 			case 219: Write((GameProtocol.__nad2419214b0cb1ebf71c7a0e)value, dest); return;
 			case 220: Write((GameProtocol.__n6f8a0b8c21586537fc32110f)value, dest); return;
-			case 221: Write((GameProtocol.ScoreRecord)value, dest); return;
+			case 221: Write((global::GameMessages.CharacterStats)value, dest); return;
 			case 222: Write((GameProtocol.__nc79b932e1e1da3c0e098e5ad)value, dest); return;
-			case 223: Write((GameProtocol.Header)value, dest); return;
-			case 224: Write((GameProtocol.ItemRecord)value, dest); return;
+			case 223: Write((global::GameMessages.ItemInfo)value, dest); return;
+			case 224: Write((global::GameMessages.AccountInfo2)value, dest); return;
 			case 225: Write((GameProtocol.__n34d9ef9208d1b26bc3c7c614)value, dest); return;
 			case 226: Write((GameProtocol.__n4a095b18e3bbcbddb68389e0)value, dest); return;
 			case 227: Write((GameProtocol.__n730cf5cef8fe9097fe1f450c)value, dest); return;
-			case 228: Write((GameProtocol.GroupRecord)value, dest); return;
+			case 228: Write((global::GameMessages.ItemEntry)value, dest); return;
 			case 229: Write((GameProtocol.__n8d7f7d4d96368539325e532f)value, dest); return;
 			case 230: Write((GameProtocol.__n1e2eadba7fb98449151906ce)value, dest); return;
 			case 231: Write((GameProtocol.__ne7d8059f4dab08d0644e81d8)value, dest); return;
@@ -301,142 +301,142 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 239: Write((GameProtocol.__n452ba1ddef80246c48be7690)value, dest); return;
 			case 240: Write((GameProtocol.__n9652595f37edd08c51dfa265)value, dest); return;
 			case 241: Write((GameProtocol.__ndffc5883aeb580c84ea339b2)value, dest); return;
-			case 242: Write((GameProtocol.__ne7cf46a078fed4fafd0b5e3a)value, dest); return;
+			case 242: Write((global::GameProtocol.ReasonMessage)value, dest); return;
 			case 243: Write((GameProtocol.__n7cb7c4547cf2653590d7a9ac)value, dest); return;
 			case 244: Write((GameProtocol.ActionCodes)value, dest); return;
-			case 245: Write((GameProtocol.__nffe679bb831c95b67dc17819)value, dest); return;
-			case 246: Write((GameProtocol.__n317d6174138939d58d64b45e)value, dest); return;
+			case 245: Write((global::GameProtocol.SEndWarResultResponse)value, dest); return;
+			case 246: Write((global::GameProtocol.SNServiceInCityMemberChange)value, dest); return;
 			case 247: Write((GameProtocol.__n4a64a107f0cb32536e5bce6c)value, dest); return;
-			case 248: Write((GameProtocol.__nf299791cddd3d6664f667084)value, dest); return;
-			case 249: Write((GameProtocol.Item)value, dest); return;
+			case 248: Write((global::GameProtocol.SFriendListResponse)value, dest); return;
+			case 249: Write((global::GameMessages.Dimensions2)value, dest); return;
 			case 250: Write((GameProtocol.__ndf5a59a3fc11519aaa5e9566)value, dest); return;
 			case 251: Write((GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1)value, dest); return;
 			case 252: Write((GameProtocol.__nd2b626dae0c97499d0cc2bdc)value, dest); return;
 			case 253: Write((GameProtocol.__n170f7f9197ab92fa15a0a1ab)value, dest); return;
-			case 254: Write((GameProtocol.Snapshot)value, dest); return;
-			case 255: Write((GameProtocol.Snapshot.__n67df21b268fabeed13b2f2e4)value, dest); return;
+			case 254: Write((global::GameMessages.TeamInfo)value, dest); return;
+			case 255: Write((global::GameMessages.TeamInfo.TeamMember)value, dest); return;
 			// This is the overload for CounterMessage. CounterMessage2 at key 89 uses a different
 			// one of the same name.
-			case 256: WriteCounterMessage((GameProtocol.CounterMessage)value, dest); return;
-			case 257: WriteResponseMessage((GameProtocol.ResponseMessage)value, dest); return;
-			case 258: Write((GameProtocol.__nf0f639189843668f480629df)value, dest); return;
-			case 259: Write((GameProtocol.__nfe5cd61f2088b17ead633ff8)value, dest); return;
-			case 260: Write((GameProtocol.__nce175b867a1e88f9a5799858)value, dest); return;
-			case 261: Write((GameProtocol.__n2aebe12132ddb192f4a5160f)value, dest); return;
-			case 262: Write((GameProtocol.__n2d88972e9536ba54deed37db)value, dest); return;
-			case 263: Write((GameProtocol.__n9a3fbafcc66820020707730a)value, dest); return;
-			case 264: Write((GameProtocol.__nbc5959f43bc6e47175374b67)value, dest); return;
-			case 265: Write((GameProtocol.__n67399f7b7b578ddfb367d6e7)value, dest); return;
-			case 266: Write((GameProtocol.__n47f844a39ac23142445523cb)value, dest); return;
-			case 267: Write((GameProtocol.__n37bb3b15f28a17babc239305)value, dest); return;
-			case 268: Write((GameProtocol.__nb219cc6e1d7e306763d96546)value, dest); return;
-			case 269: Write((GameProtocol.__nde02a9e3b3e97b411fae5869)value, dest); return;
-			case 270: Write((GameProtocol.__nbea0b72e71bfe7f15a88c253)value, dest); return;
-			case 271: Write((GameProtocol.__n94b6d7efebcc0a9b91c8b7d4)value, dest); return;
-			case 272: Write((GameProtocol.__n373f49926f195fbfd091394b)value, dest); return;
-			case 273: Write((GameProtocol.__n3e60aa79a49adc360cb6fd1b)value, dest); return;
+			case 256: WriteCounterMessage((global::GameMessages.ValueMessage)value, dest); return;
+			case 257: WriteResponseMessage((global::GameMessages.ResultInfo)value, dest); return;
+			case 258: Write((global::GameProtocol.SNPacketBuildHeroResponse)value, dest); return;
+			case 259: Write((global::GameProtocol.SNBuildingEnchantResponse)value, dest); return;
+			case 260: Write((global::GameProtocol.SNBuildingWithdrawResponse)value, dest); return;
+			case 261: Write((global::GameProtocol.SNPacketUnitChildObject)value, dest); return;
+			case 262: Write((global::GameProtocol.SNPacketRetryBuildResponse)value, dest); return;
+			case 263: Write((global::GameProtocol.SNBuyCashShieldResponse)value, dest); return;
+			case 264: Write((global::GameProtocol.SNCancelBuildBuildingResponse)value, dest); return;
+			case 265: Write((global::GameProtocol.SNCancelChangeAIObjectResponse)value, dest); return;
+			case 266: Write((global::GameProtocol.SNCancelUpgradeGachaItemResponse)value, dest); return;
+			case 267: Write((global::GameProtocol.SNChangeAIObjectResponse)value, dest); return;
+			case 268: Write((global::GameProtocol.SNChangeGuildStateServerSend)value, dest); return;
+			case 269: Write((global::GameProtocol.SNChatJoinResponse)value, dest); return;
+			case 270: Write((global::GameProtocol.SNChatListResponse)value, dest); return;
+			case 271: Write((global::GameProtocol.SNChatMessageServerSend)value, dest); return;
+			case 272: Write((global::GameProtocol.SNChatMessageResponse)value, dest); return;
+			case 273: Write((global::GameProtocol.SNChatMoveResponse)value, dest); return;
 			case 274: Write((GameProtocol.__n0150db2f57f465a132223652)value, dest); return;
-			case 275: Write((GameProtocol.__na5d1bfc41f7c667e3904d7c6)value, dest); return;
+			case 275: Write((global::GameProtocol.SNPacketCheat)value, dest); return;
 			case 276: Write((GameProtocol.__ne492ba2583428d98c712a540)value, dest); return;
-			case 277: Write((GameProtocol.__nca53b1b426b669b4171fb4bb)value, dest); return;
+			case 277: Write((global::GameProtocol.SNGuildUnitSendTroopResponse)value, dest); return;
 			case 278: Write((GameProtocol.__n430c0c4e4652189800774c57)value, dest); return;
-			case 279: Write((GameProtocol.__nd388221116240aed3ee378a5)value, dest); return;
-			case 280: Write((GameProtocol.__nd388221116240aed3ee378a5.__nbe6554d953b60391e44550af)value, dest); return;
+			case 279: Write((global::GameProtocol.SNDefenseResultResponse)value, dest); return;
+			case 280: Write((global::GameProtocol.SNDefenseResultResponse.__nbe6554d953b60391e44550af)value, dest); return;
 			case 281: Write((GameProtocol.__n29562390b2d654a415390612)value, dest); return;
 			case 282: Write((GameProtocol.__n3c71c1a61228bd976f7a3e0f)value, dest); return;
-			case 283: Write((GameProtocol.__nd94ad3e9fab9eff7b6322694)value, dest); return;
-			case 284: Write((GameProtocol.__nd94ad3e9fab9eff7b6322694.__nfdd13a0e89ad611dd149566d)value, dest); return;
-			case 285: Write((GameProtocol.__nd94ad3e9fab9eff7b6322694.__n6f6fd8e92a9e76e81324d5db)value, dest); return;
-			case 286: Write((GameProtocol.__nd94ad3e9fab9eff7b6322694.__n80416d354a8d496f8fa74c5b)value, dest); return;
-			case 287: Write((GameProtocol.__nca6c6588fa01171b20074034)value, dest); return;
-			case 288: Write((GameProtocol.__n323b730f87b4e7cc0948351a)value, dest); return;
-			case 289: Write((GameProtocol.__n131cb2a662cfa434ccfd981f)value, dest); return;
-			case 290: Write((GameProtocol.__n742ef2bb209e9ea73760a276)value, dest); return;
-			case 291: Write((GameProtocol.__na784a056866de4b77e188393)value, dest); return;
-			case 292: Write((GameProtocol.__n3e6b344042971bc7334681df)value, dest); return;
-			case 293: Write((GameProtocol.__n320e5e302b7c4c1bca978524)value, dest); return;
-			case 294: Write((GameProtocol.__nf038decc242e73ab95e6a7bc)value, dest); return;
-			case 295: Write((GameProtocol.__naf340aa58ea7d72c2f9a7405)value, dest); return;
-			case 296: Write((GameProtocol.__nea46a36dd6711d4b9757a4a3)value, dest); return;
-			case 297: Write((GameProtocol.__nea46a36dd6711d4b9757a4a3.__nc34a0b4e6f1297c63e046fcd)value, dest); return;
-			case 298: Write((GameProtocol.__n047da525b8931691a621d885)value, dest); return;
-			case 299: Write((GameProtocol.__n0cbe2530826620a35c083d1e)value, dest); return;
-			case 300: Write((GameProtocol.__ncc3b39181a7b3677e834cc35)value, dest); return;
-			case 301: Write((GameProtocol.__n5afca95c7d5190420fa373fe)value, dest); return;
-			case 302: Write((GameProtocol.__naa885d1d2fc9879a4af1d726)value, dest); return;
-			case 303: Write((GameProtocol.__n5d582fc7e025819796e74893)value, dest); return;
-			case 304: Write((GameProtocol.__nc62eb9f702c5de92c10120f5)value, dest); return;
-			case 305: Write((GameProtocol.__nb1001fa04eef0ba4f38c4b0b)value, dest); return;
-			case 306: Write((GameProtocol.__n86cf384458ee22739ac999ee)value, dest); return;
-			case 307: Write((GameProtocol.__n37ef2f6b62faeeb64a7c0f51)value, dest); return;
+			case 283: Write((global::GameProtocol.SNDirectEventListResponse)value, dest); return;
+			case 284: Write((global::GameProtocol.SNDirectEventListResponse.__nfdd13a0e89ad611dd149566d)value, dest); return;
+			case 285: Write((global::GameProtocol.SNDirectEventListResponse.__n6f6fd8e92a9e76e81324d5db)value, dest); return;
+			case 286: Write((global::GameProtocol.SNDirectEventListResponse.__n80416d354a8d496f8fa74c5b)value, dest); return;
+			case 287: Write((global::GameProtocol.PROTOCOL_SN_EDIT_BUILDING_RES)value, dest); return;
+			case 288: Write((global::GameProtocol.SNEndBuildBuildingResponse)value, dest); return;
+			case 289: Write((global::GameProtocol.SNEndChangeAIObjectResponse)value, dest); return;
+			case 290: Write((global::GameProtocol.SEndFriendResponse)value, dest); return;
+			case 291: Write((global::GameProtocol.SNEndHeroSleepResponse)value, dest); return;
+			case 292: Write((global::GameProtocol.PROTOCOL_SN_END_PVE_WAR_RES)value, dest); return;
+			case 293: Write((global::GameProtocol.PROTOCOL_SN_END_PVE_WAR_RESULT_RES)value, dest); return;
+			case 294: Write((global::GameProtocol.SEndReplayResponse)value, dest); return;
+			case 295: Write((global::GameProtocol.SNUnknownErrorCodeCheckResponse)value, dest); return;
+			case 296: Write((global::GameProtocol.SNEndUpgradeBuildingResponse)value, dest); return;
+			case 297: Write((global::GameProtocol.SNEndUpgradeBuildingResponse.__nc34a0b4e6f1297c63e046fcd)value, dest); return;
+			case 298: Write((global::GameProtocol.SNEndUpgradeGachaItemResponse)value, dest); return;
+			case 299: Write((global::GameProtocol.SEndWarResponse)value, dest); return;
+			case 300: Write((global::GameProtocol.SNEndWarRewardResponse)value, dest); return;
+			case 301: Write((global::GameProtocol.SNEndWithdrawResponse)value, dest); return;
+			case 302: Write((global::GameProtocol.SNEnemyStateResponse)value, dest); return;
+			case 303: Write((global::GameProtocol.SNEnvObjectCheckResponse)value, dest); return;
+			case 304: Write((global::GameProtocol.SNEnvObjectRemoveCompleteResponse)value, dest); return;
+			case 305: Write((global::GameProtocol.SNEnvObjectRemoveResponse)value, dest); return;
+			case 306: Write((global::GameProtocol.SNResetPingPongTimeResponse)value, dest); return;
+			case 307: Write((global::GameProtocol.SNEventEndServerSend)value, dest); return;
 			case 308: Write((GameProtocol.__n48986d85f8c0a0601ef7c44a)value, dest); return;
-			case 309: Write((GameProtocol.__n649ba1b2f65d31054f4e7022)value, dest); return;
-			case 310: Write((GameProtocol.__nc7b89cfb9abf2c4cb212a484)value, dest); return;
-			case 311: Write((GameProtocol.__n03b6dc6028b1952dd32c9d44)value, dest); return;
-			case 312: Write((GameProtocol.__n6f8fa5feb9d88713c8bae7c3)value, dest); return;
-			case 313: Write((GameProtocol.__n216aad30ea7f64d1050f8268)value, dest); return;
-			case 314: Write((GameProtocol.__n6bfa5bd58e24750ac6e6ff1e)value, dest); return;
-			case 315: Write((GameProtocol.__n4e399d0536e9eb556ea05e7c)value, dest); return;
-			case 316: Write((GameProtocol.__ne7cb0e2eee308f3556ad0a88)value, dest); return;
-			case 317: Write((GameProtocol.__ne7cb0e2eee308f3556ad0a88.__na8cb50bcfab3e40c0b1e5c89)value, dest); return;
-			case 318: Write((GameProtocol.__ne583ba1359ea3383562f9fb0)value, dest); return;
-			case 319: Write((GameProtocol.__ne583ba1359ea3383562f9fb0.__n6ad5e2ca49baf38ed23255a6)value, dest); return;
+			case 309: Write((global::GameProtocol.SNEventStartRequest)value, dest); return;
+			case 310: Write((global::GameProtocol.SNEventStartServerSend)value, dest); return;
+			case 311: Write((global::GameProtocol.SNForceLogoutServerSend)value, dest); return;
+			case 312: Write((global::GameProtocol.PROTOCOL_SN_GACHA_ITEM_LIST_SERVER_SEND)value, dest); return;
+			case 313: Write((global::GameProtocol.SNGachaItemUpExpResponse)value, dest); return;
+			case 314: Write((global::GameProtocol.SNGetChatRoomIdServerSend)value, dest); return;
+			case 315: Write((global::GameProtocol.PROTOCOL_SN_GET_CLEAR_PVE_MAP_LIST_RES)value, dest); return;
+			case 316: Write((global::GameProtocol.SNGetFriendsGameInfoResponse)value, dest); return;
+			case 317: Write((global::GameProtocol.SNGetFriendsGameInfoResponse.__na8cb50bcfab3e40c0b1e5c89)value, dest); return;
+			case 318: Write((global::GameProtocol.SNGetMyGuildLeagueResonse)value, dest); return;
+			case 319: Write((global::GameProtocol.SNGetMyGuildLeagueResonse.__n6ad5e2ca49baf38ed23255a6)value, dest); return;
 			case 320: Write((GameProtocol.__ne46547bc05b1d4fd1cba7bae)value, dest); return;
-			case 321: Write((GameProtocol.__nc4276dd4d388edf6e346b32d)value, dest); return;
-			case 322: Write((GameProtocol.__n2e8646699a09ccbf73a50181)value, dest); return;
-			case 323: Write((GameProtocol.__n49958ca2e72a5dc877c0fa9f)value, dest); return;
+			case 321: Write((global::GameProtocol.SNGetRemainedCashServerSend)value, dest); return;
+			case 322: Write((global::GameProtocol.SNUnitBuildResponse)value, dest); return;
+			case 323: Write((global::GameProtocol.SNGradeUpGachaItemResponse)value, dest); return;
 			case 324: Write((GameProtocol.__nc1d6126f82e0c9693fa673c4)value, dest); return;
-			case 325: Write((GameProtocol.__nab2491c3b754d3ba49e93fb0)value, dest); return;
-			case 326: Write((GameProtocol.__n7fac881506fcb40e1779538a)value, dest); return;
-			case 327: Write((GameProtocol.__ne1a664df756c35c7ec9b5c83)value, dest); return;
-			case 328: Write((GameProtocol.__nf2a8f1265933826335a2594c)value, dest); return;
-			case 329: Write((GameProtocol.__n57bfd1cb0adda3d94315053f)value, dest); return;
-			case 330: Write((GameProtocol.__n5573f05f7a352caf5f00771e)value, dest); return;
-			case 331: Write((GameProtocol.__nbd7c250566c6e99f47c174b5)value, dest); return;
-			case 332: Write((GameProtocol.__n37f7510cba6b76d8d24293f0)value, dest); return;
-			case 333: Write((GameProtocol.__nb94f82274fe77dff278988a9)value, dest); return;
-			case 334: Write((GameProtocol.__n31609426297325bdb28c86ab)value, dest); return;
-			case 335: Write((GameProtocol.__nfd298acc3b6e6831c60e2e0e)value, dest); return;
-			case 336: Write((GameProtocol.__nb669f1eb3408b4c95222011b)value, dest); return;
-			case 337: Write((GameProtocol.__n8149a8dabfbcae50c4620b8a)value, dest); return;
-			case 338: Write((GameProtocol.__n817a8eb3e78d86de4f46ae08)value, dest); return;
-			case 339: Write((GameProtocol.__n128989930f03905ed4506023)value, dest); return;
+			case 325: Write((global::GameProtocol.SNGuildApprovalServerSend)value, dest); return;
+			case 326: Write((global::GameProtocol.SNGuildCreateResponse)value, dest); return;
+			case 327: Write((global::GameProtocol.SNGuildDelegateAuthorityResponse)value, dest); return;
+			case 328: Write((global::GameProtocol.SNGuildGrantAuthorityResponse)value, dest); return;
+			case 329: Write((global::GameProtocol.SNGuildInviteAcceptServerSendResponse)value, dest); return;
+			case 330: Write((global::GameProtocol.SNGuildInviteResponse)value, dest); return;
+			case 331: Write((global::GameProtocol.SNGuildJoinResponse)value, dest); return;
+			case 332: Write((global::GameProtocol.SNGuildKickMemberResponse)value, dest); return;
+			case 333: Write((global::GameProtocol.SNGuildLeaveResponse)value, dest); return;
+			case 334: Write((global::GameProtocol.SNGuildManagementResponse)value, dest); return;
+			case 335: Write((global::GameProtocol.SNGuildMemberListResponse)value, dest); return;
+			case 336: Write((global::GameProtocol.SNGuildMessageListServerSend)value, dest); return;
+			case 337: Write((global::GameProtocol.SNGuildRandomListResponse)value, dest); return;
+			case 338: Write((global::GameProtocol.SNGuildRankingListResponse)value, dest); return;
+			case 339: Write((global::GameProtocol.SNGuildReceiveTroopServerSend)value, dest); return;
 			case 340: Write((GameProtocol.__n0473cd25797cf73bdd04c61a)value, dest); return;
-			case 341: Write((GameProtocol.__nf7325fa76ff38c4ed23be2e9)value, dest); return;
-			case 342: Write((GameProtocol.__ne3e334b9572c1ffaa6f92aee)value, dest); return;
-			case 343: Write((GameProtocol.__n9c7ab60687139eb2964970da)value, dest); return;
-			case 344: Write((GameProtocol.__n42809720add7c9285d851b6b)value, dest); return;
-			case 345: Write((GameProtocol.__n9bc23741223ce09509d6bc0f)value, dest); return;
-			case 346: Write((GameProtocol.__nb8ce192fec479e51b95a7466)value, dest); return;
-			case 347: Write((GameProtocol.__n9e6282e4f25e370ce617e21d)value, dest); return;
-			case 348: Write((GameProtocol.__nb7b0c5dca5a8b7a81780b5e0)value, dest); return;
-			case 349: Write((GameProtocol.__n1fb3b094d8104b358a60785f)value, dest); return;
-			case 350: Write((GameProtocol.__na3282ad884d8af48f6ae625f)value, dest); return;
-			case 351: Write((GameProtocol.__n678feb3f747a2d2f550e9442)value, dest); return;
-			case 352: Write((GameProtocol.__n3902bc9a5d6fca267e15d6c0)value, dest); return;
-			case 353: Write((GameProtocol.__n97593e9d571686f39790eeee)value, dest); return;
+			case 341: Write((global::GameProtocol.SNGuildSearchListResponse)value, dest); return;
+			case 342: Write((global::GameProtocol.SNGuildSendTroopResponse)value, dest); return;
+			case 343: Write((global::GameProtocol.SNGuildSendTroopServerSend)value, dest); return;
+			case 344: Write((global::GameProtocol.SNGuildSimpleInfoResponse)value, dest); return;
+			case 345: Write((global::GameProtocol.SNEndUnitBuildResponse)value, dest); return;
+			case 346: Write((global::GameProtocol.SNSNImmediatelyAllHeroSleepResponse)value, dest); return;
+			case 347: Write((global::GameProtocol.SNGuildVisitPlayerResponse)value, dest); return;
+			case 348: Write((global::GameProtocol.SNHeroBuffSkillClearResponse)value, dest); return;
+			case 349: Write((global::GameProtocol.SNHeroBuffSkillEnchantResponse)value, dest); return;
+			case 350: Write((global::GameProtocol.SNHeroBuffSkillEquipResponse)value, dest); return;
+			case 351: Write((global::GameProtocol.SNHeroListResponse)value, dest); return;
+			case 352: Write((global::GameProtocol.SNServiceInGameNoticeServerSend)value, dest); return;
+			case 353: Write((global::GameProtocol.SNImmediatelyBuildBuildingResponse)value, dest); return;
 			// Keys 362 to 364 are three nested types of ChildRecord, each with a key separate from
 			// ChildRecord at key 361.
-			case 354: Write((GameProtocol.__n97593e9d571686f39790eeee.__n1d862ab0c2c6246bdfa5a7e5)value, dest); return;
-			case 355: Write((GameProtocol.__n21086af928fd00908a011094)value, dest); return;
-			case 356: Write((GameProtocol.__n119ff5c74427f49a44cb3fac)value, dest); return;
-			case 357: Write((GameProtocol.__nc2264d0356c1fc6f1b48c0e3)value, dest); return;
-			case 358: Write((GameProtocol.__n7306c1520838bd3b312946c6)value, dest); return;
-			case 359: Write((GameProtocol.__na69673139980b4a6c36653b1)value, dest); return;
-			case 360: Write((GameProtocol.__na5ce23e033ca0f42f51b3cc7)value, dest); return;
-			case 361: Write((GameProtocol.ChildRecord)value, dest); return;
-			case 362: Write((GameProtocol.ChildRecord.__n690ba5b8a42559f61d848e99)value, dest); return;
-			case 363: Write((GameProtocol.ChildRecord.__n3d73c0c831c942c1996ca667)value, dest); return;
-			case 364: Write((GameProtocol.ChildRecord.__n19d2caac5b173e21e7f0e6a7)value, dest); return;
-			case 365: Write((GameProtocol.__n65d0cdc55364cc2d9439ebcf)value, dest); return;
-			case 366: Write((GameProtocol.__n71e44ad13a62c1ea8c843189)value, dest); return;
-			case 367: Write((GameProtocol.__nd8d49878aeab94df9b338b1d)value, dest); return;
-			case 368: Write((GameProtocol.__n089d70f819696ba295dc0635)value, dest); return;
-			case 369: Write((GameProtocol.__n9dfe6416bca92691b08d8ebd)value, dest); return;
-			case 370: Write((GameProtocol.__n76003d0023ae381a7c0a88a2)value, dest); return;
-			case 371: Write((GameProtocol.__n2deb7fbb54e355c629190636)value, dest); return;
-			case 372: Write((GameProtocol.__nf5ced90fd1be73a76a863237)value, dest); return;
-			case 373: Write((GameProtocol.__n94190f0fcbf8b25e62422658)value, dest); return;
+			case 354: Write((global::GameProtocol.SNImmediatelyBuildBuildingResponse.__n1d862ab0c2c6246bdfa5a7e5)value, dest); return;
+			case 355: Write((global::GameProtocol.SNImmediatelyChangeAIObjectResponse)value, dest); return;
+			case 356: Write((global::GameProtocol.SNImmediatelyHeroSleepResponse)value, dest); return;
+			case 357: Write((global::GameProtocol.SNCpiGiftServerSend)value, dest); return;
+			case 358: Write((global::GameProtocol.SNImmediatelyUpgradeGachaItemResponse)value, dest); return;
+			case 359: Write((global::GameProtocol.SNInviteFriendResponse)value, dest); return;
+			case 360: Write((global::GameProtocol.SNLevelupNoticeServerSend)value, dest); return;
+			case 361: Write((global::GameMessages.PlayerProfile2)value, dest); return;
+			case 362: Write((global::GameMessages.PlayerProfile2.__n690ba5b8a42559f61d848e99)value, dest); return;
+			case 363: Write((global::GameMessages.PlayerProfile2.__n3d73c0c831c942c1996ca667)value, dest); return;
+			case 364: Write((global::GameMessages.PlayerProfile2.__n19d2caac5b173e21e7f0e6a7)value, dest); return;
+			case 365: Write((global::GameProtocol.SNPacketLoadReplayResponse)value, dest); return;
+			case 366: Write((global::GameProtocol.SNMailBoxListResponse)value, dest); return;
+			case 367: Write((global::GameProtocol.SNMailConfirmResponse)value, dest); return;
+			case 368: Write((global::GameProtocol.SNMailEventRewardServerSend)value, dest); return;
+			case 369: Write((global::GameProtocol.SNMissionCompleteServerSend)value, dest); return;
+			case 370: Write((global::GameProtocol.SNMissionListResponse)value, dest); return;
+			case 371: Write((global::GameProtocol.SNMissionRewardResponse)value, dest); return;
+			case 372: Write((global::GameProtocol.SMoveBuildingResponse)value, dest); return;
+			case 373: Write((global::GameProtocol.SNMoveMultiWallResponse)value, dest); return;
 			case 374: Write((GameProtocol.__n376c8353f8b69e84c3a7f00e)value, dest); return;
 			case 375: Write((GameProtocol.__n22b41171273d13ac2bdb0b96)value, dest); return;
 			case 376: Write((GameProtocol.__nf36a1756634f1e6665ec124d)value, dest); return;
@@ -473,43 +473,43 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 407: Write((GameProtocol.__n8342d2dd00dae69e0a88c4b5)value, dest); return;
 			case 408: Write((GameProtocol.__n5dc3fea3890dcf88c183a102)value, dest); return;
 			case 409: Write((GameProtocol.__n653b3bb3e18ef84d5b1e8ff9)value, dest); return;
-			case 410: Write((GameProtocol.__nbe626255b985e345f5d5e023)value, dest); return;
-			case 411: Write((GameProtocol.__n17ad7c180b87fe33a4031ee9)value, dest); return;
-			case 412: Write((GameProtocol.__n17ad7c180b87fe33a4031ee9.__nd68f7bf845d67f3870c38017)value, dest); return;
-			case 413: Write((GameProtocol.__n17ad7c180b87fe33a4031ee9.__nf54b6bd467e5893e66a69e5e)value, dest); return;
-			case 414: Write((GameProtocol.__n50cff72c8e550546d661ec23)value, dest); return;
-			case 415: Write((GameProtocol.__n50cff72c8e550546d661ec23.__na12871fee210fb8619291eae)value, dest); return;
+			case 410: Write((global::GameProtocol.SNNewMailNotifyServerSend)value, dest); return;
+			case 411: Write((global::GameProtocol.SNoEndPveWarResultResponse)value, dest); return;
+			case 412: Write((global::GameProtocol.SNoEndPveWarResultResponse.__nd68f7bf845d67f3870c38017)value, dest); return;
+			case 413: Write((global::GameProtocol.SNoEndPveWarResultResponse.__nf54b6bd467e5893e66a69e5e)value, dest); return;
+			case 414: Write((global::GameProtocol.SNoEndWarResultResponse)value, dest); return;
+			case 415: Write((global::GameProtocol.SNoEndWarResultResponse.__na12871fee210fb8619291eae)value, dest); return;
 			// Keys 415 and 416 are nested types of the type at key 414, and keys 412 and 413
 			// likewise belong to key 411. Each pair needs both of its cases.
-			case 416: Write((GameProtocol.__n50cff72c8e550546d661ec23.__n36a9e7f1c95b82ffb99743e0)value, dest); return;
-			case 417: Write((GameProtocol.__n300bc3eb319350e27c74e5e2)value, dest); return;
-			case 418: Write((GameProtocol.__n995f369b6790e697e0b4e94c)value, dest); return;
-			case 419: Write((GameProtocol.__nfd43c46a32827174ded67c66)value, dest); return;
-			case 420: Write((GameProtocol.__nfd43c46a32827174ded67c66.__ned84881810218c8698a054fd)value, dest); return;
-			case 421: Write((GameProtocol.__n9c85ae29c8bdc4831e0bebe9)value, dest); return;
-			case 422: Write((GameProtocol.__n90bd5f29726c4ec95799dc2b)value, dest); return;
-			case 423: Write((GameProtocol.__nfe1c811e922813a94675d5a8)value, dest); return;
-			case 424: Write((GameProtocol.__na8d8e1058198b5837eb5cb11)value, dest); return;
-			case 425: Write((GameProtocol.__n9429193a40303966886d9f1d)value, dest); return;
-			case 426: Write((GameProtocol.__n60f36778672960a29dea1793)value, dest); return;
-			case 427: Write((GameProtocol.__nb6ab33666ebe6081591b2ed2)value, dest); return;
-			case 428: Write((GameProtocol.__nc3aefc14ee1131201d705d4d)value, dest); return;
-			case 429: Write((GameProtocol.__na1981e609b5d9d9ec043f72a)value, dest); return;
-			case 430: Write((GameProtocol.__n6ce59dd6d92067814f6e4f0a)value, dest); return;
-			case 431: Write((GameProtocol.__n4c989e7b0bdd8d9c81d6e18d)value, dest); return;
-			case 432: Write((GameProtocol.__na6d286d70768d37e88f7e51c)value, dest); return;
-			case 433: Write((GameProtocol.__nf334b7ac5bcab376b6d8bcbf)value, dest); return;
-			case 434: Write((GameProtocol.__nfc0cd1c95f1e3e68be2e3669)value, dest); return;
-			case 435: Write((GameProtocol.__nd5ed949ae07bd0a886af07b6)value, dest); return;
-			case 436: Write((GameProtocol.__n5ef358b2b0d9ec7733f53e68)value, dest); return;
-			case 437: Write((GameProtocol.__n43d6541642ba51d5526f4da5)value, dest); return;
-			case 438: Write((GameProtocol.__n7ca19a2994e0f667ba5e504e)value, dest); return;
-			case 439: Write((GameProtocol.__n9fb9d223021739797a567e44)value, dest); return;
-			case 440: Write((GameProtocol.__nf25a3ecbac0116fdbb747757)value, dest); return;
-			case 441: Write((GameProtocol.__nb0dc5c381a7c21a3fa9fdc2b)value, dest); return;
-			case 442: Write((GameProtocol.__n3ff9292ba5f21031dff50cc2)value, dest); return;
-			case 443: Write((GameProtocol.__ne4c4dc8820db4972223043f6)value, dest); return;
-			case 444: Write((GameProtocol.__n42cf92d66156bb4e2ebb1627)value, dest); return;
+			case 416: Write((global::GameProtocol.SNoEndWarResultResponse.__n36a9e7f1c95b82ffb99743e0)value, dest); return;
+			case 417: Write((global::GameProtocol.SNPing)value, dest); return;
+			case 418: Write((global::GameProtocol.SNPlayerRankingListResponse)value, dest); return;
+			case 419: Write((global::GameProtocol.SNProcessGachaItemResponse)value, dest); return;
+			case 420: Write((global::GameProtocol.SNProcessGachaItemResponse.__ned84881810218c8698a054fd)value, dest); return;
+			case 421: Write((global::GameProtocol.PROTOCOL_SN_PROCESS_GEM_RES)value, dest); return;
+			case 422: Write((global::GameProtocol.SNPurchaseCashResponse)value, dest); return;
+			case 423: Write((global::GameProtocol.SNPurchaseCashSuccessServerSend)value, dest); return;
+			case 424: Write((global::GameProtocol.SNPurchaseMedalResponse)value, dest); return;
+			case 425: Write((global::GameProtocol.SNPurchaseResourceResponse)value, dest); return;
+			case 426: Write((global::GameProtocol.SNPurchaseGem)value, dest); return;
+			case 427: Write((global::GameProtocol.SNPurchaseStaminaResponse)value, dest); return;
+			case 428: Write((global::GameProtocol.PROTOCOL_SN_READY_PVE_WAR_RES)value, dest); return;
+			case 429: Write((global::GameProtocol.SNEquipBuildingEnchantGachaItemResponse)value, dest); return;
+			case 430: Write((global::GameProtocol.SNReduceTimeMultiItemResponse)value, dest); return;
+			case 431: Write((global::GameProtocol.SNReduceTimeResponse)value, dest); return;
+			case 432: Write((global::GameProtocol.SNRegisterNicknameResponse)value, dest); return;
+			case 433: Write((global::GameProtocol.SNRepairTrapResponse)value, dest); return;
+			case 434: Write((global::GameProtocol.SNSetCheckSumPveMapResponse)value, dest); return;
+			case 435: Write((global::GameProtocol.SNResetTurorialResponse)value, dest); return;
+			case 436: Write((global::GameProtocol.SResourceCollectResponse)value, dest); return;
+			case 437: Write((global::GameProtocol.SNRewardMedalServerSend)value, dest); return;
+			case 438: Write((global::GameProtocol.SNRunGachaResponse)value, dest); return;
+			case 439: Write((global::GameProtocol.SNSearchChestItemResponse)value, dest); return;
+			case 440: Write((global::GameProtocol.SSearchEnemyResponse)value, dest); return;
+			case 441: Write((global::GameProtocol.SSearchFriendResponse)value, dest); return;
+			case 442: Write((global::GameProtocol.SSellBuildingResponse)value, dest); return;
+			case 443: Write((global::GameProtocol.SNSellGachaItemResponse)value, dest); return;
+			case 444: Write((global::GameProtocol.SNSendPresentResponse)value, dest); return;
 			case 445: Write((GameProtocol.__nfa12f2b318e5a114804cac98)value, dest); return;
 			case 446: Write((GameProtocol.__nfa12f2b318e5a114804cac98.__n8ee1a3c3b090eb0882d86423)value, dest); return;
 			case 447: Write((GameProtocol.__n0dd2f9ec55554533547ccc61)value, dest); return;
@@ -520,39 +520,39 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 452: Write((GameProtocol.__n4904e5e3c557c792b04784b8)value, dest); return;
 			case 453: Write((GameProtocol.__n97203c850a13dee500082b8a)value, dest); return;
 			case 454: Write((GameProtocol.__n500b528834a565cfc128e199)value, dest); return;
-			case 455: Write((GameProtocol.__nada78395561e5ee056522d60)value, dest); return;
-			case 456: Write((GameProtocol.__n31bf9e1978b6a90511a0b7c3)value, dest); return;
-			case 457: Write((GameProtocol.__na8e774a529ecac8cd402f402)value, dest); return;
-			case 458: Write((GameProtocol.__nae73cbf5ed35a09a919057d9)value, dest); return;
-			case 459: Write((GameProtocol.__n36c2e3ba73226a26143753f7)value, dest); return;
-			case 460: Write((GameProtocol.__n3b1b07a15d2ef91320f5ba77)value, dest); return;
-			case 461: Write((GameProtocol.__n6d2bae4fd9f6892ec95bdbc8)value, dest); return;
+			case 455: Write((global::GameProtocol.SNImmediatelyUnitBuildResponse)value, dest); return;
+			case 456: Write((global::GameProtocol.SNSetUnitServerSend)value, dest); return;
+			case 457: Write((global::GameProtocol.SNShopBuyItemResponse)value, dest); return;
+			case 458: Write((global::GameProtocol.SSavePveWorldResponse)value, dest); return;
+			case 459: Write((global::GameProtocol.SNStartEditModeResponse)value, dest); return;
+			case 460: Write((global::GameProtocol.PROTOCOL_SN_START_PVE_WAR_RES)value, dest); return;
+			case 461: Write((global::GameProtocol.SStartWarResponse)value, dest); return;
 			case 462: Write((GameProtocol.__n34edfdfc2088c063a0424caf)value, dest); return;
 			case 463: Write((GameProtocol.__n0d95dedc99951bc847fe9999)value, dest); return;
 			case 464: Write((GameProtocol.__n421dd6c30feb9149b349ae67)value, dest); return;
 			case 465: Write((GameProtocol.__n1b47e3acf9cd496936430df4)value, dest); return;
-			case 466: Write((GameProtocol.__nd7b7af63870551553faf46d2)value, dest); return;
-			case 467: Write((GameProtocol.__n6a8c6e8627af70589f2df105)value, dest); return;
-			case 468: Write((GameProtocol.__nc2af9027bdd4ca217729bb92)value, dest); return;
-			case 469: Write((GameProtocol.__n6a494171478d7c9a050b64b9)value, dest); return;
-			case 470: Write((GameProtocol.__n6b7d56ef3c164c0c7c8228fd)value, dest); return;
-			case 471: Write((GameProtocol.__n3380453357702bf7b8146128)value, dest); return;
-			case 472: Write((GameProtocol.__n6c166939bbd94a6b63f83d11)value, dest); return;
-			case 473: Write((GameProtocol.__n53bd9133146631a2a2a89188)value, dest); return;
-			case 474: Write((GameProtocol.__n17f05a37b69939a95a8b6c21)value, dest); return;
-			case 475: Write((GameProtocol.__n7991e5727f4e5f4d6d8e679e)value, dest); return;
-			case 476: Write((GameProtocol.__n817191358b955319ed0809cc)value, dest); return;
-			case 477: Write((GameProtocol.__nffd2b38b328fe2e10d03587f)value, dest); return;
+			case 466: Write((global::GameProtocol.SNTutorialGetTypeResponse)value, dest); return;
+			case 467: Write((global::GameProtocol.SNTutorialMaterialServerSend)value, dest); return;
+			case 468: Write((global::GameProtocol.SNTutorialStartTypeResponse)value, dest); return;
+			case 469: Write((global::GameProtocol.SNRecvCpiGiftResponse)value, dest); return;
+			case 470: Write((global::GameProtocol.SNGetServerPveMapResponse)value, dest); return;
+			case 471: Write((global::GameProtocol.SNUpgradeBuidingEnchantItemResponse)value, dest); return;
+			case 472: Write((global::GameProtocol.SNPacketUpgradeBuildingResponse)value, dest); return;
+			case 473: Write((global::GameProtocol.SNUpgradeGachaItemResponse)value, dest); return;
+			case 474: Write((global::GameProtocol.SNUpgradeMultiWallResponse)value, dest); return;
+			case 475: Write((global::GameProtocol.SNUpgradeUnitResponse)value, dest); return;
+			case 476: Write((global::GameProtocol.SNUserLeagueListResponse)value, dest); return;
+			case 477: Write((global::GameProtocol.SVisitFriendResponse)value, dest); return;
 			case 478: Write((GameProtocol.__n9d1e0e2d9459d06523ad13e2)value, dest); return;
 			case 479: Write((GameProtocol.LoginCodes)value, dest); return;
 			case 480: Write((GameProtocol.__n7a53cc5deb60512f3dacacc7)value, dest); return;
 			case 481: Write((GameProtocol.__nd26b715881de3752c4e857a1)value, dest); return;
 			case 482: Write((GameProtocol.__nf94d7226f46fe9ddfec9f135)value, dest); return;
 			case 483: Write((GameProtocol.__necabcf9456f655b8133caeb0)value, dest); return;
-			case 484: Write((GameProtocol.ResponseBatch)value, dest); return;
+			case 484: Write((global::GameMessages.EntryList)value, dest); return;
 			// Keys 485 to 493 use named routines after a long run of plain Write calls.
 			// ResponseEntry is nested in ResponseBatch, which has its own key, 484.
-			case 485: WriteResponseEntry((GameProtocol.ResponseBatch.ResponseEntry)value, dest); return;
+			case 485: WriteResponseEntry((global::GameMessages.EntryList.Entry)value, dest); return;
 			case 486: WriteHashMessage((GameProtocol.HashMessage)value, dest); return;
 			case 487: WriteTicksMessage((GameProtocol.TicksMessage)value, dest); return;
 			case 488: WriteRectBounds((GameProtocol.NestedItem)value, dest); return;
@@ -560,15 +560,15 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			// different containers. The fully qualified cast is what separates them, and this case
 			// must keep the ReasonEnvelope one.
 			case 489: WriteBattleReason((GameProtocol.ReasonEnvelope.Reason)value, dest); return;
-			// WriteActionResult is called for three different types named RET, at keys 490, 492
+			// WriteActionResult is called for three different types named global::GameProtocol.RET, at keys 490, 492
 			// and 493. Only the qualified cast tells them apart, so each key must keep its own
 			// qualifier.
-			case 490: WriteActionResult((GameProtocol.RET)value, dest); return;
+			case 490: WriteActionResult((global::GameProtocol.RET)value, dest); return;
 			// This is the second Reason type, nested in the type at key 242, resolved to its own
 			// WriteBattleReason overload.
-			case 491: WriteBattleReason((GameProtocol.__ne7cf46a078fed4fafd0b5e3a.Reason)value, dest); return;
-			// This RET is nested in ActionCodes, whose own key is 244. It is a different type from
-			// the top-level RET at key 490.
+			case 491: WriteBattleReason((global::GameProtocol.ReasonMessage.Reason)value, dest); return;
+			// This global::GameProtocol.RET is nested in ActionCodes, whose own key is 244. It is a different type from
+			// the top-level global::GameProtocol.RET at key 490.
 			case 492: WriteActionResult((GameProtocol.ActionCodes.RET)value, dest); return;
 			// This is the highest key handled. A type given key 494 or above needs its own case
 			// added here, or the default branch drops it without notice.

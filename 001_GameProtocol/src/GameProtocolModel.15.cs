@@ -24,18 +24,18 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (value != null)
         {
-            return GameProtocolModel.ReadRet((RET)value, reader);
+            return GameProtocolModel.ReadRet((global::GameProtocol.RET)value, reader);
         }
-        return GameProtocolModel.ReadRet(default(RET), reader);
+        return GameProtocolModel.ReadRet(default(global::GameProtocol.RET), reader);
     }
 
     internal static object ReadSecondReason(object value, ProtoReader reader)
     {
         if (value != null)
         {
-            return GameProtocolModel.ReadBattleReason((BattleReasonEnvelope.Reason)value, reader);
+            return GameProtocolModel.ReadBattleReason((global::GameProtocol.ReasonMessage.Reason)value, reader);
         }
-        return GameProtocolModel.ReadBattleReason(default(BattleReasonEnvelope.Reason), reader);
+        return GameProtocolModel.ReadBattleReason(default(global::GameProtocol.ReasonMessage.Reason), reader);
     }
 
     internal static object ReadFirstRet(object value, ProtoReader reader)

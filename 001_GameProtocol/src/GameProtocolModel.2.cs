@@ -10,7 +10,7 @@ public sealed partial class GameProtocolModel:TypeModel
 	/// Every field of an EmptyRequest is unknown to this reader. Whatever arrives is kept as
 	/// extension data rather than dropped, so it can be written back out unchanged.
 	/// </summary>
-	private static EmptyRequest ReadEmptyRequest(EmptyRequest value,ProtoReader reader){
+	private static global::GameMessages.EmptyRequest ReadEmptyRequest(global::GameMessages.EmptyRequest value,ProtoReader reader){
 		int field;
 		// ReadFieldHeader returns 0 at the end of the current message or sub-item, which ends the
 		// loop.
@@ -18,12 +18,12 @@ public sealed partial class GameProtocolModel:TypeModel
 		if(value==null){
 		// The instance is created only once a field arrives and is registered with NoteObject so
 		// the reader can track it as the object being built.
-		EmptyRequest created=new EmptyRequest();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.EmptyRequest created=new global::GameMessages.EmptyRequest();ProtoReader.NoteObject(created,reader);value=created;}
 		reader.AppendExtensionData(value);	}
 		if(value==null){
 		// With empty input the loop never runs, so an instance is created here. The caller always
 		// gets a non-null message back.
-		EmptyRequest created=new EmptyRequest();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.EmptyRequest created=new global::GameMessages.EmptyRequest();ProtoReader.NoteObject(created,reader);value=created;}
 		return value;
 	}
 	/// <summary>
@@ -104,27 +104,27 @@ public sealed partial class GameProtocolModel:TypeModel
 	/// This writes the same bytes as IntMessage, with field 1 as an int32. The wire data alone
 	/// cannot tell the two types apart.
 	/// </summary>
-	private static void WriteValueMessage(ValueMessage2 value,ProtoWriter writer) {
-		if(value.GetType()!=typeof(ValueMessage2)){
-		ThrowUnexpectedSubtype(typeof(ValueMessage2),value.GetType());}
-		int number = value.clothCoordinateType;
+	private static void WriteValueMessage(global::GameMessages.ValueMessage2 value,ProtoWriter writer) {
+		if(value.GetType()!=typeof(global::GameMessages.ValueMessage2)){
+		ThrowUnexpectedSubtype(typeof(global::GameMessages.ValueMessage2),value.GetType());}
+		int number = value.Value;
 		ProtoWriter.WriteFieldHeader(1,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(number,writer);
 		ProtoWriter.AppendExtensionData(value,writer);
 	}
-	private static ValueMessage2 ReadValueMessage(ValueMessage2 value,ProtoReader reader){
+	private static global::GameMessages.ValueMessage2 ReadValueMessage(global::GameMessages.ValueMessage2 value,ProtoReader reader){
 		int field;
 		while((field=reader.ReadFieldHeader())>0){
 		if(field==1){
 		if(value==null){
-		ValueMessage2 created=new ValueMessage2();ProtoReader.NoteObject(created,reader);value=created;}
-		value.clothCoordinateType = reader.ReadInt32();
+		global::GameMessages.ValueMessage2 created=new global::GameMessages.ValueMessage2();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Value = reader.ReadInt32();
 		continue;	}
 		if(value==null){
-		ValueMessage2 created=new ValueMessage2();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.ValueMessage2 created=new global::GameMessages.ValueMessage2();ProtoReader.NoteObject(created,reader);value=created;}
 		reader.AppendExtensionData(value);	}
 		if(value==null){
-		ValueMessage2 created=new ValueMessage2();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.ValueMessage2 created=new global::GameMessages.ValueMessage2();ProtoReader.NoteObject(created,reader);value=created;}
 		return value;
 	}
 	/// <summary>
@@ -157,31 +157,31 @@ public sealed partial class GameProtocolModel:TypeModel
 	/// The field numbers here run from 1 to 8. GameState stores the same members shifted by one,
 	/// because its header takes field 1, so the two messages cannot be read as each other.
 	/// </summary>
-	private static void WritePlayerState(PlayerState value,ProtoWriter writer) {
-		if(value.GetType()!=typeof(PlayerState)){
-		ThrowUnexpectedSubtype(typeof(PlayerState),value.GetType());}
-		int baseType = value.baseType;
+	private static void WritePlayerState(global::GameMessages.MailBatch value,ProtoWriter writer) {
+		if(value.GetType()!=typeof(global::GameMessages.MailBatch)){
+		ThrowUnexpectedSubtype(typeof(global::GameMessages.MailBatch),value.GetType());}
+		int baseType = value.MailId;
 		ProtoWriter.WriteFieldHeader(1,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(baseType,writer);
-		int type = value.type;
+		int type = value.SenderId;
 		ProtoWriter.WriteFieldHeader(2,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(type,writer);
-		int showPos = value.showPos;
+		int showPos = value.ReceiverId;
 		ProtoWriter.WriteFieldHeader(3,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(showPos,writer);
-		int showRote = value.showRote;
+		int showRote = value.SentAt;
 		ProtoWriter.WriteFieldHeader(4,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(showRote,writer);
-		int rotate = value.rotate;
+		int rotate = value.ExpiresAt;
 		ProtoWriter.WriteFieldHeader(5,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(rotate,writer);
-		List<Inventory.InventoryItem> items = value.ret_ClothKindResultArray;
+		List<global::GameMessages.RankingBoard.RankEntry> items = value.Attachments;
 		if(items!=null)
 		{
-		using (List<Inventory.InventoryItem>.Enumerator enumerator = items.GetEnumerator())
+		using (List<global::GameMessages.RankingBoard.RankEntry>.Enumerator enumerator = items.GetEnumerator())
 		{
 			while(enumerator.MoveNext()){
-			Inventory.InventoryItem item=enumerator.Current;
+			global::GameMessages.RankingBoard.RankEntry item=enumerator.Current;
 			ProtoWriter.WriteFieldHeader(6,WireType.String,writer);
 			// StartSubItem and EndSubItem wrap each item in a length prefix, which matches the
 			// WireType.String header above. Every Start must be paired with its End.
@@ -191,73 +191,73 @@ public sealed partial class GameProtocolModel:TypeModel
 			}
 		}
 		}
-		int minClothCount = value.minClothCount;
+		int minClothCount = value.Flags;
 		ProtoWriter.WriteFieldHeader(7,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(minClothCount,writer);
-		int extendPos = value.extendPos;
+		int extendPos = value.Category;
 		ProtoWriter.WriteFieldHeader(8,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(extendPos,writer);
 		ProtoWriter.AppendExtensionData(value,writer);
 	}
-	private static PlayerState ReadPlayerState(PlayerState value,ProtoReader reader){
+	private static global::GameMessages.MailBatch ReadPlayerState(global::GameMessages.MailBatch value,ProtoReader reader){
 		int field;
 		while((field=reader.ReadFieldHeader())>0){
 		if(field==1){
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.baseType = reader.ReadInt32();
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
+		value.MailId = reader.ReadInt32();
 		continue;	}
 		if(field==2){
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.type = reader.ReadInt32();
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
+		value.SenderId = reader.ReadInt32();
 		continue;	}
 		if(field==3){
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.showPos = reader.ReadInt32();
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
+		value.ReceiverId = reader.ReadInt32();
 		continue;	}
 		if(field==4){
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.showRote = reader.ReadInt32();
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
+		value.SentAt = reader.ReadInt32();
 		continue;	}
 		if(field==5){
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.rotate = reader.ReadInt32();
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
+		value.ExpiresAt = reader.ReadInt32();
 		continue;	}
 		if(field==6){
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
-		List<Inventory.InventoryItem> items=value.ret_ClothKindResultArray;
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
+		List<global::GameMessages.RankingBoard.RankEntry> items=value.Attachments;
 		if(items==null){
-		items=new List<Inventory.InventoryItem>();
+		items=new List<global::GameMessages.RankingBoard.RankEntry>();
 		}
 		int fieldNumber=reader.FieldNumber;
 		do{
 		SubItemToken token = ProtoReader.StartSubItem(reader);
 		// Null is passed in so that each list element becomes a fresh InventoryItem instead of
 		// reusing an earlier one.
-		Inventory.InventoryItem item=ReadInventoryItem(null,reader);
+		global::GameMessages.RankingBoard.RankEntry item=ReadInventoryItem(null,reader);
 		ProtoReader.EndSubItem(token, reader);
 		items.Add(item);}while(reader.TryReadFieldHeader(fieldNumber));
 		continue;	}
 		if(field==7){
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.minClothCount = reader.ReadInt32();
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Flags = reader.ReadInt32();
 		continue;	}
 		if(field==8){
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.extendPos = reader.ReadInt32();
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Category = reader.ReadInt32();
 		continue;	}
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
 		reader.AppendExtensionData(value);	}
 		if(value==null){
-		PlayerState created=new PlayerState();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.MailBatch created=new global::GameMessages.MailBatch();ProtoReader.NoteObject(created,reader);value=created;}
 		return value;
 	}
 	private static void WriteTimestampedValue(TimestampedValue value,ProtoWriter writer) {
@@ -299,10 +299,10 @@ public sealed partial class GameProtocolModel:TypeModel
 	/// Here field 1 is the header and the remaining members use numbers 2 to 9, one higher than the
 	/// same members in PlayerState.
 	/// </summary>
-	private static void WriteGameState(GameState value,ProtoWriter writer) {
-		if(value.GetType()!=typeof(GameState)){
-		ThrowUnexpectedSubtype(typeof(GameState),value.GetType());}
-		Header header = value.header;
+	private static void WriteGameState(global::GameMessages.RosterInfo value,ProtoWriter writer) {
+		if(value.GetType()!=typeof(global::GameMessages.RosterInfo)){
+		ThrowUnexpectedSubtype(typeof(global::GameMessages.RosterInfo),value.GetType());}
+		global::GameMessages.ItemInfo header = value.Leader;
 		SubItemToken token;
 		// A null header is left out entirely. A reader then keeps whatever header its target
 		// already has.
@@ -313,28 +313,28 @@ public sealed partial class GameProtocolModel:TypeModel
 		WriteHeader(header,writer);
 		ProtoWriter.EndSubItem(token,writer);
 		}
-		int baseType = value.baseType;
+		int baseType = value.Size;
 		ProtoWriter.WriteFieldHeader(2,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(baseType,writer);
-		int type = value.type;
+		int type = value.Capacity;
 		ProtoWriter.WriteFieldHeader(3,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(type,writer);
-		int showPos = value.showPos;
+		int showPos = value.Seed;
 		ProtoWriter.WriteFieldHeader(4,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(showPos,writer);
-		int showRote = value.showRote;
+		int showRote = value.Round;
 		ProtoWriter.WriteFieldHeader(5,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(showRote,writer);
-		int rotate = value.rotate;
+		int rotate = value.Slot;
 		ProtoWriter.WriteFieldHeader(6,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(rotate,writer);
-		List<Inventory.InventoryItem> items = value.ret_ClothKindResultArray;
+		List<global::GameMessages.RankingBoard.RankEntry> items = value.Members;
 		if(items!=null)
 		{
-		using (List<Inventory.InventoryItem>.Enumerator enumerator = items.GetEnumerator())
+		using (List<global::GameMessages.RankingBoard.RankEntry>.Enumerator enumerator = items.GetEnumerator())
 		{
 			while(enumerator.MoveNext()){
-			Inventory.InventoryItem item=enumerator.Current;
+			global::GameMessages.RankingBoard.RankEntry item=enumerator.Current;
 			ProtoWriter.WriteFieldHeader(7,WireType.String,writer);
 			// The same token variable is reused for every item. This works because each
 			// StartSubItem is closed by EndSubItem before the next one starts.
@@ -344,86 +344,86 @@ public sealed partial class GameProtocolModel:TypeModel
 			}
 		}
 		}
-		int minClothCount = value.minClothCount;
+		int minClothCount = value.Flags;
 		ProtoWriter.WriteFieldHeader(8,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(minClothCount,writer);
-		int extendPos = value.extendPos;
+		int extendPos = value.Version;
 		ProtoWriter.WriteFieldHeader(9,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(extendPos,writer);
 		ProtoWriter.AppendExtensionData(value,writer);
 	}
-	private static GameState ReadGameState(GameState value,ProtoReader reader){
+	private static global::GameMessages.RosterInfo ReadGameState(global::GameMessages.RosterInfo value,ProtoReader reader){
 		int field;
 		while((field=reader.ReadFieldHeader())>0){
 		SubItemToken token;
 		if(field==1){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		GameState target=value;
-		Header existing=value.header;
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.RosterInfo target=value;
+		global::GameMessages.ItemInfo existing=value.Leader;
 		token = ProtoReader.StartSubItem(reader);
 		// The existing header is passed in, so a header record arriving more than once merges into
 		// one object instead of replacing it.
-		Header header=ReadHeader(existing,reader);
+		global::GameMessages.ItemInfo header=ReadHeader(existing,reader);
 		ProtoReader.EndSubItem(token, reader);
 		// The header is assigned only when the read produced one, so a non-null existing header is
 		// never cleared.
-		if(header!=null){target.header = header;}
+		if(header!=null){target.Leader = header;}
 		continue;	}
 		if(field==2){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.baseType = reader.ReadInt32();
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Size = reader.ReadInt32();
 		continue;	}
 		if(field==3){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.type = reader.ReadInt32();
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Capacity = reader.ReadInt32();
 		continue;	}
 		if(field==4){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.showPos = reader.ReadInt32();
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Seed = reader.ReadInt32();
 		continue;	}
 		if(field==5){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.showRote = reader.ReadInt32();
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Round = reader.ReadInt32();
 		continue;	}
 		if(field==6){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.rotate = reader.ReadInt32();
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Slot = reader.ReadInt32();
 		continue;	}
 		if(field==7){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		List<Inventory.InventoryItem> items=value.ret_ClothKindResultArray;
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		List<global::GameMessages.RankingBoard.RankEntry> items=value.Members;
 		if(items==null){
-		items=new List<Inventory.InventoryItem>();
+		items=new List<global::GameMessages.RankingBoard.RankEntry>();
 		}
 		int fieldNumber=reader.FieldNumber;
 		do{
 		token = ProtoReader.StartSubItem(reader);
-		Inventory.InventoryItem item=ReadInventoryItem(null,reader);
+		global::GameMessages.RankingBoard.RankEntry item=ReadInventoryItem(null,reader);
 		ProtoReader.EndSubItem(token, reader);
 		items.Add(item);}while(reader.TryReadFieldHeader(fieldNumber));
 		continue;	}
 		if(field==8){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.minClothCount = reader.ReadInt32();
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Flags = reader.ReadInt32();
 		continue;	}
 		if(field==9){
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
-		value.extendPos = reader.ReadInt32();
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
+		value.Version = reader.ReadInt32();
 		continue;	}
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
 		reader.AppendExtensionData(value);	}
 		if(value==null){
-		GameState created=new GameState();ProtoReader.NoteObject(created,reader);value=created;}
+		global::GameMessages.RosterInfo created=new global::GameMessages.RosterInfo();ProtoReader.NoteObject(created,reader);value=created;}
 		return value;
 	}
 	/// <summary>
@@ -433,10 +433,10 @@ public sealed partial class GameProtocolModel:TypeModel
 	private static void WriteSequencedMessage(SequencedMessage value,ProtoWriter writer) {
 		if(value.GetType()!=typeof(SequencedMessage)){
 		ThrowUnexpectedSubtype(typeof(SequencedMessage),value.GetType());}
-		int coordinate = value.coordinate;
+		int coordinate = value.Id;
 		ProtoWriter.WriteFieldHeader(1,WireType.Variant,writer);
 		ProtoWriter.WriteInt32(coordinate,writer);
-		ulong clothKind = value.clothKind;
+		ulong clothKind = value.Uid;
 		ProtoWriter.WriteFieldHeader(2,WireType.Variant,writer);
 		ProtoWriter.WriteUInt64(clothKind,writer);
 		ProtoWriter.AppendExtensionData(value,writer);

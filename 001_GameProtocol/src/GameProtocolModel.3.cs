@@ -6,7 +6,7 @@ public sealed partial class GameProtocolModel : TypeModel
     /// Reads field 1 into Id and field 2 into Uid. It merges into message when that is not null and
     /// otherwise creates one.
     /// </summary>
-    private static global::GameProtocol.DualIdMessage ReadDualIdMessage(global::GameProtocol.DualIdMessage message, global::ProtoBuf.ProtoReader reader)
+    private static global::GameProtocol.SequencedMessage ReadDualIdMessage(global::GameProtocol.SequencedMessage message, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         // The loop ends when ReadFieldHeader returns 0, which marks the end of this message's
@@ -22,7 +22,7 @@ public sealed partial class GameProtocolModel : TypeModel
                     // does not repeat.
                     if (message == null)
                     {
-                        object created = (message = new global::GameProtocol.DualIdMessage());
+                        object created = (message = new global::GameProtocol.SequencedMessage());
                         // Registers the new instance with the reader as soon as it exists, before
                         // any field is assigned. Every creation point in these readers does the
                         // same.
@@ -35,7 +35,7 @@ public sealed partial class GameProtocolModel : TypeModel
                 case 2:
                     if (message == null)
                     {
-                        object created = (message = new global::GameProtocol.DualIdMessage());
+                        object created = (message = new global::GameProtocol.SequencedMessage());
                         global::ProtoBuf.ProtoReader.NoteObject(created, reader);
                     }
                     message.Uid = reader.ReadUInt64();
@@ -45,7 +45,7 @@ public sealed partial class GameProtocolModel : TypeModel
             // message, so the message must exist first.
             if (message == null)
             {
-                object created = (message = new global::GameProtocol.DualIdMessage());
+                object created = (message = new global::GameProtocol.SequencedMessage());
                 global::ProtoBuf.ProtoReader.NoteObject(created, reader);
             }
             // Keeps the unknown field as extension data so the matching writer can emit it again
@@ -56,7 +56,7 @@ public sealed partial class GameProtocolModel : TypeModel
         // values, or the caller's message untouched.
         if (message == null)
         {
-            object created = (message = new global::GameProtocol.DualIdMessage());
+            object created = (message = new global::GameProtocol.SequencedMessage());
             global::ProtoBuf.ProtoReader.NoteObject(created, reader);
         }
         return message;
@@ -513,11 +513,11 @@ public sealed partial class GameProtocolModel : TypeModel
     /// EmptyMessage has no known fields, so only kept extension data is written. An instance read
     /// from empty input writes nothing.
     /// </summary>
-    private static void WriteEmptyMessage(global::GameProtocol.EmptyMessage message, global::ProtoBuf.ProtoWriter writer)
+    private static void WriteEmptyMessage(global::GameMessages.EmptyMessage message, global::ProtoBuf.ProtoWriter writer)
     {
-        if (message.GetType() != typeof(global::GameProtocol.EmptyMessage))
+        if (message.GetType() != typeof(global::GameMessages.EmptyMessage))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.EmptyMessage), message.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.EmptyMessage), message.GetType());
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -525,7 +525,7 @@ public sealed partial class GameProtocolModel : TypeModel
     /// <summary>
     /// Every field in the stream is unknown to this type and is stored as extension data.
     /// </summary>
-    private static global::GameProtocol.EmptyMessage ReadEmptyMessage(global::GameProtocol.EmptyMessage message, global::ProtoBuf.ProtoReader reader)
+    private static global::GameMessages.EmptyMessage ReadEmptyMessage(global::GameMessages.EmptyMessage message, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
@@ -534,14 +534,14 @@ public sealed partial class GameProtocolModel : TypeModel
             // to hold it.
             if (message == null)
             {
-                object created = (message = new global::GameProtocol.EmptyMessage());
+                object created = (message = new global::GameMessages.EmptyMessage());
                 global::ProtoBuf.ProtoReader.NoteObject(created, reader);
             }
             reader.AppendExtensionData(message);
         }
         if (message == null)
         {
-            object created = (message = new global::GameProtocol.EmptyMessage());
+            object created = (message = new global::GameMessages.EmptyMessage());
             global::ProtoBuf.ProtoReader.NoteObject(created, reader);
         }
         return message;
@@ -585,11 +585,11 @@ public sealed partial class GameProtocolModel : TypeModel
     /// <summary>
     /// Writes Text as field 1, length-delimited, then kept unknown fields.
     /// </summary>
-    private static void WriteTextMessage(global::GameProtocol.TextMessage message, global::ProtoBuf.ProtoWriter writer)
+    private static void WriteTextMessage(global::GameMessages.TextMessage message, global::ProtoBuf.ProtoWriter writer)
     {
-        if (message.GetType() != typeof(global::GameProtocol.TextMessage))
+        if (message.GetType() != typeof(global::GameMessages.TextMessage))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.TextMessage), message.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.TextMessage), message.GetType());
         }
         string text = message.Text;
         // A null Text writes no field at all, so null and an absent field look the same on the
@@ -605,7 +605,7 @@ public sealed partial class GameProtocolModel : TypeModel
     /// <summary>
     /// Reads field 1 into Text. Other numbers are kept as extension data.
     /// </summary>
-    private static global::GameProtocol.TextMessage ReadTextMessage(global::GameProtocol.TextMessage message, global::ProtoBuf.ProtoReader reader)
+    private static global::GameMessages.TextMessage ReadTextMessage(global::GameMessages.TextMessage message, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
@@ -616,10 +616,10 @@ public sealed partial class GameProtocolModel : TypeModel
                     {
                         if (message == null)
                         {
-                            object created = (message = new global::GameProtocol.TextMessage());
+                            object created = (message = new global::GameMessages.TextMessage());
                             global::ProtoBuf.ProtoReader.NoteObject(created, reader);
                         }
-                        global::GameProtocol.TextMessage target = message;
+                        global::GameMessages.TextMessage target = message;
                         string text = reader.ReadString();
                         // Only a non-null string is assigned. Otherwise Text keeps the value it
                         // already had, which matters when merging into a caller's message.
@@ -632,14 +632,14 @@ public sealed partial class GameProtocolModel : TypeModel
             }
             if (message == null)
             {
-                object created = (message = new global::GameProtocol.TextMessage());
+                object created = (message = new global::GameMessages.TextMessage());
                 global::ProtoBuf.ProtoReader.NoteObject(created, reader);
             }
             reader.AppendExtensionData(message);
         }
         if (message == null)
         {
-            object created = (message = new global::GameProtocol.TextMessage());
+            object created = (message = new global::GameMessages.TextMessage());
             global::ProtoBuf.ProtoReader.NoteObject(created, reader);
         }
         return message;
@@ -752,11 +752,11 @@ public sealed partial class GameProtocolModel : TypeModel
     /// <summary>
     /// EmptyMessage3 has no known fields. Only its kept extension data is written.
     /// </summary>
-    private static void WritePlainMessage(global::GameProtocol.EmptyMessage3 message, global::ProtoBuf.ProtoWriter writer)
+    private static void WritePlainMessage(global::GameMessages.EmptyMessage3 message, global::ProtoBuf.ProtoWriter writer)
     {
-        if (message.GetType() != typeof(global::GameProtocol.EmptyMessage3))
+        if (message.GetType() != typeof(global::GameMessages.EmptyMessage3))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.EmptyMessage3), message.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.EmptyMessage3), message.GetType());
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }

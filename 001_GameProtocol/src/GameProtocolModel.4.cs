@@ -6,7 +6,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Reads a message with no known fields. Every field found is kept as extension data, so its
     /// content survives a later write. A passed-in instance is merged into; null gets a new one.
     /// </summary>
-    private static GameProtocol.EmptyMessage3 ReadEmptyMessage(GameProtocol.EmptyMessage3 value, ProtoBuf.ProtoReader source)
+    private static global::GameMessages.EmptyMessage3 ReadEmptyMessage(global::GameMessages.EmptyMessage3 value, ProtoBuf.ProtoReader source)
     {
         // ReadFieldHeader returns 0 at the end of the message or of the enclosing sub-item, and
         // that ends the loop.
@@ -16,7 +16,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             // reader right after construction, before any field is stored in it.
             if (value == null)
             {
-                GameProtocol.EmptyMessage3 data = new GameProtocol.EmptyMessage3();
+                global::GameMessages.EmptyMessage3 data = new global::GameMessages.EmptyMessage3();
                 ProtoBuf.ProtoReader.NoteObject(data, source);
                 value = data;
             }
@@ -25,7 +25,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         // A message with no fields still yields an instance, never null.
         if (value == null)
         {
-            GameProtocol.EmptyMessage3 data = new GameProtocol.EmptyMessage3();
+            global::GameMessages.EmptyMessage3 data = new global::GameMessages.EmptyMessage3();
             ProtoBuf.ProtoReader.NoteObject(data, source);
             value = data;
         }
@@ -126,11 +126,11 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// <summary>
     /// Writes the single field even when it is 0, so the smallest output is two bytes.
     /// </summary>
-    private static void WriteTimestampMessage(GameProtocol.TimestampMessage instance, ProtoBuf.ProtoWriter dest)
+    private static void WriteTimestampMessage(global::GameMessages.TimeReply instance, ProtoBuf.ProtoWriter dest)
     {
-        if (instance.GetType() != typeof(GameProtocol.TimestampMessage))
+        if (instance.GetType() != typeof(global::GameMessages.TimeReply))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.TimestampMessage), instance.GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.TimeReply), instance.GetType());
         }
         ulong value1 = instance.Timestamp;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
@@ -140,7 +140,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// <summary>
     /// Same pattern as the stats reader: lazy creation, last value wins, unknown fields kept.
     /// </summary>
-    private static GameProtocol.TimestampMessage ReadTimestampMessage(GameProtocol.TimestampMessage value, ProtoBuf.ProtoReader source)
+    private static global::GameMessages.TimeReply ReadTimestampMessage(global::GameMessages.TimeReply value, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
@@ -150,7 +150,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 1:
                     if (value == null)
                     {
-                        GameProtocol.TimestampMessage data = new GameProtocol.TimestampMessage();
+                        global::GameMessages.TimeReply data = new global::GameMessages.TimeReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -159,7 +159,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 default:
                     if (value == null)
                     {
-                        GameProtocol.TimestampMessage data = new GameProtocol.TimestampMessage();
+                        global::GameMessages.TimeReply data = new global::GameMessages.TimeReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -169,7 +169,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            GameProtocol.TimestampMessage data = new GameProtocol.TimestampMessage();
+            global::GameMessages.TimeReply data = new global::GameMessages.TimeReply();
             ProtoBuf.ProtoReader.NoteObject(data, source);
             value = data;
         }
@@ -178,23 +178,23 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// <summary>
     /// Writes fields 1 to 4 in ascending order, zeros and false included.
     /// </summary>
-    private static void WriteScoreMessage(GameProtocol.ScoreMessage instance, ProtoBuf.ProtoWriter dest)
+    private static void WriteScoreMessage(global::GameMessages.CountInfo instance, ProtoBuf.ProtoWriter dest)
     {
-        if (instance.GetType() != typeof(GameProtocol.ScoreMessage))
+        if (instance.GetType() != typeof(global::GameMessages.CountInfo))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.ScoreMessage), instance.GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.CountInfo), instance.GetType());
         }
         int value1 = instance.Id;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value1, dest);
-        int value2 = instance.Value;
+        int value2 = instance.Count;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value2, dest);
-        bool value3 = instance.Flag;
+        bool value3 = instance.IsActive;
         // A bool goes out as varint 0 or 1, one byte after the header.
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteBoolean(value3, dest);
-        int value4 = instance.Value2;
+        int value4 = instance.Index;
         ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value4, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -202,7 +202,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// <summary>
     /// A bool field read from any nonzero varint sets Flag to true.
     /// </summary>
-    private static GameProtocol.ScoreMessage ReadScoreMessage(GameProtocol.ScoreMessage value, ProtoBuf.ProtoReader source)
+    private static global::GameMessages.CountInfo ReadScoreMessage(global::GameMessages.CountInfo value, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
@@ -212,7 +212,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 1:
                     if (value == null)
                     {
-                        GameProtocol.ScoreMessage data = new GameProtocol.ScoreMessage();
+                        global::GameMessages.CountInfo data = new global::GameMessages.CountInfo();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -221,34 +221,34 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 2:
                     if (value == null)
                     {
-                        GameProtocol.ScoreMessage data = new GameProtocol.ScoreMessage();
+                        global::GameMessages.CountInfo data = new global::GameMessages.CountInfo();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value = source.ReadInt32();
+                    value.Count = source.ReadInt32();
                     continue;
                 case 3:
                     if (value == null)
                     {
-                        GameProtocol.ScoreMessage data = new GameProtocol.ScoreMessage();
+                        global::GameMessages.CountInfo data = new global::GameMessages.CountInfo();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Flag = source.ReadBoolean();
+                    value.IsActive = source.ReadBoolean();
                     continue;
                 case 4:
                     if (value == null)
                     {
-                        GameProtocol.ScoreMessage data = new GameProtocol.ScoreMessage();
+                        global::GameMessages.CountInfo data = new global::GameMessages.CountInfo();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value2 = source.ReadInt32();
+                    value.Index = source.ReadInt32();
                     continue;
                 default:
                     if (value == null)
                     {
-                        GameProtocol.ScoreMessage data = new GameProtocol.ScoreMessage();
+                        global::GameMessages.CountInfo data = new global::GameMessages.CountInfo();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -258,7 +258,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            GameProtocol.ScoreMessage data = new GameProtocol.ScoreMessage();
+            global::GameMessages.CountInfo data = new global::GameMessages.CountInfo();
             ProtoBuf.ProtoReader.NoteObject(data, source);
             value = data;
         }
@@ -268,39 +268,39 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Writes the scalar fields and one entry per item, in field-number order: 1 to 6, then 7 for
     /// items, then 8 and 9.
     /// </summary>
-    private static void WritePlayerMessage(GameProtocol.PlayerMessage instance, ProtoBuf.ProtoWriter dest)
+    private static void WritePlayerMessage(global::GameMessages.PlayerInfoReply instance, ProtoBuf.ProtoWriter dest)
     {
-        if (instance.GetType() != typeof(GameProtocol.PlayerMessage))
+        if (instance.GetType() != typeof(global::GameMessages.PlayerInfoReply))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.PlayerMessage), instance.GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.PlayerInfoReply), instance.GetType());
         }
         int value1 = instance.Id;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value1, dest);
-        int value2 = instance.Value;
+        int value2 = instance.Level;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value2, dest);
-        int value3 = instance.Value2;
+        int value3 = instance.Exp;
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value3, dest);
-        int value4 = instance.Value3;
+        int value4 = instance.Gold;
         ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value4, dest);
-        bool value5 = instance.Flag;
+        bool value5 = instance.IsOnline;
         ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteBoolean(value5, dest);
-        int value6 = instance.Value4;
+        int value6 = instance.Score;
         ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value6, dest);
         // Each item gets its own field-7 header. A null list and an empty list both write nothing,
         // so a reader cannot tell them apart.
-        List<GameProtocol.Inventory.InventoryItem> list = instance.Items;
+        List<global::GameMessages.RankingBoard.RankEntry> list = instance.Items;
         if (list != null)
         {
-            List<GameProtocol.Inventory.InventoryItem>.Enumerator enumerator = list.GetEnumerator();
+            List<global::GameMessages.RankingBoard.RankEntry>.Enumerator enumerator = list.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                GameProtocol.Inventory.InventoryItem value7 = enumerator.Current;
+                global::GameMessages.RankingBoard.RankEntry value7 = enumerator.Current;
                 // Field 7, length-delimited, gives the tag byte (7 << 3) | 2 = 0x3A.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
                 // StartSubItem reserves room for the length prefix, and EndSubItem fills it in
@@ -310,10 +310,10 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        int value8 = instance.Value5;
+        int value8 = instance.Rank;
         ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value8, dest);
-        int value9 = instance.Value6;
+        int value9 = instance.Stamina;
         ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value9, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
@@ -322,7 +322,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Items may arrive as one run of field-7 entries or split by other fields. Each run is handled
     /// in one pass of case 7.
     /// </summary>
-    private static GameProtocol.PlayerMessage ReadPlayerMessage(GameProtocol.PlayerMessage value, ProtoBuf.ProtoReader source)
+    private static global::GameMessages.PlayerInfoReply ReadPlayerMessage(global::GameMessages.PlayerInfoReply value, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
@@ -332,7 +332,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 1:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -341,59 +341,59 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 2:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value = source.ReadInt32();
+                    value.Level = source.ReadInt32();
                     continue;
                 case 3:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value2 = source.ReadInt32();
+                    value.Exp = source.ReadInt32();
                     continue;
                 case 4:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value3 = source.ReadInt32();
+                    value.Gold = source.ReadInt32();
                     continue;
                 case 5:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Flag = source.ReadBoolean();
+                    value.IsOnline = source.ReadBoolean();
                     continue;
                 case 6:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value4 = source.ReadInt32();
+                    value.Score = source.ReadInt32();
                     continue;
                 case 7:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    List<GameProtocol.Inventory.InventoryItem> list = value.Items;
+                    List<global::GameMessages.RankingBoard.RankEntry> list = value.Items;
                     if (list == null)
                     {
-                        list = new List<GameProtocol.Inventory.InventoryItem>();
+                        list = new List<global::GameMessages.RankingBoard.RankEntry>();
                     }
                     // Consecutive field-7 entries are read in one pass. TryReadFieldHeader
                     // consumes the next header only when it carries the same field number;
@@ -401,12 +401,12 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                     int fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<GameProtocol.Inventory.InventoryItem> list2 = list;
+                        List<global::GameMessages.RankingBoard.RankEntry> list2 = list;
                         // The sub-item token limits ReadInventoryItem to this entry's length, so
                         // that reader stops at the entry's end rather than the message's.
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
                         // Passing null makes each entry a new InventoryItem.
-                        GameProtocol.Inventory.InventoryItem item = ReadInventoryItem(null, source);
+                        global::GameMessages.RankingBoard.RankEntry item = ReadInventoryItem(null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                         list2.Add(item);
                     } while (source.TryReadFieldHeader(fieldNumber));
@@ -414,25 +414,25 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 8:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value5 = source.ReadInt32();
+                    value.Rank = source.ReadInt32();
                     continue;
                 case 9:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value6 = source.ReadInt32();
+                    value.Stamina = source.ReadInt32();
                     continue;
                 default:
                     if (value == null)
                     {
-                        GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+                        global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -442,7 +442,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            GameProtocol.PlayerMessage data = new GameProtocol.PlayerMessage();
+            global::GameMessages.PlayerInfoReply data = new global::GameMessages.PlayerInfoReply();
             ProtoBuf.ProtoReader.NoteObject(data, source);
             value = data;
         }
@@ -451,30 +451,30 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// <summary>
     /// Writes fields 1 to 5 in ascending order, each one always.
     /// </summary>
-    private static void WriteResultMessage(GameProtocol.ResultMessage instance, ProtoBuf.ProtoWriter dest)
+    private static void WriteResultMessage(global::GameMessages.LoginReply2 instance, ProtoBuf.ProtoWriter dest)
     {
-        if (instance.GetType() != typeof(GameProtocol.ResultMessage))
+        if (instance.GetType() != typeof(global::GameMessages.LoginReply2))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.ResultMessage), instance.GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.LoginReply2), instance.GetType());
         }
-        int value1 = instance.Id;
+        int value1 = instance.AccountId;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value1, dest);
-        int value2 = instance.Value;
+        int value2 = instance.ServerId;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value2, dest);
-        int value3 = instance.Value2;
+        int value3 = instance.SessionId;
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value3, dest);
-        bool value4 = instance.Flag;
+        bool value4 = instance.IsNewPlayer;
         ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteBoolean(value4, dest);
-        int value5 = instance.Value3;
+        int value5 = instance.Flags;
         ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value5, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }
-    private static GameProtocol.ResultMessage ReadResultMessage(GameProtocol.ResultMessage value, ProtoBuf.ProtoReader source)
+    private static global::GameMessages.LoginReply2 ReadResultMessage(global::GameMessages.LoginReply2 value, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
@@ -484,52 +484,52 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 1:
                     if (value == null)
                     {
-                        GameProtocol.ResultMessage data = new GameProtocol.ResultMessage();
+                        global::GameMessages.LoginReply2 data = new global::GameMessages.LoginReply2();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Id = source.ReadInt32();
+                    value.AccountId = source.ReadInt32();
                     continue;
                 case 2:
                     if (value == null)
                     {
-                        GameProtocol.ResultMessage data = new GameProtocol.ResultMessage();
+                        global::GameMessages.LoginReply2 data = new global::GameMessages.LoginReply2();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value = source.ReadInt32();
+                    value.ServerId = source.ReadInt32();
                     continue;
                 case 3:
                     if (value == null)
                     {
-                        GameProtocol.ResultMessage data = new GameProtocol.ResultMessage();
+                        global::GameMessages.LoginReply2 data = new global::GameMessages.LoginReply2();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value2 = source.ReadInt32();
+                    value.SessionId = source.ReadInt32();
                     continue;
                 case 4:
                     if (value == null)
                     {
-                        GameProtocol.ResultMessage data = new GameProtocol.ResultMessage();
+                        global::GameMessages.LoginReply2 data = new global::GameMessages.LoginReply2();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Flag = source.ReadBoolean();
+                    value.IsNewPlayer = source.ReadBoolean();
                     continue;
                 case 5:
                     if (value == null)
                     {
-                        GameProtocol.ResultMessage data = new GameProtocol.ResultMessage();
+                        global::GameMessages.LoginReply2 data = new global::GameMessages.LoginReply2();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
-                    value.Value3 = source.ReadInt32();
+                    value.Flags = source.ReadInt32();
                     continue;
                 default:
                     if (value == null)
                     {
-                        GameProtocol.ResultMessage data = new GameProtocol.ResultMessage();
+                        global::GameMessages.LoginReply2 data = new global::GameMessages.LoginReply2();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -539,7 +539,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            GameProtocol.ResultMessage data = new GameProtocol.ResultMessage();
+            global::GameMessages.LoginReply2 data = new global::GameMessages.LoginReply2();
             ProtoBuf.ProtoReader.NoteObject(data, source);
             value = data;
         }
@@ -549,11 +549,11 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Ids are written unpacked, one header per value: ids 1, 2, 3 take six bytes (08 01 08 02 08
     /// 03).
     /// </summary>
-    private static void WriteIdListMessage(GameProtocol.IdListMessage2 instance, ProtoBuf.ProtoWriter dest)
+    private static void WriteIdListMessage(global::GameMessages.IdList instance, ProtoBuf.ProtoWriter dest)
     {
-        if (instance.GetType() != typeof(GameProtocol.IdListMessage2))
+        if (instance.GetType() != typeof(global::GameMessages.IdList))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.IdListMessage2), instance.GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.IdList), instance.GetType());
         }
         List<ulong> list = instance.Ids;
         if (list != null)
@@ -572,7 +572,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Accepts both the unpacked form written above and the packed form, in any mix across the
     /// message.
     /// </summary>
-    private static GameProtocol.IdListMessage2 ReadIdListMessage(GameProtocol.IdListMessage2 value, ProtoBuf.ProtoReader source)
+    private static global::GameMessages.IdList ReadIdListMessage(global::GameMessages.IdList value, ProtoBuf.ProtoReader source)
     {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
@@ -582,7 +582,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 1:
                     if (value == null)
                     {
-                        GameProtocol.IdListMessage2 data = new GameProtocol.IdListMessage2();
+                        global::GameMessages.IdList data = new global::GameMessages.IdList();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -618,7 +618,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 default:
                     if (value == null)
                     {
-                        GameProtocol.IdListMessage2 data = new GameProtocol.IdListMessage2();
+                        global::GameMessages.IdList data = new global::GameMessages.IdList();
                         ProtoBuf.ProtoReader.NoteObject(data, source);
                         value = data;
                     }
@@ -628,7 +628,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         }
         if (value == null)
         {
-            GameProtocol.IdListMessage2 data = new GameProtocol.IdListMessage2();
+            global::GameMessages.IdList data = new global::GameMessages.IdList();
             ProtoBuf.ProtoReader.NoteObject(data, source);
             value = data;
         }
@@ -645,7 +645,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.MixedListMessage), instance.GetType());
         }
-        List<int> list = instance.Values;
+        List<int> list = instance.roles;
         if (list != null)
         {
             List<int>.Enumerator enumerator = list.GetEnumerator();
@@ -658,16 +658,16 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.WriteInt32(value1, dest);
             }
         }
-        int value2 = instance.Id;
+        int value2 = instance.curRole;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value2, dest);
-        List<GameProtocol.Inventory.InventoryItem> list2 = instance.Items;
+        List<global::GameMessages.RankingBoard.RankEntry> list2 = instance.displayInfo;
         if (list2 != null)
         {
-            List<GameProtocol.Inventory.InventoryItem>.Enumerator enumerator = list2.GetEnumerator();
+            List<global::GameMessages.RankingBoard.RankEntry>.Enumerator enumerator = list2.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                GameProtocol.Inventory.InventoryItem value3 = enumerator.Current;
+                global::GameMessages.RankingBoard.RankEntry value3 = enumerator.Current;
                 // Field 3, length-delimited, gives the tag byte (3 << 3) | 2 = 0x1A.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(value3, dest);
@@ -675,10 +675,10 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        int value4 = instance.Value;
+        int value4 = instance.nextUpdateTime;
         ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value4, dest);
-        int value5 = instance.Value2;
+        int value5 = instance.nextSkillUp;
         ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(value5, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);

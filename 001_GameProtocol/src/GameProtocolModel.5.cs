@@ -51,15 +51,15 @@ public sealed partial class GameProtocolModel : TypeModel {
 					break;
 				case 3:
 					if(value == null) { value = new MixedListMessage(); ProtoReader.NoteObject(value, source); }
-					List<Inventory.InventoryItem> __flattened = value.displayInfo;
-					if(__flattened == null) __flattened = new List<Inventory.InventoryItem>();
+					List<global::GameMessages.RankingBoard.RankEntry> __flattened = value.displayInfo;
+					if(__flattened == null) __flattened = new List<global::GameMessages.RankingBoard.RankEntry>();
 					__fieldNumber = source.FieldNumber;
 					do { 
-						List<Inventory.InventoryItem> __fromlst = __flattened;
+						List<global::GameMessages.RankingBoard.RankEntry> __fromlst = __flattened;
 						SubItemToken __value = ProtoReader.StartSubItem(source);
 						// Passing null makes each element a fresh instance instead of filling an
 						// existing one.
-						Inventory.InventoryItem __fromvalue = ReadInventoryItem(null, source);
+						global::GameMessages.RankingBoard.RankEntry __fromvalue = ReadInventoryItem(null, source);
 						// Closes the item's length-delimited block so the next header read belongs
 						// to the list or the outer message.
 						ProtoReader.EndSubItem(__value, source);
@@ -86,59 +86,59 @@ public sealed partial class GameProtocolModel : TypeModel {
 		return value;
 	}
 
-	private static void WriteFlagsMessage(FlagsMessage value, ProtoWriter dest) {
+	private static void WriteFlagsMessage(global::GameMessages.FlagRecord value, ProtoWriter dest) {
 		// Only the declared fields are written, so a derived type is rejected with an exception
 		// rather than losing its extra data.
-		if(value.GetType() != typeof(FlagsMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(FlagsMessage), value.GetType());
-		var __value = value.userId;
+		if(value.GetType() != typeof(global::GameMessages.FlagRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.FlagRecord), value.GetType());
+		var __value = value.Id;
 		// Every scalar is written even when zero or false, so fields 1 to 4 always appear. For
 		// example, userId 300 becomes header byte 0x08 followed by 0xAC 0x02.
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		// userId is an unsigned 64-bit varint here, while CounterMessage2 carries userId as Int32.
 		// Each reader has to use the matching read call.
 		ProtoWriter.WriteUInt64(__value, dest);
-		var __flattened = value.roleId;
+		var __flattened = value.Sequence;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(__flattened, dest);
-		var __member = value.guildId;
+		var __member = value.Version;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(__member, dest);
-		var __value1 = value.sex;
+		var __value1 = value.IsEnabled;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		// A boolean goes out as a single varint, 0 or 1.
 		ProtoWriter.WriteBoolean(__value1, dest);
 		ProtoWriter.AppendExtensionData(value, dest);
 	}
 
-	private static GameProtocol.FlagsMessage ReadFlagsMessage(FlagsMessage value, ProtoReader source) {
+	private static global::GameMessages.FlagRecord ReadFlagsMessage(global::GameMessages.FlagRecord value, ProtoReader source) {
 		int fieldNumber;
 		// ReadFieldHeader returns 0 at the end of the message or enclosing sub-item, which ends
 		// the loop.
 		while((fieldNumber = source.ReadFieldHeader())>0) {
 			switch(fieldNumber) {
 				case 1:
-					if(value == null) { value = new FlagsMessage(); ProtoReader.NoteObject(value, source); }
-					value.userId = source.ReadUInt64();
+					if(value == null) { value = new global::GameMessages.FlagRecord(); ProtoReader.NoteObject(value, source); }
+					value.Id = source.ReadUInt64();
 					break;
 				case 2:
-					if(value == null) { value = new FlagsMessage(); ProtoReader.NoteObject(value, source); }
-					value.roleId = source.ReadInt32();
+					if(value == null) { value = new global::GameMessages.FlagRecord(); ProtoReader.NoteObject(value, source); }
+					value.Sequence = source.ReadInt32();
 					break;
 				case 3:
-					if(value == null) { value = new FlagsMessage(); ProtoReader.NoteObject(value, source); }
-					value.guildId = source.ReadInt32();
+					if(value == null) { value = new global::GameMessages.FlagRecord(); ProtoReader.NoteObject(value, source); }
+					value.Version = source.ReadInt32();
 					break;
 				case 4:
-					if(value == null) { value = new FlagsMessage(); ProtoReader.NoteObject(value, source); }
-					value.sex = source.ReadBoolean();
+					if(value == null) { value = new global::GameMessages.FlagRecord(); ProtoReader.NoteObject(value, source); }
+					value.IsEnabled = source.ReadBoolean();
 					break;
 				default:
-					if(value == null) { value = new FlagsMessage(); ProtoReader.NoteObject(value, source); }
+					if(value == null) { value = new global::GameMessages.FlagRecord(); ProtoReader.NoteObject(value, source); }
 					source.AppendExtensionData(value); // includes skip
 					break;
 			}
 		}
-		if(value == null) { value = new FlagsMessage(); ProtoReader.NoteObject(value, source); }
+		if(value == null) { value = new global::GameMessages.FlagRecord(); ProtoReader.NoteObject(value, source); }
 		return value;
 	}
 
@@ -208,8 +208,8 @@ public sealed partial class GameProtocolModel : TypeModel {
 		var __value = value.items;
 		// A null list writes nothing, as does an empty one, so a reader sees both the same way.
 		if(__value != null) {
-			List<Inventory.InventoryItem> __toobj = __value;
-			foreach(Inventory.InventoryItem __toitm in __toobj) {
+			List<global::GameMessages.RankingBoard.RankEntry> __toobj = __value;
+			foreach(global::GameMessages.RankingBoard.RankEntry __toitm in __toobj) {
 				// Each item gets its own field-4 header and length prefix, not a packed block.
 				// This is the layout the do-while in ReadListBearingMessage consumes.
 				ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
@@ -245,13 +245,13 @@ public sealed partial class GameProtocolModel : TypeModel {
 					break;
 				case 4:
 					if(value == null) { value = new ListBearingMessage(); ProtoReader.NoteObject(value, source); }
-					List<Inventory.InventoryItem> __flattened = value.items;
-					if(__flattened == null) __flattened = new List<Inventory.InventoryItem>();
+					List<global::GameMessages.RankingBoard.RankEntry> __flattened = value.items;
+					if(__flattened == null) __flattened = new List<global::GameMessages.RankingBoard.RankEntry>();
 					var __fieldNumber = source.FieldNumber;
 					do { 
-						List<Inventory.InventoryItem> __fromlst = __flattened;
+						List<global::GameMessages.RankingBoard.RankEntry> __fromlst = __flattened;
 						SubItemToken __value = ProtoReader.StartSubItem(source);
-						Inventory.InventoryItem __fromvalue = ReadInventoryItem(null, source);
+						global::GameMessages.RankingBoard.RankEntry __fromvalue = ReadInventoryItem(null, source);
 						ProtoReader.EndSubItem(__value, source);
 						__fromlst.Add(__fromvalue);
 					} while(source.TryReadFieldHeader(__fieldNumber));

@@ -85,25 +85,25 @@ public sealed partial class GameProtocolModel : TypeModel {
         /// Has no known fields. Only preserved unknown data is written, so a fresh instance
         /// serializes to zero bytes.
         /// </summary>
-        private static void WriteEmptyMessage2(EmptyMessage2 message, ProtoWriter writer) {
-            if (message.GetType() != typeof (EmptyMessage2)) {
-                ThrowUnexpectedSubtype(typeof (EmptyMessage2), message.GetType());
+        private static void WriteEmptyMessage2(global::GameMessages.EmptyMessage2 message, ProtoWriter writer) {
+            if (message.GetType() != typeof (global::GameMessages.EmptyMessage2)) {
+                ThrowUnexpectedSubtype(typeof (global::GameMessages.EmptyMessage2), message.GetType());
             }
             ProtoWriter.AppendExtensionData(message, writer);
         }
         
-        private static EmptyMessage2 ReadEmptyMessage2(EmptyMessage2 message, ProtoReader reader) {
+        private static global::GameMessages.EmptyMessage2 ReadEmptyMessage2(global::GameMessages.EmptyMessage2 message, ProtoReader reader) {
             // Every field is unknown here, so each one goes to extension data.
             while (reader.ReadFieldHeader() > 0) {
                 if (message == null) {
-                    EmptyMessage2 created = new EmptyMessage2();
+                    global::GameMessages.EmptyMessage2 created = new global::GameMessages.EmptyMessage2();
                     ProtoReader.NoteObject(created, reader);
                     message = created;
                 }
                 reader.AppendExtensionData(message);
             }
             if (message == null) {
-                EmptyMessage2 created = new EmptyMessage2();
+                global::GameMessages.EmptyMessage2 created = new global::GameMessages.EmptyMessage2();
                 ProtoReader.NoteObject(created, reader);
                 message = created;
             }
@@ -243,51 +243,51 @@ public sealed partial class GameProtocolModel : TypeModel {
             return message;
         }
         
-        private static void WriteIdFlagMessage(IdFlagMessage message, ProtoWriter writer) {
-            if (message.GetType() != typeof (IdFlagMessage)) {
-                ThrowUnexpectedSubtype(typeof (IdFlagMessage), message.GetType());
+        private static void WriteIdFlagMessage(global::GameMessages.FlagUpdate message, ProtoWriter writer) {
+            if (message.GetType() != typeof (global::GameMessages.FlagUpdate)) {
+                ThrowUnexpectedSubtype(typeof (global::GameMessages.FlagUpdate), message.GetType());
             }
-            ulong id = message.Id;
+            ulong id = message.Key;
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt64(id, writer);
             // Flag is always written, as one varint byte holding 0 or 1.
-            bool flag = message.Flag;
+            bool flag = message.Enabled;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(flag, writer);
             ProtoWriter.AppendExtensionData(message, writer);
         }
         
-        private static IdFlagMessage ReadIdFlagMessage(IdFlagMessage message, ProtoReader reader) {
+        private static global::GameMessages.FlagUpdate ReadIdFlagMessage(global::GameMessages.FlagUpdate message, ProtoReader reader) {
             int field;
             while ((field = reader.ReadFieldHeader()) > 0) {
                 if (field != 1) {
                     if (field != 2) {
                         if (message == null) {
-                            IdFlagMessage created = new IdFlagMessage();
+                            global::GameMessages.FlagUpdate created = new global::GameMessages.FlagUpdate();
                             ProtoReader.NoteObject(created, reader);
                             message = created;
                         }
                         reader.AppendExtensionData(message);
                     } else {
                         if (message == null) {
-                            IdFlagMessage created = new IdFlagMessage();
+                            global::GameMessages.FlagUpdate created = new global::GameMessages.FlagUpdate();
                             ProtoReader.NoteObject(created, reader);
                             message = created;
                         }
                         // The last field-2 occurrence wins, as with the other scalars.
-                        message.Flag = reader.ReadBoolean();
+                        message.Enabled = reader.ReadBoolean();
                     }
                 } else {
                     if (message == null) {
-                        IdFlagMessage created = new IdFlagMessage();
+                        global::GameMessages.FlagUpdate created = new global::GameMessages.FlagUpdate();
                         ProtoReader.NoteObject(created, reader);
                         message = created;
                     }
-                    message.Id = reader.ReadUInt64();
+                    message.Key = reader.ReadUInt64();
                 }
             }
             if (message == null) {
-                IdFlagMessage created = new IdFlagMessage();
+                global::GameMessages.FlagUpdate created = new global::GameMessages.FlagUpdate();
                 ProtoReader.NoteObject(created, reader);
                 message = created;
             }
@@ -539,59 +539,59 @@ public sealed partial class GameProtocolModel : TypeModel {
         /// Fields 1 to 15 are written in ascending order. Every header fits in one byte, since
         /// field 15 with Variant is (15 &lt;&lt; 3) | 0 = 120, below 128.
         /// </summary>
-        private static void WriteWideStatsMessage(WideStatsMessage message, ProtoWriter writer) {
-            if (message.GetType() != typeof (WideStatsMessage)) {
-                ThrowUnexpectedSubtype(typeof (WideStatsMessage), message.GetType());
+        private static void WriteWideStatsMessage(global::GameMessages.PlayerProfile3 message, ProtoWriter writer) {
+            if (message.GetType() != typeof (global::GameMessages.PlayerProfile3)) {
+                ThrowUnexpectedSubtype(typeof (global::GameMessages.PlayerProfile3), message.GetType());
             }
-            ulong id = message.Id;
+            ulong id = message.UserId;
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt64(id, writer);
-            int field2 = message.Field2;
+            int field2 = message.Level;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field2, writer);
-            int field3 = message.Field3;
+            int field3 = message.Experience;
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field3, writer);
-            int field4 = message.Field4;
+            int field4 = message.Vip;
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field4, writer);
             // The two string fields, 5 and 14, are the only optional ones: a null is omitted, and
             // every int is written even when zero.
-            string field5 = message.Field5;
+            string field5 = message.Nickname;
             if (field5 != null) {
                 ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
                 ProtoWriter.WriteString(field5, writer);
             }
-            int field6 = message.Field6;
+            int field6 = message.Avatar;
             ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field6, writer);
-            int field7 = message.Field7;
+            int field7 = message.Title;
             ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field7, writer);
-            int field8 = message.Field8;
+            int field8 = message.Guild;
             ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field8, writer);
-            int field9 = message.Field9;
+            int field9 = message.Power;
             ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field9, writer);
-            int field10 = message.Field10;
+            int field10 = message.Wins;
             ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field10, writer);
-            int field11 = message.Field11;
+            int field11 = message.Losses;
             ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field11, writer);
-            int field12 = message.Field12;
+            int field12 = message.Rating;
             ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field12, writer);
-            int field13 = message.Field13;
+            int field13 = message.Gold;
             ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field13, writer);
-            string field14 = message.Field14;
+            string field14 = message.Signature;
             if (field14 != null) {
                 ProtoWriter.WriteFieldHeader(14, WireType.String, writer);
                 ProtoWriter.WriteString(field14, writer);
             }
-            int field15 = message.Field15;
+            int field15 = message.Region;
             ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
             ProtoWriter.WriteInt32(field15, writer);
             // Preserved unknown fields follow field 15.

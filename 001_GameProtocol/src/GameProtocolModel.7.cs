@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GameProtocol;
-using GameProtocol.Inventory;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
@@ -142,11 +141,11 @@ public sealed partial class GameProtocolModel : TypeModel {
         ProtoWriter.WriteInt32(value.State, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(value.Level, writer);
-        List<InventoryItem> items = value.Items;
+        List<global::GameMessages.RankingBoard.RankEntry> items = value.Items;
         // Each item is its own length-delimited field 4 entry, with no packing. An empty list
         // writes nothing, and the reader then leaves Items unchanged.
         if (items != null) {
-            foreach (InventoryItem item in items) {
+            foreach (global::GameMessages.RankingBoard.RankEntry item in items) {
                 ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
                 // StartSubItem/EndSubItem prefix the item with its encoded byte length, which is
                 // only known once WriteInventoryItem finishes.
@@ -184,13 +183,13 @@ public sealed partial class GameProtocolModel : TypeModel {
                 // Consecutive field 4 entries are read in one pass. Entries separated by other
                 // fields come back through later passes and are still appended in wire order.
                 case 4: {
-                    List<InventoryItem> items = value.Items ?? new List<InventoryItem>();
+                    List<global::GameMessages.RankingBoard.RankEntry> items = value.Items ?? new List<global::GameMessages.RankingBoard.RankEntry>();
                     int fieldNumber = reader.FieldNumber;
                     do {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         // Passing null gives each entry a fresh item, so entries never merge with
                         // one another.
-                        InventoryItem item = ReadInventoryItem(null, reader);
+                        global::GameMessages.RankingBoard.RankEntry item = ReadInventoryItem(null, reader);
                         ProtoReader.EndSubItem(token, reader);
                         items.Add(item);
                     } while (reader.TryReadFieldHeader(fieldNumber));
@@ -227,7 +226,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         ProtoWriter.WriteInt32(value.State, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(value.Level, writer);
-        Header header = value.Header;
+        global::GameMessages.ItemInfo header = value.Header;
         SubItemToken token;
         // Header is left out when null. A reader then keeps whatever Header it already had, which
         // is null on a new instance.
@@ -241,9 +240,9 @@ public sealed partial class GameProtocolModel : TypeModel {
         ProtoWriter.WriteInt32(value.Score, writer);
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt32(value.Rank, writer);
-        List<InventoryItem> items = value.Items;
+        List<global::GameMessages.RankingBoard.RankEntry> items = value.Items;
         if (items != null) {
-            foreach (InventoryItem item in items) {
+            foreach (global::GameMessages.RankingBoard.RankEntry item in items) {
                 // Items are field 7 here, after Score and Rank. The order and numbers must match
                 // ReadPlayerState.
                 ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
@@ -285,7 +284,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                     // Passing the current header makes a repeated field 4 merge into it, following
                     // protobuf's embedded-message rule. The result replaces Header only when it is
                     // non-null.
-                    Header header = ReadHeader(value.Header, reader);
+                    global::GameMessages.ItemInfo header = ReadHeader(value.Header, reader);
                     ProtoReader.EndSubItem(token, reader);
                     if (header != null) {
                         target.Header = header;
@@ -299,12 +298,12 @@ public sealed partial class GameProtocolModel : TypeModel {
                     value.Rank = reader.ReadInt32();
                     break;
                 case 7: {
-                    List<InventoryItem> items = value.Items ?? new List<InventoryItem>();
+                    List<global::GameMessages.RankingBoard.RankEntry> items = value.Items ?? new List<global::GameMessages.RankingBoard.RankEntry>();
                     // Same append-in-a-loop handling as RoomStatus field 4, but under field 7.
                     int fieldNumber = reader.FieldNumber;
                     do {
                         token = ProtoReader.StartSubItem(reader);
-                        InventoryItem item = ReadInventoryItem(null, reader);
+                        global::GameMessages.RankingBoard.RankEntry item = ReadInventoryItem(null, reader);
                         ProtoReader.EndSubItem(token, reader);
                         items.Add(item);
                     } while (reader.TryReadFieldHeader(fieldNumber));

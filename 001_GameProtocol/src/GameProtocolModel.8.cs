@@ -72,7 +72,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                         ProtoBuf.ProtoReader.NoteObject(objNote2, reader);
                         obj = objNote2;
                     }
-                    obj.Timestamp = reader.ReadUInt64();
+                    obj.PlayerId = reader.ReadUInt64();
                 }
             }
             else
@@ -83,7 +83,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                     ProtoBuf.ProtoReader.NoteObject(objNote1, reader);
                     obj = objNote1;
                 }
-                obj.Id = reader.ReadInt32();
+                obj.Kind = reader.ReadInt32();
             }
         }
         // A message with no fields at all still yields a new instance with default member values,
@@ -197,24 +197,24 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Writes FlaggedRecord as Id, Flags, Timestamp and Enabled in fields 1 to 4, all as varints.
     /// Enabled goes out as a single byte, 0 or 1.
     /// </summary>
-    private static void WriteFlaggedRecord(GameProtocol.FlaggedRecord obj, ProtoBuf.ProtoWriter writer)
+    private static void WriteFlaggedRecord(global::GameMessages.StateSnapshot obj, ProtoBuf.ProtoWriter writer)
     {
         // Same exact-type rule as the other writers: a subtype throws instead of losing its extra
         // members.
-        if (((object)obj).GetType() != typeof(GameProtocol.FlaggedRecord))
+        if (((object)obj).GetType() != typeof(global::GameMessages.StateSnapshot))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.FlaggedRecord), ((object)obj).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.StateSnapshot), ((object)obj).GetType());
         }
-        var id = obj.Id;
+        var id = obj.Slot;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(id, writer);
-        var flags = obj.Flags;
+        var flags = obj.Level;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(flags, writer);
-        var timestamp = obj.Timestamp;
+        var timestamp = obj.Id;
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt64(timestamp, writer);
-        var enabled = obj.Enabled;
+        var enabled = obj.IsActive;
         ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(enabled, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
@@ -224,7 +224,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Counterpart of WriteFlaggedRecord for fields 1 to 4. Any other field number is kept as
     /// extension data.
     /// </summary>
-    private static GameProtocol.FlaggedRecord ReadFlaggedRecord(GameProtocol.FlaggedRecord obj, ProtoBuf.ProtoReader reader)
+    private static global::GameMessages.StateSnapshot ReadFlaggedRecord(global::GameMessages.StateSnapshot obj, ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
@@ -239,7 +239,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                         {
                             if (obj == null)
                             {
-                                GameProtocol.FlaggedRecord objNote = new GameProtocol.FlaggedRecord();
+                                global::GameMessages.StateSnapshot objNote = new global::GameMessages.StateSnapshot();
                                 ProtoBuf.ProtoReader.NoteObject(objNote, reader);
                                 obj = objNote;
                             }
@@ -249,49 +249,49 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                         {
                             if (obj == null)
                             {
-                                GameProtocol.FlaggedRecord objNote4 = new GameProtocol.FlaggedRecord();
+                                global::GameMessages.StateSnapshot objNote4 = new global::GameMessages.StateSnapshot();
                                 ProtoBuf.ProtoReader.NoteObject(objNote4, reader);
                                 obj = objNote4;
                             }
-                            obj.Enabled = reader.ReadBoolean();
+                            obj.IsActive = reader.ReadBoolean();
                         }
                     }
                     else
                     {
                         if (obj == null)
                         {
-                            GameProtocol.FlaggedRecord objNote3 = new GameProtocol.FlaggedRecord();
+                            global::GameMessages.StateSnapshot objNote3 = new global::GameMessages.StateSnapshot();
                             ProtoBuf.ProtoReader.NoteObject(objNote3, reader);
                             obj = objNote3;
                         }
-                        obj.Timestamp = reader.ReadUInt64();
+                        obj.Id = reader.ReadUInt64();
                     }
                 }
                 else
                 {
                     if (obj == null)
                     {
-                        GameProtocol.FlaggedRecord objNote2 = new GameProtocol.FlaggedRecord();
+                        global::GameMessages.StateSnapshot objNote2 = new global::GameMessages.StateSnapshot();
                         ProtoBuf.ProtoReader.NoteObject(objNote2, reader);
                         obj = objNote2;
                     }
-                    obj.Flags = reader.ReadInt32();
+                    obj.Level = reader.ReadInt32();
                 }
             }
             else
             {
                 if (obj == null)
                 {
-                    GameProtocol.FlaggedRecord objNote1 = new GameProtocol.FlaggedRecord();
+                    global::GameMessages.StateSnapshot objNote1 = new global::GameMessages.StateSnapshot();
                     ProtoBuf.ProtoReader.NoteObject(objNote1, reader);
                     obj = objNote1;
                 }
-                obj.Id = reader.ReadInt32();
+                obj.Slot = reader.ReadInt32();
             }
         }
         if (obj == null)
         {
-            GameProtocol.FlaggedRecord objNote = new GameProtocol.FlaggedRecord();
+            global::GameMessages.StateSnapshot objNote = new global::GameMessages.StateSnapshot();
             ProtoBuf.ProtoReader.NoteObject(objNote, reader);
             obj = objNote;
         }
@@ -664,19 +664,19 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// nested message in field 3. Items is a repeated nested message in field 4, with each entry
     /// length-delimited.
     /// </summary>
-    private static void WriteCompositeRecord(GameProtocol.CompositeRecord obj, ProtoBuf.ProtoWriter writer)
+    private static void WriteCompositeRecord(global::GameMessages.GuildMessage obj, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(GameProtocol.CompositeRecord))
+        if (((object)obj).GetType() != typeof(global::GameMessages.GuildMessage))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(GameProtocol.CompositeRecord), ((object)obj).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.GuildMessage), ((object)obj).GetType());
         }
-        var id = obj.Id;
+        var id = obj.Index;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(id, writer);
-        var timestamp = obj.Timestamp;
+        var timestamp = obj.Id;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt64(timestamp, writer);
-        var header = obj.Header;
+        var header = obj.Position;
         // A null Header writes nothing for field 3, so a reader leaves Header as it already was.
         if (header != null)
         {
@@ -687,7 +687,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             WriteHeader(header, writer);
             ProtoBuf.ProtoWriter.EndSubItem(subToken1, writer);
         }
-        var items = obj.Items;
+        var items = obj.Members;
         // A null list and an empty list both write no field-4 entries, so a reader cannot tell the
         // two apart.
         if (items != null)
@@ -710,7 +710,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Counterpart of WriteCompositeRecord. Field 3 is merged into any Header already present, and
     /// field-4 entries are read one nested ItemRecord at a time.
     /// </summary>
-    private static GameProtocol.CompositeRecord ReadCompositeRecord(GameProtocol.CompositeRecord obj, ProtoBuf.ProtoReader reader)
+    private static global::GameMessages.GuildMessage ReadCompositeRecord(global::GameMessages.GuildMessage obj, ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
@@ -725,7 +725,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                         {
                             if (obj == null)
                             {
-                                GameProtocol.CompositeRecord objNote = new GameProtocol.CompositeRecord();
+                                global::GameMessages.GuildMessage objNote = new global::GameMessages.GuildMessage();
                                 ProtoBuf.ProtoReader.NoteObject(objNote, reader);
                                 obj = objNote;
                             }
@@ -735,16 +735,16 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                         {
                             if (obj == null)
                             {
-                                GameProtocol.CompositeRecord objNote4 = new GameProtocol.CompositeRecord();
+                                global::GameMessages.GuildMessage objNote4 = new global::GameMessages.GuildMessage();
                                 ProtoBuf.ProtoReader.NoteObject(objNote4, reader);
                                 obj = objNote4;
                             }
                             // Items are added to the list already held by obj, so reading into an
                             // existing instance extends its items rather than replacing them.
-                            System.Collections.Generic.List<GameProtocol.ItemRecord> itemList = obj.Items;
+                            System.Collections.Generic.List<global::GameMessages.AccountInfo2> itemList = obj.Members;
                             if (itemList == null)
                             {
-                                itemList = new System.Collections.Generic.List<GameProtocol.ItemRecord>();
+                                itemList = new System.Collections.Generic.List<global::GameMessages.AccountInfo2>();
                             }
                             // The field number is captured so the loop can consume a run of
                             // consecutive field-4 entries without going back through the dispatch.
@@ -758,7 +758,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                                 ProtoBuf.SubItemToken subToken4 = ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // Each item starts from null, so it is always a new ItemRecord and
                                 // never merged into the previous one.
-                                GameProtocol.ItemRecord item = ReadItemRecord(null, reader);
+                                global::GameMessages.AccountInfo2 item = ReadItemRecord(null, reader);
                                 ProtoBuf.ProtoReader.EndSubItem(subToken4, reader);
                                 itemList.Add(item);
                             } while (reader.TryReadFieldHeader(fieldNumber));
@@ -768,23 +768,23 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                     {
                         if (obj == null)
                         {
-                            GameProtocol.CompositeRecord objNote3 = new GameProtocol.CompositeRecord();
+                            global::GameMessages.GuildMessage objNote3 = new global::GameMessages.GuildMessage();
                             ProtoBuf.ProtoReader.NoteObject(objNote3, reader);
                             obj = objNote3;
                         }
-                        GameProtocol.CompositeRecord instance = obj;
+                        global::GameMessages.GuildMessage instance = obj;
                         // The existing Header is passed in, so a second field-3 entry merges into
                         // the header already read instead of replacing it, which follows protobuf
                         // rules for embedded messages.
-                        GameProtocol.Header existingHeader = obj.Header;
+                        global::GameMessages.ItemInfo existingHeader = obj.Position;
                         // The read of the nested header is bounded by this sub-item. ReadHeader
                         // stops at its end, and EndSubItem moves the reader past it.
                         var subToken3 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        GameProtocol.Header header = ReadHeader(existingHeader, reader);
+                        global::GameMessages.ItemInfo header = ReadHeader(existingHeader, reader);
                         ProtoBuf.ProtoReader.EndSubItem(subToken3, reader);
                         if (header != null)
                         {
-                            instance.Header = header;
+                            instance.Position = header;
                         }
                     }
                 }
@@ -792,27 +792,27 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 {
                     if (obj == null)
                     {
-                        GameProtocol.CompositeRecord objNote2 = new GameProtocol.CompositeRecord();
+                        global::GameMessages.GuildMessage objNote2 = new global::GameMessages.GuildMessage();
                         ProtoBuf.ProtoReader.NoteObject(objNote2, reader);
                         obj = objNote2;
                     }
-                    obj.Timestamp = reader.ReadUInt64();
+                    obj.Id = reader.ReadUInt64();
                 }
             }
             else
             {
                 if (obj == null)
                 {
-                    GameProtocol.CompositeRecord objNote1 = new GameProtocol.CompositeRecord();
+                    global::GameMessages.GuildMessage objNote1 = new global::GameMessages.GuildMessage();
                     ProtoBuf.ProtoReader.NoteObject(objNote1, reader);
                     obj = objNote1;
                 }
-                obj.Id = reader.ReadInt32();
+                obj.Index = reader.ReadInt32();
             }
         }
         if (obj == null)
         {
-            GameProtocol.CompositeRecord objNote = new GameProtocol.CompositeRecord();
+            global::GameMessages.GuildMessage objNote = new global::GameMessages.GuildMessage();
             ProtoBuf.ProtoReader.NoteObject(objNote, reader);
             obj = objNote;
         }

@@ -106,73 +106,73 @@ public sealed partial class GameProtocolModel : TypeModel {
         return value;
     }
 
-    private static void WriteProfileRecord(ProfileRecord value, ProtoWriter writer) {
-        if (value.GetType() != typeof(ProfileRecord)) {
-            ThrowUnexpectedSubtype(typeof(ProfileRecord), value.GetType());
+    private static void WriteProfileRecord(global::GameMessages.PlayerProfile5 value, ProtoWriter writer) {
+        if (value.GetType() != typeof(global::GameMessages.PlayerProfile5)) {
+            ThrowUnexpectedSubtype(typeof(global::GameMessages.PlayerProfile5), value.GetType());
         }
         // A null text is simply omitted, but an empty string is still written as a zero-length
         // field. A reader therefore sees empty and missing as different.
-        if (value.Text1 != null) {
+        if (value.Nickname != null) {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text1, writer);
+            ProtoWriter.WriteString(value.Nickname, writer);
         }
-        if (value.Text2 != null) {
+        if (value.Avatar != null) {
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text2, writer);
+            ProtoWriter.WriteString(value.Avatar, writer);
         }
-        if (value.Text3 != null) {
+        if (value.Signature != null) {
             ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text3, writer);
+            ProtoWriter.WriteString(value.Signature, writer);
         }
-        if (value.Text4 != null) {
+        if (value.Region != null) {
             ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text4, writer);
+            ProtoWriter.WriteString(value.Region, writer);
         }
-        if (value.Text5 != null) {
+        if (value.Language != null) {
             ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text5, writer);
+            ProtoWriter.WriteString(value.Language, writer);
         }
-        if (value.Text6 != null) {
+        if (value.Platform != null) {
             ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text6, writer);
+            ProtoWriter.WriteString(value.Platform, writer);
         }
-        if (value.Text7 != null) {
+        if (value.DeviceModel != null) {
             ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text7, writer);
+            ProtoWriter.WriteString(value.DeviceModel, writer);
         }
-        if (value.Text8 != null) {
+        if (value.OsVersion != null) {
             ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text8, writer);
+            ProtoWriter.WriteString(value.OsVersion, writer);
         }
-        if (value.Text9 != null) {
+        if (value.AppVersion != null) {
             ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text9, writer);
+            ProtoWriter.WriteString(value.AppVersion, writer);
         }
-        if (value.Text10 != null) {
+        if (value.Channel != null) {
             ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text10, writer);
+            ProtoWriter.WriteString(value.Channel, writer);
         }
-        if (value.Text11 != null) {
+        if (value.Email != null) {
             ProtoWriter.WriteFieldHeader(11, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text11, writer);
+            ProtoWriter.WriteString(value.Email, writer);
         }
-        if (value.Text12 != null) {
+        if (value.Phone != null) {
             ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
-            ProtoWriter.WriteString(value.Text12, writer);
+            ProtoWriter.WriteString(value.Phone, writer);
         }
         // Number is written unconditionally, unlike the texts, so a zero is still present on the
         // wire.
         ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(value.Number, writer);
+        ProtoWriter.WriteInt32(value.Gender, writer);
         ProtoWriter.AppendExtensionData(value, writer);
     }
 
-    private static ProfileRecord ReadProfileRecord(ProfileRecord value, ProtoReader reader) {
+    private static global::GameMessages.PlayerProfile5 ReadProfileRecord(global::GameMessages.PlayerProfile5 value, ProtoReader reader) {
         int field;
         string text;
         while ((field = reader.ReadFieldHeader()) > 0) {
             if (value == null) {
-                value = new ProfileRecord();
+                value = new global::GameMessages.PlayerProfile5();
                 ProtoReader.NoteObject(value, reader);
             }
             switch (field) {
@@ -181,77 +181,77 @@ public sealed partial class GameProtocolModel : TypeModel {
                     // Only a non-null result replaces the current text, so an existing value is
                     // kept otherwise.
                     if (text != null) {
-                        value.Text1 = text;
+                        value.Nickname = text;
                     }
                     break;
                 case 2:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text2 = text;
+                        value.Avatar = text;
                     }
                     break;
                 case 3:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text3 = text;
+                        value.Signature = text;
                     }
                     break;
                 case 4:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text4 = text;
+                        value.Region = text;
                     }
                     break;
                 case 5:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text5 = text;
+                        value.Language = text;
                     }
                     break;
                 case 6:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text6 = text;
+                        value.Platform = text;
                     }
                     break;
                 case 7:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text7 = text;
+                        value.DeviceModel = text;
                     }
                     break;
                 case 8:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text8 = text;
+                        value.OsVersion = text;
                     }
                     break;
                 case 9:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text9 = text;
+                        value.AppVersion = text;
                     }
                     break;
                 case 10:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text10 = text;
+                        value.Channel = text;
                     }
                     break;
                 case 11:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text11 = text;
+                        value.Email = text;
                     }
                     break;
                 case 12:
                     text = reader.ReadString();
                     if (text != null) {
-                        value.Text12 = text;
+                        value.Phone = text;
                     }
                     break;
                 case 13:
-                    value.Number = reader.ReadInt32();
+                    value.Gender = reader.ReadInt32();
                     break;
                 default:
                     reader.AppendExtensionData(value);
@@ -259,7 +259,7 @@ public sealed partial class GameProtocolModel : TypeModel {
             }
         }
         if (value == null) {
-            value = new ProfileRecord();
+            value = new global::GameMessages.PlayerProfile5();
             ProtoReader.NoteObject(value, reader);
         }
         return value;
@@ -273,9 +273,9 @@ public sealed partial class GameProtocolModel : TypeModel {
         ProtoWriter.WriteInt32(value.Id, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(value.Kind, writer);
-        List<Inventory.InventoryItem> items = value.Items;
+        List<global::GameMessages.RankingBoard.RankEntry> items = value.Items;
         if (items != null) {
-            foreach (Inventory.InventoryItem item in items) {
+            foreach (global::GameMessages.RankingBoard.RankEntry item in items) {
                 // Each item gets its own length-delimited field 3. The tag is (3<<3)|2 = 26, and
                 // StartSubItem/EndSubItem fill in the length once the item's bytes are known.
                 ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
@@ -309,9 +309,9 @@ public sealed partial class GameProtocolModel : TypeModel {
                     break;
                 case 3:
                     // When Items is null, a new list is created here to collect this run of items.
-                    List<Inventory.InventoryItem> items = value.Items;
+                    List<global::GameMessages.RankingBoard.RankEntry> items = value.Items;
                     if (items == null) {
-                        items = new List<Inventory.InventoryItem>();
+                        items = new List<global::GameMessages.RankingBoard.RankEntry>();
                     }
                     // The header that selected this case has already been consumed, so the first
                     // item is read straight away. TryReadFieldHeader then consumes the next header
@@ -326,7 +326,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         // Passing null means every element is built as a fresh instance and never
                         // merged into an earlier one.
-                        Inventory.InventoryItem item = ReadInventoryItem(null, reader);
+                        global::GameMessages.RankingBoard.RankEntry item = ReadInventoryItem(null, reader);
                         ProtoReader.EndSubItem(token, reader);
                         items.Add(item);
                     } while (reader.TryReadFieldHeader(itemField));
@@ -353,9 +353,9 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// Bounds are written as four independent values. Nothing here relates Left to Right or Top to
     /// Bottom.
     /// </summary>
-    private static void WriteBounds(Bounds value, ProtoWriter writer) {
-        if (value.GetType() != typeof(Bounds)) {
-            ThrowUnexpectedSubtype(typeof(Bounds), value.GetType());
+    private static void WriteBounds(global::GameMessages.Bounds value, ProtoWriter writer) {
+        if (value.GetType() != typeof(global::GameMessages.Bounds)) {
+            ThrowUnexpectedSubtype(typeof(global::GameMessages.Bounds), value.GetType());
         }
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(value.Left, writer);
@@ -368,11 +368,11 @@ public sealed partial class GameProtocolModel : TypeModel {
         ProtoWriter.AppendExtensionData(value, writer);
     }
 
-    private static Bounds ReadBounds(Bounds value, ProtoReader reader) {
+    private static global::GameMessages.Bounds ReadBounds(global::GameMessages.Bounds value, ProtoReader reader) {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0) {
             if (value == null) {
-                value = new Bounds();
+                value = new global::GameMessages.Bounds();
                 ProtoReader.NoteObject(value, reader);
             }
             switch (field) {
@@ -394,7 +394,7 @@ public sealed partial class GameProtocolModel : TypeModel {
             }
         }
         if (value == null) {
-            value = new Bounds();
+            value = new global::GameMessages.Bounds();
             ProtoReader.NoteObject(value, reader);
         }
         return value;

@@ -8,7 +8,7 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// merged into it. With null, a new instance is made on the first field or at the end, so an
     /// empty input still yields a default envelope rather than null.
     /// </summary>
-    private static GameProtocol.ProtocolEnvelope ReadProtocolEnvelope(GameProtocol.ProtocolEnvelope __ss_object, ProtoReader __ss_source) {
+    private static global::GameMessages.WorldSnapshot ReadProtocolEnvelope(global::GameMessages.WorldSnapshot __ss_object, ProtoReader __ss_source) {
         int __ss_fieldnumber;
         // ReadFieldHeader returns 0 at the end of the stream or of the enclosing sub-message,
         // which ends the loop. A field number may repeat, and a later scalar value overwrites an
@@ -17,45 +17,45 @@ public sealed partial class GameProtocolModel : TypeModel {
             switch (__ss_fieldnumber) {
                 case 1: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         // The new instance is registered with the reader as soon as it exists,
                         // before any field is stored, so reference tracking sees the same object
                         // the caller gets back.
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.flag1 = __ss_source.ReadBoolean();
+                    __ss_object.IsOpen = __ss_source.ReadBoolean();
                     continue;
                 }
                 case 2: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.flag2 = __ss_source.ReadBoolean();
+                    __ss_object.IsPvp = __ss_source.ReadBoolean();
                     continue;
                 }
                 case 3: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.number3 = __ss_source.ReadInt32();
+                    __ss_object.Weather = __ss_source.ReadInt32();
                     continue;
                 }
                 case 4: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
                     // When the envelope already holds a list, decoded items are appended to it
                     // rather than replacing it.
-                    List<GameProtocol.EnvelopeItem> __ss_mgValues4 = __ss_object.items;
+                    List<global::GameMessages.ServerTimeSync> __ss_mgValues4 = __ss_object.Quests;
                     if ((__ss_mgValues4 == null)) {
-                        __ss_mgValues4 = new List<GameProtocol.EnvelopeItem>();
+                        __ss_mgValues4 = new List<global::GameMessages.ServerTimeSync>();
                     };
                     // Repeated elements usually arrive as consecutive headers with the same
                     // number. TryReadFieldHeader consumes the next header only if it carries this
@@ -64,14 +64,14 @@ public sealed partial class GameProtocolModel : TypeModel {
                     // meets this number again.
                     int __ss_requiredEndFieldNumber2 = __ss_source.FieldNumber;
                     do {
-                        List<GameProtocol.EnvelopeItem> __ss_makeAssignments6 = __ss_mgValues4;
+                        List<global::GameMessages.ServerTimeSync> __ss_makeAssignments6 = __ss_mgValues4;
                         // Each element is a length-prefixed nested message. The token limits the
                         // nested read to that length, and EndSubItem restores the outer limit and
                         // fails if the element was not read to its end.
                         SubItemToken __ss_token = ProtoReader.StartSubItem(__ss_source);
                         // Passing null makes every element a fresh object, so no two elements
                         // share state.
-                        GameProtocol.EnvelopeItem __ss_newItem8 = ReadEnvelopeItem(null, __ss_source);
+                        global::GameMessages.ServerTimeSync __ss_newItem8 = ReadEnvelopeItem(null, __ss_source);
                         ProtoReader.EndSubItem(__ss_token, __ss_source);
                         __ss_makeAssignments6.Add(__ss_newItem8);
                     } while (__ss_source.TryReadFieldHeader(__ss_requiredEndFieldNumber2));
@@ -79,19 +79,19 @@ public sealed partial class GameProtocolModel : TypeModel {
                 }
                 case 5: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    List<GameProtocol.GroupRecord> __ss_mgValues10 = __ss_object.groups;
+                    List<global::GameMessages.ItemEntry> __ss_mgValues10 = __ss_object.Achievements;
                     if ((__ss_mgValues10 == null)) {
-                        __ss_mgValues10 = new List<GameProtocol.GroupRecord>();
+                        __ss_mgValues10 = new List<global::GameMessages.ItemEntry>();
                     };
                     int __ss_requiredEndFieldNumber8 = __ss_source.FieldNumber;
                     do {
-                        List<GameProtocol.GroupRecord> __ss_makeAssignments12 = __ss_mgValues10;
+                        List<global::GameMessages.ItemEntry> __ss_makeAssignments12 = __ss_mgValues10;
                         SubItemToken __ss_token = ProtoReader.StartSubItem(__ss_source);
-                        GameProtocol.GroupRecord __ss_newItem14 = ReadGroupRecord(null, __ss_source);
+                        global::GameMessages.ItemEntry __ss_newItem14 = ReadGroupRecord(null, __ss_source);
                         ProtoReader.EndSubItem(__ss_token, __ss_source);
                         __ss_makeAssignments12.Add(__ss_newItem14);
                     } while (__ss_source.TryReadFieldHeader(__ss_requiredEndFieldNumber8));
@@ -99,37 +99,37 @@ public sealed partial class GameProtocolModel : TypeModel {
                 }
                 case 6: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.number6 = __ss_source.ReadInt32();
+                    __ss_object.MapId = __ss_source.ReadInt32();
                     continue;
                 }
                 case 7: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.number7 = __ss_source.ReadInt32();
+                    __ss_object.Tick = __ss_source.ReadInt32();
                     continue;
                 }
                 case 8: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    List<GameProtocol.ScoreRecord> __ss_mgValues22 = __ss_object.scores;
+                    List<global::GameMessages.CharacterStats> __ss_mgValues22 = __ss_object.Shops;
                     if ((__ss_mgValues22 == null)) {
-                        __ss_mgValues22 = new List<GameProtocol.ScoreRecord>();
+                        __ss_mgValues22 = new List<global::GameMessages.CharacterStats>();
                     };
                     int __ss_requiredEndFieldNumber20 = __ss_source.FieldNumber;
                     do {
-                        List<GameProtocol.ScoreRecord> __ss_makeAssignments24 = __ss_mgValues22;
+                        List<global::GameMessages.CharacterStats> __ss_makeAssignments24 = __ss_mgValues22;
                         SubItemToken __ss_token = ProtoReader.StartSubItem(__ss_source);
-                        GameProtocol.ScoreRecord __ss_newItem26 = ReadScoreRecord(null, __ss_source);
+                        global::GameMessages.CharacterStats __ss_newItem26 = ReadScoreRecord(null, __ss_source);
                         ProtoReader.EndSubItem(__ss_token, __ss_source);
                         __ss_makeAssignments24.Add(__ss_newItem26);
                     } while (__ss_source.TryReadFieldHeader(__ss_requiredEndFieldNumber20));
@@ -137,28 +137,28 @@ public sealed partial class GameProtocolModel : TypeModel {
                 }
                 case 9: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.flag9 = __ss_source.ReadBoolean();
+                    __ss_object.HasBoss = __ss_source.ReadBoolean();
                     continue;
                 }
                 case 10: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    List<GameProtocol.Effect> __ss_mgValues32 = __ss_object.effects;
+                    List<global::GameMessages.UnitInfo2> __ss_mgValues32 = __ss_object.Skills;
                     if ((__ss_mgValues32 == null)) {
-                        __ss_mgValues32 = new List<GameProtocol.Effect>();
+                        __ss_mgValues32 = new List<global::GameMessages.UnitInfo2>();
                     };
                     int __ss_requiredEndFieldNumber29 = __ss_source.FieldNumber;
                     do {
-                        List<GameProtocol.Effect> __ss_makeAssignments33 = __ss_mgValues32;
+                        List<global::GameMessages.UnitInfo2> __ss_makeAssignments33 = __ss_mgValues32;
                         SubItemToken __ss_token = ProtoReader.StartSubItem(__ss_source);
-                        GameProtocol.Effect __ss_newItem35 = ReadEffect(null, __ss_source);
+                        global::GameMessages.UnitInfo2 __ss_newItem35 = ReadEffect(null, __ss_source);
                         ProtoReader.EndSubItem(__ss_token, __ss_source);
                         __ss_makeAssignments33.Add(__ss_newItem35);
                     } while (__ss_source.TryReadFieldHeader(__ss_requiredEndFieldNumber29));
@@ -166,20 +166,20 @@ public sealed partial class GameProtocolModel : TypeModel {
                 }
                 case 11: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.flag11 = __ss_source.ReadBoolean();
+                    __ss_object.IsNight = __ss_source.ReadBoolean();
                     continue;
                 }
                 case 12: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.number12 = __ss_source.ReadInt32();
+                    __ss_object.Population = __ss_source.ReadInt32();
                     continue;
                 }
                 // Field numbers this reader does not know are stored on the object as extension
@@ -187,7 +187,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 // fields from newer peers survive a round trip.
                 default: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.ProtocolEnvelope();
+                        var __ss_item = new global::GameMessages.WorldSnapshot();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
@@ -201,7 +201,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         // Reached with null only when the scope held no fields at all; the result has every member
         // at its default.
         if ((__ss_object == null)) {
-            var __ss_item = new GameProtocol.ProtocolEnvelope();
+            var __ss_item = new global::GameMessages.WorldSnapshot();
             ProtoReader.NoteObject(__ss_item, __ss_source);
             __ss_object = __ss_item;
         };
@@ -212,12 +212,12 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// A ping has no known fields, so only retained extension data is written. A locally created
     /// ping therefore encodes as zero bytes.
     /// </summary>
-    private static void WritePingMessage(GameProtocol.PingMessage __ss_obj, ProtoWriter __ss_source2) {
+    private static void WritePingMessage(global::GameMessages.PingMessage __ss_obj, ProtoWriter __ss_source2) {
         // A subclass could carry members this writer does not know, and rejecting it keeps the
         // output from dropping them without notice. The check dereferences the argument, so
         // callers must not pass null.
-        if ((__ss_obj.GetType() != typeof(GameProtocol.PingMessage))) {
-            ThrowUnexpectedSubtype(typeof(GameProtocol.PingMessage), __ss_obj.GetType());
+        if ((__ss_obj.GetType() != typeof(global::GameMessages.PingMessage))) {
+            ThrowUnexpectedSubtype(typeof(global::GameMessages.PingMessage), __ss_obj.GetType());
         };
         // Kept unknown fields go last, after all known fields, with their original numbers.
         ProtoWriter.AppendExtensionData(__ss_obj, __ss_source2);
@@ -227,13 +227,13 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// A ping has no known fields, so every field read goes to extension data. An empty scope
     /// yields a new empty ping.
     /// </summary>
-    private static GameProtocol.PingMessage ReadPingMessage(GameProtocol.PingMessage __ss_object, ProtoReader __ss_source) {
+    private static global::GameMessages.PingMessage ReadPingMessage(global::GameMessages.PingMessage __ss_object, ProtoReader __ss_source) {
         int __ss_fieldnumber;
         while ((__ss_fieldnumber = __ss_source.ReadFieldHeader()) > 0) {
             switch (__ss_fieldnumber) {
                 default: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.PingMessage();
+                        var __ss_item = new global::GameMessages.PingMessage();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
@@ -243,7 +243,7 @@ public sealed partial class GameProtocolModel : TypeModel {
             }
         };
         if ((__ss_object == null)) {
-            var __ss_item = new GameProtocol.PingMessage();
+            var __ss_item = new global::GameMessages.PingMessage();
             ProtoReader.NoteObject(__ss_item, __ss_source);
             __ss_object = __ss_item;
         };
@@ -381,9 +381,9 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// Three int32 fields numbered 1 to 3 are written in ascending order, regardless of the order
     /// in which they were received.
     /// </summary>
-    private static void WritePosition(GameProtocol.Position __ss_obj, ProtoWriter __ss_source2) {
-        if ((__ss_obj.GetType() != typeof(GameProtocol.Position))) {
-            ThrowUnexpectedSubtype(typeof(GameProtocol.Position), __ss_obj.GetType());
+    private static void WritePosition(GameProtocol.__n0b2971bb3cda0c3dbef0deb1 __ss_obj, ProtoWriter __ss_source2) {
+        if ((__ss_obj.GetType() != typeof(GameProtocol.__n0b2971bb3cda0c3dbef0deb1))) {
+            ThrowUnexpectedSubtype(typeof(GameProtocol.__n0b2971bb3cda0c3dbef0deb1), __ss_obj.GetType());
         };
         int __ss_field_value = __ss_obj.number1;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, __ss_source2);
@@ -401,13 +401,13 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// A missing field keeps the value already on the instance, and a field sent twice takes the
     /// later value.
     /// </summary>
-    private static GameProtocol.Position ReadPosition(GameProtocol.Position __ss_object, ProtoReader __ss_source) {
+    private static GameProtocol.__n0b2971bb3cda0c3dbef0deb1 ReadPosition(GameProtocol.__n0b2971bb3cda0c3dbef0deb1 __ss_object, ProtoReader __ss_source) {
         int __ss_fieldnumber;
         while ((__ss_fieldnumber = __ss_source.ReadFieldHeader()) > 0) {
             switch (__ss_fieldnumber) {
                 case 1: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.Position();
+                        var __ss_item = new GameProtocol.__n0b2971bb3cda0c3dbef0deb1();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
@@ -416,7 +416,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 }
                 case 2: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.Position();
+                        var __ss_item = new GameProtocol.__n0b2971bb3cda0c3dbef0deb1();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
@@ -425,7 +425,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 }
                 case 3: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.Position();
+                        var __ss_item = new GameProtocol.__n0b2971bb3cda0c3dbef0deb1();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
@@ -434,7 +434,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                 }
                 default: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.Position();
+                        var __ss_item = new GameProtocol.__n0b2971bb3cda0c3dbef0deb1();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
@@ -444,7 +444,7 @@ public sealed partial class GameProtocolModel : TypeModel {
             }
         };
         if ((__ss_object == null)) {
-            var __ss_item = new GameProtocol.Position();
+            var __ss_item = new GameProtocol.__n0b2971bb3cda0c3dbef0deb1();
             ProtoReader.NoteObject(__ss_item, __ss_source);
             __ss_object = __ss_item;
         };
@@ -454,9 +454,9 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// <summary>
     /// There are no known fields, so the output is only the retained extension data.
     /// </summary>
-    private static void WriteEmptyMessage(GameProtocol.EmptyMessage4 __ss_obj, ProtoWriter __ss_source2) {
-        if ((__ss_obj.GetType() != typeof(GameProtocol.EmptyMessage4))) {
-            ThrowUnexpectedSubtype(typeof(GameProtocol.EmptyMessage4), __ss_obj.GetType());
+    private static void WriteEmptyMessage(global::GameMessages.EmptyMessage4 __ss_obj, ProtoWriter __ss_source2) {
+        if ((__ss_obj.GetType() != typeof(global::GameMessages.EmptyMessage4))) {
+            ThrowUnexpectedSubtype(typeof(global::GameMessages.EmptyMessage4), __ss_obj.GetType());
         };
         ProtoWriter.AppendExtensionData(__ss_obj, __ss_source2);
     }
@@ -465,13 +465,13 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// Everything read is kept as extension data, so the message passes through unchanged when
     /// written again.
     /// </summary>
-    private static GameProtocol.EmptyMessage4 ReadEmptyMessage(GameProtocol.EmptyMessage4 __ss_object, ProtoReader __ss_source) {
+    private static global::GameMessages.EmptyMessage4 ReadEmptyMessage(global::GameMessages.EmptyMessage4 __ss_object, ProtoReader __ss_source) {
         int __ss_fieldnumber;
         while ((__ss_fieldnumber = __ss_source.ReadFieldHeader()) > 0) {
             switch (__ss_fieldnumber) {
                 default: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.EmptyMessage4();
+                        var __ss_item = new global::GameMessages.EmptyMessage4();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
@@ -481,7 +481,7 @@ public sealed partial class GameProtocolModel : TypeModel {
             }
         };
         if ((__ss_object == null)) {
-            var __ss_item = new GameProtocol.EmptyMessage4();
+            var __ss_item = new global::GameMessages.EmptyMessage4();
             ProtoReader.NoteObject(__ss_item, __ss_source);
             __ss_object = __ss_item;
         };
@@ -651,18 +651,18 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// One int32 and two flags are written unconditionally, so false and zero are encoded
     /// explicitly.
     /// </summary>
-    private static void WriteStatus(GameProtocol.Status __ss_obj, ProtoWriter __ss_source2) {
-        if ((__ss_obj.GetType() != typeof(GameProtocol.Status))) {
-            ThrowUnexpectedSubtype(typeof(GameProtocol.Status), __ss_obj.GetType());
+    private static void WriteStatus(global::GameMessages.FlagReply2 __ss_obj, ProtoWriter __ss_source2) {
+        if ((__ss_obj.GetType() != typeof(global::GameMessages.FlagReply2))) {
+            ThrowUnexpectedSubtype(typeof(global::GameMessages.FlagReply2), __ss_obj.GetType());
         };
-        int __ss_field_value = __ss_obj.number1;
+        int __ss_field_value = __ss_obj.Identifier;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, __ss_source2);
         ProtoWriter.WriteInt32(__ss_field_value, __ss_source2);
         // A boolean goes out as a one-byte varint, 0 or 1.
-        bool __ss_field_value4 = __ss_obj.flag2;
+        bool __ss_field_value4 = __ss_obj.IsActive;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, __ss_source2);
         ProtoWriter.WriteBoolean(__ss_field_value4, __ss_source2);
-        bool __ss_field_value6 = __ss_obj.flag3;
+        bool __ss_field_value6 = __ss_obj.IsEnabled;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, __ss_source2);
         ProtoWriter.WriteBoolean(__ss_field_value6, __ss_source2);
         ProtoWriter.AppendExtensionData(__ss_obj, __ss_source2);
@@ -672,40 +672,40 @@ public sealed partial class GameProtocolModel : TypeModel {
     /// Reads the status fields in any order. Later occurrences overwrite earlier ones, and unknown
     /// numbers are retained.
     /// </summary>
-    private static GameProtocol.Status ReadStatus(GameProtocol.Status __ss_object, ProtoReader __ss_source) {
+    private static global::GameMessages.FlagReply2 ReadStatus(global::GameMessages.FlagReply2 __ss_object, ProtoReader __ss_source) {
         int __ss_fieldnumber;
         while ((__ss_fieldnumber = __ss_source.ReadFieldHeader()) > 0) {
             switch (__ss_fieldnumber) {
                 case 1: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.Status();
+                        var __ss_item = new global::GameMessages.FlagReply2();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.number1 = __ss_source.ReadInt32();
+                    __ss_object.Identifier = __ss_source.ReadInt32();
                     continue;
                 }
                 case 2: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.Status();
+                        var __ss_item = new global::GameMessages.FlagReply2();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.flag2 = __ss_source.ReadBoolean();
+                    __ss_object.IsActive = __ss_source.ReadBoolean();
                     continue;
                 }
                 case 3: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.Status();
+                        var __ss_item = new global::GameMessages.FlagReply2();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
-                    __ss_object.flag3 = __ss_source.ReadBoolean();
+                    __ss_object.IsEnabled = __ss_source.ReadBoolean();
                     continue;
                 }
                 default: {
                     if ((__ss_object == null)) {
-                        var __ss_item = new GameProtocol.Status();
+                        var __ss_item = new global::GameMessages.FlagReply2();
                         ProtoReader.NoteObject(__ss_item, __ss_source);
                         __ss_object = __ss_item;
                     };
@@ -715,7 +715,7 @@ public sealed partial class GameProtocolModel : TypeModel {
             }
         };
         if ((__ss_object == null)) {
-            var __ss_item = new GameProtocol.Status();
+            var __ss_item = new global::GameMessages.FlagReply2();
             ProtoReader.NoteObject(__ss_item, __ss_source);
             __ss_object = __ss_item;
         };

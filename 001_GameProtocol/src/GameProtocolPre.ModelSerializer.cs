@@ -1,7 +1,7 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
 public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
 {
-    private static global::GameProtocol.ResponseBatch ReadResponseBatch(global::GameProtocol.ResponseBatch instance, global::ProtoBuf.ProtoReader reader)
+    private static global::GameMessages.EntryList ReadResponseBatch(global::GameMessages.EntryList instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
@@ -11,12 +11,12 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                 case 1:
                     // The instance is created only when the first field arrives and is registered
                     // with NoteObject before anything is read into it.
-                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ResponseBatch(), reader);
+                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.EntryList(), reader);
                     {
-                        global::System.Collections.Generic.List<global::GameProtocol.ResponseBatch.ResponseEntry> list = instance.weapons;
+                        global::System.Collections.Generic.List<global::GameMessages.EntryList.Entry> list = instance.Entries;
                         if (list == null)
                         {
-                            list = new global::System.Collections.Generic.List<global::GameProtocol.ResponseBatch.ResponseEntry>();
+                            list = new global::System.Collections.Generic.List<global::GameMessages.EntryList.Entry>();
                         }
                         // The field number is captured so that a run of repeated entries with the
                         // same tag is read in one pass. The loop stops at the first header with a
@@ -30,7 +30,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             // Passing null makes each entry a fresh object, so no fields carry
                             // over between entries.
-                            global::GameProtocol.ResponseBatch.ResponseEntry item = ReadResponseEntry(null, reader);
+                            global::GameMessages.EntryList.Entry item = ReadResponseEntry(null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                             list.Add(item);
                         }
@@ -38,7 +38,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
                     }
                     break;
                 default:
-                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ResponseBatch(), reader);
+                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.EntryList(), reader);
                     // Unknown field numbers are kept as extension data rather than dropped or
                     // rejected, so a newer sender's fields survive a read and a rewrite.
                     reader.AppendExtensionData(instance);
@@ -46,21 +46,21 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             }
         }
         // A message with no fields still returns a new, non-null object here, never null.
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ResponseBatch(), reader);
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.EntryList(), reader);
         return instance;
     }
 
-    private static void WriteResponseEntry(global::GameProtocol.ResponseBatch.ResponseEntry instance, global::ProtoBuf.ProtoWriter writer)
+    private static void WriteResponseEntry(global::GameMessages.EntryList.Entry instance, global::ProtoBuf.ProtoWriter writer)
     {
         // The type check is exact, so subclasses are rejected. This writer only knows the fields
         // of this exact type.
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ResponseBatch.ResponseEntry)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ResponseBatch.ResponseEntry), ((object)instance).GetType());
+        if (((object)instance).GetType() != typeof(global::GameMessages.EntryList.Entry)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.EntryList.Entry), ((object)instance).GetType());
         // Both fields are always written, even when they are zero, because there is no
         // default-value skip. For example, id 5 and level 300 encode as 08 05 10 AC 02.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.id, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Key, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.level, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Value, writer);
         // This re-emits any unknown fields kept by the reader, after the known ones.
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
@@ -69,7 +69,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     /// Fields may arrive in any order. Fields that are missing keep the values set by the
     /// constructor.
     /// </summary>
-    private static global::GameProtocol.ResponseBatch.ResponseEntry ReadResponseEntry(global::GameProtocol.ResponseBatch.ResponseEntry instance, global::ProtoBuf.ProtoReader reader)
+    private static global::GameMessages.EntryList.Entry ReadResponseEntry(global::GameMessages.EntryList.Entry instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
@@ -77,21 +77,21 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ResponseBatch.ResponseEntry(), reader);
+                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.EntryList.Entry(), reader);
                     // If field 1 appears more than once, the last value read wins.
-                    instance.id = reader.ReadInt32();
+                    instance.Key = reader.ReadInt32();
                     break;
                 case 2:
-                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ResponseBatch.ResponseEntry(), reader);
-                    instance.level = reader.ReadInt32();
+                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.EntryList.Entry(), reader);
+                    instance.Value = reader.ReadInt32();
                     break;
                 default:
-                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ResponseBatch.ResponseEntry(), reader);
+                    if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.EntryList.Entry(), reader);
                     reader.AppendExtensionData(instance);
                     break;
             }
         }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ResponseBatch.ResponseEntry(), reader);
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.EntryList.Entry(), reader);
         return instance;
     }
 

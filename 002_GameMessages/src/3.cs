@@ -15,14 +15,14 @@ namespace GameMessages
         /// property leaves the wire unchanged, but renumbering or reusing a number makes old and
         /// new peers misread each other.
         /// </summary>
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         /// <summary>
         /// TwosComplement writes the enum's underlying value as a plain varint rather than ZigZag.
         /// A negative code is sign-extended to 64 bits and costs ten bytes, while codes 0 to 127
         /// fit in one.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -144,9 +144,9 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultStatusReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -287,9 +287,9 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultPlayerReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -440,9 +440,9 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultLevelReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -505,9 +505,9 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultLevelStatus : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -556,9 +556,9 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultIdReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -818,9 +818,9 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultTimestampReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -909,9 +909,9 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultIdListReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -1061,9 +1061,9 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultStatusListReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }

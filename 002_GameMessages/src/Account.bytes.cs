@@ -91,12 +91,12 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class ActionResponse : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
     /// <summary>
     /// Under TwosComplement, a negative enum value would cost ten bytes, just like a negative int.
     /// </summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _ret; }
       set { _ret = value; }
     }
@@ -204,9 +204,9 @@ namespace GameMessages {
 	
   [global::ProtoBuf.ProtoContract()]
   public sealed class TaskResponse : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _ret; }
       set { _ret = value; }
     }
@@ -274,9 +274,9 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class BattleResponse : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _ret; }
       set { _ret = value; }
     }
@@ -488,9 +488,9 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class RoomState2 : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _ret; }
       set { _ret = value; }
     }
@@ -638,9 +638,9 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class ShopPurchaseResponse : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _ret; }
       set { _ret = value; }
     }
@@ -738,9 +738,9 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class RewardClaim : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _ret; }
       set { _ret = value; }
     }
@@ -837,9 +837,9 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class EquipmentChange : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _ret; }
       set { _ret = value; }
     }

@@ -6,12 +6,12 @@ namespace GameMessages
     {
         public ActionRecord() {}
         
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         /// <summary>
         /// Result sits at tag 1, so the outcome is written before any of the action details.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }

@@ -5,7 +5,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class ActionResult2 : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private ulong _targetId;
     private int _gold;
     private int _experience;
@@ -19,7 +19,7 @@ namespace GameMessages {
     /// contract.
     /// </summary>
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _result; }
       set { _result = value; }
     }

@@ -9,7 +9,7 @@ namespace GameMessages
 	[ProtoContract]
 	public sealed class ActionResult3 : IExtensible
 	{
-		private GameProtocol.ResultCode result;
+		private GameProtocol.RET result;
 
 		private int actorId;
 
@@ -24,7 +24,7 @@ namespace GameMessages
 		private IExtension extensionObject;
 
 		[ProtoMember(1, DataFormat = DataFormat.TwosComplement, IsRequired = true)]
-		public GameProtocol.ResultCode Result
+		public GameProtocol.RET Result
 		{
 			get
 			{

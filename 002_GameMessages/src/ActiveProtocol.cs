@@ -139,9 +139,9 @@ namespace GameMessages
     public sealed class ResultReply2 : IExtensible
     {
 
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get
             {
@@ -391,9 +391,9 @@ namespace GameMessages
     public sealed class JoinRoomReply : IExtensible
     {
 
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get
             {
@@ -1327,9 +1327,9 @@ namespace GameMessages
     public sealed class BattleReport : IExtensible
     {
 
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get
             {

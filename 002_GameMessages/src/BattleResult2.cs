@@ -5,7 +5,7 @@ namespace GameMessages
 	[ProtoContract]
 	public sealed class BattleResult2 : IExtensible
 	{
-		private GameProtocol.ResultCode outcome;
+		private GameProtocol.RET outcome;
 
 		private int round;
 
@@ -26,7 +26,7 @@ namespace GameMessages
 		/// that enum's values.
 		/// </summary>
 		[ProtoMember(1, DataFormat = DataFormat.TwosComplement, IsRequired = true)]
-		public GameProtocol.ResultCode Outcome
+		public GameProtocol.RET Outcome
 		{
 			get
 			{

@@ -5,7 +5,7 @@ namespace GameMessages
 	[ProtoContract]
 	public sealed class CharacterProfile : IExtensible
 	{
-		private GameProtocol.ResultCode code;
+		private GameProtocol.RET code;
 
 		private int characterId;
 
@@ -28,7 +28,7 @@ namespace GameMessages
 		/// match on both ends.
 		/// </summary>
 		[ProtoMember(1, DataFormat = DataFormat.TwosComplement, IsRequired = true)]
-		public GameProtocol.ResultCode Code
+		public GameProtocol.RET Code
 		{
 			get
 			{

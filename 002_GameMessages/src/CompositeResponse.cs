@@ -7,7 +7,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class CompositeResponse : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         private ulong _session;
         private int _revision;
         private int _total;
@@ -24,7 +24,7 @@ namespace GameMessages
         public CompositeResponse() { }
 
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return this._result; }
             set { this._result = value; }

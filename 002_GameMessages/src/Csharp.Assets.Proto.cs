@@ -786,9 +786,9 @@ namespace GameMessages
     /// Written with plain varint encoding, like the other numeric fields. The number sent is the
     /// one the ResultCode member carries, so renumbering members changes what peers read.
     /// </summary>
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [ProtoMember(1, IsRequired = true, DataFormat = DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get
       {
@@ -1057,9 +1057,9 @@ namespace GameMessages
   [ProtoContract()]
   public sealed class LoginReply : ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [ProtoMember(1, IsRequired = true, DataFormat = DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get
       {
@@ -1447,9 +1447,9 @@ namespace GameMessages
   [ProtoContract()]
   public sealed class ErrorReply : ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [ProtoMember(1, IsRequired = true, DataFormat = DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get
       {
@@ -1708,9 +1708,9 @@ namespace GameMessages
   [ProtoContract()]
   public sealed class ReceiptReply : ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [ProtoMember(1, IsRequired = true, DataFormat = DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get
       {

@@ -8,7 +8,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class ExtendedResultRecord : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _status;
+        private GameProtocol.RET _status;
         private int _width;
         private int _height;
         private int _left;
@@ -21,7 +21,7 @@ namespace GameMessages
         public ExtendedResultRecord() { }
 
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
             get { return this._status; }
             set { this._status = value; }

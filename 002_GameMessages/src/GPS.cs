@@ -9,7 +9,7 @@ namespace GameMessages
   public sealed class StatusReply4 : global::ProtoBuf.IExtensible
   {
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     /// <summary>
     /// The list is created once and has no setter. protobuf-net adds decoded items into this
     /// instance, so the property is never null. An empty list puts nothing on the wire.
@@ -20,7 +20,7 @@ namespace GameMessages
     /// every reply carries an explicit result code.
     /// </summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -99,9 +99,9 @@ namespace GameMessages
   public sealed class ResultReply9 : global::ProtoBuf.IExtensible
   {
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -150,7 +150,7 @@ namespace GameMessages
   public sealed class BattleResultReply2 : global::ProtoBuf.IExtensible
   {
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private ulong _battleId;
     /// <summary>
     /// Entries reuse the nested BattleRecord2.BattleEntry contract. Adding, removing or renumbering
@@ -163,7 +163,7 @@ namespace GameMessages
     /// </summary>
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -296,13 +296,13 @@ namespace GameMessages
       }
     }
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     /// <summary>
     /// Like every list here, this one is created once and filled in place during decoding.
     /// </summary>
     private readonly global::System.Collections.Generic.List<GameMessages.BattleRecord2.BattleEntry> _entries = new global::System.Collections.Generic.List<GameMessages.BattleRecord2.BattleEntry>();
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -406,13 +406,13 @@ namespace GameMessages
       }
     }
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     /// <summary>
     /// The list is created once and filled in place during decoding, so it is never null.
     /// </summary>
     private readonly global::System.Collections.Generic.List<GameMessages.FormationReply.UnitState> _units = new global::System.Collections.Generic.List<GameMessages.FormationReply.UnitState>();
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -489,7 +489,7 @@ namespace GameMessages
   public sealed class BattleSummary : global::ProtoBuf.IExtensible
   {
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private ulong _battleId;
     /// <summary>
     /// Units reuse FormationReply.UnitState. Editing that nested type changes this message and
@@ -502,7 +502,7 @@ namespace GameMessages
     /// </summary>
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -755,9 +755,9 @@ namespace GameMessages
   public sealed class ResultStatus : global::ProtoBuf.IExtensible
   {
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -839,9 +839,9 @@ namespace GameMessages
     /// <summary>
     /// The result code is always written, including the enum's zero value.
     /// </summary>
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -1028,9 +1028,9 @@ namespace GameMessages
   public sealed class ResultMessageReply : global::ProtoBuf.IExtensible
   {
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -1085,9 +1085,9 @@ namespace GameMessages
   public sealed class TradeResult : global::ProtoBuf.IExtensible
   {
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -1146,14 +1146,14 @@ namespace GameMessages
   public sealed class ArenaReply : global::ProtoBuf.IExtensible
   {
     
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     /// <summary>
     /// The list is fixed for the life of the object. Decoded records are appended, so reusing an
     /// instance for a second decode adds to the old records.
     /// </summary>
     private readonly global::System.Collections.Generic.List<GameMessages.UnitInfo> _records = new global::System.Collections.Generic.List<GameMessages.UnitInfo>();
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }

@@ -10,7 +10,7 @@ namespace GameMessages {
     /// Backing field names never reach the wire. Only the tag on each property matters, so a
     /// field's name says nothing about which tag it feeds.
     /// </summary>
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _src;
 
@@ -29,7 +29,7 @@ namespace GameMessages {
     /// IsRequired makes protobuf-net write the value even when it is the enum's zero.
     /// </summary>
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -162,7 +162,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class ItemListReply2 : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _store_id;
 
@@ -176,7 +176,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -332,7 +332,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class ActionResult5 : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _store_id;
 
@@ -342,7 +342,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Outcome {
+    public GameProtocol.RET Outcome {
       get {
         return _ret;
       }
@@ -391,7 +391,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class PurchaseReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _store_id;
 
@@ -399,7 +399,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -471,7 +471,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class UseItemReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _store_id;
 
@@ -479,7 +479,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -565,7 +565,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class BattleResult4 : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _store_id;
 
@@ -575,7 +575,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -675,7 +675,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class InventoryReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private global::ProtoBuf.IExtension extensionObject;
 
@@ -686,7 +686,7 @@ namespace GameMessages {
     /// </summary>
     private readonly global::System.Collections.Generic.List<ItemInfo> _goods_list = new global::System.Collections.Generic.List<ItemInfo>();
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -716,7 +716,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class PagedInventoryReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private ulong _surplus_points;
 
@@ -724,7 +724,7 @@ namespace GameMessages {
 
     private readonly global::System.Collections.Generic.List<ItemInfo> _goods_list = new global::System.Collections.Generic.List<ItemInfo>();
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -819,13 +819,13 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class BagReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private global::ProtoBuf.IExtension extensionObject;
 
     private readonly global::System.Collections.Generic.List<ItemInfo> _goods_list = new global::System.Collections.Generic.List<ItemInfo>();
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -853,7 +853,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class ExtendedInventoryReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private ulong _surplus_points;
 
@@ -861,7 +861,7 @@ namespace GameMessages {
 
     private readonly global::System.Collections.Generic.List<ItemInfo> _goods_list = new global::System.Collections.Generic.List<ItemInfo>();
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -956,7 +956,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class TradeRequest : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _lucky_draw_id;
 
@@ -971,7 +971,7 @@ namespace GameMessages {
     /// </summary>
     private readonly global::System.Collections.Generic.List<AccountInfo2> _income_rank_list = new global::System.Collections.Generic.List<AccountInfo2>();
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -1033,7 +1033,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class TradeReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private ItemInfo _goods;
 
@@ -1041,7 +1041,7 @@ namespace GameMessages {
 
     private readonly global::System.Collections.Generic.List<AccountInfo2> _income_rank_list = new global::System.Collections.Generic.List<AccountInfo2>();
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -1113,7 +1113,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class SkillUseReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _lucky_draw_id;
 
@@ -1123,7 +1123,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -1221,7 +1221,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class QuestReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _lucky_draw_id;
 
@@ -1233,7 +1233,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -1341,7 +1341,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class RoomJoinReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _lucky_draw_id;
 
@@ -1351,7 +1351,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }
@@ -1457,7 +1457,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class MatchResultReply : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _ret;
+    private GameProtocol.RET _ret;
 
     private int _lucky_draw_id;
 
@@ -1469,7 +1469,7 @@ namespace GameMessages {
 
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get {
         return _ret;
       }

@@ -97,13 +97,13 @@ namespace GameMessages
     /// No initializer, so a new instance's Result is the ResultCode value 0. Because the member is
     /// IsRequired, that 0 is still written rather than omitted.
     /// </summary>
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     /// <summary>
     /// Enums are written as the varint of their underlying number. Renaming a ResultCode member
     /// leaves the wire unchanged, but renumbering one changes what every peer decodes.
     /// </summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -165,9 +165,9 @@ namespace GameMessages
   {
     public RewardReply() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -231,9 +231,9 @@ namespace GameMessages
   {
     public ItemListReply3() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -296,9 +296,9 @@ namespace GameMessages
   {
     public ItemGrantReply() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -365,9 +365,9 @@ namespace GameMessages
   {
     public LevelReply() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -428,9 +428,9 @@ namespace GameMessages
   {
     public PlayerInfo2() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -564,9 +564,9 @@ namespace GameMessages
   {
     public SyncReply() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -686,9 +686,9 @@ namespace GameMessages
   {
     public ResultOnlyReply() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -720,9 +720,9 @@ namespace GameMessages
   {
     public IdResultReply() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -778,9 +778,9 @@ namespace GameMessages
   {
     public ResultAck() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -816,9 +816,9 @@ namespace GameMessages
   {
     public ResultReply4() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -861,9 +861,9 @@ namespace GameMessages
   {
     public EntryBatchReply() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -957,9 +957,9 @@ namespace GameMessages
   {
     public SlotReply2() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -1060,9 +1060,9 @@ namespace GameMessages
   {
     public DetailedReply2() {}
     
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }

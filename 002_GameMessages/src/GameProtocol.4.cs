@@ -78,7 +78,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class CommandResult : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private int _itemId;
     private int _quantity;
     private int _slot;
@@ -88,7 +88,7 @@ namespace GameMessages {
     /// what every peer reads.
     /// </summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -225,14 +225,14 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class StatusResult : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private int _code;
     private int _level;
     private int _experience;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -327,13 +327,13 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class ActionRequest : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private global::GameMessages.Attributes _target;
     private readonly global::System.Collections.Generic.List<global::GameMessages.Attributes> _operands = new global::System.Collections.Generic.List<global::GameMessages.Attributes>();
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -391,12 +391,12 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultCodeMessage : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private int _code;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -504,13 +504,13 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class TextResultMessage : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private int _code;
     private string _text;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -560,10 +560,10 @@ namespace GameMessages {
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultOnlyMessage : global::ProtoBuf.IExtensible {
     private global::ProtoBuf.IExtension extensionObject;
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -635,13 +635,13 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class IntListResponse : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private readonly global::System.Collections.Generic.List<int> _values = new global::System.Collections.Generic.List<int>();
     private int _total;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -710,14 +710,14 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class ItemIdsResponse : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private int _code;
     private readonly global::System.Collections.Generic.List<int> _itemIds = new global::System.Collections.Generic.List<int>();
     private int _total;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -815,7 +815,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class DetailedRecord2 : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private int _level;
     private int _rank;
     private int _tier;
@@ -824,7 +824,7 @@ namespace GameMessages {
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -983,11 +983,11 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultCodeOnly : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -1078,11 +1078,11 @@ namespace GameMessages {
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultIdMessage : global::ProtoBuf.IExtensible {
     private global::ProtoBuf.IExtension extensionObject;
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private int _id;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -1132,13 +1132,13 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultTripleMessage : global::ProtoBuf.IExtensible {
-    private global::GameProtocol.ResultCode _result;
+    private global::GameProtocol.RET _result;
     private int _level;
     private int _count;
     private global::ProtoBuf.IExtension extensionObject;
 
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }

@@ -12,7 +12,7 @@ namespace GameMessages
         /// Backing fields start at 0, and because every member is required, an unset field is still
         /// sent as 0 rather than left out.
         /// </summary>
-        private global::GameProtocol.ResultCode _result;
+        private global::GameProtocol.RET _result;
         private int _level;
         private int _experience;
         private int _gold;
@@ -36,7 +36,7 @@ namespace GameMessages
         /// bytes, because it is sign-extended to 64 bits.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -101,7 +101,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContractAttribute()]
     public sealed class ItemResult : global::ProtoBuf.IExtensible
     {
-        private global::GameProtocol.ResultCode _result;
+        private global::GameProtocol.RET _result;
         private int _index;
         /// <summary>
         /// Null until assigned, since the constructor does not create it.
@@ -112,7 +112,7 @@ namespace GameMessages
         {
         }
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -179,7 +179,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContractAttribute()]
     public sealed class StatusCodeMessage : global::ProtoBuf.IExtensible
     {
-        private global::GameProtocol.ResultCode _result;
+        private global::GameProtocol.RET _result;
         private int _count;
         private global::ProtoBuf.IExtension extensionObject;
         public StatusCodeMessage()
@@ -190,7 +190,7 @@ namespace GameMessages
         /// must match on both sides, not just the names.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -275,7 +275,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContractAttribute()]
     public sealed class BattleStateMessage : global::ProtoBuf.IExtensible
     {
-        private global::GameProtocol.ResultCode _result;
+        private global::GameProtocol.RET _result;
         private int _stage;
         private int _wave;
         private int _round;
@@ -286,7 +286,7 @@ namespace GameMessages
         {
         }
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -477,7 +477,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContractAttribute()]
     public sealed class RewardMessage : global::ProtoBuf.IExtensible
     {
-        private global::GameProtocol.ResultCode _result;
+        private global::GameProtocol.RET _result;
         private int _count;
         private ulong _timestamp;
         private global::ProtoBuf.IExtension extensionObject;
@@ -485,7 +485,7 @@ namespace GameMessages
         {
         }
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -570,14 +570,14 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContractAttribute()]
     public sealed class NoticeMessage2 : global::ProtoBuf.IExtensible
     {
-        private global::GameProtocol.ResultCode _result;
+        private global::GameProtocol.RET _result;
         private string _text;
         private global::ProtoBuf.IExtension extensionObject;
         public NoticeMessage2()
         {
         }
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -666,7 +666,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContractAttribute()]
     public sealed class FriendInfoMessage : global::ProtoBuf.IExtensible
     {
-        private global::GameProtocol.ResultCode _result;
+        private global::GameProtocol.RET _result;
         private int _level;
         private int _rank;
         private ulong _experience;
@@ -682,7 +682,7 @@ namespace GameMessages
         {
         }
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -814,7 +814,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContractAttribute()]
     public sealed class GuildDetailMessage : global::ProtoBuf.IExtensible
     {
-        private global::GameProtocol.ResultCode _result;
+        private global::GameProtocol.RET _result;
         private int _index;
         private ulong _id;
         private ItemInfo _position;
@@ -828,7 +828,7 @@ namespace GameMessages
         {
         }
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }
@@ -880,162 +880,162 @@ namespace GameProtocol
         /// here, such as 1 or 33, so use Enum.IsDefined to reject unknown codes.
         /// </summary>
         Msg2 = 2,
-        Msg3 = 3,
+        BUILD_BUILDING_REQ = 3,
         Msg4 = 4,
         Msg5 = 5,
         Msg6 = 6,
-        Msg7 = 7,
-        Msg8 = 8,
-        Msg9 = 9,
-        Msg10 = 10,
+        LOADPLAYER_REQ = 7,
+        SEARCHENEMY_REQ = 8,
+        STARTWAR_REQ = 9,
+        ENDWAR_REQ = 10,
         Msg11 = 11,
-        Msg12 = 12,
-        Msg13 = 13,
-        Msg14 = 14,
-        Msg15 = 15,
-        Msg16 = 16,
-        Msg17 = 17,
-        Msg18 = 18,
+        OPENWALL_REQ = 12,
+        REPLAYEND_REQ = 13,
+        SEARCHFRIEND_REQ = 14,
+        ENDFRIEND_REQ = 15,
+        REGISTERFRIEND_REQ = 16,
+        FRIENDLIST_REQ = 17,
+        VISITFRIEND_REQ = 18,
         Msg19 = 19,
-        Msg20 = 20,
-        Msg21 = 21,
-        Msg22 = 22,
-        Msg23 = 23,
-        Msg24 = 24,
-        Msg25 = 25,
-        Msg26 = 26,
-        Msg27 = 27,
-        Msg28 = 28,
-        Msg29 = 29,
-        Msg30 = 30,
-        Msg31 = 31,
-        Msg32 = 32,
+        UPGRADEBUILDING_REQ = 20,
+        BUILD_UPGRADELEVEL_REQ = 21,
+        SAVEWORLD_REQ = 22,
+        HEROSLEEP_REQ = 23,
+        COMBATDESTRUCTSUCCESS_REQ = 24,
+        COMBATRESULT_REQ = 25,
+        UNITMOVE_REQ = 26,
+        CONSIGNSOLDER_REQ = 27,
+        DUNGEONENT_REQ = 28,
+        PVPCHARM_REQ = 29,
+        TILTMAINSIGHT_REQ = 30,
+        GACHACOLLECTION_REQ = 31,
+        NEXTSTAGE_REQ = 32,
         Msg36 = 36,
         Msg37 = 37,
         Msg38 = 38,
-        Msg39 = 39,
-        Msg47 = 47,
-        Msg49 = 49,
-        Msg50 = 50,
-        Msg51 = 51,
-        Msg52 = 52,
-        Msg53 = 53,
-        Msg54 = 54,
+        LOADWARINFO_REQ = 39,
+        BUYGEM_REQ = 47,
+        BUYRESOURCE_REQ = 49,
+        CHEAT_REQ = 50,
+        BUILD_REDUCEFINISHTIME_REQ = 51,
+        BUILD_CANCELBUILD_REQ = 52,
+        REPLAYLIST_REQ = 53,
+        GETFRIENDHERO_REQ = 54,
         Msg55 = 55,
         Msg56 = 56,
         Msg57 = 57,
         Msg58 = 58,
-        Msg59 = 59,
-        Msg60 = 60,
-        Msg61 = 61,
-        Msg62 = 62,
-        Msg63 = 63,
-        Msg64 = 64,
-        Msg65 = 65,
-        Msg66 = 66,
-        Msg67 = 67,
-        Msg68 = 68,
-        Msg69 = 69,
-        Msg70 = 70,
-        Msg71 = 71,
-        Msg72 = 72,
-        Msg73 = 73,
-        Msg74 = 74,
-        Msg75 = 75,
-        Msg76 = 76,
-        Msg77 = 77,
+        COMBAT_RESULT_REQ_LOGIN = 59,
+        RUNGACHA_REQ = 60,
+        BUILDINGWITHDRAW_REQ = 61,
+        ENDWITHDRAW_REQ = 62,
+        UNITEQUIP_REQ = 63,
+        SELLGACHAITEM_REQ = 64,
+        REDUCETIME_REQ = 65,
+        UPGRADEGACHAITEM_REQ = 66,
+        IMMEDIATELYUPGRADEGACHAITEM_REQ = 67,
+        CANCELUPGRADEGACHAITEM_REQ = 68,
+        ENDUPGRADEGACHAITEM_REQ = 69,
+        GRADEUPGACHAITEM_REQ = 70,
+        SHOPBUYITEM_REQ = 71,
+        CONTINENTCASTLECHANGE_REQ = 72,
+        ENDCONTINENTCASTLECHANGE_REQ = 73,
+        IMMEDIATELYCONTINENTCASTLECHANGE_REQ = 74,
+        CANCELCONTINENTCASTLECHANGE_REQ = 75,
+        PROCESSGEM_REQ = 76,
+        EDITBUILDING_REQ = 77,
         Msg78 = 78,
-        Msg79 = 79,
-        Msg80 = 80,
-        Msg81 = 81,
-        Msg82 = 82,
-        Msg83 = 83,
-        Msg84 = 84,
-        Msg85 = 85,
-        Msg86 = 86,
-        Msg87 = 87,
-        Msg88 = 88,
-        Msg89 = 89,
-        Msg90 = 90,
-        Msg91 = 91,
-        Msg92 = 92,
-        Msg93 = 93,
-        Msg94 = 94,
-        Msg95 = 95,
+        GETPVECLEAREDMAP_REQ = 79,
+        STARTPVEWAR_REQ = 80,
+        ENDPVEWAR_REQ = 81,
+        ENDPVEWAR_RESULT_REQ = 82,
+        ENDPVEWAR_NEXT_REQ = 83,
+        READYPVEWAR_REQ = 84,
+        REQUEST_CREATE_REQ = 85,
+        GUILD_VISIT_PLAYER_REQ = 86,
+        GUILD_LEADEVE_REQ = 87,
+        GUILD_JOIN_REQ = 88,
+        GUILD_KICK_REQ = 89,
+        GUILD_INVITE_REQ = 90,
+        GUILD_RANDOMLIST_REQ = 91,
+        GUILD_SEARCH_REQ = 92,
+        GUILD_MEMBER_LIST_REQ = 93,
+        GUILD_DELEGATE_AUTHORITY_REQ = 94,
+        GUILD_MANAGEMENT_REQ = 95,
         Msg96 = 96,
-        Msg97 = 97,
+        GUILD_SENDTROOP_REQ = 97,
         Msg98 = 98,
-        Msg99 = 99,
-        Msg100 = 100,
-        Msg101 = 101,
+        GUILDRANKING_REQ = 99,
+        ENDUPGRADEBUILDING_REQ = 100,
+        RESETTUTORIAL_REQ = 101,
         Msg102 = 102,
-        Msg103 = 103,
-        Msg105 = 105,
-        Msg106 = 106,
-        Msg118 = 118,
+        ENDBUILDBUILDING_REQ = 103,
+        TUTORIAL_START_TYPE_REQ = 105,
+        TUTORIAL_START_TYPE_REQUEST_REQ = 106,
+        GACHAITEMUPEXP_REQ = 118,
         Msg120 = 120,
         Msg121 = 121,
-        Msg123 = 123,
-        Msg129 = 129,
-        Msg130 = 130,
-        Msg131 = 131,
-        Msg132 = 132,
-        Msg133 = 133,
-        Msg135 = 135,
-        Msg136 = 136,
-        Msg138 = 138,
-        Msg140 = 140,
-        Msg141 = 141,
-        Msg142 = 142,
-        Msg143 = 143,
-        Msg144 = 144,
-        Msg145 = 145,
-        Msg146 = 146,
+        GUILD_GRANT_AUTHORITY_REQ = 123,
+        CHATJOIN_REQ = 129,
+        CHATMOVE_REQ = 130,
+        CHATMESSAGE_REQ = 131,
+        REPORTLIST_REQ = 132,
+        CONFIRMREPORT_REQ = 133,
+        GUILDSIMPLE_INFO_REQ = 135,
+        PLAYERRANKING_REQ = 136,
+        CHATLIST_REQ = 138,
+        BUILDING_ENCHANT_REQ = 140,
+        HEROBUFFEQUIP_REQ = 141,
+        HEROBUFFCLEAR_REQ = 142,
+        HEROBUFFENCHANT_REQ = 143,
+        IMMEDIATELYHEROSLEEP_REQ = 144,
+        ENDHEROSLEEP_REQ = 145,
+        BUYCASHSHIELD_REQ = 146,
         Msg147 = 147,
-        Msg148 = 148,
-        Msg150 = 150,
-        Msg151 = 151,
-        Msg152 = 152,
-        Msg155 = 155,
-        Msg156 = 156,
-        Msg157 = 157,
-        Msg158 = 158,
-        Msg159 = 159,
-        Msg160 = 160,
-        Msg162 = 162,
-        Msg163 = 163,
-        Msg165 = 165,
-        Msg166 = 166,
-        Msg168 = 168,
-        Msg170 = 170,
-        Msg172 = 172,
-        Msg173 = 173,
+        REDUCETIMEMULTIITEM_REQ = 148,
+        REQENVOBJECTCHECK_REQ = 150,
+        REMOVEENVOBJECT_REQ = 151,
+        REMOVEENVOBJECTCOMPLETE_REQ = 152,
+        REPAIR_TRAP_REQ = 155,
+        MISSIONLIST_REQ = 156,
+        MISSIONREWARD_REQ = 157,
+        DIRECTEVENTLIST_REQ = 158,
+        REQUEST_FRIEND_INVITE_REQ = 159,
+        REQUEST_FRIEND_STATUS_REQ = 160,
+        FRIENDGAMEINFO_REQ = 162,
+        MYGUILDLEAGUE_REQ = 163,
+        RESPONSE_EVENT_PURCHASE_REQ = 165,
+        PURCHASE_CASH_REQ = 166,
+        REQUEST_REGISTER_NICKNAME_REQ = 168,
+        USER_LEAGUELIST_REQ = 170,
+        UPGRADEMULTIWALL_REQ = 172,
+        MOVEMULTIWALL_REQ = 173,
         Msg175 = 175,
         Msg176 = 176,
-        Msg177 = 177,
-        Msg178 = 178,
-        Msg179 = 179,
+        STARTEDITMODE_REQ = 177,
+        PING_REQ = 178,
+        GUILD_UNITSENDTROOP_REQ = 179,
         Msg180 = 180,
         Msg181 = 181,
         Msg182 = 182,
-        Msg183 = 183,
-        Msg184 = 184,
-        Msg185 = 185,
+        PURCHASE_STAMINA_REQ = 183,
+        PURCHASE_MEDAL_REQ = 184,
+        UPGRADE_BUILDING_ENCHANT_ITEM_REQ = 185,
         Msg186 = 186,
-        Msg187 = 187,
-        Msg188 = 188,
+        GETSERVERPVEMAP_REQ = 187,
+        SETCHECKSUMPVEMAP_REQ = 188,
         Msg189 = 189,
-        Msg190 = 190,
+        PVEDIEUNITRESULT_REQ = 190,
         Msg191 = 191,
         Msg192 = 192,
         Msg193 = 193,
-        Msg194 = 194,
-        Msg195 = 195,
-        Msg196 = 196,
-        Msg197 = 197,
-        Msg198 = 198,
-        Msg199 = 199,
-        Msg200 = 200,
+        UNKNOWNERRORCODE_REQ = 194,
+        RESETPINGPONGTIMER_REQ = 195,
+        IMMEDIATELYALLHEROSLEEP_REQ = 196,
+        UNIT_BUILD_REQ = 197,
+        IMMEDIATELY_UNIT_BUILD_REQ = 198,
+        END_UNIT_BUILD_REQ = 199,
+        END_EXTEND_UNITS_REQ = 200,
         Msg402 = 402,
         Msg403 = 403,
         Msg404 = 404,
@@ -1317,5 +1317,17 @@ namespace GameProtocol
         Msg440 = 440,
         Msg441 = 441,
         Msg442 = 442,
+        /// <summary>
+        /// Raw-byte ids (no protobuf body) outside the numbered message ranges, sent through the
+        /// (ushort, ArraySegment) and hand-built senders of GamePacketSend. 1500 and 1501 are the
+        /// ids GamePacketRecvDef registers with the raw handlers LoadMapOne and LoadMap, which send
+        /// MAPLOADREQUEST and MAPLOADRESPONSE again; STARTWAR_NOTI and USCLOSE take the
+        /// BattleStart and BattleEnd ids of BinaryProtocol, USMESSAGE its ChatMessage id.
+        /// </summary>
+        MAPLOADREQUEST = 1500,
+        MAPLOADRESPONSE = 1501,
+        STARTWAR_NOTI = 1500,
+        USCLOSE = 1502,
+        USMESSAGE = 1202,
     }
 }

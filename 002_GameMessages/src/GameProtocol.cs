@@ -209,7 +209,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultReply3 : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private int _code;
     private int _count;
     private string _message;
@@ -222,7 +222,7 @@ namespace GameMessages
     /// Renumbering an existing code changes what older peers read.
     /// </summary>
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -305,7 +305,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class StatusUpdate : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private ulong _accountId;
     private int _slot;
     private int _cost;
@@ -321,7 +321,7 @@ namespace GameMessages
     /// numbering.
     /// </summary>
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -380,7 +380,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ShortReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private int _index;
     private int _total;
     private string _description;
@@ -394,7 +394,7 @@ namespace GameMessages
     /// alters what peers decode.
     /// </summary>
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -604,7 +604,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ListReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     /// <summary>
     /// Initialised here so Items is never null. Items are appended when bytes are merged into an
     /// existing instance.
@@ -618,7 +618,7 @@ namespace GameMessages
     public ListReply() {}
 
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -663,7 +663,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class RewardList : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     /// <summary>
     /// Declared second but sent under tag 6, between Tier and Cost. Deserializing into a reused
     /// instance appends to it.
@@ -683,7 +683,7 @@ namespace GameMessages
     public RewardList() {}
 
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -805,7 +805,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class DetailedReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     /// <summary>
     /// Initialised here so Rows is never null, and appended to on merge.
     /// </summary>
@@ -822,7 +822,7 @@ namespace GameMessages
     public DetailedReply() {}
 
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -912,13 +912,13 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class DetailReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private PlayerProfile2 _detail;
     private global::ProtoBuf.IExtension extensionObject;
     public DetailReply() {}
 
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -988,7 +988,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ItemListReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     /// <summary>
     /// Readonly and created here, so Ids is never null and needs no setter; protobuf-net fills it
     /// through the getter. When bytes are merged into an existing instance, it adds to this list
@@ -1003,7 +1003,7 @@ namespace GameMessages
     public ItemListReply() {}
 
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }
@@ -1052,13 +1052,13 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultIndex : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private int _index;
     private global::ProtoBuf.IExtension extensionObject;
     public ResultIndex() {}
 
     [global::ProtoBuf.ProtoMember((int) 1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return _result; }
       set { _result = value; }

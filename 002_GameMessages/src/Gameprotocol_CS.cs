@@ -191,7 +191,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class ItemListReply5 : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private IExtension extensionObject;
 		/// <summary>
 		/// The list is readonly and created up front because protobuf-net fills a get-only
@@ -205,7 +205,7 @@ namespace GameMessages
 		/// Result is required, so it is always sent, even when it holds the enum's zero value.
 		/// </summary>
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -237,14 +237,14 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class ResultReply6 : IExtensible
 	{
-		private ResultCode status;
+		private RET status;
 		private int value;
 		private IExtension extensionObject;
 		public ResultReply6()
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Status
+		public RET Status
 		{
 			get
 			{
@@ -316,7 +316,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class BattleResultReply : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private ulong playerId;
 		private int round;
 		private int damage;
@@ -330,7 +330,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -448,7 +448,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class ChatMessage3 : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private ulong senderId;
 		private int channel;
 		private int vipLevel;
@@ -458,7 +458,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -525,7 +525,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class NoticeMessage : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private int noticeId;
 		private int noticeType;
 		private string text;
@@ -534,7 +534,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -589,14 +589,14 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class GoodsReply : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private SessionSettlementReply goods;
 		private IExtension extensionObject;
 		public GoodsReply()
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -631,7 +631,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class MailInfoReply : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private int mailId;
 		private int mailType;
 		private string title;
@@ -640,7 +640,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -849,7 +849,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class UnitListReply : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private int count;
 		private IExtension extensionObject;
 		private readonly List<UnitInfo> units = new List<UnitInfo>();
@@ -857,7 +857,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -925,7 +925,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class UnitGroupReply : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private ulong groupId;
 		private IExtension extensionObject;
 		private readonly List<UnitInfo> units = new List<UnitInfo>();
@@ -933,7 +933,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -988,7 +988,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class TeamReply : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private int teamId;
 		private int power;
 		private IExtension extensionObject;
@@ -997,7 +997,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -1128,7 +1128,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class BattleStart : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private ulong battleId;
 		private int mapId;
 		private int turn;
@@ -1143,7 +1143,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{
@@ -1498,7 +1498,7 @@ namespace GameMessages
 	[ProtoContract()]
 	public sealed class ArenaInfo : IExtensible
 	{
-		private ResultCode result;
+		private RET result;
 		private int rank;
 		private int wins;
 		private int losses;
@@ -1511,7 +1511,7 @@ namespace GameMessages
 		{
 		}
 		[ProtoMember(1 , IsRequired = true , DataFormat= DataFormat.TwosComplement)]
-		public ResultCode Result
+		public RET Result
 		{
 			get
 			{

@@ -10,7 +10,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ItemListReply4 : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private int _page;
     private int _total;
     /// <summary>
@@ -25,7 +25,7 @@ namespace GameMessages
     public ItemListReply4() {}
     
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return this._result; }
       set { this._result = value; }

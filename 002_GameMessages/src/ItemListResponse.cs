@@ -13,15 +13,15 @@ namespace GameMessages
         /// The nullable backing field lets the getter return ResultCode's zero value when the field
         /// was never set or received.
         /// </summary>
-        private global::GameProtocol.ResultCode? _Result;
+        private global::GameProtocol.RET? _Result;
         /// <summary>
         /// IsRequired makes protobuf-net write this field even when it holds zero, so a reader
         /// always receives it.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
-            get { return _Result ?? default(global::GameProtocol.ResultCode); }
+            get { return _Result ?? default(global::GameProtocol.RET); }
             set { _Result = value; }
         }
 

@@ -7,7 +7,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class ItemRecord : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _category;
+        private GameProtocol.RET _category;
         private ulong _itemId;
         private int _quantity;
         private int _level;
@@ -21,7 +21,7 @@ namespace GameMessages
         /// Category is typed as ResultCode and sent as its integer value.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Category
+        public GameProtocol.RET Category
         {
             get { return this._category; }
             set { this._category = value; }

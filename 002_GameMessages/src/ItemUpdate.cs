@@ -5,7 +5,7 @@ namespace GameMessages
 	[ProtoContract]
 	public sealed class ItemUpdate : IExtensible
 	{
-		private GameProtocol.ResultCode code;
+		private GameProtocol.RET code;
 
 		private int itemId;
 
@@ -24,7 +24,7 @@ namespace GameMessages
 		/// changes what peers decode.
 		/// </summary>
 		[ProtoMember(1, DataFormat = DataFormat.TwosComplement, IsRequired = true)]
-		public GameProtocol.ResultCode Code
+		public GameProtocol.RET Code
 		{
 			get
 			{

@@ -9,7 +9,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class LayoutRecord : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _kind;
+        private GameProtocol.RET _kind;
         private int _column;
         private int _row;
         private int _columnSpan;
@@ -28,7 +28,7 @@ namespace GameMessages
         /// Kind is typed as ResultCode and sent as its integer value.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Kind
+        public GameProtocol.RET Kind
         {
             get { return this._kind; }
             set { this._kind = value; }

@@ -3,7 +3,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class ListingResponse : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         private int _page;
         private int _pageCount;
         private int _total;
@@ -21,7 +21,7 @@ namespace GameMessages
         /// or against Items.Count.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return this._result; }
             set { this._result = value; }

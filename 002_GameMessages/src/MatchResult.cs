@@ -5,7 +5,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class MatchResult : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private ulong _teamId;
     /// <summary>
     /// Wins, Losses and Draws are independent counts with no games-played field. A total is their
@@ -25,7 +25,7 @@ namespace GameMessages {
     }
     
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _result; }
       set { _result = value; }
     }

@@ -6,13 +6,13 @@ namespace GameMessages
     {
         public MatchResult2() {}
         
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         /// <summary>
         /// Result travels as the enum's underlying integer in varint form. Renumbering ResultCode
         /// members changes what peers decode.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }

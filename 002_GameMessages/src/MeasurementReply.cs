@@ -6,7 +6,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class MeasurementReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         private bool _succeeded;
         /// <summary>
         /// Null by default, matching DefaultValue(null). A reply without a group leaves the field
@@ -21,7 +21,7 @@ namespace GameMessages
         /// Result and Succeeded are separate fields, and nothing here keeps them consistent.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return this._result; }
             set { this._result = value; }

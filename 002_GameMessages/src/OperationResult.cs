@@ -5,7 +5,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class OperationResult : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private ulong _playerId;
     private int _reward;
     private global::ProtoBuf.IExtension extensionObject;
@@ -13,7 +13,7 @@ namespace GameMessages {
     }
     
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _result; }
       set { _result = value; }
     }

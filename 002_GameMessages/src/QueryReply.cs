@@ -6,9 +6,9 @@ namespace GameMessages
     {
         public QueryReply() {}
         
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }

@@ -7,7 +7,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class ResultDetail : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _outcome;
+        private GameProtocol.RET _outcome;
         private int _score;
         private int _bonus;
         private int _penalty;
@@ -16,7 +16,7 @@ namespace GameMessages
         public ResultDetail() { }
 
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Outcome
+        public GameProtocol.RET Outcome
         {
             get { return this._outcome; }
             set { this._outcome = value; }

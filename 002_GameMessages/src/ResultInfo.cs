@@ -5,7 +5,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class ResultInfo : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private ulong _attackerId;
     private ulong _defenderId;
     private int _damage;
@@ -21,7 +21,7 @@ namespace GameMessages {
     /// peers read, even though this class stays the same.
     /// </summary>
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _result; }
       set { _result = value; }
     }

@@ -9,11 +9,11 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract()]
     public sealed class ResultMessage : global::ProtoBuf.IExtensible
     {
-        private global::GameProtocol.ResultCode? _Result;
+        private global::GameProtocol.RET? _Result;
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public global::GameProtocol.ResultCode Result
+        public global::GameProtocol.RET Result
         {
-            get { return _Result ?? default(global::GameProtocol.ResultCode); }
+            get { return _Result ?? default(global::GameProtocol.RET); }
             set { _Result = value; }
         }
         private global::ProtoBuf.IExtension extensionObject;

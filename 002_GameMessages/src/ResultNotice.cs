@@ -7,7 +7,7 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class ResultNotice : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         private ulong _requestId;
         private ulong _sessionId;
         private int _code;
@@ -23,7 +23,7 @@ namespace GameMessages
         /// would cost ten bytes.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return this._result; }
             set { this._result = value; }

@@ -9,12 +9,12 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultOnlyReply2 : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private global::ProtoBuf.IExtension extensionObject;
     public ResultOnlyReply2() {}
     
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return this._result; }
       set { this._result = value; }

@@ -9,7 +9,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultReply5 : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private int _round;
     private int _score;
     private int _rank;
@@ -26,7 +26,7 @@ namespace GameMessages
     /// its integer value in varint form.
     /// </summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return this._result; }
       set { this._result = value; }

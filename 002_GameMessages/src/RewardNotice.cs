@@ -5,7 +5,7 @@ namespace GameMessages
 	[ProtoContract]
 	public sealed class RewardNotice : IExtensible
 	{
-		private GameProtocol.ResultCode code;
+		private GameProtocol.RET code;
 
 		private Attributes reward;
 
@@ -18,7 +18,7 @@ namespace GameMessages
 		private IExtension extensionObject;
 
 		[ProtoMember(1, DataFormat = DataFormat.TwosComplement, IsRequired = true)]
-		public GameProtocol.ResultCode Code
+		public GameProtocol.RET Code
 		{
 			get
 			{

@@ -11,7 +11,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class RoomInfoReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _status;
+    private GameProtocol.RET _status;
     private ulong _roomId;
     private int _maxPlayers;
     private int _playerCount;
@@ -44,7 +44,7 @@ namespace GameMessages
     public RoomInfoReply() {}
     
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Status
+    public GameProtocol.RET Status
     {
       get { return this._status; }
       set { this._status = value; }

@@ -6,7 +6,7 @@ namespace GameMessages
 	[ProtoContract]
 	public sealed class SceneData : IExtensible
 	{
-		private GameProtocol.ResultCode code;
+		private GameProtocol.RET code;
 
 		/// <summary>
 		/// Both lists are repeated fields. Decoding appends to them, and each is empty, never null,
@@ -27,7 +27,7 @@ namespace GameMessages
 		private IExtension extensionObject;
 
 		[ProtoMember(1, DataFormat = DataFormat.TwosComplement, IsRequired = true)]
-		public GameProtocol.ResultCode Code
+		public GameProtocol.RET Code
 		{
 			get
 			{

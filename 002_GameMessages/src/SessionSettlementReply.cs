@@ -11,7 +11,7 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class SessionSettlementReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _status;
+    private GameProtocol.RET _status;
     /// <summary>
     /// This list is filled in place when deserializing and has no setter. Clear it before reusing
     /// an instance.
@@ -25,7 +25,7 @@ namespace GameMessages
     public SessionSettlementReply() {}
     
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Status
+    public GameProtocol.RET Status
     {
       get { return this._status; }
       set { this._status = value; }

@@ -5,7 +5,7 @@ namespace GameMessages {
   /// </summary>
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class SettlementResult : global::ProtoBuf.IExtensible {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private ulong _roomId;
     private ulong _ownerId;
     private int _round;
@@ -20,7 +20,7 @@ namespace GameMessages {
     }
     
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result {
+    public GameProtocol.RET Result {
       get { return _result; }
       set { _result = value; }
     }

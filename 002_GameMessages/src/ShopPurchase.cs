@@ -5,7 +5,7 @@ namespace GameMessages
 	[ProtoContract]
 	public sealed class ShopPurchase : IExtensible
 	{
-		private GameProtocol.ResultCode code;
+		private GameProtocol.RET code;
 
 		private int shopId;
 
@@ -22,7 +22,7 @@ namespace GameMessages
 		private IExtension extensionObject;
 
 		[ProtoMember(1, DataFormat = DataFormat.TwosComplement, IsRequired = true)]
-		public GameProtocol.ResultCode Code
+		public GameProtocol.RET Code
 		{
 			get
 			{

@@ -9,13 +9,13 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class StatusCodeReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _status;
+    private GameProtocol.RET _status;
     private int _errorCode;
     private global::ProtoBuf.IExtension extensionObject;
     public StatusCodeReply() {}
     
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Status
+    public GameProtocol.RET Status
     {
       get { return this._status; }
       set { this._status = value; }

@@ -9,13 +9,13 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class StatusCountReply : global::ProtoBuf.IExtensible
   {
-    private GameProtocol.ResultCode _result;
+    private GameProtocol.RET _result;
     private int _count;
     private global::ProtoBuf.IExtension extensionObject;
     public StatusCountReply() {}
     
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public GameProtocol.ResultCode Result
+    public GameProtocol.RET Result
     {
       get { return this._result; }
       set { this._result = value; }

@@ -6,13 +6,13 @@ namespace GameMessages
     {
         public StatusReply2() {}
         
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         /// <summary>
         /// Result is the typed ResultCode. Code, next to it, is a separate raw int, and nothing
         /// here keeps the two consistent.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return _result; }
             set { _result = value; }

@@ -7,14 +7,14 @@ namespace GameMessages
     [global::ProtoBuf.ProtoContract]
     public sealed class TextResult : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode _result;
+        private GameProtocol.RET _result;
         private string _message;
         private global::ProtoBuf.IExtension extensionObject;
 
         public TextResult() { }
 
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return this._result; }
             set { this._result = value; }

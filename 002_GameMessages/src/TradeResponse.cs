@@ -9,7 +9,7 @@ namespace GameMessages
 	[ProtoContract]
 	public sealed class TradeResponse : IExtensible
 	{
-		private GameProtocol.ResultCode code;
+		private GameProtocol.RET code;
 
 		private int tradeId;
 
@@ -24,7 +24,7 @@ namespace GameMessages
 		private IExtension extensionObject;
 
 		[ProtoMember(1, DataFormat = DataFormat.TwosComplement, IsRequired = true)]
-		public GameProtocol.ResultCode Code
+		public GameProtocol.RET Code
 		{
 			get
 			{

@@ -136,7 +136,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class ActionResult4 : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode result;
+        private GameProtocol.RET result;
         private int code;
         private int detail;
         private int extra;
@@ -152,7 +152,7 @@ namespace GameMessages
         /// enum changes what every peer reads for the same name.
         /// </summary>
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return this.result; }
             set { this.result = value; }
@@ -261,7 +261,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class ErrorReply2 : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode result;
+        private GameProtocol.RET result;
         private int errorCode;
         private global::ProtoBuf.IExtension extensionObject;
 
@@ -270,7 +270,7 @@ namespace GameMessages
         }
 
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return this.result; }
             set { this.result = value; }
@@ -377,7 +377,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class StatusReply3 : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode status;
+        private GameProtocol.RET status;
         private global::ProtoBuf.IExtension extensionObject;
 
         public StatusReply3()
@@ -385,7 +385,7 @@ namespace GameMessages
         }
 
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
             get { return this.status; }
             set { this.status = value; }
@@ -470,7 +470,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class LogoutReply : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode result;
+        private GameProtocol.RET result;
         private global::ProtoBuf.IExtension extensionObject;
 
         public LogoutReply()
@@ -478,7 +478,7 @@ namespace GameMessages
         }
 
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
             get { return this.result; }
             set { this.result = value; }
@@ -571,7 +571,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class ChannelState : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode status;
+        private GameProtocol.RET status;
         private global::ProtoBuf.IExtension extensionObject;
         private readonly List<PlayerStats2> players = new List<PlayerStats2>();
 
@@ -580,7 +580,7 @@ namespace GameMessages
         }
 
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
             get { return this.status; }
             set { this.status = value; }
@@ -645,7 +645,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class TradeOffer : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode status;
+        private GameProtocol.RET status;
         private int tradeId;
         private PlayerProfile2 offer;
         private int goldAmount;
@@ -657,7 +657,7 @@ namespace GameMessages
         }
 
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
             get { return this.status; }
             set { this.status = value; }
@@ -731,7 +731,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class BattleResult3 : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode outcome;
+        private GameProtocol.RET outcome;
         private int damage;
         private int turns;
         private int reward;
@@ -742,7 +742,7 @@ namespace GameMessages
         }
 
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Outcome
+        public GameProtocol.RET Outcome
         {
             get { return this.outcome; }
             set { this.outcome = value; }
@@ -794,7 +794,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class MoveOrder : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode status;
+        private GameProtocol.RET status;
         private PlayerProfile2 target;
         private global::ProtoBuf.IExtension extensionObject;
 
@@ -803,7 +803,7 @@ namespace GameMessages
         }
 
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
             get { return this.status; }
             set { this.status = value; }
@@ -986,7 +986,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class GuildInfo2 : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode status;
+        private GameProtocol.RET status;
         private int level;
         private Attributes scene;
         private global::ProtoBuf.IExtension extensionObject;
@@ -1000,7 +1000,7 @@ namespace GameMessages
         }
 
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
             get { return this.status; }
             set { this.status = value; }
@@ -1059,7 +1059,7 @@ namespace GameMessages
     [ProtoContract()]
     public sealed class GuildSnapshot : global::ProtoBuf.IExtensible
     {
-        private GameProtocol.ResultCode status;
+        private GameProtocol.RET status;
         private int gold;
         private int prestige;
         private int funds;
@@ -1183,7 +1183,7 @@ namespace GameMessages
         /// has no effect on the wire; only the tag numbers do.
         /// </summary>
         [ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
             get { return this.status; }
             set { this.status = value; }

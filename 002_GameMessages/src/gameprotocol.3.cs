@@ -59,9 +59,9 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ResultReply8 : global::ProtoBuf.IExtensible
   {
-    private global::GameProtocol.ResultCode _Ret;
+    private global::GameProtocol.RET _Ret;
     [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _Ret; }
       set { _Ret = value; }
@@ -133,9 +133,9 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class TaskStatusReply : global::ProtoBuf.IExtensible
   {
-    private global::GameProtocol.ResultCode _Ret;
+    private global::GameProtocol.RET _Ret;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _Ret; }
       set { _Ret = value; }
@@ -467,9 +467,9 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class RewardResult : global::ProtoBuf.IExtensible
   {
-    private global::GameProtocol.ResultCode _Ret;
+    private global::GameProtocol.RET _Ret;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _Ret; }
       set { _Ret = value; }
@@ -645,9 +645,9 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class ListResult : global::ProtoBuf.IExtensible
   {
-    private global::GameProtocol.ResultCode _Ret;
+    private global::GameProtocol.RET _Ret;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _Ret; }
       set { _Ret = value; }
@@ -719,9 +719,9 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class GroupReply : global::ProtoBuf.IExtensible
   {
-    private global::GameProtocol.ResultCode _Ret;
+    private global::GameProtocol.RET _Ret;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _Ret; }
       set { _Ret = value; }
@@ -777,9 +777,9 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContractAttribute()]
   public sealed class BattleResult5 : global::ProtoBuf.IExtensible
   {
-    private global::GameProtocol.ResultCode _Ret;
+    private global::GameProtocol.RET _Ret;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _Ret; }
       set { _Ret = value; }
@@ -926,9 +926,9 @@ namespace GameMessages
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 
-    private global::GameProtocol.ResultCode _Ret;
+    private global::GameProtocol.RET _Ret;
     [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public global::GameProtocol.ResultCode Result
+    public global::GameProtocol.RET Result
     {
       get { return _Ret; }
       set { _Ret = value; }

@@ -11,16 +11,16 @@ namespace GameMessages
         /// <summary>
         /// new on an enum yields the value 0, so a Result that is never assigned is sent as 0.
         /// </summary>
-        private GameProtocol.ResultCode _result = new GameProtocol.ResultCode();
+        private GameProtocol.RET _result = new GameProtocol.RET();
     
         /// <summary>
         /// IsRequired makes protobuf-net write this field even when it holds the default, so a zero
         /// code still appears on the wire. The enum travels as the varint of its underlying number.
-        /// Renaming GameProtocol.ResultCode members is invisible to peers, but changing their
+        /// Renaming GameProtocol.RET members is invisible to peers, but changing their
         /// numeric values is not.
         /// </summary>
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
           get { return _result; }
           set { _result = value; }
@@ -398,10 +398,10 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class PlayerStatus : global::ProtoBuf.IExtensible        
     {
-        private GameProtocol.ResultCode _status = new GameProtocol.ResultCode();
+        private GameProtocol.RET _status = new GameProtocol.RET();
     
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
           get { return _status; }
           set { _status = value; }
@@ -772,10 +772,10 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class StatusReply : global::ProtoBuf.IExtensible        
     {
-        private GameProtocol.ResultCode _status = new GameProtocol.ResultCode();
+        private GameProtocol.RET _status = new GameProtocol.RET();
     
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Status
+        public GameProtocol.RET Status
         {
           get { return _status; }
           set { _status = value; }
@@ -964,10 +964,10 @@ namespace GameMessages
   [global::ProtoBuf.ProtoContract()]
   public sealed class ActionResult : global::ProtoBuf.IExtensible        
     {
-        private GameProtocol.ResultCode _result = new GameProtocol.ResultCode();
+        private GameProtocol.RET _result = new GameProtocol.RET();
     
         [global::ProtoBuf.ProtoMember(1, IsRequired = true, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        public GameProtocol.ResultCode Result
+        public GameProtocol.RET Result
         {
           get { return _result; }
           set { _result = value; }

@@ -248,7 +248,7 @@ public class AIArmyCamp : AIBuilding {
 	public IsoObject SpawnLocalUnit( ObjectTypeEnum objtype , int ilevel , Relation r)
 	{
 		IsoDefObjectSet os = IsoMapManager.m_ObjectLayer.GetObjectSet();
-		GameObject prefeb = os.GetObjectPrefeb (objtype);
+		GameObject prefeb = os.GetPrefab (objtype);
 		if (prefeb == null) {
 			return null;		
 		}

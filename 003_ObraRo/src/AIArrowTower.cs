@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using A;
+using GameProtocol;
 using ObraRo;
 
 public class AIArrowTower : AIDefenseTower
@@ -71,7 +71,7 @@ public class AIArrowTower : AIDefenseTower
         yield return new WaitForSeconds(0.2f);
         foreach (MyAni item in m_AniList)
         {
-            item.mpp("social");
+            item.Play("social");
         }
         float seconds = DRandom.dpf.dpg(1f, 2f);
         yield return new WaitForSeconds(seconds);
@@ -119,11 +119,11 @@ public class AIArrowTower : AIDefenseTower
     {
         foreach (MyAni ani in m_AniList)
         {
-            ani.mpp("stand");
+            ani.Play("stand");
             // Some archers are picked at random to play "idle" after "stand".
             if (DRandom.dpf.dpg(0, 4) == 1)
             {
-                ani.mpp("idle");
+                ani.Play("idle");
             }
         }
     }
@@ -295,7 +295,7 @@ public class AIArrowTower : AIDefenseTower
 
     private IEnumerator ShootOne(MyAni ani, int counter, ulong targetguid, Vector3 dir)
     {
-        ani.fhw("atk", dir);
+        ani.Play("atk", dir);
         if (m_IO.Def.m_EffectStartDelay > 0.0f)
         {
             yield return new WaitForSeconds(m_IO.Def.m_EffectStartDelay);
@@ -311,7 +311,7 @@ public class AIArrowTower : AIDefenseTower
                 shotPoint.x += 4.0f;
                 shotPoint.z += 4.0f;
             }
-            MyProjectile myProjectile = ProjectileManager.egf.egh(m_ObjectLevelRecord.m_PrjEffect, shotPoint,
+            MyProjectile myProjectile = ProjectileManager.instance.egh(m_ObjectLevelRecord.m_PrjEffect, shotPoint,
                 m_IO.gameObject.transform.rotation, this, targetObj.m_AIO);
             yield return null;
         }
@@ -319,7 +319,7 @@ public class AIArrowTower : AIDefenseTower
 
     private IEnumerator ShootOneDemo(MyAni ani)
     {
-        ani.fhw("atk", m_DemoRotate);
+        ani.Play("atk", m_DemoRotate);
         if (m_IO.Def.m_EffectStartDelay > 0.0f)
         {
             yield return new WaitForSeconds(m_IO.Def.m_EffectStartDelay);

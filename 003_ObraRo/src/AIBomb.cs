@@ -66,7 +66,7 @@ public class AIBomb : AIBuilding
         // applied to the render object.
         yield return new WaitForEndOfFrame();
         m_Ani.OnSetStartupAnime(this);
-        m_Ani.PlayAniData("idle");
+        m_Ani.Play("idle");
         while (true)
         {
             Timecount = Time.time - StartTime;
@@ -98,7 +98,7 @@ public class AIBomb : AIBuilding
     private IEnumerator BSocial_EnterState()
     {
         yield return new WaitForSeconds(0.2f);
-        m_Ani.PlayAniData("social");
+        m_Ani.Play("social");
         // Plays the social animation for a random 2 to 3 seconds, then returns to idle, which
         // picks a target again.
         float TimeCount = DRandom.Instance.Range(2.0f, 3.0f);
@@ -196,7 +196,7 @@ public class AIBomb : AIBuilding
     private IEnumerator BBroken_EnterState()
     {
         Debug.Log("bomb broken");
-        m_Ani.PlayAniData("ruin");
+        m_Ani.Play("ruin");
         yield break;
     }
 

@@ -230,7 +230,7 @@ public class AIBuilding : AIObject
                 }
 
                 IsoDefObjectSet objectSet = IsoMapManager.m_ObjectLayer.GetObjectSet();
-                IsoObject def = objectSet.GetDef(ObjectTypeEnum.GEMINGAME).GetComponent<IsoObject>();
+                IsoObject def = objectSet.GetPrefab(ObjectTypeEnum.GEMINGAME).GetComponent<IsoObject>();
                 IsoObject g;
                 bool cached = false;
                 bool ret = IsoMapManager.m_ObjectLayer.SpawnObject(def.gameObject, point, out g, 0, m_Relation, -1, cached);
@@ -286,14 +286,14 @@ public class AIBuilding : AIObject
             return false;
         }
 
-        if (_AIstate.state == null)
+        if (_AIstate.currentState == null)
         {
             return false;
         }
 
-        if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BIdle ||
-            (AIBuildingStates)_AIstate.state == AIBuildingStates.BProduceRsc ||
-            (AIBuildingStates)_AIstate.state == AIBuildingStates.BSocial)
+        if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BIdle ||
+            (AIBuildingStates)_AIstate.currentState == AIBuildingStates.BProduceRsc ||
+            (AIBuildingStates)_AIstate.currentState == AIBuildingStates.BSocial)
         {
             return true;
         }
@@ -769,9 +769,9 @@ public class AIBuilding : AIObject
             return;
         }
 
-        if ((AIBuildingStates)_AIstate.state != AIBuildingStates.BEnchant &&
-            (AIBuildingStates)_AIstate.state != AIBuildingStates.BUpgrade &&
-            (AIBuildingStates)_AIstate.state != AIBuildingStates.BSelfBuild)
+        if ((AIBuildingStates)_AIstate.currentState != AIBuildingStates.BEnchant &&
+            (AIBuildingStates)_AIstate.currentState != AIBuildingStates.BUpgrade &&
+            (AIBuildingStates)_AIstate.currentState != AIBuildingStates.BSelfBuild)
         {
             return;
         }
@@ -791,15 +791,15 @@ public class AIBuilding : AIObject
         IsoObject upgradeFenceIo;
         if (m_IO.Def.SettingTileDimension.x == 8)
         {
-            upgradeFenceIo = objectSet.GetDef(ObjectTypeEnum.UPGRADEFENCE4_EFFECT).GetComponent<IsoObject>();
+            upgradeFenceIo = objectSet.GetPrefab(ObjectTypeEnum.UPGRADEFENCE4_EFFECT).GetComponent<IsoObject>();
         }
         else if (m_IO.Def.SettingTileDimension.x == 10)
         {
-            upgradeFenceIo = objectSet.GetDef(ObjectTypeEnum.UPGRADEFENCE5_EFFECT).GetComponent<IsoObject>();
+            upgradeFenceIo = objectSet.GetPrefab(ObjectTypeEnum.UPGRADEFENCE5_EFFECT).GetComponent<IsoObject>();
         }
         else
         {
-            upgradeFenceIo = objectSet.GetDef(ObjectTypeEnum.UPGRADEFENCE).GetComponent<IsoObject>();
+            upgradeFenceIo = objectSet.GetPrefab(ObjectTypeEnum.UPGRADEFENCE).GetComponent<IsoObject>();
         }
 
         IsoObject g;
@@ -1016,7 +1016,7 @@ public class AIBuilding : AIObject
     {
         while (true)
         {
-            if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BUpgradeEnd)
+            if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BUpgradeEnd)
             {
                 yield return new WaitForSeconds(0.1f);
             }
@@ -1286,7 +1286,7 @@ public class AIBuilding : AIObject
     {
         while (true)
         {
-            if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BBuildEnd)
+            if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BBuildEnd)
             {
                 yield return new WaitForSeconds(0.1f);
             }
@@ -1441,13 +1441,13 @@ public class AIBuilding : AIObject
 
     public override bool IsDeadEffectState()
     {
-        if (_AIstate.state == null)
+        if (_AIstate.currentState == null)
         {
             return false;
         }
 
-        if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BDead ||
-            (AIBuildingStates)_AIstate.state == AIBuildingStates.BSimDead)
+        if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BDead ||
+            (AIBuildingStates)_AIstate.currentState == AIBuildingStates.BSimDead)
         {
             return true;
         }
@@ -2004,7 +2004,7 @@ public class AIBuilding : AIObject
     /// </summary>
     public bool TryStopUpgradeGachaItem()
     {
-        if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BUpgradeGachaItem)
+        if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BUpgradeGachaItem)
         {
             m_bStopWorkingItem = true;
             SetRemainedTime(0);
@@ -2088,7 +2088,7 @@ public class AIBuilding : AIObject
         }
 
         int allocationtime = 0;
-        if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BChangeWithGachaItem)
+        if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BChangeWithGachaItem)
         {
             allocationtime = MyUIManager.instance.GetChangeTime(m_WorkingItem.m_ItemID, m_WorkingItem.m_ItemLevel);
             if (allocationtime > 0)
@@ -2116,7 +2116,7 @@ public class AIBuilding : AIObject
 
             if (allocationtime > 0)
             {
-                if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BUpgradeGachaItem)
+                if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BUpgradeGachaItem)
                 {
                     MyUIManager.instance.m_OverlayManager.UpdateTime(OverlayKind.WORK, m_IO, (float)(allocationtime - realremaintime) / (float)allocationtime, realremaintime);
                 }
@@ -2140,7 +2140,7 @@ public class AIBuilding : AIObject
     {
         while (true)
         {
-            if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BWaitHarvestGachaItemResponse)
+            if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BWaitHarvestGachaItemResponse)
             {
                 yield return new WaitForSeconds(0.5f);
             }
@@ -2278,7 +2278,7 @@ public class AIBuilding : AIObject
     /// </summary>
     public bool TryStopChangeBuildingItem()
     {
-        if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BChangeWithGachaItem)
+        if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BChangeWithGachaItem)
         {
             m_bStopWorkingItem = true;
             SetRemainedTime(0);
@@ -2352,8 +2352,8 @@ public class AIBuilding : AIObject
     {
         while (true)
         {
-            if ((AIBuildingStates)_AIstate.state == AIBuildingStates.BWaitEndChangeWithGachaItemResponse ||
-                (AIBuildingStates)_AIstate.state == AIBuildingStates.BWaitHeroWakeupFromServer)
+            if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BWaitEndChangeWithGachaItemResponse ||
+                (AIBuildingStates)_AIstate.currentState == AIBuildingStates.BWaitHeroWakeupFromServer)
             {
                 yield return new WaitForSeconds(0.5f);
             }

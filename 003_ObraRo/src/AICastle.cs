@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using NIntDateTime = NGameProtocol.IntDateTime;
 using GameProtocol;
 
 internal sealed class AICastle : AIBuilding

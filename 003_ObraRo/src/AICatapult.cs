@@ -25,7 +25,7 @@ public class AICatapult : AITurret
                 yield break;
             }
 
-            target = IsoMapManager.instance.m_IsoObjectManager.GetGuidObject(TargetGuid);
+            target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
             // A missing or dead target ends the turn early. The caller checks the target again
             // after this returns.
             if (target == null || target.m_AIO.IsDead()) yield break;
@@ -121,7 +121,7 @@ public class AICatapult : AITurret
             yield break;
         }
 
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetGuidObject(targetguid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
         Vector3 targetPos;
         if (target == null || target.m_AIO.IsDead())
         {
@@ -190,7 +190,7 @@ public class AICatapult : AITurret
 
             // This is the part of the clip cycle still left after effectDelay. If the clip is
             // shorter than the delay, it clamps to zero so the wait is never negative.
-            float idleTempo = m_Ani.GetAnimationCycleTime();
+            float idleTempo = m_Ani.GetCurrentAnimationLength();
             if (idleTempo > effectDelay)
             {
                 idleTempo -= effectDelay;
@@ -204,7 +204,7 @@ public class AICatapult : AITurret
             m_Ani.PlayOneFrame("idle", m_CurrentRotateIndex + 1);
 
             float wholeTempo = 0.0f;
-            wholeTempo = m_Ani.GetAnimationCycleTime();
+            wholeTempo = m_Ani.GetCurrentAnimationLength();
             // Only AttackTempo counts here; the clip cycle time read just above is overwritten.
             // The remainder is the attack period minus the time already waited. With tempo 2.0,
             // delay 0.3, clip 1.0 and return 0.4, it waits 2.0-0.4-(0.7+0.3)=0.6 s more.
@@ -257,7 +257,7 @@ public class AICatapult : AITurret
             //이펙트를 그림자 위치에 생성합니다.
             IsoObjectCursor.TryCreateShotPointEffect();
             TryCreateTestHit();
-            float idleTempo = m_Ani.GetAnimationCycleTime();
+            float idleTempo = m_Ani.GetCurrentAnimationLength();
             if (idleTempo > effectDelay)
             {
                 idleTempo -= effectDelay;
@@ -292,7 +292,7 @@ public class AICatapult : AITurret
             float effectDelay = m_IO.Def.m_EffectStartDelay;
             float waitReturnTime = RETURNTIME;
 
-            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetGuidObject(targetguid);
+            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
             Vector3 sPoint;
             Vector3 realPos;
             if (!target || target.m_AIO.IsDead())
@@ -354,20 +354,20 @@ public class AICatapult : AITurret
             // The target is looked up again after the delay because it may have been removed
             // meanwhile. The projectile is still launched toward realPos, just with no target
             // object.
-            target = IsoMapManager.instance.m_IsoObjectManager.GetGuidObject(targetguid);
+            target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
             if (target != null)
             {
-                var prj = ProjectileManager.instance.createPrj(m_ObjectLevelRecord.m_PrjEffect, sPoint, m_IO.gameObject.transform.rotation,
+                var prj = ProjectileManager.instance.ShootProjectile(m_ObjectLevelRecord.m_PrjEffect, sPoint, m_IO.gameObject.transform.rotation,
                     this, target.m_AIO, null, true, realPos);
             }
             else
             {
-                var prj = ProjectileManager.instance.createPrj(
+                var prj = ProjectileManager.instance.ShootProjectile(
                     m_ObjectLevelRecord.m_PrjEffect, sPoint, m_IO.gameObject.transform.rotation,
                     this, null, null, true, realPos);
             }
             
-            float idleTempo = m_Ani.GetAnimationCycleTime();
+            float idleTempo = m_Ani.GetCurrentAnimationLength();
             if (idleTempo > effectDelay)
             {
                 idleTempo -= effectDelay;
@@ -381,7 +381,7 @@ public class AICatapult : AITurret
             m_Ani.PlayOneFrame("idle", m_CurrentRotateIndex + 1);
 
             float wholeTempo = 0.0f;
-            wholeTempo = m_Ani.GetAnimationCycleTime();
+            wholeTempo = m_Ani.GetCurrentAnimationLength();
             wholeTempo = m_AIRecord.AttackTempo;
             wholeTempo = wholeTempo - waitReturnTime;
             wholeTempo = wholeTempo - (idleTempo + effectDelay);

@@ -14,7 +14,7 @@ public class AICivilian : AIMan
         // moves straight to wandering.
         while (DRandom.Instance.Range(0, 4) == 1)
         {
-            this.m_Ani.PlayAnimation("idle");
+            this.m_Ani.Play("idle");
             yield return new WaitForSeconds(DRandom.Instance.Range(1.7f, 2.5f));
         }
         this.ChangeState(AIMan.AIManStates.IdleMove);
@@ -49,7 +49,7 @@ public class AICivilian : AIMan
             yield return new WaitForEndOfFrame();
         }
         this.m_Ani.ResetAnimation();
-        this.m_Ani.PlayAnimation("run");
+        this.m_Ani.Play("run");
         yield return this.Agent.Run();
     }
 
@@ -62,7 +62,7 @@ public class AICivilian : AIMan
     private IEnumerator MoveToSalute_EnterState()
     {
         Vector2 currentIndex = this.Agent.m_Layer.GetTileIndexFromWorldPos(this.Agent.GetFeetPosition());
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByGuid(this.TargetGuid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(this.TargetGuid);
         if (target == null || target.m_AIO.IsDead())
         {
             // The target id is cleared on every exit to idle so no later state acts on a stale
@@ -91,13 +91,13 @@ public class AICivilian : AIMan
             yield return new WaitForEndOfFrame();
         }
         this.m_Ani.ResetAnimation();
-        this.m_Ani.PlayAnimation("run");
+        this.m_Ani.Play("run");
         yield return this.Agent.Run();
     }
 
     private IEnumerator Salute_EnterState()
     {
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByGuid(this.TargetGuid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(this.TargetGuid);
         if (target == null || target.m_AIO.IsDead())
         {
             this.TargetGuid = 0UL;
@@ -105,7 +105,7 @@ public class AICivilian : AIMan
             yield break;
         }
         this.CreateSaluteEffect(target.m_AIO);
-        this.m_Ani.PlayAnimationToward("social", this.GetSaluteDir(target));
+        this.m_Ani.Play("social", this.GetSaluteDir(target));
         yield return new WaitForSeconds(DRandom.Instance.Range(1.7f, 2.5f));
         // The state change comes before clearing the id, so the id stays set until this coroutine
         // ends.

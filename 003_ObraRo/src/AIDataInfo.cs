@@ -194,6 +194,15 @@ public enum BinaryProtocol
     KeepAlive = 1900, 
     KeepAliveAck = 1901, 
     /// <summary>
+    /// Session control ids sent by GamePacketSendBase; the receive side (GamePacketRecv) handles
+    /// the same range: 1800 login step, 1801 connect notify, 1802 login needed, 1900/1901 replies.
+    /// </summary>
+    LOGINREQ = 1800, 
+    LOGINACK = 1801, 
+    LOGIN_FROM_OTHER = 1802, 
+    PING = KeepAlive, 
+    PONG = KeepAliveAck, 
+    /// <summary>
     /// Error sits outside the request/Ack pairs and has no Ack.
     /// </summary>
     Error = 1950, 
@@ -339,10 +348,18 @@ public enum CommanderRelation
 }
 public enum ConnectState
 {
-    Disconnected = 0, 
+    DisConnected = 0, 
     Connecting = 1, 
     Connected = 2, 
     Closing = 3, 
+    ConnectionError = 4, 
+    /// <summary>
+    /// Spellings used by UnityTcpObsolete for the same states.
+    /// </summary>
+    NONE = DisConnected, 
+    CONNECTING = Connecting, 
+    CONNECTED = Connected, 
+    CONNECT_ERROR = ConnectionError, 
 }
 /// <summary>
 /// Selects the transport; the close codes above apply to WebSocket.
@@ -788,9 +805,10 @@ public enum LeagueStateEnum
 }
 public enum LoginResult
 {
-    Success = 1, 
+    Succeed = 1, 
     Failed = 2, 
-    NewUser = 3, 
+    BeNewbie = 3, 
+    SUCCESS = Succeed, 
 }
 public enum MOVETYPE
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using A = GameProtocol;
 
 /// <summary>
 /// Defense tower: each attack cycle first offers any ready active skill, otherwise fires one
@@ -102,7 +103,7 @@ public class AIDefenseTower : AIBuilding
         if (aixml.m_SkillActionType == AISkillActionType.PASSIVE)
         {
             ObjectLevelXml skillxml = GetSkillLevelXml(TempSkillIndex);
-            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.FindObjectByUniqueId(this.m_TempStateCommand.__n084fed08b978af4d7d196a74);
+            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(this.m_TempStateCommand.__n084fed08b978af4d7d196a74);
             BRunRandomSuccessPassiveSkill(this.TempSkillIndex, this.m_TempStateCommand.__n084fed08b978af4d7d196a74, target, ISREAL, aixml, skillxml);
             // -1 marks that no skill is pending; the execute loop exits when it sees it.
             this.TempSkillIndex = -1;
@@ -111,7 +112,7 @@ public class AIDefenseTower : AIBuilding
         else if (aixml.m_SkillActionType == AISkillActionType.INSTANTSKILL)
         {
             ObjectLevelXml skillxml = GetSkillLevelXml(TempSkillIndex);
-            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.FindObjectByUniqueId(this.m_TempStateCommand.__n084fed08b978af4d7d196a74);
+            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(this.m_TempStateCommand.__n084fed08b978af4d7d196a74);
             AISkill instantskill = BRunRandomSuccessInstantSkill(this.TempSkillIndex, this.m_TempStateCommand.__n084fed08b978af4d7d196a74, target, ISREAL, aixml, skillxml);
             this.TempSkillIndex = -1;
             ChangeState(AIBuilding.AIBuildingStates.BSimIdle);
@@ -144,7 +145,7 @@ public class AIDefenseTower : AIBuilding
                 break;
             }
 
-            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.FindObjectByUniqueId(targetid);
+            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetid);
             // A missing or dead target cancels the skill without recording anything.
             if (target == null ||
                 target.m_AIO.IsDead() == true)
@@ -282,7 +283,7 @@ public class AIDefenseTower : AIBuilding
 
         while (true)
         {
-            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.FindObjectByUniqueId(targetid);
+            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetid);
             if (target != null && target.m_AIO.IsDead() == false )
             {
                 if (ISREALATTACK == true)
@@ -327,7 +328,7 @@ public class AIDefenseTower : AIBuilding
 
                 MyAudioManager.PlaySoundType(this.m_AIRecord.m_Sound1, false);
 
-                MyProjectile targetprojectile = ProjectileManager.instance.ShootToAIProjectile(
+                MyProjectile targetprojectile = ProjectileManager.instance.ShootProjectile(
                     this.m_ObjectLevelRecord.m_PrjEffect, 
                     targetpos, 
                     this.m_IO.gameObject.transform.rotation,
@@ -374,7 +375,7 @@ public class AIDefenseTower : AIBuilding
             return;
         }
 
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.FindObjectByUniqueId(targetguid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
         for (int i = 0; i < this.m_SkillMax; i++)
         {
@@ -397,7 +398,7 @@ public class AIDefenseTower : AIBuilding
     }
     void SkillBuilding_PassiveSkillExecuteInner(int skillindex, AISkillConditionType skillcondition, bool real, ulong targetguid)
     {
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.FindObjectByUniqueId(targetguid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
         ObjectTypeEnum skilltype = this.GetSkillType(skillindex);
         ObjectLevelXml skillxml = this.GetSkillLevelXml(skillindex);
@@ -462,7 +463,7 @@ public class AIDefenseTower : AIBuilding
             return null;
         }
 
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.FindObjectByUniqueId(targetguid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
         for (int i = 0; i < this.m_SkillMax; i++)
         {
@@ -492,7 +493,7 @@ public class AIDefenseTower : AIBuilding
 
     AISkill SkillBuilding_InstantSkillExecuteInner(int skillindex, AISkillConditionType skillcondition, bool real, ulong targetguid)
     {
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.FindObjectByUniqueId(targetguid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
         ObjectTypeEnum skilltype = this.GetSkillType(skillindex);
         ObjectLevelXml skillxml = this.GetSkillLevelXml(skillindex);

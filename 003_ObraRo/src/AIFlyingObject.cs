@@ -21,7 +21,7 @@ public class AIFlyingObject : AISkillMan
 		// The home building is resolved once from m_ParentCampId and then cached.
 		if (m_BaseCamp==null)
 		{
-			IsoObject parentcampiso = IsoMapManager.instance.m_IsoObjectManager.FindObjectfromId(m_ParentCampId);
+			IsoObject parentcampiso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 			m_BaseCamp = parentcampiso.m_AIO as AIBuilding;
 		}
 		// The parent must be an AIBuilding, because the spawn and train points come from it.
@@ -72,7 +72,7 @@ public class AIFlyingObject : AISkillMan
 
 		if (m_BaseCamp==null)
 		{
-			IsoObject parentcampiso = IsoMapManager.instance.m_IsoObjectManager.FindObjectfromId(m_ParentCampId);
+			IsoObject parentcampiso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 			m_BaseCamp = parentcampiso.m_AIO as AIBuilding;
 		}
 		if (m_BaseCamp==null)

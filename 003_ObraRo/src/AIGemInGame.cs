@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GAME;
 
 /// <summary>
 /// A gem object that cycles its animation frame through the stats an enchant result changed.

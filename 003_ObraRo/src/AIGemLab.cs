@@ -1,5 +1,4 @@
 using UnityEngine;
-using GAME;
 
 /// <summary>
 /// Runs the shared late initialisation every frame.

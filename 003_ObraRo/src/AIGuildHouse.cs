@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GAME;
 
 public class AIGuildHouse : AIBuilding
 {
@@ -90,7 +89,7 @@ public class AIGuildHouse : AIBuilding
 
             if (site.m_Group == ObjectGroupEnum.HERO || site.m_Group == ObjectGroupEnum.MOVEUNIT)
             {
-				GameObject prefab = objectSet.FindPrefabBy(site.m_Type);
+				GameObject prefab = objectSet.GetPrefab(site.m_Type);
 
 				for (int j = 0; j < site.m_UsingSlot; j++)
 				{

@@ -60,7 +60,7 @@ public class AIHealer : AIMan
 		{
 			// The target is looked up again on every pass because it can despawn or die while the
 			// coroutine is waiting.
-			IsoObject enemyIso = IsoMapManager.instance.m_IsoObjectManager.GetIfExistThisObj(TargetGuid);
+			IsoObject enemyIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
 			if (enemyIso == null || enemyIso.m_AIO.IsDead() || enemyIso.m_AIO.m_Health.m_bDead)
 				break;
 
@@ -96,7 +96,7 @@ public class AIHealer : AIMan
 			AIRecordXml AIProjectXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(m_ObjectLevelRecord.m_PrjEffect);
 
 			myProjScript.ShootFrom(enemyIso.m_AIO, this, bEnableFlick, Vector3.zero, AIProjectXml);
-			ProjectileManager.psProjectile.AddProjectile(myProjScript);
+			ProjectileManager.instance.AddProjectile(myProjScript);
 
 			// Delay affter attack animation here
 			float fDurationAffterAttack = m_AIRecord.AttackTempo - duration;

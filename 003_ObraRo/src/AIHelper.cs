@@ -8,7 +8,7 @@ using Debug = UnityEngine.Debug;
 /// </summary>
 public class AIHelper
 {
-    public static ObjectGroupEnum GetObjectGroupType(ObjectTypeEnum _objectTypeEnum)
+    public static ObjectGroupEnum GetObjectGroup(ObjectTypeEnum _objectTypeEnum)
     {
         return MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(_objectTypeEnum).m_ObjectGroupEnum;
     }
@@ -35,7 +35,7 @@ public class AIHelper
     /// Each category is a fixed numeric band of ObjectTypeEnum: units 1000–1099, resources
     /// 1100–1199, mines 1200–1299, buildings 2400–2599.
     /// </summary>
-    public static bool IsUnit(ObjectTypeEnum _objectTypeEnum)
+    public static bool IsUnitType(ObjectTypeEnum _objectTypeEnum)
     {
         if(1000 <= (int)_objectTypeEnum 
             && (int)_objectTypeEnum <= 1099)
@@ -69,7 +69,7 @@ public class AIHelper
         return false;
     }
 
-    public static bool IsObjectClassBuiling(ObjectClassTypeEnum _objectClassType)
+    public static bool IsBuildingObject(ObjectClassTypeEnum _objectClassType)
     {
         if (1000 <= (int)_objectClassType
             && (int)_objectClassType <= 1999)
@@ -306,7 +306,7 @@ public class AIHelper
         return IsResourceMine(target.m_AIRecord.m_ObjectTypeEnum);
     }
 
-    public static RscTypeEnum GetResourceType(AIObject target)
+    public static RscTypeEnum TargetRsrcType(AIObject target)
     {
         if (IsResource(target))
         {
@@ -346,7 +346,7 @@ public class AIHelper
         return false;
     }
 
-    public static RscTypeEnum GetResourceType( ObjectTypeEnum target)
+    public static RscTypeEnum TargetRsrcType( ObjectTypeEnum target)
     {
         // 일반 자원
         if(IsResource( target ))
@@ -364,10 +364,10 @@ public class AIHelper
 
 
     /// <summary>
-    /// These offsets are the reverse of GetResourceType: the "resource" helper adds the mine base
+    /// These offsets are the reverse of TargetRsrcType: the "resource" helper adds the mine base
     /// 1200, and the "mine" helper adds the resource base 1100.
     /// </summary>
-    public static ObjectTypeEnum GetResourceTypeEnum( RscTypeEnum target)
+    public static ObjectTypeEnum GetObjectTypeByRscType( RscTypeEnum target)
     {
         return (ObjectTypeEnum)((int)target + 1200);
     }

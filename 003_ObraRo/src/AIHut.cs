@@ -3,9 +3,6 @@ using System;
 using System.CodeDom;
 using System.Collections;
 using System.Collections.Generic;
-using protocol.game;
-using protocol.GameData;
-using protocol.signalr;
 
 /// <summary>
 /// Building that owns at most one worker, spawns a chimney effect while rendered and sends the
@@ -215,7 +212,7 @@ public class AIHut : AIBuilding
         }
 
         IsoDefObjectSet set = IsoMapManager.m_ObjectLayer.GetObjectSet();
-        var O = set.GetPrefabObject(ObjectTypeEnum.WORKER).GetComponent<IsoObject>();
+        var O = set.GetPrefab(ObjectTypeEnum.WORKER).GetComponent<IsoObject>();
 
         IsoObject ReturnIso = null;
         bool spawned = IsoMapManager.m_ObjectLayer.SpawnObject(O.gameObject, pos, out ReturnIso, 0, Relation.cAlliance, 1, false);
@@ -347,11 +344,11 @@ public class AIHut : AIBuilding
         else
         {
             CreateWorker();
-            if ((int)_AIstate.value != (int)AIBuildingStates.BCreate)
+            if ((int)_AIstate.currentState != (int)AIBuildingStates.BCreate)
             {
                 // Passes through BIdle and then back to the saved state, so that state's enter
                 // routine runs again with the new worker.
-                AIBuildingStates saveState = (AIBuildingStates)(int)_AIstate.value;
+                AIBuildingStates saveState = (AIBuildingStates)(int)_AIstate.currentState;
                 ChangeState (AIBuildingStates.BIdle);
                 ChangeState(saveState);
             }

@@ -19,7 +19,7 @@ public class AILamb : AIMan
 
     protected IEnumerator Idle_EnterState()
     {
-        m_Ani.PlayAnimOrNextAnim("stand");
+        m_Ani.Play("stand");
 
         yield return null;
     }

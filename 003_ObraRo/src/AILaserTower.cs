@@ -55,7 +55,7 @@ public class AILaserTower : AITurret
         // without changing state.
         if (TempSkillIndex != -1)
         {
-            IsoObject targetIso = IsoMapManager.instance.m_IsoObjectManager.GetObject(targetguid);
+            IsoObject targetIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
             // A missing or dead target cancels the skill, returns to the caller's state and clears
             // the queued index so it is not reused.
             if (targetIso == null || (targetIso.m_AIO.IsDead()))
@@ -147,7 +147,7 @@ public class AILaserTower : AITurret
             //rotate continuously
             yield return WaitForRotateTurret();
 
-            IsoObject targetIso = IsoMapManager.instance.m_IsoObjectManager.GetObject(targetguid);
+            IsoObject targetIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
             if (!targetIso || (targetIso.m_AIO.IsDead()))
             {
                 break;
@@ -196,7 +196,7 @@ public class AILaserTower : AITurret
 			Vector3 shotPoint = GetShotPoint();
 
 			MyAudioManager.PlaySoundType(m_AIRecord.m_Sound1);
-			MyProjectile myProjOut = ProjectileManager.instance.CreateProjectile(m_ObjectLevelRecord.m_PrjEffect, 
+			MyProjectile myProjOut = ProjectileManager.instance.ShootProjectile(m_ObjectLevelRecord.m_PrjEffect, 
 				shotPoint, 
 				m_IO.gameObject.transform.rotation, 
 				this, targetIso.m_AIO);

@@ -15,7 +15,7 @@ public partial class AIMan : AIObject
     public void TryMoveToWall(Vector3 tempgoal, bool finalwalltry)
     {
         ulong targetguid = TargetGuid;
-        IsoObject targetinst = IsoMapManager.instance.m_IsoObjectManager.FindByObjectId(targetguid);
+        IsoObject targetinst = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
         // A target that has vanished or died leaves nothing to break through, so drop it and idle
         // before any wall search runs.
         if (targetinst == null)
@@ -36,7 +36,7 @@ public partial class AIMan : AIObject
 
         // This looks up the same id as targetinst; it is kept as a separate variable because it is
         // compared against target further down.
-        IsoObject orgwall = IsoMapManager.instance.m_IsoObjectManager.FindByObjectId(targetguid);
+        IsoObject orgwall = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
         // CutPathTry is set by an earlier call that sent the unit toward a cell near a far wall.
         // It is cleared here, so that shortcut is attempted only once per arrival.
@@ -824,7 +824,7 @@ public partial class AIMan : AIObject
 
         TryDeleteShadow();
 
-        m_Ani.PlayAni("stand");
+        m_Ani.Play("stand");
 
         m_Ani.ResumeAni();
 
@@ -1038,7 +1038,7 @@ public partial class AIMan : AIObject
 
     void Cursor_EnterState()
     {
-        m_Ani.PlayAni("stand");
+        m_Ani.Play("stand");
     }
 
     IEnumerator Caught_EnterState()
@@ -1046,7 +1046,7 @@ public partial class AIMan : AIObject
         if (m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.WORKERHAND)
         {
             m_Ani.PlaySound(Sound_Index.SI_VOICE_TOUCH, 0.9f);
-            m_Ani.PlayAni("worker_caught");
+            m_Ani.Play("worker_caught");
             m_Ani.DelayCounter = 0;
             // Waits DelayMax fixed steps, with DelayCounter counting them on the animator.
             while (m_Ani.DelayCounter < m_Ani.DelayMax)
@@ -1058,7 +1058,7 @@ public partial class AIMan : AIObject
         {
             Vector3 copy = m_Ani.transform.localScale;
             m_Ani.PlaySound(Sound_Index.SI_VOICE_TOUCH, 0.9f);
-            m_Ani.PlayAni("FlyingJump");
+            m_Ani.Play("FlyingJump");
             {
 
                 iTween.punch(gameObject, iTween.Hash(
@@ -1130,7 +1130,7 @@ public partial class AIMan : AIObject
 
     IEnumerator SimIdle_EnterState()
     {
-        m_Ani.PlayAni("stand");
+        m_Ani.Play("stand");
 
         yield break;
     }
@@ -1155,7 +1155,7 @@ public partial class AIMan : AIObject
     {
         if (m_IO.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
         {
-            m_Ani.PlayAni("stand");
+            m_Ani.Play("stand");
 
             yield break;
         }
@@ -1228,7 +1228,7 @@ public partial class AIMan : AIObject
 
         // A ground unit standing on a blocked cell is forced onto the nearest free cell, with
         // jumping cancelled.
-        if (IsoMapManager.m_ObjectLayer.GetCell((int)m_IO.m_CurrentMapLocIndex.x, (int)m_IO.m_CurrentMapLocIndex.y).IsBlockCell() == true)
+        if (IsoMapManager.m_ObjectLayer.GetCell((int)m_IO.m_CurrentMapLocIndex.x, (int)m_IO.m_CurrentMapLocIndex.y).IsCollision() == true)
         {
             Vector2 index = Agent.m_Layer.GetFreeCellAround((int)m_IO.m_CurrentMapLocIndex.x, (int)m_IO.m_CurrentMapLocIndex.y);
             Vector3 fpos = Agent.m_Layer.GetTilePixelIsoCenter(index.x, index.y);
@@ -1261,7 +1261,7 @@ public partial class AIMan : AIObject
     {
         if (m_Ani.HaveIdleAni == false)
         {
-            m_Ani.PlayAni("stand");
+            m_Ani.Play("stand");
 
             // Without an idle animation the unit only stands, and this coroutine never ends. It is
             // stopped only by the state changing.
@@ -1272,7 +1272,7 @@ public partial class AIMan : AIObject
         }
 
 
-        m_Ani.LoopAni("idle_battle");
+        m_Ani.Play("idle_battle");
 
 
         while (true)
@@ -1283,7 +1283,7 @@ public partial class AIMan : AIObject
             }
 
             m_Ani.PlaySound(Sound_Index.SI_OBJECT_BATTLE, 0.9f);
-            m_Ani.PlayAni("idle_battle");
+            m_Ani.Play("idle_battle");
 
             for (int i = 0; i < 5; ++i)
             {
@@ -1291,7 +1291,7 @@ public partial class AIMan : AIObject
             }
 
             m_Ani.PlaySound(Sound_Index.SI_OBJECT_BATTLE, 0.9f);
-            m_Ani.PlayAni("idle_battle");
+            m_Ani.Play("idle_battle");
         }
     }
 
@@ -1300,7 +1300,7 @@ public partial class AIMan : AIObject
     {
         if (m_Ani.HaveIdleAni == false)
         {
-            m_Ani.PlayAni("stand");
+            m_Ani.Play("stand");
 
             while (true)
             {
@@ -1332,10 +1332,10 @@ public partial class AIMan : AIObject
 
         // Tries the variant for this unit's camp index and direction first, then falls back to
         // plain idle_battle.
-        bool ret = m_Ani.PlayAni("idle_battle_" + m_IO.m_AIO.m_AIRecord.m_IndexInCampAndDirection.ToString());
+        bool ret = m_Ani.Play("idle_battle_" + m_IO.m_AIO.m_AIRecord.m_IndexInCampAndDirection.ToString());
         if (ret == false)
         {
-            m_Ani.PlayAni("idle_battle");
+            m_Ani.Play("idle_battle");
         }
 
 
@@ -1361,6 +1361,7 @@ public partial class AIMan : AIObject
         yield break;
     }
 
+#if false // repeat of ReturnToBaseInner in AIMan.5.cs, whose callers (ProtectSim/ProtectTrue) fit that one
     IEnumerator ReturnToBaseInner(bool real, AIManStates returnstate)
     {
         Vector3 worldpos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter((int)m_IO.m_CurrentMapLocIndex.x, (int)m_IO.m_CurrentMapLocIndex.y);
@@ -1419,6 +1420,7 @@ public partial class AIMan : AIObject
             yield return new WaitForFixedUpdate();
         }
     }
+#endif
 
 
     protected bool IsInBaseCamp()
@@ -1427,7 +1429,7 @@ public partial class AIMan : AIObject
 
         if (m_BaseCamp == null)
         {
-            IsoObject iso = IsoMapManager.instance.m_IsoObjectManager.FindByObjectId(m_ParentCampId);
+            IsoObject iso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
             if (iso == null)
             {
                 // With no camp object left, the unit counts as already home, so the return stops.
@@ -1523,7 +1525,7 @@ public partial class AIMan : AIObject
 
     IEnumerator MoveToTrain_EnterState()
     {
-        m_Ani.PlayAni("stand");
+        m_Ani.Play("stand");
         m_Ani.ResumeAni();
 
 
@@ -1546,7 +1548,7 @@ public partial class AIMan : AIObject
 
     IEnumerator MoveForceAfterCalPath_EnterState()
     {
-        m_Ani.PlayAni("stand");
+        m_Ani.Play("stand");
 
         m_IO.AlreadySetFormation = true;
         // The previous moving-control flag is saved here and restored after the path loop, so

@@ -154,7 +154,7 @@ public partial class AIMan : AIObject
 		if (obj && moveani) {
 			Agent.MoveDir = obj.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
 			Agent.MoveDir.y = 0.0f;
-			if (!m_Ani.IsPlaying ("run")) {
+			if (!m_Ani.IsAnimName ("run")) {
 				m_Ani.Play ("run");
 			}
 		}

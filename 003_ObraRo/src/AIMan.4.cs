@@ -84,6 +84,7 @@ public partial class AIMan : AIObject
                                     prefab.transform.localRotation);
         }
 
+#if false // repeat of DeadInner in AIMan.6.cs, whose callers (Dead/DeadByStateCommand) fit that one
         /// <summary>
         /// Handles the end of a death. real picks the full path: a wait, a quest arrow, a result
         /// broadcast and a possible respawn. If real is false, only the body, the effect and the
@@ -255,6 +256,7 @@ public partial class AIMan : AIObject
             }
             yield return null;
         }
+#endif
 
         /// <summary>
         /// Each frame the animator velocity is checked, and a train camp ground unit is sent to
@@ -758,7 +760,7 @@ public partial class AIMan : AIObject
         {
             m_Ani.SetLoop(0.1f);
             yield return new WaitForSeconds(0.1f);
-            m_Ani.fhw("social");
+            m_Ani.Play("social");
         }
 
         public override bool IsPolymorphed()

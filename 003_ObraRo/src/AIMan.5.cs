@@ -20,7 +20,7 @@ public partial class AIMan : AIObject
 		// is 2 tiles away, so it returns.
 		if (MyGameManager.instance.m_ActivePlayer.CampHeroState.IsQuickSimMove())
 		{
-			m_Ani.ChangeState("stand");
+			m_Ani.Play("stand");
 
 			if (m_Relation == Relation.NEUTRAL)
 			{
@@ -45,8 +45,8 @@ public partial class AIMan : AIObject
 				// animation before searching.
 				if (DRandom.Instance.Range(0, 10) == 1)
 				{
-					if (!m_Ani.IsCurrentState("social"))
-						m_Ani.ChangeState("social");
+					if (!m_Ani.IsAnimName("social"))
+						m_Ani.Play("social");
 					yield return new WaitForSeconds(DRandom.Instance.Range(0.6f, 1.2f));
 				}
 			}
@@ -56,8 +56,8 @@ public partial class AIMan : AIObject
 				// idle.
 				if (DRandom.Instance.Range(0, 15) == 1)
 				{
-					if (!m_Ani.IsCurrentState("atk"))
-						m_Ani.ChangeState("atk");
+					if (!m_Ani.IsAnimName("atk"))
+						m_Ani.Play("atk");
 					yield return new WaitForSeconds(DRandom.Instance.Range(0.6f, 1.2f));
 				}
 			}
@@ -74,7 +74,7 @@ public partial class AIMan : AIObject
 
 		if (m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
 		{
-			m_Ani.ChangeState("stand");
+			m_Ani.Play("stand");
 			yield return new WaitForSeconds(DRandom.Instance.Range(1.7f, 2.5f));
 		}
 
@@ -91,7 +91,7 @@ public partial class AIMan : AIObject
 			yield break;
 		}
 
-		m_Ani.ChangeState("stand");
+		m_Ani.Play("stand");
 		yield return new WaitForSeconds(DRandom.Instance.Range(1.7f, 2.5f));
 
 		while (true)
@@ -114,7 +114,7 @@ public partial class AIMan : AIObject
 			// first one misses.
 			if (DRandom.Instance.Range(0, 4) == 1)
 			{
-				m_Ani.ChangeState("idle");
+				m_Ani.Play("idle");
 				yield return new WaitForSeconds(DRandom.Instance.Range(1.7f, 2.5f));
 			}
 			else if (DRandom.Instance.Range(0, 4) == 1)
@@ -131,7 +131,7 @@ public partial class AIMan : AIObject
 			}
 			else
 			{
-				m_Ani.ChangeState("stand");
+				m_Ani.Play("stand");
 				yield return new WaitForSeconds(DRandom.Instance.Range(1.7f, 2.5f));
 			}
 		}
@@ -147,7 +147,7 @@ public partial class AIMan : AIObject
 		}
 
 		m_Ani.ResetState();
-		m_Ani.ChangeState("run");
+		m_Ani.Play("run");
 		yield return Agent.Run();
 	}
 
@@ -163,7 +163,7 @@ public partial class AIMan : AIObject
 		// one whose AI is not an AIBuilding throws.
 		if (m_BaseCamp == null)
 		{
-			IsoObject basecampIso = IsoMapManager.instance.m_IsoObjectManager.FindObject(m_ParentCampId);
+			IsoObject basecampIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 			if (basecampIso == null)
 				throw new System.Exception();
 			m_BaseCamp = basecampIso.m_AIO as AIBuilding;
@@ -189,7 +189,7 @@ public partial class AIMan : AIObject
 		}
 
 		m_Ani.ResetState();
-		m_Ani.ChangeState("run");
+		m_Ani.Play("run");
 		yield return Agent.Run();
 	}
 
@@ -203,7 +203,7 @@ public partial class AIMan : AIObject
 		Vector2 posInQuestion = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
 		if (m_BaseCamp == null)
 		{
-			IsoObject basecampIso = IsoMapManager.instance.m_IsoObjectManager.FindObject(m_ParentCampId);
+			IsoObject basecampIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 			if (basecampIso == null)
 				throw new System.Exception();
 			m_BaseCamp = basecampIso.m_AIO as AIBuilding;
@@ -229,7 +229,7 @@ public partial class AIMan : AIObject
 		}
 
 		m_Ani.ResetState();
-		m_Ani.ChangeState("run");
+		m_Ani.Play("run");
 		yield return Agent.Run();
 	}
 	
@@ -237,7 +237,7 @@ public partial class AIMan : AIObject
 	{
 		#region ASCC
 		m_Ani.ResetState();
-		m_Ani.ChangeState("stand");
+		m_Ani.Play("stand");
 		yield return new WaitForSeconds(0.3f);
 
 		// Clearing the commander link and boss-follow settings before searching stops the unit
@@ -259,7 +259,7 @@ public partial class AIMan : AIObject
 	{
 		if (! m_MoveEnableFlag)
 		{
-			m_Ani.ChangeState("stand");
+			m_Ani.Play("stand");
 			yield return new WaitForSeconds(0.3f);
 			ChangeState(AIManStates.SearchEnemy);
 			yield break;
@@ -290,9 +290,9 @@ public partial class AIMan : AIObject
 
 			m_Ani.ResetState();
 			Agent.MoveDir = Agent.GetFlyDir();
-			if (!m_Ani.IsCurrentState("run"))
+			if (!m_Ani.IsAnimName("run"))
 			{
-				m_Ani.ChangeState("run");
+				m_Ani.Play("run");
 			}
 			else
 			{
@@ -315,7 +315,7 @@ public partial class AIMan : AIObject
 		}
 
 		m_Ani.ResetState();
-		m_Ani.ChangeState("run");
+		m_Ani.Play("run");
 		yield return Agent.Run();
 	}
 
@@ -455,9 +455,9 @@ public partial class AIMan : AIObject
 			Agent.MoveDir = target.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
 			Agent.MoveDir.y = 0;
 			
-			if (! m_Ani.IsCurrentState("run"))
+			if (! m_Ani.IsAnimName("run"))
 			{
-				m_Ani.ChangeState("run");
+				m_Ani.Play("run");
 			}
 		}
 		
@@ -496,7 +496,7 @@ public partial class AIMan : AIObject
 		UInt32 _combinedMinSetting = m_TempStateCommand.CombinedTargetId & 0xffff;
 		UInt64 _siblingId = _combinedMinSetting;
 		TargetGuid = m_TempStateCommand.CombinedTargetId >> 16;
-		IsoObject _sibObjectFind = IsoMapManager.instance.m_IsoObjectManager.FindObject(_siblingId);
+		IsoObject _sibObjectFind = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(_siblingId);
 		AIMoveAgent _siblingAgent = null;
 		// The sibling agent is passed to the path search only when it is in Move and already has a
 		// finished path; otherwise the search runs on its own.

@@ -183,7 +183,7 @@ public partial class AIMan : AIObject
         }
         // CrossFade returning false is taken to mean the attack pose is not yet playing; the unit
         // faces the target before enabling it.
-        if (!m_Ani.CrossFade("atk"))
+        if (!m_Ani.Play("atk"))
         {
             Agent.MoveDir = target.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
             Agent.MoveDir.y = 0f;
@@ -206,7 +206,7 @@ public partial class AIMan : AIObject
             IsoObject current = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetGuid);
             if (current == null || current.m_AIO.IsDead())
             {
-                if (!m_Ani.CrossFade("atk"))
+                if (!m_Ani.Play("atk"))
                 {
                     m_Ani.EnableCrossFade("atk");
                 }
@@ -239,7 +239,7 @@ public partial class AIMan : AIObject
             }
             Agent.MoveDir = current.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
             Agent.MoveDir.y = 0f;
-            m_Ani.CrossFade(current);
+            m_Ani.Play(current);
             // Damage lands after the effect delay, not at the start of the swing, so the hit lines
             // up with the animation.
             yield return new WaitForSeconds(effectDelay);
@@ -251,7 +251,7 @@ public partial class AIMan : AIObject
                 break;
             }
             MakeDamage(current.m_AIO, current.m_CurrentMapLocIndex);
-            float poseLength = m_Ani.GetCurrentPoseLength();
+            float poseLength = m_Ani.GetCurrentAnimationLength();
             // Waits out the rest of the pose; for example, a 1.0 s pose with a 0.3 s delay waits
             // 0.7 s more. If the delay is as long as the pose or longer, the next cycle starts at
             // once.
@@ -293,7 +293,7 @@ public partial class AIMan : AIObject
             }
             yield break;
         }
-        if (!m_Ani.CrossFade("atk"))
+        if (!m_Ani.Play("atk"))
         {
             Agent.MoveDir = target.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
             Agent.MoveDir.y = 0f;
@@ -314,7 +314,7 @@ public partial class AIMan : AIObject
             IsoObject current = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetGuid);
             if (current == null || current.m_AIO.IsDead())
             {
-                if (!m_Ani.CrossFade("atk"))
+                if (!m_Ani.Play("atk"))
                 {
                     m_Ani.EnableCrossFade("atk");
                 }
@@ -345,7 +345,7 @@ public partial class AIMan : AIObject
             }
             Agent.MoveDir = current.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
             Agent.MoveDir.y = 0f;
-            m_Ani.CrossFade(current);
+            m_Ani.Play(current);
             yield return new WaitForSeconds(effectDelay);
 
             // The target is checked again after the delay so no projectile is fired at a unit that
@@ -356,8 +356,8 @@ public partial class AIMan : AIObject
                 break;
             }
             Vector3 shotPoint = GetShotPoint();
-            ProjectileManager.m_Instance.FireSingleProj(m_ObjectLevelRecord.m_PrjEffect, shotPoint, m_IO.gameObject.transform.rotation, this, current.m_AIO, null, false, Vector3.zero);
-            float poseLength = m_Ani.GetCurrentPoseLength();
+            ProjectileManager.instance.FireSingleProj(m_ObjectLevelRecord.m_PrjEffect, shotPoint, m_IO.gameObject.transform.rotation, this, current.m_AIO, null, false, Vector3.zero);
+            float poseLength = m_Ani.GetCurrentAnimationLength();
             float remain = poseLength - effectDelay;
             if (remain > 0f)
             {
@@ -467,12 +467,12 @@ public partial class AIMan : AIObject
             if (m_FlyingExtinguish)
             {
                 TryDeleteShadow();
-                m_Ani.CrossFade("die", dieDir);
+                m_Ani.Play("die", dieDir);
                 yield return WaitForFlyingExtinguish();
             }
             else
             {
-                m_Ani.CrossFade("die", dieDir);
+                m_Ani.Play("die", dieDir);
                 yield return WaitForDieTween(dieDir);
             }
         }

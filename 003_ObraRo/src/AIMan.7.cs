@@ -335,6 +335,7 @@ public partial class AIMan : AIObject
 
     #region STATE : Wait
 
+#if false // repeat of Sleep(): callers (AIHeroAltar) fit the void Sleep() in AIMan.4.cs
     public IEnumerator Sleep()
     {
         bool loop = true;
@@ -357,10 +358,11 @@ public partial class AIMan : AIObject
             yield return new WaitForSeconds(1.0f);
         }
     }
+#endif
 
     IEnumerator IdleWait()
     {
-        m_Ani.StateChange("stand");
+        m_Ani.Play("stand");
 
         while (true)
         {
@@ -383,11 +385,11 @@ public partial class AIMan : AIObject
                 string ani_name = "run";            
                 ani_name += random.ToString();
 
-                m_Ani.StateChange(ani_name);
+                m_Ani.Play(ani_name);
             }
             else
             {
-                m_Ani.StateChange("stand");
+                m_Ani.Play("stand");
             }
         }
     }
@@ -401,7 +403,7 @@ public partial class AIMan : AIObject
         ChangeToLambImage();        
 
         m_Polymorphed = true;
-        m_Ani.StateChange("stand");
+        m_Ani.Play("stand");
 
         yield return WaitFor();
     }
@@ -464,7 +466,7 @@ public partial class AIMan : AIObject
             if (Agent.m_PathCalSuccess)
             {
                 m_Ani.ResetAlpha();
-                m_Ani.StateChange("run");
+                m_Ani.Play("run");
 
                 yield return Agent.Run();
                 break;
@@ -481,7 +483,7 @@ public partial class AIMan : AIObject
     {
         while (true)
         {
-            m_Ani.StateChangeWithRotate("atk", m_DemoRotate);
+            m_Ani.Play("atk", m_DemoRotate);
 
             // 공격 이펙트가 나오기 전까지의 딜래이
             float startdelay = m_IO.Def.m_EffectStartDelay;
@@ -492,7 +494,7 @@ public partial class AIMan : AIObject
 
             IsoObjectCursor.TryCreateShotPointEffect();
 
-            float AI_ANIMATION_END_TIME = m_Ani.GetOneAnimationTime();
+            float AI_ANIMATION_END_TIME = m_Ani.GetCurrentAnimationLength();
             if (m_AIRecord.AttackTempo > AI_ANIMATION_END_TIME)
             {
                 AI_ANIMATION_END_TIME = m_AIRecord.AttackTempo;

@@ -83,7 +83,7 @@ public partial class AIMan : AIObject
     {
         if (m_BaseCamp == null)
         {
-            IsoObject camp = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectByID(m_ParentCampId);
+            IsoObject camp = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 
             if (camp == null)
                 return;
@@ -304,7 +304,7 @@ public partial class AIMan : AIObject
         if (TargetGuid == 0)
             return;
 
-        IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectByID(TargetGuid);
+        IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
         // A direct hit is dealt only when the target exists, is alive, is in range and the unit is
         // not confused. The attack state is entered either way, and its own update takes over from
         // there. A range kind other than NORMAL or LONG leaves the unit Idle.
@@ -352,7 +352,7 @@ public partial class AIMan : AIObject
         {
             Vector2 tempindex = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
             // The feet position is turned into a row-major cell index: x + y * TILE_COUNT.x.
-            if (IsoMapManager.m_ObjectLayer.m_ObjectCell[(int)tempindex.x + (int)(tempindex.y * IsoMapManager.m_ObjectLayer.TILE_COUNT.x)].IsThereBlocking())
+            if (IsoMapManager.m_ObjectLayer.m_ObjectCell[(int)tempindex.x + (int)(tempindex.y * IsoMapManager.m_ObjectLayer.TILE_COUNT.x)].IsCollision())
             {
                 Vector3 Center = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(tempindex.x, tempindex.y);
             }
@@ -433,7 +433,7 @@ public partial class AIMan : AIObject
             m_FirstTargetForAttackMove = false;
             if (m_Relation == Relation.FAREAST)
                 return;
-            IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectByID(TargetGuid);
+            IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
             if (obj)
             {
                 if (!obj.m_AIO.IsDead())
@@ -477,7 +477,7 @@ public partial class AIMan : AIObject
                 if (TargetGuid == 0)
                     return;
 
-                IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectByID(TargetGuid);
+                IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
                 if (obj == null || obj.m_AIO.IsDead())
                 {
                     ResetAttackTarget();
@@ -541,7 +541,7 @@ public partial class AIMan : AIObject
                     // fallback is left.
                     if (tempgoal != Vector3.zero)
                     {
-                        IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectByID(TargetGuid);
+                        IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
                         if (m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.LONG) {
                             Vector2 testindex = Agent.m_Layer.GetTileIndexFromWorldPos(tempgoal);
                             if (obj) {

@@ -52,7 +52,7 @@ public partial class AIMan : AIObject
 		if (bossman.GetAgent ().m_PathCalSuccess == false) {
 			return false;
 		}
-		IsoObject boss_boss = IsoMapManager.instance.m_IsoObjectManager.GetObject (bossman.TargetGuid);
+		IsoObject boss_boss = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (bossman.TargetGuid);
 		
 		if (boss_boss == null) {
 			return false;
@@ -66,7 +66,7 @@ public partial class AIMan : AIObject
 		
 		this.Agent.MoveDir = bossfollower_new_pos - this.m_IO.m_CurrentMapLoc;
 		this.Agent.MoveDir.y = 0.0f;
-		if (!m_Ani.IsPlaying ("run")) {
+		if (!m_Ani.IsAnimName ("run")) {
 			m_Ani.Play ("run");
 		}
 
@@ -127,7 +127,7 @@ public partial class AIMan : AIObject
 			
 			this.Agent.MoveDir = bosstarget_pos - this.m_IO.m_CurrentMapLoc;
 			this.Agent.MoveDir.y = 0.0f;
-			if (!m_Ani.IsPlaying ("run")) {
+			if (!m_Ani.IsAnimName ("run")) {
 				m_Ani.Play ("run");
 			}
 			ChangeState (AIManStates.WaitBoss);
@@ -141,7 +141,7 @@ public partial class AIMan : AIObject
 		if (leaderman.GetAgent ().m_PathCalSuccess == false) {
 			return false;
 		}
-		IsoObject leader_target = IsoMapManager.instance.m_IsoObjectManager.GetObject (leaderman.TargetGuid);
+		IsoObject leader_target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (leaderman.TargetGuid);
 		if (leader_target == null || leader_target.m_AIO.IsDead ()) {
 			return false;
 		}
@@ -151,7 +151,7 @@ public partial class AIMan : AIObject
 		
 		this.Agent.MoveDir = follower_new_pos - this.m_IO.m_CurrentMapLoc;
 		this.Agent.MoveDir.y = 0.0f;
-		if (!m_Ani.IsPlaying ("run")) {
+		if (!m_Ani.IsAnimName ("run")) {
 			m_Ani.Play ("run");
 		}
 		
@@ -169,7 +169,7 @@ public partial class AIMan : AIObject
 		m_CommanderRelation = CommanderRelation.NONE;
 		m_BossId = 0;
 		foreach (ulong followerid in m_FollowerList) {
-			IsoObject follower = IsoMapManager.instance.m_IsoObjectManager.GetObject (followerid);
+			IsoObject follower = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (followerid);
 			if (follower == null)
 				continue;
 			
@@ -191,13 +191,13 @@ public partial class AIMan : AIObject
 			ResetBossRelation ();
 			return;
 		}
-		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetObject (TargetGuid);
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (TargetGuid);
 		if (target == null || target.m_AIO.IsDead ()) {
 			ResetBossRelation ();
 			return;
 		}
 		foreach (ulong followerid in m_FollowerList) {
-			IsoObject follower = IsoMapManager.instance.m_IsoObjectManager.GetObject (followerid);
+			IsoObject follower = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (followerid);
 			if (follower == null)
 				continue;
 			

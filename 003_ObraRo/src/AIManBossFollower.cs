@@ -79,7 +79,7 @@ public partial class AIMan : AIObject
 		if (target != null)
 		{
 			TargetGuid = target.m_UniqueId;
-			if (IsoObjectHelper.IsWallObject (target.m_AIO.m_AIRecord.m_ObjectClassType) == false) {
+			if (IsoObjectHelper.IsWallClass (target.m_AIO.m_AIRecord.m_ObjectClassType) == false) {
 				// Remembers the most recent target that is not a wall.
 				NotWallTarget = TargetGuid;
 			}

@@ -22,7 +22,7 @@ public partial class AIMan : AIObject
 
 		if (currentState.Equals (AIManStates.MoveOnWall)) {
 			if (TargetGuid > 0) {
-				IsoObject target_boss = IsoMapManager.instance.m_IsoObjectManager.GetObject (TargetGuid);
+				IsoObject target_boss = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (TargetGuid);
 				if (target_boss == null) {
 					this.ResetAttackTarget ();
 					ChangeState (AIManStates.SearchEnemy);

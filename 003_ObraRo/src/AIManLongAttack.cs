@@ -38,10 +38,10 @@ public partial class AIMan : AIObject
 		}
 		WallAttackStartTime = Time.time;
 		if (tempwallid == 0) {
-			IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetObject (TargetGuid);
+			IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (TargetGuid);
 			if (target) {
 				if (target.m_AIO.IsDead () == false) {
-					if (IsoObjectHelper.IsWallObject (target.m_AIO.m_AIRecord.m_ObjectClassType)) {
+					if (IsoObjectHelper.IsWallClass (target.m_AIO.m_AIRecord.m_ObjectClassType)) {
 						if (m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.SHORT) {
 							if (AttackHelper.IsInShortAttackDoorArea (this, target.m_AIO)) {
 								tempwallid = TargetGuid;
@@ -57,14 +57,14 @@ public partial class AIMan : AIObject
 				}
 			}
 		} else {
-			IsoObject tempwall = IsoMapManager.instance.m_IsoObjectManager.GetObject (tempwallid);
-			IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetObject (TargetGuid);
+			IsoObject tempwall = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (tempwallid);
+			IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (TargetGuid);
 			if (target) {
 				if (target.m_AIO.IsDead () == false) {
 					if (tempwall) {
 						if (tempwall.m_AIO.IsDead () == false) {
-							if (IsoObjectHelper.IsWallObject (tempwall.m_AIO.m_AIRecord.m_ObjectClassType)) {
-								if (IsoObjectHelper.IsWallObject (target.m_AIO.m_AIRecord.m_ObjectClassType)) {
+							if (IsoObjectHelper.IsWallClass (tempwall.m_AIO.m_AIRecord.m_ObjectClassType)) {
+								if (IsoObjectHelper.IsWallClass (target.m_AIO.m_AIRecord.m_ObjectClassType)) {
 									// While the unit stays on the same tile it keeps hitting the
 									// pinned wall; after it moves, the current wall and tile
 									// become the new pin.
@@ -90,7 +90,7 @@ public partial class AIMan : AIObject
 		if (real == false) {
 			return false;
 		}
-		if (IsoObjectHelper.IsWallObject (target.m_AIO.m_AIRecord.m_ObjectClassType) == false) {
+		if (IsoObjectHelper.IsWallClass (target.m_AIO.m_AIRecord.m_ObjectClassType) == false) {
 			return false;
 		}
 		float remainedtime = Time.time - WallAttackStartTime;

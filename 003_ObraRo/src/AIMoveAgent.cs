@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Vectrosity;
 using Pathfinding;
-using ObraRo.FPacket;
+using ObraRo;
 
 public partial class AIMoveAgent : MonoBehaviour
 {
@@ -442,7 +442,7 @@ public partial class AIMoveAgent : MonoBehaviour
 					if (man != null)
 					{
 						man.m_Ani.RestoreAni();
-						man.m_Ani.PlayAni("run");
+						man.m_Ani.Play("run");
 						flyrun = true;
 						flytime = Time.time;
 					}
@@ -727,9 +727,9 @@ public partial class AIMoveAgent : MonoBehaviour
 						MoveDir = velocity;
 						if (m_Jump == false)
 						{
-							if (!Man.m_Ani.HaveCurrentAni("run"))
+							if (!Man.m_Ani.IsAnimName("run"))
 							{
-								Man.m_Ani.PlayAni("run");
+								Man.m_Ani.Play("run");
 							}
 							else
 							{

@@ -56,7 +56,7 @@ public partial class Abnormal
     {
         // Runs every frame for an active effect. A missing or dead target gets no ticks, and its
         // effect object is not moved.
-        IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectFromUniqueId(m_IOID);
+        IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_IOID);
         if (isoObject == null || isoObject.m_AIO.IsDead())
         {
             return;
@@ -247,7 +247,7 @@ public partial class Abnormal
 
     private void Abnormal_SetMakePolymorph()
     {
-        IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectFromUniqueId(m_IOID);
+        IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_IOID);
         if (isoObject == null)
         {
             throw new System.Exception();
@@ -270,7 +270,7 @@ public partial class Abnormal
     }
     private void Abnormal_SetRestoreFromPoly()
     {
-        IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectFromUniqueId(m_IOID);
+        IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_IOID);
         if (isoObject == null ||
             isoObject.m_AIO.IsDead())
         {
@@ -309,7 +309,7 @@ public partial class Abnormal
         }
         int newLevel = m_Skill.Level;
 
-        IsoObject newMonsterIO = IsoObjectHelper.CreateDummyIsoObject(ObjectTypeEnum.BASIC_GOLEM, newLevel, m_Skill.m_Relation, currCenterLoc);
+        IsoObject newMonsterIO = IsoObjectHelper.CreateAndLoadAIObject(ObjectTypeEnum.BASIC_GOLEM, newLevel, m_Skill.m_Relation, currCenterLoc);
 
         C2S_IO_CREATE.Builder proto = new C2S_IO_CREATE.Builder();
         proto.create_type = 0;
@@ -332,7 +332,7 @@ public partial class Abnormal
         {
             return;
         }
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectFromUniqueId(m_IOID);
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_IOID);
         if (io == null)
         {
             throw new System.Exception();
@@ -362,7 +362,7 @@ public partial class Abnormal
         {
             int newLevel = io.m_AIO.Level;
 
-            IsoObject newMonsterIO = IsoObjectHelper.CreateDummyIsoObject(ObjectTypeEnum.SMALLSLIME, newLevel, io.m_AIO.m_Relation, currCenterLoc);
+            IsoObject newMonsterIO = IsoObjectHelper.CreateAndLoadAIObject(ObjectTypeEnum.SMALLSLIME, newLevel, io.m_AIO.m_Relation, currCenterLoc);
 
             C2S_IO_CREATE.Builder proto = new C2S_IO_CREATE.Builder();
             proto.create_type = 0;
@@ -525,7 +525,7 @@ public partial class Abnormal
 
         // The visuals are released first. The state undo is skipped when the target is gone or
         // dead.
-        IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectFromUniqueId(m_IOID);
+        IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_IOID);
         if (isoObject == null || isoObject.m_AIO.IsDead())
         {
             return;

@@ -1150,7 +1150,7 @@ public class AIObject : AIFsm
         //targetguid를 이용해서 targetindex를 구한다.
         IsoObject target = null;
         if (targetg != 0)
-            target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectWithForcedCast(targetg);
+            target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetg);
         
         if (skillxml.m_IsSkillEffectInSource == false)
         {
@@ -1166,7 +1166,7 @@ public class AIObject : AIFsm
         }
 
         IsoDefObjectSet curset = IsoMapManager.m_ObjectLayer.GetObjectSet();
-        IsoObject io = curset.GetDefObject(skilltype).GetComponent<IsoObject>();
+        IsoObject io = curset.GetPrefab(skilltype).GetComponent<IsoObject>();
         IsoObject createdobject;
         bool arrangeimmediately = false;
         bool setedObject = IsoMapManager.m_ObjectLayer.SpawnObject(io.gameObject,
@@ -1212,7 +1212,7 @@ public class AIObject : AIFsm
         if (skillaixml.m_ObjectTypeEnum == ObjectTypeEnum.BEANBULLET_SKILL ||
             skillaixml.m_ObjectTypeEnum == ObjectTypeEnum.DRAGONFORCE_SKILL)
         {
-            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectWithForcedCast(TargetGuid);
+            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
             if (target != null)
             {
                 if (target.m_AIO.m_AIRecord.m_ProperActionAI == ProperActionAIEnum.NONE)
@@ -1496,7 +1496,7 @@ public class AIObject : AIFsm
         IsoObject heroio = null;
         {
             int level = 1;
-            heroio = IsoObjectHelper.CreateFromDataExternal(m_AIRecord.m_ObjectTypeEnum, level, m_Relation,currentindex);
+            heroio = IsoObjectHelper.CreateAndLoadAIObject(m_AIRecord.m_ObjectTypeEnum, level, m_Relation,currentindex);
             heroio.m_AIO.LevelUp(Level);
         }
         heroio.m_AIO.SetSearchEnemy();
@@ -1532,7 +1532,7 @@ public class AIObject : AIFsm
         }
         if (m_HealBufferId != 0)
         {
-            IsoObject healer = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectWithForcedCast(m_HealBufferId);
+            IsoObject healer = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_HealBufferId);
             if (healer != null)
             {
                 if (healer.m_AIO.IsDead() == false)

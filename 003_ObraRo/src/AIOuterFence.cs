@@ -3,12 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 using System.Linq;
-using Dest.Math;
 using ObraRo;
-using DPacket;
-using GameServerLib;
-using GamePacket;
-using GameEnum;
 
 public class AIOuterFence : AIBuilding
 {
@@ -64,7 +59,7 @@ public class AIOuterFence : AIBuilding
 
     public Vector3 GetNearVector3Point(Vector2 targetindex)
     {
-        IsoObject oo = IsoMapManager.instance.m_IsoObjectManager.SearchIsoObject(m_ArcherOnWallId);
+        IsoObject oo = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ArcherOnWallId);
         if (oo == null)
         {
             // Vector3.zero means no archer is on this wall, so callers cannot tell it apart from a
@@ -241,7 +236,7 @@ public class AIOuterFence : AIBuilding
 
     public void TryCheckArcherOnWall()
     {
-        IsoObject existArcherOnWallIsoObject = IsoMapManager.instance.m_IsoObjectManager.SearchIsoObject(m_ArcherOnWallId);
+        IsoObject existArcherOnWallIsoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ArcherOnWallId);
         if (existArcherOnWallIsoObject != null) //m_ArcherOnWallId가 0이면 null 값이 리턴된다.
         {
             //아처가 벽 위에 존재하는 상황
@@ -266,7 +261,7 @@ public class AIOuterFence : AIBuilding
 
     public void TryCreateArcherOnWall()
     {
-        IsoObject existArcherOnWallIsoObject = IsoMapManager.instance.m_IsoObjectManager.SearchIsoObject(m_ArcherOnWallId);
+        IsoObject existArcherOnWallIsoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ArcherOnWallId);
         if (existArcherOnWallIsoObject != null) //m_ArcherOnWallId가 0이면 null 값이 리턴된다.
         {
             return;
@@ -292,13 +287,13 @@ public class AIOuterFence : AIBuilding
             throw new Exception();
 
         IsoDefObjectSet isodefobjectSet = IsoMapManager.m_ObjectLayer.GetObjectSet();
-        IsoObject originalarcheronwallIso = isodefobjectSet.GetDefObject(ObjectTypeEnum.ARCHERONWALL).GetComponent<IsoObject>();
+        IsoObject originalarcheronwallIso = isodefobjectSet.GetPrefab(ObjectTypeEnum.ARCHERONWALL).GetComponent<IsoObject>();
         IsoObject newarcheronwallIso = null;
 
         // The archer id is derived from this wall's unique id and relation, so the same wall
         // always maps to the same archer id, and the lookup below catches one that already exists.
         UInt64 newarcheronwallid = GenerateID.GetUnitOnWallIDFromOuterWallUniqueId(m_IO.m_UniqueId, m_Relation);
-        existArcherOnWallIsoObject = IsoMapManager.instance.m_IsoObjectManager.SearchIsoObject(newarcheronwallid);
+        existArcherOnWallIsoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(newarcheronwallid);
         if (existArcherOnWallIsoObject != null)
         {
             // 같은 아이디의 아처가 이미 있으면 재생성하지 않고 생산을 중지한다.
@@ -346,7 +341,7 @@ public class AIOuterFence : AIBuilding
             throw new Exception();
         }
 
-        IsoObject existArcherOnWallIsoObject = IsoMapManager.instance.m_IsoObjectManager.SearchIsoObject(m_ArcherOnWallId);
+        IsoObject existArcherOnWallIsoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ArcherOnWallId);
         if (existArcherOnWallIsoObject != null)
         {
             existArcherOnWallIsoObject.m_AIO.SetDisappear(false);

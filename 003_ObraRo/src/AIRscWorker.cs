@@ -70,7 +70,7 @@ public class AIRscWorker : AIWorkerBase
 	{
 		GetAgent().speed = GetMoveSpeed();
 		Vector2 currentz = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
-		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByCampId(m_ParentCampId);
+		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 		if (io == null)
 		{
 			ChangeState(AIManStates.Idle);
@@ -95,7 +95,7 @@ public class AIRscWorker : AIWorkerBase
 			if (Agent.m_PathCalSuccess)
 			{
 				m_Ani.ResetMoveDir();
-				m_Ani.MoveDirection("run", Vector3.forward);
+				m_Ani.Play("run", Vector3.forward);
 				yield return (StartCoroutine(Agent.Run()));
 				break;
 			}
@@ -110,7 +110,7 @@ public class AIRscWorker : AIWorkerBase
 
 	Vector3 GetWorkDir()
 	{
-		IsoObject IO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByCampId(m_ParentCampId);
+		IsoObject IO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 
 		if (IO == null) { return Agent.MoveDir; }
 
@@ -126,7 +126,7 @@ public class AIRscWorker : AIWorkerBase
 	IEnumerator WorkerDo_EnterState()
 	{
 		m_Ani.ResetMoveDir();
-		m_Ani.SetAniMoveDir("work", GetWorkDir());
+		m_Ani.Play("work", GetWorkDir());
 		int workTimes = 4;
 		bool isTargetRsc = false;
 		// Pre-decrement from 4 gives three rounds of about one second each before moving to a
@@ -141,7 +141,7 @@ public class AIRscWorker : AIWorkerBase
 			}
 
 			// check if target destroyed or count = 0
-			IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByCampId(m_ParentCampId);
+			IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 			// fail of creation of dropped item
 			if (io == null || io.m_AIO.IsDead())
 			{
@@ -181,7 +181,7 @@ public class AIRscWorker : AIWorkerBase
 		GetAgent().speed = GetMoveSpeed();
 		
 		Vector2 currentz = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
-		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByCampId(m_ParentCampId);
+		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 
 		// Without a target there is nothing to walk to; WorkerDo then handles the missing target.
 		if (io == null)
@@ -209,7 +209,7 @@ public class AIRscWorker : AIWorkerBase
 			if (Agent.m_PathCalSuccess)
 			{
 				m_Ani.ResetMoveDir();
-				m_Ani.MoveDirection("run", Vector3.forward);
+				m_Ani.Play("run", Vector3.forward);
 				yield return (StartCoroutine(Agent.Run()));
 				break;
 			}
@@ -224,7 +224,7 @@ public class AIRscWorker : AIWorkerBase
 
 	IEnumerator Disappear_EnterState()
 	{
-		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByCampId(m_ParentCampId);
+		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 		// The mine forgets this worker before the worker goes back to the object store.
 		if(io){
 			RscMine rscMine = io.m_AIO as RscMine;
@@ -234,7 +234,7 @@ public class AIRscWorker : AIWorkerBase
 		}
 		
 		m_Ani.ResetMoveDir();
-		m_Ani.PlayAnimation("stand");
+		m_Ani.Play("stand");
 		WantToDespawn = true;
 		bool removeground = false;
 		IsoMapManager.instance.m_IsoObjectManager.BackToIsoObjectStore(m_IO, removeground);
@@ -243,7 +243,7 @@ public class AIRscWorker : AIWorkerBase
 
 	public override void SetIdleMoveImm()
 	{
-		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByCampId(m_ParentCampId);
+		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 
 		if(io == null)
 		{
@@ -259,7 +259,7 @@ public class AIRscWorker : AIWorkerBase
 
 	public override void AfterMoveForce()
 	{
-		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByCampId(m_ParentCampId);
+		IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
 		if(io != null)
 		{
 			ChangeState(AIManStates.IdleMove);

@@ -118,7 +118,7 @@ public class AISkillMan : AIMan
 		if (skillaixml.m_SkillActionType == AISkillActionType.PASSIVE)  // run passive skill inner
 		{
 			ObjectLevelXml skillxml = GetSkillLevelXml(TempSkillIndex);
-			IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient((ulong)m_TempStateCommand.m_TargetUniqueId);
+			IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong)m_TempStateCommand.m_TargetUniqueId);
 			AISkill ms = RunRandomSuccessPassiveSkill(TempSkillIndex,
 													  m_TempStateCommand.m_TargetUniqueId,
 													  target, real, skillaixml, skillxml);
@@ -129,7 +129,7 @@ public class AISkillMan : AIMan
 		else if (skillaixml.m_SkillActionType == AISkillActionType.INSTANT) // run instant skill inner
 		{
 			ObjectLevelXml skillxml = GetSkillLevelXml(TempSkillIndex);
-			IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient((ulong)m_TempStateCommand.m_TargetUniqueId);
+			IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong)m_TempStateCommand.m_TargetUniqueId);
 			AISkill ms = RunRandomSuccessInstantSkill(TempSkillIndex,
 													  m_TempStateCommand.m_TargetUniqueId,
 													  target, real, skillaixml, skillxml);
@@ -159,7 +159,7 @@ public class AISkillMan : AIMan
 			yield break;
 		}
 
-		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 		if (target == null || target.m_AIO.IsDead()) // 스킬 사용중 상대가 죽으면
 		{
 			ChangeState(returnstate);
@@ -351,7 +351,7 @@ public class AISkillMan : AIMan
 
 	IEnumerator SkillMan_ShortAttackInner(bool real, ulong targetguid, AIManStates returnstate)
 	{
-		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
 		if (target == null || target.m_AIO.IsDead())
 		{
@@ -379,7 +379,7 @@ public class AISkillMan : AIMan
 			hitduration = ObraRo.DRandom.Instance.Range(0.0f, 1.2f);
 			while (true)
 			{
-				target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+				target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
 				if (target == null || target.m_AIO.IsDead())
 				{
@@ -447,7 +447,7 @@ public class AISkillMan : AIMan
 				// 근접공격 이펙트가 있는 곳까지
 				yield return new WaitForSeconds(effectstartdelay);
 
-				target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+				target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 				if (target == null || target.m_AIO.IsDead())
 					break;
 
@@ -755,7 +755,7 @@ public class AISkillMan : AIMan
     	Debug.LogError("SkillMan_LongAttackInner");
 #endif
 
-		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
 		if (target == null || target.m_AIO.IsDead())
 		{
@@ -784,7 +784,7 @@ public class AISkillMan : AIMan
 			hitduration = ObraRo.DRandom.Instance.Range(0.0f, 1.5f);
 			while (true)
 			{
-				target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+				target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
 				if (target == null || target.m_AIO.IsDead())
 				{
@@ -850,12 +850,12 @@ public class AISkillMan : AIMan
 				// atk ani begin
 				yield return new WaitForSeconds(effectstartdelay);
 
-				target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+				target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 				if (target == null || target.m_AIO.IsDead())
 					break;
 
 				Vector3 GetShotPoint = this.GetShotPoint();
-                MyProjectile mp = ProjectileManager.instance.ShotProjectile(m_ObjectLevelRecord.m_PrjEffect,
+                MyProjectile mp = ProjectileManager.instance.ShootProjectile(m_ObjectLevelRecord.m_PrjEffect,
     																GetShotPoint,
                                                                     m_IO.gameObject.transform.rotation,
                                                                   this, target.m_AIO, null);
@@ -897,7 +897,7 @@ public class AISkillMan : AIMan
 		}
 
 
-		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
 		for (int i = 0; i < m_SkillMax; i++)
 		{
@@ -926,7 +926,7 @@ public class AISkillMan : AIMan
 	AISkill SkillMan_PassiveSkillExecuteInner(int skillindex, AISkillConditionType skillcondition,
 										   bool real, ulong targetguid)
 	{
-		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 		ObjectTypeEnum type = GetSkillType(skillindex);
 		ObjectLevelXml skillxml = GetSkillLevelXml(skillindex);
 		AIRecordXml skillaixml = GetSkillXml(skillindex);
@@ -1023,7 +1023,7 @@ public class AISkillMan : AIMan
 		ulong boomguid = 0;
 		if (m_CommanderRelation == CommanderRelation.FOLLOWER)
 		{
-			IsoObject bo = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(m_BossId);
+			IsoObject bo = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_BossId);
 			if (bo)
 			{
 				if (bo.m_AIO.currentState.Equals(AIManStates.Move))
@@ -1079,7 +1079,7 @@ public class AISkillMan : AIMan
 			return null;
 
 		// limit to only friendly ones
-		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 
 		for (int i = 0; i < m_SkillMax; i++)
 		{
@@ -1106,7 +1106,7 @@ public class AISkillMan : AIMan
 
 	AISkill SkillMan_InstantSkillExecuteInner(int skillindex, AISkillConditionType skillcondition, bool real, ulong targetguid)
 	{
-		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetMapObjectFromGuidForClient(targetguid);
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
 		ObjectTypeEnum type = GetSkillType(skillindex);
 		ObjectLevelXml skillxml = GetSkillLevelXml(skillindex);
 		AIRecordXml skillaixml = GetSkillXml(skillindex);

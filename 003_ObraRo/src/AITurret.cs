@@ -27,7 +27,7 @@ public class AITurret : AIDefenseTower
 		rendergameobject.SetActive( true );
 		m_Ani.get_mm_Ani( this );
 		m_Rot = MyUtil.FindChildGameObject( gameObject, "rot" );
-		m_Ani.Stop();
+		m_Ani.StopAll();
 
 		// Animation frames count from 1, and the rotate index counts from 0, hence the +1 here and
 		// wherever a frame or shot point is chosen by index.
@@ -259,7 +259,7 @@ public class AITurret : AIDefenseTower
 			}
 
 			// 取出目标
-			IsoObject member = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByID( TargetGuid );
+			IsoObject member = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject( TargetGuid );
 			if ( member == null || member.m_AIO.IsDead() )
 			{
 				yield break;
@@ -312,7 +312,7 @@ public class AITurret : AIDefenseTower
 				}
 				m_CurrentRotateIndex = m_CurrentRotateIndex%m_RotateCount;
 
-				m_Ani.Stop();
+				m_Ani.StopAll();
 				m_Ani.PlayOneFrame( "idle", m_CurrentRotateIndex+1 );
 
 				yield return new WaitForSeconds( 0.05f );
@@ -376,7 +376,7 @@ public class AITurret : AIDefenseTower
 			}
 			m_CurrentRotateIndex = m_CurrentRotateIndex%m_RotateCount;
 
-			m_Ani.Stop();
+			m_Ani.StopAll();
 			m_Ani.PlayOneFrame( "idle", m_CurrentRotateIndex+1 );
 
 			yield return new WaitForSeconds( 0.05f );
@@ -468,7 +468,7 @@ public class AITurret : AIDefenseTower
 		{
 			yield break;
 		}
-		IsoObject targetMember = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByID( targetguid );
+		IsoObject targetMember = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject( targetguid );
 		// 目标消失或者死亡
 		if ( targetMember == null || targetMember.m_AIO.IsDead() )
 		{
@@ -577,7 +577,7 @@ public class AITurret : AIDefenseTower
 
 			yield return WaitForRotateTurret();
 			// 对象死亡 不继续进行攻击表现
-			IsoObject member = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByID( targetguid );
+			IsoObject member = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject( targetguid );
 			if ( member == null || member.m_AIO.IsDead() )
 			{
 				break;
@@ -648,13 +648,13 @@ public class AITurret : AIDefenseTower
 
 			// The target is looked up again after the waits, because it may have died while the
 			// recoil and delay ran.
-			member = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByID( targetguid );
+			member = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject( targetguid );
 			if ( member == null || member.m_AIO.IsDead() == true)
 			{	
 				break;
 			}
 
-			MyProjectile mp = ProjectileManager.Instance.CreateProjectile(m_ObjectLevelRecord.m_PrjEffect, 
+			MyProjectile mp = ProjectileManager.instance.CreateProjectile(m_ObjectLevelRecord.m_PrjEffect, 
                                            shotpoint,
                                            ((UnityEngine.Component)m_IO).gameObject.transform.rotation,
                                            this,
@@ -693,7 +693,7 @@ public class AITurret : AIDefenseTower
 		u.Vector3 dest = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter( 55, 35);
 
 
-		MyProjectile mp = ProjectileManager.Instance.CreateProjectile( type, 
+		MyProjectile mp = ProjectileManager.instance.CreateProjectile( type, 
                                     shotpoint,
                                     ((UnityEngine.Component)m_IO).gameObject.transform.rotation,
                                     this,

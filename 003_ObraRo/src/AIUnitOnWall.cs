@@ -28,7 +28,7 @@ public class AIUnitOnWall : AIMan
     /// </summary>
     public override void OnDespawned()
 	{
-		IsoObject iso = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectFromID (m_BaseFenceId);
+		IsoObject iso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (m_BaseFenceId);
 		AIOuterFence fence = null;
 		if (iso != null)
 			fence = iso.m_AIO as AIOuterFence;
@@ -43,12 +43,12 @@ public class AIUnitOnWall : AIMan
 
     IEnumerator Idle_EnterState()
     {
-        m_Ani.StopAllAni();
+        m_Ani.StopAll();
         // The host idles for 0.6 to 1.2 seconds and then starts a wall wander, so only the host
         // drives wandering.
         if (MyGameManager.instance.m_ActivePlayer.isHost)
         {
-            m_Ani.PlayCallAni("idle");
+            m_Ani.Play("idle");
             yield return new WaitForSeconds(DRandom.Range(0.6f, 1.2f));
 
             ChangeState(AIManStates.IdleMoveOnWall);
@@ -66,7 +66,7 @@ public class AIUnitOnWall : AIMan
             // true and the loop always switches state.
             if (DRandom.Range(0, 1) == 1)
             {
-                m_Ani.PlayCallAni("idle");
+                m_Ani.Play("idle");
                 yield return new WaitForSeconds(DRandom.Range(1.7f, 2.5f));
                 continue;
             }
@@ -77,7 +77,7 @@ public class AIUnitOnWall : AIMan
 
     IEnumerator SimIdle_EnterState()
     {
-        m_Ani.StopAllAni();
+        m_Ani.StopAll();
 
         // The client idle hands off to the simulated wander at once, with no random wait.
         ChangeState(AIManStates.SimIdleMoveOnWall);
@@ -92,7 +92,7 @@ public class AIUnitOnWall : AIMan
             throw new System.Exception();
 
         Vector2 MyMapLocIndex = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
-        IsoObject baseFenceIso = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectFromID(m_BaseFenceId);
+        IsoObject baseFenceIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_BaseFenceId);
         AIOuterFence baseFence = null;
         if (baseFenceIso != null)
             baseFence = baseFenceIso.m_AIO as AIOuterFence;
@@ -154,11 +154,11 @@ public class AIUnitOnWall : AIMan
                 ChangeState(AIManStates.SimIdle);
                 yield break;
             }
-            m_Ani.StopAllAni();
+            m_Ani.StopAll();
             Agent.MoveDir = Agent.GetMoveOnWallDir();
             // The run animation starts only if it is not already playing.
-            if (m_Ani.IsPlayingAni("run") == false)
-                m_Ani.PlayCallAni("run");
+            if (m_Ani.IsAnimName("run") == false)
+                m_Ani.Play("run");
             else
                 m_Ani.StopCallAni("run");
             yield return Agent.MoveOnWall();
@@ -173,14 +173,14 @@ public class AIUnitOnWall : AIMan
         // When movement is disabled, the unit stands for 0.3 seconds and then returns to idle.
         if (m_MoveEnableFlag == false)
         {
-            m_Ani.PlayCallAni("stand");
+            m_Ani.Play("stand");
             yield return new WaitForSeconds(0.3f);
             ChangeState(AIManStates.Idle);
             yield break;
         }
 
         Vector2 MyMapLocIndex = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
-        IsoObject baseFenceIso = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectFromID(m_BaseFenceId);
+        IsoObject baseFenceIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_BaseFenceId);
         AIOuterFence baseFence = null;
         if (baseFenceIso != null)
             baseFence = baseFenceIso.m_AIO as AIOuterFence;
@@ -235,8 +235,8 @@ public class AIUnitOnWall : AIMan
             yield break;
         }
         Agent.MoveDir = Agent.GetMoveOnWallDir();
-        if (m_Ani.IsPlayingAni("run") == false)
-            m_Ani.PlayCallAni("run");
+        if (m_Ani.IsAnimName("run") == false)
+            m_Ani.Play("run");
         else
             m_Ani.StopCallAni("run");
         yield return Agent.MoveOnWall();
@@ -265,10 +265,10 @@ public class AIUnitOnWall : AIMan
         {
             yield break;
         }
-        m_Ani.StopAllAni();
+        m_Ani.StopAll();
         Agent.MoveDir = Agent.GetMoveOnWallDir();
-        if (m_Ani.IsPlayingAni("run") == false)
-            m_Ani.PlayCallAni("run");
+        if (m_Ani.IsAnimName("run") == false)
+            m_Ani.Play("run");
         else
             m_Ani.StopCallAni("run");
         yield return Agent.MoveOnWall();
@@ -278,7 +278,7 @@ public class AIUnitOnWall : AIMan
     {
         if (m_MoveEnableFlag == false)
         {
-            m_Ani.PlayCallAni("stand");
+            m_Ani.Play("stand");
             yield return new WaitForSeconds(0.3f);
             ChangeState(AIManStates.Idle);
             yield break;
@@ -297,10 +297,10 @@ public class AIUnitOnWall : AIMan
             ChangeToProperAttackState();
             yield break;
         }
-        m_Ani.StopAllAni();
+        m_Ani.StopAll();
         Agent.MoveDir = Agent.GetMoveOnWallDir();
-        if (m_Ani.IsPlayingAni("run") == false)
-            m_Ani.PlayCallAni("run");
+        if (m_Ani.IsAnimName("run") == false)
+            m_Ani.Play("run");
         else
             m_Ani.StopCallAni("run");
         yield return Agent.MoveOnWall();
@@ -407,8 +407,8 @@ public class AIUnitOnWall : AIMan
 
 	IEnumerator Disappear_EnterState()
 	{
-		m_Ani.StopAllAni();
-		m_Ani.PlayCallAni("stand");
+		m_Ani.StopAll();
+		m_Ani.Play("stand");
 
 		// WantToDespawn is set before DespawnObject.
 		WantToDespawn = true;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ClientCommon;
-using Boomlagoon.JSON;
-using AppUtil;
 using ObraRo;
 
 /// <summary>
@@ -62,7 +59,7 @@ public class AIWallBreaker : AISkillMan
     IEnumerator WallBreaker_ShortAttackInner(bool real, ulong targetguid, AIManStates returnstate)
     {
         {
-            IsoObject io = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(targetguid);
+            IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
             if (io != null && AttackHelper.CanAttack(m_IO, io) == true)
             {
                 Agent.MoveDir = io.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
@@ -76,11 +73,11 @@ public class AIWallBreaker : AISkillMan
                     GetAgent().SetFPosForced(newPos);
                 }
                 MyAudioManager.PlaySoundType(m_AIRecord.m_Sound1, false);
-                m_Ani.CrossFade("atk");
+                m_Ani.Play("atk");
                 yield return new WaitForSeconds(0.3f);
                 // Looks the target up again after the wait because it may have been destroyed in
                 // the meantime.
-                io = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(targetguid);
+                io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
                 if (io)
                 {
                     MakeDamage(io.m_AIO, io.m_CurrentMapLocIndex);
@@ -89,7 +86,7 @@ public class AIWallBreaker : AISkillMan
                 else {
                     CreateDestructEffect();
                 }
-                float aniduration = m_Ani.CurrentClipLength();
+                float aniduration = m_Ani.GetCurrentAnimationLength();
                 // Example: a 1.0s clip leaves 0.7s after the 0.3s already waited; clips shorter
                 // than 0.3s add no wait.
                 float waitduration = aniduration - 0.3f;

@@ -1,4 +1,3 @@
-using GameDataEdit;
 using System.Collections;
 using UnityEngine;
 
@@ -53,7 +52,7 @@ public class AIWorker : AIWorkerBase
         {
             return true;
         }
-        switch ((AIBuilding.AIBuildingStates)(int)target._AIstate.StateId)
+        switch ((AIBuilding.AIBuildingStates)(int)target._AIstate.currentState)
         {
             // The default enum value and the wait-for-server step keep the worker busy. Every
             // state that is not listed ends the work.
@@ -95,7 +94,7 @@ public class AIWorker : AIWorkerBase
         // This wait runs before the hut position is recorded, so a hut that moves during the first
         // pause is not noticed as having moved.
         yield return (object)Waiting(ObraRo.DRandom.Instance.Range(1.7f, 2.5f));
-        IsoObject hut = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(m_HutId);
+        IsoObject hut = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_HutId);
         if ((bool)(Object)hut)
         {
             m_TempRscLocIndex = hut.m_CurrentMapLocIndex;
@@ -105,7 +104,7 @@ public class AIWorker : AIWorkerBase
         // rest stand still.
         while (true)
         {
-            hut = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(m_HutId);
+            hut = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_HutId);
             // If the hut has moved since it was recorded, the worker wanders off so it ends up
             // near the hut's new spot.
             if ((bool)(Object)hut && hut.m_CurrentMapLocIndex != m_TempRscLocIndex)
@@ -140,7 +139,7 @@ public class AIWorker : AIWorkerBase
             throw new System.Exception();
         }
         Vector2 curIndex = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
-        IsoObject hut = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(m_HutId);
+        IsoObject hut = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_HutId);
         if ((Object)hut == (Object)null)
         {
             ChangeState(AIMan.AIManStates.Idle);
@@ -170,7 +169,7 @@ public class AIWorker : AIWorkerBase
 
     private Vector3 GetWorkDir()
     {
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(TargetGuid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
         if ((Object)target == (Object)null)
         {
             return base.Agent.MoveDir;
@@ -191,13 +190,13 @@ public class AIWorker : AIWorkerBase
             MyUIManager.instance.m_GameMenuManager.UpdateWorkerLabel();
         }
         m_Ani.StopMove();
-        m_Ani.PlayWithDir("work", GetWorkDir());
+        m_Ani.Play("work", GetWorkDir());
         bool isWorkEnd = false;
         // A work visit lasts at most four one-second ticks. If the job is still going after that,
         // the worker re-enters MoveToWork and picks a new spot, then works another round.
         for (int i = 4; i > 0; i--)
         {
-            IsoObject iso = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(TargetGuid);
+            IsoObject iso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
             if ((Object)iso == (Object)null)
             {
                 isWorkEnd = true;
@@ -235,7 +234,7 @@ public class AIWorker : AIWorkerBase
             MyUIManager.instance.m_GameMenuManager.UpdateWorkerLabel();
         }
         Vector2 curIndex = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
-        IsoObject hut = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(TargetGuid);
+        IsoObject hut = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
         if ((Object)hut == (Object)null)
         {
             // If the target has gone, WorkerDo is entered, and it sees the null target and moves
@@ -276,10 +275,10 @@ public class AIWorker : AIWorkerBase
 
     public override void SetIdleMoveImm()
     {
-        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(TargetGuid);
+        IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
         if ((Object)target == (Object)null)
         {
-            target = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(m_HutId);
+            target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_HutId);
         }
         if (!((Object)target == (Object)null))
         {
@@ -294,13 +293,13 @@ public class AIWorker : AIWorkerBase
     {
         // Priority order: return to the work target first, then go back to the hut, and otherwise
         // stand idle.
-        IsoObject hut = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(TargetGuid);
+        IsoObject hut = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
         if ((Object)hut != (Object)null)
         {
             ChangeState(AIMan.AIManStates.MoveToWork);
             return;
         }
-        hut = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(m_HutId);
+        hut = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_HutId);
         if ((Object)hut != (Object)null)
         {
             ChangeState(AIMan.AIManStates.IdleMove);
@@ -335,7 +334,7 @@ public class AIWorker : AIWorkerBase
     private IEnumerator WorkEnd_EnterState()
     {
         TargetGuid = 0uL;
-        IsoObject currHut = IsoMapManager.instance.m_IsoObjectManager.GetWithKey(m_HutId);
+        IsoObject currHut = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_HutId);
         // currHut is not null-checked before it is passed on.
         Vector2 goalIndex = IsoMapManager.m_ObjectLayer.GetRandomFreePointInsideSettingDimensionWithViewingGood(currHut, null);
         if (!Agent.SetGoalPosIndex((int)goalIndex.x, (int)goalIndex.y, AttackHelper.IsoObjectDefaultBodyType(), null))

@@ -59,7 +59,7 @@ public class AddExpComponent : MonoBehaviour
             {
                 // Item level is recorded before adding, to detect a level-up caused by this
                 // frame's gain.
-                int iCurExp = m_TargetItem.itemlevel;
+                int iCurExp = m_TargetItem.m_Level;
 
                 // Gain per frame scales with frame time; for example 3 per ms at a 16 ms frame
                 // gives 48.
@@ -67,11 +67,11 @@ public class AddExpComponent : MonoBehaviour
                 iIncreaseValue = Mathf.Min(iIncreaseValue, m_iAddExp);
 
                 // A non-positive level cap ends the animation.
-                if (m_TargetItem.ItemExp() > 0)
+                if (m_TargetItem.GetCurrentMaxExp() > 0)
                 {                    
                     // Capped at the room left in the current level, so one step never crosses a
                     // level boundary.
-                    int iMaxAddExpValue = m_TargetItem.ItemExp() - m_TargetItem.curexp;
+                    int iMaxAddExpValue = m_TargetItem.GetCurrentMaxExp() - m_TargetItem.m_Exp;
                     iIncreaseValue = Mathf.Min(iIncreaseValue, iMaxAddExpValue);
                     // At least 1 per frame so a short frame still makes progress.
                     iIncreaseValue = Mathf.Max(iIncreaseValue, 1);
@@ -81,7 +81,7 @@ public class AddExpComponent : MonoBehaviour
 
                     // After a level-up the remaining amount restarts with a rate recomputed for
                     // the new level.
-                    if (iCurExp != m_TargetItem.itemlevel)
+                    if (iCurExp != m_TargetItem.m_Level)
                     {
                         ShowLevelUpScene(m_iAddExp);                        
                     }
@@ -141,17 +141,17 @@ public class AddExpComponent : MonoBehaviour
             return;
         }
 
-        if (m_TargetItem.itemtype == ObjectGroupEnum.BUFFSKILL)
+        if (m_TargetItem.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
         {
-            m_TargetItem.AddBuffSkillExp(iAddExp);
+            m_TargetItem.AddEXPForBuffskill(iAddExp);
         }
-        else if (m_TargetItem.itemtype == ObjectGroupEnum.ITEM)
+        else if (m_TargetItem.m_ObjectGroup == ObjectGroupEnum.ITEM)
         {
-            m_TargetItem.ItemExp(iAddExp);
+            m_TargetItem.AddEXPForItem(iAddExp);
         }
         else
         {
-            m_TargetItem.AddCurExp(iAddExp);
+            m_TargetItem.AddEXP(iAddExp);
         }
     }
     
@@ -169,7 +169,7 @@ public class AddExpComponent : MonoBehaviour
 
         if (target != null)
         {
-            int iMaxExp = target.onitemstudyingtime;
+            int iMaxExp = target.m_MaxExp;
             // Rate is chosen so a full gauge fills in about m_iGageTimeMMSecFromZeroToEnd ms; for
             // example 5000 over 1000 ms gives 5 per ms. Integer division is raised to the minimum.
             m_iIncreaseValueByMMSec = iMaxExp / m_iGageTimeMMSecFromZeroToEnd;

@@ -207,14 +207,14 @@ public class Advice : MonoBehaviour,
 					AIHeroAltar heroAltarBuilding = (AIHeroAltar)m_targetIso.m_AIO;
 					if (null != heroAltarBuilding)
 					{
-						int count = itemManager.m_UsingGachaItems.Count;
+						int count = itemManager.m_UsingItems.Count;
 						for(int i=0; i < count; i++)
 						{
-							UsingGachaItem item = itemManager.m_UsingGachaItems[i];
+							UsingGachaItem item = itemManager.m_UsingItems[i];
 							// 스킬장착 아이템에 장착됬는지
 							// 편성유닛
-							if (ObjectGroupEnum.HERO == item.GroupEnum 
-								&& m_targetIso.m_UniqueId == item.m_ObjId)
+							if (ObjectGroupEnum.HERO == item.m_ObjectGroup 
+								&& m_targetIso.m_UniqueId == item.m_ParentAIO)
 							{
 								Complete();
 								break;
@@ -227,16 +227,16 @@ public class Advice : MonoBehaviour,
 				{
 					// 가차 업그레이드 여부 (레벨)
 					// 타겟 유닛이랑 아이템 유닛이랑 같으냐? 다를경우에는 체크할필요가없다
-					int count = itemManager.m_UsingGachaItems.Count;
+					int count = itemManager.m_UsingItems.Count;
 					for(int i=0; i < count; i++)
 					{
-						UsingGachaItem item = itemManager.m_UsingGachaItems[i];
-						if (m_targetIso.m_UniqueId == item.m_ObjId)
+						UsingGachaItem item = itemManager.m_UsingItems[i];
+						if (m_targetIso.m_UniqueId == item.m_ParentAIO)
 						{
 							// 레벨 확인
-							if(item.GetRealMaxLevel() != item.m_ItemLevel)
+							if(item.GetMaxLevel() != item.m_Level)
 							{
-								if (item.CanUpgrade(item.m_AIRecordID, item.m_ItemLevel))
+								if (item.CanUpgrade(item.m_ObjectType, item.m_Level))
 								{
 									continue;
 								}
@@ -252,8 +252,8 @@ public class Advice : MonoBehaviour,
 				{
 					int upgradeLevel = 0;
 					int grade = 0;
-					MyUIManager.instance.GetGachaGradeLevel(m_targetUsingGacha.m_AIRecordID, m_targetUsingGacha.m_ItemLevel, out upgradeLevel, out grade);
-					List<UsingGachaItem> currentGachaItemCountList = theActivePlayer.m_ItemManager.GetUsingGachaItem(m_targetUsingGacha.m_cGroupEnum, m_targetUsingGacha.m_cTypeEnum);
+					MyUIManager.instance.GetGachaGradeLevel(m_targetUsingGacha.m_ObjectType, m_targetUsingGacha.m_Level, out upgradeLevel, out grade);
+					List<UsingGachaItem> currentGachaItemCountList = theActivePlayer.m_ItemManager.GetUsingGachaItem(m_targetUsingGacha.m_ObjectGroup, m_targetUsingGacha.m_ObjectType);
 					// The count of items of this group and type must equal the upgrade level
 					// reported for the target item, e.g. level 2 completes when exactly two such
 					// items exist.
@@ -287,15 +287,15 @@ public class Advice : MonoBehaviour,
 				break;
 			case AdviceConditionType.ADD_RESEARCH: // 연구 편성 
 				{
-					AIRecordXml aiRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(m_targetUsingGacha.m_AIRecordID);
+					AIRecordXml aiRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(m_targetUsingGacha.m_ObjectType);
 					int max = int.Parse(m_CompleteCondition.m_val);
 					AIBuilding ai = (AIBuilding)m_targetIso.m_AIO;
 					// Finishes when the item reaches its record max level, the configured level,
 					// or when this building is already upgrading the same record.
-					if (m_targetUsingGacha.m_ItemLevel == aiRecord.m_MaxLevel
-						|| m_targetUsingGacha.m_ItemLevel == max
+					if (m_targetUsingGacha.m_Level == aiRecord.m_MaxLevel
+						|| m_targetUsingGacha.m_Level == max
 						|| (ai.currentState.Equals(AIBuilding.AIBuildingStates.BUpgradeGachaItem)
-							&& ai.m_WorkingItem.m_AIRecordID == m_targetUsingGacha.m_AIRecordID)
+							&& ai.m_WorkingItem.m_ObjectType == m_targetUsingGacha.m_ObjectType)
 						)
 					{
                         Complete();

@@ -423,14 +423,14 @@ public class AdviceManager : MonoBehaviour
 					continue;
 				}
 
-				var _defGachaDataList = _itemMgr.fmv;
+				var _defGachaDataList = _itemMgr.m_UsingItems;
 				var _defCount = _defGachaDataList.Count;
 				for ( var _defIdx = 0; _defIdx < _defCount; _defIdx++ ) {
 					var _defGachaData = _defGachaDataList[_defIdx];
 					
-					if ( _iso.m_UniqueId == _defGachaData.flt
-					    			&& _defGachaData.fmp() != _defGachaData.flw ) {
-						if ( _defGachaData.fmn (_defGachaData.fls, _defGachaData.flw)) {
+					if ( _iso.m_UniqueId == _defGachaData.m_ParentAIO
+					    			&& _defGachaData.GetMaxLevel() != _defGachaData.m_Level ) {
+						if ( _defGachaData.LevelUpBuffSkill (_defGachaData.m_ObjectType, _defGachaData.m_Level)) {
 							Advice _advice = CreateAdvice (adviceXml, _iso, ObjectTypeEnum.NONE, null);
 							StartAdvice (_advice);
 							return true;
@@ -442,11 +442,11 @@ public class AdviceManager : MonoBehaviour
 			return false;	
 		case AdviceConditionType.EquipOnSkill:
 			
-			var _gachaTypeList_1 = _itemMgr.fmt;
+			var _gachaTypeList_1 = _itemMgr.m_GachaItems;
 			var _actionCount = _gachaTypeList_1.Count;
 			var _onSkillCount = 0;
 			for ( int _actIdx = 0; _actIdx < _actionCount; _actIdx ++ ) {
-				if ( ObjectGroupEnum.BUFFSKILL == _gachaTypeList_1[_actIdx].fme ) {
+				if ( ObjectGroupEnum.BUFFSKILL == _gachaTypeList_1[_actIdx].m_ObjectGroup ) {
 					_onSkillCount++;
 				}
 			}
@@ -459,19 +459,19 @@ public class AdviceManager : MonoBehaviour
 				{
 					var _iso = _obj.Value;
 				
-					var _itemMgrUsingList = _itemMgr.fmv;
+					var _itemMgrUsingList = _itemMgr.m_UsingItems;
 					var _itemMgrUsingCount = _itemMgrUsingList.Count;
 					for ( int _iUsing = 0; _iUsing < _itemMgrUsingCount; _iUsing++ ) {
 						// find hero-altar
 						
 						var _using = _itemMgrUsingList[_iUsing];
-						if ( _iso.m_UniqueId == _using.flt && 
-						    _using.fme == ObjectGroupEnum.HERO ) {
+						if ( _iso.m_UniqueId == _using.m_ParentAIO && 
+						    _using.m_ObjectGroup == ObjectGroupEnum.HERO ) {
 							
 							int _gachaLv=0, _gachaGradeIdx=0;
-							bool _ok = MyUIManager.instance.GetGachaGradeLevel (_using.fls, _using.flw, out _gachaLv, out _gachaGradeIdx );
+							bool _ok = MyUIManager.instance.GetGachaGradeLevel (_using.m_ObjectType, _using.m_Level, out _gachaLv, out _gachaGradeIdx );
 						
-							var _onSkillList = MyGameManager.instance.m_ActivePlayer.czn.mra ( _using.flr, _using.fmk );
+							var _onSkillList = MyGameManager.instance.m_ActivePlayer.czn.mra ( _using.m_UniqueID, _using.m_IsSkillBuffBuilding );
 							// Fires when the hero has fewer skills equipped than its gacha level
 							// allows, e.g. level 3 with 2 skills.
 							if ( _onSkillList.Count < _gachaLv ) {
@@ -551,34 +551,34 @@ public class AdviceManager : MonoBehaviour
 			{
 				var _attackCampIso = _obj.Value;
 
-				var _currHiveUnitCount = _itemMgr.fmv.Count;
+				var _currHiveUnitCount = _itemMgr.m_UsingItems.Count;
 				for ( int _idx = 0; _idx < _currHiveUnitCount; _idx++ ) {
-					var _item = _itemMgr.fmv[_idx];
-					if ( _attackCampIso.m_UniqueId == _item.flt &&
-					    _item.fls == adviceXml.m_CondObjType
+					var _item = _itemMgr.m_UsingItems[_idx];
+					if ( _attackCampIso.m_UniqueId == _item.m_ParentAIO &&
+					    _item.m_ObjectType == adviceXml.m_CondObjType
 					    ) {
               			// Any matching unit that cannot be upgraded ends the whole check with no
               			// hint.
-              			if (!MyUIManager.instance.CheckCanUnitUpgrade (_item.fls, _item.flw, true, true, _academyIso.m_AIO.Level,false, false)) {
+              			if (!MyUIManager.instance.CheckCanUnitUpgrade (_item.m_ObjectType, _item.m_Level, true, true, _academyIso.m_AIO.Level,false, false)) {
               			    return false;
               			}
 						
-						var _unitRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(_item.fls);
+						var _unitRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(_item.m_ObjectType);
 				        if (_unitRecord == null)
 				        {
 				        	break;
 				        }
 						else if (!MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.IsEnableUnit(
-						        _item.fls, ObjectTypeEnum.ATTACKCAMP, _attackCampIso.m_AIO.Level)) 
+						        _item.m_ObjectType, ObjectTypeEnum.ATTACKCAMP, _attackCampIso.m_AIO.Level)) 
 						{		// not enabled yet
 			                break;
 		    			}
 						else {
 						
-							if ( _item.flw < _unitRecord.m_MaxLevel ) {
+							if ( _item.m_Level < _unitRecord.m_MaxLevel ) {
 								// Needs the unit below both its maximum level and the level in
 								// m_Condval.
-								if ( _item.flw < int.Parse(adviceXml.m_Condval) ) {
+								if ( _item.m_Level < int.Parse(adviceXml.m_Condval) ) {
 									Advice _advice = CreateAdvice (adviceXml, _academyIso, ObjectTypeEnum.NONE, _item);
 									StartAdvice (_advice);
 									return true;

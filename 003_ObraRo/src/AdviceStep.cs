@@ -346,7 +346,7 @@ public class AdviceStep : MonoBehaviour
                 for (int i = 0; i < slotCount; ++i)
                 {
                     CampUnitButton unitIcon = unitIconSlot[i];
-                    if (null != unitIcon.m_Item && unitIcon.m_Item.flr == m_parentAdvice.m_targetUsingGacha.flr)
+                    if (null != unitIcon.m_Item && unitIcon.m_Item.m_UniqueID == m_parentAdvice.m_targetUsingGacha.m_UniqueID)
                     {
                         m_targetGO = unitIcon.gameObject;
                         yield break;
@@ -378,7 +378,7 @@ public class AdviceStep : MonoBehaviour
                 for (int i = 0; i < slotCount; ++i)
                 {
                     CampUnitButton unitIcon = unitIconSlot[i];
-                    if (null != unitIcon.m_Item && unitIcon.m_Item.flr == m_parentAdvice.m_targetUsingGacha.flr)
+                    if (null != unitIcon.m_Item && unitIcon.m_Item.m_UniqueID == m_parentAdvice.m_targetUsingGacha.m_UniqueID)
                     {
                         m_targetGO = unitIcon.gameObject;
                         yield break;
@@ -413,7 +413,7 @@ public class AdviceStep : MonoBehaviour
         for (int i = 0; i < slotCount; ++i)
         {
             CampUnitButton unitIcon = unitIconSlot[i];
-            if (null != unitIcon.m_Item && unitIcon.m_Item.flr == m_parentAdvice.m_targetUsingGacha.flr)
+            if (null != unitIcon.m_Item && unitIcon.m_Item.m_UniqueID == m_parentAdvice.m_targetUsingGacha.m_UniqueID)
             {
                 m_targetGO = unitIcon.gameObject;
                 break;
@@ -747,7 +747,7 @@ public class AdviceStep : MonoBehaviour
             if (invenItemSmall)
             {
                 GachaItem curTargetItem = invenItemSmall.m_item;
-                if (null != curTargetItem && m_parentAdvice.m_targetUsingGacha.flr == curTargetItem.flr)
+                if (null != curTargetItem && m_parentAdvice.m_targetUsingGacha.m_UniqueID == curTargetItem.m_UniqueID)
                 {
                     result = true;
                 }
@@ -773,7 +773,7 @@ public class AdviceStep : MonoBehaviour
                 GachaItem curTargetItem = invenItemSmall.m_item;
                 // Met when the selected slot holds no item or a different flr; not met when the
                 // info component is missing.
-                if (null == curTargetItem || m_parentAdvice.m_targetUsingGacha.flr != curTargetItem.flr)
+                if (null == curTargetItem || m_parentAdvice.m_targetUsingGacha.m_UniqueID != curTargetItem.m_UniqueID)
                 {
                     result = true;
                 }

@@ -10,29 +10,29 @@ public class AttackCache
 {
 	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> mapBoundaryList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
 
-	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> normalList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_NormalAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
 
-	public Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>> properTargetList = new Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+	public Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>> m_PriorityAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
 
-	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> inuseResult = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_GeneralAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
 
 	public void ResetInuse()
 	{
-		this.inuseResult.Clear();
+		this.m_GeneralAttackInfo.Clear();
 	}
 
 	/// <summary>
-	/// Copies only non-empty type lists into inuseResult; the inner dictionaries are shared, not
+	/// Copies only non-empty type lists into m_GeneralAttackInfo; the inner dictionaries are shared, not
 	/// copied.
 	/// </summary>
 	public void Build()
 	{
-		if (this.normalList == null)
+		if (this.m_NormalAttackInfo == null)
 		{
 			return;
 		}
-		this.inuseResult.Clear();
-		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>.Enumerator enumerator = this.normalList.GetEnumerator();
+		this.m_GeneralAttackInfo.Clear();
+		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>.Enumerator enumerator = this.m_NormalAttackInfo.GetEnumerator();
 		try
 		{
 			while (enumerator.MoveNext())
@@ -40,7 +40,7 @@ public class AttackCache
 				KeyValuePair<ObjectTypeEnum, Dictionary<ulong, IsoObject>> current = enumerator.Current;
 				if (current.Value.Count > 0)
 				{
-					this.inuseResult.Add(current.Key, current.Value);
+					this.m_GeneralAttackInfo.Add(current.Key, current.Value);
 				}
 			}
 		}
@@ -53,9 +53,9 @@ public class AttackCache
 	/// <summary>
 	/// Throws KeyNotFoundException if _types has no proper-target entry; NONE entries are ignored.
 	/// </summary>
-	public bool IsAttackTypeExist(ObjectTypeEnum _types)
+	public bool IsSplashUnderConstruction(ObjectTypeEnum _types)
 	{
-		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> dictionary = this.properTargetList[_types];
+		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> dictionary = this.m_PriorityAttackInfo[_types];
 		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>.Enumerator enumerator = dictionary.GetEnumerator();
 		try
 		{
@@ -84,7 +84,7 @@ public class AttackCache
 	}
 
 	/// <summary>
-	/// Does nothing unless the global cache flag is set. mapBoundaryList and normalList are not
+	/// Does nothing unless the global cache flag is set. mapBoundaryList and m_NormalAttackInfo are not
 	/// cleared first, so a second Init without ResetAll throws on duplicate keys.
 	/// </summary>
 	public void Init(Relation _relation)
@@ -133,7 +133,7 @@ public class AttackCache
 		}
 		Dictionary<ObjectTypeEnum, AIRecordXml> dic = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.m_Dic;
 		// This replacement dictionary uses the default comparer, not ObjectTypeEnumComparer.
-		this.properTargetList = new Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>>();
+		this.m_PriorityAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>>();
 		Dictionary<ObjectTypeEnum, AIRecordXml>.Enumerator enumerator = dic.GetEnumerator();
 		try
 		{
@@ -153,10 +153,10 @@ public class AttackCache
 						{
 							// Only the first record per object type is used; later duplicates are
 							// skipped.
-							if (!this.properTargetList.ContainsKey(current.Value.m_ObjectTypeEnum))
+							if (!this.m_PriorityAttackInfo.ContainsKey(current.Value.m_ObjectTypeEnum))
 							{
 								Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> dictionary2 = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
-								this.properTargetList.Add(current.Value.m_ObjectTypeEnum, dictionary2);
+								this.m_PriorityAttackInfo.Add(current.Value.m_ObjectTypeEnum, dictionary2);
 								List<ObjectTypeEnum>.Enumerator enumerator2 = data.GetEnumerator();
 								try
 								{
@@ -200,11 +200,11 @@ public class AttackCache
 				}
 				else if (!IsoObjectHelper._CheckAINotMove(current3.Key))
 				{
-					if (this.normalList == null)
+					if (this.m_NormalAttackInfo == null)
 					{
-						this.normalList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>();
+						this.m_NormalAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>();
 					}
-					this.normalList.Add(current3.Key, current3.Value);
+					this.m_NormalAttackInfo.Add(current3.Key, current3.Value);
 				}
 			}
 		}
@@ -225,7 +225,7 @@ public class AttackCache
 	private void _OnClear()
 	{
 		this.mapBoundaryList = null;
-		this.normalList = null;
-		this.properTargetList = null;
+		this.m_NormalAttackInfo = null;
+		this.m_PriorityAttackInfo = null;
 	}
 }

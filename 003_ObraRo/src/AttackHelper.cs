@@ -317,7 +317,7 @@ public partial class AttackHelper
             minio = aio.m_IO;
             AIUnitOnWall unitOnWall = self.m_AIO as AIUnitOnWall;
 
-            IsoObject baseFenceIO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByID(unitOnWall.m_BaseFenceId);
+            IsoObject baseFenceIO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(unitOnWall.m_BaseFenceId);
             AIOuterFence baseFenceAio = null;
             if (null != baseFenceIO)
             {
@@ -327,7 +327,7 @@ public partial class AttackHelper
             // otherwise target is cleared and it stays at startpos.
             if(baseFenceAio && 0ul != baseFenceAio.m_ArcherOnWallId)
             {
-                IsoObject baseArcherONWallIO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByID(baseFenceAio.m_ArcherOnWallId);
+                IsoObject baseArcherONWallIO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(baseFenceAio.m_ArcherOnWallId);
                 if (baseArcherONWallIO)
                 {
                     return baseFenceAio.GetNearVector3Point(minio.m_CurrentMapLocIndex);
@@ -687,7 +687,7 @@ public partial class AttackHelper
 
             // Wall and unattackable object types are skipped as a whole before any per-object
             // check.
-            if(IsoObjectHelper.IsWallTypeObject(objectType.Key) == true)
+            if(IsoObjectHelper.IsWallType(objectType.Key) == true)
             {
                 continue;
             }
@@ -934,7 +934,7 @@ public partial class AttackHelper
         {
             if (true == m_Cache[i].Check(owner, nearObjLoc))
             {
-                target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByID(m_Cache[i].targetId);
+                target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_Cache[i].targetId);
                 resultpos = m_Cache[i].cursorTilePos;
                 return true;
             }

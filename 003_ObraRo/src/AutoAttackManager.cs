@@ -160,7 +160,7 @@ public partial class AutoAttackManager
 			if (aixml.m_ObjectClassType != classType)
 				continue;
 
-			if (listUsedObject[i].m_ObjLv <= 0)
+			if (listUsedObject[i].m_UnitLevel <= 0)
 				continue;
 
 			if (listUsedObject[i].m_IsFromServer == false)

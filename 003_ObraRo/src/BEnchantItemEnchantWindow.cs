@@ -28,7 +28,7 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
     List<GachaItemIcon> m_CandidateItems = new List<GachaItemIcon>();
 
     void Start() {
-        bool bret = RUIEventMgr.instance.RegisterEvent("OnRecv_EnchantItemDownEnchant", this.gameObject);
+        bool bret = RUIEventMgr.instance.AddReceiver("OnRecv_EnchantItemDownEnchant", this.gameObject);
     }
 
     void Update() {
@@ -99,7 +99,7 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
         if (itemIcon) {
             if (level > 0) {
                 itemIcon.SetState(GachaIconState.ENABLE);
-                itemIcon.SetItem(this.m_targetItem.m_ObjType, level);
+                itemIcon.SetItem(this.m_targetItem.m_ObjectType, level);
             }
             else {
                 itemIcon.SetState(GachaIconState.EMPTY);
@@ -132,14 +132,14 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
     }
 
     bool IsMatOfDownEnchat(GachaItem targetItem, GachaItem matItem) {
-        if (!ItemManager.IsEnchantItem(matItem.m_ObjType)) { // 강화석이 아닌 경우
+        if (!ItemManager.IsBuildingEnchantType(matItem.m_ObjectType)) { // 강화석이 아닌 경우
             return false;
         }
         if (matItem.m_Level != targetItem.m_Level) { // 레벨이 틀린 경우
             return false;
         }
         // The target item may be its own material only when it has at least one more in its stack.
-        if (targetItem == matItem && matItem.m_Count <= 1) { // 같은 아이템이면서, 수량을 안가지고 있는 경우
+        if (targetItem == matItem && matItem.m_Stack <= 1) { // 같은 아이템이면서, 수량을 안가지고 있는 경우
             return false;
         }
 
@@ -161,8 +161,8 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
         UIScrollView dragScrollView = this.m_CandidateItemDragPanel.GetComponent<UIScrollView>();
         ItemManager im = MyGameManager.instance.m_ActivePlayer.myPlayer;
 
-        for (int i = 0; i < im.m_Items.Count; ++i) {
-            GachaItem item = im.m_Items[i];
+        for (int i = 0; i < im.m_GachaItems.Count; ++i) {
+            GachaItem item = im.m_GachaItems[i];
             if (!this.IsMatOfDownEnchat(this.m_targetItem, item)) {
                 continue;
             }
@@ -211,7 +211,7 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
         if (selItemIcon.m_DataItem == this.m_targetItem) {
             targetCount = 1;
         }
-        if (selectedCount + targetCount >= selItemIcon.m_DataItem.m_Count) { // 가지고 있는 개수를 넘어가면 return
+        if (selectedCount + targetCount >= selItemIcon.m_DataItem.m_Stack) { // 가지고 있는 개수를 넘어가면 return
             return;
         }
 
@@ -287,7 +287,7 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
                 RscTypeEnum rsc = RscTypeEnum.RSC_NONE;
                 int acc = 0;
                 int inv = 0;
-                MyUIManager.instance.GetUpgradePrice(this.m_targetItem.m_ObjType, this.m_targetItem.m_Level, out rsc, out acc, out inv);
+                MyUIManager.instance.GetUpgradePrice(this.m_targetItem.m_ObjectType, this.m_targetItem.m_Level, out rsc, out acc, out inv);
                 cui.SetCost(rsc, acc, true);
             }
         }
@@ -321,7 +321,7 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
         RscTypeEnum rsc = RscTypeEnum.RSC_NONE;
         int acc = 0;
         int inv = 0;
-        MyUIManager.instance.GetUpgradePrice(this.m_targetItem.m_ObjType, this.m_targetItem.m_Level, out rsc, out acc, out inv);
+        MyUIManager.instance.GetUpgradePrice(this.m_targetItem.m_ObjectType, this.m_targetItem.m_Level, out rsc, out acc, out inv);
         int needCash = (rsc == RscTypeEnum.RSC_CASH) ? acc : 0;
         int needGold = (rsc == RscTypeEnum.RSC_GOLD) ? acc : 0;
         int needLumber = (rsc == RscTypeEnum.RSC_LUMBER) ? acc : 0;
@@ -342,14 +342,14 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
             if (this.IsSetAllMatForUpgrade()) {
                 // The first slot's item id goes into the level argument of the request.
                 ItemIcon icon = this.m_listMatSlots[0].GetComponent<ItemIcon>();
-                int lv = (int)icon.m_DataItem.m_ItemID;
+                int lv = (int)icon.m_DataItem.m_UniqueID;
 
                 // Resources are taken off on the client before sending, using the amounts from the
                 // resource check.
                 MyGameManager.instance.m_ActivePlayer.RefreshCash(needCash, false, true);
                 MyUIManager.instance.m_GameMenuManager.DecreaseRsc(needGold, needLumber, 0);
 
-                GamePacketSend.instance.SendDownEnchant((int)m_targetItem.m_ItemID, needCash, lv, needGold, needLumber, MyUIManager.instance.GetAllSilos());
+                GamePacketSend.instance.SendDownEnchant((int)m_targetItem.m_UniqueID, needCash, lv, needGold, needLumber, MyUIManager.instance.GetAllSilos());
 
                 MyUIManager.instance.m_bNetLock = true;
             }
@@ -363,8 +363,8 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
             return;
         }
 
-        if (eventobj.m_Type == "OnRecv_EnchantItemDownEnchant") {
-            GachaItem item = eventobj.m_Param as GachaItem;
+        if (eventobj.m_szEventName == "OnRecv_EnchantItemDownEnchant") {
+            GachaItem item = eventobj.m_objArg as GachaItem;
             if (item != null) {
                 MyUIManager.instance.OpenInfoWindowItem(null, item, true);
 
@@ -389,8 +389,8 @@ public class BEnchantItemEnchantWindow : BasePopupWindow {
     // 다운시킬 수있는 재료가 남아있는지
     bool IsHaveMatItemToDownEnchant(GachaItem targetItem) {
         ItemManager im = MyGameManager.instance.m_ActivePlayer.myPlayer;
-        for (int i = 0; i < im.m_Items.Count; ++i) {
-            GachaItem item = im.m_Items[i];
+        for (int i = 0; i < im.m_GachaItems.Count; ++i) {
+            GachaItem item = im.m_GachaItems[i];
             if (this.IsMatOfDownEnchat(targetItem, item)) {
                 return true;
             }

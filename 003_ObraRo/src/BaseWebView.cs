@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using VoxelBusters.NativePlugins;
-using VoxelBusters.ThirdParty.MiniJSON;// for UtilityBinding
 
 public class BaseWebView : MonoBehaviour
 {

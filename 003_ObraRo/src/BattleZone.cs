@@ -15,7 +15,7 @@ public class BattleZone : Zone
     /// </summary>
     public BattleZone(GameClient owner1, CopiedPlayer owner2)
     {
-        m_eRelation = Relation.ME;
+        m_Relation = Relation.ME;
         m_ZoneState = ZoneState.Normal;
         m_ZoneType = ZoneType.Battle;
 
@@ -32,9 +32,9 @@ public class BattleZone : Zone
         OnStartZone();
     }
 
-    public override void MakeGround()
+    public override void InitZone()
     {
-        SelectGround(MapLookEnum.GRASS);
+        ShowBackGround(MapLookEnum.GRASS);
 
         // ground material
         IsoMapManager.m_ObjectLayer.ChangeGroundMaterial(MapLookEnum.GRASS);
@@ -44,7 +44,7 @@ public class BattleZone : Zone
     /// EFFECT objects are accepted without being added to either side's lists. Any relation other
     /// than ENEMY or ME throws.
     /// </summary>
-    public override bool CreateAIObject(AIObject who, Relation relation)
+    public override bool CheckRelation(AIObject who, Relation relation)
     {
         who.m_Relation = relation;
 
@@ -66,7 +66,7 @@ public class BattleZone : Zone
         }
     }
 
-    public override bool DestroyAIObject(AIObject who)
+    public override bool IsMyObject(AIObject who)
     {
         // 없는 관계이면
         if (who.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
@@ -98,7 +98,7 @@ public class BattleZone : Zone
 
     // AI
 
-    public override Dictionary<UInt64, IsoObject> GetEveryCivilListDict(Relation kind)
+    public override Dictionary<UInt64, IsoObject> GetZoneObjects(Relation kind)
     {
         if (kind == Relation.ENEMY)
         {
@@ -112,7 +112,7 @@ public class BattleZone : Zone
         throw new Exception();
     }
 
-    public override Dictionary<UInt64, IsoObject> GetClassTypeListDict(Relation kind, ObjectClassTypeEnum classType)
+    public override Dictionary<UInt64, IsoObject> GetEnemyClassTypeList(Relation kind, ObjectClassTypeEnum classType)
     {
         // The indexer throws if classType has no entry. Use GetRelationClassTypeListDict when a
         // missing key must give null.
@@ -128,7 +128,7 @@ public class BattleZone : Zone
         throw new Exception();
     }
 
-    public override Dictionary<UInt64, IsoObject> GetClassTypeListDict_SelfSearch(Relation kind, ObjectClassTypeEnum classType)
+    public override Dictionary<UInt64, IsoObject> GetClassTypeList(Relation kind, ObjectClassTypeEnum classType)
     {
         if (kind == Relation.ENEMY)
         {
@@ -142,7 +142,7 @@ public class BattleZone : Zone
         throw new Exception();
     }
 
-    public override Dictionary<ObjectClassTypeEnum, Dictionary<UInt64, IsoObject>> GetClassTypeListAllDict(Relation kind)
+    public override Dictionary<ObjectClassTypeEnum, Dictionary<UInt64, IsoObject>> GetEnemyClassTypeDb(Relation kind)
     {
         if (kind == Relation.ENEMY)
         {
@@ -156,7 +156,7 @@ public class BattleZone : Zone
         throw new Exception();
     }
 
-    public override Dictionary<ObjectClassTypeEnum, Dictionary<UInt64, IsoObject>> GetClassTypeListAllDict_SelfSearch(Relation kind)
+    public override Dictionary<ObjectClassTypeEnum, Dictionary<UInt64, IsoObject>> GetClassTypeDb(Relation kind)
     {
         if (kind == Relation.ENEMY)
         {
@@ -174,7 +174,7 @@ public class BattleZone : Zone
     /// A confused object searches its own side's lists instead of the opposing side's. This is why
     /// the two branches swap m_MyOwner and m_EnemyOwner.
     /// </summary>
-    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetObjectTypeListDict(IsoObject who)
+    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetTargetObjectTypeDb(IsoObject who)
     {
         if (!who.m_AIO.m_Confused)
         {
@@ -202,7 +202,7 @@ public class BattleZone : Zone
         throw new Exception();
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetObjectTypeListDict(Relation kind)
+    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetEnemyObjectTypeDb(Relation kind)
     {
         if (kind == Relation.ENEMY)
         {
@@ -216,7 +216,7 @@ public class BattleZone : Zone
         throw new Exception();
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetObjectTypeListDict_SelfSearch(Relation kind)
+    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetObjectTypeDb(Relation kind)
     {
         if (kind == Relation.ENEMY)
         {
@@ -233,7 +233,7 @@ public class BattleZone : Zone
     /// <summary>
     /// Returns kind's own moving units, not its opponents', unlike the plain list getters above.
     /// </summary>
-    public override List<IsoObject> GetMoveUnitObjectList(Relation kind)
+    public override List<IsoObject> GetObjectList(Relation kind)
     {
         if (kind == Relation.ENEMY)
         {
@@ -251,7 +251,7 @@ public class BattleZone : Zone
     /// For the ME side, a building or bomb trap whose new state is BBroken keeps that state and
     /// returns early. Every other case falls through to idle.
     /// </summary>
-    public override void UpdateObjectCount_MeAttacker(AIObject me, uint attackTypeEnum)
+    public override void OnObjectLevelChanged(AIObject me, uint attackTypeEnum)
     {
         if (me.m_Relation == Relation.ME)
         {
@@ -288,7 +288,7 @@ public class BattleZone : Zone
         }
     }
 
-    public override Dictionary<UInt64, IsoObject> GetClassTypeListDict(ObjectClassTypeEnum classType)
+    public override Dictionary<UInt64, IsoObject> GetMyClassTypeList(ObjectClassTypeEnum classType)
     {
         if (m_MyOwner.m_ClassTypeListDict.ContainsKey(classType) == false)
         {
@@ -298,12 +298,12 @@ public class BattleZone : Zone
         return m_MyOwner.m_ClassTypeListDict[classType];
     }
 
-    public override UInt64 GetMainCastlePlayerGUID()
+    public override UInt64 GetMyDbKey()
     {
         return m_MyOwner.m_PlayerDbKey;
     }
 
-    public override UInt64 GetMainCastleEnemyGUID()
+    public override UInt64 GetEnemyDbKey()
     {
         return m_EnemyOwner.m_PlayerDbKey;
     }
@@ -311,12 +311,12 @@ public class BattleZone : Zone
     /// <summary>
     /// Changing resource counts is not supported in a battle and always throws.
     /// </summary>
-    public override void ChangeCount(RscTypeEnum type, int count)
+    public override void AddResource(RscTypeEnum type, int count)
     {
         throw new Exception();
     }
 
-    public override GameClient GetMyOwner()
+    public override GameClient MyBF()
     {
         return m_MyOwner;
     }
@@ -324,7 +324,7 @@ public class BattleZone : Zone
     /// <summary>
     /// Every relation other than ENEMY maps to my owner.
     /// </summary>
-    public override GameClient GetClientOwner(Relation relation)
+    public override GameClient GetBF(Relation relation)
     {
         if (relation == Relation.ENEMY)
         {
@@ -335,9 +335,9 @@ public class BattleZone : Zone
 
     // Attack Search Info
 
-    public override void ResetAttackSearchInfo()
+    public override void OnEnterZone()
     {
-        MakeGround();
+        InitZone();
         InitAttackSearchInfo();
         AttackHelper.InitAttackInfo();
     }
@@ -346,7 +346,7 @@ public class BattleZone : Zone
     /// Each side's cache is reset under its own relation before the first-priority info is copied
     /// into it.
     /// </summary>
-    public override void InitAttackSearchInfo()
+    public void InitAttackSearchInfo()
     {
         m_EnemyOwner.m_AttackCache.ResetCache(Relation.ENEMY);
         m_MyOwner.m_AttackCache.ResetCache(Relation.ME);
@@ -355,7 +355,7 @@ public class BattleZone : Zone
         m_MyOwner.m_AttackCache.CopyFirstPriorityAttackInfo();
     }
 
-    public override void CopyCurrentPriorityAttackInfo()
+    public void CopyCurrentPriorityAttackInfo()
     {
         m_EnemyOwner.m_AttackCache.ClearCurrentAttackInfo();
         m_MyOwner.m_AttackCache.ClearCurrentAttackInfo();
@@ -365,14 +365,14 @@ public class BattleZone : Zone
     }
 
     // for Ground Attack Info
-    public override void ResetGroundAttackInfo()
+    public override void RefreshZone()
     {
         m_EnemyOwner.m_AttackCache.CopyFirstPriorityAttackInfo();
         m_MyOwner.m_AttackCache.CopyFirstPriorityAttackInfo();
     }
 
     // battle attack search info
-    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetBuildingTypeListDictNotBroken(IsoObject who, bool isNormalAttack)
+    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetTargetObjectTypeDb(IsoObject who, bool isNormalAttack)
     {
         // only during war or pve battle
         if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowWar) == false &&
@@ -414,7 +414,7 @@ public class BattleZone : Zone
         return attackcache.m_GeneralAttackInfo;
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetGeneralBuildingTypeListDict(IsoObject who)
+    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetAllyObjectTypeDb(IsoObject who)
     {
         AttackCache attackcache = null;
 
@@ -439,7 +439,7 @@ public class BattleZone : Zone
     /// one gets the other side's. Outside NowWar and NowPveAttack the result is null, so callers
     /// must handle null.
     /// </summary>
-    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetUnitTypeListDictNotBroken(IsoObject who, bool isNormalAttack)
+    public override Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> GetFriendObjectTypeDb(IsoObject who, bool isNormalAttack)
     {
         // only during war or pve battle
         if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowWar) == false &&
@@ -504,7 +504,7 @@ public class BattleZone : Zone
     /// breakers and are targeting an outer wall. Each one gets a random wall-attack time. Outside
     /// war or PvE attack the count is 0.
     /// </summary>
-    public override int LineUpOneWallsUnit()
+    public override int GetZoneLevel()
     {
         // only during war or pve battle
         if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowWar) == false &&
@@ -547,7 +547,7 @@ public class BattleZone : Zone
             UInt64 targetGuid = who.m_AIO.TargetGuid;
             // The target is resolved by GUID because it may already be gone. A null object or a
             // null m_AIO is skipped rather than counted.
-            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjByGUID(targetGuid);
+            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetGuid);
             if (target != null)
             {
                 if (target.m_AIO != null)
@@ -569,12 +569,12 @@ public class BattleZone : Zone
     /// CopyCurrentPriorityAttackInfo runs first, while the object layer still exists. The layer is
     /// deleted near the end, and the attack info is reset after that.
     /// </summary>
-    public override void ClearZone()
+    public override void ReleaseZone()
     {
         CopyCurrentPriorityAttackInfo();
         MoveWidget.ClearAll();
         GroundManager.instance.Clear();
-        ProjectileManager.instance.Clear();
+        ProjectileManager.instance.StopAllProjectiles();
         IsoAttackCursor.DestroyAll();
         MyUIManager.instance.m_GestureManager.ResetCameraShake();
         FormManager.instance.Clear();
@@ -642,7 +642,7 @@ public class BattleZone : Zone
     /// Returns the castle only when exactly one CASTLE entry exists for the ME side. Zero or
     /// several castles give null rather than a guessed pick.
     /// </summary>
-    public override AIObject GetMainCastleAI(Relation kind)
+    public override AIObject GetCommander(Relation kind)
     {
         if (kind != Relation.ME)
         {
@@ -677,7 +677,7 @@ public class BattleZone : Zone
     /// Unlike GetClassTypeListDict, this looks up kind's own side. A missing key and an empty
     /// dictionary both give null, so callers test only for null.
     /// </summary>
-    public override Dictionary<UInt64, IsoObject> GetRelationClassTypeListDict(Relation kind, ObjectClassTypeEnum classType)
+    public override Dictionary<UInt64, IsoObject> GetAllyClassTypeList(Relation kind, ObjectClassTypeEnum classType)
     {
         if (kind == Relation.ENEMY)
         {
@@ -711,7 +711,7 @@ public class BattleZone : Zone
         return null;
     }
 
-    public override Dictionary<UInt64, IsoObject> GetRelationObjectTypeListDict(Relation kind, ObjectTypeEnum objectType)
+    public override Dictionary<UInt64, IsoObject> GetObjectTypeList(Relation kind, ObjectTypeEnum objectType)
     {
         if (kind == Relation.ENEMY)
         {
@@ -745,7 +745,7 @@ public class BattleZone : Zone
         return null;
     }
 
-    public override int GetObjectTypeCount(ObjectTypeEnum objectType)
+    public override int GetObjectCount(ObjectTypeEnum objectType)
     {
         int cnt = 0;
 
@@ -762,7 +762,7 @@ public class BattleZone : Zone
         return cnt;
     }
 
-    public override Dictionary<UInt64, IsoObject> GetOuterWallListDict()
+    public override Dictionary<UInt64, IsoObject> GetAllZoneObjects()
     {
         if (m_MyOwner.m_ClassTypeListDict.ContainsKey(ObjectClassTypeEnum.OUTERWALL) == false)
         {
@@ -781,7 +781,7 @@ public class BattleZone : Zone
     /// Clears abnormal effects first, then sends every living object with a state on both sides to
     /// the end-of-war state. Objects that have no state yet are left alone.
     /// </summary>
-    public override void InitAreaLine()
+    public void InitAreaLine()
     {
         AbnormalManager.instance.ClearAll();
 
@@ -819,7 +819,7 @@ public class BattleZone : Zone
     /// <summary>
     /// Only ungrouped objects on my side are sent to the shelter.
     /// </summary>
-    public override void ClearAreaLine()
+    public override void OnLeaveZone()
     {
         foreach (var first in m_MyOwner.m_EveryCivilListDict)
         {
@@ -832,9 +832,9 @@ public class BattleZone : Zone
         }
     }
 
-    public override void ResetTeamBounding()
+    public override void UpdateZone()
     {
-        Dictionary<UInt64, IsoObject> enemyregobjs = GetRelationObjectTypeListDict(Relation.ENEMY, ObjectTypeEnum.HEROALTAR);
+        Dictionary<UInt64, IsoObject> enemyregobjs = GetObjectTypeList(Relation.ENEMY, ObjectTypeEnum.HEROALTAR);
         if (enemyregobjs != null)
         {
             foreach (var first in enemyregobjs)
@@ -847,7 +847,7 @@ public class BattleZone : Zone
             }
         }
 
-        Dictionary<UInt64, IsoObject> muregobjs = GetRelationObjectTypeListDict(Relation.ME, ObjectTypeEnum.HEROALTAR);
+        Dictionary<UInt64, IsoObject> muregobjs = GetObjectTypeList(Relation.ME, ObjectTypeEnum.HEROALTAR);
         if (muregobjs != null)
         {
             foreach (var first in muregobjs)
@@ -864,7 +864,7 @@ public class BattleZone : Zone
     /// <summary>
     /// Looks only at the enemy side, whatever relation is in play.
     /// </summary>
-    public override bool IsUnitExist()
+    public override bool IsGameOver()
     {
         foreach (var first in m_EnemyOwner.m_EveryCivilListDict)
         {
@@ -884,7 +884,7 @@ public class BattleZone : Zone
     /// Only the first object in each object-type dictionary is examined because of the break. An
     /// empty dictionary is passed over, and a relation other than ENEMY or ME gives false.
     /// </summary>
-    public override bool IsWalkingUnitExist(Relation kind)
+    public override bool IsWin(Relation kind)
     {
         Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> dict = null;
         if (kind == Relation.ENEMY)
@@ -926,7 +926,7 @@ public class BattleZone : Zone
     /// As with walking units, only the first object of each type decides whether flying units
     /// exist.
     /// </summary>
-    public override bool IsFlyingUnitExist(Relation kind)
+    public override bool IsLose(Relation kind)
     {
         Dictionary<ObjectTypeEnum, Dictionary<UInt64, IsoObject>> dict = null;
         if (kind == Relation.ENEMY)
@@ -967,7 +967,7 @@ public class BattleZone : Zone
     /// <summary>
     /// Also looks only at the enemy side's objects.
     /// </summary>
-    public override bool IsSelectableRelationObjExist(ObjectGroupEnum type)
+    public override bool HasObjectGroup(ObjectGroupEnum type)
     {
         foreach (var first in m_EnemyOwner.m_EveryCivilListDict)
         {
@@ -985,20 +985,20 @@ public class BattleZone : Zone
     /// nearest to who by map distance. A hut closer than the castle replaces it. fMag stays -1
     /// until a candidate is found, so null is returned when there is neither a castle nor a hut.
     /// </summary>
-    public override AIObject GetTargetAlwaysAttack(IsoObject who)
+    public override AIObject GetAIObject(IsoObject who)
     {
         AIObject Result = null;
         float fMag = -1;
         // GetMainCastleAI returns null for any relation other than ME, so for other relations only
         // huts can be chosen.
-        AIObject maincastle = GetMainCastleAI(who.m_AIO.m_Relation);
+        AIObject maincastle = GetCommander(who.m_AIO.m_Relation);
         if (maincastle != null)
         {
             Result = maincastle;
             fMag = (maincastle.m_IO.m_CurrentMapLoc - who.m_CurrentMapLoc).magnitude;
         }
         //오두막
-        Dictionary<UInt64, IsoObject> hutobjs = GetRelationClassTypeListDict(who.m_AIO.m_Relation, ObjectClassTypeEnum.HUT);
+        Dictionary<UInt64, IsoObject> hutobjs = GetAllyClassTypeList(who.m_AIO.m_Relation, ObjectClassTypeEnum.HUT);
         if (hutobjs != null)
         {
             foreach (var first in hutobjs)
@@ -1027,7 +1027,7 @@ public class BattleZone : Zone
     /// Only active objects are despawned back to pool "p", then the whole list is dropped. An
     /// inactive object is assumed to be already returned.
     /// </summary>
-    public override void CleanupBattleResource()
+    public override void ClearZone()
     {
         foreach (GameObject go in m_StartBattleGoList)
         {
@@ -1044,7 +1044,7 @@ public class BattleZone : Zone
     /// Warms sounds and effect pools before the fight. Spawned "p" objects are kept in
     /// m_StartBattleGoList so CleanupBattleResource can return them.
     /// </summary>
-    public override void CacheBattleResource()
+    public void CacheBattleResource()
     {
         MyUIManager.instance.m_AreaLine.PreCacheAll();
 

@@ -124,7 +124,7 @@ public class BuffMenuInHero : BasePopupWindow {
             return;
         }
 
-        if (MyUIManager.instance.IsMaxLevelInGrade(m_TargetBuff.Grade, m_TargetBuff.Level))
+        if (MyUIManager.instance.IsMaxLevelInGrade(m_TargetBuff.m_ObjectType, m_TargetBuff.m_Level))
         {
             MyUIManager.instance.CreateMsgBox(Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY"), false, false, NoticeMsgType.Normal);
             return;
@@ -166,7 +166,7 @@ public class BuffMenuInHero : BasePopupWindow {
 		// The network lock blocks repeated withdraws until it is cleared elsewhere. A click while
 		// locked is ignored.
 		MyUIManager.instance.m_bNetLock = true;
-		GamePacketSend.Instance.SendGachaListChange_Old((int)m_TargetHero.ObjectType, m_TargetHero.UniqueId, 0, 0, (int)m_TargetBuff.ObjectType);
+		GamePacketSend.Instance.SendGachaListChange_Old((int)m_TargetHero.m_ObjectType, m_TargetHero.m_UniqueID, 0, 0, (int)m_TargetBuff.m_ObjectType);
         MoveToPrevWindow();
     }
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using BasicSelect;
 
-using GameMessage;
 
 public class BuildingEnchantWindow : BasePopupWindow
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ObjectMessage;
 
 // 유닛(병사) 회사(영지) 창
 public class CampPopupWindow : BasePopupWindow
@@ -449,10 +448,10 @@ public class CampPopupWindow : BasePopupWindow
 					// Units that are locked at the current camp level show the lowest camp level
 					// that unlocks them, searched up to the building's maximum level. That maximum
 					// is 1 when no record exists.
-					if( MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.IsEnableUnit( slot[ix].m_EUnitType, m_CampObjType, ilevel ) == true ) {
+					if( MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.IsEnableUnit( slot[ix].m_ObjectType, m_CampObjType, ilevel ) == true ) {
 						unitIcon.SetLock( false );
 					} else {
-						int ineedmin_camplevel = MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.GetEnableCampLevel( slot[ix].m_EUnitType, m_CampObjType, ibld_maxlevel );
+						int ineedmin_camplevel = MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.GetEnableCampLevel( slot[ix].m_ObjectType, m_CampObjType, ibld_maxlevel );
 						unitIcon.SetUnitLock( true, ineedmin_camplevel );
 					}
 				}
@@ -520,7 +519,7 @@ public class CampPopupWindow : BasePopupWindow
 			for( int ix = 0; ix < slot.Count; ix++ ) {
 				// Only unit types with at least one stationed unit (m_iCellNum of 1 or more) get
 				// an icon.
-				if( slot[ix].m_iCellNum < 1 ) {
+				if( slot[ix].m_Stack < 1 ) {
 					continue;
 				}
 
@@ -611,8 +610,8 @@ public class CampPopupWindow : BasePopupWindow
 			yield break;
 		}
 
-		int iLevel = smallUnitIcon.m_Item.m_iUnitLevel;
-		ObjectTypeEnum UnitType = smallUnitIcon.m_Item.m_EUnitType;
+		int iLevel = smallUnitIcon.m_Item.m_Level;
+		ObjectTypeEnum UnitType = smallUnitIcon.m_Item.m_ObjectType;
 
 		int iPrice = 0;
 
@@ -656,8 +655,8 @@ public class CampPopupWindow : BasePopupWindow
 
 			// Resources, cash and the log change only when the camp actually accepts the unit into
 			// its queue.
-			if( currentCampAI.AddProduceUnitQ( smallUnitIcon.m_Item.m_NIDItem, 1, true ) ) {
-				AddUnitSettingLog( smallUnitIcon.m_Item.m_NIDItem, smallUnitIcon.m_Item.m_iUnitLevel, 1, iRealConsumedCash );
+			if( currentCampAI.AddProduceUnitQ( smallUnitIcon.m_Item.m_UniqueID, 1, true ) ) {
+				AddUnitSettingLog( smallUnitIcon.m_Item.m_UniqueID, smallUnitIcon.m_Item.m_Level, 1, iRealConsumedCash );
 				bool bRetForUpdateCash = MyGameManager.instance.m_ActivePlayer.DecreaseCash( iRealConsumedCash );
 
 				bool bSetTR = MyUIManager.instance.m_GameMenuManager.DecreaseRsc( iRealConsumedGold, iRealConsumedLumber );
@@ -764,9 +763,9 @@ public class CampPopupWindow : BasePopupWindow
 			yield break;
 		}
 
-		int iLevel = smallUnitIcon.m_Item.m_iUnitLevel;
-		ObjectTypeEnum UnitType = smallUnitIcon.m_Item.m_EUnitType;
-		if( smallUnitIcon.m_Item.m_iCellNum > 0 ) {
+		int iLevel = smallUnitIcon.m_Item.m_Level;
+		ObjectTypeEnum UnitType = smallUnitIcon.m_Item.m_ObjectType;
+		if( smallUnitIcon.m_Item.m_Stack > 0 ) {
 			// 1) 영지 자원 돌리기
 			RscTypeEnum eRscType = RscTypeEnum.RSC_NONE;
 			int iRscCnt = 0;
@@ -790,7 +789,7 @@ public class CampPopupWindow : BasePopupWindow
 
 			// The count is checked again after the yield because it may have changed while
 			// waiting.
-			if( smallUnitIcon.m_Item.m_iCellNum <= 0 ) {
+			if( smallUnitIcon.m_Item.m_Stack <= 0 ) {
 				yield break;
 			}
 
@@ -798,7 +797,7 @@ public class CampPopupWindow : BasePopupWindow
 			m_bDirty = true;
 			MyUIManager.instance.RefundUnit( UnitType, iLevel, 1 );
 
-			smallUnitIcon.m_Item.m_iCellNum--;
+			smallUnitIcon.m_Item.m_Stack--;
 			// The camp object loses the unit only in the unit-management mode, not in the attack
 			// camp.
 			if( m_bAttackCamp == false ) // 공격하기 전 전투 유닛 관리 상태이면
@@ -810,7 +809,7 @@ public class CampPopupWindow : BasePopupWindow
 					}
 				}
 			}
-			AddUnitSettingLog( smallUnitIcon.m_Item.m_NIDItem, smallUnitIcon.m_Item.m_iUnitLevel, -1, 0 );
+			AddUnitSettingLog( smallUnitIcon.m_Item.m_UniqueID, smallUnitIcon.m_Item.m_Level, -1, 0 );
 
 			OnChangeItemStack( smallUnitIcon, true );
 		}
@@ -874,7 +873,7 @@ public class CampPopupWindow : BasePopupWindow
 			return;
 		}
 
-		CampUnitButton campbtn = GetCampUnitBtn( item.m_EUnitType, false );
+		CampUnitButton campbtn = GetCampUnitBtn( item.m_ObjectType, false );
 		if( campbtn != null ) {
 			campbtn.OnUpdateItemStack( );
 		}
@@ -888,7 +887,7 @@ public class CampPopupWindow : BasePopupWindow
 		campbtn.OnUpdateItemStack( );
 		if( campbtn.m_Item != null )
 		{
-			CampUnitButton otherbtn = GetCampUnitBtn( campbtn.m_Item.m_EUnitType, !bSubItem );
+			CampUnitButton otherbtn = GetCampUnitBtn( campbtn.m_Item.m_ObjectType, !bSubItem );
 			if( otherbtn != null ) {
 				otherbtn.OnUpdateItemStack( );
 			}
@@ -900,13 +899,13 @@ public class CampPopupWindow : BasePopupWindow
 		{
 			// The sub list is rebuilt when a stationed type drops to zero (its icon must go) or
 			// when a main-list item reaches exactly one (its icon must appear).
-			if( campbtn.m_Item != null && campbtn.m_Item.m_iCellNum == 0 ) {
+			if( campbtn.m_Item != null && campbtn.m_Item.m_Stack == 0 ) {
 				InitSubUnitList( );
 			}
 		}
 		else
 		{
-			if( campbtn.m_Item != null && campbtn.m_Item.m_iCellNum == 1 ) {
+			if( campbtn.m_Item != null && campbtn.m_Item.m_Stack == 1 ) {
 				InitSubUnitList( );
 			}
 		}
@@ -922,7 +921,7 @@ public class CampPopupWindow : BasePopupWindow
 		{
 			if( srcList[ix].m_Item != null )
 			{
-				if( objtype == srcList[ix].m_Item.m_EUnitType )
+				if( objtype == srcList[ix].m_Item.m_ObjectType )
 				{
 					return srcList[ix];
 				}
@@ -976,12 +975,12 @@ public class CampPopupWindow : BasePopupWindow
 			if( camp_unit_button != null )
 			{
 				if( camp_unit_button.m_Item != null ) {
-					AIRecordXml AIRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(camp_unit_button.m_Item.m_EUnitType);
+					AIRecordXml AIRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(camp_unit_button.m_Item.m_ObjectType);
 					if( AIRecord != null )
 					{
 						// Used space is the room count of each unit type times its stationed
 						// count. For example, 3 units needing 2 rooms each use 6.
-						iTotalUnitSpace += AIRecord.m_CampNeedRoomCount * camp_unit_button.m_Item.m_iCellNum;
+						iTotalUnitSpace += AIRecord.m_CampNeedRoomCount * camp_unit_button.m_Item.m_Stack;
 					}
 				}
 			}

@@ -196,9 +196,9 @@ public class CampUnitButton : MonoBehaviour
 				if (item != null)
 				{
 					gachaitemicon.SetState( GachaIconState.NEW_ICON );
-					type = item.ObjectType;
-					level = item.Level;
-					stack = item.Stack;
+					type = item.m_ObjectType;
+					level = item.m_Level;
+					stack = item.m_Stack;
 				}
 				// Called even for null, with type NONE and level 0, so the icon is cleared rather
 				// than left stale.
@@ -234,7 +234,7 @@ public class CampUnitButton : MonoBehaviour
 		{
 			// If no record is found, the previous class type is kept, so CheckClassType may
 			// compare against an earlier unit's class.
-			AIRecordXml airecordXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( item.ObjectType );
+			AIRecordXml airecordXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( item.m_ObjectType );
 			if( airecordXml != null )
 			{
 				m_UnitClassType = airecordXml.m_ObjectClassType;
@@ -250,8 +250,8 @@ public class CampUnitButton : MonoBehaviour
 
 			if( m_UpgradeStateObj != null )
 			{
-				if(item.State == ItemState.IS_BEING_UPGRADE
-				|| item.State == ItemState.IS_NEED_UPGRADE)
+				if(item.m_ItemState == ItemState.IS_BEING_UPGRADE
+				|| item.m_ItemState == ItemState.IS_NEED_UPGRADE)
 				{
 					NGUITools.SetActive(m_UpgradeStateObj, true);
 				}
@@ -276,7 +276,7 @@ public class CampUnitButton : MonoBehaviour
 					// original.
 					if( m_bUpgradeUnitUI )
 					{
-						MyUIManager.instance.GetUpgradePrice( item.ObjectType, item.Level, out rscType, out rscRealValue, out rscBuffValue );
+						MyUIManager.instance.GetUpgradePrice( item.m_ObjectType, item.m_Level, out rscType, out rscRealValue, out rscBuffValue );
 						int iCost			= rscRealValue + rscBuffValue;
 						// 유닛은 Reduce만 처리됨.
 						bool bIsUp 			= true;
@@ -286,7 +286,7 @@ public class CampUnitButton : MonoBehaviour
 					}
 					else
 					{
-						MyUIManager.instance.GetProduceUnitPrice( item.ObjectType, item.Level, out rscType, out rscRealValue );
+						MyUIManager.instance.GetProduceUnitPrice( item.m_ObjectType, item.m_Level, out rscType, out rscRealValue );
 						costUI.SetCost( rscType, rscRealValue );
 					}
 				}
@@ -330,10 +330,10 @@ public class CampUnitButton : MonoBehaviour
 		{
 			int stack = 0;
 			if ( m_Item != null )
-				stack = m_Item.Stack;
+				stack = m_Item.m_Stack;
 
 			if ( m_bMyCampUI )
-				SetMyCampUnitStackLabel( true, stack, ( m_Item != null ? m_Item.ObjectType : ObjectTypeEnum.NONE ) );
+				SetMyCampUnitStackLabel( true, stack, ( m_Item != null ? m_Item.m_ObjectType : ObjectTypeEnum.NONE ) );
 			else
 			{
 				GachaItemIcon gachaitemicon = m_GachaItemIconObj.GetComponent<GachaItemIcon>();
@@ -466,7 +466,7 @@ public class CampUnitButton : MonoBehaviour
 			RTItemIcon rtIconImg = m_LockTypeIconGO.GetComponent<RTItemIcon>();
 			if(rtIconImg)
 			{
-				rtIconImg.SetIconImg(m_Item.ObjectType, m_Item.ObjectGroup, m_Item.Level, 0, true);
+				rtIconImg.SetIconImg(m_Item.m_ObjectType, m_Item.m_ObjectGroup, m_Item.m_Level, 0, true);
 			}
 		}
 
@@ -526,7 +526,7 @@ public class CampUnitButton : MonoBehaviour
 	{
 		if(m_Item != null)
 		{
-			return m_Item.ObjectType;
+			return m_Item.m_ObjectType;
 		}
 		else
 		{
@@ -535,7 +535,7 @@ public class CampUnitButton : MonoBehaviour
 			{
 				if(ItemIcon.m_DataItem != null)
 				{
-					return ItemIcon.m_DataItem.ObjectType;
+					return ItemIcon.m_DataItem.m_ObjectType;
 				}
 				else
 				{
@@ -554,7 +554,7 @@ public class CampUnitButton : MonoBehaviour
 	{
 		if(m_Item != null)
 		{
-			return m_Item.Level;
+			return m_Item.m_Level;
 		}
 		else
 		{
@@ -563,7 +563,7 @@ public class CampUnitButton : MonoBehaviour
 			{
 				if(ItemIcon.m_DataItem != null)
 				{
-					return ItemIcon.m_DataItem.Level;
+					return ItemIcon.m_DataItem.m_Level;
 				}
 				else
 				{

@@ -42,11 +42,11 @@ public class CampUnitUpgradeState : MonoBehaviour
         }
 
         // Zero means the item is not attached to any area.
-        if (item.owareauniqueid != 0)
+        if (item.m_ParentAIO != 0)
         {
-            if (MyGameManager.instance.m_ActivePlayer.m_IOlist.ContainsKey(item.owareauniqueid))
+            if (MyGameManager.instance.m_ActivePlayer.m_IOlist.ContainsKey(item.m_ParentAIO))
             {
-                IsoObject io = MyGameManager.instance.m_ActivePlayer.m_IOlist[item.owareauniqueid];
+                IsoObject io = MyGameManager.instance.m_ActivePlayer.m_IOlist[item.m_ParentAIO];
                 m_CurTargetAI = io.m_AIO;
             }
         }
@@ -56,7 +56,7 @@ public class CampUnitUpgradeState : MonoBehaviour
             int iRemainedTime = m_CurTargetAI.GetRealRemainedTime();
             int iCashCost = 0;
             // Only the total time is used; the cash cost output is discarded.
-            m_iUpgradeTime = MyUIManager.instance.GetUpgradeTime(item.owarearectype, item.itemlevel, out iCashCost);            
+            m_iUpgradeTime = MyUIManager.instance.GetUpgradeTime(item.m_ObjectType, item.m_Level, out iCashCost);            
             SetUI(iRemainedTime, m_iUpgradeTime);
         }
     }

@@ -1,4 +1,3 @@
-using GameEvent;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -170,7 +169,7 @@ public class ChangeBuildingWindow : BasePopupWindow
         
         if(targetitem != null) 
         {
-            m_TargetClassType = MyUIManager.instance.GetObjClassType(targetitem.fls);
+            m_TargetClassType = MyUIManager.instance.GetObjClassType(targetitem.m_ObjectType);
         }
 
         UpdateModeStateBtns();
@@ -187,7 +186,7 @@ public class ChangeBuildingWindow : BasePopupWindow
                 GachaItemIcon beforeitemicon = m_BeforeItemIcon.GetComponent<GachaItemIcon>();
                 if (beforeitemicon != null)
                 {
-                    beforeitemicon.SetItem(targetitem.fls, targetitem.flw);
+                    beforeitemicon.SetItem(targetitem.m_ObjectType, targetitem.m_Level);
                 }
             }
         }
@@ -238,7 +237,7 @@ public class ChangeBuildingWindow : BasePopupWindow
         GachaItemIcon itemicon = newobj.GetComponent<GachaItemIcon>();
         if (itemicon != null)
         {
-            itemicon.SetItem(srcitem.fls, srcitem.flw, true);
+            itemicon.SetItem(srcitem.m_ObjectType, srcitem.m_Level, true);
             itemicon.m_DataItem = srcitem;            
             itemicon.SetEventMsg(gameObject, "OnSelectGachaItem");
 
@@ -275,8 +274,8 @@ public class ChangeBuildingWindow : BasePopupWindow
 		// When both targets are set, the item wins over the building as the "before" object.
 		if( m_TargetItem != null )
 		{
-			beforeobjtype = m_TargetItem.fls;
-			beforeobjlevel = m_TargetItem.flw;
+			beforeobjtype = m_TargetItem.m_ObjectType;
+			beforeobjlevel = m_TargetItem.m_Level;
 		}
 		
 		// BUILDING mode needs a known class type to filter by. With NONE the panel is left
@@ -294,29 +293,29 @@ public class ChangeBuildingWindow : BasePopupWindow
 
         UIScrollView dragpanel = m_SelectDragPanel.GetComponent<UIScrollView>();
         ItemManager itemmanager = MyGameManager.instance.m_ActivePlayer.item;
-        List<GachaItem> gachaitems = itemmanager.gachaitems;
+        List<GachaItem> gachaitems = itemmanager.m_GachaItems;
         for(int i = 0; i < gachaitems.Count; ++i)
         {
             if (m_changemode == ObjChangeMode.eObjChangeMode_SCROLL)
             {
-                if (gachaitems[i].fme != ObjectGroupEnum.SCROLL)
+                if (gachaitems[i].m_ObjectGroup != ObjectGroupEnum.SCROLL)
                     continue;
             }
             else if (m_changemode == ObjChangeMode.eObjChangeMode_UNIT)
             {
-                if (gachaitems[i].fme != ObjectGroupEnum.MOVEUNIT &&
-                    gachaitems[i].fme != ObjectGroupEnum.HERO
+                if (gachaitems[i].m_ObjectGroup != ObjectGroupEnum.MOVEUNIT &&
+                    gachaitems[i].m_ObjectGroup != ObjectGroupEnum.HERO
                     )
                     continue;
             }
             else
             {
-                if (gachaitems[i].fls == beforeobjtype &&
-                    gachaitems[i].flw == beforeobjlevel
+                if (gachaitems[i].m_ObjectType == beforeobjtype &&
+                    gachaitems[i].m_Level == beforeobjlevel
                     )
                     continue;
 
-                if (m_TargetClassType != MyUIManager.instance.GetObjClassType(gachaitems[i].fls))
+                if (m_TargetClassType != MyUIManager.instance.GetObjClassType(gachaitems[i].m_ObjectType))
                     continue;
             }
 
@@ -334,13 +333,13 @@ public class ChangeBuildingWindow : BasePopupWindow
     {
         ulong iAIObjID = m_TargetAI.m_IO.m_UniqueId;
         ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.item;
-        for (int i = 0; i < itemManager.usinggachaitems.Count; ++i)
+        for (int i = 0; i < itemManager.m_UsingItems.Count; ++i)
         {
-            if (itemManager.usinggachaitems[i].flt == iAIObjID)
+            if (itemManager.m_UsingItems[i].m_ParentAIO == iAIObjID)
             {
-                UsingGachaItem U = itemManager.usinggachaitems[i];
+                UsingGachaItem U = itemManager.m_UsingItems[i];
 
-                if (U.fmh == ItemState.eItemState_UnEquiping)
+                if (U.m_ItemState == ItemState.eItemState_UnEquiping)
                     return U;
             }
         }
@@ -374,7 +373,7 @@ public class ChangeBuildingWindow : BasePopupWindow
             NGUITools.SetActive(m_AfterItemIcon, true);
             GachaItemIcon aftericonuI = m_AfterItemIcon.GetComponent<GachaItemIcon>();	
             if(aftericonuI)
-                aftericonuI.SetItem(item.fls, item.flw);
+                aftericonuI.SetItem(item.m_ObjectType, item.m_Level);
 
 
         }
@@ -440,13 +439,13 @@ public class ChangeBuildingWindow : BasePopupWindow
         if (ab == null || ab.currentState == null)
             yield break;
 
-        AIRecordXml air = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(m_NewItem.fls);
+        AIRecordXml air = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(m_NewItem.m_ObjectType);
         if (air == null)
         {
             yield break;
         }
 
-        ObjectLevelXml level = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(m_NewItem.fls, m_NewItem.flw);
+        ObjectLevelXml level = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(m_NewItem.m_ObjectType, m_NewItem.m_Level);
         if (level == null)
         {
             yield break;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameEvent;
 
 
 public class ChangeChatChannelWindow : BasePopupWindow

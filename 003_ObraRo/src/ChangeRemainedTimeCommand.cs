@@ -1,4 +1,3 @@
-using GameEvent;
 using UnityEngine;
 
 

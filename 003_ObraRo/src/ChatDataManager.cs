@@ -1,4 +1,3 @@
-using GameEvent;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -84,7 +83,7 @@ public class ChatDataManager : MonoBehaviour
             {   
                 m_GuildChatMsgs.RemoveAt(i);
                 if (RUIEventMgr.instance != null)
-                    RUIEventMgr.instance.SendEventOnNextUpdate("OnRecv_RemoveChat", m_iNormalChatRoomID);
+                    RUIEventMgr.instance.SendEvent("OnRecv_RemoveChat", m_iNormalChatRoomID);
                 break;
             }
         }
@@ -175,7 +174,7 @@ public class ChatDataManager : MonoBehaviour
         }
         
         if (RUIEventMgr.instance != null)
-            RUIEventMgr.instance.SendEventOnNextUpdate("OnRecv_ChatMsgAdd", msg);
+            RUIEventMgr.instance.SendEvent("OnRecv_ChatMsgAdd", msg);
     }
     
     public int GetNormalChannel()
@@ -187,7 +186,7 @@ public class ChatDataManager : MonoBehaviour
     {
         m_iNormalChatRoomID = ichannel;
         if (RUIEventMgr.instance != null)
-            RUIEventMgr.instance.SendEventOnNextUpdate("OnRecv_ChangeChatChannel", m_iNormalChatRoomID);
+            RUIEventMgr.instance.SendEvent("OnRecv_ChangeChatChannel", m_iNormalChatRoomID);
     }
     
     public void OnLeaveChannel(string szPlayerName)
@@ -216,7 +215,7 @@ public class ChatDataManager : MonoBehaviour
             }
 
             if (RUIEventMgr.instance != null)
-                RUIEventMgr.instance.SendEventOnNextUpdate("OnChange_ChatMsgData", chatmsg);
+                RUIEventMgr.instance.SendEvent("OnChange_ChatMsgData", chatmsg);
         }
     }
     

@@ -58,7 +58,7 @@ public class ChatMsgItem : MonoBehaviour
 		{
 			UILabel LabelCreateTime = m_LabelCreateTime.GetComponent<UILabel>();
 			// System messages never show an age.
-			if( ChatMsgData.m_MessageType == ChatMessagetypeEnum.SYSTEM )
+			if( ChatMsgData.m_Messagetype == ChatMessagetypeEnum.SYSTEM )
 			{
 				LabelCreateTime.text = "";
 			}
@@ -66,7 +66,7 @@ public class ChatMsgItem : MonoBehaviour
 			{
 				// Elapsed seconds are the offset known at receipt plus real time since the local
 				// playback mark. For example, received 100, mark 50 and now 70 give 120 seconds.
-				float fBeforeTimeSec = ChatMsgData.ClientMsgReceivedTime + (Time.realtimeSinceStartup-ChatMsgData.ClientLocalPlayBackTime);
+				float fBeforeTimeSec = ChatMsgData.m_fTimeGST + (Time.realtimeSinceStartup-ChatMsgData.m_fTimeCreated);
 				int iBeforeTimeSec = (int)(fBeforeTimeSec);
 
 				string szTime = MyUIManager.GetTimeString(iBeforeTimeSec);
@@ -103,13 +103,13 @@ public class ChatMsgItem : MonoBehaviour
 				LabelSelector LS_PlayerName = m_LS_PlayerName.GetComponent<LabelSelector>();
 				if( LS_PlayerName )
 				{
-					if( data.m_MessageType == ChatMessagetypeEnum.SYSTEM )
+					if( data.m_Messagetype == ChatMessagetypeEnum.SYSTEM )
 					{
 						LS_PlayerName.SetText("");
 					}
 					else
 					{
-						LS_PlayerName.SetText(data.m_szName);
+						LS_PlayerName.SetText(data.m_szTalker);
 					}
 				}
 			}
@@ -117,7 +117,7 @@ public class ChatMsgItem : MonoBehaviour
 			{
 				LabelCreateTime = m_LabelCreateTime.GetComponent<UILabel>();
 
-				if( data.m_MessageType == ChatMessagetypeEnum.SYSTEM )
+				if( data.m_Messagetype == ChatMessagetypeEnum.SYSTEM )
 				{
 					LabelCreateTime.text = "";
 				}
@@ -125,7 +125,7 @@ public class ChatMsgItem : MonoBehaviour
 				{
 					// This is the same elapsed-time formula as UpdateCreatedTimeLabel. The cast to
 					// int truncates, so 59.9 seconds shows as 59.
-					float fBeforeTimeSec = data.ClientMsgReceivedTime + (Time.realtimeSinceStartup-data.ClientLocalPlayBackTime);
+					float fBeforeTimeSec = data.m_fTimeGST + (Time.realtimeSinceStartup-data.m_fTimeCreated);
 					int iBeforeTimeSec = (int)(fBeforeTimeSec);
 	
 					string szTime = MyUIManager.GetTimeString(iBeforeTimeSec);
@@ -139,7 +139,7 @@ public class ChatMsgItem : MonoBehaviour
 				LabelSelector LS_ChatMsg = m_LS_ChatMsg.GetComponent<LabelSelector>();
 				if( LS_ChatMsg )
 				{
-					LS_ChatMsg.SetText(data.m_szData);
+					LS_ChatMsg.SetText(data.m_szChatMessage);
 				}
 			}
 
@@ -156,7 +156,7 @@ public class ChatMsgItem : MonoBehaviour
 					// In HUD mode the name is shown as "[name]:" and there is no time label or
 					// troops info.
 					string Format = "[{0}]:";
-					LabelPlayerName.SetText(string.Format(Format, data.m_szName));
+					LabelPlayerName.SetText(string.Format(Format, data.m_szTalker));
 				}
 			}
 		
@@ -166,7 +166,7 @@ public class ChatMsgItem : MonoBehaviour
 				LabelChatMsg = m_LS_ChatMsg.GetComponent<LabelSelector>();
 				if( LabelChatMsg )
 				{
-					LabelChatMsg.SetText(data.m_szData);
+					LabelChatMsg.SetText(data.m_szChatMessage);
 				}
 
 				if( LabelPlayerName )
@@ -211,7 +211,7 @@ public class ChatMsgItem : MonoBehaviour
 		if( m_TroopsInfoGO != null )
 		{
 			// Only supply requests show the troop count. Any other type, or null data, hides it.
-			if( chatMsgData!=null && chatMsgData.m_MessageType == ChatMessagetypeEnum.SUPPLY_TROOPS_REQUEST )
+			if( chatMsgData!=null && chatMsgData.m_Messagetype == ChatMessagetypeEnum.SUPPLY_TROOPS_REQUEST )
 			{
 				NGUITools.SetActive(m_TroopsInfoGO, true);
 
@@ -220,7 +220,7 @@ public class ChatMsgItem : MonoBehaviour
 				{
 					UILabel LabelCurTroops = m_LabelCurTroops.GetComponent<UILabel>();
 					// Shows current and max troops, for example "3/10".
-					LabelCurTroops.text =  chatMsgData.m_CurTroopsValue.ToString() + "/" + chatMsgData.m_MaxTroopsValue.ToString();
+					LabelCurTroops.text =  chatMsgData.m_iCurTroops.ToString() + "/" + chatMsgData.m_iMaxTroops.ToString();
 				}
 			}
 			else
@@ -232,13 +232,13 @@ public class ChatMsgItem : MonoBehaviour
 		// Bottom btn.
 		if( m_SupplyTroopsBtn != null )
 		{
-			if (chatMsgData != null && chatMsgData.m_MessageType == ChatMessagetypeEnum.SUPPLY_TROOPS_REQUEST)
+			if (chatMsgData != null && chatMsgData.m_Messagetype == ChatMessagetypeEnum.SUPPLY_TROOPS_REQUEST)
 			{
 				// Check supply valid state.
 				bool bActiveSupplyBtn = true;
 
 				// Check supply expire timer.
-				float fBeforeTimeSec = data.ClientMsgReceivedTime + (Time.realtimeSinceStartup-data.ClientLocalPlayBackTime);
+				float fBeforeTimeSec = data.m_fTimeGST + (Time.realtimeSinceStartup-data.m_fTimeCreated);
 				int iBeforeTimeSec = (int)(fBeforeTimeSec);
 
 				// Requests expire 1800 seconds, or 30 minutes, after they were sent.
@@ -246,11 +246,11 @@ public class ChatMsgItem : MonoBehaviour
 				{
 					bActiveSupplyBtn = false;
 				}
-				else if (chatMsgData.m_CurTroopsValue >= chatMsgData.m_MaxTroopsValue)
+				else if (chatMsgData.m_iCurTroops >= chatMsgData.m_iMaxTroops)
 				{
 					bActiveSupplyBtn = false;
 				}
-				else if (chatMsgData.m_SupplyCntValue >= 5)
+				else if (chatMsgData.m_iSendingTroops >= 5)
 				{
 					// Requests that already have 5 or more supplies no longer take help.
 					bActiveSupplyBtn = false;

@@ -26,7 +26,7 @@ public class ChatWindow : MonoBehaviour
 	{
 		Init();
 		
-		RUIEventMgr.instance.RegisterEvent("OnRecv_CheatCmd", gameObject);
+		RUIEventMgr.instance.AddReceiver("OnRecv_CheatCmd", gameObject);
 	}
 	
 	// Update is called once per frame
@@ -143,7 +143,7 @@ public class ChatWindow : MonoBehaviour
 	
 	public void OnRUIEvent(RUIEvent eventobj)
 	{
-		if ( eventobj.name == "OnRecv_CheatCmd" )
+		if ( eventobj.m_szEventName == "OnRecv_CheatCmd" )
 		{
 		    OnRecvCheat(eventobj);
 		}

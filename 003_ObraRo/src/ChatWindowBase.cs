@@ -48,10 +48,10 @@ public class ChatWindowBase : MonoBehaviour
 	
 	void Start ()
 	{
-		RUIEventMgr.instance.RegisterEvent("OnRecv_RemoveChat", gameObject);
-		RUIEventMgr.instance.RegisterEvent("OnRecv_ChatMsgAdd", gameObject);
-		RUIEventMgr.instance.RegisterEvent("OnRecv_ChangeChatChannel", gameObject);
-		RUIEventMgr.instance.RegisterEvent("OnChange_ChatMsgData", gameObject);
+		RUIEventMgr.instance.AddReceiver("OnRecv_RemoveChat", gameObject);
+		RUIEventMgr.instance.AddReceiver("OnRecv_ChatMsgAdd", gameObject);
+		RUIEventMgr.instance.AddReceiver("OnRecv_ChangeChatChannel", gameObject);
+		RUIEventMgr.instance.AddReceiver("OnChange_ChatMsgData", gameObject);
 
 		if ( m_ChatInputGO != null )
 		{		    
@@ -171,7 +171,7 @@ public class ChatWindowBase : MonoBehaviour
 		
 		// Notices get "000", which is a prefix of every four-digit name, so by name they come
 		// before all normal messages. Several notices share the same name.
-		if ( msg.messageType == ChatMessagetypeEnum.CHATMESSAGETYPE_NOTICE )
+		if ( msg.m_Messagetype == ChatMessagetypeEnum.CHATMESSAGETYPE_NOTICE )
 		{
 		    indexStr = "000";
 		}
@@ -210,7 +210,7 @@ public class ChatWindowBase : MonoBehaviour
 		
 		for (int i=0; i<msgs.Count; i++)
 		{
-            if ( msgs[i].senderDbKey == MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey )
+            if ( msgs[i].FromUserKey == MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey )
             {		
     		    GameObject newItem = AddChatMsgItem(msgs[i], m_ChatScrollViewMyItem);
     		}
@@ -351,7 +351,7 @@ public class ChatWindowBase : MonoBehaviour
 		else
 		{
 		    // add a message to the bottom, instead of rebuilding everything
-            if ( msg.senderDbKey == MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey )
+            if ( msg.FromUserKey == MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey )
             {
                 GameObject newItem = AddChatMsgItem(msg, m_ChatScrollViewMyItem);
     		}
@@ -488,16 +488,16 @@ public class ChatWindowBase : MonoBehaviour
 	    if ( !gameObject.activeSelf )
 	        return;
 
-		if ( eventobj.name == "OnRecv_ChatMsgAdd" )
+		if ( eventobj.m_szEventName == "OnRecv_ChatMsgAdd" )
 		{
-		    ChatMsgData msg = (ChatMsgData)eventobj.param;
+		    ChatMsgData msg = (ChatMsgData)eventobj.m_objArg;
 		    		    
-            if ( msg.roomType == ChatRoomTypeEnum.CHATROOMTYPE_NORMAL &&
+            if ( msg.m_ChatRoomType == ChatRoomTypeEnum.CHATROOMTYPE_NORMAL &&
                  m_winType == ChatWindowType.NORMAL )
             {
                 AddChatItem(msg);                                                
             }
-            else if ( msg.roomType == ChatRoomTypeEnum.CHATROOMTYPE_GUILD &&
+            else if ( msg.m_ChatRoomType == ChatRoomTypeEnum.CHATROOMTYPE_GUILD &&
                       m_winType == ChatWindowType.GUILD )
             {
                 AddChatItem(msg);                                               
@@ -509,17 +509,17 @@ public class ChatWindowBase : MonoBehaviour
                 AddChatItem(msg);                         
             }
 		}
-		else if ( eventobj.name == "OnRecv_ChangeChatChannel" )
+		else if ( eventobj.m_szEventName == "OnRecv_ChangeChatChannel" )
 		{
 		    UpdateChannelUI();
 		}
-		else if ( eventobj.name == "OnChange_ChatMsgData" )
+		else if ( eventobj.m_szEventName == "OnChange_ChatMsgData" )
 		{
-		    ChatMsgData msg = (ChatMsgData)eventobj.param;
+		    ChatMsgData msg = (ChatMsgData)eventobj.m_objArg;
 		    
 		    UpdateChatMsgItem(msg);
 		}
-		else if ( eventobj.name == "OnRecv_RemoveChat" )
+		else if ( eventobj.m_szEventName == "OnRecv_RemoveChat" )
 		{		    
 		    if ( m_winType == ChatWindowType.GUILD )
 		    {
@@ -535,7 +535,7 @@ public class ChatWindowBase : MonoBehaviour
 	    // Only the first item with a matching message ID is updated.
 	    for (int i=0; i<m_ChatMsgItems.Count; i++)
 	    {
-	        if ( m_ChatMsgItems[i].m_iMsgID == msg.msgID )
+	        if ( m_ChatMsgItems[i].m_iMsgID == msg.m_iMsgID )
 	        {
 	            m_ChatMsgItems[i].UpdateTroopsInfo(msg);
 	            

@@ -11,7 +11,7 @@ public class CollectRscBtn : MonoBehaviour {
 	void Start () {
 		// Registration routes "OnChangeSiloRsc" events to OnRUIEvent. The state is set once right
 		// away, so the button is correct before any event arrives.
-		bool bResult = RUIEventMgr.instance.RegisterEventReceiver("OnChangeSiloRsc", gameObject);
+		bool bResult = RUIEventMgr.instance.AddReceiver("OnChangeSiloRsc", gameObject);
 
 		UpdateBtnState();
 	}

@@ -297,7 +297,7 @@ public class CombatResult
 			return;
 
 		ObjectTypeEnum type = deader.m_AIRecord.m_ObjectTypeEnum;
-		if (IsoObjectHelper.IsWallOrGate(deader.m_AIRecord.m_ObjectClassType))
+		if (IsoObjectHelper.IsWallClass(deader.m_AIRecord.m_ObjectClassType))
 			return;
 
 		if (!m_DestructBuildingList.ContainsKey (deader.m_IO.m_UniqueId)) {
@@ -816,7 +816,7 @@ public class CombatResult
 
 		AcquiredItem acquiredItem = null;
 		if (aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.BUILDING) {
-			if (!IsoObjectHelper.IsWallOrGate (aio.m_AIRecord.m_ObjectClassType)) {
+			if (!IsoObjectHelper.IsWallClass (aio.m_AIRecord.m_ObjectClassType)) {
 				DestructBuilding ();
 
 				// Only in PvP does destroying the castle earn a star and trigger victory.
@@ -1123,59 +1123,4 @@ public class CombatResult
 		goldCount = gold;
 		woodCount = wood;
 	}
-}
-
-/// <summary>
-/// 오브젝트 관련 한 데이터 컨테이너
-/// </summary>
-[System.Serializable]
-public class IdContainer {
-	public ulong m_Id;
-	public ObjectTypeEnum m_Type;
-}
-
-[System.Serializable]
-public class GachaCombatUnit {
-	public int m_ItemID;
-	public int m_iNumDeploy;
-	public int m_iNumDie;
-	public ObjectTypeEnum m_ObjType;
-	public int m_iLevel;
-
-	public int m_CampId;			// 어느 방어타워에 의해 생성됐어야 하는지
-	public ObjectTypeEnum m_CampType;
-}
-
-[System.Serializable]
-public class GachaDefenceUnit {
-	public int m_ItemID;
-	public int m_iNumDie;
-	public ObjectTypeEnum m_ObjType;
-	public int m_iLevel;
-	public int m_icamptype;	// 유닛을 만든 방어건물 타입
-}
-
-/// <summary>
-/// 건물에 대한 데이터 컨테이너. 건물의 아이디와 건물의 타입, 수치 값을 갖는다.
-/// </summary>
-[System.Serializable]
-public class IdValueContainer {
-	public ulong m_Id;
-	public ObjectTypeEnum m_Type;
-	public float m_Counter;
-}
-
-[System.Serializable]
-public class CombatBuff {
-	public ObjectTypeEnum m_Type;
-	public int m_iLevel;
-}
-
-[System.Serializable]
-public class CombatHero {
-	public ObjectTypeEnum m_Type;
-	public int m_iLevel;
-	public int m_iGachaItemID;
-	public bool m_bDied;
-	public List<CombatBuff> m_ListHeroBuff = new List<CombatBuff>();
 }

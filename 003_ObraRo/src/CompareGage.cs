@@ -605,7 +605,7 @@ public class CompareGage : GageBase {
 		int targetValue = 0;
 		if (m_targetItem != null)
 		{
-			targetValue = m_targetItem.HeroExpFromAuction;
+			targetValue = m_targetItem.m_Exp;
 		}
 
 		// current.
@@ -616,7 +616,7 @@ public class CompareGage : GageBase {
 		int maxValue = 999;
 		if( m_targetItem != null )
 		{
-			maxValue = m_targetItem.NextLevelExpValue();
+			maxValue = m_targetItem.GetCurrentMaxExp();
 		}
 
 		SetCompareGage(targetValue, curValue, maxValue, false);

@@ -108,7 +108,7 @@ public class CompleteBuildWindow : BasePopupWindow
 						AIBuilding aib = m_CurrentTarget as AIBuilding;
 						if (aib != null && null != aib.m_WorkingItem)
 						{
-							GamePacketSend.instance.WriteBuffProduceTimeRequest(m_CurrentTarget, (int)aib.m_WorkingItem.itembuffstudyid, m_iCurNeedCache);
+							GamePacketSend.instance.WriteBuffProduceTimeRequest(m_CurrentTarget, (int)aib.m_WorkingItem.m_UniqueID, m_iCurNeedCache);
 						}
 					}					
 					else if (bEndSellingImmediately)
@@ -145,7 +145,7 @@ public class CompleteBuildWindow : BasePopupWindow
 						return;
 					}
 
-					GamePacketSend.instance.WriteBonusActionTimeRequest(m_CurrentTarget, (int)aib.m_WorkingItem.itembuffstudyid, m_iCurNeedCache);
+					GamePacketSend.instance.WriteBonusActionTimeRequest(m_CurrentTarget, (int)aib.m_WorkingItem.m_UniqueID, m_iCurNeedCache);
 					MyUIManager.instance.m_SelectManager.RegisterSelected(null);
 				}
             }

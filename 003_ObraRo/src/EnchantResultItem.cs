@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Helper;
 using UnityEngine;
 
 public class EnchantResultItem : UsingGachaItem
@@ -13,7 +12,7 @@ public class EnchantResultItem : UsingGachaItem
     /// <summary>
     /// Returns 0 for an effect type that was never added.
     /// </summary>
-    public int GetEffectValueAt(ObjectTypeEnum effectType)
+    public int GetValueByEnchantType(ObjectTypeEnum effectType)
     {
         if (m_dicEffect.ContainsKey(effectType))
         {
@@ -52,24 +51,24 @@ public class EnchantResultItem : UsingGachaItem
         
     }
 
-    public void UpdateEffect()
+    public void InitEnchantItemData()
     {        
-        if (ItemXml == null) return;
+        if (m_xmlData == null) return;
 
         // 인챈트 결과 갱신
-        for (int i = 0; i < ItemXml.m_EffectType.Length; ++i)
+        for (int i = 0; i < m_xmlData.m_EffectType.Length; ++i)
         {
             // Only positive table values are added, so negative or zero entries leave the totals
             // unchanged.
-            if (ItemXml.m_EffectValue[i] > 0)
+            if (m_xmlData.m_EffectValue[i] > 0)
             { 
-                ObjectTypeEnum type = ItemXml.m_EffectType[i];                
-                AddEffect(type, ItemXml.m_EffectValue[i]);                
+                ObjectTypeEnum type = m_xmlData.m_EffectType[i];                
+                AddEffect(type, m_xmlData.m_EffectValue[i]);                
             }
         }
     }
 
-    public void ResetEffect()
+    public void SetGrade()
     {
         m_dicEffect.Clear();
     }
@@ -80,10 +79,10 @@ public class EnchantResultItem : UsingGachaItem
     /// </summary>
     public override void OnLevelUp()
     {
-        ResetEffect();
-        UpdateInfoFromXml();
+        SetGrade();
+        SetEquipData();
 
-        UpdateEffect();
+        InitEnchantItemData();
 
         base.OnLevelUp();
     }

@@ -157,21 +157,21 @@ public class EnchantWindow : BasePopupWindow
         }
 
 		
-		SetEnchantItemEffects(item.Prefixes, m_TargetItemEffects);
+		SetEnchantItemEffects(item.m_dicEffect, m_TargetItemEffects);
 
 
-		m_BeforeTargetEnchantValue = new Dictionary<ObjectTypeEnum, int>(item.Prefixes);
+		m_BeforeTargetEnchantValue = new Dictionary<ObjectTypeEnum, int>(item.m_dicEffect);
 
 
 		NGUITools.SetActive(m_TargetItemImg, true);
 		UISprite targetIcon = m_TargetItemImg.GetComponent<UISprite>();
 
         if (targetIcon)
-            targetIcon.spriteName = MyUIManager.GetObjectTypeIconName((int)item.NatureType);
+            targetIcon.spriteName = MyUIManager.GetObjectTypeIconName((int)item.m_ObjectType);
 
 		UILabel pIL = m_TargetItemName.GetComponent<UILabel>();
 		if (pIL)
-			pIL.text = Localization.instance.Get(item.NatureType.ToString());
+			pIL.text = Localization.instance.Get(item.m_ObjectType.ToString());
 
 
 		NGUITools.SetActive(m_ResultItemImg, true);
@@ -186,7 +186,7 @@ public class EnchantWindow : BasePopupWindow
 
 		// The same dictionary as the target's, not a copy. The result column shows the target
 		// alone until a material is merged in.
-		Dictionary<ObjectTypeEnum, int> afterValues = item.Prefixes;
+		Dictionary<ObjectTypeEnum, int> afterValues = item.m_dicEffect;
 
 		m_TargetItemTotalEnchant = 0;
 		foreach (var att in afterValues)
@@ -222,7 +222,7 @@ public class EnchantWindow : BasePopupWindow
 		Dictionary<ObjectTypeEnum, int> materialEnchants = null;
 		if ( m_MaterialItem != null )
 		{	
-			materialEnchants = m_MaterialItem.Prefixes;
+			materialEnchants = m_MaterialItem.m_dicEffect;
 		}
 
 		SetEnchantItemEffects(materialEnchants, m_MaterialItemEffects);
@@ -232,20 +232,20 @@ public class EnchantWindow : BasePopupWindow
 		if (m_TargetEnchantItem != null)
 		{
 			// Copied, so the merge below does not change the target's own prefixes.
-			resultItemEnchants = new Dictionary<ObjectTypeEnum, int>(m_TargetEnchantItem.Prefixes);
+			resultItemEnchants = new Dictionary<ObjectTypeEnum, int>(m_TargetEnchantItem.m_dicEffect);
 		}
 
 		m_MaterialItemTotalEnchant = 0;
 		if (m_MaterialItem != null)
 		{
-			foreach (var att in m_MaterialItem.Prefixes)
+			foreach (var att in m_MaterialItem.m_dicEffect)
 			{
 				m_MaterialItemTotalEnchant += att.Value;
 			}
 
 			if (m_MaterialItem != null && m_TargetEnchantItem != null)
 			{
-				foreach (var att in m_MaterialItem.Prefixes)
+				foreach (var att in m_MaterialItem.m_dicEffect)
 				{
 					// Shared keys are summed and new keys are added. For example, target HP 5 plus
 					// material HP 3 and Damage 2 gives HP 8 and Damage 2.
@@ -275,7 +275,7 @@ public class EnchantWindow : BasePopupWindow
 			NGUITools.SetActive(m_MaterialItemImg, true);
 			UISprite icon = m_MaterialItemImg.GetComponent<UISprite>();
             if (icon)
-                icon.spriteName = MyUIManager.GetObjectTypeIconName((int)m_MaterialItem.NatureType);
+                icon.spriteName = MyUIManager.GetObjectTypeIconName((int)m_MaterialItem.m_ObjectType);
 		}
         
 		UILabel pIL = m_MaterialItemName.GetComponent<UILabel>();
@@ -287,7 +287,7 @@ public class EnchantWindow : BasePopupWindow
 			}
 			else
 			{
-				pIL.text = Localization.instance.Get(m_MaterialItem.NatureType.ToString());
+				pIL.text = Localization.instance.Get(m_MaterialItem.m_ObjectType.ToString());
 			}
 		}
 
@@ -325,7 +325,7 @@ public class EnchantWindow : BasePopupWindow
 			NGUITools.SetActive(m_SecondMaterialItemImg, true);
 			UISprite icon = m_SecondMaterialItemImg.GetComponent<UISprite>();
             if (icon)
-                icon.spriteName = MyUIManager.GetObjectTypeIconName((int)m_SecondMaterialItem.NatureType);
+                icon.spriteName = MyUIManager.GetObjectTypeIconName((int)m_SecondMaterialItem.m_ObjectType);
 		}
 
 
@@ -339,7 +339,7 @@ public class EnchantWindow : BasePopupWindow
 			}
 			else
 			{
-				pIL.text = Localization.instance.Get(m_SecondMaterialItem.NatureType.ToString());
+				pIL.text = Localization.instance.Get(m_SecondMaterialItem.m_ObjectType.ToString());
 			}
 		}
 
@@ -368,7 +368,7 @@ public class EnchantWindow : BasePopupWindow
 		int bonusRate = 0;
 		if (m_SecondMaterialItem != null)
 		{
-			bonusRate = m_SecondMaterialItem.GetAttributeValue(ObjectTypeEnum.ADD_ENCHANTSUCCESS_RATE);
+			bonusRate = m_SecondMaterialItem.GetValueByEnchantType(ObjectTypeEnum.ADD_ENCHANTSUCCESS_RATE);
 		}
 
 		UILabel pIL = m_SecondMaterialItemEffect.GetComponent<UILabel>();
@@ -398,19 +398,19 @@ public class EnchantWindow : BasePopupWindow
 		ulong materialItemSN = 0;
 		if ( m_MaterialItem != null )
 		{
-			materialItemSN = m_MaterialItem.Serial;
+			materialItemSN = m_MaterialItem.m_UniqueID;
 		}
 
 		ulong secondMaterialItemSN = 0;
 		if (m_SecondMaterialItem != null)
 		{
-			secondMaterialItemSN = m_SecondMaterialItem.Serial;
+			secondMaterialItemSN = m_SecondMaterialItem.m_UniqueID;
 		}
 
 		ulong targetItemSN = 0;
 		if (m_TargetEnchantItem != null)
 		{
-			targetItemSN = m_TargetEnchantItem.Serial;
+			targetItemSN = m_TargetEnchantItem.m_UniqueID;
 		}
 		
 		MyUIManager.instance.OpenEnchantMaterialItemListInInven(m_MaterialItem, this, this.gameObject, "OnSetMaterialItem", materialItemSN, secondMaterialItemSN, targetItemSN);
@@ -421,19 +421,19 @@ public class EnchantWindow : BasePopupWindow
 		ulong materialItemSN = 0;
 		if (m_MaterialItem != null)
 		{
-			materialItemSN = m_MaterialItem.Serial;
+			materialItemSN = m_MaterialItem.m_UniqueID;
 		}
 
 		ulong secondMaterialItemSN = 0;
 		if (m_SecondMaterialItem != null)
 		{
-			secondMaterialItemSN = m_SecondMaterialItem.Serial;
+			secondMaterialItemSN = m_SecondMaterialItem.m_UniqueID;
 		}
 
 		ulong targetItemSN = 0;
 		if (m_TargetEnchantItem != null)
 		{
-			targetItemSN = m_TargetEnchantItem.Serial;
+			targetItemSN = m_TargetEnchantItem.m_UniqueID;
 		}
 
 		MyUIManager.instance.OpenSecondMaterialItemListInInven(m_SecondMaterialItem, this, this.gameObject, "OnSetSecondMaterialItem", materialItemSN, secondMaterialItemSN, targetItemSN);
@@ -477,16 +477,16 @@ public class EnchantWindow : BasePopupWindow
 
 		if ( m_TargetEnchantItem !=  null )
 		{
-			targetItemSN = m_TargetEnchantItem.Serial;
+			targetItemSN = m_TargetEnchantItem.m_UniqueID;
 		}
 
 		if ( m_MaterialItem != null )
 		{
-			materialItemSN = m_MaterialItem.Serial;
+			materialItemSN = m_MaterialItem.m_UniqueID;
 		}
 		if ( m_SecondMaterialItem != null )
 		{
-			secondMaterialItemSN = m_SecondMaterialItem.Serial;
+			secondMaterialItemSN = m_SecondMaterialItem.m_UniqueID;
 		}
 
 		GamePacketSend.instance.vqEnchantItemReq(targetItemSN, materialItemSN, secondMaterialItemSN, icash, igold );
@@ -496,7 +496,7 @@ public class EnchantWindow : BasePopupWindow
 			EnchantResultWindow pEnchantResult = m_EnchantResultWindow.GetComponent<EnchantResultWindow>();
 			if (pEnchantResult != null)
 			{
-				pEnchantResult.SetBeforeItem(Localization.instance.Get(m_TargetEnchantItem.NatureType.ToString()) ,m_TargetEnchantItem.NatureType , m_TargetEnchantItem.Prefixes);
+				pEnchantResult.SetBeforeItem(Localization.instance.Get(m_TargetEnchantItem.m_ObjectType.ToString()) ,m_TargetEnchantItem.m_ObjectType , m_TargetEnchantItem.m_dicEffect);
 			}
 		}
 	}
@@ -560,16 +560,16 @@ public class EnchantWindow : BasePopupWindow
 
 		if ( m_TargetEnchantItem !=  null )
 		{
-			targetItemSN = m_TargetEnchantItem.Serial;
+			targetItemSN = m_TargetEnchantItem.m_UniqueID;
 		}
 
 		if ( m_MaterialItem != null )
 		{
-			materialItemSN = m_MaterialItem.Serial;
+			materialItemSN = m_MaterialItem.m_UniqueID;
 		}
 		if ( m_SecondMaterialItem != null )
 		{
-			secondMaterialItemSN = m_SecondMaterialItem.Serial;
+			secondMaterialItemSN = m_SecondMaterialItem.m_UniqueID;
 		}
 
 		// Pays the full gem cost and no gold.
@@ -580,7 +580,7 @@ public class EnchantWindow : BasePopupWindow
 			EnchantResultWindow pEnchantResult = m_EnchantResultWindow.GetComponent<EnchantResultWindow>();
 			if (pEnchantResult != null)
 			{
-				pEnchantResult.SetBeforeItem(Localization.instance.Get(m_TargetEnchantItem.NatureType.ToString()), m_TargetEnchantItem.NatureType, m_TargetEnchantItem.Prefixes);
+				pEnchantResult.SetBeforeItem(Localization.instance.Get(m_TargetEnchantItem.m_ObjectType.ToString()), m_TargetEnchantItem.m_ObjectType, m_TargetEnchantItem.m_dicEffect);
 			}
 		}
 	}
@@ -663,7 +663,7 @@ public class EnchantWindow : BasePopupWindow
 		if ( pEnchantResultWindow != null )
 		{
 			pEnchantResultWindow.OpenWindow( this);
-			pEnchantResultWindow.SetResultItem( bsuccess , Localization.instance.Get(item.NatureType.ToString()) , item.NatureType , item.Prefixes );
+			pEnchantResultWindow.SetResultItem( bsuccess , Localization.instance.Get(item.m_ObjectType.ToString()) , item.m_ObjectType , item.m_dicEffect );
 		}
 	}
 

@@ -85,7 +85,7 @@ public class EnchantitemInfo : MonoBehaviour {
 	{
 		Reset();
 		// When no item data is found, the panel is left in its reset state with no rows shown.
-		ItemXml itemxml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(item.fls, item.flw);
+		ItemXml itemxml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(item.m_ObjectType, item.m_Level);
 		if (itemxml == null) {
 			return;
 		}

@@ -210,8 +210,8 @@ public class FriendHeroWindow : BasePopupWindow
 		PlayerInfo _PlayerInfo = MyGameManager.instance.m_ActivePlayer.MyPlayerInfo;
 		// Clears the friend slot so the battle starts without a friend hero.
 		UsedUnitInfo usedinfo = _PlayerInfo.GetUsedUnitByUsingSlotType(AttackUnitSlotType.Fri1);
-		usedinfo.m_UnitType = ObjectTypeEnum.NONE;
-		usedinfo.m_HeroLevel = 0;
+		usedinfo.m_ObjType = ObjectTypeEnum.NONE;
+		usedinfo.m_UnitLevel = 0;
 		
 		MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToWarPreview;
 		MyUIManager.instance.m_GameMenuManager.Init(false);

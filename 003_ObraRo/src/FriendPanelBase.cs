@@ -40,7 +40,7 @@ public class FriendPanelBase : MonoBehaviour
 	
 	void Init()
 	{
-		bool bsubok = RUIEventMgr.instance.Subscribe("OnRecv_FriendPhoto", this.gameObject);
+		bool bsubok = RUIEventMgr.instance.AddReceiver("OnRecv_FriendPhoto", this.gameObject);
 		
 		if (null != m_FriendListScrollViewItem)
 		{
@@ -54,15 +54,15 @@ public class FriendPanelBase : MonoBehaviour
 	{
 		if (false == NGUITools.IsActive(gameObject)) return;
 		
-		if (eventobj.m_Key == "OnRecv_FriendPhoto")
+		if (eventobj.m_szEventName == "OnRecv_FriendPhoto")
 		{
-			FriendData recvfdat = (FriendData)eventobj.m_strNameParam;
+			FriendData recvfdat = (FriendData)eventobj.m_objArg;
 			
 			for (int i=0; i<m_FriendItems.Count; i++)
 			{
 				if (null == recvfdat) continue;
 				if (recvfdat != m_FriendItems[i].m_FriendData) continue;
-				if (recvfdat.Hive_id == m_FriendItems[i].m_FriendData.Hive_id)
+				if (recvfdat.m_HiveCode == m_FriendItems[i].m_FriendData.m_HiveCode)
 				{
 					m_FriendItems[i].OnDowndloadPhoto();
 				}

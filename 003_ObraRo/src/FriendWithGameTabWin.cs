@@ -7,8 +7,8 @@ public class FriendWithGameTabWin : FriendPanelBase
 	{
 		// Registered once in Start; events that arrive while the panel is inactive are ignored
 		// below.
-		bool bRUI = RUIEventMgr.instance.RegisterRUIEvent("OnRecv_AppFriendsInfo", this.gameObject);
-		bool bRUI2 = RUIEventMgr.instance.RegisterRUIEvent("OnRecv_FriendPhoto", this.gameObject);
+		bool bRUI = RUIEventMgr.instance.AddReceiver("OnRecv_AppFriendsInfo", this.gameObject);
+		bool bRUI2 = RUIEventMgr.instance.AddReceiver("OnRecv_FriendPhoto", this.gameObject);
 	}
 	
 	// Update is called once per frame
@@ -23,15 +23,15 @@ public class FriendWithGameTabWin : FriendPanelBase
 		if(NGUITools.GetActive(this.gameObject)==false)
 			return;
 
-		if(eventobj.key=="OnRecv_AppFriendsInfo")
+		if(eventobj.m_szEventName=="OnRecv_AppFriendsInfo")
 		{
 			InitFriendsList(MyUIManager.instance.m_FriendDataManager.m_FriendsInSameApp);
 		}
-		else if(eventobj.key=="OnRecv_FriendPhoto")
+		else if(eventobj.m_szEventName=="OnRecv_FriendPhoto")
 		{
 			// Matches by reference, and the id check only ever passes for the same object; the
 			// loop stops at the first match even when the ids differ.
-			FriendData fd = (FriendData)eventobj.msg;
+			FriendData fd = (FriendData)eventobj.m_objArg;
 			for(int i = 0; i < m_FriendItems.Count; ++i)
 			{
 				if(fd!=null && fd==m_FriendItems[i].m_FriendData)

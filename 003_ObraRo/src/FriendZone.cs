@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FogofWar;
 /// <summary>
 /// Zone for visiting a friend's base. m_Player is the visitor and m_Enemy is the friend whose base
 /// is shown. Many queries here return null, 0 or false.
@@ -21,23 +20,23 @@ public FriendZone(GameClient player,CopiedPlayer copiedPlayer)
 	// Copies the friend's destroyed-resource count for resource types 0, 1 and 2.
 	for(int i = 0; i < 3; i++)
 	{
-		this.SetDestroyedRsc((RscTypeEnum)i,this.m_Enemy.GetDestroyedRscByType((RscTypeEnum)i));
+		this.AddResource((RscTypeEnum)i,this.m_Enemy.GetDestroyedRscByType((RscTypeEnum)i));
 	}
 	this.OnStartZone();
 }
 /// <summary>
 /// Town gates and ground always use the grass look in this zone.
 /// </summary>
-public override void ChangeGroundMaterial()
+public override void InitZone()
 {
-this.InitZoneTownGates(MapLookEnum.GRASS);
+this.ShowBackGround(MapLookEnum.GRASS);
 IsoMapManager.GetInstance().m_ObjectLayer.ChangeGroundMaterial(MapLookEnum.GRASS);
 }
 /// <summary>
 /// The relation is stored on the object before routing, and RemoveObject later routes by it.
 /// Effects are never stored with either player. Any relation other than SELF or FRIEND throws.
 /// </summary>
-public override bool PushObject(AIObject aio,Relation relation)
+public override bool CheckRelation(AIObject aio,Relation relation)
 {
 aio.m_Relation = relation;
 if(aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
@@ -54,7 +53,7 @@ if(relation == Relation.RLTN_FRIEND)
 }
 throw new Exception();
 }
-public override bool RemoveObject(AIObject aio)
+public override bool IsMyObject(AIObject aio)
 {
 // Effects were never stored with a player, so there is nothing to remove.
 if(aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
@@ -72,39 +71,39 @@ if(aio.m_Relation != Relation.RLTN_FRIEND)
 }
 return this.m_Enemy.RemoveObject(aio);
 }
-public override Dictionary<ulong,IsoObject> GetObjectsByFilter(Relation relation,ObjectClassTypeEnum filter)
+public override Dictionary<ulong,IsoObject> GetClassTypeList(Relation relation,ObjectClassTypeEnum filter)
 {
 return null;
 }
-public override Dictionary<ulong,IsoObject> GetObjects_EnemyFilter(Relation relation,ObjectClassTypeEnum filter)
+public override Dictionary<ulong,IsoObject> GetEnemyClassTypeList(Relation relation,ObjectClassTypeEnum filter)
 {
 return null;
 }
-public override Dictionary<ulong,IsoObject> GetObjectsByByRelation(Relation relation)
+public override Dictionary<ulong,IsoObject> GetZoneObjects(Relation relation)
 {
 return null;
 }
-public override Dictionary<ObjectClassTypeEnum,Dictionary<ulong,IsoObject>> GetClassObjectsByRelation(Relation relation)
+public override Dictionary<ObjectClassTypeEnum,Dictionary<ulong,IsoObject>> GetClassTypeDb(Relation relation)
 {
 return null;
 }
-public override Dictionary<ObjectClassTypeEnum,Dictionary<ulong,IsoObject>> GetClassObjects_EnemyFilter(Relation relation)
+public override Dictionary<ObjectClassTypeEnum,Dictionary<ulong,IsoObject>> GetEnemyClassTypeDb(Relation relation)
 {
 return null;
 }
-public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetTypeObjects_InCluster(IsoObject aio)
+public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetTargetObjectTypeDb(IsoObject aio)
 {
 return null;
 }
-public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetTypeObjects_EnemyFilter(Relation relation)
+public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetEnemyObjectTypeDb(Relation relation)
 {
 return null;
 }
-public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetTypeObjects_TroopFilter(Relation relation)
+public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetObjectTypeDb(Relation relation)
 {
 return null;
 }
-public override int GetObjectNumberByType(ObjectTypeEnum type)
+public override int GetObjectCount(ObjectTypeEnum type)
 {
 var num = 0;
 return num;
@@ -113,7 +112,7 @@ return num;
 /// Returns the player's live troop list, not a copy. SELF gets the visitor's list, FRIEND the
 /// friend's, and any other relation throws.
 /// </summary>
-public override List<IsoObject> GetTroopObjects(Relation relation)
+public override List<IsoObject> GetObjectList(Relation relation)
 {
 if(relation == Relation.RLTN_SELF)
 {
@@ -125,25 +124,25 @@ if(relation != Relation.RLTN_FRIEND)
 }
 return this.m_Enemy.m_Troop;
 }
-public override void AttackFinishCallback(AIObject aio,uint index)
+public override void OnObjectLevelChanged(AIObject aio,uint index)
 {
 aio.SetIdle();
 }
 /// <summary>
 /// The current player id is the friend's key, while the mueang id below is the visitor's key.
 /// </summary>
-public override ulong GetCurPlayerId()
+public override ulong GetMyDbKey()
 {
 return this.m_Enemy.m_PlayerDbKey;
 }
-public override ulong GetCurMueangId()
+public override ulong GetEnemyDbKey()
 {
 return this.m_Player.m_PlayerDbKey;
 }
 /// <summary>
 /// Looks only in the friend's monsters and returns null when the class is absent.
 /// </summary>
-public override Dictionary<ulong,IsoObject> GetMonsterBuildings(ObjectClassTypeEnum cls)
+public override Dictionary<ulong,IsoObject> GetMyClassTypeList(ObjectClassTypeEnum cls)
 {
 if(!this.m_Enemy.m_Monsters.ContainsKey(cls))
 {
@@ -151,20 +150,20 @@ if(!this.m_Enemy.m_Monsters.ContainsKey(cls))
 }
 return this.m_Enemy.m_Monsters[cls];
 }
-public override void SetDestroyedRsc(RscTypeEnum rsc,int num)
+public override void AddResource(RscTypeEnum rsc,int num)
 {
 }
 /// <summary>
 /// The friend owns the base being shown.
 /// </summary>
-public override GameClient GetOwnerPlayer()
+public override GameClient MyBF()
 {
 return this.m_Enemy;
 }
 /// <summary>
 /// Every relation except SELF maps to the friend.
 /// </summary>
-public override GameClient GetPlayerByRelation(Relation relation)
+public override GameClient GetBF(Relation relation)
 {
 if(relation != Relation.RLTN_SELF)
 {
@@ -172,22 +171,22 @@ if(relation != Relation.RLTN_SELF)
 }
 return this.m_Player;
 }
-public override void InitRTData()
+public override void OnEnterZone()
 {
 }
-public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetTraningBuildings(IsoObject aio,bool includeTrapInRange)
-{
-return null;
-}
-public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetBuildingsInRange(IsoObject aio,bool includeTrap)
+public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetTargetObjectTypeDb(IsoObject aio,bool includeTrapInRange)
 {
 return null;
 }
-public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetAllTypeBuildings(IsoObject aio)
+public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetFriendObjectTypeDb(IsoObject aio,bool includeTrap)
 {
 return null;
 }
-public override int GetGroupNumberByTroopType()
+public override Dictionary<ObjectTypeEnum,Dictionary<ulong,IsoObject>> GetAllyObjectTypeDb(IsoObject aio)
+{
+return null;
+}
+public override int GetZoneLevel()
 {
 return 0;
 }
@@ -195,26 +194,26 @@ return 0;
 /// Clears move widgets, ground jobs, projectiles, attack cursors, camera shake and forms. It then
 /// deletes the object layer and resets the move-restriction flag.
 /// </summary>
-public override void RemoveAllAIObjectFromMap()
+public override void ReleaseZone()
 {
 MoveWidget.DestroyAll();
 GroundManager.GetInstance().DestroyAllJobs();
-ProjectileManager.GetInstance().DestroyAllProjectiles();
+ProjectileManager.instance.StopAllProjectiles();
 IsoAttackCursor.DestroyAll();
 MyUIManager.instance.m_GestureManager.ResetCameraShake();
 FormManager.GetInstance().CleanupAllForms();
 IsoMapManager.GetInstance().m_ObjectLayer.Delete();
 AttackHelper.ResetRestrictMoveFlag();
 }
-public override bool GetAEEffCtrlEnabled(AIObject aio,ExpEnum efcTypeEnum)
+public override bool AddExp(AIObject aio,ExpEnum efcTypeEnum)
 {
 return true;
 }
-public override AIObject GetCapitalBuilding(Relation relation)
+public override AIObject GetCommander(Relation relation)
 {
 return null;
 }
-public override Dictionary<ulong,IsoObject> GetMonstersByType(Relation relation,ObjectClassTypeEnum type)
+public override Dictionary<ulong,IsoObject> GetAllyClassTypeList(Relation relation,ObjectClassTypeEnum type)
 {
 if(relation != Relation.RLTN_FRIEND)
 {
@@ -237,9 +236,9 @@ return this.m_Enemy.m_Monsters[type];
 /// <summary>
 /// Adjusts the marks of hero altars found for either side. A side with no result is skipped.
 /// </summary>
-public override void InitFlagPos()
+public override void UpdateZone()
 {
-var dictionaryMonsterDic = this.GetMonsterBuildingsByType(Relation.RLTN_SELF,ObjectTypeEnum.HEROALTAR);
+var dictionaryMonsterDic = this.GetObjectTypeList(Relation.RLTN_SELF,ObjectTypeEnum.HEROALTAR);
 if(dictionaryMonsterDic != null)
 {
 foreach(var kvp1 in dictionaryMonsterDic)
@@ -251,7 +250,7 @@ foreach(var kvp1 in dictionaryMonsterDic)
 	}
 }
 }
-var dictionaryMonsterDic_Enemy = this.GetMonsterBuildingsByType(Relation.RLTN_FRIEND,ObjectTypeEnum.HEROALTAR);
+var dictionaryMonsterDic_Enemy = this.GetObjectTypeList(Relation.RLTN_FRIEND,ObjectTypeEnum.HEROALTAR);
 if(dictionaryMonsterDic_Enemy != null)
 {
 foreach(var kvp2 in dictionaryMonsterDic_Enemy)
@@ -264,7 +263,7 @@ foreach(var kvp2 in dictionaryMonsterDic_Enemy)
 }
 }
 }
-public override Dictionary<ulong,IsoObject> GetMonsterBuildingsByType(Relation relation,ObjectTypeEnum type)
+public override Dictionary<ulong,IsoObject> GetObjectTypeList(Relation relation,ObjectTypeEnum type)
 {
 if(relation != Relation.RLTN_FRIEND)
 {
@@ -288,7 +287,7 @@ return this.m_Enemy.m_oMonsters[type];
 /// Reads outer walls from the visitor's monsters, not the friend's, and returns null when there are
 /// none.
 /// </summary>
-public override Dictionary<ulong,IsoObject> GetOuterWallMembers()
+public override Dictionary<ulong,IsoObject> GetAllZoneObjects()
 {
 if(!this.m_Player.m_Monsters.ContainsKey(ObjectClassTypeEnum.OUTERWALL))
 {
@@ -296,35 +295,35 @@ if(!this.m_Player.m_Monsters.ContainsKey(ObjectClassTypeEnum.OUTERWALL))
 }
 return this.m_Player.m_Monsters[ObjectClassTypeEnum.OUTERWALL];
 }
-public override void RefineRsourceBuildings()
+public void RefineRsourceBuildings()
 {
 }
-public override void NoticeAlterObjStates()
+public override void OnLeaveZone()
 {
 }
 /// <summary>
 /// Reviving buildings only reapplies the grass ground and gates.
 /// </summary>
-public override void NoticeReviveBuildings()
+public override void RefreshZone()
 {
-this.ChangeGroundMaterial();
+this.InitZone();
 }
-public override void DestroyHeroCandidatePool()
+public override void ClearZone()
 {
 }
-public override bool IsFormationSkipAllowed()
-{
-return false;
-}
-public override bool IsImmuneFogofWar(Relation relation)
+public override bool IsGameOver()
 {
 return false;
 }
-public override bool EnemyCanSeeMe(Relation myRelation)
+public override bool IsWin(Relation relation)
 {
 return false;
 }
-public override bool ObjWillBeIgnored(ObjectGroupEnum objgroup)
+public override bool IsLose(Relation myRelation)
+{
+return false;
+}
+public override bool HasObjectGroup(ObjectGroupEnum objgroup)
 {
 return false;
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using A = GameProtocol;
 
 /// <summary>
 /// 나의 친구 데이터

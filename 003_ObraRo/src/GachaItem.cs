@@ -1,22 +1,23 @@
 using System;
-using Helper;
 using UnityEngine;
 
 public class GachaItem : Item
 {
     public ObjectGroupEnum m_ObjectGroup = ObjectGroupEnum.NONE;
-    public int m_Count;
+    public int m_Stack;
 
     public UInt64 m_GachaGroupUID;
-    public ItemState m_State; //버프스킬의 장착전/후 구분 혹은 아이템을
+    public ItemState m_ItemState; //버프스킬의 장착전/후 구분 혹은 아이템을
         
     public int m_Exp;
     public int m_MaxExp;    //최대경험치
     
-    public bool m_IsLevelUpWithBuffSkill;
+    public bool m_IsLevelUpDown;
     public bool m_IsLevelUpWithItem;
 
     public int m_liveAIUid;
+    public bool m_Ignorable;          // newly received
+    public bool m_IsSkillBuffBuilding;
 
     public GachaItem() { }
 
@@ -27,7 +28,7 @@ public class GachaItem : Item
     /// </summary>
     public void AddEXPForBuffskill(int a_addExp)
     {
-        BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(ItemType, Grade) as BuffSkillXml;
+        BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(m_ObjectType, m_Level) as BuffSkillXml;
         if (buffSkillXml == null) return;
 
         m_MaxExp = buffSkillXml.m_Exp;
@@ -43,7 +44,7 @@ public class GachaItem : Item
             else
             {
                 int remainExp = m_Exp - m_MaxExp;
-                bool bLevelUp = GradeUpBuffSkill(Grade + 1);
+                bool bLevelUp = GradeUpBuffSkill(m_Level + 1);
 
                 if (bLevelUp)
                 {
@@ -60,18 +61,18 @@ public class GachaItem : Item
     }
 
     /// <summary>
-    /// Fails without changing Grade when the table has no row for the requested grade.
+    /// Fails without changing m_Level when the table has no row for the requested grade.
     /// </summary>
     public bool GradeUpBuffSkill(int a_nextLevel)
     {        
-        BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(ItemType, a_nextLevel) as BuffSkillXml;
+        BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(m_ObjectType, a_nextLevel) as BuffSkillXml;
         if (buffSkillXml == null)
         {            
             return false;
         }
 
         // xml에서 읽어옴.
-        Grade = a_nextLevel;
+        m_Level = a_nextLevel;
         m_MaxExp = buffSkillXml.m_Exp;
 
         // 레벨업 했으니까 정보 갱신
@@ -85,7 +86,7 @@ public class GachaItem : Item
     /// </summary>
     public void AddEXPForItem(int a_addExp)
     {
-        ItemXml itemXml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(ItemType, Grade) as ItemXml;
+        ItemXml itemXml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(m_ObjectType, m_Level) as ItemXml;
         if (itemXml == null)
         {
             return;
@@ -103,7 +104,7 @@ public class GachaItem : Item
             else
             {
                 int remainExp = m_Exp - m_MaxExp;
-                bool bLevelUp = GradeUpItem(Grade + 1);
+                bool bLevelUp = GradeUpItem(m_Level + 1);
 
                 if (bLevelUp)
                 {
@@ -120,11 +121,11 @@ public class GachaItem : Item
 
     public bool GradeUpItem(int a_nextLevel)
     {
-        ItemXml itemXml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(ItemType, a_nextLevel) as ItemXml;
+        ItemXml itemXml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(m_ObjectType, a_nextLevel) as ItemXml;
         if (itemXml == null) return false;
 
         // xml에서 읽어옴.
-        Grade = a_nextLevel;
+        m_Level = a_nextLevel;
         m_MaxExp = itemXml.m_Exp;
 
         // 레벨이 바뀌었으니까 정보 갱신
@@ -139,7 +140,7 @@ public class GachaItem : Item
     /// </summary>
     public void AddEXP(int a_addExp)
     {
-        if (LevelUpBuffSkill(ItemType, Grade))
+        if (LevelUpBuffSkill(m_ObjectType, m_Level))
         {
             m_Exp = 0;
 
@@ -147,7 +148,7 @@ public class GachaItem : Item
         }
         // Refreshes the cap from the table before adding, so the comparison below uses the current
         // grade.
-        MakeItemInfo();            
+        InitItemData();            
         m_Exp += a_addExp;
 
         if (m_Exp >= m_MaxExp)
@@ -159,7 +160,7 @@ public class GachaItem : Item
             else
             {
                 int remainExp = m_Exp - m_MaxExp;
-                bool bLevelUp = GradeUpGachaItem(Grade + 1, false);
+                bool bLevelUp = GradeUpGachaItem(m_Level + 1, false);
 
                 if (bLevelUp)
                 {
@@ -179,17 +180,17 @@ public class GachaItem : Item
     /// </summary>
     public virtual void OnLevelUp()
     {
-        if (ItemManager.IsGrid(ItemType))
+        if (ItemManager.IsBuildingGacha(m_ObjectType))
         {
-            UpdateInfoFromXml();
+            SetEquipData();
         }
 
-        if (ItemManager.IsUsingPosItem(ItemType) && bEquipped)
+        if (ItemManager.IsUsingPosItem(m_ObjectType) && m_bEquipped)
         {
-            UsingGachaItem findItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingPosItem(UID);
+            UsingGachaItem findItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem(m_UniqueID);
             if (findItem != null)
             {
-                MyGameManager.instance.m_ActivePlayer.m_ItemManager.SendUsingItemChange(findItem);
+                MyGameManager.instance.m_ActivePlayer.m_ItemManager.RequestEquipUsingItem(findItem);
             }
         }
         
@@ -202,16 +203,16 @@ public class GachaItem : Item
     public bool GradeUpGachaItem(int a_nextLevel, bool bForce)
     {
         int iMaxLevel = GetMaxLevel();
-        if (iMaxLevel == Grade)
+        if (iMaxLevel == m_Level)
         {
             return false;
         }
-        if(LevelUpBuffSkill(ItemType, Grade) == true && bForce == false)
+        if(LevelUpBuffSkill(m_ObjectType, m_Level) == true && bForce == false)
         {
             return false;
         }
 
-        Grade = a_nextLevel;
+        m_Level = a_nextLevel;
 
         // The max level gets a cap of 0, so later AddEXP calls reset experience instead of
         // levelling.
@@ -220,7 +221,7 @@ public class GachaItem : Item
             m_MaxExp = 0;
             
         }
-        else if (LevelUpBuffSkill(ItemType, Grade))
+        else if (LevelUpBuffSkill(m_ObjectType, m_Level))
         {
             // Reaching a boundary also zeroes the cap. A tutorial message is sent when any owned
             // item shares the new display grade, and this object's own entry can match.
@@ -229,33 +230,33 @@ public class GachaItem : Item
             int iGrade = 0;
             int iLevel = 0;
 
-            if (MyUIManager.instance.GetGachaGradeLevel(ItemType, Grade, out iGrade, out iLevel) == false)
+            if (MyUIManager.instance.GetGachaGradeLevel(m_ObjectType, m_Level, out iGrade, out iLevel) == false)
             {
-                // Returns false here even though Grade was already changed, and OnLevelUp is
+                // Returns false here even though m_Level was already changed, and OnLevelUp is
                 // skipped.
                 return false;
             }
             
             
-            foreach (GachaItem allItem in itemManager.listHasItem)
+            foreach (GachaItem allItem in itemManager.m_GachaItems)
             {                
                 int iItemGrade = 0;
                 int iItemLevel = 0;
-                if(MyUIManager.instance.GetGachaGradeLevel(allItem.ItemType, allItem.Grade, out iItemGrade, out iItemLevel) == false)
+                if(MyUIManager.instance.GetGachaGradeLevel(allItem.m_ObjectType, allItem.m_Level, out iItemGrade, out iItemLevel) == false)
                 {
                     continue;
                 }
 
                 if(iGrade == iItemGrade)
                 {
-                    MyUIManager.instance.SendTutorialMessage(new Helper.ProcCondition(Helper.ProcConditionType.MaxLevelUpCharacter, m_ObjectGroup.ToString(), iSaved_GachaUID));
+                    MyUIManager.instance.SendTutorialMessage(new ProcCondition(ProcConditionType.MaxLevelUpCharacter, m_ObjectGroup.ToString(), iSaved_GachaUID));
                     break;
                 }
             }
         }
         else
         {
-            MakeItemInfo();
+            InitItemData();
         }
 
         // 레벨이 바뀌었으니까 정보 갱신
@@ -270,10 +271,10 @@ public class GachaItem : Item
     /// </summary>
     public void LevelUpUsingItem()
     {
-        if(GetMaxLevel() != Grade)
+        if(GetMaxLevel() != m_Level)
         {
-            ++Grade;
-            MakeItemInfo();
+            ++m_Level;
+            InitItemData();
         }
     }
 
@@ -282,24 +283,24 @@ public class GachaItem : Item
         return m_MaxExp;
     }
 
-    public void MakeItemInfo()
+    public void InitItemData()
     {
         if (m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
         {
-            BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(ItemType, Grade);
+            BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(m_ObjectType, m_Level);
             if(buffSkillXml != null)
                 m_MaxExp = buffSkillXml.m_Exp;
         }
         else if(m_ObjectGroup == ObjectGroupEnum.ITEM)
         {
-            ItemXml itemXml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(ItemType, Grade);
+            ItemXml itemXml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(m_ObjectType, m_Level);
             if (itemXml != null)
                 m_MaxExp = itemXml.m_Exp;
         }
         else
         {
             // Types outside buff skills and items read their cap from the object level table.
-            ObjectLevelXml levelXML = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(ItemType, Grade);
+            ObjectLevelXml levelXML = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(m_ObjectType, m_Level);
             if (levelXML != null)
                 m_MaxExp = levelXML.m_ExpForLevelUp;
         }
@@ -310,16 +311,16 @@ public class GachaItem : Item
         int iMaxLevel = 0;
         if (m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
         {
-            iMaxLevel = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetMaxLevel(ItemType);
+            iMaxLevel = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetMaxLevel(m_ObjectType);
         }
         else if (m_ObjectGroup == ObjectGroupEnum.ITEM)
         {
-            iMaxLevel = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetMaxLevel(ItemType);
+            iMaxLevel = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetMaxLevel(m_ObjectType);
         }
         else
         {
-            // Stays 0 when there is no record, so a Grade of 0 counts as already at max.
-            AIRecordXml recordXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(ItemType);
+            // Stays 0 when there is no record, so a m_Level of 0 counts as already at max.
+            AIRecordXml recordXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(m_ObjectType);
             if (recordXml != null)
             { 
                 iMaxLevel = recordXml.m_MaxLevel;
@@ -330,7 +331,7 @@ public class GachaItem : Item
 
     public bool IsLevelUpBuffSkill()
     {
-        return LevelUpBuffSkill(ItemType, Grade);
+        return LevelUpBuffSkill(m_ObjectType, m_Level);
     }
 
     /// <summary>
@@ -339,7 +340,7 @@ public class GachaItem : Item
     /// </summary>
     public bool LevelUpBuffSkill(ObjectTypeEnum type, int grade)
     {
-        if (ItemManager.IsGrid(type))
+        if (ItemManager.IsBuildingGacha(type))
         {
             ItemXml itemXml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(type, grade);
             ItemXml itemXmlNext = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(type, grade + 1);

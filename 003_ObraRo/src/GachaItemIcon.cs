@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameMessage;
 
 /// <summary>
 /// 가챠 가능한 아이템의 아이콘의 정보를 표시한다.

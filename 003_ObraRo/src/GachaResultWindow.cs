@@ -153,7 +153,7 @@ public class GachaResultWindow : BasePopupWindow
 			m_ItemCard.SetItemIcon(gachaItem);
 			if(gachaItem != null)
 			{
-				if(MyUIManager.isRscItem(gachaItem.m_ObjType) == true)
+				if(MyUIManager.isRscItem(gachaItem.m_ObjectType) == true)
 				{
 					m_ItemCard.ShowInfoBtn(false);
 				}
@@ -210,7 +210,7 @@ public class GachaResultWindow : BasePopupWindow
 			if(gachaItem != null)
 			{
 				bool bShowInfoBtn = true;
-				if(MyUIManager.isRscItem(gachaItem.m_ObjType) == true)
+				if(MyUIManager.isRscItem(gachaItem.m_ObjectType) == true)
 				{
 					bShowInfoBtn = false;
 				}

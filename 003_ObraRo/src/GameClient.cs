@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ObraRo;
-using ObraRo.PacketProtocolBufNet;
 using ProtoBuf;
 using UnityEngine;
 

@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameMessage;
-using GameMessage.Private;
 using GameProtocol;
 using System;
-using WebInternalServerEvent;
 
 public class GameMenuManager : MonoBehaviour {
     
@@ -135,7 +132,7 @@ public class GameMenuManager : MonoBehaviour {
         
         bool bRet;
 
-        bRet = RUIEventMgr.instance.AddListener("OnUpdateNumNewItem", base.gameObject);
+        bRet = RUIEventMgr.instance.AddReceiver("OnUpdateNumNewItem", base.gameObject);
         bRet = PlatformManager.RequestRalratiaCPIReward();
         
         UIFontManager.m_callbackOnFontTexRebuild = OnFontTexRebuild;
@@ -570,7 +567,7 @@ public class GameMenuManager : MonoBehaviour {
         UpdateNewMarks();
         UpdateWorkerLabel();
 
-        RUIEventMgr.instance.FireEvent("OnChangeSiloRsc", null);
+        RUIEventMgr.instance.SendEvent("OnChangeSiloRsc", null);
 
         // Stops any running countdown before starting a new one, so repeated refreshes never leave
         // two coroutines writing the shield label.
@@ -921,7 +918,7 @@ public class GameMenuManager : MonoBehaviour {
         if (!NGUITools.GetActive(base.gameObject))
             return;
 
-        if (eventobj.m_sEvent == "OnUpdateNumNewItem")
+        if (eventobj.m_szEventName == "OnUpdateNumNewItem")
         {
             UpdateNewInvenItem();
             return;

@@ -9,7 +9,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		FPacket.Log("Recv Handle_SNProcessGemResponse");
 		GameProtocol.PROTOCOL_SN_PROCESS_GEM_RES p = packet as GameProtocol.PROTOCOL_SN_PROCESS_GEM_RES;
 
-		if (p.m_enCode != GameProtocol.RET.E_RET_SUCCESS)
+		if (p.m_enCode != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool ret = Check(p.m_enCode);
 			FPacket.Log("Recv Handle_SNProcessGemResponse error!!");
@@ -74,7 +74,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		FPacket.Log("Recv Handle_SNEditBuildingResponse");
 		GameProtocol.PROTOCOL_SN_EDIT_BUILDING_RES p = packet as GameProtocol.PROTOCOL_SN_EDIT_BUILDING_RES;
 
-		if (p.m_enCode != GameProtocol.RET.E_RET_SUCCESS)
+		if (p.m_enCode != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool ret = Check(p.m_enCode);
 			FPacket.Log("Recv Handle_SNEditBuildingResponse error!!");
@@ -87,7 +87,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		FPacket.Log("Recv Handle_SNGetClearPveMapListResponse");
 		GameProtocol.PROTOCOL_SN_GET_CLEAR_PVE_MAP_LIST_RES p = packet as GameProtocol.PROTOCOL_SN_GET_CLEAR_PVE_MAP_LIST_RES;
 
-		if (p.m_enCode != GameProtocol.RET.E_RET_SUCCESS)
+		if (p.m_enCode != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool ret = Check(p.m_enCode);
 			FPacket.Log("Recv Handle_SNGetClearPveMapListResponse error!!");
@@ -139,7 +139,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		FPacket.Log("Recv Handle_SNStartPveWarResponse");
 		GameProtocol.PROTOCOL_SN_START_PVE_WAR_RES p = packet as GameProtocol.PROTOCOL_SN_START_PVE_WAR_RES;
 
-		if (p.m_enCode != GameProtocol.RET.E_RET_SUCCESS)
+		if (p.m_enCode != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool ret = Check(p.m_enCode);
 			FPacket.Log("Recv Handle_SNStartPveWarResponse error!!");
@@ -163,7 +163,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		FPacket.Log("Recv Handle_SNEndPveWarResponse");
 		GameProtocol.PROTOCOL_SN_END_PVE_WAR_RES p = packet as GameProtocol.PROTOCOL_SN_END_PVE_WAR_RES;
 
-		if (p.m_enCode != GameProtocol.RET.E_RET_SUCCESS)
+		if (p.m_enCode != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool ret = Check(p.m_enCode);
 			FPacket.Log("Recv Handle_SNEndPveWarResponse error!!");
@@ -202,7 +202,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// also drops it.
 		myUiManager.ReleaseSaveWarResult();
 
-		if (p.m_enCode != GameProtocol.RET.E_RET_SUCCESS)
+		if (p.m_enCode != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool ret = Check(p.m_enCode);
 			FPacket.Log("Recv Handle_SNEndPveWarResultResponse error!!");
@@ -309,7 +309,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	{
 		FPacket.Log("Recv Handle_SNReadyPveWarResponse");
 		GameProtocol.PROTOCOL_SN_READY_PVE_WAR_RES p = packet as GameProtocol.PROTOCOL_SN_READY_PVE_WAR_RES;
-		if (p.m_enCode != GameProtocol.RET.E_RET_SUCCESS)
+		if (p.m_enCode != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool ret = Check(p.m_enCode);
 			FPacket.Log("Recv Handle_SNReadyPveWarResponse error!! : " + p.m_enCode);

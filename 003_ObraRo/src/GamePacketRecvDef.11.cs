@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ObraRo;
-using ObraRo.PacketBuilder;
 using GameProtocol;
-using GameProtocol.AnimationProtocol;
 using SecureTypeForUnityDll;
 using UnityEngine;
 
@@ -15,7 +13,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         SNEndUpgradeBuildingResponse sNEndUpgradeBuildingResponse = packet as SNEndUpgradeBuildingResponse;
         // Any failure opens the error box with restart enabled, and the building is left in its
         // current state.
-        if (sNEndUpgradeBuildingResponse.Result != RET.SUCCEEDED)
+        if (sNEndUpgradeBuildingResponse.Result != RET.RET_SUCCESS)
         {
             GamePacketRecvDef gamePacketRecvDef = this;
             GameProtocol.RET result = sNEndUpgradeBuildingResponse.Result;
@@ -120,7 +118,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNEndBuildBuildingResponse");
         SNEndBuildBuildingResponse sNEndBuildBuildingResponse = packet as SNEndBuildBuildingResponse;
-        if (sNEndBuildBuildingResponse.Result != RET.SUCCEEDED)
+        if (sNEndBuildBuildingResponse.Result != RET.RET_SUCCESS)
         {
             GamePacketRecvDef gamePacketRecvDef = this;
             GameProtocol.RET result = sNEndBuildBuildingResponse.Result;
@@ -154,7 +152,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNResetTurorialResponse");
         SNResetTurorialResponse sNResetTurorialResponse = packet as SNResetTurorialResponse;
-        if (sNResetTurorialResponse.Result != RET.SUCCEEDED)
+        if (sNResetTurorialResponse.Result != RET.RET_SUCCESS)
         {
             // A failed reset is only logged; no tutorial or advice state is cleared.
             bool flag = IsCommonResult(sNResetTurorialResponse.Result);
@@ -174,7 +172,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNTutorialStartTypeResponse");
         SNTutorialStartTypeResponse sNTutorialStartTypeResponse = packet as SNTutorialStartTypeResponse;
-        if (sNTutorialStartTypeResponse.Result != RET.SUCCEEDED)
+        if (sNTutorialStartTypeResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNTutorialStartTypeResponse.Result);
             FPacket.DebugLog("Recv SNResetTurorialResponse error!!");
@@ -185,7 +183,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNTutorialGetTypeResponse");
         SNTutorialGetTypeResponse sNTutorialGetTypeResponse = packet as SNTutorialGetTypeResponse;
-        if (sNTutorialGetTypeResponse.Result != RET.SUCCEEDED)
+        if (sNTutorialGetTypeResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNTutorialGetTypeResponse.Result);
             FPacket.DebugLog("Recv SNResetTurorialResponse error!!");
@@ -205,7 +203,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         MyUIManager.instance.m_bNetLock = false;
         FPacket.DebugLog("Recv Handle_SNGuildCreateResponse");
         SNGuildCreateResponse sNGuildCreateResponse = packet as SNGuildCreateResponse;
-        if (sNGuildCreateResponse.Result != RET.SUCCEEDED)
+        if (sNGuildCreateResponse.Result != RET.RET_SUCCESS)
         {
             GamePacketRecvDef gamePacketRecvDef = this;
             GameProtocol.RET result = sNGuildCreateResponse.Result;
@@ -251,7 +249,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNGuildRandomListResponse");
         SNGuildRandomListResponse sNGuildRandomListResponse = packet as SNGuildRandomListResponse;
-        if (sNGuildRandomListResponse.Result != RET.SUCCEEDED)
+        if (sNGuildRandomListResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNGuildRandomListResponse.Result);
             FPacket.DebugLog("Recv Handle_SNGuildRandomListResponse error!!");
@@ -273,7 +271,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNGuildSearchListResponse");
         SNGuildSearchListResponse sNGuildSearchListResponse = packet as SNGuildSearchListResponse;
-        if (sNGuildSearchListResponse.Result != RET.SUCCEEDED)
+        if (sNGuildSearchListResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNGuildSearchListResponse.Result);
             FPacket.DebugLog("Recv Handle_SNGuildSearchListResponse error!!");
@@ -295,7 +293,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNGuildJoinResponse");
         SNGuildJoinResponse sNGuildJoinResponse = packet as SNGuildJoinResponse;
-        if (sNGuildJoinResponse.Result != RET.SUCCEEDED)
+        if (sNGuildJoinResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNGuildJoinResponse.Result);
             FPacket.DebugLog("Recv Handle_SNGuildJoinResponse error!!");
@@ -320,7 +318,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNGuildMemberListResponse");
         SNGuildMemberListResponse sNGuildMemberListResponse = packet as SNGuildMemberListResponse;
-        if (sNGuildMemberListResponse.Result != RET.SUCCEEDED)
+        if (sNGuildMemberListResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNGuildMemberListResponse.Result);
             FPacket.DebugLog("Recv Handle_SNGuildMemberListResponse error!!");
@@ -374,7 +372,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNGuildKickMemberResponse");
         SNGuildKickMemberResponse sNGuildKickMemberResponse = packet as SNGuildKickMemberResponse;
-        if (sNGuildKickMemberResponse.Result != RET.SUCCEEDED)
+        if (sNGuildKickMemberResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNGuildKickMemberResponse.Result);
             FPacket.DebugLog("Recv Handle_SNGuildKickMemberResponse error!!");
@@ -391,7 +389,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNGuildLeaveResponse");
         SNGuildLeaveResponse sNGuildLeaveResponse = packet as SNGuildLeaveResponse;
-        if (sNGuildLeaveResponse.Result != RET.SUCCEEDED)
+        if (sNGuildLeaveResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNGuildLeaveResponse.Result);
             FPacket.DebugLog("Recv Handle_SNGuildLeaveResponse error!!");
@@ -417,7 +415,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
         FPacket.DebugLog("Recv Handle_SNGuildInviteResponse");
         SNGuildInviteResponse sNGuildInviteResponse = packet as SNGuildInviteResponse;
-        if (sNGuildInviteResponse.Result != RET.SUCCEEDED)
+        if (sNGuildInviteResponse.Result != RET.RET_SUCCESS)
         {
             bool flag = IsCommonResult(sNGuildInviteResponse.Result);
             FPacket.DebugLog("Recv Handle_SNGuildInviteResponse error!!");
@@ -430,7 +428,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         MyUIManager.instance.m_bNetLock = false;
         FPacket.DebugLog("Recv Handle_SNGachaItemUpExpResponse");
         SNGachaItemUpExpResponse sNGachaItemUpExpResponse = packet as SNGachaItemUpExpResponse;
-        if (sNGachaItemUpExpResponse.Result != RET.SUCCEEDED)
+        if (sNGachaItemUpExpResponse.Result != RET.RET_SUCCESS)
         {
             GamePacketRecvDef gamePacketRecvDef = this;
             GameProtocol.RET result = sNGachaItemUpExpResponse.Result;

@@ -1,10 +1,6 @@
-using tutorial;
 using ObraRo;
-using Session;
-using GameDefine;
 using LitJson;
 using System;
-using GameDataTable;
 
 public partial class GamePacketRecvDef : IGamePacketRecvDef
 {
@@ -19,7 +15,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildDelegateAuthorityResponse");
         GameProtocol.SNGuildDelegateAuthorityResponse msg = obj as GameProtocol.SNGuildDelegateAuthorityResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildDelegateAuthorityResponse error!!");
@@ -34,7 +30,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildGrantAuthorityResponse");
         GameProtocol.SNGuildGrantAuthorityResponse msg = obj as GameProtocol.SNGuildGrantAuthorityResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildGrantAuthorityResponse error!!");
@@ -49,7 +45,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildManagementResponse");
         GameProtocol.SNGuildManagementResponse msg = obj as GameProtocol.SNGuildManagementResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildManagementResponse error!!");
@@ -73,7 +69,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildVisitPlayerResponse");
         GameProtocol.SNGuildVisitPlayerResponse msg = obj as GameProtocol.SNGuildVisitPlayerResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildVisitPlayerResponse error!!");
@@ -93,7 +89,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         GameProtocol.SNGuildSendTroopResponse msg = obj as GameProtocol.SNGuildSendTroopResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
 
@@ -113,7 +109,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNChatJoinResponse");
         GameProtocol.SNChatJoinResponse msg = obj as GameProtocol.SNChatJoinResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
 
@@ -127,7 +123,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNChatMoveResponse");
         GameProtocol.SNChatMoveResponse msg = obj as GameProtocol.SNChatMoveResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
 
@@ -153,7 +149,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNChatMessageResponse");
         GameProtocol.SNChatMessageResponse msg = obj as GameProtocol.SNChatMessageResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
 
@@ -220,7 +216,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNNewMailNotifyServerSend");
         GameProtocol.SNNewMailNotifyServerSend msg = obj as GameProtocol.SNNewMailNotifyServerSend;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
 
@@ -234,7 +230,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNMailBoxListResponse");
         GameProtocol.SNMailBoxListResponse msg = obj as GameProtocol.SNMailBoxListResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
 
@@ -269,7 +265,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNMailConfirmResponse");
         GameProtocol.SNMailConfirmResponse msg = obj as GameProtocol.SNMailConfirmResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
 
@@ -350,7 +346,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildSimpleInfoResponse");
         GameProtocol.SNGuildSimpleInfoResponse msg = obj as GameProtocol.SNGuildSimpleInfoResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildSimpleInfoResponse error!!");
@@ -368,7 +364,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildRankingListResponse");
         GameProtocol.SNGuildRankingListResponse msg = obj as GameProtocol.SNGuildRankingListResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildRankingListResponse error!!");
@@ -419,7 +415,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildInviteAcceptServerSendResponse");
         GameProtocol.SNGuildInviteAcceptServerSendResponse msg = obj as GameProtocol.SNGuildInviteAcceptServerSendResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildInviteAcceptServerSendResponse error!!");
@@ -436,7 +432,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNGuildApprovalServerSend");
         GameProtocol.SNGuildApprovalServerSend msg = obj as GameProtocol.SNGuildApprovalServerSend;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             // On failure the log line uses another handler's name, so search the logs by that
@@ -495,7 +491,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNPlayerRankingListResponse");
         GameProtocol.SNPlayerRankingListResponse msg = obj as GameProtocol.SNPlayerRankingListResponse;
 
-        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.Success)
+        if (msg.__ndbc1b4c900ffe48d575b5da5 != GameProtocol.RET.RET_SUCCESS)
         {
             bool ret = Check_Progress_Return_State(msg.__ndbc1b4c900ffe48d575b5da5);
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNChatMessageResponse error!!");

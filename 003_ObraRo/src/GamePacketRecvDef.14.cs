@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ObraRo;
+using GameProtocol;
 using LitJson;
-using proto_cs;
 
 public partial class GamePacketRecvDef : IGamePacketRecvDef
 {

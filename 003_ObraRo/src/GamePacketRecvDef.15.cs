@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using ObraRo;
-using SGNetwork_Define;
 
 using A = GameProtocol;
 
@@ -25,7 +24,7 @@ FPacket.Logger.LOG("Recv Handle_SNMoveMultiWallResponse");
         var obj = (_pkt as A.SNMoveMultiWallResponse);
 
 // Any result other than OK shows the restart message box and skips the rest of the handler.
-if ( obj.ret != A.RET.OK )
+if ( obj.ret != A.RET.RET_SUCCESS )
 {
 	bool retIgnore = IsRetIgnore(obj.ret);
 	FPacket.Logger.LOG("Recv Handle_SNMoveMultiWallResponse Error");
@@ -41,7 +40,7 @@ MyUIManager.instance.m_bNetLock = false;
 FPacket.Logger.LOG("Recv Handle_SNUpgradeMultiWallResponse");
         var obj = (_pkt as A.SNUpgradeMultiWallResponse);
 
-if ( obj.ret != A.RET.OK )
+if ( obj.ret != A.RET.RET_SUCCESS )
 {
 	bool retIgnore = IsRetIgnore(obj.ret);
 	FPacket.Logger.LOG("Recv Handle_SNUpgradeMultiWallResponse Error");
@@ -87,7 +86,7 @@ FPacket.Logger.LOG("Recv Handle_SNoEndPveWarResultResponse");
 // the server reports an error.
 MyUIManager.instance.ReleaseSaveWarResult();
 
-if ( obj.ret != A.RET.OK )
+if ( obj.ret != A.RET.RET_SUCCESS )
 {
 	bool retIgnore = IsRetIgnore(obj.ret);
 	FPacket.Logger.LOG("Recv Handle_SNoEndPveWarResultResponse Error");
@@ -312,7 +311,7 @@ void _Do_SNPurchaseCashResponse(PlayerSessionProxy _Session, object _pkt, System
 FPacket.Logger.LOG("Recv Handle_SNPurchaseCashResponse");
         var obj = (_pkt as A.SNPurchaseCashResponse);
 
-if ( obj.ret != A.RET.OK )
+if ( obj.ret != A.RET.RET_SUCCESS )
 {
 	FPacket.Logger.LOG("Recv Handle_SNPurchaseCashResponse error");
 

@@ -8,7 +8,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         ObraRo.FPacket.Log("Recv Handle_SNPurchaseCashSuccessServerSend");
 
         var p = _packet as GameProtocol.SNPurchaseCashSuccessServerSend;
-        if (p.Result != GameProtocol.RET.OK)
+        if (p.Result != GameProtocol.RET.RET_SUCCESS)
         {
             ObraRo.FPacket.Log("Recv Handle_SNPurchaseCashSuccessServerSend error" + p.Result.ToString());
             bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
@@ -93,7 +93,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         ObraRo.FPacket.Log("Recv Handle_SNPurchaseStaminaResponse");
 
         var p = _packet as GameProtocol.SNPurchaseStaminaResponse;
-        if (p.Result != GameProtocol.RET.OK)
+        if (p.Result != GameProtocol.RET.RET_SUCCESS)
         {
             bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
 
@@ -155,7 +155,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         ObraRo.FPacket.Log("Recv Handle_SNPurchaseMedalResponse");
 
         var p = _packet as GameProtocol.SNPurchaseMedalResponse;
-        if (p.Result != GameProtocol.RET.OK)
+        if (p.Result != GameProtocol.RET.RET_SUCCESS)
         {
             bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
 
@@ -188,7 +188,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         ObraRo.FPacket.Log("Recv Handle_SNUpgradeBuidingEnchantItemResponse");
 
         GameProtocol.RET firstRes = packet.Result;
-        if (GameProtocol.RET.OK != firstRes)
+        if (GameProtocol.RET.RET_SUCCESS != firstRes)
         {
             bool bErrNoticed = CommonHandler_ErrorCode(packet.Result);
 
@@ -311,7 +311,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
         var p = _packet as GameProtocol.SNGuildUnitSendTroopResponse;
 
-        if (p.Result != GameProtocol.RET.OK)
+        if (p.Result != GameProtocol.RET.RET_SUCCESS)
         {
             bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
 
@@ -360,7 +360,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
         var p = _packet as GameProtocol.SNGetServerPveMapResponse;
 
-        if (p.Result != GameProtocol.RET.OK)
+        if (p.Result != GameProtocol.RET.RET_SUCCESS)
         {
             bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
 
@@ -400,7 +400,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
         var p = _packet as GameProtocol.SNSetCheckSumPveMapResponse;
 
-        if (p.Result != GameProtocol.RET.OK)
+        if (p.Result != GameProtocol.RET.RET_SUCCESS)
         {
             bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
             
@@ -438,7 +438,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
      {
          var p = _packet as GameProtocol.SNRecvCpiGiftResponse;
          ObraRo.FPacket.Log("Recv Handle_SNRecvCpiGiftResponse");
-         if (p.Result != GameProtocol.RET.OK)
+         if (p.Result != GameProtocol.RET.RET_SUCCESS)
          {
              bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
              ObraRo.FPacket.Log("Recv Handle_SNRecvCpiGiftResponse error");
@@ -457,7 +457,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
          var p = _packet as GameProtocol.SNUnknownErrorCodeCheckResponse;
 
          ObraRo.FPacket.Log("Recv Handle_SNUnknownErrorCodeCheckResponse");
-         if (p.Result != GameProtocol.RET.OK)
+         if (p.Result != GameProtocol.RET.RET_SUCCESS)
          {            
              ObraRo.FPacket.Log("Recv Handle_SNUnknownErrorCodeCheckResponse Error");
              // The localized text is a format string that receives the result code as its first
@@ -475,7 +475,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
          var p = _packet as GameProtocol.SNResetPingPongTimeResponse;
 
          ObraRo.FPacket.Log("Recv Handle_SNResetPingPongTimeResponse");
-         if (p.Result != GameProtocol.RET.OK)
+         if (p.Result != GameProtocol.RET.RET_SUCCESS)
          {
              ObraRo.FPacket.Log("Recv Handle_SNResetPingPongTimeResponse Error");
              return;
@@ -490,7 +490,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
          var p = _packet as GameProtocol.SNSNImmediatelyAllHeroSleepResponse;
 
-         if (p.Result != GameProtocol.RET.OK)
+         if (p.Result != GameProtocol.RET.RET_SUCCESS)
          {
              bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
 
@@ -529,7 +529,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
          var p = _packet as GameProtocol.SNUnitBuildResponse;
 
 
-         if (p.Result != GameProtocol.RET.OK)
+         if (p.Result != GameProtocol.RET.RET_SUCCESS)
          {
              bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
 
@@ -549,7 +549,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
          var p = _packet as GameProtocol.SNImmediatelyUnitBuildResponse;
 
-         if (p.Result != GameProtocol.RET.OK)
+         if (p.Result != GameProtocol.RET.RET_SUCCESS)
          {
              bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
 
@@ -567,7 +567,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
          ObraRo.FPacket.Log("Recv Handle_SNEndUnitBuildResponse");
          var p = _packet as GameProtocol.SNEndUnitBuildResponse;
 
-         if (p.Result != GameProtocol.RET.OK)
+         if (p.Result != GameProtocol.RET.RET_SUCCESS)
          {
              bool bErrNoticed = CommonHandler_ErrorCode(p.Result);
 
@@ -583,7 +583,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
              object _packet, System.Action<ObraRo.PlayerSessionProxy, object> _fnNext)
     {
         var p = _packet as GameProtocol.SNServiceInCityMemberChange;
-        if (p.Result != GameProtocol.RET.OK)
+        if (p.Result != GameProtocol.RET.RET_SUCCESS)
         {
             return;
         }

@@ -4,7 +4,6 @@ using UnityEngine;
 using GameProtocol;
 using ObraRo;
 using SecureTypeForUnity;
-using SiegeHeroesNamespace;
 
 
 public partial class GamePacketRecvDef : IGamePacketRecvDef

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameFramework;
 using ObraRo;
 using System;
 using GameProtocol;
@@ -386,7 +385,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             return;
         }
 
-        if (myResponse.errorCode != RET.eSUCCESS)
+        if (myResponse.errorCode != RET.RET_SUCCESS)
         {
             MyGameManager.instance.ShowErrRestartMsgBox("Recv Handle_SUpgradeBuildingResponse ERRor : Err : " + myResponse.errorCode.ToString(), (int)myResponse.errorCode, true);
             return;
@@ -426,7 +425,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
 
         bool bDestroyObjectPool = true;
-        if ((int)myResponse.errorCode != (int)RET.eSUCCESS)
+        if ((int)myResponse.errorCode != (int)RET.RET_SUCCESS)
         {
             // The rollback runs before the object is destroyed and the restart box is shown.
             bool bRet = RollbackAndDelete(myResponse.errorCode);
@@ -576,7 +575,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         SNPacketUpgradeUnitResponse myResponse = down_packet as SNPacketUpgradeUnitResponse;
 
-        if (myResponse.errorCode != RET.eSUCCESS)
+        if (myResponse.errorCode != RET.RET_SUCCESS)
         {
             bool bRet = RollbackAndDelete(myResponse.errorCode);
             FPacket.D_WriteLine("Recv Handle_SUpgradeUnitResponse error!!");                
@@ -609,7 +608,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetObject(GenerateID.CreateId(myResponse.dbId , Relation.OWN,myResponse.uniqueId));
 
 
-        if (myResponse.errorCode != RET.eSUCCESS)
+        if (myResponse.errorCode != RET.RET_SUCCESS)
         {
             // 전 상태로 다시 롤백..
             io.m_AIO.currentState = AIBuilding.AIBuildingStates.BIdle;
@@ -644,7 +643,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.D_WriteLine("Recv Handle_SLoadReplayResponse");
         SNPacketLoadReplayResponse snPacketLoadReplayResponse = down_packet as SNPacketLoadReplayResponse;
 
-        if (snPacketLoadReplayResponse.errorCode != RET.eSUCCESS)
+        if (snPacketLoadReplayResponse.errorCode != RET.RET_SUCCESS)
         {
             bool bRet = RollbackAndDelete(snPacketLoadReplayResponse.errorCode);
             FPacket.D_WriteLine("Recv Handle_SLoadReplayResponse error!!");
@@ -685,7 +684,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         SNPurchaseGem myResponse = down_packet as SNPurchaseGem;
 
-        if (myResponse.errorCode != RET.eSUCCESS)
+        if (myResponse.errorCode != RET.RET_SUCCESS)
         {
             bool bRet = RollbackAndDelete(myResponse.errorCode);
             MyGameManager.instance.ShowErrRestartMsgBox("Recv Handle_SNPurchaseResponse error!! : " + myResponse.errorCode.ToString(), (int)myResponse.errorCode, true);
@@ -730,7 +729,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         SNPurchaseResourceResponse myResponse = down_packet as SNPurchaseResourceResponse;
 
-        if (myResponse.errorCode != RET.eSUCCESS)
+        if (myResponse.errorCode != RET.RET_SUCCESS)
         {
             bool bRet = RollbackAndDelete(myResponse.errorCode);
             MyGameManager.instance.ShowErrRestartMsgBox("Recv Handle_SNPurchaseResourceResponse error!! : " + myResponse.errorCode.ToString(), (int)myResponse.errorCode, true);
@@ -768,7 +767,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         FPacket.D_WriteLine("Recv CheatResponse");
         SNPacketCheat myResponse = down_packet as SNPacketCheat;
 
-        if (myResponse.errorCode != RET.eSUCCESS)
+        if (myResponse.errorCode != RET.RET_SUCCESS)
         {
             bool bRet = RollbackAndDelete(myResponse.errorCode);
             // A failed cheat request shows a network error box that offers a restart.

@@ -12,7 +12,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		instance.m_bNetLock = false;
 		GDebug.Log("Recv ImmediatelyBuildBuildingResponse");
 		SNImmediatelyBuildBuildingResponse sNImmediatelyBuildBuildingResponse = msg as SNImmediatelyBuildBuildingResponse;
-		if (sNImmediatelyBuildBuildingResponse.ret == RET.SUCCESS)
+		if (sNImmediatelyBuildBuildingResponse.ret == RET.RET_SUCCESS)
 		{
 			// Building keys use the FRIEND relation, so only the player's own buildings are looked
 			// up.
@@ -161,7 +161,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		GDebug.Log("Recv CancelBuildBuildingResponse");
 		SNCancelBuildBuildingResponse sNCancelBuildBuildingResponse = msg as SNCancelBuildBuildingResponse;
 		// Any failure on cancel shows the restart prompt, whatever ProcErrCode returns.
-		if (sNCancelBuildBuildingResponse.ret != RET.SUCCESS)
+		if (sNCancelBuildBuildingResponse.ret != RET.RET_SUCCESS)
 		{
 			bool showRMsgBox = ProcErrCode(sNCancelBuildBuildingResponse.ret);
 			MsgBoxManager.instance.ShowRMsgBox(Localization.instance.Get("Net_Error"), MyGameManager.instance.gameObject, true, Localization.instance.Get("AGREE"), "restartgame", false, string.Empty, string.Empty, MsgBoxType.MBT_CANCEL, 0f);
@@ -277,7 +277,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		// at most one enemy-state reply, even a failed one.
 		bool isRevenge = MyGameManager.instance.m_ActivePlayer.m_playerInfo.m_isRevenge;
 		MyGameManager.instance.m_ActivePlayer.m_playerInfo.m_isRevenge = false;
-		if (sNEnemyStateResponse.ret == RET.SUCCESS)
+		if (sNEnemyStateResponse.ret == RET.RET_SUCCESS)
 		{
 			// The new result is attached to the player before it is filled, so it replaces any
 			// earlier result even if a later step throws.

@@ -8,8 +8,8 @@ using System.Collections.Generic;
 
 
 using ObraRo;
-using A;
 using GameProtocol;
+using A = GameProtocol;
 
 public partial class GamePacketRecvDef : IGamePacketRecvDef
 {
@@ -22,7 +22,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// The saved war result is released before the error check, so it is dropped on failure as
 		// well as on success.
 		MyUIManager.instance.ReleaseSaveWarResult();
-		if (msg.ret != GameProtocol.RET.OK)
+		if (msg.ret != GameProtocol.RET.RET_SUCCESS)
 		{
 			// Process_Handle_Error_Exception returns whether the restart should also re-download
 			// data. That flag is passed straight to the restart box.
@@ -291,7 +291,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// The network lock is released before the result check, so an error reply also unlocks the
 		// UI.
 		MyUIManager.instance.m_bNetLock = false;
-		if (msg.ret != GameProtocol.RET.OK)
+		if (msg.ret != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool redownload = Process_Handle_Error_Exception(msg.ret);
 			FPacket.Log("Recv Handle_SNRunGachaResponse error!!");
@@ -363,7 +363,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		A.SNBuildingWithdrawResponse msg = data as A.SNBuildingWithdrawResponse;
 
-		if (msg.ret != GameProtocol.RET.OK)
+		if (msg.ret != GameProtocol.RET.RET_SUCCESS)
 		{
 			// On an error there is no message box. Any items not sent are simply not added.
 			bool redownload = Process_Handle_Error_Exception(msg.ret);

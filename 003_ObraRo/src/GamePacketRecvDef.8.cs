@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
+using GameProtocol;
 
-using Relation = ObraRo.Relation;
 
 public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 {

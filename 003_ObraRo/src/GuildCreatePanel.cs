@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Protocol;
 
 /// <summary>
 /// Guild creation form: name entry, emblem picker, join method, minimum rank and the cost check

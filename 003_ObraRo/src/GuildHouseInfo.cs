@@ -72,7 +72,7 @@ public class GuildHouseInfo : TabWindowBase {
         GachaItemIcon NGUI_item = dragItem.GetComponent<GachaItemIcon>();
         if (NGUI_item)
         {
-            NGUI_item.SetItem(item.ItemGroupId, item.ItemId);
+            NGUI_item.SetItem(item.m_ObjectType, item.m_Level);
             NGUI_item.m_DataItem = item;
             NGUI_item.SetEventMsg(gameObject, "OnSelectCandidate");
             NGUI_item.SetSelected(false);
@@ -96,7 +96,7 @@ public class GuildHouseInfo : TabWindowBase {
 
         ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.ItemManager;
         // A null member list leaves the panel empty.
-        List<UsingGachaItem> members = itemManager.GetHouseMembers(m_ParentAI.m_IO.m_UniqueId);
+        List<UsingGachaItem> members = itemManager.GetEquipedObject(m_ParentAI.m_IO.m_UniqueId);
         if (members != null)
         {
             foreach (var item in members)

@@ -191,11 +191,11 @@ public class GuildInfoPanel : MonoBehaviour
 			guildInfo = MyGuildManager.Instance.GetLastSelGuildInfo();
 		}
 		if(guildInfo == null) return;
-		m_GuildDraw.SetGuild(guildInfo.markId, guildInfo.name);
-		m_HonorLbl.text = guildInfo.honorPoint.ToString();
-		m_CastllanCntLbl.text = guildInfo.castleCnt.ToString();
-		m_JoinMethodLbl.text = GuildHelper.GetJoinMethodString(guildInfo.joinMethod);
-		m_JoinCondLbl.text = GuildHelper.GetJoinConditionString(guildInfo.joinCondValue);
+		m_GuildDraw.SetGuild(guildInfo.m_markId, guildInfo.m_name);
+		m_HonorLbl.text = guildInfo.m_honor.ToString();
+		m_CastllanCntLbl.text = guildInfo.m_memberCnt.ToString();
+		m_JoinMethodLbl.text = GuildHelper.GetJoinMethodString(guildInfo.m_joinMethod);
+		m_JoinCondLbl.text = GuildHelper.GetJoinConditionString(guildInfo.m_limitRankIdx);
 
 		ClearMemberList();
 		List<GuildMemberInfo> memberInfos = MyGuildManager.Instance.GetGuildMemberList(m_curGuildId);
@@ -250,9 +250,9 @@ public class GuildInfoPanel : MonoBehaviour
 				// Join is shown disabled when the guild is frozen, the player is under its minimum
 				// level, or the temptation check fails; the check runs with false here, and with
 				// true on click.
-				if(selGuild.joinMethod == GuildJoinMethodEnum.FREEZE_REJOIN || // freeze state.
-				   selGuild.joinMethod == GuildJoinMethodEnum.FREEZE || 
-				   (selGuild.joinCond == GuildJoinConditionEnum.LEV && MyGameManager.instance.m_ActivePlayer.lev < GuildHelper.GetMinLev(selGuild.joinCondValue)) || // min lev check.
+				if(selGuild.m_joinMethod == GuildJoinMethodEnum.FREEZE_REJOIN || // freeze state.
+				   selGuild.m_joinMethod == GuildJoinMethodEnum.FREEZE || 
+				   (selGuild.m_joinCond == GuildJoinConditionEnum.LEV && MyGameManager.instance.m_ActivePlayer.lev < GuildHelper.GetMinLev(selGuild.m_limitRankIdx)) || // min lev check.
 				   !TemptationManager.CheckCanJoinNOpenGuild(false)) // temp check.
 				{
 					NGUITools.SetActive(m_JoinDisableBtnGO, true);
@@ -304,7 +304,7 @@ public class GuildInfoPanel : MonoBehaviour
 		int playerLev = MyGameManager.instance.m_ActivePlayer.lev;
 		// The final join check runs on click, as the guild state may have changed since the
 		// buttons were set.
-		if(GuildHelper.CheckCanJoin(selGuild.guildId, playerId, selGuild.joinMethod, selGuild.joinCond, selGuild.joinCondValue, playerLev, false))
+		if(GuildHelper.CheckCanJoin(selGuild.m_id, playerId, selGuild.m_joinMethod, selGuild.m_joinCond, selGuild.m_limitRankIdx, playerLev, false))
 		{
 			// The packet targets m_curGuildId while the checks used the last selected guild, so
 			// both must refer to the same guild.

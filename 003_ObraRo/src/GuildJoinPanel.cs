@@ -64,7 +64,7 @@ public class GuildJoinPanel : MonoBehaviour
 			newObject.transform.localPosition = m_JoinItemGO.transform.localPosition;
 			newObject.transform.localScale = m_JoinItemGO.transform.localScale;
 			GuildListItem item = newObject.GetComponent<GuildListItem>();
-			item.SetInfo(info.guildId, info.markId, info.name, GuildHelper.GetJoinConditionString(info.joinCondValue), info.castleCnt.ToString(), info.honorPoint.ToString());
+			item.SetInfo(info.m_id, info.m_markId, info.m_name, GuildHelper.GetJoinConditionString(info.m_limitRankIdx), info.m_memberCnt.ToString(), info.m_honor.ToString());
 			NGUITools.SetActive(newObject,true);
 			m_RandomListItems.Add(newObject);
 		}

@@ -663,12 +663,12 @@ public class GuildMainWindow : BasePopupWindow
                 guildItemGo.transform.localScale = m_SearchItemGO.transform.localScale;
 
                 GuildListItem listItem = guildItemGo.GetComponent<GuildListItem>();
-                listItem.SetInfo(gInfo.GuildId,
-                                 gInfo.GuildMarkId,
-                                 gInfo.Name,
-                                 GuildHelper.GetGuildJoinCondName(gInfo.JoinCondRankIN),
-                                 gInfo.MemberCount.ToString(),
-                                 gInfo.GuildHonor.ToString());
+                listItem.SetInfo(gInfo.m_id,
+                                 gInfo.m_markId,
+                                 gInfo.m_name,
+                                 GuildHelper.GetGuildJoinCondName(gInfo.m_limitRankIdx),
+                                 gInfo.m_memberCnt.ToString(),
+                                 gInfo.m_honor.ToString());
                 NGUITools.SetActive(guildItemGo, true);
 
                 m_SearchListItems.Add(guildItemGo);

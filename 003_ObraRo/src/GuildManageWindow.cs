@@ -81,13 +81,13 @@ public class GuildManageWindow : BasePopupWindow
         if (null == myGulidInfo)
             return;
 
-        m_guildId = myGulidInfo.GuildId;
-        m_manageGuildMarkDraw.SetGuild( myGulidInfo.GuildMarkId, myGulidInfo.Name );
-        m_manageHonorLbl.text = myGulidInfo.GuildHonor.ToString();
-        m_manageMemberCntLbl.text = myGulidInfo.MemberCount.ToString() + "/" + GuildHelper.GUILD_MEMBER_MAX.ToString();
+        m_guildId = myGulidInfo.m_id;
+        m_manageGuildMarkDraw.SetGuild( myGulidInfo.m_markId, myGulidInfo.m_name );
+        m_manageHonorLbl.text = myGulidInfo.m_honor.ToString();
+        m_manageMemberCntLbl.text = myGulidInfo.m_memberCnt.ToString() + "/" + GuildHelper.GUILD_MEMBER_MAX.ToString();
         // The working copies start from the stored values, so an unedited save sends nothing.
-        m_curJoinMethod = myGulidInfo.JoinMethod;
-        m_curCondRankIdx = myGulidInfo.JoinCondRankIN;
+        m_curJoinMethod = myGulidInfo.m_joinMethod;
+        m_curCondRankIdx = myGulidInfo.m_limitRankIdx;
 
         SetJoinMethodText();
         SetJoinCondText();
@@ -110,7 +110,7 @@ public class GuildManageWindow : BasePopupWindow
         ClearGuildMarkList();
 
         GuildInfo myGuildInfo = MyGuildManager.Instance.GetMyGuildInfo();
-        int myGuildMarkId = myGuildInfo.GuildMarkId;
+        int myGuildMarkId = myGuildInfo.m_markId;
 
         // Builds marks 1 to 48. The entry matching the current mark starts selected and becomes
         // the comparison base for later clicks.
@@ -191,12 +191,12 @@ public class GuildManageWindow : BasePopupWindow
 
         // The request goes out and the window closes only if the mark, method, condition or rank
         // changed; otherwise the window stays open.
-        if (myGuildInfo.GuildMarkId != markId                   ||
-            m_curJoinMethod != myGuildInfo.JoinMethod           ||
-            condEnum != myGuildInfo.JoinCondEnum                ||
-            RankIdx != myGuildInfo.JoinCondRankIN)
+        if (myGuildInfo.m_markId != markId                   ||
+            m_curJoinMethod != myGuildInfo.m_joinMethod           ||
+            condEnum != myGuildInfo.m_joinCond                ||
+            RankIdx != myGuildInfo.m_limitRankIdx)
         {
-            GamePacketSend.SendReqExecuteGuildDesignation(myGuildInfo.GuildId,
+            GamePacketSend.SendReqExecuteGuildDesignation(myGuildInfo.m_id,
                                                         m_curJoinMethod,
                                                         condEnum,
                                                         RankIdx,

@@ -2,43 +2,43 @@ using UnityEngine;
 
 public class GuildInfo
 {
-	public int 					m_GuildId 		= 0;
-	public int 					m_GMUserNo 		= 0;
-	public int 					m_GuildMark	 	= 0;
-	public GuildJoinMethodEnum 	m_AcceptType 	= GuildJoinMethodEnum.AUTO_JOIN;
-	public GuildJoinConditionEnum m_JoinCond 	= GuildJoinConditionEnum.NONE;
-	public int 					m_JoinScoreIdx 	= 0;
-	public int 					m_GuildScore 	= 0;
-	public int 					m_MemberCount 	= 0;
-	public string 				m_GuildName 	= "";
-	public int 					m_WriteIndex 	= 0;
-	public LeagueStateEnum 		m_LeagueState 	= LeagueStateEnum.NONE;
+	public int 					m_rank 		= 0;
+	public int 					m_id 		= 0;
+	public int 					m_honor	 	= 0;
+	public GuildJoinMethodEnum 	m_joinMethod 	= GuildJoinMethodEnum.AUTO_JOIN;
+	public GuildJoinConditionEnum m_joinCond 	= GuildJoinConditionEnum.NONE;
+	public int 					m_limitRankIdx 	= 0;
+	public int 					m_markId 	= 0;
+	public int 					m_memberCnt 	= 0;
+	public string 				m_name 	= "";
+	public int 					m_prevRank 	= 0;
+	public LeagueStateEnum 		m_leagueState 	= LeagueStateEnum.NONE;
 
-	public GuildInfo (int guildId, int gmUserNo, int guildMark, GuildJoinMethodEnum acceptType, GuildJoinConditionEnum joinCond, 
-	                  int joinScoreIdx, int guildScore, int memberCount, string guildName, int writeIndex, LeagueStateEnum leagueState) {
+	public GuildInfo (int rank, int id, int honor, GuildJoinMethodEnum joinMethod, GuildJoinConditionEnum joinCond, 
+	                  int limitRankIdx, int markId, int memberCnt, string name, int prevRank, LeagueStateEnum leagueState) {
 
 		// Both construction and later refreshes go through the same setter, so the join-condition
-		// rule for m_JoinScoreIdx applies in both cases.
-		SetDataGuildInfoAll(guildId, gmUserNo, guildMark, acceptType, joinCond, joinScoreIdx, guildScore, memberCount, guildName, writeIndex, leagueState);
+		// rule for m_limitRankIdx applies in both cases.
+		SetInfo(rank, id, honor, joinMethod, joinCond, limitRankIdx, markId, memberCnt, name, prevRank, leagueState);
 	}
 
-	public void SetDataGuildInfoAll(int guildId, int gmUserNo, int guildMark, GuildJoinMethodEnum acceptType, GuildJoinConditionEnum joinCond, 
-	                                int joinScoreIdx, int guildScore, int memberCount, string guildName, int writeIndex, LeagueStateEnum leagueState) {
+	public void SetInfo(int rank, int id, int honor, GuildJoinMethodEnum joinMethod, GuildJoinConditionEnum joinCond, 
+	                                int limitRankIdx, int markId, int memberCnt, string name, int prevRank, LeagueStateEnum leagueState) {
 
-		m_GuildId 		= guildId;
-		m_GMUserNo		= gmUserNo;
-		m_GuildMark		= guildMark;
-		m_AcceptType	= acceptType;
-		m_JoinCond		= joinCond;
+		m_rank 		= rank;
+		m_id		= id;
+		m_honor		= honor;
+		m_joinMethod	= joinMethod;
+		m_joinCond		= joinCond;
 		// With no join condition, the index is always replaced by the rank index for a score of 0,
 		// whatever the caller passed.
-		m_JoinScoreIdx	= (GuildJoinConditionEnum.NONE == joinCond) ? 
-			MyGameManager.instance.m_XmlDb.m_RankXmlDb.GetIndexFromPoint(0) : joinScoreIdx;
-		m_GuildScore	= guildScore;
-		m_MemberCount	= memberCount;
-		m_GuildName		= guildName;
-		m_WriteIndex	= writeIndex;
-		m_LeagueState	= leagueState;
+		m_limitRankIdx	= (GuildJoinConditionEnum.NONE == joinCond) ? 
+			MyGameManager.instance.m_XmlDb.m_RankXmlDb.GetIndexFromPoint(0) : limitRankIdx;
+		m_markId	= markId;
+		m_memberCnt	= memberCnt;
+		m_name		= name;
+		m_prevRank	= prevRank;
+		m_leagueState	= leagueState;
 	}
 
 	/// <summary>
@@ -48,14 +48,14 @@ public class GuildInfo
 	/// </summary>
 	public bool SetDataGuildInfoAll (GuildInfo info) {
 
-		if (m_GuildId != info.m_GuildId) { return false; }
-		if (m_GMUserNo != info.m_GMUserNo) { return false; }
-		if (m_GuildMark != info.m_GuildMark) {return false; }
-		if (m_AcceptType != info.m_AcceptType) { return false; }
-		if (m_JoinCond != info.m_JoinCond) { return false; }
-		if (m_GuildScore != info.m_GuildScore) { return false; }
-		if (m_GuildName != info.m_GuildName) { return false; }
-		if (m_WriteIndex != info.m_WriteIndex) { return false; }
+		if (m_rank != info.m_rank) { return false; }
+		if (m_id != info.m_id) { return false; }
+		if (m_honor != info.m_honor) {return false; }
+		if (m_joinMethod != info.m_joinMethod) { return false; }
+		if (m_joinCond != info.m_joinCond) { return false; }
+		if (m_markId != info.m_markId) { return false; }
+		if (m_name != info.m_name) { return false; }
+		if (m_prevRank != info.m_prevRank) { return false; }
 		
 		return true;
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using GameProtocol;
 using UnityEngine;
+using A = GameProtocol;
 
 /// <summary>
 /// Healer hero; heals or attacks through a projectile loop and can switch to its skill mid-loop.

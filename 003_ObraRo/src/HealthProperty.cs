@@ -20,6 +20,6 @@ public class HealthProperty : Property
 		if( m_AO.m_EnchantRetItem == null )
 			return 0;
 		else
-			return m_AO.m_EnchantRetItem.GetBonusValue( ObjectTypeEnum.ADDHP );
+			return m_AO.m_EnchantRetItem.GetValueByEnchantType( ObjectTypeEnum.ADDHP );
 	}
 }

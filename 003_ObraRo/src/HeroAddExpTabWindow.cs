@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using game_platform_vo;
 
 public class HeroAddExpTabWindow : HeroTabWindowBase 
 {	
@@ -68,9 +67,9 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 				// Only hero AIs belonging to the same camp as the card are levelled, and only
 				// while the card is active. A camp ID of 0 never matches.
 				if( ai.m_ParentCampId != 0 &&
-					ai.m_ParentCampId == m_TargetItem.m_ParentCampUniqueID )
+					ai.m_ParentCampId == m_TargetItem.m_ParentAIO )
 				{
-					if( m_TargetItem.m_bActive == true )
+					if( m_TargetItem.m_bEquipped == true )
 					{
 						ai.LevelUp(ilevel);
 					}
@@ -200,10 +199,10 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 		int iTargetItemCurExp = 0;
 		if( m_TargetItem != null )
 		{
-			bMaxLevel = m_TargetItem.IsMaxLevel(m_TargetItem.m_ObjectType, m_TargetItem.m_Level);
+			bMaxLevel = m_TargetItem.LevelUpBuffSkill(m_TargetItem.m_ObjectType, m_TargetItem.m_Level);
 			// Two separate caps end progress: the type's absolute maximum, and the maximum allowed
 			// by rareness. Either one shows the max-experience text with a full bar.
-			if( bMaxLevel || ( m_TargetItem.m_Level == m_TargetItem.GetMaxLevelByRareness() ) )
+			if( bMaxLevel || ( m_TargetItem.m_Level == m_TargetItem.GetMaxLevel() ) )
 			{
 				fSliderValue = 1.0f;
 				szText = Localization.instance.Get("MaxExp");
@@ -236,7 +235,7 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 				GachaItem item = m_SelectedCandidateItemss[i].m_DataItem;
 				if( item != null )
 				{
-					iWholeExp += MyUIManager.instance.GetAddExpValue(item.m_ObjectType, item.m_Level, item.m_PointToNextLevel, out iAddExp);
+					iWholeExp += MyUIManager.instance.GetAddExpValue(item.m_ObjectType, item.m_Level, item.m_ObjectGroup, out iAddExp);
 				}
 			}
 			
@@ -323,11 +322,11 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 		// At either cap, the "next" preview is the current level, so the comparison shows no
 		// change.
 		bool bCan = true;
-		if( m_TargetItem.m_Level == m_TargetItem.GetMaxLevelByRareness() )
+		if( m_TargetItem.m_Level == m_TargetItem.GetMaxLevel() )
 		{
 			bCan = false;
 		}
-		if( m_TargetItem.IsMaxLevel(m_TargetItem.m_ObjectType, m_TargetItem.m_Level) )
+		if( m_TargetItem.LevelUpBuffSkill(m_TargetItem.m_ObjectType, m_TargetItem.m_Level) )
 		{
 			bCan = false;
 		}
@@ -433,7 +432,7 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 			if( m_SelectedCandidateItemss[i].m_DataItem != null )
 			{
 				GachaItem item = m_SelectedCandidateItemss[i].m_DataItem;
-				iWholeExp = MyUIManager.instance.GetAddExpValue(item.m_ObjectType, item.m_Level, item.m_PointToNextLevel, out iAddExp);
+				iWholeExp = MyUIManager.instance.GetAddExpValue(item.m_ObjectType, item.m_Level, item.m_ObjectGroup, out iAddExp);
 				
 				iWillAddExp += iWholeExp;
 			}
@@ -475,11 +474,11 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 		{
 			btargetCanAddExp = false;
 		}
-		else if( m_TargetItem.IsMaxLevel(m_TargetItem.m_ObjectType, m_TargetItem.m_Level) )
+		else if( m_TargetItem.LevelUpBuffSkill(m_TargetItem.m_ObjectType, m_TargetItem.m_Level) )
 		{
 			btargetCanAddExp = false;
 		}
-		else if( m_TargetItem.m_Level == m_TargetItem.GetMaxLevelByRareness() )
+		else if( m_TargetItem.m_Level == m_TargetItem.GetMaxLevel() )
 		{
 			btargetCanAddExp = false;
 		}
@@ -636,7 +635,7 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 			// Without an AddExpComponent the experience is applied at once and the end handler
 			// runs synchronously. m_bAddingExp is then already false before the card animations
 			// start.
-			m_TargetItem.SetCurrentPoint(iWillAddExp);
+			m_TargetItem.AddEXP(iWillAddExp);
 			OnEndAddExpScene();
 		}
 

@@ -52,7 +52,7 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 				UsingGachaItem equippedItem = ((AIHeroAltar)m_ParentAI).GetHeroItem();
 				if (equippedItem != null)
 				{
-					if (equippedItem.db3 == m_TargetItem.db3)
+					if (equippedItem.m_UniqueID == m_TargetItem.m_UniqueID)
 					{
 						// Not Equip state
 						isSendPacket = false;
@@ -62,7 +62,7 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 				{
 					ItemManager itemMgr = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
 					m_ParentAI.m_IO.m_AIO.OnEquipUnitItem((UsingGachaItem)m_TargetItem);
-					List<BuffSkillXml> buffList = itemMgr.GetBuffsForHero(m_TargetItem.db3);
+					List<BuffSkillXml> buffList = itemMgr.GetEquipedBuffSkill(m_TargetItem.m_UniqueID);
 					m_ParentAI.m_IO.m_AIO.OnChangeEquipBuffSkill(buffList);
 				}
 			}
@@ -135,16 +135,16 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 		// card effect
 
 		ItemManager itemMgr = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-		int count = itemMgr.m_itemHero.Count;
+		int count = itemMgr.m_GachaItems.Count;
 		// Front and back effects are warmed for every hero card, so any of them can be shown
 		// without a first-use spawn.
 		for (int i = 0; i < count; i++)
 		{
-			GachaItem item = itemMgr.m_itemHero[i];
-			if (item.db2 == ObjectGroupEnum.HERO)
+			GachaItem item = itemMgr.m_GachaItems[i];
+			if (item.m_ObjectGroup == ObjectGroupEnum.HERO)
 			{
 				ObjectTypeEnum effectType = ObjectTypeEnum.NONE;
-				effectType = MyUIManager.instance.GetObjectTypeFrontEffect(item.db1, item.db4, true);
+				effectType = MyUIManager.instance.GetObjectTypeFrontEffect(item.m_ObjectType, item.m_Level, true);
 				if (effectType != ObjectTypeEnum.NONE)
 				{
 					particleObject = IsoMapManager.instance.db.GetEffectObject(effectType);
@@ -152,7 +152,7 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 					PoolManager.pools["p"].Despawn(spawnedGO);
 				}
 
-				effectType = MyUIManager.instance.GetObjectTypeBackEffect(item.db1, item.db4, true);
+				effectType = MyUIManager.instance.GetObjectTypeBackEffect(item.m_ObjectType, item.m_Level, true);
 				if (effectType != ObjectTypeEnum.NONE)
 				{
 					particleObject = IsoMapManager.instance.db.GetEffectObject(effectType);
@@ -176,7 +176,7 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 		{
 			bHigherLevel = false;
 		}
-		else if (m_TargetItem.GetMaxLevel() == m_TargetItem.db4)
+		else if (m_TargetItem.GetMaxLevel() == m_TargetItem.m_Level)
 		{
 			bHigherLevel = false;
 		}
@@ -184,8 +184,8 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 		int levelBefore = 0;
 		if (m_TargetItem != null)
 		{
-			typeBefore = m_TargetItem.db1;
-			levelBefore = m_TargetItem.db4;
+			typeBefore = m_TargetItem.m_ObjectType;
+			levelBefore = m_TargetItem.m_Level;
 			beforeAIRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(typeBefore);
 			beforeLevelRec = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(typeBefore, levelBefore);
 		}
@@ -193,8 +193,8 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 		int levelAfter = 0;
 		if (m_CandidateItem != null)
 		{
-			typeAfter = m_CandidateItem.db1;
-			levelAfter = m_CandidateItem.db4;
+			typeAfter = m_CandidateItem.m_ObjectType;
+			levelAfter = m_CandidateItem.m_Level;
 			afterAIRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(typeAfter);
 			afterLevelRec = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(typeAfter, levelAfter);
 		}
@@ -354,14 +354,14 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 		int prevUniqueID = 0;
 		if (m_TargetItem != null)
 		{
-			prevUniqueID = (int)m_TargetItem.db3;
+			prevUniqueID = (int)m_TargetItem.m_UniqueID;
 		}
 		if (MyUIManager.instance.m_bNetLock == false)
 		{
 			// The lock is set before sending so a second tap cannot send a duplicate request
 			// before the reply.
 			MyUIManager.instance.m_bNetLock = true;
-			GamePacketSend.instance.SendHeroEquip((int)item.db3, m_ParentAI.m_IO.m_UniqueId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, 0, prevUniqueID);
+			GamePacketSend.instance.SendHeroEquip((int)item.m_UniqueID, m_ParentAI.m_IO.m_UniqueId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, 0, prevUniqueID);
 		}
 	}
 	// internal
@@ -444,7 +444,7 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 						for (int j = 0; j < candidateCount; j++)
 						{
 							ItemIcon item = m_CandidateItems[j];
-							if (item.m_DataItem.db3 == m_CandidateItem.db3)
+							if (item.m_DataItem.m_UniqueID == m_CandidateItem.m_UniqueID)
 							{
 								targetGO = item.gameObject;
 								break;
@@ -508,12 +508,12 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 	{
 		UpdateTargetItemUI();
 		ItemManager itemMgr = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-		int heroCount = itemMgr.m_itemHero.Count;
+		int heroCount = itemMgr.m_GachaItems.Count;
 		m_heroItems.Clear();
 		for (int i = 0; i < heroCount; i++)
 		{
-			GachaItem item = itemMgr.m_itemHero[i];
-			if (item.db2 == ObjectGroupEnum.HERO)
+			GachaItem item = itemMgr.m_GachaItems[i];
+			if (item.m_ObjectGroup == ObjectGroupEnum.HERO)
 			{
 				m_heroItems.Add(item);
 			}
@@ -549,7 +549,7 @@ public class HeroChangeTabWindow : HeroTabWindowBase
 		{
 			ItemIcon iconObj = m_CandidateItems[i].GetComponent<ItemIcon>();
 			GachaItem itemData = m_heroItems[i];
-			if (iconObj.m_DataItem.db3 == itemData.db3)
+			if (iconObj.m_DataItem.m_UniqueID == itemData.m_UniqueID)
 			{
 				continue;
 			}

@@ -18,7 +18,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 	{
 		base.Start();
 		// The grade-up reply reaches this panel through OnRUIEvent under this key.
-		RUIEventMgr.Instance.AddListener("OnRecv_GradeUp", this.gameObject);
+		RUIEventMgr.instance.AddReceiver("OnRecv_GradeUp", this.gameObject);
 	}
 
 	// Update is called once per frame
@@ -100,7 +100,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 		ObjectLevelXml beforeLevelRec = null;
 		ObjectLevelXml afterLevelRec = null;
 		bool bHigherLevel = true;
-		if (m_TargetItem.GetMaxLevel() == m_TargetItem.db4)
+		if (m_TargetItem.GetMaxLevel() == m_TargetItem.m_Level)
 		{
 			bHigherLevel = false;
 		}
@@ -108,8 +108,8 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 		int levelBefore = 0;
 		if (m_TargetItem != null)
 		{
-			type = m_TargetItem.db1;
-			levelBefore = m_TargetItem.db4;
+			type = m_TargetItem.m_ObjectType;
+			levelBefore = m_TargetItem.m_Level;
 			beforeAIRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(type);
 			beforeLevelRec = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(type, levelBefore);
 		}
@@ -180,12 +180,12 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 		int needCount;
 		int needLevel;
 		// get Gacha Level
-		bool isTotemGradeUpType = MyUIManager.instance.GetGachaGradeLevel(m_TargetItem.db1, m_TargetItem.db4, out needCount, out needLevel);
+		bool isTotemGradeUpType = MyUIManager.instance.GetGachaGradeLevel(m_TargetItem.m_ObjectType, m_TargetItem.m_Level, out needCount, out needLevel);
 		if (isTotemGradeUpType)
 		{
 			// Check GachaItems grade and count
 			bool useBuffItem = true;  // for delete exception
-			List<UsingGachaItem> list = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetUsingGachaItemListExceptTargetForHero(m_TargetItem.db3, useBuffItem);
+			List<UsingGachaItem> list = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaSkillItems(m_TargetItem.m_UniqueID, useBuffItem);
 			if (list == null)
 			{
 				return false;
@@ -196,7 +196,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 			}
 			for (int i = 0; i < list.Count; i++)
 			{
-				if (MyUIManager.instance.IsMaxLevelInGrade(list[i].db1, list[i].db4) == false)
+				if (MyUIManager.instance.IsMaxLevelInGrade(list[i].m_ObjectType, list[i].m_Level) == false)
 				{
 					return false;
 				}
@@ -218,11 +218,11 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 			bEnableButton = false;
 			bHigherLevel = false;
 		}
-		else if (m_TargetItem.GetMaxLevel() == m_TargetItem.db4)
+		else if (m_TargetItem.GetMaxLevel() == m_TargetItem.m_Level)
 		{
 			bEnableButton = false;
 		}
-		else if (m_TargetItem.IsThisGradeUpping(m_TargetItem.db1, m_TargetItem.db4) == false)
+		else if (m_TargetItem.LevelUpBuffSkill(m_TargetItem.m_ObjectType, m_TargetItem.m_Level) == false)
 		{
 			bEnableButton = false;
 			bHigherLevel = false;
@@ -239,11 +239,11 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 			int needLevel;
 			// m_TargetItem is read here without a null check, so a null target with a selected
 			// card fails at this point.
-			bool isTotemGradeUpType = MyUIManager.instance.GetGachaGradeLevel(m_TargetItem.db1, m_TargetItem.db4, out needCount, out needLevel);
+			bool isTotemGradeUpType = MyUIManager.instance.GetGachaGradeLevel(m_TargetItem.m_ObjectType, m_TargetItem.m_Level, out needCount, out needLevel);
 
 			int needCountTotem;
 			int needLevelTotem;
-			bool isTotemGradeUpTypeTotem = MyUIManager.instance.GetGachaGradeLevel(matItem.db1, matItem.db4, out needCountTotem, out needLevelTotem);
+			bool isTotemGradeUpTypeTotem = MyUIManager.instance.GetGachaGradeLevel(matItem.m_ObjectType, matItem.m_Level, out needCountTotem, out needLevelTotem);
 			// Target and material must give the same need count from GetGachaGradeLevel to pass.
 			if (needCount != needCountTotem)
 			{
@@ -286,7 +286,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 					if (heroIcon)
 					{
 						heroIcon.SetState(GachaIconState.NORMAL);
-						heroIcon.SetHero(item.db1, item.db4);
+						heroIcon.SetHero(item.m_ObjectType, item.m_Level);
 					}
 				}
 			}
@@ -360,11 +360,11 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 		{
 			return;
 		}
-		if (m_TargetItem.GetMaxLevel() == m_TargetItem.db4)
+		if (m_TargetItem.GetMaxLevel() == m_TargetItem.m_Level)
 		{
 			return;
 		}
-		if (m_TargetItem.IsThisGradeUpping(m_TargetItem.db1, m_TargetItem.db4) == false)
+		if (m_TargetItem.LevelUpBuffSkill(m_TargetItem.m_ObjectType, m_TargetItem.m_Level) == false)
 		{
 			return;
 		}
@@ -375,7 +375,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 		// The lock is set before sending so repeated taps cannot send a second grade-up.
 		MyUIManager.instance.m_bNetLock = true;
 		GachaItem matItem = m_SelectedCandidateItemss[0].m_DataItem;
-		GamePacketSend.instance.SendHeroGradeUp(null, (int)m_TargetItem.db3, true, (int)matItem.db3);
+		GamePacketSend.instance.SendHeroGradeUp(null, (int)m_TargetItem.m_UniqueID, true, (int)matItem.m_UniqueID);
 	}
 
 	bool CheckCanMatForGradeUp()
@@ -397,10 +397,10 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 
 		int needCount;
 		int needLevel;
-		bool isTotemGradeUpType = MyUIManager.instance.GetGachaGradeLevel(m_TargetItem.db1, m_TargetItem.db4, out needCount, out needLevel);
+		bool isTotemGradeUpType = MyUIManager.instance.GetGachaGradeLevel(m_TargetItem.m_ObjectType, m_TargetItem.m_Level, out needCount, out needLevel);
 		int needCountMat;
 		int needLevelMat;
-		bool isTotemGradeUpTypeMat = MyUIManager.instance.GetGachaGradeLevel(matItem.db1, matItem.db4, out needCountMat, out needLevelMat);
+		bool isTotemGradeUpTypeMat = MyUIManager.instance.GetGachaGradeLevel(matItem.m_ObjectType, matItem.m_Level, out needCountMat, out needLevelMat);
 		if (needCount != needCountMat)
 		{
 			return false;
@@ -431,7 +431,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 		{
 			return;
 		}
-		if (eventobj.m_Key == "OnRecv_GradeUp")
+		if (eventobj.m_szEventName == "OnRecv_GradeUp")
 		{
 			OnRecvGradeUp();
 		}
@@ -482,7 +482,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 
 		UpdateTargetItemUI();
 		// At max level there is no next grade to preview, so the after-icon is left empty.
-		if (m_TargetItem.GetMaxLevel() == m_TargetItem.db4)
+		if (m_TargetItem.GetMaxLevel() == m_TargetItem.m_Level)
 		{
 			SetAfterItemIconAsEmpty();
 		}

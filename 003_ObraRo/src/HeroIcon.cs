@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameMessage;
 
 /// <summary>
 /// 영웅 아이템의 아이콘의 정보를 표시한다.
@@ -46,14 +45,14 @@ public class HeroIcon : GachaItemIcon {
 		else {
 			SetState(GachaIconState.ENABLED);
 			// The state is set before SetItem, because SetItem resets the click flag to true.
-			SetHero(item.GachaIcon, item.Level);
+			SetHero(item.m_ObjectType, item.m_Level);
 		}
 
 		// This is assigned after SetHero, because SetItem clears m_DataItem.
 		m_DataItem = item;
 
 		if(item != null) {
-			InitBuffs(item.GachaIcon, item.Level, item.ItemID, item.IsUsed);
+			InitBuffs(item.m_ObjectType, item.m_Level, item.m_UniqueID, item.m_bEquipped);
 		}
 
 		// 아지트 설정이 되어있고, 아지트에 장착된 HeroIcon객체가 없는 경우 slot empty만 표시
@@ -120,7 +119,7 @@ public class HeroIcon : GachaItemIcon {
 					if(i < buffList.Count) {	// 장착된 영웅 우측 버프 슬릇의 개수 만큼
 						BuffSkillItemIcon iconScript = m_HeroBuffObjs[i].GetComponent<BuffSkillItemIcon>();
 						iconScript.SetState(GachaIconState.ENABLED);
-						iconScript.SetBuffItem(buffList[i].GachaIcon, buffList[i].Level, true);
+						iconScript.SetBuffItem(buffList[i].m_ObjectType, buffList[i].m_Level, true);
 						iconScript.m_DataItem = buffList[i];
 						iconScript.SetEventMsg(this.gameObject, "OnClickHeroBuffButton");
 					}
@@ -153,6 +152,6 @@ public class HeroIcon : GachaItemIcon {
 		if (m_DataItem == null)
 			InitBuffs(ObjectTypeEnum.NONE, 0, 0, false);
 		else
-			InitBuffs(m_DataItem.GachaIcon, m_DataItem.Level, m_DataItem.ItemID, m_DataItem.IsUsed);
+			InitBuffs(m_DataItem.m_ObjectType, m_DataItem.m_Level, m_DataItem.m_UniqueID, m_DataItem.m_bEquipped);
 	}
 }

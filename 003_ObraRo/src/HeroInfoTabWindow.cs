@@ -46,7 +46,7 @@ public class HeroInfoTabWindow : HeroTabWindowBase {
 				else {
 					// The description key is built from the hero's type name, so each hero type
 					// needs a localization entry named "<type>_Description".
-					string locKey = m_TargetItem.fls.ToString() + "_Description";
+					string locKey = m_TargetItem.m_ObjectType.ToString() + "_Description";
 					label.text = Localization.instance.Get(locKey);
 				}
 			}
@@ -78,8 +78,8 @@ public class HeroInfoTabWindow : HeroTabWindowBase {
 		bool isMaxLevelInGrade = false;
 		bool isMaxGrade = false;
 		if (m_TargetItem != null) {
-			isMaxGrade = MyUIManager.instance.IsMaxGrade(m_TargetItem.fls, m_TargetItem.flw);
-			isMaxLevelInGrade = MyUIManager.instance.IsMaxLevelInGrade(m_TargetItem.fls, m_TargetItem.flw);
+			isMaxGrade = MyUIManager.instance.IsMaxGrade(m_TargetItem.m_ObjectType, m_TargetItem.m_Level);
+			isMaxLevelInGrade = MyUIManager.instance.IsMaxLevelInGrade(m_TargetItem.m_ObjectType, m_TargetItem.m_Level);
 		}
 		if (m_BtnHeroLevelUpEnable != null) {
 			// At the level cap of the current grade the enabled button is hidden and the max-level
@@ -130,8 +130,8 @@ public class HeroInfoTabWindow : HeroTabWindowBase {
 		ObjectTypeEnum targetType = ObjectTypeEnum.NONE;
 		int targetLevel = 0;
 		if (m_TargetItem != null) {
-			targetType = m_TargetItem.fls;
-			targetLevel = m_TargetItem.flw;
+			targetType = m_TargetItem.m_ObjectType;
+			targetLevel = m_TargetItem.m_Level;
 
 			currAIRecordXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(targetType);
 			currObjectLevelXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(targetType, targetLevel);
@@ -185,7 +185,7 @@ public class HeroInfoTabWindow : HeroTabWindowBase {
 		int fromAIUid = 0;
 		if (fromGroupItem != null) {
 			// Stays 0 when the item is not a UsingGachaItem.
-			fromAIUid = (int)fromGroupItem.flr;
+			fromAIUid = (int)fromGroupItem.m_UniqueID;
 		}
 
 		if (MyUIManager.instance.m_bNetLock)

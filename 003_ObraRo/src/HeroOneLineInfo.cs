@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameMessage;
 /// <summary>
 /// 영웅의 이름, 등급, 레벨을 한 줄로 표시한다.
 /// </summary>

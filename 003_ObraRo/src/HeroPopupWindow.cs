@@ -55,7 +55,7 @@ public class HeroPopupWindow : BasePopupWindow {
 		DeactivateCurActiveTabWindow();
 		m_CurActiveTabWindow = null;
 
-		RUIEventMgr.instance.Send("OnClose_HeroPopupWin", null);
+		RUIEventMgr.instance.SendEvent("OnClose_HeroPopupWin", null);
 	}
 
 	///////////////////////////////////////////////////////////////////////////////////////////////////

@@ -139,25 +139,25 @@ public class HeroTabWindowBase : MonoBehaviour
 		int iMaxExp = 0;
 		bool bLastStep = false;
 		if (m_TargetItem != null) {
-			bLastStep = m_TargetItem.IsMaxLevel(m_TargetItem._Type, m_TargetItem.m_iLevel);
+			bLastStep = m_TargetItem.LevelUpBuffSkill(m_TargetItem.m_ObjectType, m_TargetItem.m_Level);
 			// Max-level heroes show a full bar and the "MaxExp" text instead of a ratio, so no
 			// level data is looked up for them.
 			if (bLastStep
-				|| m_TargetItem.m_iLevel == m_TargetItem.GetLastLevel()) {
+				|| m_TargetItem.m_Level == m_TargetItem.GetMaxLevel()) {
 				fExpValue = 1.0f;
 				szExp = Localization.instance.Get("MaxExp");
 			} else {
-				ObjectLevelXml levelXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(m_TargetItem._Type, m_TargetItem.m_iLevel);
+				ObjectLevelXml levelXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(m_TargetItem.m_ObjectType, m_TargetItem.m_Level);
 				if (levelXml != null)
 					iMaxExp = levelXml.m_ExpForLevelUp;
 				// A missing level entry leaves iMaxExp at 0, so the bar stays empty rather than
 				// dividing by zero; for example 150 of 200 experience gives 0.75 and "150/200".
 				if (iMaxExp != 0)
-					fExpValue = (float)m_TargetItem.m_iCurrExp / (float)iMaxExp;
+					fExpValue = (float)m_TargetItem.m_Exp / (float)iMaxExp;
 				// Current experience above the requirement would otherwise push the slider past
 				// full.
 				fExpValue = Mathf.Clamp01(fExpValue);
-				szExp = m_TargetItem.m_iCurrExp.ToString() + "/" + iMaxExp.ToString();
+				szExp = m_TargetItem.m_Exp.ToString() + "/" + iMaxExp.ToString();
 			}
 		}
 
@@ -221,7 +221,7 @@ public class HeroTabWindowBase : MonoBehaviour
 			return;
 		}
 
-		if (m_TargetItem.m_iLevel == m_TargetItem.GetLastLevel()) {
+		if (m_TargetItem.m_Level == m_TargetItem.GetMaxLevel()) {
 			HeroIcon afterItemIcon = m_AfterItemIcon.GetComponent<HeroIcon>();
 			if (afterItemIcon) {
 				afterItemIcon.SetState(GachaIconState.Lock);
@@ -234,7 +234,7 @@ public class HeroTabWindowBase : MonoBehaviour
 			HeroIcon afterItemIcon = m_AfterItemIcon.GetComponent<HeroIcon>();
 			if (afterItemIcon) {
 				afterItemIcon.SetState(GachaIconState.Able);
-				afterItemIcon.SetHero(m_TargetItem._Type, m_TargetItem.m_iLevel + 1);
+				afterItemIcon.SetHero(m_TargetItem.m_ObjectType, m_TargetItem.m_Level + 1);
 			}
 		}
 	}
@@ -285,14 +285,14 @@ public class HeroTabWindowBase : MonoBehaviour
 
 		if (itemicon.m_LabelStackGO != null) {
 			// Heroes hide the stack label; other items show their stack count.
-			if (item._group == ObjectGroupEnum.HERO) {
+			if (item.m_ObjectGroup == ObjectGroupEnum.HERO) {
 				NGUITools.SetActive(itemicon.m_LabelStackGO, false);
 			} else {
 				NGUITools.SetActive(itemicon.m_LabelStackGO, true);
-				itemicon.SetStackLabel(item.m_iStack);
+				itemicon.SetStackLabel(item.m_Stack);
 			}
 		}
-		itemicon.ShowName(item._group == ObjectGroupEnum.BUFFSKILL);
+		itemicon.ShowName(item.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL);
 	}
 	protected void UpdateCandidateDragPanel()
 	{
@@ -307,7 +307,7 @@ public class HeroTabWindowBase : MonoBehaviour
 		int iTargetLevel = 0;
 		bool bRetGradeLevel = false;
 		if (m_TargetItem != null)
-			bRetGradeLevel = MyUIManager.instance.GetGachaGradeLevel(m_TargetItem._Type, m_TargetItem.m_iLevel, out iTargetGrade, out iTargetLevel);
+			bRetGradeLevel = MyUIManager.instance.GetGachaGradeLevel(m_TargetItem.m_ObjectType, m_TargetItem.m_Level, out iTargetGrade, out iTargetLevel);
 		// The template is enabled while copies are made and disabled again before the grid is
 		// repositioned, so it is never shown as an item itself.
 		NGUITools.SetActive(m_CandidateItemDragPanelItem, true);
@@ -315,20 +315,20 @@ public class HeroTabWindowBase : MonoBehaviour
 		UIScrollView scrollview = m_CandidateItemDragPanel.GetComponent<UIScrollView>();
 		bool bShowNoMaxLevel=false, bShowNoSameGrade=false, bEnable = true;
 		ItemManager itemmgr = MyGameManager.instance.m_ActivePlayer.itemmanager;
-		for (int iType = 0; iType < itemmgr.items.Count; ++iType) {
+		for (int iType = 0; iType < itemmgr.m_GachaItems.Count; ++iType) {
 			bShowNoSameGrade = false;
 			bShowNoMaxLevel = false;
 			bEnable = true;
 			
-			GachaItem		gachaItem = itemmgr.items[iType];
+			GachaItem		gachaItem = itemmgr.m_GachaItems[iType];
 			// Non-hero items are kept only in LevelUp mode, and only if they are experience items
 			// whose class type is HERO_EXP_UP.
-			if (gachaItem._group != ObjectGroupEnum.HERO) {
+			if (gachaItem.m_ObjectGroup != ObjectGroupEnum.HERO) {
 				if (m_mode != HeroPopupWindowTab.LevelUp
-				|| gachaItem._group != ObjectGroupEnum.EXPUP) {
+				|| gachaItem.m_ObjectGroup != ObjectGroupEnum.EXPUP) {
 					continue;
 				} else {
-					if (MyUIManager.instance.GetObjClassType(gachaItem._Type) != ObjectClassTypeEnum.HERO_EXP_UP)
+					if (MyUIManager.instance.GetObjClassType(gachaItem.m_ObjectType) != ObjectClassTypeEnum.HERO_EXP_UP)
 						continue;
 				}
 			}
@@ -337,14 +337,14 @@ public class HeroTabWindowBase : MonoBehaviour
 			if (m_mode == HeroPopupWindowTab.Evolve) {
 				int				iGridGrade = 0;
 				int				iGridLevel = 0;
-				bool			bRetGradeLevel1 = MyUIManager.instance.GetGachaGradeLevel(gachaItem._Type, gachaItem.m_iLevel, out iGridGrade, out iGridLevel);
+				bool			bRetGradeLevel1 = MyUIManager.instance.GetGachaGradeLevel(gachaItem.m_ObjectType, gachaItem.m_Level, out iGridGrade, out iGridLevel);
 				if (iGridGrade != iTargetGrade) {
 					bShowNoSameGrade = true;
 					bEnable = false;
-				} else if (gachaItem.IsMaxLevel(gachaItem._Type, gachaItem.m_iLevel) == false) {
+				} else if (gachaItem.LevelUpBuffSkill(gachaItem.m_ObjectType, gachaItem.m_Level) == false) {
 					bShowNoMaxLevel = true;
 					bEnable = false;
-				} else if (m_TargetItem.IsMaxLevel(m_TargetItem._Type, m_TargetItem.m_iLevel) == false) {
+				} else if (m_TargetItem.LevelUpBuffSkill(m_TargetItem.m_ObjectType, m_TargetItem.m_Level) == false) {
 					bEnable = false;
 				}
 			}

@@ -16,7 +16,7 @@ public class HerosWindow : BasePopupWindow {
 	// Use this for initialization
 	void Start () {
 		// Registers for the hero popup close event so OnRUIEvent can rebuild the list.
-		bool bReg = RUIEventMgr.instance.AddEventReceiver("OnClose_HeroPopupWin", this.gameObject);
+		bool bReg = RUIEventMgr.instance.AddReceiver("OnClose_HeroPopupWin", this.gameObject);
 	}
 	
 	// Update is called once per frame
@@ -162,7 +162,7 @@ public class HerosWindow : BasePopupWindow {
 		if ( NGUITools.GetActive(this.gameObject) == false ) { return ; }
 		
 		// Rebuilt after the hero popup closes, since heroes may have changed there.
-		if (eventobj.msg == "OnClose_HeroPopupWin") {
+		if (eventobj.m_objArg == "OnClose_HeroPopupWin") {
 			UpdateHerosScrollView();
 		}
 	}

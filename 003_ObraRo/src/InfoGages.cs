@@ -127,7 +127,7 @@ public class InfoGage : GageBase {
 
 			if (ai.m_Health != null) {
 				cur_hpval = ai.m_Health.curHealth;
-				hpval = ai.m_Health.GetMaxHealth_NotExtraBonus (); // Enchant only, no extra bonus.  
+				hpval = ai.m_Health.GetMaxHp (); // Enchant only, no extra bonus.  
 			} else {
 				cur_hpval = levelxml.m_HitPoints;
 				hpval = cur_hpval;
@@ -141,7 +141,7 @@ public class InfoGage : GageBase {
 
 		// 인챈트로 상승하는 값.
 		if (eri != null) {
-			enchantVal = eri.GetEnchantValue (ObjectTypeEnum.ADDHP);
+			enchantVal = eri.GetValueByEnchantType (ObjectTypeEnum.ADDHP);
 		}
 
 		if (enchantVal > 0) {
@@ -260,7 +260,7 @@ public class InfoGage : GageBase {
         }
 
         if (eri != null) {
-            enchantVal = eri.GetEnchantValue(ObjectTypeEnum.ADDDAMAGE);
+            enchantVal = eri.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
         }
 
         if (enchantVal > 0) {
@@ -318,7 +318,7 @@ public class InfoGage : GageBase {
         }
 
         if (eri != null) {
-            enchantVal = eri.GetEnchantValue(ObjectTypeEnum.ADD_RESOURCEPRODUCE_QUANTITY);
+            enchantVal = eri.GetValueByEnchantType(ObjectTypeEnum.ADD_RESOURCEPRODUCE_QUANTITY);
         }
 
         if (enchantVal > 0) {
@@ -658,7 +658,7 @@ public class InfoGages : MonoBehaviour
     public void SetHeroInfoGages(GachaItem heroItem) {
         Reset();
 
-        AIRecordXml aiXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(heroItem.ObjectTypeEnum);
+        AIRecordXml aiXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(heroItem.m_ObjectType);
 
         AddGage(InfoGageType.EXP_GAGE, aiXml);
         AddGage(InfoGageType.HP_GAGE, aiXml);
@@ -673,7 +673,7 @@ public class InfoGages : MonoBehaviour
 
         ReposGages();
 
-        ObjectLevelXml curXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(heroItem.ObjectTypeEnum, heroItem.Level);
+        ObjectLevelXml curXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(heroItem.m_ObjectType, heroItem.m_Level);
         // Current and candidate are the same level here, so compare bars show no difference.
         ObjectLevelXml candidateXml = curXml;
 

@@ -271,8 +271,8 @@ public class InfoWindow : BasePopupWindow
 
 		m_CurItem = item;
 
-		m_CurObjType = (ObjectTypeEnum)item.ObjType;
-		m_iObjLevel  = item.Level;
+		m_CurObjType = (ObjectTypeEnum)item.m_ObjectType;
+		m_iObjLevel  = item.m_Level;
 
 
 		if(bUsingItem)
@@ -287,7 +287,7 @@ public class InfoWindow : BasePopupWindow
 		NGUITools.SetActive(m_Slots[0], false);
 		NGUITools.SetActive(m_EnchantItemBtn, false);
 
-		if (item.ObjGroup == ObjectGroupEnum.BUILDING)
+		if (item.m_ObjectGroup == ObjectGroupEnum.BUILDING)
 		{
 			NGUITools.SetActive(m_HeroArea, false);
 			NGUITools.SetActive(m_BuildingArea, true);
@@ -434,7 +434,7 @@ public class InfoWindow : BasePopupWindow
 			m_bUnitInfo = bUnit;
 			if(io.m_EnchantRetItem != null)
 			{
-				m_EquipItemID = io.m_EnchantRetItem.ItemID;
+				m_EquipItemID = io.m_EnchantRetItem.m_UniqueID;
 			}
 
 			if(m_curstate == InfoTabState.InfoTab_Info)
@@ -508,7 +508,7 @@ public class InfoWindow : BasePopupWindow
 
 		// Items have no scene object; building items still get a model built from the type and
 		// level.
-		if(go == null && m_CurItem != null && m_CurItem.ObjGroup == ObjectGroupEnum.BUILDING)
+		if(go == null && m_CurItem != null && m_CurItem.m_ObjectGroup == ObjectGroupEnum.BUILDING)
         {
 			m_CurGO = MyUIManager.instance.CreateIsoGameObj(
 					(ObjectTypeEnum)m_CurObjType,
@@ -607,7 +607,7 @@ public class InfoWindow : BasePopupWindow
 		if (useritem == null)
 			return;
 		// The item id is cast to int for the packet; ids above int.MaxValue would wrap.
-		int bag_id = (int)useritem.ItemID;
+		int bag_id = (int)useritem.m_UniqueID;
 
 		// An unequip sends 0 as the new item id and the current item's id as the bag id.
 		GamePacketSend.instance.SendEquipChangePacket(0, m_CurAI.m_IO.m_UniqueId, m_CurAI.m_AIRecord.m_ObjectTypeEnum, 0, bag_id);
@@ -635,10 +635,10 @@ public class InfoWindow : BasePopupWindow
 		// swapping one out.
 		int bag_id = 0;
 		if (useritem != null)
-			bag_id = (int)useritem.ItemID;
+			bag_id = (int)useritem.m_UniqueID;
 
 		// This needs m_CurAI; the null check above only guards the equipped-item lookup.
-		GamePacketSend.instance.SendEquipChangePacket((int)newitem.ItemID, m_CurAI.m_IO.m_UniqueId, m_CurAI.m_AIRecord.m_ObjectTypeEnum, 0, bag_id);
+		GamePacketSend.instance.SendEquipChangePacket((int)newitem.m_UniqueID, m_CurAI.m_IO.m_UniqueId, m_CurAI.m_AIRecord.m_ObjectTypeEnum, 0, bag_id);
 
 	}
 
@@ -685,7 +685,7 @@ public class InfoWindow : BasePopupWindow
 
 	public void SetItem(GameObject slot, Item item, bool bApplyToIsoObject)
 	{
-		if (item != null && ItemManager.IsElem(item.ObjType) == true)
+		if (item != null && ItemManager.IsElem(item.m_ObjectType) == true)
         {
 			SetEnchantItem(slot, (EnchantResultItem)item, bApplyToIsoObject);
 		}
@@ -757,7 +757,7 @@ public class InfoWindow : BasePopupWindow
 					UISprite sprite = child.gameObject.GetComponent<UISprite>();
 					if (sprite)
 					{
-						sprite.spriteName = MyUIManager.GetObjectTypeIconName((int)objitem.ObjType);
+						sprite.spriteName = MyUIManager.GetObjectTypeIconName((int)objitem.m_ObjectType);
 					}
 				}
 			}
@@ -772,7 +772,7 @@ public class InfoWindow : BasePopupWindow
 			}
 			else
 			{
-				bm.m_iUserData = (int)objitem.ObjType;
+				bm.m_iUserData = (int)objitem.m_ObjectType;
 				bm.m_refUserData = objitem;
 			}
 		}
@@ -808,7 +808,7 @@ public class InfoWindow : BasePopupWindow
 			if (objitem != null)
 			{
 				MyUIManager.instance.SetEnchantItemEffects(
-					objitem.Effects,
+					objitem.m_dicEffect,
 					m_ItemEffectLabels
 					);
 			}
@@ -890,8 +890,8 @@ public class InfoWindow : BasePopupWindow
 			curitem = m_CurAI.m_EnchantRetItem;
 			if(m_CurAI.m_Health != null)
 			{
-				CurHP = m_CurAI.m_Health.GetCurHitPoints();
-				MaxHP 		= m_CurAI.m_Health.GetSecondaryMaxHitPoints();
+				CurHP = m_CurAI.m_Health.GetCurrentHp();
+				MaxHP 		= m_CurAI.m_Health.GetMaxHp();
 			}
 			else
 			{
@@ -914,7 +914,7 @@ public class InfoWindow : BasePopupWindow
 
 		int WorldAdd = 0;
 		if(curitem != null)
-			WorldAdd = curitem.GetAdd(ObjectTypeEnum.ADDHP);
+			WorldAdd = curitem.GetValueByEnchantType(ObjectTypeEnum.ADDHP);
 
 		if(WorldAdd > 0)
 			addstr = "[FFFF00](+" + WorldAdd.ToString() + ")";
@@ -997,7 +997,7 @@ public class InfoWindow : BasePopupWindow
 
 		int WorldAdd = 0;	
 		if(curitem != null)
-			WorldAdd = curitem.GetAdd(ObjectTypeEnum.ADDDAMAGE);
+			WorldAdd = curitem.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
 
 		if(WorldAdd > 0)
 			addstr = "[FFFF00](+" + WorldAdd.ToString() + ")";
@@ -1073,7 +1073,7 @@ public class InfoWindow : BasePopupWindow
 
 		int WorldAdd = 0;	
 		if(curitem != null)
-			WorldAdd = curitem.GetAdd(ObjectTypeEnum.ADDDAMAGE);
+			WorldAdd = curitem.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
 
 		
 		if(WorldAdd > 0)
@@ -1925,7 +1925,7 @@ public class InfoWindow : BasePopupWindow
 		int EquipAdd = 0;
 		if(m_CurAI != null && m_CurAI.m_EnchantRetItem != null)
         {
-			EquipAdd = m_CurAI.m_EnchantRetItem.GetAdd(ObjectTypeEnum.ADDHP);
+			EquipAdd = m_CurAI.m_EnchantRetItem.GetValueByEnchantType(ObjectTypeEnum.ADDHP);
 		}
 
 		int NextHP = nextlevelinfo.m_HitPoints;
@@ -1989,7 +1989,7 @@ public class InfoWindow : BasePopupWindow
 		int EquipAdd = 0;
 		// m_CurAI must be non-null here; the later null check does not guard this line.
 		if (m_CurAI.m_EnchantRetItem != null)
-			EquipAdd = m_CurAI.m_EnchantRetItem.GetAdd(ObjectTypeEnum.ADDDAMAGE);
+			EquipAdd = m_CurAI.m_EnchantRetItem.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
 
 		if (EquipAdd > 0)
 			addstr = "[FFFF00](+" + EquipAdd.ToString() + ")";
@@ -2049,7 +2049,7 @@ public class InfoWindow : BasePopupWindow
 
 		int EquipAdd = 0;
 		if (m_CurAI.m_EnchantRetItem != null)
-			EquipAdd = m_CurAI.m_EnchantRetItem.GetAdd(ObjectTypeEnum.ADDDAMAGE);
+			EquipAdd = m_CurAI.m_EnchantRetItem.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
 
 		if (EquipAdd > 0)
 			addstr = "[FFFF00](+" + EquipAdd.ToString() + ")";
@@ -2294,8 +2294,8 @@ public class InfoWindow : BasePopupWindow
 		int price = 0;
 		// The price and currency come from the item's type and level; the window does not check
 		// them against the player's funds before sending.
-		MyUIManager.instance.GetReduceTimePrice(item.ObjType, item.Level, out pricetype, out price);
+		MyUIManager.instance.GetReduceTimePrice(item.m_ObjectType, item.m_Level, out pricetype, out price);
 
-		GamePacketSend.instance.SendReduceTimeWithItemPacket(m_CurAI, (int)item.ItemID, price, pricetype, 0);
+		GamePacketSend.instance.SendReduceTimeWithItemPacket(m_CurAI, (int)item.m_UniqueID, price, pricetype, 0);
 	}
 }

@@ -55,8 +55,8 @@ public class InfoWindowObj : MonoBehaviour
 	{
 		this.m_targetAI = null;
 		this.m_targetItem = targetItem;
-		this.m_targetObjType = targetItem.ObjectType;
-		this.m_targetLevel = targetItem.Level;
+		this.m_targetObjType = targetItem.m_ObjectType;
+		this.m_targetLevel = targetItem.m_Level;
 		this.UpdateTargetItemUI();
 	}
 
@@ -114,11 +114,11 @@ public class InfoWindowObj : MonoBehaviour
 				// and every non-item target fall back to the type and level gauges.
 				if (this.m_targetItem != null)
 				{
-					if (AIHelper.IsHeroAI(this.m_targetItem.ObjectType))
+					if (AIHelper.IsHeroAI(this.m_targetItem.m_ObjectType))
 					{
 						component.SetHeroInfoGages(this.m_targetItem);
 					}
-					else if (this.m_targetItem.ObjectGroup == ObjectGroupEnum.ITEM || this.m_targetItem.ObjectGroup == ObjectGroupEnum.BUFFSKILL)
+					else if (this.m_targetItem.m_ObjectGroup == ObjectGroupEnum.ITEM || this.m_targetItem.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
 					{
 						component.SetItemInfoGages(this.m_targetItem);
 					}
@@ -280,8 +280,8 @@ public class InfoWindowObj : MonoBehaviour
 		GachaItemIcon component = gameObject.GetComponent<GachaItemIcon>();
 		if (component)
 		{
-			component.SetItem(item.ObjectType, item.Level);
-			component.ShowStackLabel(true, item.StackCount);
+			component.SetItem(item.m_ObjectType, item.m_Level);
+			component.ShowStackLabel(true, item.m_Stack);
 			component.m_DataItem = item;
 			component.SetEventMsg(base.gameObject, "OnSelectCandidate");
 			component.SetSelected(false);
@@ -305,7 +305,7 @@ public class InfoWindowObj : MonoBehaviour
 		UIScrollView component = this.m_ItemDragPanel.GetComponent<UIScrollView>();
 		ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
 		// Units are looked up by the building's unique id; a null list leaves the panel empty.
-		List<UsingGachaItem> guildUnitListOf = itemManager.GetGuildUnitListOf(this.m_targetAI.m_IO.m_UniqueId);
+		List<UsingGachaItem> guildUnitListOf = itemManager.GetEquipedObject(this.m_targetAI.m_IO.m_UniqueId);
 		if (guildUnitListOf != null)
 		{
 			for (int i = 0; i < guildUnitListOf.Count; i++)

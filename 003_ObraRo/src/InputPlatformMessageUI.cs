@@ -64,11 +64,11 @@ public class InputPlatformMessageUI : BasePopupWindow
 			{
 				bool isFB = false;
 				// Only the FB platform type sets the flag; every other type is sent as non-FB.
-				if (this.m_friend.snsType == PlatformManager.PlatformTypeEnum.FB)
+				if (this.m_friend.m_Platfrom == PlatformManager.PlatformTypeEnum.FB)
 				{
 					isFB = true;
 				}
-				if (PlatformManager.instance.SendMsg(isFB, false, this.m_friend.userId, text))
+				if (PlatformManager.instance.SendMsg(isFB, false, this.m_friend.m_Id, text))
 				{
 					string message = Localization.instance.Get("SentMsg");
 					if (null != MyUIManager.instance)

@@ -47,9 +47,9 @@ public class InvenForGacha : BasePopupWindow
 
 	void Start()
 	{
-		bool ret1 = RUIEventMgr.mee.RegEventHandler("OnUnregisterGachaItem", this.gameObject);
-		bool ret2 = RUIEventMgr.mee.RegEventHandler("OnRecv_EnchantItemDownEnchant", this.gameObject);
-		bool ret3 = RUIEventMgr.mee.RegEventHandler("OnChangeGachaItem", this.gameObject);
+		bool ret1 = RUIEventMgr.instance.AddReceiver("OnUnregisterGachaItem", this.gameObject);
+		bool ret2 = RUIEventMgr.instance.AddReceiver("OnRecv_EnchantItemDownEnchant", this.gameObject);
+		bool ret3 = RUIEventMgr.instance.AddReceiver("OnChangeGachaItem", this.gameObject);
 	}
 
 
@@ -227,7 +227,7 @@ public class InvenForGacha : BasePopupWindow
 			scriptItemInven.SetItemIcon(item);
 			scriptItemInven.SetEventMsg(gameObject, "OnSelectItemIcon");
 			// Only buff skill icons show their name.
-			scriptItemInven.ShowName(item.m_ItemGroup == ObjectGroupEnum.BUFFSKILL);
+			scriptItemInven.ShowName(item.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL);
 			scriptItemInven.SetSelected(false);
 
 			m_ItemIcons.Add(scriptItemInven);
@@ -241,17 +241,17 @@ public class InvenForGacha : BasePopupWindow
 		GachaUIItemMode InvenMode = GachaUIItemMode.UIITEM_INVEN;
 
 		ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-		if(itemManager.m_ItemList.Count < 1)
+		if(itemManager.m_GachaItems.Count < 1)
 		{
 			return;
 		}
 
 		// Ascending or descending only changes which end of the list is read. The source list
 		// itself is never reordered, so both shared lists keep their manager-side order.
-		List<GachaItem> sortitemlist = itemManager.m_ItemList;
+		List<GachaItem> sortitemlist = itemManager.m_GachaItems;
 		if(m_CurSortType == InvenSort.SORT_GRADE)
 		{
-			sortitemlist = itemManager.m_ItemGradeSortedList;
+			sortitemlist = itemManager.m_RegitItems;
 		}
 
 		for (int itemIndex = 0; itemIndex < sortitemlist.Count; ++itemIndex)
@@ -268,28 +268,28 @@ public class InvenForGacha : BasePopupWindow
 
 			if (m_CurInvenTab == InvenTab.INVEN_BUILDING_ITEM)
 			{
-				if (item.m_ItemGroup != ObjectGroupEnum.ITEM)
+				if (item.m_ObjectGroup != ObjectGroupEnum.ITEM)
 					continue;
 			}
 			else if (m_CurInvenTab == InvenTab.INVEN_UNIT_ITEM)
 			{
-				if (item.m_ItemGroup != ObjectGroupEnum.MOVEUNIT &&
-					item.m_ItemGroup != ObjectGroupEnum.HERO)
+				if (item.m_ObjectGroup != ObjectGroupEnum.MOVEUNIT &&
+					item.m_ObjectGroup != ObjectGroupEnum.HERO)
 					continue;
 			}
 			else if (m_CurInvenTab == InvenTab.INVEN_BUFF_ITEM)
 			{
-				if (item.m_ItemGroup != ObjectGroupEnum.BUFFSKILL)
+				if (item.m_ObjectGroup != ObjectGroupEnum.BUFFSKILL)
 					continue;
 			}
 			else if (m_CurInvenTab == InvenTab.INVEN_ETC_ITEM)
 			{
 				// The etc tab is the complement of the other three category tabs. A group added to
 				// one of them must also be excluded here.
-				if (item.m_ItemGroup == ObjectGroupEnum.ITEM
-				 || item.m_ItemGroup == ObjectGroupEnum.MOVEUNIT
-				 || item.m_ItemGroup == ObjectGroupEnum.HERO
-				 || item.m_ItemGroup == ObjectGroupEnum.BUFFSKILL)
+				if (item.m_ObjectGroup == ObjectGroupEnum.ITEM
+				 || item.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT
+				 || item.m_ObjectGroup == ObjectGroupEnum.HERO
+				 || item.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
 					continue;
 			}
 
@@ -311,7 +311,7 @@ public class InvenForGacha : BasePopupWindow
 		ItemManager itemManager = remoteClient.m_ItemManager;
 		// With no items the template stays hidden and the scrollbar is not touched, so the saved
 		// scroll value carries over to the next rebuild.
-		if(itemManager.m_ItemList.Count < 1)
+		if(itemManager.m_GachaItems.Count < 1)
 		{
 			return;
 		}
@@ -381,21 +381,21 @@ public class InvenForGacha : BasePopupWindow
 		if(!NGUITools.GetActive(gameObject))
 			return;
 
-		if(eventobj.m_strEvent == "OnUnregisterGachaItem")
+		if(eventobj.m_szEventName == "OnUnregisterGachaItem")
 		{
 			// This is a direct cast, unlike the "as" casts below, so a parameter that is not a
 			// GachaItem throws here instead of passing null on.
-			GachaItem item = (GachaItem)eventobj.m_Param;
+			GachaItem item = (GachaItem)eventobj.m_objArg;
 			OnDeleteItem(item);
 		}
-		else if(eventobj.m_strEvent == "OnRecv_EnchantItemDownEnchant")
+		else if(eventobj.m_szEventName == "OnRecv_EnchantItemDownEnchant")
 		{
-			GachaItem item = eventobj.m_Param as GachaItem;
+			GachaItem item = eventobj.m_objArg as GachaItem;
 			OnNewUpdateItem(item);
 		}
-		else if(eventobj.m_strEvent == "OnChangeGachaItem")
+		else if(eventobj.m_szEventName == "OnChangeGachaItem")
 		{
-			GachaItem item = eventobj.m_Param as GachaItem;
+			GachaItem item = eventobj.m_objArg as GachaItem;
 			OnNewUpdateItem(item);
 		}
 	}
@@ -423,7 +423,7 @@ public class InvenForGacha : BasePopupWindow
 		{
 			// Icons are matched by acquisition date, which acts as the item id. Only the first
 			// match is removed.
-			if (item.d_acquiredate == m_ItemIcons[iconIndex].m_DataItem.d_acquiredate)
+			if (item.m_UniqueID == m_ItemIcons[iconIndex].m_DataItem.m_UniqueID)
 			{
 				MyUIManager.instance.DestroyUIObject(m_ItemIcons[iconIndex].gameObject);
 				m_ItemIcons.RemoveAt(iconIndex);
@@ -501,12 +501,12 @@ public class InvenForGacha : BasePopupWindow
 		for (int iconIndex = 0; iconIndex < m_ItemIcons.Count; ++iconIndex)
 		{
 			// The id compared against is the acquisition date, the same key used by OnDeleteItem.
-			if(nItemID == m_ItemIcons[iconIndex].m_DataItem.d_acquiredate)
+			if(nItemID == m_ItemIcons[iconIndex].m_DataItem.m_UniqueID)
 			{
 				selectedItem = m_ItemIcons[iconIndex].m_DataItem;
 
 				m_ItemIcons[iconIndex].SetItemIcon(selectedItem);
-				m_ItemIcons[iconIndex].ShowName(selectedItem.m_ItemGroup == ObjectGroupEnum.BUFFSKILL);
+				m_ItemIcons[iconIndex].ShowName(selectedItem.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL);
 				break;
 			}
 		}
@@ -556,9 +556,9 @@ public class InvenForGacha : BasePopupWindow
 				// When the inventory is full, the count is wrapped in an NGUI color tag. "[-]"
 				// closes the tag.
 				if (MyUIManager.instance.CheckInvenFull(false))
-					scriptLabel.text = "[ff0000]" + MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_ItemList.Count.ToString() + "/" + MyGameManager.instance.m_ActivePlayer.m_nItemMaxNum.ToString() + "[-]";
+					scriptLabel.text = "[ff0000]" + MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems.Count.ToString() + "/" + MyGameManager.instance.m_ActivePlayer.m_nItemMaxNum.ToString() + "[-]";
 				else
-					scriptLabel.text = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_ItemList.Count.ToString() + "/" + MyGameManager.instance.m_ActivePlayer.m_nItemMaxNum.ToString();
+					scriptLabel.text = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems.Count.ToString() + "/" + MyGameManager.instance.m_ActivePlayer.m_nItemMaxNum.ToString();
 			}
 		}
 	}

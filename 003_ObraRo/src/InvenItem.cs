@@ -110,7 +110,7 @@ public class InvenItem : MonoBehaviour
 				continue;
 
 			var scriptItemInven = (InvenItemElement)m_InvenItems[itemIndex].GetComponent(typeof(InvenItemElement));
-			if (scriptItemInven.m_item != null && scriptItemInven.m_item.d_acquiredate == nItemID)
+			if (scriptItemInven.m_item != null && scriptItemInven.m_item.m_UniqueID == nItemID)
 			{
 				scriptItemInven.OnUpdateItemStack();
 				return true;

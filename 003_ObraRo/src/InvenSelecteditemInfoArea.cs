@@ -84,7 +84,7 @@ public class InvenSelecteditemInfoArea : MonoBehaviour {
 
         // Hero items and other items use different icon objects. Exactly one of the two is active
         // after this call.
-        bool bisGachaHero = AIHelper.IsGachaHero(item.ObjType);
+        bool bisGachaHero = AIHelper.IsGachaHero(item.m_ObjectType);
 
         if (m_SelectedHeroItemIcon != null)
         {
@@ -109,7 +109,7 @@ public class InvenSelecteditemInfoArea : MonoBehaviour {
         if (m_BtnBuffUpgrade != null)
         {
             // 부스트스킬아템이면 버프강화로 활성화시켜준다 
-            if (item.ObjGroup == ObjectGroupEnum.BUFFSKILL)
+            if (item.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
             {
 		        NGUITools.SetActive(m_BtnBuffUpgrade,true) ;
             }
@@ -119,7 +119,7 @@ public class InvenSelecteditemInfoArea : MonoBehaviour {
         if (m_BtnEItemEnchant != null)
         {
             // 인첸트가능 아이템이면 버튼 활성화 
-            if (MyUIManager.IsValidEnchantItem(item.ObjType, item.Level))
+            if (MyUIManager.IsValidEnchantItem(item.m_ObjectType, item.m_Level))
             {
 		        NGUITools.SetActive(m_BtnEItemEnchant,true) ;
             }

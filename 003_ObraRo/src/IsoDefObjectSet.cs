@@ -49,7 +49,7 @@ public class IsoDefObjectSet
         return null;
     }
 
-    public int GetObjectCountByGroup(ObjectGroupEnum group)
+    public int NumObjsInGroup(ObjectGroupEnum group)
     {
         int realcnt = 0;
         foreach(var d in DefObjects)
@@ -67,7 +67,7 @@ public class IsoDefObjectSet
     /// realidx counts only the entries in this group, for example index 1 is the second object of
     /// the group.
     /// </summary>
-    public GameObject GetPrefabByGroup(ObjectGroupEnum group,int realidx)
+    public GameObject GetDefault(ObjectGroupEnum group,int realidx)
     {
         int i = 0;
         int realcnt = 0;
@@ -87,7 +87,7 @@ public class IsoDefObjectSet
         return null;
     }
     
-    public GameObject GetPrefabByType(ObjectTypeEnum type)
+    public GameObject GetPrefab(ObjectTypeEnum type)
     {
         // TypeDic holds one definition for each type, which makes types in DefObjects unique.
         if( TypeDic.ContainsKey(type) )

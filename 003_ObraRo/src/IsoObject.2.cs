@@ -207,10 +207,10 @@ internal sealed class IsoObjectHelper
         return false;
     }
 
-    public static IsoObject CreateObject(ObjectTypeEnum type, int level, Relation rela, Vector2 mapLoc)
+    public static IsoObject CreateAndLoadAIObject(ObjectTypeEnum type, int level, Relation rela, Vector2 mapLoc)
     {
         IsoDefObjectSet defSet = IsoMapManager.m_ObjectLayer.GetObjectSet();
-        GameObject go = defSet.dja(type);
+        GameObject go = defSet.GetPrefab(type);
         // A null here means the type has no prefab in the object set, so nothing is spawned.
         if(go == null) //Error! 맵에 저장된 오브젝트중 메모리매니저에 등록되지 않은 오브젝트가 있다..
             return null;

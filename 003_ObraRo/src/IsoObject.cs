@@ -4,9 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using ProtoBuf;
-using SKDebug;
 using Pathfinding;
-using SCL;
 
 [Serializable]
 public class IsoObject : MonoBehaviour
@@ -456,7 +454,7 @@ public class IsoObject : MonoBehaviour
 				for( int j = blockminy; j <= blockmaxy; ++j )
 				{
 					int index = i + j * ( int )layer.TILE_COUNT.x;
-					layer.m_ObjectCell[ index ].SetBlockObject( false );
+					layer.m_ObjectCell[ index ].SetStaticFlag( false );
 				}
 			}
 
@@ -521,7 +519,7 @@ public class IsoObject : MonoBehaviour
 				for( int j = blockminy; j <= blockmaxy; ++j )
 				{
 					int index = i + j * ( int )layer.TILE_COUNT.x;
-					layer.m_ObjectCell[ index ].SetBlockObject( false );
+					layer.m_ObjectCell[ index ].SetStaticFlag( false );
 				}
 			}
 
@@ -643,7 +641,7 @@ public class IsoObject : MonoBehaviour
 				for( int j = m_BlockMinY; j <= m_BlockMaxY; ++j )
 				{
 					int index = i + j * ( int )layer.TILE_COUNT.x;
-					layer.m_ObjectCell[ index ].SetBlockObject( false );
+					layer.m_ObjectCell[ index ].SetStaticFlag( false );
 				}
 			}
 

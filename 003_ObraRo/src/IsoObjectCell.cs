@@ -35,13 +35,13 @@ public class IsoObjectCell
     }
 
 
-    public BetterList<IsoObject> Get_Objects() { return objects; }
+    public BetterList<IsoObject> GetList() { return objects; }
 
     /// <summary>
     /// Units are stored by side: HUMAN in objects_hu, all others in objects. An unconfused unit
     /// gets its own side's list. A confused unit gets the other side's list.
     /// </summary>
-    public BetterList<IsoObject> Get_Objects(AIObject ai)
+    public BetterList<IsoObject> GetList(AIObject ai)
     {
         if (ai.m_Confused)
         {
@@ -59,9 +59,9 @@ public class IsoObjectCell
         }
     }
     /// <summary>
-    /// The reverse of Get_Objects(ai): here the unconfused unit gets the other side's list.
+    /// The reverse of GetList(ai): here the unconfused unit gets the other side's list.
     /// </summary>
-    public BetterList<IsoObject> Get_Objects_FORCECONFUSEDTA(AIObject ai)
+    public BetterList<IsoObject> GetReverseList(AIObject ai)
     {
         if (!ai.m_Confused)
         {
@@ -82,7 +82,7 @@ public class IsoObjectCell
     /// Picks the list by the active player's side only, ignoring confusion. A HUMAN active player
     /// gets objects_hu.
     /// </summary>
-    public BetterList<IsoObject> Get_Objects_FORCECONFUSEDTA()
+    public BetterList<IsoObject> GetReverseList()
     {
         if (MyGameManager.instance.m_ActivePlayer.m_AIO.m_Relation == Relation.HUMAN)
         {
@@ -97,7 +97,7 @@ public class IsoObjectCell
     /// Puts the unit in its side's list, recreating a null list first. Returns false and adds
     /// nothing if the unit is already there.
     /// </summary>
-    public bool Add(IsoObject efh_)
+    public bool AddOrUpdateMoveObject(IsoObject efh_)
     {
         if (efh_.m_AIO.m_Relation == Relation.HUMAN)
         {
@@ -126,7 +126,7 @@ public class IsoObjectCell
     /// <summary>
     /// Returns false when the side's list is null or does not hold the unit.
     /// </summary>
-    public bool Remove(IsoObject efh_)
+    public bool RemoveMoveObject(IsoObject efh_)
     {
         if (efh_.m_AIO.m_Relation == Relation.HUMAN)
         {
@@ -207,7 +207,7 @@ public class IsoObjectCell
     /// <summary>
     /// Also frees every message slot, since those share CellFlags.
     /// </summary>
-    public void Clear_All() {
+    public void ClearObject() {
         CellFlags = 0;
         objects.Clear();
         objects_hu.Clear();
@@ -220,35 +220,35 @@ public class IsoObjectCell
         else
             CellFlags &= ~(WATER_FLAG);
     }
-    public void Set_unreachableFag(bool set)
+    public void SetUnwalkable(bool set)
     {
         if (set)
             CellFlags |= (UNREACHABLE_FLAG);
         else
             CellFlags &= ~(UNREACHABLE_FLAG);
     }
-    public void Set_blockFag(bool set)
+    public void SetStaticFlag(bool set)
     {
         if (set)
             CellFlags |= (BLOCK_FLAG);
         else
             CellFlags &= ~(BLOCK_FLAG);
     }
-    public void Set_preblockFag(bool set)
+    public void SetUnbuildable(bool set)
     {
         if (set)
             CellFlags |= (PREBLOCK_FLAG);
         else
             CellFlags &= ~(PREBLOCK_FLAG);
     }
-    public void Set_occupiedFag(bool set)
+    public void SetOccupied(bool set)
     {
         if (set)
             CellFlags |= (OCCUPIED_FLAG);
         else
             CellFlags &= ~(OCCUPIED_FLAG);
     }
-    public void Set_preservedFag(bool set)
+    public void SetDeployProtectBitFlag(bool set)
     {
         if (set)
             CellFlags |= (PRERESERVED_FLAG);
@@ -259,7 +259,7 @@ public class IsoObjectCell
     /// <summary>
     /// Any set bit makes this false, including water and taken message slots.
     /// </summary>
-    public bool Is_Ok() {
+    public bool IsCellFree() {
         if (CellFlags == 0) {
             return true;
         } else {
@@ -280,7 +280,7 @@ public class IsoObjectCell
             return true;
         }
     }
-    public bool Is_Blocked() {
+    public bool HasStatic() {
         if ((CellFlags & BLOCK_FLAG) == 0) {
             return false;
         } else {
@@ -300,7 +300,7 @@ public class IsoObjectCell
     /// <summary>
     /// True if OCCUPIED_FLAG or PRERESERVED_FLAG is set.
     /// </summary>
-    public bool Is_Prereserved() {
+    public bool IsDeployProtected() {
         if ((CellFlags & TARGET_PROHIBITED) == 0) {
             return false;
         } else {
@@ -320,7 +320,7 @@ public class IsoObjectCell
     /// <summary>
     /// True if UNREACHABLE_FLAG, PREBLOCK_FLAG or OCCUPIED_FLAG is set.
     /// </summary>
-    public bool Is_UnPassable() {
+    public bool IsCollision() {
         if ((CellFlags & OCCUPY_FLAGS) == 0) {
             return false;//free
         } else {

@@ -713,7 +713,7 @@ public class IsoObjectLayer : IsoMapLayer
                 continue;
             }
 
-            if (GetCell(i, j).IsFreeBitCell() == true)
+            if (GetCell(i, j).IsCellFree() == true)
             {
                 return new Vector2(i, j);
             }
@@ -811,7 +811,7 @@ public class IsoObjectLayer : IsoMapLayer
                 // bit.
                 if (m_ObjectCell[index].IsDeployProtected() == true)
                     return false;
-                if (m_ObjectCell[index].HasStaticBit() == true)
+                if (m_ObjectCell[index].HasStatic() == true)
                     return false;
             }
         }
@@ -1621,7 +1621,7 @@ public class IsoObjectLayer : IsoMapLayer
                     {
                         bool registered = m_ObjectCell[aindex].IsRegisterable(io);
                     }
-                    m_ObjectCell[aindex].SetStaticBitFlag(true);
+                    m_ObjectCell[aindex].SetStaticFlag(true);
                 }
             }
             // Non-fence objects put a deploy-protection ring m_DeployBlockSize tiles wide around

@@ -139,7 +139,7 @@ public partial class IsoObjectManager
     /// <summary>
     /// Id 0 is treated as "no object" and always returns null.
     /// </summary>
-    public IsoObject GetObject(ulong id)
+    public IsoObject GetIsoObject(ulong id)
     {
         if (id == 0uL)
         {
@@ -153,7 +153,7 @@ public partial class IsoObjectManager
     }
 
     /// <summary>
-    /// Unlike GetObject, id 0 gets no special case here. The result is also null when the object
+    /// Unlike GetIsoObject, id 0 gets no special case here. The result is also null when the object
     /// exists but has no AI part.
     /// </summary>
     public AIObject GetAIObject(ulong id)

@@ -110,7 +110,7 @@ public class IsoPrefabDB : MonoBehaviour
     {
         foreach (IsoDefObjectSet isoDefObjectSet in this.ObjectSets)
         {
-            IsoDefObject isoDefObject = isoDefObjectSet.dja(id);
+            IsoDefObject isoDefObject = isoDefObjectSet.GetIsoDefObject(id);
             if (isoDefObject != null)
             {
                 return isoDefObject;
@@ -129,9 +129,9 @@ public class IsoPrefabDB : MonoBehaviour
         {
             if (MyGuid.fif(isoDefObjectSet.m_Guid, id))
             {
-                if (!isoDefObjectSet.dja())
+                if (!isoDefObjectSet.IsCached())
                 {
-                    isoDefObjectSet.djb();
+                    isoDefObjectSet.CacheDictionary();
                 }
                 return isoDefObjectSet;
             }
@@ -153,11 +153,11 @@ public class IsoPrefabDB : MonoBehaviour
         {
             if (isoDefObjectSet.kind == kind)
             {
-                if (!isoDefObjectSet.dja())
+                if (!isoDefObjectSet.IsCached())
                 {
-                    isoDefObjectSet.djb();
+                    isoDefObjectSet.CacheDictionary();
                 }
-                return isoDefObjectSet.dja(idenum);
+                return isoDefObjectSet.GetPrefab(idenum);
             }
         }
         return null;
@@ -169,11 +169,11 @@ public class IsoPrefabDB : MonoBehaviour
         {
             if (isoDefObjectSet.kind == IsoConfig.ObjectKind.EFFECT)
             {
-                if (!isoDefObjectSet.dja())
+                if (!isoDefObjectSet.IsCached())
                 {
-                    isoDefObjectSet.djb();
+                    isoDefObjectSet.CacheDictionary();
                 }
-                return isoDefObjectSet.dja(idenum);
+                return isoDefObjectSet.GetPrefab(idenum);
             }
         }
         return null;
@@ -185,9 +185,9 @@ public class IsoPrefabDB : MonoBehaviour
         {
             if (isoDefObjectSet.kind == IsoConfig.ObjectKind.EFFECT)
             {
-                if (!isoDefObjectSet.dja())
+                if (!isoDefObjectSet.IsCached())
                 {
-                    isoDefObjectSet.djb();
+                    isoDefObjectSet.CacheDictionary();
                 }
                 return isoDefObjectSet;
             }
@@ -201,9 +201,9 @@ public class IsoPrefabDB : MonoBehaviour
         {
             if (isoDefObjectSet.kind == IsoConfig.ObjectKind.PROJECTILE)
             {
-                if (!isoDefObjectSet.dja())
+                if (!isoDefObjectSet.IsCached())
                 {
-                    isoDefObjectSet.djb();
+                    isoDefObjectSet.CacheDictionary();
                 }
                 return isoDefObjectSet;
             }

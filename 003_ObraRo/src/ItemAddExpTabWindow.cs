@@ -85,7 +85,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		if( TargetItem == null )
 			return;
 		
-		Dictionary<ulong, IsoObject> listData = MyGameManager.instance.m_ActivePlayer.GetListIsoObject(TargetItem.m_ItemType);
+		Dictionary<ulong, IsoObject> listData = MyGameManager.instance.m_ActivePlayer.GetListIsoObject(TargetItem.m_ObjectType);
 		if( listData != null )
 		{
 			foreach( KeyValuePair<ulong, IsoObject> kvp in listData )
@@ -94,7 +94,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 				if (isoObj != null)
 				{
 					AIObject aio = isoObj.m_AIO;
-					if( aio.m_ParentCampId != 0 && aio.m_ParentCampId == TargetItem.m_ParentCampId && TargetItem.m_bEquipped == true )
+					if( aio.m_ParentCampId != 0 && aio.m_ParentCampId == TargetItem.m_ParentAIO && TargetItem.m_bEquipped == true )
 					{
 						aio.LevelUp(ilevel);
 					}
@@ -102,7 +102,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 			}
 		}
 
-		ObjectLevelXml dataLevel = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(TargetItem.m_ItemType, TargetItem.m_Level);
+		ObjectLevelXml dataLevel = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(TargetItem.m_ObjectType, TargetItem.m_Level);
 		if(dataLevel != null)
 		{
 			MyGameManager.instance.m_ActivePlayer.AddUpgradeExp(dataLevel.m_UpgradeExp);
@@ -112,7 +112,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		
 		// level up text
 		string lvup_string = Localization.instance.Get("ItemLevelUpMsg");
-		string msg = string.Format(lvup_string, Localization.instance.Get(TargetItem.m_ItemType.ToString()), ilevel.ToString());						
+		string msg = string.Format(lvup_string, Localization.instance.Get(TargetItem.m_ObjectType.ToString()), ilevel.ToString());						
 		MyUIManager.instance.CreateMsgBox(msg, false, false, NoticeMsgType.ITEM_UPDATE);
 	}
 
@@ -184,7 +184,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		GachaItem Target = this.GetTargetItem();
 		if( Target != null )
 		{
-			if( Target.m_Level == Target.GetMaxEnchantLevel() )
+			if( Target.m_Level == Target.GetMaxLevel() )
 			{
 				bMax = true;
 				
@@ -219,7 +219,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 				GachaItem dataGachaItem = this.m_SelectedCandidateItems[i].m_DataItem;
 				if( dataGachaItem != null )
 				{
-					addTotalExp += MyUIManager.instance.GetAddExpValue(dataGachaItem.m_ItemType, dataGachaItem.m_Level, dataGachaItem.m_ObjectGroup, out tempValue);
+					addTotalExp += MyUIManager.instance.GetAddExpValue(dataGachaItem.m_ObjectType, dataGachaItem.m_Level, dataGachaItem.m_ObjectGroup, out tempValue);
 				}
 			}
 
@@ -290,7 +290,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		{
 			MyAudioManager.PlaySoundType(ObjectTypeEnum.TOUCHCARD_SOUND);
 
-			ItemIcon foundMatItem = GetMatSlotItem(item.m_DataItem.m_UniqueId);
+			ItemIcon foundMatItem = GetMatSlotItem(item.m_DataItem.m_UniqueID);
 			if( null != foundMatItem )
 			{	// alread selected
 				foundMatItem.SetState(GachaIconState.BLANK);
@@ -355,7 +355,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 				
 				GachaItem dataGachaItem = m_SelectedCandidateItems[i].m_DataItem;
 				
-				addExp = MyUIManager.instance.GetAddExpValue(dataGachaItem.m_ItemType, dataGachaItem.m_Level, dataGachaItem.m_ObjectGroup, out valueType );
+				addExp = MyUIManager.instance.GetAddExpValue(dataGachaItem.m_ObjectType, dataGachaItem.m_Level, dataGachaItem.m_ObjectGroup, out valueType );
 				
 				totalAddExp += addExp;
 			}
@@ -374,7 +374,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		ObjectTypeEnum itemType = ObjectTypeEnum.NONE;
 		GachaItem targetGachaItem = GetTargetItem();
 		if( targetGachaItem != null )
-			itemType = targetGachaItem.m_ItemType;
+			itemType = targetGachaItem.m_ObjectType;
 		
 		bool bCalcOK = MyUIManager.instance.CalcAddExpCost(itemType, totalAddExp, out addExpCostRsc, out addExpCostNumber);
 		
@@ -403,11 +403,11 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		{
 			bActiveButton = false;
 		}
-		else if( Target.GetMaxEnchantLevel() <= Target.m_Level )
+		else if( Target.GetMaxLevel() <= Target.m_Level )
 		{	// max level
 			bActiveButton = false;
 		}
-		else if( Target.CheckAsLevelMax(Target.m_ItemType, Target.m_Level ))
+		else if( Target.LevelUpBuffSkill(Target.m_ObjectType, Target.m_Level ))
 		{
 			bActiveButton = false;
 		}
@@ -517,13 +517,13 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		RscTypeEnum operateRscType = RscTypeEnum.RSC_GOLD;
 		int operateRscNumber = 0;
 		
-		ObjectTypeEnum itemType = TargetItem.m_ItemType;
+		ObjectTypeEnum itemType = TargetItem.m_ObjectType;
 		
 		bool bCalcOK = MyUIManager.instance.CalcAddExpCost(itemType, totalAddExp, out operateRscType, out operateRscNumber);
 		
 		
 		// 업그레이드 작업 전에 레벨 제한 것에 대해
-		if(MyUIManager.instance.CheckLevelForUpgrade(TargetItem.m_ItemType, TargetItem.m_Level, true ) == false)
+		if(MyUIManager.instance.CheckLevelForUpgrade(TargetItem.m_ObjectType, TargetItem.m_Level, true ) == false)
 		{	// 당장은 업그레이드 안됨
 			yield break;
 		}
@@ -586,7 +586,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		// 원래 오류 체크를 한 다음에 지워야 하지만 서버 시간과 클라이언트 시간이 격차가 있을 수 있으므로 미리 OK라고 가정하고 지워줌
 		// 지워주고 오류체크시 다시 넣어줌 위에서는 바로 리턴......
 
-		GamePacketSend.instance.SendToSvrAddExp(TargetItem, TargetItem.m_ServerLevel,
+		GamePacketSend.instance.SendToSvrAddExp(TargetItem, TargetItem.m_Level,
 		                               selectedGachaItems, costCash, costGold, costLumber,
 		                               MyUIManager.instance.GetAllSilos() );
 
@@ -602,9 +602,9 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		{
 			if( m_SelectedCandidateItems[i].m_DataItem != null)
 			{
-				m_matItemUniqueList.Add(m_SelectedCandidateItems[i].m_DataItem.m_UniqueId);
+				m_matItemUniqueList.Add(m_SelectedCandidateItems[i].m_DataItem.m_UniqueID);
 			
-				bool bRemoved = MyGameManager.instance.m_ActivePlayer.siloItemManager.RemoveSiloItem( m_SelectedCandidateItems[i].m_DataItem.m_UniqueId, false );
+				bool bRemoved = MyGameManager.instance.m_ActivePlayer.siloItemManager.RemoveSiloItem( m_SelectedCandidateItems[i].m_DataItem.m_UniqueID, false );
 			}
 		}
 		
@@ -623,11 +623,11 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		{
 			if (TargetItem.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
 			{
-				TargetItem.AddBuffSkillExp(totalAddExp);
+				TargetItem.AddEXPForBuffskill(totalAddExp);
 			}
 			else if (TargetItem.m_ObjectGroup == ObjectGroupEnum.ITEM)
 			{
-				TargetItem.AddItemExp(totalAddExp);
+				TargetItem.AddEXPForItem(totalAddExp);
 			}
 			
 			// Without an AddExpComponent the exp is applied at once and the scene ends
@@ -653,7 +653,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 			for (int j = 0; j < numCandidateItems; ++j)
 			{
 				ItemIcon candidateItemIcon = m_CandidateItems[j];
-				if (selectedCandidateIcon.m_DataItem.m_UniqueId == candidateItemIcon.m_DataItem.m_UniqueId)
+				if (selectedCandidateIcon.m_DataItem.m_UniqueID == candidateItemIcon.m_DataItem.m_UniqueID)
 				{
 					MyUIManager.instance.DestroyUIObject(m_CandidateItems[j].gameObject);
 					m_CandidateItems.RemoveAt(j);
@@ -702,7 +702,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		
 		UpdateEnchantTargetDesc();
 
-		RUIEventMgr.instance.ApplyEvent("OnChangeGachaItem" ,targetGachaItem);
+		RUIEventMgr.instance.SendEvent("OnChangeGachaItem" ,targetGachaItem);
 
 		// Buff Revision이 변경 되었을 수 있다.
 		MyUIManager.instance.mHeroPopupWin.OnRecvHeroBuffChange();
@@ -891,7 +891,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 			ItemIcon c = o.GetComponent<ItemIcon>();
 			if (null != c)
 			{
-				if (c.m_DataItem != null && uniqueId == c.m_DataItem.m_UniqueId)
+				if (c.m_DataItem != null && uniqueId == c.m_DataItem.m_UniqueID)
 				{
 					return c;
 				}
@@ -956,7 +956,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 			
 			curBuffSkillXml = 
 					MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(
-							TargetItem.m_ItemType, TargetItem.m_Level );
+							TargetItem.m_ObjectType, TargetItem.m_Level );
 			if( curBuffSkillXml != null )
 			{
 				curDesc = Localization.instance.Get(curBuffSkillXml.m_bufftype.ToString());
@@ -982,7 +982,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 			// current and next level entries exist, so it is hidden at the last level.
 			postBuffSkillXml = 
 					MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(
-							TargetItem.m_ItemType, TargetItem.m_Level+1 );
+							TargetItem.m_ObjectType, TargetItem.m_Level+1 );
 			if( postBuffSkillXml != null )
 			{
 				postDesc = Localization.instance.Get(postBuffSkillXml.m_bufftype.ToString());
@@ -1042,7 +1042,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 					lbl.text = strUpgradeTarget;
 			}
 
-			int reduceTime = MyUIManager.instance.GetReduceTime(targetGachaItem.m_ItemType, targetGachaItem.m_Level); 
+			int reduceTime = MyUIManager.instance.GetReduceTime(targetGachaItem.m_ObjectType, targetGachaItem.m_Level); 
 			strFormat = Localization.instance.Get("ReduceTimeMatDescription_1");
 			string strReducTarget = string.Format(strFormat, MyUIManager.GetTimeString(reduceTime) );
 			if(m_EnchantItemTargeLbl02)

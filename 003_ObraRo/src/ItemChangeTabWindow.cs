@@ -54,7 +54,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 			{
 				// The building enchant table is looked up by both item id and level; the compare
 				// gauges use the building's level for both sides.
-				BuildingEnchantXml buildingEnchantXml = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(m_CandidateItem.m_itemId, m_CandidateItem.m_itemlevel);
+				BuildingEnchantXml buildingEnchantXml = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(m_CandidateItem.m_ObjectType, m_CandidateItem.m_Level);
 
 				chagedEnchantObjectType = buildingEnchantXml.m_ObjectType;
 			}
@@ -235,7 +235,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 		int detached_item_id = 0;
 		if(current_item != null)
 		{
-			current_item_id = (int)current_item.m_Id;
+			current_item_id = (int)current_item.m_UniqueID;
 		}
 
 		ItemWinType iwt = GetWinType();
@@ -247,13 +247,13 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 
 			GachaItem pg = GetParentHero();
 			
-			GamePacketSend.instance.hero_equip((int)pg.m_Id, pg.type_id, (int)item.m_Id, 0, current_item_id);
+			GamePacketSend.instance.hero_equip((int)pg.m_UniqueID, pg.m_ObjectType, (int)item.m_UniqueID, 0, current_item_id);
 		}
 		else if(iwt == ItemWinType.ENCHANT_ITEM_WIN)
 		{
 			// Enchant equips go through a coroutine, but the body finishes in the same frame and
 			// sends at most one packet.
-			StartCoroutine(SendEnchantPacket((int)item.m_Id, current_item_id));
+			StartCoroutine(SendEnchantPacket((int)item.m_UniqueID, current_item_id));
 		}
 	}
 
@@ -320,7 +320,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 			return;
 		}
 
-		int target_item_id = (int)target_usingItem.m_Id;
+		int target_item_id = (int)target_usingItem.m_UniqueID;
 		
 		// The net lock is checked after the item lookups but before it is set, so a second press
 		// while a reply is pending sends nothing.
@@ -398,7 +398,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 							for(int i = 0;i < iconCnt;++i)
 							{
 								ItemIcon iter = m_CandidateItems[i];
-								if(iter.m_DataItem.m_Id == m_CandidateItem.m_Id)
+								if(iter.m_DataItem.m_UniqueID == m_CandidateItem.m_UniqueID)
 								{
 									candidateIconGO = iter.gameObject;
 									break;
@@ -495,7 +495,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 	/// </summary>
 	void UpdateItemsForRefreshList()
 	{
-		Player player = MyGameManager.instance.m_ActivePlayer;
+		GameClient player = MyGameManager.instance.m_ActivePlayer;
 		ItemManager item_manager = player.item_manager;
 
 		ItemWinType winType = GetWinType();
@@ -503,10 +503,10 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 		AIObject targetAi = GetParentAI();
 
 		m_ItemsForRefresh.Clear();
-		int item_cnt = item_manager.items.Count;
+		int item_cnt = item_manager.m_GachaItems.Count;
 		for(int i = 0;i < item_cnt;++i)
 		{
-			GachaItem iter = item_manager.items[i];
+			GachaItem iter = item_manager.m_GachaItems[i];
 			if(winType == ItemWinType.BUFF_SKILL_ITEM_WIN)
 			{
 				if(iter.m_ObjectGroup != ObjectGroupEnum.BUFFSKILL)
@@ -524,7 +524,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 				if(tabType == ItemWinTabType.CHANGE_TAB)
 				{
 					// Enchants made for another building class are left out of the change tab.
-					ObjectClassTypeEnum targetObjClassType = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetTargetClass(iter.m_itemId);
+					ObjectClassTypeEnum targetObjClassType = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetTargetClass(iter.m_ObjectType);
 					if(targetAi.m_AIRecord.m_ObjectClassType != targetObjClassType)
 					{
 						continue;
@@ -532,7 +532,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 
 					// An enchant is only listed if its level is at least the building's level; for
 					// example a level 3 enchant is left out for a level 4 building.
-					if(iter.m_itemlevel < targetAi.Level)
+					if(iter.m_Level < targetAi.Level)
 					{
 						continue;
 					}
@@ -556,7 +556,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 			GachaItem targetItem = GetTargetItem();
 			if(targetItem != null)
 			{
-				MyUIManager.instance.GetGachaGradeLevel(targetItem.m_itemId, targetItem.m_itemlevel, out curGrade, out curLevel);
+				MyUIManager.instance.GetGachaGradeLevel(targetItem.m_ObjectType, targetItem.m_Level, out curGrade, out curLevel);
 			}
 		}			
 
@@ -567,7 +567,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 
 			GachaItem itemForRefresh = m_ItemsForRefresh[i];
 			
-			if(itemIcon.m_DataItem.m_Id != itemForRefresh.m_Id)
+			if(itemIcon.m_DataItem.m_UniqueID != itemForRefresh.m_UniqueID)
 			{
 				UpdateItemIcon(itemIcon, itemForRefresh);
 			}
@@ -628,7 +628,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 
 		if(targetItem != null)
 		{
-			BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(targetItem.m_itemId, targetItem.m_itemlevel);
+			BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(targetItem.m_ObjectType, targetItem.m_Level);
 			if(buffSkillXml != null)
 			{
 				curDescKey = Localization.instance.Get(buffSkillXml.m_bufftype.ToString());
@@ -651,7 +651,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 
 		if(m_CandidateItem != null)
 		{
-			BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(m_CandidateItem.m_itemId, m_CandidateItem.m_itemlevel);
+			BuffSkillXml buffSkillXml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(m_CandidateItem.m_ObjectType, m_CandidateItem.m_Level);
 			if(buffSkillXml != null)
 			{
 				postDescKey = Localization.instance.Get(buffSkillXml.m_bufftype.ToString());
@@ -687,7 +687,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 		GachaItem targetItem = GetTargetItem();
 		if(targetItem != null)
 		{
-			if(targetItem.m_itemlevel == targetItem.maxlevel())
+			if(targetItem.m_Level == targetItem.GetMaxLevel())
 			{
 				isMaxLevel = true;
 				targetExpDelta = 1.0f;
@@ -696,16 +696,16 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 			else
 			{
 				int itemMaxExp = GetItemMaxExp(targetItem);			
-				start_item_exp_int = targetItem.m_itemExp;
+				start_item_exp_int = targetItem.m_Exp;
 				// A max exp of zero leaves the ratio at 0 instead of dividing by zero.
 				if(itemMaxExp != 0)
 				{
-					targetExpDelta = (float)targetItem.m_itemExp / (float)itemMaxExp;
+					targetExpDelta = (float)targetItem.m_Exp / (float)itemMaxExp;
 				}
 				
 				targetExpDelta = Mathf.Clamp01(targetExpDelta);
 				
-				targetExpStr = targetItem.m_itemExp.ToString() + "/" + itemMaxExp.ToString();
+				targetExpStr = targetItem.m_Exp.ToString() + "/" + itemMaxExp.ToString();
 			}
 		}
 		else
@@ -719,7 +719,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 			int additemLevel = 0;
 			int additemExp = 0;
 						
-			float postValue = (float)m_CandidateItem.m_itemExp;			
+			float postValue = (float)m_CandidateItem.m_Exp;			
 			int itemMaxExp = GetItemMaxExp(m_CandidateItem);
 			if(itemMaxExp != 0)
 			{
@@ -728,7 +728,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 
 			postTargetExpDelta = Mathf.Clamp01(postTargetExpDelta);
 			
-			if(m_CandidateItem.m_itemlevel == m_CandidateItem.maxlevel())
+			if(m_CandidateItem.m_Level == m_CandidateItem.GetMaxLevel())
 			{
 				postTargetExpDelta = 1.0f;
 				targetExpStr = targetExpStr + " -> " + Localization.instance.Get("MaxExp");
@@ -793,7 +793,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 			// The localized text takes the candidate's level as its {0} argument, giving the
 			// building level the enchant requires.
 			string strLevelDesc = Localization.instance.Get("RequireLevelDescription_1");
-			string strLevelDescPost = String.Format(strLevelDesc, m_CandidateItem.m_itemlevel.ToString());		
+			string strLevelDescPost = String.Format(strLevelDesc, m_CandidateItem.m_Level.ToString());		
 			
 			NGUITools.msp(m_EnchantCandiDescGO, true);
 			UILabel levelDescLabel = m_EnchantCandiLabel.GetComponent<UILabel>();

@@ -41,22 +41,22 @@ public class ItemIcon : GachaItemIcon
     {
         // Calling the base setup first clears the exp slider, the acquired exp, the buff slots and
         // the stack label. Only the parts that fit the item type are turned back on afterwards.
-        SetItemIcon(item.ObjType,item.Level);
+        SetItemIcon(item.m_ObjectType,item.m_Level);
         ShowHeroExpSlider(false, null);
         ShowHeroAcquireExp(false, 0);
         // This is stored after the type/level overload runs and before InitBuffs. The buff click
         // handler and OnRecvHeroBuffChange read it later.
         m_DataItem = item;
 
-        if (AIHelper.IsGachaHero(item.ObjType))
+        if (AIHelper.IsGachaHero(item.m_ObjectType))
         {
-            InitBuffs(item.ObjType, item.Level, item.ItemID, item.IsUsing);
+            InitBuffs(item.m_ObjectType, item.m_Level, item.m_UniqueID, item.m_bEquipped);
             ShowStack(false);
         }
         else
         {
             ShowStack(true);
-            SetStackLabel(item.StackCount);
+            SetStackLabel(item.m_Stack);
         }
 
     }
@@ -133,7 +133,7 @@ public class ItemIcon : GachaItemIcon
 
             BuffSkillItemIcon cpicon = m_HeroBuffObjs[i].GetComponent<BuffSkillItemIcon>();
             cpicon.SetState(GachaIconState.NORMAL);
-            cpicon.SetBuffItem(buffinfo[i].ObjType, buffinfo[i].Level, true);
+            cpicon.SetBuffItem(buffinfo[i].m_ObjectType, buffinfo[i].m_Level, true);
             cpicon.m_DataItem = buffinfo[i];
 
             cpicon.SetEventMsg(base.gameObject,"OnClickHeroBuffButton");
@@ -172,7 +172,7 @@ public class ItemIcon : GachaItemIcon
         }
         else
         {
-            InitBuffs(m_DataItem.ObjType, m_DataItem.Level, m_DataItem.ItemID, m_DataItem.IsUsing);
+            InitBuffs(m_DataItem.m_ObjectType, m_DataItem.m_Level, m_DataItem.m_UniqueID, m_DataItem.m_bEquipped);
         }
     }
 
@@ -230,8 +230,8 @@ public class ItemIcon : GachaItemIcon
 
             if (bshow)
             {
-                float fcurexp = (float)heroItem.Exp;
-                float fmaxexp = (float)heroItem.GetMaxExp();
+                float fcurexp = (float)heroItem.m_Exp;
+                float fmaxexp = (float)heroItem.GetCurrentMaxExp();
                 float fvalue = fcurexp / fmaxexp;
 
                 UISlider slider = m_heroExpSliderGO.GetComponent<UISlider>();

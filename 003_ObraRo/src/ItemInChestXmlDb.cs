@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PacketToClient;
 
 [System.Serializable]
 public class ItemInChestXml

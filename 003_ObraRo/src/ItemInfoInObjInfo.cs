@@ -154,9 +154,9 @@ public class ItemInfoInObjInfo : MonoBehaviour
 		}
 		else
 		{
-			slotitemname.text = item.Type.ToString();
+			slotitemname.text = item.m_ObjectType.ToString();
 			SetItemInfo( slotiteminfo, item );
-			slotitemprite.spriteName = MyUIManager.GetObjectTypeIconName( (int)item.Type );
+			slotitemprite.spriteName = MyUIManager.GetObjectTypeIconName( (int)item.m_ObjectType );
 		}
 
 		InitInvenItems();
@@ -178,9 +178,9 @@ public class ItemInfoInObjInfo : MonoBehaviour
 		}
 		else
 		{
-			selectedname.text = curitem.Type.ToString();
+			selectedname.text = curitem.m_ObjectType.ToString();
 			SetItemInfo( selectediteminfo, curitem );
-			selecteditemprite.spriteName = MyUIManager.GetObjectTypeIconName( (int)curitem.Type );
+			selecteditemprite.spriteName = MyUIManager.GetObjectTypeIconName( (int)curitem.m_ObjectType );
 		}
 	}
 
@@ -196,14 +196,14 @@ public class ItemInfoInObjInfo : MonoBehaviour
 		NGUITools.SetActiveSelf(m_InvenItemTemplate, true );
 
 		ItemManager itemmanager = MyGameManager.instance.m_ActivePlayer.ItemManager;
-		for ( int i = 0; i < itemmanager.m_Inventory.Count; ++i )
+		for ( int i = 0; i < itemmanager.m_registeredItems.Count; ++i )
 		{
-			Item item = itemmanager.m_Inventory[i];
+			Item item = itemmanager.m_registeredItems[i];
 			// Only inventory items whose GUID is 0 are listed; any other value skips the item.
-			if ( item.GUID != 0 )
+			if ( item.m_UniqueID != 0 )
 				continue;
 
-			ObjectTypeEnum type = item.Type;
+			ObjectTypeEnum type = item.m_ObjectType;
 			if ( type != ObjectTypeEnum.ITEM_ENCHANTCRYSTAL )
 				continue;
 
@@ -296,7 +296,7 @@ public class ItemInfoInObjInfo : MonoBehaviour
 		// Assumes the clicked row came from InitInvenItems, so the button and its Item are
 		// present.
 		Item item = (Item)msg.m_refUserData;
-		m_lCurItemID = item.ItemGUID;
+		m_lCurItemID = item.m_UniqueID;
 		m_icuritem = curitem;
 		SetSelectedItemInfo( (EnchantResultItem)item );
 	}
@@ -359,7 +359,7 @@ public class ItemInfoInObjInfo : MonoBehaviour
 		// hp
 		string strHp = "HP: ";
 		string strHpValue = string.Empty;
-		int ihp = item.GetEffectValueByType(ObjectTypeEnum.ADDHP);
+		int ihp = item.GetValueByEnchantType(ObjectTypeEnum.ADDHP);
 		strHpValue = "[FFFF00]+" + ihp.ToString() + "[-]";
 
 		if ( bInfoText )
@@ -370,7 +370,7 @@ public class ItemInfoInObjInfo : MonoBehaviour
 		// damage
 		string strDamage = "Damage: ";
 		string strDamageValue = string.Empty;
-		int iDamage = item.GetEffectValueByType(ObjectTypeEnum.ADDDAMAGE);
+		int iDamage = item.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
 		strDamageValue = "[FFFF00]+" + iDamage.ToString() + "[-]";
 
 		if ( bInfoText )

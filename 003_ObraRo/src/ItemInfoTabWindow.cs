@@ -54,7 +54,7 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 				}
 				else
 				{
-					string localID = item.Type.ToString() + "_Description";
+					string localID = item.m_ObjectType.ToString() + "_Description";
 					lbl.text = Localization.instance.Get(localID);
 				}
 			}
@@ -96,7 +96,7 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 		if (targetItem != null)
 		{
 			// Max level needs an exact match; a level above the max does not count.
-			if (targetItem.Level == targetItem.GetMaxLevel())
+			if (targetItem.m_Level == targetItem.GetMaxLevel())
 				bMaxLevel = true;
 		}
 
@@ -195,7 +195,7 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 
 		int targetGuid = 0;
 		if (usingitem != null)
-			infoguid = (int)usingitem.ItemGUID;
+			infoguid = (int)usingitem.m_UniqueID;
 
 		// The lock is set even when no packet goes out (a missing hero or parent, or another
 		// window type); nothing here clears it.
@@ -208,7 +208,7 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 			GachaItem hero = GetParentHero();
 			if (hero != null)
 			{
-				GamePacketSend.instance.SendItemSlot((int)hero.ItemGUID, hero.ObjectType, 0, 0, infoguid);
+				GamePacketSend.instance.SendItemSlot((int)hero.m_UniqueID, hero.m_ObjectType, 0, 0, infoguid);
 			}
 		}
 		else if (parentType == ItemWinType.ENCHANT)
@@ -220,7 +220,7 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 				// Packs the building's unique id, the PARENT relation and its type into one int to
 				// identify the receiving building.
 				int userdata = (int)GenerateID.MakeUID(parentAI.m_IO.m_UniqueId, Relation.PARENT, (int)parentAI.m_AIRecord.m_ObjectTypeEnum);
-				GamePacketSend.instance.SendEnchantRequest(0, (int)target.ItemGUID, userdata, (int)parentAI.m_AIRecord.m_ObjectTypeEnum);
+				GamePacketSend.instance.SendEnchantRequest(0, (int)target.m_UniqueID, userdata, (int)parentAI.m_AIRecord.m_ObjectTypeEnum);
 			}
 		}
 	}
@@ -248,13 +248,13 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 			{
 				string strlocal = Localization.instance.Get("RequireLevelDescription_1");
 
-				string result = string.Format(strlocal, targetItem.Level.ToString());
+				string result = string.Format(strlocal, targetItem.m_Level.ToString());
 
 				AIObject pAI = GetParentAI();
 
 				// "Enough" holds when the building's level is at or below the item's level; an
 				// equal level counts as enough.
-				if (pAI.Level <= targetItem.Level)
+				if (pAI.Level <= targetItem.m_Level)
 				{
 					NGUITools.SetActiveSelf(m_EnchantEnoughGO, true);
 					NGUITools.SetActiveSelf(m_EnchantNotEnoughGO, false);

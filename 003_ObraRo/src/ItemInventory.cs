@@ -50,7 +50,7 @@ public class ItemInventory : BasePopupWindow {
     // Use this for initialization
     void Start()
     {
-        bool bMessagekRegisted = RUIEventMgr.instance.RegisterListener("OnRecv_ItemSell", this.gameObject);
+        bool bMessagekRegisted = RUIEventMgr.instance.AddReceiver("OnRecv_ItemSell", this.gameObject);
     }
 
     // Update is called once per frame
@@ -126,7 +126,7 @@ public class ItemInventory : BasePopupWindow {
         // m_EquipItemID is 0 when nothing is equipped.
         if(curitem != null)
         {
-            m_EquipItemID = curitem.m_nid;
+            m_EquipItemID = curitem.m_UniqueID;
         }
         else
         {
@@ -165,7 +165,7 @@ public class ItemInventory : BasePopupWindow {
 			// If the AI has no enchant item, m_EquipItemID keeps its earlier value.
 			if(ai.m_EnchantRetItem != null)
 			{
-				m_EquipItemID = ai.m_EnchantRetItem.m_nid;
+				m_EquipItemID = ai.m_EnchantRetItem.m_UniqueID;
 			}
         }
 
@@ -211,17 +211,17 @@ public class ItemInventory : BasePopupWindow {
                 EnchantResultItem enchantitem = item as EnchantResultItem;
                 int iIndex = 1;
                 if (enchantitem != null) {
-                    Int32 iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADDHP);
+                    Int32 iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADDHP);
                     if (iValue > 0) {
                         SetEnchantTypeValueText(iIndex++, "HP", iValue, subobj);
                     }
 
-                    iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADDDAMAGE);
+                    iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
                     if (iValue > 0) {
                         SetEnchantTypeValueText(iIndex++, "Damage", iValue, subobj);
                     }
 
-                    iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADD_RESOURCEPRODUCE_QUANTITY);
+                    iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADD_RESOURCEPRODUCE_QUANTITY);
                     if (iValue > 0) {
                         SetEnchantTypeValueText(iIndex++, "ResourceProduce", iValue, subobj);
                     }
@@ -248,7 +248,7 @@ public class ItemInventory : BasePopupWindow {
                     subobj = tprobability.gameObject;
                     labelname = subobj.GetComponent<UILabel>();
                     if (item != null) {
-                        labelname.text = "+" + item.GetAddEnchantRate(ObjectTypeEnum.ADD_ENCHANTSUCCESS_RATE).ToString() + "%";
+                        labelname.text = "+" + item.GetValueByEnchantType(ObjectTypeEnum.ADD_ENCHANTSUCCESS_RATE).ToString() + "%";
                     }
                 }
             }
@@ -294,8 +294,8 @@ public class ItemInventory : BasePopupWindow {
         GameObject subobj = null;
 
         ItemManager itemmanager = MyGameManager.instance.m_ActivePlayer.m_itemmanager;
-        for (int iItemIndex = 0; iItemIndex < itemmanager.m_ItemInventory.Count; iItemIndex++) {
-            Item item = itemmanager.m_ItemInventory[iItemIndex];
+        for (int iItemIndex = 0; iItemIndex < itemmanager.m_registeredItems.Count; iItemIndex++) {
+            Item item = itemmanager.m_registeredItems[iItemIndex];
 
             //지워지는 아이템은 인벤에 표시 안함. 
             if (item.m_AfterPacketBreak != 0)
@@ -308,7 +308,7 @@ public class ItemInventory : BasePopupWindow {
 
             // Except IDs of 0 have no effect as long as no real item has ID 0. GetItemFromButton
             // also treats 0 as "no item".
-            if (item.m_nid == m_ExceptItem1 || item.m_nid == m_ExceptItem2 || item.m_nid == m_ExceptItem3)
+            if (item.m_UniqueID == m_ExceptItem1 || item.m_UniqueID == m_ExceptItem2 || item.m_UniqueID == m_ExceptItem3)
                 continue;
 
             // InitItemListInven is only called for Inven_Display, so this check never filters
@@ -316,7 +316,7 @@ public class ItemInventory : BasePopupWindow {
             if (m_invenmode == InvenMode.EnchantItem_Second_Material && item.m_ObjectType != ObjectTypeEnum.ITEM_PEARL)
                 continue;
 
-            m_ItemIDs.Add(item.m_nid);
+            m_ItemIDs.Add(item.m_UniqueID);
             // This index ties the new button to its item ID. m_ItemIDs and m_ItemBtns must grow
             // together so that position i in one matches position i in the other.
             int iIndexOfItemID = m_ItemIDs.Count - 1;
@@ -361,7 +361,7 @@ public class ItemInventory : BasePopupWindow {
 
                     SetSecondEnchantMaterilItem(texplain.gameObject, item, iIndexOfItemID);
                 }
-            } else if (ItemManager.IsNormalItem(item.m_ObjectType)) {
+            } else if (ItemManager.IsBuildingGacha(item.m_ObjectType)) {
                 Transform tpearlexplain = childitem1.transform.FindChild("ItemPearl");
                 if (tpearlexplain != null) {
                     // 초기화
@@ -400,8 +400,8 @@ public class ItemInventory : BasePopupWindow {
         UIScrollView scrollview = m_InvenScrollPanel.GetComponent<UIScrollView>();
 
         ItemManager itemmanager = MyGameManager.instance.m_ActivePlayer.m_itemmanager;
-        for (int iItemIndex = 0; iItemIndex < itemmanager.m_ItemInventory.Count; iItemIndex++) {
-            Item item = itemmanager.m_ItemInventory[iItemIndex];
+        for (int iItemIndex = 0; iItemIndex < itemmanager.m_registeredItems.Count; iItemIndex++) {
+            Item item = itemmanager.m_registeredItems[iItemIndex];
 
             // The second-material mode lists only pearls. The other enchant modes list only
             // enchant scrolls.
@@ -419,12 +419,12 @@ public class ItemInventory : BasePopupWindow {
             if (item == m_curItem)
                 continue;
 
-            if (item.m_nid == m_ExceptItem1 || item.m_nid == m_ExceptItem2 || item.m_nid == m_ExceptItem3)
+            if (item.m_UniqueID == m_ExceptItem1 || item.m_UniqueID == m_ExceptItem2 || item.m_UniqueID == m_ExceptItem3)
                 continue;
 
             // The ID is added before the button is made, so this index and the button's position
             // in m_ItemBtns are always the same.
-            m_ItemIDs.Add(item.m_nid);
+            m_ItemIDs.Add(item.m_UniqueID);
             int iIndexOfItemID = m_ItemIDs.Count - 1;
             GameObject newitem = MyUIManager.instance.NewUIObject(m_CurItemBtnTemplate);
             newitem.transform.localPosition = m_CurItemBtnTemplate.transform.localPosition; ;
@@ -455,17 +455,17 @@ public class ItemInventory : BasePopupWindow {
                 EnchantResultItem enchantitem = item as EnchantResultItem;
                 int iIndex = 1;
                 if (enchantitem != null) {
-                    Int32 iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADDHP);
+                    Int32 iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADDHP);
                     if (iValue > 0) {
                         SetEnchantTypeValueText(iIndex++, "HP", iValue, subobj);
                     }
 
-                    iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADDDAMAGE);
+                    iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
                     if (iValue > 0) {
                         SetEnchantTypeValueText(iIndex++, "Damage", iValue, subobj);
                     }
 
-                    iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADD_RESOURCEPRODUCE_QUANTITY);
+                    iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADD_RESOURCEPRODUCE_QUANTITY);
                     if (iValue > 0) {
                         SetEnchantTypeValueText(iIndex++, "ResourceProduce", iValue, subobj);
                     }
@@ -483,7 +483,7 @@ public class ItemInventory : BasePopupWindow {
                 if (tprobability) {
                     labelname = tprobability.gameObject.GetComponent<UILabel>();
                     if (labelname != null && item != null) {
-                        labelname.text = "+" + item.GetAddEnchantRate(ObjectTypeEnum.ADD_ENCHANTSUCCESS_RATE).ToString() + "%";
+                        labelname.text = "+" + item.GetValueByEnchantType(ObjectTypeEnum.ADD_ENCHANTSUCCESS_RATE).ToString() + "%";
                     }
                 }
             }
@@ -523,19 +523,19 @@ public class ItemInventory : BasePopupWindow {
             return;   // no item
         }
 
-        if (sellitem.m_xmlinfo == null)
+        if (sellitem.m_xmlData == null)
             return;
 
         // The sell price is 51% of the buy price, truncated toward zero and never less than 1. For
         // example, a buy price of 100 gives 51.0, which becomes 51. A buy price of 1 gives 0.51,
         // which becomes 0 and is raised to 1.
-        float siegegold = sellitem.m_xmlinfo.m_BuyGold;
+        float siegegold = sellitem.m_xmlData.m_BuyGold;
         siegegold *= 0.51f;
         int sellgold = (int)(siegegold);
         if (sellgold <= 0)
             sellgold = 1;
 
-        GamePacketSend.instance.ItemSell(sellitem.m_nid, sellgold);
+        GamePacketSend.instance.ItemSell(sellitem.m_UniqueID, sellgold);
     }
 
     public void OnEnchantBtn(GameObject sender) {
@@ -581,7 +581,7 @@ public class ItemInventory : BasePopupWindow {
                 Item citem = m_curItem;
                 if (citem != null)
                 {
-                    GamePacketSend.instance.ChangeItemUnEquip(m_CurObjID, (int)m_CurObjType, citem.m_nid);
+                    GamePacketSend.instance.ChangeItemUnEquip(m_CurObjID, (int)m_CurObjType, citem.m_UniqueID);
                     MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantInAIObject(0, citem);
                 }
 			} else {
@@ -590,7 +590,7 @@ public class ItemInventory : BasePopupWindow {
 					{
 						// The unequip packet is sent only when the AI actually holds an item, but
 						// the local enchant is cleared in either case.
-						GamePacketSend.instance.ChangeItemUnEquip(m_curAI.m_IO.m_UniqueId, (int)m_curAI.m_AIRecord.m_ObjectTypeEnum, m_curAI.m_EnchantRetItem.m_nid);
+						GamePacketSend.instance.ChangeItemUnEquip(m_curAI.m_IO.m_UniqueId, (int)m_curAI.m_AIRecord.m_ObjectTypeEnum, m_curAI.m_EnchantRetItem.m_UniqueID);
 					}
 					MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantInAIObject(m_curAI);
 				}
@@ -797,15 +797,15 @@ public class ItemInventory : BasePopupWindow {
 
         // The caller passes the result of an "as EnchantResultItem" cast, so enchantitem is null
         // whenever an enchant-scroll item is of a different type.
-        Int32 iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADDHP);
+        Int32 iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADDHP);
         if (iValue > 0) {
             SetEnchantTypeValueText(iIndex++, "HP", iValue, parentobj);
         }
-        iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADDDAMAGE);
+        iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
         if (iValue > 0) {
             SetEnchantTypeValueText(iIndex++, "Damage", iValue, parentobj);
         }
-        iValue = enchantitem.GetEnchantResultProperty(ObjectTypeEnum.ADD_RESOURCEPRODUCE_QUANTITY);
+        iValue = enchantitem.GetValueByEnchantType(ObjectTypeEnum.ADD_RESOURCEPRODUCE_QUANTITY);
         if (iValue > 0) {
             SetEnchantTypeValueText(iIndex++, "ResourceProduce", iValue, parentobj);
         }
@@ -836,7 +836,7 @@ public class ItemInventory : BasePopupWindow {
 
         childindex = parentobj.transform.FindChild("SellBtn");
         if (childindex) {
-            SetItemSellBtn(childindex.gameObject, iIndexOfItemID, enchantitem.m_xmlinfo);
+            SetItemSellBtn(childindex.gameObject, iIndexOfItemID, enchantitem.m_xmlData);
         }
     }
 
@@ -875,7 +875,7 @@ public class ItemInventory : BasePopupWindow {
     void SetNormalItem(GameObject parentobj, Item item, int iIndexOfItemID) {
         Transform childindex = parentobj.transform.FindChild("SellBtn");
         if (childindex) {
-            SetItemSellBtn(childindex.gameObject, iIndexOfItemID, item.m_xmlinfo);
+            SetItemSellBtn(childindex.gameObject, iIndexOfItemID, item.m_xmlData);
         }
     }
 
@@ -888,7 +888,7 @@ public class ItemInventory : BasePopupWindow {
                 NGUITools.SetActive(childindex.gameObject, false);
             } else {
                 NGUITools.SetActive(childindex.gameObject, true);
-                SetItemSellBtn(childindex.gameObject, iIndexOfItemID, item.m_xmlinfo);
+                SetItemSellBtn(childindex.gameObject, iIndexOfItemID, item.m_xmlData);
             }
         }
 
@@ -896,8 +896,8 @@ public class ItemInventory : BasePopupWindow {
         if (childindex) {
             GameObject subobj = childindex.gameObject;
             UILabel labelname = subobj.GetComponent<UILabel>();
-            if (labelname && item.m_xmlinfo != null) {
-                labelname.text = "+" + item.GetAddEnchantRate(ObjectTypeEnum.ADD_ENCHANTSUCCESS_RATE).ToString() + "%";
+            if (labelname && item.m_xmlData != null) {
+                labelname.text = "+" + item.GetValueByEnchantType(ObjectTypeEnum.ADD_ENCHANTSUCCESS_RATE).ToString() + "%";
             }
         }
     }
@@ -911,10 +911,10 @@ public class ItemInventory : BasePopupWindow {
         if (this.gameObject.activeSelf == false)
             return;
 
-        if (eventobj.m_strEvent == "OnRecv_ItemSell") {
+        if (eventobj.m_szEventName == "OnRecv_ItemSell") {
             // The event parameter carries the sold item's ID and is cast to UInt64 to be matched
             // against m_ItemIDs.
-            UInt64 id = (UInt64)eventobj.m_iParm1;
+            UInt64 id = (UInt64)eventobj.m_objArg;
             OnItemRemoveEvent(id);
         }
     }

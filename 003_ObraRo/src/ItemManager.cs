@@ -87,8 +87,8 @@ public class ItemManager
         }
 
         retItem.m_UniqueID = a_AIO;
-        retItem.m_ObjectGroupEnum = a_Grp;
-        retItem.m_ObjectTypeEnum = a_Type;
+        retItem.m_ObjectGroup = a_Grp;
+        retItem.m_ObjectType = a_Type;
         retItem.m_Level = a_Lev;
         retItem.m_Stack = _num;
         retItem.m_ParentAIO = 0;
@@ -200,10 +200,10 @@ public class ItemManager
     /// </summary>
     void RegistGachaItem(GachaItem a_Item) // 타입별 리스트 , 번호별 리스트에 넣어준다 
     {
-        if (m_GachaItemsByType.ContainsKey(a_Item.m_ObjectTypeEnum))
+        if (m_GachaItemsByType.ContainsKey(a_Item.m_ObjectType))
         {
             int i = 0;
-            List<GachaItem> t_list = m_GachaItemsByType[a_Item.m_ObjectTypeEnum];
+            List<GachaItem> t_list = m_GachaItemsByType[a_Item.m_ObjectType];
 
             foreach (GachaItem item in t_list)
             {
@@ -220,7 +220,7 @@ public class ItemManager
         {
             List<GachaItem> t_list = new List<GachaItem>();
             t_list.Add(a_Item);
-            m_GachaItemsByType.Add(a_Item.m_ObjectTypeEnum, t_list);
+            m_GachaItemsByType.Add(a_Item.m_ObjectType, t_list);
         }
 
     }
@@ -231,9 +231,9 @@ public class ItemManager
     /// </summary>
     void RemoveRegistGachaItem(GachaItem a_Item)
     {
-        if (m_GachaItemsByType.ContainsKey(a_Item.m_ObjectTypeEnum))
+        if (m_GachaItemsByType.ContainsKey(a_Item.m_ObjectType))
         {
-            List<GachaItem> t_list = m_GachaItemsByType[a_Item.m_ObjectTypeEnum];
+            List<GachaItem> t_list = m_GachaItemsByType[a_Item.m_ObjectType];
 
             foreach (GachaItem item in t_list)
             {
@@ -258,9 +258,9 @@ public class ItemManager
             m_GachaItems.Add(t_item);
             t_item.m_Ignorable = true;
             m_NumNewItem++;
-            if (RUIEventMgr.Instance != null)
+            if (RUIEventMgr.instance != null)
             {
-                RUIEventMgr.Instance.FireEvent("OnUpdateNumNewItem", null);
+                RUIEventMgr.instance.SendEvent("OnUpdateNumNewItem", null);
             }
             return t_item;
         }
@@ -281,7 +281,7 @@ public class ItemManager
         RegisterRegistedItem(t_item);
         t_item.m_Ignorable = true;
         m_NumNewItem++;
-        if (RUIEventMgr.Instance != null) RUIEventMgr.Instance.FireEvent("OnUpdateNumNewItem", null);
+        if (RUIEventMgr.instance != null) RUIEventMgr.instance.SendEvent("OnUpdateNumNewItem", null);
 
         return t_item;
 
@@ -296,7 +296,7 @@ public class ItemManager
     {
         ObjectTypeEnum prevType = ObjectTypeEnum.NONE;
         ObjectAlignOrderXmlDb db = MyGameManager.instance.m_XmlDb.m_ObjectAlignOrderXmlDb;
-        int targetOrder = db.GetTypeOrder(a_Item.m_ObjectTypeEnum);
+        int targetOrder = db.GetTypeOrder(a_Item.m_ObjectType);
         if (targetOrder < 0)
         {
             m_RegitItems.Add(a_Item);
@@ -305,7 +305,7 @@ public class ItemManager
 
         for (int i = 0; i < m_RegitItems.Count; ++i)
         {
-            ObjectTypeEnum nowType = m_RegitItems[i].m_ObjectTypeEnum;
+            ObjectTypeEnum nowType = m_RegitItems[i].m_ObjectType;
             // The lookup runs only when the type changes, so consecutive items of the same type
             // share one order lookup.
             if (prevType != nowType)
@@ -318,7 +318,7 @@ public class ItemManager
                     // or of a higher level, so equal levels keep insertion order here.
                     for (int j = i; j < m_RegitItems.Count; ++j)
                     {
-                        if (a_Item.m_ObjectTypeEnum != m_RegitItems[j].m_ObjectTypeEnum)
+                        if (a_Item.m_ObjectType != m_RegitItems[j].m_ObjectType)
                         {
                             m_RegitItems.Insert(j, a_Item);
                             return;
@@ -371,7 +371,7 @@ public class ItemManager
             retItem = new Item();
         }
         retItem.m_UniqueID = a_Aio;
-        retItem.m_ObjectTypeEnum = a_ItemType;
+        retItem.m_ObjectType = a_ItemType;
         retItem.m_Level = a_Lev;
 
         retItem.m_ParentAIO = a_BuildingAio;
@@ -426,7 +426,7 @@ public class ItemManager
 
         if (a_RegisteredItem.m_ParentAIO != 0)
         {
-            if (IsItemEnchantType(a_RegisteredItem.m_ObjectTypeEnum))
+            if (IsItemEnchantType(a_RegisteredItem.m_ObjectType))
             {
                 if (m_Client.AIObject.ContainsKey(a_RegisteredItem.m_ParentAIO))
                 {
@@ -435,7 +435,7 @@ public class ItemManager
                     bool b_ret = RemoveEnchantItem(target.m_AIO, a_RegisteredItem);
                 }
             }
-            else if (t_using.m_ObjectGroupEnum == ObjectGroupEnum.MOVEUNIT || t_using.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
+            else if (t_using.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT || t_using.m_ObjectGroup == ObjectGroupEnum.HERO)
             {
                 if (m_Client.AIObject.ContainsKey(a_RegisteredItem.m_ParentAIO))
                 {
@@ -443,14 +443,14 @@ public class ItemManager
                     target.m_AIO.OnReleaseUnitItem(t_using);
                 }
             }
-            else if (t_using.m_ObjectGroupEnum == ObjectGroupEnum.BUFFSKILL && t_using.m_IsSkillBuffBuilding)
+            else if (t_using.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL && t_using.m_IsSkillBuffBuilding)
             {
                 OnUnequipBuffSkill(t_using);
                 OnEquipChangeBuffSkillItem(t_using);
             }
-            else if (t_using.m_ObjectGroupEnum == ObjectGroupEnum.ITEM && a_RegisteredItem.m_IsBuilding)
+            else if (t_using.m_ObjectGroup == ObjectGroupEnum.ITEM && a_RegisteredItem.m_IsBuilding)
             {
-                if (IsBuildingEnchantType(a_RegisteredItem.m_ObjectTypeEnum))
+                if (IsBuildingEnchantType(a_RegisteredItem.m_ObjectType))
                 {
                     IsoObject target = m_Client.AIObject[a_RegisteredItem.m_ParentAIO];
                     if (target != null)
@@ -482,7 +482,7 @@ public class ItemManager
         for (int i = m_UsingItems.Count - 1; i >= 0; --i)
         {
             UsingGachaItem target = m_UsingItems[i];
-            if (target.m_ObjectGroupEnum == ObjectGroupEnum.BUFFSKILL)
+            if (target.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
             {
                 if (target.m_ParentAIO != 0 && target.m_ParentAIO == a_Item.m_UniqueID)
                 {
@@ -521,7 +521,7 @@ public class ItemManager
             bool bRet = RemoveEnchantItem(target.m_AIO, a_Item);
         }
 
-        if ( RUIEventMgr.Instance != null) RUIEventMgr.Instance.FireEvent("OnUnregisterGachaItem", t_gacha);
+        if ( RUIEventMgr.instance != null) RUIEventMgr.instance.SendEvent("OnUnregisterGachaItem", t_gacha);
 
         return true;
     }
@@ -667,7 +667,7 @@ public class ItemManager
                     gch.m_Stack--;
                     if (gch.m_Stack < 1)
                     {
-                        if (gch.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
+                        if (gch.m_ObjectGroup == ObjectGroupEnum.HERO)
                         {
                             List<UsingGachaItem> logItems = null;
                             logItems = FindUsingGachaSkillItems(gch.m_UniqueID, isHero);
@@ -710,7 +710,7 @@ public class ItemManager
     {
         for (int i = 0; i < m_GachaItems.Count; ++i)
         {
-            if (m_GachaItems[i].m_ObjectTypeEnum == _type)
+            if (m_GachaItems[i].m_ObjectType == _type)
             {
                 if (m_GachaItems[i].m_Level == _lev)
                 {
@@ -744,7 +744,7 @@ public class ItemManager
     {
         for (int i = 0; i < m_UsingItems.Count; ++i)
         {
-            if (m_UsingItems[i].m_ObjectTypeEnum == a_Type)
+            if (m_UsingItems[i].m_ObjectType == a_Type)
             {
                 if (m_UsingItems[i].m_Level == a_Level)
                 {
@@ -807,7 +807,7 @@ public class ItemManager
         if (m_BuffSkillItems.Contains(item) == false)
             m_BuffSkillItems.Add(item);
 
-        BuffSkillXml xml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item.m_ObjectTypeEnum, item.m_Level);
+        BuffSkillXml xml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item.m_ObjectType, item.m_Level);
         if (xml == null)
             return;
 
@@ -850,7 +850,7 @@ public class ItemManager
             bool b_ret2 = m_BuffSkillItems.Remove(item);
         }
 
-        BuffSkillXml xml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item.m_ObjectTypeEnum, item.m_Level);
+        BuffSkillXml xml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item.m_ObjectType, item.m_Level);
         if (xml == null)
             return;
 
@@ -874,7 +874,7 @@ public class ItemManager
         for (int j = m_BuffSkillItems.Count - 1; j >= 0; --j)
         {
             UsingGachaItem item_temp = m_BuffSkillItems[j];
-            BuffSkillXml xml_temp = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item_temp.m_ObjectTypeEnum, item_temp.m_Level);
+            BuffSkillXml xml_temp = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item_temp.m_ObjectType, item_temp.m_Level);
             if (xml_temp == null)
                 continue;
 
@@ -944,7 +944,7 @@ public class ItemManager
 
         for (int i = 0; i < m_UsingItems.Count; ++i)
         {
-            if (m_UsingItems[i].m_ObjectGroupEnum == ObjectGroupEnum.BUFFSKILL)
+            if (m_UsingItems[i].m_ObjectGroup == ObjectGroupEnum.BUFFSKILL)
             {
                 if (!m_UsingItems[i].m_IsBuilding)
                 {
@@ -970,7 +970,7 @@ public class ItemManager
         {
             if (m_BuffSkillItems[i].m_ParentAIO == uniqueID)
             {
-                BuffSkillXml xml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(m_BuffSkillItems[i].m_ObjectTypeEnum, m_BuffSkillItems[i].m_Level);
+                BuffSkillXml xml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(m_BuffSkillItems[i].m_ObjectType, m_BuffSkillItems[i].m_Level);
                 if (xml != null)
                     args.Add(xml);
             }
@@ -1001,7 +1001,7 @@ public class ItemManager
         for (int i = 0; i < usings.Count; ++i)
         {
             UsingGachaItem item = usings[i];
-            BuffSkillXml xml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item.m_ObjectTypeEnum, item.m_Level);
+            BuffSkillXml xml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item.m_ObjectType, item.m_Level);
             if (xml == null)
                 continue;
 
@@ -1055,7 +1055,7 @@ public class ItemManager
     public bool SetEnchantItem(AIObject a_Building, Item a_ItemAIOUID)
     {
         //제작소에 붙일수 없는 아이템일 경우 처리하지 않음
-        if (!IsItemEnchantType(a_ItemAIOUID.m_ObjectTypeEnum)) return false;
+        if (!IsItemEnchantType(a_ItemAIOUID.m_ObjectType)) return false;
 
         GachaItem t_item = a_ItemAIOUID as GachaItem;
         if ((t_item != null) && (t_item.m_ItemState != ItemState.NONE))
@@ -1111,7 +1111,7 @@ public class ItemManager
     public bool RemoveEnchantItem(AIObject a_Building, Item a_Item)
     {
         //제작소에 붙일수 없는 아이템일 경우 처리하지 않음
-        if (!IsItemEnchantType(a_Item.m_ObjectTypeEnum)) return false;
+        if (!IsItemEnchantType(a_Item.m_ObjectType)) return false;
 
         if (a_Building.m_EnchantRetItem != a_Item)
             return false;
@@ -1143,7 +1143,7 @@ public class ItemManager
     //버프 슬롯 가챠 장착 시 레벨 up
     public void LevelUpGachaItem(GachaItem item)
     {
-        if (IsItemEnchantType(item.m_ObjectTypeEnum))
+        if (IsItemEnchantType(item.m_ObjectType))
         {
             //부적
             item.m_Level++;
@@ -1160,12 +1160,12 @@ public class ItemManager
             //해금 아이템 
             item.m_Level++;
 
-            if (IsBuildingGacha(item.m_ObjectTypeEnum))
+            if (IsBuildingGacha(item.m_ObjectType))
             {
                 item.SetEquipData();
             }
 
-            if (item.m_IsLevelUpDown == true && item.m_ObjectGroupEnum == ObjectGroupEnum.BUFFSKILL && item.m_IsSkillBuffBuilding == true)
+            if (item.m_IsLevelUpDown == true && item.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL && item.m_IsSkillBuffBuilding == true)
             {
                 UsingGachaItem gachaItem = item as UsingGachaItem;
                 // Re-applying at the new level can replace a weaker active buff of the same type.
@@ -1186,8 +1186,8 @@ public class ItemManager
         int addHp = item2.GetValueByEnchantType(ObjectTypeEnum.ADDHP);
         int addDamage = item2.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
 
-        item.SetValueByEnchantType(ObjectTypeEnum.ADDHP, addHp);
-        item.SetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE, addDamage);
+        item.AddEffect(ObjectTypeEnum.ADDHP, addHp);
+        item.AddEffect(ObjectTypeEnum.ADDDAMAGE, addDamage);
 
         if (item.m_ParentAIO != 0)
         {
@@ -1304,9 +1304,9 @@ public class ItemManager
             if (usings.m_Level != a_Hero.m_iLevel)
             {
                 usings.m_IsLevelChanged = true;
-                usings.LevelUpData(a_Hero.m_iLevel, false);
+                usings.GradeUpGachaItem(a_Hero.m_iLevel, false);
             }
-            usings.m_Grow = a_Hero.m_iExp;
+            usings.m_Exp = a_Hero.m_iExp;
         }
     }
     public ObjectGroupEnum GetObjGroupEnum(ObjectTypeEnum type)
@@ -1334,7 +1334,7 @@ public class ItemManager
             if (m_UsingItems[i].m_ParentAIO == uobjid)
             {
                 UsingGachaItem item = m_UsingItems[i];
-                if (item.m_ObjectGroupEnum == ObjectGroupEnum.MOVEUNIT || item.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
+                if (item.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT || item.m_ObjectGroup == ObjectGroupEnum.HERO)
                 {
                     equipedItems.Add(item);
                 }
@@ -1350,7 +1350,7 @@ public class ItemManager
             if (m_UsingItems[i].m_ParentAIO == a_uniqId)
             {
                 UsingGachaItem item = m_UsingItems[i];
-                if (item.m_ObjectTypeEnum == a_type)
+                if (item.m_ObjectType == a_type)
                 {
                     return true;
                 }
@@ -1378,11 +1378,11 @@ public class ItemManager
                 // Only skips a repeat when it directly follows an item of the same type.
                 // Non-adjacent duplicates are looked up again, which costs a lookup but gives the
                 // same result.
-                if (temp == item.m_ObjectTypeEnum)
+                if (temp == item.m_ObjectType)
                     continue;
-                temp = item.m_ObjectTypeEnum;
+                temp = item.m_ObjectType;
 
-                AIRecordXml sdata = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(item.m_ObjectTypeEnum);
+                AIRecordXml sdata = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(item.m_ObjectType);
                 if (sdata != null && sdata.m_ObjectClassType == inClassType)
                 {
                     return true;
@@ -1402,7 +1402,7 @@ public class ItemManager
             m_GachaItems[i].m_Ignorable = false;
         }
         m_NumNewItem = 0;
-        if (RUIEventMgr.Instance != null) RUIEventMgr.Instance.FireEvent("OnUpdateNumNewItem", null);
+        if (RUIEventMgr.instance != null) RUIEventMgr.instance.SendEvent("OnUpdateNumNewItem", null);
     }
 
     /// <summary>
@@ -1414,7 +1414,7 @@ public class ItemManager
         for (int end = m_GachaItems.Count; i < end; i++)
         {
             GachaItem item = m_GachaItems[i];
-            if (item.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
+            if (item.m_ObjectGroup == ObjectGroupEnum.HERO)
             {
                 return true;
             }

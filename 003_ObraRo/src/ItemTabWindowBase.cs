@@ -247,7 +247,7 @@ public class ItemTabWindowBase : MonoBehaviour
 		ItemWinType winType = GetWinType();
 		if (winType == ItemWinType.BUFF)
 		{
-			BuffSkillXml xmlData = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(targetItem.m_Code, targetItem.m_Level);
+			BuffSkillXml xmlData = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(targetItem.m_ObjectType, targetItem.m_Level);
 			if (xmlData != null)
 			{
 				iMaxExp = xmlData.m_Exp;
@@ -255,7 +255,7 @@ public class ItemTabWindowBase : MonoBehaviour
 		}
 		else if (winType == ItemWinType.ENCHANT)
 		{
-			ItemXml xmlData = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(targetItem.m_Code, targetItem.m_Level);
+			ItemXml xmlData = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(targetItem.m_ObjectType, targetItem.m_Level);
 			if (xmlData != null)
 			{
 				iMaxExp = xmlData.m_Exp;
@@ -293,7 +293,7 @@ public class ItemTabWindowBase : MonoBehaviour
 		if (afterIcon)
 		{
 			afterIcon.SetState(GachaIconState.READY);
-			afterIcon.SetItem(item.m_Code, item.m_Level);
+			afterIcon.SetItem(item.m_ObjectType, item.m_Level);
 			afterIcon.m_DataItem = item;
 		}
 	}
@@ -337,7 +337,7 @@ public class ItemTabWindowBase : MonoBehaviour
 			if (afterIcon)
 			{
 				afterIcon.SetState(GachaIconState.READY);
-				afterIcon.SetItem(target_item.m_Code, target_item.m_Level + 1);
+				afterIcon.SetItem(target_item.m_ObjectType, target_item.m_Level + 1);
 			}
 		}
 	}
@@ -396,7 +396,7 @@ public class ItemTabWindowBase : MonoBehaviour
 		GachaItem defItm = GetTargetItem();
 		// Limit values are filled here but not used further in this method.
 		if (null != defItm)
-			MyUIManager.instance.GetGachaGradeLevel(defItm.m_Code, defItm.m_Level, out iLimitGrade, out iLimitLevel);
+			MyUIManager.instance.GetGachaGradeLevel(defItm.m_ObjectType, defItm.m_Level, out iLimitGrade, out iLimitLevel);
 
 		// The template is shown while clones are made so they inherit an active state, then hidden
 		// again before the grid repositions.
@@ -414,7 +414,7 @@ public class ItemTabWindowBase : MonoBehaviour
 		}
 
 		ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-		var playerItemList = itemManager.m_itemList;
+		var playerItemList = itemManager.m_GachaItems;
 		int item_count = playerItemList.Count;
 		for (int i = 0; i < item_count; ++i)
 		{
@@ -422,7 +422,7 @@ public class ItemTabWindowBase : MonoBehaviour
 
 			GachaItem curItm = playerItemList[i];
 			// The target itself is skipped, matched by both uid and position.
-			if (null != defItm && defItm.m_Uid == curItm.m_Uid && curItm.m_Pos == defItm.m_Pos)
+			if (null != defItm && defItm.m_UniqueID == curItm.m_UniqueID && curItm.m_Pos == defItm.m_Pos)
 				continue;
 			{
 				if (eWinType == ItemWinType.BUFF)
@@ -432,7 +432,7 @@ public class ItemTabWindowBase : MonoBehaviour
 						if (eTabType == ItemWinTabType.ADD_EXP &&
 							curItm.m_ObjectGroup == ObjectGroupEnum.EXPUP)
 						{
-							if (MyUIManager.instance.GetObjClassType(curItm.m_Code) != ObjectClassTypeEnum.BUFF_EXP_UP)
+							if (MyUIManager.instance.GetObjClassType(curItm.m_ObjectType) != ObjectClassTypeEnum.BUFF_EXP_UP)
 							{
 								continue;
 							}
@@ -450,7 +450,7 @@ public class ItemTabWindowBase : MonoBehaviour
 						if (eTabType == ItemWinTabType.ADD_EXP &&
 							curItm.m_ObjectGroup == ObjectGroupEnum.EXPUP)
 						{
-							if (MyUIManager.instance.GetObjClassType(curItm.m_Code) != ObjectClassTypeEnum.ITEM_EXP_UP)
+							if (MyUIManager.instance.GetObjClassType(curItm.m_ObjectType) != ObjectClassTypeEnum.ITEM_EXP_UP)
 							{
 								continue;
 							}
@@ -464,7 +464,7 @@ public class ItemTabWindowBase : MonoBehaviour
 					// 바꾸려는 아이템이랑 개조를 가질수 있는 부모건물이 다르면 리스팅하지 않음
 					if (eTabType == ItemWinTabType.CHANGE)
 					{
-						ObjectClassTypeEnum targetAIClass = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetTargetClass(curItm.m_Code);
+						ObjectClassTypeEnum targetAIClass = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetTargetClass(curItm.m_ObjectType);
 						if (aiObj.m_AIRecord.m_ObjectClassType != targetAIClass)
 						{
 							continue;

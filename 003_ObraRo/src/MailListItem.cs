@@ -33,7 +33,7 @@ public class MailListItem : MonoBehaviour
 	{
 		get
 		{
-			return m_MailInfo.MailId;
+			return m_MailInfo.m_mailId;
 		}
 	}
 	
@@ -72,27 +72,27 @@ public class MailListItem : MonoBehaviour
 		m_MailInfo = mailInfo;
 		
 		string messagelbl = string.Empty;
-		if( mailInfo.MailType == MailTypeEnum.EventReward && (mailInfo.EventType == EventTypeEnum.EVT_ATTENDANCE || mailInfo.EventType == EventTypeEnum.EVT_ATTENDANCE_COMBO
-				 || mailInfo.EventType == EventTypeEnum.EVT_LEVEL_UP || mailInfo.EventType == EventTypeEnum.EVT_SPECIAL_LEVEL_UP
-				 || mailInfo.EventType == EventTypeEnum.EVT_BATTLE_ENTER || mailInfo.EventType == EventTypeEnum.EVT_BATTLE_WIN ) )
+		if( mailInfo.m_mailType == MailTypeEnum.EventReward && (mailInfo.m_evtType == EventTypeEnum.EVT_ATTENDANCE || mailInfo.m_evtType == EventTypeEnum.EVT_ATTENDANCE_COMBO
+				 || mailInfo.m_evtType == EventTypeEnum.EVT_LEVEL_UP || mailInfo.m_evtType == EventTypeEnum.EVT_SPECIAL_LEVEL_UP
+				 || mailInfo.m_evtType == EventTypeEnum.EVT_BATTLE_ENTER || mailInfo.m_evtType == EventTypeEnum.EVT_BATTLE_WIN ) )
 		{	
 			// These event types have their own text key, built from the mail and event type names,
 			// for example "EventReward_EVT_LEVEL_UP".
-			messagelbl = Localization.instance.Get(mailInfo.MailType.ToString() + "_" + mailInfo.EventType.ToString());
-		}else if( mailInfo.MailType == MailTypeEnum.GuildApproval || mailInfo.MailType == MailTypeEnum.GuildKick 
-			 || mailInfo.MailType == MailTypeEnum.GuildInvite || mailInfo.MailType == MailTypeEnum.GuildReject)
+			messagelbl = Localization.instance.Get(mailInfo.m_mailType.ToString() + "_" + mailInfo.m_evtType.ToString());
+		}else if( mailInfo.m_mailType == MailTypeEnum.GuildApproval || mailInfo.m_mailType == MailTypeEnum.GuildKick 
+			 || mailInfo.m_mailType == MailTypeEnum.GuildInvite || mailInfo.m_mailType == MailTypeEnum.GuildReject)
 		{
-			string formatMessageBox = Localization.instance.Get(mailInfo.MailType.ToString());
+			string formatMessageBox = Localization.instance.Get(mailInfo.m_mailType.ToString());
 			// Guild mails use a format string with the guild name as the {0} argument.
 			messagelbl = string.Format(formatMessageBox, mailInfo.GuildName);
 		}else{
-			messagelbl = Localization.instance.Get(mailInfo.MailType.ToString());
+			messagelbl = Localization.instance.Get(mailInfo.m_mailType.ToString());
 		}
 		
 		m_messgeLbl.text = messagelbl;
 		// RemainingTime is in seconds and integer division drops the rest, so 119 seconds shows as
 		// 1 minute.
-		m_timeLbl.text = MyUIManager.GetMinuteTimeString ( mailInfo.RemainingTime / 60 ); // Sec -> Min
+		m_timeLbl.text = MyUIManager.GetMinuteTimeString ( mailInfo.m_remainTime / 60 ); // Sec -> Min
 		
 		// Deactivate All Btn
 		NGUITools.SetActive ( m_GuildJoinBtnGO, false );
@@ -105,7 +105,7 @@ public class MailListItem : MonoBehaviour
 		NGUITools.SetActive ( m_RewardUIGO, false );
 		
 		// Activate Btn
-		switch ( mailInfo.MailType ) {
+		switch ( mailInfo.m_mailType ) {
 		case MailTypeEnum.GuildInvite:
 			NGUITools.SetActive ( m_GuildJoinBtnGO, true );
 			NGUITools.SetActive ( m_GuildRefuseBtnGO, true );
@@ -124,8 +124,8 @@ public class MailListItem : MonoBehaviour
 		case MailTypeEnum.FriendSendPresent:
 		case MailTypeEnum.EventReward:
 		case MailTypeEnum.TutorialReward:
-			EventRewardTypeEnum rewardtype = mailInfo.EventReward;
-			m_evtReward.SetInfo ( rewardtype, mailInfo.EventRscCount, mailInfo.EventObjType, mailInfo.EventObjCount );
+			EventRewardTypeEnum rewardtype = mailInfo.m_evtRewardType;
+			m_evtReward.SetInfo ( rewardtype, mailInfo.m_count, mailInfo.m_objType, mailInfo.m_count );
 			
 			NGUITools.SetActive ( m_RewardUIGO, true );
 			NGUITools.SetActive ( m_RewardBtnGO, true );
@@ -159,26 +159,26 @@ public class MailListItem : MonoBehaviour
 	/// </summary>
 	private IEnumerator OnClickRewardBtn ( GameObject sender )
 	{
-		EventRewardTypeEnum eventReward = m_MailInfo.EventReward;
+		EventRewardTypeEnum eventReward = m_MailInfo.m_evtRewardType;
 		RscTypeEnum rscType = RscTypeEnum.RSC_NONE;
 	
 		if ( eventReward == EventRewardTypeEnum.Rsc_Gold ) {
 			rscType = RscTypeEnum.RSC_GOLD;
-			yield return StartCoroutine ( TemptationManager.CheckCanTakeResource ( rscType, m_MailInfo.EventRscCount ) );
+			yield return StartCoroutine ( TemptationManager.CheckCanTakeResource ( rscType, m_MailInfo.m_count ) );
 		}
 		else if ( eventReward == EventRewardTypeEnum.Rsc_Lumber ) {
 			rscType = RscTypeEnum.RSC_LUMBER;
-			yield return StartCoroutine ( TemptationManager.CheckCanTakeResource ( rscType, m_MailInfo.EventRscCount ) );
+			yield return StartCoroutine ( TemptationManager.CheckCanTakeResource ( rscType, m_MailInfo.m_count ) );
 		}
 		else if ( eventReward == EventRewardTypeEnum.Rsc_GoldLumber ) {
 			// Gold and lumber both use EventRscCount. If the gold check fails, the lumber check is
 			// skipped.
-			yield return StartCoroutine ( TemptationManager.CheckCanTakeResource ( RscTypeEnum.RSC_GOLD, m_MailInfo.EventRscCount ) );
+			yield return StartCoroutine ( TemptationManager.CheckCanTakeResource ( RscTypeEnum.RSC_GOLD, m_MailInfo.m_count ) );
 			
 			if ( !TemptationManager.m_bRet ) {
 				yield break;
 			}
-			yield return StartCoroutine ( TemptationManager.CheckCanTakeResource ( RscTypeEnum.RSC_LUMBER, m_MailInfo.EventRscCount ) );
+			yield return StartCoroutine ( TemptationManager.CheckCanTakeResource ( RscTypeEnum.RSC_LUMBER, m_MailInfo.m_count ) );
 		}
 		else {
 			// Rewards that are not resources need no capacity check and are claimed at once.

@@ -54,7 +54,7 @@ public class MeteorSkill : AISkill
 				end = randStart + fixStartRotation * (float)Screen.width;
 				end.y = IsoMapManager.instance.m_IsoObjectManager.GetHeightValueFromWorldPos(IsoMapManager.m_ObjectLayer);
 				
-				MyProjectile mp = ProjectileManager.instance.BuildProjectile(	m_ObjectLevelRecord.m_PrjEffect
+				MyProjectile mp = ProjectileManager.instance.ShootProjectile(	m_ObjectLevelRecord.m_PrjEffect
 				                                                          	, end
 				                                                          	, Quaternion.identity
 				                                                          	, this

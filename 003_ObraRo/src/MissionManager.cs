@@ -1,5 +1,4 @@
 using UnityEngine;
-using SeaverPack;
 using System.Collections.Generic;
 
 public class Mission

@@ -10,8 +10,8 @@ public class MyAni
   public AIObject m_io;
   public Vector3 originalScale;
   public string m_aniFlug;
-  public int m_facingSet = -1;
-  public bool m_bIsFlipped;
+  public int DirectionIndex = -1;
+  public bool IsFlipped;
   public bool m_bLock;
   private Vector3 lastDir;
 
@@ -30,7 +30,7 @@ public class MyAni
   {
     // Runs stop while m_tkAni is still set, so the sprite itself is stopped before the reference
     // is dropped.
-    this.stop();
+    this.StopAll();
     this.m_aniFlug = string.Empty;
     if ((Object) this.m_tkAni != (Object) null)
     {
@@ -39,9 +39,9 @@ public class MyAni
       this.m_tkAni.animationCompleteDelegate = (tk2dAnimatedSprite.AnimationCompleteDelegate) null;
     }
     this.m_tkAni = (tk2dAnimatedSprite) null;
-    this.m_facingSet = -1;
+    this.DirectionIndex = -1;
     this.m_io = (AIObject) null;
-    this.m_bIsFlipped = false;
+    this.IsFlipped = false;
     this.m_bLock = false;
     // Also not unit length, so the next play recomputes the facing.
     this.lastDir.Set(1f, 1f, 1f);
@@ -66,7 +66,7 @@ public class MyAni
     this.getGO().SetActiveRecursively(bActive);
   }
 
-  public bool isPlayingAtk(string str)
+  public bool IsAnimName(string str)
   {
     if (this.m_aniFlug == str)
       return true;
@@ -80,12 +80,12 @@ public class MyAni
     return (GameObject) null;
   }
 
-  public void stop()
+  public void StopAll()
   {
     // Not unit length (length √3), so it can never equal a normalized MoveDir. The next play
     // always recomputes the facing.
     this.lastDir.Set(-1f, -1f, -1f);
-    this.m_facingSet = -1;
+    this.DirectionIndex = -1;
     this.m_aniFlug = string.Empty;
     if ((Object) this.m_tkAni != (Object) null)
     {
@@ -106,7 +106,7 @@ public class MyAni
     int num = MyUtil.getFaceDirection((this.m_io as AIMan).Agent.MoveDir, ref bFlip);
     // Does nothing and returns false while the facing and flip are unchanged. Callers can use it
     // every frame and only direction changes restart the clip.
-    if (this.m_facingSet == num && bFlip == this.m_bIsFlipped)
+    if (this.DirectionIndex == num && bFlip == this.IsFlipped)
       return false;
     bool forceRestart = true;
     bool forceStepFromLastAnimationFrame = false;
@@ -120,10 +120,10 @@ public class MyAni
       (this.m_io as AIMan).Agent.MoveDir.Normalize();
       this.lastDir = (this.m_io as AIMan).Agent.MoveDir;
       clipName += num;
-      if (this.m_facingSet != num)
+      if (this.DirectionIndex != num)
         forceStepFromLastAnimationFrame = true;
-      this.m_facingSet = num;
-      this.m_bIsFlipped = bFlip;
+      this.DirectionIndex = num;
+      this.IsFlipped = bFlip;
       int clipIdByName = !(bool) ((Object) this.m_tkAni.anim) ? -1 : this.m_tkAni.anim.GetClipIdByName(clipName);
       if (clipIdByName == -1)
         return false;
@@ -153,7 +153,7 @@ public class MyAni
       return false;
     bool bFlip = false;
     int num = MyUtil.getFaceDirection((this.m_io as AIMan).Agent.MoveDir, ref bFlip);
-    if (this.m_facingSet != num || bFlip != this.m_bIsFlipped)
+    if (this.DirectionIndex != num || bFlip != this.IsFlipped)
       return true;
     return false;
   }
@@ -169,12 +169,12 @@ public class MyAni
     aiMan.Agent.MoveDir.y = 0.0f;
     bool bFlip = false;
     int num = MyUtil.getFaceDirection(aiMan.Agent.MoveDir, ref bFlip);
-    if (this.m_facingSet != num || bFlip != this.m_bIsFlipped)
+    if (this.DirectionIndex != num || bFlip != this.IsFlipped)
       return true;
     return false;
   }
 
-  public void play(string clipName)
+  public void Play(string clipName)
   {
     bool forceRestart = true;
     bool forceStepFromLastAnimationFrame = false;
@@ -189,9 +189,9 @@ public class MyAni
       // unflipped.
       if (clipName == "atk" || clipName == "run" || (clipName == "die" || clipName == "walk") || clipName == "work")
       {
-        bFlip = this.m_bIsFlipped;
+        bFlip = this.IsFlipped;
         AIMan aiMan = this.m_io as AIMan;
-        int num = this.m_facingSet;
+        int num = this.DirectionIndex;
         aiMan.Agent.MoveDir.Normalize();
         // The facing is recomputed only when the direction moved. Otherwise the stored facing and
         // flip are reused.
@@ -201,10 +201,10 @@ public class MyAni
           num = MyUtil.getFaceDirection(aiMan.Agent.MoveDir, ref bFlip);
         }
         clipName += num;
-        if (this.m_facingSet != num)
+        if (this.DirectionIndex != num)
           forceStepFromLastAnimationFrame = true;
-        this.m_facingSet = num;
-        this.m_bIsFlipped = bFlip;
+        this.DirectionIndex = num;
+        this.IsFlipped = bFlip;
       }
       // A missing clip or missing library leaves the current animation as it is, although
       // m_aniFlug already holds the new name.
@@ -228,7 +228,7 @@ public class MyAni
     }
   }
 
-  public void play(string clipName, Vector3 dir)
+  public void Play(string clipName, Vector3 dir)
   {
     bool forceRestart = true;
     bool forceStepFromLastAnimationFrame = false;
@@ -243,14 +243,14 @@ public class MyAni
       // directional.
       if (clipName == "atk" || clipName == "run" || (clipName == "die" || clipName == "walk") || (clipName == "work" || clipName == "social"))
       {
-        bFlip = this.m_bIsFlipped;
+        bFlip = this.IsFlipped;
         AIMan aiMan = this.m_io as AIMan;
         int faceDirection = MyUtil.getFaceDirection(dir, ref bFlip);
         clipName += faceDirection;
-        if (this.m_facingSet != faceDirection)
+        if (this.DirectionIndex != faceDirection)
           forceStepFromLastAnimationFrame = true;
-        this.m_facingSet = faceDirection;
-        this.m_bIsFlipped = bFlip;
+        this.DirectionIndex = faceDirection;
+        this.IsFlipped = bFlip;
       }
       int num = !(bool) ((Object) this.m_tkAni.anim) ? -1 : this.m_tkAni.anim.GetClipIdByName(clipName);
       if (num == -1)
@@ -270,7 +270,7 @@ public class MyAni
     }
   }
 
-  public void play(string clipName, int dir)
+  public void Play(string clipName, int dir)
   {
     bool forceRestart = true;
     bool forceStepFromLastAnimationFrame = false;
@@ -283,14 +283,14 @@ public class MyAni
       bool bFlip = false;
       if (clipName == "atk" || clipName == "run" || (clipName == "die" || clipName == "walk") || (clipName == "work" || clipName == "social"))
       {
-        bFlip = this.m_bIsFlipped;
+        bFlip = this.IsFlipped;
         AIMan aiMan = this.m_io as AIMan;
         int faceDirection = MyUtil.getFaceDirection(dir, ref bFlip);
         clipName += faceDirection;
-        if (this.m_facingSet != faceDirection)
+        if (this.DirectionIndex != faceDirection)
           forceStepFromLastAnimationFrame = true;
-        this.m_facingSet = faceDirection;
-        this.m_bIsFlipped = bFlip;
+        this.DirectionIndex = faceDirection;
+        this.IsFlipped = bFlip;
       }
       int num = !(bool) ((Object) this.m_tkAni.anim) ? -1 : this.m_tkAni.anim.GetClipIdByName(clipName);
       if (num == -1)
@@ -323,13 +323,13 @@ public class MyAni
       flag1 = false;
     else
       this.m_aniFlug = clipName;
-    int num1 = this.m_facingSet;
+    int num1 = this.DirectionIndex;
     if ((Object) this.m_tkAni != (Object) null)
     {
       bool bFlip = false;
       if (clipName == "atk" || clipName == "run")
       {
-        bFlip = this.m_bIsFlipped;
+        bFlip = this.IsFlipped;
         AIMan aiMan = this.m_io as AIMan;
         aiMan.Agent.MoveDir.Normalize();
         if ((Vector3) aiMan.Agent.MoveDir != this.lastDir)
@@ -337,10 +337,10 @@ public class MyAni
           this.lastDir = aiMan.Agent.MoveDir;
           num1 = MyUtil.getFaceDirection(aiMan.Agent.MoveDir, ref bFlip);
         }
-        if (this.m_facingSet != num1)
+        if (this.DirectionIndex != num1)
           flag2 = true;
-        this.m_facingSet = num1;
-        this.m_bIsFlipped = bFlip;
+        this.DirectionIndex = num1;
+        this.IsFlipped = bFlip;
       }
       if (bFlip)
       {
@@ -365,7 +365,7 @@ public class MyAni
     }
   }
 
-  public void play(int clipId)
+  public void Play(int clipId)
   {
     if ((Object) this.m_tkAni != (Object) null)
     {
@@ -386,9 +386,9 @@ public class MyAni
       bool bFlip = false;
       if (str == "atk" || str == "run" || (str == "die" || str == "walk") || str == "work")
       {
-        bFlip = this.m_bIsFlipped;
+        bFlip = this.IsFlipped;
         AIMan aiMan = this.m_io as AIMan;
-        int num = this.m_facingSet;
+        int num = this.DirectionIndex;
         aiMan.Agent.MoveDir.Normalize();
         if ((Vector3) aiMan.Agent.MoveDir != this.lastDir)
         {
@@ -396,10 +396,10 @@ public class MyAni
           num = MyUtil.getFaceDirection(aiMan.Agent.MoveDir, ref bFlip);
         }
         str += num;
-        if (this.m_facingSet != num)
+        if (this.DirectionIndex != num)
           forceStepFromLastAnimationFrame = true;
-        this.m_facingSet = num;
-        this.m_bIsFlipped = bFlip;
+        this.DirectionIndex = num;
+        this.IsFlipped = bFlip;
       }
       int num1 = !(bool) ((Object) this.m_tkAni.anim) ? -1 : this.m_tkAni.anim.GetClipIdByName(str);
       if (num1 == -1)
@@ -412,7 +412,7 @@ public class MyAni
       else if (this.originalScale != this.m_tkAni.scale)
         this.m_tkAni.scale = this.originalScale;
       this.m_bLock = false;
-      // Shows a single frame and holds it. Call resume to continue.
+      // Shows a single frame and holds it. Call ResumeAni to continue.
       this.m_tkAni.PlayFromFrame(num1, frame);
       this.m_tkAni.Pause();
     }
@@ -431,15 +431,15 @@ public class MyAni
       bool bFlip = false;
       if (str == "atk" || str == "run" || (str == "die" || str == "walk") || str == "work")
       {
-        bFlip = this.m_bIsFlipped;
+        bFlip = this.IsFlipped;
         AIMan aiMan = this.m_io as AIMan;
         // The facing comes from the given index rather than from a movement vector.
         int faceDirection = MyUtil.getFaceDirection(index, ref bFlip);
         str += faceDirection;
-        if (this.m_facingSet != faceDirection)
+        if (this.DirectionIndex != faceDirection)
           flag2 = true;
-        this.m_facingSet = faceDirection;
-        this.m_bIsFlipped = bFlip;
+        this.DirectionIndex = faceDirection;
+        this.IsFlipped = bFlip;
       }
       int num = !(bool) ((Object) this.m_tkAni.anim) ? -1 : this.m_tkAni.anim.GetClipIdByName(str);
       if (num == -1)
@@ -457,16 +457,16 @@ public class MyAni
     }
   }
 
-  public void resume()
+  public void ResumeAni()
   {
     if ((Object) this.m_tkAni == (Object) null)
       return;
     this.m_tkAni.Resume();
     // Forces the next facing check to count as a change.
-    this.m_facingSet = -1;
+    this.DirectionIndex = -1;
   }
 
-  public void setAlpha(float alpha)
+  public void SetAlpha(float alpha)
   {
     if ((Object) this.m_tkAni == (Object) null)
       return;
@@ -482,7 +482,7 @@ public class MyAni
     return 1f;
   }
 
-  public float getAnimationTime()
+  public float GetCurrentAnimationLength()
   {
     if ((Object) this.m_tkAni == (Object) null)
       return 0.0f;
@@ -497,9 +497,9 @@ public class MyAni
     int num = 0;
     // Maps facings 1 to 3 to indices 0 to 2, and their mirrored versions to 5, 4 and 3. Any other
     // facing gives 0.
-    if (!this.m_bIsFlipped)
+    if (!this.IsFlipped)
     {
-      switch (this.m_facingSet)
+      switch (this.DirectionIndex)
       {
         case 1:
           num = 0;
@@ -514,7 +514,7 @@ public class MyAni
     }
     else
     {
-      switch (this.m_facingSet)
+      switch (this.DirectionIndex)
       {
         case 1:
           num = 5;

@@ -872,7 +872,7 @@ public class MyProjectile : MonoBehaviour {
  	public void HitContinousF( int count ) {
 		// Unlike HitContinous, this final tick also plays the hit sound and pauses through the
 		// manager.
-		ProjectileManager.inst.SetPause( this );
+		ProjectileManager.instance.SetPause( this );
 		AIObject target = IsoMapManager.instance.m_IsoObjectManager.GetAIObject( _target );
 
 		if( target== null ) return;
@@ -898,7 +898,7 @@ public class MyProjectile : MonoBehaviour {
 		// frame.
 		hit=true;
 		
-		ProjectileManager.inst.SetPause(this);
+		ProjectileManager.instance.SetPause(this);
 		
 		AIObject target = IsoMapManager.instance.m_IsoObjectManager.GetAIObject( _target );
 

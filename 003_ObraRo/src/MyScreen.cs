@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using ObraRo.DRandom;
+using ObraRo;
 
 /// <summary>
 /// Singleton that turns the iso map's edges into camera limits and picks spawn points just outside

@@ -42,7 +42,7 @@ public partial class MyUIManager : MonoBehaviour
 	
 	#region Refresh UIGrid
 	
-	public IEnumerator RefreshUIGridLater(UIGrid uiGrid, UIScrollView insv)
+	public static IEnumerator GridDragPanelRepos(UIGrid uiGrid, UIScrollView insv)
 	{		
 		// Waits to end of frame so items added this frame exist before the grid is rebuilt.
 		yield return new WaitForEndOfFrame();
@@ -71,7 +71,7 @@ public partial class MyUIManager : MonoBehaviour
 		RTItemIcon.m_bWillActiveSoon = false;
 	}
 	
-	public IEnumerator RefreshUITableLater(UITable uiTable, UIDraggableCameraEx dragableCamera)
+	public static IEnumerator TablePanelRepos(UITable uiTable, UIDraggableCameraEx dragableCamera)
 	{
 			yield return new WaitForEndOfFrame();
 			

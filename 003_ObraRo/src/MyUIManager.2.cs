@@ -6,7 +6,6 @@ using System.IO;
 using System.Diagnostics;
 
 using GameProtocol;
-using ClientCommon;
 
 public partial class MyUIManager : MonoBehaviour
 {
@@ -672,12 +671,12 @@ public partial class MyUIManager : MonoBehaviour
 	
 	public bool OnSelectIsoToChangeBuilding( IsoObject iso, GachaItem item )
 	{
-		if( item.baseobjecttype != ObjectGroupEnum.BUILDING )
+		if( item.m_ObjectGroup != ObjectGroupEnum.BUILDING )
 			return false;
 
 		ObjectClassTypeEnum isoClassType		= iso.m_AIO.m_AIRecord.m_ObjectClassType;
 				
-		AIRecordXml airec = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( item.baseobjectid );
+		AIRecordXml airec = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( item.m_ObjectType );
 		if( airec == null )
 			return false;
 		if( isoClassType != airec.m_ObjectClassType )

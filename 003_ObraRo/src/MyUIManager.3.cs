@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameMessage;
 using UnityEngine;
 public partial class MyUIManager : MonoBehaviour
 {
@@ -248,14 +247,14 @@ public partial class MyUIManager : MonoBehaviour
 		enchantBuildingCmd.newType = newType;
 		this.m_ListEnchantBuildingCmd.Add(enchantBuildingCmd);
 		ItemManager m_ItemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-		int count = m_ItemManager.m_ListUsingItems.Count;
+		int count = m_ItemManager.m_UsingItems.Count;
 		for (int i = 0; i < count; i++)
 		{
-			UsingGachaItem usingGachaItem = m_ItemManager.m_ListUsingItems[i];
-			if (usingGachaItem.usedAIID == aibuilding.m_IO.m_UniqueId)
+			UsingGachaItem usingGachaItem = m_ItemManager.m_UsingItems[i];
+			if (usingGachaItem.m_ParentAIO == aibuilding.m_IO.m_UniqueId)
 			{
-				m_ItemManager.SetAttribute(newID, usingGachaItem);
-				m_ItemManager.SetGachaObjectType(newType, usingGachaItem);
+				m_ItemManager.SetEnchantItemUID(newID, usingGachaItem);
+				m_ItemManager.SetEnchantItemType(newType, usingGachaItem);
 				break;
 			}
 		}
@@ -416,8 +415,8 @@ public partial class MyUIManager : MonoBehaviour
 				if (original != null && this.m_SelectManager.m_nBuildingGachaItemID != 0uL)
 				{
 					ulong nBuildingGachaItemID = this.m_SelectManager.m_nBuildingGachaItemID;
-					GachaItem gachaItemByAID = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetGachaItemByAID(nBuildingGachaItemID);
-					if (gachaItemByAID != null && gachaItemByAID.amt > 0)
+					GachaItem gachaItemByAID = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem(nBuildingGachaItemID);
+					if (gachaItemByAID != null && gachaItemByAID.m_Stack > 0)
 					{
 						bool flag = this.m_SelectManager.TryUseItem(gachaItemByAID, SelectEnum.ENV_BUY);
 					}
@@ -450,10 +449,10 @@ public partial class MyUIManager : MonoBehaviour
 						else if (this.m_SelectManager.m_nBuildingGachaItemID != 0uL)
 						{
 							ulong nBuildingGachaItemID2 = this.m_SelectManager.m_nBuildingGachaItemID;
-							GachaItem gachaItemByAID2 = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetGachaItemByAID(nBuildingGachaItemID2);
+							GachaItem gachaItemByAID2 = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem(nBuildingGachaItemID2);
 							// The remaining gacha item is reused only if it matches both the type
 							// and the level of the finished building.
-							if (gachaItemByAID2 != null && gachaItemByAID2.amt > 0 && gachaItemByAID2.objtype == objectTypeEnum && gachaItemByAID2.aplvl == iso.m_AIO.Level)
+							if (gachaItemByAID2 != null && gachaItemByAID2.m_Stack > 0 && gachaItemByAID2.m_ObjectType == objectTypeEnum && gachaItemByAID2.m_Level == iso.m_AIO.Level)
 							{
 								bool flag3 = this.m_SelectManager.TryUseItem(gachaItemByAID2, SelectEnum.ENV_BUY);
 							}

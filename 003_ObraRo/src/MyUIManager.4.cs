@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using brariren;
-using brariren.EBuf;
-using ProtocolBuffers;
 public partial class MyUIManager : MonoBehaviour
 {
     //enchant item window
@@ -150,7 +147,7 @@ public partial class MyUIManager : MonoBehaviour
         for (int i = 0; i < iCnt; i++)
         {
             UsingGachaItem item = HeroUsingItems[i];
-            if (item.unitUniqueId == parentAI.m_IO.m_UniqueId)
+            if (item.m_UniqueID == parentAI.m_IO.m_UniqueId)
             {
                 parentHero = item;
                 break;

@@ -214,7 +214,7 @@ public partial class MyUIManager : MonoBehaviour
     /// </summary>
     public ObjectClassTypeEnum GetObjClassType(ObjectTypeEnum objtype)
     {
-        if (ItemManager.IsValidObj(objtype))
+        if (ItemManager.IsBuildingGacha(objtype))
         {
             return ObjectClassTypeEnum.NONE;
         }
@@ -232,7 +232,7 @@ public partial class MyUIManager : MonoBehaviour
     /// </summary>
     public ObjectGroupEnum GetObjGroup(ObjectTypeEnum objtype)
     {
-        if (ItemManager.IsValidObj(objtype))
+        if (ItemManager.IsBuildingGacha(objtype))
         {
             return ObjectGroupEnum.ITEM;
         }
@@ -257,7 +257,7 @@ public partial class MyUIManager : MonoBehaviour
     {
         igrade = 0;
         igradelevel = 0;
-        if (ItemManager.IsValidObj(objtype))
+        if (ItemManager.IsBuildingGacha(objtype))
         {
             ItemXml data = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel);
             if (data != null)
@@ -630,7 +630,7 @@ public partial class MyUIManager : MonoBehaviour
         if (iconinfo.atlas == null && !string.IsNullOrEmpty(iconinfo.atlasname))
         {
             GameObject uIAtlas = GetUIAtlas(iconinfo.atlasname);
-            iconinfo.atlasprefab = uIAtlas;
+            iconinfo.atlas = uIAtlas;
             if (uIAtlas != null)
             {
                 iconinfo.atlas = uIAtlas.GetComponent<UIAtlas>();

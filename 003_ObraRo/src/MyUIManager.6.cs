@@ -3,9 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using ProtoBuf;
-using PROTOCOL.GAME;
-using PROTOCOL.GAME.REQUEST;
-using PROTOCOL.GAME.RESPONSE;
 
 public partial class MyUIManager : MonoBehaviour
 {
@@ -39,7 +36,7 @@ public partial class MyUIManager : MonoBehaviour
             // Items skip the academy check. For others the next level's row must exist, and its
             // required castle level is compared with the academy level the caller passes in, not
             // the player's castle.
-            if (ItemManager.IsItem(objtype) == false)
+            if (ItemManager.IsBuildingGacha(objtype) == false)
             {
                 // A missing next level row is reported as already at max level.
                 ObjectLevelXml leveldata = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(objtype, ilevel + 1);
@@ -143,7 +140,7 @@ public partial class MyUIManager : MonoBehaviour
             // The castle level comes from the active player, unlike CheckCanUnitUpgrade, which
             // takes the level as a parameter.
             int iCastleLevel = GetCastleLevel(MyGameManager.instance.m_ActivePlayer);
-            if (ItemManager.IsItem(objtype) == false)
+            if (ItemManager.IsBuildingGacha(objtype) == false)
             {
                 ObjectLevelXml leveldata = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(objtype, ilevel + 1);
                 if (leveldata == null)
@@ -208,7 +205,7 @@ public partial class MyUIManager : MonoBehaviour
     {
         // For items, the absence of a next level row is the only test; an item with a next row
         // always returns false, whatever the grades.
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             ItemXml itemxml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel + 1);
             if (itemxml == null)
@@ -247,7 +244,7 @@ public partial class MyUIManager : MonoBehaviour
     public int GetMaxLevelInGrade(ObjectTypeEnum objtype, int ilevel)
     {
         int imax = 0;
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             // Counts forward from ilevel while item rows exist, so the result is the last
             // consecutive defined level, capped at 998 by the loop bound. If ilevel itself has no
@@ -342,7 +339,7 @@ public partial class MyUIManager : MonoBehaviour
 
     public bool IsMaxLevelInGrade(ObjectTypeEnum objtype, int ilevel)
     {
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             ItemXml itemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel);
             ItemXml nextitemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel + 1);
@@ -393,7 +390,7 @@ public partial class MyUIManager : MonoBehaviour
     // 일부러 건물이나 아이템의 레벨을 보낸거는 업그레이드 하고 있는 레벨을 체크가능하기 때문에 ..
     public bool CheckLevelForUpgrade(ObjectTypeEnum objtype, int ilevel, bool bShowErrMsg)
     {
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             ItemXml itemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel + 1);
             if (itemdata == null)
@@ -446,7 +443,7 @@ public partial class MyUIManager : MonoBehaviour
         int itime = 0;
         iBuffBonus = 0;
 
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             ItemXml itemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel);
             if (itemdata != null)
@@ -505,7 +502,7 @@ public partial class MyUIManager : MonoBehaviour
     public int GetChangeTime(ObjectTypeEnum objtype, int ilevel)
     {
         // Items have no change time.
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             return 0;
         }
@@ -745,7 +742,7 @@ public partial class MyUIManager : MonoBehaviour
     {
         rsctype = RscTypeEnum.RSC_NONE;
         iprice = 0;
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             // Items cannot be withdrawn, so this reports false with no price.
             return false;
@@ -780,7 +777,7 @@ public partial class MyUIManager : MonoBehaviour
     {
         rsctype = RscTypeEnum.RSC_NONE;
         iprice = 0;
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             ItemXml itemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel);
             if (itemdata != null)
@@ -830,7 +827,7 @@ public partial class MyUIManager : MonoBehaviour
         rsctype = RscTypeEnum.RSC_NONE;
         iprice = 0;
         // Items have no change cost, so RSC_NONE and 0 are returned.
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             // 아이템에는 체인지 기능은 없다
         }
@@ -863,7 +860,7 @@ public partial class MyUIManager : MonoBehaviour
         rsctype = RscTypeEnum.RSC_NONE;
         iprice = 0;
         // Items produce no units, so the outputs stay RSC_NONE and 0.
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             return;
         }
@@ -893,7 +890,7 @@ public partial class MyUIManager : MonoBehaviour
     {
         rsctype = RscTypeEnum.RSC_NONE;
         iprice = 0;
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             return false;
         }
@@ -932,7 +929,7 @@ public partial class MyUIManager : MonoBehaviour
         rsctype = RscTypeEnum.RSC_NONE;
         iprice = 0;
         iBuffVal = 0;
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             ItemXml itemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel);
             if (itemdata != null)
@@ -1033,7 +1030,7 @@ public partial class MyUIManager : MonoBehaviour
     /// </summary>
     public int GetReduceTime(ObjectTypeEnum objtype, int ilevel)
     {
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             ItemXml itemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel);
             if (itemdata != null)
@@ -1064,7 +1061,7 @@ public partial class MyUIManager : MonoBehaviour
     {
         rsctype = RscTypeEnum.RSC_NONE;
         iprice = 0;
-        if (ItemManager.IsItem(objtype) == true)
+        if (ItemManager.IsBuildingGacha(objtype) == true)
         {
             ItemXml itemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel);
             if (itemdata != null)

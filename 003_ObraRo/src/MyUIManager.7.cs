@@ -12,7 +12,7 @@ public partial class MyUIManager : MonoBehaviour {
 	{
 		rsctype = RscTypeEnum.RSC_NONE;
 		iprice = 0;
-		if(ItemManager.IsItemType(objtype))
+		if(ItemManager.IsBuildingGacha(objtype))
 		{
 			ItemXml itemxml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel);
 			if(itemxml!=null)
@@ -119,7 +119,7 @@ public partial class MyUIManager : MonoBehaviour {
 				List<UsingGachaItem> listHero = MyGameManager.instance.m_ActivePlayer.gachaInven.GetUsingGachaListWithOwnerID(pair.Key);
 				for(int j=0;j<listHero.Count;++j)
 				{
-					if(listHero[j].m_iNumInUnitSlot > 0)
+					if(listHero[j].m_Stack > 0)
 						return true;
 				}
 			}
@@ -932,7 +932,7 @@ public partial class MyUIManager : MonoBehaviour {
 					for(int j=0;j<listHero.Count;++j)
 					{
 						if(listHero[j].m_ObjectType == item.m_ObjectType) {
-							listHero[j].m_UpgradeLevel = item.m_UpgradeLevel;
+							listHero[j].m_Level = item.m_Level;
 							break;
 						}
 					}
@@ -953,7 +953,7 @@ public partial class MyUIManager : MonoBehaviour {
 		Dictionary<ulong, IsoObject> dicTemplates = MyGameManager.instance.m_ActivePlayer.GetObjDicByType(item.m_ObjectType);
 		if(dicTemplates!=null) {
 			foreach(KeyValuePair<ulong, IsoObject> pair in dicTemplates) {
-				pair.Value.m_AIO.LevelUp(item.m_UpgradeLevel);
+				pair.Value.m_AIO.LevelUp(item.m_Level);
 			}
 		}
 		

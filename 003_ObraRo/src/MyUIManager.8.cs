@@ -53,9 +53,9 @@ public partial class MyUIManager : MonoBehaviour {
 				//---------------------------------------------------
 				if(null != ListItem)
 				{
-					for(int j = 0, jmax = itemMgr.fmx.Count; j < jmax ; j++)
+					for(int j = 0, jmax = itemMgr.m_ActiveBuffSkills.Count; j < jmax ; j++)
 					{
-						BuffSkillXml temp1 = itemMgr.fmx[j];
+						BuffSkillXml temp1 = itemMgr.m_ActiveBuffSkills[j];
 						//-------------------------------------------
 						if(bOnlyWarAttack)
 						{
@@ -131,7 +131,7 @@ public partial class MyUIManager : MonoBehaviour {
 				if(NGUITools.GetActive(m_CampPopupWindow))
 				{
 					string format = Localization.instance.Get("Unit_UpgradeEnd_1");
-					instance.CreateMsgBox(string.Format(format, Localization.instance.Get(item.m_GachaItem.ToString())));
+					instance.CreateMsgBox(string.Format(format, Localization.instance.Get(item.m_ObjectType.ToString())));
 					CloseAllPopupWindows();
 				}
 			}
@@ -184,7 +184,7 @@ public partial class MyUIManager : MonoBehaviour {
 		// id of 0.
 		if(enemyHeroObjType != ObjectTypeEnum.NONE)
 		{
-			UsingGachaItem usingitem = itemMgr.CreateGachaItem((ulong)ItemManager.GetUniqueNumber(), 
+			UsingGachaItem usingitem = itemMgr.MakeUsingItem((ulong)ItemManager.GetNewItemID(), 
 			                                                   ObjectGroupEnum.HERO, 
 			                                                   friendHeroType,
 			                                                   friendHeroLevel,
@@ -199,7 +199,7 @@ public partial class MyUIManager : MonoBehaviour {
 			
 			// The unique id is cast down to int. The camp manager stores the hero by this
 			// shortened id.
-			gachaHeroId = (int)usingitem.m_UniqueId;
+			gachaHeroId = (int)usingitem.m_UniqueID;
 
 			instance.m_FriendDataManager.m_nFriendID = nFriendID;
 			instance.m_FriendDataManager.m_nFriendServerID = nFriendServerID;
@@ -576,13 +576,13 @@ public partial class MyUIManager : MonoBehaviour {
 
         for(int i = 0; i < childList.Count; i++)
         {
-            AIRecordXml unitAIRec = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(childList[i].m_GachaItem);
+            AIRecordXml unitAIRec = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(childList[i].m_ObjectType);
             if(unitAIRec == null)
                 continue;
             
             // Space per unit type is the room it needs times m_nReserve. A type needing 5 rooms
             // with 3 reserved takes 15.
-            totalNeedSpace += unitAIRec.m_CampNeedRoomCount * childList[i].m_nReserve;
+            totalNeedSpace += unitAIRec.m_CampNeedRoomCount * childList[i].m_Stack;
         }
 
         return totalNeedSpace;

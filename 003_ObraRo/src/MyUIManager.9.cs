@@ -4,8 +4,6 @@ using UnityEngine;
 
 using System;
 using System.Text;
-using ProtocolEnum;
-using ProtocolBuf;
 
 public partial class MyUIManager:MonoBehaviour
 {
@@ -13,9 +11,9 @@ public partial class MyUIManager:MonoBehaviour
     {
         public int level;
         public bool hasReward;
-        public ProtocolEnum.MailTypeEnum mailType;
-        public ProtocolEnum.EventTypeEnum evtType;
-        public ProtocolEnum.EventRewardTypeEnum evtRewardType;
+        public MailTypeEnum mailType;
+        public EventTypeEnum evtType;
+        public EventRewardTypeEnum evtRewardType;
         public int evtRewardCount;
 
         /// <summary>
@@ -27,14 +25,14 @@ public partial class MyUIManager:MonoBehaviour
             string[] _split = infoStr.Split(',');
             level = int.Parse(_split[0]);
             hasReward = bool.Parse(_split[1]);
-            mailType = (ProtocolEnum.MailTypeEnum)Enum.Parse(typeof(ProtocolEnum.MailTypeEnum), _split[2]);
-            evtType = (ProtocolEnum.EventTypeEnum)Enum.Parse(typeof(ProtocolEnum.EventTypeEnum), _split[3]);
-            evtRewardType = (ProtocolEnum.EventRewardTypeEnum)Enum.Parse(typeof(ProtocolEnum.EventRewardTypeEnum), _split[4]);
+            mailType = (MailTypeEnum)Enum.Parse(typeof(MailTypeEnum), _split[2]);
+            evtType = (EventTypeEnum)Enum.Parse(typeof(EventTypeEnum), _split[3]);
+            evtRewardType = (EventRewardTypeEnum)Enum.Parse(typeof(EventRewardTypeEnum), _split[4]);
             evtRewardCount = int.Parse(_split[5]);
         }
 
-        public PlayerLevelInfo(int _level, bool _hasReward, ProtocolEnum.MailTypeEnum _mailType, ProtocolEnum.EventTypeEnum _evtType,
-            ProtocolEnum.EventRewardTypeEnum _evtRewardType , int _evtRewardCount)
+        public PlayerLevelInfo(int _level, bool _hasReward, MailTypeEnum _mailType, EventTypeEnum _evtType,
+            EventRewardTypeEnum _evtRewardType , int _evtRewardCount)
         {
             level = _level;
             hasReward = _hasReward;
@@ -240,14 +238,14 @@ public partial class MyUIManager:MonoBehaviour
 	{
 		int itotal = 0;
 		ItemManager itemM = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-		for(int i=0; i<itemM.m_listItem.Count;++i )
+		for(int i=0; i<itemM.m_UsingItems.Count;++i )
 		{
-			UsingGachaItem item = itemM.m_listItem[i];
-			if( (item.flx == (int)ObjectCategoryEnum.ObjBuilding_Army_Camp))
+			UsingGachaItem item = itemM.m_UsingItems[i];
+			if( (item.m_ParentType == (int)ObjectCategoryEnum.ObjBuilding_Army_Camp))
 			{
-				if( item.fls == objtype)
+				if( item.m_ObjectType == objtype)
 				{
-					itotal += item.fmf;
+					itotal += item.m_Stack;
 				}
 			}
 		}
@@ -295,14 +293,14 @@ public partial class MyUIManager:MonoBehaviour
 				AIArmyCamp ac = entry.Value.m_AIO as AIArmyCamp;
 				if(ac == null){ continue;}
 				bool b = false;
-				List<UsingGachaItem> list_ = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetProducedUnitList(entry.Key);
+				List<UsingGachaItem> list_ = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetEquipedObject(entry.Key);
 				// A camp counts only if its first entry of this type still has a positive count.
 				for(int i=0; i<list_.Count; ++i)
 				{
 					
-					if(list_[i].fls == objtype)
+					if(list_[i].m_ObjectType == objtype)
 					{
-						if(list_[i].fmf > 0)
+						if(list_[i].m_Stack > 0)
 							b = true;
 						break;
 					}
@@ -315,7 +313,7 @@ public partial class MyUIManager:MonoBehaviour
                 {
                     if (ac.GetRealRemainedTime() < 1)
                     {
-                        if (ac.IsHaveEnoughSpace(objtype) == false && ac.m_WorkingItem != null && ac.m_WorkingItem.fls == objtype)
+                        if (ac.IsHaveEnoughSpace(objtype) == false && ac.m_WorkingItem != null && ac.m_WorkingItem.m_ObjectType == objtype)
                         {
                             reducedAi = ac;
                             break;
@@ -364,16 +362,16 @@ public partial class MyUIManager:MonoBehaviour
 		m_LastUsedUnitCamp = reducedAi.m_IO.m_UniqueId;
 		// 최후에 사용됬던 캠프를 저장한다. 다음에 이 캠프부터 검색한다.
         
-        List<UsingGachaItem> list2 = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetProducedUnitList(m_LastUsedUnitCamp);
+        List<UsingGachaItem> list2 = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetEquipedObject(m_LastUsedUnitCamp);
         // Only the first entry matching the type is checked; later duplicates of the same type are
         // never decremented.
         for (int i = 0; i < list2.Count; i++)
         {
-            if (list2[i].fls == objtype)
+            if (list2[i].m_ObjectType == objtype)
             {
-                if (list2[i].fmf > 0)
+                if (list2[i].m_Stack > 0)
                 {
-                    list2[i].fmf--;
+                    list2[i].m_Stack--;
                     return true;
                 }
                 break;
@@ -479,7 +477,7 @@ public partial class MyUIManager:MonoBehaviour
         PlayerPrefs.SetString("ToShowPlayerLvUpAction", valueStr);
     }
 
-    public void TryLevelUpAction(int playerLv, bool bHasReward = false, ProtocolEnum.MailTypeEnum mailType = ProtocolEnum.MailTypeEnum.EventReward,
+    public void TryLevelUpAction(int playerLv, bool bHasReward = false, MailTypeEnum mailType = MailTypeEnum.EventReward,
             EventTypeEnum evtType = EventTypeEnum.NONE, EventRewardTypeEnum evtRewardType = EventRewardTypeEnum.None, int evtRewardCount = 0)
     {
         // Kept in the list until OnFinishLevelUpAction removes it, so SavePlayerLevelUpAction can
@@ -492,7 +490,7 @@ public partial class MyUIManager:MonoBehaviour
         MyZoneProcessQ.Instance.Run();
     }
 
-    public void ShowLevelUpAction(int playerLv, bool bHasReward = false, ProtocolEnum.MailTypeEnum mailType = ProtocolEnum.MailTypeEnum.EventReward,
+    public void ShowLevelUpAction(int playerLv, bool bHasReward = false, MailTypeEnum mailType = MailTypeEnum.EventReward,
             EventTypeEnum evtType = EventTypeEnum.NONE, EventRewardTypeEnum evtRewardType = EventRewardTypeEnum.None, int evtRewardCount = 0)
     {
         // Without a reward nothing is shown, but the finish callback still removes the entry.
@@ -504,7 +502,7 @@ public partial class MyUIManager:MonoBehaviour
         }
     }
 
-    public void OnFinishLevelUpAction(int playerLv, bool bHasReward = false, ProtocolEnum.MailTypeEnum mailType = ProtocolEnum.MailTypeEnum.EventReward,
+    public void OnFinishLevelUpAction(int playerLv, bool bHasReward = false, MailTypeEnum mailType = MailTypeEnum.EventReward,
             EventTypeEnum evtType = EventTypeEnum.NONE, EventRewardTypeEnum evtRewardType = EventRewardTypeEnum.None, int evtRewardCount = 0)
     {
         // Removes only the first entry with this level; a second entry for the same level stays
@@ -720,7 +718,7 @@ public partial class MyUIManager:MonoBehaviour
     {
         if (RUIEventMgr.instance != null)
         {
-            RUIEventMgr.instance.CallMethodAtCurrentEventRecver("OnRecv_FriendPhoto", friend);
+            RUIEventMgr.instance.SendEvent("OnRecv_FriendPhoto", friend);
         }
     }
 
@@ -783,9 +781,9 @@ public partial class MyUIManager:MonoBehaviour
 		}
 	}
 
-    public void OnRecvCompleteTutorial(ProtocolEnum.TutorialTypeEnum nType)
+    public void OnRecvCompleteTutorial(TutorialTypeEnum nType)
     {
-        if (nType == ProtocolEnum.TutorialTypeEnum.OPEN_GACHA_FORSCROLL_3) 
+        if (nType == TutorialTypeEnum.OPEN_GACHA_FORSCROLL_3) 
         {
             StartCoroutine(ForceSetTopCamEventMask());
         }

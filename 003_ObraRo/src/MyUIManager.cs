@@ -1,27 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using PROTOCOL;
-using PROTOCOL.GAME;
-using PROTOCOL.GAME.PRODUCE;
-using PROTOCOL.GAME.UNIT;
-using PROTOCOL.GAME.UNITSKILL;
-using PROTOCOL.GAME.COUPON;
-using PROTOCOL.CASH;
-using PROTOCOL.RSLT;
-using PROTOCOL.GAME.AGIT;
-using TrueSync;
-using CodeStage.AntiCheat.ObscuredTypes;
 using SecureTypeForUnity;
-using PROTOCOL.RANKING;
-using PROTOCOL.GAME.ITEM;
-using PROTOCOL.GAME.SHOP;
-using PROTOCOL.GAME.ENCHANT;
-using PROTOCOL.MESSENGER;
-using PROTOCOL.GAME.PUSH;
-using PROTOCOL.GAME.IAP;
-using PROTOCOL.PLATFORM;
-using PROTOCOL.GAME.WORLDRIFT;
 
 public partial class MyUIManager:MonoBehaviour
 {

@@ -1,14 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Events.Pelrelio;
-using Events.Pelrelio.UI;
-using Packet.Pelrelio.Game;
-using Packet.Pelrelio.Game.Building;
-using Packet.Pelrelio.Game.Man;
 using UnityEngine;
-using Packet.Pelrelio.Game.Item;
-using Packet.Pelrelio.Battle;
-using Packet.Pelrelio.Game.Core;
 
 /// <summary>
 /// The player's own town zone; object lookups are answered from the GameClient's dictionaries, and
@@ -45,20 +37,20 @@ public class MyZone : Zone
         // resource type means changing this bound.
         for (int i = 0; i < 3; i++)
         {
-            this.OnSetResource((RscTypeEnum)i, this.m_GameClient.GetRscAmount((RscTypeEnum)i));
+            this.AddResource((RscTypeEnum)i, this.m_GameClient.GetRscAmount((RscTypeEnum)i));
         }
 
         // Runs last, after relation, state, type, client and resources are all set.
         this.OnStartZone();
     }
 
-    public override void MakeBackTerrain()
+    public override void InitZone()
     {
-        this.CreateGround(MapLookEnum.GRASS);
+        this.ShowBackGround(MapLookEnum.GRASS);
         IsoMapManager.m_ObjectLayer.ChangeGroundMaterial(MapLookEnum.GRASS);
     }
 
-    public override bool Add(AIObject aio, Relation relation)
+    public override bool CheckRelation(AIObject aio, Relation relation)
     {
         // Only objects of relation MY may enter the own town, except during the attacked-town
         // tutorial; anything else throws.
@@ -86,7 +78,7 @@ public class MyZone : Zone
     /// </summary>
     /// <param name="aio"></param>
     /// <returns></returns>
-    public override bool Delete(AIObject aio)
+    public override bool IsMyObject(AIObject aio)
     {
         // Mirrors Add: effects were never stored, so deleting one succeeds without touching the
         // client.
@@ -98,48 +90,48 @@ public class MyZone : Zone
         return this.m_GameClient.DeleteObjByWrite(aio);
     }
 
-    public override Dictionary<ulong, IsoObject> GetObj(Relation rel, ObjectClassTypeEnum objClassTypeEnum)
+    public override Dictionary<ulong, IsoObject> GetClassTypeList(Relation rel, ObjectClassTypeEnum objClassTypeEnum)
     {
         return null;
     }
 
-    public override Dictionary<ulong, IsoObject> GetObjNoFilter(Relation rel, ObjectClassTypeEnum objClassTypeEnum)
+    public override Dictionary<ulong, IsoObject> GetEnemyClassTypeList(Relation rel, ObjectClassTypeEnum objClassTypeEnum)
     {
         return null;
     }
 
-    public override Dictionary<ulong, IsoObject> GetObj(Relation rel)
+    public override Dictionary<ulong, IsoObject> GetZoneObjects(Relation rel)
     {
         return null;
     }
 
-    public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetTroopObject(Relation rel)
+    public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetClassTypeDb(Relation rel)
     {
         return null;
     }
 
-    public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetObjectList(Relation rel)
+    public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetEnemyClassTypeDb(Relation rel)
     {
         return null;
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetBuildingObject(Relation rel)
+    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetObjectTypeDb(Relation rel)
     {
         return null;
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetBuildingObjectList(Relation rel)
+    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetEnemyObjectTypeDb(Relation rel)
     {
         return null;
     }
 
-    public override int GetObjCount(ObjectTypeEnum objTypeEnum)
+    public override int GetObjectCount(ObjectTypeEnum objTypeEnum)
     {
         int count = 0;
         return count;
     }
 
-    public override List<IsoObject> GetObjList(Relation rel)
+    public override List<IsoObject> GetObjectList(Relation rel)
     {
         if (rel == Relation.MY)
         {
@@ -150,7 +142,7 @@ public class MyZone : Zone
         return null;
     }
 
-    public override void SetCurrentStateFromInt(AIObject aio, uint state)
+    public override void OnObjectLevelChanged(AIObject aio, uint state)
     {
         aio.SetCurrentStateFromInt((int)state);
     }
@@ -163,16 +155,16 @@ public class MyZone : Zone
     /// <summary>
     /// Intentionally empty in this zone, so the constructor's resource loop has no effect here.
     /// </summary>
-    public override void OnSetResource(RscTypeEnum rscEnum, int amount)
+    public override void AddResource(RscTypeEnum rscEnum, int amount)
     {
     }
 
-    public override GameClient GetGameClient()
+    public override GameClient MyBF()
     {
         return this.m_GameClient;
     }
 
-    public override Dictionary<ulong, IsoObject> GetObject(ObjectClassTypeEnum classTypeEnum)
+    public override Dictionary<ulong, IsoObject> GetMyClassTypeList(ObjectClassTypeEnum classTypeEnum)
     {
         if (!this.m_GameClient.m_ObjectClassTypeEnumDic.ContainsKey(classTypeEnum))
         {
@@ -181,7 +173,7 @@ public class MyZone : Zone
         return this.m_GameClient.m_ObjectClassTypeEnumDic[classTypeEnum];
     }
 
-    public override GameClient GetGameClient(Relation relation)
+    public override GameClient GetBF(Relation relation)
     {
         if (relation == Relation.MY)
         {
@@ -190,40 +182,40 @@ public class MyZone : Zone
         return null;
     }
 
-    public override ulong GetCurCampId()
+    public override ulong GetEnemyDbKey()
     {
         return 0;
     }
 
-    public override void CollectMoveObjectList()
+    public override void OnEnterZone()
     {
     }
 
     #region SearchCache
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetBuildingObjectList(IsoObject findObject, bool searchAll)
+    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject findObject, bool searchAll)
     {
         return null;
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetBuildingObjectListNoFilter(IsoObject findObject)
+    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject findObject)
     {
         return null;
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetBuildingObjectListNotMoving(IsoObject findObject, bool searchAll)
+    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetFriendObjectTypeDb(IsoObject findObject, bool searchAll)
     {
         return null;
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetBuildingObjectListNoFilterNotMoving(IsoObject findObject)
+    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetAllyObjectTypeDb(IsoObject findObject)
     {
         return null;
     }
 
     #endregion
 
-    public override int GetObjCount()
+    public override int GetZoneLevel()
     {
         return 0;
     }
@@ -232,11 +224,11 @@ public class MyZone : Zone
     /// Tears down shared managers and the object layer when leaving the town; AttackHelper is reset
     /// last, after the layer is deleted.
     /// </summary>
-    public override void Release()
+    public override void ReleaseZone()
     {
         MoveWidget.Destroy();
         GroundManager.instance.Release();
-        ProjectileManager.instance.Release();
+        ProjectileManager.instance.StopAllProjectiles();
         IsoAttackCursor.DestroyAll();
         MyUIManager.instance.m_GestureManager.ResetCameraShake();
         FormManager.instance.ReleasePoolMemory();
@@ -244,7 +236,7 @@ public class MyZone : Zone
         AttackHelper.Reset();
     }
 
-    public override bool IncreaseExp(AIObject aio, ExpEnum expEnum)
+    public override bool AddExp(AIObject aio, ExpEnum expEnum)
     {
         // NONE is treated as a caller error; any other value not listed adds no experience but
         // still returns true.
@@ -263,7 +255,7 @@ public class MyZone : Zone
         return true;
     }
 
-    public override AIObject GetMainbuilding(Relation rel)
+    public override AIObject GetCommander(Relation rel)
     {
         // Only the player's own relation is answered; any other relation falls through to null.
         if (Relation.MY != rel) { }
@@ -298,7 +290,7 @@ public class MyZone : Zone
         return null;
     }
 
-    public override Dictionary<ulong, IsoObject> GetObjDic(Relation rel, ObjectClassTypeEnum classTypeEnum)
+    public override Dictionary<ulong, IsoObject> GetAllyClassTypeList(Relation rel, ObjectClassTypeEnum classTypeEnum)
     {
         if (Relation.MY != rel) { }
         else
@@ -314,7 +306,7 @@ public class MyZone : Zone
         return null;
     }
 
-    public override Dictionary<ulong, IsoObject> GetObjDic(Relation rel, ObjectTypeEnum objTypeEnum)
+    public override Dictionary<ulong, IsoObject> GetObjectTypeList(Relation rel, ObjectTypeEnum objTypeEnum)
     {
         if (Relation.MY != rel) { }
         else
@@ -330,7 +322,7 @@ public class MyZone : Zone
         return null;
     }
 
-    public override Dictionary<ulong, IsoObject> GetObjDicNoFilter()
+    public override Dictionary<ulong, IsoObject> GetAllZoneObjects()
     {
         // Despite the name, this returns only the OUTERWALL class dictionary, or null when there
         // are no walls.
@@ -346,10 +338,10 @@ public class MyZone : Zone
     /// My citizens run to salute.
     /// </summary>
     /// <param name="aio">salutee</param>
-    public override void HearShout(AIObject aio)
+    public void HearShout(AIObject aio)
     {
         // Null when the town has no civilians, in which case nobody salutes.
-        Dictionary<ulong, IsoObject> dic = this.GetObjDic(Relation.MY, ObjectTypeEnum.CIVILIAN);
+        Dictionary<ulong, IsoObject> dic = this.GetObjectTypeList(Relation.MY, ObjectTypeEnum.CIVILIAN);
 
         if (null == dic)
         {
@@ -387,7 +379,7 @@ public class MyZone : Zone
         }
     }
 
-    public override void UpdateAdjustBuildingMarkPos()
+    public override void UpdateZone()
     {
         // Class type values from 1000 up to 1999 are treated as buildings; every entry in that
         // range is cast to AIBuilding and will throw if it is not one.
@@ -396,7 +388,7 @@ public class MyZone : Zone
 
         for (int classTypeEnum = startClassTypeEnum; classTypeEnum < endClassTypeEnum; ++classTypeEnum)
         {
-            Dictionary<ulong, IsoObject> dic = this.GetObjDic(Relation.MY, (ObjectClassTypeEnum)classTypeEnum);
+            Dictionary<ulong, IsoObject> dic = this.GetAllyClassTypeList(Relation.MY, (ObjectClassTypeEnum)classTypeEnum);
 
             if (null == dic)
             {
@@ -417,9 +409,9 @@ public class MyZone : Zone
         }
     }
 
-    public override void OnTrain(ulong campId, ObjectTypeEnum objTypeEnum)
+    public void OnTrain(ulong campId, ObjectTypeEnum objTypeEnum)
     {
-        Dictionary<ulong, IsoObject> dic = this.GetObjDic(Relation.MY, objTypeEnum);
+        Dictionary<ulong, IsoObject> dic = this.GetObjectTypeList(Relation.MY, objTypeEnum);
         // Stored even when no unit matches, so OnRemoveTrain later searches this type.
         this.m_PersonalBattleTroopType = objTypeEnum;
 
@@ -440,7 +432,7 @@ public class MyZone : Zone
         }
     }
 
-    public override void OnRemoveTrain(ulong campId)
+    public void OnRemoveTrain(ulong campId)
     {
         // Nothing was marked by OnTrain, or it was already cleared.
         if (ObjectTypeEnum.NONE == this.m_PersonalBattleTroopType)
@@ -449,7 +441,7 @@ public class MyZone : Zone
         }
 
         Dictionary<ulong, IsoObject> dic =
-           this.GetObjDic(Relation.MY, this.m_PersonalBattleTroopType);
+           this.GetObjectTypeList(Relation.MY, this.m_PersonalBattleTroopType);
 
         if (null != dic)
         {
@@ -469,46 +461,46 @@ public class MyZone : Zone
         this.m_PersonalBattleTroopType = ObjectTypeEnum.NONE;
     }
 
-    public override void OnZoneInitFinish()
+    public void OnZoneInitFinish()
     {
     }
 
-    public override void OnZoneStartFinish()
+    public void OnZoneStartFinish()
     {
     }
 
-    public override void OnRestoreZone()
+    public override void RefreshZone()
     {
         // Rebuilds the grass ground and resets attack helpers when returning to the town.
-        this.MakeBackTerrain();
+        this.InitZone();
         AttackHelper.Reset();
     }
 
-    public override void OnZoneEnd()
+    public override void OnLeaveZone()
     {
     }
 
-    public override bool IsEnableAfterBattle()
-    {
-        return false;
-    }
-
-    public override bool IsEnableBattle(Relation relation)
+    public override bool IsGameOver()
     {
         return false;
     }
 
-    public override bool IsEnableRun(Relation relation)
+    public override bool IsWin(Relation relation)
     {
         return false;
     }
 
-    public override bool IsEnableConfuse(ObjectGroupEnum objectGroupEnum)
+    public override bool IsLose(Relation relation)
     {
         return false;
     }
 
-    public override void ReleaseCollectObject()
+    public override bool HasObjectGroup(ObjectGroupEnum objectGroupEnum)
+    {
+        return false;
+    }
+
+    public override void ClearZone()
     {
         foreach (var itor in this.m_CollectObjList)
         {
@@ -523,7 +515,7 @@ public class MyZone : Zone
         this.m_CollectObjList.Clear();
     }
 
-    public override void DebugCreateAllEffectObject()
+    public void DebugCreateAllEffectObject()
     {
         // Toggling the window on then off makes it initialise once without staying visible.
         NGUITools.SetActive(MyUIManager.instance.m_SelectManager.m_SelectManagerWindow, true);

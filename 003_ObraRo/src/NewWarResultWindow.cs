@@ -124,9 +124,9 @@ public class NewWarResultWindow : BasePopupWindow
     public override void CloseWindow(GameObject sender)
     {
         ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-        for (int i = 0; i < itemManager.m_UsingGachaItems.Count; i++)
+        for (int i = 0; i < itemManager.m_UsingItems.Count; i++)
         {
-            itemManager.m_UsingGachaItems[i].m_LevelUp = false;
+            itemManager.m_UsingItems[i].m_IsLevelChanged = false;
         }
 
         StopAllCoroutines();
@@ -560,7 +560,7 @@ public class NewWarResultWindow : BasePopupWindow
             }
         }
 
-        BuffSkillXml buffSkillTraining = itemManager.GetBuffSkillByType(BuffSkillTypeEnum.UNIT_TRAINING_REDUCE);
+        BuffSkillXml buffSkillTraining = itemManager.GetBuffSkill(BuffSkillTypeEnum.UNIT_TRAINING_REDUCE);
         if (buffSkillTraining != null)
         {
             NGUITools.SetActive(m_BuffTrannigReduceGO, true);
@@ -837,7 +837,7 @@ public class NewWarResultWindow : BasePopupWindow
         {
             if (m_LabelBuffBonusWoodGO)
             {
-                BuffSkillXml buffSkill = itemManager.GetBuffSkillByType(BuffSkillTypeEnum.RESOURCE_LOOT_UP);
+                BuffSkillXml buffSkill = itemManager.GetBuffSkill(BuffSkillTypeEnum.RESOURCE_LOOT_UP);
                 if (null != buffSkill)
                 {
                     NGUITools.SetActive(m_BuffLootUpGO, true);
@@ -1047,11 +1047,11 @@ public class NewWarResultWindow : BasePopupWindow
                         {
                             // Only MOVEUNIT items are merged into existing icons; heroes and
                             // entries with no gacha item always get their own icon.
-                            UsingGachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetUsingGachaItem((ulong)entry.Value.m_ItemID);
+                            UsingGachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem((ulong)entry.Value.m_ItemID);
                             ItemIcon usedItemIcon = null;
-                            if (gachaItem != null && gachaItem.m_ObjGroup == ObjectGroupEnum.MOVEUNIT)
+                            if (gachaItem != null && gachaItem.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT)
                             {
-                                usedItemIcon = GetUnitIcon(gachaItem.m_eObjType, gachaItem.m_iLevel);
+                                usedItemIcon = GetUnitIcon(gachaItem.m_ObjectType, gachaItem.m_Level);
                             }
                             if(usedItemIcon == null)
                             {
@@ -1078,17 +1078,17 @@ public class NewWarResultWindow : BasePopupWindow
                                 usedItemIcon.SetItemIcon(gachaItem);
                             }
                             if (gachaItem != null &&
-                                gachaItem.m_ObjGroup == ObjectGroupEnum.MOVEUNIT &&
+                                gachaItem.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT &&
                                 combatResult.vipresult != null)
                             {
-                                if (combatResult.vipresult.ContainsKey(gachaItem.m_eObjType))
+                                if (combatResult.vipresult.ContainsKey(gachaItem.m_ObjectType))
                                 {
-                                    SetReviveNum(usedItemIcon, gachaItem.m_eObjType, combatResult.vipresult[gachaItem.m_eObjType]);
+                                    SetReviveNum(usedItemIcon, gachaItem.m_ObjectType, combatResult.vipresult[gachaItem.m_ObjectType]);
                                 }
                             }
                             usedItemIcon.ShowHeroExpSlider(false, null);
                             usedItemIcon.ShowHeroAcquireExp(false, 0);
-                            if (gachaItem != null && gachaItem.m_ObjGroup == ObjectGroupEnum.HERO)
+                            if (gachaItem != null && gachaItem.m_ObjectGroup == ObjectGroupEnum.HERO)
                             {
                                 usedItemIcon.ShowStack(false);
                                 // Heroes borrowed from a friend show no experience bar or gained
@@ -1099,7 +1099,7 @@ public class NewWarResultWindow : BasePopupWindow
 
                                     for (int i = 0, max = combatResult.m_UsedHeros.Count; i < max; ++i)
                                     {
-                                        if (combatResult.m_UsedHeros[i].m_iGachaItemID != (int)gachaItem.m_iGachaItemID)
+                                        if (combatResult.m_UsedHeros[i].m_iGachaItemID != (int)gachaItem.m_UniqueID)
                                             continue;
 
                                         usedItemIcon.ShowHeroAcquireExp(true, combatResult.m_UsedHeros[i].m_iExp);
@@ -1176,8 +1176,8 @@ public class NewWarResultWindow : BasePopupWindow
         {
             foreach (KeyValuePair<ulong, GachaCombatUnit> entry in combatResult.m_DicAttackUnit)
             {
-                UsingGachaItem gachaItem = itemManager.GetUsingGachaItem((ulong)entry.Value.m_ItemID);
-                if (gachaItem != null && gachaItem.m_LevelUp)
+                UsingGachaItem gachaItem = itemManager.FindUsingGachaItem((ulong)entry.Value.m_ItemID);
+                if (gachaItem != null && gachaItem.m_IsLevelChanged)
                 {
                     listLevelUpItems.Add(gachaItem);
                 }
@@ -1227,7 +1227,7 @@ public class NewWarResultWindow : BasePopupWindow
             string szFormat = Localization.instance.Get("HeroLevelUpMsg_2");
             int nGradeCount = 0;
             int nLevelCountPerGrade = 0;
-            bool bRet = MyUIManager.instance.GetGachaGradeLevel(item.m_eObjType, item.m_iLevel, out nGradeCount, out nLevelCountPerGrade);
+            bool bRet = MyUIManager.instance.GetGachaGradeLevel(item.m_ObjectType, item.m_Level, out nGradeCount, out nLevelCountPerGrade);
             string szStar = string.Empty;
             // Each grade adds one star, then the level within that grade follows. Example: 2
             // grades and level 3 give "★★3".
@@ -1235,13 +1235,13 @@ public class NewWarResultWindow : BasePopupWindow
                 szStar += '★';
             szStar += nLevelCountPerGrade.ToString();
 
-            string szMsg = string.Format(szFormat, Localization.instance.Get(item.m_eObjType.ToString()), szStar);
+            string szMsg = string.Format(szFormat, Localization.instance.Get(item.m_ObjectType.ToString()), szStar);
             MyUIManager.instance.CreateMsgBox(szMsg, false);
 
             ItemIcon itemIcon = GetUsedItemIcon(item);
             if (itemIcon != null)
             {
-                if ( item.IsMaxLevel())
+                if ( item.IsLevelUpBuffSkill())
                 {
                     itemIcon.ShowMaxLevel(true);
                 }

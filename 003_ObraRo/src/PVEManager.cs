@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SeaverPack;
-using Holoville.HOTween;
 
 public class Pve
 {

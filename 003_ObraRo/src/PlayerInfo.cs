@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Tile_Enum;
 
 /// <summary>
 /// Holds one player's battle setup: attack slots, defence units, camp room use, guild house data
@@ -105,31 +104,31 @@ public class PlayerInfo
     {
         this.ClearAttackUnits();
         UsedUnitInfo usedUnitInfo_base = new UsedUnitInfo();
-        usedUnitInfo_base.ddh = 0; // 數量
-        usedUnitInfo_base.ddg = 1; // 等級
-        usedUnitInfo_base.ddf = ObjectTypeEnum.NONE; // 型態
-        usedUnitInfo_base.dde = ObjectGroupEnum.HERO; // 物件群組
-        usedUnitInfo_base.ddi = AttackUnitSlotType.HERO; // 配置種類
+        usedUnitInfo_base.m_CurUnitCount = 0; // 數量
+        usedUnitInfo_base.m_UnitLevel = 1; // 等級
+        usedUnitInfo_base.m_ObjType = ObjectTypeEnum.NONE; // 型態
+        usedUnitInfo_base.m_GroupType = ObjectGroupEnum.HERO; // 物件群組
+        usedUnitInfo_base.m_SlotType = AttackUnitSlotType.HERO; // 配置種類
         this.attackUnits.Add(usedUnitInfo_base);
         usedUnitInfo_base = new UsedUnitInfo();
-        usedUnitInfo_base.ddh = 0;
-        usedUnitInfo_base.ddg = 1;
-        usedUnitInfo_base.ddf = ObjectTypeEnum.NONE;
-        usedUnitInfo_base.dde = ObjectGroupEnum.HERO;
-        usedUnitInfo_base.ddi = AttackUnitSlotType.HEROEXTRA;
+        usedUnitInfo_base.m_CurUnitCount = 0;
+        usedUnitInfo_base.m_UnitLevel = 1;
+        usedUnitInfo_base.m_ObjType = ObjectTypeEnum.NONE;
+        usedUnitInfo_base.m_GroupType = ObjectGroupEnum.HERO;
+        usedUnitInfo_base.m_SlotType = AttackUnitSlotType.HEROEXTRA;
         this.attackUnits.Add(usedUnitInfo_base);
         // The four scroll slots take slot types 6 through 9 by numeric value. For example, i = 0
         // gives 6 and i = 3 gives 9. PrepareAttack fills the same numbers 6..9.
         for (int i = 0; i < 4; i++)
         {
             usedUnitInfo_base = new UsedUnitInfo();
-            usedUnitInfo_base.ddh = 0;
-            usedUnitInfo_base.ddg = 1;
-            usedUnitInfo_base.ddf = ObjectTypeEnum.NONE;
-            usedUnitInfo_base.dde = ObjectGroupEnum.SCROLL;
+            usedUnitInfo_base.m_CurUnitCount = 0;
+            usedUnitInfo_base.m_UnitLevel = 1;
+            usedUnitInfo_base.m_ObjType = ObjectTypeEnum.NONE;
+            usedUnitInfo_base.m_GroupType = ObjectGroupEnum.SCROLL;
             int num = 6;
             num += i;
-            usedUnitInfo_base.ddi = (AttackUnitSlotType)num;
+            usedUnitInfo_base.m_SlotType = (AttackUnitSlotType)num;
             this.attackUnits.Add(usedUnitInfo_base);
         }
         // Resetting the attack layout also empties the defence building keys, so BuildDefenceUnits
@@ -156,12 +155,12 @@ public class PlayerInfo
                 // An empty slot takes the first hero the map yields. A filled slot only accepts a
                 // hero of the same type. Which hero wins depends on the dictionary's enumeration
                 // order.
-                if (usedUnitInfo.ddf == ObjectTypeEnum.NONE || (usedUnitInfo.ddf != ObjectTypeEnum.NONE && usedUnitInfo.ddf == isoObject.Def.m_ObjectTypeEnum))
+                if (usedUnitInfo.m_ObjType == ObjectTypeEnum.NONE || (usedUnitInfo.m_ObjType != ObjectTypeEnum.NONE && usedUnitInfo.m_ObjType == isoObject.Def.m_ObjectTypeEnum))
                 {
-                    usedUnitInfo.ddd = isoObject.m_UniqueId;
-                    usedUnitInfo.ddf = isoObject.m_AIO.m_AIRecord.m_ObjectTypeEnum;
-                    usedUnitInfo.ddg = isoObject.m_AIO.Level;
-                    usedUnitInfo.ddh = 1;
+                    usedUnitInfo.m_Uid = isoObject.m_UniqueId;
+                    usedUnitInfo.m_ObjType = isoObject.m_AIO.m_AIRecord.m_ObjectTypeEnum;
+                    usedUnitInfo.m_UnitLevel = isoObject.m_AIO.Level;
+                    usedUnitInfo.m_CurUnitCount = 1;
                     return;
                 }
             }
@@ -194,9 +193,9 @@ public class PlayerInfo
         // until RecalcAttackRoom runs.
         for (int i = 0; i < this.attackUnits.Count; i++)
         {
-            if (this.attackUnits[i].ddi == AttackUnitSlotType.PET)
+            if (this.attackUnits[i].m_SlotType == AttackUnitSlotType.PET)
             {
-                this.attackUnits[i].ddh = 0;
+                this.attackUnits[i].m_CurUnitCount = 0;
             }
         }
     }
@@ -213,24 +212,24 @@ public class PlayerInfo
         {
             // Matches on type alone, across every slot kind, and the first match wins. A HERO or
             // scroll slot holding this type gets the count instead of a PET entry.
-            if (objType == this.attackUnits[i].ddf)
+            if (objType == this.attackUnits[i].m_ObjType)
             {
                 flag = true;
                 // The count is added without bounds, so a negative count lowers ddh and can take
                 // it below zero.
-                this.attackUnits[i].ddh += count;
+                this.attackUnits[i].m_CurUnitCount += count;
                 break;
             }
         }
         if (!flag)
         {
             UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
-            usedUnitInfo.ddh = count;
-            usedUnitInfo.ddg = 1;
-            usedUnitInfo.ddf = objType;
-            usedUnitInfo.dde = groupType;
+            usedUnitInfo.m_CurUnitCount = count;
+            usedUnitInfo.m_UnitLevel = 1;
+            usedUnitInfo.m_ObjType = objType;
+            usedUnitInfo.m_GroupType = groupType;
             // Types not found get a new PET entry, so PET entries sit after the six fixed slots.
-            usedUnitInfo.ddi = AttackUnitSlotType.PET;
+            usedUnitInfo.m_SlotType = AttackUnitSlotType.PET;
             this.attackUnits.Add(usedUnitInfo);
         }
         this.RecalcAttackRoom();
@@ -247,14 +246,14 @@ public class PlayerInfo
         bool flag = false;
         for (int i = 0; i < this.attackUnits.Count; i++)
         {
-            if (objType == this.attackUnits[i].ddf)
+            if (objType == this.attackUnits[i].m_ObjType)
             {
                 flag = true;
                 // If the first entry with this type is already at zero, the search stops and
                 // returns false, even when a later entry has units.
-                if (this.attackUnits[i].ddh > 0)
+                if (this.attackUnits[i].m_CurUnitCount > 0)
                 {
-                    this.attackUnits[i].ddh--;
+                    this.attackUnits[i].m_CurUnitCount--;
                     this.RecalcAttackRoom();
                     return true;
                 }
@@ -294,7 +293,7 @@ public class PlayerInfo
             UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.czn.mqv((ulong)_combatResult.m_ListMyHero[i].m_iGachaItemID);
             if (item != null)
             {
-                item.fmh = ItemState.Deploying;
+                item.m_ItemState = ItemState.Deploying;
             }
         }
     }
@@ -305,15 +304,15 @@ public class PlayerInfo
         ItemManager czn = this.gameClient.czn;
         foreach (KeyValuePair<ulong, GachaCombatUnit> current in _combatResult.m_DicAttackGuildHouseUnit)
         {
-            UsingGachaItem item = czn.mqv(current.Key);
+            UsingGachaItem item = czn.FindUsingGachaItem(current.Key);
             if (item != null)
             {
                 // The deployed count is subtracted from fmf. When fmf reaches zero or below, the
                 // item is passed to fnf, and the result of fnf is not checked.
-                item.fmf -= current.Value.m_iNumDeploy;
-                if (item.fmf <= 0)
+                item.m_Stack -= current.Value.m_iNumDeploy;
+                if (item.m_Stack <= 0)
                 {
-                    bool flag = czn.fnf(item);
+                    bool flag = czn.UnregistUsingItem(item);
                 }
             }
         }
@@ -350,7 +349,7 @@ public class PlayerInfo
         }
         if (usedUnitInfo != null)
         {
-            usedUnitInfo.ddj = count;
+            usedUnitInfo.m_MaxUnitCount = count;
         }
         return true;
     }
@@ -451,18 +450,18 @@ public class PlayerInfo
     {
         int num = 0;
         ItemManager czn = MyGameManager.instance.m_ActivePlayer.czn;
-        int count = czn.fmv.Count;
+        int count = czn.m_UsingItems.Count;
         for (int i = 0; i < count; i++)
         {
-            UsingGachaItem usingGachaItem = czn.fmv[i];
+            UsingGachaItem usingGachaItem = czn.m_UsingItems[i];
             // Adds up room only for items whose flt equals key. Example: a type needing 3 rooms
             // with fmf 4 adds 12. Types without a record add nothing.
-            if (usingGachaItem.flt == key)
+            if (usingGachaItem.m_ParentAIO == key)
             {
-                AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(usingGachaItem.fls);
+                AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(usingGachaItem.m_ObjectType);
                 if (data != null)
                 {
-                    num += data.m_CampNeedRoomCount * usingGachaItem.fmf;
+                    num += data.m_CampNeedRoomCount * usingGachaItem.m_Stack;
                 }
             }
         }
@@ -477,15 +476,15 @@ public class PlayerInfo
         this.usedCampRoom = 0;
         for (int i = 0; i < this.attackUnits.Count; i++)
         {
-            if (this.attackUnits[i].ddi == AttackUnitSlotType.PET)
+            if (this.attackUnits[i].m_SlotType == AttackUnitSlotType.PET)
             {
                 int num = 0;
-                AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(this.attackUnits[i].ddf);
+                AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(this.attackUnits[i].m_ObjType);
                 if (data != null)
                 {
                     num = data.m_CampNeedRoomCount;
                 }
-                this.usedCampRoom += this.attackUnits[i].ddh * num;
+                this.usedCampRoom += this.attackUnits[i].m_CurUnitCount * num;
             }
         }
     }
@@ -507,15 +506,15 @@ public class PlayerInfo
             // matches by slot alone and ignores objType.
             if (slotNum == AttackUnitSlotType.PET)
             {
-                if (objType == list[i].ddf)
+                if (objType == list[i].m_ObjType)
                 {
-                    if (list[i].ddi == AttackUnitSlotType.PET || ((int)list[i].ddi >= (int)AttackUnitSlotType.SCROLL1 && (int)list[i].ddi <= (int)AttackUnitSlotType.SCROLL4))
+                    if (list[i].m_SlotType == AttackUnitSlotType.PET || ((int)list[i].m_SlotType >= (int)AttackUnitSlotType.SCROLL1 && (int)list[i].m_SlotType <= (int)AttackUnitSlotType.SCROLL4))
                     {
                         return list[i];
                     }
                 }
             }
-            else if (list[i].ddi == slotNum)
+            else if (list[i].m_SlotType == slotNum)
             {
                 return list[i];
             }
@@ -531,21 +530,21 @@ public class PlayerInfo
         {
             return;
         }
-        usedUnitInfo.ddf = objType;
-        usedUnitInfo.dde = ObjectGroupEnum.HERO;
+        usedUnitInfo.m_ObjType = objType;
+        usedUnitInfo.m_GroupType = ObjectGroupEnum.HERO;
         if (objType == ObjectTypeEnum.NONE)
         {
-            usedUnitInfo.ddh = 0;
+            usedUnitInfo.m_CurUnitCount = 0;
         }
         else
         {
-            usedUnitInfo.ddh = 1;
+            usedUnitInfo.m_CurUnitCount = 1;
         }
         // ddd is zeroed and the key goes into ddl instead. A NONE type gives ddh 0, and
         // AddExtraHeroUnit then skips it.
-        usedUnitInfo.ddd = 0UL;
-        usedUnitInfo.ddl = (ulong)extraHeroObjectKey;
-        usedUnitInfo.ddg = level;
+        usedUnitInfo.m_Uid = 0UL;
+        usedUnitInfo.m_HeroUniqId = (ulong)extraHeroObjectKey;
+        usedUnitInfo.m_UnitLevel = level;
     }
 
     public void SetScrollSlot(AttackUnitSlotType key, ObjectTypeEnum val, int val2, int level, ulong gachaItemKey)
@@ -559,10 +558,10 @@ public class PlayerInfo
         UsedUnitInfo usedUnitInfo = this.FindUnit(key, val, false);
         if (usedUnitInfo != null)
         {
-            usedUnitInfo.ddg = level;
-            usedUnitInfo.ddf = val;
-            usedUnitInfo.ddh = val2;
-            usedUnitInfo.ddd = gachaItemKey;
+            usedUnitInfo.m_UnitLevel = level;
+            usedUnitInfo.m_ObjType = val;
+            usedUnitInfo.m_CurUnitCount = val2;
+            usedUnitInfo.m_Uid = gachaItemKey;
         }
     }
 
@@ -573,13 +572,13 @@ public class PlayerInfo
     public ulong GetFirstUnusedGachaItemKey(ObjectTypeEnum mapObj, int count)
     {
         ItemManager czn = this.gameClient.czn;
-        for (int i = 0; i < czn.fmv.Count; i++)
+        for (int i = 0; i < czn.m_UsingItems.Count; i++)
         {
-            UsingGachaItem usingGachaItem = czn.fmv[i];
-            if (!this.usedItemKeys.Contains(usingGachaItem.flr))
+            UsingGachaItem usingGachaItem = czn.m_UsingItems[i];
+            if (!this.usedItemKeys.Contains(usingGachaItem.m_UniqueID))
             {
-                this.usedItemKeys.Add(usingGachaItem.flr);
-                return usingGachaItem.flr;
+                this.usedItemKeys.Add(usingGachaItem.m_UniqueID);
+                return usingGachaItem.m_UniqueID;
             }
         }
         return 0UL;
@@ -592,14 +591,14 @@ public class PlayerInfo
     public ulong GetFirstUnusedScrollKey(ObjectTypeEnum mapObj)
     {
         ItemManager czn = MyGameManager.instance.m_ActivePlayer.czn;
-        for (int i = 0; i < czn.fms.Count; i++)
+        for (int i = 0; i < czn.m_registeredItems.Count; i++)
         {
-            if (czn.fms[i].fls == mapObj)
+            if (czn.m_registeredItems[i].m_ObjectType == mapObj)
             {
-                if (!this.usedItemKeys.Contains(czn.fms[i].flr))
+                if (!this.usedItemKeys.Contains(czn.m_registeredItems[i].m_UniqueID))
                 {
-                    this.usedItemKeys.Add(czn.fms[i].flr);
-                    return czn.fms[i].flr;
+                    this.usedItemKeys.Add(czn.m_registeredItems[i].m_UniqueID);
+                    return czn.m_registeredItems[i].m_UniqueID;
                 }
             }
         }
@@ -613,12 +612,12 @@ public class PlayerInfo
         this.usedItemKeys.Clear();
         for (int i = 0; i < this.attackUnits.Count; i++)
         {
-            if (this.IsScrollSlot(this.attackUnits[i].ddi))
+            if (this.IsScrollSlot(this.attackUnits[i].m_SlotType))
             {
-                this.attackUnits[i].ddf = ObjectTypeEnum.NONE;
-                this.attackUnits[i].ddh = 0;
-                this.attackUnits[i].ddd = 0UL;
-                this.attackUnits[i].ddg = 0;
+                this.attackUnits[i].m_ObjType = ObjectTypeEnum.NONE;
+                this.attackUnits[i].m_CurUnitCount = 0;
+                this.attackUnits[i].m_Uid = 0UL;
+                this.attackUnits[i].m_UnitLevel = 0;
             }
         }
     }
@@ -633,11 +632,11 @@ public class PlayerInfo
         // Fills slot numbers 6..9 in fms order with items that pass fnh, each with count 1.
         // Scrolls beyond the fourth are left out.
         int num = 6;
-        for (int i = 0; i < czn.fms.Count; i++)
+        for (int i = 0; i < czn.m_registeredItems.Count; i++)
         {
-            if (ItemManager.fnh(czn.fms[i].fls))
+            if (ItemManager.IsBuyUnlockSkillItem(czn.m_registeredItems[i].m_ObjectType))
             {
-                this.SetScrollSlot((AttackUnitSlotType)num, czn.fms[i].fls, 1, czn.fms[i].flw, czn.fms[i].flr);
+                this.SetScrollSlot((AttackUnitSlotType)num, czn.m_registeredItems[i].m_ObjectType, 1, czn.m_registeredItems[i].m_Level, czn.m_registeredItems[i].m_UniqueID);
                 num++;
                 if (num > 9)
                 {
@@ -728,7 +727,7 @@ public class PlayerInfo
             {
                 // The HERO slot's ddd is matched against flt, not flr. The first match is
                 // returned, and the cast gives null if the item is not an EnchantResultItem.
-                if (fms[i].flt == usedUnitInfo.ddd)
+                if (fms[i].m_ParentAIO == usedUnitInfo.m_Uid)
                 {
                     return (fms[i] as EnchantResultItem);
                 }
@@ -776,7 +775,7 @@ public class PlayerInfo
             // Keeps defenceUnits in ascending ddk order. A new unit goes before existing units
             // with an equal ddk, so the latest of a tie comes first. Example: with ddk 0, 5, 99,
             // inserting 5 places it at index 1.
-            if (_usedUnitInfo.ddk <= this.defenceUnits[i].ddk)
+            if (_usedUnitInfo.m_SlotNumber <= this.defenceUnits[i].m_SlotNumber)
             {
                 this.defenceUnits.Insert(i, _usedUnitInfo);
                 return;
@@ -798,49 +797,49 @@ public class PlayerInfo
         this.defenceUnits.Clear();
         this.relationIds.Clear();
         ItemManager czn = this.gameClient.czn;
-        for (int i = 0; i < czn.fmv.Count; i++)
+        for (int i = 0; i < czn.m_UsingItems.Count; i++)
         {
-            if (this.IsDefenceBuilding(czn.fmv[i].flt))
+            if (this.IsDefenceBuilding(czn.m_UsingItems[i].m_ParentAIO))
             {
-                UsingGachaItem usingGachaItem = czn.fmv[i];
+                UsingGachaItem usingGachaItem = czn.m_UsingItems[i];
                 // Items inside defence buildings count only when they are MOVEUNIT. Other groups
                 // in those buildings are skipped, even heroes.
-                if (usingGachaItem.fme == ObjectGroupEnum.MOVEUNIT)
+                if (usingGachaItem.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT)
                 {
                     UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
-                    usedUnitInfo.ddd = usingGachaItem.flr;
-                    usedUnitInfo.dde = usingGachaItem.fme;
-                    usedUnitInfo.ddf = usingGachaItem.fls;
-                    usedUnitInfo.ddg = usingGachaItem.flw;
-                    usedUnitInfo.ddh = usingGachaItem.fmf;
-                    usedUnitInfo.ddi = AttackUnitSlotType.PET;
-                    usedUnitInfo.ddk = usingGachaItem.fmq;
-                    usedUnitInfo.ddj = 1;
-                    usedUnitInfo.ddl = usingGachaItem.flr;
+                    usedUnitInfo.m_Uid = usingGachaItem.m_UniqueID;
+                    usedUnitInfo.m_GroupType = usingGachaItem.m_ObjectGroup;
+                    usedUnitInfo.m_ObjType = usingGachaItem.m_ObjectType;
+                    usedUnitInfo.m_UnitLevel = usingGachaItem.m_Level;
+                    usedUnitInfo.m_CurUnitCount = usingGachaItem.m_Stack;
+                    usedUnitInfo.m_SlotType = AttackUnitSlotType.PET;
+                    usedUnitInfo.m_SlotNumber = usingGachaItem.fmq;
+                    usedUnitInfo.m_MaxUnitCount = 1;
+                    usedUnitInfo.m_HeroUniqId = usingGachaItem.m_UniqueID;
                     this.InsertDefenceUnit(usedUnitInfo);
                 }
             }
-            else if (czn.fmv[i].fme == ObjectGroupEnum.HERO)
+            else if (czn.m_UsingItems[i].m_ObjectGroup == ObjectGroupEnum.HERO)
             {
                 // Heroes count only when flt is nonzero and they are not Deploying.
                 // MarkHeroesDeploying is what keeps heroes from the last attack off defence.
-                if (czn.fmv[i].flt != 0UL)
+                if (czn.m_UsingItems[i].m_ParentAIO != 0UL)
                 {
-                    UsingGachaItem usingGachaItem2 = czn.fmv[i];
-                    if (usingGachaItem2.fmh != ItemState.Deploying)
+                    UsingGachaItem usingGachaItem2 = czn.m_UsingItems[i];
+                    if (usingGachaItem2.m_ItemState != ItemState.Deploying)
                     {
                         UsedUnitInfo usedUnitInfo2 = new UsedUnitInfo();
-                        usedUnitInfo2.ddd = usingGachaItem2.flr;
-                        usedUnitInfo2.dde = usingGachaItem2.fme;
-                        usedUnitInfo2.ddf = usingGachaItem2.fls;
-                        usedUnitInfo2.ddg = usingGachaItem2.flw;
-                        usedUnitInfo2.ddh = 1;
-                        usedUnitInfo2.ddi = AttackUnitSlotType.HERO;
-                        usedUnitInfo2.ddk = 0;
-                        usedUnitInfo2.ddj = 1;
-                        usedUnitInfo2.ddl = usingGachaItem2.flr;
-                        usedUnitInfo2.ddp = 0UL;
-                        usedUnitInfo2.ddo = false;
+                        usedUnitInfo2.m_Uid = usingGachaItem2.m_UniqueID;
+                        usedUnitInfo2.m_GroupType = usingGachaItem2.m_ObjectGroup;
+                        usedUnitInfo2.m_ObjType = usingGachaItem2.m_ObjectType;
+                        usedUnitInfo2.m_UnitLevel = usingGachaItem2.m_Level;
+                        usedUnitInfo2.m_CurUnitCount = 1;
+                        usedUnitInfo2.m_SlotType = AttackUnitSlotType.HERO;
+                        usedUnitInfo2.m_SlotNumber = 0;
+                        usedUnitInfo2.m_MaxUnitCount = 1;
+                        usedUnitInfo2.m_HeroUniqId = usingGachaItem2.m_UniqueID;
+                        usedUnitInfo2.m_HelperUniqId = 0UL;
+                        usedUnitInfo2.m_SlotNumberRandom = false;
                         this.InsertDefenceUnit(usedUnitInfo2);
                     }
                 }
@@ -867,24 +866,24 @@ public class PlayerInfo
         {
             return;
         }
-        else if (this.extraHero.ddf == ObjectTypeEnum.NONE)
+        else if (this.extraHero.m_ObjType == ObjectTypeEnum.NONE)
         {
         }
         else
         {
             UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
-            usedUnitInfo.ddd = this.extraHero.ddd;
-            usedUnitInfo.dde = this.extraHero.dde;
-            usedUnitInfo.ddf = this.extraHero.ddf;
-            usedUnitInfo.ddg = this.extraHero.ddg;
-            usedUnitInfo.ddh = this.extraHero.ddh;
-            usedUnitInfo.ddi = AttackUnitSlotType.HEROEXTRA;
+            usedUnitInfo.m_Uid = this.extraHero.m_Uid;
+            usedUnitInfo.m_GroupType = this.extraHero.m_GroupType;
+            usedUnitInfo.m_ObjType = this.extraHero.m_ObjType;
+            usedUnitInfo.m_UnitLevel = this.extraHero.m_UnitLevel;
+            usedUnitInfo.m_CurUnitCount = this.extraHero.m_CurUnitCount;
+            usedUnitInfo.m_SlotType = AttackUnitSlotType.HEROEXTRA;
             // A ddk of 99 sorts these units after ones with lower values.
-            usedUnitInfo.ddk = 99;
-            usedUnitInfo.ddj = 1;
-            usedUnitInfo.ddl = this.extraHero.ddl;
-            usedUnitInfo.ddo = true;
-            usedUnitInfo.ddp = this.extraHero.ddp;
+            usedUnitInfo.m_SlotNumber = 99;
+            usedUnitInfo.m_MaxUnitCount = 1;
+            usedUnitInfo.m_HeroUniqId = this.extraHero.m_HeroUniqId;
+            usedUnitInfo.m_SlotNumberRandom = true;
+            usedUnitInfo.m_HelperUniqId = this.extraHero.m_HelperUniqId;
             this.InsertDefenceUnit(usedUnitInfo);
         }
     }
@@ -909,7 +908,7 @@ public class PlayerInfo
                 int num = 0;
                 for (int i = 0; i < list.Count; i++)
                 {
-                    num += list[i].fmf;
+                    num += list[i].m_Stack;
                 }
                 if (num == 0)
                 {
@@ -918,18 +917,18 @@ public class PlayerInfo
                 else
                 {
                     UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
-                    usedUnitInfo.ddd = this.guildHouseKey;
-                    usedUnitInfo.dde = ObjectGroupEnum.BUILDING;
-                    usedUnitInfo.ddf = this.guildHouseType;
-                    usedUnitInfo.ddg = this.guildHouseLevel;
-                    usedUnitInfo.ddh = 1;
-                    usedUnitInfo.ddi = AttackUnitSlotType.BUILDING;
-                    usedUnitInfo.ddk = 99;
-                    usedUnitInfo.ddj = 1;
-                    usedUnitInfo.ddl = 0UL;
-                    usedUnitInfo.ddo = false;
+                    usedUnitInfo.m_Uid = this.guildHouseKey;
+                    usedUnitInfo.m_GroupType = ObjectGroupEnum.BUILDING;
+                    usedUnitInfo.m_ObjType = this.guildHouseType;
+                    usedUnitInfo.m_UnitLevel = this.guildHouseLevel;
+                    usedUnitInfo.m_CurUnitCount = 1;
+                    usedUnitInfo.m_SlotType = AttackUnitSlotType.BUILDING;
+                    usedUnitInfo.m_SlotNumber = 99;
+                    usedUnitInfo.m_MaxUnitCount = 1;
+                    usedUnitInfo.m_HeroUniqId = 0UL;
+                    usedUnitInfo.m_SlotNumberRandom = false;
                     // ddp carries the active player's db key for this unit.
-                    usedUnitInfo.ddp = MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey;
+                    usedUnitInfo.m_HelperUniqId = MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey;
                     this.InsertDefenceUnit(usedUnitInfo);
                 }
             }
@@ -941,32 +940,32 @@ public class PlayerInfo
     {
         // The relation id is built from flr, the relation kind and the type. Dictionary.Add throws
         // if this flr is already present.
-        ulong item = GenerateID.dxk(usingGachaItem.flr, Relation.AttackCampItem, (int)usingGachaItem.fls);
-        this.relationIds.Add(usingGachaItem.flr, item);
+        ulong item = GenerateID.dxk(usingGachaItem.m_UniqueID, Relation.AttackCampItem, (int)usingGachaItem.m_ObjectType);
+        this.relationIds.Add(usingGachaItem.m_UniqueID, item);
         for (int i = 0; i < this.defenceUnits.Count; i++)
         {
             // Units stack into one entry when both type and level match, and ddh grows by one.
             // Otherwise a new entry is inserted by ddk.
-            if (this.defenceUnits[i].ddf == usingGachaItem.fls)
+            if (this.defenceUnits[i].m_ObjType == usingGachaItem.m_ObjectType)
             {
-                if (this.defenceUnits[i].ddg == usingGachaItem.flw)
+                if (this.defenceUnits[i].m_UnitLevel == usingGachaItem.m_Level)
                 {
-                    this.defenceUnits[i].ddh++;
+                    this.defenceUnits[i].m_CurUnitCount++;
                     return;
                 }
             }
         }
         UsedUnitInfo usedUnitInfo = new UsedUnitInfo();
-        usedUnitInfo.ddd = usingGachaItem.flr;
-        usedUnitInfo.dde = usingGachaItem.fme;
-        usedUnitInfo.ddf = usingGachaItem.fls;
-        usedUnitInfo.ddg = usingGachaItem.flw;
-        usedUnitInfo.ddh = 1;
-        usedUnitInfo.ddk = usingGachaItem.fmq;
-        usedUnitInfo.ddi = AttackUnitSlotType.PET;
-        usedUnitInfo.ddj = 1;
-        usedUnitInfo.ddo = false;
-        usedUnitInfo.ddp = 0UL;
+        usedUnitInfo.m_Uid = usingGachaItem.m_UniqueID;
+        usedUnitInfo.m_GroupType = usingGachaItem.m_ObjectGroup;
+        usedUnitInfo.m_ObjType = usingGachaItem.m_ObjectType;
+        usedUnitInfo.m_UnitLevel = usingGachaItem.m_Level;
+        usedUnitInfo.m_CurUnitCount = 1;
+        usedUnitInfo.m_SlotNumber = usingGachaItem.fmq;
+        usedUnitInfo.m_SlotType = AttackUnitSlotType.PET;
+        usedUnitInfo.m_MaxUnitCount = 1;
+        usedUnitInfo.m_SlotNumberRandom = false;
+        usedUnitInfo.m_HelperUniqId = 0UL;
         this.InsertDefenceUnit(usedUnitInfo);
     }
 
@@ -977,17 +976,17 @@ public class PlayerInfo
         {
             // SCROLL-group entries are excluded, then the same PET-only room rule as attacks
             // applies.
-            if (this.defenceUnits[i].dde != ObjectGroupEnum.SCROLL)
+            if (this.defenceUnits[i].m_GroupType != ObjectGroupEnum.SCROLL)
             {
-                if (this.defenceUnits[i].ddi == AttackUnitSlotType.PET)
+                if (this.defenceUnits[i].m_SlotType == AttackUnitSlotType.PET)
                 {
                     int num = 0;
-                    AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(this.defenceUnits[i].ddf);
+                    AIRecordXml data = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(this.defenceUnits[i].m_ObjType);
                     if (data != null)
                     {
                         num = data.m_CampNeedRoomCount;
                     }
-                    this.usedCampRoom += this.defenceUnits[i].ddh * num;
+                    this.usedCampRoom += this.defenceUnits[i].m_CurUnitCount * num;
                 }
             }
         }

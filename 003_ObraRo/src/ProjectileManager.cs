@@ -32,7 +32,7 @@ public class ProjectileManager
     }
   }
 
-  public MyProjectile CountSetProjectile(
+  public MyProjectile ShootProjectile(
     ObjectTypeEnum bulletType,
     Vector3 srcPos,
     Quaternion srcQua,

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Packet.Pelrelio.Battle;
-using Packet.Pelrelio.Game.Core;
 using UnityEngine;
 
 /// <summary>
@@ -21,18 +19,18 @@ public class PveAttackZone : BattleZone
         m_StageMap = stageMap;
     }
 
-    public override MapLookEnum GetCurMapIdx()
+    public override MapLookEnum GetMapLook()
     {
         return m_StageMap.m_MapLook;
     }
 
-    public override void MakeBackTerrain()
+    public override void InitZone()
     {
-        this.CreateGround(m_StageMap.m_MapLook);
+        this.ShowBackGround(m_StageMap.m_MapLook);
         IsoMapManager.m_ObjectLayer.ChangeGroundMaterial(m_StageMap.m_MapLook);
     }
 
-    public override void SetCurrentStateFromInt(AIObject aio, uint state)
+    public override void OnObjectLevelChanged(AIObject aio, uint state)
     {
         // Every object starts idle whatever state value is passed.
         aio.SetIdle();
@@ -52,7 +50,7 @@ public class PveAttackZone : BattleZone
         }
     }
 
-    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetBuildingObjectList(IsoObject findObject, bool searchAll)
+    public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject findObject, bool searchAll)
     {
         // Search results exist only while the stage is in the PVE attack state; otherwise null.
         if (!MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowPveAttack))
@@ -115,7 +113,7 @@ public class PveAttackZone : BattleZone
         return attackZone.m_DicClassTypeObjectCache;
     }
 
-    public override bool IsEnableAfterBattle()
+    public override bool IsGameOver()
     {
         // True while any moving unit or hero remains in the attacker zone's objects.
         foreach (KeyValuePair<ulong, IsoObject> pair in this.zonePve.m_DicIO)
@@ -130,7 +128,7 @@ public class PveAttackZone : BattleZone
         return false;
     }
 
-    public override bool IsEnableConfuse(ObjectGroupEnum objectGroupEnum)
+    public override bool HasObjectGroup(ObjectGroupEnum objectGroupEnum)
     {
         foreach (KeyValuePair<ulong, IsoObject> pair in this.zonePve.m_DicIO)
         {

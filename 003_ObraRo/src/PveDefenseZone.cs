@@ -1,11 +1,3 @@
-using Events.Pelrelio;
-using Events.Pelrelio.UI;
-using Packet.Pelrelio.Battle;
-using Packet.Pelrelio.Game;
-using Packet.Pelrelio.Game.Building;
-using Packet.Pelrelio.Game.Core;
-using Packet.Pelrelio.Game.Item;
-using Packet.Pelrelio.Game.Man;
 using UnityEngine;
 
 /// <summary>

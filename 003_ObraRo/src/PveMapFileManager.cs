@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using A;
+using GameProtocol;
 using ObraRo;
 using UnityEngine;
 

@@ -10,51 +10,51 @@ public class PvpDefenseZone : BattleZone
 	public PvpDefenseZone(GameClient owner, CopiedPlayer toplayer)
 		: base(owner, toplayer)
 	{
-		ZoneType = ZoneType.PVP;
+		m_ZoneType = ZoneType.PVP;
 		m_Relation = Relation.OUR;
 	}
 
-	public override ulong GetOurDbKey()
+	public override ulong GetMyDbKey()
 	{
-		return m_OurPlayer.m_PlayerDbKey;
+		return m_EnemyOwner.m_PlayerDbKey;
 	}
 
 	public override ulong GetEnemyDbKey()
 	{
-		return m_EnemyPlayer.m_PlayerDbKey;
+		return m_MyOwner.m_PlayerDbKey;
 	}
 
-	public override void ChangeGroundMaterial(RscTypeEnum rscType, int resKey)
+	public override void AddResource(RscTypeEnum rscType, int resKey)
 	{
 		throw new Exception();
 	}
 
-	public override GameClient GetMainPlayer()
+	public override GameClient MyBF()
 	{
-		return m_OurPlayer;
+		return m_EnemyOwner;
 	}
 
-	public override Dictionary<ulong, IsoObject> GetObjectList(ObjectClassTypeEnum objectClassType)
+	public override Dictionary<ulong, IsoObject> GetMyClassTypeList(ObjectClassTypeEnum objectClassType)
 	{
-		return m_OurPlayer.m_OBJSs[objectClassType];
+		return m_EnemyOwner.m_OBJSs[objectClassType];
 	}
 
-	public override GameClient GetPlayer(Relation relation)
+	public override GameClient GetBF(Relation relation)
 	{
 		if (relation == Relation.OUR)
 		{
-			return m_OurPlayer;
+			return m_EnemyOwner;
 		}
-		return m_EnemyPlayer;
+		return m_MyOwner;
 	}
 
 	/// <summary>
 	/// True as soon as the enemy holds any object in the MOVEUNIT or HERO group; an empty enemy
 	/// list gives false.
 	/// </summary>
-	public override bool HasUnitOnMap()
+	public override bool IsGameOver()
 	{
-		foreach (KeyValuePair<ulong, IsoObject> item in m_EnemyPlayer.m_ObjectList)
+		foreach (KeyValuePair<ulong, IsoObject> item in m_MyOwner.m_ObjectList)
 		{
 			if ((item.Value.m_AIO.m_AIRecord.m_ObjectGroupEnum != ObjectGroupEnum.MOVEUNIT) && (item.Value.m_AIO.m_AIRecord.m_ObjectGroupEnum != ObjectGroupEnum.HERO))
 				continue;
@@ -63,19 +63,19 @@ public class PvpDefenseZone : BattleZone
 		return false;
 	}
 
-	public override bool HasViewInMainPlayer(Relation relation)
+	public override bool IsWin(Relation relation)
 	{
 		return false;
 	}
 
-	public override bool HasViewInSubPlayer(Relation relation)
+	public override bool IsLose(Relation relation)
 	{
 		return false;
 	}
 
-	public override bool HasObjectsMatchingGroupExceptOurs(ObjectGroupEnum objectGroupEnum)
+	public override bool HasObjectGroup(ObjectGroupEnum objectGroupEnum)
 	{
-		foreach (KeyValuePair<ulong, IsoObject> item in m_EnemyPlayer.m_ObjectList)
+		foreach (KeyValuePair<ulong, IsoObject> item in m_MyOwner.m_ObjectList)
 		{
 			if (item.Value.m_AIO.m_AIRecord.m_ObjectGroupEnum == objectGroupEnum)
 			{
@@ -90,9 +90,9 @@ public class PvpDefenseZone : BattleZone
     /// ground class, or has an object type number from 5000 to 5999 inclusive; any other living
     /// object returns false at once. An empty list counts as all dead.
     /// </summary>
-    public override bool AllOurObjectsAreDead()
+    public override bool IsAllBuildingDestroyed()
     {
-        foreach (KeyValuePair<ulong, IsoObject> item in m_OurPlayer.m_ObjectList)
+        foreach (KeyValuePair<ulong, IsoObject> item in m_EnemyOwner.m_ObjectList)
         {
             IsoObject value = item.Value;
             AIObject aIO = value.m_AIO;
@@ -117,7 +117,7 @@ public class PvpDefenseZone : BattleZone
         return true;
     }
 
-    public override bool Win(AIObject aio, ExpEnum exp)
+    public override bool AddExp(AIObject aio, ExpEnum exp)
     {
         return true;
     }
@@ -126,13 +126,13 @@ public class PvpDefenseZone : BattleZone
 	/// Only our side can have a castle here; it is returned only when the castle list holds exactly
 	/// one entry and that entry's type is CASTLE, otherwise null.
 	/// </summary>
-	public override AIObject GetFirstCastle(Relation relation)
+	public override AIObject GetCommander(Relation relation)
 	{
 		if (relation != Relation.OUR)
 		{
 			return null;
 		}
-		Dictionary<ulong, IsoObject> dictionary = m_OurPlayer.m_OBJS[ObjectTypeEnum.CASTLE];
+		Dictionary<ulong, IsoObject> dictionary = m_EnemyOwner.m_OBJS[ObjectTypeEnum.CASTLE];
 		if (dictionary == null)
 		{
 			return null;
@@ -155,16 +155,16 @@ public class PvpDefenseZone : BattleZone
 	/// Null stands for both "no outer-wall class" and "outer-wall class empty", so callers need a
 	/// single null check.
 	/// </summary>
-	public override Dictionary<ulong, IsoObject> GetOurClassOuterWallDic()
+	public override Dictionary<ulong, IsoObject> GetAllZoneObjects()
 	{
-		if (!m_OurPlayer.m_OBJSs.ContainsKey(ObjectClassTypeEnum.OUTERWALL))
+		if (!m_EnemyOwner.m_OBJSs.ContainsKey(ObjectClassTypeEnum.OUTERWALL))
 		{
 			return null;
 		}
-		if (m_OurPlayer.m_OBJSs[ObjectClassTypeEnum.OUTERWALL].Count == 0)
+		if (m_EnemyOwner.m_OBJSs[ObjectClassTypeEnum.OUTERWALL].Count == 0)
 		{
 			return null;
 		}
-		return m_OurPlayer.m_OBJSs[ObjectClassTypeEnum.OUTERWALL];
+		return m_EnemyOwner.m_OBJSs[ObjectClassTypeEnum.OUTERWALL];
 	}
 }

@@ -596,7 +596,7 @@ public class RankMainWindow : BasePopupWindow
 		
 		GuildRankListItem listItem = newItem.GetComponent<GuildRankListItem>();
 
-		listItem.SetInfo(guildInfo.m_rank, guildInfo.m_id, guildInfo.m_guildNameW
+		listItem.SetInfo(guildInfo.m_rank, guildInfo.m_id, guildInfo.m_name
 		, guildInfo.m_symbolTextureName, guildInfo.m_masterName
 		, guildInfo.m_prevRank, guildInfo.m_id
 		, guildInfo.m_leagueMark, bMine);

@@ -1,5 +1,5 @@
 using System.Collections;
-using A;
+using GameProtocol;
 using UnityEngine;
 
 public partial class ReplayManager : MonoBehaviour

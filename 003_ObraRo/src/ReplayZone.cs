@@ -17,7 +17,7 @@ public class ReplayZone : Zone
 		m_Relation = Relation.ENEMY;
 		m_EnemyPlayer = toplayer;
 		m_ZoneState = ZoneState.BATTLE;
-		ZoneType = ZoneType.REPLAY;
+		m_ZoneType = ZoneType.REPLAY;
 		m_OurPlayer = owner;
 		// Players are copied into the zone before the object cursor is reset and the zone started,
 		// so the start sees the replayed objects.
@@ -26,28 +26,28 @@ public class ReplayZone : Zone
 		OnStartZone();
 	}
 
-	public override void ChangeGroundMaterial()
+	public override void InitZone()
 	{
-		ChangeGroundMaterial(MapLookEnum.GRASS);
+		ShowBackGround(MapLookEnum.GRASS);
 		IsoMapManager.m_ObjectLayer.ChangeGroundMaterial(MapLookEnum.GRASS);
 	}
 
-	public override bool HasUnitOnMap()
+	public override bool IsGameOver()
 	{
 		return false;
 	}
 
-	public override bool HasViewInMainPlayer(Relation relation)
+	public override bool IsWin(Relation relation)
 	{
 		return false;
 	}
 
-	public override bool HasViewInSubPlayer(Relation relation)
+	public override bool IsLose(Relation relation)
 	{
 		return false;
 	}
 
-	public override bool HasObjectsMatchingGroupExceptOurs(ObjectGroupEnum objectGroupEnum)
+	public override bool HasObjectGroup(ObjectGroupEnum objectGroupEnum)
 	{
 		return false;
 	}
@@ -56,7 +56,7 @@ public class ReplayZone : Zone
 	/// Relation is stamped on the object before the effect check, so effects carry a relation
 	/// though no player list holds them.
 	/// </summary>
-	public override bool AddIsoObject(AIObject aio, Relation relation)
+	public override bool CheckRelation(AIObject aio, Relation relation)
 	{
 		aio.m_Relation = relation;
 		if (aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
@@ -74,7 +74,7 @@ public class ReplayZone : Zone
 		}
 	}
 
-	public override bool RemoveIsoObject(AIObject aio)
+	public override bool IsMyObject(AIObject aio)
 	{
 		if (aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
 		{
@@ -104,7 +104,7 @@ public class ReplayZone : Zone
 	/// Swapped: OUR returns the enemy player's list and ENEMY returns ours. Any other relation
 	/// throws.
 	/// </summary>
-	public override Dictionary<ulong, IsoObject> GetObjectList(Relation relation)
+	public override Dictionary<ulong, IsoObject> GetZoneObjects(Relation relation)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -120,7 +120,7 @@ public class ReplayZone : Zone
 	/// <summary>
 	/// Not swapped, unlike the class-segment overload that also takes a class type.
 	/// </summary>
-	public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetObjectListSegByClass(Relation relation)
+	public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetClassTypeDb(Relation relation)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -133,7 +133,7 @@ public class ReplayZone : Zone
 		throw new Exception();
 	}
 
-	public override List<IsoObject> GetObjectListSegByWallList(Relation relation)
+	public override List<IsoObject> GetObjectList(Relation relation)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -149,7 +149,7 @@ public class ReplayZone : Zone
 	/// <summary>
 	/// Swapped like GetObjectList(Relation); GetObjectList(Relation, class) is the unswapped twin.
 	/// </summary>
-	public override Dictionary<ulong, IsoObject> GetObjectListSegByClass(Relation relation, ObjectClassTypeEnum objectClassType)
+	public override Dictionary<ulong, IsoObject> GetEnemyClassTypeList(Relation relation, ObjectClassTypeEnum objectClassType)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -162,7 +162,7 @@ public class ReplayZone : Zone
 		throw new Exception();
 	}
 
-	public override Dictionary<ulong, IsoObject> GetObjectList(Relation relation, ObjectClassTypeEnum objectClassType)
+	public override Dictionary<ulong, IsoObject> GetClassTypeList(Relation relation, ObjectClassTypeEnum objectClassType)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -178,7 +178,7 @@ public class ReplayZone : Zone
 	/// <summary>
 	/// A confused object gets its own side's objects; otherwise it gets the opposite side's.
 	/// </summary>
-	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetRelationObjects(IsoObject isoObject)
+	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject isoObject)
 	{
 		if (!isoObject.m_AIO.m_Confused)
 		{
@@ -203,7 +203,7 @@ public class ReplayZone : Zone
 		throw new Exception();
 	}
 
-	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetRelationObjects(Relation relation)
+	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetEnemyObjectTypeDb(Relation relation)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -219,7 +219,7 @@ public class ReplayZone : Zone
 	/// <summary>
 	/// Counts both sides together; a type absent from one side adds zero.
 	/// </summary>
-	public override int GetViewCount(ObjectTypeEnum objectTypeId)
+	public override int GetObjectCount(ObjectTypeEnum objectTypeId)
 	{
 		int num = 0;
 		if (m_OurPlayer.m_OBJS.ContainsKey(objectTypeId))
@@ -233,7 +233,7 @@ public class ReplayZone : Zone
 		return num;
 	}
 
-	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetClassObjectList(Relation relation)
+	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetObjectTypeDb(Relation relation)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -249,7 +249,7 @@ public class ReplayZone : Zone
 	/// <summary>
 	/// Swapped, while GetClassObjectList is not.
 	/// </summary>
-	public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetClassObjectListSeg(Relation relation)
+	public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetEnemyClassTypeDb(Relation relation)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -262,12 +262,12 @@ public class ReplayZone : Zone
 		throw new Exception();
 	}
 
-	public override void StartWalk(AIObject attacker, uint index)
+	public override void OnObjectLevelChanged(AIObject attacker, uint index)
 	{
 		attacker.SetReplayIdle();
 	}
 
-	public override ulong GetOurDbKey()
+	public override ulong GetMyDbKey()
 	{
 		return 0uL;
 	}
@@ -277,7 +277,7 @@ public class ReplayZone : Zone
 		return 0uL;
 	}
 
-	public override void ChangeGroundMaterial(RscTypeEnum rscType, int resKey)
+	public override void AddResource(RscTypeEnum rscType, int resKey)
 	{
 		throw new Exception();
 	}
@@ -286,7 +286,7 @@ public class ReplayZone : Zone
 	/// Reads the enemy player's class lists, matching GetMainPlayer; null when that class key is
 	/// absent.
 	/// </summary>
-	public override Dictionary<ulong, IsoObject> GetObjectList(ObjectClassTypeEnum objectClassType)
+	public override Dictionary<ulong, IsoObject> GetMyClassTypeList(ObjectClassTypeEnum objectClassType)
 	{
 		if (!m_EnemyPlayer.m_OBJSs.ContainsKey(objectClassType))
 		{
@@ -295,12 +295,12 @@ public class ReplayZone : Zone
 		return m_EnemyPlayer.m_OBJSs[objectClassType];
 	}
 
-	public override GameClient GetMainPlayer()
+	public override GameClient MyBF()
 	{
 		return m_EnemyPlayer;
 	}
 
-	public override GameClient GetPlayer(Relation relation)
+	public override GameClient GetBF(Relation relation)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -309,26 +309,26 @@ public class ReplayZone : Zone
 		return m_EnemyPlayer;
 	}
 
-	public override void ZoneLoadEnd()
+	public override void OnEnterZone()
 	{
 	}
 
-	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetRelationObjects(IsoObject isoObject, bool isSelf)
-	{
-		return null;
-	}
-
-	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetRelationObjectsInTempRaceZone(IsoObject isoObject, bool isSelf)
+	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject isoObject, bool isSelf)
 	{
 		return null;
 	}
 
-	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetClassObjectListForRace(IsoObject isoObject)
+	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetFriendObjectTypeDb(IsoObject isoObject, bool isSelf)
 	{
 		return null;
 	}
 
-	public override int GetWinRate()
+	public override Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetAllyObjectTypeDb(IsoObject isoObject)
+	{
+		return null;
+	}
+
+	public override int GetZoneLevel()
 	{
 		return 0;
 	}
@@ -337,11 +337,11 @@ public class ReplayZone : Zone
 	/// Order matters: effects, projectiles, cursors and forms go before the object layer is
 	/// deleted, and damage information is handled last.
 	/// </summary>
-	public override void StopZone()
+	public override void ReleaseZone()
 	{
 		MoveWidget.DestroyDirectly();
 		GroundManager.Instance.DestroyMouseDirectionEffect();
-		ProjectileManager.Instance.DestroyAll();
+		ProjectileManager.instance.StopAllProjectiles();
 		IsoAttackCursor.DestroyAll();
 		MyUIManager.instance.m_GestureManager.ResetCameraShake();
 		FormManager.Instance.DeleteFormsAsStopWar();
@@ -349,16 +349,16 @@ public class ReplayZone : Zone
 		AttackHelper.ReceiveDamageInformation();
 	}
 
-	public override void AfterStopZone()
+	public override void ClearZone()
 	{
 	}
 
-	public override bool Win(AIObject aio, ExpEnum exp)
+	public override bool AddExp(AIObject aio, ExpEnum exp)
 	{
 		return true;
 	}
 
-	public override AIObject GetFirstCastle(Relation relation)
+	public override AIObject GetCommander(Relation relation)
 	{
 		return null;
 	}
@@ -366,7 +366,7 @@ public class ReplayZone : Zone
 	/// <summary>
 	/// Null covers an unknown relation, a missing key and an empty list alike.
 	/// </summary>
-	public override Dictionary<ulong, IsoObject> GetOurClassObjectList(Relation relation, ObjectClassTypeEnum objectClassType)
+	public override Dictionary<ulong, IsoObject> GetAllyClassTypeList(Relation relation, ObjectClassTypeEnum objectClassType)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -395,7 +395,7 @@ public class ReplayZone : Zone
 		return null;
 	}
 
-	public override Dictionary<ulong, IsoObject> GetOurObjectList(Relation relation, ObjectTypeEnum objectTypeEnum)
+	public override Dictionary<ulong, IsoObject> GetObjectTypeList(Relation relation, ObjectTypeEnum objectTypeEnum)
 	{
 		if (relation == Relation.OUR)
 		{
@@ -424,22 +424,22 @@ public class ReplayZone : Zone
 		return null;
 	}
 
-	public override Dictionary<ulong, IsoObject> GetOurClassOuterWallDic()
+	public override Dictionary<ulong, IsoObject> GetAllZoneObjects()
 	{
 		return null;
 	}
 
-	public override void OnCustomBattleTimeIs5Second()
+	public void OnCustomBattleTimeIs5Second()
 	{
 	}
 
-	public override void OnCustomBattleTimeIs0Second()
+	public void OnCustomBattleTimeIs0Second()
 	{
 	}
 
-	public override void ChangedTheWorld()
+	public void ChangedTheWorld()
 	{
-		ChangeGroundMaterial();
+		InitZone();
 	}
 
 	public override void RefreshZone()
@@ -449,7 +449,7 @@ public class ReplayZone : Zone
 	/// <summary>
 	/// Only group 0 objects of the enemy player are sent to shelter.
 	/// </summary>
-	public override void SetAllAIObjectsGotoShelter()
+	public override void OnLeaveZone()
 	{
 		foreach (KeyValuePair<ulong, IsoObject> item in m_EnemyPlayer.m_ObjectList)
 		{
@@ -464,9 +464,9 @@ public class ReplayZone : Zone
 	/// Hero altars of both sides have their building marks re-positioned; a side with no altars is
 	/// skipped.
 	/// </summary>
-	public override void UpdateSloganAdjust()
+	public override void UpdateZone()
 	{
-		Dictionary<ulong, IsoObject> dictionary = GetOurObjectList(Relation.OUR, ObjectTypeEnum.HEROALTAR);
+		Dictionary<ulong, IsoObject> dictionary = GetObjectTypeList(Relation.OUR, ObjectTypeEnum.HEROALTAR);
 		if (dictionary != null)
 		{
 			foreach (KeyValuePair<ulong, IsoObject> item in dictionary)
@@ -478,7 +478,7 @@ public class ReplayZone : Zone
 				}
 			}
 		}
-		Dictionary<ulong, IsoObject> dictionary2 = GetOurObjectList(Relation.ENEMY, ObjectTypeEnum.HEROALTAR);
+		Dictionary<ulong, IsoObject> dictionary2 = GetObjectTypeList(Relation.ENEMY, ObjectTypeEnum.HEROALTAR);
 		if (dictionary2 == null)
 		{
 			return;
@@ -498,9 +498,9 @@ public class ReplayZone : Zone
 	/// yet". With huts at distances 4 and 2 the hut at 2 is returned, and with no huts the result
 	/// is null.
 	/// </summary>
-	public override AIObject GetNearestHut(IsoObject obj)
+	public override AIObject GetAIObject(IsoObject obj)
 	{
-		AIObject firstCastle = GetFirstCastle(obj.m_AIO.m_Relation);
+		AIObject firstCastle = GetCommander(obj.m_AIO.m_Relation);
 		AIObject result = null;
 		float num = -1f;
 		if (firstCastle != null)
@@ -508,7 +508,7 @@ public class ReplayZone : Zone
 			result = firstCastle;
 			num = (firstCastle.m_IO.m_CurrentMapLoc - obj.m_CurrentMapLoc).magnitude;
 		}
-		Dictionary<ulong, IsoObject> dictionary = GetOurClassObjectList(obj.m_AIO.m_Relation, ObjectClassTypeEnum.HUT);
+		Dictionary<ulong, IsoObject> dictionary = GetAllyClassTypeList(obj.m_AIO.m_Relation, ObjectClassTypeEnum.HUT);
 		if (dictionary != null)
 		{
 			foreach (KeyValuePair<ulong, IsoObject> item in dictionary)

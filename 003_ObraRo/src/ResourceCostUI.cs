@@ -42,7 +42,7 @@ public class ResourceCostUI : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-		RUIEventMgr.Instance.SubscribeRUIEventListener("OnChangeSiloRsc", gameObject);
+		RUIEventMgr.instance.SubscribeRUIEventListener("OnChangeSiloRsc", gameObject);
     }
 	
 	// Update is called once per frame
@@ -352,7 +352,7 @@ public class ResourceCostUI : MonoBehaviour
 		if(false == NGUITools.GetActive(gameObject))
 			return;
 		
-		if(eventobj.m_RUIType == "OnChangeSiloRsc")
+		if(eventobj.m_szEventName == "OnChangeSiloRsc")
 		{
 			UpdateCostUI();
 		}

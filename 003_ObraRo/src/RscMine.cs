@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using ObraRo;
 using UnityEngine;
+using A = GameProtocol;
 
 public class RscMine : AIBuilding
 {
@@ -664,7 +665,7 @@ public class RscMine : AIBuilding
         Zone zone = MyGameManager.instance.m_ActivePlayer.czx;
 
         // 자원은 현지환산 또는 클라환산으로 TotalRsc 에 반영되므로 set만 하고 자원 증가는 하면 안된다
-        RscTypeEnum rscType = AIHelper.GetRscTypeFrom(this);
+        RscTypeEnum rscType = AIHelper.TargetRsrcType(this);
         zone.__n4a64a107f0cb32536e5bce6c(rscType, TotalRsc);
     }
 

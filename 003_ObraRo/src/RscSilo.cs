@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using ObraRo;
-using DarkTonic.MasterAudio;
 
 /// <summary>
 /// Storage building whose stock lives in m_Counter, capped by m_SiloCapacity for the current level;
@@ -232,7 +231,7 @@ public class RscSilo : AIBuilding
             }
         }
 
-        MyGameManager.instance.m_ActivePlayer.m_Zone.DoHouseResourceChange(AIHelper.GetRscType(this), TotalRsc);
+        MyGameManager.instance.m_ActivePlayer.m_Zone.DoHouseResourceChange(AIHelper.TargetRsrcType(this), TotalRsc);
     }
 
     void CreateCollectEffect(float size, bool combat)

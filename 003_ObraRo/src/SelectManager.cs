@@ -684,8 +684,8 @@ public class SelectManager : MonoBehaviour {
 
 		if ( m_CurrentTarget != null )
 		{
-			if (m_CurrentTarget._AIstate != null && m_CurrentTarget._AIstate.StateEnum != null) {
-				AIBuilding.AIBuildingStates curState = (AIBuilding.AIBuildingStates)(int)m_CurrentTarget._AIstate.StateEnum;
+			if (m_CurrentTarget._AIstate != null && m_CurrentTarget._AIstate.currentState != null) {
+				AIBuilding.AIBuildingStates curState = (AIBuilding.AIBuildingStates)(int)m_CurrentTarget._AIstate.currentState;
 				if(curState == AIBuilding.AIBuildingStates.BSelfBuild ||
 					curState == AIBuilding.AIBuildingStates.BUpgrade ||
 					curState == AIBuilding.AIBuildingStates.BWithdraw )
@@ -924,7 +924,7 @@ public class SelectManager : MonoBehaviour {
 			return;
 		if(m_CurrentTarget._AIstate == null)
 			return;
-		if(m_CurrentTarget._AIstate.StateEnum == null)
+		if(m_CurrentTarget._AIstate.currentState == null)
 			return;
 
 		// Every flag that shows a button below must add exactly one to this count, or the row is
@@ -1017,12 +1017,12 @@ public class SelectManager : MonoBehaviour {
 
 		if(m_CurrentTarget != null) {
 			if(m_CurrentTarget.GetRealRemainedTime() > 0) {
-				if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
+				if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
 					bCompleteBuild = true;
 					iOptionSelectCount += 1;
 				}
 				//업그레이드
-				else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BUpgrade) {
+				else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BUpgrade) {
 					bCompleteBuild = true;
 					iOptionSelectCount += 1;
 					m_bReduceTimeButton = true;
@@ -1031,7 +1031,7 @@ public class SelectManager : MonoBehaviour {
 					iOptionSelectCount += 1;
 				}
 				//유닛 업그레이드
-				else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
+				else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
 					bCompleteBuild = true;
 					iOptionSelectCount += 1;
 					m_bReduceTimeButton = true;
@@ -1040,7 +1040,7 @@ public class SelectManager : MonoBehaviour {
 					iOptionSelectCount += 1;
 
 				//장식물
-				} else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIEnv.AIEnvStates.ERemove) {
+				} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIEnv.AIEnvStates.ERemove) {
 					m_bCancelButton = true;
 					iOptionSelectCount += 1;
 				}
@@ -1093,7 +1093,7 @@ public class SelectManager : MonoBehaviour {
 		bool bBombReChargeToAll = false;
 		if(m_CurrentTarget != null) {
 			if(AIHelper.IsCheckTrap( m_CurrentTarget.m_AIRecord.m_ObjectClassType )) {
-				if( (int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BBreak ) {
+				if( (int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBreak ) {
 					bBombReCharge = true;
 					iOptionSelectCount += 1;
 
@@ -1132,7 +1132,7 @@ public class SelectManager : MonoBehaviour {
 			if((int)objtype >= 1000 && (int)objtype <= 1099) {
 				if(m_CurrentTarget != null) {
 					if(m_CurrentTarget.currentState != null) {
-						if(m_CurrentTarget.IsComprehensiveIdleState() || (int)m_CurrentTarget._AIstate.StateEnum == (int)AIUnit.AIUnitStates.OCCUPYED) {
+						if(m_CurrentTarget.IsComprehensiveIdleState() || (int)m_CurrentTarget._AIstate.currentState == (int)AIUnit.AIUnitStates.OCCUPYED) {
 							iOptionSelectCount += 1;
 							bHireButton = true;
 						}
@@ -1140,8 +1140,8 @@ public class SelectManager : MonoBehaviour {
 				}
 			} else if((int)objtype >= 1100 && (int)objtype <= 1199) {
 				if(m_ButtonCollectMine != null) {
-					if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BSelfBuild ||
-						(int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BUpgrade) {
+					if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BSelfBuild ||
+						(int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BUpgrade) {
 						//건설중엔 표시하지 않는다.
 					} else {
 						iOptionSelectCount += 1;
@@ -1173,7 +1173,7 @@ public class SelectManager : MonoBehaviour {
 				if(m_CurrentTarget.currentState != null) {
 					bUseHero = true;
 					iOptionSelectCount += 1;
-					if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIHeroAltar.AIHeroAltarStates.ETIMEWORK) {
+					if((int)m_CurrentTarget._AIstate.currentState == (int)AIHeroAltar.AIHeroAltarStates.ETIMEWORK) {
 						bWakeupHero = true;
 						iOptionSelectCount += 1;
 					}
@@ -1189,7 +1189,7 @@ public class SelectManager : MonoBehaviour {
 								if(kv.Value.m_BuildProxy) {
 									continue;
 								}
-								if( (int)kv.Value.m_AIO._AIstate.StateEnum == (int)AIHeroAltar.AIHeroAltarStates.ETIMEWORK ) {
+								if( (int)kv.Value.m_AIO._AIstate.currentState == (int)AIHeroAltar.AIHeroAltarStates.ETIMEWORK ) {
 									cntHeroAltarWork += 1;
 								}
 							}
@@ -1224,7 +1224,7 @@ public class SelectManager : MonoBehaviour {
 		bool bGuild_Troops_Send = false;
 		bool bGuildChat = false;
 		if( objtype == ObjectTypeEnum.GUILDHOUSE && m_CurrentTarget._AIstate != null ) {
-			AIBuilding.AIBuildingStates stateEnum = (AIBuilding.AIBuildingStates)(int)m_CurrentTarget._AIstate.StateEnum;
+			AIBuilding.AIBuildingStates stateEnum = (AIBuilding.AIBuildingStates)(int)m_CurrentTarget._AIstate.currentState;
 			if( stateEnum != AIBuilding.AIBuildingStates.BSelfBuild && stateEnum != AIBuilding.AIBuildingStates.BNone ) {
 				bGuildMenu = true;
 				iOptionSelectCount += 1;
@@ -1252,7 +1252,7 @@ public class SelectManager : MonoBehaviour {
 
 		bool bTimeWork = false;
 		if(null != m_CurrentTarget) {
-			if( m_CurrentTarget._AIstate.StateEnum.Equals( AIBuilding.AIBuildingStates.BIdle ) ) {
+			if( m_CurrentTarget._AIstate.currentState.Equals( AIBuilding.AIBuildingStates.BIdle ) ) {
 				if( 6000 <= (int)objtype && (int)objtype <= 6999 ) {
 					bTimeWork = true;
 					iOptionSelectCount += 1;
@@ -1753,7 +1753,7 @@ public class SelectManager : MonoBehaviour {
 			MyUIManager.instance.OpenCampWindow(null, m_CurrentTarget, false);
 		} else if(sender == m_ButtonCompleteBuild) {
 			if(m_CurrentTarget != null) {
-				if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
+				if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
 					AIBuilding bAi1 = m_CurrentTarget as AIBuilding;
 					if(bAi1 != null) {
 						RscTypeEnum chashType = RscTypeEnum.RSC_CASH;
@@ -1768,7 +1768,7 @@ public class SelectManager : MonoBehaviour {
 						m_SimpleOkWindowPrice = iChashNum;
 						m_SimpleOkWindowTarget = m_CurrentTarget;
 					}
-				}else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BUpgrade) {
+				}else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BUpgrade) {
 					AIBuilding bAi1 = m_CurrentTarget as AIBuilding;
 					if(bAi1 != null) {
 						RscTypeEnum chashType = RscTypeEnum.RSC_CASH;
@@ -1781,7 +1781,7 @@ public class SelectManager : MonoBehaviour {
 						m_SimpleOkWindowPrice = iChashNum;
 						m_SimpleOkWindowTarget = m_CurrentTarget;
 					}
-				} else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
+				} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
 					AIBuilding bAi1 = m_CurrentTarget as AIBuilding;
 					if(bAi1 != null && bAi1.m_WorkingItem != null) {
 						RscTypeEnum chashType = RscTypeEnum.RSC_CASH;
@@ -1831,7 +1831,7 @@ public class SelectManager : MonoBehaviour {
 				if(kv.Value.m_AIO != null) {
 					if(AIHelper.IsCheckTrap( kv.Value.m_AIO.m_AIRecord.m_ObjectClassType ) ) {
 						if(kv.Value.m_AIO._AIstate != null) {
-							if((int)kv.Value.m_AIO._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BBreak) {
+							if((int)kv.Value.m_AIO._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBreak) {
 								trapList.Add(kv.Value.m_AIO);
 							}
 						}
@@ -1848,7 +1848,7 @@ public class SelectManager : MonoBehaviour {
 			}
 		} else if(sender == m_ButtonReduceTime) {
 			if(m_CurrentTarget != null) {
-				if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
+				if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
 					if(m_CurrentTarget.m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.ACADEMY) {
 						MyUIManager.instance.OpenUnitUpWindow( null, m_CurrentTarget );
 					}
@@ -1872,7 +1872,7 @@ public class SelectManager : MonoBehaviour {
 			RotateSelectedWall();
 		} else if(sender == m_ButtonCancel) {
 			if(m_CurrentTarget != null && m_CurrentTarget._AIstate != null) {
-				if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BUpgrade) {	//업그레이드 중단.
+				if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BUpgrade) {	//업그레이드 중단.
 					RscTypeEnum uprscType = RscTypeEnum.RSC_NONE;
 					int uppayInt = 0;
 					int createtimeMS = 0;
@@ -1887,7 +1887,7 @@ public class SelectManager : MonoBehaviour {
 					m_SimpleOkWindowRscType = uprscType;
 					m_SimpleOkWindowPrice = uppayInt;
 					m_SimpleOkWindowTarget = m_CurrentTarget;
-				} else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {		//가능 유닛업그레이드 중단.
+				} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {		//가능 유닛업그레이드 중단.
 					AIBuilding bAi1 = m_CurrentTarget as AIBuilding;
 					if(bAi1 != null && bAi1.m_WorkingItem != null) {
 						RscTypeEnum uprscType = RscTypeEnum.RSC_NONE;
@@ -1903,7 +1903,7 @@ public class SelectManager : MonoBehaviour {
 						m_SimpleOkWindowPrice = uppayInt;
 						m_SimpleOkWindowTarget = m_CurrentTarget;
 					}
-				} else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIEnv.AIEnvStates.ERemove) {		//장식품 삭제 중단.
+				} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIEnv.AIEnvStates.ERemove) {		//장식품 삭제 중단.
 					RscTypeEnum uprscType = RscTypeEnum.RSC_NONE;
 					int uppayInt = 0;
 					EnvironmentObjectXml _EnvInfo = MyGameManager.instance.m_XmlDb.m_EnvironmentObjectXmlDb.GetData(m_CurrentTarget.m_AIRecord.m_ObjectTypeEnum);
@@ -1948,16 +1948,16 @@ public class SelectManager : MonoBehaviour {
 		int payint = 0;
 
 		// Each time-work state sends the same request; any other state is ignored.
-		if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
+		if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
 			MyUIManager.instance.GetReduceTimePrice(item.m_Id, item.m_Level, out rscType, out payint);
 			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_GUID, payint, rscType, 0 );
-		} else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BWithdraw) {
+		} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BWithdraw) {
 			MyUIManager.instance.GetReduceTimePrice(item.m_Id, item.m_Level, out rscType, out payint);
 			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_GUID, payint, rscType, 0 );
-		} else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BEnchant) {
+		} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BEnchant) {
 			MyUIManager.instance.GetReduceTimePrice(item.m_Id, item.m_Level, out rscType, out payint);
 			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_GUID, payint, rscType, 0 );
-		} else if((int)m_CurrentTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BUpgrade) {
+		} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BUpgrade) {
 			MyUIManager.instance.GetReduceTimePrice(item.m_Id, item.m_Level, out rscType, out payint);
 			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_GUID, payint, rscType, 0 );
 		}
@@ -2344,7 +2344,7 @@ public class SelectManager : MonoBehaviour {
 
 		
 		GameObject goObj;
-		goObj = defset.GetDemoObject(objtype);
+		goObj = defset.GetPrefab(objtype);
 
 		IsoObject io = goObj.GetComponent<IsoObject>();
 
@@ -2497,7 +2497,7 @@ public class SelectManager : MonoBehaviour {
 	private IsoObject CreateRealGuildeFence(Vector2 tileindex, AIObject prefabAI) {
 		IsoDefObjectSet defset = IsoMapManager.m_ObjectLayer.GetObjectSet();
 		GameObject goObj;
-		goObj = defset.GetDemoObject(prefabAI.m_AIRecord.m_ObjectTypeEnum);
+		goObj = defset.GetPrefab(prefabAI.m_AIRecord.m_ObjectTypeEnum);
 
 		IsoObject io = goObj.GetComponent<IsoObject>();
 		if(io == null) {
@@ -2938,15 +2938,15 @@ public class SelectManager : MonoBehaviour {
 		if(ai.m_AIRecord.m_ObjectGroupEnum != ObjectGroupEnum.BUILDING) {
 			return false;
 		}
-		if( (int)ai._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BSelfBuild ) {
+		if( (int)ai._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BSelfBuild ) {
 			return true;
-		} else if( (int)ai._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BUpgrade ) {
+		} else if( (int)ai._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BUpgrade ) {
 			return true;
-		} else if( (int)ai._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BWithdraw ) {
+		} else if( (int)ai._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BWithdraw ) {
 			return true;
-		} else if( (int)ai._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BEnchant ) {
+		} else if( (int)ai._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BEnchant ) {
 			return true;
-		} else if( (int)ai._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BProduceSoldier ) {
+		} else if( (int)ai._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BProduceSoldier ) {
 			return true;
 		}
 		return false;
@@ -3119,7 +3119,7 @@ public class SelectManager : MonoBehaviour {
 				if( kv.Value.m_BuildProxy ) {
 					continue;
 				}
-				if( (int)kv.Value.m_AIO._AIstate.StateEnum == (int)AIHeroAltar.AIHeroAltarStates.ETIMEWORK ) {
+				if( (int)kv.Value.m_AIO._AIstate.currentState == (int)AIHeroAltar.AIHeroAltarStates.ETIMEWORK ) {
 					AIHeroAltar tempAI = kv.Value.m_AIO as AIHeroAltar;
 					if( null != tempAI ) {
 						m_listHeroAltar.Add( kv.Value.m_AIO );
@@ -3158,7 +3158,7 @@ public class SelectManager : MonoBehaviour {
 		// state check
 		if( null == aiObj.currentState )
 			return;
-		if( (int)aiObj._AIstate.StateEnum != (int)AIHeroAltar.AIHeroAltarStates.ETIMEWORK ) {
+		if( (int)aiObj._AIstate.currentState != (int)AIHeroAltar.AIHeroAltarStates.ETIMEWORK ) {
 			return;
 		}
 
@@ -3263,10 +3263,10 @@ public class SelectManager : MonoBehaviour {
 		// A building under construction is finished as a build; one upgrading is finished as an
 		// upgrade; in any other state nothing happens.
 		bool bIsUpgrade = true;
-		if((int)m_SimpleOkWindowTarget._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
+		if((int)m_SimpleOkWindowTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
 			bIsUpgrade = false;
 		}
-		if(bIsUpgrade == true && (int)m_SimpleOkWindowTarget._AIstate.StateEnum != (int)AIBuilding.AIBuildingStates.BUpgrade) {
+		if(bIsUpgrade == true && (int)m_SimpleOkWindowTarget._AIstate.currentState != (int)AIBuilding.AIBuildingStates.BUpgrade) {
 			yield break;
 		}
 		int iTotalCash = m_SimpleOkWindowRscType == RscTypeEnum.RSC_CASH ? m_SimpleOkWindowPrice : 0;
@@ -3297,7 +3297,7 @@ public class SelectManager : MonoBehaviour {
 		if(ai == null) {
 			yield break;
 		}
-		if((int)m_SimpleOkWindowTarget._AIstate.StateEnum != (int)AIBuilding.AIBuildingStates.BUpgrade) {
+		if((int)m_SimpleOkWindowTarget._AIstate.currentState != (int)AIBuilding.AIBuildingStates.BUpgrade) {
 			yield break;
 		}
 		// The refund is checked against storage room before it is added.
@@ -3326,7 +3326,7 @@ public class SelectManager : MonoBehaviour {
 		if(ai == null) {
 			yield break;
 		}
-		if((int)m_SimpleOkWindowTarget._AIstate.StateEnum != (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
+		if((int)m_SimpleOkWindowTarget._AIstate.currentState != (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
 			yield break;
 		}
 		int iTotalCash = m_SimpleOkWindowRscType == RscTypeEnum.RSC_CASH ? m_SimpleOkWindowPrice : 0;
@@ -3348,7 +3348,7 @@ public class SelectManager : MonoBehaviour {
 		if(m_SimpleOkWindowTarget == null) {
 			yield break;
 		}
-		if((int)m_SimpleOkWindowTarget._AIstate.StateEnum != (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
+		if((int)m_SimpleOkWindowTarget._AIstate.currentState != (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
 			yield break;
 		}
 		AIBuilding ai = m_SimpleOkWindowTarget as AIBuilding;
@@ -3377,10 +3377,10 @@ public class SelectManager : MonoBehaviour {
 		if(null == ai) {
 			yield break;
 		}
-		if( null == m_SimpleOkWindowTarget._AIstate || null == m_SimpleOkWindowTarget._AIstate.StateEnum ) {
+		if( null == m_SimpleOkWindowTarget._AIstate || null == m_SimpleOkWindowTarget._AIstate.currentState ) {
 			yield break;
 		}
-		if( (int)m_SimpleOkWindowTarget._AIstate.StateEnum != (int)AIEnv.AIEnvStates.ERemove ) {
+		if( (int)m_SimpleOkWindowTarget._AIstate.currentState != (int)AIEnv.AIEnvStates.ERemove ) {
 			yield break;
 		}
 
@@ -3403,7 +3403,7 @@ public class SelectManager : MonoBehaviour {
 			if(kv.Value.m_AIO != null) {
 				if(AIHelper.IsCheckTrap( kv.Value.m_AIO.m_AIRecord.m_ObjectClassType ) ) {
 					if(kv.Value.m_AIO._AIstate != null) {
-						if((int)kv.Value.m_AIO._AIstate.StateEnum == (int)AIBuilding.AIBuildingStates.BBreak) {
+						if((int)kv.Value.m_AIO._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBreak) {
 							brokenTamps.Add(kv.Value.m_AIO);
 						}
 					}

@@ -30,7 +30,7 @@ public class SellArea : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        RUIEventMgr.instance.SubscribeRUIEvent("OnRecv_ItemSell", this.gameObject);
+        RUIEventMgr.instance.AddReceiver("OnRecv_ItemSell", this.gameObject);
 	}
 	
 	// Update is called once per frame
@@ -100,7 +100,7 @@ public class SellArea : MonoBehaviour {
 
 		// An empty or missing stack leaves no item selected, so the count stays 0 and the sell
 		// button does nothing.
-		if(item == null || item.count < 1)
+		if(item == null || item.m_Stack < 1)
 		{
 			m_iCurSellCount = 0;
 			item = null;
@@ -108,7 +108,7 @@ public class SellArea : MonoBehaviour {
 		else
 		{
 			// Heroes start at a count of 1; other items start at 0 and the player has to raise it.
-			if (item.objGroup == ObjectGroupEnum.HERO)
+			if (item.m_ObjectGroup == ObjectGroupEnum.HERO)
 			{
 				m_iCurSellCount = 1;
 			}
@@ -128,7 +128,7 @@ public class SellArea : MonoBehaviour {
         int iprice = 0;
         if (item != null)
         {
-            MyUIManager.instance.GetSellPrice(item.objType, item.level, out rsctype, out iprice);
+            MyUIManager.instance.GetSellPrice(item.m_ObjectType, item.m_Level, out rsctype, out iprice);
         }
 
 
@@ -164,15 +164,15 @@ public class SellArea : MonoBehaviour {
 		}
 		
 		// 개수 체크
-		if(m_iCurSellCount > m_item.count)
+		if(m_iCurSellCount > m_item.m_Stack)
 		{
-			m_iCurSellCount = (int)m_item.count;
+			m_iCurSellCount = (int)m_item.m_Stack;
 		}
 
         // 팝콘 단위로 판매가 되야해서 식이 달라짐.
         RscTypeEnum rsctype = RscTypeEnum.RSC_NONE;
         int iprice = 0;
-        MyUIManager.instance.GetSellPrice(m_item.objType, m_item.level, out rsctype, out iprice);
+        MyUIManager.instance.GetSellPrice(m_item.m_ObjectType, m_item.m_Level, out rsctype, out iprice);
         // The total is recomputed here from a fresh price lookup rather than from the cached
         // m_iSellPrice.
         int costgold = iprice * m_iCurSellCount;
@@ -181,16 +181,16 @@ public class SellArea : MonoBehaviour {
 		MyUIManager.instance.m_bNetLock = true;
 
         // 판매요청
-        GamePacketSend.instance.SendItemSell((int)m_item.uid, costgold, rsctype, m_iCurSellCount);
+        GamePacketSend.instance.SendItemSell((int)m_item.m_UniqueID, costgold, rsctype, m_iCurSellCount);
 	}
 
 	void OnAddBtn(GameObject sender)
 	{
 		m_iCurSellCount += 1;
 		// Clamped to the stack size; this dereferences m_item, so it needs an item to be set.
-		if (m_iCurSellCount > m_item.count)
+		if (m_iCurSellCount > m_item.m_Stack)
 		{
-			m_iCurSellCount = (int)m_item.count;
+			m_iCurSellCount = (int)m_item.m_Stack;
 		}
 		
 		UILabel ui = m_LabelSellCount.GetComponent<UILabel>();
@@ -264,7 +264,7 @@ public class SellArea : MonoBehaviour {
             return;
         }
 
-        if (eventobj.szEventName == "OnRecv_ItemSell")
+        if (eventobj.m_szEventName == "OnRecv_ItemSell")
         {
             OnRecv_ItemSell();
         }

@@ -122,8 +122,8 @@ public class SellWindow : BasePopupWindow
 		// An item takes priority over an AI object when both are given.
 		if(item != null)
 		{
-			ot = item.spc_type;
-			ol = item.spc_level;
+			ot = item.m_ObjectType;
+			ol = item.m_Level;
 		}
 		else if(ai != null)
 		{
@@ -176,7 +176,7 @@ public class SellWindow : BasePopupWindow
 		infoLabel = m_LabelSellPrice.GetComponent<UILabel>();
 		infoLabel.text = MyUIManager.GetHundredNumberString(iprice);
 		
-		if(item != null && item.spc_objgroup == ObjectGroupEnum.HERO)
+		if(item != null && item.m_ObjectGroup == ObjectGroupEnum.HERO)
 			ShowStackController(false);
 	}
 	
@@ -203,15 +203,15 @@ public class SellWindow : BasePopupWindow
 		{
 			// Count is clamped again to the current stack, since the stack may have shrunk after
 			// the count was chosen.
-			if( m_iCurSellCount > m_item.stack_amount )
-				m_iCurSellCount = m_item.stack_amount;
+			if( m_iCurSellCount > m_item.m_Stack )
+				m_iCurSellCount = m_item.m_Stack;
 		}
 		
 		RscTypeEnum rsctype = RscTypeEnum.RSC_NONE;
 		int iprice = 0;
 		if(m_item != null)
 		{
-			MyUIManager.instance.GetSellPrice( m_item.spc_type, m_item.spc_level, out rsctype, out iprice );
+			MyUIManager.instance.GetSellPrice( m_item.m_ObjectType, m_item.m_Level, out rsctype, out iprice );
 		}
 		else if(m_targetAI != null)
 		{
@@ -233,7 +233,7 @@ public class SellWindow : BasePopupWindow
 		{
 			MyUIManager.instance.m_bNetLock = true;
 			
-			GamePacketSend.instance.SendItemCellSellReq((int)m_item.group_id, iSellRsc, rsctype, m_iCurSellCount);
+			GamePacketSend.instance.SendItemCellSellReq((int)m_item.m_UniqueID, iSellRsc, rsctype, m_iCurSellCount);
 		}
 		
 		CloseWindow(null);
@@ -248,8 +248,8 @@ public class SellWindow : BasePopupWindow
 		if( m_item != null )
 		{
 			++m_iCurSellCount;
-			if( m_iCurSellCount > m_item.stack_amount )
-				m_iCurSellCount = m_item.stack_amount;
+			if( m_iCurSellCount > m_item.m_Stack )
+				m_iCurSellCount = m_item.m_Stack;
 		}
 		
 		UILabel infoLabel = m_LabelSellCount.GetComponent<UILabel>();

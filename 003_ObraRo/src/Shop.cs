@@ -59,9 +59,9 @@ public class Shop : BasePopupWindow
 	void Start()
 	{
 		bool ret = false;
-		ret = RUIEventMgr.instance.AddListener("OnRecv_ItemPurchase", gameObject);
-		ret = RUIEventMgr.instance.AddListener("OnRecv_RscPurchase", gameObject);
-		ret = RUIEventMgr.instance.AddListener("OnRecv_ShieldPurchase", gameObject);
+		ret = RUIEventMgr.instance.AddReceiver("OnRecv_ItemPurchase", gameObject);
+		ret = RUIEventMgr.instance.AddReceiver("OnRecv_RscPurchase", gameObject);
+		ret = RUIEventMgr.instance.AddReceiver("OnRecv_ShieldPurchase", gameObject);
 
 		if(m_ListCarmeraGO)
 		{
@@ -1142,11 +1142,11 @@ public class Shop : BasePopupWindow
 			return;
 		}
 
-		if (eventobj.name == "OnRecv_ItemPurchase")
+		if (eventobj.m_szEventName == "OnRecv_ItemPurchase")
 		{ 
 			OnRecvItemPurchase();
 		}
-		else if (eventobj.name == "OnRecv_RscPurchase")
+		else if (eventobj.m_szEventName == "OnRecv_RscPurchase")
 		{
 			string uistring = Localization.instance.Get("Purchased");
 			MyUIManager.instance.CreateMsgBox(uistring);
@@ -1157,7 +1157,7 @@ public class Shop : BasePopupWindow
 				InitGachaItemPage(m_CurCategory);
 			}
 		}
-		else if(eventobj.name == "OnRecv_ShieldPurchase")
+		else if(eventobj.m_szEventName == "OnRecv_ShieldPurchase")
 		{
 			string uistring = Localization.instance.Get("Purchased");
 			MyUIManager.instance.CreateMsgBox(uistring);

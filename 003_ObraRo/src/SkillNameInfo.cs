@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using SettingDataType;
 
 /// <summary>
 /// Shows the first skill a unit type has at a given level, with tooltip text and a click that opens

@@ -233,9 +233,9 @@ public class SocialMissionManager
 			{
 				UsingGachaItem usingGachaItem = defenseSoldierInfos[idx];
 				// Only units enabled at that object's level count toward ON_TRAINING.
-				if (MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.IsEnableUnit(usingGachaItem.m_AIRKEY, ObjectTypeEnum.HABITAT_DEFENSE, industryLevel))
+				if (MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.IsEnableUnit(usingGachaItem.m_ObjectType, ObjectTypeEnum.HABITAT_DEFENSE, industryLevel))
 				{
-					CheckMission(SocialMissionType.ON_TRAINING, 1, usingGachaItem.m_AIRKEY);
+					CheckMission(SocialMissionType.ON_TRAINING, 1, usingGachaItem.m_ObjectType);
 				}
 			}
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SettingDataType;
 using System;
 
 /// <summary>

@@ -1,8 +1,10 @@
-using A;
+using GameProtocol;
 using UnityEngine;
 
 public partial class StateCommand
 {
+  private static __n14c85afd45ee6028313acea4 m_tempCommand;
+
   /// <summary>
   /// Stores the command in a static field that every handler reads. Only one command can be in
   /// flight at a time, and this method is not reentrant.

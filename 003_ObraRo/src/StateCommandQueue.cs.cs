@@ -241,7 +241,7 @@ public partial class StateCommandQueue : MonoBehaviour {
                 }
             }
 
-            StateCommand.UpdateState(command);
+            StateCommand.DoAction(command);
 
             while (MustWait(command))
                 yield return null;
@@ -306,7 +306,7 @@ public partial class StateCommandQueue : MonoBehaviour {
                 }
             }
 
-            StateCommand.UpdateState(command);
+            StateCommand.DoAction(command);
 
             while (MustWait(command))
                 yield return null;

@@ -39,7 +39,7 @@ public class SupplyTroopsWindow : BasePopupWindow
 	{
 		// Registers for chat data changes so the counts refresh while open; the result is not
 		// used.
-		bool bRet = RUIEventMgr.mee.registerReceiver("OnChange_ChatMsgData", this.gameObject);
+		bool bRet = RUIEventMgr.instance.registerReceiver("OnChange_ChatMsgData", this.gameObject);
 	}
 
     // Update is called once per frame
@@ -67,10 +67,10 @@ public class SupplyTroopsWindow : BasePopupWindow
 	{
 		ActivateAndWaitInit(prev);
 
-		m_iChatMsgDataID = data.m_iDataID;
-		m_roomType = data.m_roomType;
+		m_iChatMsgDataID = data.m_iMsgID;
+		m_roomType = data.m_ChatRoomType;
 		// Seeds the local send counter from this player's help count in the request.
-		m_iNumSend = data.m_iNumHelp;		//	My Help count
+		m_iNumSend = data.m_iSendingTroops;		//	My Help count
 
 		UpdateChatMsgData(data);
 
@@ -162,10 +162,10 @@ public class SupplyTroopsWindow : BasePopupWindow
 
 		ItemManager itemmgr = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
 		
-		List<UsingGachaItem> listItems = itemmgr.GetActiveItem_Unit(aiobject.m_IO.m_UniqueId);
+		List<UsingGachaItem> listItems = itemmgr.GetEquipedObject(aiobject.m_IO.m_UniqueId);
 		foreach (UsingGachaItem item in listItems)
 		{
-			if (item.m_iGroup != ObjectGroupEnum.MOVEUNIT)
+			if (item.m_ObjectGroup != ObjectGroupEnum.MOVEUNIT)
 				continue;
 
 			if (item.m_ObjectCommonType != (int)ObjectTypeEnum.VEHICLE)
@@ -173,21 +173,21 @@ public class SupplyTroopsWindow : BasePopupWindow
 
 			// Items whose position is outside the slot list are skipped instead of indexing out of
 			// range.
-			if (item.position < 0)
+			if (item.listIndex < 0)
 				continue;
 
-			if (item.position >= m_ListCampUnitSlot.Count)
+			if (item.listIndex >= m_ListCampUnitSlot.Count)
 				continue;
 
-			if (m_ListCampUnitSlot[item.position] == null)
+			if (m_ListCampUnitSlot[item.listIndex] == null)
 				continue;
 
-			CampUnitButton CampButton = m_ListCampUnitSlot[item.position].GetComponent<CampUnitButton>();
+			CampUnitButton CampButton = m_ListCampUnitSlot[item.listIndex].GetComponent<CampUnitButton>();
 			if (CampButton == null)
 				continue;
 
-			int iAmount = MyUIManager.instance.GetMyTotalCampUnit(item.m_iObjectType);
-			CampButton.SetQIcon(item.m_iObjectType, item.m_TechType, iAmount);
+			int iAmount = MyUIManager.instance.GetMyTotalCampUnit(item.m_ObjectType);
+			CampButton.SetQIcon(item.m_ObjectType, item.m_Level, iAmount);
 			CampButton.SetEventReceiver(this.gameObject);
 
 			// A unit type with no units in the camps is locked with level 0, since no camp level
@@ -243,35 +243,35 @@ public class SupplyTroopsWindow : BasePopupWindow
 
 		ItemManager itemmgr = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
 
-		for (int i = 0; i < itemmgr.m_ListItems.Count; i++)
+		for (int i = 0; i < itemmgr.m_GachaItems.Count; i++)
 		{
 			// Only items belonging to the camp main base are placed in slots.
-			if (itemmgr.m_ListItems[i].armytype != UniqueId)
+			if (itemmgr.m_GachaItems[i].m_ParentAIO != UniqueId)
 				continue;
 
-			UsingGachaItem item = itemmgr.m_ListItems[i];
-			if (item.m_iGroup != ObjectGroupEnum.MOVEUNIT)
+			UsingGachaItem item = itemmgr.m_GachaItems[i];
+			if (item.m_ObjectGroup != ObjectGroupEnum.MOVEUNIT)
 				continue;
 
-			if (item.position < 0)
+			if (item.listIndex < 0)
 				continue;
 
-			if (item.position >= m_ListCampUnitSlot.Count)
+			if (item.listIndex >= m_ListCampUnitSlot.Count)
 				continue;
 
-			CampUnitButton CampButton = m_ListCampUnitSlot[item.position].GetComponent<CampUnitButton>();
+			CampUnitButton CampButton = m_ListCampUnitSlot[item.listIndex].GetComponent<CampUnitButton>();
 			CampButton.SetGachaItem(item);
 			CampButton.SetEventReceiver(this.gameObject);
 
 			// If the unit cannot be used at the current camp level, the slot shows the lowest
 			// level that unlocks it.
-			if (MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.IsEnableUnit(item.m_iObjectType, ObjectTypeEnum.HABITAT_DEFENSE, CampMainBaseLevel))
+			if (MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.IsEnableUnit(item.m_ObjectType, ObjectTypeEnum.HABITAT_DEFENSE, CampMainBaseLevel))
 			{
 				CampButton.SetLock(false);
 			}
 			else
 			{
-				int iCampLevel = MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.GetEnableCampLevel(item.m_iObjectType, ObjectTypeEnum.HABITAT_DEFENSE, iMaxFences);
+				int iCampLevel = MyGameManager.instance.m_XmlDb.m_ProduceUnitXmlDb.GetEnableCampLevel(item.m_ObjectType, ObjectTypeEnum.HABITAT_DEFENSE, iMaxFences);
 
 				CampButton.SetUnitLock(true, iCampLevel);
 			}
@@ -304,7 +304,7 @@ public class SupplyTroopsWindow : BasePopupWindow
 		ChatMsgData item = MyUIManager.instance.m_ChatDataManager.GetMsgData(this.m_iChatMsgDataID, this.m_roomType);
 		// A time-produced unit is sent only while this player's help count is under 5 and under
 		// the number requested.
-		if (item != null && item.m_iNumHelp < 5 && item.m_iNumHelp < item.m_iNumReq)
+		if (item != null && item.m_iSendingTroops < 5 && item.m_iSendingTroops < item.m_iMaxTroops)
 		{
 			GamePacketSend.Chat_Guide.Time_Helping(this.m_iChatMsgDataID, (int)unitWindow.GetItemType(), item.m_iChatRoomID);
 		}
@@ -324,7 +324,7 @@ public class SupplyTroopsWindow : BasePopupWindow
 		RscTypeEnum RscType = RscTypeEnum.RSC_NONE;
 		int RscAmount = 0;
 
-		MyUIManager.instance.GetProduceUnitPrice(unitbtn.m_Item.m_iObjectType, unitbtn.m_Item.m_TechType, out RscType, out RscAmount);
+		MyUIManager.instance.GetProduceUnitPrice(unitbtn.m_Item.m_ObjectType, unitbtn.m_Item.m_Level, out RscType, out RscAmount);
 
 		// Only one of the three costs is non-zero, chosen by the resource type of the unit's
 		// price.
@@ -349,7 +349,7 @@ public class SupplyTroopsWindow : BasePopupWindow
 		// up but sends nothing; it resets only when the window is reopened from the chat data.
 		if (m_iNumSend <= 5)	//	최대치를 초과해서 보냈다면, 서버에 패킷을 보내지 않는다. (스팸 방지)
 		{
-			GamePacketSend.Chat_Guide.Help(this.m_iChatMsgDataID, unitbtn.m_Item.m_iObjectType, unitbtn.m_Item.m_TechType, iConsumeCash, iConsumeGold, iConsumeWood, MyUIManager.instance.GetAllSilos());
+			GamePacketSend.Chat_Guide.Help(this.m_iChatMsgDataID, unitbtn.m_Item.m_ObjectType, unitbtn.m_Item.m_Level, iConsumeCash, iConsumeGold, iConsumeWood, MyUIManager.instance.GetAllSilos());
 		}
 	}
 
@@ -362,7 +362,7 @@ public class SupplyTroopsWindow : BasePopupWindow
 		{
 			LabelSelector TargetLabel = m_LabelReceiverName.GetComponent<LabelSelector>();
 
-			TargetLabel.SetText(item.m_WriterNickname);
+			TargetLabel.SetText(item.m_szTalker);
 		}
 
 		if (m_LabelMySupply != null)
@@ -370,13 +370,13 @@ public class SupplyTroopsWindow : BasePopupWindow
 			//	My Help count
 			Label = m_LabelMySupply.GetComponent<UILabel>();
 			// The limit of 5 matches the per-player cap checked when sending.
-			Label.text = item.m_iNumHelp.ToString() + "/" + 5.ToString();
+			Label.text = item.m_iSendingTroops.ToString() + "/" + 5.ToString();
 		}
 
 		if (m_LabelTotalSupply != null)
 		{
 			Label = m_LabelTotalSupply.GetComponent<UILabel>();
-			Label.text = item.m_iNumArrived.ToString() + "/" + item.m_iNumReq.ToString();
+			Label.text = item.m_iCurTroops.ToString() + "/" + item.m_iMaxTroops.ToString();
 		}
 	}
 
@@ -388,7 +388,7 @@ public class SupplyTroopsWindow : BasePopupWindow
 			if (m_LabelRemainedTime != null)
 			{
 				//	update time
-				float RemainTime = item.m_fExpireTime - (Time.realtimeSinceStartup - item.m_LastUpdateTime);
+				float RemainTime = item.m_iRemainedTime - (Time.realtimeSinceStartup - item.m_fTimeCreated);
 				// Clamped so an expired request shows zero instead of a negative time.
 				if (RemainTime < 0)
 				{
@@ -411,13 +411,13 @@ public class SupplyTroopsWindow : BasePopupWindow
 			return;
 		}
 
-		if (eventobj.m_EventName == "OnChange_ChatMsgData")
+		if (eventobj.m_szEventName == "OnChange_ChatMsgData")
 		{
-			ChatMsgData cm = (ChatMsgData)eventobj.m_objParam1;
+			ChatMsgData cm = (ChatMsgData)eventobj.m_objArg;
 
 			// Events for other chat requests are ignored; only the one this window was opened for
 			// refreshes it.
-			if (cm.m_iDataID == this.m_iChatMsgDataID)
+			if (cm.m_iMsgID == this.m_iChatMsgDataID)
 			{
 				UpdateChatMsgData(cm);
 

@@ -291,9 +291,9 @@ public class TemptationManager : MonoBehaviour
             return false;
 
         ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-        List<GachaItem> itemList = itemManager.m_itemList;
+        List<GachaItem> itemList = itemManager.m_GachaItems;
         
-        bool bHaveHero = itemManager.CheckHaveAnyHero();
+        bool bHaveHero = itemManager.CheckHeroNewItem();
 
         AIHeroAltar parentAIHero = (AIHeroAltar)parentAI;
         if (null == parentAIHero)
@@ -344,12 +344,12 @@ public class TemptationManager : MonoBehaviour
             
             // 영웅 해금 됐으니 다시 창 연다.
             ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-            List<GachaItem> itemList = itemManager.m_itemList;
+            List<GachaItem> itemList = itemManager.m_GachaItems;
             
             int iItemCount = itemList.Count;
             for(int iIndex=0; iIndex<iItemCount; ++iIndex)
             {
-                if (itemList[iIndex].m_eOwnerGroupType == ObjectGroupEnum.HERO)
+                if (itemList[iIndex].m_ObjectGroup == ObjectGroupEnum.HERO)
                 {
                     MyUIManager.instance.mHeroPopupWin.OpenHeroPopupWindow(null, m_checkedHeroAltar);
                     break;
@@ -375,12 +375,12 @@ public class TemptationManager : MonoBehaviour
             
             // 영웅 해금 됐으니 다시 창 연다.
             ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-            List<GachaItem> itemList = itemManager.m_itemList;
+            List<GachaItem> itemList = itemManager.m_GachaItems;
             
             int iItemCount = itemList.Count;
             for(int iIndex=0; iIndex<iItemCount; ++iIndex)
             {
-                if (itemList[iIndex].m_eOwnerGroupType == ObjectGroupEnum.HERO)
+                if (itemList[iIndex].m_ObjectGroup == ObjectGroupEnum.HERO)
                 {
                     MyUIManager.instance.mHeroPopupWin.OpenHeroPopupWindow(null, m_checkedHeroAltar);
                     break;
@@ -391,7 +391,7 @@ public class TemptationManager : MonoBehaviour
 
     public static bool CheckInvenFull()
     {
-        int nCurItems = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_itemList.Count;
+        int nCurItems = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems.Count;
 		// The check uses a strict greater-than, so a count equal to InventoryMaxCount is not
 		// reported as full.
 		if (nCurItems > MyGameManager.instance.m_ActivePlayer.InventoryMaxCount)
@@ -470,7 +470,7 @@ public class TemptationManager : MonoBehaviour
 
         int castleLevel = MyUIManager.instance.GetCastleLevel(MyGameManager.instance.m_ActivePlayer);
 
-        if( ItemManager.IsInventoryItem(objtype) == false )
+        if( ItemManager.IsBuildingGacha(objtype) == false )
         {
             // This reads the data for the next level. No entry means ilevel is already the highest
             // level.
@@ -569,10 +569,10 @@ public class TemptationManager : MonoBehaviour
         // The player may cancel or continue, and m_bRet carries the choice.
         m_bRet = false;
         //빌딩에 장착되어 있는 아이템 강화시
-        UsingGachaItem rsc = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetUsingItem(aiBuilding.m_IO.m_UniqueId, aiBuilding.m_AIRecord.m_ObjectTypeEnum);
+        UsingGachaItem rsc = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindRegebItemByParent(aiBuilding.m_IO.m_UniqueId, aiBuilding.m_AIRecord.m_ObjectTypeEnum);
         if (rsc != null)
         {
-            if (rsc.m_eOwnerGroupType == ObjectGroupEnum.ITEM && rsc.m_iCurLevel == aiBuilding.Level)
+            if (rsc.m_ObjectGroup == ObjectGroupEnum.ITEM && rsc.m_Level == aiBuilding.Level)
             {
                 string strErrmsg = Localization.instance.Get("ERR_Low_Level_EhantItem");
                 MyUIManager.instance.OpenNotEnoughSiloWindow(Instance().gameObject, "OnPressedCancelButton", "OnPressedKeepProcessing", strErrmsg);

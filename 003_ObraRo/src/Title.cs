@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Globalization;
-using Kakao;
 using LitJson;
 using UnityEngine;
 using GameProtocol;

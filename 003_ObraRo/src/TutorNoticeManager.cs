@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Protocol;
 using UnityEngine;
 
 public class TutorNoticeManager : MonoBehaviour

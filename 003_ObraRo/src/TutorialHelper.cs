@@ -1,5 +1,4 @@
 using UnityEngine;
-using SeaverPack;
 
 public class TutorialHelper
 {

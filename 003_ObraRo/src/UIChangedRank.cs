@@ -1,5 +1,3 @@
-using Protocol;
-using SimpleJSON;
 using UnityEngine;
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Quavolio_Assist;
 
 [AddComponentMenu("RelaxUI/UIGradeDraw")]
 public class UIGradeDraw : MonoBehaviour 

@@ -297,19 +297,19 @@ public class UIGuildLeagueStateDraw : MonoBehaviour
             // Only the last selected guild has a known finding state; other guild ids keep every
             // part hidden.
             GuildInfo info = MyGuildManager.Instance.GetLastSelGuildInfo();
-            if(info.m_Guild_id == guildId) 
+            if(info.m_id == guildId) 
             {
-                if (info.m_FindingState == LeagueStateEnum.LeagueOngoingState)
+                if (info.m_leagueState == LeagueStateEnum.LeagueOngoingState)
                 {
                     // These calls skip the null checks used above, so the indicator objects must
                     // be assigned for other guilds.
                     NGUITools.SetActive(m_EntryGO, true);
                 }
-                else if (info.m_FindingState == LeagueStateEnum.LeagueFindingState)
+                else if (info.m_leagueState == LeagueStateEnum.LeagueFindingState)
                 {
                     NGUITools.SetActive(m_ReadyGO, true);
                 }
-                else if (info.m_FindingState == LeagueStateEnum.LeagueFinishState_20)
+                else if (info.m_leagueState == LeagueStateEnum.LeagueFinishState_20)
                 {
                     NGUITools.SetActive(m_NoEntryGO, true);
                 }

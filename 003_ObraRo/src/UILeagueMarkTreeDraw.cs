@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Protocol;
-using Quavolio_Assist;
 
 /// <summary>
 /// Shows one league tree per group, from 6 at the lowest up to 1, with the section for the current

@@ -55,11 +55,11 @@ public class UIUtil
                 sortedList.Add(itemList[i]);
                 continue;
             }
-            int order = orderDb.GetTypeOrder(itemList[i].itemId);
+            int order = orderDb.GetTypeOrder(itemList[i].m_ObjectType);
             bool bInserted = false;
             for(int j = 0; j < sortedList.Count; j++)
             {
-                if(order <= orderDb.GetTypeOrder(sortedList[j].itemId))
+                if(order <= orderDb.GetTypeOrder(sortedList[j].m_ObjectType))
                 {
                     sortedList.Insert(j, itemList[i]);
                     bInserted = true;

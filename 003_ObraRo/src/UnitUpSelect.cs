@@ -105,7 +105,7 @@ public class UnitUpSelect : MonoBehaviour {
                         }
                         else
                         {
-                            ObjectLevelXml levelData = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(list[i].itemId,list[i].m_Level+1);
+                            ObjectLevelXml levelData = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(list[i].m_ObjectType,list[i].m_Level+1);
                             if(levelData != null)
                             {
                                 // Compares against the parent AI's level, which is taken as the
@@ -193,7 +193,7 @@ public class UnitUpSelect : MonoBehaviour {
     {
         // IsMaxLevel is called before the null check that follows, so a null item never reaches
         // the branch that tests item.
-        if(item.IsMaxLevel() == true)
+        if(item.IsLevelUpBuffSkill() == true)
         {
             MyUIManager.instance.CreateMsgBox(Localization.instance.Get("UnitUpgrade_MaxLevel"), false, false,NoticeMsgType.GAME_NOTICE);
         }
@@ -210,7 +210,7 @@ public class UnitUpSelect : MonoBehaviour {
         bool bIsEnable = true;
         if(item != null)
         {
-            if(item.IsMaxLevel())
+            if(item.IsLevelUpBuffSkill())
             {
                 bIsEnable = false;
             }    
@@ -220,7 +220,7 @@ public class UnitUpSelect : MonoBehaviour {
             if(m_ParentAI != null)
             {
                 // Reached also when item is null, because bIsEnable stays true in that case.
-                ObjectLevelXml levelData = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(item.itemId, item.m_Level + 1);
+                ObjectLevelXml levelData = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(item.m_ObjectType, item.m_Level + 1);
                 if(levelData != null)
                 {
                     if(m_ParentAI.Level < levelData.m_CastleLevelRequired)

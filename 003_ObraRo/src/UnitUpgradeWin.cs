@@ -43,7 +43,7 @@ public class UnitUpgradeWin : BasePopupWindow {
                 {
                     for(int i=0; i<itemList.Count ; i++)
                     {
-                        if(itemList[i].itemState == ItemState.UPGRADING )
+                        if(itemList[i].m_ItemState == ItemState.UPGRADING )
                         {
                             return itemList[i];
                         }

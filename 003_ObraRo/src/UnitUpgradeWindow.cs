@@ -3,11 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 
-using FriendModule;
-using friend_info = FriendModule.friend_info;
 
-using MyBase;
-using GameResource;
 
 /// <summary>
 /// Tab page of the unit upgrade popup. While the target is idle it shows the upgrade time, cost and
@@ -87,7 +83,7 @@ public class UnitUpgradeWindow : TabWindowBase
 		{
             // 업그레이드중일때는 지속적인 업데이트가 필요하다.
             // 예상 남은 시간 및 slider에 반영.
-            if (m_TargetItem != null && m_TargetItem.currentState == ItemState.Upgrading)
+            if (m_TargetItem != null && m_TargetItem.m_ItemState == ItemState.Upgrading)
             {
                 UpdateUpgradingUI();
             }
@@ -153,7 +149,7 @@ public class UnitUpgradeWindow : TabWindowBase
         base.OnActiveTabWin();
         /// 특정 진입 조건이 있다면 return.
 
-		if(targetItem.GetMaxLevel() == targetItem.Level)
+		if(targetItem.GetMaxLevel() == targetItem.m_Level)
 		{
 			// 최대 레벨 도달.
 			return;
@@ -163,7 +159,7 @@ public class UnitUpgradeWindow : TabWindowBase
         m_TargetItem = targetItem;
         
         // Records the level at open, so UpdateUpgradingUI can tell when the upgrade has completed.
-        m_UpgradeStartLevel = targetItem.Level;
+        m_UpgradeStartLevel = targetItem.m_Level;
 
         UpdateUpgradeStateUI();
         UpdateTargetItemUI();
@@ -211,7 +207,7 @@ public class UnitUpgradeWindow : TabWindowBase
 
     private void UpdateUpgradeStateUI() // 업그레이드 상태에 따른 분기.
     {
-        if (m_TargetItem.currentState == ItemState.Upgrading)
+        if (m_TargetItem.m_ItemState == ItemState.Upgrading)
         {
             // 업그레이드중은 Button 및 객체 enable.
             if (m_UpgradeAreaObjs != null)
@@ -243,8 +239,8 @@ public class UnitUpgradeWindow : TabWindowBase
             int iBuffValue = 0;
             // The time is looked up for the current level. iBuffValue is only used to decide
             // whether the buff label is shown.
-            int upgradeTime = MyUIManager.instance.GetUpgradeTime(m_TargetItem.uType, 
-					m_TargetItem.Level, out iBuffValue);
+            int upgradeTime = MyUIManager.instance.GetUpgradeTime(m_TargetItem.m_ObjectType, 
+					m_TargetItem.m_Level, out iBuffValue);
             if (m_LabelUpgradeTime != null)
             {
                 UILabel timeLabel = m_LabelUpgradeTime.GetComponent<UILabel>();
@@ -288,7 +284,7 @@ public class UnitUpgradeWindow : TabWindowBase
             RscTypeEnum reqRscType = RscTypeEnum.RSC_NONE;
             int lumberCost = 0;
 			int goldCost = 0;
-            MyUIManager.instance.GetUpgradePrice(m_TargetItem.uType, m_TargetItem.Level,
+            MyUIManager.instance.GetUpgradePrice(m_TargetItem.m_ObjectType, m_TargetItem.m_Level,
                 out reqRscType, out lumberCost, out goldCost);
             
             if (m_UpgradeCostUIGO != null)
@@ -362,7 +358,7 @@ public class UnitUpgradeWindow : TabWindowBase
             GachaItemIcon beforeIcon = m_BeforeItemIcon.GetComponent<GachaItemIcon>();
             if (beforeIcon)
             {
-                beforeIcon.SetItem(m_TargetItem.uType, m_TargetItem.Level);
+                beforeIcon.SetItem(m_TargetItem.m_ObjectType, m_TargetItem.m_Level);
             }
         }
         if (m_AfterItemIcon != null)
@@ -370,7 +366,7 @@ public class UnitUpgradeWindow : TabWindowBase
             GachaItemIcon afterIcon = m_AfterItemIcon.GetComponent<GachaItemIcon>();
             if (afterIcon)
             {
-                afterIcon.SetItem(m_TargetItem.uType, m_TargetItem.Level+1);
+                afterIcon.SetItem(m_TargetItem.m_ObjectType, m_TargetItem.m_Level+1);
             }
         }
 
@@ -389,8 +385,8 @@ public class UnitUpgradeWindow : TabWindowBase
         if (m_SliderRemainedTime != null)
         {
             int iBuffValue = 0;
-            int totalTime = MyUIManager.instance.GetUpgradeTime(m_TargetItem.uType, 
-					m_TargetItem.Level, out iBuffValue);
+            int totalTime = MyUIManager.instance.GetUpgradeTime(m_TargetItem.m_ObjectType, 
+					m_TargetItem.m_Level, out iBuffValue);
             // A zero or negative total is skipped because it would be a divisor below.
             if (totalTime > 0)
             {
@@ -407,7 +403,7 @@ public class UnitUpgradeWindow : TabWindowBase
         
         // When the level has risen past the level recorded at open or at the last reduce request,
         // the running upgrade has finished.
-        if (m_UpgradeStartLevel < m_TargetItem.Level)
+        if (m_UpgradeStartLevel < m_TargetItem.m_Level)
         {
             // 레벨업 했음.
             OnLevelUp();
@@ -432,8 +428,8 @@ public class UnitUpgradeWindow : TabWindowBase
         int ret = 0;
         for (int i = 0; i < m_SelectedCandidateItemss.Count; i++)
         {
-            ret += MyUIManager.instance.GetReduceTime(m_SelectedCandidateItemss[i].m_DataItem.uType,
-                                                        m_SelectedCandidateItemss[i].m_DataItem.Level);
+            ret += MyUIManager.instance.GetReduceTime(m_SelectedCandidateItemss[i].m_DataItem.m_ObjectType,
+                                                        m_SelectedCandidateItemss[i].m_DataItem.m_Level);
         }
         return ret;
     }
@@ -448,8 +444,8 @@ public class UnitUpgradeWindow : TabWindowBase
         for (int i = 0; i < m_SelectedCandidateItemss.Count; i++)
         {
             int iTemp;
-            MyUIManager.instance.GetReduceTimePrice(m_SelectedCandidateItemss[i].m_DataItem.uType,
-                                                        m_SelectedCandidateItemss[i].m_DataItem.Level,
+            MyUIManager.instance.GetReduceTimePrice(m_SelectedCandidateItemss[i].m_DataItem.m_ObjectType,
+                                                        m_SelectedCandidateItemss[i].m_DataItem.m_Level,
                                                         out rsctype, out iTemp);
             iPrice += iTemp;
         }
@@ -465,7 +461,7 @@ public class UnitUpgradeWindow : TabWindowBase
         {
             {
 				if(m_TargetItem != null &&
-						m_ParentAI != null && m_TargetItem.currentState == ItemState.Upgrading)
+						m_ParentAI != null && m_TargetItem.m_ItemState == ItemState.Upgrading)
 				{
 					NGUITools.setActive(m_ReduceTimeSlider, true);
 					
@@ -473,8 +469,8 @@ public class UnitUpgradeWindow : TabWindowBase
 	                if (sliderUIComp)
 	                {
 	                    int iBuffValue = 0;
-	                    int upgradeTime = MyUIManager.instance.GetUpgradeTime(m_TargetItem.uType,
-							m_TargetItem.Level, out iBuffValue);
+	                    int upgradeTime = MyUIManager.instance.GetUpgradeTime(m_TargetItem.m_ObjectType,
+							m_TargetItem.m_Level, out iBuffValue);
 	                    if (upgradeTime > 0)
 	                    {
 	                        float fTotal = (float)upgradeTime;
@@ -562,7 +558,7 @@ public class UnitUpgradeWindow : TabWindowBase
     {
 		// Items can only be selected during an upgrade, because the reduce controls only exist in
 		// that state.
-		if(m_TargetItem.currentState != ItemState.Upgrading)
+		if(m_TargetItem.m_ItemState != ItemState.Upgrading)
 		{
 			return; // 업그레이드중이 아니면 선택할 수 없다.
 		}
@@ -610,17 +606,17 @@ public class UnitUpgradeWindow : TabWindowBase
         GachaItemIcon itemIcon = newObj.GetComponent<GachaItemIcon>();
         if (itemIcon)
         {
-            itemIcon.SetItem(item.uType, item.Level);
+            itemIcon.SetItem(item.m_ObjectType, item.m_Level);
             itemIcon.m_DataItem = item; // 원본 데이터 참조용.
             // A click on the icon sends the "OnSelectCandidate" message back to this window by
             // name, so renaming that method breaks the link.
             itemIcon.SetEventMsg(this.gameObject, "OnSelectCandidate");
             itemIcon.SetSelected(false);
             
-            int reduceTime = MyUIManager.instance.GetReduceTime(item.uType, item.Level);
+            int reduceTime = MyUIManager.instance.GetReduceTime(item.m_ObjectType, item.m_Level);
             itemIcon.ShowReduceTime(true, reduceTime);
-            itemIcon.ShowReqLevel(true, item.Level);
-            itemIcon.ShowStackLabel(true, item.Stack);
+            itemIcon.ShowReqLevel(true, item.m_Level);
+            itemIcon.ShowStackLabel(true, item.m_Stack);
 
             
             m_CandidateItems.Add(itemIcon);
@@ -642,17 +638,17 @@ public class UnitUpgradeWindow : TabWindowBase
 		
 		// Candidates are only listed during an upgrade. Otherwise the panel stays empty and the
 		// empty mark is left untouched.
-		if(m_TargetItem.currentState == ItemState.Upgrading) // 업그레이드 중일 때만 사용.
+		if(m_TargetItem.m_ItemState == ItemState.Upgrading) // 업그레이드 중일 때만 사용.
 		{
 			// 필터링 조건 :
 			// 단축에 사용 가능한 아이템들.
 			// 다른 조건에 의해 사용이 힘든 아이템도 보인다.    
-			for (int i = 0; i < iMgr.gachaItemList.Count; i++)
+			for (int i = 0; i < iMgr.m_GachaItems.Count; i++)
 			{
-				GachaItem oneitem = iMgr.gachaItemList[i];
+				GachaItem oneitem = iMgr.m_GachaItems[i];
 				// Only item types allowed for time reduction are listed. Items that other rules
 				// would block are still shown.
-				if (!UIUtil.CheckItemReducing(oneitem.uType))
+				if (!UIUtil.CheckItemReducing(oneitem.m_ObjectType))
 				{
 					continue;
 				}
@@ -721,7 +717,7 @@ public class UnitUpgradeWindow : TabWindowBase
 
         bool bNext = true;
         // If m_TargetItem were null this line would fail before the null check below is reached.
-        if (m_TargetItem.Level == m_TargetItem.GetMaxLevel())
+        if (m_TargetItem.m_Level == m_TargetItem.GetMaxLevel())
         {
             // 업그레이드가 최대 레벨에 도달한 경우는 업그레이드 패널로 진입하지 못하도록 막고 있지만 만일의 경우를 대비.
             bNext = false; // next는 업그레이드 할 때 유효하므로.
@@ -732,8 +728,8 @@ public class UnitUpgradeWindow : TabWindowBase
         int itemLevel = 0;
         if (m_TargetItem != null)
         {
-            itemType = m_TargetItem.uType;
-            itemLevel = m_TargetItem.Level;
+            itemType = m_TargetItem.m_ObjectType;
+            itemLevel = m_TargetItem.m_Level;
             targetXml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(itemType);
             targetLevelXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(itemType, itemLevel);
         }
@@ -792,14 +788,14 @@ public class UnitUpgradeWindow : TabWindowBase
         int iLevel = 0;
         if (m_TargetItem != null)
         {
-            uType = m_TargetItem.uType;
-            iLevel = m_TargetItem.Level;
+            uType = m_TargetItem.m_ObjectType;
+            iLevel = m_TargetItem.m_Level;
         }
         
 		if(uType == ObjectTypeEnum.NONE)
 			yield break;
 		
-        if (!MyUIManager.instance.CheckCanUnitUpgrade(m_TargetItem.uType, m_TargetItem.Level, true, true, m_ParentAI.Level))
+        if (!MyUIManager.instance.CheckCanUnitUpgrade(m_TargetItem.m_ObjectType, m_TargetItem.m_Level, true, true, m_ParentAI.Level))
 		{
 			yield break;
 		}
@@ -843,7 +839,7 @@ public class UnitUpgradeWindow : TabWindowBase
         }
 
 		// 마지막으로 서버에게 명령 보내 준다.
-		buildingAI.TryUpgradeGachaItem((int)m_TargetItem.unitidx, true, 
+		buildingAI.TryUpgradeGachaItem((int)m_TargetItem.m_UniqueID, true, 
         									totalElixir, totalGold, totalLumber);
         
         // 재화 변경 반영
@@ -879,7 +875,7 @@ public class UnitUpgradeWindow : TabWindowBase
         {
             // Resets the start level, so a level rise reported after this request counts as
             // completion.
-            m_UpgradeStartLevel = m_TargetItem.Level;
+            m_UpgradeStartLevel = m_TargetItem.m_Level;
 
             // 비용 처리 예.
             GetReduceTimeCost(out ReduceTimeType, out iPrice);
@@ -887,7 +883,7 @@ public class UnitUpgradeWindow : TabWindowBase
             List<int> selectedItemIdList = new List<int>();
             for (int i = 0; i < m_SelectedCandidateItemss.Count; i++)
             {
-                selectedItemIdList.Add((int)(m_SelectedCandidateItemss[i].m_DataItem.unitidx));
+                selectedItemIdList.Add((int)(m_SelectedCandidateItemss[i].m_DataItem.m_UniqueID));
             }
 
             MyUIManager.instance.m_bNetLock = true;

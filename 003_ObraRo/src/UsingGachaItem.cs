@@ -1,14 +1,15 @@
-using Helper;
 using UnityEngine;
 
 public class UsingGachaItem : GachaItem
 {
     public bool bUse;
     public int listIndex = -1;
+    public int m_SelectStat;
+    public bool m_IsLevelChanged;
 
     public UsingGachaItem() 
     {
         // Equipped items flag buff-skill style levelling by default.
-        m_IsLevelUpWithBuffSkill = true;        
+        m_IsLevelUpDown = true;        
     }
 }

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using FriendModule;
-using friend_info = FriendModule.friend_info;
 
 /// <summary>
 /// Bar that shows a visited friend's name, level, guild and stored gold and lumber.

@@ -1,8 +1,9 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Config;
 
+public class WarResultWindow : MonoBehaviour
+{
 /// <summary>
 /// One row of the used-unit list: an attack unit or a merged group of identical scrolls, with the
 /// count deployed and its position in the configured align order.
@@ -15,9 +16,6 @@ class UsedUnitInfo
     public int m_iDeployedNum = 0;
     public int m_iSortOrder;
 }
-
-public class WarResultWindow : MonoBehaviour
-{
     /// <summary>
     /// Value of m_iBonusItem meaning "no chest reward", so it must never equal a real chest item
     /// type. The check in OpenWindow that decides whether closing is blocked compares against it.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using VoxelBusters.NativePlugins;
 
 /// <summary>
 /// Hosts a UniWebView component. The message receiver and callback names are stored only when the

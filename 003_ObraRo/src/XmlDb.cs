@@ -1,5 +1,4 @@
 using UnityEngine;
-using PacketToClient;
 
 /// <summary>
 /// Gathers every table component on this GameObject and builds their lookups.

@@ -10,11 +10,11 @@ using ObraRo;
 /// </summary>
 public abstract class Zone : Daemon.IZone
 {
-	public Relation m_MainRelation = Relation.NEUTRAL;
+	public Relation m_Relation = Relation.NEUTRAL;
 
-	public ZoneState m_State = ZoneState.LOGIN;
+	public ZoneState m_ZoneState = ZoneState.LOGIN;
 
-	public ZoneType m_Type = ZoneType.MY_ZONE;
+	public ZoneType m_ZoneType = ZoneType.MY_ZONE;
 
 	/// <summary>
 	/// Static so one background instance is shared by all areas and survives switching between
@@ -206,7 +206,7 @@ public abstract class Zone : Daemon.IZone
 			Vector2 index = IsoMapManager.m_ObjectLayer.GetTileIndexFromWorldPos(worldPosition);
 
 			IsoObject cloneObject = null;
-			bool ok = IsoMapManager.m_ObjectLayer.SpawnObject(droidObject.gameObject, index, out cloneObject, 0, m_MainRelation);
+			bool ok = IsoMapManager.m_ObjectLayer.SpawnObject(droidObject.gameObject, index, out cloneObject, 0, m_Relation);
 
 			if (cloneObject != null)
 			{
@@ -217,7 +217,7 @@ public abstract class Zone : Daemon.IZone
 
 	public bool IsMyZoneType()
 	{
-		if (ZoneType.MY_ZONE == m_Type || ZoneType.DEBUG_ZONE == m_Type)
+		if (ZoneType.MY_ZONE == m_ZoneType || ZoneType.DEBUG_ZONE == m_ZoneType)
 			return true;
 
 		return false;
@@ -228,9 +228,9 @@ public abstract class Zone : Daemon.IZone
 	/// </summary>
 	public bool IsControllableZone()
 	{
-		if (ZoneType.MY_ZONE == m_Type || ZoneType.DEBUG_ZONE == m_Type 
-			|| ZoneType.SHAKEUNITOCCUPYAREA == m_Type
-			|| ZoneType.SCOURGING_WAR == m_Type	
+		if (ZoneType.MY_ZONE == m_ZoneType || ZoneType.DEBUG_ZONE == m_ZoneType 
+			|| ZoneType.SHAKEUNITOCCUPYAREA == m_ZoneType
+			|| ZoneType.SCOURGING_WAR == m_ZoneType	
 		)
 			return true;
 
@@ -243,11 +243,11 @@ public abstract class Zone : Daemon.IZone
 	/// </summary>
 	public bool IsSeigeWarState()
 	{
-		if (ZoneType.MY_ZONE == m_Type || ZoneType.DEBUG_ZONE == m_Type
-			|| ZoneType.SHAKEUNITOCCUPYAREA == m_Type
-			|| ZoneType.SCOURGING_WAR == m_Type
-			|| ZoneType.SEIGE_WAR == m_Type
-			|| ZoneType.SEIGE_WAR_AFTERMATH == m_Type
+		if (ZoneType.MY_ZONE == m_ZoneType || ZoneType.DEBUG_ZONE == m_ZoneType
+			|| ZoneType.SHAKEUNITOCCUPYAREA == m_ZoneType
+			|| ZoneType.SCOURGING_WAR == m_ZoneType
+			|| ZoneType.SEIGE_WAR == m_ZoneType
+			|| ZoneType.SEIGE_WAR_AFTERMATH == m_ZoneType
 		)
 			return true;
 
@@ -256,8 +256,8 @@ public abstract class Zone : Daemon.IZone
 
 	public bool IsPvpControllableZone()
 	{
-		if (ZoneType.SEIGE_WAR == m_Type			
-				|| ZoneType.SEIGE_WAR_AFTERMATH == m_Type)
+		if (ZoneType.SEIGE_WAR == m_ZoneType			
+				|| ZoneType.SEIGE_WAR_AFTERMATH == m_ZoneType)
 			return true;
 
 		return false;
@@ -295,7 +295,7 @@ public abstract class Zone : Daemon.IZone
 
 	public bool IsMyAI(AIMan man)
 	{
-		return m_MainRelation == man.m_Relation;
+		return m_Relation == man.m_Relation;
 	}
 	#endregion
 

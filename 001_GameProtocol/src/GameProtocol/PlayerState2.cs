@@ -16,7 +16,7 @@ public sealed class PlayerState2 : IExtensible {
     /// Field 4. It is written only when non-null, and a repeated field 4 on the wire merges into
     /// the existing header.
     /// </summary>
-    public global::GameProtocol.Header Header { get; set; }
+    public global::GameMessages.ItemInfo Header { get; set; }
 
     public int Score { get; set; }
 
@@ -25,7 +25,7 @@ public sealed class PlayerState2 : IExtensible {
     /// <summary>
     /// Items are field 7 here, whereas RoomStatus puts items at field 4.
     /// </summary>
-    public List<global::GameProtocol.Inventory.InventoryItem> Items { get; } = new List<global::GameProtocol.Inventory.InventoryItem>();
+    public List<global::GameMessages.RankingBoard.RankEntry> Items { get; } = new List<global::GameMessages.RankingBoard.RankEntry>();
 
     public int Experience { get; set; }
 

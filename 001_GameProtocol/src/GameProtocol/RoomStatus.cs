@@ -16,7 +16,7 @@ public sealed class RoomStatus : IExtensible {
     /// Get-only. Reading appends every field 4 entry, so reading into an existing instance keeps
     /// the items it already held.
     /// </summary>
-    public List<global::GameProtocol.Inventory.InventoryItem> Items { get; } = new List<global::GameProtocol.Inventory.InventoryItem>();
+    public List<global::GameMessages.RankingBoard.RankEntry> Items { get; } = new List<global::GameMessages.RankingBoard.RankEntry>();
 
     public int Score { get; set; }
 

@@ -3,10 +3,10 @@ using ProtoBuf;
 namespace GameProtocol
 {
 	/// <summary>
-	/// Errors are negative, OK is 1 and FAILED is 2. No member is 0, so an unset ResultCode
+	/// Errors are negative, RET_SUCCESS is 1 and FAILED is 2. No member is 0, so an unset RET
 	/// (default 0) matches none of them.
 	/// </summary>
-	public enum ResultCode
+	public enum RET
 	{
 		// ERROR FLAG
 		
@@ -52,7 +52,7 @@ namespace GameProtocol
 		
 		// SUCCESS FLAG
 		
-		OK        = 1,
+		RET_SUCCESS = 1,
 			
 		// FAILED FLAG
 		

@@ -1,11 +1,8 @@
 using System;
 
-namespace A
+class AssemblyInfoAttribute : Attribute
 {
-	class AssemblyInfoAttribute : Attribute
+	public AssemblyInfoAttribute (string str)
 	{
-		public AssemblyInfoAttribute (string str)
-		{
-		}
 	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PlayerAndEntityData;
 using Pathfinding.Nodes;
 
 #region IsometricGrid

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Pathfinding.Serialization;
-using PlayerAndEntityData;
 
 namespace Pathfinding.Nodes
 {

@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class CountersMessage : IExtensible {
+    private IExtension extensionData;
+
+    public int Id { get; set; }
+
+    public ulong Uid { get; set; }
+
+    public int Param2 { get; set; }
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

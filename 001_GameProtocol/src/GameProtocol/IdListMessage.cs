@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class IdListMessage : IExtensible {
+    private IExtension extensionData;
+
+    public List<int> Ids { get; } = new List<int>();
+
+    public int Count { get; set; }
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

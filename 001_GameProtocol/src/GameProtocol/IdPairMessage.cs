@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class IdPairMessage : IExtensible {
+    private IExtension extensionData;
+
+    public int Value { get; set; }
+
+    public ulong Id { get; set; }
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class SequencedMessage : IExtensible {
+    private IExtension extensionData;
+
+    public int Id { get; set; }
+
+    public ulong Uid { get; set; }
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

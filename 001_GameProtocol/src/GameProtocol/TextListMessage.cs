@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class TextListMessage : IExtensible {
+    private IExtension extensionData;
+
+    public List<string> Items { get; } = new List<string>();
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

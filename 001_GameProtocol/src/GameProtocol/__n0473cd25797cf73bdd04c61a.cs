@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class __n0473cd25797cf73bdd04c61a : IExtensible {
+    private IExtension extensionData;
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class __n064b59039fc2d97b04d82933 : IExtensible {
+    private IExtension extensionData;
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

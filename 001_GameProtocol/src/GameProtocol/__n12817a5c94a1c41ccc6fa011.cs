@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class __n12817a5c94a1c41ccc6fa011 : IExtensible {
+    private IExtension extensionData;
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class __n1e2eadba7fb98449151906ce : IExtensible {
+    private IExtension extensionData;
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

@@ -1,0 +1,11 @@
+using ProtoBuf;
+
+namespace GameProtocol;
+
+public sealed class __n22b41171273d13ac2bdb0b96 : IExtensible {
+    private IExtension extensionData;
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+        return Extensible.GetExtensionObject(ref extensionData, createIfMissing);
+    }
+}

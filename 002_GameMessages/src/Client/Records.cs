@@ -1,0 +1,329 @@
+using System.Collections.Generic;
+
+namespace GameProtocol
+{
+    // Records nested in the client's requests and replies.
+    // protobuf-net contracts: tags follow the order in which the client first touches each member.
+    [global::ProtoBuf.ProtoContract]
+    public sealed class DESTRUCTSUCCESSBUILDINGDATA : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Type { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumId { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumType { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Deploy { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int KilledCount { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CampId { get; set; }
+        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CampType { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class EDITBUILDINGRECORDREQ : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LocX { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LocY { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class EnvObject : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Type { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public bool IsPlaced { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int X { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Y { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainTime { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TargetId { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Status { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class GACHACOMBATBUFF : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumType { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class GACHACOMBATHERO : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumType { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong GachaItemId { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Died { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public List<GACHACOMBATBUFF> Buff { get; } = new List<GACHACOMBATBUFF>();
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class GACHACOMBATUNIT : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumId { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumType { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Deploy { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int KilledCount { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CampId { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CampType { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildId { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class GACHADIEDEFUNIT : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildId { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumId { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumType { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int KilledCount { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class GachaInfo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong Id { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Counter { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class GachaItemInfo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemId { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Group { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Type { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Count { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainTime { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class GuildInfo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_rank { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_id { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_guildNameW { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_symbolTextureName { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_masterName { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_prevRank { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_leagueMark { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GuildId { get; set; }
+        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GMUserNo { get; set; }
+        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GuildMark { get; set; }
+        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_AcceptType { get; set; }
+        [global::ProtoBuf.ProtoMember(12, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_JoinCond { get; set; }
+        [global::ProtoBuf.ProtoMember(13, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GuildScore { get; set; }
+        [global::ProtoBuf.ProtoMember(14, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GuildName { get; set; }
+        [global::ProtoBuf.ProtoMember(15, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_WriteIndex { get; set; }
+        [global::ProtoBuf.ProtoMember(16, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_Guild_id { get; set; }
+        [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_FindingState { get; set; }
+        [global::ProtoBuf.ProtoMember(18, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildId { get; set; }
+        [global::ProtoBuf.ProtoMember(19, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildMarkId { get; set; }
+        [global::ProtoBuf.ProtoMember(20, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Name { get; set; }
+        [global::ProtoBuf.ProtoMember(21, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildHonor { get; set; }
+        [global::ProtoBuf.ProtoMember(22, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MemberCount { get; set; }
+        [global::ProtoBuf.ProtoMember(23, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinMethod { get; set; }
+        [global::ProtoBuf.ProtoMember(24, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinCondRankIN { get; set; }
+        [global::ProtoBuf.ProtoMember(25, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinCondEnum { get; set; }
+        [global::ProtoBuf.ProtoMember(26, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int guildId { get; set; }
+        [global::ProtoBuf.ProtoMember(27, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int markId { get; set; }
+        [global::ProtoBuf.ProtoMember(28, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int name { get; set; }
+        [global::ProtoBuf.ProtoMember(29, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int joinCondValue { get; set; }
+        [global::ProtoBuf.ProtoMember(30, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int castleCnt { get; set; }
+        [global::ProtoBuf.ProtoMember(31, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int honorPoint { get; set; }
+        [global::ProtoBuf.ProtoMember(32, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int joinMethod { get; set; }
+        [global::ProtoBuf.ProtoMember(33, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int joinCond { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class IMMEDIATELY_UNIT_BUILD_UseUnitList : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int UnitId { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RollBonus { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class MapObjectInfo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Obj_id { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Counter { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class MaxEnvInfo : global::ProtoBuf.IExtensible
+    {
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class MultiMoveWallInfo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjId { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PosX { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PosY { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class RESOURCEBUILDINGDATA : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Counter { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Type { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class RepairTrapInfo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class ResourceSilo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjId { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjCounter { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class UnitSetting : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjId { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjCounter { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class UnitUseList : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjId { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjCounter { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Cost { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class UsingItemInfo : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TargetId { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TargetType { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int State { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemId { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Group { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Type { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Count { get; set; }
+        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Slot { get; set; }
+        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainTime { get; set; }
+        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsEquipped { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class ZoneInfoAck : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerDbKey { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerName { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerLevel { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ZoneNo { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Exp { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Gold { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Elixir { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GachaToken { get; set; }
+        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Gem { get; set; }
+        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Trophy { get; set; }
+        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildId { get; set; }
+        [global::ProtoBuf.ProtoMember(12, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ShieldTime { get; set; }
+        [global::ProtoBuf.ProtoMember(13, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int WinCount { get; set; }
+        [global::ProtoBuf.ProtoMember(14, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LoseCount { get; set; }
+        [global::ProtoBuf.ProtoMember(15, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildName { get; set; }
+        [global::ProtoBuf.ProtoMember(16, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsTutorialDone { get; set; }
+        [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Fences { get; set; }
+        [global::ProtoBuf.ProtoMember(18, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int OuterFences { get; set; }
+        [global::ProtoBuf.ProtoMember(19, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int WaterCanals { get; set; }
+        [global::ProtoBuf.ProtoMember(20)] public List<int> Objects { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(21)] public List<EnvObject> EnvObjects { get; } = new List<EnvObject>();
+        [global::ProtoBuf.ProtoMember(22)] public List<int> GachaItems { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(23)] public List<int> CampItems { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(24)] public List<int> BuildingItems { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(25)] public List<int> StoredItems { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(26)] public List<int> ProduceQueue { get; } = new List<int>();
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class __CLEAR_PVE_ATTACK_MAP_DATA__ : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iMaxGetGoldRate { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iMaxStarsMine { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iMaxStarsLumberMill { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iMapId { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class __PVE_BUILDING_DATA__ : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iBuildingInfoID { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class __PVE_PLAYER_DATA__ : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1)] public List<__PVE_BUILDING_DATA__> m_stListBuildingInfo { get; } = new List<__PVE_BUILDING_DATA__>();
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

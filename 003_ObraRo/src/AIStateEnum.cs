@@ -1,0 +1,6 @@
+public enum AIStateEnum
+{
+	NONE,
+	KILLED,
+	PLAY_DEATHANIMATION,
+}

@@ -1,0 +1,4 @@
+public enum AccessingServerMapKind
+{
+	Server_Map,
+}

@@ -1,0 +1,4 @@
+public enum ActTurn
+{
+	CU_FIGHT,
+}

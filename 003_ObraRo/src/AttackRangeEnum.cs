@@ -1,0 +1,4 @@
+public enum AttackRangeEnum
+{
+	ZERO,
+}

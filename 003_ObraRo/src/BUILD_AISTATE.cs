@@ -1,0 +1,4 @@
+public enum BUILD_AISTATE
+{
+	HEROALTAR_SLEEP,
+}

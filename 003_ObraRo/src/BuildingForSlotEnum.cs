@@ -1,0 +1,4 @@
+public enum BuildingForSlotEnum
+{
+	FORSLOT_UNIT,
+}

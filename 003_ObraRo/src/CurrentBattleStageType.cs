@@ -1,0 +1,4 @@
+public enum CurrentBattleStageType
+{
+	CBST_VILLAGE,
+}

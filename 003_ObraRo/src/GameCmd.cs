@@ -1,0 +1,7 @@
+public enum GameCmd
+{
+	SET_COMPLETE,
+	MOVE_TILE,
+	MOVE_ON_WALL,
+	MOVE_FLY,
+}

@@ -1,0 +1,4 @@
+public enum GameStateEnum
+{
+	DEFENSE_GAME_LOGIC,
+}

@@ -1,0 +1,4 @@
+public enum HIVE_SERVICE_TYPE
+{
+	NONE,
+}

@@ -1,0 +1,5 @@
+public enum IsoObjectState
+{
+	BUILDING_UPGRADE,
+	BUILDING_REBUILD,
+}

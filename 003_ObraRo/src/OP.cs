@@ -1,0 +1,5 @@
+public enum OP
+{
+	OP_OBJECT_SKILL_EXECUTE,
+	OP_OBJECT_LONG_ATTACK,
+}

@@ -1,0 +1,4 @@
+public enum ObjectCategoryEnum
+{
+	ObjBuilding_Army_Camp,
+}

@@ -1,0 +1,5 @@
+public enum PARENTZONETYPE
+{
+	KENIA,
+	AIR,
+}

@@ -1,0 +1,6 @@
+public enum PATCH
+{
+	on,
+	PATCH_END,
+	PATCH_REQUEST,
+}

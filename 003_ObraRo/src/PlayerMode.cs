@@ -1,0 +1,7 @@
+public enum PlayerMode
+{
+	Normal,
+	Friend,
+	Attack,
+	Attack_Wait,
+}

@@ -1,0 +1,7 @@
+public enum PreferEnum
+{
+	NONE,
+	GROUND,
+	AIR,
+	MILITARY,
+}

@@ -1,0 +1,23 @@
+public enum ProperActionAI
+{
+	NONE,
+	POPCORN,
+	ARMEDPOPCORN,
+	CHIKERER,
+	ODINIE,
+	BOMBERPIPIN,
+	ALISON,
+	BARONPISOS,
+	SIR_ARTOO,
+	KASA,
+	EMPRESS_KEITH,
+	HealTarget,
+	COOK,
+	AttackTarget,
+	MoveToExit,
+	DeffendHero,
+	HELPER,
+	Attack,
+	HEAL,
+	HEALER,
+}

@@ -1,0 +1,6 @@
+public enum PveMapListItemState
+{
+	Lock,
+	Clear,
+	Open,
+}

@@ -1,0 +1,6 @@
+public enum PveMapType
+{
+	NORMAL,
+	BOSS,
+	BossMap,
+}

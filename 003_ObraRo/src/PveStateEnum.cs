@@ -1,0 +1,5 @@
+public enum PveStateEnum
+{
+	PVE_STATE_CANT_OPEN,
+	PVE_STATE_CANT_PLAY,
+}

@@ -1,0 +1,4 @@
+public enum RaceTypeEnum
+{
+	RT_HUMAN,
+}

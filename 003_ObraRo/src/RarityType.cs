@@ -1,0 +1,6 @@
+public enum RarityType
+{
+	NORMAL,
+	RARE,
+	UNIQUE,
+}

@@ -1,0 +1,61 @@
+/// <summary>
+/// Side an object belongs to. Callers spell the same side several ways, so those names are
+/// aliases of one value: ME (own side), ENEMY, FRIEND and NEUTRAL. PLAYER_SIDE, ENEMY_SIDE and
+/// NATURE are the three team seeds of GenerateID.
+/// </summary>
+public enum Relation
+{
+	ME = 0,
+	MY = ME,
+	OUR = ME,
+	OWN = ME,
+	MINE = ME,
+	RLTN_SELF = ME,
+	RELATION_SELF = ME,
+	Relation_Self = ME,
+	COMBAT_ME = ME,
+	PLAYER_SIDE = ME,
+
+	ENEMY = 1,
+	Enemy = ENEMY,
+	enemy = ENEMY,
+	MY_ENEMY = ENEMY,
+	HOSTILE = ENEMY,
+	cEnemy = ENEMY,
+	ENEMY_SIDE = ENEMY,
+	RELATION_ENEMY = ENEMY,
+	ENEMIES = ENEMY,
+
+	FRIEND = 2,
+	FRIENDS = FRIEND,
+	RLTN_FRIEND = FRIEND,
+	RELATION_FRIEND = FRIEND,
+	cAlliance = FRIEND,
+
+	NEUTRAL = 3,
+	NATURE = NEUTRAL,
+
+	NONE,
+	OBJECT,
+	MAN,
+	HUMAN,
+	CLIENT_ITEM,
+	CHILD,
+	PARENT,
+	OTHER,
+	OWNER,
+	USER,
+	NORMAL_BUILDING,
+	CHAMPION,
+	REPLAY,
+	PVE,
+	MYGUILD,
+	ENEMYGUILD,
+	RELATION_1,
+	SEED,
+	DATA,
+	FAREAST,
+	AttackCampItem,
+	defender,
+	MAX,
+}

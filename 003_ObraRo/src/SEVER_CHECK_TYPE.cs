@@ -1,0 +1,6 @@
+public enum SEVER_CHECK_TYPE
+{
+	REGULAR,
+	TEMPORARY,
+	EMERGENCY,
+}

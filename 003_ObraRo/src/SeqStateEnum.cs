@@ -1,0 +1,7 @@
+public enum SeqStateEnum
+{
+	NONE,
+	READY,
+	RUNNING,
+	COMPLETE,
+}

@@ -1,0 +1,5 @@
+public enum ServerTypeEnum
+{
+	LOBBY,
+	GAME,
+}

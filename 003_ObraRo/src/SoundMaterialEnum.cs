@@ -1,0 +1,8 @@
+public enum SoundMaterialEnum
+{
+	NONE,
+	SWORD,
+	MAGIC,
+	TARGET,
+	SELF,
+}

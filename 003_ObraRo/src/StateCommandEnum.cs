@@ -1,0 +1,21 @@
+public enum StateCommandEnum
+{
+	BornSiege,
+	Move,
+	ShortAttack,
+	TowerAttack,
+	Dead,
+	RotateTurret,
+	LongAttack,
+	Fly,
+	MineBombExplode,
+	SkillExecute,
+	TowerSkillExecute,
+	ReturnToBase,
+	GoOut,
+	DisableSkill,
+	Idle,
+	MoveOnWall,
+	MOVE,
+	FLY,
+}

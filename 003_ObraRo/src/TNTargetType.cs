@@ -1,0 +1,6 @@
+public enum TNTargetType
+{
+	UI,
+	BUILDING,
+	TARGETED_BUILDING,
+}

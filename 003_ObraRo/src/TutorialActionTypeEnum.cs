@@ -1,0 +1,10 @@
+public enum TutorialActionTypeEnum
+{
+	NONE,
+	TALK,
+	MOVE,
+	TOUCH,
+	RUN_UNIT,
+	RUN_BUILDING,
+	RUN_CASTLE,
+}

@@ -1,0 +1,4 @@
+public enum UICamFindTypeEnum
+{
+	UICamFindTypeEnum_Top,
+}

@@ -1,0 +1,4 @@
+public enum UserReceiveSNSEnum
+{
+	RECEIVE_ALLOW,
+}

@@ -1,0 +1,4 @@
+public enum UserUtilRequestsTypeEnums
+{
+	SCROLL_GET_FENCE,
+}

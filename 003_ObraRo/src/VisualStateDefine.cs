@@ -1,0 +1,4 @@
+public enum VisualStateDefine
+{
+	DEF_ATTACK_SHORT1,
+}

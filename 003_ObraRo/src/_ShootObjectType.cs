@@ -1,0 +1,9 @@
+public enum _ShootObjectType
+{
+	Projectile,
+	Missile,
+	Beam,
+	Parabolic,
+	Effect,
+	ParabolicDirectional,
+}
