@@ -174,7 +174,7 @@ public sealed partial class GameProtocolModel : TypeModel
 		return foo;
 	}
 
-	private static void WriteScoreRecord(GameProtocol.ScoreRecord2 foo, global::ProtoBuf.ProtoWriter writer)
+	private static void WriteScoreRecord2(GameProtocol.ScoreRecord2 foo, global::ProtoBuf.ProtoWriter writer)
 	{
 		global::System.Type type = foo.GetType();
 		if (type != typeof(GameProtocol.ScoreRecord2))
@@ -196,7 +196,7 @@ public sealed partial class GameProtocolModel : TypeModel
 		ProtoWriter.AppendExtensionData(foo, writer);
 	}
 
-	private static GameProtocol.ScoreRecord2 ReadScoreRecord(GameProtocol.ScoreRecord2 foo, global::ProtoBuf.ProtoReader reader)
+	private static GameProtocol.ScoreRecord2 ReadScoreRecord2(GameProtocol.ScoreRecord2 foo, global::ProtoBuf.ProtoReader reader)
 	{
 		int fieldNumber;
 		while ((fieldNumber = reader.ReadFieldHeader()) > 0)

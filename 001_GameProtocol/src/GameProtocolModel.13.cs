@@ -389,7 +389,7 @@ public sealed partial class GameProtocolModel : TypeModel {
             case global::GameProtocol.RET.ERR_LENGTH_NICKNAME:
                 ProtoWriter.WriteInt32(-35, dest);
                 break;
-            case global::GameProtocol.RET.ERR_NOT_EXIST_GUILD:
+            case global::GameProtocol.RET.ERR_No_GuildInfo:
                 ProtoWriter.WriteInt32(-34, dest);
                 break;
             case global::GameProtocol.RET.ERR_NOT_EXIST_GUILDMEMBER:
@@ -401,7 +401,7 @@ public sealed partial class GameProtocolModel : TypeModel {
             case global::GameProtocol.RET.ERR_INAPP_VERIPICATIONERR:
                 ProtoWriter.WriteInt32(-31, dest);
                 break;
-            case global::GameProtocol.RET.ERR_CHAT_MAXROOM:
+            case global::GameProtocol.RET.Error_CHAT_Chat_NumberOver:
                 ProtoWriter.WriteInt32(-30, dest);
                 break;
             case global::GameProtocol.RET.ERR_AUTH_FORCELOGOUT:
@@ -431,13 +431,13 @@ public sealed partial class GameProtocolModel : TypeModel {
             case global::GameProtocol.RET.ERR_LIMIT_KICKMAIL:
                 ProtoWriter.WriteInt32(-21, dest);
                 break;
-            case global::GameProtocol.RET.ERR_CONNECT_GUILDSERVER:
+            case global::GameProtocol.RET.ERR_GuildServerNotConnected:
                 ProtoWriter.WriteInt32(-20, dest);
                 break;
             case global::GameProtocol.RET.ENV_STATUS_NOT_REMOVED:
                 ProtoWriter.WriteInt32(-19, dest);
                 break;
-            case global::GameProtocol.RET.ALREADY_REMOVE_ENV:
+            case global::GameProtocol.RET.ERR_Already_Remove_Env:
                 ProtoWriter.WriteInt32(-18, dest);
                 break;
             case global::GameProtocol.RET.FAIL_REG_TIMER:
@@ -449,19 +449,19 @@ public sealed partial class GameProtocolModel : TypeModel {
             case global::GameProtocol.RET.NOT_EXIST_ENVOBJECT:
                 ProtoWriter.WriteInt32(-15, dest);
                 break;
-            case global::GameProtocol.RET.NOT_ENOUGH_RESOURCES:
+            case global::GameProtocol.RET.ERR_Packet_NotEnough_Rsc:
                 ProtoWriter.WriteInt32(-14, dest);
                 break;
-            case global::GameProtocol.RET.NOEXIST_GUILDHOUSE:
+            case global::GameProtocol.RET.ERR_Packet_NoExist_GuildHouse:
                 ProtoWriter.WriteInt32(-13, dest);
                 break;
-            case global::GameProtocol.RET.FAILED_SEARCH_ENEMY:
+            case global::GameProtocol.RET.ERR_Packet_Fail_SearchEnemy:
                 ProtoWriter.WriteInt32(-12, dest);
                 break;
-            case global::GameProtocol.RET.NOEXIST_ENEMYPLAYERINFO:
+            case global::GameProtocol.RET.ERR_Packet_NoExist_EnemyPlayerInfo:
                 ProtoWriter.WriteInt32(-11, dest);
                 break;
-            case global::GameProtocol.RET.NOT_ENOUGH_STAMINA:
+            case global::GameProtocol.RET.ERR_Packet_NotEnough_Stamina:
                 ProtoWriter.WriteInt32(-10, dest);
                 break;
             case global::GameProtocol.RET.CALCULATE_UNIT_ERROR:
@@ -470,10 +470,10 @@ public sealed partial class GameProtocolModel : TypeModel {
             case global::GameProtocol.RET.NOEXIST_COMBATRESULT:
                 ProtoWriter.WriteInt32(-8, dest);
                 break;
-            case global::GameProtocol.RET.NOEXIST_PVEMAP:
+            case global::GameProtocol.RET.ERR_Packet_NoExist_PveMap:
                 ProtoWriter.WriteInt32(-7, dest);
                 break;
-            case global::GameProtocol.RET.NOT_MATCH_GRADE:
+            case global::GameProtocol.RET.ERR_Packet_NotMatch_Grade:
                 ProtoWriter.WriteInt32(-6, dest);
                 break;
             case global::GameProtocol.RET.NOT_ENOUGH_WAREHOUSE:
@@ -485,10 +485,10 @@ public sealed partial class GameProtocolModel : TypeModel {
             case global::GameProtocol.RET.CREATE_BUILDING_BUSYHUT:
                 ProtoWriter.WriteInt32(-3, dest);
                 break;
-            case global::GameProtocol.RET.CREATE_GUILD_DUPLICATE_NAME:
+            case global::GameProtocol.RET.ERR_Packet_Duplicate_GuildName:
                 ProtoWriter.WriteInt32(-2, dest);
                 break;
-            case global::GameProtocol.RET.CREATE_GUILD_FAILED:
+            case global::GameProtocol.RET.ERR_Packet_Fail_Create_Guild:
                 ProtoWriter.WriteInt32(-1, dest);
                 break;
             case global::GameProtocol.RET.RET_SUCCESS:

@@ -7,7 +7,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 	/// its case. For class types, a mismatch makes the cast throw InvalidCastException before
 	/// anything is written. Output goes only to dest, and nothing is returned.
 	/// </summary>
-	protected internal override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest) {
+	protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest) {
 		switch(key) {
 			// Any key outside 0 to 493 lands here and returns without writing a byte or throwing,
 			// so an unregistered type produces silently empty output. Placing default first does
@@ -142,17 +142,17 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 93: WriteSizedIntMessage((global::GameProtocol.SizedIntMessage)value, dest); return;
 			// From key 94 the cases go back to the overloads named Write, so the cast is again the
 			// only thing that selects the body.
-			case 94: Write((GameProtocol.TextListMessage)value, dest); return;
-			case 95: Write((global::GameMessages.EmptyMessage2)value, dest); return;
-			case 96: Write((GameProtocol.Int32Message)value, dest); return;
-			case 97: Write((global::GameProtocol.IdTextMessage)value, dest); return;
-			case 98: Write((GameProtocol.EmptyEnvelope)value, dest); return;
-			case 99: Write((global::GameMessages.FlagUpdate)value, dest); return;
-			case 100: Write((GameProtocol.EmptyRecord)value, dest); return;
-			case 101: Write((GameProtocol.IntValueMessage)value, dest); return;
-			case 102: Write((GameProtocol.SixFieldMessage)value, dest); return;
-			case 103: Write((GameProtocol.NestedItemsMessage)value, dest); return;
-			case 104: Write((global::GameMessages.PlayerProfile3)value, dest); return;
+			case 94: WriteTextListMessage((GameProtocol.TextListMessage)value, dest); return;
+			case 95: WriteEmptyMessage2((global::GameMessages.EmptyMessage2)value, dest); return;
+			case 96: WriteInt32Message((GameProtocol.Int32Message)value, dest); return;
+			case 97: WriteIdTextMessage((global::GameProtocol.IdTextMessage)value, dest); return;
+			case 98: WriteEmptyEnvelope((GameProtocol.EmptyEnvelope)value, dest); return;
+			case 99: WriteIdFlagMessage((global::GameMessages.FlagUpdate)value, dest); return;
+			case 100: WriteEmptyRecord((GameProtocol.EmptyRecord)value, dest); return;
+			case 101: WriteIntValueMessage((GameProtocol.IntValueMessage)value, dest); return;
+			case 102: WriteSixFieldMessage((GameProtocol.SixFieldMessage)value, dest); return;
+			case 103: WriteNestedItemsMessage((GameProtocol.NestedItemsMessage)value, dest); return;
+			case 104: WriteWideStatsMessage((global::GameMessages.PlayerProfile3)value, dest); return;
 			case 105: Write((GameProtocol.__n34a6225b83a638ed08f01ecd)value, dest); return;
 			case 106: Write((GameProtocol.__n75a11da44c802486bc6f6564)value, dest); return;
 			case 107: Write((GameProtocol.__nbe1f70063a010055d00f83bb)value, dest); return;
@@ -169,14 +169,14 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 115: WritePlayerState((GameProtocol.PlayerState2)value, dest); return;
 			case 116: WriteTimeStamp((global::GameProtocol.TimeStamp)value, dest); return;
 			case 117: WriteScoreSnapshot((GameProtocol.ScoreSnapshot)value, dest); return;
-			case 118: Write((GameProtocol.TimedRecord)value, dest); return;
-			case 119: Write((global::GameMessages.StateSnapshot)value, dest); return;
-			case 120: Write((GameProtocol.CountedRecord)value, dest); return;
-			case 121: Write((GameProtocol.PairRecord)value, dest); return;
-			case 122: Write((GameProtocol.StatsRecord)value, dest); return;
-			case 123: Write((GameProtocol.TaggedRecord)value, dest); return;
-			case 124: Write((global::GameMessages.GuildMessage)value, dest); return;
-			case 125: Write((GameProtocol.SwappedPairRecord)value, dest); return;
+			case 118: WriteTimedRecord((GameProtocol.TimedRecord)value, dest); return;
+			case 119: WriteFlaggedRecord((global::GameMessages.StateSnapshot)value, dest); return;
+			case 120: WriteCountedRecord((GameProtocol.CountedRecord)value, dest); return;
+			case 121: WritePairRecord((GameProtocol.PairRecord)value, dest); return;
+			case 122: WriteStatsRecord((GameProtocol.StatsRecord)value, dest); return;
+			case 123: WriteTaggedRecord((GameProtocol.TaggedRecord)value, dest); return;
+			case 124: WriteCompositeRecord((global::GameMessages.GuildMessage)value, dest); return;
+			case 125: WriteSwappedPairRecord((GameProtocol.SwappedPairRecord)value, dest); return;
 			case 126: Write((GameProtocol.__n6d7b54f0ec7443b5090dc85a)value, dest); return;
 			case 127: Write((GameProtocol.__n551f346da20d102527507e36)value, dest); return;
 			case 128: Write((GameProtocol.__nace2f803026668b66bf08686)value, dest); return;
@@ -216,14 +216,14 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 156: Write((GameProtocol.__nf14d0b72b8bd9edd441c881b)value, dest); return;
 			case 157: Write((global::GameMessages.RankingBoard)value, dest); return;
 			// This nested type has its own key, apart from Inventory at key 157.
-			case 158: Write((global::GameMessages.RankingBoard.RankEntry)value, dest); return;
+			case 158: WriteInventoryItem((global::GameMessages.RankingBoard.RankEntry)value, dest); return;
 			case 159: Write((GameProtocol.__n8cbe9b40a9caad8751f0d148)value, dest); return;
 			case 160: Write((GameProtocol.__n330f727f4b59150983aa6292)value, dest); return;
 			case 161: Write((GameProtocol.__nfbc5bc32805d29f815000497)value, dest); return;
 			case 162: WritePlayerStatus((global::GameMessages.BattleResult)value, dest); return;
 			// This is the third key that calls WriteEmptyMessage, here with EmptyMessage5.
 			case 163: WriteEmptyMessage((GameProtocol.EmptyMessage5)value, dest); return;
-			case 164: WriteScoreRecord((GameProtocol.ScoreRecord2)value, dest); return;
+			case 164: WriteScoreRecord2((GameProtocol.ScoreRecord2)value, dest); return;
 			case 165: WritePositionUpdate((global::GameProtocol.PositionUpdate)value, dest); return;
 			case 166: WriteNamedEntry((global::GameMessages.PlayerInfo3)value, dest); return;
 			case 167: WriteEmptyPacket((GameProtocol.EmptyPacket)value, dest); return;
@@ -272,22 +272,22 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 210: Write((GameProtocol.__nd06f5aa956644f69c80b9236)value, dest); return;
 			case 211: Write((GameProtocol.__n52ea4c3bb569c1f05997042a)value, dest); return;
 			case 212: Write((GameProtocol.__nc04b5bb1a5b2eb3e9cd48054)value, dest); return;
-			case 213: Write((global::GameMessages.Effect)value, dest); return;
-			case 214: Write((global::GameMessages.UnitInfo2)value, dest); return;
+			case 213: WriteModifier((global::GameMessages.Effect)value, dest); return;
+			case 214: WriteEffect((global::GameMessages.UnitInfo2)value, dest); return;
 			case 215: Write((GameProtocol.__na352b1a99ea9f8e7a2db9014)value, dest); return;
 			case 216: Write((GameProtocol.__n951a5261ad98036aba4de65a)value, dest); return;
 			case 217: Write((GameProtocol.__nddc33e37775dda87f02e504e)value, dest); return;
 			case 218: Write((GameProtocol.__n12817a5c94a1c41ccc6fa011)value, dest); return;
 			case 219: Write((GameProtocol.__nad2419214b0cb1ebf71c7a0e)value, dest); return;
 			case 220: Write((GameProtocol.__n6f8a0b8c21586537fc32110f)value, dest); return;
-			case 221: Write((global::GameMessages.CharacterStats)value, dest); return;
+			case 221: WriteScoreRecord((global::GameMessages.CharacterStats)value, dest); return;
 			case 222: Write((GameProtocol.__nc79b932e1e1da3c0e098e5ad)value, dest); return;
-			case 223: Write((global::GameMessages.ItemInfo)value, dest); return;
-			case 224: Write((global::GameMessages.AccountInfo2)value, dest); return;
+			case 223: WriteHeader((global::GameMessages.ItemInfo)value, dest); return;
+			case 224: WriteItemRecord((global::GameMessages.AccountInfo2)value, dest); return;
 			case 225: Write((GameProtocol.__n34d9ef9208d1b26bc3c7c614)value, dest); return;
 			case 226: Write((GameProtocol.__n4a095b18e3bbcbddb68389e0)value, dest); return;
 			case 227: Write((GameProtocol.__n730cf5cef8fe9097fe1f450c)value, dest); return;
-			case 228: Write((global::GameMessages.ItemEntry)value, dest); return;
+			case 228: WriteGroupRecord((global::GameMessages.ItemEntry)value, dest); return;
 			case 229: Write((GameProtocol.__n8d7f7d4d96368539325e532f)value, dest); return;
 			case 230: Write((GameProtocol.__n1e2eadba7fb98449151906ce)value, dest); return;
 			case 231: Write((GameProtocol.__ne7d8059f4dab08d0644e81d8)value, dest); return;
@@ -308,13 +308,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 246: Write((global::GameProtocol.SNServiceInCityMemberChange)value, dest); return;
 			case 247: Write((GameProtocol.__n4a64a107f0cb32536e5bce6c)value, dest); return;
 			case 248: Write((global::GameProtocol.SFriendListResponse)value, dest); return;
-			case 249: Write((global::GameMessages.Dimensions2)value, dest); return;
+			case 249: WriteItem((global::GameMessages.Dimensions2)value, dest); return;
 			case 250: Write((GameProtocol.__ndf5a59a3fc11519aaa5e9566)value, dest); return;
 			case 251: Write((GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1)value, dest); return;
 			case 252: Write((GameProtocol.__nd2b626dae0c97499d0cc2bdc)value, dest); return;
 			case 253: Write((GameProtocol.__n170f7f9197ab92fa15a0a1ab)value, dest); return;
 			case 254: Write((global::GameMessages.TeamInfo)value, dest); return;
-			case 255: Write((global::GameMessages.TeamInfo.TeamMember)value, dest); return;
+			case 255: WriteStateMessage((global::GameMessages.TeamInfo.TeamMember)value, dest); return;
 			// This is the overload for CounterMessage. CounterMessage2 at key 89 uses a different
 			// one of the same name.
 			case 256: WriteCounterMessage((global::GameMessages.ValueMessage)value, dest); return;
@@ -424,10 +424,10 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 358: Write((global::GameProtocol.SNImmediatelyUpgradeGachaItemResponse)value, dest); return;
 			case 359: Write((global::GameProtocol.SNInviteFriendResponse)value, dest); return;
 			case 360: Write((global::GameProtocol.SNLevelupNoticeServerSend)value, dest); return;
-			case 361: Write((global::GameMessages.PlayerProfile2)value, dest); return;
-			case 362: Write((global::GameMessages.PlayerProfile2.__n690ba5b8a42559f61d848e99)value, dest); return;
-			case 363: Write((global::GameMessages.PlayerProfile2.__n3d73c0c831c942c1996ca667)value, dest); return;
-			case 364: Write((global::GameMessages.PlayerProfile2.__n19d2caac5b173e21e7f0e6a7)value, dest); return;
+			case 361: WriteChildRecord((global::GameMessages.PlayerProfile2)value, dest); return;
+			case 362: Write((global::GameMessages.PlayerProfile2.HeroData)value, dest); return;
+			case 363: Write((global::GameMessages.PlayerProfile2.MissionData)value, dest); return;
+			case 364: Write((global::GameMessages.PlayerProfile2.AchievementData)value, dest); return;
 			case 365: Write((global::GameProtocol.SNPacketLoadReplayResponse)value, dest); return;
 			case 366: Write((global::GameProtocol.SNMailBoxListResponse)value, dest); return;
 			case 367: Write((global::GameProtocol.SNMailConfirmResponse)value, dest); return;
@@ -573,6 +573,132 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			// This is the highest key handled. A type given key 494 or above needs its own case
 			// added here, or the default branch drops it without notice.
 			case 493: WriteActionResult((GameProtocol.LoginCodes.RET)value, dest); return;
+			// Keys from 494 on are the client's requests, which it sends through this model.
+			case 494: Write((global::GameProtocol.BUILDINGWITHDRAW_cs_REQ)value, dest); return;
+			case 495: Write((global::GameProtocol.BUILDING_ENCHANT_cs_REQ)value, dest); return;
+			case 496: Write((global::GameProtocol.BUILD_BUILDING_cs_REQ)value, dest); return;
+			case 497: Write((global::GameProtocol.BUILD_CANCELBUILD_cs_REQ)value, dest); return;
+			case 498: Write((global::GameProtocol.BUILD_REDUCEFINISHTIME_cs_REQ)value, dest); return;
+			case 499: Write((global::GameProtocol.BUILD_UPGRADELEVEL_cs_REQ)value, dest); return;
+			case 500: Write((global::GameProtocol.BUYCASHSHIELD_cs_REQ)value, dest); return;
+			case 501: Write((global::GameProtocol.BUYGEM_cs_REQ)value, dest); return;
+			case 502: Write((global::GameProtocol.BUYRESOURCE_cs_REQ)value, dest); return;
+			case 503: Write((global::GameProtocol.CANCELCONTINENTCASTLECHANGE_cs_REQ)value, dest); return;
+			case 504: Write((global::GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ)value, dest); return;
+			case 505: Write((global::GameProtocol.CHATJOIN_cs_REQ)value, dest); return;
+			case 506: Write((global::GameProtocol.CHATLIST_cs_REQ)value, dest); return;
+			case 507: Write((global::GameProtocol.CHATMESSAGE_cs_REQ)value, dest); return;
+			case 508: Write((global::GameProtocol.CHATMOVE_cs_REQ)value, dest); return;
+			case 509: Write((global::GameProtocol.CHEAT_cs_REQ)value, dest); return;
+			case 510: Write((global::GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ)value, dest); return;
+			case 511: Write((global::GameProtocol.COMBATRESULT_cs_REQ)value, dest); return;
+			case 512: Write((global::GameProtocol.CONFIRMREPORT_cs_REQ)value, dest); return;
+			case 513: Write((global::GameProtocol.CONSIGNSOLDER_cs_REQ)value, dest); return;
+			case 514: Write((global::GameProtocol.CONTINENTCASTLECHANGE_cs_REQ)value, dest); return;
+			case 515: Write((global::GameProtocol.DIRECTEVENTLIST_cs_REQ)value, dest); return;
+			case 516: Write((global::GameProtocol.DUNGEONENT_cs_REQ)value, dest); return;
+			case 517: Write((global::GameProtocol.EDITBUILDING_cs_REQ)value, dest); return;
+			case 518: Write((global::GameProtocol.ENDBUILDBUILDING_cs_REQ)value, dest); return;
+			case 519: Write((global::GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ)value, dest); return;
+			case 520: Write((global::GameProtocol.ENDFRIEND_cs_REQ)value, dest); return;
+			case 521: Write((global::GameProtocol.ENDHEROSLEEP_cs_REQ)value, dest); return;
+			case 522: Write((global::GameProtocol.ENDPVEWAR_RESULT_cs_REQ)value, dest); return;
+			case 523: Write((global::GameProtocol.ENDPVEWAR_cs_REQ)value, dest); return;
+			case 524: Write((global::GameProtocol.ENDUPGRADEBUILDING_cs_REQ)value, dest); return;
+			case 525: Write((global::GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ)value, dest); return;
+			case 526: Write((global::GameProtocol.ENDWAR_cs_REQ)value, dest); return;
+			case 527: Write((global::GameProtocol.ENDWITHDRAW_cs_REQ)value, dest); return;
+			case 528: Write((global::GameProtocol.END_EXTEND_UNITS_cs_REQ)value, dest); return;
+			case 529: Write((global::GameProtocol.END_UNIT_BUILD_cs_REQ)value, dest); return;
+			case 530: Write((global::GameProtocol.FRIENDGAMEINFO_cs_REQ)value, dest); return;
+			case 531: Write((global::GameProtocol.FRIENDLIST_cs_REQ)value, dest); return;
+			case 532: Write((global::GameProtocol.GACHACOLLECTION_cs_REQ)value, dest); return;
+			case 533: Write((global::GameProtocol.GACHAITEMUPEXP_cs_REQ)value, dest); return;
+			case 534: Write((global::GameProtocol.GETFRIENDHERO_cs_REQ)value, dest); return;
+			case 535: Write((global::GameProtocol.GETPVECLEAREDMAP_cs_REQ)value, dest); return;
+			case 536: Write((global::GameProtocol.GETSERVERPVEMAP_cs_REQ)value, dest); return;
+			case 537: Write((global::GameProtocol.GRADEUPGACHAITEM_cs_REQ)value, dest); return;
+			case 538: Write((global::GameProtocol.GUILDRANKING_cs_REQ)value, dest); return;
+			case 539: Write((global::GameProtocol.GUILDSIMPLE_cs_REQ)value, dest); return;
+			case 540: Write((global::GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ)value, dest); return;
+			case 541: Write((global::GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ)value, dest); return;
+			case 542: Write((global::GameProtocol.GUILD_INVITE_cs_REQ)value, dest); return;
+			case 543: Write((global::GameProtocol.GUILD_JOIN_cs_REQ)value, dest); return;
+			case 544: Write((global::GameProtocol.GUILD_KICK_cs_REQ)value, dest); return;
+			case 545: Write((global::GameProtocol.GUILD_LEADEVE_cs_REQ)value, dest); return;
+			case 546: Write((global::GameProtocol.GUILD_MANAGEMENT_cs_REQ)value, dest); return;
+			case 547: Write((global::GameProtocol.GUILD_MEMBER_LIST_cs_REQ)value, dest); return;
+			case 548: Write((global::GameProtocol.GUILD_RANDOMLIST_cs_REQ)value, dest); return;
+			case 549: Write((global::GameProtocol.GUILD_SEARCH_cs_REQ)value, dest); return;
+			case 550: Write((global::GameProtocol.GUILD_SENDTROOP_cs_REQ)value, dest); return;
+			case 551: Write((global::GameProtocol.GUILD_UNITSENDTROOP_cs_REQ)value, dest); return;
+			case 552: Write((global::GameProtocol.GUILD_VISIT_PLAYER_cs_REQ)value, dest); return;
+			case 553: Write((global::GameProtocol.HEROBUFFCLEAR_cs_REQ)value, dest); return;
+			case 554: Write((global::GameProtocol.HEROBUFFENCHANT_cs_REQ)value, dest); return;
+			case 555: Write((global::GameProtocol.HEROBUFFEQUIP_cs_REQ)value, dest); return;
+			case 556: Write((global::GameProtocol.HEROSLEEP_cs_REQ)value, dest); return;
+			case 557: Write((global::GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ)value, dest); return;
+			case 558: Write((global::GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ)value, dest); return;
+			case 559: Write((global::GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ)value, dest); return;
+			case 560: Write((global::GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ)value, dest); return;
+			case 561: Write((global::GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ)value, dest); return;
+			case 562: Write((global::GameProtocol.LOADPLAYER_cs_REQ)value, dest); return;
+			case 563: Write((global::GameProtocol.LOADWARINFO_cs_REQ)value, dest); return;
+			case 564: Write((global::GameProtocol.MISSIONLIST_cs_REQ)value, dest); return;
+			case 565: Write((global::GameProtocol.MISSIONREWARD_cs_REQ)value, dest); return;
+			case 566: Write((global::GameProtocol.MOVEMULTIWALL_cs_REQ)value, dest); return;
+			case 567: Write((global::GameProtocol.MYGUILDLEAGUE_cs_REQ)value, dest); return;
+			case 568: Write((global::GameProtocol.NEXTSTAGE_cs_REQ)value, dest); return;
+			case 569: Write((global::GameProtocol.OPENWALL_cs_REQ)value, dest); return;
+			case 570: Write((global::GameProtocol.PING_cs_REQ)value, dest); return;
+			case 571: Write((global::GameProtocol.PLAYERRANKING_cs_REQ)value, dest); return;
+			case 572: Write((global::GameProtocol.PROCESSGEM_cs_REQ)value, dest); return;
+			case 573: Write((global::GameProtocol.PURCHASE_CASH_cs_REQ)value, dest); return;
+			case 574: Write((global::GameProtocol.PURCHASE_MEDAL_cs_REQ)value, dest); return;
+			case 575: Write((global::GameProtocol.PURCHASE_STAMINA_cs_REQ)value, dest); return;
+			case 576: Write((global::GameProtocol.PVEDIEUNITRESULT_cs_REQ)value, dest); return;
+			case 577: Write((global::GameProtocol.PVPCHARM_cs_REQ)value, dest); return;
+			case 578: Write((global::GameProtocol.READYPVEWAR_cs_REQ)value, dest); return;
+			case 579: Write((global::GameProtocol.REDUCETIMEMULTIITEM_cs_REQ)value, dest); return;
+			case 580: Write((global::GameProtocol.REDUCETIME_cs_REQ)value, dest); return;
+			case 581: Write((global::GameProtocol.REGISTERFRIEND_cs_REQ)value, dest); return;
+			case 582: Write((global::GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ)value, dest); return;
+			case 583: Write((global::GameProtocol.REMOVEENVOBJECT_cs_REQ)value, dest); return;
+			case 584: Write((global::GameProtocol.REPAIR_TRAP_cs_REQ)value, dest); return;
+			case 585: Write((global::GameProtocol.REPLAYEND_cs_REQ)value, dest); return;
+			case 586: Write((global::GameProtocol.REPLAYLIST_cs_REQ)value, dest); return;
+			case 587: Write((global::GameProtocol.REPORTLIST_cs_REQ)value, dest); return;
+			case 588: Write((global::GameProtocol.REQENVOBJECTCHECK_cs_REQ)value, dest); return;
+			case 589: Write((global::GameProtocol.REQUEST_CREATE_cs_REQ)value, dest); return;
+			case 590: Write((global::GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ)value, dest); return;
+			case 591: Write((global::GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ)value, dest); return;
+			case 592: Write((global::GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ)value, dest); return;
+			case 593: Write((global::GameProtocol.RESETPINGPONGTIMER_cs_REQ)value, dest); return;
+			case 594: Write((global::GameProtocol.RESETTUTORIAL_cs_REQ)value, dest); return;
+			case 595: Write((global::GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ)value, dest); return;
+			case 596: Write((global::GameProtocol.RUNGACHA_cs_REQ)value, dest); return;
+			case 597: Write((global::GameProtocol.SAVEWORLD_cs_REQ)value, dest); return;
+			case 598: Write((global::GameProtocol.SEARCHENEMY_cs_REQ)value, dest); return;
+			case 599: Write((global::GameProtocol.SEARCHFRIEND_cs_REQ)value, dest); return;
+			case 600: Write((global::GameProtocol.SELLGACHAITEM_cs_REQ)value, dest); return;
+			case 601: Write((global::GameProtocol.SETCHECKSUMPVEMAP_cs_REQ)value, dest); return;
+			case 602: Write((global::GameProtocol.SHOPBUYITEM_cs_REQ)value, dest); return;
+			case 603: Write((global::GameProtocol.STARTEDITMODE_cs_REQ)value, dest); return;
+			case 604: Write((global::GameProtocol.STARTPVEWAR_cs_REQ)value, dest); return;
+			case 605: Write((global::GameProtocol.STARTWAR_cs_REQ)value, dest); return;
+			case 606: Write((global::GameProtocol.START_TYPE_CHANGE_cs_REQ)value, dest); return;
+			case 607: Write((global::GameProtocol.START_TYPE_REQUEST_cs_REQ)value, dest); return;
+			case 608: Write((global::GameProtocol.TILTMAINSIGHT_cs_REQ)value, dest); return;
+			case 609: Write((global::GameProtocol.UNITEQUIP_cs_REQ)value, dest); return;
+			case 610: Write((global::GameProtocol.UNITMOVE_cs_REQ)value, dest); return;
+			case 611: Write((global::GameProtocol.UNIT_BUILD_cs_REQ)value, dest); return;
+			case 612: Write((global::GameProtocol.UNKNOWNERRORCODE_cs_REQ)value, dest); return;
+			case 613: Write((global::GameProtocol.UPGRADEBUILDING_cs_REQ)value, dest); return;
+			case 614: Write((global::GameProtocol.UPGRADEGACHAITEM_cs_REQ)value, dest); return;
+			case 615: Write((global::GameProtocol.UPGRADEMULTIWALL_cs_REQ)value, dest); return;
+			case 616: Write((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, dest); return;
+			case 617: Write((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, dest); return;
+			case 618: Write((global::GameProtocol.VISITFRIEND_cs_REQ)value, dest); return;
 		}
 	}
 }

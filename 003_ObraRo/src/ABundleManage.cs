@@ -69,6 +69,12 @@ public class ABundleLoader
         return retObj;
     }
 
+    // The other names callers use for Load and LoadAll.
+    public static UnityEngine.Object LoadAsset(string key, string name, System.Type type) { return Load(key, name, type); }
+    public static UnityEngine.Object GetAssetFromBundle(string key, string name, System.Type type) { return Load(key, name, type); }
+    public static UnityEngine.Object LoadRes(string key, string name, System.Type type) { return Load(key, name, type); }
+    public static Object[] GetBundle(string key) { return LoadAll(key); }
+
     public static Object[] LoadAll(string key)
     {
         if (s_Patch != PATCH.on)

@@ -23,7 +23,7 @@ sealed class AIAcademy : AIAttackArmyCastle
         // No local unit is spawned while a unit train is already being watched; m_TrainUnit then
         // keeps its previous value.
         if (!MyGameManager.instance.m_ActivePlayer.m_ProduceUnitInfo.IsWatching())
-            m_TrainUnit = SpawnLocalUnit(item.objectType, item.Level, m_Relation);
+            m_TrainUnit = SpawnLocalUnit(item.m_ObjectType, item.m_Level, m_Relation);
         return m_TrainUnit;
     }
 
@@ -39,17 +39,17 @@ sealed class AIAcademy : AIAttackArmyCastle
         {
             // 데이타 불러오기
             ObjectLevelXml xml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(
-                m_WorkingItem.objectType, m_WorkingItem.Level);
+                m_WorkingItem.m_ObjectType, m_WorkingItem.m_Level);
             if (xml != null)
             {
                 timeNeed = xml.m_UpgradeTime;
             }
-            TryStartUnitTrain(m_WorkingItem.objectType);
+            TryStartUnitTrain(m_WorkingItem.m_ObjectType);
         }
 
         if (timeNeed > 0 && m_WorkingItem != null)
         {
-            MyUIManager.instance.m_OverlayManager.RegisterProduceInfo(m_IO, m_WorkingItem.objectType, m_WorkingItem.Level);
+            MyUIManager.instance.m_OverlayManager.RegisterProduceInfo(m_IO, m_WorkingItem.m_ObjectType, m_WorkingItem.m_Level);
         }
         if (timeNeed > 0)
         {
@@ -57,7 +57,7 @@ sealed class AIAcademy : AIAttackArmyCastle
             // 40 give 0.6 with 40 seconds shown.
             MyUIManager.instance.m_OverlayManager.UpdateTime(OverlayKind.Production, m_IO, (timeNeed - (float)remaintime) / (float)timeNeed, (int)remaintime);
             // The push notice names the level the unit will reach, one above the current level.
-            MyUIManager.instance.m_CPushInfos.RegisterPushMsg(this, PushMsgInfoType.Produce, m_WorkingItem.objectType, m_WorkingItem.Level + 1);
+            MyUIManager.instance.m_CPushInfos.RegisterPushMsg(this, PushMsgInfoType.Produce, m_WorkingItem.m_ObjectType, m_WorkingItem.m_Level + 1);
         }
 
         yield return WaitForEndWorkingItem();

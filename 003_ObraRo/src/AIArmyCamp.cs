@@ -171,7 +171,7 @@ public class AIArmyCamp : AIBuilding {
 
 
 		ItemManager im = gc.m_ItemManager;
-		List<UsingGachaItem> usingItem = im.Camp_GetUsingGachaItems ( m_IO.m_UniqueId );
+		List<UsingGachaItem> usingItem = im.GetEquipedObject ( m_IO.m_UniqueId );
 		if( usingItem == null)
 		{
 			return;
@@ -179,18 +179,18 @@ public class AIArmyCamp : AIBuilding {
 		
 		
 		for (int i = 0; i < usingItem.Count; i ++) {
-			int usednum = GetNumProducedUnit( usingItem[i].m_usingOBjectType );
-			if( usednum > usingItem[i].m_usingLocalNum )
+			int usednum = GetNumProducedUnit( usingItem[i].m_ObjectType );
+			if( usednum > usingItem[i].m_Stack )
 			{
-				RemoveUnit(  usingItem[i].m_usingOBjectType, 
-				           usingItem[i].m_usingOBjectLevel, 
-				           (usednum - usingItem[i].m_usingLocalNum) );
-			}else if( usednum < usingItem[i].m_usingLocalNum )
+				RemoveUnit(  usingItem[i].m_ObjectType, 
+				           usingItem[i].m_Level, 
+				           (usednum - usingItem[i].m_Stack) );
+			}else if( usednum < usingItem[i].m_Stack )
 			{
-				int rcount = usingItem[i].m_usingLocalNum - usednum;
+				int rcount = usingItem[i].m_Stack - usednum;
 				for( int j = 0 ; j < rcount ; j++ )
 				{
-					IsoObject o = SpawnLocalUnit( usingItem[i].m_usingOBjectType, usingItem[i].m_usingOBjectLevel, this.m_Relation );
+					IsoObject o = SpawnLocalUnit( usingItem[i].m_ObjectType, usingItem[i].m_Level, this.m_Relation );
 				}
 				
 			}
@@ -336,11 +336,11 @@ public class AIArmyCamp : AIBuilding {
 	{
 		// Both conditions must hold, because the second if is nested under the first with no
 		// braces.
-		if( item.m_usingLocalNum > 0)
+		if( item.m_Stack > 0)
 		if( m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.CAMP )
 		{
-			RemoveUnit( item.m_usingOBjectType , item.m_usingOBjectLevel , item.m_usingLocalNum );
-			MyUIManager.instance.RefundUnit( item.m_usingOBjectType , item.m_usingOBjectLevel , item.m_usingLocalNum );
+			RemoveUnit( item.m_ObjectType , item.m_Level , item.m_Stack );
+			MyUIManager.instance.RefundUnit( item.m_ObjectType , item.m_Level , item.m_Stack );
 		}
 		base.OnReleaseUnitItem( item );
 	}
@@ -354,14 +354,14 @@ public class AIArmyCamp : AIBuilding {
 				for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item.Count ;i ++ )
 				{
 					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item[i];
-					if( item.m_parentOjID == m_IO.m_UniqueId )
+					if( item.m_ParentAIO == m_IO.m_UniqueId )
 					{
-						if( item.m_groupEnum == ObjectGroupEnum.HERO ||
-						   item.m_groupEnum == ObjectGroupEnum.MOVEUNIT )
+						if( item.m_ObjectGroup == ObjectGroupEnum.HERO ||
+						   item.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT )
 						{
-							for( int j = 0; j < item.m_usingLocalNum ; j ++ )
+							for( int j = 0; j < item.m_Stack ; j ++ )
 							{
-								IsoObject o = ProduceLocalUnitObj( item.m_usingOBjectType , item.m_usingOBjectLevel , Relation.HOSTILE , true );
+								IsoObject o = ProduceLocalUnitObj( item.m_ObjectType , item.m_Level , Relation.HOSTILE , true );
 							}
 						}
 						
@@ -373,12 +373,12 @@ public class AIArmyCamp : AIBuilding {
 				for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item.Count ;i ++ )
 				{
 					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item[i];
-					if( item.m_parentOjID == m_IO.m_UniqueId )
+					if( item.m_ParentAIO == m_IO.m_UniqueId )
 					{
-						if( item.m_groupEnum == ObjectGroupEnum.HERO ||
-						   item.m_groupEnum == ObjectGroupEnum.MOVEUNIT )
+						if( item.m_ObjectGroup == ObjectGroupEnum.HERO ||
+						   item.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT )
 						{
-							RemoveUnit( item.m_usingOBjectType , item.m_usingOBjectLevel , item.m_usingLocalNum );
+							RemoveUnit( item.m_ObjectType , item.m_Level , item.m_Stack );
 						}
 					}
 				}
@@ -423,10 +423,10 @@ public class AIArmyCamp : AIBuilding {
 		int nc = 0;
 		for( int i = 0 ; i < usingItems.Count ; i ++ )
 		{
-			AIRecordXml aidata = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( usingItems[ i ].m_usingOBjectType );
+			AIRecordXml aidata = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( usingItems[ i ].m_ObjectType );
 			if( aidata != null)
 			{
-				nc += aidata.m_CampNeedRoomCount * usingItems[ i].m_usingLocalNum;
+				nc += aidata.m_CampNeedRoomCount * usingItems[ i].m_Stack;
 			}
 		}
 		return nc;
@@ -444,7 +444,7 @@ public class AIArmyCamp : AIBuilding {
 			
 			if( item != null)
 			{
-				AIRecordXml aidata = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( item.m_usingOBjectType );
+				AIRecordXml aidata = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( item.m_ObjectType );
 				if( aidata != null)
 				{
 					nc += aidata.m_CampNeedRoomCount * m_ProducingUnits[ i].iNum;
@@ -476,7 +476,7 @@ public class AIArmyCamp : AIBuilding {
 		/*
 		 * 생산 대상에게 가능하지 않다면 리턴한다.
 		 */
-		AIRecordXml aidata = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData (usingItem.m_usingOBjectType); //각종 수치,정보..를 받아온다
+		AIRecordXml aidata = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData (usingItem.m_ObjectType); //각종 수치,정보..를 받아온다
 
 		if( aidata == null)
 		{
@@ -491,7 +491,7 @@ public class AIArmyCamp : AIBuilding {
 		ProducingUnitInfo cur_producingUnit = null;
 		for( int i = 0 ; i < m_ProducingUnits.Count ; i ++ )
 		{
-			if( m_ProducingUnits[i].gamachaID == usingItem.m_usingGachaNum)
+			if( m_ProducingUnits[i].gamachaID == usingItem.m_UniqueID)
 			{
 				//found
 				cur_producingUnit = m_ProducingUnits[i];
@@ -501,13 +501,13 @@ public class AIArmyCamp : AIBuilding {
 		if( cur_producingUnit != null )
 		{
 			cur_producingUnit.iNum += inum;
-			cur_producingUnit.unitlevel = usingItem.m_usingOBjectLevel;
+			cur_producingUnit.unitlevel = usingItem.m_Level;
 		}else{
 			cur_producingUnit = new ProducingUnitInfo ();
-			cur_producingUnit.gamachaID = usingItem.m_usingGachaNum;
+			cur_producingUnit.gamachaID = usingItem.m_UniqueID;
 			cur_producingUnit.iNum = inum;
-			cur_producingUnit.unitlevel = usingItem.m_usingOBjectLevel;
-			cur_producingUnit.unitType = usingItem.m_usingOBjectType;
+			cur_producingUnit.unitlevel = usingItem.m_Level;
+			cur_producingUnit.unitType = usingItem.m_ObjectType;
 			m_ProducingUnits.Add( cur_producingUnit );
 
 			if( m_ProducingUnits.Count == 1)
@@ -548,7 +548,7 @@ public class AIArmyCamp : AIBuilding {
 							{
 								if( m_WorkingItem != null)
 								{
-									if( producedUnit.gamachaID == m_WorkingItem.m_usingGachaNum )
+									if( producedUnit.gamachaID == m_WorkingItem.m_UniqueID )
 									{
 										//cancel current producing unit !
 										bool bRet = StopProducingUnit( true );
@@ -616,7 +616,7 @@ public class AIArmyCamp : AIBuilding {
 				UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[0].gamachaID );
 				if( next_Item != null)
 				{
-					if( IsHaveEnoughSpace( next_Item.m_usingOBjectType ) )
+					if( IsHaveEnoughSpace( next_Item.m_ObjectType ) )
 					{
 						m_bEndTimeworkImmediately = false;
 						m_bStopWorkingItem = false;
@@ -624,7 +624,7 @@ public class AIArmyCamp : AIBuilding {
 						m_overrideProducingUnitLevel = m_ProducingUnits[0].unitlevel;
 						
 						if (bNeedReStart ) {
-							ObjectLevelXml levelXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData( next_Item.m_usingOBjectType , m_ProducingUnits[0].unitlevel );
+							ObjectLevelXml levelXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData( next_Item.m_ObjectType , m_ProducingUnits[0].unitlevel );
 							if( levelXml != null)
 							{
 								SetRemainedTime( levelXml.m_ProduceTime );
@@ -647,7 +647,7 @@ public class AIArmyCamp : AIBuilding {
 		ObjectLevelXml curLevel_record = null;
 		if( m_WorkingItem != null)
 		{
-			curLevel_record = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData ( m_WorkingItem.m_usingOBjectType , m_overrideProducingUnitLevel	);
+			curLevel_record = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData ( m_WorkingItem.m_ObjectType , m_overrideProducingUnitLevel	);
 		}
 		
 		
@@ -660,7 +660,7 @@ public class AIArmyCamp : AIBuilding {
 		{
 			if( m_WorkingItem != null)
 			{
-				MyUIManager.instance.m_OverlayManager.RegisterProduceInfo( m_IO , m_WorkingItem.m_usingOBjectType , m_WorkingItem.m_usingOBjectLevel );
+				MyUIManager.instance.m_OverlayManager.RegisterProduceInfo( m_IO , m_WorkingItem.m_ObjectType , m_WorkingItem.m_Level );
 			}
 			
 			// Progress fraction; for example, a total of 60 with 15 remaining gives 0.75.
@@ -679,12 +679,12 @@ public class AIArmyCamp : AIBuilding {
 			//end
 			if( m_WorkingItem != null)
 			{
-				IsoObject new_obj = ProduceLocalUnitObj( m_WorkingItem.m_usingOBjectType , m_WorkingItem.m_usingOBjectLevel , Relation.HOSTILE , false );		
+				IsoObject new_obj = ProduceLocalUnitObj( m_WorkingItem.m_ObjectType , m_WorkingItem.m_Level , Relation.HOSTILE , false );		
 				// The queue is decremented before the item's local count rises, and the server is
 				// sent the new count.
 				bool bRemoved = RemoveQUnit( 0 ,false );
-				m_WorkingItem.m_usingLocalNum ++;
-				GamePacketSend.instance.RequestSet_GachaLog ( (int)m_WorkingItem.m_usingGachaNum , m_WorkingItem.m_usingLocalNum );
+				m_WorkingItem.m_Stack ++;
+				GamePacketSend.instance.RequestSet_GachaLog ( (int)m_WorkingItem.m_UniqueID , m_WorkingItem.m_Stack );
 				MyUIManager.instance.OnProduceUnit( m_WorkingItem , this );
 			}
 		}
@@ -702,14 +702,14 @@ public class AIArmyCamp : AIBuilding {
 		int iTotalTime = 0;
 		if (m_WorkingItem != null)
 		{
-			iTotalTime = MyUIManager.instance.GetUnitProduceTime( m_WorkingItem.m_usingOBjectType , m_overrideProducingUnitLevel );
+			iTotalTime = MyUIManager.instance.GetUnitProduceTime( m_WorkingItem.m_ObjectType , m_overrideProducingUnitLevel );
 		}
 		
 		int iRemain = GetRealRemainedTime ();
 		
 		if( iTotalTime > 0 )
 		{
-			MyUIManager.instance.m_OverlayManager.RegisterProduceInfo( m_IO ,m_WorkingItem.m_usingOBjectType , m_WorkingItem.m_usingOBjectLevel );
+			MyUIManager.instance.m_OverlayManager.RegisterProduceInfo( m_IO ,m_WorkingItem.m_ObjectType , m_WorkingItem.m_Level );
 			
 			MyUIManager.instance.m_OverlayManager.UpdateTime( OverlayKind.ARMYCAMP_UNIT_PRODUCING , m_IO , (float)(iTotalTime - iRemain) / (float)( iTotalTime )  , iRemain );
 			
@@ -759,7 +759,7 @@ public class AIArmyCamp : AIBuilding {
 		while( true ){
 			if( m_WorkingItem != null)
 			{
-				if( IsHaveEnoughSpace( m_WorkingItem.m_usingOBjectType ) == false)
+				if( IsHaveEnoughSpace( m_WorkingItem.m_ObjectType ) == false)
 				{
 					yield return new WaitForSeconds(  999.0f );
 					continue;
@@ -814,7 +814,7 @@ public class AIArmyCamp : AIBuilding {
 			bool bIsAdded = false;
 			for( int i = 0 ; i < iNeedUnit ; i ++ )
 			{
-				if( IsHaveEnoughSpace( next_Item.m_usingOBjectType ) == false)
+				if( IsHaveEnoughSpace( next_Item.m_ObjectType ) == false)
 				{
 					bSpaceisFull = true;
 					break;
@@ -822,8 +822,8 @@ public class AIArmyCamp : AIBuilding {
 				bIsAdded = true;
 				bUnitAdded = true;
 
-				IsoObject new_obj = ProduceLocalUnitObj( next_Item.m_usingOBjectType , next_Item.m_usingOBjectLevel , Relation.HOSTILE , false );
-				next_Item.m_usingLocalNum ++;
+				IsoObject new_obj = ProduceLocalUnitObj( next_Item.m_ObjectType , next_Item.m_Level , Relation.HOSTILE , false );
+				next_Item.m_Stack ++;
 				m_ProducingUnits[0].iNum --;
 			}
 			

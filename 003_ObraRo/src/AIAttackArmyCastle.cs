@@ -18,15 +18,15 @@ class AIAttackArmyCastle : AIArmyCamp {
 			if( bEditMode )
 			{
 				GameClient gc = MyGameManager.instance.m_ActivePlayer.GetGameClient();
-				for ( int i = 0 ; i < gc.m_ItemManager.m_Arsenal_Item.Count ; i ++ ) {
+				for ( int i = 0 ; i < gc.m_ItemManager.m_UsingItems.Count ; i ++ ) {
 					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item[i];
-					if( item.m_parentOjID == m_IO.m_UniqueId ) {
+					if( item.m_ParentAIO == m_IO.m_UniqueId ) {
 						
-						if( item.m_groupEnum == ObjectGroupEnum.HERO || item.m_groupEnum == ObjectGroupEnum.MOVEUNIT ) {
+						if( item.m_ObjectGroup == ObjectGroupEnum.HERO || item.m_groupEnum == ObjectGroupEnum.MOVEUNIT ) {
 							
 							// Removes only one unit per item, because only one representative is
 							// spawned per type.
-							RemoveUnit( item.m_usingOBjectType , item.m_usingOBjectLevel , 1 );
+							RemoveUnit( item.m_ObjectType , item.m_Level , 1 );
 						}
 					}
 				}
@@ -54,16 +54,16 @@ class AIAttackArmyCastle : AIArmyCamp {
 		{
 			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetItemManager().m_Arsenal_Item[i];
 
-			if (item.m_parentOjID == m_IO.m_UniqueId)
+			if (item.m_ParentAIO == m_IO.m_UniqueId)
 			{
 				//spawn
-				if (item.m_groupEnum == ObjectGroupEnum.HERO ||
-				    item.m_groupEnum == ObjectGroupEnum.MOVEUNIT) {
-					if(CheckCanProduece(item.m_usingOBjectType))
+				if (item.m_ObjectGroup == ObjectGroupEnum.HERO ||
+				    item.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT) {
+					if(CheckCanProduece(item.m_ObjectType))
 					{
-						if(!HaveRepresentUnit(item.m_usingOBjectType))
+						if(!HaveRepresentUnit(item.m_ObjectType))
 						{
-							IsoObject o = SpawnLocalUnit (item.m_usingOBjectType , item.m_usingOBjectLevel , Relation.HOSTILE);
+							IsoObject o = SpawnLocalUnit (item.m_ObjectType , item.m_Level , Relation.HOSTILE);
 						}
 					}
 				}
@@ -103,7 +103,7 @@ class AIAttackArmyCastle : AIArmyCamp {
 
 	public override void OnReleaseUnitItem( UsingGachaItem item)
 	{
-		RemoveUnit( item.m_usingOBjectType , item.m_usingOBjectLevel , 1 );
+		RemoveUnit( item.m_ObjectType , item.m_Level , 1 );
 		base.OnReleaseUnitItem( item );
 	}
 
@@ -113,9 +113,9 @@ class AIAttackArmyCastle : AIArmyCamp {
 		// is no duplicate check here.
 		if( MyGameManager.instance.m_ActivePlayer.GetGameClient().m_AccountLoginSuccessResult == LoginResult.SUCCESS )
 		{
-			if(CheckCanProduece(item.m_usingOBjectType))
+			if(CheckCanProduece(item.m_ObjectType))
 			{
-				IsoObject o = SpawnLocalUnit (item.m_usingOBjectType , item.m_usingOBjectLevel , Relation.HOSTILE);
+				IsoObject o = SpawnLocalUnit (item.m_ObjectType , item.m_Level , Relation.HOSTILE);
 			}
 		}
 		base.OnEquipUnitItem( item );

@@ -1585,7 +1585,7 @@ public class AIBuilding : AIObject
         int orgpoint = point;
         point = TrySkillAdjust(src, point);
         point = TryBuffAdjust(src, point);
-        m_Health.Decrease(point);
+        m_Health.DecreaseDamagedHp(point);
 
         AIMan man = src as AIMan;
         if (man != null)
@@ -1616,8 +1616,8 @@ public class AIBuilding : AIObject
             }
         }
 
-        int maxhp = m_Health.GetMax();
-        int curhp = m_Health.GetCurrent();
+        int maxhp = m_Health.GetMaxHp();
+        int curhp = m_Health.GetCurrentHp();
 
         if (!ShowHitFlag)
         {
@@ -1655,7 +1655,7 @@ public class AIBuilding : AIObject
         }
 
         MemorizeHealer(src);
-        m_Health.Increase(point);
+        m_Health.IncreaseDamagedHp(point);
         TryHealEffect();
         ResetShowHitTimer();
 
@@ -1668,8 +1668,8 @@ public class AIBuilding : AIObject
             }
         }
 
-        int maxhp = m_Health.GetMax();
-        int curhp = m_Health.GetCurrent();
+        int maxhp = m_Health.GetMaxHp();
+        int curhp = m_Health.GetCurrentHp();
 
         if (!ShowHitFlag)
         {
@@ -1719,7 +1719,7 @@ public class AIBuilding : AIObject
     /// </summary>
     public override bool TryUpgrade()
     {
-        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneTypeEnum.MYZONE)
+        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneType.MYZONE)
         {
             return false;
         }
@@ -1794,7 +1794,7 @@ public class AIBuilding : AIObject
     /// </summary>
     protected bool CheckCanWithdraw()
     {
-        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneTypeEnum.MYZONE)
+        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneType.MYZONE)
         {
             return false;
         }
@@ -1859,7 +1859,7 @@ public class AIBuilding : AIObject
         List<UsingGachaItem> useitems = new List<UsingGachaItem>();
         for (int i = 0; i < Db.m_UsingItems.Count; ++i)
         {
-            if (Db.m_UsingItems[i].m_TargetGuid == objectGUID)
+            if (Db.m_UsingItems[i].m_ParentAIO == objectGUID)
             {
                 useitems.Add(Db.m_UsingItems[i]);
             }
@@ -1983,7 +1983,7 @@ public class AIBuilding : AIObject
         GachaItem item = MyGameManager.instance.m_ActivePlayer.m_Items.GetItem((ulong)iItemID, bIsUsingItem);
         if (item != null)
         {
-            allocationtime = MyUIManager.instance.GetUpgradeTime(item.m_ItemID, item.m_ItemLevel, out needcash);
+            allocationtime = MyUIManager.instance.GetUpgradeTime(item.m_ObjectType, item.m_Level, out needcash);
         }
 
         GamePacketSend.instance.SendUpgradeGachaItemRequest(this, iItemID, bIsUsingItem, geminfo, usedCash, igold, ilumber, MyUIManager.instance.GetAllSilos());
@@ -2027,9 +2027,9 @@ public class AIBuilding : AIObject
 
         if (m_WorkingItem != null)
         {
-            if (ItemManager.IsPerkItem(m_WorkingItem.m_ItemID))
+            if (ItemManager.IsPerkItem(m_WorkingItem.m_ObjectType))
             {
-                ItemXml itemxml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(m_WorkingItem.m_ItemID, m_WorkingItem.m_ItemLevel);
+                ItemXml itemxml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(m_WorkingItem.m_ObjectType, m_WorkingItem.m_Level);
                 if (itemxml != null)
                 {
                     allocationtime = itemxml.m_TimeForUpgrade;
@@ -2037,7 +2037,7 @@ public class AIBuilding : AIObject
             }
             else
             {
-                ObjectLevelXml objlevelxml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetData((ObjectTypeEnum)m_WorkingItem.m_ItemID, m_WorkingItem.m_ItemLevel);
+                ObjectLevelXml objlevelxml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetData((ObjectTypeEnum)m_WorkingItem.m_ObjectType, m_WorkingItem.m_Level);
                 if (objlevelxml != null)
                 {
                     allocationtime = objlevelxml.m_UpgradeTime;
@@ -2047,7 +2047,7 @@ public class AIBuilding : AIObject
 
         if (allocationtime > 0)
         {
-            MyUIManager.instance.m_OverlayManager.RegisterProduceInfo(m_IO, (int)m_WorkingItem.m_ItemID, (int)m_WorkingItem.m_ItemLevel);
+            MyUIManager.instance.m_OverlayManager.RegisterProduceInfo(m_IO, (int)m_WorkingItem.m_ObjectType, (int)m_WorkingItem.m_Level);
         }
         if (allocationtime > 0)
         {
@@ -2062,7 +2062,7 @@ public class AIBuilding : AIObject
             if (m_WorkingItem != null)
             {
                 MyUIManager.instance.OnUpgradeGachaItemTimeEnd(this, m_WorkingItem);
-                GamePacketSend.instance.SendBuildingProduceFinish(this, (int)m_WorkingItem.m_ObjectItemID);
+                GamePacketSend.instance.SendBuildingProduceFinish(this, (int)m_WorkingItem.m_UniqueID);
                 ChangeState(AIBuildingStates.BWaitHarvestGachaItemResponse);
             }
         }
@@ -2090,7 +2090,7 @@ public class AIBuilding : AIObject
         int allocationtime = 0;
         if ((AIBuildingStates)_AIstate.currentState == AIBuildingStates.BChangeWithGachaItem)
         {
-            allocationtime = MyUIManager.instance.GetChangeTime(m_WorkingItem.m_ItemID, m_WorkingItem.m_ItemLevel);
+            allocationtime = MyUIManager.instance.GetChangeTime(m_WorkingItem.m_ObjectType, m_WorkingItem.m_Level);
             if (allocationtime > 0)
             {
                 MyUIManager.instance.m_OverlayManager.RegisterOverlayBar(OverlayKind.UPGRADE, m_IO, allocationtime);
@@ -2099,7 +2099,7 @@ public class AIBuilding : AIObject
         else
         {
             int needcash = 0;
-            allocationtime = MyUIManager.instance.GetUpgradeTime(m_WorkingItem.m_ItemID, m_WorkingItem.m_ItemLevel, out needcash);
+            allocationtime = MyUIManager.instance.GetUpgradeTime(m_WorkingItem.m_ObjectType, m_WorkingItem.m_Level, out needcash);
         }
 
         int realremaintime = GetRealRemainedTime();
@@ -2158,7 +2158,7 @@ public class AIBuilding : AIObject
     /// </summary>
     public bool CheckCanChangeBuilding()
     {
-        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneTypeEnum.MYZONE)
+        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneType.MYZONE)
         {
             return false;
         }
@@ -2194,7 +2194,7 @@ public class AIBuilding : AIObject
             ObjectClassTypeEnum oldClass = m_AIRecord.m_ObjectClassType;
             ObjectClassTypeEnum newClass = ObjectClassTypeEnum.NONE;
 
-            AIRecordXml record = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(item.m_ItemID);
+            AIRecordXml record = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(item.m_ObjectType);
             if (record == null)
             {
                 return false;
@@ -2210,7 +2210,7 @@ public class AIBuilding : AIObject
             List<UsingGachaItem> useitems = new List<UsingGachaItem>();
             for (int i = 0; i < Db.m_UsingItems.Count; ++i)
             {
-                if (Db.m_UsingItems[i].m_TargetGuid == objectGUID)
+                if (Db.m_UsingItems[i].m_ParentAIO == objectGUID)
                 {
                     useitems.Add(Db.m_UsingItems[i]);
                 }
@@ -2223,7 +2223,7 @@ public class AIBuilding : AIObject
 
             RscTypeEnum rsctype = RscTypeEnum.RSC_NONE;
             int price = 0;
-            MyUIManager.instance.GetChangePrice(item.m_ItemID, item.m_ItemLevel, out rsctype, out price);
+            MyUIManager.instance.GetChangePrice(item.m_ObjectType, item.m_Level, out rsctype, out price);
             MyGameManager.instance.m_ActivePlayer.DecreaseRsc(rsctype, price);
 
             if (oldClass != newClass)
@@ -2240,7 +2240,7 @@ public class AIBuilding : AIObject
             TargetGuid = 0;
             int allocationtime = 0;
 
-            allocationtime = MyUIManager.instance.GetChangeTime(item.m_ItemID, item.m_ItemLevel);
+            allocationtime = MyUIManager.instance.GetChangeTime(item.m_ObjectType, item.m_Level);
 
             if (m_AIRecord.m_NeedWorkerHouse)
             {
@@ -2256,7 +2256,7 @@ public class AIBuilding : AIObject
                 }
             }
 
-            GamePacketSend.instance.SendChangeCompleteRequest(this, (int)item.m_ObjectItemID, geminfo);
+            GamePacketSend.instance.SendChangeCompleteRequest(this, (int)item.m_UniqueID, geminfo);
 
             return true;
         }
@@ -2311,7 +2311,7 @@ public class AIBuilding : AIObject
         int allocationtime = 0;
         if (m_WorkingItem != null)
         {
-            allocationtime = MyUIManager.instance.GetChangeTime(m_WorkingItem.m_ItemID, m_WorkingItem.m_ItemLevel);
+            allocationtime = MyUIManager.instance.GetChangeTime(m_WorkingItem.m_ObjectType, m_WorkingItem.m_Level);
         }
 
         if (allocationtime > 0)
@@ -2328,7 +2328,7 @@ public class AIBuilding : AIObject
         MyUIManager.instance.m_OverlayManager.UnRegister(OverlayKind.UPGRADE, m_IO);
         if (m_bStopWorkingItem == false && m_WorkingItem != null)
         {
-            GamePacketSend.instance.SendChangeCompleteRequest(this, (int)m_WorkingItem.m_ObjectItemID);
+            GamePacketSend.instance.SendChangeCompleteRequest(this, (int)m_WorkingItem.m_UniqueID);
             ChangeState(AIBuildingStates.BWaitEndChangeWithGachaItemResponse);
         }
     }
@@ -2556,14 +2556,14 @@ public class AIBuilding : AIObject
         for (int i = 0; i < usingitemcnt; ++i)
         {
             UsingGachaItem useitem = Db.m_UsingItems[i];
-            if (ItemManager.IsEnchantItem(useitem.m_ItemID) == false)
+            if (ItemManager.IsBuildingEnchantType(useitem.m_ObjectType) == false)
             {
                 continue;
             }
-            if (useitem.m_TargetGuid == m_IO.m_UniqueId && useitem.m_UseFlag == true)
+            if (useitem.m_ParentAIO == m_IO.m_UniqueId && useitem.m_bEquipped == true)
             {
-                BuildingEnchantXml bilding = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(useitem.m_ItemID, useitem.m_ItemLevel);
-                if (useitem.m_ItemLevel < Level ||
+                BuildingEnchantXml bilding = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(useitem.m_ObjectType, useitem.m_Level);
+                if (useitem.m_Level < Level ||
                     bilding.m_ObjectType != m_AIRecord.m_ObjectTypeEnum)
                 {
                     SetBuildingMark(useitem);
@@ -2599,7 +2599,7 @@ public class AIBuilding : AIObject
         UIHeroDraw hero = m_BuildingMarkGO.GetComponent<UIHeroDraw>();
         if (null != hero)
         {
-            hero.SetInfo(item.m_ItemID, item.m_ItemLevel, false);
+            hero.SetInfo(item.m_ObjectType, item.m_Level, false);
         }
     }
 

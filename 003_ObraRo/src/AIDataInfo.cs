@@ -4,9 +4,18 @@
 public enum AIAbnormalAttach
 {
     None, 
-    Self, 
-    Target, 
+    SELF, 
+    TARGET, 
     Area, 
+    CurrentTargetOnHit = 4, 
+    Body = 5, 
+    Upper = 6, 
+    Lower = 7, 
+    ON_TARGET_POS = 8, 
+    CONST = 9, 
+    DAMAGE = 10, 
+    CURE = 11, 
+    PARENT = 12, 
 }
 /// <summary>
 /// Explicit values suggest these are stored or sent as integers; renumbering would change the
@@ -18,23 +27,45 @@ public enum AIAbnormalTargetGroupType
     Self = 1, 
     Ally = 2, 
     Enemy = 3, 
-    All = 4, 
-    Building = 5, 
+    ALL = 4, 
+    BUILDING = 5, 
+    UNIT = 6, 
+    HERO = 7, 
+    UNIT_HERO = 8, 
+    ALL_UNIT = 9, 
+    ALL_BUILDING = 10, 
+    GROUND = 11, 
+    AIR_UNIT = 12, 
+    WALL = 13, 
+    NONWALL = 14, 
+    NOSKY = 15, 
+    SKY = 16, 
 }
 /// <summary>
 /// Both means a unit can hit ground and air targets.
 /// </summary>
 public enum AIAttackAirGroundType
 {
-    Ground = 0, 
-    Air = 1, 
-    Both = 2, 
+    GROUND = 0, 
+    AIR = 1, 
+    ALL = 2, 
 }
 public enum AIBuildingType
 {
     Any = 0, 
     Defense = 1, 
     Resource = 2, 
+    TOTEM = 3, 
+    SPECIAL_BUILDING = 4, 
+    WIZARD_TOWER = 5, 
+    TESLA = 6, 
+    DOOM = 7, 
+    BANSHEE = 8, 
+    PLAGUE = 9, 
+    ULTIMATE_ARCHER_TOWER = 10, 
+    INFERNO = 11, 
+    OBSTACLE = 12, 
+    SHOP_ITEM_PRODUCTER = 13, 
 }
 /// <summary>
 /// Shape of the area a damage skill hits; the heal ranges use the same values.
@@ -46,6 +77,17 @@ public enum AIDamageRangeType
     Line = 2, 
     Fan = 3, 
     All = 4, 
+    SPLASH = 5, 
+    DAMAGE_AREA = 6, 
+    ONE = 7, 
+    NINE = 8, 
+    TWENTYFIVE = 9, 
+    INVALID = 10, 
+    POSITION_RANGE = 11, 
+    POSITION_RANGE_ANIMATION = 12, 
+    TARGET_RANGE = 13, 
+    ZONE = 14, 
+    RANGE_ENEMY = 15, 
 }
 /// <summary>
 /// Kept in step with AIDamageRangeType, so the same number means the same shape for damage and
@@ -58,18 +100,46 @@ public enum AIHealRangeType
     Line = 2, 
     Fan = 3, 
     All = 4, 
+    ONE = 5, 
+    NINE = 6, 
+    TWENTYFIVE = 7, 
 }
 public enum AIResurrectionState
 {
     None = 0, 
     Dead = 1, 
     Resurrected = 2, 
+    Finished = 3, 
+    Available = 4, 
+    RESURRECT = 5, 
+    NONE = None, 
+    SENDTORESURRECT = 6, 
 }
 public enum AISkillActionType
 {
     Attack = 0, 
     Heal = 1, 
     Buff = 2, 
+    PROJECTILE = 3, 
+    NONE = 4, 
+    BUILDING = 5, 
+    PASSIVE = 6, 
+    INSTANT = 7, 
+    ACTIVE = 8, 
+    VOSS_NORMAL = 9, 
+    VOSS_OVERLOAD = 10, 
+    ARTOO_NORMAL = 11, 
+    ARTOO_SHOCK = 12, 
+    KASA_NORMAL = 13, 
+    KASA_HIDE = 14, 
+    KETH_NORMAL = 15, 
+    KETH_FORCING = 16, 
+    BASIC_ATTACK = 17, 
+    BASIC_SKILL = 18, 
+    BASIC_SKILL_TARGETING = 19, 
+    AbilSpecificSpelluR30 = 20, 
+    INSTANTSKILL = 21, 
+    IN_RADIUS = 22, 
 }
 /// <summary>
 /// Trigger that lets an AI skill fire; the value is matched as a number, so reordering breaks
@@ -77,7 +147,7 @@ public enum AISkillActionType
 /// </summary>
 public enum AISkillConditionType
 {
-    None = 0, 
+    NONE = 0, 
     Always = 1, 
     HpBelow = 2, 
     HpAbove = 3, 
@@ -89,12 +159,44 @@ public enum AISkillConditionType
     Cooldown = 9, 
     Random = 10, 
     Dead = 11, 
+    NEED_IN_ATTACK_RANGE = 12, 
+    Move = 13, 
+    DIST = 14, 
+    ALLY_BUFF_SKILL_TRIGGERED = 15, 
+    ON_HP_INCREASE = 16, 
+    InSafe = 17, 
+    Time = 18, 
+    BUILDING_HURT_FORSHORTRANGE = 19, 
+    UNIT_HURT_FORSHORTRANGE = 20, 
+    SHORTRANGE_HURT_FORSHORTRANGE = 21, 
+    TARGET_DAMAGE_BEING_COMPLETED = 22, 
+    SELF_DAMAGE_BEING_COMPLETED = 23, 
+    TARGET_DEAD = 24, 
+    TARGET_HITTED_DEAD = 25, 
+    SELF_DEAD = 26, 
 }
 public enum ATTACKRANGE
 {
     MELEE = 0, 
     RANGED = 1, 
     LONG = 2, 
+    MELLE = 3, 
+    WAVE_ADD = 4, 
+    Long = LONG, 
+    LINE = 5, 
+    SHORT = 6, 
+    TYPE1 = 7, 
+    TYPE2 = 8, 
+    NEAR = 9, 
+    COMBAT = 10, 
+    ARCHER = 11, 
+    ALL_RANGE = 12, 
+    FRONT = 13, 
+    ATTACK_LONG = 14, 
+    ATTACK_SHORT = 15, 
+    RANGE = 16, 
+    NORMAL = 17, 
+    ATTACKRANGE_ENGAGE = 18, 
 }
 public enum AdviceConditionType
 {
@@ -115,6 +217,11 @@ public enum AlphaEnum
     FadeIn = 1, 
     FadeOut = 2, 
     Blink = 3, 
+    BACK = 4, 
+    FADE_OUT = 5, 
+    FADE_IDLE = 6, 
+    FADE_IN = 7, 
+    NORMAL = 8, 
 }
 public enum ArrowCheckType
 {
@@ -134,6 +241,24 @@ public enum ArrowCheckType
     Friend = 13, 
     Battle = 14, 
     Map = 15, 
+    TARGET_NAME = 16, 
+    UI_SELECT = 17, 
+    PUSH_DOWN = 18, 
+    RecvPacket = 19, 
+    SendPacket = 20, 
+    Btn_Click = 21, 
+    Active_Disappear = 22, 
+    Active_Disappear_Opposite = 23, 
+    BuildObjectType = 24, 
+    PopupTargetObjType = 25, 
+    BtnIsNormalState = 26, 
+    BtnIsNoneNomalState = 27, 
+    TapsBtnIsNormalState_UsingAIRecordxmlType = 28, 
+    TapsBtnIsNoneNormalState_UsingAIRecordxmlType = 29, 
+    UpdateComplete = 30, 
+    UpdateComplete_NotSameIso = 31, 
+    SelectedTargetInvenUnitGachaItem = 32, 
+    SelectedTargetInvenUnitGachaItem_notsame = 33, 
 }
 public enum ArrowTargetType
 {
@@ -164,6 +289,21 @@ public enum AttackUnitSlotType
     Slot8 = 8, 
     Slot9 = 9, 
     Slot10 = 10, 
+    Fri1 = 11, 
+    HERO = 12, 
+    HEROEXTRA = 13, 
+    PET = 14, 
+    SCROLL1 = 15, 
+    SCROLL4 = 16, 
+    BUILDING = 17, 
+    UNIT = 18, 
+    SCROLL = 19, 
+    FROSTHERO = 20, 
+    BUFF = 21, 
+    CHAMPION1 = 22, 
+    CHAMPION2 = 23, 
+    CHAMPION3 = 24, 
+    CHAMPION4 = 25, 
 }
 /// <summary>
 /// Message ids on the binary channel, grouped by hundreds per feature: chat 1200, battle 1500, room
@@ -247,6 +387,12 @@ public enum BuffSkillTypeEnum
     HERO_CAPTURE_UP = 25, 
     STAMINA_REDUCE = 26, 
     SEARCH_REDUCE = 27, 
+    CURE = 28, 
+    ADDHP = 29, 
+    ATKUP = 30, 
+    ADDHP_AND_ATKUP = 31, 
+    TARGETING_PISOS = 32, 
+    TARGETING_KASA = 33, 
 }
 public enum BuildStateEnum
 {
@@ -255,19 +401,43 @@ public enum BuildStateEnum
     Upgrading = 2, 
     Enchanting = 3, 
     Complete = 4, 
+    NORMAL = 5, 
+    NONE = 6, 
+    PRESSED = 7, 
+    MOVED_PROCESS = 8, 
+    MOVED = 9, 
 }
 public enum BuildingEnchantWindowMode
 {
-    Enchant = 0, 
-    Upgrade = 1, 
+    ENCHANT = 0, 
+    UPGRADE = 1, 
     Info = 2, 
     Complete = 3, 
+    UPGRADING = 4, 
+    REQ_CUR_SHOW = 5, 
 }
 public enum BuildingSpaceTypeEnum
 {
     Small = 0, 
     Medium = 1, 
     Large = 2, 
+    NONE = 3, 
+    FIRE1 = 4, 
+    ICE1 = 5, 
+    DISEASE1 = 6, 
+    TERROR1 = 7, 
+    HARVEST_MARKET1 = 8, 
+    PET1 = 9, 
+    HERO_HUT1 = 10, 
+    HIDDEN_FIRE1 = 11, 
+    HIDDEN_ICE1 = 12, 
+    HIDDEN_DISEASE1 = 13, 
+    HIDDEN_TERROR1 = 14, 
+    HIDDEN_HARVEST_MARKET1 = 15, 
+    HIDDEN_PET1 = 16, 
+    HIDDEN_HERO_HUT1 = 17, 
+    FIELD = 18, 
+    WALL = 19, 
 }
 /// <summary>
 /// Restart error codes use the 99xx block, which keeps them apart from protocol ids and the close
@@ -293,6 +463,13 @@ public enum ChatMessagetypeEnum
     Notice = 2, 
     Guild = 3, 
     Whisper = 4, 
+    SYSTEM = System, 
+    SUPPLY_TROOPS_REQUEST = 5, 
+    CHATMESSAGETYPE_NOTICE = 6, 
+    CHATMESSAGETYPE_NORMAL = 7, 
+    SINGLE = 8, 
+    SystemNotice = 9, 
+    GuildChatTroopRequest = 10, 
 }
 public enum ChatProtoTypeEnum
 {
@@ -303,13 +480,21 @@ public enum ChatProtoTypeEnum
 public enum ChatRoomTypeEnum
 {
     World = 0, 
-    Guild = 1, 
+    GUILD = 1, 
+    NONE = 2, 
+    CHATROOMTYPE_NORMAL = 3, 
+    CHATROOMTYPE_GUILD = 4, 
+    PRIVATE = 5, 
+    eRoomType_Normal = 6, 
+    eRoomType_Guild = 7, 
 }
 public enum ChatWindowType
 {
     World = 0, 
-    Guild = 1, 
+    GUILD = 1, 
     System = 2, 
+    HUD = 3, 
+    NORMAL = 4, 
 }
 public enum ChestTypeEnum
 {
@@ -339,12 +524,25 @@ public enum CloseEventCode
     /// </summary>
     ApplicationMin = 3000, 
     ApplicationMax = 4999, 
+    NormalClosure = 5000, 
 }
 public enum CommanderRelation
 {
-    None = 0, 
+    NONE = 0, 
     Friend = 1, 
     Guild = 2, 
+    Self = 3, 
+    COMMANDED = 4, 
+    LEADER = 5, 
+    FOLLOWER = 6, 
+    FREINDLY = 7, 
+    NULL = 8, 
+    CR_FOLLOWER = 9, 
+    CR_NONE = 10, 
+    CR_COMMANDER = 11, 
+    BOSS = 12, 
+    TARGET = 13, 
+    MEMBER = 14, 
 }
 public enum ConnectState
 {
@@ -371,15 +569,25 @@ public enum ConnectionType
 }
 public enum CursorMode
 {
-    Normal = 0, 
+    NORMAL = 0, 
     Select = 1, 
     Move = 2, 
     Attack = 3, 
+    NEW_BUILD = 4, 
+    mine = 5, 
+    MODE_SELECT = 6, 
+    MODE_SETTINGPOS = 7, 
+    CursorModeBuild = 8, 
+    SKILL = 9, 
 }
 public enum EllipseKind
 {
     Circle = 0, 
     Ellipse = 1, 
+    SelectedByMyAttack = 2, 
+    ATTACK = 3, 
+    HOVER = 4, 
+    POSITIVE_EFFECT = 5, 
 }
 public enum ErrorCodeDefinition
 {
@@ -398,11 +606,17 @@ public enum EventConditionEnum
     Battle = 3, 
     Purchase = 4, 
     Time = 5, 
+    Provide = 6, 
+    Join = 7, 
+    LevelUp = 8, 
+    BattleCount = 9, 
+    WinCount = 10, 
 }
 public enum EventRewardMethodEnum
 {
     Mail = 0, 
     Direct = 1, 
+    Post = 2, 
 }
 /// <summary>
 /// The DC_ entries are discounts, and the Boost entries are split by gold or lumber and by collect
@@ -428,6 +642,7 @@ public enum EventRewardTypeEnum
     Rsc_Lumber_Collect_Boost = 15, 
     Rsc_Gold_Acquired_Boost = 16, 
     Rsc_Lumber_Acquired_Boost = 17, 
+    EVT_RWD_NONE = 18, 
 }
 public enum EventStateEnum
 {
@@ -458,17 +673,33 @@ public enum ExchangeWindowMode
     Lumber = 1, 
     Cash = 2, 
     Stamina = 3, 
+    EN_PTYPE_LEVELUP = 4, 
+    EN_PTYPE_EQUIP = 5, 
 }
 public enum ExpEnum
 {
     Hero = 0, 
     Buff = 1, 
     Item = 2, 
+    EXP_BUILD = 3, 
+    EXP_BUILD_UPGRADE = 4, 
+    NONE = 5, 
+    BUILD = 6, 
+    UPGRADE = 7, 
+    BuildConstruction = 8, 
+    Upgrade = 9, 
+    UPGRADEBUILDING = 10, 
+    BUILDBUILDING = 11, 
+    Create_Building = 12, 
+    Upgrade_Building = 13, 
 }
 public enum FreeCellType
 {
     Empty = 0, 
     Blocked = 1, 
+    NormalSetting = 2, 
+    None = 3, 
+    Free_Normal = 4, 
 }
 public enum FriendWindowMode
 {
@@ -476,13 +707,38 @@ public enum FriendWindowMode
     Invite = 1, 
     NoInstalledFBFriends = 2, 
     Request = 3, 
+    NOT_FBGameUser = 4, 
+    PlayedFriends = 5, 
+    FriendWithGame = 6, 
+    PictureCapture = 7, 
+    NoInstalledHiveFriends = 8, 
 }
 public enum GachaIconState
 {
     Normal = 0, 
     Free = 1, 
-    Disabled = 2, 
+    DISABLED = 2, 
     Event = 3, 
+    EMPTY = 4, 
+    READY = 5, 
+    NONE = 6, 
+    BLANK = 7, 
+    NORMAL = Normal, 
+    GACHAICON_EMPTY = 8, 
+    GACHAICON_ON = 9, 
+    ADD = 10, 
+    LOCK = 11, 
+    UNKNOWN = 12, 
+    ENABLE = 13, 
+    LOCKED = 14, 
+    Able = 15, 
+    Disable = 16, 
+    Lock = 17, 
+    ENABLED = 18, 
+    WRAPPING = 19, 
+    ShowIcon = 20, 
+    Clear = 21, 
+    NEW_ICON = 22, 
 }
 public enum GachaTypeEnum
 {
@@ -490,6 +746,10 @@ public enum GachaTypeEnum
     Premium = 1, 
     Event = 2, 
     Free = 3, 
+    GACHA_ITEM = 4, 
+    GACHA_PREMIUM = 5, 
+    GACHA_NORMAL = 6, 
+    GACHA_PREMIUM_ITEM = 7, 
 }
 public enum GachaUIItemMode
 {
@@ -509,6 +769,10 @@ public enum GachaUIItemMode
     Epic = 13, 
     Legend = 14, 
     Result = 15, 
+    UIITEM_INVEN = 16, 
+    UIMode_StackSelect = 17, 
+    MODE_ITEM = 18, 
+    UNIT_REFINE_FOOD = 19, 
 }
 public enum GestureStateEnum
 {
@@ -524,6 +788,12 @@ public enum GestureStateEnum
     PinchEnd = 9, 
     Swipe = 10, 
     Cancel = 11, 
+    End = 12, 
+    LongTapStart = 13, 
+    LongTap = 14, 
+    PinchIn = 15, 
+    DragContinue = 16, 
+    DragSwipe = 17, 
 }
 /// <summary>
 /// Given a computed path and the current position, returns the next points to move toward.
@@ -553,6 +823,13 @@ public enum GuildJoinConditionEnum
 {
     Anyone = 0, 
     Approval = 1, 
+    LimitHonorPoint = 2, 
+    NONE = 3, 
+    Auto = 4, 
+    UserSelect = 5, 
+    LEV = 6, 
+    GJCE_LevelPoint = 7, 
+    GJCE_NoCondition = 8, 
 }
 public enum GuildJoinMethodEnum
 {
@@ -560,6 +837,14 @@ public enum GuildJoinMethodEnum
     Approval = 1, 
     Invite = 2, 
     Closed = 3, 
+    OnlyInvitation = 4, 
+    NoJoin = 5, 
+    NeedAllow = 6, 
+    Immediate = 7, 
+    AUTO_JOIN = 8, 
+    Auto = 9, 
+    FREEZE_REJOIN = 10, 
+    FREEZE = 11, 
 }
 public enum GuildLeaveReturnStateEnum
 {
@@ -571,20 +856,33 @@ public enum GuildLeaveReturnStateEnum
 }
 public enum GuildMemberStateEnum
 {
-    None = 0, 
+    NONE = 0, 
     Member = 1, 
     Applicant = 2, 
     Invited = 3, 
     Kicked = 4, 
     Left = 5, 
+    OFFLINE = 6, 
+    LEADER = 7, 
+    LEAVE_WAIT = 8, 
+    DURING_JOIN = 9, 
+    GuildLeader = 10, 
+    _DISMISSED = 11, 
 }
 public enum GuildPositionEnum
 {
-    None = 0, 
+    NONE = 0, 
     Member = 1, 
     Elder = 2, 
     SubMaster = 3, 
     Master = 4, 
+    Leader = 5, 
+    Senior = 6, 
+    Junior = 7, 
+    MEMBER = Member, 
+    MASTER = Master, 
+    SUB_MASTER = 8, 
+    NORMAL = 9, 
 }
 public enum HeroPopupWindowTab
 {
@@ -592,6 +890,15 @@ public enum HeroPopupWindowTab
     Skill = 1, 
     Item = 2, 
     Upgrade = 3, 
+    INFO = Info, 
+    CHANGE = 4, 
+    LEVEL_UP = 5, 
+    GRADE_UP = 6, 
+    EHeroPopupWindowTab_Purchase = 7, 
+    EHeroPopupWindowTab_ArmyManagement = 8, 
+    Potential = 9, 
+    LevelUp = 10, 
+    Evolve = 11, 
 }
 /// <summary>
 /// Distance estimate for A*; None gives zero, so the search behaves like Dijkstra.
@@ -675,7 +982,7 @@ public enum InfoGageType
     /// <summary>
     /// Kind of stat shown by a gauge bar.
     /// </summary>
-    Hp = 0, 
+    HP = 0, 
     Attack = 1, 
     Defense = 2, 
     Speed = 3, 
@@ -693,6 +1000,36 @@ public enum InfoGageType
     Housing = 15, 
     Stamina = 16, 
     Skill = 17, 
+    HP_GAGE = 18, 
+    GOLD_PRODUCERESOURCE_GAGE = 19, 
+    WOOD_PRODUCERESOURCE_GAGE = 20, 
+    GOLD_CAPACITY_GAGE = 21, 
+    WOOD_CAPACITY_GAGE = 22, 
+    GOLD_TOTAL_CAPACITY_GAGE = 23, 
+    WOOD_TOTAL_CAPACITY_GAGE = 24, 
+    ITEM_CAPACITY_GAGE = 25, 
+    BUILDING_ATTACK_GAGE = 26, 
+    UNIT_ATTACK_GAGE = 27, 
+    ARMYCAMP = 28, 
+    ADD_HP_GAGE = 29, 
+    ADD_ATTACK_GAGE = 30, 
+    ADD_RESPROUDCE_GAGE = 31, 
+    MOVEUNIT_PRODUCE_GAGE = 32, 
+    HEAL_GAGE = 33, 
+    EXP_GAGE = 34, 
+    ATTACK_TO_BUILDING = 35, 
+    ATTACK_TO_UNIT = 36, 
+    RSC_FOOD = 37, 
+    RSC_LUMBER = 38, 
+    MINE_FOOD_CAPACITY = 39, 
+    MINE_LUMBER_CAPACITY = 40, 
+    SILO_FOOD_CAPACITY = 41, 
+    SILO_LUMBER_CAPACITY = 42, 
+    CRYSTAL_CAPACITY = 43, 
+    UNIT_CAPACITY = 44, 
+    HEAL_POWER = 45, 
+    UNIT_COST = 46, 
+    HERO_EXP = 47, 
 }
 public enum InfoModeInCamp
 {
@@ -731,6 +1068,8 @@ public enum InvenSort
 {
     Grade = 0, 
     Type = 1, 
+    SORT_ACQUIREDATE = 2, 
+    SORT_GRADE = 3, 
 }
 public enum InvenTab
 {
@@ -739,6 +1078,11 @@ public enum InvenTab
     Item = 2, 
     Scroll = 3, 
     Etc = 4, 
+    INVEN_ALL_ITEM = 5, 
+    INVEN_BUILDING_ITEM = 6, 
+    INVEN_UNIT_ITEM = 7, 
+    INVEN_BUFF_ITEM = 8, 
+    INVEN_ETC_ITEM = 9, 
 }
 public enum ItemGradeEnum
 {
@@ -747,30 +1091,67 @@ public enum ItemGradeEnum
     Epic = 2, 
     Unique = 3, 
     Legend = 4, 
+    D = 5, 
+    C = 6, 
+    B = 7, 
+    A = 8, 
+    S = 9, 
+    SS = 10, 
+    SSS = 11, 
+    GENERAL = 12, 
+    ELITE = 13, 
+    CAPTAIN = 14, 
+    COMMANDER = 15, 
 }
 public enum ItemParentClassEnum
 {
     None = 0, 
-    Hero = 1, 
+    HERO = 1, 
     Scroll = 2, 
     Gem = 3, 
     Consumable = 4, 
     Material = 5, 
+    ZONE = 6, 
+    AREA = 7, 
+    CASTLE = 8, 
+    BUILDING = 9, 
+    UNIT = 10, 
+    SQUAD = 11, 
+    ITEM = 12, 
+    SPELL = 13, 
+    RELIC = 14, 
 }
 public enum ItemSortTypeEnum
 {
-    Grade = 0, 
+    GRADE = 0, 
     Level = 1, 
     Type = 2, 
     Recent = 3, 
+    USER_ID = 4, 
 }
 public enum ItemState
 {
-    Normal = 0, 
+    NORMAL = 0, 
     Equipped = 1, 
     Locked = 2, 
     New = 3, 
     Disabled = 4, 
+    InBase = 5, 
+    ENCHANTING = 6, 
+    norm = 7, 
+    upgrading = 8, 
+    Deploying = 9, 
+    USING = 10, 
+    UPGRADE = 11, 
+    IMMEDIATELY_UPGRADE = 12, 
+    NONE = 13, 
+    BUILDING_CHANGE = 14, 
+    UPGRADING = 15, 
+    Upgrading = 16, 
+    IS_BEING_UPGRADE = 17, 
+    IS_NEED_UPGRADE = 18, 
+    eItemState_UnEquiping = 19, 
+    SLEEP = 20, 
 }
 public enum ItemWinTabType
 {
@@ -778,11 +1159,25 @@ public enum ItemWinTabType
     Hero = 1, 
     Item = 2, 
     Scroll = 3, 
+    CHANGE = 4, 
+    ADD_EXP = 5, 
+    INFO = 6, 
+    UPGRADEEXP = 7, 
+    NONE = 8, 
+    CHANGE_TAB = 9, 
+    DETAILED = 10, 
+    ADDITEM = 11, 
+    ENCHANT = 12, 
 }
 public enum ItemWinType
 {
     Inventory = 0, 
     Shop = 1, 
+    BUFF = 2, 
+    ENCHANT = 3, 
+    ENCHANT_ITEM_WIN = 4, 
+    BUFF_SKILL_ITEM_WIN = 5, 
+    HERO = 6, 
 }
 public enum JumpState
 {
@@ -792,16 +1187,28 @@ public enum JumpState
     Top = 3, 
     Falling = 4, 
     Landing = 5, 
+    JUMPUP = 6, 
+    JUMPDOWNBY = 7, 
+    JUMPUP_END = 8, 
+    JUMPDOWNBY_END = 9, 
+    JUMPDOWN = 10, 
+    OFF = 11, 
+    Normal = 12, 
+    Fly = 13, 
 }
 public enum LeagueStateEnum
 {
-    None = 0, 
+    NONE = 0, 
     Ready = 1, 
     Open = 2, 
     Progress = 3, 
     Settling = 4, 
     Closed = 5, 
     Rewarded = 6, 
+    LeagueOngoingState = 7, 
+    LeagueFindingState = 8, 
+    LeagueFinishState_20 = 9, 
+    PROCEED = 10, 
 }
 public enum LoginResult
 {
@@ -815,6 +1222,22 @@ public enum MOVETYPE
     GROUND = 0, 
     AIR = 1, 
     JUMP = 2, 
+    FLY = 3, 
+    None = 4, 
+    GROUND_AIR = 5, 
+    MT_AIR = 6, 
+    MOVE = 7, 
+    MOVE_GROUND = 8, 
+    MOVE_FLY = 9, 
+    STATIC_MV = 10, 
+    MT_GROUND = 11, 
+    Ground = GROUND, 
+    Flying = 12, 
+    STATICUNIT = 13, 
+    MOVETYPE_FLY = 14, 
+    WALK = 15, 
+    SPHERE = 16, 
+    APPEAR = 17, 
 }
 public enum MailTypeEnum
 {
@@ -843,6 +1266,7 @@ public enum MapLookEnum
 {
     GRASS = 0, 
     TERRAIN = 1, 
+    Normal = 2, 
 }
 public enum MissionRequiredTypeEnum
 {
@@ -856,7 +1280,7 @@ public enum MissionRequiredTypeEnum
     BuildingLevel = 7, 
     Unit = 8, 
     UnitLevel = 9, 
-    Hero = 10, 
+    HERO = 10, 
     HeroLevel = 11, 
     Item = 12, 
     Scroll = 13, 
@@ -868,6 +1292,12 @@ public enum MissionRequiredTypeEnum
     Friend = 19, 
     Gacha = 20, 
     Login = 21, 
+    CASTLE = 22, 
+    STAGE = 23, 
+    TECH_TREE = 24, 
+    DECO = 25, 
+    DUMMY = 26, 
+    FLOW_CLEAR = 27, 
 }
 public enum MissionStateEnum
 {
@@ -909,6 +1339,11 @@ public enum MissionTypeEnum
     Login = 29, 
     RemoveObstacle = 30, 
     Tutorial = 31, 
+    MAIN_MISSION = 32, 
+    NEXT_MAIN_MISSION = 33, 
+    TUTORIAL_MISSION = 34, 
+    COMMON_MISSION = 35, 
+    DAILY_MISSION = 36, 
 }
 public enum MsgBoxType
 {
@@ -916,17 +1351,46 @@ public enum MsgBoxType
     OkCancel = 1, 
     YesNo = 2, 
     Notice = 3, 
+    MBT_QUIT = 4, 
+    ForwardMsgBox = 5, 
+    MSGBOX_R_OK = 6, 
+    MBT_OKQUIT = 7, 
+    MBT_OK = 8, 
+    MBT_OK_CANCEL = 9, 
+    NONE = 10, 
+    MBT_CANCEL = 11, 
 }
 public enum NamePlateKind
 {
     Unit = 0, 
     Building = 1, 
+    HERO = 2, 
+    BUILD = 3, 
 }
 public delegate void NodeDelegate(Pathfinding.Node node);
 public enum NoticeMsgType
 {
     Normal = 0, 
     Urgent = 1, 
+    NONE = 2, 
+    Failed = 3, 
+    NMT_Default = 4, 
+    NMT_NONE = 5, 
+    ITEM_UPDATE = 6, 
+    OkOnly = 7, 
+    eOK = 8, 
+    MSG_DEFAULT = 9, 
+    NTF_NORMAL = 10, 
+    DEFAULT = 11, 
+    DefaultMsg = 12, 
+    System = 13, 
+    INFO = 14, 
+    GAME_NOTICE = 15, 
+    TIMER = 16, 
+    Information = 17, 
+    NMT_LimitMessage = 18, 
+    Common = 19, 
+    NoticeMsgBox_Notice = 20, 
 }
 public enum ObjChangeMode
 {
@@ -934,6 +1398,9 @@ public enum ObjChangeMode
     	Move = 1,
     	Rotate = 2,
     	Remove = 3,
+    eObjChangeMode_BUILDING = 4, 
+    eObjChangeMode_UNIT = 5, 
+    eObjChangeMode_SCROLL = 6, 
 }
 /// <summary>
 /// Values come in ranges: units below 1000, buildings from 1000, wall units from 2000, mines from
@@ -989,12 +1456,20 @@ public enum ObjectClassTypeEnum
     HERO_EXP_UP = 5000, 
     	BUFF_EXP_UP = 5001,
     	ITEM_EXP_UP = 5002,
+    CONQUEROR = 5003, 
+    WIZARD = 5004, 
+    PRIEST = 5005, 
+    none = NONE, 
+    WORKERHAND = 5006, 
 }
 public enum ObjectEditModeEnum
 {
     None = 0, 
     Move = 1, 
     Build = 2, 
+    NORMAL = 3, 
+    WICKER = 4, 
+    SHOT = 5, 
 }
 /// <summary>
 /// NONE is 12, not 0, so default(ObjectGroupEnum) is NPC, not NONE.
@@ -1021,4 +1496,16 @@ public enum ObjectGroupEnum
     DECO = 17, 
     BUFFSKILL = 18, 
     EXPUP = 19, 
+    ALL = 20, 
+    UNIT = 21, 
+    OBSTACLE = 22, 
+    SHOP = 23, 
+    WALL = 24, 
+    TRAIN_CAMP_GROUP = 25, 
+    TRAIN = 26, 
+    ARMOUREDUNIT = 27, 
+    BULLET = 28, 
+    eIDEL = 29, 
+    BUILDING_DEFENSE = 30, 
+    MISC = 31, 
 }

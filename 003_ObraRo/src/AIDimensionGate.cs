@@ -38,7 +38,7 @@ public class AIDimensionGate : AIBuilding
         }
 
         GameObject effectprefab = null;
-        effectprefab = IsoMapManager.instance.m_EffectResources.GetEffectObject(ObjectTypeEnum.GACHASHRINE_EFFECT);
+        effectprefab = IsoMapManager.instance.db.GetEffectObject(ObjectTypeEnum.GACHASHRINE_EFFECT);
         if (effectprefab == null)
         {
             return;

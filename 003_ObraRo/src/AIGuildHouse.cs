@@ -84,12 +84,12 @@ public class AIGuildHouse : AIBuilding
 		{
 			UsingGachaItem site = client.m_PlayerDataManager.usingGachaList[i];
 
-			if (site.m_BuildingID != m_IO.m_UniqueId)
+			if (site.m_ParentAIO != m_IO.m_UniqueId)
 				continue;
 
-            if (site.m_Group == ObjectGroupEnum.HERO || site.m_Group == ObjectGroupEnum.MOVEUNIT)
+            if (site.m_ObjectGroup == ObjectGroupEnum.HERO || site.m_Group == ObjectGroupEnum.MOVEUNIT)
             {
-				GameObject prefab = objectSet.GetPrefab(site.m_Type);
+				GameObject prefab = objectSet.GetPrefab(site.m_ObjectType);
 
 				for (int j = 0; j < site.m_UsingSlot; j++)
 				{
@@ -101,7 +101,7 @@ public class AIGuildHouse : AIBuilding
 						AIObject targetAio = AttackHelper.GetNearestEnemyInRange(m_IO, IsoMapManager.m_ObjectLayer, range, true);
 						if (targetAio)
 						{
-							SpawnGuildUnit(layer, prefab, site.m_Type, site.m_Level, site.m_OrderId);
+							SpawnGuildUnit(layer, prefab, site.m_ObjectType, site.m_Level, site.m_OrderId);
 							yield return new WaitForSeconds( 1.0f );
 						}
 						else
@@ -111,7 +111,7 @@ public class AIGuildHouse : AIBuilding
 					}
 					else 
 					{
-						SpawnGuildUnit(layer, prefab, site.m_Type, site.m_Level, site.m_OrderId);
+						SpawnGuildUnit(layer, prefab, site.m_ObjectType, site.m_Level, site.m_OrderId);
 						yield return new WaitForSeconds( 1.0f );
 					}
 				}

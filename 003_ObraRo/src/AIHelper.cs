@@ -404,7 +404,7 @@ public class AIHelper
         return ObjectClassTypeEnum.NONE;
     }
 
-    public static bool IsTrapObjectClassType(ObjectClassTypeEnum _objectClassType)
+    public static bool IsCheckTrap(ObjectClassTypeEnum _objectClassType)
     {
         return (3000 <= (int)_objectClassType
             && (int)_objectClassType <= 3999);

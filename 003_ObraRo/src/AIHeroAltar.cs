@@ -42,7 +42,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 	protected override void SetBuildingMark(UsingGachaItem item)
 	{
 		// A sleeping hero shows no badge.
-		if (item.m_eState == ItemState.SLEEP)
+		if (item.m_ItemState == ItemState.SLEEP)
 		{
 			ReleaseBuildingMark();
 			return;
@@ -70,9 +70,9 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		// The gacha-card flag is only shown in the player's own zone; elsewhere it is always
 		// false.
 		if (MyGameManager.instance.m_ActivePlayer.IsSelfZone())
-			heroDrawScript.SetInfo((ObjectGroupEnum)item.m_group_enum, item.m_unit_level, item.IsGachaCard());
+			heroDrawScript.SetInfo((ObjectGroupEnum)item.m_group_enum, item.m_Level, item.IsGachaCard());
 		else
-			heroDrawScript.SetInfo((ObjectGroupEnum)item.m_group_enum, item.m_unit_level, false);
+			heroDrawScript.SetInfo((ObjectGroupEnum)item.m_group_enum, item.m_Level, false);
 	}
 
 	// AIObject : Called when Pool Manager despawn.
@@ -121,7 +121,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		TryDeleteHeroAltarEffect();
 
 		// 자식으로 소환된 영웅은 제거해야할 시간이다.
-		RemoveUnit(item.m_group_enum, item.m_unit_level, 1);
+		RemoveUnit(item.m_group_enum, item.m_Level, 1);
 		base.OnReleaseUnitItem(item);
 
 		// 마크 끔
@@ -153,7 +153,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		// 전투씬이라면 소환을 하지 않는다. 잠 재운다.
 		if (_AIstate.m_AIManState != null && _AIstate.m_AIManState == AIHeroAltar.AIBuildingStates.BComAttack)	// 컴퓨터가 제어중이고
 		{
-			item.m_eState = ItemState.SLEEP;
+			item.m_ItemState = ItemState.SLEEP;
 		}
 
 		SetBuildingMark(item);
@@ -179,13 +179,13 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		for (int i = t.GetUsingGachaItems().Count - 1; i >= 0; i--)
 		{
 			UsingGachaItem items = t.GetUsingGachaItems()[i];
-			if (items.m_ParentCampId != this.m_IO.m_UniqueId ||
+			if (items.m_ParentAIO != this.m_IO.m_UniqueId ||
 				(ObjectGroupEnum)items.m_group_enum != ObjectGroupEnum.HERO)
 				continue;
 
-			IsoObject heroIo = SpawnLocalUnit(items.m_group_enum, items.m_unit_level, m_Relation);
+			IsoObject heroIo = SpawnLocalUnit(items.m_group_enum, items.m_Level, m_Relation);
 			heroIo.m_AIO.m_iGachaItemID = (int)items.m_ID;
-			if (items.m_eState == ItemState.SLEEP)
+			if (items.m_ItemState == ItemState.SLEEP)
 			{
 				AIMan aiMan = heroIo.m_AIO as AIMan;
 				if (aiMan)
@@ -207,9 +207,9 @@ sealed internal class AIHeroAltar : AIArmyCamp
 			for (int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetMyCampUnits().Count; ++i)
 			{
 				UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetMyCampUnits()[i];
-				if (item.m_ParentCampId != m_IO.m_UniqueId || ((ObjectGroupEnum)item.m_group_enum) != ObjectGroupEnum.HERO)
+				if (item.m_ParentAIO != m_IO.m_UniqueId || ((ObjectGroupEnum)item.m_group_enum) != ObjectGroupEnum.HERO)
 					continue;
-				RemoveUnit(item.m_group_enum, item.m_unit_level, 1);
+				RemoveUnit(item.m_group_enum, item.m_Level, 1);
 			}
 		}
 		else
@@ -245,11 +245,11 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		for (int i = 0; i < t.GetUsingGachaItems().Count; i++)
 		{
 			UsingGachaItem items = t.GetUsingGachaItems()[i];
-			if (items.m_ParentCampId != this.m_IO.m_UniqueId || ((ObjectGroupEnum)items.m_group_enum) != ObjectGroupEnum.HERO)
+			if (items.m_ParentAIO != this.m_IO.m_UniqueId || ((ObjectGroupEnum)items.m_group_enum) != ObjectGroupEnum.HERO)
 				continue;
 
 			// 해당 그룹을 찾음. 필요한건 ID
-			items.m_eState = ItemState.SLEEP;
+			items.m_ItemState = ItemState.SLEEP;
 			SetBuildingMark(items);
 			break;
 		}
@@ -356,7 +356,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 			{
 				// 제위치로 돌아가지 못한 영웅인지... 체크하는 루틴이다.
 				// 건물이 옮겨지면 위치 옮겨주기
-				if (heroMan.currentState.Equals(AIManStates.Sleep))
+				if (heroMan.currentState.Equals(AIMan.AIManStates.Sleep))
 				{
 					Vector3 vNewPos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(
 						m_IO.m_CurrentMapLocIndex.x,
@@ -390,11 +390,11 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		for (int i = 0; i < t.GetUsingGachaItems().Count; i++)
 		{
 			UsingGachaItem items = t.GetUsingGachaItems()[i];
-			if (items.m_ParentCampId != this.m_IO.m_UniqueId || ((ObjectGroupEnum)items.m_group_enum) != ObjectGroupEnum.HERO)
+			if (items.m_ParentAIO != this.m_IO.m_UniqueId || ((ObjectGroupEnum)items.m_group_enum) != ObjectGroupEnum.HERO)
 				continue;
 
 			// 해당 그룹을 찾음. 필요한건 ID
-			items.m_eState = ItemState.NORMAL;
+			items.m_ItemState = ItemState.NORMAL;
 			SetBuildingMark(items);
 			break;
 		}
@@ -444,7 +444,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		{
 			nCompleteTime
 			    = MyGameManager.instance.m_XmlDb.m_HeroSleepXmlDb.GetSleepTime(
-					m_HeroItem.m_group_enum, m_HeroItem.m_unit_level);
+					m_HeroItem.m_group_enum, m_HeroItem.m_Level);
 		}
 
 		MyUIManager.instance.m_OverlayManager.RegisterHeroState(m_IO, nCompleteTime);
@@ -659,7 +659,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 			// The level-up uses the item's current level; the badge is refreshed even when no hero
 			// is spawned.
 			if (spawnedHero)
-				spawnedHero.LevelUp(m_HeroItem.m_unit_level);
+				spawnedHero.LevelUp(m_HeroItem.m_Level);
 		}
 		UpdateHeroMark();
 	}

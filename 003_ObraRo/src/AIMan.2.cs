@@ -448,7 +448,7 @@ public partial class AIMan : AIObject
         {
             if (m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.LONG)
             {
-                if (AttackHelper.IsInLongRange(m_IO.m_CurrentMapLocIndex, this, target.m_AIO) == true)
+                if (AttackHelper.IsInAttackRange(m_IO.m_CurrentMapLocIndex, this, target.m_AIO) == true)
                 {
                     ChangeState(AIManStates.LongAttack);
                     return;
@@ -461,7 +461,7 @@ public partial class AIMan : AIObject
         {
             if (m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.SHORT)
             {
-                if (AttackHelper.IsInShortRange(this, target.m_AIO) == true)
+                if (AttackHelper.IsShortRangeTargetable(this, target.m_AIO) == true)
                 {
                     ChangeState(AIManStates.ShortAttack);
                     return;

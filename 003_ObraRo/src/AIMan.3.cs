@@ -76,7 +76,7 @@ public partial class AIMan : AIObject
 				// A friendly wall breaker with nothing left to hit is killed at once instead of
 				// idling.
 				if (m_Relation == Relation.FRIEND && m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.WALLBREAKER) {
-					m_Health.SetZeroNoCheck ();
+					m_Health.SetZeroHp ();
 					ChangeState (AIManStates.Dead);
 					return;
 				} else {

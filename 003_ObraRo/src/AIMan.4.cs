@@ -340,7 +340,7 @@ public partial class AIMan : AIObject
         {
             // Health is set from its maximum before Dead is entered, the same way as in
             // SetFlyingExtinguish.
-            m_Health.egm(m_Health.egn());
+            m_Health.SetDamagedHp(m_Health.GetBaseHealth());
             ChangeState(AIManStates.Dead);
         }
 
@@ -444,7 +444,7 @@ public partial class AIMan : AIObject
             point = TrySkillAdjust(src, point);
             point = TryBuffAdjust(src, point);
 
-            m_Health.egm(point);
+            m_Health.SetDamagedHp(point);
             TryHitEffect(src.m_IO, m_IO);
 
             TryHitMove(src);
@@ -504,8 +504,8 @@ public partial class AIMan : AIObject
                 }
             }
             
-            int maxHp = m_Health.egn();
-            int nowHp = m_Health.egm();
+            int maxHp = m_Health.GetBaseHealth();
+            int nowHp = m_Health.SetDamagedHp();
             OverlayKind kind = OverlayKind.Green;
             if (m_Relation == Relation.Enemy) kind = OverlayKind.Red;
 
@@ -586,7 +586,7 @@ public partial class AIMan : AIObject
 
             MemorizeHealer(src);
 
-            m_Health.egn(point);
+            m_Health.GetBaseHealth(point);
             if (src.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.SKILL ||
                 src.m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.DISPELTOWER)
             {
@@ -598,8 +598,8 @@ public partial class AIMan : AIObject
 
             ResetShowHitTimer();
 
-            int maxHp = m_Health.egn();
-            int nowHp = m_Health.egm();
+            int maxHp = m_Health.GetBaseHealth();
+            int nowHp = m_Health.SetDamagedHp();
             OverlayKind kind = OverlayKind.Green;
             if (m_Relation == Relation.Enemy) kind = OverlayKind.Red;
 
@@ -852,7 +852,7 @@ public partial class AIMan : AIObject
             m_FlyingExtinguish = true;
             // There is no reward for this death, so no killer is recorded.
             m_WhoKillMe = null; // 보상 없다
-            m_Health.egm(m_Health.egn());
+            m_Health.SetDamagedHp(m_Health.GetBaseHealth());
             ChangeState(AIManStates.Dead);
         }
 

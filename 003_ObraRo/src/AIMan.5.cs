@@ -360,7 +360,7 @@ public partial class AIMan : AIObject
 				// An enemy wallbreaker with nothing to attack is killed instead of idling.
 				if (m_Relation == Relation.ENEMY && m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.WALLBREAKER)
 				{
-					m_Health.Kill();
+					m_Health.SetZeroHp();
 					ChangeState(AIManStates.Dead);
 					yield break;
 				}
@@ -433,7 +433,7 @@ public partial class AIMan : AIObject
 		// target stays null and the state goes straight to a movement state.
 		if (target && m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.ATTACK_LONG)
 		{
-			if(AttackHelper.InRange(m_IO.m_CurrentMapLocIndex, this, target.m_AIO))
+			if(AttackHelper.IsInAttackRange(m_IO.m_CurrentMapLocIndex, this, target.m_AIO))
 			{
 				ChangeState(AIManStates.LongAttack);
 				yield break;
@@ -441,7 +441,7 @@ public partial class AIMan : AIObject
 		}
 		else if (target && m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.ATTACK_SHORT)
 		{
-			if (AttackHelper.InRange(this, target.m_AIO))
+			if (AttackHelper.IsInAttackRange(this, target.m_AIO))
 			{
 				ChangeState(AIManStates.ShortAttack);
 				yield break;

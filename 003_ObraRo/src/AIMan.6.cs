@@ -181,9 +181,9 @@ public partial class AIMan : AIObject
             }
             yield break;
         }
-        // CrossFade returning false is taken to mean the attack pose is not yet playing; the unit
+        // IsAnimName returning false means the attack pose is not yet playing; the unit
         // faces the target before enabling it.
-        if (!m_Ani.Play("atk"))
+        if (!m_Ani.IsAnimName("atk"))
         {
             Agent.MoveDir = target.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
             Agent.MoveDir.y = 0f;
@@ -206,7 +206,7 @@ public partial class AIMan : AIObject
             IsoObject current = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetGuid);
             if (current == null || current.m_AIO.IsDead())
             {
-                if (!m_Ani.Play("atk"))
+                if (!m_Ani.IsAnimName("atk"))
                 {
                     m_Ani.EnableCrossFade("atk");
                 }
@@ -228,7 +228,7 @@ public partial class AIMan : AIObject
             }
             if (isLive)
             {
-                if (!AttackHelper.AttackableByShortRange(this, current.m_AIO))
+                if (!AttackHelper.IsShortRangeTargetable(this, current.m_AIO))
                 {
                     break;
                 }
@@ -239,7 +239,7 @@ public partial class AIMan : AIObject
             }
             Agent.MoveDir = current.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
             Agent.MoveDir.y = 0f;
-            m_Ani.Play(current);
+            m_Ani.CrossFade(current);
             // Damage lands after the effect delay, not at the start of the swing, so the hit lines
             // up with the animation.
             yield return new WaitForSeconds(effectDelay);
@@ -293,7 +293,7 @@ public partial class AIMan : AIObject
             }
             yield break;
         }
-        if (!m_Ani.Play("atk"))
+        if (!m_Ani.IsAnimName("atk"))
         {
             Agent.MoveDir = target.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
             Agent.MoveDir.y = 0f;
@@ -314,7 +314,7 @@ public partial class AIMan : AIObject
             IsoObject current = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetGuid);
             if (current == null || current.m_AIO.IsDead())
             {
-                if (!m_Ani.Play("atk"))
+                if (!m_Ani.IsAnimName("atk"))
                 {
                     m_Ani.EnableCrossFade("atk");
                 }
@@ -334,7 +334,7 @@ public partial class AIMan : AIObject
             }
             if (isLive)
             {
-                if (!AttackHelper.AttackableByLongRange(m_IO.m_CurrentMapLocIndex, this, current.m_AIO))
+                if (!AttackHelper.IsInAttackRange(m_IO.m_CurrentMapLocIndex, this, current.m_AIO))
                 {
                     break;
                 }
@@ -345,7 +345,7 @@ public partial class AIMan : AIObject
             }
             Agent.MoveDir = current.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
             Agent.MoveDir.y = 0f;
-            m_Ani.Play(current);
+            m_Ani.CrossFade(current);
             yield return new WaitForSeconds(effectDelay);
 
             // The target is checked again after the delay so no projectile is fired at a unit that

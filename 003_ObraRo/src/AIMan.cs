@@ -5,6 +5,11 @@ using System.Collections.Generic;
 
 public partial class AIMan : AIObject
 {
+    // Replay commands of the move, move-on-wall and fly in progress, closed when each ends.
+    __n14c85afd45ee6028313acea4 m_MoveStateCommand;
+    __n14c85afd45ee6028313acea4 m_MoveOnWallStateCommand;
+    __n14c85afd45ee6028313acea4 m_FlyStateCommand;
+
     [System.NonSerialized]
     public AIMoveAgent Agent;
 
@@ -173,13 +178,13 @@ public partial class AIMan : AIObject
 		// closes that entry before the new move is recorded.
 		if (ReplayManager.Instance.IsLastQueueMove(m_IO.m_UniqueId))
 		{
-			ReplayCommand complete = new ReplayCommand();
+			__n14c85afd45ee6028313acea4 complete = new __n14c85afd45ee6028313acea4();
             complete.CmdType = (int)GameCmd.SET_COMPLETE;
 			complete.ObjectId = (uint)m_IO.m_UniqueId;
 			ReplayManager.Instance.Add(complete);
 		}
 	
-		m_MoveStateCommand = new ReplayCommand();
+		m_MoveStateCommand = new __n14c85afd45ee6028313acea4();
 		m_MoveStateCommand.CmdType = (int)GameCmd.MOVE_TILE;
 		m_MoveStateCommand.ETime = ReplayManager.Instance.GetCurETime();
 		m_MoveStateCommand.ObjectId = (uint)m_IO.m_UniqueId;
@@ -233,13 +238,13 @@ public partial class AIMan : AIObject
 		// StartFlyCommandQueue.
 		if (ReplayManager.Instance.IsLastQueueFly(m_IO.m_UniqueId))
 		{
-			ReplayCommand complete = new ReplayCommand();
+			__n14c85afd45ee6028313acea4 complete = new __n14c85afd45ee6028313acea4();
             complete.CmdType = (int)GameCmd.SET_COMPLETE;
 			complete.ObjectId = (uint)m_IO.m_UniqueId;
 			ReplayManager.Instance.Add(complete);
 		}
 	
-		m_MoveOnWallStateCommand = new ReplayCommand();
+		m_MoveOnWallStateCommand = new __n14c85afd45ee6028313acea4();
 		m_MoveOnWallStateCommand.CmdType = (int)GameCmd.MOVE_ON_WALL;
 		m_MoveOnWallStateCommand.ETime = ReplayManager.Instance.GetCurETime();
 		m_MoveOnWallStateCommand.ObjectId = (uint)m_IO.m_UniqueId;
@@ -267,13 +272,13 @@ public partial class AIMan : AIObject
 
         if (ReplayManager.Instance.IsLastQueueFly(m_IO.m_UniqueId))
         {
-			ReplayCommand complete = new ReplayCommand();
+			__n14c85afd45ee6028313acea4 complete = new __n14c85afd45ee6028313acea4();
             complete.CmdType = (int)GameCmd.SET_COMPLETE;
 			complete.ObjectId = (uint)m_IO.m_UniqueId;
 			ReplayManager.Instance.Add(complete);
         }
 		
-        m_FlyStateCommand = new ReplayCommand();
+        m_FlyStateCommand = new __n14c85afd45ee6028313acea4();
 		m_FlyStateCommand.CmdType = (int)GameCmd.MOVE_FLY;
 		m_FlyStateCommand.ETime = ReplayManager.Instance.GetCurETime();
 		m_FlyStateCommand.ObjectId = (uint)m_IO.m_UniqueId;
@@ -323,7 +328,7 @@ public partial class AIMan : AIObject
 			if (obj != null) {
                 if (!obj.m_AIO.IsDead()) {
                     if (m_Confused == false) {
-                        if (AttackHelper.IsInAttackRangeLong(m_IO.m_CurrentMapLocIndex, this, obj.m_AIO)) {
+                        if (AttackHelper.IsInAttackRange(m_IO.m_CurrentMapLocIndex, this, obj.m_AIO)) {
 							AttackHelper.DirectAttack(m_IO, m_IO.m_CurrentMapLocIndex, obj, Agent.m_Layer.GetTilePixelIsoCenter(TargetLoc.x, TargetLoc.y));
 						}
 					}
@@ -492,7 +497,7 @@ public partial class AIMan : AIObject
 					}
                 } else if (m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.LONG) {
                     if (m_Confused == false) {
-                        if (AttackHelper.IsInAttackRangeLong(m_IO.m_CurrentMapLocIndex, this, obj.m_AIO)) {
+                        if (AttackHelper.IsInAttackRange(m_IO.m_CurrentMapLocIndex, this, obj.m_AIO)) {
 							AttackHelper.DirectAttack(m_IO, m_IO.m_CurrentMapLocIndex, obj, Agent.m_Layer.GetTilePixelIsoCenter(TargetLoc.x, TargetLoc.y));
 						}
 					}
@@ -504,7 +509,7 @@ public partial class AIMan : AIObject
                 // If the unit is in range when the path is found, it attacks without walking.
                 // Otherwise it stays in Move.
                 if (obj && m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.LONG){
-                    if (AttackHelper.IsInAttackRangeLong(m_IO.m_CurrentMapLocIndex,this, obj.m_AIO)){
+                    if (AttackHelper.IsInAttackRange(m_IO.m_CurrentMapLocIndex,this, obj.m_AIO)){
 						ChangeState(AIManStates.LongAttack);
 						return;
 					}
@@ -548,7 +553,7 @@ public partial class AIMan : AIObject
                                 // A ranged unit that can already hit the target from the partial
                                 // goal accepts that goal as a success instead of breaking a wall.
                                 // The recorded move end is changed to the partial goal cell.
-                                if (AttackHelper.IsInAttackRangeLong(testindex, this, obj.m_AIO)) {
+                                if (AttackHelper.IsInAttackRange(testindex, this, obj.m_AIO)) {
                                     Agent.m_PathCalSuccess = true;
                                     if (MyGameManager.instance.m_ActivePlayer.m_IsReplayRunning == false && m_MoveStateCommand != null) {
 										Vector2 startpos = new Vector2();

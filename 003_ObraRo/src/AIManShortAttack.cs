@@ -22,7 +22,7 @@ public partial class AIMan : AIObject
 			throw new Exception ();
 		}
 		GameObject effectobj = null;
-		effectobj = IsoMapManager.instance.m_BuildingObjectAssetManger.GetEffectObject (ObjectTypeEnum.UNITDIE2_EFFECT);
+		effectobj = IsoMapManager.instance.db.GetEffectObject (ObjectTypeEnum.UNITDIE2_EFFECT);
 		
 		
 		
@@ -59,7 +59,7 @@ public partial class AIMan : AIObject
 		} else {
 			return;
 		}
-		GameObject hiteffectobj = IsoMapManager.instance.m_BuildingObjectAssetManger.GetEffectObject (srcman.m_ObjectLevelRecord.m_ShortHitEffect);
+		GameObject hiteffectobj = IsoMapManager.instance.db.GetEffectObject (srcman.m_ObjectLevelRecord.m_ShortHitEffect);
 		if (hiteffectobj == null) {
 			throw new Exception ();
 		}

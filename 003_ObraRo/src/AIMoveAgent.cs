@@ -949,9 +949,9 @@ public partial class AIMoveAgent : MonoBehaviour
 			if (Man.currentState.Equals(AIMan.AIManStates.SimFly) == false
 			    && Man.currentState.Equals(AIMan.AIManStates.SimReturnToBase) == false)
 			{
-				ErrLog.PostErrLog("finaroute err:" + Man.m_IO.m_UniqueId);
+				Debug.LogError("finaroute err:" + Man.m_IO.m_UniqueId);
 				int eee = Man.GetCurrentStateToInt();
-				ErrLog.PostErrLog(eee);
+				Debug.LogError(eee);
 				// In NoviceVillage, routing from an unexpected state is logged and then made a
 				// hard failure.
 				throw new Exception();
@@ -971,9 +971,9 @@ public partial class AIMoveAgent : MonoBehaviour
 			    && Man.currentState.Equals(AIMan.AIManStates.SimReturnToBase) == false)
 			{
 
-				ErrLog.PostErrLog("find moveonwall route err:" + Man.m_IO.m_UniqueId);
+				Debug.LogError("find moveonwall route err:" + Man.m_IO.m_UniqueId);
 				int eee = Man.GetCurrentStateToInt();
-				ErrLog.PostErrLog(eee);
+				Debug.LogError(eee);
 				throw new Exception();
 			}
 		}
@@ -991,9 +991,9 @@ public partial class AIMoveAgent : MonoBehaviour
 				if (Man.currentState.Equals(AIMan.AIManStates.SimMove) == false
 				    && Man.currentState.Equals(AIMan.AIManStates.SimReturnToBase) == false)
 				{
-					ErrLog.PostErrLog("finaroute err:" + Man.m_IO.m_UniqueId);
+					Debug.LogError("finaroute err:" + Man.m_IO.m_UniqueId);
 					int eee = Man.GetCurrentStateToInt();
-					ErrLog.PostErrLog(eee);
+					Debug.LogError(eee);
 					throw new Exception();
 				}
 			}

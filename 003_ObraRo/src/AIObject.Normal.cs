@@ -4,15 +4,20 @@ using UnityEngine.SceneManagement;
 
 public partial class Abnormal
 {
-    public ObjectTypeEnum m_ObtAbnormalTypeEnum;
+    public ObjectTypeEnum m_ObjectTypeEnum;
 
     /// <summary>
-    /// m_EffectTimer holds the time of the last periodic tick, which SetAbnormal compares against
+    /// m_EffectTimer holds the time of the last periodic tick, which _UpdateEffectPos compares against
     /// Time.time.
     /// </summary>
     public float m_StartTime;
 
     public float m_HealTickTimer;
+
+    // Start of the current period and its length, set by MyAbnormal: the effect runs out once
+    // m_Duration + m_Timing is earlier than Time.time.
+    public float m_Duration;
+    public float m_Timing;
 
     public float m_EffectTimer;
 
@@ -20,17 +25,17 @@ public partial class Abnormal
 
     public ulong m_ReservedData;
 
-    public AIRecordXml m_AbnormalXmlData;
+    public AIRecordXml m_AIRecordXmlData;
 
-    public AISkill m_Skill;
+    public AISkill m_SkillCaster;
 
-    public float m_ReservedFloat;
+    public float m_AbValue2;
 
     public GameObject m_EffectObj;
 
     public GameObject m_EffectRandomObj;
 
-    public Vector3 m_EffectPos;
+    public Vector3 m_vCasterPos;
 
     private bool m_OnlyOnce;
 
@@ -42,7 +47,7 @@ public partial class Abnormal
     /// Stores the target's unique id, not a reference. Every later step looks the unit up again, so
     /// it copes with the unit having been removed.
     /// </summary>
-    public void SetAbnormal(AIObject aIO, bool bOnlyEffect)
+    public void _AttachToOwner(AIObject aIO, bool bOnlyEffect)
     {
         m_EffectObj = null;
         m_EffectRandomObj = null;
@@ -52,7 +57,7 @@ public partial class Abnormal
         TakeAbnormalIn(aIO, bOnlyEffect);
     }
 
-    public void SetAbnormal(bool bFirst)
+    public void _UpdateEffectPos(bool bFirst)
     {
         // Runs every frame for an active effect. A missing or dead target gets no ticks, and its
         // effect object is not moved.
@@ -61,7 +66,7 @@ public partial class Abnormal
         {
             return;
         }
-        switch (m_ObtAbnormalTypeEnum)
+        switch (m_ObjectTypeEnum)
         {
             case ObjectTypeEnum.HEAL_ABNORMAL:
                 // Ticks at most about once per second. bFirst forces a tick right away. Example:
@@ -69,7 +74,7 @@ public partial class Abnormal
                 // are slightly over one second.
                 if (bFirst || Time.time - m_EffectTimer > 1.0f)
                 {
-                    isoObject.m_AIO.TakeHeal(m_Skill, m_Skill.m_ObjectLevelRecord.m_HealPerHit);
+                    isoObject.m_AIO.TakeHeal(m_SkillCaster, m_SkillCaster.m_ObjectLevelRecord.m_HealPerHit);
                     m_EffectTimer = Time.time;
                 }
                 break;
@@ -123,7 +128,7 @@ public partial class Abnormal
 
         // Only effects that are not zone effects follow the unit's head each frame. Zone effects
         // stay where they were spawned.
-        if (m_AbnormalXmlData.m_IsZoneAbnormal == false)
+        if (m_AIRecordXmlData.m_IsZoneAbnormal == false)
         {
             if (m_EffectObj != null)
             {
@@ -188,7 +193,7 @@ public partial class Abnormal
     /// </summary>
     public void ResetAbnormal()
     {
-        DestroyAbnormalObject();
+        _OnDestroy();
     }
     public void Abnormal_SetObjectHasCollider(AIObject aIO, ObjectTypeEnum obTypeEnum)
     {
@@ -198,7 +203,7 @@ public partial class Abnormal
         {
             return;
         }
-        EffectDB currEffectDB = IsoMapManager.instance.db;
+        IsoPrefabDB currEffectDB = IsoMapManager.instance.db;
         GameObject effectPrefab = currEffectDB.GetEffectObject(obTypeEnum);
         if (effectPrefab == null)
         {
@@ -212,7 +217,7 @@ public partial class Abnormal
             return;
         }
 
-        Vector3 pos = this.m_EffectPos;
+        Vector3 pos = this.m_vCasterPos;
         pos = IsoObjectHelper.GetEffectPosOnHead(aIO);
         this.m_EffectRandomObj = PoolManager.Pools["p"].Spawn(effectPrefab, pos, effectPrefab.transform.localRotation);
 
@@ -225,7 +230,7 @@ public partial class Abnormal
         {
             return;
         }
-        EffectDB currEffectDB = IsoMapManager.instance.db;
+        IsoPrefabDB currEffectDB = IsoMapManager.instance.db;
         GameObject effectPrefab = currEffectDB.GetEffectObject(obTypeEnum);
         if (effectPrefab == null)
         {
@@ -236,10 +241,10 @@ public partial class Abnormal
         {
             return;
         }
-        Vector3 pos = this.m_EffectPos;
-        // Zone effects keep m_EffectPos. Other effects use the head position. In both cases the
+        Vector3 pos = this.m_vCasterPos;
+        // Zone effects keep m_vCasterPos. Other effects use the head position. In both cases the
         // height is then replaced by the object layer height.
-        if(!m_AbnormalXmlData.m_IsZoneAbnormal) pos = IsoObjectHelper.GetEffectPosOnHead(aIO);
+        if(!m_AIRecordXmlData.m_IsZoneAbnormal) pos = IsoObjectHelper.GetEffectPosOnHead(aIO);
         pos.y = IsoMapManager.instance.m_IsoObjectManager.HeightAdd(IsoMapManager.m_ObjectLayer);
 
         this.m_EffectObj = PoolManager.Pools["p"].Spawn(effectPrefab, pos, effectPrefab.transform.localRotation);
@@ -299,7 +304,7 @@ public partial class Abnormal
         {
             return;
         }
-        Vector2 currCenterLoc = m_Skill.m_TargetPosForZoneEffect;
+        Vector2 currCenterLoc = m_SkillCaster.m_TargetPosForZoneEffect;
         currCenterLoc = IsoMapManager.m_ObjectLayer.GetTileIndexFromWorldPos(currCenterLoc);
         // GetFreeCellAround signals "no free cell" with -1 in either coordinate.
         currCenterLoc = IsoMapManager.m_ObjectLayer.GetFreeCellAround((int)currCenterLoc.x, (int)currCenterLoc.y);
@@ -307,9 +312,9 @@ public partial class Abnormal
         {
             throw new System.Exception();
         }
-        int newLevel = m_Skill.Level;
+        int newLevel = m_SkillCaster.Level;
 
-        IsoObject newMonsterIO = IsoObjectHelper.CreateAndLoadAIObject(ObjectTypeEnum.BASIC_GOLEM, newLevel, m_Skill.m_Relation, currCenterLoc);
+        IsoObject newMonsterIO = IsoObjectHelper.CreateAndLoadAIObject(ObjectTypeEnum.BASIC_GOLEM, newLevel, m_SkillCaster.m_Relation, currCenterLoc);
 
         C2S_IO_CREATE.Builder proto = new C2S_IO_CREATE.Builder();
         proto.create_type = 0;
@@ -376,7 +381,7 @@ public partial class Abnormal
     }
     private void TakeAbnormalIn(AIObject aIO, bool bOnlyEffect)
     {
-        switch (m_ObtAbnormalTypeEnum)
+        switch (m_ObjectTypeEnum)
         {
             case ObjectTypeEnum.SPLIT_ABNORMAL:
                 Abnromal_SetSplit();
@@ -398,9 +403,9 @@ public partial class Abnormal
                 break; 
             case ObjectTypeEnum.DRAIN_ABNORMAL:
             case ObjectTypeEnum.DRAIN_AREA_ABNORMAL:
-                // For drain, m_ReservedFloat is the drain percent. For the buff cases below it is
+                // For drain, m_AbValue2 is the drain percent. For the buff cases below it is
                 // the multiplier, and undoing resets it to 1.
-                aIO.m_DrainPercent = m_ReservedFloat;
+                aIO.m_DrainPercent = m_AbValue2;
                 break;
             case ObjectTypeEnum.POLYMORP_ABNORMAL:
             case ObjectTypeEnum.POLYMORPH_AREA_ABNORMAL:
@@ -459,7 +464,7 @@ public partial class Abnormal
                     aIO.m_MoveSpeedUp = true;
                     aIO.GetAgent().speed = aIO.GetMoveSpeed();
                 }
-                aIO.m_PassiveInfluenceMultiPlier = m_ReservedFloat;
+                aIO.m_PassiveInfluenceMultiPlier = m_AbValue2;
                 break;
 
             case ObjectTypeEnum.CRAZYHEAT_ABNORMAL:
@@ -471,27 +476,27 @@ public partial class Abnormal
                 }
                 break;
             case ObjectTypeEnum.ATTACKSPEED_INC_ABNORMAL:
-                aIO.m_SpeedMultiPlier = m_ReservedFloat;
+                aIO.m_SpeedMultiPlier = m_AbValue2;
                 break;
             case ObjectTypeEnum.ATTACK_BUFF_ABNORMAL:
-                aIO.m_PassiveInfluenceMultiPlier = m_ReservedFloat;
+                aIO.m_PassiveInfluenceMultiPlier = m_AbValue2;
                 break;
             case ObjectTypeEnum.ICESKIN_AREA_ABNORMAL:
-                aIO.m_PassiveInfluenceMultiPlier = m_ReservedFloat;
+                aIO.m_PassiveInfluenceMultiPlier = m_AbValue2;
                 aIO.m_IceSkin = true;
                 break;
             case ObjectTypeEnum.TAKEDAMAGEDECREASE_ABNORMAL:
             case ObjectTypeEnum.TAKEDAMAGEDECREASE_AREA_ABNORMAL:
-                aIO.m_PassiveInfluenceMultiPlier = m_ReservedFloat;
+                aIO.m_PassiveInfluenceMultiPlier = m_AbValue2;
                 break;
 
             case ObjectTypeEnum.MISTPROTECTION_ADDED_ABNORMAL:
-                aIO.m_PassiveInfluenceMultiPlier = m_ReservedFloat;
+                aIO.m_PassiveInfluenceMultiPlier = m_AbValue2;
                 break;
 
             case ObjectTypeEnum.FIREDAMAGE_ADDED_ABNORMAL:
             case ObjectTypeEnum.BLAZINGBREATH_ABNORMAL:
-                aIO.m_PassiveInfluenceMultiPlier = m_ReservedFloat;
+                aIO.m_PassiveInfluenceMultiPlier = m_AbValue2;
                 break;
 
             case ObjectTypeEnum.IMMUNE_ABNORMAL:
@@ -500,13 +505,13 @@ public partial class Abnormal
                 break;
         }
         // The visual is attached only when bOnlyEffect is true and the record names an effect.
-        if (m_AbnormalXmlData.m_EffectEnum != ObjectTypeEnum.NONE && bOnlyEffect == true)
+        if (m_AIRecordXmlData.m_EffectEnum != ObjectTypeEnum.NONE && bOnlyEffect == true)
         {
-            Abnormal_SetOnEffectOnObject(aIO, m_AbnormalXmlData.m_EffectEnum);
+            Abnormal_SetOnEffectOnObject(aIO, m_AIRecordXmlData.m_EffectEnum);
         }
     }
 
-    private void DestroyAbnormalObject()
+    public void _OnDestroy()
     {
         // A pooled object may already be inactive. Despawn is called only for active ones, but the
         // reference is cleared in both cases.
@@ -530,7 +535,7 @@ public partial class Abnormal
         {
             return;
         }
-        switch (m_ObtAbnormalTypeEnum)
+        switch (m_ObjectTypeEnum)
         {
             case ObjectTypeEnum.POLYMORP_ABNORMAL:
             case ObjectTypeEnum.POLYMORPH_ADDED_ABNORMAL:

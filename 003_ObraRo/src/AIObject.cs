@@ -35,6 +35,10 @@ public class AIObject : AIFsm
         get { return m_AIRecord.m_RotateCount; }
     }
 
+    // The replay command being run on this object; StateCommand sets it before each handler.
+    [NonSerialized]
+    public GameProtocol.__n14c85afd45ee6028313acea4 m_TempStateCommand;
+
     [NonSerialized]
     public int Level = 1;
     [NonSerialized]
@@ -320,7 +324,7 @@ public class AIObject : AIFsm
     public void LevelUp(int newlevel)
     {
         Level = newlevel;
-        m_Health.SetHealth(m_Health.GetMaxHealthWithLevelData());
+        m_Health.SetDamagedHp(m_Health.GetBaseHealth());
         //Create Current Level RObject //Destroy Old Level RObject
 
         UpgradeRenderObject(newlevel);
@@ -344,7 +348,7 @@ public class AIObject : AIFsm
             return;
         }
         Level = newlevel;
-        m_Health.SetHealth(m_Health.GetMaxHealthWithLevelData());
+        m_Health.SetDamagedHp(m_Health.GetBaseHealth());
         
         //Create Current Level RObject //Destroy Old Level RObject
         ChangeRenderObject(curlevel, newlevel);
@@ -391,7 +395,7 @@ public class AIObject : AIFsm
             return;
 
         Level = newlevel;
-        m_Health.SetHealth(m_Health.GetMaxHealthWithLevelData());
+        m_Health.SetDamagedHp(m_Health.GetBaseHealth());
     }
 
     //MoveToArrangeSlot 이후, 타일없이 트리객체로 화면에 나타낼때 쓰인다.
@@ -411,7 +415,7 @@ public class AIObject : AIFsm
 
         //new hp
         m_Health = new HealthProperty(this);
-        m_Health.SetHealth(m_Health.GetMaxHealthWithLevelData());
+        m_Health.SetDamagedHp(m_Health.GetBaseHealth());
         
         SetRemainedTime(m_AIRecord.m_BuildTime);
 
@@ -431,7 +435,7 @@ public class AIObject : AIFsm
             case ObjectGroupEnum.HERO:
                 // For buildings, moving units and heroes, a non-positive starting health ends the
                 // whole process.
-                if (m_Health.GetHealth() <= 0)
+                if (m_Health.GetCurrentHp() <= 0)
                 {
                     Process.GetCurrentProcess().Kill();
                     return;
@@ -966,7 +970,7 @@ public class AIObject : AIFsm
         else if (m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.SKILL)
             return false;
 
-        if (m_Health.IsDead())
+        if (m_Health.IsZeroHp())
             return true;
         return false;
     }
@@ -1073,13 +1077,13 @@ public class AIObject : AIFsm
         {
             int additionalhp = 0;
             int additionaldamage = 0;
-            if (m_EnchantRetItem.m_Params.ContainsKey(ObjectTypeEnum.ADDHP) == true)
+            if (m_EnchantRetItem.m_dicEffect.ContainsKey(ObjectTypeEnum.ADDHP) == true)
             {
-                additionalhp = m_EnchantRetItem.m_Params[ObjectTypeEnum.ADDHP];
+                additionalhp = m_EnchantRetItem.m_dicEffect[ObjectTypeEnum.ADDHP];
             }
-            if (m_EnchantRetItem.m_Params.ContainsKey(ObjectTypeEnum.ADDDAMAGE) == true)
+            if (m_EnchantRetItem.m_dicEffect.ContainsKey(ObjectTypeEnum.ADDDAMAGE) == true)
             {
-                additionaldamage = m_EnchantRetItem.m_Params[ObjectTypeEnum.ADDDAMAGE];
+                additionaldamage = m_EnchantRetItem.m_dicEffect[ObjectTypeEnum.ADDDAMAGE];
             }
         }
     }
@@ -1114,13 +1118,13 @@ public class AIObject : AIFsm
                 case ObjectTypeEnum.DRAGONHEART_CANNON_SKILL:
                     {
                         int tohpbeforerecovery = (int)(m_ObjectLevelRecord.m_HitPoints * iskill.m_ObjectLevelRecord.m_AbnormalValue2);
-                        int hpbeforeheal = m_Health.GetHealth();
-                        int hpafterheal = m_Health.GetHealth() + tohpbeforerecovery;
+                        int hpbeforeheal = m_Health.GetCurrentHp();
+                        int hpafterheal = m_Health.GetCurrentHp() + tohpbeforerecovery;
                         // Caps healing at max health. Only the amount actually gained is shown as
                         // a bonus.
-                        if (hpafterheal > m_Health.GetMaxHealthWithLevelData())
-                            hpafterheal = m_Health.GetMaxHealthWithLevelData();
-                        m_Health.SetHealth(hpafterheal);
+                        if (hpafterheal > m_Health.GetBaseHealth())
+                            hpafterheal = m_Health.GetBaseHealth();
+                        m_Health.SetDamagedHp(hpafterheal);
                         int diffhp = hpafterheal - hpbeforeheal;
                         if (diffhp > 0)
                             MyUIManager.instance.m_DamageManager.RegisterHpAddBonus(m_IO, diffhp);
@@ -1215,7 +1219,7 @@ public class AIObject : AIFsm
             IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
             if (target != null)
             {
-                if (target.m_AIO.m_AIRecord.m_ProperActionAI == ProperActionAIEnum.NONE)
+                if (target.m_AIO.m_AIRecord.m_ProperActionAI == ProperActionAI.NONE)
                 {
                     return false;
                 }
@@ -1363,11 +1367,11 @@ public class AIObject : AIFsm
             float heal = src.m_DrainPercent * point;
 
             int tohpbeforerecovery = (int)heal;
-            int hpbeforeheal = src.m_Health.GetHealth();
-            int hpafterheal = src.m_Health.GetHealth() + tohpbeforerecovery;
-            if (hpafterheal > src.m_Health.GetMaxHealthWithLevelData())
-                hpafterheal = src.m_Health.GetMaxHealthWithLevelData();
-            src.m_Health.SetHealth(hpafterheal);
+            int hpbeforeheal = src.m_Health.GetCurrentHp();
+            int hpafterheal = src.m_Health.GetCurrentHp() + tohpbeforerecovery;
+            if (hpafterheal > src.m_Health.GetBaseHealth())
+                hpafterheal = src.m_Health.GetBaseHealth();
+            src.m_Health.SetDamagedHp(hpafterheal);
             int diffhp = hpafterheal - hpbeforeheal;
             if (diffhp > 0)
                 MyUIManager.instance.m_DamageManager.RegisterHpAddBonus(src.m_IO, diffhp);
@@ -1396,7 +1400,7 @@ public class AIObject : AIFsm
             if (IsOneKillSkill(src.m_AIRecord.m_ObjectTypeEnum))
             {
                 // Adding max health to the damage guarantees the hit kills.
-                point = m_Health.GetMaxHealth() + point;
+                point = m_Health.GetMaxHp() + point;
             }
         }
         {
@@ -1437,13 +1441,13 @@ public class AIObject : AIFsm
         {
             if (src.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.BUILDING)
             {
-                additionaldamage = itemmanager.GetBuffSkillValues(BuffSkillTypeEnum.BUILDING_DAMAGE_PLUS, false);
-                additionaldamagepercent = itemmanager.GetBuffSkillValues(BuffSkillTypeEnum.BUILDING_DAMAGE_UP, false);
+                additionaldamage = itemmanager.GetBuffSkillValue(BuffSkillTypeEnum.BUILDING_DAMAGE_PLUS, false);
+                additionaldamagepercent = itemmanager.GetBuffSkillValue(BuffSkillTypeEnum.BUILDING_DAMAGE_UP, false);
             }
             else
             {
-                additionaldamage = itemmanager.GetBuffSkillValues(BuffSkillTypeEnum.UNIT_DAMAGE_PLUS, false);
-                additionaldamagepercent = itemmanager.GetBuffSkillValues(BuffSkillTypeEnum.UNIT_DAMAGE_UP, false);
+                additionaldamage = itemmanager.GetBuffSkillValue(BuffSkillTypeEnum.UNIT_DAMAGE_PLUS, false);
+                additionaldamagepercent = itemmanager.GetBuffSkillValue(BuffSkillTypeEnum.UNIT_DAMAGE_UP, false);
             }
         }
         point = (int)((point + additionaldamage) * ((100 + additionaldamagepercent) / 100.0f));
@@ -1455,13 +1459,13 @@ public class AIObject : AIFsm
         {
             if (m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.BUILDING)
             {
-                additionalreceivedhp = itemmanager2.GetBuffSkillValues(BuffSkillTypeEnum.BUILDING_HITPOINT_PLUS, false);
-                additionalreceivedhppercent = itemmanager2.GetBuffSkillValues(BuffSkillTypeEnum.BUILDING_HITPOINT_UP, false);
+                additionalreceivedhp = itemmanager2.GetBuffSkillValue(BuffSkillTypeEnum.BUILDING_HITPOINT_PLUS, false);
+                additionalreceivedhppercent = itemmanager2.GetBuffSkillValue(BuffSkillTypeEnum.BUILDING_HITPOINT_UP, false);
             }
             else
             {
-                additionalreceivedhp = itemmanager2.GetBuffSkillValues(BuffSkillTypeEnum.UNIT_HITPOINT_PLUS, false);
-                additionalreceivedhppercent = itemmanager2.GetBuffSkillValues(BuffSkillTypeEnum.UNIT_HITPOINT_UP, false);
+                additionalreceivedhp = itemmanager2.GetBuffSkillValue(BuffSkillTypeEnum.UNIT_HITPOINT_PLUS, false);
+                additionalreceivedhppercent = itemmanager2.GetBuffSkillValue(BuffSkillTypeEnum.UNIT_HITPOINT_UP, false);
             }
         }
         point -= (int)(point * (additionalreceivedhppercent / 100.0f));

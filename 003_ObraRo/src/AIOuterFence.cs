@@ -494,7 +494,7 @@ public class AIOuterFence : AIBuilding
 
     public override void CreateMoveBuildingEndEffect()
     {
-        GameObject effectobject = IsoMapManager.instance.m_StaticDataHolder.GetEffectObject(ObjectTypeEnum.MOVEWALLEND_EFFECT);
+        GameObject effectobject = IsoMapManager.instance.db.GetEffectObject(ObjectTypeEnum.MOVEWALLEND_EFFECT);
         if (effectobject == null)
         {
             return;

@@ -402,7 +402,7 @@ public class AISkillMan : AIMan
 
 				if (real)
 				{
-					if (!AttackHelper.CheckInRangeTargetShortUnit(this, target.m_AIO))
+					if (!AttackHelper.IsShortRangeTargetable(this, target.m_AIO))
 						break;
 
 					if (IsHealEnough(m_AIRecord, target))
@@ -808,7 +808,7 @@ public class AISkillMan : AIMan
 				if (real)
 				{
 					// 공격 범위들을 unit의 근처 섹터 타일에서 검색하기 위한것(최최적화가 필요..)
-					if (AttackHelper.CheckInRangeTargetLongUnitAll(m_IO.m_CurrentMapLocIndex, this, target.m_AIO) == false)
+					if (AttackHelper.IsInAttackRange(m_IO.m_CurrentMapLocIndex, this, target.m_AIO) == false)
 						break;
 
 					if (IsHealEnough(m_AIRecord, target))

@@ -94,7 +94,7 @@ public class AIStatueTower : AIDefenseTower
 		// Only the mist statue gets a standing effect; other types return without one.
 		if (m_AIRecord.m_ObjectTypeEnum == ObjectTypeEnum.MIST_STATUE)
 		{ 
-			prefab = IsoMapManager.instance.m_EffectManager.GetEffectObject(ObjectTypeEnum.FOUNTAIN_EFFECT);			
+			prefab = IsoMapManager.instance.db.GetEffectObject(ObjectTypeEnum.FOUNTAIN_EFFECT);			
 		}
 		else
 			return;
@@ -118,7 +118,7 @@ public class AIStatueTower : AIDefenseTower
 	/// </summary>
 	public void TryCreateCureZoneEffect ()
 	{
-		GameObject prefab = IsoMapManager.instance.m_EffectManager.GetEffectObject(ObjectTypeEnum.CUREDESPELL_EFFECT);		
+		GameObject prefab = IsoMapManager.instance.db.GetEffectObject(ObjectTypeEnum.CUREDESPELL_EFFECT);		
 		if (prefab == null)
 			return;
 	

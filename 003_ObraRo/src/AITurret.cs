@@ -584,7 +584,7 @@ public class AITurret : AIDefenseTower
 			}
 
 			// Range is checked only in real play. Replays fire as they were recorded.
-			if ( real && !AttackHelper.EnoughAttackRange( m_IO.m_CurrentMapLocIndex, this, member.m_AIO ) )
+			if ( real && !AttackHelper.IsInAttackRange( m_IO.m_CurrentMapLocIndex, this, member.m_AIO ) )
 			{
 				break;
 			}

@@ -98,7 +98,7 @@ public class AIWallBreaker : AISkillMan
             // Runs even when the target was missing or could not be attacked, so the unit never
             // stays alive.
             ResetAttackTarget();
-            m_Health.HpZero();
+            m_Health.SetZeroHp();
             ChangeState(returnstate);
         }
     }

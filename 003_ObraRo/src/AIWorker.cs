@@ -312,12 +312,12 @@ public class AIWorker : AIWorkerBase
 
     public override bool IsComprehensiveIdleState()
     {
-        AIStateBase state = _AIstate;
+        AIState state = _AIstate;
         if ((object)state == null)
         {
             return false;
         }
-        switch ((AIMan.AIManStates)(int)state.StateId)
+        switch ((AIMan.AIManStates)(int)state.currentState)
         {
             // Fear, run-away and gacha states count as idle for this worker, in addition to the
             // base class's idle states.

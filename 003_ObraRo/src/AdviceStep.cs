@@ -743,7 +743,7 @@ public class AdviceStep : MonoBehaviour
 
             // Both gacha checks compare by flr only; if the window or its selected-item info is
             // missing, neither is met.
-            InvenItemSmallInfo invenItemSmall = upSelectWind.m_SelectedItemInfo.GetComponent<InvenItemSmallInfo>();
+            InvenSelecteditemInfoArea invenItemSmall = upSelectWind.m_SelectedItemInfo.GetComponent<InvenSelecteditemInfoArea>();
             if (invenItemSmall)
             {
                 GachaItem curTargetItem = invenItemSmall.m_item;
@@ -767,7 +767,7 @@ public class AdviceStep : MonoBehaviour
             if (null == upSelectWind)
                 return false;
 
-            InvenItemSmallInfo invenItemSmall = upSelectWind.m_SelectedItemInfo.GetComponent<InvenItemSmallInfo>();
+            InvenSelecteditemInfoArea invenItemSmall = upSelectWind.m_SelectedItemInfo.GetComponent<InvenSelecteditemInfoArea>();
             if (invenItemSmall)
             {
                 GachaItem curTargetItem = invenItemSmall.m_item;

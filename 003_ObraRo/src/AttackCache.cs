@@ -143,7 +143,7 @@ public class AttackCache
 				if (current.Value.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
 				{
 				}
-				else if (current.Value.m_ObjectClassType != ObjectClassType.NONE)
+				else if (current.Value.m_ObjectClassType != ObjectClassTypeEnum.NONE)
 				{
 					AIRecordXml value = current.Value;
 					List<ObjectTypeEnum> data = MyGameManager.instance.m_XmlDb.m_ProperTargetXmlDb.GetData(value.m_ObjectTypeEnum);

@@ -1665,17 +1665,17 @@ public partial class AttackHelper
         return -1;
     }
 
-    public static bool AttackDistanceCheck(AIObject owner, AIObject target)
+    public static bool IsInAttackRange(AIObject owner, AIObject target)
     {
         if (owner.m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.SHORT)
         {
             return IsShortRangeTargetable(owner, target);
         }
 
-        return AttackDistanceCheck(owner.m_IO.m_CurrentMapLocIndex, owner, target);
+        return IsInAttackRange(owner.m_IO.m_CurrentMapLocIndex, owner, target);
     }
 
-    public static bool AttackDistanceCheck(Vector2 startPoint, AIObject target)
+    public static bool IsInAttackRange(Vector2 startPoint, AIObject target)
     {
         Vector2 targetTileVec = GetAttackTargetTileForNone(target.m_IO, startPoint);
         
@@ -1693,7 +1693,7 @@ public partial class AttackHelper
     {
         Vector2 targetTileVec = GetAttackTargetTileForNone(target.m_IO, owner.m_IO.m_CurrentMapLocIndex);
 
-        // Same squared-distance test as AttackDistanceCheck(Vector2, AIObject): diagonal
+        // Same squared-distance test as IsInAttackRange(Vector2, AIObject): diagonal
         // neighbours pass at 2, anything two tiles away fails at 4.
         if ((owner.m_IO.m_CurrentMapLocIndex - targetTileVec).sqrMagnitude <= ATTACK_MOVING_RANGE_Z_TILE)
         {
@@ -1702,7 +1702,7 @@ public partial class AttackHelper
         return false;
     }
 
-    public static bool AttackDistanceCheck(Vector2 startPoint, AIObject owner, AIObject target)
+    public static bool IsInAttackRange(Vector2 startPoint, AIObject owner, AIObject target)
     {
         Vector2 targetTileVec = GetAttackTargetTileForNone(target.m_IO, startPoint);
         Vector2 tempDistance = startPoint - targetTileVec;
@@ -1717,7 +1717,7 @@ public partial class AttackHelper
         return false;
     }
 
-    public static bool AttackDistanceCheck(Vector2 startPoint, float limitDistance, AIObject target)
+    public static bool IsInAttackRange(Vector2 startPoint, float limitDistance, AIObject target)
     {
         Vector2 targetTileVec = GetAttackTargetTileForNone(target.m_IO, startPoint);
         if ((startPoint - targetTileVec).magnitude <= limitDistance)

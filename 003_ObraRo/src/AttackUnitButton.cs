@@ -47,7 +47,7 @@ public class AttackUnitButton : MonoBehaviour {
     public void UpdateTotalUnitNum() {
         int totalNum = 0;
         for (int i = 0; i < this.m_UnitInfos.Count; i++) {
-            totalNum += this.m_UnitInfos[i].m_Count;
+            totalNum += this.m_UnitInfos[i].m_CurUnitCount;
         }
 
         bool benable = totalNum > 0;
@@ -96,17 +96,17 @@ public class AttackUnitButton : MonoBehaviour {
             ItemIcon itemIcon = this.m_GachaItemIcon.GetComponent<ItemIcon>();
             if (itemIcon) {
                 itemIcon.SetState(GachaIconState.ENABLE);
-                GachaItem gItem = MyGameManager.instance.m_ActivePlayer.myPlayer.FindItem(unit.m_ItemID);
+                GachaItem gItem = MyGameManager.instance.m_ActivePlayer.myPlayer.FindItem(unit.m_Uid);
                 // Falls back to the type and level of the entry when the player's items hold no
                 // item with that id.
                 if (gItem == null) {
-                    itemIcon.SetItemIcon(unit.m_ObjType, unit.m_Level);
+                    itemIcon.SetItemIcon(unit.m_ObjType, unit.m_UnitLevel);
                 }
                 else {
                     itemIcon.SetItemIcon(gItem);
                 }
                 itemIcon.m_DataType = unit.m_ObjType;
-                itemIcon.m_DataLevel = unit.m_Level;
+                itemIcon.m_DataLevel = unit.m_UnitLevel;
                 if (unit.m_bLocked) {
                     // A locked entry with no object type shows as an empty slot, not a locked one.
                     if (unit.m_ObjType == ObjectTypeEnum.NONE) {
@@ -171,7 +171,7 @@ public class AttackUnitButton : MonoBehaviour {
     /// </summary>
     public  UsedUnitInfo GetValidUnitInfo() {
         for (int i = 0; i < this.m_UnitInfos.Count; i++) {
-            if (m_UnitInfos[i].m_Count > 0) {
+            if (m_UnitInfos[i].m_CurUnitCount > 0) {
                 return m_UnitInfos[i];
             }
         }

@@ -8,6 +8,6 @@ using UnityEngine;
 public class BattleUnitInfoData
 {
     public int m_MySpecsID = 0;
-    public ObjectTypeEnum m_ObjTypeEnum = ObjectTypeEnum.Colonel;
-    public int m_UnitCount = 1;
+    public ObjectTypeEnum m_TypeID = ObjectTypeEnum.Colonel;
+    public int m_UsedNum = 1;
 }

@@ -251,7 +251,7 @@ public class BattleZone : Zone
     /// For the ME side, a building or bomb trap whose new state is BBroken keeps that state and
     /// returns early. Every other case falls through to idle.
     /// </summary>
-    public override void OnObjectLevelChanged(AIObject me, uint attackTypeEnum)
+    public override void SetObjectStatus(AIObject me, uint attackTypeEnum)
     {
         if (me.m_Relation == Relation.ME)
         {
@@ -633,7 +633,7 @@ public class BattleZone : Zone
         return true;
     }
 
-    public override bool AddExp(AIObject who, ExpEnum type)
+    public override bool AddExperience(AIObject who, ExpEnum type)
     {
         return true;
     }
@@ -642,7 +642,7 @@ public class BattleZone : Zone
     /// Returns the castle only when exactly one CASTLE entry exists for the ME side. Zero or
     /// several castles give null rather than a guessed pick.
     /// </summary>
-    public override AIObject GetCommander(Relation kind)
+    public override AIObject GetSelfAIObject(Relation kind)
     {
         if (kind != Relation.ME)
         {
@@ -991,7 +991,7 @@ public class BattleZone : Zone
         float fMag = -1;
         // GetMainCastleAI returns null for any relation other than ME, so for other relations only
         // huts can be chosen.
-        AIObject maincastle = GetCommander(who.m_AIO.m_Relation);
+        AIObject maincastle = GetSelfAIObject(who.m_AIO.m_Relation);
         if (maincastle != null)
         {
             Result = maincastle;
@@ -1113,7 +1113,7 @@ public class BattleZone : Zone
             UsedUnitInfo uhinfo = herolist[i];
             // Entries with a count below 1 are skipped. A missing level or AI record skips that
             // instance.
-            if (uhinfo.Count < 1)
+            if (uhinfo.m_CurUnitCount < 1)
             {
                 continue;
             }
@@ -1121,32 +1121,32 @@ public class BattleZone : Zone
             // Loads at most 15 instances per used unit, for example 4 for a count of 4. Each one
             // is unloaded right after, which only warms the resource cache.
             int cnttmp = 15;
-            if (cnttmp > uhinfo.Count)
+            if (cnttmp > uhinfo.m_CurUnitCount)
             {
-                cnttmp = uhinfo.Count;
+                cnttmp = uhinfo.m_CurUnitCount;
             }
 
             for (int j = 0; j < cnttmp; ++j)
             {
-                ObjectLevelXml oinfo = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetData(uhinfo.ObjType, uhinfo.Level);
+                ObjectLevelXml oinfo = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetData(uhinfo.m_ObjType, uhinfo.m_UnitLevel);
                 if (oinfo == null)
                 {
                     continue;
                 }
 
-                AIRecordXml airec = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(uhinfo.ObjType);
+                AIRecordXml airec = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(uhinfo.m_ObjType);
                 if (airec == null)
                 {
                     continue;
                 }
 
-                GameObject heroobj = ResourceManager.Instance.TryLoadFromType(airec.m_ObjectTypeEnum, uhinfo.Level, null, null);
+                GameObject heroobj = ResourceManager.Instance.TryLoadFromType(airec.m_ObjectTypeEnum, uhinfo.m_UnitLevel, null, null);
                 herolist1.Add(heroobj);
             }
             foreach (var first in herolist1)
             {
                 GameObject heroobj = first;
-                ResourceManager.Instance.TryUnLoadFromType(uhinfo.ObjType, uhinfo.Level, heroobj, null);
+                ResourceManager.Instance.TryUnLoadFromType(uhinfo.m_ObjType, uhinfo.m_UnitLevel, heroobj, null);
             }
             herolist1.Clear();
         }
@@ -1154,7 +1154,7 @@ public class BattleZone : Zone
         for (int i = 0; i < herolist.Count; ++i)
         {
             UsedUnitInfo uhinfo = herolist[i];
-            if (uhinfo.Count < 1)
+            if (uhinfo.m_CurUnitCount < 1)
             {
                 continue;
             }
@@ -1162,20 +1162,20 @@ public class BattleZone : Zone
             // Effects are warmed at most 3 times per used unit, so repeated spawns put several
             // copies in the pool.
             int cnttmp = 3;
-            if (cnttmp > uhinfo.Count)
+            if (cnttmp > uhinfo.m_CurUnitCount)
             {
-                cnttmp = uhinfo.Count;
+                cnttmp = uhinfo.m_CurUnitCount;
             }
 
             for (int j = 0; j < cnttmp; ++j)
             {
-                ObjectLevelXml oinfo = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetData(uhinfo.ObjType, uhinfo.Level);
+                ObjectLevelXml oinfo = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetData(uhinfo.m_ObjType, uhinfo.m_UnitLevel);
                 if (oinfo == null)
                 {
                     continue;
                 }
 
-                AIRecordXml airec = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(uhinfo.ObjType);
+                AIRecordXml airec = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(uhinfo.m_ObjType);
                 if (airec == null)
                 {
                     continue;

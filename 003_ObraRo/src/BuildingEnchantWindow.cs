@@ -463,7 +463,7 @@ public class BuildingEnchantWindow : BasePopupWindow
 
         // The enchant row for this item at the building's current level is looked up here; the
         // type check below reads it without a null test.
-        BuildingEnchantXml xml = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(m_CandidateItem.ItemId, m_ParentAI.Level);    
+        BuildingEnchantXml xml = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(m_CandidateItem.m_ObjectType, m_ParentAI.Level);    
                 
         if (bCheckType)
         {
@@ -474,11 +474,11 @@ public class BuildingEnchantWindow : BasePopupWindow
         if (bCheckCount)
         {
             int iRequireCount=0;
-            if (MyUIManager.instance.GetEnchantScrollNeedCount(m_CandidateItem.ItemId, m_ParentAI.Level, out iRequireCount))
+            if (MyUIManager.instance.GetEnchantScrollNeedCount(m_CandidateItem.m_ObjectType, m_ParentAI.Level, out iRequireCount))
             {
                 // The count check shows its message box even when bShowMsg is false, unlike the
                 // level and cost checks.
-                if (iRequireCount > m_CandidateItem.ItemCount)
+                if (iRequireCount > m_CandidateItem.m_Stack)
                 {
                     string szMsg = Localization.instance.Get("ERR_ENCHANT_COUNT");
                     MyUIManager.instance.CreateMsgBox(string.Format(szMsg, iRequireCount.ToString()), false);
@@ -493,7 +493,7 @@ public class BuildingEnchantWindow : BasePopupWindow
 
         if (bCheckLevel)
         {
-            if (m_CandidateItem.ItemLevel > m_ParentAI.Level)
+            if (m_CandidateItem.m_Level > m_ParentAI.Level)
             {
                 if (bShowMsg)
                 {
@@ -511,7 +511,7 @@ public class BuildingEnchantWindow : BasePopupWindow
             int iPrice = 0;
             int iBuffPrice = 0;
 
-            if (!MyUIManager.instance.GetEnchantCost(m_CandidateItem.ItemId, m_ParentAI.Level,
+            if (!MyUIManager.instance.GetEnchantCost(m_CandidateItem.m_ObjectType, m_ParentAI.Level,
                     out rsctype, out iPrice, out iBuffPrice))
             {
                 return false;
@@ -702,13 +702,13 @@ public class BuildingEnchantWindow : BasePopupWindow
             NGUITools.SetActive(m_EnableEnchantButton, true);
             NGUITools.SetActive(m_DisableEnchantButton, false);
             
-            SetEnchantCostUI(m_CostEnchantGO, m_CandidateItem.ItemId, m_ParentAI.Level);
+            SetEnchantCostUI(m_CostEnchantGO, m_CandidateItem.m_ObjectType, m_ParentAI.Level);
         }
         else
         {
             if (IsCanEnchant(true, true, false, false, true))
             {
-                SetEnchantCostUI(m_CostEnchantGO, m_CandidateItem.ItemId, m_ParentAI.Level);
+                SetEnchantCostUI(m_CostEnchantGO, m_CandidateItem.m_ObjectType, m_ParentAI.Level);
             }
             else
             {
@@ -890,7 +890,7 @@ public class BuildingEnchantWindow : BasePopupWindow
             if (m_SelectedCandidateItemss[i].m_DataItem == null)
                 continue;
             
-            iTotalReduceTime+= MyUIManager.instance.GetReduceTime(m_SelectedCandidateItemss[i].m_DataItem.ItemId, m_SelectedCandidateItemss[i].m_DataItem.ItemLevel);            
+            iTotalReduceTime+= MyUIManager.instance.GetReduceTime(m_SelectedCandidateItemss[i].m_DataItem.m_ObjectType, m_SelectedCandidateItemss[i].m_DataItem.m_Level);            
         }
 
         return iTotalReduceTime;
@@ -907,8 +907,8 @@ public class BuildingEnchantWindow : BasePopupWindow
                 continue;
 
             int iEachPrice = 0;
-            MyUIManager.instance.GetReduceTimePrice(m_SelectedCandidateItemss[i].m_DataItem.ItemId, 
-                m_SelectedCandidateItemss[i].m_DataItem.ItemLevel, out rsctype, out iEachPrice);
+            MyUIManager.instance.GetReduceTimePrice(m_SelectedCandidateItemss[i].m_DataItem.m_ObjectType, 
+                m_SelectedCandidateItemss[i].m_DataItem.m_Level, out rsctype, out iEachPrice);
 
             iPrice+=iEachPrice;
         }
@@ -965,14 +965,14 @@ public class BuildingEnchantWindow : BasePopupWindow
                         iLevel2 = m_ParentAI.Level;
                     }
 
-                    BuildingEnchantXml enchantXml = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(m_CandidateItem.ItemId, iLevel2);
+                    BuildingEnchantXml enchantXml = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(m_CandidateItem.m_ObjectType, iLevel2);
                     if (enchantXml != null)
                     {
                         icon.SetItem(enchantXml.m_ObjectType, iLevel2);
                     }
                     else
                     {
-                        icon.SetItem(m_CandidateItem.ItemId, m_CandidateItem.ItemLevel);
+                        icon.SetItem(m_CandidateItem.m_ObjectType, m_CandidateItem.m_Level);
                     }
                 }
             }
@@ -1168,7 +1168,7 @@ public class BuildingEnchantWindow : BasePopupWindow
 
         if (icon)
         {
-            icon.SetItem(item.ItemId, item.ItemLevel);
+            icon.SetItem(item.m_ObjectType, item.m_Level);
             icon.m_DataItem = item;
             icon.SetEventMsg(this.gameObject, "OnSelectCandidate");
             icon.SetSelected(false);
@@ -1177,14 +1177,14 @@ public class BuildingEnchantWindow : BasePopupWindow
             // show their level and stack count.
             if (m_mode == BuildingEnchantWindowMode.UPGRADING)
             {
-                int iReduceTime = MyUIManager.instance.GetReduceTime(item.ItemId, item.ItemLevel);
+                int iReduceTime = MyUIManager.instance.GetReduceTime(item.m_ObjectType, item.m_Level);
 
                 icon.ShowReduceTime(true, iReduceTime);
 
-                if (ItemManager.IsEnchantItem(item.ItemId))
+                if (ItemManager.IsBuildingEnchantType(item.m_ObjectType))
                 {
-                    icon.ShowReqLevel(true, item.ItemLevel);
-                    icon.ShowStackLabel(true, item.ItemCount);
+                    icon.ShowReqLevel(true, item.m_Level);
+                    icon.ShowStackLabel(true, item.m_Stack);
                 }
                 else
                 {
@@ -1194,10 +1194,10 @@ public class BuildingEnchantWindow : BasePopupWindow
             }
             else if (m_mode == BuildingEnchantWindowMode.ENCHANT)
             {
-                if (ItemManager.IsEnchantItem(item.ItemId))
+                if (ItemManager.IsBuildingEnchantType(item.m_ObjectType))
                 {
                     icon.ShowReqLevel(false, 0);
-                    icon.ShowStackLabel(true, item.ItemCount);
+                    icon.ShowStackLabel(true, item.m_Stack);
                 }
             }
             else
@@ -1223,7 +1223,7 @@ public class BuildingEnchantWindow : BasePopupWindow
         ObjectClassTypeEnum classType = m_ParentAI.m_AIRecord.m_ObjectClassType;
         ObjectTypeEnum objType = m_ParentAI.m_AIRecord.m_ObjectTypeEnum;
 
-        BuildingEnchantXml xml = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(item.ItemId, m_ParentAI.Level);
+        BuildingEnchantXml xml = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetData(item.m_ObjectType, m_ParentAI.Level);
         if (xml == null)
             return false;
 
@@ -1232,7 +1232,7 @@ public class BuildingEnchantWindow : BasePopupWindow
             return false;
         }
 
-        ObjectClassTypeEnum targetClass = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetTargetClass(item.ItemId);
+        ObjectClassTypeEnum targetClass = MyGameManager.instance.m_XmlDb.m_BuildingEnchantXmlDb.GetTargetClass(item.m_ObjectType);
 
         if (targetClass == classType)
         {
@@ -1454,7 +1454,7 @@ public class BuildingEnchantWindow : BasePopupWindow
             uniqueid = targetai.m_IO.m_UniqueId;
         }
 
-        List<UsingGachaItem> usingGachaItems = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetUsingGachaItemList(uniqueid);
+        List<UsingGachaItem> usingGachaItems = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetEquipedObject(uniqueid);
         List<UsingGachaItem> unitXmlList = null;
         if (usingGachaItems != null)
             unitXmlList = UIUtil.GetUpgradeableItemList(usingGachaItems);
@@ -1467,12 +1467,12 @@ public class BuildingEnchantWindow : BasePopupWindow
             for (int i = 0; i < unitXmlList.Count; i++)
             {
                 // Only items below their own upgrade cap are shown, each at its next item level.
-                if (unitXmlList[i].UpgeadableMaxLevel() > unitXmlList[i].ItemLevel)
+                if (unitXmlList[i].UpgeadableMaxLevel() > unitXmlList[i].m_Level)
                 {                    
-                    int level=GetUnlockLevel(unitXmlList[i].ItemId, nextLevel);
+                    int level=GetUnlockLevel(unitXmlList[i].m_ObjectType, nextLevel);
                     if (level > 0)
                     {
-                        AddUnlockObjType(unitXmlList[i].ItemId, unitXmlList[i].ItemLevel + 1, false, true, level);
+                        AddUnlockObjType(unitXmlList[i].m_ObjectType, unitXmlList[i].m_Level + 1, false, true, level);
                     }
                 }
             }
@@ -1504,7 +1504,7 @@ public class BuildingEnchantWindow : BasePopupWindow
         UIScrollView scrollView = m_CandidateItemDragPanel.GetComponent<UIScrollView>();
 
         ItemManager itemMgr = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-        List<UsingGachaItem> usingGachaItems = itemMgr.GetUsingGachaItemList(m_ParentAI.m_IO.m_UniqueId);
+        List<UsingGachaItem> usingGachaItems = itemMgr.GetEquipedObject(m_ParentAI.m_IO.m_UniqueId);
 
         if (usingGachaItems != null)
         {
@@ -1576,9 +1576,9 @@ public class BuildingEnchantWindow : BasePopupWindow
         // Plain upgrade mode lists no candidates; the description label takes their place.
         if (m_mode != BuildingEnchantWindowMode.UPGRADE)
         {
-            for (int i = 0; i < itemMgr.m_EnchantItems.Count; i++)
+            for (int i = 0; i < itemMgr.m_GachaItems.Count; i++)
             {
-                GachaItem item = itemMgr.m_EnchantItems[i];
+                GachaItem item = itemMgr.m_GachaItems[i];
 
                 bool bEnable = true;
 
@@ -1589,14 +1589,14 @@ public class BuildingEnchantWindow : BasePopupWindow
 
                     // Scrolls whose level exceeds the building's level are still listed, shown
                     // disabled, so the player can see them.
-                    if (item.ItemLevel > m_ParentAI.Level)
+                    if (item.m_Level > m_ParentAI.Level)
                     {
                         bEnable = false;                        
                     }
                 }
                 else if (m_mode == BuildingEnchantWindowMode.UPGRADING)
                 {
-                    if(UIUtil.IsReduceConstructionTimeItem(item.ItemId)==false)
+                    if(UIUtil.IsReduceConstructionTimeItem(item.m_ObjectType)==false)
                         continue;
                 }
 
@@ -1677,8 +1677,8 @@ public class BuildingEnchantWindow : BasePopupWindow
 
         if (m_CandidateItem != null)
         {
-			nextobjtype= m_CandidateItem.ItemId;
-            inextlevel = m_CandidateItem.ItemLevel;
+			nextobjtype= m_CandidateItem.m_ObjectType;
+            inextlevel = m_CandidateItem.m_Level;
 
             nextAIrecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(nextobjtype);
             nextlevelxml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(nextobjtype, inextlevel);
@@ -1884,7 +1884,7 @@ public class BuildingEnchantWindow : BasePopupWindow
             {
                 // Every selected icon is assumed to carry a data item here; UpdateReduceTimeSelect
                 // never adds one without a data item.
-                idList.Add((int)(m_SelectedCandidateItemss[i].m_DataItem.ItemGUID));
+                idList.Add((int)(m_SelectedCandidateItemss[i].m_DataItem.m_UniqueID));
             }
 
             MyUIManager.instance.m_bNetLock = true;
@@ -1921,7 +1921,7 @@ public class BuildingEnchantWindow : BasePopupWindow
                 bool bprocessstart = aibuilding.StartEnchantBuilding();
 
                 int requestId = (int)GenerateID.GenerateRequestID(m_ParentAI.m_IO.m_UniqueId, Relation.MAX, (int)m_ParentAI.m_AIRecord.m_ObjectTypeEnum);
-                GamePacketSend.instance.SendBuildingEnchant(requestId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, (int)m_CandidateItem.ItemGUID, 0, 0, 0, MyUIManager.instance.GetAllSilos());
+                GamePacketSend.instance.SendBuildingEnchant(requestId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, (int)m_CandidateItem.m_UniqueID, 0, 0, 0, MyUIManager.instance.GetAllSilos());
                 MyUIManager.instance.m_SelectManager.UpdateTargetMenu(aibuilding);
                 CloseWindow(null);
 
@@ -1966,7 +1966,7 @@ public class BuildingEnchantWindow : BasePopupWindow
         int iPrice = 0;
         int iBuffPrice = 0;
 
-        if (MyUIManager.instance.GetEnchantCost(m_CandidateItem.ItemId, m_ParentAI.Level, out rsctype, out iPrice, out iBuffPrice))
+        if (MyUIManager.instance.GetEnchantCost(m_CandidateItem.m_ObjectType, m_ParentAI.Level, out rsctype, out iPrice, out iBuffPrice))
         {
             int iCash = (rsctype == RscTypeEnum.RSC_CASH) ? iPrice : 0;
             int iGold = ((int)rsctype == 0) ? iPrice : 0;
@@ -2000,7 +2000,7 @@ public class BuildingEnchantWindow : BasePopupWindow
 
             int requestId= (int)GenerateID.GenerateRequestID(m_ParentAI.m_IO.m_UniqueId, Relation.MAX, (int)m_ParentAI.m_AIRecord.m_ObjectTypeEnum);
 
-            GamePacketSend.instance.SendBuildingEnchant(requestId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, (int)m_CandidateItem.ItemGUID, iCash, iGold, iLumber, MyUIManager.instance.GetAllSilos());
+            GamePacketSend.instance.SendBuildingEnchant(requestId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, (int)m_CandidateItem.m_UniqueID, iCash, iGold, iLumber, MyUIManager.instance.GetAllSilos());
             MyUIManager.instance.m_SelectManager.UpdateTargetMenu(aibuilding);
 
             CloseWindow(null);             

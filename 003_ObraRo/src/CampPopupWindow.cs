@@ -234,7 +234,7 @@ public class CampPopupWindow : BasePopupWindow
 						// stopped.
 						if(
 							m_CurArmyCamp.GetCurProducedUnitRoomSpace() < m_CurArmyCamp.GetMaxProducibleUnit( )
-							&& m_CurArmyCamp.IsHaveEnoughSpace( m_CurArmyCamp.m_ProducingUnits[0].eType )
+							&& m_CurArmyCamp.IsHaveEnoughSpace( m_CurArmyCamp.m_ProducingUnits[0].type )
 							) {
 							int curUnitRemainedTime = m_CurArmyCamp.GetRealRemainedTime( );
 							// A negative remaining time is shown as 0.
@@ -481,7 +481,7 @@ public class CampPopupWindow : BasePopupWindow
 					if( unitIcon != null ) {
 						ProducingUnitInfo unit = currentCampAI.m_ProducingUnits[ix];
 						m_listUnitItemIconInQ.Add( unitIcon );
-						unitIcon.SetQIcon( unit.eType, unit.iLevel, unit.iStack );
+						unitIcon.SetQIcon( unit.type, unit.level, unit.iNum );
 						unitIcon.SetEventReceiver( this.gameObject );
 						unitIcon.SetEventMsg( "OnPopQUnitBtn" );
 						unitIcon.SetLock( false );
@@ -706,9 +706,9 @@ public class CampPopupWindow : BasePopupWindow
 		// The queue is indexed by the position of the pressed icon. This only holds while the icon
 		// list matches m_ProducingUnits, which OnChangeQSize rebuilds whenever the counts differ.
 		ProducingUnitInfo unit = currentCampAI.m_ProducingUnits[index];
-		ObjectTypeEnum et = unit.eType;
-		int level = unit.iLevel;
-		ulong nid = unit.nid; // SubUnit ID(NID)
+		ObjectTypeEnum et = unit.type;
+		int level = unit.level;
+		ulong nid = unit.lastIOUniqueID; // SubUnit ID(NID)
 		ObjectLevelXml record = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData( et, level );
 		if( record == null ) {
 			yield break;
@@ -854,11 +854,11 @@ public class CampPopupWindow : BasePopupWindow
 			for( int ix = 0; ix < currentCampAI.m_ProducingUnits.Count; ix++ ) {
 				ProducingUnitInfo unitIteam = currentCampAI.m_ProducingUnits[ix];
 				CampUnitButton btn = m_listUnitItemIconInQ[ix];
-				if( unitIteam.eType != btn.GetItemType( ) || unitIteam.iLevel != btn.GetItemLevel( ) ) {
-					btn.SetQIcon( unitIteam.eType, unitIteam.iLevel, unitIteam.iStack );
+				if( unitIteam.type != btn.GetItemType( ) || unitIteam.level != btn.GetItemLevel( ) ) {
+					btn.SetQIcon( unitIteam.type, unitIteam.level, unitIteam.iNum );
 					continue;
 				}
-				btn.SetStack( unitIteam.iStack );
+				btn.SetStack( unitIteam.iNum );
 			}
 		}
 
@@ -1219,8 +1219,8 @@ public class CampPopupWindow : BasePopupWindow
 		m_CompleteUnitNowTarget = m_CurrentTarget;
 		// The cost is fixed when the offer is opened, along with the head unit's type and stack.
 		// The callback checks these against the live state before charging.
-		m_CompleteUnitNowCurType = m_CurArmyCamp.m_ProducingUnits[0].eType;
-		m_CompleteUnitNowCurStack = m_CurArmyCamp.m_ProducingUnits[0].iStack;
+		m_CompleteUnitNowCurType = m_CurArmyCamp.m_ProducingUnits[0].type;
+		m_CompleteUnitNowCurStack = m_CurArmyCamp.m_ProducingUnits[0].iNum;
 	}
 
 	void OnCompleteCurUnitNow( int id ) {
@@ -1246,7 +1246,7 @@ public class CampPopupWindow : BasePopupWindow
 		if( m_CompleteUnitNowPrice < iPrice ) {
 			return;
 		}
-		if( m_CompleteUnitNowCurStack != m_CurArmyCamp.m_ProducingUnits[0].iStack ) {
+		if( m_CompleteUnitNowCurStack != m_CurArmyCamp.m_ProducingUnits[0].iNum ) {
 			return;
 		}
 

@@ -30,7 +30,7 @@ public class ChangeRemainedTimeCommand
         AIObject targetAI = null;
         if (m_TargetAI_ID != 0)
         {
-            targetAI = IsoMapManager.instance.m_IsoObjectManager.GetAi(m_TargetAI_ID);
+            targetAI = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(m_TargetAI_ID);
         }
 
         if (targetAI == null)

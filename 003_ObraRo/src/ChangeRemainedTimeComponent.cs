@@ -24,7 +24,7 @@ public class ChangeRemainedTimeComponent : MonoBehaviour
         {
             AIObject ai = null ;
             // The target is looked up by id each frame, so a destroyed target ends the effect.
-            ai = IsoMapManager.instance.m_IsoObjectManager.FindAIObjectByUniqueID(m_TargetID);
+            ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(m_TargetID);
             if (ai)
             {
                 int iCurRemainedTime = ai.GetRealRemainedTime();

@@ -127,6 +127,10 @@ public class CombatResult
 	[NonSerialized] public Dictionary<ObjectTypeEnum, int> m_iDieNumForBlackScroll = new Dictionary<ObjectTypeEnum, int>();
 
 	public List<CombatHero> m_UsedHeros = new List<CombatHero>();
+	// Server's battle report: resource hits per building type, experience and gacha tokens gained.
+	public Dictionary<ObjectTypeEnum, int> m_dicResourceHitted;
+	public int m_iPlayerExp;
+	public int m_iGachaToken;
 
 	/// <summary>
 	/// Deep copy by a BinaryFormatter round trip. Every type reachable from the argument must be
@@ -573,7 +577,7 @@ public class CombatResult
 			// With no buildings the division gives NaN for 0 / 0, or infinity. NaN fails every
 			// comparison and yields 0.
 			float rate = (float)m_CurrentDestructBuildingSize / (float)m_MaxBuildingSize;
-			iAchievementRate = CalculateCombatRewardRatio (rate);
+			iAchievementRate = CalcStarRate (rate);
 		} else {
 			if (m_EnemyCastleDestruct) {
 				iAchievementRate += 33;
@@ -593,7 +597,7 @@ public class CombatResult
 		m_AchievementRate = iAchievementRate;
 	}
 
-	public static int CalculateCombatRewardRatio (float ratio) {
+	public static int CalcStarRate (float ratio) {
 		int iAchievementRate = 0;
 		// Exact equality, so 100 is reached only when every building is destroyed.
 		if (ratio == 1) {
@@ -618,7 +622,7 @@ public class CombatResult
 		return false;
 	}
 
-	public static int CalculateStarNumFromAchievementRate (int iAchievementRate) {
+	public static int CalcStarRate (int iAchievementRate) {
 		int starNum = 0;
 		if (iAchievementRate == 100) {
 			starNum = 3;
@@ -710,19 +714,19 @@ public class CombatResult
 
 	CombatHero CreateCombatHero (ItemManager pItemManager, ulong nItemId) {
 		CombatHero createdObject = null;
-		UsingGachaItem item = pItemManager.GetUsingItem (nItemId);
+		UsingGachaItem item = pItemManager.FindUsingGachaItem (nItemId);
 		if (item != null) {
 			createdObject = new CombatHero ();
-			createdObject.m_Type = item.m_Type;
-			createdObject.m_iLevel = item.m_iLevel;
+			createdObject.m_ObjectType = item.m_Type;
+			createdObject.m_Level = item.m_iLevel;
 
 			// 주인공 아이템에 장착된 호크 정보
 			List<UsingGachaItem> hawkItemList = pItemManager.GetHawkUsingDataList (nItemId, true);
 			if (hawkItemList != null) {
 				for (int f = 0; f < hawkItemList.Count; ++f) {
 					CombatBuff data = new CombatBuff ();
-					data.m_Type = hawkItemList[f].m_Type;
-					data.m_iLevel = hawkItemList[f].m_iLevel;
+					data.m_ObjectType = hawkItemList[f].m_Type;
+					data.m_Level = hawkItemList[f].m_iLevel;
 					createdObject.m_ListHeroBuff.Add (data);
 				}
 			}
@@ -846,8 +850,8 @@ public class CombatResult
 			int iAchievementRate = 0;
 
 			float rate = (float)m_CurrentDestructBuildingSize / (float)m_MaxBuildingSize;
-			int percent = CalculateCombatRewardRatio (rate);
-			iAchievementRate = CalculateStarNumFromAchievementRate (percent);
+			int percent = CalcStarRate (rate);
+			iAchievementRate = CalcStarRate (percent);
 			if (m_StarNumber < iAchievementRate) {
 				m_StarNumber = iAchievementRate;
 				CalculateFinalResult ();
@@ -1100,7 +1104,7 @@ public class CombatResult
 		return false;
 	}
 
-	public void CalculateAcquireResource (out int goldCount, out int woodCount) {
+	public void LootRate (out int goldCount, out int woodCount) {
 		int gold = 0;
 		int wood = 0;
 

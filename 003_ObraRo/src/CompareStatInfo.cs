@@ -458,11 +458,11 @@ public class CompareStatInfo : MonoBehaviour
       {
         // The epsilon absorbs float error before truncation, so that something like 0.5/s shows as
         // 1800 and not 1799.
-        nTargetValue = (int)(targetLevelXml.GetProducePerSec() * fMHPerHS + MyUIManager.m_fEpsilon);
+        nTargetValue = (int)(targetLevelXml.GetProduceUnitPerSecond() * fMHPerHS + MyUIManager.m_fEpsilon);
       }
       if (null != candidateLevelXml)
       {
-        nCandidateValue = (int)(candidateLevelXml.GetProducePerSec() * fMHPerHS + MyUIManager.m_fEpsilon);
+        nCandidateValue = (int)(candidateLevelXml.GetProduceUnitPerSecond() * fMHPerHS + MyUIManager.m_fEpsilon);
       }
       bool bShowUpMark = (nTargetValue < nCandidateValue) ? true : false;
       bool bShowDownMark = (nTargetValue > nCandidateValue) ? true : false;

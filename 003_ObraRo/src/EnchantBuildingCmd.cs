@@ -2,8 +2,8 @@ public class EnchantBuildingCmd {
 	/// <summary>
 	/// Defaults to requiring confirmation.
 	/// </summary>
-	public bool mbConfirm = true;
-	public AIObject	m_TargetObject;
-	public ObjectTypeEnum m_TargetType = ObjectTypeEnum.NONE;
-	public ulong	m_TargetId;
+	public bool bCounting = true;
+	public AIObject	ai;
+	public ObjectTypeEnum newType = ObjectTypeEnum.NONE;
+	public ulong	newID;
 }

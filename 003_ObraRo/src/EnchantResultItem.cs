@@ -42,7 +42,7 @@ public class EnchantResultItem : UsingGachaItem
         // A saved gacha UID of 0 means no owning object, so no change notice is sent.
         if (iSaved_GachaUID != 0)
         {
-            AIObject aiObject = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(iSaved_GachaUID);
+            AIObject aiObject = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(iSaved_GachaUID);
             if (aiObject != null)
             {
                 aiObject.OnItemChange();

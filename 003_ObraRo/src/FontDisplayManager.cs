@@ -280,7 +280,7 @@ public class DamageComponent
 
 			// Follows the owner while it still exists, so the label moves with it; if the owner is
 			// gone it stays at the last known spot.
-			IsoObject unit =  IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectUnit(m_owner_id);
+			IsoObject unit =  IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_owner_id);
 
 			if(unit != null)
 			{
@@ -335,7 +335,7 @@ public class DamageDisplayManager : MonoBehaviour {
 	
 		// Fills the shared pool with 10 copies of the template; labels are taken from and returned
 		// to this pool.
-		bool bResult = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.IniLoad(td_DamageTemplate , 10);//데미지 표시 폰트
+		bool bResult = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(td_DamageTemplate , 10);//데미지 표시 폰트
 		
 
 	}
@@ -594,7 +594,7 @@ public class DamageDisplayManager : MonoBehaviour {
 
 	public GameObject NewObject(GameObject prefab)
 	{
-		return IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Get(prefab);
+		return IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(prefab);
 	}
 	/// <summary>
 	/// Labels must go back to the same pool they came from; a failed release throws so it is not
@@ -602,7 +602,7 @@ public class DamageDisplayManager : MonoBehaviour {
 	/// </summary>
 	public void DestroyMe(GameObject o)
 	{
-		bool bResult = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Relase(td_DamageTemplate , o);
+		bool bResult = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Destroy(td_DamageTemplate , o);
 		if(bResult == false)
 			throw new System.Exception();
 	}

@@ -117,7 +117,7 @@ public class FriendHeroWindow : BasePopupWindow
 			btnmsg.m_iUserData = iindex;
 		}
 
-		ObjectTypeEnum heroType = fr.m_FriendHeroType;
+		ObjectTypeEnum heroType = fr.m_ThrId;
 		
 		Transform tr = herobtn.transform.FindChild("HeroArea");
 		if (tr)
@@ -128,7 +128,7 @@ public class FriendHeroWindow : BasePopupWindow
 				UISprite spr = tr.gameObject.GetComponent<UISprite>();
 				if (spr)
 				{
-					spr.spriteName = MyUIManager.GetObjectTypeLongIconName( (int)fr.m_FriendHeroType );
+					spr.spriteName = MyUIManager.GetObjectTypeLongIconName( (int)fr.m_ThrId );
 				}
 			}
 		}
@@ -145,7 +145,7 @@ public class FriendHeroWindow : BasePopupWindow
 			UILabel lb = tr.gameObject.GetComponent<UILabel>();
 			if (lb)
 			{
-				lb.text = fr.m_Name;
+				lb.text = fr.m_PlayerName;
 			}
 		}
 		
@@ -155,7 +155,7 @@ public class FriendHeroWindow : BasePopupWindow
 			UILabel lb = tr.gameObject.GetComponent<UILabel>();
 			if (lb)
 			{
-				lb.text = fr.m_GuildName;
+				lb.text = fr.m_MueangName;
 			}
 		}
 		
@@ -165,7 +165,7 @@ public class FriendHeroWindow : BasePopupWindow
 			UILabel lb = tr.gameObject.GetComponent<UILabel>();
 			if (lb)
 			{
-				lb.text = fr.m_iLevel.ToString();
+				lb.text = fr.m_Lv.ToString();
 			}
 		}
 	}
@@ -191,7 +191,7 @@ public class FriendHeroWindow : BasePopupWindow
 		if (iindex >= MyGameManager.instance.m_ActivePlayer.MyFriendInfo.m_FriendList.Count) return;
 		
 		Friend fr = MyGameManager.instance.m_ActivePlayer.MyFriendInfo.m_FriendList[iindex];
-		ObjectTypeEnum heroType = fr.m_FriendHeroType;
+		ObjectTypeEnum heroType = fr.m_ThrId;
 		
 		// A friend with no hero cannot be brought into battle, so the click is ignored and the
 		// window stays open.

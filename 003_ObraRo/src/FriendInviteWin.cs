@@ -55,7 +55,7 @@ public class FriendInviteWin : BasePopupWindow
 			{
 				if (null == recvfdat) continue;
 				if (recvfdat != m_FriendItems[i].m_FriendData) continue;
-				if (recvfdat.m_HiveCode == m_FriendItems[i].m_FriendData.m_HiveCode)
+				if (recvfdat.m_Id == m_FriendItems[i].m_FriendData.m_Id)
 				{
 					m_FriendItems[i].OnDowndloadPhoto();
 				}
@@ -134,7 +134,7 @@ public class FriendInviteWin : BasePopupWindow
 		}
 		else
 		{
-			MyFriends = MyUIManager.instance.m_FriendDataManager.m_NoPlayEtcFriends;
+			MyFriends = MyUIManager.instance.m_FriendDataManager.m_FriendsInGameOrFB;
 		}
 		
 		List<FriendData> dispfriends = new List<FriendData>();
@@ -148,11 +148,11 @@ public class FriendInviteWin : BasePopupWindow
 				if (!string.IsNullOrEmpty(m_Filter))
 				{
 					bool bfit = false;
-					if (MyFriends[i].m_FBUserName.Contains(m_Filter))
+					if (MyFriends[i].m_HiveCodeString.Contains(m_Filter))
 					{
 						bfit = true;
 					}
-					else if (MyFriends[i].m_FBname_overwriterecv.Contains(m_Filter))
+					else if (MyFriends[i].m_HiveCodeString.Contains(m_Filter))
 					{
 						bfit = true;
 					}

@@ -68,19 +68,19 @@ public class FriendItem : MonoBehaviour {
 	public void SetFriend(FriendData friend)
 	{
 		m_FriendData = friend;
-		m_PlatformID = friend.m_PLatformID;
+		m_PlatformID = friend.m_Id;
 		m_bSelected = false;		
 		
 		
 		// An EntityID of 0 means a platform friend who can only be invited, and only while
 		// m_bActive is set. Any other ID can be visited.
-		if (friend.m_EntityID == 0) {
+		if (friend.m_HiveCode == 0) {
 			// platform friend
 			if (m_BtnVisit != null) {
 				NGUITools.msp(m_BtnVisit, false);
 			}
 			if (m_BtnInvite != null) {
-				if (friend.m_bActive == true) {
+				if (friend.m_HiveLogin == true) {
 					NGUITools.msp(m_BtnInvite, true);
 				}
 				else {
@@ -102,39 +102,39 @@ public class FriendItem : MonoBehaviour {
 		if (m_LS_FriendNameOfGame != null) {
 			// The game name, level and guild are written only when m_SmbData is set. Otherwise the
 			// labels keep whatever they showed before.
-			if (friend.m_SmbData == true) {
+			if (friend.m_HiveLogin == true) {
 				ls = m_LS_FriendNameOfGame.GetComponent<LabelSelector>();
-				ls.SetText(friend.m_RealName);
+				ls.SetText(friend.m_AppName);
 			}
 		}		
 		
 		if (m_LS_FriendNameOfPlatform != null) {
 			ls = m_LS_FriendNameOfPlatform.GetComponent<LabelSelector>();
-			ls.SetText(friend.m_PlatformName);
+			ls.SetText(friend.m_HiveCodeString);
 		}
 		
 		if (m_LabelFriendLevel != null) {
-			if (friend.m_SmbData == true) {
+			if (friend.m_HiveLogin == true) {
 				friendName = m_LabelFriendLevel.GetComponent<UILabel>();
-				friendName.text = friend.m_Level.ToString();
+				friendName.text = friend.m_HeroGrade.ToString();
 			}
 		}
 		if (m_LS_GuildName != null) {
-			if (friend.m_SmbData == true) {
+			if (friend.m_HiveLogin == true) {
 				ls = m_LS_GuildName.GetComponent<LabelSelector>();
-				ls.SetText(friend.m_GuildName);
+				ls.SetText(friend.m_HeroName);
 			}
 		}		
 		
 		if (m_LS_FriendNameOfPlatform != null) {
 			ls = m_LS_FriendNameOfPlatform.GetComponent<LabelSelector>();
-			ls.SetText(friend.m_PlatformName);
+			ls.SetText(friend.m_HiveCodeString);
 		}
 		
 		if (m_FriendImg != null) {
 			UITexture utex = m_FriendImg.GetComponent<UITexture>();
 			if (utex) {
-				utex.mainTexture = friend.m_Photo;
+				utex.mainTexture = friend.m_HeroTexture;
 			}
 		}
 		UpdateSelectedMark();
@@ -144,7 +144,7 @@ public class FriendItem : MonoBehaviour {
 			if ( !string.IsNullOrEmpty( friend.m_Photo_url ) ) {
 				// The photo is downloaded only when there is a URL and no photo yet.
 				// OnDowndloadPhoto then applies it.
-				if ( friend.m_Photo == null ) {
+				if ( friend.m_HeroTexture == null ) {
 					PlatformManager.instance.DownloadPhoto( m_FriendData );
 				}
 			}
@@ -157,7 +157,7 @@ public class FriendItem : MonoBehaviour {
 			if (m_FriendData != null) {
 				UITexture utex = m_FriendImg.GetComponent<UITexture>();
 				if (utex) {
-					utex.mainTexture = m_FriendData.m_Photo;
+					utex.mainTexture = m_FriendData.m_HeroTexture;
 				}
 			}
 		}
@@ -188,9 +188,9 @@ public class FriendItem : MonoBehaviour {
 		if (m_FriendData != null) {
 			// Visiting needs a positive entity ID. The chosen friend is stored before the state
 			// change, so the loading step can read it.
-			if (m_FriendData.m_EntityID > 0) {
+			if (m_FriendData.m_HiveCode > 0) {
 				MyUIManager.instance.CloseAllPopupWindows();
-				MyUIManager.instance.m_InGameLoadManager.m_toVisitFriendID = m_FriendData.m_EntityID;
+				MyUIManager.instance.m_InGameLoadManager.m_toVisitFriendID = m_FriendData.m_HiveCode;
 				MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToFriend;
 			}
 		}
@@ -210,12 +210,12 @@ public class FriendItem : MonoBehaviour {
 		if (m_FriendData == null) {
 			return;
 		}
-		if (m_FriendData.m_bActive == true) {
+		if (m_FriendData.m_HiveLogin == true) {
 			string szMsg = Localization.instance.Get("Invite_Msg_To_Game");
-			bool ret = PlatformManager.instance.SendMsg(m_FriendData.m_Facebook, true, m_FriendData.m_PLatformID, szMsg);
+			bool ret = PlatformManager.instance.SendMsg(m_FriendData.m_Facebook, true, m_FriendData.m_Id, szMsg);
 			// After one send attempt the friend is marked inactive whether or not it succeeded,
 			// which hides the invite button.
-			m_FriendData.m_bActive = false;
+			m_FriendData.m_HiveLogin = false;
 			UpdateInviteBtnState();
 			if (ret) {
 				string szMsgSucc = Localization.instance.Get("Success_Invite_FBFriends");
@@ -229,7 +229,7 @@ public class FriendItem : MonoBehaviour {
 	{
 		if (m_BtnInvite != null) {
 			if (m_FriendData != null) {
-	            if (m_FriendData.m_bActive == true) {
+	            if (m_FriendData.m_HiveLogin == true) {
 					NGUITools.msp(m_BtnInvite, true);
 				}
 				else {

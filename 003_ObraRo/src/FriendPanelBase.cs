@@ -110,7 +110,7 @@ public class FriendPanelBase : MonoBehaviour
 		{
 			// Only the played-friends mode fills the list here; other modes leave the previous
 			// items in place.
-			InitFriendsList(MyUIManager.instance.m_FriendDataManager.m_PlayedFriends);
+			InitFriendsList(MyUIManager.instance.m_FriendDataManager.m_FriendsInSameApp);
 		}
 		
 		UpdateCurPageLabel();
@@ -210,7 +210,7 @@ public class FriendPanelBase : MonoBehaviour
 		
 		if (m_iCurPage < 0) m_iCurPage = 0;
 		
-		InitFriendsList(MyUIManager.instance.m_FriendDataManager.m_PlayedFriends);
+		InitFriendsList(MyUIManager.instance.m_FriendDataManager.m_FriendsInSameApp);
 	}
 	
 	public void OnClickNextPage()
@@ -221,7 +221,7 @@ public class FriendPanelBase : MonoBehaviour
 		{
 			m_iCurPage++;
 			
-			InitFriendsList(MyUIManager.instance.m_FriendDataManager.m_PlayedFriends);
+			InitFriendsList(MyUIManager.instance.m_FriendDataManager.m_FriendsInSameApp);
 		}
 	}
 	

@@ -33,7 +33,7 @@ public class FriendPopupMenu : BasePopupWindow
 			LabelSelector guiselector = m_LabelSectorFriendName.GetComponent<LabelSelector>();
 			if (guiselector)
 			{
-				guiselector.SetText(m_friend.m_FBname_overwriterecv);
+				guiselector.SetText(m_friend.m_HiveCodeString);
 			}
 		}
 		

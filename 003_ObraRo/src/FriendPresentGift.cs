@@ -42,15 +42,15 @@ public class FriendPresentGift : BasePopupWindow
 			{
 				// Without an id there is no one to address, so nothing is sent, no error is shown,
 				// and the window still closes.
-				if (!string.IsNullOrEmpty(m_FriendData.m_HiveCode))
+				if (!string.IsNullOrEmpty(m_FriendData.m_Id))
 				{
 					System.Collections.Generic.List<string> arrhiveid = new System.Collections.Generic.List<string>();
 					
-					arrhiveid.Add(m_FriendData.m_HiveCode);
+					arrhiveid.Add(m_FriendData.m_Id);
 					
 					PlatformManager.instance.RequestSendMessage("Join to this.", "friend list", arrhiveid.ToArray(), false, false, true);
 					
-					GamePacketSend.instance.ReqFriendSelected(m_FriendData.m_HiveCode , m_FriendData.PlatformID, m_FriendData.Hive_FBGameUserNick);
+					GamePacketSend.instance.ReqFriendSelected(m_FriendData.m_Id , m_FriendData.PlatformID, m_FriendData.m_AppName);
 					m_FriendData.m_bPossibleToGift = false;
 				}
 			}

@@ -16,7 +16,7 @@ public FriendZone(GameClient player,CopiedPlayer copiedPlayer)
 	this.m_Enemy = copiedPlayer;
 	// The visitor enters this zone before the map is set up and before OnStartZone runs.
 	this.m_Player.OnEnterZone(this);
-	IsoMapManager.GetInstance().m_ObjectLayer.ResetObjectCursor();
+	IsoMapManager.m_ObjectLayer.ResetObjectCursor();
 	// Copies the friend's destroyed-resource count for resource types 0, 1 and 2.
 	for(int i = 0; i < 3; i++)
 	{
@@ -30,7 +30,7 @@ public FriendZone(GameClient player,CopiedPlayer copiedPlayer)
 public override void InitZone()
 {
 this.ShowBackGround(MapLookEnum.GRASS);
-IsoMapManager.GetInstance().m_ObjectLayer.ChangeGroundMaterial(MapLookEnum.GRASS);
+IsoMapManager.m_ObjectLayer.ChangeGroundMaterial(MapLookEnum.GRASS);
 }
 /// <summary>
 /// The relation is stored on the object before routing, and RemoveObject later routes by it.
@@ -124,7 +124,7 @@ if(relation != Relation.RLTN_FRIEND)
 }
 return this.m_Enemy.m_Troop;
 }
-public override void OnObjectLevelChanged(AIObject aio,uint index)
+public override void SetObjectStatus(AIObject aio,uint index)
 {
 aio.SetIdle();
 }
@@ -202,14 +202,14 @@ ProjectileManager.instance.StopAllProjectiles();
 IsoAttackCursor.DestroyAll();
 MyUIManager.instance.m_GestureManager.ResetCameraShake();
 FormManager.GetInstance().CleanupAllForms();
-IsoMapManager.GetInstance().m_ObjectLayer.Delete();
+IsoMapManager.m_ObjectLayer.Delete();
 AttackHelper.ResetRestrictMoveFlag();
 }
-public override bool AddExp(AIObject aio,ExpEnum efcTypeEnum)
+public override bool AddExperience(AIObject aio,ExpEnum efcTypeEnum)
 {
 return true;
 }
-public override AIObject GetCommander(Relation relation)
+public override AIObject GetSelfAIObject(Relation relation)
 {
 return null;
 }

@@ -238,7 +238,7 @@ public class GachaRunWindow : BasePopupWindow
 			{
 				// Hero discount only. With a 20% event, 2700 - (int)(2700 * 0.2) = 2160. The
 				// truncated discount is subtracted, so the price rounds up.
-				iCash = iCash - (int)((float)iCash * ((float)evtInfo.m_iEffectValue / 100.0f));
+				iCash = iCash - (int)((float)iCash * ((float)evtInfo.m_Count / 100.0f));
 			}
 		}
 
@@ -381,7 +381,7 @@ public class GachaRunWindow : BasePopupWindow
 			EventInfo evtInfo = MyEventManager.Instance.GetEventByEventType(EventTypeEnum.EVT_OPEN_HERO_GACHA_DC);
 			if (evtInfo != null)
 			{
-				string strDiscRate = "-" + evtInfo.m_iEffectValue + "%";
+				string strDiscRate = "-" + evtInfo.m_Count + "%";
 				if (m_Tab01EvtMarkGO)
 				{
 					NGUITools.SetActiveSelf(m_Tab01EvtMarkGO, true);
@@ -422,7 +422,7 @@ public class GachaRunWindow : BasePopupWindow
 				// unit price before multiplying by nine. With some rates, the shown tenfold price
 				// can differ from the charged one (for example, 33% gives 201 * 9 = 1809 here,
 				// against 2700 - 891 = 1809).
-				iNeedCash -= (int)((float)iNeedCash * (float)evtInfo.m_iEffectValue / 100.0f);
+				iNeedCash -= (int)((float)iNeedCash * (float)evtInfo.m_Count / 100.0f);
 			}
 
 		}

@@ -83,7 +83,7 @@ public class GachaSelWindow : BasePopupWindow
 				UILabel label = m_PremiumHeroEvtMarkGO.GetComponentInChildren<UILabel>();
 				if (label)
 				{
-					label.text = "-" + evtInfo.m_iEffectValue + "%";
+					label.text = "-" + evtInfo.m_Count + "%";
 				}
 			}
 		}

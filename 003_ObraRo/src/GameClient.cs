@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public class GameClient : ClientPlayer
 {
-	public AttackCache m_CacheAttack = new AttackCache();
+	public AttackCache m_AttackCache = new AttackCache();
 	public CombatResult m_CombatResult;
 	
 	public ItemManager m_ItemManager;
@@ -28,7 +28,7 @@ public class GameClient : ClientPlayer
 	public int m_iTempItemUseCount = 123;
 	public int m_iTempItemUseNeedExp = 123;
 
-	public Zone m_AXZone;//used 4 search attack.
+	public Zone m_Zone;//used 4 search attack.
 	
 	public PlayerMode m_PlayerMode;
 
@@ -48,9 +48,9 @@ public class GameClient : ClientPlayer
 	public int m_iLeagueRevengeCount;
 	public int m_iLeagueRank;
 	public int m_iLeagueGrade = 1;
-	public bool m_bShieldOn;
+	public bool m_bShield;
 	public float m_fShieldLeftTime;
-	public int m_iGuildId;
+	public int GuildID;
 	public int m_iGuildMarkId;
 	public GuildPositionEnum m_GuildPosition;
 	public bool m_bGuildJoinRequested;
@@ -62,11 +62,11 @@ public class GameClient : ClientPlayer
 	/// Every tracked object sits in m_dicTotalObject and in one entry each of the type and class
 	/// maps; AddObject and RemoveObject keep the three in step.
 	/// </summary>
-	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_dicCategoryObject = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.instance);
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_ObjectTypeListDict = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.instance);
 	public Dictionary<ulong, IsoObject> m_dicTotalObject = new Dictionary<ulong, IsoObject>();
 	public List<IsoObject> m_listHero = new List<IsoObject>();
 	
-	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_dicClassCategoryObject = new Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>>(ObjectClassTypeEnumComparer.instance);
+	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_OBJSs = new Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>>(ObjectClassTypeEnumComparer.instance);
 	
 	public Dictionary<ObjectTypeEnum, ushort> m_dicSocialUnitLevel = new Dictionary<ObjectTypeEnum, ushort>(ObjectTypeEnumComparer.instance);
 	
@@ -80,13 +80,13 @@ public class GameClient : ClientPlayer
 
 	public GameClient()
 	{
-		m_AXZone = new MyZone(this);
+		m_Zone = new MyZone(this);
 		m_PlayerInfo = new PlayerInfo(this);
 	}
 
 	public GameClient(int iprjID_, string strprjName_)
 	{
-		m_AXZone = new MyZone(this);
+		m_Zone = new MyZone(this);
 		m_PlayerInfo = new PlayerInfo(this);
 		
 		// With networking off no session is created and InitNetwork is skipped, so m_ItemManager
@@ -387,7 +387,7 @@ public class GameClient : ClientPlayer
 			
 			ObjectClassTypeEnum classType = IsoObjectHelper.GetObjectClassTypeByResType(resType_);
 			
-			m_AXZone.Plus_res(classType, ref ownPlus);
+			m_Zone.Plus_res(classType, ref ownPlus);
 			
 			// Plus_res leaves the unstored remainder in ownPlus, so with plus_ 100 and 30 left
 			// over the result is 70.
@@ -447,7 +447,7 @@ public class GameClient : ClientPlayer
 		{
 			int ownPlus = plus_;
 			ObjectClassTypeEnum classType = IsoObjectHelper.GetObjectClassTypeByResType(resType_);
-			return m_AXZone.Substract_res(classType, ref ownPlus);
+			return m_Zone.Substract_res(classType, ref ownPlus);
 		}
 		else if (RscTypeEnum.RSC_GOLD == resType_)
 		{
@@ -472,32 +472,32 @@ public class GameClient : ClientPlayer
 	/// </summary>
 	public Dictionary<ulong, IsoObject> GetAllObjectByCategory(ObjectTypeEnum type_)
 	{
-		if (false == m_dicCategoryObject.ContainsKey(type_))
+		if (false == m_ObjectTypeListDict.ContainsKey(type_))
 		{
 			return null;
 		}
 
-		if (0 == m_dicCategoryObject[type_].Count)
+		if (0 == m_ObjectTypeListDict[type_].Count)
 		{
 			return null;
 		}
 
-		return m_dicCategoryObject[type_];
+		return m_ObjectTypeListDict[type_];
 	}
 
 	public Dictionary<ulong, IsoObject> GetAllObjectByCategory(ObjectClassTypeEnum type_)
 	{
-		if (false == m_dicClassCategoryObject.ContainsKey(type_))
+		if (false == m_OBJSs.ContainsKey(type_))
 		{
 			return null;
 		}
 
-		if (0 == m_dicClassCategoryObject[type_].Count)
+		if (0 == m_OBJSs[type_].Count)
 		{
 			return null;
 		}
 
-		return m_dicClassCategoryObject[type_];
+		return m_OBJSs[type_];
 	}
 	/// <summary>
 	/// Pre-creates empty buckets for every trackable record so later lookups find a key;
@@ -509,7 +509,7 @@ public class GameClient : ClientPlayer
 
 		foreach(AIRecordXml rec in list)
 		{
-			if (false == m_dicCategoryObject.ContainsKey(rec.m_ObjectTypeEnum))
+			if (false == m_ObjectTypeListDict.ContainsKey(rec.m_ObjectTypeEnum))
 			{
 				if (false == AttackHelper.IsTrackableGroup(rec.m_ObjectGroupEnum))
 				{
@@ -517,13 +517,13 @@ public class GameClient : ClientPlayer
 				}
 
 				Dictionary<ulong, IsoObject> dic = new Dictionary<ulong, IsoObject>();
-				m_dicCategoryObject.Add(rec.m_ObjectTypeEnum, dic);
+				m_ObjectTypeListDict.Add(rec.m_ObjectTypeEnum, dic);
 			}
 		}
 
 		foreach(AIRecordXml rec in list)
 		{
-			if (false == m_dicClassCategoryObject.ContainsKey(rec.m_ObjectClassType))
+			if (false == m_OBJSs.ContainsKey(rec.m_ObjectClassType))
 			{
 				if (false == AttackHelper.IsTrackableGroup(rec.m_ObjectGroupEnum))
 				{
@@ -531,7 +531,7 @@ public class GameClient : ClientPlayer
 				}
 				
 				Dictionary<ulong, IsoObject> dic = new Dictionary<ulong, IsoObject>();
-				m_dicClassCategoryObject.Add(rec.m_ObjectClassType, dic);
+				m_OBJSs.Add(rec.m_ObjectClassType, dic);
 			}
 		}
 	}
@@ -539,15 +539,15 @@ public class GameClient : ClientPlayer
 	private bool AddClassCategoryObject(AIObject aio_)
 	{
 		ObjectClassTypeEnum type = aio_.m_AIRecord.m_ObjectClassType;
-		if (true == m_dicClassCategoryObject.ContainsKey(type))
+		if (true == m_OBJSs.ContainsKey(type))
 		{
-			m_dicClassCategoryObject[type].Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
+			m_OBJSs[type].Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
 		}
 		else
 		{
 			Dictionary<ulong, IsoObject> dic = new Dictionary<ulong, IsoObject>();
 			dic.Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
-			m_dicClassCategoryObject.Add(type, dic);
+			m_OBJSs.Add(type, dic);
 		}
 
 		return true;
@@ -577,15 +577,15 @@ public class GameClient : ClientPlayer
 		// Dictionary.Add.
 		AddClassCategoryObject(aio_);
 
-		if (false == m_dicCategoryObject.ContainsKey(aio_.m_AIRecord.m_ObjectTypeEnum))
+		if (false == m_ObjectTypeListDict.ContainsKey(aio_.m_AIRecord.m_ObjectTypeEnum))
 		{
 			Dictionary<ulong, IsoObject> newCategoryObjectDic = new Dictionary<ulong, IsoObject>();
 			newCategoryObjectDic.Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
-			m_dicCategoryObject.Add(aio_.m_AIRecord.m_ObjectTypeEnum, newCategoryObjectDic);
+			m_ObjectTypeListDict.Add(aio_.m_AIRecord.m_ObjectTypeEnum, newCategoryObjectDic);
 		}
 		else
 		{
-			m_dicCategoryObject[aio_.m_AIRecord.m_ObjectTypeEnum].Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
+			m_ObjectTypeListDict[aio_.m_AIRecord.m_ObjectTypeEnum].Add(aio_.m_IO.m_UniqueId, aio_.m_IO);
 		}
 
 		if (ObjectGroupEnum.HERO == aio_.m_AIRecord.m_ObjectGroupEnum)
@@ -599,11 +599,11 @@ public class GameClient : ClientPlayer
 	private bool RemoveClassCategoryObject(AIObject aio_)
 	{
 		ObjectClassTypeEnum type = aio_.m_AIRecord.m_ObjectClassType;
-		if (true == m_dicClassCategoryObject.ContainsKey(type))
+		if (true == m_OBJSs.ContainsKey(type))
 		{
-			if (true == m_dicClassCategoryObject[type].ContainsKey(aio_.m_IO.m_UniqueId))
+			if (true == m_OBJSs[type].ContainsKey(aio_.m_IO.m_UniqueId))
 			{
-				bool removed = m_dicClassCategoryObject[type].Remove(aio_.m_IO.m_UniqueId);
+				bool removed = m_OBJSs[type].Remove(aio_.m_IO.m_UniqueId);
 				return true;
 			}
 		}
@@ -622,13 +622,13 @@ public class GameClient : ClientPlayer
 			return true;
 		}
 
-		if (false == m_dicCategoryObject.ContainsKey(aio_.m_AIRecord.m_ObjectTypeEnum))
+		if (false == m_ObjectTypeListDict.ContainsKey(aio_.m_AIRecord.m_ObjectTypeEnum))
 		{
 			throw new Exception();
 		}
 
 		bool bCCR = RemoveClassCategoryObject(aio_);
-		bool bCCOR = m_dicCategoryObject[aio_.m_AIRecord.m_ObjectTypeEnum].Remove(aio_.m_IO.m_UniqueId);
+		bool bCCOR = m_ObjectTypeListDict[aio_.m_AIRecord.m_ObjectTypeEnum].Remove(aio_.m_IO.m_UniqueId);
 
 		if (ObjectGroupEnum.HERO == aio_.m_AIRecord.m_ObjectGroupEnum)
 		{
@@ -656,8 +656,8 @@ public class GameClient : ClientPlayer
 
 	public void SetZone(Zone zone_)
 	{
-		m_AXZone = zone_;
-		switch (m_AXZone.m_ZoneType)
+		m_Zone = zone_;
+		switch (m_Zone.m_ZoneType)
 		{
 		case ZoneType.MyWorld:
 			m_PlayerMode = PlayerMode.Normal;
@@ -700,8 +700,8 @@ public class GameClient : ClientPlayer
 		}
 		
 		dor = new UnityTcpSession(m_LocalProjectID, m_LocalPrjName);
-		m_SessionProxy.SetConnection(dor);
-		dor.BeginConnect();
+		m_SessionProxy._bind_(m_Session);
+		m_Session.Connect();
 	}
 #endregion
 	
@@ -750,7 +750,7 @@ public class GameClient : ClientPlayer
 		
 		int searchFee = data.m_SearchFee;
 		
-		int reduceRate = m_ItemManager.GetCurrentItemValue(BuffSkillTypeEnum.SEARCH_REDUCE, false);
+		int reduceRate = m_ItemManager.GetBuffSkillValue(BuffSkillTypeEnum.SEARCH_REDUCE, false);
 		if (reduceRate > 0)
 		{
 			int reduceAmount = searchFee * reduceRate;
@@ -914,9 +914,9 @@ public class GameClient : ClientPlayer
 	{
 		//가상의 game client 인 m_Player가 생성될 당시 m_Zone은 null일수도 있어서
 		bool amIme = false;
-		if (m_AXZone != null)
+		if (m_Zone != null)
 		{
-			if (m_AXZone.GetActivePlayer() == this)
+			if (m_Zone.GetActivePlayer() == this)
 			{
 				amIme = true;
 			}
@@ -939,4 +939,75 @@ public class GameClient : ClientPlayer
 		return 0;
 		
 	}
+
+	// The other names callers use for the members above.
+	public Zone m_zone { get { return m_Zone; } set { m_Zone = value; } }
+	public Zone CurrentZone { get { return m_Zone; } set { m_Zone = value; } }
+	public Zone m_CurrentZone { get { return m_Zone; } set { m_Zone = value; } }
+	public Zone m_MyZone { get { return m_Zone; } set { m_Zone = value; } }
+	public ItemManager ItemManager { get { return m_ItemManager; } set { m_ItemManager = value; } }
+	public ItemManager czn { get { return m_ItemManager; } set { m_ItemManager = value; } }
+	public ItemManager kItemManager { get { return m_ItemManager; } set { m_ItemManager = value; } }
+	public ItemManager m_itemmanager { get { return m_ItemManager; } set { m_ItemManager = value; } }
+	public ItemManager itemmgr { get { return m_ItemManager; } set { m_ItemManager = value; } }
+	public ItemManager m_ItemMgr { get { return m_ItemManager; } set { m_ItemManager = value; } }
+	public ItemManager itemmanager { get { return m_ItemManager; } set { m_ItemManager = value; } }
+	public ItemManager item_manager { get { return m_ItemManager; } set { m_ItemManager = value; } }
+	public UnityTcpSession dor { get { return m_Session; } set { m_Session = value; } }
+	public CombatResult czm { get { return m_CombatResult; } set { m_CombatResult = value; } }
+	public CombatResult combatresult { get { return m_CombatResult; } set { m_CombatResult = value; } }
+	public int GuildId { get { return GuildID; } set { GuildID = value; } }
+	public int m_guildId { get { return GuildID; } set { GuildID = value; } }
+	public int m_uGuildId { get { return GuildID; } set { GuildID = value; } }
+	public int m_GuildID { get { return GuildID; } set { GuildID = value; } }
+	public int m_Guild_id { get { return GuildID; } set { GuildID = value; } }
+	public int m_GuildId { get { return GuildID; } set { GuildID = value; } }
+	public int myGuildId { get { return GuildID; } set { GuildID = value; } }
+	public int m_iGuildIndex { get { return GuildID; } set { GuildID = value; } }
+	public int m_guildMarkId { get { return m_iGuildMarkId; } set { m_iGuildMarkId = value; } }
+	public GuildPositionEnum m_eGuildPosition { get { return m_GuildPosition; } set { m_GuildPosition = value; } }
+	public GuildMemberStateEnum GuildMemberState { get { return m_GuildMemberState; } set { m_GuildMemberState = value; } }
+	public GuildMemberStateEnum myGuildState { get { return m_GuildMemberState; } set { m_GuildMemberState = value; } }
+	public PlayerInfo m_playerInfo { get { return m_PlayerInfo; } set { m_PlayerInfo = value; } }
+	public PlayerInfo MyPlayerInfo { get { return m_PlayerInfo; } set { m_PlayerInfo = value; } }
+	public string playerName { get { return m_NickName; } set { m_NickName = value; } }
+	public string m_PlayerName { get { return m_NickName; } set { m_NickName = value; } }
+	public string m_sName { get { return m_NickName; } set { m_NickName = value; } }
+	public string m_Name { get { return m_NickName; } set { m_NickName = value; } }
+	public int m_Gold { get { return m_iGold; } set { m_iGold = value; } }
+	public int Gold { get { return m_iGold; } set { m_iGold = value; } }
+	public int gold { get { return m_iGold; } set { m_iGold = value; } }
+	public int m_ui64Gold { get { return m_iGold; } set { m_iGold = value; } }
+	public int m_Lumber { get { return m_iLumber; } set { m_iLumber = value; } }
+	public int Lumber { get { return m_iLumber; } set { m_iLumber = value; } }
+	public int m_iWood { get { return m_iLumber; } set { m_iLumber = value; } }
+	public int Wood { get { return m_iLumber; } set { m_iLumber = value; } }
+	public int m_ui64Wood { get { return m_iLumber; } set { m_iLumber = value; } }
+	public bool m_IsShieldOn { get { return m_bShield; } set { m_bShield = value; } }
+	public bool m_HasShield { get { return m_bShield; } set { m_bShield = value; } }
+	public float m_fShieldTimer { get { return m_fShieldLeftTime; } set { m_fShieldLeftTime = value; } }
+	public float m_ShieldTime { get { return m_fShieldLeftTime; } set { m_fShieldLeftTime = value; } }
+	public int m_WinCount { get { return m_iLeagueWinCount; } set { m_iLeagueWinCount = value; } }
+	public int m_LoseCount { get { return m_iLeagueLoseCount; } set { m_iLeagueLoseCount = value; } }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_OBJS { get { return m_ObjectTypeListDict; } set { m_ObjectTypeListDict = value; } }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_ObjectTypeEnumDic { get { return m_ObjectTypeListDict; } set { m_ObjectTypeListDict = value; } }
+	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_ClassTypeListDict { get { return m_OBJSs; } set { m_OBJSs = value; } }
+	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_ObjectClassTypeEnumDic { get { return m_OBJSs; } set { m_OBJSs = value; } }
+	public ItemManager GetItemManager() { return m_ItemManager; }
+	public Dictionary<ulong, IsoObject> GetIsoObjMapT(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetIsoObjectDicByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjDicByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetIsoObjectsByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjectListByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjDictByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> dbf(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjDicByClass(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetIsoObjectsByClassType(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjectListByClassType(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> dbf(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public bool AddRscToSilo(ObjectTypeEnum type_, int plus_) { return AddResource(type_, plus_); }
+	public int IncreaseRsc(RscTypeEnum resType_, int plus_) { return AddResource(resType_, plus_); }
+	// Stored amount first, then capacity.
+	public void dbf(ObjectTypeEnum type_, out int cur_, out int cap_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
+	public void GetResource(ObjectTypeEnum type_, out int cur_, out int cap_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
 }

@@ -381,7 +381,7 @@ public class GameMenuManager : MonoBehaviour {
     }
 
     // GameMenu 정보 갱신
-    public void UpdateMyInfo(GameClient me, bool bImmediately)
+    public void UpdateMyInfo(GameClient me, bool bImmediately = false)
     {
         // An inactive menu is not refreshed, and cannot start the shield coroutine below.
         if (!base.gameObject.activeSelf)

@@ -186,7 +186,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, true);
 
 		// 마을의 정보
-		GamePacketSend.instance.Send_CSGetMyWorldInfo();
+		GamePacketSend.instance.GetZone();
 
 		// 내가 가진 아이템 받기
 		GamePacketSend.instance.Send_CSGetItemList();

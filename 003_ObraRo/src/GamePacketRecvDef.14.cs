@@ -133,7 +133,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// successful result.
 		MyAudioManager.PlaySoundType(ObjectTypeEnum.UI_REWARD_SOUND, false);
 		{
-			SNMissionRewardResponse.Mission clr = snMissionRewardResponse.Mission;
+			var clr = snMissionRewardResponse.Mission;
 			MyMissionManager.Instance.OnUpdateInfo ((MissionTypeEnum)clr.MissionType, clr.StepGroup, clr.Step, clr.Completed, clr.State);
 		}
 		MyMissionManager.Instance.DecreaseMissionCnt ();
@@ -191,16 +191,16 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					if (Application.platform == RuntimePlatform.Android) {
 						if (jd_additionalDia ["androidEventDia"] != null) {
 							for (int k = 0; k < jd_additionalDia ["androidEventDia"].Count; ++k) {
-								// additionalDia is cast to int after ToInt; productId is stored as
+								// additionalDia goes through JsonData's explicit int conversion; productId is stored as
 								// its string form.
-								MyEventManager.Instance.AddDiaDcInfo (jd_additionalDia ["androidEventDia"] [k] ["productId"].ToString (), (int)JsonData.ToInt (jd_additionalDia ["androidEventDia"] [k] ["additionalDia"]));
+								MyEventManager.Instance.AddDiaDcInfo (jd_additionalDia ["androidEventDia"] [k] ["productId"].ToString (), (int)jd_additionalDia ["androidEventDia"] [k] ["additionalDia"]);
 							}
 						}
 					} 
 					else if (Application.platform == RuntimePlatform.IPhonePlayer) {
 						if (jd_additionalDia ["appleEventDia"] != null) {
 							for (int k = 0; k < jd_additionalDia ["appleEventDia"].Count; ++k) {
-								MyEventManager.Instance.AddDiaDcInfo (jd_additionalDia ["appleEventDia"] [k] ["productId"].ToString (), (int)JsonData.ToInt (jd_additionalDia ["appleEventDia"] [k] ["additionalDia"]));								
+								MyEventManager.Instance.AddDiaDcInfo (jd_additionalDia ["appleEventDia"] [k] ["productId"].ToString (), (int)jd_additionalDia ["appleEventDia"] [k] ["additionalDia"]);								
 							}
 						}
 					}
@@ -398,7 +398,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// 군단 리그 정보 셋팅
 		MyGuildManager.Instance.OnClearAllGuildLeague ();
 		// The list is cleared and fully rebuilt, and the UI refreshes once after the last entry.
-		foreach (SNGetMyGuildLeagueResonse.List g in snGetMyGuildLeagueResonse.List)
+		foreach (var g in snGetMyGuildLeagueResonse.List)
 		{
 			MyGuildManager.Instance.OnAddGuildLeague (g.Guild.GuildId, g.Guild.GuildName, g.Boss.Level,
 			                                          g.Boss.UserId, g.Boss.Nickname, g.Boss.Emblem, g.Boss.CharacterType, g.Boss.SkinType,
@@ -541,7 +541,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// 개인 리그 랭킹 정보 셋팅
 		MyRankManager.Instance.OnClearLeagueRankList ();
 		// The rank list is replaced, not merged, and the UI refreshes once after all entries.
-		foreach (SNUserLeagueListResponse.List u in snUserLeagueListResponse.List)
+		foreach (var u in snUserLeagueListResponse.List)
 		{
 			MyRankManager.Instance.OnAddLeagueRank(u.CharacterType, u.SkinType, u.Level, u.SocialUid, u.Ranking, u.RankingChange, u.Win, u.WinGap, u.Nickname);
 		}

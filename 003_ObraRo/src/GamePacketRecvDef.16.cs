@@ -387,7 +387,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         {
             // The checksum request uses the waiting map ID, which the check above has matched with
             // p.MapID.
-            GamePacketSend.Instance.DoSNSetChecksumPveMap(PveMapFileManager.Instance.m_iWaitingMapID, mapDat);
+            GamePacketSend.instance.DoSNSetChecksumPveMap(PveMapFileManager.Instance.m_iWaitingMapID, mapDat);
             PveMapFileManager.Instance.m_savestate = PVEMAPSAVE_STATE.SERVER_GIVE_CHECK;
         }
     }

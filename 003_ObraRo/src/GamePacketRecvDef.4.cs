@@ -326,7 +326,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 				
 				// Only new placements in the player's own zone are sent, and only when there is at
 				// least one.
-				GamePacketSend.Instance.SendEnvObjectPlacement(newlyPlaced);
+				GamePacketSend.instance.SendEnvObjectPlacement(newlyPlaced);
 				
 			}
 			

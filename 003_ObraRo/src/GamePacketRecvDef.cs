@@ -14,7 +14,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		this.RegisterHandlers();
 	}
 
-	public GameProtocolModel getProtoTypeList()
+	public override GameProtocolModel _getmodel_()
 	{
 		return this.protoTypeList;
 	}
@@ -22,7 +22,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	/// <summary>
 	/// Returns the live dictionary, not a copy; callers' changes affect dispatch.
 	/// </summary>
-	public Dictionary<int, ProtocolHelp> getMapHandles()
+	public override Dictionary<int, ProtocolHelp> _protodef_()
 	{
 		return this.mapHandles;
 	}

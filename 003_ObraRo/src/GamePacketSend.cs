@@ -5,12 +5,12 @@ using UnityEngine;
 public class GamePacketSend : GamePacketSendBase
 {
     //cs_-------------------
-    public static GamePacketSend dvq;
+    public static GamePacketSend instance;
     /// <summary>
     /// This saves the active player's world. Only objects created from the server are included, so
     /// locally placed objects that have no server record are not sent.
     /// </summary>
-    public void dvr()
+    public void EditorSaveRequestWithMap()
     {
         GameProtocol.SAVEWORLD_cs_REQ jjj = new GameProtocol.SAVEWORLD_cs_REQ();
         jjj.Info = MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey;
@@ -33,7 +33,7 @@ public class GamePacketSend : GamePacketSendBase
             }
         }
     
-        dxd(GameProtocol.PROTODEF.SAVEWORLD_REQ, jjj, typeof(GameProtocol.SAVEWORLD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.SAVEWORLD_REQ, jjj, typeof(GameProtocol.SAVEWORLD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
         FPacket.eav.dww("savepveworld  request");
     }
@@ -58,7 +58,7 @@ public class GamePacketSend : GamePacketSendBase
             jjj.VisitorGachaCollectionList.Add(info);
         }
 
-        dxd(GameProtocol.PROTODEF.GACHACOLLECTION_REQ, jjj, typeof(GameProtocol.GACHACOLLECTION_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GACHACOLLECTION_REQ, jjj, typeof(GameProtocol.GACHACOLLECTION_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("resource collect  request");
     }
 
@@ -66,13 +66,13 @@ public class GamePacketSend : GamePacketSendBase
     {
         GameProtocol.VISITFRIEND_cs_REQ packet = new GameProtocol.VISITFRIEND_cs_REQ();
         packet.UserDbKey = userkey;
-        dxd(GameProtocol.PROTODEF.VISITFRIEND_REQ, packet, typeof(GameProtocol.VISITFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.VISITFRIEND_REQ, packet, typeof(GameProtocol.VISITFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("visitfriend  request");
     }
-    public void dvs()
+    public void CsPacket_FriendAll()
     {
         GameProtocol.FRIENDLIST_cs_REQ packet = new GameProtocol.FRIENDLIST_cs_REQ();
-        dxd(GameProtocol.PROTODEF.FRIENDLIST_REQ, packet, typeof(GameProtocol.FRIENDLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.FRIENDLIST_REQ, packet, typeof(GameProtocol.FRIENDLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("friendlist  request");
     }
 
@@ -80,7 +80,7 @@ public class GamePacketSend : GamePacketSendBase
     {
         GameProtocol.REGISTERFRIEND_cs_REQ packet = new GameProtocol.REGISTERFRIEND_cs_REQ();
         packet.UserDbKey = key;
-        dxd(GameProtocol.PROTODEF.REGISTERFRIEND_REQ, packet, typeof(GameProtocol.REGISTERFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REGISTERFRIEND_REQ, packet, typeof(GameProtocol.REGISTERFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("registerfriend  request");
     }
     /// <summary>
@@ -97,14 +97,14 @@ public class GamePacketSend : GamePacketSendBase
         packet.TargetPosX = (int)loc.x;
         packet.TargetPosY = (int)loc.y;
 
-        dxd(GameProtocol.PROTODEF.OPENWALL_REQ, packet, typeof(GameProtocol.OPENWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.OPENWALL_REQ, packet, typeof(GameProtocol.OPENWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
     /// This reuses OPENWALL_REQ, but the old location is passed explicitly instead of being read
     /// from the object.
     /// </summary>
-    public void dvr(IsoObject obj, Vector2 oldloc, Vector2 newloc)
+    public void ReqSettingPos(IsoObject obj, Vector2 oldloc, Vector2 newloc)
     {
         GameProtocol.OPENWALL_cs_REQ packet = new GameProtocol.OPENWALL_cs_REQ();
         packet.ObjId = GenerateID.dxl(obj.m_UniqueId, Relation.OBJECT, (int)obj.Def.m_ObjectTypeEnum);
@@ -113,18 +113,18 @@ public class GamePacketSend : GamePacketSendBase
         packet.TargetObjType = (int)oldloc.y;
         packet.TargetPosX = (int)newloc.x;
         packet.TargetPosY = (int)newloc.y;
-        dxd(GameProtocol.PROTODEF.OPENWALL_REQ, packet, typeof(GameProtocol.OPENWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.OPENWALL_REQ, packet, typeof(GameProtocol.OPENWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvt()
+    public void CS_StopEmulateBattle_Request()
     {
         GameProtocol.REPLAYEND_cs_REQ packet = new GameProtocol.REPLAYEND_cs_REQ();
-        dxd(GameProtocol.PROTODEF.REPLAYEND_REQ, packet, typeof(GameProtocol.REPLAYEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REPLAYEND_REQ, packet, typeof(GameProtocol.REPLAYEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("endreplay  request");
     }
-    public void dvu()
+    public void WarCancel()
     {
         GameProtocol.ENDWAR_cs_REQ packet = new GameProtocol.ENDWAR_cs_REQ();
-        dxd(GameProtocol.PROTODEF.ENDWAR_REQ, packet, typeof(GameProtocol.ENDWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDWAR_REQ, packet, typeof(GameProtocol.ENDWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
         FPacket.eav.dww("endwar  request");
     }
@@ -326,32 +326,32 @@ public class GamePacketSend : GamePacketSendBase
         // during login.
         if (tempCombatresult.m_CombatResultInLogin)
         {
-            dxd(GameProtocol.PROTODEF.COMBAT_RESULT_REQ_LOGIN, packet, typeof(GameProtocol.COMBATRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+            SendCommonPacket_Req(GameProtocol.PROTODEF.COMBAT_RESULT_REQ_LOGIN, packet, typeof(GameProtocol.COMBATRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         }
         else
         {
-            dxd(GameProtocol.PROTODEF.COMBATRESULT_REQ, packet, typeof(GameProtocol.COMBATRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+            SendCommonPacket_Req(GameProtocol.PROTODEF.COMBATRESULT_REQ, packet, typeof(GameProtocol.COMBATRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         }
 
         FPacket.eav.dww("war result  request");
     }
-    public void dvw()
+    public void CS_StopEmulate_Request()
     {
         GameProtocol.ENDFRIEND_cs_REQ packet = new GameProtocol.ENDFRIEND_cs_REQ();
-        dxd(GameProtocol.PROTODEF.ENDFRIEND_REQ, packet, typeof(GameProtocol.ENDFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDFRIEND_REQ, packet, typeof(GameProtocol.ENDFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("endfriend  request");
     }
     public void dvx()
     {
         GameProtocol.SEARCHFRIEND_cs_REQ packet = new GameProtocol.SEARCHFRIEND_cs_REQ();
-        dxd(GameProtocol.PROTODEF.SEARCHFRIEND_REQ, packet, typeof(GameProtocol.SEARCHFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.SEARCHFRIEND_REQ, packet, typeof(GameProtocol.SEARCHFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("searchfriend  request");
     }
 
     /// <summary>
     /// The trailing list parameter is accepted but never put into the packet.
     /// </summary>
-    public void dvr(bool bIsPVE, ulong playerId, int serverId, int iLevel, int iDefenceGachaItemId = 0, int iDefenceGachaType = 0, List<IsoObject> _List = null)
+    public void Send_Packet_Password_Search_Enemy(bool bIsPVE, ulong playerId, int serverId, int iLevel, int iDefenceGachaItemId = 0, int iDefenceGachaType = 0, List<IsoObject> _List = null)
     {
         GameProtocol.SEARCHENEMY_cs_REQ packet = new GameProtocol.SEARCHENEMY_cs_REQ();
         packet.IsPve = bIsPVE;
@@ -361,7 +361,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.DefenceGachaItemId = iDefenceGachaItemId;
         packet.DefenceGachaType = iDefenceGachaType;
 
-        dxd(GameProtocol.PROTODEF.SEARCHENEMY_REQ, packet, typeof(GameProtocol.SEARCHENEMY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.SEARCHENEMY_REQ, packet, typeof(GameProtocol.SEARCHENEMY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("searchenemy  request");
     }
     public void dvy()
@@ -375,13 +375,13 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.STARTWAR_cs_REQ packet = new GameProtocol.STARTWAR_cs_REQ();
         packet.eforcetotal = MyGameManager.instance.m_ActivePlayer.czx.__ndc0e9c3658a1a3ed1ec94274();
 
-        dxd(GameProtocol.PROTODEF.STARTWAR_REQ, packet, typeof(GameProtocol.STARTWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.STARTWAR_REQ, packet, typeof(GameProtocol.STARTWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("startwar  request");
     }
-    public void dwb()
+    public void GetZone()
     {
         GameProtocol.LOADPLAYER_cs_REQ packet = new GameProtocol.LOADPLAYER_cs_REQ();
-        dxd(GameProtocol.PROTODEF.LOADPLAYER_REQ, packet, typeof(GameProtocol.LOADPLAYER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.LOADPLAYER_REQ, packet, typeof(GameProtocol.LOADPLAYER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("load player request");
     }
     
@@ -418,7 +418,7 @@ public class GamePacketSend : GamePacketSendBase
             }
         }
 
-        dxd(GameProtocol.PROTODEF.UPGRADEBUILDING_REQ, packet, typeof(GameProtocol.UPGRADEBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.UPGRADEBUILDING_REQ, packet, typeof(GameProtocol.UPGRADEBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -461,9 +461,9 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGacha = bChangeByMedal;
         packet.UseGachaCount = nMedalCountUsed;
 
-        dxd(GameProtocol.PROTODEF.BUILD_BUILDING_REQ, packet, typeof(GameProtocol.BUILD_BUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILD_BUILDING_REQ, packet, typeof(GameProtocol.BUILD_BUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvr(ObjectTypeEnum type, ulong ID, Vector2 vec, bool bMining, RscTypeEnum _RscType, int addGold)
+    public void Send_I_Come_To_World(ObjectTypeEnum type, ulong ID, Vector2 vec, bool bMining, RscTypeEnum _RscType, int addGold)
     {
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ packet = new GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ();
@@ -475,7 +475,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.IsNeedDestructPreview = bMining;
         packet.UpdateSiloGold = addGold;
         packet.UpdateSiloType = (int)_RscType;
-        dxd(GameProtocol.PROTODEF.COMBATDESTRUCTSUCCESS_REQ, packet, typeof(GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.COMBATDESTRUCTSUCCESS_REQ, packet, typeof(GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -495,7 +495,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.PosY = (int)vec.y;
         packet.TargetObjectId = Selected.TargetGuid;
 
-        dxd(GameProtocol.PROTODEF.UNITMOVE_REQ, packet, typeof(GameProtocol.UNITMOVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.UNITMOVE_REQ, packet, typeof(GameProtocol.UNITMOVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(AIObject Selected, int upgradeLevel, RscTypeEnum rscType)
@@ -508,25 +508,25 @@ public class GamePacketSend : GamePacketSendBase
         packet.UpgradeLevel = upgradeLevel;
         packet.RscType = (int)rscType;
 
-        dxd(GameProtocol.PROTODEF.BUILD_UPGRADELEVEL_REQ, packet, typeof(GameProtocol.BUILD_UPGRADELEVEL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILD_UPGRADELEVEL_REQ, packet, typeof(GameProtocol.BUILD_UPGRADELEVEL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
     }
 
-    public void dvr(bool IsPVE)
+    public void SendPacket_AsyncBattleHistoryRequest(bool IsPVE)
     {
         FPacket.eav.dww("request BattleList");
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.REPLAYLIST_cs_REQ packet = new GameProtocol.REPLAYLIST_cs_REQ();
         packet.IsPve = IsPVE;
-        dxd(GameProtocol.PROTODEF.REPLAYLIST_REQ, packet, typeof(GameProtocol.REPLAYLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REPLAYLIST_REQ, packet, typeof(GameProtocol.REPLAYLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwc()
+    public void ReqFriendFind()
     {
         FPacket.eav.dww("request HeroList.");
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.GETFRIENDHERO_cs_REQ packet = new GameProtocol.GETFRIENDHERO_cs_REQ();
-        dxd(GameProtocol.PROTODEF.GETFRIENDHERO_REQ, packet, typeof(GameProtocol.GETFRIENDHERO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GETFRIENDHERO_REQ, packet, typeof(GameProtocol.GETFRIENDHERO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(int heroType)
@@ -536,7 +536,7 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.HEROSLEEP_cs_REQ packet = new GameProtocol.HEROSLEEP_cs_REQ();
         packet.HeroType = heroType;
 
-        dxd(GameProtocol.PROTODEF.HEROSLEEP_REQ, packet, typeof(GameProtocol.HEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.HEROSLEEP_REQ, packet, typeof(GameProtocol.HEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvt(ulong id)
@@ -544,7 +544,7 @@ public class GamePacketSend : GamePacketSendBase
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.CONSIGNSOLDER_cs_REQ packet = new GameProtocol.CONSIGNSOLDER_cs_REQ();
         packet.Id = id;
-        dxd(GameProtocol.PROTODEF.CONSIGNSOLDER_REQ, packet, typeof(GameProtocol.CONSIGNSOLDER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CONSIGNSOLDER_REQ, packet, typeof(GameProtocol.CONSIGNSOLDER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwd(int id, int level)
@@ -553,14 +553,14 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.DUNGEONENT_cs_REQ packet = new GameProtocol.DUNGEONENT_cs_REQ();
         packet.mainid = id;
         packet.subid = level;
-        dxd(GameProtocol.PROTODEF.DUNGEONENT_REQ, packet, typeof(GameProtocol.DUNGEONENT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.DUNGEONENT_REQ, packet, typeof(GameProtocol.DUNGEONENT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwe()
     {
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.PVPCHARM_cs_REQ packet = new GameProtocol.PVPCHARM_cs_REQ();
-        dxd(GameProtocol.PROTODEF.PVPCHARM_REQ, packet, typeof(GameProtocol.PVPCHARM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.PVPCHARM_REQ, packet, typeof(GameProtocol.PVPCHARM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(IPacketInterface session, string execUuid, string playLogPlayMapData)
     {
@@ -570,7 +570,7 @@ public class GamePacketSend : GamePacketSendBase
             byte b1 = 0;
             // The first byte is whatever dxd returns for the STARTWAR_NOTI protocol given a zero
             // flag byte; it is written before anything else, so the header always starts with it.
-            byte result = dxd((BinaryProtocol)GameProtocol.PROTODEF.STARTWAR_NOTI, b1);
+            byte result = AdjustPacketEncode((BinaryProtocol)GameProtocol.PROTODEF.STARTWAR_NOTI, b1);
             memoryStream.WriteByte(result);
             // Two zero bytes follow the flag byte. Together with the flag they form the first
             // three bytes of the header, ahead of the length and protocol id.
@@ -623,19 +623,19 @@ public class GamePacketSend : GamePacketSendBase
     /// <summary>
     /// This sends a one-byte body containing the value 1 under MAPLOADREQUEST.
     /// </summary>
-    public void dvr(PlayerSessionProxy session)
+    public void LoadMapOne(PlayerSessionProxy session)
     {
         byte[] data = new byte[1] { 1 };
         System.ArraySegment<byte> arraySegment = new System.ArraySegment<byte>(data);
         
-        dxd((ushort)GameProtocol.PROTODEF.MAPLOADREQUEST, arraySegment, session);
+        SendCommonPacket_Req((ushort)GameProtocol.PROTODEF.MAPLOADREQUEST, arraySegment, session);
         FPacket.eav.dww("request load map");
     }
 
     /// <summary>
     /// This sends a body of 5000 * 2 + 22 = 10022 bytes, each set to 12, under MAPLOADRESPONSE.
     /// </summary>
-    public void dvs(PlayerSessionProxy session)
+    public void LoadMap(PlayerSessionProxy session)
     {
         byte[] data = new byte[5000 * 2 + 22];
         for(int i=0;i< 5000 * 2 + 22; i++)
@@ -644,7 +644,7 @@ public class GamePacketSend : GamePacketSendBase
         }
         System.ArraySegment<byte> arraySegment = new System.ArraySegment<byte>(data);
         
-        dxd((ushort)GameProtocol.PROTODEF.MAPLOADRESPONSE, arraySegment, session);
+        SendCommonPacket_Req((ushort)GameProtocol.PROTODEF.MAPLOADRESPONSE, arraySegment, session);
         FPacket.eav.dww("request save map");   
     }
 
@@ -655,9 +655,9 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.TILTMAINSIGHT_cs_REQ packet = new GameProtocol.TILTMAINSIGHT_cs_REQ();
         packet.TiltCount = idx;
 
-        dxd(GameProtocol.PROTODEF.TILTMAINSIGHT_REQ, packet, typeof(GameProtocol.TILTMAINSIGHT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.TILTMAINSIGHT_REQ, packet, typeof(GameProtocol.TILTMAINSIGHT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dwf(ulong Key, ulong HeroId)
+    public void CS_SaveReplayData_Request(ulong Key, ulong HeroId)
     {
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
 
@@ -667,7 +667,7 @@ public class GamePacketSend : GamePacketSendBase
         // The replay data from ReplayManager is attached to the war-info request as it stands.
         packet.WebManagerWithServerIoData = ReplayManager.Instance.GetReplayData();
 
-        dxd(GameProtocol.PROTODEF.LOADWARINFO_REQ, packet, typeof(GameProtocol.LOADWARINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.LOADWARINFO_REQ, packet, typeof(GameProtocol.LOADWARINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     //cs_-------------------
     public void dvr(ulong id, int type, uint count, int value1, int value2) { }
@@ -687,7 +687,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.platformType = platformType;
         packet.Data = data;
         packet.Cash = cash;
-        dxd(GameProtocol.PROTODEF.BUYGEM_REQ, packet, typeof(GameProtocol.BUYGEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUYGEM_REQ, packet, typeof(GameProtocol.BUYGEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(ulong key, int type) { }
 
@@ -700,7 +700,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.Itemid = itemId;
         packet.Data = data;
         packet.Cash = cash;
-        dxd(GameProtocol.PROTODEF.BUYRESOURCE_REQ, packet, typeof(GameProtocol.BUYRESOURCE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUYRESOURCE_REQ, packet, typeof(GameProtocol.BUYRESOURCE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(string enumname)
     {
@@ -708,13 +708,13 @@ public class GamePacketSend : GamePacketSendBase
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.CHEAT_cs_REQ packet = new GameProtocol.CHEAT_cs_REQ();
         packet.Cheat = enumname;
-        dxd(GameProtocol.PROTODEF.CHEAT_REQ, packet, typeof(GameProtocol.CHEAT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CHEAT_REQ, packet, typeof(GameProtocol.CHEAT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The id is derived from the raw key and the type passed in, so the caller must supply the
     /// unique id, not an already derived one.
     /// </summary>
-    public void dvr(ulong id, int type, int reduce, bool bcash)
+    public void SendUpgradeFinishNowPacket(ulong id, int type, int reduce, bool bcash)
     {
         FPacket.eav.dww("request Build Building Finish now.");
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
@@ -723,10 +723,10 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjType = type;
         packet.ReduceGem = reduce;
         packet.IsGemReduce = bcash;
-        dxd(GameProtocol.PROTODEF.BUILD_REDUCEFINISHTIME_REQ, packet, typeof(GameProtocol.BUILD_REDUCEFINISHTIME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILD_REDUCEFINISHTIME_REQ, packet, typeof(GameProtocol.BUILD_REDUCEFINISHTIME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
     }
-    public void dvr(ulong key, int id, RscTypeEnum resourceType, int returnResource, bool isAddToSilo, List<IsoObject> _List = null)
+    public void SendUpgradeCancelPacket(ulong key, int id, RscTypeEnum resourceType, int returnResource, bool isAddToSilo, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request Cancel Build Building");
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
@@ -747,14 +747,14 @@ public class GamePacketSend : GamePacketSendBase
                 packet.VisitorGachaCollectionList.Add(info);
             }
         }
-        dxd(GameProtocol.PROTODEF.BUILD_CANCELBUILD_REQ, packet, typeof(GameProtocol.BUILD_CANCELBUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILD_CANCELBUILD_REQ, packet, typeof(GameProtocol.BUILD_CANCELBUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
     }
-    public void dwj()
+    public void GoToStage()
     {
         FPacket.eav.dww("request DefenseResultRequest");
         var packet = new GameProtocol.NEXTSTAGE_cs_REQ();
-        dxd(GameProtocol.PROTODEF.NEXTSTAGE_REQ, packet, typeof(GameProtocol.NEXTSTAGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.NEXTSTAGE_REQ, packet, typeof(GameProtocol.NEXTSTAGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// This only logs and then sends the same combat result as dvv, including its connection check.
@@ -775,13 +775,13 @@ public class GamePacketSend : GamePacketSendBase
         packet.itemId = itemId;
         packet.cost = cost;
         packet.rollBonus = bRollBonus;
-        dxd(GameProtocol.PROTODEF.RUNGACHA_REQ, packet, typeof(GameProtocol.RUNGACHA_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.RUNGACHA_REQ, packet, typeof(GameProtocol.RUNGACHA_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The extra silo list is added only when AIHelper.fjx accepts the object. A null list from dbf
     /// is skipped, and silo ids keep each object's own relation.
     /// </summary>
-    public void dvr(AIObject Selected, int totalCount, int totalCounter)
+    public void SendWithdrawRequest(AIObject Selected, int totalCount, int totalCounter)
     {
         int id = (int)GenerateID.dxl(Selected.m_IO.m_UniqueId, Relation.OBJECT, (int)Selected.m_AIRecord.m_ObjectTypeEnum);
         int type = (int)Selected.m_AIRecord.m_ObjectTypeEnum;
@@ -809,9 +809,9 @@ public class GamePacketSend : GamePacketSendBase
 
             }
         }
-        dxd(GameProtocol.PROTODEF.BUILDINGWITHDRAW_REQ, packet, typeof(GameProtocol.BUILDINGWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILDINGWITHDRAW_REQ, packet, typeof(GameProtocol.BUILDINGWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvr(AIObject Selected, int count)
+    public void SendWithdrawCompleteRequest(AIObject Selected, int count)
     {
         int id = (int)GenerateID.dxl(Selected.m_IO.m_UniqueId, Relation.OBJECT, (int)Selected.m_AIRecord.m_ObjectTypeEnum);
         int type = (int)Selected.m_AIRecord.m_ObjectTypeEnum;
@@ -819,14 +819,14 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.ENDWITHDRAW_cs_REQ();
         packet.ObjId = id;
         packet.ObjType = type;
-        dxd(GameProtocol.PROTODEF.ENDWITHDRAW_REQ, packet, typeof(GameProtocol.ENDWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDWITHDRAW_REQ, packet, typeof(GameProtocol.ENDWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// Every bank and lumber house is attached with its counter so the request carries the current
     /// silo state. The gold and lumber limits, not the current amounts, fill SiloGold and
     /// SiloLumber.
     /// </summary>
-    public void dvr(int id, ulong symKey, ObjectTypeEnum type, int ItemId, int ItemType,List<UnitSettingLog> _equceItems)
+    public void SendAIUnGacha(int id, ulong symKey, ObjectTypeEnum type, int ItemId, int ItemType,List<UnitSettingLog> _equceItems)
     {
         FPacket.eav.dww("request UnitEquipRequest");
         var packet = new GameProtocol.UNITEQUIP_cs_REQ();
@@ -892,13 +892,13 @@ public class GamePacketSend : GamePacketSendBase
         MyGameManager.instance.m_ActivePlayer.dbf(ObjectTypeEnum.RSC_SILO_LUMBER, out wood, out woodlimit);
         packet.SiloGold = goldlimit;
         packet.SiloLumber = woodlimit;
-        dxd(GameProtocol.PROTODEF.UNITEQUIP_REQ, packet, typeof(GameProtocol.UNITEQUIP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.UNITEQUIP_REQ, packet, typeof(GameProtocol.UNITEQUIP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
     }
     /// <summary>
     /// The parameters cross over: itemId fills GachaId and gachaId fills ItemId.
     /// </summary>
-    public void dvr(int itemId, int gachaId, RscTypeEnum rscType, int CancelValue)
+    public void SendItemSell(int itemId, int gachaId, RscTypeEnum rscType, int CancelValue)
     {
         FPacket.eav.dww("request SellGachaItemRequest");
         var packet = new GameProtocol.SELLGACHAITEM_cs_REQ();
@@ -906,9 +906,9 @@ public class GamePacketSend : GamePacketSendBase
         packet.ItemId = gachaId;
         packet.ResourceType = (int)rscType;
         packet.ReturnResourceValue = CancelValue;
-        dxd(GameProtocol.PROTODEF.SELLGACHAITEM_REQ, packet, typeof(GameProtocol.SELLGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.SELLGACHAITEM_REQ, packet, typeof(GameProtocol.SELLGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvs(AIObject Selected, int goldReduce, int woodReduce, RscTypeEnum rscType, int gem)
+    public void SendReduceTimeWithItemPacket(AIObject Selected, int goldReduce, int woodReduce, RscTypeEnum rscType, int gem)
     {
         FPacket.eav.dww("request ReduceTimeRequest");
         var packet = new GameProtocol.REDUCETIME_cs_REQ();
@@ -920,9 +920,9 @@ public class GamePacketSend : GamePacketSendBase
         packet.ReduceWood = woodReduce;
         packet.ResourceType = (int)rscType;
         packet.ReduceGem = gem;
-        dxd(GameProtocol.PROTODEF.REDUCETIME_REQ, packet, typeof(GameProtocol.REDUCETIME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REDUCETIME_REQ, packet, typeof(GameProtocol.REDUCETIME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvr(AIObject Selected, int goldUpgrade, bool isReduceGachaTime, int reduceGem, int isResourceType, int itemId1 = 0, int itemType1 = 0, List<IsoObject> _List = null)
+    public void SendUpgradeGachaItemRequest(AIObject Selected, int goldUpgrade, bool isReduceGachaTime, int reduceGem, int isResourceType, int itemId1 = 0, int itemType1 = 0, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request UpgradeGachaItemRequest");
         var packet = new GameProtocol.UPGRADEGACHAITEM_cs_REQ();
@@ -948,9 +948,9 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGachaId1 = itemId1;
         packet.UseGachaType1 = itemType1;
 
-        dxd(GameProtocol.PROTODEF.UPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.UPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.UPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.UPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvs(AIObject Selected, int index)
+    public void SendBuildingProduceFinish(AIObject Selected, int index)
     {
         FPacket.eav.dww("request EndUpgradeGachaItemRequest");
         var packet = new GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ();
@@ -959,9 +959,9 @@ public class GamePacketSend : GamePacketSendBase
         packet.Id = id;
         packet.ObjType = type;
         packet.Index = index;
-        dxd(GameProtocol.PROTODEF.ENDUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvs(AIObject Selected, int index, int cost)
+    public void WriteBuffProduceTimeRequest(AIObject Selected, int index, int cost)
     {
         FPacket.eav.dww("request ImmediatelyUpgradeGachaItemRequest");
         var packet = new GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ();
@@ -971,14 +971,14 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjType = type;
         packet.Index = index;
         packet.Cost = cost;
-        dxd(GameProtocol.PROTODEF.IMMEDIATELYUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELYUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// Bank and lumber house entries are added to the same visitor gacha list after any
     /// caller-supplied objects. Their ids are derived ids narrowed to int and widened back to
     /// ulong.
     /// </summary>
-    public void dvr(AIObject Selected, int index, int count, RscTypeEnum _resourceType, List<IsoObject> _List = null)
+    public void ReqPayForSiegeUpgradeCancel(AIObject Selected, int index, int count, RscTypeEnum _resourceType, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request CancelUpgradeGachaItemRequest");
         var packet = new GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ();
@@ -1034,7 +1034,7 @@ public class GamePacketSend : GamePacketSendBase
                 packet.VisitorGachaCollectionList.Add(packParam);
             }
         }
-        dxd(GameProtocol.PROTODEF.CANCELUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CANCELUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// Only the null Selected path with isReduceGachaTime fills Id, and it fills it from count,
@@ -1056,7 +1056,7 @@ public class GamePacketSend : GamePacketSendBase
         }
 
         packet.GoldGradeUp = goldGradeUp;
-        dxd(GameProtocol.PROTODEF.GRADEUPGACHAITEM_REQ, packet, typeof(GameProtocol.GRADEUPGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GRADEUPGACHAITEM_REQ, packet, typeof(GameProtocol.GRADEUPGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(ObjectTypeEnum type, int id, RscTypeEnum rscType, int value, bool isGacha)
     {
@@ -1100,9 +1100,9 @@ public class GamePacketSend : GamePacketSendBase
                 packet.VisitorGachaCollectionList.Add(packParam);
             }
         }
-        dxd(GameProtocol.PROTODEF.SHOPBUYITEM_REQ, packet, typeof(GameProtocol.SHOPBUYITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.SHOPBUYITEM_REQ, packet, typeof(GameProtocol.SHOPBUYITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvt(AIObject Selected, int subid, int cost)
+    public void ReqPayForSiegeUpgrade(AIObject Selected, int subid, int cost)
     {
         FPacket.eav.dww("request ChangeAIObjectRequest");
         var packet = new GameProtocol.CONTINENTCASTLECHANGE_cs_REQ();
@@ -1141,9 +1141,9 @@ public class GamePacketSend : GamePacketSendBase
                 packet.MultiResourceSiloList.Add(packParam);
             }
         }
-        dxd(GameProtocol.PROTODEF.CONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.CONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.CONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvt(AIObject Selected, int sub)
+    public void SendChangeCompleteRequest(AIObject Selected, int sub)
     {
         FPacket.eav.dww("request EndChangeAIObjectRequest");
         var packet = new GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ();
@@ -1152,9 +1152,9 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjId = id;
         packet.ObjType = type;
         packet.SubId = sub;
-        dxd(GameProtocol.PROTODEF.ENDCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvu(AIObject Selected, int subid, int cost)
+    public void WriteBonusActionTimeRequest(AIObject Selected, int subid, int cost)
     {
         FPacket.eav.dww("request ImmediatelyChangeAIObjectRequest");
         var packet = new GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ();
@@ -1164,7 +1164,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjType = type;
         packet.SubId = subid;
         packet.cost = cost;
-        dxd(GameProtocol.PROTODEF.IMMEDIATELYCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELYCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(AIObject Selected, int sub, int cost, RscTypeEnum rscType)
     {
@@ -1205,7 +1205,7 @@ public class GamePacketSend : GamePacketSendBase
                 packet.MultiResourceSiloList.Add(packParam);
             }
         }
-        dxd(GameProtocol.PROTODEF.CANCELCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.CANCELCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CANCELCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.CANCELCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// ObtainGold is filled from the cost argument. Wood and the free machine flag are always zero.
@@ -1222,7 +1222,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObtainGold = cost;
         packet.ObtainWood = 0;
         packet.UseFreeMachine = 0;
-        dxd(GameProtocol.PROTODEF.PROCESSGEM_REQ, packet, typeof(GameProtocol.PROCESSGEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.PROCESSGEM_REQ, packet, typeof(GameProtocol.PROCESSGEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// Every arranged item sends its current map index, so positions must be updated on the objects
@@ -1244,14 +1244,14 @@ public class GamePacketSend : GamePacketSendBase
             packet.EditBuildingList.Add(temp);
         }
         
-        dxd(GameProtocol.PROTODEF.EDITBUILDING_REQ, packet, typeof(GameProtocol.EDITBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.EDITBUILDING_REQ, packet, typeof(GameProtocol.EDITBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwl()
+    public void ReqPveClearList()
     {
         FPacket.eav.dww("request GetClearPveMapList");
        var packet  = new GameProtocol.GETPVECLEAREDMAP_cs_REQ();
-       dxd(GameProtocol.PROTODEF.GETPVECLEAREDMAP_REQ, packet, typeof(GameProtocol.GETPVECLEAREDMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+       SendCommonPacket_Req(GameProtocol.PROTODEF.GETPVECLEAREDMAP_REQ, packet, typeof(GameProtocol.GETPVECLEAREDMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1274,7 +1274,7 @@ public class GamePacketSend : GamePacketSendBase
             FPacket.eav.dww("cannot load pve disk and just request server :" + pveMapID.ToString());
         }
            
-        dxd(GameProtocol.PROTODEF.READYPVEWAR_REQ, packet, typeof(GameProtocol.READYPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.READYPVEWAR_REQ, packet, typeof(GameProtocol.READYPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvv(ulong cBaseSequence)
@@ -1282,14 +1282,14 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request StartPveWarRequest");
         GameProtocol.STARTPVEWAR_cs_REQ packet = new GameProtocol.STARTPVEWAR_cs_REQ();
         packet.cBaseSequence = cBaseSequence;
-        dxd(GameProtocol.PROTODEF.STARTPVEWAR_REQ, packet, typeof(GameProtocol.STARTPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.STARTPVEWAR_REQ, packet, typeof(GameProtocol.STARTPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwm()
+    public void PveCancel()
     {
         FPacket.eav.dww("request EndPveWarRequest");
         GameProtocol.ENDPVEWAR_cs_REQ packet = new GameProtocol.ENDPVEWAR_cs_REQ();
-        dxd(GameProtocol.PROTODEF.ENDPVEWAR_REQ, packet, typeof(GameProtocol.ENDPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDPVEWAR_REQ, packet, typeof(GameProtocol.ENDPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1400,15 +1400,15 @@ public class GamePacketSend : GamePacketSendBase
         // ENDPVEWAR_RESULT_REQ.
         if (tempCombatresult.m_CombatResultInLogin)
         {
-            dxd(GameProtocol.PROTODEF.ENDPVEWAR_NEXT_REQ, packet, typeof(GameProtocol.ENDPVEWAR_RESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+            SendCommonPacket_Req(GameProtocol.PROTODEF.ENDPVEWAR_NEXT_REQ, packet, typeof(GameProtocol.ENDPVEWAR_RESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         }
         else
         {
-            dxd(GameProtocol.PROTODEF.ENDPVEWAR_RESULT_REQ, packet, typeof(GameProtocol.ENDPVEWAR_RESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+            SendCommonPacket_Req(GameProtocol.PROTODEF.ENDPVEWAR_RESULT_REQ, packet, typeof(GameProtocol.ENDPVEWAR_RESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         }
     }
 
-    public void dvv(AIObject Selected)
+    public void SendUpgradeCompleteRequest(AIObject Selected)
     {
         FPacket.eav.dww("request EndUpgradeBuildingRequest");
         int id = (int)GenerateID.dxl(Selected.m_IO.m_UniqueId, Relation.OBJECT, (int)Selected.m_AIRecord.m_ObjectTypeEnum);
@@ -1416,10 +1416,10 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.ENDUPGRADEBUILDING_cs_REQ();
         packet.Id = id;
         packet.ObjType = type;
-        dxd(GameProtocol.PROTODEF.ENDUPGRADEBUILDING_REQ, packet, typeof(GameProtocol.ENDUPGRADEBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDUPGRADEBUILDING_REQ, packet, typeof(GameProtocol.ENDUPGRADEBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvw(AIObject Selected)
+    public void SendBuildCompleteRequest(AIObject Selected)
     {
         FPacket.eav.dww("request EndBuildBuildingRequest");
         int id = (int)GenerateID.dxl(Selected.m_IO.m_UniqueId, Relation.OBJECT, (int)Selected.m_AIRecord.m_ObjectTypeEnum);
@@ -1427,23 +1427,23 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.ENDBUILDBUILDING_cs_REQ();
         packet.Id = id;
         packet.ObjType = type;
-        dxd(GameProtocol.PROTODEF.ENDBUILDBUILDING_REQ, packet, typeof(GameProtocol.ENDBUILDBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDBUILDBUILDING_REQ, packet, typeof(GameProtocol.ENDBUILDBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwo()
     {
         FPacket.eav.dww("request ResetTutorialRequest");
         var packet = new GameProtocol.RESETTUTORIAL_cs_REQ();
-        dxd(GameProtocol.PROTODEF.RESETTUTORIAL_REQ, packet, typeof(GameProtocol.RESETTUTORIAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.RESETTUTORIAL_REQ, packet, typeof(GameProtocol.RESETTUTORIAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvw(ulong type)
+    public void SendNotifyJoinTutorial(ulong type)
     {
         FPacket.eav.dww("request TutorialStartTypeRequest");
 
         GameProtocol.START_TYPE_CHANGE_cs_REQ packet = new GameProtocol.START_TYPE_CHANGE_cs_REQ();
         packet.startType = type;
-        dxd(GameProtocol.PROTODEF.TUTORIAL_START_TYPE_REQ, packet, typeof(GameProtocol.START_TYPE_CHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.TUTORIAL_START_TYPE_REQ, packet, typeof(GameProtocol.START_TYPE_CHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1464,7 +1464,7 @@ public class GamePacketSend : GamePacketSendBase
         else
             packet.platformType = 3;
 
-        dxd(GameProtocol.PROTODEF.TUTORIAL_START_TYPE_REQUEST_REQ, packet, typeof(GameProtocol.START_TYPE_REQUEST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.TUTORIAL_START_TYPE_REQUEST_REQ, packet, typeof(GameProtocol.START_TYPE_REQUEST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(string guildName, int guildLevel, GuildJoinConditionEnum condition, GuildJoinMethodEnum method, int guildIcon, int ResourceConditionValue, int consumeRsType = 0, int costResourceType = 0, List<IsoObject> _List = null)
@@ -1494,49 +1494,49 @@ public class GamePacketSend : GamePacketSendBase
             }
         }
 
-        dxd(GameProtocol.PROTODEF.REQUEST_CREATE_REQ, packet, typeof(GameProtocol.REQUEST_CREATE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REQUEST_CREATE_REQ, packet, typeof(GameProtocol.REQUEST_CREATE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dwp()
     {
         FPacket.eav.dww("request GuildRandomListRequest");
         var packet = new GameProtocol.GUILD_RANDOMLIST_cs_REQ();
-        dxd(GameProtocol.PROTODEF.GUILD_RANDOMLIST_REQ, packet, typeof(GameProtocol.GUILD_RANDOMLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_RANDOMLIST_REQ, packet, typeof(GameProtocol.GUILD_RANDOMLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvx(int guildid)
+    public void SendGuildJoinPacket(int guildid)
     {
         FPacket.eav.dww("request GuildJoinRequest");
         var packet = new GameProtocol.GUILD_JOIN_cs_REQ();
         packet.GuildId = guildid;
-        dxd(GameProtocol.PROTODEF.GUILD_JOIN_REQ, packet, typeof(GameProtocol.GUILD_JOIN_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_JOIN_REQ, packet, typeof(GameProtocol.GUILD_JOIN_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvs(string name)
     {
         FPacket.eav.dww("request GuildSearchListRequest");
         var packet = new GameProtocol.GUILD_SEARCH_cs_REQ();
         packet.GuildName = name;
-        dxd(GameProtocol.PROTODEF.GUILD_SEARCH_REQ, packet, typeof(GameProtocol.GUILD_SEARCH_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_SEARCH_REQ, packet, typeof(GameProtocol.GUILD_SEARCH_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvy(int guildId)
+    public void SendGuildDBInfo(int guildId)
     {
         FPacket.eav.dww("request GuildMemberListRequest");
         var packet = new GameProtocol.GUILD_MEMBER_LIST_cs_REQ();
         packet.GuildId = guildId;
-        dxd(GameProtocol.PROTODEF.GUILD_MEMBER_LIST_REQ, packet, typeof(GameProtocol.GUILD_MEMBER_LIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_MEMBER_LIST_REQ, packet, typeof(GameProtocol.GUILD_MEMBER_LIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvs(int guildId, ulong dbkey)
+    public void SendGuildKickMember(int guildId, ulong dbkey)
     {
         FPacket.eav.dww("request GuildKickMemberRequest");
         var packet = new GameProtocol.GUILD_KICK_cs_REQ();
         packet.GuildId = guildId;
         packet.TargetDbKey = dbkey;
-        dxd(GameProtocol.PROTODEF.GUILD_KICK_REQ, packet, typeof(GameProtocol.GUILD_KICK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_KICK_REQ, packet, typeof(GameProtocol.GUILD_KICK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvz(int guildId)
+    public void SendGuildLeave(int guildId)
     {
         FPacket.eav.dww("request GuildLeaveRequest");
         var packet = new GameProtocol.GUILD_LEADEVE_cs_REQ();
         packet.GuildId = guildId;
-        dxd(GameProtocol.PROTODEF.GUILD_LEADEVE_REQ, packet, typeof(GameProtocol.GUILD_LEADEVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_LEADEVE_REQ, packet, typeof(GameProtocol.GUILD_LEADEVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvt(int guildid, ulong key)
     {
@@ -1545,13 +1545,13 @@ public class GamePacketSend : GamePacketSendBase
         packet.GuildId = guildid;
         packet.TargetDbKey = key;
 
-        dxd(GameProtocol.PROTODEF.GUILD_INVITE_REQ, packet, typeof(GameProtocol.GUILD_INVITE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_INVITE_REQ, packet, typeof(GameProtocol.GUILD_INVITE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The list of material items sends each guid narrowed to int. reduceGem is sent in AddGold,
     /// and reduceGold in UseGold.
     /// </summary>
-    public void dvr(GachaItem item, bool reduce, List<GachaItem> items, int reduceGem, int reduceGold = 0, int reduceResourceType = 0, List<IsoObject> _List = null)
+    public void SendToSvrAddExp(GachaItem item, bool reduce, List<GachaItem> items, int reduceGem, int reduceGold = 0, int reduceResourceType = 0, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request GachaItemUpExpRequest");
         var packet = new GameProtocol.GACHAITEMUPEXP_cs_REQ();
@@ -1588,20 +1588,20 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGold = reduceGold;
         packet.UseResourceType = reduceResourceType;
 
-         dxd(GameProtocol.PROTODEF.GACHAITEMUPEXP_REQ, packet, typeof(GameProtocol.GACHAITEMUPEXP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+         SendCommonPacket_Req(GameProtocol.PROTODEF.GACHAITEMUPEXP_REQ, packet, typeof(GameProtocol.GACHAITEMUPEXP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvu(int guildId, ulong targetDbkey)
+    public void SendGuildDelegate(int guildId, ulong targetDbkey)
     {
         FPacket.eav.dww("request GuildDelegateAuthorityRequest");
         var packet = new GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ();
         packet.GuildId = guildId;
         packet.TargetDbKey = targetDbkey;
 
-        dxd(GameProtocol.PROTODEF.GUILD_DELEGATE_AUTHORITY_REQ, packet, typeof(GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_DELEGATE_AUTHORITY_REQ, packet, typeof(GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvr(int guildid, ulong targetDbkey, GuildPositionEnum type)
+    public void SendGuildGivePosition(int guildid, ulong targetDbkey, GuildPositionEnum type)
     {
         FPacket.eav.dww("request GuildGrantAuthorityRequest");
         var packet = new GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ();
@@ -1610,7 +1610,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.TargetDbKey = targetDbkey;
         packet.PositionType = (int)type;
 
-        dxd(GameProtocol.PROTODEF.GUILD_GRANT_AUTHORITY_REQ, packet, typeof(GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_GRANT_AUTHORITY_REQ, packet, typeof(GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(int guildId, GuildJoinMethodEnum method, GuildJoinConditionEnum condition, int conditionValue, int iconType)
     {
@@ -1621,14 +1621,14 @@ public class GamePacketSend : GamePacketSendBase
         packet.ConditionType = (int)condition;
         packet.ConditionValue = conditionValue;
         packet.IconType = iconType;
-        dxd(GameProtocol.PROTODEF.GUILD_MANAGEMENT_REQ, packet, typeof(GameProtocol.GUILD_MANAGEMENT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_MANAGEMENT_REQ, packet, typeof(GameProtocol.GUILD_MANAGEMENT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvx(ulong dbkey)
     {
         FPacket.eav.dww("request GuildVisitPlayerRequest");
         var packet = new GameProtocol.GUILD_VISIT_PLAYER_cs_REQ();
         packet.UserDbKey = dbkey;
-        dxd(GameProtocol.PROTODEF.GUILD_VISIT_PLAYER_REQ, packet, typeof(GameProtocol.GUILD_VISIT_PLAYER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_VISIT_PLAYER_REQ, packet, typeof(GameProtocol.GUILD_VISIT_PLAYER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The trailing list parameter is not sent.
@@ -1643,26 +1643,26 @@ public class GamePacketSend : GamePacketSendBase
         packet.EnumType = EnumType;
         packet.Open = iopen;
         packet.Cost = icost;
-        dxd(GameProtocol.PROTODEF.GUILD_SENDTROOP_REQ, packet, typeof(GameProtocol.GUILD_SENDTROOP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_SENDTROOP_REQ, packet, typeof(GameProtocol.GUILD_SENDTROOP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwq()
     {
         FPacket.eav.dww("request ChatJoinRequest");
         var packet = new GameProtocol.CHATJOIN_cs_REQ();
-        dxd(GameProtocol.PROTODEF.CHATJOIN_REQ, packet, typeof(GameProtocol.CHATJOIN_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CHATJOIN_REQ, packet, typeof(GameProtocol.CHATJOIN_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dwa(int roomkey)
+    public void ChangeChatChannel(int roomkey)
     {
         FPacket.eav.dww("request ChatMoveRequest");
         var packet = new GameProtocol.CHATMOVE_cs_REQ();
         packet.RoomKey = roomkey;
-        dxd(GameProtocol.PROTODEF.CHATMOVE_REQ, packet, typeof(GameProtocol.CHATMOVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CHATMOVE_REQ, packet, typeof(GameProtocol.CHATMOVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The message is taken by ref but only read here.
     /// </summary>
-    public void dvr(int roomkey, ChatRoomTypeEnum roomtype, ChatMessagetypeEnum messagetype, int targetdbkey, ref string message, int cost, int gachaid)
+    public void ChatMessage(int roomkey, ChatRoomTypeEnum roomtype, ChatMessagetypeEnum messagetype, int targetdbkey, ref string message, int cost, int gachaid)
     {
         FPacket.eav.dww("request ChatMessageRequest");
         var packet = new GameProtocol.CHATMESSAGE_cs_REQ();
@@ -1673,37 +1673,37 @@ public class GamePacketSend : GamePacketSendBase
         packet.Message = message;
         packet.Cost = cost;
         packet.GachaId = gachaid;
-        dxd(GameProtocol.PROTODEF.CHATMESSAGE_REQ, packet, typeof(GameProtocol.CHATMESSAGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CHATMESSAGE_REQ, packet, typeof(GameProtocol.CHATMESSAGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwr()
+    public void RequestMailList()
     {
         FPacket.eav.dww("request RequestMailBoxList");
         var packet = new GameProtocol.REPORTLIST_cs_REQ();
-        dxd(GameProtocol.PROTODEF.REPORTLIST_REQ, packet, typeof(GameProtocol.REPORTLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REPORTLIST_REQ, packet, typeof(GameProtocol.REPORTLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvs(ulong reportkey, bool confirm)
+    public void ARequestEventReward(ulong reportkey, bool confirm)
     {
         FPacket.eav.dww("request RequestConfirmMail");
         var packet = new GameProtocol.CONFIRMREPORT_cs_REQ();
         packet.ReportKey = reportkey;
         packet.bConfirm = confirm;
-        dxd(GameProtocol.PROTODEF.CONFIRMREPORT_REQ, packet, typeof(GameProtocol.CONFIRMREPORT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CONFIRMREPORT_REQ, packet, typeof(GameProtocol.CONFIRMREPORT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dws()
     {
         FPacket.eav.dww("request RequestGuildSimpleInfo");
         GameProtocol.GUILDSIMPLE_cs_REQ packet = new GameProtocol.GUILDSIMPLE_cs_REQ();
-        dxd(GameProtocol.PROTODEF.GUILDSIMPLE_INFO_REQ, packet, typeof(GameProtocol.GUILDSIMPLE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILDSIMPLE_INFO_REQ, packet, typeof(GameProtocol.GUILDSIMPLE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwt()
     {
         FPacket.eav.dww("request RequestGuildRanking");
         GameProtocol.GUILDRANKING_cs_REQ packet = new GameProtocol.GUILDRANKING_cs_REQ();
-        dxd(GameProtocol.PROTODEF.GUILDRANKING_REQ, packet, typeof(GameProtocol.GUILDRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILDRANKING_REQ, packet, typeof(GameProtocol.GUILDRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwb(int iRequestType)
@@ -1711,17 +1711,17 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestPlayerRankingList");
         GameProtocol.PLAYERRANKING_cs_REQ packet = new GameProtocol.PLAYERRANKING_cs_REQ();
         packet.iRequestType = iRequestType;
-        dxd(GameProtocol.PROTODEF.PLAYERRANKING_REQ, packet, typeof(GameProtocol.PLAYERRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.PLAYERRANKING_REQ, packet, typeof(GameProtocol.PLAYERRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwu()
     {
         FPacket.eav.dww("request RequestChatList");
         GameProtocol.CHATLIST_cs_REQ packet = new GameProtocol.CHATLIST_cs_REQ();
-        dxd(GameProtocol.PROTODEF.CHATLIST_REQ, packet, typeof(GameProtocol.CHATLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.CHATLIST_REQ, packet, typeof(GameProtocol.CHATLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvs(int startgid, ObjectTypeEnum type, int subid, int subtype, int ireducegem = 0, int igold = 0, List<IsoObject> _List = null)
+    public void SendBuildingEnchant(int startgid, ObjectTypeEnum type, int subid, int subtype, int ireducegem = 0, int igold = 0, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request RequestBuildingEnchant");
         var packet = new GameProtocol.BUILDING_ENCHANT_cs_REQ();
@@ -1746,10 +1746,10 @@ public class GamePacketSend : GamePacketSendBase
         packet.ReduceGem = ireducegem;
         packet.Gold = igold;
 
-        dxd(GameProtocol.PROTODEF.BUILDING_ENCHANT_REQ, packet, typeof(GameProtocol.BUILDING_ENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILDING_ENCHANT_REQ, packet, typeof(GameProtocol.BUILDING_ENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvt(int startgid, bool bbuff, int hegid, int pre, int curr)
+    public void XpTrainWindow_REQ_SKILLCHANGE(int startgid, bool bbuff, int hegid, int pre, int curr)
     {
         FPacket.eav.dww("request RequestHeroBuffSkillEquip");
         var packet = new GameProtocol.HEROBUFFEQUIP_cs_REQ();
@@ -1759,7 +1759,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.PrevEquipCount = pre;
         packet.EquipCount = curr;
 
-        dxd(GameProtocol.PROTODEF.HEROBUFFEQUIP_REQ, packet, typeof(GameProtocol.HEROBUFFEQUIP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.HEROBUFFEQUIP_REQ, packet, typeof(GameProtocol.HEROBUFFEQUIP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(int startgid, bool bbuff, int idx, int after)
@@ -1771,10 +1771,10 @@ public class GamePacketSend : GamePacketSendBase
         packet.IsBuff = bbuff;
         packet.EquipCount = after;
 
-        dxd(GameProtocol.PROTODEF.HEROBUFFCLEAR_REQ, packet, typeof(GameProtocol.HEROBUFFCLEAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.HEROBUFFCLEAR_REQ, packet, typeof(GameProtocol.HEROBUFFCLEAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvr(int startgid, bool bbuff, int idx, int ireduce, int igold, int ireducetype, int iwastegold = 0, int iwastewood = 0, List<IsoObject> _List = null)
+    public void XpTrainWindow_REQ_SKILLUPGRADE(int startgid, bool bbuff, int idx, int ireduce, int igold, int ireducetype, int iwastegold = 0, int iwastewood = 0, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request RequestHeroBuffSkillEnchant");
         var packet = new GameProtocol.HEROBUFFENCHANT_cs_REQ();
@@ -1800,7 +1800,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGold = iwastegold;
         packet.UseWood = iwastewood;
 
-        dxd(GameProtocol.PROTODEF.HEROBUFFENCHANT_REQ, packet, typeof(GameProtocol.HEROBUFFENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.HEROBUFFENCHANT_REQ, packet, typeof(GameProtocol.HEROBUFFENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvs(int id, int igem, int type, int icash = 0, int iwaste = 0, List<IsoObject> _List = null)
@@ -1826,7 +1826,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ResourceType = icash;
         packet.UpgradeWaitResrouceCount = iwaste;
 
-        dxd(GameProtocol.PROTODEF.IMMEDIATELYHEROSLEEP_REQ, packet, typeof(GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELYHEROSLEEP_REQ, packet, typeof(GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwv(int id, int ist)
@@ -1836,21 +1836,21 @@ public class GamePacketSend : GamePacketSendBase
         packet.Id = id;
         packet.HeroType = ist;
 
-        dxd(GameProtocol.PROTODEF.ENDHEROSLEEP_REQ, packet, typeof(GameProtocol.ENDHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDHEROSLEEP_REQ, packet, typeof(GameProtocol.ENDHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwc(int id)
+    public void SendAssignBuff(int id)
     {
         FPacket.eav.dww("request RequestBuyCashShield");
         var packet = new GameProtocol.BUYCASHSHIELD_cs_REQ();
         packet.Id = id;
-        dxd(GameProtocol.PROTODEF.BUYCASHSHIELD_REQ, packet, typeof(GameProtocol.BUYCASHSHIELD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.BUYCASHSHIELD_REQ, packet, typeof(GameProtocol.BUYCASHSHIELD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
     /// _List must not be null, because AddRange throws on null.
     /// </summary>
-    public void dvr(AIObject Selected, List<int> _List, int goldReduce, RscTypeEnum rscType)
+    public void SendReduceTime(AIObject Selected, List<int> _List, int goldReduce, RscTypeEnum rscType)
     {
         FPacket.eav.dww("request ReduceTimeMultiItemRequest");
         var packet = new GameProtocol.REDUCETIMEMULTIITEM_cs_REQ();
@@ -1861,16 +1861,16 @@ public class GamePacketSend : GamePacketSendBase
         packet.ReduceCount.AddRange(_List);
         packet.ReduceGold = goldReduce;
         packet.ResourceType = (int)rscType;
-        dxd(GameProtocol.PROTODEF.REDUCETIMEMULTIITEM_REQ, packet, typeof(GameProtocol.REDUCETIMEMULTIITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REDUCETIMEMULTIITEM_REQ, packet, typeof(GameProtocol.REDUCETIMEMULTIITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvr(List<GameProtocol.MaxEnvInfo> _List)
+    public void SendEnvObjectPlacement(List<GameProtocol.MaxEnvInfo> _List)
     {
         FPacket.eav.dww("request RequestEnvObjectCheck");
 
         GameProtocol.REQENVOBJECTCHECK_cs_REQ packet = new GameProtocol.REQENVOBJECTCHECK_cs_REQ();
         packet.MaxEnvInfoList.AddRange(_List);
 
-        dxd(GameProtocol.PROTODEF.REQENVOBJECTCHECK_REQ, packet, typeof(GameProtocol.REQENVOBJECTCHECK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REQENVOBJECTCHECK_REQ, packet, typeof(GameProtocol.REQENVOBJECTCHECK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvt(int id, int igem, int ist, int iwastegold = 0, int iwastewood = 0, List<IsoObject> _List = null)
@@ -1896,7 +1896,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGold = iwastegold;
         packet.UseWood = iwastewood;
 
-        dxd(GameProtocol.PROTODEF.REMOVEENVOBJECT_REQ, packet, typeof(GameProtocol.REMOVEENVOBJECT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REMOVEENVOBJECT_REQ, packet, typeof(GameProtocol.REMOVEENVOBJECT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1909,13 +1909,13 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjId = id;
         packet.IsRemoveOk = isOk;
         packet.UseCash = bUseCash;
-        dxd(GameProtocol.PROTODEF.REMOVEENVOBJECTCOMPLETE_REQ, packet, typeof(GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REMOVEENVOBJECTCOMPLETE_REQ, packet, typeof(GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
     /// _List is iterated without a null check, unlike _VisitGach, which may be null.
     /// </summary>
-    public void dvr(List<AIObject> _List, int Count, int repairWood = 0, int repairGold = 0, List<IsoObject> _VisitGach = null)
+    public void ReqChangeTrapStatePos(List<AIObject> _List, int Count, int repairWood = 0, int repairGold = 0, List<IsoObject> _VisitGach = null)
     {
         FPacket.eav.dww("request RequestRepairTrap");
         var packet = new GameProtocol.REPAIR_TRAP_cs_REQ();
@@ -1946,29 +1946,29 @@ public class GamePacketSend : GamePacketSendBase
 
         packet.RepairWood = repairWood;
         packet.RepairGold = repairGold;
-        dxd(GameProtocol.PROTODEF.REPAIR_TRAP_REQ, packet, typeof(GameProtocol.REPAIR_TRAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REPAIR_TRAP_REQ, packet, typeof(GameProtocol.REPAIR_TRAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dww()
+    public void MissionInfoReq()
     {
         FPacket.eav.dww("request RequestRequestMissionList");
         GameProtocol.MISSIONLIST_cs_REQ packet = new GameProtocol.MISSIONLIST_cs_REQ();
-        dxd(GameProtocol.PROTODEF.MISSIONLIST_REQ, packet, typeof(GameProtocol.MISSIONLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.MISSIONLIST_REQ, packet, typeof(GameProtocol.MISSIONLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwd(int missionSeq)
+    public void MissionReward(int missionSeq)
     {
         FPacket.eav.dww("request RequestMissionReward");
         GameProtocol.MISSIONREWARD_cs_REQ packet = new GameProtocol.MISSIONREWARD_cs_REQ();
         packet.missionSeq = missionSeq;
-        dxd(GameProtocol.PROTODEF.MISSIONREWARD_REQ, packet, typeof(GameProtocol.MISSIONREWARD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.MISSIONREWARD_REQ, packet, typeof(GameProtocol.MISSIONREWARD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwx()
     {
         FPacket.eav.dww("request RequestDirectEventList");
         GameProtocol.DIRECTEVENTLIST_cs_REQ packet = new GameProtocol.DIRECTEVENTLIST_cs_REQ();
-        dxd(GameProtocol.PROTODEF.DIRECTEVENTLIST_REQ, packet, typeof(GameProtocol.DIRECTEVENTLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.DIRECTEVENTLIST_REQ, packet, typeof(GameProtocol.DIRECTEVENTLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwe(int leagueId)
@@ -1976,7 +1976,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestMyGuildLeague");
         GameProtocol.MYGUILDLEAGUE_cs_REQ packet = new GameProtocol.MYGUILDLEAGUE_cs_REQ();
         packet.LeagueId = leagueId;
-        dxd(GameProtocol.PROTODEF.MYGUILDLEAGUE_REQ, packet, typeof(GameProtocol.MYGUILDLEAGUE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.MYGUILDLEAGUE_REQ, packet, typeof(GameProtocol.MYGUILDLEAGUE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(List<string> _List)
@@ -1984,21 +1984,21 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestFriendsGameInfo");
         GameProtocol.FRIENDGAMEINFO_cs_REQ packet = new GameProtocol.FRIENDGAMEINFO_cs_REQ();
         packet.FriendIds.AddRange(_List);
-        dxd(GameProtocol.PROTODEF.FRIENDGAMEINFO_REQ, packet, typeof(GameProtocol.FRIENDGAMEINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.FRIENDGAMEINFO_REQ, packet, typeof(GameProtocol.FRIENDGAMEINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(List<ulong> _List)
     {
         FPacket.eav.dww("request RequestFriendHero");
         var packet = new GameProtocol.GETFRIENDHERO_cs_REQ();
         packet.Uids.AddRange(_List);
-        dxd(GameProtocol.PROTODEF.GETFRIENDHERO_REQ, packet, typeof(GameProtocol.GETFRIENDHERO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GETFRIENDHERO_REQ, packet, typeof(GameProtocol.GETFRIENDHERO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dwf(int eventid)
     {
         FPacket.eav.dww("request ResponseEventStart");
         GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ packet = new GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ();
         packet.EventId = eventid;
-        dxd(GameProtocol.PROTODEF.RESPONSE_EVENT_PURCHASE_REQ, packet, typeof(GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.RESPONSE_EVENT_PURCHASE_REQ, packet, typeof(GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvt(string name)
@@ -2006,14 +2006,14 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestRegisterNickname");
         GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ packet = new GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ();
         packet.NickName = name;
-        dxd(GameProtocol.PROTODEF.REQUEST_REGISTER_NICKNAME_REQ, packet, typeof(GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REQUEST_REGISTER_NICKNAME_REQ, packet, typeof(GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvs(List<string> _List)
     {
         FPacket.eav.dww("request RequestFriendInvite");
         GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ packet = new GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ();
         packet.InviteIds.AddRange(_List);
-        dxd(GameProtocol.PROTODEF.REQUEST_FRIEND_INVITE_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REQUEST_FRIEND_INVITE_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(string FBToken, ulong userDbKey, int friendStatus)
@@ -2022,7 +2022,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.FbToken = FBToken;
         packet.UserDbKey = userDbKey;
         packet.FriendStatus = friendStatus;
-        dxd(GameProtocol.PROTODEF.REQUEST_FRIEND_STATUS_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.REQUEST_FRIEND_STATUS_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwg(int leagueno)
@@ -2030,7 +2030,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestUserLeagueList");
         GameProtocol.USER_LEAGUELIST_cs_REQ packet = new GameProtocol.USER_LEAGUELIST_cs_REQ();
         packet.LeagueId = leagueno;
-        dxd(GameProtocol.PROTODEF.USER_LEAGUELIST_REQ, packet, typeof(GameProtocol.USER_LEAGUELIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.USER_LEAGUELIST_REQ, packet, typeof(GameProtocol.USER_LEAGUELIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwy()
@@ -2038,17 +2038,17 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestStartEditMode");
 
         GameProtocol.STARTEDITMODE_cs_REQ packet = new GameProtocol.STARTEDITMODE_cs_REQ();
-        dxd(GameProtocol.PROTODEF.STARTEDITMODE_REQ, packet, typeof(GameProtocol.STARTEDITMODE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.STARTEDITMODE_REQ, packet, typeof(GameProtocol.STARTEDITMODE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwz()//pingpong
+    public void Send_Pong()//pingpong
     {
         FPacket.eav.dww("request Pong");
         GameProtocol.PING_cs_REQ packet = new GameProtocol.PING_cs_REQ();
-        dxd(GameProtocol.PROTODEF.PING_REQ, packet, typeof(GameProtocol.PING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.PING_REQ, packet, typeof(GameProtocol.PING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvr(List<AIObject> _List)
+    public void ReqMapEditSetOffsetForArray(List<AIObject> _List)
     {
         FPacket.eav.dww("request RequestMoveMultiWall");
         var packet = new GameProtocol.MOVEMULTIWALL_cs_REQ();
@@ -2062,10 +2062,10 @@ public class GamePacketSend : GamePacketSendBase
             packet.MultiMoveWallList.Add(temp);
         }
 
-        dxd(GameProtocol.PROTODEF.MOVEMULTIWALL_REQ, packet, typeof(GameProtocol.MOVEMULTIWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.MOVEMULTIWALL_REQ, packet, typeof(GameProtocol.MOVEMULTIWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvr(List<int> _List, int iup, int ireducetype, int iwastegold = 0, int iwastewood = 0, List<IsoObject> _List2 = null)
+    public void ReqTurnDecoStateArray(List<int> _List, int iup, int ireducetype, int iwastegold = 0, int iwastewood = 0, List<IsoObject> _List2 = null)
     {
         FPacket.eav.dww("request RequestUpgradeMultiWall");
         var packet = new GameProtocol.UPGRADEMULTIWALL_cs_REQ();
@@ -2087,14 +2087,14 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGold = iwastegold;
         packet.UseWood = iwastewood;
 
-        dxd(GameProtocol.PROTODEF.UPGRADEMULTIWALL_REQ, packet, typeof(GameProtocol.UPGRADEMULTIWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.UPGRADEMULTIWALL_REQ, packet, typeof(GameProtocol.UPGRADEMULTIWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
     /// The device and platform details are gathered at call time and sent with the receipt.
     /// networkType is filled from the system language.
     /// </summary>
-    public void dvr(int id, string receiptData)
+    public void RequestReceiptCash(int id, string receiptData)
     {
         UnityEngine.Debug.Log(" -- QUATALIA : RequestPurchaseCash ");
         GameProtocol.PURCHASE_CASH_cs_REQ packet = new GameProtocol.PURCHASE_CASH_cs_REQ();
@@ -2120,10 +2120,10 @@ public class GamePacketSend : GamePacketSendBase
         UnityEngine.Debug.Log(packet.appVersion);
         UnityEngine.Debug.Log(packet.networkType);
 
-       dxd(GameProtocol.PROTODEF.PURCHASE_CASH_REQ, packet, typeof(GameProtocol.PURCHASE_CASH_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+       SendCommonPacket_Req(GameProtocol.PROTODEF.PURCHASE_CASH_REQ, packet, typeof(GameProtocol.PURCHASE_CASH_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvs(int id, int type, int igem = 0, int igold = 0, List<IsoObject> _List = null)
+    public void SendTryToPurchaseStamina(int id, int type, int igem = 0, int igold = 0, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request RequestPurchaseStamina");
         var packet = new GameProtocol.PURCHASE_STAMINA_cs_REQ();
@@ -2143,10 +2143,10 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGem = igem;
         packet.UseGold = igold;
 
-        dxd(GameProtocol.PROTODEF.PURCHASE_STAMINA_REQ, packet, typeof(GameProtocol.PURCHASE_STAMINA_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.PURCHASE_STAMINA_REQ, packet, typeof(GameProtocol.PURCHASE_STAMINA_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvt(int id, int type, int igem = 0, int igold = 0, List<IsoObject> _List = null)
+    public void SendTryToPurchaseToken(int id, int type, int igem = 0, int igold = 0, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request RequestPurchaseMedal");
         var packet = new GameProtocol.PURCHASE_MEDAL_cs_REQ();
@@ -2166,7 +2166,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGem = igem;
         packet.UseGold = igold;
 
-        dxd(GameProtocol.PROTODEF.PURCHASE_MEDAL_REQ, packet, typeof(GameProtocol.PURCHASE_MEDAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.PURCHASE_MEDAL_REQ, packet, typeof(GameProtocol.PURCHASE_MEDAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvv(int iGachaItemID, int idx, int type, int ReduceGem = 0, int resourcetype = 0, List<IsoObject> _List = null)
@@ -2189,7 +2189,7 @@ public class GamePacketSend : GamePacketSendBase
                 packet.VisitorGachaCollectionList.Add(info);
             }
         }
-        dxd(GameProtocol.PROTODEF.UPGRADE_BUILDING_ENCHANT_ITEM_REQ, packet, typeof(GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.UPGRADE_BUILDING_ENCHANT_ITEM_REQ, packet, typeof(GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -2200,7 +2200,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestUpgradeBuildingEnchantItem");
         var packet = new GameProtocol.PVEDIEUNITRESULT_cs_REQ();
         packet.DieUnitResult = dt;
-        dxd(GameProtocol.PROTODEF.PVEDIEUNITRESULT_REQ, packet, typeof(GameProtocol.PVEDIEUNITRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.PVEDIEUNITRESULT_REQ, packet, typeof(GameProtocol.PVEDIEUNITRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwh(int code)
@@ -2208,15 +2208,15 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestUnknownErrorCode");
         var packet = new GameProtocol.UNKNOWNERRORCODE_cs_REQ();
         packet.ErrorCode = code;
-        dxd(GameProtocol.PROTODEF.UNKNOWNERRORCODE_REQ, packet, typeof(GameProtocol.UNKNOWNERRORCODE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.UNKNOWNERRORCODE_REQ, packet, typeof(GameProtocol.UNKNOWNERRORCODE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwi(int code = 0)
+    public void SendPause(int code = 0)
     {
         FPacket.eav.dww("request RequestResetPingPongTimer");
         var packet = new GameProtocol.RESETPINGPONGTIMER_cs_REQ();
         packet.ErrorCode = code;
-        dxd(GameProtocol.PROTODEF.RESETPINGPONGTIMER_REQ, packet, typeof(GameProtocol.RESETPINGPONGTIMER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.RESETPINGPONGTIMER_REQ, packet, typeof(GameProtocol.RESETPINGPONGTIMER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(List<int> wlist, int igem, int icash = 0, int iwaste = 0, List<IsoObject> _List = null)
@@ -2241,7 +2241,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ResourceType = icash;
         packet.UpgradeWaitResrouceCount = iwaste;
 
-        dxd(GameProtocol.PROTODEF.IMMEDIATELYALLHEROSLEEP_REQ, packet, typeof(GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELYALLHEROSLEEP_REQ, packet, typeof(GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -2289,7 +2289,7 @@ public class GamePacketSend : GamePacketSendBase
         int type = (int)Selected.m_AIRecord.m_ObjectTypeEnum;
         packet.FacilityId = id;
         packet.FacilityType = type;
-        dxd(GameProtocol.PROTODEF.UNIT_BUILD_REQ, packet, typeof(GameProtocol.UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.UNIT_BUILD_REQ, packet, typeof(GameProtocol.UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -2311,7 +2311,7 @@ public class GamePacketSend : GamePacketSendBase
             temp.RollBonus = myLists[i].isbonus();
             packet.ImmediateUseUnitList.Add(temp);
         }
-        dxd(GameProtocol.PROTODEF.IMMEDIATELY_UNIT_BUILD_REQ, packet, typeof(GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELY_UNIT_BUILD_REQ, packet, typeof(GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dxa(int id, int type)
     {
@@ -2319,7 +2319,7 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.END_UNIT_BUILD_cs_REQ();
         packet.FacilityId = id;
         packet.FacilityType = type;
-        dxd(GameProtocol.PROTODEF.END_UNIT_BUILD_REQ, packet, typeof(GameProtocol.END_UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.END_UNIT_BUILD_REQ, packet, typeof(GameProtocol.END_UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dxb(int id, int type, int gem, int index)
     {
@@ -2328,7 +2328,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.FacilityType = type;
         packet.ReduceGem = gem;
         packet.UnitExtendFacilityIndex = index;
-        dxd(GameProtocol.PROTODEF.END_EXTEND_UNITS_REQ, packet, typeof(GameProtocol.END_EXTEND_UNITS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.END_EXTEND_UNITS_REQ, packet, typeof(GameProtocol.END_EXTEND_UNITS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvy(int eid, int et, ulong gid)
     {
@@ -2339,23 +2339,23 @@ public class GamePacketSend : GamePacketSendBase
         packet.EnumType = et;
         packet.GuildDbkey = gid; 
 
-        dxd(GameProtocol.PROTODEF.GUILD_UNITSENDTROOP_REQ, packet, typeof(GameProtocol.GUILD_UNITSENDTROOP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_UNITSENDTROOP_REQ, packet, typeof(GameProtocol.GUILD_UNITSENDTROOP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dwj(int pveMapID)
     {
         FPacket.eav.dww("request GetServerPveMapRequest");
         GameProtocol.GETSERVERPVEMAP_cs_REQ packet = new GameProtocol.GETSERVERPVEMAP_cs_REQ();
         packet.pveMapId = pveMapID;
-        dxd(GameProtocol.PROTODEF.GETSERVERPVEMAP_REQ, packet, typeof(GameProtocol.GETSERVERPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.GETSERVERPVEMAP_REQ, packet, typeof(GameProtocol.GETSERVERPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvs(int pveMapID, string checkSum)
+    public void DoSNSetChecksumPveMap(int pveMapID, string checkSum)
     {
         FPacket.eav.dww("request SetCheckSumPveMapRequest");
         GameProtocol.SETCHECKSUMPVEMAP_cs_REQ packet = new GameProtocol.SETCHECKSUMPVEMAP_cs_REQ();
         packet.pveMapId = pveMapID;
         packet.checkSum = checkSum;
-        dxd(GameProtocol.PROTODEF.SETCHECKSUMPVEMAP_REQ, packet, typeof(GameProtocol.SETCHECKSUMPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        SendCommonPacket_Req(GameProtocol.PROTODEF.SETCHECKSUMPVEMAP_REQ, packet, typeof(GameProtocol.SETCHECKSUMPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     //cs_-------------------
     //us_-------------------
@@ -2368,7 +2368,7 @@ public class GamePacketSend : GamePacketSendBase
             byte b1 = (byte)0;
             // This uses the same header layout as the STARTWAR_NOTI packet, but with the USCLOSE
             // protocol id and two string arguments.
-            byte result = dxd((BinaryProtocol)GameProtocol.PROTODEF.USCLOSE, b1);
+            byte result = AdjustPacketEncode((BinaryProtocol)GameProtocol.PROTODEF.USCLOSE, b1);
             memoryStream.WriteByte(result);
             byte packetLength = (byte)0;
             memoryStream.WriteByte(packetLength);
@@ -2410,7 +2410,7 @@ public class GamePacketSend : GamePacketSendBase
         {
             // This is the single-argument form of the same header: a flag byte, two zero bytes, a
             // ushort length, then the ushort USMESSAGE id.
-            byte flag = dxd((BinaryProtocol)GameProtocol.PROTODEF.USMESSAGE, (byte)0);
+            byte flag = AdjustPacketEncode((BinaryProtocol)GameProtocol.PROTODEF.USMESSAGE, (byte)0);
             memoryStream.WriteByte(flag);
             memoryStream.WriteByte((byte)0);
             memoryStream.WriteByte((byte)0);

@@ -141,12 +141,12 @@ public class GameStageFsm : AIFsm
 
 
     /// <summary>
-    /// Requests only go out when the loaded level matches MyDefinition.cuc. The flag passed to
+    /// Requests only go out when the loaded level matches MyDefinition.s_MainSceneName. The flag passed to
     /// GetAlarmList follows whether the tutorial can be played.
     /// </summary>
     void LoadMyWorldFromServerFromStart_EnterState()
     {
-        if (Application.loadedLevelName == MyDefinition.cuc)
+        if (Application.loadedLevelName == MyDefinition.s_MainSceneName)
         {
             if (MyGameManager.instance.CanPlayTutorial())
             {
@@ -173,7 +173,7 @@ public class GameStageFsm : AIFsm
     {
         MyGameManager.instance.m_InRestarting = false;
 
-        if (Application.loadedLevelName == MyDefinition.cuc)
+        if (Application.loadedLevelName == MyDefinition.s_MainSceneName)
 		{
 			// The startup loading object only exists the first time. The camera is turned on
 			// before that object is destroyed, and the reference is cleared so this block runs

@@ -227,6 +227,38 @@ public class GenerateID
     /// <summary>
     /// 고유 ID로 진영 찾기
     /// </summary>
+    // The other names callers use: from a server id to the client id (GetObjectIdSeedIDFromObjID) and back (GetTeamSeedIDFromObjID).
+    public static ulong MakeGuid(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong MakeObjectGenerateID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong ItemID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong GenerateKey(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong Generate(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong CreateId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong MakeUtilityId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong Make(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong GenerateIndex(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong MakeTargetId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong MakeIsoObjID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong GetClientIsoId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong GenerateClientItemId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong CreateObjectID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong GetID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong MakeUID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong MakeID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong GetHotObjectId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong CreateIsoObjectID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong Create(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong TheBaseGID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong dxk(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong dxl(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong GenerateRequestID(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong dxk(Relation team, ObjectTypeEnum ObjType) { return GenerateObjectUniqueId(team, ObjType); }
+    public static ulong GetUniqueID(Relation team, ObjectTypeEnum ObjType) { return GenerateObjectUniqueId(team, ObjType); }
+    public static ulong GenerateUniqueIDDependOnObjectType(Relation team, ObjectTypeEnum ObjType) { return GenerateObjectUniqueId(team, ObjType); }
+    public static ulong SimGenerateUniqueIDDependOnObjectType(Relation team, ObjectTypeEnum ObjType) { return GenerateMonsterAINextID(team, ObjType); }
+    public static void Reset() { CleanupId(); }
+    public static Relation GetRelationOfExistentationID(ulong id) { return GetTeam(id); }
+
     public static Relation GetTeam(ulong id)
     {
         //Enemy

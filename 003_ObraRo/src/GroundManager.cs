@@ -35,7 +35,7 @@ public class GroundManager {
 	public Dictionary<ulong, Ground> Grounds = new Dictionary<ulong, Ground>();
 
 	// singleton
-	public static GroundManager s_Instance = new GroundManager();
+	public static GroundManager instance = new GroundManager();
 	public GroundManager() {}
 	
 	public void AddGround(IsoObject isoObject)

@@ -77,7 +77,7 @@ public class GuildCreatePanel : MonoBehaviour
             string guildName = m_createNameInput.text;
 
             // The name must be 2 to 12 characters and pass StringHelper.IsValidStr.
-            if (guildName.Length < 2 || guildName.Length > 12 || StringHelper.IsValidStr(guildName) == false )
+            if (guildName.Length < 2 || guildName.Length > 12 || StringHelper.IsNameCheck(guildName) == false )
             {
                 string ErrMsg = Localization.instance.Get("ERR_INVALID_GUILDNAME"); //invalid guild name
                 MyUIManager.instance.CreateMsgBox(ErrMsg, false, false, NoticeMsgType.Information);
@@ -208,18 +208,18 @@ public class GuildCreatePanel : MonoBehaviour
 
 	public void SetJoinMethodText()
 	{
-		m_createJoinMethodLbl.text = GuildHelper.GetJoinMethodString(m_curJoinMethod);
+		m_createJoinMethodLbl.text = GuildHelper.GetJoinMethodText(m_curJoinMethod);
 	}
 
 	public void SetJoinCondText()
 	{
-		m_createJoinCondLbl.text = GuildHelper.GetRankNameString(m_curCondRankIdx);
+		m_createJoinCondLbl.text = GuildHelper.GetLimitRankText(m_curCondRankIdx);
 	}
 
 	void OnClickChangeJoinMethod(GameObject sender ) {
 		UIButtonMessage btnMsg = sender.GetComponent<UIButtonMessage>();
 
-		m_curJoinMethod = GuildHelper.GetNextJoinMethod<GuildJoinMethodEnum>(m_curJoinMethod, btnMsg.m_iUserData);
+		m_curJoinMethod = GuildHelper.GetNextEnum<GuildJoinMethodEnum>(m_curJoinMethod, btnMsg.m_iUserData);
 		SetJoinMethodText();
 	}
 
@@ -227,7 +227,7 @@ public class GuildCreatePanel : MonoBehaviour
 		UIButtonMessage btnMsg = sender.GetComponent<UIButtonMessage>();
 
 		// The button's user data is negated before stepping the rank index.
-		m_curCondRankIdx = GuildHelper.GetNextCondIndex(m_curCondRankIdx, btnMsg.m_iUserData * -1);
+		m_curCondRankIdx = GuildHelper.GetNextRankIndex(m_curCondRankIdx, btnMsg.m_iUserData * -1);
 		SetJoinCondText();
 	}
 }

@@ -27,7 +27,7 @@ public class GuildHelper
 		if (gold < CREATE_GUILD_GOLD && cash == 0)
 			return false;
 
-		if (StringHelper.IsValidName(name) == false)
+		if (StringHelper.IsNameCheck(name) == false)
 			return false;
 
 		return true;

@@ -194,8 +194,8 @@ public class GuildInfoPanel : MonoBehaviour
 		m_GuildDraw.SetGuild(guildInfo.m_markId, guildInfo.m_name);
 		m_HonorLbl.text = guildInfo.m_honor.ToString();
 		m_CastllanCntLbl.text = guildInfo.m_memberCnt.ToString();
-		m_JoinMethodLbl.text = GuildHelper.GetJoinMethodString(guildInfo.m_joinMethod);
-		m_JoinCondLbl.text = GuildHelper.GetJoinConditionString(guildInfo.m_limitRankIdx);
+		m_JoinMethodLbl.text = GuildHelper.GetJoinMethodText(guildInfo.m_joinMethod);
+		m_JoinCondLbl.text = GuildHelper.GetLimitRankText(guildInfo.m_limitRankIdx);
 
 		ClearMemberList();
 		List<GuildMemberInfo> memberInfos = MyGuildManager.Instance.GetGuildMemberList(m_curGuildId);
@@ -212,11 +212,11 @@ public class GuildInfoPanel : MonoBehaviour
 			UIButtonMessage msg = newObject.GetComponent<UIButtonMessage>();
 			// The member id is stored as an int here and cast back to ulong in OnClickMemberItem,
 			// so ids must fit in an int to come back unchanged.
-			msg.m_iUserData = (int)info.memberId;
-			bool isManager = (GuildPositionEnum.MASTER == info.position) ? true : false;
-			bool isSelf = MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey == info.memberId;
+			msg.m_iUserData = (int)info.m_UserNo;
+			bool isManager = (GuildPositionEnum.MASTER == info.m_GuildPosition) ? true : false;
+			bool isSelf = MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey == info.m_UserNo;
 			GuildMemberItem memberItem = newObject.GetComponent<GuildMemberItem>();
-			memberItem.SetInfo(info.castleCnt.ToString(), info.memberName, GuildHelper.GetPositionString(info.position), info.lev.ToString(),
+			memberItem.SetInfo(info.castleCnt.ToString(), info.m_UserName, GuildHelper.GetPositionText(info.m_GuildPosition), info.m_UserLevel.ToString(),
 			                   info.honorPoint.ToString(), info.killCntOnDay.ToString(), info.totalDayCnt.ToString(), isManager, isSelf);
 			m_MemberListItems.Add(newObject);
 		}
@@ -272,18 +272,18 @@ public class GuildInfoPanel : MonoBehaviour
 			if(member != null)
 			{
 				// member..
-				if(member.position == GuildPositionEnum.MASTER || member.position == GuildPositionEnum.SUB_MASTER)
+				if(member.m_GuildPosition == GuildPositionEnum.MASTER || member.m_GuildPosition == GuildPositionEnum.SUB_MASTER)
 				{
 					// master or submaster.
 					NGUITools.SetActive(m_ManagerBtnsGO, true);
 				}
 				else
 				{
-					if(member.state == GuildMemberStateEnum.LEAVE_WAIT)
+					if(member.m_MemberState == GuildMemberStateEnum.LEAVE_WAIT)
 					{
 						NGUITools.SetActive(m_WaitBtnGO, true);
 					}
-					else if(member.state == GuildMemberStateEnum.DURING_JOIN)
+					else if(member.m_MemberState == GuildMemberStateEnum.DURING_JOIN)
 					{
 						NGUITools.SetActive(m_WithdrawBtnGO, true);
 					}
@@ -304,7 +304,7 @@ public class GuildInfoPanel : MonoBehaviour
 		int playerLev = MyGameManager.instance.m_ActivePlayer.lev;
 		// The final join check runs on click, as the guild state may have changed since the
 		// buttons were set.
-		if(GuildHelper.CheckCanJoin(selGuild.m_id, playerId, selGuild.m_joinMethod, selGuild.m_joinCond, selGuild.m_limitRankIdx, playerLev, false))
+		if(GuildHelper.CheckJoinGuild(selGuild.m_id, playerId, selGuild.m_joinMethod, selGuild.m_joinCond, selGuild.m_limitRankIdx, playerLev, false))
 		{
 			// The packet targets m_curGuildId while the checks used the last selected guild, so
 			// both must refer to the same guild.
@@ -378,20 +378,20 @@ public class GuildInfoPanel : MonoBehaviour
 			{
 				return;
 			}
-			if(myInfo.position == GuildPositionEnum.MASTER)
+			if(myInfo.m_GuildPosition == GuildPositionEnum.MASTER)
 			{
 				NGUITools.SetActive(m_MenuVisitBtnGO, true);
 				NGUITools.SetActive(m_MenuKickBtnGO, true);
 				NGUITools.SetActive(m_MenuDelegateBtnGO, true);
-				if(selInfo.position != GuildPositionEnum.SUB_MASTER)
+				if(selInfo.m_GuildPosition != GuildPositionEnum.SUB_MASTER)
 				{
 					NGUITools.SetActive(m_MenuGiveBtnGO, true);
 				}
 			}
-			else if(myInfo.position == GuildPositionEnum.SUB_MASTER)
+			else if(myInfo.m_GuildPosition == GuildPositionEnum.SUB_MASTER)
 			{
 				NGUITools.SetActive(m_MenuVisitBtnGO, true);
-				if(selInfo.position == GuildPositionEnum.NORMAL)
+				if(selInfo.m_GuildPosition == GuildPositionEnum.NORMAL)
 				{
 					NGUITools.SetActive(m_MenuKickBtnGO, true);
 				}
@@ -403,7 +403,7 @@ public class GuildInfoPanel : MonoBehaviour
 			}
 			if(null != m_MenuMemberNameLbl)
 			{
-				m_MenuMemberNameLbl.SetText(selInfo.memberName);
+				m_MenuMemberNameLbl.SetText(selInfo.m_UserName);
 			}
 		}
 		else
@@ -415,7 +415,7 @@ public class GuildInfoPanel : MonoBehaviour
 			}
 			if(null != m_MenuMemberNameLbl)
 			{
-				m_MenuMemberNameLbl.SetText(selInfo.memberName);
+				m_MenuMemberNameLbl.SetText(selInfo.m_UserName);
 			}
 			NGUITools.SetActive(m_MenuVisitBtnGO, true);
 		}
@@ -459,7 +459,7 @@ public class GuildInfoPanel : MonoBehaviour
 				return;
 			}
 			string title = Localization.instance.Get("GuildMember_KickOrCancel");
-			string msg = string.Format(title, selInfo.memberName);
+			string msg = string.Format(title, selInfo.m_UserName);
 			// The popup calls SendGuildKickMemberPacket by name on confirm; the selected id is
 			// read again then, so it must not change while the popup is open.
 			MyUIManager.instance.ShowPopupMsgBox(null,msg, gameObject, true, Localization.instance.Get("AGREE"), "SendGuildKickMemberPacket", true, Localization.instance.Get("CANCEL"), string.Empty);
@@ -484,7 +484,7 @@ public class GuildInfoPanel : MonoBehaviour
 				return;
 			}
 			string title = Localization.instance.Get("GuildMember_DelegateOrCancel");
-			string msg = string.Format(title, selInfo.memberName);
+			string msg = string.Format(title, selInfo.m_UserName);
 			MyUIManager.instance.ShowPopupMsgBox(null,msg, gameObject, true, Localization.instance.Get("AGREE"), "SendGuildDelegatePacket", true, Localization.instance.Get("CANCEL"), string.Empty);
 		}
 	}
@@ -507,7 +507,7 @@ public class GuildInfoPanel : MonoBehaviour
 				return;
 			}
 			string title = Localization.instance.Get("GuildMember_GivePositionOrCancel");
-			string msg = string.Format(title, selInfo.memberName);
+			string msg = string.Format(title, selInfo.m_UserName);
 			MyUIManager.instance.ShowPopupMsgBox(null,msg, gameObject, true, Localization.instance.Get("AGREE"), "SendGuildGivePositionPacket", true, Localization.instance.Get("CANCEL"), string.Empty);
 		}
 	}

@@ -64,7 +64,7 @@ public class GuildJoinPanel : MonoBehaviour
 			newObject.transform.localPosition = m_JoinItemGO.transform.localPosition;
 			newObject.transform.localScale = m_JoinItemGO.transform.localScale;
 			GuildListItem item = newObject.GetComponent<GuildListItem>();
-			item.SetInfo(info.m_id, info.m_markId, info.m_name, GuildHelper.GetJoinConditionString(info.m_limitRankIdx), info.m_memberCnt.ToString(), info.m_honor.ToString());
+			item.SetInfo(info.m_id, info.m_markId, info.m_name, GuildHelper.GetLimitRankText(info.m_limitRankIdx), info.m_memberCnt.ToString(), info.m_honor.ToString());
 			NGUITools.SetActive(newObject,true);
 			m_RandomListItems.Add(newObject);
 		}

@@ -41,7 +41,7 @@ public class GuildLeagueListItem : MonoBehaviour
 		m_lblAchive.text = battleCnt.ToString();
 		m_lblRank.text = honorPoint.ToString();
 		// Shown against the fixed maximum, for example 12 members and a max of 30 gives "12/30".
-		m_lblMembers.text = memberCnt.ToString() + "/" + GuildHelper.maxGuildMemberCnt.ToString();
+		m_lblMembers.text = memberCnt.ToString() + "/" + GuildHelper.s_MaxMemberCount.ToString();
 	}
 	
 	void Init()

@@ -114,11 +114,11 @@ public class GuildLeaguePanel : MonoBehaviour
 			newObject.transform.localPosition = m_LeagueListItemGO.transform.localPosition;
 			newObject.transform.localScale = m_LeagueListItemGO.transform.localScale;
 			GuildLeagueListItem item = newObject.GetComponent<GuildLeagueListItem>();
-			item.SetInfo(info.guildId, info.markId, 
-			             info.guildName, info.totalCnt, 
-			             info.curRank, info.prevRank,
-			             info.battleCnt,
-			             info.honorPoint, info.leagueHonorPoint);
+			item.SetInfo(info.m_guildId, info.m_guildMarkId, 
+			             info.m_guildName, info.m_memberCount, 
+			             info.m_curRank, info.m_prevRank,
+			             info.m_battleCnt,
+			             info.m_honorPoint, info.m_leagueHonorPoint);
 			NGUITools.SetActive(newObject,true);
 			m_LeagueListItems.Add(newObject);
 		}

@@ -666,7 +666,7 @@ public class GuildMainWindow : BasePopupWindow
                 listItem.SetInfo(gInfo.m_id,
                                  gInfo.m_markId,
                                  gInfo.m_name,
-                                 GuildHelper.GetGuildJoinCondName(gInfo.m_limitRankIdx),
+                                 GuildHelper.GetLimitRankText(gInfo.m_limitRankIdx),
                                  gInfo.m_memberCnt.ToString(),
                                  gInfo.m_honor.ToString());
                 NGUITools.SetActive(guildItemGo, true);

@@ -84,7 +84,7 @@ public class GuildManageWindow : BasePopupWindow
         m_guildId = myGulidInfo.m_id;
         m_manageGuildMarkDraw.SetGuild( myGulidInfo.m_markId, myGulidInfo.m_name );
         m_manageHonorLbl.text = myGulidInfo.m_honor.ToString();
-        m_manageMemberCntLbl.text = myGulidInfo.m_memberCnt.ToString() + "/" + GuildHelper.GUILD_MEMBER_MAX.ToString();
+        m_manageMemberCntLbl.text = myGulidInfo.m_memberCnt.ToString() + "/" + GuildHelper.s_MaxMemberCount.ToString();
         // The working copies start from the stored values, so an unedited save sends nothing.
         m_curJoinMethod = myGulidInfo.m_joinMethod;
         m_curCondRankIdx = myGulidInfo.m_limitRankIdx;
@@ -209,25 +209,25 @@ public class GuildManageWindow : BasePopupWindow
     {
         UIButtonMessage uiBtnMsg = sender.GetComponent<UIButtonMessage>();
         // The button's user data sets the direction of the step through the join methods.
-        m_curJoinMethod = GuildHelper.ChangeGuildJoinMethod<GuildJoinMethodEnum>(m_curJoinMethod, uiBtnMsg.m_iUserData);
+        m_curJoinMethod = GuildHelper.GetNextEnum<GuildJoinMethodEnum>(m_curJoinMethod, uiBtnMsg.m_iUserData);
         SetJoinMethodText();
     }
 
     private void SetJoinMethodText()
     {
-        m_manageJoinMethodLbl.text = GuildHelper.GetGuildJoinMethodName(m_curJoinMethod);
+        m_manageJoinMethodLbl.text = GuildHelper.GetJoinMethodText(m_curJoinMethod);
     }
 
     private void OnClickChangeJoinCondition(GameObject sender)
     {
         UIButtonMessage uiBtnMsg = sender.GetComponent<UIButtonMessage>();
         // The button's user data is negated before stepping the rank index.
-        m_curCondRankIdx = m_curCondRankIdx = GuildHelper.ChangeJoinCondition(m_curCondRankIdx ,uiBtnMsg.m_iUserData * -1);
+        m_curCondRankIdx = m_curCondRankIdx = GuildHelper.GetNextRankIndex(m_curCondRankIdx ,uiBtnMsg.m_iUserData * -1);
         SetJoinCondText();
     }
 
     private void SetJoinCondText()
     {
-        m_manageJoinCondLbl.text = GuildHelper.GetGuildJoinCondName(m_curCondRankIdx);
+        m_manageJoinCondLbl.text = GuildHelper.GetLimitRankText(m_curCondRankIdx);
     }
 }

@@ -69,7 +69,7 @@ public class GuildRankListItem : MonoBehaviour
         m_guildDraw.SetGuild(guildMarkId, guildName);
         // The maximum shown is always the level-0 member cap, whatever the guild's level; for
         // example 12 members reads as "12/" followed by that cap.
-        m_memberCntLbl.text = memberCnt.ToString() + "/" + GuildHelper.GuildMemberMax_Level_0.ToString();
+        m_memberCntLbl.text = memberCnt.ToString() + "/" + GuildHelper.s_MaxMemberCount.ToString();
         m_honorLbl.text = MyUIManager.GetHundredNumberString(honor);
 
         // Exactly one background is active: the normal one for other guilds, the highlighted one

@@ -93,29 +93,29 @@ public class GuildMemberInfo {
 }
 
 public class GuildLeagueInfo {
-	public int			m_LeagueStageId			= 0;
-	public string		m_FindBotInfoList		= "";
-	public int			m_ResetLimitScore		= 0;
-	public int			m_ResetSelectDiaCount	= 0;
-	public int			m_ResetFreeCount		= 0;
-	public int			m_BoostCost				= 0;
-	public int			m_BoostTime				= 0;
-	public int			m_BsSearchTimeOut		= 0;
-	public int			m_FindBossCount			= 0;
-	public int			m_findBossResetDiaCount	= 0;
+	public int			m_guildId			= 0;
+	public string		m_guildName		= "";
+	public int			m_guildMarkId		= 0;
+	public int			m_memberCount	= 0;
+	public int			m_prevRank		= 0;
+	public int			m_curRank				= 0;
+	public int			m_battleCnt				= 0;
+	public int			m_winRunningCnt		= 0;
+	public int			m_honorPoint			= 0;
+	public int			m_leagueHonorPoint	= 0;
 	
-	public GuildLeagueInfo (int leagueStageId, string findBotInfoList, int resetLimitScore, int resetSelectDiaCount, 
-	                        int resetFreeCount, int boostCost, int boostTime, int bsSearchTimeOut, int findBossCount, int findBossResetDiaCount) {
+	public GuildLeagueInfo (int guildId, string guildName, int guildMarkId, int memberCount, 
+	                        int prevRank, int curRank, int battleCnt, int winRunningCnt, int honorPoint, int leagueHonorPoint) {
 		
-		m_LeagueStageId			= leagueStageId;
-		m_FindBotInfoList		= findBotInfoList;
-		m_ResetLimitScore		= resetLimitScore;
-		m_ResetSelectDiaCount	= resetSelectDiaCount;
-		m_ResetFreeCount		= resetFreeCount;
-		m_BoostCost				= boostCost;
-		m_BoostTime				= boostTime;
-		m_BsSearchTimeOut		= bsSearchTimeOut;
-		m_FindBossCount			= findBossCount;
-		m_findBossResetDiaCount	= findBossResetDiaCount;
+		m_guildId			= guildId;
+		m_guildName		= guildName;
+		m_guildMarkId		= guildMarkId;
+		m_memberCount	= memberCount;
+		m_prevRank		= prevRank;
+		m_curRank				= curRank;
+		m_battleCnt				= battleCnt;
+		m_winRunningCnt		= winRunningCnt;
+		m_honorPoint			= honorPoint;
+		m_leagueHonorPoint	= leagueHonorPoint;
 	}
 }

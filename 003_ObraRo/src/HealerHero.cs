@@ -133,7 +133,7 @@ internal sealed class HealerHero : HeroMan
 
         ObjectLevelXml _03 =
             MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData(GetSkillType(0), Level);
-        IsoObject _05 = IsoMapManager.instance.m_IsoObjectManager.CsGetIsoObject(targetguid);
+        IsoObject _05 = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
         if (_05 == null)
         {
             ChangeState(returnstate);
@@ -250,7 +250,7 @@ internal sealed class HealerHero : HeroMan
 
         while (true)
         {
-            IsoObject _05 = IsoMapManager.instance.m_IsoObjectManager.CsGetIsoObject(targetguid);
+            IsoObject _05 = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
             if (_05 == null || _05.m_AIO.IsDead())
             {
                 break;

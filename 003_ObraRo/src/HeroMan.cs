@@ -73,7 +73,7 @@ internal class HeroMan : AISkillMan
                 return false;
             }
 
-            IsoObject _05 = IsoMapManager.instance.m_IsoObjectManager.CsGetIsoObject(TargetGuid);
+            IsoObject _05 = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid);
             if (_05 == null || _05.m_AIO.IsDead())
             {
                 return false;
@@ -114,7 +114,7 @@ internal class HeroMan : AISkillMan
         
 
         Vector2 _01 = Agent.m_Layer.GetTileIndexFromWorldPos(Agent.GetFeetPosition());
-        IsoObject _02 = IsoMapManager.instance.m_IsoObjectManager.CsGetIsoObject(m_ParentCampId);
+        IsoObject _02 = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
         AIHeroAltar _03 = _02.m_AIO as AIHeroAltar;
         Vector3 _04;
         if (_03 != null)

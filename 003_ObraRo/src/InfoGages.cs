@@ -302,10 +302,10 @@ public class InfoGage : GageBase {
 
     void UpdateProduceRscGage(GameObject obj, AIObject ai, ObjectTypeEnum objtype, int ilevel, AIRecordXml aixml, ObjectLevelXml levelxml, ObjectLevelXml maxlevelxml, ObjectLevelXml nextlevelxml, bool bShowNextLevel) {
 
-        // ProduceQuantity is a per-second rate. It is shown per hour, truncated to an int. For
+        // GetProduceUnitPerSecond() is a per-second rate. It is shown per hour, truncated to an int. For
         // example, 0.5 per second gives 1800.
         float secondsPerHour = 60f * 60f;
-        int iraw = (int)(levelxml.ProduceQuantity * secondsPerHour);
+        int iraw = (int)(levelxml.GetProduceUnitPerSecond() * secondsPerHour);
         string sz = iraw.ToString();
 
         int enchantVal = 0;
@@ -329,7 +329,7 @@ public class InfoGage : GageBase {
 
         // The scale is the max-level hourly output plus the bonus, clamped to 1. A building that
         // produces nothing still gets a valid divisor.
-        curprod = (int)(maxlevelxml.ProduceQuantity * secondsPerHour) + enchantVal;
+        curprod = (int)(maxlevelxml.GetProduceUnitPerSecond() * secondsPerHour) + enchantVal;
         curprod = Mathf.Max(curprod, 1);
 
         SetInfoGage(iraw + enchantVal, curprod, szmax);
@@ -337,7 +337,7 @@ public class InfoGage : GageBase {
         if (bShowNextLevel && nextlevelxml != null) {
 
             NGUITools.SetActive(m_UpgradeSlider, true);
-            int inextval = (int)(nextlevelxml.ProduceQuantity * secondsPerHour) + enchantVal;
+            int inextval = (int)(nextlevelxml.GetProduceUnitPerSecond() * secondsPerHour) + enchantVal;
             // Same reasoning as for attack: the bonus cancels out, so the gain is the hourly table
             // difference.
             SetUpgradeGage(inextval, curprod, inextval - iraw - enchantVal);

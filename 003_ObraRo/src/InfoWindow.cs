@@ -344,7 +344,7 @@ public class InfoWindow : BasePopupWindow
 		// stays null and the stats come from XML data and the item list instead.
 		if(MyGameManager.instance.m_ActivePlayer.m_HomeWorldLandPlayer.type == 0)
 		{
-			IsoObject iso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByUniqueId(id);
+			IsoObject iso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(id);
 			if(iso != null)
 			{
 				m_CurAI = (AIObject)iso.m_AIO;

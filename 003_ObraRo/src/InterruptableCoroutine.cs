@@ -7,13 +7,14 @@ using UnityEngine;
 public class InterruptableCoroutine
 {
     public bool burst = false;
+    public bool isLogEnable = false;
 
     public InterruptableCoroutine(MonoBehaviour mono)
     {
         mMono = mono;
     }
 
-    public void StartCoroutine()
+    public void InterruptCoroutine()
     {
         Coroutine coroutine = mMono.StartCoroutine(DriveCoroutine());
     }
@@ -32,7 +33,7 @@ public class InterruptableCoroutine
         return mEnterStateCalled;
     }
 
-    public void StartMainCoroutine(IEnumerator enumerators, Stack<IEnumerator> enumeratorStack = null)
+    public void Start(IEnumerator enumerators, Stack<IEnumerator> enumeratorStack = null)
     {
         // Re-entering the running main sequence with null is ignored; otherwise a null argument
         // stops the chain and marks the jump as already taken.
@@ -64,7 +65,7 @@ public class InterruptableCoroutine
     }
 
     /// <summary>
-    /// The returned stack can be handed back to StartMainCoroutine to resume the saved callers
+    /// The returned stack can be handed back to Start to resume the saved callers
     /// later.
     /// </summary>
     public Stack<IEnumerator> BackupAndClear()
@@ -74,7 +75,7 @@ public class InterruptableCoroutine
         return backup;
     }
 
-    public void Stop()
+    public void Reset()
     {
         mCurEnumerator = null;
         mAllEnumerator.Clear();

@@ -32,6 +32,9 @@ public class IsoDefObjectSet
     /// <summary>
     /// GuidDic is filled only by CacheDictionary, so lookups return null until it has been called.
     /// </summary>
+    // IsoObject looks definitions up as objdef[guid].
+    public IsoDefObject this[MyGuid m] { get { return GetIsoDefObject(m); } }
+
     public IsoDefObject GetIsoDefObject(MyGuid m)
     {
 

@@ -36,7 +36,7 @@ public class IsoGridCursor
 			m_gridLine.material.renderQueue += offset;
 		}
 	}
-	public void SetVectorLineVisibility(bool on)
+	public void ToggleVisible(bool on)
 	{
 		if (m_gridLine == null)
 		{

@@ -271,7 +271,7 @@ public class IsoMapLayer : MonoBehaviour
 		//make sure gridcursor toggles as well if we are using it's selection method
 		if (m_TileCursor != null)
 		{
-			m_TileCursor.SetVectorLineVisibility(on);
+			m_TileCursor.ToggleVisible(on);
 
 		}
 	}

@@ -273,7 +273,7 @@ public class IsoObjectCell
             return true;
         }
     }
-    public bool Is_UNREACHABLE() {
+    public bool HaveBarrier() {
         if ((CellFlags & UNREACHABLE_FLAG) == 0) {
             return false;
         } else {

@@ -506,7 +506,7 @@ public class ItemInventory : BasePopupWindow {
         }
         if (id == 0) return null;
 
-        return MyGameManager.instance.m_ActivePlayer.m_itemmanager.GetItem(id);
+        return MyGameManager.instance.m_ActivePlayer.m_itemmanager.FindRegistedItem(id);
     }
 
     void SetEnchantTypeValueText(int index, string typename, int ivalue, GameObject parent) {
@@ -557,7 +557,7 @@ public class ItemInventory : BasePopupWindow {
 
 		if (equipitem != null) {
 			if (m_curAI != null) {
-				MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantInAIObject(m_curAI, equipitem);
+				MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantItem(m_curAI, equipitem);
 			}
 			if (m_EventReceiver != null) {
 				if (m_szEventName.Length > 0) {
@@ -582,7 +582,7 @@ public class ItemInventory : BasePopupWindow {
                 if (citem != null)
                 {
                     GamePacketSend.instance.ChangeItemUnEquip(m_CurObjID, (int)m_CurObjType, citem.m_UniqueID);
-                    MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantInAIObject(0, citem);
+                    MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantItem(0, citem);
                 }
 			} else {
 				if (m_curAI != null) {
@@ -592,7 +592,7 @@ public class ItemInventory : BasePopupWindow {
 						// the local enchant is cleared in either case.
 						GamePacketSend.instance.ChangeItemUnEquip(m_curAI.m_IO.m_UniqueId, (int)m_curAI.m_AIRecord.m_ObjectTypeEnum, m_curAI.m_EnchantRetItem.m_UniqueID);
 					}
-					MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantInAIObject(m_curAI);
+					MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantItem(m_curAI);
 				}
 			}
         }
@@ -709,7 +709,7 @@ public class ItemInventory : BasePopupWindow {
             if (!bFind)
                 continue;
 
-            Item item = MyGameManager.instance.m_ActivePlayer.m_itemmanager.GetItem(m_ItemIDs[i]);
+            Item item = MyGameManager.instance.m_ActivePlayer.m_itemmanager.FindRegistedItem(m_ItemIDs[i]);
             if (item == null) {
                 // The item no longer exists in the item manager, so its button is hidden in the
                 // same way as a sold item.
@@ -925,7 +925,7 @@ public class ItemInventory : BasePopupWindow {
         int curcapable = 0;
         // The count includes every inventory item, even those marked by m_AfterPacketBreak that
         // the list hides.
-        int itemnum = MyGameManager.instance.m_ActivePlayer.m_itemmanager.m_ItemInventory.Count;
+        int itemnum = MyGameManager.instance.m_ActivePlayer.m_itemmanager.m_registeredItems.Count;
         Dictionary<UInt64, IsoObject> objectmap = MyGameManager.instance.m_ActivePlayer.m_CachedMyHide;
 
         if (objectmap != null)

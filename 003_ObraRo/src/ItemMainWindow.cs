@@ -260,7 +260,7 @@ public class ItemMainWindow : BasePopupWindow
 		// The map object id is rebuilt from the server parent id and type, so the parent is found
 		// even after it was replaced.
 		ulong aiId = GenerateID.Create(parentId, Relation.SEED, (int)parentType);
-		m_ParentAI = IsoMapManager.instance.m_IsoObjectManager.FindAny(aiId);
+		m_ParentAI = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(aiId);
 
 		if (null != m_CurOpenTabWin)
 			m_CurOpenTabWin.OnRecvItemChange();

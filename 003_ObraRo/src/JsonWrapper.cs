@@ -6,7 +6,7 @@ public class JsonWrapper
   {
   }
 
-  public static string getNameAndMove(JsonReader reader)
+  public static string GetString(JsonReader reader)
   {
     // On a property name, step to its value first. On any other token, the current value is
     // returned as is.
@@ -17,14 +17,14 @@ public class JsonWrapper
     return reader.Value.ToString();
   }
 
-  public static int getInt(JsonReader reader)
+  public static int GetInteger(JsonReader reader)
   {
-    return int.Parse(JsonWrapper.getNameAndMove(reader));
+    return int.Parse(JsonWrapper.GetString(reader));
   }
 
-  public static bool getBool(JsonReader reader)
+  public static bool GetBoolean(JsonReader reader)
   {
-    string nameAndMove = JsonWrapper.getNameAndMove(reader);
+    string nameAndMove = JsonWrapper.GetString(reader);
     // "0" is false and "1" is true. Anything else goes to bool.Parse, which throws on text other
     // than true or false.
     return !(nameAndMove == "0") && (nameAndMove == "1" || bool.Parse(nameAndMove));
@@ -33,30 +33,30 @@ public class JsonWrapper
   public static float getFloat(JsonReader reader)
   {
     // float.Parse uses the current culture's decimal separator.
-    return float.Parse(JsonWrapper.getNameAndMove(reader));
+    return float.Parse(JsonWrapper.GetString(reader));
   }
 
   public static long getLong(JsonReader reader)
   {
-    return long.Parse(JsonWrapper.getNameAndMove(reader));
+    return long.Parse(JsonWrapper.GetString(reader));
   }
 
-  public static bool isArrayEnd(JsonReader reader)
+  public static bool IsArrayEnd(JsonReader reader)
   {
     return reader.Token.ToString() == "ArrayEnd";
   }
 
-  public static bool isArrayStart(JsonReader reader)
+  public static bool IsArrayStart(JsonReader reader)
   {
     return reader.Token.ToString() == "ArrayStart";
   }
 
-  public static bool isObjectStart(JsonReader reader)
+  public static bool IsObjectStart(JsonReader reader)
   {
     return reader.Token.ToString() == "ObjectStart";
   }
 
-  public static bool isObjectEnd(JsonReader reader)
+  public static bool IsObjectEnd(JsonReader reader)
   {
     return reader.Token.ToString() == "ObjectEnd";
   }
@@ -65,7 +65,7 @@ public class JsonWrapper
   /// Advances the reader to the next property name and compares only that one. It returns false if
   /// the stream ends first.
   /// </summary>
-  public static bool hasData(JsonReader reader, string key)
+  public static bool IsPropertyName(JsonReader reader, string key)
   {
     bool flag;
     do
@@ -78,10 +78,18 @@ public class JsonWrapper
     return false;
   }
 
-  public static bool isPropertyName(JsonReader reader)
+  public static bool IsPropertyName(JsonReader reader)
   {
     return reader.Token.ToString() == "PropertyName";
   }
+
+  // The other names callers use for the readers below.
+  public static bool IsObject(JsonReader reader) { return IsObjectStart(reader); }
+  public static bool IsObjectPropertyString(JsonReader reader, string key) { return IsPropertyName(reader, key); }
+  public static bool IsPropertyExist(JsonReader reader, string key) { return IsPropertyName(reader, key); }
+  public static string GetStringFromObject(JsonReader reader) { return GetString(reader); }
+  public static string ValueAsString(JsonReader reader) { return GetString(reader); }
+  public static int ValueAsInt(JsonReader reader) { return GetInteger(reader); }
 
   public static bool isNull(JsonReader reader)
   {

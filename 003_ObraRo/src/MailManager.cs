@@ -22,7 +22,7 @@ public class MailManager
     {
         lock (this.m_kMails)
         {
-            this.m_kMails.Add(Mailtem.guid, Mailtem);
+            this.m_kMails.Add(Mailtem.m_StampID, Mailtem);
         }
 
         return true;

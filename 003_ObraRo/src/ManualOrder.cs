@@ -78,7 +78,7 @@ public partial class ManualOrder
         List<IsoObject> llist = new List<IsoObject>();
         foreach(ulong id in _idlist)
         {
-            IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetObjectWithUniqueId(id);
+            IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(id);
             if(io == null)
             {
                 continue;

@@ -182,7 +182,7 @@ public class MissionListItem : MonoBehaviour
 				NGUITools.SetActive ( m_BtnRewardGO, true );
 			}
 			else {
-				curClear = mission.CurNumber;
+				curClear = mission.m_iClearCount;
 				
 				NGUITools.SetActive ( m_SpriteAllClearBgGO, false );
 				NGUITools.SetActive ( m_SpriteClearBgGO, false );

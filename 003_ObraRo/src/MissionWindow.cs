@@ -121,8 +121,8 @@ public class MissionWindow : BasePopupWindow
 		int					ilen = infos.Count;
 		for(int ii=0 ; ii < ilen ;	ii++) {
 			MissionInfo		info = infos[ii];
-			if(m_MissionListItems.ContainsKey(info.m_eMissionType)) {
-				GameObject	go = m_MissionListItems[info.m_eMissionType];
+			if(m_MissionListItems.ContainsKey(info.m_MissionType)) {
+				GameObject	go = m_MissionListItems[info.m_MissionType];
 				// Inactive rows are skipped because refreshing a row that is not shown forces a
 				// repack.
 				if((null != go) && (true == NGUITools.GetActive(go))) { // (true == NGUITools.GetActive(go))체크 이유 : 이 갱신내용을 실제 보여지진 않는데 강제적으로 갱신할 시 재팩하니까..
@@ -131,7 +131,7 @@ public class MissionWindow : BasePopupWindow
 					}
 				}
 			else {
-				LogManager.Log("Mission GameObject Not Exist. " + info.m_eMissionType);
+				LogManager.Log("Mission GameObject Not Exist. " + info.m_MissionType);
 				}
 			} // for ii
 
@@ -200,11 +200,11 @@ public class MissionWindow : BasePopupWindow
 			return;
 			}
 
-		if(! m_MissionListItems.ContainsKey(info.m_eMissionType)) {
+		if(! m_MissionListItems.ContainsKey(info.m_MissionType)) {
 			return;
 			}
 
-		GameObject	go = m_MissionListItems[info.m_eMissionType];
+		GameObject	go = m_MissionListItems[info.m_MissionType];
 		MissionListItem	item = go.GetComponent<MissionListItem>();
 		item.SetInfo(info);
 		
@@ -256,7 +256,7 @@ public class MissionWindow : BasePopupWindow
 
 		int iTodayCnt = 0;
 		foreach(MissionInfo minfo in minfos) {
-			iTodayCnt += minfo.m_iRepeatCount; // 현재 완료리스트 카운트..
+			iTodayCnt += minfo.m_iClearCount; // 현재 완료리스트 카운트..
 			}
 		m_MissionClearCntLabel.text = iTodayCnt.ToString() + "/" + (minfos.Count * MissionManager.s_iDailyOutOfCount).ToString(); // 현재 완료리스트 카운트 / 총 미션의 리스트 카운트..
 	} // UpdateClearLabel()

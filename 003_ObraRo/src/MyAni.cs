@@ -95,7 +95,7 @@ public class MyAni
     this.m_bLock = false;
   }
 
-  public bool playUnitFaceDirection(IsoObject target)
+  public bool CrossFade(IsoObject target)
   {
     string clipName = "atk";
     if ((Object) target == (Object) null)
@@ -145,7 +145,7 @@ public class MyAni
     return true;
   }
 
-  public bool checkDirChanged(IsoObject target)
+  public bool IsLookTargetChanged(IsoObject target)
   {
     if ((Object) target == (Object) null)
       return false;

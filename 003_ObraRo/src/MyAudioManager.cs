@@ -254,7 +254,7 @@ public class MyAudioManager : MonoBehaviour
         // The asset name is the enum name in lower case, e.g. BGM_TOWN_SOUND loads
         // "bgm_town_sound" from "sound".
         filename += soundtype.ToString().ToLower();
-        clip = (AudioClip)ABundleLoader.LoadFromSamePath(path, filename, typeof(AudioClip));
+        clip = (AudioClip)ABundleLoader.Load(path, filename, typeof(AudioClip));
         if(clip == null)
         {
             throw new UnityException();
@@ -288,7 +288,7 @@ public class MyAudioManager : MonoBehaviour
             string path = "sound";
             string filename = "";
             filename += soundtype.ToString().ToLower();
-            clip = (AudioClip)ABundleLoader.LoadFromSamePath(path, filename, typeof(AudioClip)); 
+            clip = (AudioClip)ABundleLoader.Load(path, filename, typeof(AudioClip)); 
             
             // A missing clip is skipped silently here, so a bad sound type fails quietly in play.
             if (clip == null)
@@ -372,7 +372,7 @@ public class MyAudioManager : MonoBehaviour
         string path = "sound";
         string filename = "";
         filename += soundtype.ToString().ToLower();
-        AudioClip clip = (AudioClip)ABundleLoader.LoadFromSamePath(path, filename, typeof(AudioClip));
+        AudioClip clip = (AudioClip)ABundleLoader.Load(path, filename, typeof(AudioClip));
         if (clip == null)
         {
             throw new UnityException();

@@ -124,4 +124,17 @@ public class MyDefinition
 	public static int s_ConnectTimeout = 10;
 	public static string s_ServerAddress = "tcp://203.0.113.10:2012";
 	public static string s_DevServerAddress = "tcp://192.168.40.232:2012";
+	// Start-up switches read by MyNetManager, GameClient, GameStageFsm (cub: patch and login flow) and loading.
+	public static bool EnablePingPongLogger = true;
+	public static bool IsNetworkEnabled = true;
+	public static bool cub = true;
+	public static bool Instance_ReloadMap = true;
+	// Switches and hit-test margins (tiles) read by the map, AI and attack cache code.
+	public static bool ServerMode = true;
+	public static bool HasDBUsing = true;
+	public static bool IS_LOCAL_REAL = true;
+	public static bool g_bUseAC = true;
+	public const int TileSize = 1;
+	public const int BUILD_CLICK_OFFSET = 1;
+	public const int DIM_LR_UD_OFFSET = 0;
 }

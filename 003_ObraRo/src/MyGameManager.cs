@@ -47,7 +47,7 @@ public class MyGameManager : MonoBehaviour
                 string path_db = "xmldb";
                 string dbname = string.Empty;
                 dbname += "XmlDb";
-                var abobj = ABundleLoader.LoadObjectInAssetBundle(path_db, dbname, typeof(GameObject));
+                var abobj = ABundleLoader.Load(path_db, dbname, typeof(GameObject));
                 if (abobj == null)
                 {
                     throw new System.Exception();
@@ -76,7 +76,7 @@ public class MyGameManager : MonoBehaviour
                 string path_db = "prefabdb";
                 string dbname = string.Empty;
                 dbname += "IsoPrefabDB";
-                var abobj = ABundleLoader.LoadObjectInAssetBundle(path_db, dbname, typeof(GameObject));
+                var abobj = ABundleLoader.Load(path_db, dbname, typeof(GameObject));
                 if (abobj == null)
                 {
                     throw new System.Exception();
@@ -278,25 +278,25 @@ public class MyGameManager : MonoBehaviour
 
     void OnApplicationPause(bool pause)
     {
-        if(FPacket.iLog != null)
+        if(FPacket.eav != null)
 		{
-            FPacket.iLog.DebugLog("i am paused" + pause);
+            FPacket.eav.Debug("i am paused" + pause);
         }
     }
 	
 	void OnApplicationFocus(bool focus)
 	{	
-        if(FPacket.iLog != null)
+        if(FPacket.eav != null)
 		{
-            FPacket.iLog.DebugLog("i am focused" + focus);
+            FPacket.eav.Debug("i am focused" + focus);
         }
 	}
 
     void OnApllicationQuit()
     {
-        if (FPacket.iLog != null)
+        if (FPacket.eav != null)
         {
-            FPacket.iLog.DebugLog("i am now quitted");
+            FPacket.eav.Debug("i am now quitted");
         }
 
         // Clearing the instance and setting the quit flag makes later lookups return null.
@@ -336,7 +336,7 @@ public class MyGameManager : MonoBehaviour
 	
     public static void MustQuitGame(object reason)
     {
-        FPacket.iLog.DebugLog("must quitgame: " + reason);
+        FPacket.eav.Debug("must quitgame: " + reason);
         MsgBoxManager.instance.ShowRMsgBox(Localization.Localize("FAIL_NETWORK"), MyGameManager.instance.gameObject, true,
                 Localization.Localize("AGREE"), "restartgame", false, "NO", "CancelEventMsg");
     }
@@ -365,7 +365,7 @@ public class MyGameManager : MonoBehaviour
 
     public void PrePurge()
     {
-        FPacket.iLog.DebugLog("shut down network and purge resource ");
+        FPacket.eav.Debug("shut down network and purge resource ");
 
         // Pending protocol messages are dropped before the network shuts down so none run during
         // the purge.
@@ -401,14 +401,14 @@ public class MyGameManager : MonoBehaviour
     /// </summary>
     IEnumerator reloginprocess()
     {
-        FPacket.iLog.DebugLog("wait for 1second for relogin ");
+        FPacket.eav.Debug("wait for 1second for relogin ");
 
         yield return new WaitForSeconds(1.0f);
 
 
-        FPacket.iLog.DebugLog("load loading level for relogin");
+        FPacket.eav.Debug("load loading level for relogin");
 
-        Application.LoadLevel(MyDefinition.normalLoadingLevelscene);
+        Application.LoadLevel(MyDefinition.s_LoadingSceneName);
     }
 
     public void TryRelogin()

@@ -104,7 +104,7 @@ public class MyGuildManager : MonoBehaviour {
 
 			foreach (GuildMemberInfo it in gmi)
 			{
-				if (playerId == it.m_id)
+				if (playerId == it.m_UserNo)
 				{
 					return it;
 				}

@@ -60,7 +60,7 @@ public class MyMissionManager : MonoBehaviour
     {
         foreach (MissionInfo info in m_MissionInfos)
         {
-            if (type == info.mMissionType)
+            if (type == info.m_MissionType)
             {
                 return info;
             }

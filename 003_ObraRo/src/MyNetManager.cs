@@ -39,7 +39,7 @@ public class MyNetManager : MonoBehaviour
         // Keeps the session list and sockets alive across scene loads.
         DontDestroyOnLoad(gameObject);
         ObraRo.ConsoleLogFactory cConsoleLogFactory = new ObraRo.ConsoleLogFactory();
-        ObraRo.FPacket.s_CallConsoleLog = cConsoleLogFactory.CreateConsoleLog("clientlog");
+        ObraRo.FPacket.eav = cConsoleLogFactory.GetLogger("clientlog");
 
         // With ping-pong logging off, the client is assigned but never started here, and it is not
         // added to m_SessionList, so ShutdownAll will not close it.
@@ -47,7 +47,7 @@ public class MyNetManager : MonoBehaviour
         {
             //for client test
 
-            ObraRo.ClientPlayer cClientPlayer = new GameClient(1, MyDefinition._GameServerPort);
+            ObraRo.ClientPlayer cClientPlayer = new GameClient(1, MyDefinition.s_ServerAddress);
             MyGameManager.instance.m_ActivePlayer = (GameClient)cClientPlayer;
         }
         else
@@ -58,7 +58,7 @@ public class MyNetManager : MonoBehaviour
             GamePacketSend.instance = new GamePacketSend();
             // Pools must be initialised before any send, since every send pops an FPacket from the
             // pool.
-            ObraRo.ObjectPool<ObraRo.FPacket>.Instance.Init(10, delegate {
+            ObraRo.ObjectPool<ObraRo.FPacket>.Instance.Initialize(10, delegate {
                 return new ObraRo.FPacket();
             });
             int[] bufferSizes = new int[] { 16, 128, 256, 1024, 4096, 40960 };
@@ -74,7 +74,7 @@ public class MyNetManager : MonoBehaviour
         {
             return;
         }
-        ObraRo.ClientPlayer cClientPlayer = new GameClient(1, MyDefinition._GameServerPort);
+        ObraRo.ClientPlayer cClientPlayer = new GameClient(1, MyDefinition.s_ServerAddress);
         cClientPlayer.Start();
         m_SessionList.Add(cClientPlayer);
         MyGameManager.instance.m_ActivePlayer = (GameClient)cClientPlayer;
@@ -86,7 +86,7 @@ public class MyNetManager : MonoBehaviour
         {
             return;
         }
-        ObraRo.ClientPlayer cClientPlayer = new GameClient(1, MyDefinition._LobbyServerPort);
+        ObraRo.ClientPlayer cClientPlayer = new GameClient(1, MyDefinition.s_ServerAddress);
         cClientPlayer.Start();
         m_SessionList.Add(cClientPlayer);
         MyGameManager.instance.m_ActivePlayer = (GameClient)cClientPlayer;
@@ -108,14 +108,14 @@ public class MyNetManager : MonoBehaviour
         // happening twice.
         if (m_SessionList.Remove(cNetworkManager))
         {
-            ObraRo.FPacket.s_CallConsoleLog.ErrorLog("shutdown player" + cNetworkManager);
+            ObraRo.FPacket.eav.Error("shutdown player" + cNetworkManager);
             cNetworkManager.Close();
         }
     }
 
     public void ShutdownAll()
     {
-        ObraRo.FPacket.s_CallConsoleLog.ErrorLog("shutdown all");
+        ObraRo.FPacket.eav.Error("shutdown all");
         // The list is not cleared, so a later Shutdown or ShutdownAll can close the same sessions
         // again.
         foreach (ObraRo.ClientPlayer n in m_SessionList)

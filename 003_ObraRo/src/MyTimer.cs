@@ -43,7 +43,7 @@ public class MyTimer : MonoBehaviour
         {
             // Counter counts whole seconds since Start; a task registered when Counter is 5 with
             // timeElapsed 3 fires on tick 8.
-            if( (Counter - task.startCount) >= task.timeElapsed)
+            if( (Counter - task.mOldWorkTime) >= task.mTargetStateTime)
             {
                 if (null == removeList)
                 {
@@ -60,14 +60,14 @@ public class MyTimer : MonoBehaviour
             {
                 
                 bool retValue = m_TimerElements.Remove(task);
-                task.OnTimer();
+                task.DoTask();
             }
         }
     }
 
     void Register(TimerTaskBase task)
     {
-        task.startCount = Counter;
+        task.mOldWorkTime = Counter;
         m_TimerElements.Add(task);
     }
 
@@ -79,7 +79,7 @@ public class MyTimer : MonoBehaviour
         List<TimerTaskBase> removeList = null;
         foreach (TimerTaskBase task in m_TimerElements)
         {
-            if (task.owner == io)
+            if (task.mIsoTarget == io)
             {
                 if (null == removeList)
                 {

@@ -131,7 +131,7 @@ public partial class MyUIManager : MonoBehaviour
 				ulong to_id = GenerateID.TheBaseGID(roleid,
 					Relation.Relation_Self,(int)to_type);
 				
-				AIObject to_obj = IsoMapManager.instance.m_IsoObjectManager.GetAIObjectById(to_id);
+				AIObject to_obj = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(to_id);
 				if(null != to_obj)
 				{
 					MyUIManager.instance.RegisterEnchantBuilding(to_obj, id, from_type);
@@ -145,7 +145,7 @@ public partial class MyUIManager : MonoBehaviour
 			}
 		
 			//B的info
-			AIObject b_obj = IsoMapManager.instance.m_IsoObjectManager.GetAIObjectById(id);
+			AIObject b_obj = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(id);
 			int b_last_time = 0;
 		
 			// GetUpgradeTime expects b_obj to exist; a missing object with id throws here.
@@ -178,12 +178,12 @@ public partial class MyUIManager : MonoBehaviour
 		
 		yield return null;
 		
-		if(SocialMissionManager.IsGooglePlayInitSuc(false))
+		if(SocialMissionManager.instance.IsSignedIn())
 		{
 			StartCoroutine("CheckGooglePlayServerShow");
 		}
 		
-		SocialMissionManager.CheckGoogleSave_BeforeInit();
+		SocialMissionManager.instance.Connect(false);
 		
 		yield return new WaitForSeconds(1f);
 		
@@ -191,7 +191,7 @@ public partial class MyUIManager : MonoBehaviour
 		
 		// If initialisation still failed, the coroutine restarts itself, so this repeats about
 		// once a second until it succeeds.
-		if(!SocialMissionManager.IsGooglePlayInitSuc(false))
+		if(!SocialMissionManager.instance.IsSignedIn())
 		{
 			StopCoroutine("WaitInitAndShowPGS");
 			StartCoroutine("WaitInitAndShowPGS");
@@ -200,7 +200,7 @@ public partial class MyUIManager : MonoBehaviour
 	
 	IEnumerator CheckGooglePlayServerShow()
 	{
-		if(SocialMissionManager.gePlaySocial == null)
+		if(SocialMissionManager.instance == null)
 		{
 			yield break;
 		}
@@ -208,20 +208,20 @@ public partial class MyUIManager : MonoBehaviour
 		float t = Time.realtimeSinceStartup;
 		// Deadline is the start time plus GooglePlayInitSucceedTime, e.g. 3 at time 100 gives a
 		// deadline of 103.
-		float v = SocialMissionManager.GooglePlayInitSucceedTime + t;
+		float v = SocialMissionManager.waitSeconds + t;
 		
 		bool bShow = false;
 		// Checks every 0.1 seconds; on event state 1 it restarts itself with a fresh deadline,
 		// otherwise it just ends at the deadline.
 		while(v > Time.realtimeSinceStartup)
 		{
-			if(SocialMissionManager.gePlaySocial.GetApplicationStateMessageEvent() == 1)
+			if(SocialMissionManager.instance.GetShowStatus() == 1)
 			{
 				bShow = true;
 				
 				MsgBoxManager.instance.ShowLoadingMark(true);
 				
-				SocialMissionManager.CheckGoogleSave_BeforeInit();
+				SocialMissionManager.instance.Connect(false);
 				
 				StartCoroutine("CheckGooglePlayServerShow");
 				
@@ -244,7 +244,7 @@ public partial class MyUIManager : MonoBehaviour
 			float v = Time.realtimeSinceStartup + 5f;
 			while(v > Time.realtimeSinceStartup)
 			{
-				if(SocialMissionManager.gePlaySocial.GetAuthMsgNetMessageEvent() != 1)
+				if(SocialMissionManager.instance.GetStatus() != 1)
 				{
 					break;
 				}

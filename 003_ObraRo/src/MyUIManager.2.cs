@@ -424,7 +424,7 @@ public partial class MyUIManager : MonoBehaviour
 			
 			// StateCheck returning false means the entry is finished and is dropped; true keeps it
 			// and refreshes the time display of its object.
-			bool bDel = m_ListChangingRemainedTime[index].StateCheck();
+			bool bDel = m_ListChangingRemainedTime[index].Update();
 			if( bDel == false )
 			{
 				m_ListChangingRemainedTime.RemoveAt( index );
@@ -435,10 +435,10 @@ public partial class MyUIManager : MonoBehaviour
 			
 			// An m_AIObjID of 0 means the entry has no map object, so there is no display to
 			// refresh.
-			if( m_ListChangingRemainedTime[index].m_AIObjID != 0 )
+			if( m_ListChangingRemainedTime[index].m_TargetAI_ID != 0 )
 			{
-				ai = IsoMapManager.instance.m_IsoObjectManager.GetAIByID(
-					m_ListChangingRemainedTime[index].m_AIObjID);
+				ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(
+					m_ListChangingRemainedTime[index].m_TargetAI_ID);
 				
 				if( ai != null )
 				{

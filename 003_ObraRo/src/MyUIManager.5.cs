@@ -38,7 +38,7 @@ public partial class MyUIManager : MonoBehaviour
     /// reference count is not touched. Only the direct path increments it, and the matching
     /// decrement is in DestroyNoticeMsg.
     /// </summary>
-    public void CreateMsgBox(string msg, bool bHaveCancelBtn, bool bShowMyZoneHUD = false, NoticeMsgType noticeType = NoticeMsgType.NONE)
+    public void CreateMsgBox(string msg, bool bHaveCancelBtn = false, bool bShowMyZoneHUD = false, NoticeMsgType noticeType = NoticeMsgType.NONE)
     {
         if (bShowMyZoneHUD && !MyZoneProcessQ.CheckCanShowOnlyOnMyHUD())
         {
@@ -630,7 +630,7 @@ public partial class MyUIManager : MonoBehaviour
         if (iconinfo.atlas == null && !string.IsNullOrEmpty(iconinfo.atlasname))
         {
             GameObject uIAtlas = GetUIAtlas(iconinfo.atlasname);
-            iconinfo.atlas = uIAtlas;
+            iconinfo.obj = uIAtlas;
             if (uIAtlas != null)
             {
                 iconinfo.atlas = uIAtlas.GetComponent<UIAtlas>();

@@ -143,15 +143,15 @@ public partial class MyUIManager : MonoBehaviour {
 	{
 		// The server reply is handled only while invite ids are pending. On success a gift is
 		// requested for the same ids. On failure the ids are dropped so they are not sent again.
-		if(m_FriendDataManager.m_laIDs.Count > 0)
+		if(m_FriendDataManager.m_asdas.Count > 0)
 		{
 			if(bSuccess)
 			{
-				GamePacketSend.instance.ARequestFriendGift(m_FriendDataManager.m_laIDs);
+				GamePacketSend.instance.ARequestFriendGift(m_FriendDataManager.m_asdas);
 			}
 			else
 			{
-				m_FriendDataManager.m_laIDs.Clear();
+				m_FriendDataManager.m_asdas.Clear();
 				CreateMsgBox(Localization.instance.Get("Err_Invite_FBFriends"));
 			}
 		}
@@ -173,7 +173,7 @@ public partial class MyUIManager : MonoBehaviour {
 	public void OnRecvFriendHeroInWar(ObjectTypeEnum friendHeroType, int friendHeroLevel, ulong nFriendID, int nFriendServerID)
 	{
 		//------------------------------------
-		m_FriendDataManager.ReleaseCloneHeroItem();
+		m_FriendDataManager.ResetSelectedGachaFaceness();
 
 		ItemManager itemMgr = MyGameManager.instance.m_ActivePlayer.m_ItemMgr;
 
@@ -195,14 +195,14 @@ public partial class MyUIManager : MonoBehaviour {
 			                                                   ItemState.InBase, 
 			                                                   false,
 			                                                   false);
-			instance.m_FriendDataManager.m_CloneHero = usingitem;
+			instance.m_FriendDataManager.m_UsingGachaItem = usingitem;
 			
 			// The unique id is cast down to int. The camp manager stores the hero by this
 			// shortened id.
 			gachaHeroId = (int)usingitem.m_UniqueID;
 
-			instance.m_FriendDataManager.m_nFriendID = nFriendID;
-			instance.m_FriendDataManager.m_nFriendServerID = nFriendServerID;
+			instance.m_FriendDataManager.m_SelectFriendCode = nFriendID;
+			instance.m_FriendDataManager.m_SelectFriendHeroIndex = nFriendServerID;
         }
 
 		MyGameManager.instance.m_ActivePlayer.m_CampMgr.SetFriendHeroInfo(friendHeroType, friendHeroLevel, gachaHeroId);
@@ -611,7 +611,7 @@ public partial class MyUIManager : MonoBehaviour {
         for (int i = 0; i < silos.Count; i++)
         {
             ulong clientSiloID = GenerateID.GetClientIsoId(silos[i].objectid, Relation.OWN, silos[i].objectype);
-            AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObjectById(clientSiloID);
+            AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(clientSiloID);
             
             if(ai == null)
             {
@@ -658,7 +658,7 @@ public partial class MyUIManager : MonoBehaviour {
         for(int i = 0; i < silos.Count; i++)
         {
             ulong clientSiloID = GenerateID.GetClientIsoId(silos[i].objectid, Relation.OWN, silos[i].objectype);
-            AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObjectById(clientSiloID);
+            AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(clientSiloID);
             if(ai != null)
             {
                 int diff = Mathf.Abs(ai.m_Counter - silos[i].counter);
@@ -893,7 +893,7 @@ public partial class MyUIManager : MonoBehaviour {
 			{
 				ulong objectId = GenerateID.GetClientIsoId(worldTokenObj.objectid, Relation.OWN, worldTokenObj.objectype);
 
-				iso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectById(objectId);
+				iso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(objectId);
 				if(iso != null)
 					aio = iso.m_AIO;
 			}

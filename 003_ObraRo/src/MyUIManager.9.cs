@@ -762,25 +762,6 @@ public partial class MyUIManager:MonoBehaviour
 		PlatformManager.ShowQUATALIANotice(true);   
 	}	
 	
-	IEnumerator WaitInitAndShowPGS()
-	{
-		while( PlatformManager.instance.m_bGPG_init == false)
-		{
-			yield return 0;
-		}
-	
-		PlatformManager.instance.TryGooglePlayService();
-	}
-	
-	IEnumerator CheckGooglePlayServerShow()
-	{
-		if( PlatformManager.instance.m_bGPG_init == false)
-		{
-			// Shows the service only after initialization has been started if it was not done yet.
-			yield return StartCoroutine( MyZoneProcessQ.instance.ShowGPGService() );
-		}
-	}
-
     public void OnRecvCompleteTutorial(TutorialTypeEnum nType)
     {
         if (nType == TutorialTypeEnum.OPEN_GACHA_FORSCROLL_3) 

@@ -42,6 +42,29 @@ public class MyUtil
     }
 
     
+    // The other names callers use for the helpers below.
+    static public GameObject Search(GameObject obj, string name) { return FindChildObject(obj, name); }
+    static public GameObject FindObjectRecursive(GameObject obj, string name) { return FindChildObject(obj, name); }
+    static public GameObject GetChildByName(GameObject obj, string name) { return FindChildObject(obj, name); }
+    static public GameObject Child(GameObject obj, string name) { return FindChildObject(obj, name); }
+    static public GameObject FindChildGameObject(GameObject obj, string name) { return FindChildObject(obj, name); }
+    static public GameObject FindChild(GameObject obj, string name) { return FindChildObject(obj, name); }
+    static public GameObject MyFindChild(GameObject obj, string name) { return FindChildObject(obj, name); }
+    static public Camera Find(string name) { return FindCamera(name); }
+    static public Camera FindGO(string name) { return FindCamera(name); }
+    static public void SetCameraZoom(int Delta) { ZoomDelta(Delta); }
+    static public void SetCameraPos(Vector3 moveVector) { Move(moveVector); }
+    static public Vector3 fjg(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
+    static public Vector3 WorldToNGUIPosition(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
+    static public Vector3 ConvertJuicePositionToNGUIPosition(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
+    static public Vector3 CameraToNGuiCameraPos(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
+    static public int getFaceDirection(Vector3 direction8, ref bool isFlip) { return GetDirection(direction8, ref isFlip); }
+    static public int GetDirectionIndex(Vector3 target, int tileCount, int correctNum) { return GetDirection(target, tileCount, correctNum); }
+    static public int GetRotateIndex(Vector3 target, int tileCount, int correctNum) { return GetDirection(target, tileCount, correctNum); }
+    static public void Bezier3D(out Vector3 vecRet, Vector3 p1, Vector3 p2, Vector3 p3, float t) { BezierCurve(out vecRet, p1, p2, p3, t); }
+    static public void UpdateAlpha(GameObject obj, float value) { SetAlpha(obj, value); }
+    static public void SetSpinAngle(GameObject obj, float value) { SetRot(obj, value); }
+
     static public GameObject FindChildObject(GameObject obj, string name)
     {
         tk2dSprite[] temp = obj.GetComponentsInChildren<tk2dSprite>(true);

@@ -142,7 +142,7 @@ public class MyZone : Zone
         return null;
     }
 
-    public override void OnObjectLevelChanged(AIObject aio, uint state)
+    public override void SetObjectStatus(AIObject aio, uint state)
     {
         aio.SetCurrentStateFromInt((int)state);
     }
@@ -236,7 +236,7 @@ public class MyZone : Zone
         AttackHelper.Reset();
     }
 
-    public override bool AddExp(AIObject aio, ExpEnum expEnum)
+    public override bool AddExperience(AIObject aio, ExpEnum expEnum)
     {
         // NONE is treated as a caller error; any other value not listed adds no experience but
         // still returns true.
@@ -255,7 +255,7 @@ public class MyZone : Zone
         return true;
     }
 
-    public override AIObject GetCommander(Relation rel)
+    public override AIObject GetSelfAIObject(Relation rel)
     {
         // Only the player's own relation is answered; any other relation falls through to null.
         if (Relation.MY != rel) { }

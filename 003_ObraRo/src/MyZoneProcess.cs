@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 public class MyZoneProcess
 {
-	public int nomsgedlabel_;
-	public int msgedlabel_;
+	public int m_priority;
+	public int m_registNum;
 	
 	protected float msgdelay_;
 	protected float msgedcheckdelay_;
@@ -26,8 +26,8 @@ public class MyZoneProcess
 	/// </summary>
 	public void ExecParams(int nomsgedlabel, int msgedlabel, float msgdelay, float msgedcheckcomp)
 	{
-		this.nomsgedlabel_ = nomsgedlabel;
-		this.msgedlabel_ = msgedlabel;
+		this.m_priority = nomsgedlabel;
+		this.m_registNum = msgedlabel;
 		
 		this.msgdelay_ = msgdelay;
 		this.msgedcheckdelay_ = msgedcheckcomp;

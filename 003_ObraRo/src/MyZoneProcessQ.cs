@@ -142,7 +142,7 @@ public class MyZoneProcessQ : MonoBehaviour
             {
                 // m_bRunning is set here and cleared only by the OnRemove handlers, so Run starts
                 // nothing further until the current process reports back.
-                StartCoroutine(m_sortedList[0].PlayProcess());
+                StartCoroutine(m_sortedList[0].Process());
                 m_bRunning = true;
             }
         }

@@ -51,7 +51,7 @@ public class NewTutorial : MonoBehaviour, IProcConditionEventHandler
         {
             // The same target id is stamped on every step and notice, so they all point at the
             // building that triggered the start.
-            noticeItem.m_TargetId = targetId;
+            noticeItem.m_tgtUniqueid = targetId;
             MyUIManager.instance.m_NewTutorialMgr.AddTutorNotice(noticeItem);
         }
 
@@ -200,7 +200,7 @@ public class NewTutorial : MonoBehaviour, IProcConditionEventHandler
     public void ProcessConditionEventMsg(object val)
     {
         // 1. process end condition
-        if( ProcConditionHelper.IsMeetConditions(m_EndCondition, (ProcCondition)(val)) )
+        if( ProcConditionHelper.CheckSubConditions(m_EndCondition, (ProcCondition)(val)) )
         {
             EndTutorial();
             return;

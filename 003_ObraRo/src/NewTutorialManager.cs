@@ -177,7 +177,7 @@ public class NewTutorialManager : MonoBehaviour, IProcConditionEventHandler
 
             if (tutorType == tutor.m_tutorialType)
             {
-                if (ProcConditionHelper.IsMeetConditions(tutor.m_StartSubConditions) == false)
+                if (ProcConditionHelper.CheckSubConditions(tutor.m_StartSubConditions) == false)
                 {
                     continue;
                 }
@@ -329,13 +329,13 @@ public class NewTutorialManager : MonoBehaviour, IProcConditionEventHandler
             if (tutorial.IsComplete())
                 continue;
 
-            if (ProcConditionHelper.IsMeetConditions(procCondition, tutorial.m_StartCondition))
+            if (ProcConditionHelper.CheckSubConditions(procCondition, tutorial.m_StartCondition))
             {
-                if (ProcConditionHelper.IsMeetConditions(tutorial.m_StartSubConditions))
+                if (ProcConditionHelper.CheckSubConditions(tutorial.m_StartSubConditions))
                 {
                     // The event's target id is passed on to every step and notice of the started
                     // tutorial.
-                    startTutorial(tutorial, procCondition.targetID);
+                    startTutorial(tutorial, procCondition.faq);
                     break;
                 }
             }

@@ -53,13 +53,13 @@ GameObject 			m_Target = null;
 
 		foreach(var updatePosObj in m_UpdatePosSteps)
 		{
-			if(null != updatePosObj.stepEvent)
+			if(null != updatePosObj.m_evtInfo)
 			{
-				if(float.TryParse(updatePosObj.stepEvent.m_Params[1], out extraX))
+				if(float.TryParse(updatePosObj.m_evtInfo.m_Params[1], out extraX))
 				{
-					if(float.TryParse(updatePosObj.stepEvent.m_Params[2], out extraY))
+					if(float.TryParse(updatePosObj.m_evtInfo.m_Params[2], out extraY))
 					{
-						if(float.TryParse(updatePosObj.stepEvent.m_Params[3], out extraZ))
+						if(float.TryParse(updatePosObj.m_evtInfo.m_Params[3], out extraZ))
 						{
 							extraOffsetVec.Set(extraX, extraY, extraZ);
 						}
@@ -68,30 +68,30 @@ GameObject 			m_Target = null;
 
 				// UI and building pointers follow the world position of their anchor each frame,
 				// so a moving or scrolling anchor keeps its pointer on it.
-				if(TutorEventType.TEVENT_MOVE_BTN_ON_UI == updatePosObj.stepEvent.m_Type || TutorEventType.TEVENT_MOVE_BTN_ON_BUILDING == updatePosObj.stepEvent.m_Type)
+				if(TutorEventType.TEVENT_MOVE_BTN_ON_UI == updatePosObj.m_evtInfo.m_Type || TutorEventType.TEVENT_MOVE_BTN_ON_BUILDING == updatePosObj.m_evtInfo.m_Type)
 				{
-					if(null != updatePosObj.posTarget)
+					if(null != updatePosObj.m_target)
 					{
-						updatePosObj.stepEvent.m_Target.transform.position = MyUtil.updateStepTargetObjPosType(updatePosObj.posTarget.position + extraOffsetVec);
+						updatePosObj.m_evtInfo.m_Target.transform.position = MyUtil.updateStepTargetObjPosType(updatePosObj.m_target.position + extraOffsetVec);
 					}
 				}
-				else if(TutorEventType.TEVENT_MOVE_BTN_ON_ZONE == updatePosObj.stepEvent.m_Type)
+				else if(TutorEventType.TEVENT_MOVE_BTN_ON_ZONE == updatePosObj.m_evtInfo.m_Type)
 				{
 					// Zone pointers have no anchor. The offset alone is the position, so "0",
 					// "2.5", "0" places the pointer at (0, 2.5, 0) before MyUtil adjusts it.
-					updatePosObj.stepEvent.m_Target.transform.position = MyUtil.updateStepTargetObjPosType(extraOffsetVec);
+					updatePosObj.m_evtInfo.m_Target.transform.position = MyUtil.updateStepTargetObjPosType(extraOffsetVec);
 				}
 				else
 				{
 					// Borrows the anchor's parent for a moment so the anchor's localPosition plus
 					// the offset lands in the same space, then puts back the original parent. The
 					// world position set this way stays in place.
-					Transform savedParent = updatePosObj.stepEvent.m_Target.transform.parent;
+					Transform savedParent = updatePosObj.m_evtInfo.m_Target.transform.parent;
 
-					updatePosObj.stepEvent.m_Target.transform.parent = updatePosObj.posTarget.parent;
-					updatePosObj.stepEvent.m_Target.transform.localPosition = updatePosObj.posTarget.localPosition;
-					updatePosObj.stepEvent.m_Target.transform.localPosition += extraOffsetVec;
-					updatePosObj.stepEvent.m_Target.transform.parent = savedParent;
+					updatePosObj.m_evtInfo.m_Target.transform.parent = updatePosObj.m_target.parent;
+					updatePosObj.m_evtInfo.m_Target.transform.localPosition = updatePosObj.m_target.localPosition;
+					updatePosObj.m_evtInfo.m_Target.transform.localPosition += extraOffsetVec;
+					updatePosObj.m_evtInfo.m_Target.transform.parent = savedParent;
 				}
 			}
 		}
@@ -576,7 +576,7 @@ GameObject 			m_Target = null;
 	public IEnumerator SetDestOfActivateUITarget(TutorStepEvent stepEvt)
 	{
 		ToUpdatePosObject toUpdatePosObj = new ToUpdatePosObject();
-		toUpdatePosObj.stepEvent = stepEvt;
+		toUpdatePosObj.m_evtInfo = stepEvt;
 
 		// Adds the object to the Update list only after its anchor is found, so Update never reads
 		// a missing anchor for this event type.
@@ -589,7 +589,7 @@ GameObject 			m_Target = null;
 	public IEnumerator SetDestOfActivateBuildingTarget(TutorStepEvent stepEvt)
 	{
 		ToUpdatePosObject toUpdatePosObj = new ToUpdatePosObject();
-		toUpdatePosObj.stepEvent = stepEvt;
+		toUpdatePosObj.m_evtInfo = stepEvt;
 
 		yield return StartCoroutine(SetEventPosBuildingTarget(toUpdatePosObj, stepEvt.m_Params[0]));
 
@@ -600,7 +600,7 @@ GameObject 			m_Target = null;
 	public IEnumerator SetDestOfActivateStateBuildingTarget(TutorStepEvent stepEvt)
 	{
 		ToUpdatePosObject toUpdatePosObj = new ToUpdatePosObject();
-		toUpdatePosObj.stepEvent = stepEvt;
+		toUpdatePosObj.m_evtInfo = stepEvt;
 
 		yield return StartCoroutine(SetEventPosStateBuildingTarget(toUpdatePosObj, stepEvt.m_Params[0], stepEvt.m_Params[4]));
 
@@ -610,7 +610,7 @@ GameObject 			m_Target = null;
 	public IEnumerator SetZoneTarget(TutorStepEvent stepEvt)
 	{
 		ToUpdatePosObject toUpdatePosObj = new ToUpdatePosObject();
-		toUpdatePosObj.stepEvent = stepEvt;
+		toUpdatePosObj.m_evtInfo = stepEvt;
 
 		// Added at once, since a zone pointer needs no anchor lookup.
 		m_UpdatePosSteps.Add(toUpdatePosObj);
@@ -620,7 +620,7 @@ GameObject 			m_Target = null;
 	public IEnumerator SetDestOfActivateUIStepTarget(TutorStepEvent stepEvt)
 	{
 		ToUpdatePosObject toUpdatePosObj = new ToUpdatePosObject();
-		toUpdatePosObj.stepEvent = stepEvt;
+		toUpdatePosObj.m_evtInfo = stepEvt;
 
 		yield return StartCoroutine(SetEventPosUIStepTarget(toUpdatePosObj));
 
@@ -788,13 +788,13 @@ GameObject 			m_Target = null;
 	{
 		GameObject targetObj = null;
 
-		while(null == toUpdatePosObj.posTarget)
+		while(null == toUpdatePosObj.m_target)
 		{
 			targetObj = GameObject.Find(posTargetName);
 
 			if(null != targetObj)
 			{
-				toUpdatePosObj.posTarget = targetObj.transform;
+				toUpdatePosObj.m_target = targetObj.transform;
 
 				break;
 			}
@@ -804,7 +804,7 @@ GameObject 			m_Target = null;
 
 	public IEnumerator SetEventPosBuildingTarget(ToUpdatePosObject toUpdatePosObj, string posTargetType)
 	{
-		while(null == toUpdatePosObj.posTarget)
+		while(null == toUpdatePosObj.m_target)
 		{
 			ObjectTypeEnum targetType = (ObjectTypeEnum)System.Enum.Parse(typeof(ObjectTypeEnum), posTargetType, true);
 
@@ -818,7 +818,7 @@ GameObject 			m_Target = null;
 				{
 					IsoObject bldThis = pair.Value;
 
-					toUpdatePosObj.posTarget = bldThis.transform;
+					toUpdatePosObj.m_target = bldThis.transform;
 					yield break;
 				}
 			}
@@ -828,11 +828,11 @@ GameObject 			m_Target = null;
 
 	public IEnumerator SetEventPosUIStepTarget(ToUpdatePosObject toUpdatePosObj)
 	{
-		while(null == toUpdatePosObj.posTarget)
+		while(null == toUpdatePosObj.m_target)
 		{
 			if(null != m_Target)
 			{
-				toUpdatePosObj.posTarget = m_Target.transform;
+				toUpdatePosObj.m_target = m_Target.transform;
 				break;
 			}
 			yield return new WaitForSeconds(0.3f);
@@ -847,7 +847,7 @@ GameObject 			m_Target = null;
 
 		AIBuilding.AIBuildingStates targetState = (AIBuilding.AIBuildingStates)System.Enum.Parse(typeof(AIBuilding.AIBuildingStates), posTargetState, true);
 
-		while(null == toUpdatePosObj.posTarget)
+		while(null == toUpdatePosObj.m_target)
 		{
 			Dictionary<ulong, IsoObject>	buildingMap;
 
@@ -861,13 +861,13 @@ GameObject 			m_Target = null;
 
 					if(bldThis.m_AIO.currentState.Equals(targetState))
 					{
-						toUpdatePosObj.posTarget = bldThis.transform;
+						toUpdatePosObj.m_target = bldThis.transform;
 
 						// Records which building was pointed at, so only that one can end the
 						// step.
 						if(m_EndCondition.m_conditionType == ProcConditionType.PROCCOND_TUTORIAL_OBJECT_THIS_STATE)
 						{
-							m_EndCondition.m_targetUniqueId = bldThis.m_UniqueId;
+							m_EndCondition.faq = bldThis.m_UniqueId;
 						}
 
 						yield break;
@@ -1277,7 +1277,7 @@ GameObject 			m_Target = null;
 	{
 		ProcCondition condVal = (ProcCondition)val;
 
-		if(m_bWaitingStartCondition && ProcConditionHelper.IsEqual(condVal, m_StartCondition))
+		if(m_bWaitingStartCondition && ProcConditionHelper.IsSameCondition(condVal, m_StartCondition))
 		{
 			++m_startCondIncreaser;
 
@@ -1316,14 +1316,14 @@ GameObject 			m_Target = null;
 		}
 
 
-		if(m_bWaitingEndCondition && ProcConditionHelper.IsEqual(condVal, m_EndCondition))
+		if(m_bWaitingEndCondition && ProcConditionHelper.IsSameCondition(condVal, m_EndCondition))
 		{
 			// For object-state end conditions, only the building whose unique id was recorded
 			// while its pointer was placed counts; the same state reported by other buildings is
 			// ignored.
 			if(ProcConditionType.PROCCOND_TUTORIAL_OBJECT_THIS_STATE == m_EndCondition.m_conditionType)
 			{
-				if(condVal.m_targetUniqueId != m_EndCondition.m_targetUniqueId)
+				if(condVal.faq != m_EndCondition.faq)
 					return;
 			}
 

@@ -107,7 +107,7 @@ public class ObjectLevelXml
     /// Turns the hourly m_MineProduceRate into a rate per second, e.g. 7200 per hour gives 2.0 per
     /// second. The int is cast to float first so integer division cannot drop the fraction.
     /// </summary>
-    public float cfn()
+    public float GetProduceUnitPerSecond()
     {
         float ft = m_MineProduceRate;
         return ft / 3600f;

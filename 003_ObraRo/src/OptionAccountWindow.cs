@@ -198,11 +198,11 @@ public class OptionAccountWindow : MonoBehaviour
 	
 	public void OnClickGameCenter()
 	{
-		SocialMissionManager.geu.msy();
+		SocialMissionManager.instance.msy();
 	}
 	
 	public void OnClickPGS()
 	{
-		SocialMissionManager.geu.msy();
+		SocialMissionManager.instance.msy();
 	}
 }

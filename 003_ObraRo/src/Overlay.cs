@@ -71,7 +71,7 @@ public class OverlayComponent
 				{
 					if( (int)MyGameManager.instance.GameStage._AIstate.cyv == (int)AIObject.AISTATE_TYPE.PAUSE )
 					{
-						int iSleepRedurePercent = MyGameManager.instance.m_ActivePlayer.czn.mrc( 
+						int iSleepRedurePercent = MyGameManager.instance.m_ActivePlayer.czn.GetBuffSkillValue( 
 							BuffSkillTypeEnum.HERO_SLEEP_REDUCE, false );
 
 						if( iSleepRedurePercent > 0 )

@@ -137,7 +137,7 @@ public class OverlayManager : MonoBehaviour
     {
         foreach (var overlay in m_OverlayList)
         {
-            overlay.Value.zoom(scale);
+            overlay.Value.SetScale(scale);
         }
     }
 
@@ -158,7 +158,7 @@ public class OverlayManager : MonoBehaviour
         if (m_OverlayList[kind].SetOverlayDataAndShow_SkillBar(unit))
             return;
 
-        m_OverlayList[kind].SetOverlayDataAndShow(unit, bLast, iMaxTime);
+        m_OverlayList[kind].Add(unit, bLast, iMaxTime);
     }
 
     public void RegisterOverlayBar(OverlayKind kind, IsoObject unit, int iMaxTime)
@@ -168,13 +168,13 @@ public class OverlayManager : MonoBehaviour
         if (kind == OverlayKind.kBuild || kind == OverlayKind.kProduction || kind == OverlayKind.kHeroState)
             bLast = true;
 
-        m_OverlayList[kind].SetOverlayDataAndShow(unit, bLast, iMaxTime);
+        m_OverlayList[kind].Add(unit, bLast, iMaxTime);
     }
 
     public void RegisterHeroState(IsoObject heroAltar, int iMaxTime)
     {
         bool bLast = true;
-        m_OverlayList[OverlayKind.kHeroState].SetOverlayDataAndShow_HeroState(heroAltar, bLast, iMaxTime);
+        m_OverlayList[OverlayKind.kHeroState].AddWithStateMark(heroAltar, bLast, iMaxTime);
     }
 
     public void OnZoneEditMode(bool bEditMode)
@@ -188,7 +188,7 @@ public class OverlayManager : MonoBehaviour
     // Called by the GameObject/Component that needs to update the slider
     public void UpdateMe(OverlayKind kind, IsoObject unit, float percent)
     {
-        m_OverlayList[kind].OnUpdateBar(unit, percent);
+        m_OverlayList[kind].SetValue(unit, percent);
     }
 
     public void UpdateTime(OverlayKind kind, IsoObject unit, float percent, int nSec)
@@ -197,18 +197,18 @@ public class OverlayManager : MonoBehaviour
         // and seconds update.
         if (kind == OverlayKind.kHeroState)
         {
-           m_OverlayList[kind].OnUpdateBar_HeroState(unit, percent, nSec);
+           m_OverlayList[kind].SetProgressWithStateMark(unit, percent, nSec);
         }
         else
         {
-            m_OverlayList[kind].OnUpdateBar(unit, percent, nSec);
+            m_OverlayList[kind].SetProgress(unit, percent, nSec);
         }
     }
 
     // Called by the owner of the Behaviour when it needs to be de-registered
     public void UnRegister(OverlayKind kind, IsoObject unit)
     {
-        m_OverlayList[kind].UnRegister(unit);
+        m_OverlayList[kind].Remove(unit);
     }
 
     public void UpdateSkillBar()
@@ -230,7 +230,7 @@ public class OverlayManager : MonoBehaviour
     {
         foreach (var overlay in m_OverlayList)
         {
-            overlay.Value.updatePos(unit);
+            overlay.Value.UpdatePosition(unit);
         }
     }
 
@@ -242,7 +242,7 @@ public class OverlayManager : MonoBehaviour
     {
         foreach (var overlay in m_OverlayList)
         {
-            overlay.Value.UnRegister(unit);
+            overlay.Value.Remove(unit);
         }
     }
 
@@ -250,7 +250,7 @@ public class OverlayManager : MonoBehaviour
     {
         foreach (var overlay in m_OverlayList)
         {
-            overlay.Value.OnEnableEffectTween(unit, iTo);
+            overlay.Value.StartChangeRemainedTime(unit, iTo);
         }
     }
 
@@ -258,7 +258,7 @@ public class OverlayManager : MonoBehaviour
     {
         foreach (var overlay in m_OverlayList)
         {
-            overlay.Value.OnUpdateTimeDisplay(unit);
+            overlay.Value.UpdateRemainedTime(unit);
         }
     }
 

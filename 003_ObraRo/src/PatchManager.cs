@@ -79,12 +79,12 @@ public class PatchManager : DMonoSingleton< PatchManager >
 		JsonReader reader = new JsonReader(text);
         while (reader.Read())
         {
-            if (JsonWrapper.IsBeginObject(reader) == true)
+            if (JsonWrapper.IsObjectStart(reader) == true)
             {
                 info.clearCache = false;
                 info.fileVersion = 1;
             }
-            else if (JsonWrapper.IsEndObject(reader) == true)
+            else if (JsonWrapper.IsObjectEnd(reader) == true)
             {
                 fileList.Add(info);
             }
@@ -94,7 +94,7 @@ public class PatchManager : DMonoSingleton< PatchManager >
             }
             else if (JsonWrapper.IsPropertyName(reader, "minexeversion") == true)
             {
-                info.minExeVersion = (int)JsonWrapper.GetInt(reader);
+                info.minExeVersion = JsonWrapper.GetInteger(reader);
             }
             else if (JsonWrapper.IsPropertyName(reader, "fileversion") == true)
             {
@@ -174,6 +174,12 @@ public class PatchManager : DMonoSingleton< PatchManager >
             eventListener.SendMessage("OnPatchDownloadFailed");
         }
     }
+
+	// Stops the progress reports that Update sends while a bundle downloads.
+	public void StopUpdate()
+	{
+		isDownload = false;
+	}
 
 	void Update()
 	{

@@ -130,7 +130,7 @@ public class PlatformManager : MonoBehaviour {
 
     public void InitPlarform()
     {
-        m_Platform.InitPlatform();
+        m_Platform.Initialize();
         if(SocialMissionManager.IsEnableSocialMission())
         {
             bool bValue = false;
@@ -155,12 +155,12 @@ public class PlatformManager : MonoBehaviour {
 	
 	public void RequestSendMessage(string message, string title, string[] friendIds, bool isInvite = false, bool isAttackPost = false, bool isGift = false)
 	{
-		m_Platform.SendMessage(message, title, friendIds, isInvite, isAttackPost, isGift);
+		m_Platform.Invite(title, message, friendIds, isInvite, isAttackPost, isGift);
 	}
 
 	public void RequestTakePicture(Texture2D tex, string filename, string message)
 	{
-		StartCoroutine(m_Platform.TakePicture(tex, filename, message));
+		StartCoroutine(m_Platform.PostPhoto(tex, filename, message));
 	}
 
 	static public string GetAppVersion()
@@ -628,7 +628,7 @@ public class PlatformManager : MonoBehaviour {
             }
         }
 
-        return LoginManager.instance.GetLoginName();
+        return LoginManager.instance.GetLoginID();
     }
 	
     public void RequestLoginLobbyServer()
@@ -699,7 +699,7 @@ public class PlatformManager : MonoBehaviour {
         PlayerPrefs.Save();
 
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
-            MyDefinition.ConnServerAddress = "tcp://" + PlayerPrefs.GetString("Ip") + ":" + PlayerPrefs.GetInt("Port");
+            MyDefinition.s_ServerAddress = "tcp://" + PlayerPrefs.GetString("Ip") + ":" + PlayerPrefs.GetInt("Port");
 
 		if (m_LobbyLoginEventReceiver != null)
 		        m_LobbyLoginEventReceiver.SendMessage("OnRecvLobbyIP", SendMessageOptions.DontRequireReceiver);
@@ -894,7 +894,7 @@ public class PlatformManager : MonoBehaviour {
             {
                 if (parse != null)
                 {
-                    if (JsonWrapper.GetString(reader, "Cash"))
+                    if (JsonWrapper.IsPropertyName(reader, "Cash"))
                     {
                         parse.szCash = JsonWrapper.GetString(reader);
                     }
@@ -902,7 +902,7 @@ public class PlatformManager : MonoBehaviour {
 
                 if (parse != null)
                 {
-                    if (JsonWrapper.GetString(reader, "CastleLevel"))
+                    if (JsonWrapper.IsPropertyName(reader, "CastleLevel"))
                     {
                         parse.szCastleLevel = JsonWrapper.GetString(reader);
                     }
@@ -910,7 +910,7 @@ public class PlatformManager : MonoBehaviour {
 
                 if (parse != null)
                 {
-                    if (JsonWrapper.GetString(reader, "Level"))
+                    if (JsonWrapper.IsPropertyName(reader, "Level"))
                     {
                         parse.szLevel = JsonWrapper.GetString(reader);
                     }
@@ -918,7 +918,7 @@ public class PlatformManager : MonoBehaviour {
 
                 if (parse != null)
                 {
-                    if (JsonWrapper.GetString(reader, "Name"))
+                    if (JsonWrapper.IsPropertyName(reader, "Name"))
                     {
                         Debug.Log(" -- Select User Info Obj Name before GetValue -- ");
                         parse.szName = JsonWrapper.GetString(reader);
@@ -931,7 +931,7 @@ public class PlatformManager : MonoBehaviour {
 
                 if (parse != null)
                 {
-                    if (JsonWrapper.GetString(reader, "loginid"))
+                    if (JsonWrapper.IsPropertyName(reader, "loginid"))
                     {
                         parse.szVid = JsonWrapper.GetString(reader);
                     }                    
@@ -1063,7 +1063,7 @@ public class PlatformManager : MonoBehaviour {
 
             if (JsonWrapper.IsPropertyName(reader))
             {
-                if (JsonWrapper.GetString(reader, szProperty))
+                if (JsonWrapper.IsPropertyName(reader, szProperty))
                 {
                     value = JsonWrapper.GetString(reader);
                     break;
@@ -1270,7 +1270,7 @@ public class PlatformManager : MonoBehaviour {
             return;
         }
         
-        if(ABundleLoader.m_Patch != PATCH.PATCH_END)
+        if(ABundleLoader.s_Patch != PATCH.PATCH_END)
         {
             Debug.Log(" -- QUATALIA : TryWaitLogin called : but, wait PatchEnd : just return ");
 
@@ -2459,7 +2459,7 @@ public class PlatformManager : MonoBehaviour {
     {
         if (!string.IsNullOrEmpty(friend.m_pPicUrl))
         {
-            if (friend.m_pPicture == null)
+            if (friend.m_HeroTexture == null)
             {
                 StartCoroutine(downloadFriendPhoto(friend, gameObject));
             }
@@ -2483,7 +2483,7 @@ public class PlatformManager : MonoBehaviour {
         {
             WWW www = new WWW(friend.m_pPicUrl);
             yield return www;
-            friend.m_pPicture = www.texture;
+            friend.m_HeroTexture = www.texture;
 
             if (retReceiver != null)
             {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 
 /* Base interface Platform interface */
-public interface IBasePlatform
+public partial interface IBasePlatform
 {
 	// 연동 관련
 	bool _getRefreshOAuthToken {get;}
@@ -57,6 +57,16 @@ public class BasePlatform : IBasePlatform
 	                                      bool cancelable = false, bool yesnotype = false, bool textfieldtype = false)
 	{
 	}
+
+	// Without a platform SDK: the flags follow the calls, there is no one to invite and no photo is posted.
+	public bool IsInitialized { get; private set; }
+	public bool IsLoggedIn { get; private set; }
+	public void Initialize() { IsInitialized = true; }
+	public void Login() { IsLoggedIn = IsInitialized; }
+	public void Logout() { IsLoggedIn = false; }
+	public void Release() { IsLoggedIn = false; IsInitialized = false; }
+	public void Invite(string title, string message, string[] recipients, bool excludeInstalled = false, bool excludeInvited = false, bool showDialog = false) { }
+	public IEnumerator PostPhoto(Texture2D image, string title, string message) { yield break; }
 
 	public IEnumerator C_GetTexture_Byte_User(Texture2D tex, string facebookID, string _type)
 	{

@@ -290,7 +290,7 @@ public class PlayerInfo
     {
         for (int i = 0; i < _combatResult.m_ListMyHero.Count; i++)
         {
-            UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.czn.mqv((ulong)_combatResult.m_ListMyHero[i].m_iGachaItemID);
+            UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.czn.FindUsingGachaItem((ulong)_combatResult.m_ListMyHero[i].m_iGachaItemID);
             if (item != null)
             {
                 item.m_ItemState = ItemState.Deploying;
@@ -322,10 +322,10 @@ public class PlayerInfo
     {
         for (int i = 0; i < this.usedItemKeys.Count; i++)
         {
-            GachaItem item = this.gameClient.czn.mqv(this.usedItemKeys[i]);
+            GachaItem item = this.gameClient.czn.FindUsingGachaItem(this.usedItemKeys[i]);
             if (item != null)
             {
-                bool flag = this.gameClient.czn.fnf(item);
+                bool flag = this.gameClient.czn.UnregistUsingItem(item);
             }
         }
         // The claimed keys are cleared after use, so each key is handed to fnf only once per
@@ -652,8 +652,8 @@ public class PlayerInfo
         MyHeroList item = new MyHeroList
         {
             dds = MyGameManager.instance.m_ActivePlayer.daa,
-            ddr = objType,
-            ddq = objKey
+            m_HeroType = objType,
+            m_uid = objKey
         };
         this.heroList.Add(item);
     }
@@ -679,9 +679,9 @@ public class PlayerInfo
         {
             for (int i = 0; i < this.heroList.Count; i++)
             {
-                if (objType == this.heroList[i].ddr)
+                if (objType == this.heroList[i].m_HeroType)
                 {
-                    return this.heroList[i].ddq;
+                    return this.heroList[i].m_uid;
                 }
             }
         }
@@ -708,7 +708,7 @@ public class PlayerInfo
         {
             for (int i = 0; i < this.heroList.Count; i++)
             {
-                if (objType == this.heroList[i].ddr)
+                if (objType == this.heroList[i].m_HeroType)
                 {
                     return this.heroList[i].dds;
                 }
@@ -722,7 +722,7 @@ public class PlayerInfo
         UsedUnitInfo usedUnitInfo = this.FindUnit(AttackUnitSlotType.HERO, ObjectTypeEnum.NONE, false);
         if (usedUnitInfo != null)
         {
-            List<Item> fms = MyGameManager.instance.m_ActivePlayer.czn.fms;
+            List<Item> fms = MyGameManager.instance.m_ActivePlayer.czn.m_registeredItems;
             for (int i = 0; i < fms.Count; i++)
             {
                 // The HERO slot's ddd is matched against flt, not flr. The first match is

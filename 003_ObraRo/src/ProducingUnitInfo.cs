@@ -6,5 +6,6 @@ public class ProducingUnitInfo
 	public ulong lastIOUniqueID;
 	public ObjectTypeEnum type = ObjectTypeEnum.NONE;
 	public int level = 1;
+	public int iNum;
 	public int endTime;
 }

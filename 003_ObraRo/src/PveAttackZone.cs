@@ -30,7 +30,7 @@ public class PveAttackZone : BattleZone
         IsoMapManager.m_ObjectLayer.ChangeGroundMaterial(m_StageMap.m_MapLook);
     }
 
-    public override void OnObjectLevelChanged(AIObject aio, uint state)
+    public override void SetObjectStatus(AIObject aio, uint state)
     {
         // Every object starts idle whatever state value is passed.
         aio.SetIdle();
@@ -38,7 +38,7 @@ public class PveAttackZone : BattleZone
         // Champion units that can move remember their starting map cell as their birth location.
         if (aio.m_Relation == Relation.CHAMPION)
         {
-            if (MoveTypeEnum.NONE != aio.m_AIRecord.m_MoveTypeEnum)
+            if (MOVETYPE.None != aio.m_AIRecord.m_MoveTypeEnum)
             {
                 AIMan man = aio as AIMan;
 

@@ -117,7 +117,7 @@ public class PvpDefenseZone : BattleZone
         return true;
     }
 
-    public override bool AddExp(AIObject aio, ExpEnum exp)
+    public override bool AddExperience(AIObject aio, ExpEnum exp)
     {
         return true;
     }
@@ -126,7 +126,7 @@ public class PvpDefenseZone : BattleZone
 	/// Only our side can have a castle here; it is returned only when the castle list holds exactly
 	/// one entry and that entry's type is CASTLE, otherwise null.
 	/// </summary>
-	public override AIObject GetCommander(Relation relation)
+	public override AIObject GetSelfAIObject(Relation relation)
 	{
 		if (relation != Relation.OUR)
 		{

@@ -388,7 +388,7 @@ public class RankMainWindow : BasePopupWindow
 			newItem.transform.parent = m_LeagueRankTableGO.transform;
 			
 			LeagueRankListItem listItem = newItem.GetComponent<LeagueRankListItem>();
-			listItem.SetInfo(src.m_rank, src.m_playerId, src.m_guildNameW, src.m_symbolTextureName, src.m_plName, src.m_honorPoint, src.m_leagueMark, src.m_level);
+			listItem.SetInfo(src.m_curRank, src.m_playerId, src.m_guildName, src.m_symbolTextureName, src.m_playerName, src.m_honorPoint, src.m_leagueMark, src.m_playerLv);
 			
 			m_LeagueRankListItems.Add(newItem);
 		}
@@ -495,7 +495,7 @@ public class RankMainWindow : BasePopupWindow
 			return;
 		
 		// The menu is placed at the list camera's local position, not at the clicked row.
-		OpenMenu(info.m_plName, info.m_guildId, m_LeagueRankCameraGO.transform.localPosition);
+		OpenMenu(info.m_playerName, info.m_guildId, m_LeagueRankCameraGO.transform.localPosition);
 	}
 	
 	void OnClickCompositionBtn()
@@ -675,8 +675,8 @@ public class RankMainWindow : BasePopupWindow
 		
 		PlayerRankListItem listItem = newItem.GetComponent<PlayerRankListItem>();
 		
-		listItem.SetInfo(player.m_rank, player.m_playerId, player.m_level
-		, player.m_plName, player.m_klass, player.m_honorPoint, player.m_guildNameW, player.m_playerId, player.m_bLogin, bMine);
+		listItem.SetInfo(player.m_curRank, player.m_playerId, player.m_playerLv
+		, player.m_playerName, player.m_klass, player.m_honorPoint, player.m_guildName, player.m_playerId, player.m_bLogin, bMine);
 		
 		m_PlayerRankListItems.Add(newItem);
 	}
@@ -690,7 +690,7 @@ public class RankMainWindow : BasePopupWindow
 		if(null == info)
 			return;
 		
-		OpenMenu(info.m_plName, info.m_guildId, m_PlayerRankCameraGO.transform.localPosition);
+		OpenMenu(info.m_playerName, info.m_guildId, m_PlayerRankCameraGO.transform.localPosition);
 	}
 	
 	void OnClickCloseMenu()

@@ -59,3 +59,17 @@ public enum Relation
 	defender,
 	MAX,
 }
+
+public static class RelationExtensions
+{
+	extension(Relation)
+	{
+		/// <summary>
+		/// The side of the local player's own objects.
+		/// </summary>
+		public static Relation GetSelfRelation()
+		{
+			return Relation.ME;
+		}
+	}
+}

@@ -262,7 +262,7 @@ public class ReplayZone : Zone
 		throw new Exception();
 	}
 
-	public override void OnObjectLevelChanged(AIObject attacker, uint index)
+	public override void SetObjectStatus(AIObject attacker, uint index)
 	{
 		attacker.SetReplayIdle();
 	}
@@ -353,12 +353,12 @@ public class ReplayZone : Zone
 	{
 	}
 
-	public override bool AddExp(AIObject aio, ExpEnum exp)
+	public override bool AddExperience(AIObject aio, ExpEnum exp)
 	{
 		return true;
 	}
 
-	public override AIObject GetCommander(Relation relation)
+	public override AIObject GetSelfAIObject(Relation relation)
 	{
 		return null;
 	}
@@ -500,7 +500,7 @@ public class ReplayZone : Zone
 	/// </summary>
 	public override AIObject GetAIObject(IsoObject obj)
 	{
-		AIObject firstCastle = GetCommander(obj.m_AIO.m_Relation);
+		AIObject firstCastle = GetSelfAIObject(obj.m_AIO.m_Relation);
 		AIObject result = null;
 		float num = -1f;
 		if (firstCastle != null)

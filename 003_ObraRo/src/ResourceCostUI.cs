@@ -42,7 +42,7 @@ public class ResourceCostUI : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-		RUIEventMgr.instance.SubscribeRUIEventListener("OnChangeSiloRsc", gameObject);
+		RUIEventMgr.instance.AddReceiver("OnChangeSiloRsc", gameObject);
     }
 	
 	// Update is called once per frame

@@ -28,8 +28,8 @@ public class RewardTouchManager : MonoBehaviour
         {
             // Preloads seven buttons of each kind on the first frame, not in Start, so any setup
             // done in other Start methods can finish first.
-            IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Precaching(this.m_GoldButtonTemplate, 7);
-            IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Precaching(this.m_LumberButtonTemplate, 7);
+            IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(this.m_GoldButtonTemplate, 7);
+            IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(this.m_LumberButtonTemplate, 7);
             this.m_precaching = true;
         }
     }
@@ -63,7 +63,7 @@ public class RewardTouchManager : MonoBehaviour
         {
             return;
         }
-        GameObject obj2 = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Instantiate(original);
+        GameObject obj2 = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(original);
         tk2dButton button = obj2.GetComponent<tk2dButton>();
         if (button != null)
         {
@@ -130,7 +130,7 @@ public class RewardTouchManager : MonoBehaviour
             {
                 throw new Exception();
             }
-            IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Unload(loadObj, original);
+            IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Destroy(loadObj, original);
             this.m_RewardTouches.Remove(unit);
         }
     }

@@ -337,7 +337,7 @@ public class RscMine : AIBuilding
 
         //게임 유닛 방정식.txt -> json 데이터..
         float eSec = (float)etime;
-        float eUnitProduce = m_ObjectLevelRecord.cfn();
+        float eUnitProduce = m_ObjectLevelRecord.GetProduceUnitPerSecond();
         float eUnitProduceBuff = eUnitProduce * ((float)nBuffEffectBonus * .01f);
         float eEventProduceBuff = eUnitProduce * ((float)nEventBonus * .01f);
 
@@ -771,13 +771,13 @@ public class RscMine : AIBuilding
         if (item == null)
             return false;
 
-        if (ItemManager.fni(item.fls) == true)
+        if (ItemManager.fni(item.m_ObjectType) == true)
             return false;
 
         ObjectClassTypeEnum BeforeClass = m_AIRecord.m_ObjectClassType;
 
         ObjectClassTypeEnum eClassType = ObjectClassTypeEnum.NONE;
-        AIRecordXml xmlrecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(item.fls);
+        AIRecordXml xmlrecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(item.m_ObjectType);
         if (xmlrecord == null)
             return false;
 

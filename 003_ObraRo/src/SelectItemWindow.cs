@@ -120,12 +120,12 @@ public class SelectItemWindow : BasePopupWindow
 	{
 		ItemManager itemManager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
 		
-		if (itemManager.m_ListItem.Count < 1)
+		if (itemManager.m_GachaItems.Count < 1)
 			return;
 		
 		InvenItemElement itemElem = null;
 		
-		List<GachaItem> invenList = itemManager.m_ListItem;
+		List<GachaItem> invenList = itemManager.m_GachaItems;
 		
 		NGUITools.msp(m_ItemDragPanel, true);
 		
@@ -141,8 +141,8 @@ public class SelectItemWindow : BasePopupWindow
 			if (refItem.m_InvenState != GachaItemInvenState.NONE)
 				continue;
 			
-			if (refItem.m_ObjectGroupEnum != ObjectGroupEnum.MOVEUNIT
-				&& refItem.m_ObjectGroupEnum != ObjectGroupEnum.HERO)
+			if (refItem.m_ObjectGroup != ObjectGroupEnum.MOVEUNIT
+				&& refItem.m_ObjectGroup != ObjectGroupEnum.HERO)
 				continue;
 			
 			AIRecordXml xmlAI = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(refItem.m_AIUnitIndex);

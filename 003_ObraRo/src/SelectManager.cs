@@ -1211,7 +1211,7 @@ public class SelectManager : MonoBehaviour {
 								NGUITools.SetActive(m_HeroInfoInAltar, true);
 								HeroOneLineInfo info = m_HeroInfoInAltar.GetComponent<HeroOneLineInfo>();
 								if(info != null) {
-									info.SetHero( curItem.m_Id, curItem.m_Level );
+									info.SetHero( curItem.m_ObjectType, curItem.m_Level );
 								}
 							}
 						}
@@ -1893,7 +1893,7 @@ public class SelectManager : MonoBehaviour {
 						RscTypeEnum uprscType = RscTypeEnum.RSC_NONE;
 						int uppayInt = 0;
 						int createtimeMS = 0;
-						MyUIManager.instance.GetUpgradePrice(bAi1.m_WorkingItem.m_Id, bAi1.m_WorkingItem.m_Level, out uprscType, out uppayInt, out createtimeMS);
+						MyUIManager.instance.GetUpgradePrice(bAi1.m_WorkingItem.m_ObjectType, bAi1.m_WorkingItem.m_Level, out uprscType, out uppayInt, out createtimeMS);
 						float fUpAmount = uppayInt * 0.1f;
 						uppayInt = (int)fUpAmount;
 						string title1 = Localization.instance.Get("CONFIRM_CANCEL_UNITUPGRADE");
@@ -1949,17 +1949,17 @@ public class SelectManager : MonoBehaviour {
 
 		// Each time-work state sends the same request; any other state is ignored.
 		if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BSelfBuild) {
-			MyUIManager.instance.GetReduceTimePrice(item.m_Id, item.m_Level, out rscType, out payint);
-			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_GUID, payint, rscType, 0 );
+			MyUIManager.instance.GetReduceTimePrice(item.m_ObjectType, item.m_Level, out rscType, out payint);
+			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_UniqueID, payint, rscType, 0 );
 		} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BWithdraw) {
-			MyUIManager.instance.GetReduceTimePrice(item.m_Id, item.m_Level, out rscType, out payint);
-			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_GUID, payint, rscType, 0 );
+			MyUIManager.instance.GetReduceTimePrice(item.m_ObjectType, item.m_Level, out rscType, out payint);
+			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_UniqueID, payint, rscType, 0 );
 		} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BEnchant) {
-			MyUIManager.instance.GetReduceTimePrice(item.m_Id, item.m_Level, out rscType, out payint);
-			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_GUID, payint, rscType, 0 );
+			MyUIManager.instance.GetReduceTimePrice(item.m_ObjectType, item.m_Level, out rscType, out payint);
+			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_UniqueID, payint, rscType, 0 );
 		} else if((int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BUpgrade) {
-			MyUIManager.instance.GetReduceTimePrice(item.m_Id, item.m_Level, out rscType, out payint);
-			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_GUID, payint, rscType, 0 );
+			MyUIManager.instance.GetReduceTimePrice(item.m_ObjectType, item.m_Level, out rscType, out payint);
+			GamePacketSend.instance.ReqChangeDecoState( m_CurrentTarget, (int)item.m_UniqueID, payint, rscType, 0 );
 		}
 	}
 
@@ -3035,14 +3035,14 @@ public class SelectManager : MonoBehaviour {
 		m_bItemUseFromShop = false;
 		m_bNeedBuyItem = false;
 
-		ObjectClassTypeEnum objclass_type = MyUIManager.instance.GetObjClassType(item.m_Id);
+		ObjectClassTypeEnum objclass_type = MyUIManager.instance.GetObjClassType(item.m_ObjectType);
 
 		bool bHasIsoAction = true;
 
 		if( IsoObjectHelper.IsWallClass( objclass_type ) && objclass_type != ObjectClassTypeEnum.WALLGATE ) {
 			//벽 종류는 예외
 			bHasIsoAction = false;
-		} else if( item.m_eGroup == ObjectGroupEnum.ENV ) {
+		} else if( item.m_ObjectGroup == ObjectGroupEnum.ENV ) {
 			//장식물들도 예외로
 			bHasIsoAction = false;
 		}
@@ -3059,16 +3059,16 @@ public class SelectManager : MonoBehaviour {
 
 		// The build message is skipped when the building item check passes.
 		bool bCheckChange = true;
-		if(item != null && item.m_eGroup == ObjectGroupEnum.BUILDING) {
-			if(CheckBuildingItemUse(item.m_Id, item.m_Level, false)) {
+		if(item != null && item.m_ObjectGroup == ObjectGroupEnum.BUILDING) {
+			if(CheckBuildingItemUse(item.m_ObjectType, item.m_Level, false)) {
 				bCheckChange = false;
 			}
 		}
 
 		if( mode == SelectEnum.NEED_TO_BUY_ITEM || bExceptBuild ) {
-			if(item.m_eGroup == ObjectGroupEnum.BUILDING || item.m_eGroup == ObjectGroupEnum.ENV) {
-				if( CheckCanBuild(item.m_Id, item.m_Level, bCheckChange) ) {
-					bool bTempCreate = CreateBuildingTemplateForBuild(item.m_Id, item.m_GUID, item.m_Level, !bExceptBuild);
+			if(item.m_ObjectGroup == ObjectGroupEnum.BUILDING || item.m_eGroup == ObjectGroupEnum.ENV) {
+				if( CheckCanBuild(item.m_ObjectType, item.m_Level, bCheckChange) ) {
+					bool bTempCreate = CreateBuildingTemplateForBuild(item.m_ObjectType, item.m_UniqueID, item.m_Level, !bExceptBuild);
 					
 					bExistEnableIsoObj = true;
 				}
@@ -3093,8 +3093,8 @@ public class SelectManager : MonoBehaviour {
 		if( null != aiAltar ) {
 			if( null != aiAltar.GetHeroItem() ) {
 				UsingGachaItem curHeroItem = aiAltar.GetHeroItem();
-				int iHeroWakeUpPrice = MyGameManager.instance.m_XmlDb.m_HeroSleepXmlDb.GetWakeUpCostDia( curHeroItem.m_Id, curHeroItem.m_Level );
-				int iTotalSleepTime = MyGameManager.instance.m_XmlDb.m_HeroSleepXmlDb.GetSleepTime( curHeroItem.m_Id, curHeroItem.m_Level );
+				int iHeroWakeUpPrice = MyGameManager.instance.m_XmlDb.m_HeroSleepXmlDb.GetWakeUpCostDia( curHeroItem.m_ObjectType, curHeroItem.m_Level );
+				int iTotalSleepTime = MyGameManager.instance.m_XmlDb.m_HeroSleepXmlDb.GetSleepTime( curHeroItem.m_ObjectType, curHeroItem.m_Level );
 
 				int iRemainedTime = aiAltar.GetRealRemainedTime();
 				iHeroWakeUpPrice = MyUIManager.instance.CalcNeedGemForTime( iRemainedTime );
@@ -3168,7 +3168,7 @@ public class SelectManager : MonoBehaviour {
 	
 		for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemInfo.m_ListUsingHeroItem.Count; i++ ) {
 			UsingGachaItem curItem = MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemInfo.m_ListUsingHeroItem[i];
-			if(curItem.m_BuildingID == aiObj.m_IO.m_UniqueId) {
+			if(curItem.m_ParentAIO == aiObj.m_IO.m_UniqueId) {
 				AIHeroAltar tempAI = aiObj as AIHeroAltar;
 				m_WakeUpPrice = GetHeroWakeUpCost(tempAI);
 				break;
@@ -3337,7 +3337,7 @@ public class SelectManager : MonoBehaviour {
 			yield break;
 		}
 		if(ai.m_WorkingItem != null) {
-			GamePacketSend.instance.ReqPayForSiegeUpgrade( ai, (int)ai.m_WorkingItem.m_GUID, m_SimpleOkWindowPrice );
+			GamePacketSend.instance.ReqPayForSiegeUpgrade( ai, (int)ai.m_WorkingItem.m_UniqueID, m_SimpleOkWindowPrice );
 		}
 	}
 
@@ -3363,7 +3363,7 @@ public class SelectManager : MonoBehaviour {
 			yield break;
 		}
 		int iIncreased = MyGameManager.instance.m_ActivePlayer.IncreaseRsc(m_SimpleOkWindowRscType, m_SimpleOkWindowPrice);
-		GamePacketSend.instance.ReqPayForSiegeUpgradeCancel( m_SimpleOkWindowTarget, (int)ai.m_WorkingItem.m_GUID, m_SimpleOkWindowPrice, m_SimpleOkWindowRscType, MyUIManager.instance.GetAllSilos() );
+		GamePacketSend.instance.ReqPayForSiegeUpgradeCancel( m_SimpleOkWindowTarget, (int)ai.m_WorkingItem.m_UniqueID, m_SimpleOkWindowPrice, m_SimpleOkWindowRscType, MyUIManager.instance.GetAllSilos() );
 	}
 
 	IEnumerator OnEnvRemoveCancelBtnOk(int id) {

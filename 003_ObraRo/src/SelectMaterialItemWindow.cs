@@ -227,7 +227,7 @@ public class SelectMaterialItemWindow : BasePopupWindow
 		RscTypeEnum rsctype;
 		int iprice = 0;
 		// Cost type and amount both come from the item's type and level.
-		MyUIManager.instance.GetReduceTimePrice(itemelem.m_item.spc_type, itemelem.m_item.spc_level, out rsctype, out iprice);
+		MyUIManager.instance.GetReduceTimePrice(itemelem.m_item.m_ObjectType, itemelem.m_item.m_Level, out rsctype, out iprice);
 		
 		
 		if(m_SpriteReduceTimeCostType != null)
@@ -241,7 +241,7 @@ public class SelectMaterialItemWindow : BasePopupWindow
 			NGUITools.SetActive(m_LabelReduceTime, true);
 			UILabel infoLabel = m_LabelReduceTime.GetComponent<UILabel>();
 			if( infoLabel )
-				infoLabel.text = MyUIManager.instance.GetReduceTime(itemelem.m_item.spc_type, itemelem.m_item.spc_level).ToString();
+				infoLabel.text = MyUIManager.instance.GetReduceTime(itemelem.m_item.m_ObjectType, itemelem.m_item.m_Level).ToString();
 		}
 		
 		if(m_LabelReduceTimeCost != null)

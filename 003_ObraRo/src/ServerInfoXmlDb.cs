@@ -67,9 +67,9 @@ public class ServerInfoXmlDb
 	{
 		// Server ids must be unique across the list; a repeat aborts the build with an exception,
 		// leaving the maps partly filled.
-		if(false == serverInfoMap.ContainsKey(info.m_iId))
+		if(false == serverInfoMap.ContainsKey(info._index))
 		{
-			serverInfoMap.Add(info.m_iId, info);
+			serverInfoMap.Add(info._index, info);
 		}
 		else
 		{
@@ -83,16 +83,16 @@ public class ServerInfoXmlDb
 	void AddTypeMap(ServerInfoXml info)
 	{
 		// Many servers may share a type; each type keeps its servers in list order.
-		if(false == serverTypeMap.ContainsKey(info.m_serverType))
+		if(false == serverTypeMap.ContainsKey(info._servertype))
 		{
 			List<ServerInfoXml> serverList = new List<ServerInfoXml>();
 			serverList.Add(info);
 			
-			serverTypeMap.Add(info.m_serverType, serverList);
+			serverTypeMap.Add(info._servertype, serverList);
 		}
 		else
 		{
-			serverTypeMap[info.m_serverType].Add(info);
+			serverTypeMap[info._servertype].Add(info);
 		}		
 	}
 	

@@ -566,7 +566,7 @@ public class Shop : BasePopupWindow
 					Application.platform == RuntimePlatform.Android || IS_UNITYREMOTE)
 				{
 					int iCashListCount = 0;
-					List<InAppItem> InAppList = InAppMgr.m_ListLocalInAppItems;
+					List<InAppItem> InAppList = InAppMgr.retrievedInAppItemList;
 					if(InAppList != null)
 					{
 						if (InAppList.Count > 0)
@@ -581,7 +581,7 @@ public class Shop : BasePopupWindow
 								GameObject shopitem = AddListItem(m_ListScrollPanelItem.Count);
 								ShopItemBase itemscript = shopitem.GetComponent<ShopItemBase>();
 								string cashval = InAppList[index].strPrice;
-								itemscript.SetCashItem(itemShop, cashval, InAppList[index].szProductID, InAppList[index].price);
+								itemscript.SetCashItem(itemShop, cashval, InAppList[index].pid, InAppList[index].price);
 								itemscript.SetEventMsg(gameObject, "OnShopItemSelected");
 							}
 						}
@@ -1102,10 +1102,10 @@ public class Shop : BasePopupWindow
 
 	InAppItem GetInAppItem(string productID)
 	{
-		List<InAppItem> strList = InAppMgr.m_ListLocalInAppItems;
+		List<InAppItem> strList = InAppMgr.retrievedInAppItemList;
 		for (int i = 0; i < strList.Count; i++)
 		{
-			if (strList[i].szProductID == productID)
+			if (strList[i].pid == productID)
 			{
 				return strList[i];
 			}

@@ -145,7 +145,7 @@ public class SkillExchangeWindow : BasePopupWindow
                 }
                 else
                 {
-                    SetBuffIcon(itemicon, m_TargetBuffItem.fls, m_TargetBuffItem.flw);
+                    SetBuffIcon(itemicon, m_TargetBuffItem.m_ObjectType, m_TargetBuffItem.m_Level);
                 }
             }
         }
@@ -170,7 +170,7 @@ public class SkillExchangeWindow : BasePopupWindow
             {
                 // In level-up mode the preview shows the same skill type one level above the
                 // target.
-                SetBuffIcon(itemicon, m_TargetBuffItem.fls, m_TargetBuffItem.flw + 1);
+                SetBuffIcon(itemicon, m_TargetBuffItem.m_ObjectType, m_TargetBuffItem.m_Level + 1);
 			}
 		}
 		else if (m_mode == ExchangeWindowMode.EN_PTYPE_EQUIP)
@@ -183,7 +183,7 @@ public class SkillExchangeWindow : BasePopupWindow
 			{
 				// Equip mode allows at most one selection, so the preview takes the first selected
 				// candidate.
-				SetBuffIcon(itemicon, m_SelectedItems[0].m_DataItem.fls, m_SelectedItems[0].m_DataItem.flw);
+				SetBuffIcon(itemicon, m_SelectedItems[0].m_DataItem.m_ObjectType, m_SelectedItems[0].m_DataItem.m_Level);
 			}
 		}
 	}
@@ -464,13 +464,13 @@ public class SkillExchangeWindow : BasePopupWindow
         GachaItemIcon gachaitem = obj.GetComponent<GachaItemIcon>();
         if (gachaitem)
         {
-            gachaitem.SetItem(item.fls, item.flw);
+            gachaitem.SetItem(item.m_ObjectType, item.m_Level);
             gachaitem.m_DataItem = item;
             gachaitem.SetEventMsg(this.gameObject, "OnSelectCandidate");
             gachaitem.SetSelected(false);
 
-			gachaitem.ShowName(item.fme == ObjectGroupEnum.BUFFSKILL);
-			gachaitem.ShowStackLabel(true, item.fmf);
+			gachaitem.ShowName(item.m_ObjectGroup == ObjectGroupEnum.BUFFSKILL);
+			gachaitem.ShowStackLabel(true, item.m_Stack);
 
 			// Only icons that carry a GachaItemIcon are tracked, so the candidate count can be
 			// lower than the number of objects created.
@@ -484,10 +484,10 @@ public class SkillExchangeWindow : BasePopupWindow
 	bool IsHaveUpgradeMatItem()
 	{
 		ItemManager myitemmanager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-		for (int ci = 0; ci < myitemmanager.m_ListItems.Count; ++ci)
+		for (int ci = 0; ci < myitemmanager.m_GachaItems.Count; ++ci)
 		{
-			GachaItem gitem = myitemmanager.m_ListItems[ci];
-			if (gitem.fme != ObjectGroupEnum.BUFFSKILL)	// 버프 스킬이 아님
+			GachaItem gitem = myitemmanager.m_GachaItems[ci];
+			if (gitem.m_ObjectGroup != ObjectGroupEnum.BUFFSKILL)	// 버프 스킬이 아님
 			{
 				continue;
 			}
@@ -497,12 +497,12 @@ public class SkillExchangeWindow : BasePopupWindow
 				continue;
 			}
 
-			int iStackCount = gitem.fmf;
+			int iStackCount = gitem.m_Stack;
 			// The target buff's own stack counts one copy fewer, because that copy is the one
 			// being upgraded. For example, a stack of 1 gives 0 and is skipped.
 			if (m_TargetBuffItem == gitem)
 			{
-				iStackCount = gitem.fmf - 1;
+				iStackCount = gitem.m_Stack - 1;
 			}
 
 			if (iStackCount <= 0)
@@ -528,7 +528,7 @@ public class SkillExchangeWindow : BasePopupWindow
 		int icurgradenumber = 0;
 		if (m_TargetHeroItem != null)
 		{
-			bool bget = MyUIManager.instance.GetGachaGradeLevel(m_TargetHeroItem.fls, m_TargetHeroItem.flw, out icurtotallevel, out icurgradenumber);
+			bool bget = MyUIManager.instance.GetGachaGradeLevel(m_TargetHeroItem.m_ObjectType, m_TargetHeroItem.m_Level, out icurtotallevel, out icurgradenumber);
 		}
 
 		// The template is activated only while it is being cloned, so the clones start out active,
@@ -538,10 +538,10 @@ public class SkillExchangeWindow : BasePopupWindow
 		UIScrollView uisview = m_CandidateItemDragPanel.GetComponent<UIScrollView>();
 
 		ItemManager myitemmanager = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-        for (int ci = 0; ci < myitemmanager.m_ListItems.Count; ++ci)
+        for (int ci = 0; ci < myitemmanager.m_GachaItems.Count; ++ci)
         {
-            GachaItem gitem = myitemmanager.m_ListItems[ci];
-            if (gitem.fme != ObjectGroupEnum.BUFFSKILL)	// 버프 스킬이 아님
+            GachaItem gitem = myitemmanager.m_GachaItems[ci];
+            if (gitem.m_ObjectGroup != ObjectGroupEnum.BUFFSKILL)	// 버프 스킬이 아님
             {
 				continue;
 			}
@@ -553,10 +553,10 @@ public class SkillExchangeWindow : BasePopupWindow
 					continue;
 				}
 
-				int iStackCount = gitem.fmf;
+				int iStackCount = gitem.m_Stack;
 				if (m_TargetBuffItem == gitem)
 				{
-					iStackCount = gitem.fmf - 1;
+					iStackCount = gitem.m_Stack - 1;
 				}
 
 				if (iStackCount <= 0)
@@ -609,7 +609,7 @@ public class SkillExchangeWindow : BasePopupWindow
 
 	bool CheckEquipedAlready(GachaItem item)
 	{
-        BuffSkillXml buffskillxml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item.fls, item.flw);
+        BuffSkillXml buffskillxml = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(item.m_ObjectType, item.m_Level);
         if (buffskillxml != null)
         {
             // 같은 버프가 이미 장착 되어있는 경우 표시
@@ -643,11 +643,11 @@ public class SkillExchangeWindow : BasePopupWindow
 		int igacharalationshipkey = 0;
 		if (targetLevelItem != null)
         {
-            igacharalationshipkey = (int)targetLevelItem.flr;
+            igacharalationshipkey = (int)targetLevelItem.m_UniqueID;
         }
 		// This reads m_SelectedItems[0], so it relies on the selection checks made in
 		// OnEquipBtnClick.
-		GamePacketSend.instance.XpTrainWindow_REQ_SKILLCHANGE((int)m_TargetHeroItem.flr, m_TargetHeroItem.fmk, (int)m_SelectedItems[0].m_DataItem.flr, m_CurBuffSlotIndex, igacharalationshipkey);        
+		GamePacketSend.instance.XpTrainWindow_REQ_SKILLCHANGE((int)m_TargetHeroItem.m_UniqueID, m_TargetHeroItem.m_IsSkillBuffBuilding, (int)m_SelectedItems[0].m_DataItem.flr, m_CurBuffSlotIndex, igacharalationshipkey);        
 
     }
 
@@ -701,7 +701,7 @@ public class SkillExchangeWindow : BasePopupWindow
 				RscTypeEnum outeBf1RscType = RscTypeEnum.RSC_NONE;
 				int outBf1RscPrice = 0;
 				int outBf2RscPrice = 0;
-                MyUIManager.instance.GetUpgradePrice(targetLevelItem.fls, targetLevelItem.flw, out outeBf1RscType, out outBf1RscPrice, out outBf2RscPrice);
+                MyUIManager.instance.GetUpgradePrice(targetLevelItem.m_ObjectType, targetLevelItem.m_Level, out outeBf1RscType, out outBf1RscPrice, out outBf2RscPrice);
                 costui.SetCost(outeBf1RscType, outBf1RscPrice);
             }
 		}
@@ -730,15 +730,15 @@ public class SkillExchangeWindow : BasePopupWindow
 
 		if (m_TargetHeroItem != null)
 		{
-			igacharalationshipkey = (int)m_TargetHeroItem.flr;
-			bisdevgacha = m_TargetHeroItem.fmk;
+			igacharalationshipkey = (int)m_TargetHeroItem.m_UniqueID;
+			bisdevgacha = m_TargetHeroItem.m_IsSkillBuffBuilding;
 		}
 
 
 		RscTypeEnum outeBf1RscType = RscTypeEnum.RSC_NONE;
 		int outBf1RscPrice = 0;
 		int outBf2RscPrice = 0;
-        MyUIManager.instance.GetUpgradePrice(targetLevelItem.fls, targetLevelItem.flw, out outeBf1RscType, out outBf1RscPrice, out outBf2RscPrice);
+        MyUIManager.instance.GetUpgradePrice(targetLevelItem.m_ObjectType, targetLevelItem.m_Level, out outeBf1RscType, out outBf1RscPrice, out outBf2RscPrice);
         
         // Only the first price is used, and it goes to whichever of cash, gold or lumber its type
         // names. The other two stay at 0.
@@ -764,7 +764,7 @@ public class SkillExchangeWindow : BasePopupWindow
 
 		MyUIManager.instance.m_bNetLock = true;
 
-        GamePacketSend.instance.XpTrainWindow_REQ_SKILLUPGRADE(igacharalationshipkey, bisdevgacha, (int)targetLevelItem.flr, (int)m_SelectedItems[0].m_DataItem.flr, ineedcash, m_CurBuffSlotIndex, aftergold, afterlumber, MyUIManager.instance.GetAllSilos());        
+        GamePacketSend.instance.XpTrainWindow_REQ_SKILLUPGRADE(igacharalationshipkey, bisdevgacha, (int)targetLevelItem.m_UniqueID, (int)m_SelectedItems[0].m_DataItem.flr, ineedcash, m_CurBuffSlotIndex, aftergold, afterlumber, MyUIManager.instance.GetAllSilos());        
 	}
 
 	public void OnRecvHeroBuffChange(GachaItem item)
@@ -780,7 +780,7 @@ public class SkillExchangeWindow : BasePopupWindow
 		bool bcloseExchange = false;
         // Level 10 closes the window. Equip or exchange replies close it too, as does running out
         // of materials. Only a level-up with material still left keeps it open and refreshes it.
-        if (item.flw == 10)
+        if (item.m_Level == 10)
         {
             bcloseExchange = true;
         }
@@ -825,7 +825,7 @@ public class SkillExchangeWindow : BasePopupWindow
 		}
 
 		// A material must match the target's level only. Its skill type is not checked.
-		if (item.flw == targetLevelItem.flw)
+		if (item.m_Level == targetLevelItem.flw)
 		{
 			return true;
 		}
@@ -868,7 +868,7 @@ public class SkillExchangeWindow : BasePopupWindow
 		// One icon may fill several material slots, but only up to its stack size, minus one when
 		// it is the target buff itself. For example, a stack of 3 on the target allows 2 material
 		// uses.
-		if (iNumSelectedItem + itargetitem >= selItemIcon.m_DataItem.fmf)
+		if (iNumSelectedItem + itargetitem >= selItemIcon.m_DataItem.m_Stack)
 		{
 			// 더 이상 슬롯에 못집어넣음
 			return;

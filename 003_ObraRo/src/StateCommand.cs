@@ -95,7 +95,7 @@ public partial class StateCommand
 
   public static void SimMoveState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     // A command for an object that no longer exists is skipped silently. The other handlers do the
     // same.
     if ((Object) objectByOid == (Object) null)
@@ -107,7 +107,7 @@ public partial class StateCommand
 
   public static void SimReturnToBaseStateCommand_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -116,7 +116,7 @@ public partial class StateCommand
 
   public static void SimShortAttackState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -125,7 +125,7 @@ public partial class StateCommand
 
   public static void SimDeadState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -134,7 +134,7 @@ public partial class StateCommand
 
   public static void SimRotateTurretState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -143,7 +143,7 @@ public partial class StateCommand
 
   public static void SimTowerAttackState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -152,7 +152,7 @@ public partial class StateCommand
 
   public static void SimLongAttackState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -161,7 +161,7 @@ public partial class StateCommand
 
   public static void SimIdleStateCommand_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -170,7 +170,7 @@ public partial class StateCommand
 
   public static void SimFlyState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -179,7 +179,7 @@ public partial class StateCommand
 
   public static void MoveOnWallStateCommand_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -188,7 +188,7 @@ public partial class StateCommand
 
   public static void MineBombExplodeState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     // This state is entered without handing over the command.
@@ -197,7 +197,7 @@ public partial class StateCommand
 
   public static void SimTowerSkillExecuteState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -206,7 +206,7 @@ public partial class StateCommand
 
   public static void SimSkillExecuteState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -215,7 +215,7 @@ public partial class StateCommand
 
   public static void SimDisableSkillState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetObjectByOID((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
     if ((Object) objectByOid == (Object) null)
       return;
     // Applies the disabled state directly rather than going through a state change on the object.

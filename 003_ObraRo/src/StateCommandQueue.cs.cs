@@ -7,6 +7,8 @@ public partial class StateCommandQueue : MonoBehaviour {
 
     int m_CurrentIndex;
     float m_StartTime;
+    public ReplayData m_ReplayData;
+    Dictionary<UInt64, List<CommandPacket>> m_Dic;
     public float m_fCurPlayElapsedTime; 
 
     [NonSerialized]

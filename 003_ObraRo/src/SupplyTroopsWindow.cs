@@ -39,7 +39,7 @@ public class SupplyTroopsWindow : BasePopupWindow
 	{
 		// Registers for chat data changes so the counts refresh while open; the result is not
 		// used.
-		bool bRet = RUIEventMgr.instance.registerReceiver("OnChange_ChatMsgData", this.gameObject);
+		bool bRet = RUIEventMgr.instance.AddReceiver("OnChange_ChatMsgData", this.gameObject);
 	}
 
     // Update is called once per frame
@@ -243,13 +243,13 @@ public class SupplyTroopsWindow : BasePopupWindow
 
 		ItemManager itemmgr = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
 
-		for (int i = 0; i < itemmgr.m_GachaItems.Count; i++)
+		for (int i = 0; i < itemmgr.m_UsingItems.Count; i++)
 		{
 			// Only items belonging to the camp main base are placed in slots.
-			if (itemmgr.m_GachaItems[i].m_ParentAIO != UniqueId)
+			if (itemmgr.m_UsingItems[i].m_ParentAIO != UniqueId)
 				continue;
 
-			UsingGachaItem item = itemmgr.m_GachaItems[i];
+			UsingGachaItem item = itemmgr.m_UsingItems[i];
 			if (item.m_ObjectGroup != ObjectGroupEnum.MOVEUNIT)
 				continue;
 

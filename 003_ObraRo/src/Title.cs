@@ -870,7 +870,7 @@ public class Title : MonoBehaviour
     {
         // -1 keeps the screen awake during the download.
         Screen.sleepTimeout = -1;
-        ABundleLoader.bwy = PATCH.PATCH_REQUEST;
+        ABundleLoader.s_Patch = PATCH.PATCH_REQUEST;
         PatchManager pm = DMonoSingleton<PatchManager>.Instance;
         pm.StartPatch(base.gameObject, cdnurl);
     }
@@ -889,7 +889,7 @@ public class Title : MonoBehaviour
         {
             // With QUATALIA in use, patching waits until PlatformManager has chosen a login type
             // to wait for; NONE holds it back.
-            if (PlatformManager.m_WaitLogin != PlatformManager.QUATALIALoginType.NONE)
+            if (PlatformManager.m_WaitLogin != PlatformManager.QUATALIALoginType.None)
             {
                 okStartPatch = true;
             }
@@ -1035,7 +1035,7 @@ public class Title : MonoBehaviour
 
         ReadyToLogin();
 
-        ABundleLoader.bwy = PATCH.PATCH_END;
+        ABundleLoader.s_Patch = PATCH.PATCH_END;
 
         PlatformManager.TryWaitLogin();
 

@@ -32,11 +32,11 @@ public class UIMissionGrid : UIGrid
         {
             // Example: counts 10/3 and 5/5 leave 7 and 0 remaining, so the first comes before the
             // second.
-            if ((missionInfoA.m_Count - missionInfoA.m_AccumCount) > (missionInfoB.m_Count - missionInfoB.m_AccumCount))
+            if ((missionInfoA.m_iTotalCount - missionInfoA.m_iClearCount) > (missionInfoB.m_iTotalCount - missionInfoB.m_iClearCount))
             {
                 return -1;
             }
-            else if ((missionInfoA.m_Count - missionInfoA.m_AccumCount) < (missionInfoB.m_Count - missionInfoB.m_AccumCount))
+            else if ((missionInfoA.m_iTotalCount - missionInfoA.m_iClearCount) < (missionInfoB.m_iTotalCount - missionInfoB.m_iClearCount))
             {
                 return 1;
             }
@@ -44,14 +44,14 @@ public class UIMissionGrid : UIGrid
         //片方だけnullの場合。両方nullの場合を回避しないように。
         else if (missionInfoA != null && missionInfoB == null)
         {
-            if (0 < missionInfoA.m_Count - missionInfoA.m_AccumCount)
+            if (0 < missionInfoA.m_iTotalCount - missionInfoA.m_iClearCount)
             {
                 return -1;
             }
         }
         else if (missionInfoA == null && missionInfoB != null)
         {
-            if (0 < missionInfoB.m_Count - missionInfoB.m_AccumCount)
+            if (0 < missionInfoB.m_iTotalCount - missionInfoB.m_iClearCount)
             {
                 return 1;
             }

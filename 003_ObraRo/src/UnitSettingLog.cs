@@ -3,11 +3,11 @@
 /// </summary>
 public class UnitSettingLog
 {
-    public ulong unitUid;
+    public ulong m_NIDItem;
 
-    public int settingIndex;
+    public int m_iLevel;
 
-    public int oldValue;
+    public int m_iChangeValue;
 
-    public int newValue;
+    public int m_iUsedCash;
 }

@@ -179,7 +179,7 @@ public class UnitUpSelect : MonoBehaviour {
     }
     public void OnClickUpgrade()
     {
-        InvenItemSmallInfo invenInfo = m_SelectedItemInfo.GetComponent<InvenItemSmallInfo>();
+        InvenSelecteditemInfoArea invenInfo = m_SelectedItemInfo.GetComponent<InvenSelecteditemInfoArea>();
         if(invenInfo != null)
         {
             if(invenInfo.m_item != null)

@@ -139,22 +139,22 @@ public class UnityTcpSession : IPacketInterface, ITcpSession
 
     private void OnConnected()
     {
-        Log.e("net connected");
+        Debug.LogError("net connected");
 
         // m_PlayerSessionProxy must already be set before the connection completes, because it is
         // dereferenced here without a check.
         if(m_PlayerSessionProxy.m_State==PlayerSessionProxyStateEnum.E_RECONNECTING)
         {
             GamePacketSendBase.SendRequestReconnect(this);
-            Log.warn("i am {0} reconnect requestclient {1} ",mClientid, DateTime.Now);
+            Debug.LogWarningFormat("i am {0} reconnect requestclient {1} ",mClientid, DateTime.Now);
         }
         else
         {
           if (!MyGameManager.instance.m_HaveLoginStage)
             {
                 GameClient g = (GameClient)m_PlayerSessionProxy.m_Owner;
-                string strGuid = "dralerix" + g.dbIndex;
-                string id = "dralerix" + g.dbIndex;
+                string strGuid = "dralerix" + g.m_PlayerDbKey;
+                string id = "dralerix" + g.m_PlayerDbKey;
                 GamePacketSend.packet.Send_CS_REQUEST_GUID(this, strGuid, id);
             }
           
@@ -189,13 +189,13 @@ public class UnityTcpSession : IPacketInterface, ITcpSession
             if (this.mSession.Connect(mServerIp))
                 yield break;
             // Connect only accepts the NONE state, so the state is reset before the next attempt.
-            this.mSession.m_ConnectState = ConnectState.NONE;
+            this.mSession.connectState = ConnectState.DisConnected;
             yield return new WaitForSeconds(3.0f);
             retry--;
         }
 
-        Log.e("finally connection try failed");
-        MyGameManager.instance.m_ActivePlayer._OnPlayerStateChanged();
+        Debug.LogError("finally connection try failed");
+        MyGameManager.instance.m_ActivePlayer.m_SessionProxy.Shutdown();
         MsgBoxManager.instance.ShowRMsgBox(Localization.Localize("FAIL_JOIN"), 
             MyGameManager.instance.gameObject, true, Localization.Localize("AGREE"), "netgameshutdown", 
             false, "NO", "");

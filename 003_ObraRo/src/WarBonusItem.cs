@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class WarBonusItem
 {
-	public ulong m_ID;
-	public ObjectTypeEnum m_ObjectType;
+	public ulong ObjectID;
+	public ObjectTypeEnum ItemProtoID;
 	public int m_BoostCount;
 
 }

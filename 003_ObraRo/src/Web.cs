@@ -181,10 +181,10 @@ public class Web : MonoBehaviour
         JsonReader reader = new JsonReader(result);
         while (reader.Read())
         {
-            if (JsonWrapper.IsProperty(reader, "err"))
-                err = JsonWrapper.ReadInt(reader);
-            else if (JsonWrapper.IsProperty(reader, "reason"))
-                reason = JsonWrapper.ReadString(reader);
+            if (JsonWrapper.IsPropertyName(reader, "err"))
+                err = JsonWrapper.GetInteger(reader);
+            else if (JsonWrapper.IsPropertyName(reader, "reason"))
+                reason = JsonWrapper.GetString(reader);
         }
 
         if (err == 0)

@@ -31,7 +31,7 @@ public abstract class Zone : Daemon.IZone
 
 	public abstract bool CheckRelation(AIObject aio, Relation relation);
 	public abstract bool IsMyObject(AIObject aio);
-	public abstract bool AddExp(AIObject aio, ExpEnum expEnum);
+	public abstract bool AddExperience(AIObject aio, ExpEnum expEnum);
 	public abstract void InitZone();
 	public abstract void ReleaseZone();
 	public abstract void UpdateZone();
@@ -53,7 +53,7 @@ public abstract class Zone : Daemon.IZone
 	public abstract Dictionary<ulong, IsoObject> GetObjectTypeList(Relation relation, ObjectTypeEnum objectType);
 	public abstract Dictionary<ulong, IsoObject> GetAllyClassTypeList(Relation relation, ObjectClassTypeEnum classType);
 	public abstract Dictionary<ulong, IsoObject> GetMyClassTypeList(ObjectClassTypeEnum classType);
-	public abstract void OnObjectLevelChanged(AIObject aio, uint level);
+	public abstract void SetObjectStatus(AIObject aio, uint level);
 	public abstract ulong GetMyDbKey();
 	public abstract ulong GetEnemyDbKey();
 	public abstract void AddResource(RscTypeEnum rscType, int value);
@@ -67,7 +67,7 @@ public abstract class Zone : Daemon.IZone
 	public abstract void OnLeaveZone();
 	public abstract Dictionary<ulong, IsoObject> GetAllZoneObjects();
 	public abstract void RefreshZone();
-	public abstract AIObject GetCommander(Relation relation);
+	public abstract AIObject GetSelfAIObject(Relation relation);
 
 	#region Zone 활성화
 	public virtual void SetActiveZoneExtension()
@@ -159,7 +159,7 @@ public abstract class Zone : Daemon.IZone
 	}
 	#endregion
 
-	public virtual void OnLoadganize()
+	public virtual void OnLoadCompleted()
 	{ }
 
 	/// <summary>
@@ -206,7 +206,7 @@ public abstract class Zone : Daemon.IZone
 			Vector2 index = IsoMapManager.m_ObjectLayer.GetTileIndexFromWorldPos(worldPosition);
 
 			IsoObject cloneObject = null;
-			bool ok = IsoMapManager.m_ObjectLayer.SpawnObject(droidObject.gameObject, index, out cloneObject, 0, m_Relation);
+			bool ok = IsoMapManager.m_ObjectLayer.SpawnObject(droidObject.gameObject, index, out cloneObject, 0, m_Relation, 1, false);
 
 			if (cloneObject != null)
 			{
@@ -215,7 +215,7 @@ public abstract class Zone : Daemon.IZone
 		}
 	}
 
-	public bool IsMyZoneType()
+	public bool IsMyZone()
 	{
 		if (ZoneType.MY_ZONE == m_ZoneType || ZoneType.DEBUG_ZONE == m_ZoneType)
 			return true;
@@ -384,7 +384,7 @@ public abstract class Zone : Daemon.IZone
 	/// Offers value to storage buildings with the lowest counter first; RecvRscAndSet lowers value
 	/// by what it accepts, and the loop stops once value reaches zero.
 	/// </summary>
-	public virtual bool SendRstoSilo(ObjectClassTypeEnum classType, ref int value)
+	public virtual bool Plus_res(ObjectClassTypeEnum classType, ref int value)
 	{
 		if (ObjectClassTypeEnum.NONE == classType)
 			return false;
@@ -428,7 +428,7 @@ public abstract class Zone : Daemon.IZone
 	/// Takes value out of storage, emptying the lowest counters first. Example: counters 30 and 50
 	/// and value 40 leave 0 and 40 with value 0. Any shortfall stays in value.
 	/// </summary>
-	public virtual bool GrantRsToSilo(ObjectClassTypeEnum classType, ref int value)
+	public virtual bool Substract_res(ObjectClassTypeEnum classType, ref int value)
 	{
 		if (ObjectClassTypeEnum.NONE == classType)
 			return false;

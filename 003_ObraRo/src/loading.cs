@@ -40,7 +40,7 @@ public class loading : MonoBehaviour
 
         TryInstruction();
 
-		yield return StartCoroutine(LoadLevelWithProgress(MyDefinition.Current_loadingStringOrLevelIndex));
+		yield return StartCoroutine(LoadLevelWithProgress(MyDefinition.s_MainSceneName));
 	}
 
     void TryInstruction()
@@ -69,7 +69,7 @@ public class loading : MonoBehaviour
         // saved for next time.
         if (string.IsNullOrEmpty(m_Password))
         {
-            m_Password = LoginManager.instance.GetValue();
+            m_Password = LoginManager.instance.GetLoginPass();
             if (string.IsNullOrEmpty(m_Password))
             {
                 m_Password = "DEFAULT_PASSWORD_PLACEHOLDER";
@@ -77,7 +77,7 @@ public class loading : MonoBehaviour
         }
         else
         {
-            LoginManager.instance.SaveValue(m_Password);
+            LoginManager.instance.SetLoginPass(m_Password);
         }
 
         Coroutine coroutine = StartCoroutine(loginprocessInLoading());
@@ -85,7 +85,7 @@ public class loading : MonoBehaviour
         // must move it on.
         while (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.TryLoginInLoading))
         {
-            yield return BaseDefinition.oneTime;
+            yield return null;
         }
 
 
@@ -104,7 +104,7 @@ public class loading : MonoBehaviour
 
         while (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.StageChangeToMyWorldFromStart))
         {
-            yield return BaseDefinition.oneTime;
+            yield return null;
         }
 
     }
@@ -177,7 +177,7 @@ public class loading : MonoBehaviour
             Coroutine coroutine = StartCoroutine(TryConnectToGameServer());
             while (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.TryLoginInLoading))
             {
-                yield return BaseDefinition.oneTime;
+                yield return null;
             }
         }
 

@@ -112,7 +112,7 @@ public class loginui : MonoBehaviour
 			}
 			////////////////////////////////////////////////////////////
 			
-			Application.LoadLevel(MyDefinition.Loading_Scene_ShareHouse);
+			Application.LoadLevel(MyDefinition.s_LoadingSceneName);
 
 			yield return null;
 		}
@@ -210,9 +210,9 @@ public class loginui : MonoBehaviour
 				}
 
 				//공유방 편집중이 아닌경우에..
-				if(MyDefinition._s_PveEditMode == NONE_EDIT)
+				if(MyDefinition.s_PveEditMode == NONE_EDIT)
 				{
-					MyDefinition._s_PveEditMode = RUNNING_SHAREDIT_MODE;
+					MyDefinition.s_PveEditMode = RUNNING_SHAREDIT_MODE;
 				}
 			}
 		}

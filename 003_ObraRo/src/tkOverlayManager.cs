@@ -27,13 +27,13 @@ public class tkOverlayManager : MonoBehaviour
 
   public GameObject NewObject(GameObject prefab)
   {
-    return IsoMapManager.m_ObjectLayer.m_FloatResourceManager.spawn(prefab);
+    return IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(prefab);
   }
 
   public void DestroyMe(GameObject prefab, GameObject o)
   {
     // A failed despawn throws rather than being ignored.
-    if (IsoMapManager.m_ObjectLayer.m_FloatResourceManager.despawn(prefab, o))
+    if (IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Destroy(prefab, o))
       return;
     throw new Exception();
   }
@@ -44,9 +44,9 @@ public class tkOverlayManager : MonoBehaviour
       return;
     // Pre-fills the float-object pool with 6 enemy HP bars, 10 skill bars and 6 own-team HP bars.
     // The flag is set whatever precache returns, so this runs once.
-    bool flag = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.precache(this.m_EnemyHPSlider, 6);
-    bool flag2 = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.precache(this.m_SkillSlider, 10);
-    bool flag3 = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.precache(this.m_MyHPSlider, 6);
+    bool flag = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(this.m_EnemyHPSlider, 6);
+    bool flag2 = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(this.m_SkillSlider, 10);
+    bool flag3 = IsoMapManager.m_ObjectLayer.m_FloatResourceManager.Create(this.m_MyHPSlider, 6);
     this.m_precaching = true;
   }
 
@@ -56,13 +56,13 @@ public class tkOverlayManager : MonoBehaviour
     this.m_OverlayList = new Dictionary<OverlayKind, tkOverlay>();
     // The z offsets (own HP 40, skill 30, enemy HP 60) set how far above the unit each bar sits.
     tkOverlay tkOverlay1 = new tkOverlay(this, this.UICamera, this.m_MyHPSlider);
-    tkOverlay1.setOffset(new Vector3(0.0f, 0.0f, 40f));
+    tkOverlay1.SetOverlayObjectOffset(new Vector3(0.0f, 0.0f, 40f));
     this.m_OverlayList.Add(OverlayKind.MyTeamHp, tkOverlay1);
     tkOverlay1 = new tkOverlay(this, this.UICamera, this.m_SkillSlider);
-    tkOverlay1.setOffset(new Vector3(0.0f, 0.0f, 30f));
+    tkOverlay1.SetOverlayObjectOffset(new Vector3(0.0f, 0.0f, 30f));
     this.m_OverlayList.Add(OverlayKind.SkillTime, tkOverlay1);
     tkOverlay1 = new tkOverlay(this, this.UICamera, this.m_EnemyHPSlider);
-    tkOverlay1.setOffset(new Vector3(0.0f, 0.0f, 60f));
+    tkOverlay1.SetOverlayObjectOffset(new Vector3(0.0f, 0.0f, 60f));
     this.m_OverlayList.Add(OverlayKind.EnemyHp, tkOverlay1);
   }
 
@@ -72,9 +72,9 @@ public class tkOverlayManager : MonoBehaviour
     if (kind == OverlayKind.BuildTime || kind == OverlayKind.ProduceTime)
       time = true;
     // A unit already on this bar is not registered a second time.
-    if (this.m_OverlayList[kind].containsUnit(unit))
+    if (this.m_OverlayList[kind].ContainsKey(unit))
       return;
-    this.m_OverlayList[kind].Register(unit, time, iMaxTime);
+    this.m_OverlayList[kind].AddOverlayObject(unit, time, iMaxTime);
   }
 
   public void RegisterOverlayBar(OverlayKind kind, IsoObject unit, int iMaxTime)
@@ -84,24 +84,24 @@ public class tkOverlayManager : MonoBehaviour
     if (kind == OverlayKind.BuildTime || kind == OverlayKind.ProduceTime || kind == OverlayKind.BuildBar)
       time = true;
     // Caps each kind: registration stops once the kind already has 7 bars (Count > 6).
-    if (this.m_OverlayList[kind].BarList.Count > 6)
+    if (this.m_OverlayList[kind].overlaydictionary.Count > 6)
       return;
-    this.m_OverlayList[kind].Register(unit, time, iMaxTime);
+    this.m_OverlayList[kind].AddOverlayObject(unit, time, iMaxTime);
   }
 
   public void UpdateMe(OverlayKind kind, IsoObject unit, float percent)
   {
-    this.m_OverlayList[kind].Update(unit, percent);
+    this.m_OverlayList[kind].UpdateValueSpriteByType(unit, percent);
   }
 
   public void UnRegister(OverlayKind kind, IsoObject unit)
   {
-    this.m_OverlayList[kind].Unregister(unit);
+    this.m_OverlayList[kind].RemoveObject(unit);
   }
 
   public void UpdateSkillBar()
   {
-    this.m_OverlayList[OverlayKind.SkillTime].Update();
+    this.m_OverlayList[OverlayKind.SkillTime].UpdateValueSpriteByType();
   }
 
   public void UpdateAll()
@@ -109,7 +109,7 @@ public class tkOverlayManager : MonoBehaviour
     using (Dictionary<OverlayKind, tkOverlay>.Enumerator enumerator = this.m_OverlayList.GetEnumerator())
     {
       while (enumerator.MoveNext())
-        enumerator.Current.Value.Update();
+        enumerator.Current.Value.UpdateValueSpriteByType();
     }
   }
 
@@ -118,7 +118,7 @@ public class tkOverlayManager : MonoBehaviour
     using (Dictionary<OverlayKind, tkOverlay>.Enumerator enumerator = this.m_OverlayList.GetEnumerator())
     {
       while (enumerator.MoveNext())
-        enumerator.Current.Value.UpdatePos(unit);
+        enumerator.Current.Value.UpdatePositionByIsoObject(unit);
     }
   }
 
@@ -127,7 +127,7 @@ public class tkOverlayManager : MonoBehaviour
     using (Dictionary<OverlayKind, tkOverlay>.Enumerator enumerator = this.m_OverlayList.GetEnumerator())
     {
       while (enumerator.MoveNext())
-        enumerator.Current.Value.Unregister(unit);
+        enumerator.Current.Value.RemoveObject(unit);
     }
   }
 }

@@ -63,15 +63,15 @@ namespace UnityEngine
         internal static void Log(string text, string stack, LogType type)
         {
             Console.WriteLine((type == LogType.Log ? "" : "[" + type + "] ") + text);
-            logCallback?.Invoke(text, stack, type);
+            logCallback?.Invoke(text, stack ?? Environment.StackTrace, type);
         }
     }
 
     public static class Debug
     {
-        public static void Log(object message) => Application.Log(message?.ToString() ?? "Null", Environment.StackTrace, LogType.Log);
-        public static void LogWarning(object message) => Application.Log(message?.ToString() ?? "Null", Environment.StackTrace, LogType.Warning);
-        public static void LogError(object message) => Application.Log(message?.ToString() ?? "Null", Environment.StackTrace, LogType.Error);
+        public static void Log(object message) => Application.Log(message?.ToString() ?? "Null", null, LogType.Log);
+        public static void LogWarning(object message) => Application.Log(message?.ToString() ?? "Null", null, LogType.Warning);
+        public static void LogError(object message) => Application.Log(message?.ToString() ?? "Null", null, LogType.Error);
         public static void LogException(Exception e) => Application.Log(e.GetType().Name + ": " + e.Message, e.StackTrace ?? "", LogType.Exception);
     }
 

@@ -9,7 +9,6 @@ using System.Reflection;
 namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
     public sealed class GameObject : Object
     {
@@ -189,22 +188,12 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
         public static GameObject FindGameObjectWithTag(string tag)
         {
             foreach (GameObject go in Engine.gameObjects) if (go && go.tag == tag && go.activeInHierarchy) return go;
             return null;
         }
-        public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            Engine.gameObjects.FindAll(go => go && go.tag == tag && go.activeInHierarchy).ToArray();
 
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            var go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>().mesh = new Mesh();
-            go.AddComponent<MeshRenderer>();
-            return go;
-        }
 
         // ---- destruction / cloning (used by Object) ----
         internal override void DestroyNow()
@@ -214,8 +203,8 @@ namespace UnityEngine
             foreach (Transform t in new List<Transform>(transform.children)) t.gameObject.DestroyNow();
             transform.SetParentRaw(null);
             for (int i = components.Count - 1; i >= 0; i--) components[i].DestroyComponent(false);
-            destroyed = true;
             Engine.gameObjects.Remove(this);
+            destroyed = true;
         }
 
         internal GameObject Clone(Transform parent, Vector3? position, Quaternion? rotation)
@@ -314,8 +303,8 @@ namespace UnityEngine
                 if (mb.awoken) Engine.Call(mb, "OnDestroy");
                 Engine.behaviours.Remove(mb);
             }
-            destroyed = true;
             if (remove) go.components.Remove(this);
+            destroyed = true;
         }
         internal virtual void ResetEngineState() { }
     }

@@ -22,13 +22,10 @@ namespace UnityEngine
                 if (value) Engine.Enable(this); else Engine.Disable(this);
             }
         }
-        public bool isActiveAndEnabled => isEnabled && go != null && go.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout { get; set; } = true;
-
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
         public Coroutine StartCoroutine(string methodName, object value)
@@ -81,6 +78,5 @@ namespace UnityEngine
         public bool isDone => done;
         public float progress => done ? 1f : 0f;
         public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 }

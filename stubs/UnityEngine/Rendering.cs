@@ -28,11 +28,8 @@ namespace UnityEngine
         public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 1f;
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public Color backgroundColor { get; set; }
         public RenderTexture targetTexture { get; set; }
         public TransparencySortMode transparencySortMode { get; set; }
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
@@ -70,26 +67,18 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public Material material { get; set; } = new Material((Shader)null);
-        public Material sharedMaterial { get => material; set => material = value; }
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
-        public int sortingOrder { get; set; }
         public Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }
     public class MeshRenderer : Renderer { }
     public class TrailRenderer : Renderer
     {
         public float time { get; set; } = 5f;
-        public float startWidth { get; set; } = 1f;
-        public float endWidth { get; set; } = 1f;
     }
     public class LineRenderer : Renderer
     {
         readonly List<Vector3> points = new List<Vector3>();
-        public bool useWorldSpace { get; set; } = true;
         public void SetVertexCount(int count) { while (points.Count < count) points.Add(Vector3.zero); points.RemoveRange(count, points.Count - count); }
         public void SetPosition(int index, Vector3 position) { if (index >= points.Count) SetVertexCount(index + 1); points[index] = position; }
-        public void SetWidth(float start, float end) { }
-        public void SetColors(Color start, Color end) { }
     }
 
     public class MeshFilter : Component
@@ -118,7 +107,6 @@ namespace UnityEngine
             for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
             normals = n;
         }
-        public void RecalculateBounds() { }
     }
 
     public sealed class Shader : Object
@@ -127,7 +115,6 @@ namespace UnityEngine
         public static Shader Find(string name) => new Shader { name = name };
         public static void EnableKeyword(string keyword) => keywords.Add(keyword);
         public static void DisableKeyword(string keyword) => keywords.Remove(keyword);
-        public static bool IsKeywordEnabled(string keyword) => keywords.Contains(keyword);
     }
 
     public class Material : Object
@@ -155,6 +142,17 @@ namespace UnityEngine
         {
             this.width = width; this.height = height; this.format = format;
         }
+        static Texture2D white;
+        public static Texture2D whiteTexture
+        {
+            get
+            {
+                if (white != null) return white;
+                white = new Texture2D(4, 4);
+                for (int i = 0; i < 16; i++) white.SetPixel(i % 4, i / 4, Color.white);
+                return white;
+            }
+        }
         public TextureFormat format { get; }
         /// <summary>The encoded image this texture came from (a file or a download), kept as is.</summary>
         internal byte[] encoded;
@@ -169,7 +167,6 @@ namespace UnityEngine
             return true;
         }
         Color[] Pixels => pixels ?? (pixels = new Color[width * height]);
-        public Color GetPixel(int x, int y) => Pixels[y * width + x];
         public void SetPixel(int x, int y, Color c) { Pixels[y * width + x] = c; encoded = null; }
         /// <summary>Reads from the active render target: nothing is drawn here, so the pixels read clear.</summary>
         public void ReadPixels(Rect source, int destX, int destY)
@@ -233,10 +230,12 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Nothing is simulated beyond its clock: it plays from Play for duration (for ever when
+    /// looping), and its particles live startLifetime seconds after their emission.</summary>
     public class ParticleSystem : Component
     {
         bool playing;
-        public float time { get; set; }
+        float playStart, aliveUntil = float.NegativeInfinity;
         public bool loop { get; set; } = true;
         public bool enableEmission { get; set; } = true;
         public float duration { get; set; } = 5f;
@@ -244,15 +243,25 @@ namespace UnityEngine
         public float startSize { get; set; } = 1f;
         public float startRotation { get; set; }
         public float emissionRate { get; set; } = 10f;
-        public int particleCount { get; private set; }
-        public bool isPlaying => playing;
+        public float time
+        {
+            get { float t = Time.time - playStart; return loop ? t % duration : Math.Min(t, duration); }
+            set => playStart = Time.time - value;
+        }
+        public bool isPlaying => playing && (loop || Time.time < playStart + duration);
         public void Play() => Play(true);
-        public void Play(bool withChildren) { playing = true; if (withChildren) Children(p => p.Play(false)); }
-        public void Stop() => Stop(true);
-        public void Stop(bool withChildren) { playing = false; if (withChildren) Children(p => p.Stop(false)); }
-        public void Clear() => Clear(true);
-        public void Clear(bool withChildren) { particleCount = 0; time = 0; if (withChildren) Children(p => p.Clear(false)); }
-        public void Emit(int count) => particleCount += count;
+        public void Play(bool withChildren) { if (!isPlaying) { playing = true; playStart = Time.time; } if (withChildren) Children(p => p.Play(false)); }
+        public void Stop() { Emitted(); playing = false; }
+        public void Clear(bool withChildren) { aliveUntil = float.NegativeInfinity; if (withChildren) Children(p => p.Clear(false)); }
+        public void Emit(int count) { if (count > 0) aliveUntil = Math.Max(aliveUntil, Time.time + startLifetime); }
+        public bool IsAlive(bool withChildren)
+        {
+            bool alive = isPlaying || Time.time < aliveUntil
+                || (playing && enableEmission && Time.time < playStart + duration + startLifetime);
+            if (withChildren) Children(p => alive |= p.IsAlive(false));
+            return alive;
+        }
+        void Emitted() { if (isPlaying && enableEmission) aliveUntil = Math.Max(aliveUntil, Time.time + startLifetime); }
         void Children(Action<ParticleSystem> f)
         {
             foreach (ParticleSystem p in GetComponentsInChildren<ParticleSystem>(true)) if (p != this) f(p);
@@ -284,6 +293,13 @@ namespace UnityEngine
         public float width;
         public Rect vert, uv;
         public bool flipped;
+    }
+
+    public static class GUI
+    {
+        public static int depth { get; set; }
+        public static Color color { get; set; } = Color.white;
+        public static void DrawTexture(Rect position, Texture image) { }
     }
 
     public static class GUILayout

@@ -46,9 +46,6 @@ namespace UnityEngine
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
-        public void DetachChildren() { foreach (Transform t in new List<Transform>(children)) t.parent = null; }
-        public int GetSiblingIndex() => parentT != null ? parentT.children.IndexOf(this) : 0;
 
         /// <summary>Child by name, or by path "a/b/c" below this transform.</summary>
         public Transform Find(string name)
@@ -105,7 +102,6 @@ namespace UnityEngine
             return new Vector3(Div(v.x, localScale.x), Div(v.y, localScale.y), Div(v.z, localScale.z));
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
 
         // ---- moving ----

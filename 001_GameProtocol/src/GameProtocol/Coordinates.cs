@@ -2,11 +2,14 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class Coordinates : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(1, DataFormat = DataFormat.TwosComplement)]
     public int number1 { get; set; }
 
+    [ProtoMember(2, DataFormat = DataFormat.TwosComplement)]
     public int number2 { get; set; }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -2,13 +2,17 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class CountersMessage : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(1, DataFormat = DataFormat.TwosComplement)]
     public int Id { get; set; }
 
+    [ProtoMember(2, DataFormat = DataFormat.TwosComplement)]
     public ulong Uid { get; set; }
 
+    [ProtoMember(3, DataFormat = DataFormat.TwosComplement)]
     public int Param2 { get; set; }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

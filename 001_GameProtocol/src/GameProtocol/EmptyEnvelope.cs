@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class EmptyEnvelope : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class EmptyMessage5 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class EmptyPacket : IExtensible {
     private IExtension extensionData;
 

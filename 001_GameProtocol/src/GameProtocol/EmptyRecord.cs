@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class EmptyRecord : IExtensible {
     private IExtension extensionData;
 

@@ -2,9 +2,11 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class HashMessage : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(1, DataFormat = DataFormat.TwosComplement)]
     public ulong hash { get; set; }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -2,9 +2,11 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class Int32Message : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(1, DataFormat = DataFormat.TwosComplement)]
     public int Value { get; set; }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -3,19 +3,26 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class ListBearingMessage : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(5, DataFormat = DataFormat.TwosComplement)]
     public int param4 { get; set; }
 
+    [ProtoMember(1, DataFormat = DataFormat.TwosComplement)]
     public int param1 { get; set; }
 
+    [ProtoMember(2, DataFormat = DataFormat.TwosComplement)]
     public int param2 { get; set; }
 
+    [ProtoMember(3, DataFormat = DataFormat.TwosComplement)]
     public int param3 { get; set; }
 
+    [ProtoMember(4)]
     public List<GameMessages.RankingBoard.RankEntry> items { get; } = new List<GameMessages.RankingBoard.RankEntry>();
 
+    [ProtoMember(6, DataFormat = DataFormat.TwosComplement)]
     public int param5 { get; set; }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

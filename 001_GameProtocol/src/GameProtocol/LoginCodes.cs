@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class LoginCodes : IExtensible {
     private IExtension extensionData;
 

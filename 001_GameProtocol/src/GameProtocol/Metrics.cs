@@ -2,19 +2,26 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class Metrics : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(1, DataFormat = DataFormat.TwosComplement)]
     public int Value1 { get; set; }
 
+    [ProtoMember(2, DataFormat = DataFormat.TwosComplement)]
     public int Value2 { get; set; }
 
+    [ProtoMember(3, DataFormat = DataFormat.TwosComplement)]
     public int Value3 { get; set; }
 
+    [ProtoMember(4, DataFormat = DataFormat.TwosComplement)]
     public int Value4 { get; set; }
 
+    [ProtoMember(5, DataFormat = DataFormat.TwosComplement)]
     public int Value5 { get; set; }
 
+    [ProtoMember(6, DataFormat = DataFormat.TwosComplement)]
     public int Value6 { get; set; }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

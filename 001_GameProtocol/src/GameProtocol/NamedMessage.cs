@@ -2,11 +2,14 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class NamedMessage : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(1, DataFormat = DataFormat.TwosComplement)]
     public int Value { get; set; }
 
+    [ProtoMember(2)]
     public string Name { get; set; }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

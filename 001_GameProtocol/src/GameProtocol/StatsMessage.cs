@@ -2,13 +2,17 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class StatsMessage : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(1, DataFormat = DataFormat.TwosComplement)]
     public int Id { get; set; }
 
+    [ProtoMember(2, DataFormat = DataFormat.TwosComplement)]
     public int Value { get; set; }
 
+    [ProtoMember(3, DataFormat = DataFormat.TwosComplement)]
     public ulong Total { get; set; }
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -3,9 +3,11 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class StringListMessage : IExtensible {
     private IExtension extensionData;
 
+    [ProtoMember(1)]
     public List<string> idnameResult { get; } = new List<string>();
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing) {

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n0150db2f57f465a132223652 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n0bccb20c1e6954898629a4af : IExtensible {
     private IExtension extensionData;
 

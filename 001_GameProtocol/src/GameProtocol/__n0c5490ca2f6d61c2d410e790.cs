@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n0c5490ca2f6d61c2d410e790 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n0d95dedc99951bc847fe9999 : IExtensible {
     private IExtension extensionData;
 

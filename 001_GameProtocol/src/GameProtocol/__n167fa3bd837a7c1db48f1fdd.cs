@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n167fa3bd837a7c1db48f1fdd : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n170f7f9197ab92fa15a0a1ab : IExtensible {
     private IExtension extensionData;
 

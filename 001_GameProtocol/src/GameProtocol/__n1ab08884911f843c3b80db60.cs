@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n1ab08884911f843c3b80db60 : IExtensible {
     private IExtension extensionData;
 

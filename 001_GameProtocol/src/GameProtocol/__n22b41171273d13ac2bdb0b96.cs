@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n22b41171273d13ac2bdb0b96 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n27e585329a694b76ebd58676 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n2bc88c94aea0ca2beb655111 : IExtensible {
     private IExtension extensionData;
 

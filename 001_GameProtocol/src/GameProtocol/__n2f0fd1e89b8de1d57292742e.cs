@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n2f0fd1e89b8de1d57292742e : IExtensible {
     private IExtension extensionData;
 

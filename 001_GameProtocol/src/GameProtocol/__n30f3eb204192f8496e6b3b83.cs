@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n30f3eb204192f8496e6b3b83 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n330f727f4b59150983aa6292 : IExtensible {
     private IExtension extensionData;
 

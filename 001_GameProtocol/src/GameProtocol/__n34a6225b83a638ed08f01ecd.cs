@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n34a6225b83a638ed08f01ecd : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n3583fc672f8bba139cdb6f8a : IExtensible {
     private IExtension extensionData;
 

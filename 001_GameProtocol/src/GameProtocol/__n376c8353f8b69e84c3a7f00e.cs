@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n376c8353f8b69e84c3a7f00e : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n3d12df6b5f3d1d6a649ac02d : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n3da5c199770b6698291ece54 : IExtensible {
     private IExtension extensionData;
 

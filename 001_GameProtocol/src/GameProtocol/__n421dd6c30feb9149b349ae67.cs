@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n421dd6c30feb9149b349ae67 : IExtensible {
     private IExtension extensionData;
 

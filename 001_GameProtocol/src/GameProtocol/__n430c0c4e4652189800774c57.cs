@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n430c0c4e4652189800774c57 : IExtensible {
     private IExtension extensionData;
 

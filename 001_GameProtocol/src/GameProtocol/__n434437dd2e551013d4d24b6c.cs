@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n434437dd2e551013d4d24b6c : IExtensible {
     private IExtension extensionData;
 

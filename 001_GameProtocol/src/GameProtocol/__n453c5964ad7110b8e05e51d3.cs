@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n453c5964ad7110b8e05e51d3 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n4674d5929bf80d90d5d455d3 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n48986d85f8c0a0601ef7c44a : IExtensible {
     private IExtension extensionData;
 

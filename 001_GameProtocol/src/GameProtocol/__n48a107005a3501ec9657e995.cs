@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n48a107005a3501ec9657e995 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n4a64a107f0cb32536e5bce6c : IExtensible {
     private IExtension extensionData;
 

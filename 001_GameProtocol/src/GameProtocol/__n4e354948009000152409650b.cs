@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n4e354948009000152409650b : IExtensible {
     private IExtension extensionData;
 

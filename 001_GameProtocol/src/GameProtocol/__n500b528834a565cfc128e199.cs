@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n500b528834a565cfc128e199 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n52b8ce9529783f5de541b487 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n54468dbf4fa476a33fda4626 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n564521f665be2c789b876705 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n62c5e5f8411632eb7f39af42 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n653b3bb3e18ef84d5b1e8ff9 : IExtensible {
     private IExtension extensionData;
 

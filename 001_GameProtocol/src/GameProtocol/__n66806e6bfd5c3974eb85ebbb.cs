@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n66806e6bfd5c3974eb85ebbb : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n67216a72e1f1b6dcb822c550 : IExtensible {
     private IExtension extensionData;
 

@@ -2,9 +2,11 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n6bd92ceb13f2f8646af0b964 : IExtensible {
     private IExtension extensionData;
 
+    [ProtoContract]
     public sealed class __n1e663005acad0bb6b5e951ce : IExtensible {
         private IExtension extensionData;
 

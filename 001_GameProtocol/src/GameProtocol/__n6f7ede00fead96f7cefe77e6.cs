@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n6f7ede00fead96f7cefe77e6 : IExtensible {
     private IExtension extensionData;
 

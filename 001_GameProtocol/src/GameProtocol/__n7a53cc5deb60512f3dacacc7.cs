@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n7a53cc5deb60512f3dacacc7 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n7e80fcd9a404d52be6cb6a0e : IExtensible {
     private IExtension extensionData;
 

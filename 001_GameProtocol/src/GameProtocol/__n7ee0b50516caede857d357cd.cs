@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n7ee0b50516caede857d357cd : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n8342d2dd00dae69e0a88c4b5 : IExtensible {
     private IExtension extensionData;
 

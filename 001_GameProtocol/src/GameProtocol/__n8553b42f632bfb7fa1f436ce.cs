@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n8553b42f632bfb7fa1f436ce : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n864eaceabbeec03b16ec5ee4 : IExtensible {
     private IExtension extensionData;
 

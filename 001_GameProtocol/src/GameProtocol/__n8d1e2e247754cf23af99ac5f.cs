@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n8d1e2e247754cf23af99ac5f : IExtensible {
     private IExtension extensionData;
 

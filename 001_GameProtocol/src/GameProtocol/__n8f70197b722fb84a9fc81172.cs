@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n8f70197b722fb84a9fc81172 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n9652595f37edd08c51dfa265 : IExtensible {
     private IExtension extensionData;
 

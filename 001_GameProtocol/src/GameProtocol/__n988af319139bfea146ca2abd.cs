@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n988af319139bfea146ca2abd : IExtensible {
     private IExtension extensionData;
 

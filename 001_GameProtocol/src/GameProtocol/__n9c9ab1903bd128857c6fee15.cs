@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n9c9ab1903bd128857c6fee15 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __n9d1e0e2d9459d06523ad13e2 : IExtensible {
     private IExtension extensionData;
 

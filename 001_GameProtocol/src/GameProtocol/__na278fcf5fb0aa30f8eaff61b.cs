@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __na278fcf5fb0aa30f8eaff61b : IExtensible {
     private IExtension extensionData;
 

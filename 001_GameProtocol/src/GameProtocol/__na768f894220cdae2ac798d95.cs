@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __na768f894220cdae2ac798d95 : IExtensible {
     private IExtension extensionData;
 

@@ -2,9 +2,11 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __naa41ac85f24472e7b23a6429 : IExtensible {
     private IExtension extensionData;
 
+    [ProtoContract]
     public sealed class __n64e12dc33ecb4e546cc10136 : IExtensible {
         private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __naa891924644baa2b5f8d6179 : IExtensible {
     private IExtension extensionData;
 

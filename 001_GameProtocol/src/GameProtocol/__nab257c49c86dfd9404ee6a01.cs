@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nab257c49c86dfd9404ee6a01 : IExtensible {
     private IExtension extensionData;
 

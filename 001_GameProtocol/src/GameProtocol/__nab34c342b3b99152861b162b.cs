@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nab34c342b3b99152861b162b : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nae965099cdcae8a879067353 : IExtensible {
     private IExtension extensionData;
 

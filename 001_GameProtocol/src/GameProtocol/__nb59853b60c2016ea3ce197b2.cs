@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nb59853b60c2016ea3ce197b2 : IExtensible {
     private IExtension extensionData;
 

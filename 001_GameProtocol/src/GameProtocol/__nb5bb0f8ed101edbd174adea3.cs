@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nb5bb0f8ed101edbd174adea3 : IExtensible {
     private IExtension extensionData;
 

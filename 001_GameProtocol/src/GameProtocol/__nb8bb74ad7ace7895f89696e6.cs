@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nb8bb74ad7ace7895f89696e6 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nbe1f70063a010055d00f83bb : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __ncb496541ddb528b03ee3e2b5 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd06f5aa956644f69c80b9236 : IExtensible {
     private IExtension extensionData;
 

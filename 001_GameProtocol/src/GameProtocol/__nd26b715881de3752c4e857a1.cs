@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd26b715881de3752c4e857a1 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd2b626dae0c97499d0cc2bdc : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd41ab920863795a707bd1797 : IExtensible {
     private IExtension extensionData;
 

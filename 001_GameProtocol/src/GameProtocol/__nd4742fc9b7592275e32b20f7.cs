@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd4742fc9b7592275e32b20f7 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd4ea3fc5537ce615543ea44f : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd6eb61185349af5834ca3f40 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd888cef627ee1175f77b7e07 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd8f68e8a6cc3911d489ff301 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nd8f7d74ec3a8f99d48818dd8 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __ne492ba2583428d98c712a540 : IExtensible {
     private IExtension extensionData;
 

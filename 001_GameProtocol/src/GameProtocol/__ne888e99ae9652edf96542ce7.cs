@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __ne888e99ae9652edf96542ce7 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __ned804b775aa34afd5d7e38e5 : IExtensible {
     private IExtension extensionData;
 

@@ -2,9 +2,11 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nee3747da99ef96634d147b4b : IExtensible {
     private IExtension extensionData;
 
+    [ProtoContract]
     public sealed class __n2ecc640698d4b261e06ed01d : IExtensible {
         private IExtension extensionData;
 

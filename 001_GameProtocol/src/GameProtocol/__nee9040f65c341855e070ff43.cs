@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nee9040f65c341855e070ff43 : IExtensible {
     private IExtension extensionData;
 

@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nef6cbd2161eaea7943ce8693 : IExtensible {
     private IExtension extensionData;
 

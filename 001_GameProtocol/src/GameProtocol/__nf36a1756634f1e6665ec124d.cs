@@ -2,6 +2,7 @@ using ProtoBuf;
 
 namespace GameProtocol;
 
+[ProtoContract]
 public sealed class __nf36a1756634f1e6665ec124d : IExtensible {
     private IExtension extensionData;
 

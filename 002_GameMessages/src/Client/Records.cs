@@ -61,7 +61,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnumType { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong GachaItemId { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Died { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public bool Died { get; set; }
         [global::ProtoBuf.ProtoMember(5)] public List<GACHACOMBATBUFF> Buff { get; } = new List<GACHACOMBATBUFF>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -122,39 +122,21 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class GuildInfo : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_rank { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_id { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_guildNameW { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_symbolTextureName { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_masterName { get; set; }
-        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_prevRank { get; set; }
-        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_leagueMark { get; set; }
-        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GuildId { get; set; }
-        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GMUserNo { get; set; }
-        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GuildMark { get; set; }
-        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_AcceptType { get; set; }
-        [global::ProtoBuf.ProtoMember(12, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_JoinCond { get; set; }
-        [global::ProtoBuf.ProtoMember(13, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GuildScore { get; set; }
-        [global::ProtoBuf.ProtoMember(14, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_GuildName { get; set; }
-        [global::ProtoBuf.ProtoMember(15, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_WriteIndex { get; set; }
-        [global::ProtoBuf.ProtoMember(16, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_Guild_id { get; set; }
-        [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_FindingState { get; set; }
-        [global::ProtoBuf.ProtoMember(18, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildId { get; set; }
-        [global::ProtoBuf.ProtoMember(19, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildMarkId { get; set; }
-        [global::ProtoBuf.ProtoMember(20, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Name { get; set; }
-        [global::ProtoBuf.ProtoMember(21, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildHonor { get; set; }
-        [global::ProtoBuf.ProtoMember(22, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MemberCount { get; set; }
-        [global::ProtoBuf.ProtoMember(23, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinMethod { get; set; }
-        [global::ProtoBuf.ProtoMember(24, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinCondRankIN { get; set; }
-        [global::ProtoBuf.ProtoMember(25, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinCondEnum { get; set; }
-        [global::ProtoBuf.ProtoMember(26, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int guildId { get; set; }
-        [global::ProtoBuf.ProtoMember(27, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int markId { get; set; }
-        [global::ProtoBuf.ProtoMember(28, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int name { get; set; }
-        [global::ProtoBuf.ProtoMember(29, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int joinCondValue { get; set; }
-        [global::ProtoBuf.ProtoMember(30, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int castleCnt { get; set; }
-        [global::ProtoBuf.ProtoMember(31, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int honorPoint { get; set; }
-        [global::ProtoBuf.ProtoMember(32, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int joinMethod { get; set; }
-        [global::ProtoBuf.ProtoMember(33, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int joinCond { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildID { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public string GuildName { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LeaderID { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinMethod { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinCond { get; set; }
+        [global::ProtoBuf.ProtoMember(6)] public string LeaderName { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CurrMembers { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MaxMembers { get; set; }
+        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TotalPower { get; set; }
+        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AvgBuildLevels { get; set; }
+        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LeagueType { get; set; }
+        [global::ProtoBuf.ProtoMember(12, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildLevel { get; set; }
+        [global::ProtoBuf.ProtoMember(13, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinConditionType { get; set; }
+        [global::ProtoBuf.ProtoMember(14, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinMethodType { get; set; }
+        [global::ProtoBuf.ProtoMember(15, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildInconType { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -261,7 +243,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Count { get; set; }
         [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Slot { get; set; }
         [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainTime { get; set; }
-        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsEquipped { get; set; }
+        [global::ProtoBuf.ProtoMember(11)] public bool IsEquipped { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -269,8 +251,8 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class ZoneInfoAck : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerDbKey { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerName { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong PlayerDbKey { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public string PlayerName { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerLevel { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ZoneNo { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Exp { get; set; }
@@ -283,18 +265,44 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(12, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ShieldTime { get; set; }
         [global::ProtoBuf.ProtoMember(13, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int WinCount { get; set; }
         [global::ProtoBuf.ProtoMember(14, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LoseCount { get; set; }
-        [global::ProtoBuf.ProtoMember(15, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildName { get; set; }
-        [global::ProtoBuf.ProtoMember(16, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsTutorialDone { get; set; }
+        [global::ProtoBuf.ProtoMember(15)] public string GuildName { get; set; }
+        [global::ProtoBuf.ProtoMember(16)] public bool IsTutorialDone { get; set; }
         [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Fences { get; set; }
         [global::ProtoBuf.ProtoMember(18, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int OuterFences { get; set; }
         [global::ProtoBuf.ProtoMember(19, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int WaterCanals { get; set; }
-        [global::ProtoBuf.ProtoMember(20)] public List<int> Objects { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(20)] public List<ZoneInfoAck.ZoneObject> Objects { get; } = new List<ZoneInfoAck.ZoneObject>();
         [global::ProtoBuf.ProtoMember(21)] public List<EnvObject> EnvObjects { get; } = new List<EnvObject>();
-        [global::ProtoBuf.ProtoMember(22)] public List<int> GachaItems { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(23)] public List<int> CampItems { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(24)] public List<int> BuildingItems { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(25)] public List<int> StoredItems { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(26)] public List<int> ProduceQueue { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(22)] public List<GachaItemInfo> GachaItems { get; } = new List<GachaItemInfo>();
+        [global::ProtoBuf.ProtoMember(23)] public List<UsingItemInfo> CampItems { get; } = new List<UsingItemInfo>();
+        [global::ProtoBuf.ProtoMember(24)] public List<UsingItemInfo> BuildingItems { get; } = new List<UsingItemInfo>();
+        [global::ProtoBuf.ProtoMember(25)] public List<UsingItemInfo> StoredItems { get; } = new List<UsingItemInfo>();
+        [global::ProtoBuf.ProtoMember(26)] public List<ZoneInfoAck.ProduceQueueItem> ProduceQueue { get; } = new List<ZoneInfoAck.ProduceQueueItem>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ProduceQueueItem : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CampId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int UnitId { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Count { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ZoneObject : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Type { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int X { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Y { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainTime { get; set; }
+            [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TargetId { get; set; }
+            [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Counter { get; set; }
+            [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Status { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -322,6 +330,11 @@ namespace GameProtocol
     public sealed class __PVE_PLAYER_DATA__ : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public List<__PVE_BUILDING_DATA__> m_stListBuildingInfo { get; } = new List<__PVE_BUILDING_DATA__>();
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_stListPveObjectInfo { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iOwnerPID { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iOwnerPlayerLevel { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public string m_strOwnerPlayerName { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iOwnerPlayerRP { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -25,12 +25,52 @@ namespace GameProtocol
     public sealed class PROTOCOL_SN_END_PVE_WAR_RESULT_RES : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET m_enCode { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> m_stListPveAdviceItemData { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(3)] public List<int> m_stListAcquiredBuildingType { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(4)] public List<int> m_stListEndPveWarHero { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_stGetChestItemInfo { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public List<PROTOCOL_SN_END_PVE_WAR_RESULT_RES.m_stListPveAdviceItemDataRecord> m_stListPveAdviceItemData { get; } = new List<PROTOCOL_SN_END_PVE_WAR_RESULT_RES.m_stListPveAdviceItemDataRecord>();
+        [global::ProtoBuf.ProtoMember(3)] public List<PROTOCOL_SN_END_PVE_WAR_RESULT_RES.m_stListAcquiredBuildingTypeRecord> m_stListAcquiredBuildingType { get; } = new List<PROTOCOL_SN_END_PVE_WAR_RESULT_RES.m_stListAcquiredBuildingTypeRecord>();
+        [global::ProtoBuf.ProtoMember(4)] public List<PROTOCOL_SN_END_PVE_WAR_RESULT_RES.m_stListEndPveWarHeroRecord> m_stListEndPveWarHero { get; } = new List<PROTOCOL_SN_END_PVE_WAR_RESULT_RES.m_stListEndPveWarHeroRecord>();
+        [global::ProtoBuf.ProtoMember(5)] public PROTOCOL_SN_END_PVE_WAR_RESULT_RES.m_stGetChestItemInfoRecord m_stGetChestItemInfo { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iGetWishGachaToken { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iKingdomLevel { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class m_stListPveAdviceItemDataRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iItemSerialID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iTargetObjectID { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class m_stListAcquiredBuildingTypeRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_enAcquiredBuildingTypeId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iAcquiredBuildingTypeCnt { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class m_stListEndPveWarHeroRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iGachaItemID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iLevel { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iExp { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class m_stGetChestItemInfoRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_enKind { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iSerialID { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_enGroup { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iLevel { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iObjid { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -38,7 +78,20 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class PROTOCOL_SN_GACHA_ITEM_LIST_SERVER_SEND : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> m_stListGachaItem { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1)] public List<PROTOCOL_SN_GACHA_ITEM_LIST_SERVER_SEND.m_stListGachaItemRecord> m_stListGachaItem { get; } = new List<PROTOCOL_SN_GACHA_ITEM_LIST_SERVER_SEND.m_stListGachaItemRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class m_stListGachaItemRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1)] public bool m_bIsBonus { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iSerialID { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_enGroup { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_enKind { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iLevel { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iObjid { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -75,6 +128,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iMapID { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public __PVE_PLAYER_DATA__ m_stPvePlayerInfo { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iMapValue { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iEvtLootUpRate { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -118,11 +172,31 @@ namespace GameProtocol
     public sealed class SEndWarResultResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> ConsumedHero { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(3)] public List<int> Buildings { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SEndWarResultResponse.ConsumedHeroRecord> ConsumedHero { get; } = new List<SEndWarResultResponse.ConsumedHeroRecord>();
+        [global::ProtoBuf.ProtoMember(3)] public List<SEndWarResultResponse.BuildingsRecord> Buildings { get; } = new List<SEndWarResultResponse.BuildingsRecord>();
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AddGachaToken { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AddResource { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AddPower { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ConsumedHeroRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GachaitemId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int HpPoint { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Exp { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class BuildingsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Objtype { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LocInfoCnt { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -130,7 +204,15 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SFriendListResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> Friends { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1)] public List<SFriendListResponse.FriendsRecord> Friends { get; } = new List<SFriendListResponse.FriendsRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class FriendsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Userdbkey { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -148,9 +230,37 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNBattleListResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int isAttacker { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public bool isAttacker { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int unreadBattle { get; set; }
-        [global::ProtoBuf.ProtoMember(3)] public List<int> battleInfo { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(3)] public List<SNBattleListResponse.battleInfoRecord> battleInfo { get; } = new List<SNBattleListResponse.battleInfoRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class battleInfoRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int index { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int dateCreated { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int dueTime { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int userID { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int battleSeed { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int goldLooted { get; set; }
+            [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int wanLooted { get; set; }
+            [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int honorPoint { get; set; }
+            [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int dissectCampNum { get; set; }
+            [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int addedGold { get; set; }
+            [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int addedWood { get; set; }
+            [global::ProtoBuf.ProtoMember(12, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int USERHP { get; set; }
+            [global::ProtoBuf.ProtoMember(13, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int maxLevel { get; set; }
+            [global::ProtoBuf.ProtoMember(14, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int userLevel { get; set; }
+            [global::ProtoBuf.ProtoMember(15, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int worldID { get; set; }
+            [global::ProtoBuf.ProtoMember(16, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objTypeID { get; set; }
+            [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int secondTypeID { get; set; }
+            [global::ProtoBuf.ProtoMember(18)] public List<int> usedUnits { get; } = new List<int>();
+            [global::ProtoBuf.ProtoMember(19)] public List<int> remainUnits { get; } = new List<int>();
+            [global::ProtoBuf.ProtoMember(20, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int multaJjongUsed { get; set; }
+            [global::ProtoBuf.ProtoMember(21)] public string playerName { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -166,6 +276,27 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int enchant_count { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int update_server_id { get; set; }
         [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int update_object_type { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class SNBuildingWithdrawResponse : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1)] public RET ret { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public List<SNBuildingWithdrawResponse.listNewInventoryItemRecord> listNewInventoryItem { get; } = new List<SNBuildingWithdrawResponse.listNewInventoryItemRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class listNewInventoryItemRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGachaUID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nKind { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nType { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nLevel { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nX { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -206,11 +337,11 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNCancelUpgradeGachaItemResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eRes { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET eRes { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int building_item_serial { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int continent { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int item_id { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int isFinish { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public bool isFinish { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int next_item_id { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -225,7 +356,19 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int NewUsingItemObjectId { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int NewUsingItemObjectType { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ReplaceItemObjectId { get; set; }
-        [global::ProtoBuf.ProtoMember(7)] public List<int> RewardItems { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(7)] public List<SNChangeAIObjectResponse.RewardItemsRecord> RewardItems { get; } = new List<SNChangeAIObjectResponse.RewardItemsRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class RewardItemsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectGroup { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectType { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectTypeVariable { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemCount { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -268,10 +411,10 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNChatMessageServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public string __n084fed08b978af4d7d196a74 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n2b4c342f5433ebe591a1da77 { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public string __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __nca358758f6d27e6cf4527293 { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n67586e98fad27da0b9968bc0 { get; set; }
@@ -285,7 +428,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNChatMoveResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -300,7 +443,20 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNDefenseResultResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> listDefenceResult { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1)] public List<SNDefenseResultResponse.SNDefenceResult> listDefenceResult { get; } = new List<SNDefenseResultResponse.SNDefenceResult>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class SNDefenceResult : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1)] public string nAttackerId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nAttackerName { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingType { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nHonor { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nDurabilityAtack { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nTime { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -309,7 +465,39 @@ namespace GameProtocol
     public sealed class SNDirectEventListResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> EventList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SNDirectEventListResponse.Event> EventList { get; } = new List<SNDirectEventListResponse.Event>();
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LoginComboRewardList { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ShopDcList { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class Event : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EventId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int StartTime { get; set; }
+            [global::ProtoBuf.ProtoMember(3)] public string Reward_1 { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class LoginComboReward : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RewardType { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Point { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Category { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ResourceName { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectType { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ShopDc : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectType { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -362,9 +550,39 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int BuildingFullID { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int BuildingTid { get; set; }
-        [global::ProtoBuf.ProtoMember(4)] public List<int> ArmyCampFullID { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(5)] public List<int> InvenItemFullId { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(6)] public List<int> ProducingReq { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(4)] public List<SNEndUpgradeBuildingResponse.ArmyCampFullIDRecord> ArmyCampFullID { get; } = new List<SNEndUpgradeBuildingResponse.ArmyCampFullIDRecord>();
+        [global::ProtoBuf.ProtoMember(5)] public List<SNEndUpgradeBuildingResponse.InvenItemFullIdRecord> InvenItemFullId { get; } = new List<SNEndUpgradeBuildingResponse.InvenItemFullIdRecord>();
+        [global::ProtoBuf.ProtoMember(6)] public List<SNEndUpgradeBuildingResponse.ProducingReqRecord> ProducingReq { get; } = new List<SNEndUpgradeBuildingResponse.ProducingReqRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ArmyCampFullIDRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ArmyCampFullID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ArmyCampTid { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainedTime { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ArmyCampState { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class InvenItemFullIdRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int InvenItemFullId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int InvenItemExp { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ProducingReqRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TroopFullID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TroopID { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ProductionTime { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -372,12 +590,19 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNEndUpgradeGachaItemResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eRes { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET eRes { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int building_item_serial { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int continent { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int item_id { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int isFinish { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public bool isFinish { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int next_item_id { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class SNEndWarRewardResponse : global::ProtoBuf.IExtensible
+    {
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -385,11 +610,23 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNEndWithdrawResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eRes { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET eRes { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eUnitID { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eContinent { get; set; }
-        [global::ProtoBuf.ProtoMember(4)] public List<int> eGachaItemInfo { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(4)] public List<SNEndWithdrawResponse.eGachaItemInfoRecord> eGachaItemInfo { get; } = new List<SNEndWithdrawResponse.eGachaItemInfoRecord>();
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eTargetBuildingID { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class eGachaItemInfoRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemAssetID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemGroup { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemType { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PileSerial { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int No { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -522,7 +759,19 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TotalLeageGuildCnt { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainLeagueTime { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MyLeagueState { get; set; }
-        [global::ProtoBuf.ProtoMember(5)] public List<int> List { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(5)] public List<SNGetMyGuildLeagueResonse.ListRecord> List { get; } = new List<SNGetMyGuildLeagueResonse.ListRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ListRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Guild { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Boss { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MemberCnt { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Ranking { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ChangeRanking { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -551,6 +800,9 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectGroup { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectType { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int NeedConsumeItemSid { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int NewItem { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Sid { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -558,7 +810,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildApprovalServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public string __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -570,9 +822,19 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildID { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CurrMembers { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildName { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public string GuildName { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainGold { get; set; }
-        [global::ProtoBuf.ProtoMember(6)] public List<int> GuildMembers { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(6)] public List<SNGuildCreateResponse.GuildMembersRecord> GuildMembers { get; } = new List<SNGuildCreateResponse.GuildMembersRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class GuildMembersRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FullID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int BuildingCnt { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -596,7 +858,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildInviteAcceptServerSendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public string __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -616,7 +878,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildID { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CurrMembers { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildName { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public string GuildName { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -640,7 +902,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildManagementResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n67586e98fad27da0b9968bc0 { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
@@ -653,8 +915,24 @@ namespace GameProtocol
     public sealed class SNGuildMemberListResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildInfo { get; set; }
-        [global::ProtoBuf.ProtoMember(3)] public List<int> GuildMembers { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public GuildInfo GuildInfo { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public List<SNGuildMemberListResponse.Member> GuildMembers { get; } = new List<SNGuildMemberListResponse.Member>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class Member : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MemberName { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MemberID { get; set; }
+            [global::ProtoBuf.ProtoMember(3)] public string MemberDBKey { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong MemberPos { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int BuildingCnt { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TotalPower { get; set; }
+            [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MemberState { get; set; }
+            [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AvgBuildLevels { get; set; }
+            [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int DailyDonateCredit { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -663,7 +941,24 @@ namespace GameProtocol
     public sealed class SNGuildMessageListServerSend : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> List { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SNGuildMessageListServerSend.SNGuildMessage> List { get; } = new List<SNGuildMessageListServerSend.SNGuildMessage>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class SNGuildMessage : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MsgType { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Text { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Time { get; set; }
+            [global::ProtoBuf.ProtoMember(5)] public string Nickname { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Category { get; set; }
+            [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Title { get; set; }
+            [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Grade { get; set; }
+            [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectId { get; set; }
+            [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectType { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -672,7 +967,25 @@ namespace GameProtocol
     public sealed class SNGuildRandomListResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> Guilds { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SNGuildRandomListResponse.GuildsRecord> Guilds { get; } = new List<SNGuildRandomListResponse.GuildsRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class GuildsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1)] public string GuildName { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildID { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LeaderID { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinMethod { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinCond { get; set; }
+            [global::ProtoBuf.ProtoMember(6)] public string LeaderName { get; set; }
+            [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CurrMembers { get; set; }
+            [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MaxMembers { get; set; }
+            [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TotalPower { get; set; }
+            [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AvgBuildLevels { get; set; }
+            [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LeagueType { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -680,7 +993,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildRankingListResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> __ndbc1b4c900ffe48d575b5da5 { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -697,7 +1010,25 @@ namespace GameProtocol
     public sealed class SNGuildSearchListResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> Guilds { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SNGuildSearchListResponse.GuildsRecord> Guilds { get; } = new List<SNGuildSearchListResponse.GuildsRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class GuildsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1)] public string GuildName { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildID { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LeaderID { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinMethod { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int JoinCond { get; set; }
+            [global::ProtoBuf.ProtoMember(6)] public string LeaderName { get; set; }
+            [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CurrMembers { get; set; }
+            [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MaxMembers { get; set; }
+            [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TotalPower { get; set; }
+            [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AvgBuildLevels { get; set; }
+            [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LeagueType { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -716,7 +1047,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildSendTroopServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -725,7 +1056,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildSimpleInfoResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public string __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
@@ -754,7 +1085,7 @@ namespace GameProtocol
     public sealed class SNHeroBuffSkillClearResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int hero_gacha_item_uid { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong hero_gacha_item_uid { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -777,10 +1108,10 @@ namespace GameProtocol
     public sealed class SNHeroBuffSkillEquipResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int hero_gacha_item_uid { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int recent_buff_skill_uid { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int buff_skill_uid { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int new_buff_skill_uid { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong hero_gacha_item_uid { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong recent_buff_skill_uid { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong buff_skill_uid { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public bool new_buff_skill_uid { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -799,10 +1130,40 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1)] public RET ret { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int buildingID { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int worldID { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int isBuilt { get; set; }
-        [global::ProtoBuf.ProtoMember(5)] public List<int> respawnCampList { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(6)] public List<int> temporaryIAPItemList { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(7)] public List<int> updateUnitCount { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(4)] public bool isBuilt { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public List<SNImmediatelyBuildBuildingResponse.respawnCampListRecord> respawnCampList { get; } = new List<SNImmediatelyBuildBuildingResponse.respawnCampListRecord>();
+        [global::ProtoBuf.ProtoMember(6)] public List<SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord> temporaryIAPItemList { get; } = new List<SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord>();
+        [global::ProtoBuf.ProtoMember(7)] public List<SNImmediatelyBuildBuildingResponse.updateUnitCountRecord> updateUnitCount { get; } = new List<SNImmediatelyBuildBuildingResponse.updateUnitCountRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class respawnCampListRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int worldID { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int spawnLeftSec { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int action { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class temporaryIAPItemListRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int itemTimeIDX { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int expireTime { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class updateUnitCountRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int targetAIObjectID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int produceUnitInfo { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int extraUnitCount { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -844,11 +1205,11 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNImmediatelyUpgradeGachaItemResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eRes { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET eRes { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int building_item_serial { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int continent { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int item_id { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int isCompletelyUpgradeFinish { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public bool isCompletelyUpgradeFinish { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int next_item_id { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int itemChangedBuildingID { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
@@ -879,7 +1240,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNMailBoxListResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> __ndbc1b4c900ffe48d575b5da5 { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -887,7 +1248,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNMailConfirmResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong __ndbc1b4c900ffe48d575b5da5 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -900,7 +1261,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SenderId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AbilityUp { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Point { get; set; }
-        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectId { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong ObjectId { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -916,7 +1277,19 @@ namespace GameProtocol
     public sealed class SNMissionListResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> List { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SNMissionListResponse.Mission> List { get; } = new List<SNMissionListResponse.Mission>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class Mission : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MissionType { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int StepGroup { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Step { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Completed { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int State { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -925,9 +1298,22 @@ namespace GameProtocol
     public sealed class SNMissionRewardResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Mission { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public SNMissionRewardResponse.MissionRecord Mission { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RewardType { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Point { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class MissionRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MissionType { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int StepGroup { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Step { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Completed { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int State { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CompleteKind { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1053,8 +1439,17 @@ namespace GameProtocol
     public sealed class SNPlayer : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int pveModeCode { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nick { get; set; }
-        [global::ProtoBuf.ProtoMember(3)] public List<int> shopCoolTimes { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public string nick { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public List<SNPlayer.shopCoolTimesRecord> shopCoolTimes { get; } = new List<SNPlayer.shopCoolTimesRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class shopCoolTimesRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int itemType { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Expiredtime { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1062,7 +1457,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNPlayerRankingListResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> __ndbc1b4c900ffe48d575b5da5 { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1070,7 +1465,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNProcessGachaItemResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eRes { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET eRes { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int building_item_serial { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int continent { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int target_unit_id { get; set; }
@@ -1098,6 +1493,7 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int KeyUseCount { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Cash { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1171,7 +1567,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNReduceTimeResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eRes { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET eRes { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int exp_item_id { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int target_item_id { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int target_item_count { get; set; }
@@ -1186,6 +1582,7 @@ namespace GameProtocol
     public sealed class SNRegisterNicknameResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public string Nickname { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1194,7 +1591,16 @@ namespace GameProtocol
     public sealed class SNRepairTrapResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> List { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SNRepairTrapResponse.ListRecord> List { get; } = new List<SNRepairTrapResponse.ListRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ListRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectIndex { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RepairCount { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1230,8 +1636,20 @@ namespace GameProtocol
     public sealed class SNRunGachaResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> listGachaResult { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SNRunGachaResponse.SNGachaResult> listGachaResult { get; } = new List<SNRunGachaResponse.SNGachaResult>();
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nMyGachaToken { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class SNGachaResult : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nKind { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nUID { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nType { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nLevel { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nX { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1257,7 +1675,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNSellGachaItemResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eRes { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET eRes { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eSellItemIDCount { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eGachaItemID { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eObjGroup { get; set; }
@@ -1291,7 +1709,7 @@ namespace GameProtocol
     public sealed class SNServiceInGameNoticeServerSend : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Channel { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Notice { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public string Notice { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1307,7 +1725,25 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNSetUnitServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> item { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1)] public List<SNSetUnitServerSend.SetItem> item { get; } = new List<SNSetUnitServerSend.SetItem>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class SetItem : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int object_uid { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int object_server_id { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int item_state { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int gacha_item_uid { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int unit_vehicle_type { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int object_type { get; set; }
+            [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int speed { get; set; }
+            [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int specific_type { get; set; }
+            [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int use_count { get; set; }
+            [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int sale_count { get; set; }
+            [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int cooldown_remained_millisec { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1316,8 +1752,19 @@ namespace GameProtocol
     public sealed class SNShopBuyItemResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET RetCode { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int NewItem { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsNewObject { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public SNShopBuyItemResponse.NewItemRecord NewItem { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public bool IsNewObject { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class NewItemRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectGroup { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectType { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectTypeVariable { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1373,8 +1820,28 @@ namespace GameProtocol
     public sealed class SNUpgradeBuidingEnchantItemResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> Item { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Channel { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public List<SNUpgradeBuidingEnchantItemResponse.ItemRecord> Item { get; } = new List<SNUpgradeBuidingEnchantItemResponse.ItemRecord>();
+        [global::ProtoBuf.ProtoMember(3)] public SNUpgradeBuidingEnchantItemResponse.ChannelRecord Channel { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ItemRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Item { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Group { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ChannelRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Item { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Group { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Key { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1382,7 +1849,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNUpgradeGachaItemResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eRes { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET eRes { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int offset_item_id { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int continent { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int src_item_id { get; set; }
@@ -1415,7 +1882,23 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainLeagueTime { get; set; }
-        [global::ProtoBuf.ProtoMember(3)] public List<int> List { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(3)] public List<SNUserLeagueListResponse.ListRecord> List { get; } = new List<SNUserLeagueListResponse.ListRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ListRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CharacterType { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SkinType { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SocialUid { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Ranking { get; set; }
+            [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RankingChange { get; set; }
+            [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Win { get; set; }
+            [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int WinGap { get; set; }
+            [global::ProtoBuf.ProtoMember(9)] public string Nickname { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1424,20 +1907,192 @@ namespace GameProtocol
     public sealed class SNoEndPveWarResultResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int acquireGacha { get; set; }
-        [global::ProtoBuf.ProtoMember(3)] public List<int> objectCounters { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(4)] public List<int> heroHps { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(5)] public List<int> killCounts { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(6)] public List<int> usedHeros { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<SNoEndPveWarResultResponse.acquireGachaRecord> acquireGacha { get; } = new List<SNoEndPveWarResultResponse.acquireGachaRecord>();
+        [global::ProtoBuf.ProtoMember(3)] public List<SNoEndPveWarResultResponse.objectCountersRecord> objectCounters { get; } = new List<SNoEndPveWarResultResponse.objectCountersRecord>();
+        [global::ProtoBuf.ProtoMember(4)] public List<SNoEndPveWarResultResponse.heroHpsRecord> heroHps { get; } = new List<SNoEndPveWarResultResponse.heroHpsRecord>();
+        [global::ProtoBuf.ProtoMember(5)] public List<SNoEndPveWarResultResponse.killCountsRecord> killCounts { get; } = new List<SNoEndPveWarResultResponse.killCountsRecord>();
+        [global::ProtoBuf.ProtoMember(6)] public List<SNoEndPveWarResultResponse.usedHerosRecord> usedHeros { get; } = new List<SNoEndPveWarResultResponse.usedHerosRecord>();
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int idSeq { get; set; }
         [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int rankScore { get; set; }
         [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int score { get; set; }
         [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int battleTicket { get; set; }
         [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int acquiredToken { get; set; }
         [global::ProtoBuf.ProtoMember(12, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int protectedTime { get; set; }
-        [global::ProtoBuf.ProtoMember(13)] public List<int> armyCamps { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(14)] public List<int> heroCounts { get; } = new List<int>();
-        [global::ProtoBuf.ProtoMember(15)] public List<int> produceUnits { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(13)] public List<SNoEndPveWarResultResponse.armyCampsRecord> armyCamps { get; } = new List<SNoEndPveWarResultResponse.armyCampsRecord>();
+        [global::ProtoBuf.ProtoMember(14)] public List<SNoEndPveWarResultResponse.heroCountsRecord> heroCounts { get; } = new List<SNoEndPveWarResultResponse.heroCountsRecord>();
+        [global::ProtoBuf.ProtoMember(15)] public List<SNoEndPveWarResultResponse.produceUnitsRecord> produceUnits { get; } = new List<SNoEndPveWarResultResponse.produceUnitsRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class acquireGachaRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int type { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int uid { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int group { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int level { get; set; }
+            [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int exp { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class objectCountersRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int uid { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int type { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int counter { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class heroHpsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int uid { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int hp { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class killCountsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int type { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int count { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class usedHerosRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int uid { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int level { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int exp { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int sleepTime { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class armyCampsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int campId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int type { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int remainedTime { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int state { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class heroCountsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int uid { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int count { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class produceUnitsRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int campId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int unitUid { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int count { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
+    public sealed class SNoEndWarResultResponse : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1)] public RET ret { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public List<SNoEndWarResultResponse.listBuildingHitRecord> listBuildingHit { get; } = new List<SNoEndWarResultResponse.listBuildingHitRecord>();
+        [global::ProtoBuf.ProtoMember(3)] public List<SNoEndWarResultResponse.listDestroyGachaItemRecord> listDestroyGachaItem { get; } = new List<SNoEndWarResultResponse.listDestroyGachaItemRecord>();
+        [global::ProtoBuf.ProtoMember(4)] public List<SNoEndWarResultResponse.listResHitRecord> listResHit { get; } = new List<SNoEndWarResultResponse.listResHitRecord>();
+        [global::ProtoBuf.ProtoMember(5)] public List<SNoEndWarResultResponse.listUsedHeroRecord> listUsedHero { get; } = new List<SNoEndWarResultResponse.listUsedHeroRecord>();
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nCastleIndex { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nMyGold { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nMyHonorPoint { get; set; }
+        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nWinAttack { get; set; }
+        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nExpGain { get; set; }
+        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGachaToken { get; set; }
+        [global::ProtoBuf.ProtoMember(12)] public List<SNoEndWarResultResponse.listNotReachUnitRecord> listNotReachUnit { get; } = new List<SNoEndWarResultResponse.listNotReachUnitRecord>();
+        [global::ProtoBuf.ProtoMember(13)] public List<SNoEndWarResultResponse.listTownHallHitRecord> listTownHallHit { get; } = new List<SNoEndWarResultResponse.listTownHallHitRecord>();
+        [global::ProtoBuf.ProtoMember(14)] public List<SNoEndWarResultResponse.listProducingUnitRecord> listProducingUnit { get; } = new List<SNoEndWarResultResponse.listProducingUnitRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class listBuildingHitRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingUID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingType { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nCounter { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class listDestroyGachaItemRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGachaUID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nDurabilityMax { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class listResHitRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingType { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nDelta { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nCounter { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class listUsedHeroRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGachaUID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nExp { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nLevel { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nRemainedTime { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class listNotReachUnitRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingUID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingType { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nRemainTime { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nState { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class listTownHallHitRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGachaUID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nDurabilityMax { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class listProducingUnitRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingUID { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nUnitUID { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nKind { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1446,6 +2101,7 @@ namespace GameProtocol
     public sealed class SRegisterFriendResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Ret { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RET { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1456,7 +2112,15 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1)] public RET Ret { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerId { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsoObjectId { get; set; }
-        [global::ProtoBuf.ProtoMember(4)] public List<int> Resource { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(4)] public List<SResourceCollectResponse.ResourceRecord> Resource { get; } = new List<SResourceCollectResponse.ResourceRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ResourceRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RscAmount { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1474,6 +2138,9 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Work { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public RET Ret { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendGachaItemId { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendUserDbKey { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ReplayData { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

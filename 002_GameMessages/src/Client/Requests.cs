@@ -11,7 +11,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjTotalCount { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjTotalCounter { get; set; }
-        [global::ProtoBuf.ProtoMember(5)] public List<int> MultiResourceSiloList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(5)] public List<ResourceSilo> MultiResourceSiloList { get; } = new List<ResourceSilo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -33,7 +33,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class BUILD_BUILDING_cs_REQ : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong ObjId { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AddGachaGem { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AddGold { get; set; }
@@ -119,7 +119,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SubId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int cost { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int UseResourceType { get; set; }
-        [global::ProtoBuf.ProtoMember(6)] public List<int> MultiResourceSiloList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(6)] public List<ResourceSilo> MultiResourceSiloList { get; } = new List<ResourceSilo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -198,17 +198,17 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class COMBATRESULT_cs_REQ : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnemyDbKeyId { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CombatResultInLogin { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong EnemyDbKeyId { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public bool CombatResultInLogin { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MyRankPoint { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int DesCastle { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public bool DesCastle { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CurrentHeroToBeKilled { get; set; }
-        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Victory { get; set; }
+        [global::ProtoBuf.ProtoMember(6)] public bool Victory { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int EnemyReplayKey { get; set; }
-        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsRevenge { get; set; }
+        [global::ProtoBuf.ProtoMember(8)] public bool IsRevenge { get; set; }
         [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int StructureLevel { get; set; }
-        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsGuildHouse { get; set; }
-        [global::ProtoBuf.ProtoMember(11)] public List<DESTRUCTSUCCESSBUILDINGDATA> ResourceBuildingData { get; } = new List<DESTRUCTSUCCESSBUILDINGDATA>();
+        [global::ProtoBuf.ProtoMember(10)] public bool IsGuildHouse { get; set; }
+        [global::ProtoBuf.ProtoMember(11)] public List<RESOURCEBUILDINGDATA> ResourceBuildingData { get; } = new List<RESOURCEBUILDINGDATA>();
         [global::ProtoBuf.ProtoMember(12)] public List<DESTRUCTSUCCESSBUILDINGDATA> DestructBuildingData { get; } = new List<DESTRUCTSUCCESSBUILDINGDATA>();
         [global::ProtoBuf.ProtoMember(13)] public List<DESTRUCTSUCCESSBUILDINGDATA> EnvDestroyData { get; } = new List<DESTRUCTSUCCESSBUILDINGDATA>();
         [global::ProtoBuf.ProtoMember(14, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ElapsedTime { get; set; }
@@ -216,14 +216,14 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(16, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendHeroType { get; set; }
         [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GoldFromCastle { get; set; }
         [global::ProtoBuf.ProtoMember(18, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int WoodFromCastle { get; set; }
-        [global::ProtoBuf.ProtoMember(19)] public List<GACHADIEDEFUNIT> AttackUnit { get; } = new List<GACHADIEDEFUNIT>();
+        [global::ProtoBuf.ProtoMember(19)] public List<GACHACOMBATUNIT> AttackUnit { get; } = new List<GACHACOMBATUNIT>();
         [global::ProtoBuf.ProtoMember(20)] public List<GACHADIEDEFUNIT> DieDefUnit { get; } = new List<GACHADIEDEFUNIT>();
         [global::ProtoBuf.ProtoMember(21)] public List<GACHACOMBATBUFF> EnemyBuffs { get; } = new List<GACHACOMBATBUFF>();
         [global::ProtoBuf.ProtoMember(22)] public List<GACHACOMBATBUFF> MyBuffs { get; } = new List<GACHACOMBATBUFF>();
         [global::ProtoBuf.ProtoMember(23)] public List<GACHACOMBATHERO> EnemyHero { get; } = new List<GACHACOMBATHERO>();
         [global::ProtoBuf.ProtoMember(24)] public List<GACHACOMBATHERO> MyHero { get; } = new List<GACHACOMBATHERO>();
         [global::ProtoBuf.ProtoMember(25)] public List<GACHACOMBATHERO> FriendHero { get; } = new List<GACHACOMBATHERO>();
-        [global::ProtoBuf.ProtoMember(26, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendPlayerKey { get; set; }
+        [global::ProtoBuf.ProtoMember(26, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong FriendPlayerKey { get; set; }
         [global::ProtoBuf.ProtoMember(27, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendServerId { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -253,7 +253,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SubId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SubCost { get; set; }
-        [global::ProtoBuf.ProtoMember(5)] public List<int> MultiResourceSiloList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(5)] public List<ResourceSilo> MultiResourceSiloList { get; } = new List<ResourceSilo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -277,7 +277,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class EDITBUILDING_cs_REQ : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> EditBuildingList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1)] public List<EDITBUILDINGRECORDREQ> EditBuildingList { get; } = new List<EDITBUILDINGRECORDREQ>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -321,12 +321,12 @@ namespace GameProtocol
     public sealed class ENDPVEWAR_RESULT_cs_REQ : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PveId { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CombatResultInLogin { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int DesPve { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Victory { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public bool CombatResultInLogin { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public bool DesPve { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public bool Victory { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ElapsedTime { get; set; }
         [global::ProtoBuf.ProtoMember(6)] public List<RESOURCEBUILDINGDATA> ResourceBuildingData { get; } = new List<RESOURCEBUILDINGDATA>();
-        [global::ProtoBuf.ProtoMember(7)] public List<GACHACOMBATUNIT> DestructBuildingData { get; } = new List<GACHACOMBATUNIT>();
+        [global::ProtoBuf.ProtoMember(7)] public List<DESTRUCTSUCCESSBUILDINGDATA> DestructBuildingData { get; } = new List<DESTRUCTSUCCESSBUILDINGDATA>();
         [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RewardGold { get; set; }
         [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RewardWood { get; set; }
         [global::ProtoBuf.ProtoMember(10)] public List<GACHACOMBATUNIT> AttackUnit { get; } = new List<GACHACOMBATUNIT>();
@@ -706,7 +706,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FacilityId { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FacilityType { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int UseResourceType { get; set; }
-        [global::ProtoBuf.ProtoMember(4)] public List<int> ImmediateUseUnitList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(4)] public List<IMMEDIATELY_UNIT_BUILD_UseUnitList> ImmediateUseUnitList { get; } = new List<IMMEDIATELY_UNIT_BUILD_UseUnitList>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -746,7 +746,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class MOVEMULTIWALL_cs_REQ : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<int> MultiMoveWallList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(1)] public List<MultiMoveWallInfo> MultiMoveWallList { get; } = new List<MultiMoveWallInfo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -811,18 +811,18 @@ namespace GameProtocol
     public sealed class PURCHASE_CASH_cs_REQ : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int productCode { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int andId { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int platformAppId { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int appVersion { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int country { get; set; }
-        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int deviceModel { get; set; }
-        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int networkType { get; set; }
-        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int macAddress { get; set; }
-        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int market { get; set; }
-        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int mobile { get; set; }
-        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int os { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public string andId { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public string platformAppId { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public string appVersion { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public string country { get; set; }
+        [global::ProtoBuf.ProtoMember(6)] public string deviceModel { get; set; }
+        [global::ProtoBuf.ProtoMember(7)] public string networkType { get; set; }
+        [global::ProtoBuf.ProtoMember(8)] public string macAddress { get; set; }
+        [global::ProtoBuf.ProtoMember(9)] public string market { get; set; }
+        [global::ProtoBuf.ProtoMember(10)] public string mobile { get; set; }
+        [global::ProtoBuf.ProtoMember(11)] public string os { get; set; }
         [global::ProtoBuf.ProtoMember(12)] public string receiptData { get; set; }
-        [global::ProtoBuf.ProtoMember(13, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int uniqueId { get; set; }
+        [global::ProtoBuf.ProtoMember(13)] public string uniqueId { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -935,7 +935,7 @@ namespace GameProtocol
     public sealed class REPAIR_TRAP_cs_REQ : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TrapCount { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<int> RepairTrapList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(2)] public List<RepairTrapInfo> RepairTrapList { get; } = new List<RepairTrapInfo>();
         [global::ProtoBuf.ProtoMember(3)] public List<GachaInfo> VisitorGachaCollectionList { get; } = new List<GachaInfo>();
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RepairWood { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RepairGold { get; set; }
@@ -1048,7 +1048,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SAVEWORLD_cs_REQ : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Info { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong Info { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LastCommitedCookie { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public List<MapObjectInfo> ArmyCampInfo { get; } = new List<MapObjectInfo>();
         private global::ProtoBuf.IExtension extensionObject;
@@ -1103,7 +1103,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RscType { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int BuyCount { get; set; }
         [global::ProtoBuf.ProtoMember(5)] public bool IsGachaBuy { get; set; }
-        [global::ProtoBuf.ProtoMember(6)] public List<int> VisitorGachaCollectionList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(6)] public List<GachaInfo> VisitorGachaCollectionList { get; } = new List<GachaInfo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1166,7 +1166,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GachaItemId2 { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SubType2 { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SubId2 { get; set; }
-        [global::ProtoBuf.ProtoMember(8)] public List<int> MultiResourceSiloList { get; } = new List<int>();
+        [global::ProtoBuf.ProtoMember(8)] public List<ResourceSilo> MultiResourceSiloList { get; } = new List<ResourceSilo>();
         [global::ProtoBuf.ProtoMember(9)] public List<UnitSetting> MultiResourceUnitList { get; } = new List<UnitSetting>();
         [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SiloGold { get; set; }
         [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SiloLumber { get; set; }
@@ -1182,7 +1182,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PosX { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PosY { get; set; }
-        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int TargetObjectId { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong TargetObjectId { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -82,6 +82,10 @@ namespace ObraRo
             }
         }
 
+        public static BinaryPool GetInstance { get { return Instance; } }
+        public byte[] GetBuffer(int length) { return _allocBuffer_(length); }
+        public void ReleaseBuffer(byte[] buffer) { _freeBuffer_(buffer); }
+
         public byte[] _allocBuffer_(int length)
         {
             PooledBuffer pool = FindPooledBufferO(length);

@@ -72,18 +72,18 @@ namespace ObraRo
         /// <summary>
         /// 清理
         /// </summary>
-        public void _clear_()
+        public void Close()
         {
             if (m_SessionProxy != null)
             {
-                m_SessionProxy._close_();
+                m_SessionProxy.Shutdown();
             }
         }
 
         /// <summary>
         /// 初始化流程中调用
         /// </summary>
-        public void _initsession_()
+        public void Start()
         {
             if (m_Session == null)
                 throw new Exception();
@@ -93,7 +93,7 @@ namespace ObraRo
             m_SessionProxy._bind_((IPacketInterface)m_Session);
 
             // 开始通讯
-            m_Session._begin_receive_();
+            m_Session.Connect();
         }
         #endregion // public method
     }

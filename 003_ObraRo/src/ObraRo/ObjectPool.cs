@@ -38,6 +38,16 @@ namespace ObraRo
             }
         }
 
+        // The other names callers use for the instance, Popipeap and Pushpipeap.
+        public static ObjectPool<T> Instance { get { return GetInstance; } }
+        public static ObjectPool<T> mdy { get { return GetInstance; } }
+        public T Pop(byte[] buf, int offset, int length) { return PopipeapPacket(buf, offset, length); }
+        public T Obtain(byte[] buf, int offset, int length) { return PopipeapPacket(buf, offset, length); }
+        public T eau(byte[] buf, int offset, int length) { return PopipeapPacket(buf, offset, length); }
+        public void eau(T packet) { PushpipeapPacket(packet); }
+        public void _freePacket_(T packet) { PushpipeapPacket(packet); }
+        public ArraySegment<byte> _freePacket_(ref T packet) { return PushpipeapPacket(ref packet); }
+
         /// <summary>
         /// 初始化包池，指定初始化的大小以及生成初始化包的函数
         /// </summary>
@@ -185,7 +195,36 @@ namespace ObraRo
          *
          * *******************************************/
 
-        public static ILog mDebugger;
+        public static ILog eav;
+        // The other names callers use for the logger, header offsets and readers below.
+        public static ILog FLog { get { return eav; } }
+        public static ILog log { get { return eav; } }
+        public static void Log(object message) { eav.Debug(message); }
+        public static void DebugLog(object message) { eav.Debug(message); }
+        public static void TraceLog(object message) { eav.Debug(message); }
+        public static void dle(object message) { eav.Debug(message); }
+        public static void D_WriteLine(object message) { eav.Debug(message); }
+        public static void DebugError(object message) { eav.Error(message); }
+        public static int D_PACKET_HEADER_SIZE { get { return minBytesLen; } }
+        public static int MaxHeaderSize { get { return minBytesLen; } }
+        public static int eaw { get { return minBytesLen; } }
+        public static int PacketHeaderSize { get { return serverErrCodeByte; } }
+        public static int D_PACKET_LENGTH_OFFSET { get { return LoginProto; } }
+        public static int ebf { get { return LoginProto; } }
+        public static int D_PACKET_ATTR_OFFSET { get { return flagByte; } }
+        public static int D_PACKET_MAX_SIZE { get { return packetMaxBytes; } }
+        public static int SetPacketEncode(int value) { return SetMsgEncry(value); }
+        public static FPacket ebz(FPacket packet) { return CloneForm(packet); }
+        public static int ebs(MemoryStream ms, string value) { return Write(ms, value); }
+        public static int ebs(MemoryStream ms, byte[] value) { return Write(ms, value); }
+        public static void ebs(byte[] bytes, int offset, ushort value) { Write(bytes, offset, value); }
+        public byte ebt() { return ReadSocketSeq(); }
+        public byte readUByte() { return ReadByte(); }
+        public byte PaReadByte() { return ReadByte(); }
+        public ushort readUShort() { return ReadUShort(); }
+        public ulong readULong() { return ReadULong(); }
+        public ulong PaReadUlong() { return ReadULong(); }
+        public int PaReadInt() { return ReadInt(); }
 
         /// <summary> 
         /// 包类型标示

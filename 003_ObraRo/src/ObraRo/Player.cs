@@ -20,8 +20,8 @@ namespace ObraRo
         {
             if (m_SessionProxy != null)
             {
-                FPacket.eav.__n67586e98fad27da0b9968bc0("player shutdown");
-                m_SessionProxy.mob();
+                FPacket.eav.Info("player shutdown");
+                m_SessionProxy.Shutdown();
             }
         }
 

@@ -11,10 +11,10 @@ namespace ObraRo
         /// Seconds waited before checking whether the connection is stuck.
         /// </summary>
         public const int edd = 15;
-        public RequestResponseCache ede;
+        public RequestResponseCache mRRC;
 
         // 用于处理断线重连时候的收送包
-        public PacketStream edf;
+        public PacketStream m_InStream;
 
         // 每次发完包自增发送，回环
         public byte edg;
@@ -24,9 +24,13 @@ namespace ObraRo
         public byte edj; // sendstamp
         public byte edk; // recevinstamp
 
-        public PlayerSessionProxyStateEnum edl;
-        public IPlayer edm;
-        public IPacketInterface edn;
+        public PlayerSessionProxyStateEnum m_State;
+        public IPlayer m_Owner;
+        public IPacketInterface session;
+        // The other names callers use for the owner and the connection.
+        public ClientPlayer m_Session { get { return m_Owner as ClientPlayer; } }
+        public IPlayer Object { get { return m_Owner; } }
+        public IPacketInterface TryGameConnect { get { return session; } }
 
         // 处理会话验证
         public bool edp; // 处于验证监视过程
@@ -37,15 +41,15 @@ namespace ObraRo
 
         public PlayerSessionProxy(IPlayer player)
         {
-            edm = player;
-            edl = PlayerSessionProxyStateEnum.eee;
-            edf = new PacketStream();
+            m_Owner = player;
+            m_State = PlayerSessionProxyStateEnum.eee;
+            m_InStream = new PacketStream();
         }
 
         /// <summary>
         /// Increments and wraps at 256, so 255 is followed by 0.
         /// </summary>
-        public byte edq()
+        public byte GetPacketSequence()
         {
             lock (m_SerialLock)
             {
@@ -53,7 +57,7 @@ namespace ObraRo
             }
         }
 
-        public byte edr()
+        public byte GetHeaderSequence()
         {
             lock (m_SerialLock)
             {
@@ -65,19 +69,19 @@ namespace ObraRo
         /// Idempotent: once in state efd further calls return early. Queued groups have their
         /// packets released but the list itself is not cleared.
         /// </summary>
-        public void mob()
+        public void Shutdown()
         {
-            if (edl == PlayerSessionProxyStateEnum.efd)
+            if (m_State == PlayerSessionProxyStateEnum.efd)
             { 
                 return;
             }
-            FPacket.eav.__n67586e98fad27da0b9968bc0("playersessionproxy shutdown");
-            edl = PlayerSessionProxyStateEnum.efd;
-            if (edn != null)
+            FPacket.eav.Info("playersessionproxy shutdown");
+            m_State = PlayerSessionProxyStateEnum.efd;
+            if (this.session != null)
             {
-                edn.__ne52d9c508c502347344d8c07(PlayerSessionProxyStateEnum.efd);
+                this.session._OnPlayerStateChanged(PlayerSessionProxyStateEnum.efd);
             }
-            edn = null;
+            this.session = null;
             edp = false;
             lock (this)
             {
@@ -87,7 +91,7 @@ namespace ObraRo
                     itm = m_PacketGroups[i];
                     PacketGroup.mny(itm);
                 }
-                edf.mnz();
+                m_InStream.mnz();
             }
         }
 
@@ -118,21 +122,21 @@ namespace ObraRo
         {
             lock (this)
             {
-                if (edl == PlayerSessionProxyStateEnum.efd)
+                if (m_State == PlayerSessionProxyStateEnum.efd)
                 {
                     return;
                 }
-                if (this.edn != closesession)
+                if (this.session != closesession)
                 {
                     return;
                 }
 
-                edl = PlayerSessionProxyStateEnum.efb;
-                edn = null;
+                m_State = PlayerSessionProxyStateEnum.efb;
+                this.session = null;
 
-                if (edm != null)
+                if (m_Owner != null)
                 {
-                    edm.OnClosedNet();
+                    m_Owner.OnClosedNet();
                 }
             }
         }
@@ -142,68 +146,68 @@ namespace ObraRo
         {
             lock (this)
             {
-                edr(session);
-                edl = PlayerSessionProxyStateEnum.edf;
+                _bind_(session);
+                m_State = PlayerSessionProxyStateEnum.edf;
             }
         }
 
         // 绑定网络途径，当有断线重连时触发
-        public void edr(IPacketInterface session)
+        public void _bind_(IPacketInterface session)
         {
             lock (this)
             {
-                if (edn == session)
+                if (this.session == session)
                 {
                     return;
                 }
-                if (edn != null)
+                if (this.session != null)
                 {
-                    edn.__ne52d9c508c502347344d8c07(PlayerSessionProxyStateEnum.edf);
+                    this.session._OnPlayerStateChanged(PlayerSessionProxyStateEnum.edf);
                 }
-                edn = session;
-                if (edn != null)
+                this.session = session;
+                if (this.session != null)
                 {
-                    if (edn.mdx != null)
+                    if (this.session.mRRC != null)
                     {
-                        ede = edn.mdx;
+                        mRRC = this.session.mRRC;
                     }
                 }
-                // Dereferenced without a null check, so passing null throws here after edn is
+                // Dereferenced without a null check, so passing null throws here after session is
                 // already cleared.
-                edn.m_PlayerSessionProxy = this;
-                if (edl == PlayerSessionProxyStateEnum.eee)
+                this.session.m_PlayerSessionProxy = this;
+                if (m_State == PlayerSessionProxyStateEnum.eee)
                 {
-                    edl = PlayerSessionProxyStateEnum.edf;
+                    m_State = PlayerSessionProxyStateEnum.edf;
                 }
                 else
                 {
-                    edl = PlayerSessionProxyStateEnum.efa;
+                    m_State = PlayerSessionProxyStateEnum.efa;
                 }
             }
         }
 
         // 绑定完成，重连成功
-        public bool mof(IPacketInterface session)
+        public bool _check_reconnect_(IPacketInterface session)
         {
             lock (this)
             {
-                if (edn != session)
+                if (this.session != session)
                 {
                     return false;
                 }
-                if (edl != PlayerSessionProxyStateEnum.efa)
+                if (m_State != PlayerSessionProxyStateEnum.efa)
                 {
                     throw new System.Exception();
                 }
-                edl = PlayerSessionProxyStateEnum.edf;
+                m_State = PlayerSessionProxyStateEnum.edf;
                 if (eds())
                 {
-                    FPacket.eav.__n67586e98fad27da0b9968bc0("reconneted ,now sending remain packet");
+                    FPacket.eav.Info("reconneted ,now sending remain packet");
                     SendNextOnePacket(); // 先发
                 }
                 else
                 {
-                    FPacket.eav.__n67586e98fad27da0b9968bc0("reconneted ,now waiting response");
+                    FPacket.eav.Info("reconneted ,now waiting response");
                 }
 
                 return true;
@@ -218,7 +222,7 @@ namespace ObraRo
                 return;
             }
             edp = true;
-            FPacket.eav.__n67586e98fad27da0b9968bc0("register connection timer");
+            FPacket.eav.Info("register connection timer");
 
             var CO = UnityTcpBehavior.Instance.StartCoroutine(
                      edq(PlayerSessionProxy.edd, this.edk, this.edj));
@@ -230,20 +234,20 @@ namespace ObraRo
         /// </summary>
         public System.Collections.IEnumerator edq(int seconds, byte recvStamp, byte sendStamp)
         {
-            FPacket.eav.__n67586e98fad27da0b9968bc0("register network unstable state check timer");
+            FPacket.eav.Info("register network unstable state check timer");
             yield return new UnityEngine.WaitForSeconds(seconds);
-            if (edl == PlayerSessionProxyStateEnum.edf)
+            if (m_State == PlayerSessionProxyStateEnum.edf)
             {
                 // 当前状态可重连，会话未验证通过，出现了网络问题，要报错
                 if (edq(recvStamp, sendStamp))
                 {
-                    FPacket.eav.__n67586e98fad27da0b9968bc0("in unstable network state");
+                    FPacket.eav.Info("in unstable network state");
                     string protoidstr = string.Empty;
                     if(moe())
                     {
                         PacketGroup groupp = m_PacketGroups[0];
                         ushort protoid = groupp.mnw();
-                        FPacket.eav.__n67586e98fad27da0b9968bc0("we cannot send packet having ID : " + protoid.ToString());
+                        FPacket.eav.Info("we cannot send packet having ID : " + protoid.ToString());
                         protoidstr = "protoid : " + protoid.ToString();
                     }
                     string reportstr = Localization.instance.Get("FAIL_NETWORK") + protoidstr;
@@ -256,13 +260,13 @@ namespace ObraRo
                     // clearing edp before calling moc.
                     if (moe())
                     {
-                        FPacket.eav.__n67586e98fad27da0b9968bc0("register timer again");
+                        FPacket.eav.Info("register timer again");
                         this.edp = false;
                         moc();
                     }
                     else
                     {
-                        FPacket.eav.__n67586e98fad27da0b9968bc0("no data,no need to reg timer again");
+                        FPacket.eav.Info("no data,no need to reg timer again");
                     }
                 }
             }
@@ -275,15 +279,15 @@ namespace ObraRo
         /// Only the queue head is ever in flight; later groups wait until the head is acknowledged.
         /// Groups marked ecc bypass the queue and acknowledgement entirely.
         /// </summary>
-        public void edq(PacketGroup group)
+        public void InsertPacketGroup(PacketGroup group)
         {
             if (GlobalProtocolDefine.dyh)
             {
                 if (group.ecc)
                 {
-                    if (edn != null)
+                    if (this.session != null)
                     {
-                        edn.__n084fed08b978af4d7d196a74(group);
+                        this.session.ErrorOrTimeout(group);
                     }
                     return;
                 }
@@ -293,7 +297,7 @@ namespace ObraRo
                     if (m_PacketGroups.Count == 0)
                     {
                         m_PacketGroups.Add(group);
-                        if (edn != null && edl == PlayerSessionProxyStateEnum.edf)
+                        if (this.session != null && m_State == PlayerSessionProxyStateEnum.edf)
                         {
                             FPacket p = group.mnx();
                             SendPacket(p); // to send
@@ -305,9 +309,9 @@ namespace ObraRo
                     }
                 }
             }
-            else if (edn != null)
+            else if (this.session != null)
             {
-                edn.__n084fed08b978af4d7d196a74(group);
+                this.session.ErrorOrTimeout(group);
             }
         }
 
@@ -348,7 +352,7 @@ namespace ObraRo
                     return;
                 }
                 PacketGroup groupp = m_PacketGroups[0];
-                if (edn != null && edl == PlayerSessionProxyStateEnum.edf)
+                if (this.session != null && m_State == PlayerSessionProxyStateEnum.edf)
                 {
                     FPacket p = groupp.mnx();
                     if (p != null)
@@ -390,7 +394,7 @@ namespace ObraRo
         }
 
         // 处理客户端连接应答
-        public bool edr(byte stamp)
+        public bool _recv_assert_step_(byte stamp)
         {
             if (!GlobalProtocolDefine.dyh)
             {
@@ -419,7 +423,7 @@ namespace ObraRo
                 }
                 else // 返回需要重发的包
                 {
-                    if (edn != null && edl == PlayerSessionProxyStateEnum.edf)
+                    if (this.session != null && m_State == PlayerSessionProxyStateEnum.edf)
                     {
                         if (needResend != null)
                         {
@@ -438,7 +442,7 @@ namespace ObraRo
         }
 
         // 登录服务器，发送key时可以先行调用这个函数
-        public bool edq(out byte stamp)
+        public bool GetPacketHeaderSequence(out byte stamp)
         {
             lock (this)
             {
@@ -451,8 +455,8 @@ namespace ObraRo
         {
             // The send stamp is recorded before sending so the watch timer compares against the
             // last packet put on the wire.
-            edj = packet.ebt(); // 标记发送戳
-            edn.__ne77b9a9ae9e30b0dbdb6f510(packet);
+            edj = packet.ReadSocketSeq(); // 标记发送戳
+            this.session.Sendint(packet);
         }
 
     }

@@ -16,7 +16,7 @@ namespace UnityClient
         {
         }
 
-        public static TcpClient edx(IPEndPoint remoteEndPoint, int timeoutMs)
+        public static TcpClient Connect(IPEndPoint remoteEndPoint, int timeoutMs)
         {
             // Reset before BeginConnect so a signal left from an earlier call does not end this
             // wait at once.

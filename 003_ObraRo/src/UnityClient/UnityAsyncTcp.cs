@@ -289,7 +289,7 @@ namespace UnityClient
 
                     if (packet.isTcpEncryAES())
                     {
-                        realData = Aes.GetInstace().Encrypt(tmpData);
+                        realData = Aes.Instance.EncryptBytes(tmpData);
                     }
                     else if (packet.isTcpEncryRSA())
                     {
@@ -568,7 +568,7 @@ namespace UnityClient
                     Array.Copy(buff, idx + offset + FPacket.packetHeaderByte, encryptData, 0, packetLen - FPacket.packetHeaderByte);
                     try
                     {
-                        DecryptedBtyes = Aes.GetInstace().Decrypt(encryptData);
+                        DecryptedBtyes = Aes.Instance.DecryptBytes(encryptData);
                     }
                     catch (System.Exception )
                     {
@@ -600,7 +600,7 @@ namespace UnityClient
                 protocol = BitConverter.ToUInt16(buff, idx + offset + FPacket.packetHeaderByte);
                 if (protocol == 0)
                 {
-                    FPacket.mDebugger.Error("protocol is zero");
+                    FPacket.eav.Error("protocol is zero");
                     return -1;
                 }
 
@@ -617,7 +617,7 @@ namespace UnityClient
                     {
                         if (this.socketSeq != mysocketSeq && socketSeqAdd != mysocketSeq)
                         {                            
-                            FPacket.mDebugger.ErrorFormat("protocol seq local {0} : remote {1}", this.socketSeq, mysocketSeq);
+                            FPacket.eav.ErrorFormat("protocol seq local {0} : remote {1}", this.socketSeq, mysocketSeq);
                             return -1;
                         }
                     }

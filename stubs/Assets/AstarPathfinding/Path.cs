@@ -43,19 +43,8 @@ namespace Pathfinding
 	/** Hands out path objects */
 	public static class PathPool<T> where T : Path, new()
 	{
-		static readonly Stack<T> pool = new Stack<T> ();
-
 		public static T GetPath () {
-			return pool.Count > 0 ? pool.Pop () : new T ();
-		}
-
-		/** Takes a path back once its receiver is done with it */
-		public static void Recycle (T path) {
-			path.vectorPath = new List<Vector3> ();
-			path.path = new List<Node> ();
-			path.CompleteState = PathCompleteState.NotCalculated;
-			path.callback = null;
-			pool.Push (path);
+			return new T ();
 		}
 	}
 }

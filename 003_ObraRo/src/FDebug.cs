@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Debug log of the packet handlers; writes to the Unity log.
+/// </summary>
+public static class FDebug
+{
+	public static void Log(object message)
+	{
+		Debug.Log(message);
+	}
+}
