@@ -369,136 +369,136 @@ public sealed partial class GameProtocolModel : TypeModel {
     }
     
     /// <summary>
-    /// Each global::GameProtocol.RET member is mapped to its wire number through this table, not through the enum's own
-    /// numeric value. Reordering global::GameProtocol.RET members in C# leaves the wire format unchanged, but editing a
+    /// Each RET member is mapped to its wire number through this table, not through the enum's own
+    /// numeric value. Reordering RET members in C# leaves the wire format unchanged, but editing a
     /// number here changes what the peer receives.
     /// </summary>
     private static void WriteResponseMessage(global::GameMessages.ResultInfo instance, ProtoWriter dest) {
         if ((instance.GetType() != typeof(global::GameMessages.ResultInfo))) {
             TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.ResultInfo), instance.GetType());
         }
-        global::GameProtocol.RET result = instance.Result;
+        GameProtocol.RET result = instance.Result;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         // Wire values run from -36 to -1 for errors, 1 for RET_OK and 2 for InitFailedPleaseRetry;
         // 0 is never written. A negative int32 is sign-extended to 64 bits as a varint. After the
         // header, -1 therefore takes 10 bytes, while RET_OK takes 1 byte.
         switch (result) {
-            case global::GameProtocol.RET.ERR_FORCE_APPQUIT:
+            case GameProtocol.RET.ERR_FORCE_APPQUIT:
                 ProtoWriter.WriteInt32(-36, dest);
                 break;
-            case global::GameProtocol.RET.ERR_LENGTH_NICKNAME:
+            case GameProtocol.RET.ERR_LENGTH_NICKNAME:
                 ProtoWriter.WriteInt32(-35, dest);
                 break;
-            case global::GameProtocol.RET.ERR_No_GuildInfo:
+            case GameProtocol.RET.ERR_No_GuildInfo:
                 ProtoWriter.WriteInt32(-34, dest);
                 break;
-            case global::GameProtocol.RET.ERR_NOT_EXIST_GUILDMEMBER:
+            case GameProtocol.RET.ERR_NOT_EXIST_GUILDMEMBER:
                 ProtoWriter.WriteInt32(-33, dest);
                 break;
-            case global::GameProtocol.RET.ERR_COMBAT_REVENGE_GUILDMEMBER:
+            case GameProtocol.RET.ERR_COMBAT_REVENGE_GUILDMEMBER:
                 ProtoWriter.WriteInt32(-32, dest);
                 break;
-            case global::GameProtocol.RET.ERR_INAPP_VERIPICATIONERR:
+            case GameProtocol.RET.ERR_INAPP_VERIPICATIONERR:
                 ProtoWriter.WriteInt32(-31, dest);
                 break;
-            case global::GameProtocol.RET.Error_CHAT_Chat_NumberOver:
+            case GameProtocol.RET.Error_CHAT_Chat_NumberOver:
                 ProtoWriter.WriteInt32(-30, dest);
                 break;
-            case global::GameProtocol.RET.ERR_AUTH_FORCELOGOUT:
+            case GameProtocol.RET.ERR_AUTH_FORCELOGOUT:
                 ProtoWriter.WriteInt32(-29, dest);
                 break;
-            case global::GameProtocol.RET.ERR_INAPP_UNKNOWNERR:
+            case GameProtocol.RET.ERR_INAPP_UNKNOWNERR:
                 ProtoWriter.WriteInt32(-28, dest);
                 break;
-            case global::GameProtocol.RET.ERR_INAPP_WRONGITEM:
+            case GameProtocol.RET.ERR_INAPP_WRONGITEM:
                 ProtoWriter.WriteInt32(-27, dest);
                 break;
-            case global::GameProtocol.RET.ERR_INAPP_ALREADYREG:
+            case GameProtocol.RET.ERR_INAPP_ALREADYREG:
                 ProtoWriter.WriteInt32(-26, dest);
                 break;
-            case global::GameProtocol.RET.ERR_INAPP_CHECKSERVERERR:
+            case GameProtocol.RET.ERR_INAPP_CHECKSERVERERR:
                 ProtoWriter.WriteInt32(-25, dest);
                 break;
-            case global::GameProtocol.RET.ERR_OVER_MAXSILOVALUE:
+            case GameProtocol.RET.ERR_OVER_MAXSILOVALUE:
                 ProtoWriter.WriteInt32(-24, dest);
                 break;
-            case global::GameProtocol.RET.ERR_EXIST_NICKNAME:
+            case GameProtocol.RET.ERR_EXIST_NICKNAME:
                 ProtoWriter.WriteInt32(-23, dest);
                 break;
-            case global::GameProtocol.RET.ERR_CASTLE_LV_NOTENOUGH:
+            case GameProtocol.RET.ERR_CASTLE_LV_NOTENOUGH:
                 ProtoWriter.WriteInt32(-22, dest);
                 break;
-            case global::GameProtocol.RET.ERR_LIMIT_KICKMAIL:
+            case GameProtocol.RET.ERR_LIMIT_KICKMAIL:
                 ProtoWriter.WriteInt32(-21, dest);
                 break;
-            case global::GameProtocol.RET.ERR_GuildServerNotConnected:
+            case GameProtocol.RET.ERR_GuildServerNotConnected:
                 ProtoWriter.WriteInt32(-20, dest);
                 break;
-            case global::GameProtocol.RET.ENV_STATUS_NOT_REMOVED:
+            case GameProtocol.RET.ENV_STATUS_NOT_REMOVED:
                 ProtoWriter.WriteInt32(-19, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Already_Remove_Env:
+            case GameProtocol.RET.ERR_Already_Remove_Env:
                 ProtoWriter.WriteInt32(-18, dest);
                 break;
-            case global::GameProtocol.RET.FAIL_REG_TIMER:
+            case GameProtocol.RET.FAIL_REG_TIMER:
                 ProtoWriter.WriteInt32(-17, dest);
                 break;
-            case global::GameProtocol.RET.ERR_XML_DATA:
+            case GameProtocol.RET.ERR_XML_DATA:
                 ProtoWriter.WriteInt32(-16, dest);
                 break;
-            case global::GameProtocol.RET.NOT_EXIST_ENVOBJECT:
+            case GameProtocol.RET.NOT_EXIST_ENVOBJECT:
                 ProtoWriter.WriteInt32(-15, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_NotEnough_Rsc:
+            case GameProtocol.RET.ERR_Packet_NotEnough_Rsc:
                 ProtoWriter.WriteInt32(-14, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_NoExist_GuildHouse:
+            case GameProtocol.RET.ERR_Packet_NoExist_GuildHouse:
                 ProtoWriter.WriteInt32(-13, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_Fail_SearchEnemy:
+            case GameProtocol.RET.ERR_Packet_Fail_SearchEnemy:
                 ProtoWriter.WriteInt32(-12, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_NoExist_EnemyPlayerInfo:
+            case GameProtocol.RET.ERR_Packet_NoExist_EnemyPlayerInfo:
                 ProtoWriter.WriteInt32(-11, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_NotEnough_Stamina:
+            case GameProtocol.RET.ERR_Packet_NotEnough_Stamina:
                 ProtoWriter.WriteInt32(-10, dest);
                 break;
-            case global::GameProtocol.RET.CALCULATE_UNIT_ERROR:
+            case GameProtocol.RET.CALCULATE_UNIT_ERROR:
                 ProtoWriter.WriteInt32(-9, dest);
                 break;
-            case global::GameProtocol.RET.NOEXIST_COMBATRESULT:
+            case GameProtocol.RET.NOEXIST_COMBATRESULT:
                 ProtoWriter.WriteInt32(-8, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_NoExist_PveMap:
+            case GameProtocol.RET.ERR_Packet_NoExist_PveMap:
                 ProtoWriter.WriteInt32(-7, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_NotMatch_Grade:
+            case GameProtocol.RET.ERR_Packet_NotMatch_Grade:
                 ProtoWriter.WriteInt32(-6, dest);
                 break;
-            case global::GameProtocol.RET.NOT_ENOUGH_WAREHOUSE:
+            case GameProtocol.RET.NOT_ENOUGH_WAREHOUSE:
                 ProtoWriter.WriteInt32(-5, dest);
                 break;
-            case global::GameProtocol.RET.CREATE_BUILDING_WRONGPOS:
+            case GameProtocol.RET.CREATE_BUILDING_WRONGPOS:
                 ProtoWriter.WriteInt32(-4, dest);
                 break;
-            case global::GameProtocol.RET.CREATE_BUILDING_BUSYHUT:
+            case GameProtocol.RET.CREATE_BUILDING_BUSYHUT:
                 ProtoWriter.WriteInt32(-3, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_Duplicate_GuildName:
+            case GameProtocol.RET.ERR_Packet_Duplicate_GuildName:
                 ProtoWriter.WriteInt32(-2, dest);
                 break;
-            case global::GameProtocol.RET.ERR_Packet_Fail_Create_Guild:
+            case GameProtocol.RET.ERR_Packet_Fail_Create_Guild:
                 ProtoWriter.WriteInt32(-1, dest);
                 break;
-            case global::GameProtocol.RET.RET_SUCCESS:
+            case GameProtocol.RET.RET_SUCCESS:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::GameProtocol.RET.FAILED:
+            case GameProtocol.RET.FAILED:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
-                // Any global::GameProtocol.RET value without a case here throws instead of being written, including a
+                // Any RET value without a case here throws instead of being written, including a
                 // member added later. A new member needs its own case with the number the peer
                 // expects.
                 ProtoWriter.ThrowEnumException(dest, result);

@@ -9,7 +9,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 	/// </summary>
 	protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest) {
 		switch(key) {
-			// Any key outside 0 to 493 lands here and returns without writing a byte or throwing,
+			// Any key outside 0 to 625 lands here and returns without writing a byte or throwing,
 			// so an unregistered type produces silently empty output. Placing default first does
 			// not change which case matches, because a C# switch does not depend on case order.
 			default: return;
@@ -560,20 +560,20 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			// different containers. The fully qualified cast is what separates them, and this case
 			// must keep the ReasonEnvelope one.
 			case 489: WriteBattleReason((GameProtocol.ReasonEnvelope.Reason)value, dest); return;
-			// WriteActionResult is called for three different types named global::GameProtocol.RET, at keys 490, 492
+			// WriteActionResult is called for three different types named RET, at keys 490, 492
 			// and 493. Only the qualified cast tells them apart, so each key must keep its own
 			// qualifier.
-			case 490: WriteActionResult((global::GameProtocol.RET)value, dest); return;
+			case 490: WriteActionResult((GameProtocol.RET)value, dest); return;
 			// This is the second Reason type, nested in the type at key 242, resolved to its own
 			// WriteBattleReason overload.
 			case 491: WriteBattleReason((global::GameProtocol.ReasonMessage.Reason)value, dest); return;
-			// This global::GameProtocol.RET is nested in ActionCodes, whose own key is 244. It is a different type from
-			// the top-level global::GameProtocol.RET at key 490.
+			// This RET is nested in ActionCodes, whose own key is 244. It is a different type from
+			// the top-level RET at key 490.
 			case 492: WriteActionResult((GameProtocol.ActionCodes.RET)value, dest); return;
-			// This is the highest key handled. A type given key 494 or above needs its own case
+			// This is the last model key; the client's requests follow. A type given a higher key needs its own case
 			// added here, or the default branch drops it without notice.
 			case 493: WriteActionResult((GameProtocol.LoginCodes.RET)value, dest); return;
-			// Keys from 494 on are the client's requests, which it sends through this model.
+			// Keys from 494 on are the client's messages no earlier key covers: its requests and replies it registers.
 			case 494: Write((global::GameProtocol.BUILDINGWITHDRAW_cs_REQ)value, dest); return;
 			case 495: Write((global::GameProtocol.BUILDING_ENCHANT_cs_REQ)value, dest); return;
 			case 496: Write((global::GameProtocol.BUILD_BUILDING_cs_REQ)value, dest); return;
@@ -699,6 +699,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 616: Write((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, dest); return;
 			case 617: Write((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, dest); return;
 			case 618: Write((global::GameProtocol.VISITFRIEND_cs_REQ)value, dest); return;
+			case 619: Write((global::GameProtocol.SNBattleListResponse)value, dest); return;
+			case 620: Write((global::GameProtocol.SNPacketBuildBuildingResponse)value, dest); return;
+			case 621: Write((global::GameProtocol.SNPacketBuildEnd)value, dest); return;
+			case 622: Write((global::GameProtocol.SNPacketUpgradeEnd)value, dest); return;
+			case 623: Write((global::GameProtocol.SNPacketUpgradeUnitResponse)value, dest); return;
+			case 624: Write((global::GameProtocol.SNPlayer)value, dest); return;
+			case 625: Write((global::GameProtocol.SRegisterFriendResponse)value, dest); return;
 		}
 	}
 }

@@ -24,9 +24,9 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (value != null)
         {
-            return GameProtocolModel.ReadRet((global::GameProtocol.RET)value, reader);
+            return GameProtocolModel.ReadRet((RET)value, reader);
         }
-        return GameProtocolModel.ReadRet(default(global::GameProtocol.RET), reader);
+        return GameProtocolModel.ReadRet(default(RET), reader);
     }
 
     internal static object ReadSecondReason(object value, ProtoReader reader)

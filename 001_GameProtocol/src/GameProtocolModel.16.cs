@@ -626,11 +626,18 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         typeof(global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ),
         typeof(global::GameProtocol.USER_LEAGUELIST_cs_REQ),
         typeof(global::GameProtocol.VISITFRIEND_cs_REQ),
+        typeof(global::GameProtocol.SNBattleListResponse),
+        typeof(global::GameProtocol.SNPacketBuildBuildingResponse),
+        typeof(global::GameProtocol.SNPacketBuildEnd),
+        typeof(global::GameProtocol.SNPacketUpgradeEnd),
+        typeof(global::GameProtocol.SNPacketUpgradeUnitResponse),
+        typeof(global::GameProtocol.SNPlayer),
+        typeof(global::GameProtocol.SRegisterFriendResponse),
     };
 
     /// <summary>
     /// Reads one value of the type that key stands for (the same keys as Serialize), merging into value when it
-    /// is not null, and returns it. A key outside 0 to 618 reads nothing and returns null.
+    /// is not null, and returns it. A key outside 0 to 625 reads nothing and returns null.
     /// </summary>
     protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
     {
@@ -1255,1019 +1262,38 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             case 616: return Read((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, source);
             case 617: return Read((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, source);
             case 618: return Read((global::GameProtocol.VISITFRIEND_cs_REQ)value, source);
+            case 619: return Read((global::GameProtocol.SNBattleListResponse)value, source);
+            case 620: return Read((global::GameProtocol.SNPacketBuildBuildingResponse)value, source);
+            case 621: return Read((global::GameProtocol.SNPacketBuildEnd)value, source);
+            case 622: return Read((global::GameProtocol.SNPacketUpgradeEnd)value, source);
+            case 623: return Read((global::GameProtocol.SNPacketUpgradeUnitResponse)value, source);
+            case 624: return Read((global::GameProtocol.SNPlayer)value, source);
+            case 625: return Read((global::GameProtocol.SRegisterFriendResponse)value, source);
         }
         return null;
     }
 
-    private static void Write(global::GameProtocol.__n4e354948009000152409650b instance, global::ProtoBuf.ProtoWriter writer)
+    /// <summary>
+    /// A message with no known fields: only the unknown fields kept by the reader are written back.
+    /// </summary>
+    private static void Write<T>(T instance, global::ProtoBuf.ProtoWriter writer) where T : class, global::ProtoBuf.IExtensible
     {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n4e354948009000152409650b)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n4e354948009000152409650b), ((object)instance).GetType());
+        if (((object)instance).GetType() != typeof(T)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(T), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
-    private static global::GameProtocol.__n4e354948009000152409650b Read(global::GameProtocol.__n4e354948009000152409650b instance, global::ProtoBuf.ProtoReader reader)
+    /// <summary>
+    /// Reads a message with no known fields: every field is kept as extension data, so it survives a rewrite.
+    /// </summary>
+    private static T Read<T>(T instance, global::ProtoBuf.ProtoReader reader) where T : class, global::ProtoBuf.IExtensible, new()
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4e354948009000152409650b(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new T(), reader);
+            reader.AppendExtensionData(instance);
         }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4e354948009000152409650b(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.ReasonEnvelope instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ReasonEnvelope)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ReasonEnvelope), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.ReasonEnvelope Read(global::GameProtocol.ReasonEnvelope instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ReasonEnvelope(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ReasonEnvelope(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n2f0fd1e89b8de1d57292742e instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n2f0fd1e89b8de1d57292742e)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n2f0fd1e89b8de1d57292742e), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n2f0fd1e89b8de1d57292742e Read(global::GameProtocol.__n2f0fd1e89b8de1d57292742e instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n2f0fd1e89b8de1d57292742e(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n2f0fd1e89b8de1d57292742e(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd4ea3fc5537ce615543ea44f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd4ea3fc5537ce615543ea44f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd4ea3fc5537ce615543ea44f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd4ea3fc5537ce615543ea44f Read(global::GameProtocol.__nd4ea3fc5537ce615543ea44f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd4ea3fc5537ce615543ea44f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd4ea3fc5537ce615543ea44f(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n77adfc95029e73b173f60e55 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n77adfc95029e73b173f60e55)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n77adfc95029e73b173f60e55), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n77adfc95029e73b173f60e55 Read(global::GameProtocol.__n77adfc95029e73b173f60e55 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n77adfc95029e73b173f60e55(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n77adfc95029e73b173f60e55(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nc555eab45d08845ae9f10d45 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nc555eab45d08845ae9f10d45)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nc555eab45d08845ae9f10d45), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nc555eab45d08845ae9f10d45 Read(global::GameProtocol.__nc555eab45d08845ae9f10d45 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc555eab45d08845ae9f10d45(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc555eab45d08845ae9f10d45(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__naf6e7a8f6997348343d9e0e7 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__naf6e7a8f6997348343d9e0e7)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__naf6e7a8f6997348343d9e0e7), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__naf6e7a8f6997348343d9e0e7 Read(global::GameProtocol.__naf6e7a8f6997348343d9e0e7 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__naf6e7a8f6997348343d9e0e7(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__naf6e7a8f6997348343d9e0e7(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n75046585de3d1d05fdf793a3 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n75046585de3d1d05fdf793a3)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n75046585de3d1d05fdf793a3), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n75046585de3d1d05fdf793a3 Read(global::GameProtocol.__n75046585de3d1d05fdf793a3 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n75046585de3d1d05fdf793a3(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n75046585de3d1d05fdf793a3(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n75046585de3d1d05fdf793a3.__na8b1b4fe0930de4baff9b552 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n75046585de3d1d05fdf793a3.__na8b1b4fe0930de4baff9b552)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n75046585de3d1d05fdf793a3.__na8b1b4fe0930de4baff9b552), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n75046585de3d1d05fdf793a3.__na8b1b4fe0930de4baff9b552 Read(global::GameProtocol.__n75046585de3d1d05fdf793a3.__na8b1b4fe0930de4baff9b552 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n75046585de3d1d05fdf793a3.__na8b1b4fe0930de4baff9b552(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n75046585de3d1d05fdf793a3.__na8b1b4fe0930de4baff9b552(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n988af319139bfea146ca2abd instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n988af319139bfea146ca2abd)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n988af319139bfea146ca2abd), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n988af319139bfea146ca2abd Read(global::GameProtocol.__n988af319139bfea146ca2abd instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n988af319139bfea146ca2abd(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n988af319139bfea146ca2abd(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nb80d00ff2021d295c1d7ac48 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nb80d00ff2021d295c1d7ac48)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nb80d00ff2021d295c1d7ac48), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nb80d00ff2021d295c1d7ac48 Read(global::GameProtocol.__nb80d00ff2021d295c1d7ac48 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb80d00ff2021d295c1d7ac48(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb80d00ff2021d295c1d7ac48(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n167fa3bd837a7c1db48f1fdd instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n167fa3bd837a7c1db48f1fdd)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n167fa3bd837a7c1db48f1fdd), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n167fa3bd837a7c1db48f1fdd Read(global::GameProtocol.__n167fa3bd837a7c1db48f1fdd instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n167fa3bd837a7c1db48f1fdd(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n167fa3bd837a7c1db48f1fdd(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n88a570240d07fd1ed883b7b9 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n88a570240d07fd1ed883b7b9)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n88a570240d07fd1ed883b7b9), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n88a570240d07fd1ed883b7b9 Read(global::GameProtocol.__n88a570240d07fd1ed883b7b9 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n88a570240d07fd1ed883b7b9(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n88a570240d07fd1ed883b7b9(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n0c5490ca2f6d61c2d410e790 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0c5490ca2f6d61c2d410e790)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0c5490ca2f6d61c2d410e790), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0c5490ca2f6d61c2d410e790 Read(global::GameProtocol.__n0c5490ca2f6d61c2d410e790 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0c5490ca2f6d61c2d410e790(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0c5490ca2f6d61c2d410e790(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n54468dbf4fa476a33fda4626 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n54468dbf4fa476a33fda4626)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n54468dbf4fa476a33fda4626), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n54468dbf4fa476a33fda4626 Read(global::GameProtocol.__n54468dbf4fa476a33fda4626 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n54468dbf4fa476a33fda4626(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n54468dbf4fa476a33fda4626(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nee3747da99ef96634d147b4b instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nee3747da99ef96634d147b4b)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nee3747da99ef96634d147b4b), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nee3747da99ef96634d147b4b Read(global::GameProtocol.__nee3747da99ef96634d147b4b instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nee3747da99ef96634d147b4b(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nee3747da99ef96634d147b4b(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nee3747da99ef96634d147b4b.__n2ecc640698d4b261e06ed01d instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nee3747da99ef96634d147b4b.__n2ecc640698d4b261e06ed01d)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nee3747da99ef96634d147b4b.__n2ecc640698d4b261e06ed01d), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nee3747da99ef96634d147b4b.__n2ecc640698d4b261e06ed01d Read(global::GameProtocol.__nee3747da99ef96634d147b4b.__n2ecc640698d4b261e06ed01d instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nee3747da99ef96634d147b4b.__n2ecc640698d4b261e06ed01d(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nee3747da99ef96634d147b4b.__n2ecc640698d4b261e06ed01d(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n434437dd2e551013d4d24b6c instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n434437dd2e551013d4d24b6c)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n434437dd2e551013d4d24b6c), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n434437dd2e551013d4d24b6c Read(global::GameProtocol.__n434437dd2e551013d4d24b6c instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n434437dd2e551013d4d24b6c(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n434437dd2e551013d4d24b6c(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd4742fc9b7592275e32b20f7 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd4742fc9b7592275e32b20f7)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd4742fc9b7592275e32b20f7), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd4742fc9b7592275e32b20f7 Read(global::GameProtocol.__nd4742fc9b7592275e32b20f7 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd4742fc9b7592275e32b20f7(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd4742fc9b7592275e32b20f7(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ncde0a477c1bd5d1169068fae instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ncde0a477c1bd5d1169068fae)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ncde0a477c1bd5d1169068fae), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ncde0a477c1bd5d1169068fae Read(global::GameProtocol.__ncde0a477c1bd5d1169068fae instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncde0a477c1bd5d1169068fae(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncde0a477c1bd5d1169068fae(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7a4f21b2c6b9c69afb76b227 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7a4f21b2c6b9c69afb76b227)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7a4f21b2c6b9c69afb76b227), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7a4f21b2c6b9c69afb76b227 Read(global::GameProtocol.__n7a4f21b2c6b9c69afb76b227 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7a4f21b2c6b9c69afb76b227(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7a4f21b2c6b9c69afb76b227(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7a4f21b2c6b9c69afb76b227.__n8d5e7ecfce08e1f05caf21a2 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7a4f21b2c6b9c69afb76b227.__n8d5e7ecfce08e1f05caf21a2)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7a4f21b2c6b9c69afb76b227.__n8d5e7ecfce08e1f05caf21a2), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7a4f21b2c6b9c69afb76b227.__n8d5e7ecfce08e1f05caf21a2 Read(global::GameProtocol.__n7a4f21b2c6b9c69afb76b227.__n8d5e7ecfce08e1f05caf21a2 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7a4f21b2c6b9c69afb76b227.__n8d5e7ecfce08e1f05caf21a2(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7a4f21b2c6b9c69afb76b227.__n8d5e7ecfce08e1f05caf21a2(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nf700d2c90e33a34b079f7004 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nf700d2c90e33a34b079f7004)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nf700d2c90e33a34b079f7004), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nf700d2c90e33a34b079f7004 Read(global::GameProtocol.__nf700d2c90e33a34b079f7004 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf700d2c90e33a34b079f7004(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf700d2c90e33a34b079f7004(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ncf13d96a83a46484f881f389 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ncf13d96a83a46484f881f389)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ncf13d96a83a46484f881f389), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ncf13d96a83a46484f881f389 Read(global::GameProtocol.__ncf13d96a83a46484f881f389 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncf13d96a83a46484f881f389(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncf13d96a83a46484f881f389(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ncf13d96a83a46484f881f389.__n83cc0c779806c41457a9e876 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ncf13d96a83a46484f881f389.__n83cc0c779806c41457a9e876)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ncf13d96a83a46484f881f389.__n83cc0c779806c41457a9e876), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ncf13d96a83a46484f881f389.__n83cc0c779806c41457a9e876 Read(global::GameProtocol.__ncf13d96a83a46484f881f389.__n83cc0c779806c41457a9e876 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncf13d96a83a46484f881f389.__n83cc0c779806c41457a9e876(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncf13d96a83a46484f881f389.__n83cc0c779806c41457a9e876(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne049042885f55a69bb497828 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne049042885f55a69bb497828)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne049042885f55a69bb497828), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne049042885f55a69bb497828 Read(global::GameProtocol.__ne049042885f55a69bb497828 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne049042885f55a69bb497828(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne049042885f55a69bb497828(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n6e708a45221ae89ebdacccf4 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6e708a45221ae89ebdacccf4)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6e708a45221ae89ebdacccf4), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6e708a45221ae89ebdacccf4 Read(global::GameProtocol.__n6e708a45221ae89ebdacccf4 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6e708a45221ae89ebdacccf4(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6e708a45221ae89ebdacccf4(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n864eaceabbeec03b16ec5ee4 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n864eaceabbeec03b16ec5ee4)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n864eaceabbeec03b16ec5ee4), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n864eaceabbeec03b16ec5ee4 Read(global::GameProtocol.__n864eaceabbeec03b16ec5ee4 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n864eaceabbeec03b16ec5ee4(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n864eaceabbeec03b16ec5ee4(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n537587babf76979b6002f99f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n537587babf76979b6002f99f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n537587babf76979b6002f99f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n537587babf76979b6002f99f Read(global::GameProtocol.__n537587babf76979b6002f99f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n537587babf76979b6002f99f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n537587babf76979b6002f99f(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n5a76dbaebb3881519a07ef72 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n5a76dbaebb3881519a07ef72)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n5a76dbaebb3881519a07ef72), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n5a76dbaebb3881519a07ef72 Read(global::GameProtocol.__n5a76dbaebb3881519a07ef72 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5a76dbaebb3881519a07ef72(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5a76dbaebb3881519a07ef72(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7f5465b4bea12e7c94f8ff2e instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7f5465b4bea12e7c94f8ff2e)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7f5465b4bea12e7c94f8ff2e), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7f5465b4bea12e7c94f8ff2e Read(global::GameProtocol.__n7f5465b4bea12e7c94f8ff2e instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7f5465b4bea12e7c94f8ff2e(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7f5465b4bea12e7c94f8ff2e(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nb733dd90414d2265835f29ce instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nb733dd90414d2265835f29ce)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nb733dd90414d2265835f29ce), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nb733dd90414d2265835f29ce Read(global::GameProtocol.__nb733dd90414d2265835f29ce instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb733dd90414d2265835f29ce(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb733dd90414d2265835f29ce(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n30f3eb204192f8496e6b3b83 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n30f3eb204192f8496e6b3b83)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n30f3eb204192f8496e6b3b83), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n30f3eb204192f8496e6b3b83 Read(global::GameProtocol.__n30f3eb204192f8496e6b3b83 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n30f3eb204192f8496e6b3b83(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n30f3eb204192f8496e6b3b83(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n5ed9f33e4b004682e03bed14 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n5ed9f33e4b004682e03bed14)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n5ed9f33e4b004682e03bed14), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n5ed9f33e4b004682e03bed14 Read(global::GameProtocol.__n5ed9f33e4b004682e03bed14 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5ed9f33e4b004682e03bed14(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5ed9f33e4b004682e03bed14(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd8f68e8a6cc3911d489ff301 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd8f68e8a6cc3911d489ff301)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd8f68e8a6cc3911d489ff301), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd8f68e8a6cc3911d489ff301 Read(global::GameProtocol.__nd8f68e8a6cc3911d489ff301 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd8f68e8a6cc3911d489ff301(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd8f68e8a6cc3911d489ff301(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n27e585329a694b76ebd58676 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n27e585329a694b76ebd58676)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n27e585329a694b76ebd58676), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n27e585329a694b76ebd58676 Read(global::GameProtocol.__n27e585329a694b76ebd58676 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n27e585329a694b76ebd58676(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n27e585329a694b76ebd58676(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__naa891924644baa2b5f8d6179 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__naa891924644baa2b5f8d6179)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__naa891924644baa2b5f8d6179), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__naa891924644baa2b5f8d6179 Read(global::GameProtocol.__naa891924644baa2b5f8d6179 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__naa891924644baa2b5f8d6179(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__naa891924644baa2b5f8d6179(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n0d8956e2d0bb1d75564b4539 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0d8956e2d0bb1d75564b4539)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0d8956e2d0bb1d75564b4539), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0d8956e2d0bb1d75564b4539 Read(global::GameProtocol.__n0d8956e2d0bb1d75564b4539 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0d8956e2d0bb1d75564b4539(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0d8956e2d0bb1d75564b4539(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n0d8956e2d0bb1d75564b4539.__nba2aef4e8af127c8f0356848 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0d8956e2d0bb1d75564b4539.__nba2aef4e8af127c8f0356848)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0d8956e2d0bb1d75564b4539.__nba2aef4e8af127c8f0356848), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0d8956e2d0bb1d75564b4539.__nba2aef4e8af127c8f0356848 Read(global::GameProtocol.__n0d8956e2d0bb1d75564b4539.__nba2aef4e8af127c8f0356848 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0d8956e2d0bb1d75564b4539.__nba2aef4e8af127c8f0356848(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0d8956e2d0bb1d75564b4539.__nba2aef4e8af127c8f0356848(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n3583fc672f8bba139cdb6f8a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n3583fc672f8bba139cdb6f8a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n3583fc672f8bba139cdb6f8a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n3583fc672f8bba139cdb6f8a Read(global::GameProtocol.__n3583fc672f8bba139cdb6f8a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n3583fc672f8bba139cdb6f8a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n3583fc672f8bba139cdb6f8a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n9b0d9ea2b13953454052944b instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n9b0d9ea2b13953454052944b)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n9b0d9ea2b13953454052944b), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n9b0d9ea2b13953454052944b Read(global::GameProtocol.__n9b0d9ea2b13953454052944b instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9b0d9ea2b13953454052944b(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9b0d9ea2b13953454052944b(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n556fc67dccaa745d4770d698 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n556fc67dccaa745d4770d698)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n556fc67dccaa745d4770d698), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n556fc67dccaa745d4770d698 Read(global::GameProtocol.__n556fc67dccaa745d4770d698 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n556fc67dccaa745d4770d698(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n556fc67dccaa745d4770d698(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n66806e6bfd5c3974eb85ebbb instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n66806e6bfd5c3974eb85ebbb)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n66806e6bfd5c3974eb85ebbb), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n66806e6bfd5c3974eb85ebbb Read(global::GameProtocol.__n66806e6bfd5c3974eb85ebbb instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n66806e6bfd5c3974eb85ebbb(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n66806e6bfd5c3974eb85ebbb(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n52b8ce9529783f5de541b487 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n52b8ce9529783f5de541b487)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n52b8ce9529783f5de541b487), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n52b8ce9529783f5de541b487 Read(global::GameProtocol.__n52b8ce9529783f5de541b487 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n52b8ce9529783f5de541b487(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n52b8ce9529783f5de541b487(), reader);
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new T(), reader);
         return instance;
     }
 
@@ -2331,144 +1357,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.Population, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static void Write(global::GameProtocol.__n24425aff3642fda4c9e82267 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n24425aff3642fda4c9e82267)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n24425aff3642fda4c9e82267), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n24425aff3642fda4c9e82267 Read(global::GameProtocol.__n24425aff3642fda4c9e82267 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n24425aff3642fda4c9e82267(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n24425aff3642fda4c9e82267(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n8f70197b722fb84a9fc81172 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n8f70197b722fb84a9fc81172)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n8f70197b722fb84a9fc81172), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n8f70197b722fb84a9fc81172 Read(global::GameProtocol.__n8f70197b722fb84a9fc81172 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8f70197b722fb84a9fc81172(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8f70197b722fb84a9fc81172(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nb03d131b284ae9559b9c9434 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nb03d131b284ae9559b9c9434)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nb03d131b284ae9559b9c9434), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nb03d131b284ae9559b9c9434 Read(global::GameProtocol.__nb03d131b284ae9559b9c9434 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb03d131b284ae9559b9c9434(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb03d131b284ae9559b9c9434(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nce43ee4403938454977cd110 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nce43ee4403938454977cd110)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nce43ee4403938454977cd110), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nce43ee4403938454977cd110 Read(global::GameProtocol.__nce43ee4403938454977cd110 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nce43ee4403938454977cd110(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nce43ee4403938454977cd110(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne8c6c784e5a68b6a25c2d9a6 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne8c6c784e5a68b6a25c2d9a6)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne8c6c784e5a68b6a25c2d9a6), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne8c6c784e5a68b6a25c2d9a6 Read(global::GameProtocol.__ne8c6c784e5a68b6a25c2d9a6 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne8c6c784e5a68b6a25c2d9a6(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne8c6c784e5a68b6a25c2d9a6(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n51b05cecae8a29507731d305 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n51b05cecae8a29507731d305)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n51b05cecae8a29507731d305), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n51b05cecae8a29507731d305 Read(global::GameProtocol.__n51b05cecae8a29507731d305 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n51b05cecae8a29507731d305(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n51b05cecae8a29507731d305(), reader);
-        return instance;
     }
 
     private static void Write(global::GameMessages.EmptyRequest instance, global::ProtoBuf.ProtoWriter writer)
@@ -2539,144 +1427,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__n34a6225b83a638ed08f01ecd instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n34a6225b83a638ed08f01ecd)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n34a6225b83a638ed08f01ecd), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n34a6225b83a638ed08f01ecd Read(global::GameProtocol.__n34a6225b83a638ed08f01ecd instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n34a6225b83a638ed08f01ecd(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n34a6225b83a638ed08f01ecd(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n75a11da44c802486bc6f6564 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n75a11da44c802486bc6f6564)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n75a11da44c802486bc6f6564), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n75a11da44c802486bc6f6564 Read(global::GameProtocol.__n75a11da44c802486bc6f6564 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n75a11da44c802486bc6f6564(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n75a11da44c802486bc6f6564(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nbe1f70063a010055d00f83bb instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nbe1f70063a010055d00f83bb)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nbe1f70063a010055d00f83bb), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nbe1f70063a010055d00f83bb Read(global::GameProtocol.__nbe1f70063a010055d00f83bb instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nbe1f70063a010055d00f83bb(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nbe1f70063a010055d00f83bb(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ned804b775aa34afd5d7e38e5 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ned804b775aa34afd5d7e38e5)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ned804b775aa34afd5d7e38e5), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ned804b775aa34afd5d7e38e5 Read(global::GameProtocol.__ned804b775aa34afd5d7e38e5 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ned804b775aa34afd5d7e38e5(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ned804b775aa34afd5d7e38e5(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n907e1e843d8263c0981a226a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n907e1e843d8263c0981a226a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n907e1e843d8263c0981a226a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n907e1e843d8263c0981a226a Read(global::GameProtocol.__n907e1e843d8263c0981a226a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n907e1e843d8263c0981a226a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n907e1e843d8263c0981a226a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n5b99193246c9fab889620a7f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n5b99193246c9fab889620a7f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n5b99193246c9fab889620a7f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n5b99193246c9fab889620a7f Read(global::GameProtocol.__n5b99193246c9fab889620a7f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5b99193246c9fab889620a7f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5b99193246c9fab889620a7f(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.CounterRecord instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.CounterRecord)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.CounterRecord), ((object)instance).GetType());
@@ -2685,374 +1435,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt64(instance.Value, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static void Write(global::GameProtocol.__n6d7b54f0ec7443b5090dc85a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6d7b54f0ec7443b5090dc85a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6d7b54f0ec7443b5090dc85a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6d7b54f0ec7443b5090dc85a Read(global::GameProtocol.__n6d7b54f0ec7443b5090dc85a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6d7b54f0ec7443b5090dc85a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6d7b54f0ec7443b5090dc85a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n551f346da20d102527507e36 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n551f346da20d102527507e36)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n551f346da20d102527507e36), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n551f346da20d102527507e36 Read(global::GameProtocol.__n551f346da20d102527507e36 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n551f346da20d102527507e36(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n551f346da20d102527507e36(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nace2f803026668b66bf08686 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nace2f803026668b66bf08686)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nace2f803026668b66bf08686), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nace2f803026668b66bf08686 Read(global::GameProtocol.__nace2f803026668b66bf08686 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nace2f803026668b66bf08686(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nace2f803026668b66bf08686(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n1caf79a37337b53c4f3ae0d0 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n1caf79a37337b53c4f3ae0d0)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n1caf79a37337b53c4f3ae0d0), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n1caf79a37337b53c4f3ae0d0 Read(global::GameProtocol.__n1caf79a37337b53c4f3ae0d0 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n1caf79a37337b53c4f3ae0d0(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n1caf79a37337b53c4f3ae0d0(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nad007c5c39db8f02734805c4 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nad007c5c39db8f02734805c4)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nad007c5c39db8f02734805c4), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nad007c5c39db8f02734805c4 Read(global::GameProtocol.__nad007c5c39db8f02734805c4 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nad007c5c39db8f02734805c4(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nad007c5c39db8f02734805c4(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n0ce3940bebf2b22a5d2108ec instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0ce3940bebf2b22a5d2108ec)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0ce3940bebf2b22a5d2108ec), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0ce3940bebf2b22a5d2108ec Read(global::GameProtocol.__n0ce3940bebf2b22a5d2108ec instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0ce3940bebf2b22a5d2108ec(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0ce3940bebf2b22a5d2108ec(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n6f7ede00fead96f7cefe77e6 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6f7ede00fead96f7cefe77e6)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6f7ede00fead96f7cefe77e6), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6f7ede00fead96f7cefe77e6 Read(global::GameProtocol.__n6f7ede00fead96f7cefe77e6 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6f7ede00fead96f7cefe77e6(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6f7ede00fead96f7cefe77e6(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nb59853b60c2016ea3ce197b2 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nb59853b60c2016ea3ce197b2)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nb59853b60c2016ea3ce197b2), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nb59853b60c2016ea3ce197b2 Read(global::GameProtocol.__nb59853b60c2016ea3ce197b2 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb59853b60c2016ea3ce197b2(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb59853b60c2016ea3ce197b2(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n1ab08884911f843c3b80db60 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n1ab08884911f843c3b80db60)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n1ab08884911f843c3b80db60), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n1ab08884911f843c3b80db60 Read(global::GameProtocol.__n1ab08884911f843c3b80db60 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n1ab08884911f843c3b80db60(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n1ab08884911f843c3b80db60(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n6456cfef01e1298d66c83f01 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6456cfef01e1298d66c83f01)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6456cfef01e1298d66c83f01), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6456cfef01e1298d66c83f01 Read(global::GameProtocol.__n6456cfef01e1298d66c83f01 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6456cfef01e1298d66c83f01(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6456cfef01e1298d66c83f01(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n4b3ad3a092aaa00fb3f57db4 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n4b3ad3a092aaa00fb3f57db4)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n4b3ad3a092aaa00fb3f57db4), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n4b3ad3a092aaa00fb3f57db4 Read(global::GameProtocol.__n4b3ad3a092aaa00fb3f57db4 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4b3ad3a092aaa00fb3f57db4(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4b3ad3a092aaa00fb3f57db4(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n2bc88c94aea0ca2beb655111 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n2bc88c94aea0ca2beb655111)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n2bc88c94aea0ca2beb655111), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n2bc88c94aea0ca2beb655111 Read(global::GameProtocol.__n2bc88c94aea0ca2beb655111 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n2bc88c94aea0ca2beb655111(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n2bc88c94aea0ca2beb655111(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n91eec9f9e2ad2a65cee124b7 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n91eec9f9e2ad2a65cee124b7)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n91eec9f9e2ad2a65cee124b7), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n91eec9f9e2ad2a65cee124b7 Read(global::GameProtocol.__n91eec9f9e2ad2a65cee124b7 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n91eec9f9e2ad2a65cee124b7(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n91eec9f9e2ad2a65cee124b7(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.CounterTable instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.CounterTable)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.CounterTable), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.CounterTable Read(global::GameProtocol.CounterTable instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CounterTable(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CounterTable(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.CounterTable.__n1d2e36c0b4cdd850e7b387b3 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.CounterTable.__n1d2e36c0b4cdd850e7b387b3)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.CounterTable.__n1d2e36c0b4cdd850e7b387b3), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.CounterTable.__n1d2e36c0b4cdd850e7b387b3 Read(global::GameProtocol.CounterTable.__n1d2e36c0b4cdd850e7b387b3 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CounterTable.__n1d2e36c0b4cdd850e7b387b3(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CounterTable.__n1d2e36c0b4cdd850e7b387b3(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.CounterTable.__nca48add3f02da5be26aadd79 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.CounterTable.__nca48add3f02da5be26aadd79)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.CounterTable.__nca48add3f02da5be26aadd79), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.CounterTable.__nca48add3f02da5be26aadd79 Read(global::GameProtocol.CounterTable.__nca48add3f02da5be26aadd79 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CounterTable.__nca48add3f02da5be26aadd79(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CounterTable.__nca48add3f02da5be26aadd79(), reader);
-        return instance;
     }
 
     private static void Write(global::GameProtocol.CounterTable.CounterPair instance, global::ProtoBuf.ProtoWriter writer)
@@ -3088,213 +1470,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.Position(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n403b038ed432e940e9c04d2e instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n403b038ed432e940e9c04d2e)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n403b038ed432e940e9c04d2e), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n403b038ed432e940e9c04d2e Read(global::GameProtocol.__n403b038ed432e940e9c04d2e instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n403b038ed432e940e9c04d2e(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n403b038ed432e940e9c04d2e(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nc7b99f1c681eaad2096f54c0 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nc7b99f1c681eaad2096f54c0)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nc7b99f1c681eaad2096f54c0), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nc7b99f1c681eaad2096f54c0 Read(global::GameProtocol.__nc7b99f1c681eaad2096f54c0 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc7b99f1c681eaad2096f54c0(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc7b99f1c681eaad2096f54c0(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne888e99ae9652edf96542ce7 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne888e99ae9652edf96542ce7)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne888e99ae9652edf96542ce7), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne888e99ae9652edf96542ce7 Read(global::GameProtocol.__ne888e99ae9652edf96542ce7 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne888e99ae9652edf96542ce7(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne888e99ae9652edf96542ce7(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n6b6daa8334bbcc8f6b5906b6 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6b6daa8334bbcc8f6b5906b6)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6b6daa8334bbcc8f6b5906b6), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6b6daa8334bbcc8f6b5906b6 Read(global::GameProtocol.__n6b6daa8334bbcc8f6b5906b6 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6b6daa8334bbcc8f6b5906b6(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6b6daa8334bbcc8f6b5906b6(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n9385514d971afeefb74d9e1a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n9385514d971afeefb74d9e1a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n9385514d971afeefb74d9e1a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n9385514d971afeefb74d9e1a Read(global::GameProtocol.__n9385514d971afeefb74d9e1a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9385514d971afeefb74d9e1a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9385514d971afeefb74d9e1a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ndb7e41204b0ea6cb933dfc1c instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ndb7e41204b0ea6cb933dfc1c)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ndb7e41204b0ea6cb933dfc1c), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ndb7e41204b0ea6cb933dfc1c Read(global::GameProtocol.__ndb7e41204b0ea6cb933dfc1c instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ndb7e41204b0ea6cb933dfc1c(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ndb7e41204b0ea6cb933dfc1c(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nb8bb74ad7ace7895f89696e6 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nb8bb74ad7ace7895f89696e6)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nb8bb74ad7ace7895f89696e6), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nb8bb74ad7ace7895f89696e6 Read(global::GameProtocol.__nb8bb74ad7ace7895f89696e6 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb8bb74ad7ace7895f89696e6(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb8bb74ad7ace7895f89696e6(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n8d1e2e247754cf23af99ac5f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n8d1e2e247754cf23af99ac5f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n8d1e2e247754cf23af99ac5f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n8d1e2e247754cf23af99ac5f Read(global::GameProtocol.__n8d1e2e247754cf23af99ac5f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8d1e2e247754cf23af99ac5f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8d1e2e247754cf23af99ac5f(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nf14d0b72b8bd9edd441c881b instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nf14d0b72b8bd9edd441c881b)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nf14d0b72b8bd9edd441c881b), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nf14d0b72b8bd9edd441c881b Read(global::GameProtocol.__nf14d0b72b8bd9edd441c881b instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf14d0b72b8bd9edd441c881b(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf14d0b72b8bd9edd441c881b(), reader);
         return instance;
     }
 
@@ -3393,903 +1568,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.RankingBoard.RankEntry(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n8cbe9b40a9caad8751f0d148 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n8cbe9b40a9caad8751f0d148)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n8cbe9b40a9caad8751f0d148), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n8cbe9b40a9caad8751f0d148 Read(global::GameProtocol.__n8cbe9b40a9caad8751f0d148 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8cbe9b40a9caad8751f0d148(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8cbe9b40a9caad8751f0d148(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n330f727f4b59150983aa6292 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n330f727f4b59150983aa6292)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n330f727f4b59150983aa6292), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n330f727f4b59150983aa6292 Read(global::GameProtocol.__n330f727f4b59150983aa6292 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n330f727f4b59150983aa6292(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n330f727f4b59150983aa6292(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nfbc5bc32805d29f815000497 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nfbc5bc32805d29f815000497)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nfbc5bc32805d29f815000497), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nfbc5bc32805d29f815000497 Read(global::GameProtocol.__nfbc5bc32805d29f815000497 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nfbc5bc32805d29f815000497(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nfbc5bc32805d29f815000497(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n453c5964ad7110b8e05e51d3 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n453c5964ad7110b8e05e51d3)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n453c5964ad7110b8e05e51d3), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n453c5964ad7110b8e05e51d3 Read(global::GameProtocol.__n453c5964ad7110b8e05e51d3 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n453c5964ad7110b8e05e51d3(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n453c5964ad7110b8e05e51d3(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09 Read(global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09.__n9eefa461c6e7babd740914c9 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09.__n9eefa461c6e7babd740914c9)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09.__n9eefa461c6e7babd740914c9), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09.__n9eefa461c6e7babd740914c9 Read(global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09.__n9eefa461c6e7babd740914c9 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09.__n9eefa461c6e7babd740914c9(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5ea6d85d0fbe5fe428c0ac09.__n9eefa461c6e7babd740914c9(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n22bc4de3a478ac1fc40d8817 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n22bc4de3a478ac1fc40d8817)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n22bc4de3a478ac1fc40d8817), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n22bc4de3a478ac1fc40d8817 Read(global::GameProtocol.__n22bc4de3a478ac1fc40d8817 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n22bc4de3a478ac1fc40d8817(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n22bc4de3a478ac1fc40d8817(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ncbc2e44043c8b5adad4fc1a9 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ncbc2e44043c8b5adad4fc1a9)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ncbc2e44043c8b5adad4fc1a9), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ncbc2e44043c8b5adad4fc1a9 Read(global::GameProtocol.__ncbc2e44043c8b5adad4fc1a9 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncbc2e44043c8b5adad4fc1a9(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncbc2e44043c8b5adad4fc1a9(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nab34c342b3b99152861b162b instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nab34c342b3b99152861b162b)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nab34c342b3b99152861b162b), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nab34c342b3b99152861b162b Read(global::GameProtocol.__nab34c342b3b99152861b162b instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nab34c342b3b99152861b162b(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nab34c342b3b99152861b162b(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n6bd92ceb13f2f8646af0b964 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6bd92ceb13f2f8646af0b964)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6bd92ceb13f2f8646af0b964), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6bd92ceb13f2f8646af0b964 Read(global::GameProtocol.__n6bd92ceb13f2f8646af0b964 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6bd92ceb13f2f8646af0b964(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6bd92ceb13f2f8646af0b964(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n6bd92ceb13f2f8646af0b964.__n1e663005acad0bb6b5e951ce instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6bd92ceb13f2f8646af0b964.__n1e663005acad0bb6b5e951ce)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6bd92ceb13f2f8646af0b964.__n1e663005acad0bb6b5e951ce), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6bd92ceb13f2f8646af0b964.__n1e663005acad0bb6b5e951ce Read(global::GameProtocol.__n6bd92ceb13f2f8646af0b964.__n1e663005acad0bb6b5e951ce instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6bd92ceb13f2f8646af0b964.__n1e663005acad0bb6b5e951ce(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6bd92ceb13f2f8646af0b964.__n1e663005acad0bb6b5e951ce(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__na8d5dd63fba471ebcb1f3e8f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__na8d5dd63fba471ebcb1f3e8f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__na8d5dd63fba471ebcb1f3e8f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__na8d5dd63fba471ebcb1f3e8f Read(global::GameProtocol.__na8d5dd63fba471ebcb1f3e8f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na8d5dd63fba471ebcb1f3e8f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na8d5dd63fba471ebcb1f3e8f(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n48a107005a3501ec9657e995 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n48a107005a3501ec9657e995)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n48a107005a3501ec9657e995), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n48a107005a3501ec9657e995 Read(global::GameProtocol.__n48a107005a3501ec9657e995 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n48a107005a3501ec9657e995(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n48a107005a3501ec9657e995(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne0c06eba2f471b2fd8b6b4c8 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne0c06eba2f471b2fd8b6b4c8)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne0c06eba2f471b2fd8b6b4c8), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne0c06eba2f471b2fd8b6b4c8 Read(global::GameProtocol.__ne0c06eba2f471b2fd8b6b4c8 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne0c06eba2f471b2fd8b6b4c8(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne0c06eba2f471b2fd8b6b4c8(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n34a6d9e79e0e668b4d0283fa instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n34a6d9e79e0e668b4d0283fa)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n34a6d9e79e0e668b4d0283fa), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n34a6d9e79e0e668b4d0283fa Read(global::GameProtocol.__n34a6d9e79e0e668b4d0283fa instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n34a6d9e79e0e668b4d0283fa(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n34a6d9e79e0e668b4d0283fa(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__naa41ac85f24472e7b23a6429 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__naa41ac85f24472e7b23a6429)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__naa41ac85f24472e7b23a6429), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__naa41ac85f24472e7b23a6429 Read(global::GameProtocol.__naa41ac85f24472e7b23a6429 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__naa41ac85f24472e7b23a6429(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__naa41ac85f24472e7b23a6429(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__naa41ac85f24472e7b23a6429.__n64e12dc33ecb4e546cc10136 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__naa41ac85f24472e7b23a6429.__n64e12dc33ecb4e546cc10136)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__naa41ac85f24472e7b23a6429.__n64e12dc33ecb4e546cc10136), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__naa41ac85f24472e7b23a6429.__n64e12dc33ecb4e546cc10136 Read(global::GameProtocol.__naa41ac85f24472e7b23a6429.__n64e12dc33ecb4e546cc10136 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__naa41ac85f24472e7b23a6429.__n64e12dc33ecb4e546cc10136(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__naa41ac85f24472e7b23a6429.__n64e12dc33ecb4e546cc10136(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd888cef627ee1175f77b7e07 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd888cef627ee1175f77b7e07)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd888cef627ee1175f77b7e07), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd888cef627ee1175f77b7e07 Read(global::GameProtocol.__nd888cef627ee1175f77b7e07 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd888cef627ee1175f77b7e07(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd888cef627ee1175f77b7e07(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n3d12df6b5f3d1d6a649ac02d instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n3d12df6b5f3d1d6a649ac02d)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n3d12df6b5f3d1d6a649ac02d), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n3d12df6b5f3d1d6a649ac02d Read(global::GameProtocol.__n3d12df6b5f3d1d6a649ac02d instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n3d12df6b5f3d1d6a649ac02d(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n3d12df6b5f3d1d6a649ac02d(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n6cd1a1a840a03e7e590161f9 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6cd1a1a840a03e7e590161f9)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6cd1a1a840a03e7e590161f9), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6cd1a1a840a03e7e590161f9 Read(global::GameProtocol.__n6cd1a1a840a03e7e590161f9 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6cd1a1a840a03e7e590161f9(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6cd1a1a840a03e7e590161f9(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nc42522128b49193de8cd45d8 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nc42522128b49193de8cd45d8)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nc42522128b49193de8cd45d8), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nc42522128b49193de8cd45d8 Read(global::GameProtocol.__nc42522128b49193de8cd45d8 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc42522128b49193de8cd45d8(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc42522128b49193de8cd45d8(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__na278fcf5fb0aa30f8eaff61b instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__na278fcf5fb0aa30f8eaff61b)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__na278fcf5fb0aa30f8eaff61b), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__na278fcf5fb0aa30f8eaff61b Read(global::GameProtocol.__na278fcf5fb0aa30f8eaff61b instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na278fcf5fb0aa30f8eaff61b(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na278fcf5fb0aa30f8eaff61b(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd41ab920863795a707bd1797 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd41ab920863795a707bd1797)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd41ab920863795a707bd1797), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd41ab920863795a707bd1797 Read(global::GameProtocol.__nd41ab920863795a707bd1797 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd41ab920863795a707bd1797(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd41ab920863795a707bd1797(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n99f13aa2f47a9490ac8aa878 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n99f13aa2f47a9490ac8aa878)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n99f13aa2f47a9490ac8aa878), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n99f13aa2f47a9490ac8aa878 Read(global::GameProtocol.__n99f13aa2f47a9490ac8aa878 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n99f13aa2f47a9490ac8aa878(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n99f13aa2f47a9490ac8aa878(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne52a17ac92fe77c8d553d5a4 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne52a17ac92fe77c8d553d5a4)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne52a17ac92fe77c8d553d5a4), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne52a17ac92fe77c8d553d5a4 Read(global::GameProtocol.__ne52a17ac92fe77c8d553d5a4 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne52a17ac92fe77c8d553d5a4(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne52a17ac92fe77c8d553d5a4(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nef6cbd2161eaea7943ce8693 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nef6cbd2161eaea7943ce8693)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nef6cbd2161eaea7943ce8693), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nef6cbd2161eaea7943ce8693 Read(global::GameProtocol.__nef6cbd2161eaea7943ce8693 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nef6cbd2161eaea7943ce8693(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nef6cbd2161eaea7943ce8693(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n4d7b3ef7300acf70c892d832 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n4d7b3ef7300acf70c892d832)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n4d7b3ef7300acf70c892d832), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n4d7b3ef7300acf70c892d832 Read(global::GameProtocol.__n4d7b3ef7300acf70c892d832 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4d7b3ef7300acf70c892d832(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4d7b3ef7300acf70c892d832(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n70e34c863b2cd26829ca7eaf instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n70e34c863b2cd26829ca7eaf)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n70e34c863b2cd26829ca7eaf), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n70e34c863b2cd26829ca7eaf Read(global::GameProtocol.__n70e34c863b2cd26829ca7eaf instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n70e34c863b2cd26829ca7eaf(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n70e34c863b2cd26829ca7eaf(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n76041893ded822cad95e7825 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n76041893ded822cad95e7825)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n76041893ded822cad95e7825), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n76041893ded822cad95e7825 Read(global::GameProtocol.__n76041893ded822cad95e7825 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n76041893ded822cad95e7825(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n76041893ded822cad95e7825(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7c2f2290b282a9630f38a244 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7c2f2290b282a9630f38a244)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7c2f2290b282a9630f38a244), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7c2f2290b282a9630f38a244 Read(global::GameProtocol.__n7c2f2290b282a9630f38a244 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7c2f2290b282a9630f38a244(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7c2f2290b282a9630f38a244(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n5c6037e17112ad2502ced33a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n5c6037e17112ad2502ced33a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n5c6037e17112ad2502ced33a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n5c6037e17112ad2502ced33a Read(global::GameProtocol.__n5c6037e17112ad2502ced33a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5c6037e17112ad2502ced33a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5c6037e17112ad2502ced33a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nf9535535516e208e35e9c0e7 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nf9535535516e208e35e9c0e7)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nf9535535516e208e35e9c0e7), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nf9535535516e208e35e9c0e7 Read(global::GameProtocol.__nf9535535516e208e35e9c0e7 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf9535535516e208e35e9c0e7(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf9535535516e208e35e9c0e7(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n58f7b0780592032e4d8602a3 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n58f7b0780592032e4d8602a3)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n58f7b0780592032e4d8602a3), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n58f7b0780592032e4d8602a3 Read(global::GameProtocol.__n58f7b0780592032e4d8602a3 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n58f7b0780592032e4d8602a3(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n58f7b0780592032e4d8602a3(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7060584c3e59f0b2f12f34aa instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7060584c3e59f0b2f12f34aa)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7060584c3e59f0b2f12f34aa), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7060584c3e59f0b2f12f34aa Read(global::GameProtocol.__n7060584c3e59f0b2f12f34aa instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7060584c3e59f0b2f12f34aa(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7060584c3e59f0b2f12f34aa(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7e80fcd9a404d52be6cb6a0e instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7e80fcd9a404d52be6cb6a0e)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7e80fcd9a404d52be6cb6a0e), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7e80fcd9a404d52be6cb6a0e Read(global::GameProtocol.__n7e80fcd9a404d52be6cb6a0e instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7e80fcd9a404d52be6cb6a0e(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7e80fcd9a404d52be6cb6a0e(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n2e02f7288d8ba05c1d03e7f5 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n2e02f7288d8ba05c1d03e7f5)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n2e02f7288d8ba05c1d03e7f5), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n2e02f7288d8ba05c1d03e7f5 Read(global::GameProtocol.__n2e02f7288d8ba05c1d03e7f5 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n2e02f7288d8ba05c1d03e7f5(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n2e02f7288d8ba05c1d03e7f5(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd06f5aa956644f69c80b9236 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd06f5aa956644f69c80b9236)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd06f5aa956644f69c80b9236), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd06f5aa956644f69c80b9236 Read(global::GameProtocol.__nd06f5aa956644f69c80b9236 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd06f5aa956644f69c80b9236(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd06f5aa956644f69c80b9236(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n52ea4c3bb569c1f05997042a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n52ea4c3bb569c1f05997042a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n52ea4c3bb569c1f05997042a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n52ea4c3bb569c1f05997042a Read(global::GameProtocol.__n52ea4c3bb569c1f05997042a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n52ea4c3bb569c1f05997042a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n52ea4c3bb569c1f05997042a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nc04b5bb1a5b2eb3e9cd48054 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nc04b5bb1a5b2eb3e9cd48054)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nc04b5bb1a5b2eb3e9cd48054), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nc04b5bb1a5b2eb3e9cd48054 Read(global::GameProtocol.__nc04b5bb1a5b2eb3e9cd48054 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc04b5bb1a5b2eb3e9cd48054(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc04b5bb1a5b2eb3e9cd48054(), reader);
         return instance;
     }
 
@@ -4396,144 +1674,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__na352b1a99ea9f8e7a2db9014 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__na352b1a99ea9f8e7a2db9014)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__na352b1a99ea9f8e7a2db9014), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__na352b1a99ea9f8e7a2db9014 Read(global::GameProtocol.__na352b1a99ea9f8e7a2db9014 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na352b1a99ea9f8e7a2db9014(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na352b1a99ea9f8e7a2db9014(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n951a5261ad98036aba4de65a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n951a5261ad98036aba4de65a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n951a5261ad98036aba4de65a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n951a5261ad98036aba4de65a Read(global::GameProtocol.__n951a5261ad98036aba4de65a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n951a5261ad98036aba4de65a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n951a5261ad98036aba4de65a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nddc33e37775dda87f02e504e instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nddc33e37775dda87f02e504e)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nddc33e37775dda87f02e504e), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nddc33e37775dda87f02e504e Read(global::GameProtocol.__nddc33e37775dda87f02e504e instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nddc33e37775dda87f02e504e(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nddc33e37775dda87f02e504e(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n12817a5c94a1c41ccc6fa011 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n12817a5c94a1c41ccc6fa011)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n12817a5c94a1c41ccc6fa011), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n12817a5c94a1c41ccc6fa011 Read(global::GameProtocol.__n12817a5c94a1c41ccc6fa011 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n12817a5c94a1c41ccc6fa011(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n12817a5c94a1c41ccc6fa011(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nad2419214b0cb1ebf71c7a0e instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nad2419214b0cb1ebf71c7a0e)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nad2419214b0cb1ebf71c7a0e), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nad2419214b0cb1ebf71c7a0e Read(global::GameProtocol.__nad2419214b0cb1ebf71c7a0e instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nad2419214b0cb1ebf71c7a0e(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nad2419214b0cb1ebf71c7a0e(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n6f8a0b8c21586537fc32110f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n6f8a0b8c21586537fc32110f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n6f8a0b8c21586537fc32110f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n6f8a0b8c21586537fc32110f Read(global::GameProtocol.__n6f8a0b8c21586537fc32110f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6f8a0b8c21586537fc32110f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n6f8a0b8c21586537fc32110f(), reader);
-        return instance;
-    }
-
     private static void WriteScoreRecord(global::GameMessages.CharacterStats instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameMessages.CharacterStats)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.CharacterStats), ((object)instance).GetType());
@@ -4589,29 +1729,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.CharacterStats(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nc79b932e1e1da3c0e098e5ad instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nc79b932e1e1da3c0e098e5ad)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nc79b932e1e1da3c0e098e5ad), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nc79b932e1e1da3c0e098e5ad Read(global::GameProtocol.__nc79b932e1e1da3c0e098e5ad instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc79b932e1e1da3c0e098e5ad(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc79b932e1e1da3c0e098e5ad(), reader);
         return instance;
     }
 
@@ -4767,75 +1884,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__n34d9ef9208d1b26bc3c7c614 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n34d9ef9208d1b26bc3c7c614)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n34d9ef9208d1b26bc3c7c614), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n34d9ef9208d1b26bc3c7c614 Read(global::GameProtocol.__n34d9ef9208d1b26bc3c7c614 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n34d9ef9208d1b26bc3c7c614(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n34d9ef9208d1b26bc3c7c614(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n4a095b18e3bbcbddb68389e0 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n4a095b18e3bbcbddb68389e0)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n4a095b18e3bbcbddb68389e0), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n4a095b18e3bbcbddb68389e0 Read(global::GameProtocol.__n4a095b18e3bbcbddb68389e0 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4a095b18e3bbcbddb68389e0(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4a095b18e3bbcbddb68389e0(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n730cf5cef8fe9097fe1f450c instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n730cf5cef8fe9097fe1f450c)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n730cf5cef8fe9097fe1f450c), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n730cf5cef8fe9097fe1f450c Read(global::GameProtocol.__n730cf5cef8fe9097fe1f450c instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n730cf5cef8fe9097fe1f450c(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n730cf5cef8fe9097fe1f450c(), reader);
-        return instance;
-    }
-
     private static void WriteGroupRecord(global::GameMessages.ItemEntry instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameMessages.ItemEntry)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.ItemEntry), ((object)instance).GetType());
@@ -4866,190 +1914,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.ItemEntry(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n8d7f7d4d96368539325e532f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n8d7f7d4d96368539325e532f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n8d7f7d4d96368539325e532f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n8d7f7d4d96368539325e532f Read(global::GameProtocol.__n8d7f7d4d96368539325e532f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8d7f7d4d96368539325e532f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8d7f7d4d96368539325e532f(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n1e2eadba7fb98449151906ce instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n1e2eadba7fb98449151906ce)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n1e2eadba7fb98449151906ce), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n1e2eadba7fb98449151906ce Read(global::GameProtocol.__n1e2eadba7fb98449151906ce instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n1e2eadba7fb98449151906ce(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n1e2eadba7fb98449151906ce(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne7d8059f4dab08d0644e81d8 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne7d8059f4dab08d0644e81d8)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne7d8059f4dab08d0644e81d8), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne7d8059f4dab08d0644e81d8 Read(global::GameProtocol.__ne7d8059f4dab08d0644e81d8 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne7d8059f4dab08d0644e81d8(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne7d8059f4dab08d0644e81d8(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nbd6e29718aa3b7dd0d1df56c instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nbd6e29718aa3b7dd0d1df56c)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nbd6e29718aa3b7dd0d1df56c), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nbd6e29718aa3b7dd0d1df56c Read(global::GameProtocol.__nbd6e29718aa3b7dd0d1df56c instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nbd6e29718aa3b7dd0d1df56c(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nbd6e29718aa3b7dd0d1df56c(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n62c5e5f8411632eb7f39af42 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n62c5e5f8411632eb7f39af42)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n62c5e5f8411632eb7f39af42), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n62c5e5f8411632eb7f39af42 Read(global::GameProtocol.__n62c5e5f8411632eb7f39af42 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n62c5e5f8411632eb7f39af42(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n62c5e5f8411632eb7f39af42(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n8553b42f632bfb7fa1f436ce instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n8553b42f632bfb7fa1f436ce)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n8553b42f632bfb7fa1f436ce), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n8553b42f632bfb7fa1f436ce Read(global::GameProtocol.__n8553b42f632bfb7fa1f436ce instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8553b42f632bfb7fa1f436ce(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8553b42f632bfb7fa1f436ce(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nee9040f65c341855e070ff43 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nee9040f65c341855e070ff43)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nee9040f65c341855e070ff43), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nee9040f65c341855e070ff43 Read(global::GameProtocol.__nee9040f65c341855e070ff43 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nee9040f65c341855e070ff43(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nee9040f65c341855e070ff43(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n3da5c199770b6698291ece54 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n3da5c199770b6698291ece54)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n3da5c199770b6698291ece54), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n3da5c199770b6698291ece54 Read(global::GameProtocol.__n3da5c199770b6698291ece54 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n3da5c199770b6698291ece54(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n3da5c199770b6698291ece54(), reader);
         return instance;
     }
 
@@ -5167,144 +2031,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc3cc23dd4a7202e19f344b6a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n452ba1ddef80246c48be7690 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n452ba1ddef80246c48be7690)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n452ba1ddef80246c48be7690), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n452ba1ddef80246c48be7690 Read(global::GameProtocol.__n452ba1ddef80246c48be7690 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n452ba1ddef80246c48be7690(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n452ba1ddef80246c48be7690(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n9652595f37edd08c51dfa265 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n9652595f37edd08c51dfa265)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n9652595f37edd08c51dfa265), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n9652595f37edd08c51dfa265 Read(global::GameProtocol.__n9652595f37edd08c51dfa265 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9652595f37edd08c51dfa265(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9652595f37edd08c51dfa265(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ndffc5883aeb580c84ea339b2 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ndffc5883aeb580c84ea339b2)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ndffc5883aeb580c84ea339b2), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ndffc5883aeb580c84ea339b2 Read(global::GameProtocol.__ndffc5883aeb580c84ea339b2 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ndffc5883aeb580c84ea339b2(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ndffc5883aeb580c84ea339b2(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.ReasonMessage instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ReasonMessage)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ReasonMessage), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.ReasonMessage Read(global::GameProtocol.ReasonMessage instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ReasonMessage(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ReasonMessage(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7cb7c4547cf2653590d7a9ac instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7cb7c4547cf2653590d7a9ac)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7cb7c4547cf2653590d7a9ac), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7cb7c4547cf2653590d7a9ac Read(global::GameProtocol.__n7cb7c4547cf2653590d7a9ac instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7cb7c4547cf2653590d7a9ac(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7cb7c4547cf2653590d7a9ac(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.ActionCodes instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ActionCodes)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ActionCodes), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.ActionCodes Read(global::GameProtocol.ActionCodes instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ActionCodes(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ActionCodes(), reader);
         return instance;
     }
 
@@ -5438,29 +2164,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__n4a64a107f0cb32536e5bce6c instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n4a64a107f0cb32536e5bce6c)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n4a64a107f0cb32536e5bce6c), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n4a64a107f0cb32536e5bce6c Read(global::GameProtocol.__n4a64a107f0cb32536e5bce6c instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4a64a107f0cb32536e5bce6c(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4a64a107f0cb32536e5bce6c(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SFriendListResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SFriendListResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SFriendListResponse), ((object)instance).GetType());
@@ -5544,98 +2247,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__ndf5a59a3fc11519aaa5e9566 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ndf5a59a3fc11519aaa5e9566)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ndf5a59a3fc11519aaa5e9566), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ndf5a59a3fc11519aaa5e9566 Read(global::GameProtocol.__ndf5a59a3fc11519aaa5e9566 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ndf5a59a3fc11519aaa5e9566(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ndf5a59a3fc11519aaa5e9566(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1 Read(global::GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ndf5a59a3fc11519aaa5e9566.__n57a811f1ed181bb2fd2786c1(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd2b626dae0c97499d0cc2bdc instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd2b626dae0c97499d0cc2bdc)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd2b626dae0c97499d0cc2bdc), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd2b626dae0c97499d0cc2bdc Read(global::GameProtocol.__nd2b626dae0c97499d0cc2bdc instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd2b626dae0c97499d0cc2bdc(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd2b626dae0c97499d0cc2bdc(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n170f7f9197ab92fa15a0a1ab instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n170f7f9197ab92fa15a0a1ab)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n170f7f9197ab92fa15a0a1ab), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n170f7f9197ab92fa15a0a1ab Read(global::GameProtocol.__n170f7f9197ab92fa15a0a1ab instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n170f7f9197ab92fa15a0a1ab(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n170f7f9197ab92fa15a0a1ab(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameMessages.TeamInfo instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameMessages.TeamInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.TeamInfo), ((object)instance).GetType());
@@ -5696,29 +2307,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.SNPacketBuildHeroResponse instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketBuildHeroResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketBuildHeroResponse), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNPacketBuildHeroResponse Read(global::GameProtocol.SNPacketBuildHeroResponse instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketBuildHeroResponse(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketBuildHeroResponse(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNBuildingEnchantResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNBuildingEnchantResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNBuildingEnchantResponse), ((object)instance).GetType());
@@ -5731,7 +2319,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.building_server_id, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.gacha_item_uid, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.gacha_item_uid, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.enchant_count, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
@@ -5762,7 +2350,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
                     instance.building_server_id = reader.ReadInt32();
                     break;
                 case 5:
-                    instance.gacha_item_uid = reader.ReadInt32();
+                    instance.gacha_item_uid = reader.ReadUInt64();
                     break;
                 case 6:
                     instance.enchant_count = reader.ReadInt32();
@@ -5831,11 +2419,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketUnitChildObject)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketUnitChildObject), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.unitObjectId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.unitObjectId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.unitObjectUniqueId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.childDbId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.childDbId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.childObjectUniqueId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
@@ -5852,13 +2440,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.unitObjectId = reader.ReadInt32();
+                    instance.unitObjectId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.unitObjectUniqueId = reader.ReadInt32();
                     break;
                 case 3:
-                    instance.childDbId = reader.ReadInt32();
+                    instance.childDbId = reader.ReadUInt64();
                     break;
                 case 4:
                     instance.childObjectUniqueId = reader.ReadInt32();
@@ -5879,7 +2467,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketRetryBuildResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketRetryBuildResponse), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.dbId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.dbId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.uniqueId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -5896,7 +2484,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.dbId = reader.ReadInt32();
+                    instance.dbId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.uniqueId = reader.ReadInt32();
@@ -6399,29 +2987,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__n0150db2f57f465a132223652 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0150db2f57f465a132223652)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0150db2f57f465a132223652), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0150db2f57f465a132223652 Read(global::GameProtocol.__n0150db2f57f465a132223652 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0150db2f57f465a132223652(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0150db2f57f465a132223652(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNPacketCheat instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketCheat)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketCheat), ((object)instance).GetType());
@@ -6447,29 +3012,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketCheat(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne492ba2583428d98c712a540 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne492ba2583428d98c712a540)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne492ba2583428d98c712a540), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne492ba2583428d98c712a540 Read(global::GameProtocol.__ne492ba2583428d98c712a540 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne492ba2583428d98c712a540(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne492ba2583428d98c712a540(), reader);
         return instance;
     }
 
@@ -6511,29 +3053,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__n430c0c4e4652189800774c57 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n430c0c4e4652189800774c57)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n430c0c4e4652189800774c57), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n430c0c4e4652189800774c57 Read(global::GameProtocol.__n430c0c4e4652189800774c57 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n430c0c4e4652189800774c57(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n430c0c4e4652189800774c57(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNDefenseResultResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNDefenseResultResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNDefenseResultResponse), ((object)instance).GetType());
@@ -6571,52 +3090,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNDefenseResultResponse(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n29562390b2d654a415390612 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n29562390b2d654a415390612)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n29562390b2d654a415390612), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n29562390b2d654a415390612 Read(global::GameProtocol.__n29562390b2d654a415390612 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n29562390b2d654a415390612(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n29562390b2d654a415390612(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n3c71c1a61228bd976f7a3e0f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n3c71c1a61228bd976f7a3e0f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n3c71c1a61228bd976f7a3e0f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n3c71c1a61228bd976f7a3e0f Read(global::GameProtocol.__n3c71c1a61228bd976f7a3e0f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n3c71c1a61228bd976f7a3e0f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n3c71c1a61228bd976f7a3e0f(), reader);
         return instance;
     }
 
@@ -6802,8 +3275,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::GameProtocol.SEndFriendResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SEndFriendResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SEndFriendResponse), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Work, writer);
+        if (instance.Work != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+            global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.Work, writer);
+            Write(instance.Work, writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+        }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -6816,7 +3294,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Work = reader.ReadInt32();
+                    {
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        instance.Work = Read(instance.Work, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -7013,8 +3495,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::GameProtocol.SEndReplayResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SEndReplayResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SEndReplayResponse), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Work, writer);
+        if (instance.Work != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+            global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.Work, writer);
+            Write(instance.Work, writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+        }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -7027,7 +3514,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Work = reader.ReadInt32();
+                    {
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        instance.Work = Read(instance.Work, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -7211,8 +3702,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::GameProtocol.SEndWarResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SEndWarResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SEndWarResponse), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Work, writer);
+        if (instance.Work != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+            global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.Work, writer);
+            Write(instance.Work, writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+        }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -7225,7 +3721,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Work = reader.ReadInt32();
+                    {
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        instance.Work = Read(instance.Work, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -7233,29 +3733,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SEndWarResponse(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.SNEndWarRewardResponse instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNEndWarRewardResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNEndWarRewardResponse), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNEndWarRewardResponse Read(global::GameProtocol.SNEndWarRewardResponse instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNEndWarRewardResponse(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNEndWarRewardResponse(), reader);
         return instance;
     }
 
@@ -7554,52 +4031,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNEventEndServerSend(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n48986d85f8c0a0601ef7c44a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n48986d85f8c0a0601ef7c44a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n48986d85f8c0a0601ef7c44a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n48986d85f8c0a0601ef7c44a Read(global::GameProtocol.__n48986d85f8c0a0601ef7c44a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n48986d85f8c0a0601ef7c44a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n48986d85f8c0a0601ef7c44a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.SNEventStartRequest instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNEventStartRequest)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNEventStartRequest), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNEventStartRequest Read(global::GameProtocol.SNEventStartRequest instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNEventStartRequest(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNEventStartRequest(), reader);
         return instance;
     }
 
@@ -7934,52 +4365,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__ne46547bc05b1d4fd1cba7bae instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne46547bc05b1d4fd1cba7bae)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne46547bc05b1d4fd1cba7bae), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne46547bc05b1d4fd1cba7bae Read(global::GameProtocol.__ne46547bc05b1d4fd1cba7bae instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne46547bc05b1d4fd1cba7bae(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne46547bc05b1d4fd1cba7bae(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.SNGetRemainedCashServerSend instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNGetRemainedCashServerSend)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGetRemainedCashServerSend), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNGetRemainedCashServerSend Read(global::GameProtocol.SNGetRemainedCashServerSend instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNGetRemainedCashServerSend(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNGetRemainedCashServerSend(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNUnitBuildResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNUnitBuildResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNUnitBuildResponse), ((object)instance).GetType());
@@ -8066,37 +4451,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__nc1d6126f82e0c9693fa673c4 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nc1d6126f82e0c9693fa673c4)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nc1d6126f82e0c9693fa673c4), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nc1d6126f82e0c9693fa673c4 Read(global::GameProtocol.__nc1d6126f82e0c9693fa673c4 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc1d6126f82e0c9693fa673c4(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nc1d6126f82e0c9693fa673c4(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNGuildApprovalServerSend instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildApprovalServerSend)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildApprovalServerSend), ((object)instance).GetType());
-        if (instance.__ndbc1b4c900ffe48d575b5da5 != null)
-        {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.ProtoWriter.WriteString(instance.__ndbc1b4c900ffe48d575b5da5, writer);
-        }
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -8111,7 +4470,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadString();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
                     break;
                 case 2:
                     instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
@@ -8252,11 +4611,8 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::GameProtocol.SNGuildInviteAcceptServerSendResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildInviteAcceptServerSendResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildInviteAcceptServerSendResponse), ((object)instance).GetType());
-        if (instance.__ndbc1b4c900ffe48d575b5da5 != null)
-        {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.ProtoWriter.WriteString(instance.__ndbc1b4c900ffe48d575b5da5, writer);
-        }
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -8271,7 +4627,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadString();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
                     break;
                 case 2:
                     instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
@@ -8668,29 +5024,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__n0473cd25797cf73bdd04c61a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0473cd25797cf73bdd04c61a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0473cd25797cf73bdd04c61a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0473cd25797cf73bdd04c61a Read(global::GameProtocol.__n0473cd25797cf73bdd04c61a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0473cd25797cf73bdd04c61a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0473cd25797cf73bdd04c61a(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNGuildSearchListResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildSearchListResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildSearchListResponse), ((object)instance).GetType());
@@ -8783,7 +5116,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildSendTroopServerSend)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildSendTroopServerSend), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.__ne77b9a9ae9e30b0dbdb6f510, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -8798,7 +5131,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadUInt64();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
                     break;
                 case 2:
                     instance.__ne77b9a9ae9e30b0dbdb6f510 = reader.ReadInt32();
@@ -8815,11 +5148,8 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::GameProtocol.SNGuildSimpleInfoResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildSimpleInfoResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildSimpleInfoResponse), ((object)instance).GetType());
-        if (instance.__ndbc1b4c900ffe48d575b5da5 != null)
-        {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.ProtoWriter.WriteString(instance.__ndbc1b4c900ffe48d575b5da5, writer);
-        }
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -8836,7 +5166,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadString();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
                     break;
                 case 2:
                     instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
@@ -9176,7 +5506,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteBoolean(instance.isBuilt, writer);
         if (instance.respawnCampList != null)
         {
-            foreach (global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord item in instance.respawnCampList)
+            foreach (global::GameProtocol.ObjectRespawnAction item in instance.respawnCampList)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -9186,7 +5516,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         }
         if (instance.temporaryIAPItemList != null)
         {
-            foreach (global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord item in instance.temporaryIAPItemList)
+            foreach (global::GameProtocol.UseTimeItemData item in instance.temporaryIAPItemList)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -9196,7 +5526,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         }
         if (instance.updateUnitCount != null)
         {
-            foreach (global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord item in instance.updateUnitCount)
+            foreach (global::GameProtocol.ObjProductItemData item in instance.updateUnitCount)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -9230,21 +5560,21 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
                 case 5:
                     {
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        instance.respawnCampList.Add(Read((global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord)null, reader));
+                        instance.respawnCampList.Add(Read((global::GameProtocol.ObjectRespawnAction)null, reader));
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     break;
                 case 6:
                     {
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        instance.temporaryIAPItemList.Add(Read((global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord)null, reader));
+                        instance.temporaryIAPItemList.Add(Read((global::GameProtocol.UseTimeItemData)null, reader));
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     break;
                 case 7:
                     {
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        instance.updateUnitCount.Add(Read((global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord)null, reader));
+                        instance.updateUnitCount.Add(Read((global::GameProtocol.ObjProductItemData)null, reader));
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     break;
@@ -9355,29 +5685,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNImmediatelyHeroSleepResponse(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.SNCpiGiftServerSend instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNCpiGiftServerSend)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNCpiGiftServerSend), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNCpiGiftServerSend Read(global::GameProtocol.SNCpiGiftServerSend instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNCpiGiftServerSend(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNCpiGiftServerSend(), reader);
         return instance;
     }
 
@@ -10107,29 +6414,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.SNMissionCompleteServerSend instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNMissionCompleteServerSend)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNMissionCompleteServerSend), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNMissionCompleteServerSend Read(global::GameProtocol.SNMissionCompleteServerSend instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNMissionCompleteServerSend(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNMissionCompleteServerSend(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNMissionListResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNMissionListResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNMissionListResponse), ((object)instance).GetType());
@@ -10231,7 +6515,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SMoveBuildingResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SMoveBuildingResponse), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.PlayerId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.PlayerId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.Id, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -10248,7 +6532,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.PlayerId = reader.ReadInt32();
+                    instance.PlayerId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.Id = reader.ReadInt32();
@@ -10290,834 +6574,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNMoveMultiWallResponse(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n376c8353f8b69e84c3a7f00e instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n376c8353f8b69e84c3a7f00e)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n376c8353f8b69e84c3a7f00e), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n376c8353f8b69e84c3a7f00e Read(global::GameProtocol.__n376c8353f8b69e84c3a7f00e instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n376c8353f8b69e84c3a7f00e(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n376c8353f8b69e84c3a7f00e(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n22b41171273d13ac2bdb0b96 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n22b41171273d13ac2bdb0b96)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n22b41171273d13ac2bdb0b96), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n22b41171273d13ac2bdb0b96 Read(global::GameProtocol.__n22b41171273d13ac2bdb0b96 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n22b41171273d13ac2bdb0b96(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n22b41171273d13ac2bdb0b96(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nf36a1756634f1e6665ec124d instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nf36a1756634f1e6665ec124d)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nf36a1756634f1e6665ec124d), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nf36a1756634f1e6665ec124d Read(global::GameProtocol.__nf36a1756634f1e6665ec124d instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf36a1756634f1e6665ec124d(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf36a1756634f1e6665ec124d(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7eb70257593da06f682a3ddd instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7eb70257593da06f682a3ddd)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7eb70257593da06f682a3ddd), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7eb70257593da06f682a3ddd Read(global::GameProtocol.__n7eb70257593da06f682a3ddd instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7eb70257593da06f682a3ddd(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7eb70257593da06f682a3ddd(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n52b0030b43d9ad34047ec088 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n52b0030b43d9ad34047ec088)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n52b0030b43d9ad34047ec088), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n52b0030b43d9ad34047ec088 Read(global::GameProtocol.__n52b0030b43d9ad34047ec088 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n52b0030b43d9ad34047ec088(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n52b0030b43d9ad34047ec088(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n616ce4aa8a5d46a317c452af instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n616ce4aa8a5d46a317c452af)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n616ce4aa8a5d46a317c452af), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n616ce4aa8a5d46a317c452af Read(global::GameProtocol.__n616ce4aa8a5d46a317c452af instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n616ce4aa8a5d46a317c452af(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n616ce4aa8a5d46a317c452af(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nce450ce86e9a9f5c0e100236 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nce450ce86e9a9f5c0e100236)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nce450ce86e9a9f5c0e100236), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nce450ce86e9a9f5c0e100236 Read(global::GameProtocol.__nce450ce86e9a9f5c0e100236 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nce450ce86e9a9f5c0e100236(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nce450ce86e9a9f5c0e100236(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ncfcd18a4bee40ee5fa17e76f instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ncfcd18a4bee40ee5fa17e76f)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ncfcd18a4bee40ee5fa17e76f), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ncfcd18a4bee40ee5fa17e76f Read(global::GameProtocol.__ncfcd18a4bee40ee5fa17e76f instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncfcd18a4bee40ee5fa17e76f(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncfcd18a4bee40ee5fa17e76f(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n82cb0b6c8239aa1dad7532c6 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n82cb0b6c8239aa1dad7532c6)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n82cb0b6c8239aa1dad7532c6), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n82cb0b6c8239aa1dad7532c6 Read(global::GameProtocol.__n82cb0b6c8239aa1dad7532c6 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n82cb0b6c8239aa1dad7532c6(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n82cb0b6c8239aa1dad7532c6(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__na8bbf6f4735ec9f7f78372df instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__na8bbf6f4735ec9f7f78372df)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__na8bbf6f4735ec9f7f78372df), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__na8bbf6f4735ec9f7f78372df Read(global::GameProtocol.__na8bbf6f4735ec9f7f78372df instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na8bbf6f4735ec9f7f78372df(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na8bbf6f4735ec9f7f78372df(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne16f1596201850fd4a63680b instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne16f1596201850fd4a63680b)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne16f1596201850fd4a63680b), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne16f1596201850fd4a63680b Read(global::GameProtocol.__ne16f1596201850fd4a63680b instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne16f1596201850fd4a63680b(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne16f1596201850fd4a63680b(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n4fa6a745891da8c465f62189 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n4fa6a745891da8c465f62189)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n4fa6a745891da8c465f62189), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n4fa6a745891da8c465f62189 Read(global::GameProtocol.__n4fa6a745891da8c465f62189 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4fa6a745891da8c465f62189(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4fa6a745891da8c465f62189(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n064b59039fc2d97b04d82933 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n064b59039fc2d97b04d82933)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n064b59039fc2d97b04d82933), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n064b59039fc2d97b04d82933 Read(global::GameProtocol.__n064b59039fc2d97b04d82933 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n064b59039fc2d97b04d82933(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n064b59039fc2d97b04d82933(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__na768f894220cdae2ac798d95 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__na768f894220cdae2ac798d95)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__na768f894220cdae2ac798d95), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__na768f894220cdae2ac798d95 Read(global::GameProtocol.__na768f894220cdae2ac798d95 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na768f894220cdae2ac798d95(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na768f894220cdae2ac798d95(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nac9e61d54eb6967e212c06aa instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nac9e61d54eb6967e212c06aa)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nac9e61d54eb6967e212c06aa), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nac9e61d54eb6967e212c06aa Read(global::GameProtocol.__nac9e61d54eb6967e212c06aa instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nac9e61d54eb6967e212c06aa(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nac9e61d54eb6967e212c06aa(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__na55d69c8253f3bee6326d2ea instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__na55d69c8253f3bee6326d2ea)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__na55d69c8253f3bee6326d2ea), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__na55d69c8253f3bee6326d2ea Read(global::GameProtocol.__na55d69c8253f3bee6326d2ea instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na55d69c8253f3bee6326d2ea(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__na55d69c8253f3bee6326d2ea(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ne07b7ccc462a059149c33aed instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ne07b7ccc462a059149c33aed)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ne07b7ccc462a059149c33aed), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ne07b7ccc462a059149c33aed Read(global::GameProtocol.__ne07b7ccc462a059149c33aed instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne07b7ccc462a059149c33aed(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ne07b7ccc462a059149c33aed(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n5b14ff9634f797f01b64af99 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n5b14ff9634f797f01b64af99)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n5b14ff9634f797f01b64af99), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n5b14ff9634f797f01b64af99 Read(global::GameProtocol.__n5b14ff9634f797f01b64af99 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5b14ff9634f797f01b64af99(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5b14ff9634f797f01b64af99(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n4674d5929bf80d90d5d455d3 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n4674d5929bf80d90d5d455d3)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n4674d5929bf80d90d5d455d3), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n4674d5929bf80d90d5d455d3 Read(global::GameProtocol.__n4674d5929bf80d90d5d455d3 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4674d5929bf80d90d5d455d3(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4674d5929bf80d90d5d455d3(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n9c9ab1903bd128857c6fee15 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n9c9ab1903bd128857c6fee15)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n9c9ab1903bd128857c6fee15), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n9c9ab1903bd128857c6fee15 Read(global::GameProtocol.__n9c9ab1903bd128857c6fee15 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9c9ab1903bd128857c6fee15(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9c9ab1903bd128857c6fee15(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd6eb61185349af5834ca3f40 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd6eb61185349af5834ca3f40)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd6eb61185349af5834ca3f40), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd6eb61185349af5834ca3f40 Read(global::GameProtocol.__nd6eb61185349af5834ca3f40 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd6eb61185349af5834ca3f40(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd6eb61185349af5834ca3f40(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n73907589101a7e8ab83178e7 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n73907589101a7e8ab83178e7)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n73907589101a7e8ab83178e7), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n73907589101a7e8ab83178e7 Read(global::GameProtocol.__n73907589101a7e8ab83178e7 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n73907589101a7e8ab83178e7(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n73907589101a7e8ab83178e7(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n564521f665be2c789b876705 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n564521f665be2c789b876705)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n564521f665be2c789b876705), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n564521f665be2c789b876705 Read(global::GameProtocol.__n564521f665be2c789b876705 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n564521f665be2c789b876705(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n564521f665be2c789b876705(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nba3d722a88cacce18f229626 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nba3d722a88cacce18f229626)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nba3d722a88cacce18f229626), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nba3d722a88cacce18f229626 Read(global::GameProtocol.__nba3d722a88cacce18f229626 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nba3d722a88cacce18f229626(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nba3d722a88cacce18f229626(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n39f285e3da4228a7b8b4a901 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n39f285e3da4228a7b8b4a901)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n39f285e3da4228a7b8b4a901), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n39f285e3da4228a7b8b4a901 Read(global::GameProtocol.__n39f285e3da4228a7b8b4a901 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n39f285e3da4228a7b8b4a901(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n39f285e3da4228a7b8b4a901(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__ncb496541ddb528b03ee3e2b5 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__ncb496541ddb528b03ee3e2b5)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__ncb496541ddb528b03ee3e2b5), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__ncb496541ddb528b03ee3e2b5 Read(global::GameProtocol.__ncb496541ddb528b03ee3e2b5 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncb496541ddb528b03ee3e2b5(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__ncb496541ddb528b03ee3e2b5(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nb4094beb6bc464fe59fe3204 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nb4094beb6bc464fe59fe3204)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nb4094beb6bc464fe59fe3204), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nb4094beb6bc464fe59fe3204 Read(global::GameProtocol.__nb4094beb6bc464fe59fe3204 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb4094beb6bc464fe59fe3204(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb4094beb6bc464fe59fe3204(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n0bccb20c1e6954898629a4af instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0bccb20c1e6954898629a4af)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0bccb20c1e6954898629a4af), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0bccb20c1e6954898629a4af Read(global::GameProtocol.__n0bccb20c1e6954898629a4af instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0bccb20c1e6954898629a4af(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0bccb20c1e6954898629a4af(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n69987d9dbeb0371cd9e95af4 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n69987d9dbeb0371cd9e95af4)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n69987d9dbeb0371cd9e95af4), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n69987d9dbeb0371cd9e95af4 Read(global::GameProtocol.__n69987d9dbeb0371cd9e95af4 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n69987d9dbeb0371cd9e95af4(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n69987d9dbeb0371cd9e95af4(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nb5bb0f8ed101edbd174adea3 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nb5bb0f8ed101edbd174adea3)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nb5bb0f8ed101edbd174adea3), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nb5bb0f8ed101edbd174adea3 Read(global::GameProtocol.__nb5bb0f8ed101edbd174adea3 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb5bb0f8ed101edbd174adea3(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb5bb0f8ed101edbd174adea3(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nb4cc09a903fa62a167ff8ad0 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nb4cc09a903fa62a167ff8ad0)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nb4cc09a903fa62a167ff8ad0), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nb4cc09a903fa62a167ff8ad0 Read(global::GameProtocol.__nb4cc09a903fa62a167ff8ad0 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb4cc09a903fa62a167ff8ad0(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nb4cc09a903fa62a167ff8ad0(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd8f7d74ec3a8f99d48818dd8 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd8f7d74ec3a8f99d48818dd8)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd8f7d74ec3a8f99d48818dd8), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd8f7d74ec3a8f99d48818dd8 Read(global::GameProtocol.__nd8f7d74ec3a8f99d48818dd8 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd8f7d74ec3a8f99d48818dd8(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd8f7d74ec3a8f99d48818dd8(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nab257c49c86dfd9404ee6a01 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nab257c49c86dfd9404ee6a01)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nab257c49c86dfd9404ee6a01), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nab257c49c86dfd9404ee6a01 Read(global::GameProtocol.__nab257c49c86dfd9404ee6a01 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nab257c49c86dfd9404ee6a01(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nab257c49c86dfd9404ee6a01(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n8342d2dd00dae69e0a88c4b5 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n8342d2dd00dae69e0a88c4b5)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n8342d2dd00dae69e0a88c4b5), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n8342d2dd00dae69e0a88c4b5 Read(global::GameProtocol.__n8342d2dd00dae69e0a88c4b5 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8342d2dd00dae69e0a88c4b5(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n8342d2dd00dae69e0a88c4b5(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n5dc3fea3890dcf88c183a102 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n5dc3fea3890dcf88c183a102)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n5dc3fea3890dcf88c183a102), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n5dc3fea3890dcf88c183a102 Read(global::GameProtocol.__n5dc3fea3890dcf88c183a102 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5dc3fea3890dcf88c183a102(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n5dc3fea3890dcf88c183a102(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n653b3bb3e18ef84d5b1e8ff9 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n653b3bb3e18ef84d5b1e8ff9)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n653b3bb3e18ef84d5b1e8ff9), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n653b3bb3e18ef84d5b1e8ff9 Read(global::GameProtocol.__n653b3bb3e18ef84d5b1e8ff9 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n653b3bb3e18ef84d5b1e8ff9(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n653b3bb3e18ef84d5b1e8ff9(), reader);
         return instance;
     }
 
@@ -11517,29 +6973,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNoEndWarResultResponse(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.SNPing instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNPing)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPing), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNPing Read(global::GameProtocol.SNPing instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPing(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPing(), reader);
         return instance;
     }
 
@@ -12354,7 +7787,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.PlayerId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.IsoObjectId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.IsoObjectId, writer);
         if (instance.Resource != null)
         {
             foreach (global::GameProtocol.SResourceCollectResponse.ResourceRecord item in instance.Resource)
@@ -12383,7 +7816,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
                     instance.PlayerId = reader.ReadInt32();
                     break;
                 case 3:
-                    instance.IsoObjectId = reader.ReadInt32();
+                    instance.IsoObjectId = reader.ReadUInt64();
                     break;
                 case 4:
                     {
@@ -12405,7 +7838,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNRewardMedalServerSend)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNRewardMedalServerSend), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.IsoObjID, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.IsoObjID, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.objectType, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -12424,7 +7857,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.IsoObjID = reader.ReadInt32();
+                    instance.IsoObjID = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.objectType = reader.ReadInt32();
@@ -12525,8 +7958,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::GameProtocol.SSearchEnemyResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SSearchEnemyResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SSearchEnemyResponse), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Work, writer);
+        if (instance.Work != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
+            global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.Work, writer);
+            Write(instance.Work, writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+        }
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32((int)instance.Ret, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -12547,7 +7985,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Work = reader.ReadInt32();
+                    {
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        instance.Work = Read(instance.Work, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 case 2:
                     instance.Ret = (global::GameProtocol.RET)reader.ReadInt32();
@@ -12602,7 +8044,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SSellBuildingResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SSellBuildingResponse), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.PlayerId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.PlayerId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.IsoObjectId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -12625,7 +8067,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.PlayerId = reader.ReadInt32();
+                    instance.PlayerId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.IsoObjectId = reader.ReadInt32();
@@ -12724,236 +8166,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNSendPresentResponse(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nfa12f2b318e5a114804cac98 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nfa12f2b318e5a114804cac98)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nfa12f2b318e5a114804cac98), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nfa12f2b318e5a114804cac98 Read(global::GameProtocol.__nfa12f2b318e5a114804cac98 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nfa12f2b318e5a114804cac98(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nfa12f2b318e5a114804cac98(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nfa12f2b318e5a114804cac98.__n8ee1a3c3b090eb0882d86423 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nfa12f2b318e5a114804cac98.__n8ee1a3c3b090eb0882d86423)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nfa12f2b318e5a114804cac98.__n8ee1a3c3b090eb0882d86423), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nfa12f2b318e5a114804cac98.__n8ee1a3c3b090eb0882d86423 Read(global::GameProtocol.__nfa12f2b318e5a114804cac98.__n8ee1a3c3b090eb0882d86423 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nfa12f2b318e5a114804cac98.__n8ee1a3c3b090eb0882d86423(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nfa12f2b318e5a114804cac98.__n8ee1a3c3b090eb0882d86423(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n0dd2f9ec55554533547ccc61 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0dd2f9ec55554533547ccc61)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0dd2f9ec55554533547ccc61), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0dd2f9ec55554533547ccc61 Read(global::GameProtocol.__n0dd2f9ec55554533547ccc61 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0dd2f9ec55554533547ccc61(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0dd2f9ec55554533547ccc61(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n67216a72e1f1b6dcb822c550 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n67216a72e1f1b6dcb822c550)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n67216a72e1f1b6dcb822c550), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n67216a72e1f1b6dcb822c550 Read(global::GameProtocol.__n67216a72e1f1b6dcb822c550 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n67216a72e1f1b6dcb822c550(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n67216a72e1f1b6dcb822c550(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n58691fae609bc279e385057c instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n58691fae609bc279e385057c)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n58691fae609bc279e385057c), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n58691fae609bc279e385057c Read(global::GameProtocol.__n58691fae609bc279e385057c instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n58691fae609bc279e385057c(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n58691fae609bc279e385057c(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nae965099cdcae8a879067353 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nae965099cdcae8a879067353)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nae965099cdcae8a879067353), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nae965099cdcae8a879067353 Read(global::GameProtocol.__nae965099cdcae8a879067353 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nae965099cdcae8a879067353(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nae965099cdcae8a879067353(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7ee0b50516caede857d357cd instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7ee0b50516caede857d357cd)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7ee0b50516caede857d357cd), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7ee0b50516caede857d357cd Read(global::GameProtocol.__n7ee0b50516caede857d357cd instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7ee0b50516caede857d357cd(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7ee0b50516caede857d357cd(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n4904e5e3c557c792b04784b8 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n4904e5e3c557c792b04784b8)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n4904e5e3c557c792b04784b8), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n4904e5e3c557c792b04784b8 Read(global::GameProtocol.__n4904e5e3c557c792b04784b8 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4904e5e3c557c792b04784b8(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n4904e5e3c557c792b04784b8(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n97203c850a13dee500082b8a instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n97203c850a13dee500082b8a)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n97203c850a13dee500082b8a), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n97203c850a13dee500082b8a Read(global::GameProtocol.__n97203c850a13dee500082b8a instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n97203c850a13dee500082b8a(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n97203c850a13dee500082b8a(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n500b528834a565cfc128e199 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n500b528834a565cfc128e199)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n500b528834a565cfc128e199), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n500b528834a565cfc128e199 Read(global::GameProtocol.__n500b528834a565cfc128e199 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n500b528834a565cfc128e199(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n500b528834a565cfc128e199(), reader);
         return instance;
     }
 
@@ -13219,98 +8431,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.__n34edfdfc2088c063a0424caf instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n34edfdfc2088c063a0424caf)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n34edfdfc2088c063a0424caf), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n34edfdfc2088c063a0424caf Read(global::GameProtocol.__n34edfdfc2088c063a0424caf instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n34edfdfc2088c063a0424caf(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n34edfdfc2088c063a0424caf(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n0d95dedc99951bc847fe9999 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n0d95dedc99951bc847fe9999)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n0d95dedc99951bc847fe9999), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n0d95dedc99951bc847fe9999 Read(global::GameProtocol.__n0d95dedc99951bc847fe9999 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0d95dedc99951bc847fe9999(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n0d95dedc99951bc847fe9999(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n421dd6c30feb9149b349ae67 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n421dd6c30feb9149b349ae67)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n421dd6c30feb9149b349ae67), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n421dd6c30feb9149b349ae67 Read(global::GameProtocol.__n421dd6c30feb9149b349ae67 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n421dd6c30feb9149b349ae67(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n421dd6c30feb9149b349ae67(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n1b47e3acf9cd496936430df4 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n1b47e3acf9cd496936430df4)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n1b47e3acf9cd496936430df4), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n1b47e3acf9cd496936430df4 Read(global::GameProtocol.__n1b47e3acf9cd496936430df4 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n1b47e3acf9cd496936430df4(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n1b47e3acf9cd496936430df4(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNTutorialGetTypeResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNTutorialGetTypeResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNTutorialGetTypeResponse), ((object)instance).GetType());
@@ -13336,29 +8456,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNTutorialGetTypeResponse(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.SNTutorialMaterialServerSend instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNTutorialMaterialServerSend)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNTutorialMaterialServerSend), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNTutorialMaterialServerSend Read(global::GameProtocol.SNTutorialMaterialServerSend instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNTutorialMaterialServerSend(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNTutorialMaterialServerSend(), reader);
         return instance;
     }
 
@@ -13519,7 +8616,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketUpgradeBuildingResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketUpgradeBuildingResponse), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.buildingUniqueId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.buildingUniqueId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.ownerId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -13540,7 +8637,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.buildingUniqueId = reader.ReadInt32();
+                    instance.buildingUniqueId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.ownerId = reader.ReadInt32();
@@ -13672,29 +8769,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.SNUpgradeUnitResponse instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNUpgradeUnitResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNUpgradeUnitResponse), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SNUpgradeUnitResponse Read(global::GameProtocol.SNUpgradeUnitResponse instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNUpgradeUnitResponse(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNUpgradeUnitResponse(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SNUserLeagueListResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNUserLeagueListResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNUserLeagueListResponse), ((object)instance).GetType());
@@ -13770,144 +8844,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SVisitFriendResponse(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n9d1e0e2d9459d06523ad13e2 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n9d1e0e2d9459d06523ad13e2)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n9d1e0e2d9459d06523ad13e2), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n9d1e0e2d9459d06523ad13e2 Read(global::GameProtocol.__n9d1e0e2d9459d06523ad13e2 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9d1e0e2d9459d06523ad13e2(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n9d1e0e2d9459d06523ad13e2(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.LoginCodes instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.LoginCodes)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.LoginCodes), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.LoginCodes Read(global::GameProtocol.LoginCodes instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.LoginCodes(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.LoginCodes(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__n7a53cc5deb60512f3dacacc7 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__n7a53cc5deb60512f3dacacc7)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n7a53cc5deb60512f3dacacc7), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__n7a53cc5deb60512f3dacacc7 Read(global::GameProtocol.__n7a53cc5deb60512f3dacacc7 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7a53cc5deb60512f3dacacc7(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__n7a53cc5deb60512f3dacacc7(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nd26b715881de3752c4e857a1 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nd26b715881de3752c4e857a1)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nd26b715881de3752c4e857a1), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nd26b715881de3752c4e857a1 Read(global::GameProtocol.__nd26b715881de3752c4e857a1 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd26b715881de3752c4e857a1(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nd26b715881de3752c4e857a1(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__nf94d7226f46fe9ddfec9f135 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__nf94d7226f46fe9ddfec9f135)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nf94d7226f46fe9ddfec9f135), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__nf94d7226f46fe9ddfec9f135 Read(global::GameProtocol.__nf94d7226f46fe9ddfec9f135 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf94d7226f46fe9ddfec9f135(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__nf94d7226f46fe9ddfec9f135(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.__necabcf9456f655b8133caeb0 instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.__necabcf9456f655b8133caeb0)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__necabcf9456f655b8133caeb0), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.__necabcf9456f655b8133caeb0 Read(global::GameProtocol.__necabcf9456f655b8133caeb0 instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__necabcf9456f655b8133caeb0(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.__necabcf9456f655b8133caeb0(), reader);
         return instance;
     }
 
@@ -14146,7 +9082,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.BUILD_CANCELBUILD_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.BUILD_CANCELBUILD_cs_REQ), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.ObjId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjType, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -14177,7 +9113,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.ObjId = reader.ReadInt32();
+                    instance.ObjId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.ObjType = reader.ReadInt32();
@@ -14211,7 +9147,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.BUILD_REDUCEFINISHTIME_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.BUILD_REDUCEFINISHTIME_cs_REQ), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.ObjId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjType, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -14230,7 +9166,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.ObjId = reader.ReadInt32();
+                    instance.ObjId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.ObjType = reader.ReadInt32();
@@ -14254,7 +9190,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.BUILD_UPGRADELEVEL_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.BUILD_UPGRADELEVEL_cs_REQ), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.ObjId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjType, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -14273,7 +9209,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.ObjId = reader.ReadInt32();
+                    instance.ObjId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.ObjType = reader.ReadInt32();
@@ -14529,52 +9465,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.CHATJOIN_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.CHATJOIN_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.CHATJOIN_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.CHATJOIN_cs_REQ Read(global::GameProtocol.CHATJOIN_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CHATJOIN_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CHATJOIN_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.CHATLIST_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.CHATLIST_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.CHATLIST_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.CHATLIST_cs_REQ Read(global::GameProtocol.CHATLIST_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CHATLIST_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.CHATLIST_cs_REQ(), reader);
         return instance;
     }
 
@@ -15155,29 +10045,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.DIRECTEVENTLIST_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.DIRECTEVENTLIST_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.DIRECTEVENTLIST_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.DIRECTEVENTLIST_cs_REQ Read(global::GameProtocol.DIRECTEVENTLIST_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.DIRECTEVENTLIST_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.DIRECTEVENTLIST_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.DUNGEONENT_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.DUNGEONENT_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.DUNGEONENT_cs_REQ), ((object)instance).GetType());
@@ -15319,29 +10186,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.ENDFRIEND_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ENDFRIEND_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ENDFRIEND_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.ENDFRIEND_cs_REQ Read(global::GameProtocol.ENDFRIEND_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ENDFRIEND_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ENDFRIEND_cs_REQ(), reader);
         return instance;
     }
 
@@ -15509,29 +10353,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.ENDPVEWAR_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ENDPVEWAR_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ENDPVEWAR_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.ENDPVEWAR_cs_REQ Read(global::GameProtocol.ENDPVEWAR_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ENDPVEWAR_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ENDPVEWAR_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.ENDUPGRADEBUILDING_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.ENDUPGRADEBUILDING_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ENDUPGRADEBUILDING_cs_REQ), ((object)instance).GetType());
@@ -15600,29 +10421,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.ENDWAR_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ENDWAR_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ENDWAR_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.ENDWAR_cs_REQ Read(global::GameProtocol.ENDWAR_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ENDWAR_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ENDWAR_cs_REQ(), reader);
         return instance;
     }
 
@@ -15769,34 +10567,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.FRIENDLIST_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.FRIENDLIST_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.FRIENDLIST_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.FRIENDLIST_cs_REQ Read(global::GameProtocol.FRIENDLIST_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.FRIENDLIST_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.FRIENDLIST_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.GACHACOLLECTION_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.GACHACOLLECTION_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.GACHACOLLECTION_cs_REQ), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.GachaItemId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.GachaItemId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.GachaCounter, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -15823,7 +10598,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.GachaItemId = reader.ReadInt32();
+                    instance.GachaItemId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.GachaCounter = reader.ReadInt32();
@@ -15976,29 +10751,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.GETPVECLEAREDMAP_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.GETPVECLEAREDMAP_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.GETPVECLEAREDMAP_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.GETPVECLEAREDMAP_cs_REQ Read(global::GameProtocol.GETPVECLEAREDMAP_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GETPVECLEAREDMAP_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GETPVECLEAREDMAP_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.GETSERVERPVEMAP_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.GETSERVERPVEMAP_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.GETSERVERPVEMAP_cs_REQ), ((object)instance).GetType());
@@ -16067,52 +10819,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GRADEUPGACHAITEM_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.GUILDRANKING_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.GUILDRANKING_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.GUILDRANKING_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.GUILDRANKING_cs_REQ Read(global::GameProtocol.GUILDRANKING_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GUILDRANKING_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GUILDRANKING_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.GUILDSIMPLE_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.GUILDSIMPLE_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.GUILDSIMPLE_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.GUILDSIMPLE_cs_REQ Read(global::GameProtocol.GUILDSIMPLE_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GUILDSIMPLE_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GUILDSIMPLE_cs_REQ(), reader);
         return instance;
     }
 
@@ -16382,29 +11088,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GUILD_MEMBER_LIST_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.GUILD_RANDOMLIST_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.GUILD_RANDOMLIST_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.GUILD_RANDOMLIST_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.GUILD_RANDOMLIST_cs_REQ Read(global::GameProtocol.GUILD_RANDOMLIST_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GUILD_RANDOMLIST_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.GUILD_RANDOMLIST_cs_REQ(), reader);
         return instance;
     }
 
@@ -17036,29 +11719,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.LOADPLAYER_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.LOADPLAYER_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.LOADPLAYER_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.LOADPLAYER_cs_REQ Read(global::GameProtocol.LOADPLAYER_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.LOADPLAYER_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.LOADPLAYER_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.LOADWARINFO_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.LOADWARINFO_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.LOADWARINFO_cs_REQ), ((object)instance).GetType());
@@ -17094,29 +11754,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.LOADWARINFO_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.MISSIONLIST_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.MISSIONLIST_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.MISSIONLIST_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.MISSIONLIST_cs_REQ Read(global::GameProtocol.MISSIONLIST_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.MISSIONLIST_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.MISSIONLIST_cs_REQ(), reader);
         return instance;
     }
 
@@ -17216,34 +11853,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.NEXTSTAGE_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.NEXTSTAGE_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.NEXTSTAGE_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.NEXTSTAGE_cs_REQ Read(global::GameProtocol.NEXTSTAGE_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.NEXTSTAGE_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.NEXTSTAGE_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.OPENWALL_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.OPENWALL_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.OPENWALL_cs_REQ), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.ObjId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjType, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -17266,7 +11880,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.ObjId = reader.ReadInt32();
+                    instance.ObjId = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.ObjType = reader.ReadInt32();
@@ -17289,29 +11903,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.OPENWALL_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.PING_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.PING_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.PING_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.PING_cs_REQ Read(global::GameProtocol.PING_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.PING_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.PING_cs_REQ(), reader);
         return instance;
     }
 
@@ -17671,29 +12262,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.PVPCHARM_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.PVPCHARM_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.PVPCHARM_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.PVPCHARM_cs_REQ Read(global::GameProtocol.PVPCHARM_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.PVPCHARM_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.PVPCHARM_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.READYPVEWAR_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.READYPVEWAR_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.READYPVEWAR_cs_REQ), ((object)instance).GetType());
@@ -18044,29 +12612,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.REPLAYEND_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.REPLAYEND_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.REPLAYEND_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.REPLAYEND_cs_REQ Read(global::GameProtocol.REPLAYEND_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.REPLAYEND_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.REPLAYEND_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.REPLAYLIST_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.REPLAYLIST_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.REPLAYLIST_cs_REQ), ((object)instance).GetType());
@@ -18092,29 +12637,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.REPLAYLIST_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.REPORTLIST_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.REPORTLIST_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.REPORTLIST_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.REPORTLIST_cs_REQ Read(global::GameProtocol.REPORTLIST_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.REPORTLIST_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.REPORTLIST_cs_REQ(), reader);
         return instance;
     }
 
@@ -18361,29 +12883,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.RESETTUTORIAL_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.RESETTUTORIAL_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.RESETTUTORIAL_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.RESETTUTORIAL_cs_REQ Read(global::GameProtocol.RESETTUTORIAL_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.RESETTUTORIAL_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.RESETTUTORIAL_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ), ((object)instance).GetType());
@@ -18558,29 +13057,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.SEARCHFRIEND_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SEARCHFRIEND_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SEARCHFRIEND_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.SEARCHFRIEND_cs_REQ Read(global::GameProtocol.SEARCHFRIEND_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SEARCHFRIEND_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SEARCHFRIEND_cs_REQ(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.SELLGACHAITEM_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SELLGACHAITEM_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SELLGACHAITEM_cs_REQ), ((object)instance).GetType());
@@ -18722,29 +13198,6 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SHOPBUYITEM_cs_REQ(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.STARTEDITMODE_cs_REQ instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.STARTEDITMODE_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.STARTEDITMODE_cs_REQ), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.STARTEDITMODE_cs_REQ Read(global::GameProtocol.STARTEDITMODE_cs_REQ instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.STARTEDITMODE_cs_REQ(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.STARTEDITMODE_cs_REQ(), reader);
         return instance;
     }
 
@@ -19003,7 +13456,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjType, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.ObjId, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.ObjId, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.PosX, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
@@ -19028,7 +13481,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
                     instance.ObjType = reader.ReadInt32();
                     break;
                 case 3:
-                    instance.ObjId = reader.ReadInt32();
+                    instance.ObjId = reader.ReadUInt64();
                     break;
                 case 4:
                     instance.PosX = reader.ReadInt32();
@@ -19157,7 +13610,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.UPGRADEBUILDING_cs_REQ)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.UPGRADEBUILDING_cs_REQ), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Id, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.Id, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.FinalLevel, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -19196,7 +13649,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Id = reader.ReadInt32();
+                    instance.Id = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.FinalLevel = reader.ReadInt32();
@@ -19517,41 +13970,185 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void WriteEnvelopeItem(global::GameMessages.ServerTimeSync instance, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::GameProtocol.SNBattleListResponse instance, global::ProtoBuf.ProtoWriter writer)
     {
-        if (((object)instance).GetType() != typeof(global::GameMessages.ServerTimeSync)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.ServerTimeSync), ((object)instance).GetType());
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNBattleListResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNBattleListResponse), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.ServerTime, writer);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(instance.isAttacker, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Hour, writer);
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Minute, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.unreadBattle, writer);
+        if (instance.battleInfo != null)
+        {
+            foreach (global::GameProtocol.SNBattleListResponse.battleInfoRecord item in instance.battleInfo)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
-    private static global::GameMessages.ServerTimeSync ReadEnvelopeItem(global::GameMessages.ServerTimeSync instance, global::ProtoBuf.ProtoReader reader)
+    private static global::GameProtocol.SNBattleListResponse Read(global::GameProtocol.SNBattleListResponse instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.ServerTimeSync(), reader);
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNBattleListResponse(), reader);
             switch (num)
             {
                 case 1:
-                    instance.ServerTime = reader.ReadUInt64();
+                    instance.isAttacker = reader.ReadBoolean();
                     break;
                 case 2:
-                    instance.Hour = reader.ReadInt32();
+                    instance.unreadBattle = reader.ReadInt32();
                     break;
                 case 3:
-                    instance.Minute = reader.ReadInt32();
+                    {
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        instance.battleInfo.Add(Read((global::GameProtocol.SNBattleListResponse.battleInfoRecord)null, reader));
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
                     break;
             }
         }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.ServerTimeSync(), reader);
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNBattleListResponse(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNPacketBuildBuildingResponse instance, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketBuildBuildingResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketBuildBuildingResponse), ((object)instance).GetType());
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.objectId, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.errorCode, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.ownerAccountId, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.level, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.robotStorageUniqueId, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNPacketBuildBuildingResponse Read(global::GameProtocol.SNPacketBuildBuildingResponse instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketBuildBuildingResponse(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.objectId = reader.ReadUInt64();
+                    break;
+                case 2:
+                    instance.errorCode = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.ownerAccountId = reader.ReadUInt64();
+                    break;
+                case 4:
+                    instance.level = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.robotStorageUniqueId = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketBuildBuildingResponse(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNPacketBuildEnd instance, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketBuildEnd)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketBuildEnd), ((object)instance).GetType());
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.objectUniqueId, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNPacketBuildEnd Read(global::GameProtocol.SNPacketBuildEnd instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketBuildEnd(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.objectUniqueId = reader.ReadUInt64();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketBuildEnd(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNPacketUpgradeEnd instance, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketUpgradeEnd)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketUpgradeEnd), ((object)instance).GetType());
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.objectUniqueId, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNPacketUpgradeEnd Read(global::GameProtocol.SNPacketUpgradeEnd instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketUpgradeEnd(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.objectUniqueId = reader.ReadUInt64();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketUpgradeEnd(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNPacketUpgradeUnitResponse instance, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNPacketUpgradeUnitResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPacketUpgradeUnitResponse), ((object)instance).GetType());
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32((int)instance.errorCode, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNPacketUpgradeUnitResponse Read(global::GameProtocol.SNPacketUpgradeUnitResponse instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketUpgradeUnitResponse(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.errorCode = (global::GameProtocol.RET)reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPacketUpgradeUnitResponse(), reader);
         return instance;
     }
 
@@ -19605,6 +14202,77 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNPlayer(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SRegisterFriendResponse instance, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SRegisterFriendResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SRegisterFriendResponse), ((object)instance).GetType());
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Ret, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.RET, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SRegisterFriendResponse Read(global::GameProtocol.SRegisterFriendResponse instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SRegisterFriendResponse(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.Ret = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.RET = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SRegisterFriendResponse(), reader);
+        return instance;
+    }
+
+    private static void WriteEnvelopeItem(global::GameMessages.ServerTimeSync instance, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameMessages.ServerTimeSync)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameMessages.ServerTimeSync), ((object)instance).GetType());
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.ServerTime, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Hour, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Minute, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameMessages.ServerTimeSync ReadEnvelopeItem(global::GameMessages.ServerTimeSync instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.ServerTimeSync(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.ServerTime = reader.ReadUInt64();
+                    break;
+                case 2:
+                    instance.Hour = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.Minute = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameMessages.ServerTimeSync(), reader);
         return instance;
     }
 
@@ -20888,9 +15556,9 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord instance, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::GameProtocol.ObjectRespawnAction instance, global::ProtoBuf.ProtoWriter writer)
     {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord), ((object)instance).GetType());
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ObjectRespawnAction)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ObjectRespawnAction), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.objectID, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
@@ -20902,12 +15570,12 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
-    private static global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord Read(global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord instance, global::ProtoBuf.ProtoReader reader)
+    private static global::GameProtocol.ObjectRespawnAction Read(global::GameProtocol.ObjectRespawnAction instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord(), reader);
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ObjectRespawnAction(), reader);
             switch (num)
             {
                 case 1:
@@ -20927,13 +15595,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
                     break;
             }
         }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNImmediatelyBuildBuildingResponse.respawnCampListRecord(), reader);
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ObjectRespawnAction(), reader);
         return instance;
     }
 
-    private static void Write(global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord instance, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::GameProtocol.UseTimeItemData instance, global::ProtoBuf.ProtoWriter writer)
     {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord), ((object)instance).GetType());
+        if (((object)instance).GetType() != typeof(global::GameProtocol.UseTimeItemData)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.UseTimeItemData), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.itemTimeIDX, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
@@ -20941,12 +15609,12 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
-    private static global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord Read(global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord instance, global::ProtoBuf.ProtoReader reader)
+    private static global::GameProtocol.UseTimeItemData Read(global::GameProtocol.UseTimeItemData instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord(), reader);
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.UseTimeItemData(), reader);
             switch (num)
             {
                 case 1:
@@ -20960,13 +15628,13 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
                     break;
             }
         }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord(), reader);
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.UseTimeItemData(), reader);
         return instance;
     }
 
-    private static void Write(global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord instance, global::ProtoBuf.ProtoWriter writer)
+    private static void Write(global::GameProtocol.ObjProductItemData instance, global::ProtoBuf.ProtoWriter writer)
     {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord), ((object)instance).GetType());
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ObjProductItemData)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ObjProductItemData), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.targetAIObjectID, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
@@ -20976,12 +15644,12 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
 
-    private static global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord Read(global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord instance, global::ProtoBuf.ProtoReader reader)
+    private static global::GameProtocol.ObjProductItemData Read(global::GameProtocol.ObjProductItemData instance, global::ProtoBuf.ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord(), reader);
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ObjProductItemData(), reader);
             switch (num)
             {
                 case 1:
@@ -20998,7 +15666,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
                     break;
             }
         }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNImmediatelyBuildBuildingResponse.updateUnitCountRecord(), reader);
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.ObjProductItemData(), reader);
         return instance;
     }
 
@@ -22382,7 +17050,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.RESOURCEBUILDINGDATA)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.RESOURCEBUILDINGDATA), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Id, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.Id, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.Counter, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -22399,7 +17067,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Id = reader.ReadInt32();
+                    instance.Id = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.Counter = reader.ReadInt32();
@@ -22420,7 +17088,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.DESTRUCTSUCCESSBUILDINGDATA)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.DESTRUCTSUCCESSBUILDINGDATA), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Id, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.Id, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.Type, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -22449,7 +17117,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Id = reader.ReadInt32();
+                    instance.Id = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.Type = reader.ReadInt32();
@@ -22855,34 +17523,11 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.MaxEnvInfo instance, global::ProtoBuf.ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.MaxEnvInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.MaxEnvInfo), ((object)instance).GetType());
-        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.MaxEnvInfo Read(global::GameProtocol.MaxEnvInfo instance, global::ProtoBuf.ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.MaxEnvInfo(), reader);
-            switch (num)
-            {
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.MaxEnvInfo(), reader);
-        return instance;
-    }
-
     private static void Write(global::GameProtocol.MapObjectInfo instance, global::ProtoBuf.ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.MapObjectInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.MapObjectInfo), ((object)instance).GetType());
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(instance.Obj_id, writer);
+        global::ProtoBuf.ProtoWriter.WriteUInt64(instance.Obj_id, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(instance.Level, writer);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -22901,7 +17546,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Obj_id = reader.ReadInt32();
+                    instance.Obj_id = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.Level = reader.ReadInt32();
@@ -22999,6 +17644,163 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel
             }
         }
         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.UnitUseList(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNBattleListResponse.battleInfoRecord instance, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNBattleListResponse.battleInfoRecord)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNBattleListResponse.battleInfoRecord), ((object)instance).GetType());
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.index, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.dateCreated, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.dueTime, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.userID, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.battleSeed, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.goldLooted, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.wanLooted, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.honorPoint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.dissectCampNum, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.addedGold, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.addedWood, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.USERHP, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.maxLevel, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.userLevel, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.worldID, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.objTypeID, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.secondTypeID, writer);
+        if (instance.usedUnits != null)
+        {
+            foreach (System.Int32 item in instance.usedUnits)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, writer);
+                global::ProtoBuf.ProtoWriter.WriteInt32(item, writer);
+            }
+        }
+        if (instance.remainUnits != null)
+        {
+            foreach (System.Int32 item in instance.remainUnits)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, writer);
+                global::ProtoBuf.ProtoWriter.WriteInt32(item, writer);
+            }
+        }
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(instance.multaJjongUsed, writer);
+        if (instance.playerName != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, writer);
+            global::ProtoBuf.ProtoWriter.WriteString(instance.playerName, writer);
+        }
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNBattleListResponse.battleInfoRecord Read(global::GameProtocol.SNBattleListResponse.battleInfoRecord instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNBattleListResponse.battleInfoRecord(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.index = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.dateCreated = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.dueTime = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.userID = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.battleSeed = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.goldLooted = reader.ReadInt32();
+                    break;
+                case 7:
+                    instance.wanLooted = reader.ReadInt32();
+                    break;
+                case 8:
+                    instance.honorPoint = reader.ReadInt32();
+                    break;
+                case 9:
+                    instance.dissectCampNum = reader.ReadInt32();
+                    break;
+                case 10:
+                    instance.addedGold = reader.ReadInt32();
+                    break;
+                case 11:
+                    instance.addedWood = reader.ReadInt32();
+                    break;
+                case 12:
+                    instance.USERHP = reader.ReadInt32();
+                    break;
+                case 13:
+                    instance.maxLevel = reader.ReadInt32();
+                    break;
+                case 14:
+                    instance.userLevel = reader.ReadInt32();
+                    break;
+                case 15:
+                    instance.worldID = reader.ReadInt32();
+                    break;
+                case 16:
+                    instance.objTypeID = reader.ReadInt32();
+                    break;
+                case 17:
+                    instance.secondTypeID = reader.ReadInt32();
+                    break;
+                case 18:
+                    if (reader.WireType == global::ProtoBuf.WireType.String)
+                    {
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) instance.usedUnits.Add(reader.ReadInt32());
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    }
+                    else
+                        instance.usedUnits.Add(reader.ReadInt32());
+                    break;
+                case 19:
+                    if (reader.WireType == global::ProtoBuf.WireType.String)
+                    {
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) instance.remainUnits.Add(reader.ReadInt32());
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    }
+                    else
+                        instance.remainUnits.Add(reader.ReadInt32());
+                    break;
+                case 20:
+                    instance.multaJjongUsed = reader.ReadInt32();
+                    break;
+                case 21:
+                    instance.playerName = reader.ReadString();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::GameProtocol.SNBattleListResponse.battleInfoRecord(), reader);
         return instance;
     }
 

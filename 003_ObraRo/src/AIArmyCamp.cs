@@ -351,9 +351,9 @@ public class AIArmyCamp : AIBuilding {
 			if( bEditMode == false )
 			{
 				// spawn unit
-				for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item.Count ;i ++ )
+				for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_UsingItems.Count ;i ++ )
 				{
-					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item[i];
+					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_UsingItems[i];
 					if( item.m_ParentAIO == m_IO.m_UniqueId )
 					{
 						if( item.m_ObjectGroup == ObjectGroupEnum.HERO ||
@@ -370,9 +370,9 @@ public class AIArmyCamp : AIBuilding {
 				
 			}else{
 				// remove unit
-				for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item.Count ;i ++ )
+				for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_UsingItems.Count ;i ++ )
 				{
-					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item[i];
+					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_UsingItems[i];
 					if( item.m_ParentAIO == m_IO.m_UniqueId )
 					{
 						if( item.m_ObjectGroup == ObjectGroupEnum.HERO ||
@@ -419,7 +419,7 @@ public class AIArmyCamp : AIBuilding {
 	public int GetCurProducedUnitRoomSpace()
 	{
 		//current using room
-		List<UsingGachaItem> usingItems = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.Camp_GetUsingGachaItems( m_IO.m_UniqueId );
+		List<UsingGachaItem> usingItems = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquipedObject( m_IO.m_UniqueId );
 		int nc = 0;
 		for( int i = 0 ; i < usingItems.Count ; i ++ )
 		{
@@ -440,7 +440,7 @@ public class AIArmyCamp : AIBuilding {
 		int nc = 0;
 		for( int i = 0 ; i < m_ProducingUnits.Count ; i ++ )
 		{
-			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[i].gamachaID );
+			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[i].lastIOUniqueID );
 			
 			if( item != null)
 			{
@@ -491,7 +491,7 @@ public class AIArmyCamp : AIBuilding {
 		ProducingUnitInfo cur_producingUnit = null;
 		for( int i = 0 ; i < m_ProducingUnits.Count ; i ++ )
 		{
-			if( m_ProducingUnits[i].gamachaID == usingItem.m_UniqueID)
+			if( m_ProducingUnits[i].lastIOUniqueID == usingItem.m_UniqueID)
 			{
 				//found
 				cur_producingUnit = m_ProducingUnits[i];
@@ -501,13 +501,13 @@ public class AIArmyCamp : AIBuilding {
 		if( cur_producingUnit != null )
 		{
 			cur_producingUnit.iNum += inum;
-			cur_producingUnit.unitlevel = usingItem.m_Level;
+			cur_producingUnit.level = usingItem.m_Level;
 		}else{
 			cur_producingUnit = new ProducingUnitInfo ();
-			cur_producingUnit.gamachaID = usingItem.m_UniqueID;
+			cur_producingUnit.lastIOUniqueID = usingItem.m_UniqueID;
 			cur_producingUnit.iNum = inum;
-			cur_producingUnit.unitlevel = usingItem.m_Level;
-			cur_producingUnit.unitType = usingItem.m_ObjectType;
+			cur_producingUnit.level = usingItem.m_Level;
+			cur_producingUnit.type = usingItem.m_ObjectType;
 			m_ProducingUnits.Add( cur_producingUnit );
 
 			if( m_ProducingUnits.Count == 1)
@@ -548,7 +548,7 @@ public class AIArmyCamp : AIBuilding {
 							{
 								if( m_WorkingItem != null)
 								{
-									if( producedUnit.gamachaID == m_WorkingItem.m_UniqueID )
+									if( producedUnit.lastIOUniqueID == m_WorkingItem.m_UniqueID )
 									{
 										//cancel current producing unit !
 										bool bRet = StopProducingUnit( true );
@@ -613,7 +613,7 @@ public class AIArmyCamp : AIBuilding {
 			{
 				return;
 			}else{
-				UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[0].gamachaID );
+				UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[0].lastIOUniqueID );
 				if( next_Item != null)
 				{
 					if( IsHaveEnoughSpace( next_Item.m_ObjectType ) )
@@ -621,10 +621,10 @@ public class AIArmyCamp : AIBuilding {
 						m_bEndTimeworkImmediately = false;
 						m_bStopWorkingItem = false;
 						m_WorkingItem = next_Item;
-						m_overrideProducingUnitLevel = m_ProducingUnits[0].unitlevel;
+						m_overrideProducingUnitLevel = m_ProducingUnits[0].level;
 						
 						if (bNeedReStart ) {
-							ObjectLevelXml levelXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData( next_Item.m_ObjectType , m_ProducingUnits[0].unitlevel );
+							ObjectLevelXml levelXml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData( next_Item.m_ObjectType , m_ProducingUnits[0].level );
 							if( levelXml != null)
 							{
 								SetRemainedTime( levelXml.m_ProduceTime );
@@ -803,7 +803,7 @@ public class AIArmyCamp : AIBuilding {
 		bool bSpaceisFull = false;
 		bool bUnitAdded = false;
 		while ( m_ProducingUnits.Count > 0 && !bSpaceisFull  ) {
-			UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[0].gamachaID );
+			UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[0].lastIOUniqueID );
 			if( next_Item == null)
 			{
 				break;
@@ -878,14 +878,14 @@ public class AIArmyCamp : AIBuilding {
 		{
 			ProducingUnitInfo info = m_ProducingUnits[i];
 			
-			ObjectLevelXml levelxml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData( info.unitType , info.unitlevel );
+			ObjectLevelXml levelxml = MyGameManager.instance.m_XmlDb.m_ObjectLevelXmlDb.GetLevelData( info.type , info.level );
 			
 			if( levelxml == null)
 			{
 				continue;
 			}
 			
-			AIRecordXml aixml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( info.unitType );
+			AIRecordXml aixml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData( info.type );
 			if( aixml == null)
 			{
 				continue;

@@ -162,7 +162,7 @@ public class AIArrowTower : AIDefenseTower
         {
             yield break;
         }
-        var targetGeo = IsoMapManager.instance.m_IsoObjectManager.mmq(targetguid);
+        var targetGeo = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
         // When the target is gone or dead, the skill index is cleared so the next attack starts
         // with no skill chosen.
         if (targetGeo == null || targetGeo.m_AIO.IsDead())
@@ -231,7 +231,7 @@ public class AIArrowTower : AIDefenseTower
         m_AniCounter = 0;
         while (m_BuildingAttackEnableFlag)
         {
-            IsoObject targetGeo = IsoMapManager.instance.m_IsoObjectManager.mmq(targetguid);
+            IsoObject targetGeo = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
             // The target is dropped if it is gone or dead. In a real attack it is also dropped
             // when it leaves range, which ends the loop and returns to returnstate.
             if (!((bool) targetGeo && !targetGeo.m_AIO.IsDead() &&
@@ -300,7 +300,7 @@ public class AIArrowTower : AIDefenseTower
         {
             yield return new WaitForSeconds(m_IO.Def.m_EffectStartDelay);
         }
-        IsoObject targetObj = IsoMapManager.instance.m_IsoObjectManager.mmq(targetguid);
+        IsoObject targetObj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(targetguid);
         if (!(targetObj == null) && !targetObj.m_AIO.IsDead())
         {
             Vector3 shotPoint = GetShotPoint();

@@ -19,10 +19,10 @@ class AIAttackArmyCastle : AIArmyCamp {
 			{
 				GameClient gc = MyGameManager.instance.m_ActivePlayer.GetGameClient();
 				for ( int i = 0 ; i < gc.m_ItemManager.m_UsingItems.Count ; i ++ ) {
-					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_Arsenal_Item[i];
+					UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.m_UsingItems[i];
 					if( item.m_ParentAIO == m_IO.m_UniqueId ) {
 						
-						if( item.m_ObjectGroup == ObjectGroupEnum.HERO || item.m_groupEnum == ObjectGroupEnum.MOVEUNIT ) {
+						if( item.m_ObjectGroup == ObjectGroupEnum.HERO || item.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT ) {
 							
 							// Removes only one unit per item, because only one representative is
 							// spawned per type.
@@ -50,9 +50,9 @@ class AIAttackArmyCastle : AIArmyCamp {
 	/// </summary>
 	public void ProduceSlotRepresentUnits()
 	{
-		for (int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetItemManager().m_Arsenal_Item.Count; ++i)
+		for (int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetItemManager().m_UsingItems.Count; ++i)
 		{
-			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetItemManager().m_Arsenal_Item[i];
+			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetItemManager().m_UsingItems[i];
 
 			if (item.m_ParentAIO == m_IO.m_UniqueId)
 			{

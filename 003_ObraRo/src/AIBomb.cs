@@ -203,7 +203,7 @@ public class AIBomb : AIBuilding
     private IEnumerator BSimDead_EnterState()
     {
         WantToDespawn = true;
-        IsoMapManager.instance.m_IsoObjectManager.RemoveFromIsoObject(m_IO, false);
+        IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, false);
         yield break;
     }
 

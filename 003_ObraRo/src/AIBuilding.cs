@@ -1472,7 +1472,7 @@ public class AIBuilding : AIObject
     {
         if (removeground)
         {
-            MoveWidget.Hide();
+            MoveWidget.HideMove();
         }
         WantToDespawn = true;
         IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, removeground);
@@ -1719,7 +1719,7 @@ public class AIBuilding : AIObject
     /// </summary>
     public override bool TryUpgrade()
     {
-        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneType.MYZONE)
+        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.m_ZoneType != ZoneType.MYZONE)
         {
             return false;
         }
@@ -1794,7 +1794,7 @@ public class AIBuilding : AIObject
     /// </summary>
     protected bool CheckCanWithdraw()
     {
-        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneType.MYZONE)
+        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.m_ZoneType != ZoneType.MYZONE)
         {
             return false;
         }
@@ -1867,7 +1867,7 @@ public class AIBuilding : AIObject
 
         for (int i = 0; i < useitems.Count; ++i)
         {
-            MyGameManager.instance.m_ActivePlayer.m_Items.UnUseImplItem(useitems[i]);
+            MyGameManager.instance.m_ActivePlayer.m_Items.UnregistUsingItem(useitems[i]);
         }
 
         SetRemainedTime(m_ObjectLevelRecord.m_TimeForWithdraw);
@@ -1980,7 +1980,7 @@ public class AIBuilding : AIObject
         int allocationtime = 0;
         int needcash = 0;
 
-        GachaItem item = MyGameManager.instance.m_ActivePlayer.m_Items.GetItem((ulong)iItemID, bIsUsingItem);
+        GachaItem item = MyGameManager.instance.m_ActivePlayer.m_Items.FindGachaItem((ulong)iItemID, bIsUsingItem);
         if (item != null)
         {
             allocationtime = MyUIManager.instance.GetUpgradeTime(item.m_ObjectType, item.m_Level, out needcash);
@@ -2158,7 +2158,7 @@ public class AIBuilding : AIObject
     /// </summary>
     public bool CheckCanChangeBuilding()
     {
-        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.GetZoneType() != ZoneType.MYZONE)
+        if (MyGameManager.instance.m_ActivePlayer.m_MyZone.m_ZoneType != ZoneType.MYZONE)
         {
             return false;
         }
@@ -2218,7 +2218,7 @@ public class AIBuilding : AIObject
 
             for (int i = 0; i < useitems.Count; ++i)
             {
-                MyGameManager.instance.m_ActivePlayer.m_Items.UnUseImplItem(useitems[i]);
+                MyGameManager.instance.m_ActivePlayer.m_Items.UnregistUsingItem(useitems[i]);
             }
 
             RscTypeEnum rsctype = RscTypeEnum.RSC_NONE;

@@ -910,7 +910,7 @@ public enum Heuristic
     Euclidean = 2, 
     None = 3, 
 }
-public interface IBasePlatform
+public partial interface IBasePlatform
 {
     bool IsInitialized { get; }
     bool IsLoggedIn { get; }

@@ -72,7 +72,7 @@ public class AIEnv : AIBuilding
 
         StopCoroutine("Disappear");
 
-        IsoMapManager.instance.m_IsoObjectManager.RemoveIOByUniqueID(m_IO, true);
+        IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, true);
     }
 
     public override void TryWithdraw(GameObject evtReceiver, string sucessMsg)

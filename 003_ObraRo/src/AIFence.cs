@@ -325,46 +325,46 @@ public class AIFence : AIBuilding
 		AutoTile autotile = new AutoTile();
 		if (IOfence!=null)
 		{
-			autotile.Combine(0);
+			autotile.Set(0);
 		}
 		if (IOxm!=null)
 		{
-			autotile.Combine(2);
+			autotile.Set(2);
 		}
 		if (IOxp!=null)
 		{
-			autotile.Combine(1);
+			autotile.Set(1);
 		}
 		if (IOym!=null)
 		{
-			autotile.Combine(4);
+			autotile.Set(4);
 		}
 		if (IOyp!=null)
 		{
-			autotile.Combine(3);
+			autotile.Set(3);
 		}
 		if (IOxpyp!=null)
 		{
-			autotile.Combine(7);
+			autotile.Set(7);
 		}
 		if (IOxmyp!=null)
 		{
-			autotile.Combine(5);
+			autotile.Set(5);
 		}
 		if (IOxpym!=null)
 		{
-			autotile.Combine(8);
+			autotile.Set(8);
 		}
 		if (IOxmym!=null)
 		{
-			autotile.Combine(6);
+			autotile.Set(6);
 		}
 		// Only the x-minus (bit 2) and y-minus (bit 4) neighbours choose the piece. Each fence
 		// draws the link back towards those two. A plus-side link is drawn by the neighbour on
 		// that side.
-		if (autotile.Check(2))
+		if (autotile.CheckFlag(2))
 		{
-			if (autotile.Check(4))
+			if (autotile.CheckFlag(4))
 			{
 				SetWall(3);
 			}
@@ -375,7 +375,7 @@ public class AIFence : AIBuilding
 		}
 		else 
 		{
-			if (autotile.Check(4))
+			if (autotile.CheckFlag(4))
 			{
 				SetWall(2);
 			}

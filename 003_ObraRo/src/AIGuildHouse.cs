@@ -80,14 +80,14 @@ public class AIGuildHouse : AIBuilding
 
 		List<GachaItem> unitList = new List<GachaItem>();
 
-		for ( int i = 0; i < client.m_PlayerDataManager.usingGachaList.Count; i++ )
+		for ( int i = 0; i < client.m_PlayerDataManager.m_UsingItems.Count; i++ )
 		{
-			UsingGachaItem site = client.m_PlayerDataManager.usingGachaList[i];
+			UsingGachaItem site = client.m_PlayerDataManager.m_UsingItems[i];
 
 			if (site.m_ParentAIO != m_IO.m_UniqueId)
 				continue;
 
-            if (site.m_ObjectGroup == ObjectGroupEnum.HERO || site.m_Group == ObjectGroupEnum.MOVEUNIT)
+            if (site.m_ObjectGroup == ObjectGroupEnum.HERO || site.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT)
             {
 				GameObject prefab = objectSet.GetPrefab(site.m_ObjectType);
 
@@ -188,7 +188,7 @@ public class AIGuildHouse : AIBuilding
 	{
 		int limitCount = m_ObjectLevelRecord.m_ArmyCampCapacity;
 		int currentPopulation = 0;
-		List<UsingGachaItem> siteList = MyGameManager.instance.m_ActivePlayer.m_PlayerDataManager.GetGachaItemsWithBuilding(m_IO.m_UniqueId);
+		List<UsingGachaItem> siteList = MyGameManager.instance.m_ActivePlayer.m_PlayerDataManager.GetEquipedObject(m_IO.m_UniqueId);
 		
 		if (siteList != null)
 		{
@@ -227,7 +227,7 @@ public class AIGuildHouse : AIBuilding
 		int remainTime = 1800;
 		int limitCount = m_ObjectLevelRecord.m_ArmyCampCapacity;
 		int currentPopulation = 0;
-		List<UsingGachaItem> siteList = MyGameManager.instance.m_ActivePlayer.m_PlayerDataManager.GetGachaItemsWithBuilding(m_IO.m_UniqueId);
+		List<UsingGachaItem> siteList = MyGameManager.instance.m_ActivePlayer.m_PlayerDataManager.GetEquipedObject(m_IO.m_UniqueId);
 		
 		if (siteList != null)
 		{

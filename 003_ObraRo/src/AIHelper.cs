@@ -229,7 +229,7 @@ public class AIHelper
     }
 
     // 두발자가 타깃이 되는 목표물이 지정하고 있는가 리셋시켜준다.
-    public static bool ResetTargetInHut(AIObject _aio, AIHut hut)
+    public static bool SetAIObjectToTarget(AIObject _aio, AIHut hut)
     {
         if( _aio == null )
             return false;
@@ -266,7 +266,7 @@ public class AIHelper
     /// Frees the first hut whose target is this object by clearing the target and setting the hut
     /// back to idle. At most one hut is reset.
     /// </summary>
-    public static void ResetTargetInHut(AIObject _aio)
+    public static void SetAIObjectToTarget(AIObject _aio)
     {
         if( _aio == null )
             return;

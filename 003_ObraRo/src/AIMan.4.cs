@@ -625,7 +625,7 @@ public partial class AIMan : AIObject
         {
             WantToDespawn = true;
             bool removeoriground = false;
-            IsoMapManager.instance.m_IsoObjectManager.dml(m_IO, removeoriground);
+            IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, removeoriground);
         }
 
         public override void SetDisappear(bool removeground)
@@ -807,7 +807,7 @@ public partial class AIMan : AIObject
                 return;
             }
 
-            IsoObject building = IsoMapManager.instance.m_IsoObjectManager.mmq(m_ParentCampId);
+            IsoObject building = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_ParentCampId);
             if (building != null)
             {
                 AIBuilding ab = building.m_AIO as AIBuilding;

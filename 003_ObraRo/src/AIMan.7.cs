@@ -129,7 +129,7 @@ public partial class AIMan : AIObject
     {
         // Flight is planned on the ground plane: both ends are pinned to the object layer height
         // so distance and travel time ignore height.
-        Vector3 goal_pos = MyScreen.instance.GetCenterWorldPos(100f);
+        Vector3 goal_pos = MyScreen.ins.GetCenterWorldPos(100f);
         float ground_height = IsoMapManager.instance.m_IsoObjectManager.GetLayerHeight(IsoMapManager.m_ObjectLayer);
         goal_pos.y = ground_height;
 

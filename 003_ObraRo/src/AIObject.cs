@@ -267,13 +267,13 @@ public class AIObject : AIFsm
     public void ChangeToLambImage()
     {
 
-        ResourceManager.instance.ReturnObjectToPool(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
-        GameObject o = ResourceManager.instance.CreateGameObjectFromPool(ObjectTypeEnum.LAMB, 1, m_IO.gameObject, this);
+        ResourceManager.instance.Destroy(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
+        GameObject o = ResourceManager.instance.Create(ObjectTypeEnum.LAMB, 1, m_IO.gameObject, this);
     }
     public void ReturnFromLambImage()
     {
-        ResourceManager.instance.ReturnObjectToPool(ObjectTypeEnum.LAMB, 1, m_IO.gameObject, this);
-        GameObject o = ResourceManager.instance.CreateGameObjectFromPool(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
+        ResourceManager.instance.Destroy(ObjectTypeEnum.LAMB, 1, m_IO.gameObject, this);
+        GameObject o = ResourceManager.instance.Create(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
     }
 
     //  RObject는 선말한 상태에서, 
@@ -294,11 +294,11 @@ public class AIObject : AIFsm
 
         if (curlevel >= 1)
         {
-            ResourceManager.instance.ReturnObjectToPool(m_AIRecord.m_ObjectTypeEnum, curlevel, m_IO.gameObject, this);
+            ResourceManager.instance.Destroy(m_AIRecord.m_ObjectTypeEnum, curlevel, m_IO.gameObject, this);
         }
         if (newlevel >= 1)
         {
-            GameObject o = ResourceManager.instance.CreateGameObjectFromPool(m_AIRecord.m_ObjectTypeEnum, newlevel, m_IO.gameObject, this);
+            GameObject o = ResourceManager.instance.Create(m_AIRecord.m_ObjectTypeEnum, newlevel, m_IO.gameObject, this);
         }
     }
 
@@ -312,9 +312,9 @@ public class AIObject : AIFsm
             return;
         if (m_bInSlotInEditMode)
             return;
-        ResourceManager.instance.ReturnObjectToPool(m_AIRecord.m_ObjectTypeEnum, newlevel - 1, m_IO.gameObject, this);
+        ResourceManager.instance.Destroy(m_AIRecord.m_ObjectTypeEnum, newlevel - 1, m_IO.gameObject, this);
 
-        GameObject o =  ResourceManager.instance.CreateGameObjectFromPool(m_AIRecord.m_ObjectTypeEnum, newlevel, m_IO.gameObject, this);
+        GameObject o =  ResourceManager.instance.Create(m_AIRecord.m_ObjectTypeEnum, newlevel, m_IO.gameObject, this);
     }
 
     /// <summary>
@@ -647,14 +647,14 @@ public class AIObject : AIFsm
         m_IO.ReleaseOldPosBit(false);
 
         //Create Current Level RObject //Destroy Old Level RObject
-        ResourceManager.instance.ReturnObjectToPool(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
+        ResourceManager.instance.Destroy(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
         m_bInSlotInEditMode = true;
     }
 
     //트리객체로 전화하기
     virtual public void OnDrawFromArrangeSlot()
     {
-        GameObject o = ResourceManager.instance.CreateGameObjectFromPool(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
+        GameObject o = ResourceManager.instance.Create(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
         m_bInSlotInEditMode = false;
     }
 
@@ -991,14 +991,14 @@ public class AIObject : AIFsm
     /// </summary>
     public Relation GetWorkerRelation()
     {
-        if (MyGameManager.instance.m_ActivePlayer.CurrentZone.ZoneTypeEnum == ZoneType.WAR ||
-            MyGameManager.instance.m_ActivePlayer.CurrentZone.ZoneTypeEnum == ZoneType.PVE_ATTACK ||
-            MyGameManager.instance.m_ActivePlayer.CurrentZone.ZoneTypeEnum == ZoneType.REPLAY_ONLINE ||
-            MyGameManager.instance.m_ActivePlayer.CurrentZone.ZoneTypeEnum == ZoneType.TUTORIAL_WAR)
+        if (MyGameManager.instance.m_ActivePlayer.CurrentZone.m_ZoneType == ZoneType.WAR ||
+            MyGameManager.instance.m_ActivePlayer.CurrentZone.m_ZoneType == ZoneType.PVE_ATTACK ||
+            MyGameManager.instance.m_ActivePlayer.CurrentZone.m_ZoneType == ZoneType.REPLAY_ONLINE ||
+            MyGameManager.instance.m_ActivePlayer.CurrentZone.m_ZoneType == ZoneType.TUTORIAL_WAR)
             return Relation.ENEMY;
-        if (MyGameManager.instance.m_ActivePlayer.CurrentZone.ZoneTypeEnum == ZoneType.NORMAL ||
-            MyGameManager.instance.m_ActivePlayer.CurrentZone.ZoneTypeEnum == ZoneType.TUTORIAL_TOWNATTACK ||
-            MyGameManager.instance.m_ActivePlayer.CurrentZone.ZoneTypeEnum == ZoneType.REPLAY_VIEW)
+        if (MyGameManager.instance.m_ActivePlayer.CurrentZone.m_ZoneType == ZoneType.NORMAL ||
+            MyGameManager.instance.m_ActivePlayer.CurrentZone.m_ZoneType == ZoneType.TUTORIAL_TOWNATTACK ||
+            MyGameManager.instance.m_ActivePlayer.CurrentZone.m_ZoneType == ZoneType.REPLAY_VIEW)
             return Relation.FRIEND;
         return Relation.NEUTRAL;
     }
@@ -1050,7 +1050,7 @@ public class AIObject : AIFsm
         healdmg = m_ObjectLevelRecord.m_HealPerHit;
         int gachadmg = 0;
         if (m_EnchantRetItem != null)
-            gachadmg = m_EnchantRetItem.GetValue(ObjectTypeEnum.ADDDAMAGE);
+            gachadmg = m_EnchantRetItem.GetValueByEnchantType(ObjectTypeEnum.ADDDAMAGE);
 
         return healdmg + gachadmg;
     }
@@ -1433,7 +1433,7 @@ public class AIObject : AIFsm
             return point;
         }
 
-        ItemManager itemmanager = MyGameManager.instance.m_ActivePlayer.CurrentZone.GetGridStatus(src.m_Relation).m_ItemManager;
+        ItemManager itemmanager = MyGameManager.instance.m_ActivePlayer.CurrentZone.GetBF(src.m_Relation).m_ItemManager;
 
         int additionaldamage = 0;
         int additionaldamagepercent = 0;
@@ -1451,7 +1451,7 @@ public class AIObject : AIFsm
             }
         }
         point = (int)((point + additionaldamage) * ((100 + additionaldamagepercent) / 100.0f));
-        ItemManager itemmanager2 = MyGameManager.instance.m_ActivePlayer.CurrentZone.GetGridStatus(m_Relation).m_ItemManager;
+        ItemManager itemmanager2 = MyGameManager.instance.m_ActivePlayer.CurrentZone.GetBF(m_Relation).m_ItemManager;
 
         int additionalreceivedhp = 0;
         int additionalreceivedhppercent = 0;

@@ -1042,32 +1042,32 @@ public class AIOuterFence : AIBuilding
 
         AutoTile autoTile = new AutoTile();
         if (thisoo != null)
-            autoTile.Activate(0);
+            autoTile.Set(0);
         if (left != null)
-            autoTile.Activate(2);
+            autoTile.Set(2);
         if (right != null)
-            autoTile.Activate(1);
+            autoTile.Set(1);
         if (down != null)
-            autoTile.Activate(4);
+            autoTile.Set(4);
         if (up != null)
-            autoTile.Activate(3);
+            autoTile.Set(3);
         if (downleft != null)
-            autoTile.Activate(7);
+            autoTile.Set(7);
         if (downright != null)
-            autoTile.Activate(5);
+            autoTile.Set(5);
         if (upleft != null)
-            autoTile.Activate(8);
+            autoTile.Set(8);
         if (upright != null)
-            autoTile.Activate(6);
+            autoTile.Set(6);
 
         // Only horizontal neighbours (bits 1 or 2) gives look 0, only vertical ones (bits 3 or 4)
         // gives look 2, and anything else, including no neighbours or a corner, gives the joint
         // look 1. Diagonal bits are set but not read here.
-        if ((autoTile.Test(1) || autoTile.Test(2)) && !autoTile.Test(3) && !autoTile.Test(4))
+        if ((autoTile.CheckFlag(1) || autoTile.CheckFlag(2)) && !autoTile.Test(3) && !autoTile.Test(4))
         {
             SetWall(0);
         }
-        else if ((autoTile.Test(3) || autoTile.Test(4)) && !autoTile.Test(1) && !autoTile.Test(2))
+        else if ((autoTile.CheckFlag(3) || autoTile.CheckFlag(4)) && !autoTile.Test(1) && !autoTile.Test(2))
         {
             SetWall(2);
         }

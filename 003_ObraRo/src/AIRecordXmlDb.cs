@@ -12,7 +12,7 @@ public class AIRecordXmlDb : MonoBehaviour {
     /// <summary>
     /// Built with ObjectTypeEnumComparer.cpw rather than the default enum comparer.
     /// </summary>
-    public Dictionary<ObjectTypeEnum, AIRecordXml> m_Dic = new Dictionary<ObjectTypeEnum, AIRecordXml>(ObjectTypeEnumComparer.cpw);
+    public Dictionary<ObjectTypeEnum, AIRecordXml> m_Dic = new Dictionary<ObjectTypeEnum, AIRecordXml>(ObjectTypeEnumComparer.Instance);
 
     void Awake()
     {

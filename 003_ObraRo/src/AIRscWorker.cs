@@ -58,11 +58,11 @@ public class AIRscWorker : AIWorkerBase
 		TryDeleteWorkEffect();
 		TryCreateZZEffect();
 		// Random(0,4) hits 1 on only one of its outcomes, so most idles just stand.
-		if(DRandom.Random(0,4) == 1)
+		if(DRandom.Instance.Range(0,4) == 1)
 			{m_Ani.FaceAgentForward();}
 		else
 			{m_Ani.Stand();}
-		yield return new WaitForSeconds(DRandom.Random(1.7f, 2.5f));
+		yield return new WaitForSeconds(DRandom.Instance.Range(1.7f, 2.5f));
 		ChangeState(AIManStates.IdleMove);
 	}
 
@@ -237,7 +237,7 @@ public class AIRscWorker : AIWorkerBase
 		m_Ani.Play("stand");
 		WantToDespawn = true;
 		bool removeground = false;
-		IsoMapManager.instance.m_IsoObjectManager.BackToIsoObjectStore(m_IO, removeground);
+		IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, removeground);
 		yield break;
 	}
 

@@ -97,7 +97,7 @@ public class AIScrollMan : AIMan
             throw new System.Exception();
         }
         // Assumes the spawned object's AI is an AISkill.
-        skillobj = ioskill.theAIO as AISkill;
+        skillobj = ioskill.m_AIO as AISkill;
         skillobj.SetSkillToRun();
 
         //change building state

@@ -105,7 +105,7 @@ public class AISkill : AIMan
             return;
         foreach (AIObject aiObject in list)
         {
-            AbnormalManager.instance.KawaiiRemoveAbnormal(aiObject,cure, despell);
+            AbnormalManager.instance.Despell(aiObject,cure, despell);
             // During a replay the action is already in the recording, so it is applied but not
             // added again.
             if (MyGameManager.instance.m_ActivePlayer.m_BattleData.IsReplaying())
@@ -135,7 +135,7 @@ public class AISkill : AIMan
         yield return new WaitForSeconds(5f + m_ObjectLevelRecord.m_AbnormalValue);
         WantToDespawn = true;
         bool exitSkill = false;
-        IsoMapManager.instance.m_IsoObjectManager.RemoveIsoObject(this.m_IO, exitSkill);
+        IsoMapManager.instance.m_IsoObjectManager.RemoveObject(this.m_IO, exitSkill);
         yield return null;
     }
     
@@ -287,17 +287,17 @@ public class AISkill : AIMan
                 {
                     // SELF skills centre their zone on the caster when it still exists.
                     m_TargetPosForZoneEffect = smio.m_CurrentMapLoc;
-                   AbnormalManager.instance.AbnormalApply(this, smio.m_AIO, emio.m_AIO);
+                   AbnormalManager.instance.Decorate(this, smio.m_AIO, emio.m_AIO);
                 }
                 else
                 {
-                    AbnormalManager.instance.AbnormalApply(this, this, emio.m_AIO);
+                    AbnormalManager.instance.Decorate(this, this, emio.m_AIO);
                 }
             }
             else if (m_AIRecord.m_AbnormalAttach == AIAbnormalAttach.TARGET)
             {
                 m_TargetPosForZoneEffect = m_IO.m_CurrentMapLoc;
-                AbnormalManager.instance.AbnormalApply(this, this, emio.m_AIO);
+                AbnormalManager.instance.Decorate(this, this, emio.m_AIO);
             }
             
             Vector3 shotpos;
@@ -346,35 +346,35 @@ public class AISkill : AIMan
                 if (smio)
                 {
                     m_TargetPosForZoneEffect = smio.m_CurrentMapLoc;
-                    AbnormalManager.instance.AbnormalApply(this, smio.m_AIO, emio.m_AIO);
+                    AbnormalManager.instance.Decorate(this, smio.m_AIO, emio.m_AIO);
                 }
                 else
                 {
-                    AbnormalManager.instance.AbnormalApply(this, this, emio.m_AIO);
+                    AbnormalManager.instance.Decorate(this, this, emio.m_AIO);
                 }
             }
             else if (m_AIRecord.m_AbnormalAttach == AIAbnormalAttach.TARGET)
             {
                 m_TargetPosForZoneEffect = m_IO.m_CurrentMapLoc;
-                AbnormalManager.instance.AbnormalApply(this, this, emio.m_AIO);
+                AbnormalManager.instance.Decorate(this, this, emio.m_AIO);
             }else if (m_AIRecord.m_AbnormalAttach == AIAbnormalAttach.CONST)
             {
                 if (emio)
                 {
                     m_TargetPosForZoneEffect = emio.m_CurrentMapLoc;
                 }
-                AbnormalManager.instance.AbnormalApply(this, this, emio.m_AIO);
+                AbnormalManager.instance.Decorate(this, this, emio.m_AIO);
             }else if (m_ObjectLevelRecord.m_DamageOrHealTypeEnum == DamageOrHealTypeEnum.GOODPOINT)
             {
                 if (emio)
                 {
                     m_TargetPosForZoneEffect = emio.m_CurrentMapLoc;
-                    AbnormalManager.instance.AbnormalApply(this, emio.m_AIO, emio.m_AIO);
+                    AbnormalManager.instance.Decorate(this, emio.m_AIO, emio.m_AIO);
                     
                 }
                 else
                 {
-                    AbnormalManager.instance.AbnormalApply(this, this, this);
+                    AbnormalManager.instance.Decorate(this, this, this);
                 }
             }
 
@@ -413,7 +413,7 @@ public class AISkill : AIMan
         yield return new WaitForSeconds(5f+m_ObjectLevelRecord.m_AbnormalValue);
         WantToDespawn = true;
         bool exitSkill = false;
-        IsoMapManager.instance.m_IsoObjectManager.RemoveIsoObject(this.m_IO, exitSkill);
+        IsoMapManager.instance.m_IsoObjectManager.RemoveObject(this.m_IO, exitSkill);
         yield return null;
     }
 }

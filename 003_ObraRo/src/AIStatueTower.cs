@@ -28,7 +28,7 @@ public class AIStatueTower : AIDefenseTower
 		
 		bool healFlag = true;
 		// About half of statues start with a buff instead of a heal, so towers do not act in step.
-		if (DRandom.Next(0, 10) < 5)
+		if (DRandom.Instance.Range(0, 10) < 5)
 		{
 			healFlag = false;
 		}
@@ -42,7 +42,7 @@ public class AIStatueTower : AIDefenseTower
 			}
 			
 			// Adds 0.1 to 1.9 seconds, giving a cycle of 4.8 to 6.6 seconds.
-			float delay = (float)DRandom.Next(1, 20);
+			float delay = (float)DRandom.Instance.Range(1, 20);
 			delay = delay / 10.0f;
 			yield return new WaitForSeconds(4.7f + delay); // 4.7f is skill animation time
 			

@@ -57,7 +57,7 @@ public class AIUnitDie : AIMan
 		yield return StartCoroutine(UnitDieAlpha());
 		WantToDespawn = true;
 		bool removeground = false;
-		IsoMapManager.instance.m_IsoObjectManager.BackToIsoObjectStore(m_IO, removeground);
+		IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, removeground);
 		yield break;
 	}
 

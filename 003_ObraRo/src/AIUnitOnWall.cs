@@ -413,7 +413,7 @@ public class AIUnitOnWall : AIMan
 		// WantToDespawn is set before DespawnObject.
 		WantToDespawn = true;
 		bool removeground = false;
-		IsoMapManager.instance.m_IsoObjectManager.DespawnObject(m_IO, removeground);
+		IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, removeground);
 
 		// Only the host records the removal, so a replay holds it once. Request type 4 with titan
 		// id 0 records this unit's removal.

@@ -456,9 +456,9 @@ public class AIWallGate : AIWallDefenseTower
         int b = -1;
         // Wall on both x sides: all four cells x..x+3 must be free for orientation 0. If this pair
         // exists but is blocked, the result is -1 and the y axis is never tried.
-        if(nc.Get(1))	//upper side
+        if(nc.CheckFlag(1))	//upper side
         {
-        	if(nc.Get(2))	//not side
+        	if(nc.CheckFlag(2))	//not side
         	{
             	if(true == IsoMapManager.instance.m_ObjCursor.CheckMoveEnableFromSettingStart(m_IO, new Vector2(settingStart.x, settingStart.y), 1, 1))
             	{
@@ -477,9 +477,9 @@ public class AIWallGate : AIWallDefenseTower
         	}
         }
         // Wall on both y sides: all four cells y..y+3 must be free for orientation 1.
-        if(nc.Get(3))	//left side
+        if(nc.CheckFlag(3))	//left side
         {
-        	if(nc.Get(4))	//not side
+        	if(nc.CheckFlag(4))	//not side
         	{
             	if(true == IsoMapManager.instance.m_ObjCursor.CheckMoveEnableFromSettingStart(m_IO, new Vector2(settingStart.x, settingStart.y), 1, 1))
             	{
@@ -535,20 +535,20 @@ public class AIWallGate : AIWallDefenseTower
         if(upperxx != null)
             nc.Set(6);
             
-		if(nc.Get(1))	//upper side
+		if(nc.CheckFlag(1))	//upper side
         {
-        	if(nc.Get(2))	//not side
+        	if(nc.CheckFlag(2))	//not side
                 return false;
         }
-        if(nc.Get(3))	//left side
+        if(nc.CheckFlag(3))	//left side
         {
-        	if(nc.Get(4))	//not side
+        	if(nc.CheckFlag(4))	//not side
                 return true;
         }
         // With neither full pair present, a single x-side neighbour still picks orientation 0.
-        if(nc.Get(1))
+        if(nc.CheckFlag(1))
         	return false;
-        if(nc.Get(2))
+        if(nc.CheckFlag(2))
         	return false;
         return true;
     }
@@ -595,17 +595,17 @@ public class AIWallGate : AIWallDefenseTower
         
         // Priority: a full x pair, then a full y pair, then any single x neighbour; otherwise
         // orientation 1.
-        if(nc.Get(1) && nc.Get(2))	//upper side
+        if(nc.CheckFlag(1) && nc.CheckFlag(2))	//upper side
         {
             SetWall(0);
         }
-        else if(nc.Get(3) && nc.Get(4))	//left side
+        else if(nc.CheckFlag(3) && nc.CheckFlag(4))	//left side
         {
             SetWall(1);
         }
         else
         {
-            if(nc.Get(1) || nc.Get(2))
+            if(nc.CheckFlag(1) || nc.CheckFlag(2))
                 SetWall(0);
             else
                 SetWall(1);

@@ -365,7 +365,7 @@ public class AIWorker : AIWorkerBase
         WantToDespawn = true;
         bool removeGround = false;
         // The ground is never removed here, whatever value was passed to SetDisappear.
-        IsoMapManager.instance.m_IsoObjectManager.DestroyTroop(m_IO, removeGround);
+        IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, removeGround);
         yield break;
     }
 }

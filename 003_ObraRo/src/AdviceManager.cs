@@ -471,7 +471,7 @@ public class AdviceManager : MonoBehaviour
 							int _gachaLv=0, _gachaGradeIdx=0;
 							bool _ok = MyUIManager.instance.GetGachaGradeLevel (_using.m_ObjectType, _using.m_Level, out _gachaLv, out _gachaGradeIdx );
 						
-							var _onSkillList = MyGameManager.instance.m_ActivePlayer.czn.mra ( _using.m_UniqueID, _using.m_IsSkillBuffBuilding );
+							var _onSkillList = MyGameManager.instance.m_ActivePlayer.czn.FindUsingGachaSkillItems ( _using.m_UniqueID, _using.m_IsSkillBuffBuilding );
 							// Fires when the hero has fewer skills equipped than its gacha level
 							// allows, e.g. level 3 with 2 skills.
 							if ( _onSkillList.Count < _gachaLv ) {

@@ -33,7 +33,7 @@ public class AllCureDespellSkill : AISkill
 		WantToDespawn = true;
 
 		bool abnormal = false;
-		IsoMapManager.instance.m_IsoObjectManager.DeleteObject( m_IO, abnormal);
+		IsoMapManager.instance.m_IsoObjectManager.RemoveObject( m_IO, abnormal);
 		
 	}
 }

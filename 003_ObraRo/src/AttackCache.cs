@@ -8,15 +8,15 @@ using UnityEngine;
 /// </summary>
 public class AttackCache
 {
-	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> mapBoundaryList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> mapBoundaryList = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.Instance);
 
-	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_NormalAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_NormalAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.Instance);
 
-	public Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>> m_PriorityAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+	public Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>> m_PriorityAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>>(ObjectTypeEnumComparer.Instance);
 
-	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_GeneralAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_GeneralAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.Instance);
 
-	public void ResetInuse()
+	public void ClearCurrentAttackInfo()
 	{
 		this.m_GeneralAttackInfo.Clear();
 	}
@@ -25,7 +25,7 @@ public class AttackCache
 	/// Copies only non-empty type lists into m_GeneralAttackInfo; the inner dictionaries are shared, not
 	/// copied.
 	/// </summary>
-	public void Build()
+	public void CopyFirstPriorityAttackInfo()
 	{
 		if (this.m_NormalAttackInfo == null)
 		{
@@ -85,9 +85,9 @@ public class AttackCache
 
 	/// <summary>
 	/// Does nothing unless the global cache flag is set. mapBoundaryList and m_NormalAttackInfo are not
-	/// cleared first, so a second Init without ResetAll throws on duplicate keys.
+	/// cleared first, so a second ResetCache without ResetAll throws on duplicate keys.
 	/// </summary>
-	public void Init(Relation _relation)
+	public void ResetCache(Relation _relation)
 	{
 		if (!MyDefinition.g_bUseAC)
 		{
@@ -155,7 +155,7 @@ public class AttackCache
 							// skipped.
 							if (!this.m_PriorityAttackInfo.ContainsKey(current.Value.m_ObjectTypeEnum))
 							{
-								Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> dictionary2 = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer._ObjectTypeEnumCompaer_);
+								Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> dictionary2 = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.Instance);
 								this.m_PriorityAttackInfo.Add(current.Value.m_ObjectTypeEnum, dictionary2);
 								List<ObjectTypeEnum>.Enumerator enumerator2 = data.GetEnumerator();
 								try
@@ -219,7 +219,7 @@ public class AttackCache
 	}
 
 	/// <summary>
-	/// Leaves the lists null; Build then returns early, and IsAttackTypeExist throws, until Init
+	/// Leaves the lists null; CopyFirstPriorityAttackInfo then returns early, and IsSplashUnderConstruction throws, until ResetCache
 	/// runs again.
 	/// </summary>
 	private void _OnClear()

@@ -282,7 +282,7 @@ public partial class AttackHelper
             Vector2 targetindex = GetAttackableNearIndex(target, centerindex);
             Vector3 tileIsoCenter = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetindex.x, targetindex.y);
             bool bForce = false;
-            Vector3 newPos = FormManager.Instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bEvasionMove, bForce);
+            Vector3 newPos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bEvasionMove, bForce);
             if(bEvasionMove == true)
             {
                 return newPos;
@@ -419,7 +419,7 @@ public partial class AttackHelper
         bool bMoveSuccess = false;
         bool bForce = false;
         Vector3 nearObjPos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetindex.x, targetindex.y);
-        Vector3 outPos = FormManager.Instance.GetFreeStartPosList(owner, target.m_UniqueId, nearObjPos, ref bMoveSuccess, bForce);
+        Vector3 outPos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, nearObjPos, ref bMoveSuccess, bForce);
         // When the nearest target has no free attack spot, the runner-up is tried once before
         // giving up.
         if (bMoveSuccess == false)
@@ -427,7 +427,7 @@ public partial class AttackHelper
             if (secondTargetDist != -1)
             {
                 Vector3 secondnearpos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(secondnearloc.x, secondnearloc.y);
-                outPos = FormManager.Instance.GetFreeStartPosList(owner, secondTarget.m_UniqueId, secondnearpos, ref bMoveSuccess, bForce);
+                outPos = FormManager.instance.GetFreeStartPosList(owner, secondTarget.m_UniqueId, secondnearpos, ref bMoveSuccess, bForce);
                 if (bMoveSuccess == false)
                 {
                     target = null;
@@ -490,7 +490,7 @@ public partial class AttackHelper
             bool bMoveSuccess = false;
             Vector2 targetIndex = GetAttackableNearIndex(target, startIndex);
             Vector3 tileIsoCenter = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetIndex.x, targetIndex.y);
-            outPos = FormManager.Instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bMoveSuccess, bForce);
+            outPos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bMoveSuccess, bForce);
             return bMoveSuccess;
         }
         return false;
@@ -596,7 +596,7 @@ public partial class AttackHelper
                 bool RESULT = false;
                 if(null != target)
                 {
-                    return FormManager.Instance.GetFreeStartPosList(owner, target.m_UniqueId, startpos, ref RESULT, bEvasionMove);
+                    return FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, startpos, ref RESULT, bEvasionMove);
                 }
                 target = null;
                 // In the tutorial with no attacker, a zero position is returned rather than
@@ -669,7 +669,7 @@ public partial class AttackHelper
         {
             bool bEvasionMove = false;
             bool bResult = false;
-            Outpos = FormManager.Instance.GetFreeStartPosList(owner, target.m_UniqueId, Outpos, ref bResult, bEvasionMove);
+            Outpos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, Outpos, ref bResult, bEvasionMove);
             if (bResult == false)
             {
                 target = null;
@@ -761,13 +761,13 @@ public partial class AttackHelper
         nearObjPos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetindex.x, targetindex.y);
         bool btehpmove = false;
         bool bEvasion = false;
-        Outpos = FormManager.Instance.GetFreeStartPosList(owner, target.m_UniqueId, nearObjPos, ref btehpmove, bEvasion);
+        Outpos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, nearObjPos, ref btehpmove, bEvasion);
         if (btehpmove == false)
         {
             if (secondTargetDist != -1)
             {
                 secondnearpos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(secondnearloc.x, secondnearloc.y);
-                Outpos = FormManager.Instance.GetFreeStartPosList(owner, secondTarget.m_UniqueId, secondnearpos, ref btehpmove, bEvasion);
+                Outpos = FormManager.instance.GetFreeStartPosList(owner, secondTarget.m_UniqueId, secondnearpos, ref btehpmove, bEvasion);
                 if (btehpmove == false)
                 {
                     target = null;
@@ -902,7 +902,7 @@ public partial class AttackHelper
         m_MoveOnAttackCalculateCount = 0;
     }
 
-    public static void InitAttackCache()
+    public static void InitAttackInfo()
     {
         // Existing cache slots are cleared instead of replaced; missing ones are created, so later
         // reads never see null.
@@ -1036,7 +1036,7 @@ public partial class AttackHelper
             Vector2 targetloc = GetAttackableNearIndex(target, owner.m_CurrentMapLocIndex);
             Vector3 tileIsoCenter = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetloc.x, targetloc.y);
             bool bForce = false;
-            Vector3 attackedPos = FormManager.Instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bMoveSuccess, bForce);
+            Vector3 attackedPos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bMoveSuccess, bForce);
             if (bMoveSuccess == true)
             {
                 return attackedPos;
@@ -1591,7 +1591,7 @@ public partial class AttackHelper
         return currPos;
     }
 
-    public static Vector3 GetWorldPosFromMapLoc(Vector2 pos)
+    public static Vector3 getNearTilingPosition(Vector2 pos)
     {
         int randomX = 0;
         if(pos.x > IsoMapManager.m_ObjectLayer.TILE_COUNT.x / 2.0f)

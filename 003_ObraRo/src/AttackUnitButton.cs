@@ -96,7 +96,7 @@ public class AttackUnitButton : MonoBehaviour {
             ItemIcon itemIcon = this.m_GachaItemIcon.GetComponent<ItemIcon>();
             if (itemIcon) {
                 itemIcon.SetState(GachaIconState.ENABLE);
-                GachaItem gItem = MyGameManager.instance.m_ActivePlayer.myPlayer.FindItem(unit.m_Uid);
+                GachaItem gItem = MyGameManager.instance.m_ActivePlayer.myPlayer.FindGachaItem(unit.m_Uid);
                 // Falls back to the type and level of the entry when the player's items hold no
                 // item with that id.
                 if (gItem == null) {

@@ -65,7 +65,7 @@ public class AttackWindow : BasePopupWindow {
     }
 
     void OnClickOpenPveMap(GameObject sender) {
-        MyUIManager.instance.m_FriendDataManager.ClearAllData();
+        MyUIManager.instance.m_FriendDataManager.Reset();
         MyGameManager.instance.m_ActivePlayer.m_TargetInfo.SetTarget(ObjectTypeEnum.NONE, 0, 0);
         MyUIManager.instance.PveMapListWin.OpenWindow(null);
         this.CloseWindow(null);

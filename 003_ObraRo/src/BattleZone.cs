@@ -114,7 +114,7 @@ public class BattleZone : Zone
 
     public override Dictionary<UInt64, IsoObject> GetEnemyClassTypeList(Relation kind, ObjectClassTypeEnum classType)
     {
-        // The indexer throws if classType has no entry. Use GetRelationClassTypeListDict when a
+        // The indexer throws if classType has no entry. Use GetAllyClassTypeList when a
         // missing key must give null.
         if (kind == Relation.ENEMY)
         {
@@ -360,8 +360,8 @@ public class BattleZone : Zone
         m_EnemyOwner.m_AttackCache.ClearCurrentAttackInfo();
         m_MyOwner.m_AttackCache.ClearCurrentAttackInfo();
 
-        m_EnemyOwner.m_AttackCache.SortCurrnetAttackInfo();
-        m_MyOwner.m_AttackCache.SortCurrnetAttackInfo();
+        m_EnemyOwner.m_AttackCache.CopyFirstPriorityAttackInfo();
+        m_MyOwner.m_AttackCache.CopyFirstPriorityAttackInfo();
     }
 
     // for Ground Attack Info
@@ -674,7 +674,7 @@ public class BattleZone : Zone
     }
 
     /// <summary>
-    /// Unlike GetClassTypeListDict, this looks up kind's own side. A missing key and an empty
+    /// Unlike GetEnemyClassTypeList, this looks up kind's own side. A missing key and an empty
     /// dictionary both give null, so callers test only for null.
     /// </summary>
     public override Dictionary<UInt64, IsoObject> GetAllyClassTypeList(Relation kind, ObjectClassTypeEnum classType)
@@ -783,7 +783,7 @@ public class BattleZone : Zone
     /// </summary>
     public void InitAreaLine()
     {
-        AbnormalManager.instance.ClearAll();
+        AbnormalManager.instance.Reset();
 
         foreach (var first in m_EnemyOwner.m_EveryCivilListDict)
         {
@@ -989,7 +989,7 @@ public class BattleZone : Zone
     {
         AIObject Result = null;
         float fMag = -1;
-        // GetMainCastleAI returns null for any relation other than ME, so for other relations only
+        // GetSelfAIObject returns null for any relation other than ME, so for other relations only
         // huts can be chosen.
         AIObject maincastle = GetSelfAIObject(who.m_AIO.m_Relation);
         if (maincastle != null)
@@ -1042,11 +1042,11 @@ public class BattleZone : Zone
 
     /// <summary>
     /// Warms sounds and effect pools before the fight. Spawned "p" objects are kept in
-    /// m_StartBattleGoList so CleanupBattleResource can return them.
+    /// m_StartBattleGoList so ClearZone can return them.
     /// </summary>
     public void CacheBattleResource()
     {
-        MyUIManager.instance.m_AreaLine.PreCacheAll();
+        MyUIManager.instance.m_AreaLine.InitLine();
 
         MyAudioManager.CacheSoundType(ObjectTypeEnum.ARCHER_ATTACK_SOUND);
         MyAudioManager.CacheSoundType(ObjectTypeEnum.ARCHER_DIE2_SOUND);
@@ -1140,13 +1140,13 @@ public class BattleZone : Zone
                     continue;
                 }
 
-                GameObject heroobj = ResourceManager.Instance.TryLoadFromType(airec.m_ObjectTypeEnum, uhinfo.m_UnitLevel, null, null);
+                GameObject heroobj = ResourceManager.instance.TryLoadFromType(airec.m_ObjectTypeEnum, uhinfo.m_UnitLevel, null, null);
                 herolist1.Add(heroobj);
             }
             foreach (var first in herolist1)
             {
                 GameObject heroobj = first;
-                ResourceManager.Instance.TryUnLoadFromType(uhinfo.m_ObjType, uhinfo.m_UnitLevel, heroobj, null);
+                ResourceManager.instance.TryUnLoadFromType(uhinfo.m_ObjType, uhinfo.m_UnitLevel, heroobj, null);
             }
             herolist1.Clear();
         }

@@ -107,7 +107,7 @@ public partial class CIsoRTForUI : MonoBehaviour
             {
                 if (iso.m_AIO != null)
                 {
-                    ResourceManager.instance.ReleaseIsoObject(iso.Def.m_ObjectTypeEnum, iso.m_AIO.Level, iso.gameObject , iso.m_AIO);
+                    ResourceManager.instance.Destroy(iso.Def.m_ObjectTypeEnum, iso.m_AIO.Level, iso.gameObject , iso.m_AIO);
                 }
             }
 

@@ -424,7 +424,7 @@ public class CampPopupWindow : BasePopupWindow
 
 		// The list is cloned so the icons built here do not share list storage with the player's
 		// shop list.
-		List<UsingGachaItem> srcList = MyGameManager.instance.m_ActivePlayer.m_MyShopItemList.GetList( m_CampID ); // 임시: client에 반영되는 시간보다, 유저가 이 창을 여는 시간이 더 빠를 수 있으니
+		List<UsingGachaItem> srcList = MyGameManager.instance.m_ActivePlayer.m_MyShopItemList.GetEquipedObject( m_CampID ); // 임시: client에 반영되는 시간보다, 유저가 이 창을 여는 시간이 더 빠를 수 있으니
 		List<UsingGachaItem> slot = null;
 		if( srcList != null ) {
 			slot = UIUtil.CloneList( srcList );
@@ -507,7 +507,7 @@ public class CampPopupWindow : BasePopupWindow
 	void InitSubUnitList() {
 		ClearSubUnitList();
 
-		List<UsingGachaItem> srcList = MyGameManager.instance.m_ActivePlayer.m_MyShopItemList.GetList( m_CampID ); // 임시: client에 반영되는 시간보다, 유저가 이 창을 여는 시간이 더 빠를 수 있으니
+		List<UsingGachaItem> srcList = MyGameManager.instance.m_ActivePlayer.m_MyShopItemList.GetEquipedObject( m_CampID ); // 임시: client에 반영되는 시간보다, 유저가 이 창을 여는 시간이 더 빠를 수 있으니
 		List<UsingGachaItem> slot = null;
 		if( srcList != null ) {
 			slot = UIUtil.CloneList( srcList );

@@ -195,7 +195,7 @@ public class CombatResult
 			combatUnit.m_iNumDie = 0;
 
 			// camp
-			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.kItemManager.GetUsingItem((ulong)aio.m_iGachaItemID);
+			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.kItemManager.FindUsingGachaItem((ulong)aio.m_iGachaItemID);
 			if (item != null) {
 				int iCampId = 0;
 				// A camp type of 0 leaves the camp id at 0. The guild house variant below calls
@@ -237,7 +237,7 @@ public class CombatResult
 			combatUnit.m_iNumDie = 0;
 
 			// camp
-			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.kItemManager.GetUsingItem((ulong)aio.m_iGachaItemID);
+			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.kItemManager.FindUsingGachaItem((ulong)aio.m_iGachaItemID);
 			if (item != null)
 			{
 				int iCampId = (int)GenerateID.GetID(item.m_iCampType, aio.m_Relation, item.m_iCampObjectType);
@@ -717,8 +717,8 @@ public class CombatResult
 		UsingGachaItem item = pItemManager.FindUsingGachaItem (nItemId);
 		if (item != null) {
 			createdObject = new CombatHero ();
-			createdObject.m_ObjectType = item.m_Type;
-			createdObject.m_Level = item.m_iLevel;
+			createdObject.m_ObjectType = item.m_ObjectType;
+			createdObject.m_Level = item.m_Level;
 
 			// 주인공 아이템에 장착된 호크 정보
 			List<UsingGachaItem> hawkItemList = pItemManager.GetHawkUsingDataList (nItemId, true);
@@ -740,9 +740,9 @@ public class CombatResult
 		m_ListEnemyBuffs.Clear ();
 		GameClient client = MyGameManager.instance.m_ActivePlayer.kAIManager.GetOppositePlayerGameClient ();
 		if (client != null) {
-			for (int i = 0; i < client.kItemManager.m_UsingBuffItemList.Count; ++i) {
+			for (int i = 0; i < client.kItemManager.m_ActiveBuffSkills.Count; ++i) {
 				CombatBuff data = new CombatBuff ();
-				BuffSkillXml buffData = client.kItemManager.m_UsingBuffItemList[i];
+				BuffSkillXml buffData = client.kItemManager.m_ActiveBuffSkills[i];
 				data.m_Type = buffData.m_ObjectType;
 				data.m_iLevel = buffData.m_iLevel;
 				m_ListEnemyBuffs.Add (data);
@@ -753,9 +753,9 @@ public class CombatResult
 		m_ListMyBuffs.Clear ();
 		GameClient client2 = MyGameManager.instance.m_ActivePlayer.kAIManager.GetPlayerGameClient (Relation.OWNER);
 		if (client2 != null) {
-			for (int i = 0; i < client2.kItemManager.m_UsingBuffItemList.Count; ++i) {
+			for (int i = 0; i < client2.kItemManager.m_ActiveBuffSkills.Count; ++i) {
 				CombatBuff data = new CombatBuff ();
-				BuffSkillXml buffData = client2.kItemManager.m_UsingBuffItemList[i];
+				BuffSkillXml buffData = client2.kItemManager.m_ActiveBuffSkills[i];
 				data.m_Type = buffData.m_ObjectType;
 				data.m_iLevel = buffData.m_iLevel;
 				m_ListMyBuffs.Add (data);

@@ -209,10 +209,10 @@ public class CommunityWindow : BasePopupWindow
 	int sortMailList(MailInfo m1, MailInfo m2)
 	{
 		//날짜가 큰게 앞으로 온다
-		if ( m1.sendDate > m2.sendDate )
+		if ( m1.m_remainTime > m2.m_remainTime )
 		    return -11;
 		    
-		if ( m1.sendDate < m2.sendDate)
+		if ( m1.m_remainTime < m2.m_remainTime)
 		    return 1;
 		    
 		return 0;

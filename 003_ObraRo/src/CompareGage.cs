@@ -139,12 +139,12 @@ public class CompareGage : GageBase {
 	{
 		string szText = string.Empty;
 
-		int Buff1Value = MyGameManager.instance.m_ActivePlayer.m_BuffSkillManager.GetBuff(buff1, false);
+		int Buff1Value = MyGameManager.instance.m_ActivePlayer.m_BuffSkillManager.GetBuffSkillValue(buff1, false);
 
 		int Buff2Value = 0;
 		if (buff2 != BuffSkillTypeEnum.NONE)
 		{
-			Buff2Value = MyGameManager.instance.m_ActivePlayer.m_BuffSkillManager.GetBuff(buff2, false);
+			Buff2Value = MyGameManager.instance.m_ActivePlayer.m_BuffSkillManager.GetBuffSkillValue(buff2, false);
 		}
 
 

@@ -595,7 +595,7 @@ public class EnchantWindow : BasePopupWindow
 
 		EnchantResultItem item = null;
 
-		Item pItem = MyGameManager.instance.m_ActivePlayer.m_InvenData.GetItemBySerial( nTargetItemID);
+		Item pItem = MyGameManager.instance.m_ActivePlayer.m_InvenData.FindRegistedItem( nTargetItemID);
 		if ( pItem != null)
         {
 			item = pItem as EnchantResultItem;

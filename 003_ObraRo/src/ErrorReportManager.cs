@@ -90,7 +90,7 @@ public class ErrorReportManager : MonoBehaviour {
 		Hashtable headers = m_form.headers;
 		byte[] rawData = m_form.data;
 		
-		WWW www = new WWW(errorUrl, rawData, (Hashtable)headers);
+		WWW www = new WWW(PlayerPrefs.GetString("ErrorReportUrl", errorUrl), rawData, (Hashtable)headers);
 		
 		// Waits for the upload to finish; the response is never read.
 		yield return www;

@@ -33,7 +33,7 @@ this.ShowBackGround(MapLookEnum.GRASS);
 IsoMapManager.m_ObjectLayer.ChangeGroundMaterial(MapLookEnum.GRASS);
 }
 /// <summary>
-/// The relation is stored on the object before routing, and RemoveObject later routes by it.
+/// The relation is stored on the object before routing, and IsMyObject later routes by it.
 /// Effects are never stored with either player. Any relation other than SELF or FRIEND throws.
 /// </summary>
 public override bool CheckRelation(AIObject aio,Relation relation)
@@ -201,9 +201,9 @@ GroundManager.GetInstance().DestroyAllJobs();
 ProjectileManager.instance.StopAllProjectiles();
 IsoAttackCursor.DestroyAll();
 MyUIManager.instance.m_GestureManager.ResetCameraShake();
-FormManager.GetInstance().CleanupAllForms();
+FormManager.instance().CleanupAllForms();
 IsoMapManager.m_ObjectLayer.Delete();
-AttackHelper.ResetRestrictMoveFlag();
+AttackHelper.InitAttackInfo();
 }
 public override bool AddExperience(AIObject aio,ExpEnum efcTypeEnum)
 {

@@ -209,9 +209,9 @@ public class FriendsDataManager
 			if(platforminfo.ContainsKey(Data.pidx.ToString()))
 			{
 				PlatformManager.PlatfomUserInfo info = platforminfo[Data.pidx.ToString()];
-				data.m_AppName = info.m_NickName;  
-				data.m_HiveCodeString = info.m_NickName;
-				data.m_HeroTexture = info.m_ThumbnailTexture;
+				data.m_AppName = info.m_Name;  
+				data.m_HiveCodeString = info.m_Name;
+				data.m_HeroTexture = info.m_Picture;
 			}
 		}
 
@@ -288,12 +288,12 @@ public class FriendsDataManager
 	{
 		for(int i = m_GachaItemlist.Count-1; i>=0 ; --i)
 		{
-			MyGameManager.instance.m_ActivePlayer.m_kInven.EquipGachaItem(m_GachaItemlist[i]);
+			MyGameManager.instance.m_ActivePlayer.m_kInven.RequestEquipUsingItem(m_GachaItemlist[i]);
 		}
 		
 		if(m_UsingGachaItem != null)
 		{
-			MyGameManager.instance.m_ActivePlayer.m_kInven.EquipGachaItem(m_UsingGachaItem);	
+			MyGameManager.instance.m_ActivePlayer.m_kInven.RequestEquipUsingItem(m_UsingGachaItem);	
 		}
 		
 		m_GachaItemlist.Clear();

@@ -916,7 +916,7 @@ public class GameClient : ClientPlayer
 		bool amIme = false;
 		if (m_Zone != null)
 		{
-			if (m_Zone.GetActivePlayer() == this)
+			if (m_Zone.MyBF() == this)
 			{
 				amIme = true;
 			}
@@ -1010,4 +1010,88 @@ public class GameClient : ClientPlayer
 	// Stored amount first, then capacity.
 	public void dbf(ObjectTypeEnum type_, out int cur_, out int cap_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
 	public void GetResource(ObjectTypeEnum type_, out int cur_, out int cap_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
+	public Dictionary<ulong, IsoObject> GetObjDataByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetBuildingListByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetLocalObjects(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetBuildList(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> mli(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjectsOfType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjsByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetListObj(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetIsoObjects(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjectDic(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjListByObjectTypeEnum(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetMyObjListByObjType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetListIsoObject(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetIsoObjectList(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetBuildList(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetListObj(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjListByClassType(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	// Cash (m_iCash): the amount, spending it when there is enough (as TrySimpleSubGold) and adding to it.
+	public int cash { get { return m_iCash; } }
+	public int GetCash() { return m_iCash; }
+	public int GetCurrentCash() { return m_iCash; }
+	public int GetCashPoint() { return m_iCash; }
+	public int GetCashCount() { return m_iCash; }
+	public int GetMyCash() { return m_iCash; }
+	public bool DecreaseCash(int cash_) { return TrySimpleSubGold(cash_); }
+	public bool UseCash(int cash_) { return TrySimpleSubGold(cash_); }
+	public bool SubCashActivePlayerOnly(int cash_) { return TrySimpleSubGold(cash_); }
+	public bool CheckAndPayCash(int cash_) { return TrySimpleSubGold(cash_); }
+	public bool OnPayCash(int cash_) { return TrySimpleSubGold(cash_); }
+	public int IncCashMine(int cash_) { return AddCash(cash_); }
+	// Item, inventory and buff state all live in m_ItemManager.
+	public ItemManager m_ItemList { get { return m_ItemManager; } }
+	public ItemManager m_Items { get { return m_ItemManager; } }
+	public ItemManager myPlayer { get { return m_ItemManager; } }
+	public ItemManager m_kInven { get { return m_ItemManager; } }
+	public ItemManager m_InvenData { get { return m_ItemManager; } }
+	public ItemManager gachaInven { get { return m_ItemManager; } }
+	public ItemManager m_ItemInfo { get { return m_ItemManager; } }
+	public ItemManager m_InvenInfo { get { return m_ItemManager; } }
+	public ItemManager m_Inventory { get { return m_ItemManager; } }
+	public ItemManager item { get { return m_ItemManager; } }
+	public ItemManager siloItemManager { get { return m_ItemManager; } }
+	public ItemManager m_UsingGachaItemInfo { get { return m_ItemManager; } }
+	public ItemManager m_UsingItemInfo { get { return m_ItemManager; } }
+	public ItemManager m_MyShopItemList { get { return m_ItemManager; } }
+	public ItemManager m_GachaItemList { get { return m_ItemManager; } }
+	public ItemManager m_UsingGachaItemDb { get { return m_ItemManager; } }
+	public ItemManager m_PlayerData { get { return m_ItemManager; } }
+	public ItemManager m_PlayerDataManager { get { return m_ItemManager; } }
+	public ItemManager m_BuffSkillManager { get { return m_ItemManager; } }
+	public ItemManager buff_skill { get { return m_ItemManager; } }
+	public int currentResourceGold { get { return m_iGold; } set { m_iGold = value; } }
+	public int m_iSiloRscGold { get { return m_iGold; } set { m_iGold = value; } }
+	public int currentResourceWood { get { return m_iLumber; } set { m_iLumber = value; } }
+	public int m_NativeCurrentLumber { get { return m_iLumber; } set { m_iLumber = value; } }
+	public int m_iSiloRscLumber { get { return m_iLumber; } set { m_iLumber = value; } }
+	public int currentMaxResourceGold { get { return m_iSaveCapacityGold; } set { m_iSaveCapacityGold = value; } }
+	public int m_NativeMaxSiloStorage { get { return m_iSaveCapacityGold; } set { m_iSaveCapacityGold = value; } }
+	public int currentMaxResourceWood { get { return m_iSaveCapacityLumber; } set { m_iSaveCapacityLumber = value; } }
+	public int m_NativeMaxLumberSiloStorage { get { return m_iSaveCapacityLumber; } set { m_iSaveCapacityLumber = value; } }
+	public int medal { get { return m_iMedal; } set { m_iMedal = value; } }
+	// The player of the current zone, or the one on the given side of it.
+	public GameClient GetGameClient() { return m_Zone.MyBF(); }
+	public GameClient GetGameClient(Relation relation_) { return m_Zone.GetBF(relation_); }
+	public GameClient GetGameClientByCampRelation(Relation relation_) { return m_Zone.GetBF(relation_); }
+	public CombatResult m_CurrentBattleInfo { get { return m_CombatResult; } set { m_CombatResult = value; } }
+	public CombatResult m_LastBranch { get { return m_CombatResult; } set { m_CombatResult = value; } }
+	public Dictionary<ulong, IsoObject> GetIsoObjectTypes(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjects(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> Dic_MyPlayerObjectLists(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetParentObjList(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetBasicObjList(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetHeroAIDic(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetObjects(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetAllObjsAsRefClassType(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> GetClassTypeList(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
+	public Dictionary<ulong, IsoObject> m_ObjectList { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_IOlist { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_LocalObjects { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_ClientBasicObjCollection { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> zoneObject { get { return m_dicTotalObject; } }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_objectOwnDic { get { return m_ObjectTypeListDict; } }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_DcIsoObejct { get { return m_ObjectTypeListDict; } }
+	public void OnEnterZone() { m_Zone.OnEnterZone(); }
 }

@@ -244,7 +244,7 @@ public class GameMenuManager : MonoBehaviour {
             return;
         }
 
-        int na = MyGameManager.instance.m_ActivePlayer.m_ItemInfo.m_NewItemInGameCount;
+        int na = MyGameManager.instance.m_ActivePlayer.m_ItemInfo.m_NumNewItem;
         if (na == 0)
         {
             NGUITools.SetActive(m_NumNewItemMark, false);
@@ -317,7 +317,7 @@ public class GameMenuManager : MonoBehaviour {
     private float GetStaminaRestoreTime()
     {
         float result = m_fStaminaRestoreTime;
-        int redAtt = MyGameManager.instance.m_ActivePlayer.m_ItemInfo.GetBuffTypeValue(BuffSkillTypeEnum.STAMINA_REDUCE, false);
+        int redAtt = MyGameManager.instance.m_ActivePlayer.m_ItemInfo.GetBuffSkillValue(BuffSkillTypeEnum.STAMINA_REDUCE, false);
         if (redAtt > 0)
         {
             // The buff value is a percentage of the base time. Example: with 1200 seconds and a 25
@@ -610,7 +610,7 @@ public class GameMenuManager : MonoBehaviour {
             return;
         }
 
-        int iShieldBuffVal = MyGameManager.instance.m_ActivePlayer.m_ItemInfo.GetBuffTypeValue(BuffSkillTypeEnum.SHIELD_TIME_UP, false);
+        int iShieldBuffVal = MyGameManager.instance.m_ActivePlayer.m_ItemInfo.GetBuffSkillValue(BuffSkillTypeEnum.SHIELD_TIME_UP, false);
         if (iShieldBuffVal > 0)
         {
             NGUITools.SetActive(m_LabelShieldBuff, true);

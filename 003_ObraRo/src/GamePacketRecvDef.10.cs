@@ -19,7 +19,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// The target id is built with Relation.OTHER, and a missing object aborts the handler with
 		// an exception.
 		ulong targetObjId = GenerateID.CreateIsoObjectID((ulong)p.m_iTargetObjectID, Relation.OTHER, p.m_iTargetObjectSerialID);
-		AIObject targetObject = IsoMapManager.instance.m_IsoObjectManager.GetObjectByObjectID(targetObjId);
+		AIObject targetObject = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(targetObjId);
 		if (targetObject == null)
 		{
 			UnityEngine.Debug.Log("No ai object.");
@@ -32,12 +32,12 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// gem --
 		if (p.m_iGetGemReqAddRoundID != 0)
 		{
-			UsingGachaItem usingGemItem = itemManager.GetItemWithID((ulong)p.m_iGetGemReqAddRoundID);
+			UsingGachaItem usingGemItem = itemManager.FindUsingGachaItem((ulong)p.m_iGetGemReqAddRoundID);
 			bool isSuccessUseGem = itemManager.UseItem(usingGemItem);
 			GachaItem gemItem = itemManager.MakeItem((ulong)p.m_iGetGemReqAddRoundNum,
-													 usingGemItem.objectGroupType,
-													 usingGemItem.objectType,
-													 usingGemItem.level,
+													 usingGemItem.m_ObjectGroup,
+													 usingGemItem.m_ObjectType,
+													 usingGemItem.m_Level,
 													 1, 0, -1);
 			gemItem.targetObjID = p.m_iTargetObjectTypeID;
 		} // if
@@ -46,7 +46,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		UsingGachaItem usingNormalItem = null;
 		if (p.m_iGetReqAddRoundID != 0)
 		{
-			GachaItem normalItem = itemManager.GetGachaItemWithID((ulong)p.m_iGetReqAddRoundID);
+			GachaItem normalItem = itemManager.FindGachaItem((ulong)p.m_iGetReqAddRoundID);
 			bool isSuccessUseNormal = itemManager.UseItem((ulong)p.m_iGetReqAddRoundID);
 			// The consumed normal item must point at the object the request targeted. A mismatch
 			// aborts the handler after the item has already been used.
@@ -56,9 +56,9 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			}
 
 			usingNormalItem = itemManager.MakeItem((ulong)p.m_iTargetItemID,
-												   normalItem.objectGroupType,
-												   normalItem.objectType,
-												   normalItem.level,
+												   normalItem.m_ObjectGroup,
+												   normalItem.m_ObjectType,
+												   normalItem.m_Level,
 												   0,
 												   targetObjId,
 												   0,
@@ -214,7 +214,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// 내 마을에 남은 pveadvice 아이템
 		for (int i = 0; i < p.m_stListPveAdviceItemData.Count; ++i)
 		{
-			UsingGachaItem usingGachaItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetItemWithID((ulong)p.m_stListPveAdviceItemData[i].m_iItemSerialID);
+			UsingGachaItem usingGachaItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem((ulong)p.m_stListPveAdviceItemData[i].m_iItemSerialID);
 			if (usingGachaItem != null)
 			{
 				usingGachaItem.targetObjID = p.m_stListPveAdviceItemData[i].m_iTargetObjectID;
@@ -286,7 +286,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 												0, -1);
 			if (MyGameManager.instance.m_ActivePlayer.m_CurrentBattleInfo != null)
 			{
-				MyGameManager.instance.m_ActivePlayer.m_CurrentBattleInfo.m_iAcquiredHeroItemID = (int)item.itemSerialID;
+				MyGameManager.instance.m_ActivePlayer.m_CurrentBattleInfo.m_iAcquiredHeroItemID = (int)item.m_UniqueID;
 			} // if
 		} // if
 
@@ -444,7 +444,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 
 		// 획득 한도
-		Dictionary<ulong, IsoObject> mapObjects = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectMap();
+		Dictionary<ulong, IsoObject> mapObjects = IsoMapManager.instance.m_IsoObjectManager.GetObjectDict();
 
 
 		int iCntGoldGetBuilding = 0;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ObraRo;
 using GameProtocol;
-using SecureTypeForUnityDll;
 using UnityEngine;
 
 public partial class GamePacketRecvDef : IGamePacketRecvDef
@@ -27,7 +26,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             // Object IDs are rebuilt from the full ID, the relation and the type ID, so the same
             // full ID with a different type finds a different object.
             ulong buildingID = GenerateID.MakeObjectGenerateID((ulong)fullID, Relation.MY_ENEMY, sNEndUpgradeBuildingResponse.BuildingTid);
-            AIObject aIObject = IsoMapManager.instance.m_IsoObjectManager.FindAIObjectByGenerateID(buildingID);
+            AIObject aIObject = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(buildingID);
             if (aIObject != null)
             {
                 AIBuilding aIBuilding = aIObject as AIBuilding;
@@ -46,7 +45,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             {
                 int fullID2 = (int)sNEndUpgradeBuildingResponse.ArmyCampFullID[num].ArmyCampFullID;
                 ulong objectID = GenerateID.MakeObjectGenerateID((ulong)fullID2, Relation.MY_ENEMY, sNEndUpgradeBuildingResponse.ArmyCampFullID[num].ArmyCampTid);
-                IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectByGenerateID(objectID);
+                IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(objectID);
                 if (isoObject != null)
                 {
                     if (isoObject.m_AIO != null)
@@ -72,10 +71,10 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             // held locally are ignored, and an empty list changes nothing.
             while (num2 < sNEndUpgradeBuildingResponse.InvenItemFullId.Count)
             {
-                UsingGachaItem usingGachaItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindEquipItemByGenerateID((ulong)sNEndUpgradeBuildingResponse.InvenItemFullId[num2].InvenItemFullId);
+                UsingGachaItem usingGachaItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem((ulong)sNEndUpgradeBuildingResponse.InvenItemFullId[num2].InvenItemFullId);
                 if (usingGachaItem != null)
                 {
-                    usingGachaItem.m_ItemExp = sNEndUpgradeBuildingResponse.InvenItemFullId[num2].InvenItemExp;
+                    usingGachaItem.m_Exp = sNEndUpgradeBuildingResponse.InvenItemFullId[num2].InvenItemExp;
                 }
                 num2++;
             }
@@ -90,7 +89,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                 // 1004; a camp that is not found, or is not an AIArmyCamp, is skipped without
                 // error.
                 ulong buildingID2 = GenerateID.MakeObjectGenerateID((ulong)fullID3, Relation.MY_ENEMY, 1004);
-                AIArmyCamp aIArmyCamp2 = IsoMapManager.instance.m_IsoObjectManager.FindAIObjectByGenerateID(buildingID2) as AIArmyCamp;
+                AIArmyCamp aIArmyCamp2 = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(buildingID2) as AIArmyCamp;
                 if (!(aIArmyCamp2 == null))
                 {
                     int num4 = (int)sNEndUpgradeBuildingResponse.ProducingReq[num3].TroopID;
@@ -132,7 +131,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         {
             int fullID = (int)sNEndBuildBuildingResponse.BuildingFullID;
             ulong buildingID = GenerateID.MakeObjectGenerateID((ulong)fullID, Relation.MY_ENEMY, sNEndBuildBuildingResponse.BuildingTid);
-            AIObject aIObject = IsoMapManager.instance.m_IsoObjectManager.FindAIObjectByGenerateID(buildingID);
+            AIObject aIObject = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(buildingID);
             if (aIObject != null)
             {
                 AIBuilding aIBuilding = aIObject as AIBuilding;
@@ -231,7 +230,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             {
                 // Updates the counter on each building the server lists; buildings not on the
                 // local map are skipped.
-                IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.FindIsoObjectByGenerateID(GenerateID.MakeObjectGenerateID(sNGuildCreateResponse.GuildMembers[i].FullID, Relation.MY_ENEMY, sNGuildCreateResponse.GuildMembers[i].ObjType));
+                IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.MakeObjectGenerateID(sNGuildCreateResponse.GuildMembers[i].FullID, Relation.MY_ENEMY, sNGuildCreateResponse.GuildMembers[i].ObjType));
                 if (!(isoObject == null))
                 {
                     if (!(isoObject.m_AIO == null))
@@ -351,7 +350,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                 {
                     // The third argument here is LeaderName, whereas the create and join handlers
                     // pass GuildName in the same place.
-                    Handle_SNGuildCreateResponse(guildInfo.GuildID, guildInfo.CurrMembers, guildInfo.LeaderName, guildMember.m_Pos, guildMember.m_State);
+                    Handle_SNGuildCreateResponse(guildInfo.GuildID, guildInfo.CurrMembers, guildInfo.LeaderName, guildMember.m_GuildPosition, guildMember.m_MemberState);
                 }
                 else
                 {
@@ -451,7 +450,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     private void Handle_SNGachaItemUpExpResponse(ulong fullID, ObjectTypeEnum oldObjectTypeEnum, ObjectTypeEnum newObjectTypeEnum)
     {
         ulong num = GenerateID.MakeObjectGenerateID(fullID, Relation.MY_ENEMY, (int)oldObjectTypeEnum);
-        AIObject aIObject = IsoMapManager.instance.m_IsoObjectManager.FindAIObjectByGenerateID(num);
+        AIObject aIObject = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(num);
         if (oldObjectTypeEnum == newObjectTypeEnum)
         {
             // Null check: the object may not be on the local map.

@@ -283,45 +283,45 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         // The mail's stored amount is read before the mail is deleted further down. The deletion
         // must stay last because the reward branches read these fields.
-        int nAmount = MailInfo.cbl;
+        int nAmount = MailInfo.m_count;
         // Only these five mail types grant a reward on confirm. Any other type skips straight to
         // the refresh and delete.
-        if (MailInfo.cbo == MailTypeEnum.LeagueReward ||
-            MailInfo.cbo == MailTypeEnum.GuildRankingReward ||
-            MailInfo.cbo == MailTypeEnum.FriendSendPresent ||
-            MailInfo.cbo == MailTypeEnum.EventReward ||
-            MailInfo.cbo == MailTypeEnum.TutorialReward)
+        if (MailInfo.m_mailType == MailTypeEnum.LeagueReward ||
+            MailInfo.m_mailType == MailTypeEnum.GuildRankingReward ||
+            MailInfo.m_mailType == MailTypeEnum.FriendSendPresent ||
+            MailInfo.m_mailType == MailTypeEnum.EventReward ||
+            MailInfo.m_mailType == MailTypeEnum.TutorialReward)
         {
             // Cash is set from the reply itself, while the resource rewards below add the amount
             // stored in the mail.
-            if (MailInfo.cbu == EventRewardTypeEnum.Rsc_Cash)
+            if (MailInfo.m_evtRewardType == EventRewardTypeEnum.Rsc_Cash)
             {
                 MyGameManager.instance.m_ActivePlayer.dbg(msg.__ndbc1b4c900ffe48d575b5da5);
             }
-            else if (MailInfo.cbu == EventRewardTypeEnum.Rsc_Gold)
+            else if (MailInfo.m_evtRewardType == EventRewardTypeEnum.Rsc_Gold)
             {
                 int nGold = MyGameManager.instance.m_ActivePlayer.dbf(RscTypeEnum.RSC_GOLD, nAmount);
             }
-            else if (MailInfo.cbu == EventRewardTypeEnum.Rsc_Lumber)
+            else if (MailInfo.m_evtRewardType == EventRewardTypeEnum.Rsc_Lumber)
             {
                 int nLumber = MyGameManager.instance.m_ActivePlayer.dbf(RscTypeEnum.RSC_LUMBER, nAmount);
             }
-            else if (MailInfo.cbu == EventRewardTypeEnum.Rsc_GoldLumber)
+            else if (MailInfo.m_evtRewardType == EventRewardTypeEnum.Rsc_GoldLumber)
             {
                 // A combined reward adds the same amount to both resources. For example, an amount
                 // of 500 gives 500 gold and 500 lumber.
                 int nGold = MyGameManager.instance.m_ActivePlayer.dbf(RscTypeEnum.RSC_GOLD, nAmount);
                 int nLumber = MyGameManager.instance.m_ActivePlayer.dbf(RscTypeEnum.RSC_LUMBER, nAmount);
             }
-            else if (MailInfo.cbu == EventRewardTypeEnum.GachaItem)
+            else if (MailInfo.m_evtRewardType == EventRewardTypeEnum.GachaItem)
             {
                 // The object group is looked up from the mail's object type before the item is
                 // created. The item key comes from the reply, not from the mail.
-                ObjectGroupEnum objGroup = MyUIManager.instance.GetObjGroup(MailInfo.cbq);
-                GachaItem nomal_item = MyGameManager.instance.m_ActivePlayer.czn.fnf((ulong)msg.__n084fed08b978af4d7d196a74, objGroup,
-                                                    MailInfo.cbq, MailInfo.cbm, MailInfo.cbl, 0, -1);
+                ObjectGroupEnum objGroup = MyUIManager.instance.GetObjGroup(MailInfo.m_objType);
+                GachaItem nomal_item = MyGameManager.instance.m_ActivePlayer.czn.MakeUsingItem((ulong)msg.__n084fed08b978af4d7d196a74, objGroup,
+                                                    MailInfo.m_objType, MailInfo.m_itemLv, MailInfo.m_count, 0, -1);
             }
-            else if (MailInfo.cbu == EventRewardTypeEnum.Medal)
+            else if (MailInfo.m_evtRewardType == EventRewardTypeEnum.Medal)
             {
                 int nMedal = MyGameManager.instance.m_ActivePlayer.dbf(RscTypeEnum.RSC_NORMAL_MEDAL, nAmount);
                 // After medals are added, the interface's gacha token count is copied from the
@@ -473,7 +473,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         // passed to the item creation below.
         ulong index = GenerateID.dxk((ulong)item.__nbeead77994cf573341ec17b5, Relation.defender, item.__n2b4c342f5433ebe591a1da77);
 
-        UsingGachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.czn.fnf(
+        UsingGachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.czn.MakeUsingItem(
             (ulong)item.__ndbc1b4c900ffe48d575b5da5, (ObjectGroupEnum)item.__ne77b9a9ae9e30b0dbdb6f510, (ObjectTypeEnum)item.__n084fed08b978af4d7d196a74, item.__ne52d9c508c502347344d8c07, item.__n67586e98fad27da0b9968bc0, index, item.__nca358758f6d27e6cf4527293, item.__n2b4c342f5433ebe591a1da77,
             (ItemState)item.__ne7cf46a078fed4fafd0b5e3a, true, false);
         // This value is assigned on the returned item after creation, since the creation call does

@@ -31,17 +31,17 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
 
         ulong buildingKey = GenerateID.GenerateKey((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id);
-        AIObject target = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(buildingKey);
+        AIObject target = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(buildingKey);
         // A missing building means the client map has diverged from the server; the handler throws
         // instead of continuing with a partial update.
         if (target == null) throw new Exception();
 
-        GachaItem itemBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindItem(recvData.gacha_item_uid);
+        GachaItem itemBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem(recvData.gacha_item_uid);
         // An enchant_count below 1 means the item is used up and is removed; any other count
         // becomes the item's new enchant level.
         if (recvData.enchant_count < 1)
         {
-            MyGameManager.instance.m_ActivePlayer.m_ItemManager.DeleteItem(itemBin);
+            MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem(itemBin);
         }
         else
         {
@@ -81,7 +81,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         {
             SNSetUnitServerSend.SetItem element = recvData.item[i];
             ulong buildingKey = GenerateID.GenerateKey((ulong)element.object_uid, Relation.GetSelfRelation(), element.object_server_id);
-            AIObject target = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(buildingKey);
+            AIObject target = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(buildingKey);
             // Every entry must resolve to a building on the local map; a missing one throws and
             // leaves the entries after it unprocessed.
             if (target == null) throw new Exception();
@@ -128,9 +128,9 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         if (recvData.recent_buff_skill_uid != 0)
         {
             UsingGachaItem item = itemManager.FindUsingGachaItem(recvData.recent_buff_skill_uid);
-            skillItemBin = itemManager.CreateItem((ulong)recvData.buff_skill_uid, item.mObjectGroup, item.mType, item.mSpecificType, 1, 0, heroServerID);
+            skillItemBin = itemManager.CreateItem((ulong)recvData.buff_skill_uid, item.m_ObjectGroup, item.m_ObjectType, item.m_Level, 1, 0, heroServerID);
             skillItemBin.mEnchantLevel = item.mEnchantLevel;
-            itemManager.DeleteItem(item);
+            itemManager.UnregistGachaItem(item);
         }
 
         GachaItem itemBin = null;
@@ -143,7 +143,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         }
         else
         {
-            GachaItem item = itemManager.FindItem(recvData.buff_skill_uid);
+            GachaItem item = itemManager.FindGachaItem(recvData.buff_skill_uid);
             itemBin = item;
         }
 
@@ -151,11 +151,11 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         // An inventory item found under recent_buff_skill_uid is moved onto the hero: it is
         // deleted and recreated as an in-use item under the hero's uid, linked to buff_skill_uid
         // and keeping its enchant level.
-        GachaItem item2 = itemManager.FindItem(recvData.recent_buff_skill_uid);
+        GachaItem item2 = itemManager.FindGachaItem(recvData.recent_buff_skill_uid);
         if (item2 != null)
         {
-            itemManager.DeleteItem(item2);
-            UsingGachaItem result = itemManager.CreateItem((ulong)recvData.hero_gacha_item_uid, item2.mObjectGroup, item2.mType, item2.mSpecificType, 1, (ulong)recvData.buff_skill_uid, heroServerID);
+            itemManager.UnregistGachaItem(item2);
+            UsingGachaItem result = itemManager.CreateItem((ulong)recvData.hero_gacha_item_uid, item2.m_ObjectGroup, item2.m_ObjectType, item2.m_Level, 1, (ulong)recvData.buff_skill_uid, heroServerID);
             result.mEnchantLevel = item2.mEnchantLevel;
             heroSkillItemBin = result;
         }
@@ -197,12 +197,12 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         }
         else
         {
-            originBuffItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindItem(heroSkillItem.mLoadTargetGachaItem);
+            originBuffItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem(heroSkillItem.mLoadTargetGachaItem);
         }
 
         // The hero-bound copy is deleted only after its load target has been read, because the
         // target comes from this item's fields.
-        bool bSuccess = MyGameManager.instance.m_ActivePlayer.m_ItemManager.DeleteItem(heroSkillItem);
+        bool bSuccess = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem(heroSkillItem);
         MyUIManager.instance.mHeroPopupWin.OnRecvHeroBuffChange();
         MyUIManager.instance.mHerosWin.OnRecvHeroBuffChange();
         MyUIManager.instance.OnRecvBuffChange(originBuffItem, null);
@@ -236,18 +236,18 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             if(recvData.is_new_eat_item == true)
                 inputItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem((ulong)recvData.eat_item_uid);
             else
-                inputItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindItem((ulong)recvData.eat_item_uid);
+                inputItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem((ulong)recvData.eat_item_uid);
         }
 
         // The eaten item is always deleted by eat_gacha_item_uid, whether or not inputItem was
         // found.
-        bool bSuccess = MyGameManager.instance.m_ActivePlayer.m_ItemManager.DeleteItem((ulong)recvData.eat_gacha_item_uid, false);
+        bool bSuccess = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem((ulong)recvData.eat_gacha_item_uid, false);
 
         bool bLoadedHeroBuff = inputItem != null ? true : false;
 
         // The food item is taken out of the manager and returned; bLoadedHeroBuff tells DeleteItem
         // whether it was loaded on a hero.
-        GachaItem foodBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.DeleteItem((ulong)recvData.food_gacha_item_uid, bLoadedHeroBuff);
+        GachaItem foodBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem((ulong)recvData.food_gacha_item_uid, bLoadedHeroBuff);
         GachaItem changedBin = null;
         if (foodBin != null)
         {
@@ -259,10 +259,10 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             }
             else
             {
-                changedBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.CreateItem((ulong)recvData.after_gacha_item_uid, foodBin.mObjectGroup, foodBin.mType, foodBin.mSpecificType + 1, 1, 0L, -1);
+                changedBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.CreateItem((ulong)recvData.after_gacha_item_uid, foodBin.m_ObjectGroup, foodBin.m_ObjectType, foodBin.m_Level + 1, 1, 0L, -1);
                 // The replaced item is deleted again by its season key, after its fields were read
                 // for the new item.
-                bool bdel = MyGameManager.instance.m_ActivePlayer.m_ItemManager.DeleteItem(foodBin.mSeasonKey);
+                bool bdel = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem(foodBin.m_UniqueID);
                 foodBin = changedBin;
             }
         }
@@ -304,7 +304,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         }
 
         ulong buildingKey = GenerateID.GenerateKey((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id);
-        AIObject buildingHeroBinBase = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(buildingKey);
+        AIObject buildingHeroBinBase = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(buildingKey);
 
         // A missing object, or one that is not an AIBuilding, is skipped quietly instead of
         // throwing.
@@ -336,7 +336,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             return;
         }
         ulong buildingKey = GenerateID.GenerateKey((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id);
-        AIObject buildingHeroBinBase = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(buildingKey);
+        AIObject buildingHeroBinBase = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(buildingKey);
 
         if (buildingHeroBinBase != null)
         {
@@ -394,14 +394,14 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         // are not found are ignored.
         for (int i=0; i<recvData.item_uid.Count; ++i)
         {
-            bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.DeleteItem((ulong)recvData.item_uid[i]);
+            bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem((ulong)recvData.item_uid[i]);
         }
 
         MyGameManager.instance.m_ActivePlayer.CalculateRsc((RscTypeEnum)recvData.resource_type, recvData.used_resource_amount);
 
         // The building may be gone or have no AI object; the remaining-time update is then skipped
         // and only the menu info is refreshed.
-        IsoObject targetObject = IsoMapManager.instance.m_IsoObjectManager.FindObject((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id);
+        IsoObject targetObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id);
         if(targetObject != null)
         {
             if(targetObject.m_AIO != null)
@@ -443,7 +443,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         }
 
         ulong buildingKey = GenerateID.GenerateKey((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id);
-        IsoObject env = IsoMapManager.instance.m_IsoObjectManager.FindObject(buildingKey);
+        IsoObject env = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(buildingKey);
         if (env != null)
         {
             // env.m_AIO is passed as it is and may be null.
@@ -478,7 +478,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         MyGameManager.instance.m_ActivePlayer.SetShieldTime(recvData.shield_time);
 
         ulong buildingKey = GenerateID.GenerateKey((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id);
-        IsoObject env = IsoMapManager.instance.m_IsoObjectManager.FindObject(buildingKey);
+        IsoObject env = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(buildingKey);
         if(env != null)
         {
             // The object is expected to be an AIEnv; any other type would give a null target here.

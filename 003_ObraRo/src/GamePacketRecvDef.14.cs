@@ -425,7 +425,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			MyUIManager.instance.m_FriendDataManager.OnAddFriendInfo( snGetFriendsGameInfoResponse.List[i] );
 		}		
 		// The dispatch and hiding of the loading mark happen only on success.
-		RUIEventMgr.instance.Dispatch ("OnRecv_AppFriendsInfo", null);
+		RUIEventMgr.instance.SendEvent ("OnRecv_AppFriendsInfo", null);
 
 		MsgBoxManager.instance.ShowLoadingMark (false);
 	}

@@ -103,7 +103,7 @@ if ( acquireGacha != null )
 		GachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.itemmgr.AddGacha( (ulong)acquireGacha.uid, (ObjectGroupEnum)acquireGacha.group, (ObjectTypeEnum)acquireGacha.type, acquireGacha.level, acquireGacha.exp);
 		
 		if ( MyGameManager.instance.m_ActivePlayer.combatresult != null )
-			MyGameManager.instance.m_ActivePlayer.combatresult.m_iAcquiredHeroItemID = (int)gachaItem.uid;
+			MyGameManager.instance.m_ActivePlayer.combatresult.m_iAcquiredHeroItemID = (int)gachaItem.m_UniqueID;
 	}
 }
 
@@ -121,7 +121,7 @@ for ( int iLoop = 0; iLoop < obj.objectCounters.Count; ++iLoop )
 
 for ( int iLoop = 0; iLoop < obj.heroHps.Count; ++iLoop )
 {
-	UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.itemmgr.GetUsingGacha( (ulong)obj.heroHps[iLoop].uid );
+	UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.itemmgr.FindUsingGachaItem( (ulong)obj.heroHps[iLoop].uid );
 
 	if ( item != null )
 		item.m_iHP = obj.heroHps[iLoop].hp;
@@ -188,7 +188,7 @@ if ( MyGameManager.instance.m_ActivePlayer.combatresult != null )
 			// hero sleep state with the server's timer.
 			if ( obj.usedHeros[iLoop].sleepTime > 0 )
 			{
-				UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.itemmgr.GetUsingGacha( (ulong)combatHero.m_iGachaItemID );
+				UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.itemmgr.FindUsingGachaItem( (ulong)combatHero.m_iGachaItemID );
 
 				if ( hero != null  &&  hero.m_bIsInAltar == true )
 				{
@@ -273,7 +273,7 @@ if ( armyCamp != null )
 // the one kept in m_iHP.
 for ( int iLoop = 0; iLoop < obj.heroCounts.Count; ++iLoop )
 {
-	UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.itemmgr.GetUsingGacha( (ulong)obj.heroCounts[iLoop].uid );
+	UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.itemmgr.FindUsingGachaItem( (ulong)obj.heroCounts[iLoop].uid );
 
 	if ( hero != null )
 		hero.m_iHP = obj.heroCounts[iLoop].count;

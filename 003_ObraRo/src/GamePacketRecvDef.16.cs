@@ -115,7 +115,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         MyGameManager.instance.m_ActivePlayer.AddCash((int)p.Cash);
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, true);
 
-        RUIEventMgr.Instance.Broadcast("OnRecv_ItemPurchase");
+        RUIEventMgr.instance.Broadcast("OnRecv_ItemPurchase");
     }
 
     private void Handle_SNRewardMedalServerSend(ObraRo.PlayerSessionProxy _session, object _packet, System.Action<ObraRo.PlayerSessionProxy, object> _fnNext)
@@ -171,7 +171,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         // stay equal after a purchase.
         MyGameManager.instance.m_ActivePlayer.m_TokenMedal = p.Gacha;
 
-        RUIEventMgr.Instance.Broadcast("OnRecv_ItemPurchase");
+        RUIEventMgr.instance.Broadcast("OnRecv_ItemPurchase");
 
         MyUIManager.instance.m_iNumGachaToken = p.Gacha;
 
@@ -224,7 +224,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         GachaItem changedItem = itemManager.CreateNewItem((ulong)packet.Channel.Item, (ObjectGroupEnum)packet.Channel.Level,
             (ObjectTypeEnum)packet.Channel.Group, packet.Channel.Key, 1, 0, -1);
 
-        RUIEventMgr.Instance.Broadcast("OnRecv_EnchantItemDownEnchant", changedItem);
+        RUIEventMgr.instance.Broadcast("OnRecv_EnchantItemDownEnchant", changedItem);
     }
 
     //=================================================
@@ -266,11 +266,11 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             ItemManager itemManageraddtemp = itemManager;
             // tempItem is used without a null check, so the LocationID must name an existing
             // temporary item.
-            gachaItem = itemManageraddtemp.CreateNewItem((ulong)packet.Item, tempItem.m_ObjGroup,
-                tempItem.m_ObjType, tempItem.m_Key, 1, 0, containerID);
+            gachaItem = itemManageraddtemp.CreateNewItem((ulong)packet.Item, tempItem.m_ObjectGroup,
+                tempItem.m_ObjectType, tempItem.m_Level, 1, 0, containerID);
             gachaItem.SetDurability(tempItem.m_iDurability);
 
-            bool bRemoved = itemManager.RemoveItem(tempItem);
+            bool bRemoved = itemManager.UnregistGachaItem(tempItem);
         }
 
         ulong IsoObjUlong = GenerateID.MakeIsoObjID((ulong)packet.IsoID, Relation.NORMAL_BUILDING, (int)packet.ObjectGroup);
@@ -289,8 +289,8 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             // durability.
             bool bRetvalue = itemManager.SubtractItem(TempSameSlotItem.m_Container);
 
-            SameSlotItem = itemManager.CreateNewItem((ulong)packet.SameSlotItemID, TempSameSlotItem.m_ObjGroup,
-                TempSameSlotItem.m_ObjType, TempSameSlotItem.m_Key, 1, IsoObjUlong,
+            SameSlotItem = itemManager.CreateNewItem((ulong)packet.SameSlotItemID, TempSameSlotItem.m_ObjectGroup,
+                TempSameSlotItem.m_ObjectType, TempSameSlotItem.m_Level, 1, IsoObjUlong,
                 0, packet.IsoOwner, ItemState.ENCHANTING, true, true);
             SameSlotItem.SetDurability(TempSameSlotItem.m_iDurability);
         }
@@ -327,7 +327,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetTempItem((ulong)p.ItemPosID);
             if (item != null)
             {
-                if ((int)item.m_ObjType == p.HabitatUnitType && item.m_UnitCount > 0)
+                if ((int)item.m_ObjectType == p.HabitatUnitType && item.m_UnitCount > 0)
                 {
                     --item.m_UnitCount;
 

@@ -145,7 +145,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		FPacket.Log.Write("sregister response shutdown");
 		// The session shuts down after any register result, including values not handled above.
-		sender.m_PlayerSessionProxy.m_Session.Shutdown();
+		sender.m_PlayerSessionProxy.m_Session.Close();
 	}
 	
 
@@ -328,6 +328,19 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		return retFlag;
 	}
+
+	// The handlers reach Handle_RetMessage under these names as well.
+	public bool Check_Progress_Return_State(RET msg) { return Handle_RetMessage(msg); }
+	public bool CommonHandler_ErrorCode(RET msg) { return Handle_RetMessage(msg); }
+	public bool Handle_RET_Error(RET msg) { return Handle_RetMessage(msg); }
+	public bool IsCommonResult(RET msg) { return Handle_RetMessage(msg); }
+	public bool CheckErrorRes(RET msg) { return Handle_RetMessage(msg); }
+	public bool Check(RET msg) { return Handle_RetMessage(msg); }
+	public bool handleServerRetError(RET msg) { return Handle_RetMessage(msg); }
+	public bool Process_Handle_Error_Exception(RET msg) { return Handle_RetMessage(msg); }
+	public bool IsRetIgnore(RET msg) { return Handle_RetMessage(msg); }
+	public bool ProcErrCode(RET msg) { return Handle_RetMessage(msg); }
+	public bool Handle_ErrorCode(RET msg) { return Handle_RetMessage(msg); }
 	//--------------------------------------------------------------------------------
 }
 

@@ -54,7 +54,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			else
 			{
 				// 오브젝트 찾아서
-				IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(GenerateID.GenerateIndex(packet.IsoObjectId, Relation.RELATION_SELF, packet.PlayerId));
+				IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.GenerateIndex(packet.IsoObjectId, Relation.RELATION_SELF, packet.PlayerId));
 
 				if (isoObject == null)
 				{
@@ -167,7 +167,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		SMoveBuildingResponse packet = cmd as SMoveBuildingResponse;
 
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(GenerateID.GenerateIndex(packet.PlayerId, Relation.RELATION_SELF, packet.Id));
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.GenerateIndex(packet.PlayerId, Relation.RELATION_SELF, packet.Id));
 
 		if (packet.Ret != RET.RET_SUCCESS) // 실패시 먼지 파악하고, string으로 에러 출력
         {
@@ -185,7 +185,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		SSellBuildingResponse packet = cmd as SSellBuildingResponse;
 
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(GenerateID.GenerateIndex(packet.PlayerId, Relation.RELATION_SELF, packet.IsoObjectId));
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.GenerateIndex(packet.PlayerId, Relation.RELATION_SELF, packet.IsoObjectId));
         if (packet.Ret != RET.RET_SUCCESS) // 실패시 먼지 파악하고, string으로 에러 출력
         {
             // On failure the building is put back to idle so it can be used again, if it and its

@@ -340,7 +340,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 			
 			ulong guid = GenerateID.MakeGuid((ulong)objectInfo.Id, relation, objectInfo.Type);
 			
-			AIObject aiObject = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(guid);
+			AIObject aiObject = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(guid);
 			
 			if (aiObject == null) {
 				
@@ -367,7 +367,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 			
 			GameProtocol.GachaItemInfo gachaInfo = info.GachaItems[i];
 			
-			GachaItem gachaItem = client.m_ItemManager.AddGachaItem((ulong)gachaInfo.ItemId, (ObjectGroupEnum)gachaInfo.Group, (ObjectTypeEnum)gachaInfo.Type, gachaInfo.Level, gachaInfo.Count, 0, -1);
+			GachaItem gachaItem = client.m_ItemManager.RegisterGachaItem((ulong)gachaInfo.ItemId, (ObjectGroupEnum)gachaInfo.Group, (ObjectTypeEnum)gachaInfo.Type, gachaInfo.Level, gachaInfo.Count, 0, -1);
 			
 			gachaItem.m_RemainTime = gachaInfo.RemainTime;
 			
@@ -400,7 +400,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 				
 			}
 			
-			AIArmyCamp camp = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(targetGuid) as AIArmyCamp;
+			AIArmyCamp camp = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(targetGuid) as AIArmyCamp;
 			
 			if (camp == null) {
 				
@@ -486,7 +486,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 				
 				targetGuid = GenerateID.MakeGuid((ulong)buildingInfo.TargetId, relation, buildingInfo.TargetType);
 				
-				target = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(targetGuid);
+				target = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(targetGuid);
 				
 			}
 			
@@ -539,7 +539,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 			// type are found; entries for other camps are skipped.
 			ulong campGuid = GenerateID.MakeGuid((ulong)queueInfo.CampId, relation, 1004);
 			
-			AIArmyCamp camp = IsoMapManager.instance.m_IsoObjectManager.FindAIObject(campGuid) as AIArmyCamp;
+			AIArmyCamp camp = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(campGuid) as AIArmyCamp;
 			
 			if (camp == null) {
 				

@@ -169,11 +169,11 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                 heroAltarUniqueId = io.m_UniqueId;
                 // Only the first using item whose groupId equals the altar's id is examined. The
                 // break below stops the search for it.
-                foreach (UsingGachaItem gItem in im.m_LsUsingHeroItem)
+                foreach (UsingGachaItem gItem in im.m_UsingItems)
                 {
-                    if (gItem.groupId == heroAltarUniqueId)
+                    if (gItem.m_ParentAIO == heroAltarUniqueId)
                     {
-                        if(gItem.level != gItem.GetMaxLevel())
+                        if(gItem.m_Level != gItem.GetMaxLevel())
                         {
                             if (gItem.IsNeedMaterialItem()) 
                             {
@@ -181,13 +181,13 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                                 int currentLevel = 0;
                                 // If the grade lookup fails, the search moves on to the next using
                                 // item instead of stopping.
-                                if (MyUIManager.instance.GetGachaGradeLevel(gItem.gradeId, gItem.level, out currentGrade, out currentLevel) == false)
+                                if (MyUIManager.instance.GetGachaGradeLevel(gItem.m_ObjectType, gItem.m_Level, out currentGrade, out currentLevel) == false)
                                     continue;
-                                foreach (GachaItem gachaItem in im.m_LsGachaItem)
+                                foreach (GachaItem gachaItem in im.m_GachaItems)
                                 {
                                     int gachaItemGrade = 0;
                                     int gachaItemLevel = 0;
-                                    if (MyUIManager.instance.GetGachaGradeLevel(gachaItem.gradeId, gachaItem.level, out gachaItemGrade, out gachaItemLevel) == false)
+                                    if (MyUIManager.instance.GetGachaGradeLevel(gachaItem.m_ObjectType, gachaItem.m_Level, out gachaItemGrade, out gachaItemLevel) == false)
                                         continue;
 
                                     // A single gacha item of the same grade is enough to send the
@@ -236,9 +236,9 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     {
 
         ItemManager im = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-        foreach (UsingGachaItem usingItem in im.m_LsUsingSkillItem)
+        foreach (UsingGachaItem usingItem in im.m_BuffSkillItems)
         {
-            foreach (GachaItem gItem in im.m_LsGachaItem)
+            foreach (GachaItem gItem in im.m_GachaItems)
             {
                 if (gItem == null)
                 {
@@ -250,17 +250,17 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                     continue;
                 }
 
-                if (usingItem.gradeId != gItem.gradeId || usingItem.level != gItem.level)
+                if (usingItem.m_ObjectType != gItem.m_ObjectType || usingItem.m_Level != gItem.m_Level)
                 {
                     continue;
                 }
 
                 if (gItem.rewardBuildCount >= 1)
                 {
-                    UsingGachaItem item = im.GetUsingItemByType(usingItem.groupId);
+                    UsingGachaItem item = im.GetUsingItemByType(usingItem.m_ParentAIO);
                     // The condition is sent under the hero altar type and the group id of the item
                     // found by usingItem.groupId.
-                    MyUIManager.instance.SendTutorialMessage(new ProcCondition(ProcConditionType.DEPLOY_SPEED_SKILL, ObjectTypeEnum.HEROALTAR.ToString(), item.groupId));
+                    MyUIManager.instance.SendTutorialMessage(new ProcCondition(ProcConditionType.DEPLOY_SPEED_SKILL, ObjectTypeEnum.HEROALTAR.ToString(), item.m_ParentAIO));
                 }
             }
         }
@@ -282,7 +282,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         SNPacketBuildEnd snPacketBuildEnd = down_packet as SNPacketBuildEnd;
 
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetObject(snPacketBuildEnd.objectUniqueId);
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(snPacketBuildEnd.objectUniqueId);
         // No object under this id means nothing is applied. The packet is only logged.
         if (io == null)
         {
@@ -329,7 +329,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
         SNPacketUpgradeEnd snPacketUpgradeEnd = down_packet as SNPacketUpgradeEnd;
         
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetObject(snPacketUpgradeEnd.objectUniqueId);
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(snPacketUpgradeEnd.objectUniqueId);
 
         if (io == null)
         {
@@ -376,7 +376,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         SNPacketUpgradeBuildingResponse myResponse = down_packet as SNPacketUpgradeBuildingResponse;
 
         // The object is looked up under the id built from buildingUniqueId, OWN and ownerId.
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetObject(GenerateID.CreateId(myResponse.buildingUniqueId, Relation.OWN, myResponse.ownerId));
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.CreateId(myResponse.buildingUniqueId, Relation.OWN, myResponse.ownerId));
         if (io == null)
         {
 
@@ -414,7 +414,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         FPacket.D_WriteLine("build respose" + myResponse.objectId);
 
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetObject(myResponse.objectId);
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(myResponse.objectId);
         // A null state passes this check; only a different non-null state is an error.
         if (io == null || (io.m_AIO.currentState != null && io.m_AIO.GetCurrentStateToInt() != (int)AIBuilding.AIBuildingStates.BSelfBuild))
         {
@@ -605,7 +605,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         SNPacketRetryBuildResponse myResponse = down_packet as SNPacketRetryBuildResponse;
 
         // On failure the building is set back to BIdle. Success needs no action here.
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetObject(GenerateID.CreateId(myResponse.dbId , Relation.OWN,myResponse.uniqueId));
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.CreateId(myResponse.dbId , Relation.OWN,myResponse.uniqueId));
 
 
         if (myResponse.errorCode != RET.RET_SUCCESS)
@@ -625,7 +625,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             return;
         }
         SNPacketUnitChildObject myResponse = down_packet as SNPacketUnitChildObject;
-        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetObject(GenerateID.CreateId(myResponse.unitObjectId , Relation.OWN , myResponse.unitObjectUniqueId));
+        IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.CreateId(myResponse.unitObjectId , Relation.OWN , myResponse.unitObjectUniqueId));
         // The child id is stored as an OWN id built from childDbId and childObjectUniqueId, along
         // with the server level.
         io.m_AIO.m_UniqueChildIdFromServer = GenerateID.CreateId(myResponse.childDbId, Relation.OWN, myResponse.childObjectUniqueId);
@@ -715,7 +715,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                 MyGameManager.instance.m_ActivePlayer.DecreaseHeart(myResponse.cash);
                 MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, true);
             }
-            RUIEventMgr.Instance.FireEvent("OnRecv_ItemPurchase", null);
+            RUIEventMgr.instance.FireEvent("OnRecv_ItemPurchase", null);
         }
 
         return;
@@ -758,7 +758,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
             MyUIManager.instance.CheckSilosWithServer("Handle_SNPurchaseResourceResponse", myResponse.errorCode);
             MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
-            RUIEventMgr.Instance.FireEvent("OnRecv_RscPurchase", null);
+            RUIEventMgr.instance.FireEvent("OnRecv_RscPurchase", null);
         }
     }
 

@@ -16,7 +16,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		{
 			// Building keys use the FRIEND relation, so only the player's own buildings are looked
 			// up.
-			ulong key = ObraRo.GenerateID(sNImmediatelyBuildBuildingResponse.buildingID, Relation.FRIEND, sNImmediatelyBuildBuildingResponse.worldID);
+			ulong key = GenerateID(sNImmediatelyBuildBuildingResponse.buildingID, Relation.FRIEND, sNImmediatelyBuildBuildingResponse.worldID);
 			AIObject aiObject = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(key);
 			if (aiObject != null)
 			{
@@ -33,8 +33,8 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			{
 				for (int i = 0; i < sNImmediatelyBuildBuildingResponse.respawnCampList.Count; i++)
 				{
-					ulong key2 = ObraRo.GenerateID((ulong)((long)sNImmediatelyBuildBuildingResponse.respawnCampList[i].objectID), Relation.FRIEND, sNImmediatelyBuildBuildingResponse.respawnCampList[i].worldID);
-					IsoObject iO = IsoMapManager.instance.m_IsoObjectManager.GetIO(key2);
+					ulong key2 = GenerateID((ulong)((long)sNImmediatelyBuildBuildingResponse.respawnCampList[i].objectID), Relation.FRIEND, sNImmediatelyBuildBuildingResponse.respawnCampList[i].worldID);
+					IsoObject iO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(key2);
 					if (!(iO == null))
 					{
 						if (iO.m_AIO != null)
@@ -70,7 +70,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 				{
 					// Queue targets carry no world ID in this message, so the key is always built
 					// with world 1004, the same type value the cancel handler checks.
-					ulong key3 = ObraRo.GenerateID((ulong)sNImmediatelyBuildBuildingResponse.updateUnitCount[k].targetAIObjectID, Relation.FRIEND, 1004);
+					ulong key3 = GenerateID((ulong)sNImmediatelyBuildBuildingResponse.updateUnitCount[k].targetAIObjectID, Relation.FRIEND, 1004);
 					AIArmyCamp aIArmyCamp2 = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(key3) as AIArmyCamp;
 					if (!(aIArmyCamp2 == null))
 					{
@@ -109,8 +109,8 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 	{
 		for (int i = 0; i < respawnCampList.Count; i++)
 		{
-			ulong key = ObraRo.GenerateID((ulong)((long)respawnCampList[i].objectID), Relation.FRIEND, respawnCampList[i].worldID);
-			IsoObject iO = IsoMapManager.instance.m_IsoObjectManager.GetIO(key);
+			ulong key = GenerateID((ulong)((long)respawnCampList[i].objectID), Relation.FRIEND, respawnCampList[i].worldID);
+			IsoObject iO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(key);
 			if (!(iO == null))
 			{
 				if (iO.m_AIO != null)
@@ -138,7 +138,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		List<AIArmyCamp> list = new List<AIArmyCamp>();
 		for (int k = 0; k < updateUnitCount.Count; k++)
 		{
-			ulong key2 = ObraRo.GenerateID((ulong)updateUnitCount[k].targetAIObjectID, Relation.FRIEND, 1004);
+			ulong key2 = GenerateID((ulong)updateUnitCount[k].targetAIObjectID, Relation.FRIEND, 1004);
 			AIArmyCamp aIArmyCamp2 = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(key2) as AIArmyCamp;
 			if (!(aIArmyCamp2 == null))
 			{
@@ -254,11 +254,11 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		// The event fires after the list is fully rebuilt, so listeners see the complete history.
 		if (sNBattleListResponse.isAttacker)
 		{
-			RUIEventMgr.instance.Fire("OnRecv_AttackHistoryData", null);
+			RUIEventMgr.instance.SendEvent("OnRecv_AttackHistoryData", null);
 		}
 		else
 		{
-			RUIEventMgr.instance.Fire("OnRecv_DefenceHistoryData", null);
+			RUIEventMgr.instance.SendEvent("OnRecv_DefenceHistoryData", null);
 		}
 	}
 

@@ -37,7 +37,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// Buildings not on the map, or without AI, are skipped.
 		for (int i = 0; i < msg.listBuildingHit.Count; ++i)
 		{
-			IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByUID(GenerateID.CreateObjectID(msg.listBuildingHit[i].nBuildingUID, Relation.NONE, msg.listBuildingHit[i].nBuildingType));
+			IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.CreateObjectID(msg.listBuildingHit[i].nBuildingUID, Relation.NONE, msg.listBuildingHit[i].nBuildingType));
 			if (io != null)
 			{
 				if (io.m_AIO != null)
@@ -49,7 +49,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		for (int i = 0; i < msg.listDestroyGachaItem.Count; ++i)
 		{
-			UsingGachaItem usingItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetUsingGachaItem(msg.listDestroyGachaItem[i].nGachaUID);
+			UsingGachaItem usingItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem(msg.listDestroyGachaItem[i].nGachaUID);
 			if (usingItem != null)
 			{
 				// 파괴되었음..
@@ -66,12 +66,12 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			{
 				foreach (KeyValuePair<ulong, IsoObject> kv in lstGuildHouse)
 				{
-					List<UsingGachaItem> usingItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetUsingGachaItemByParentUID(kv.Key);
+					List<UsingGachaItem> usingItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetEquipedObject(kv.Key);
 					if (usingItem != null)
 					{
 						for (int i = 0; i < usingItem.Count; ++i)
 						{
-							MyGameManager.instance.m_ActivePlayer.m_ItemManager.DelGachaItem(usingItem[i]);
+							MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem(usingItem[i]);
 						}
 					}
 				}
@@ -138,7 +138,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					hero.m_iLevel = msg.listUsedHero[i].nLevel;
 					MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_UsedHeros.Add(hero);
 					// 실제 아이템에 반영도..
-					MyGameManager.instance.m_ActivePlayer.m_ItemManager.DelGachaItem(hero);
+					MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem(hero);
 
 					// A positive remaining time means the hero has not returned. Its altar is
 					// found through the item's parent UID and put to sleep for that time, but only
@@ -146,10 +146,10 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					if (msg.listUsedHero[i].nRemainedTime > 0)
 					{
 						// 도착하지 않은 영웅..
-						UsingGachaItem ugi = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetUsingGachaItem((ulong)hero.m_iGachaItemID);
+						UsingGachaItem ugi = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem((ulong)hero.m_iGachaItemID);
 						if ((ugi != null) && ugi.m_bUsingThisTime == true)
 						{
-							IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByUID(ugi.m_iParentUID);
+							IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(ugi.m_ParentAIO);
 							if (io != null)
 							{
 								if (io.m_AIO != null)
@@ -194,7 +194,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			ulong uid = IntConverter.ToUlong(msg.listNotReachUnit[i].nBuildingUID);
 			ulong id = GenerateID.CreateObjectID(uid, Relation.NONE, msg.listNotReachUnit[i].nBuildingType);
 
-			IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObjectByUID(id);
+			IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(id);
 			if (io != null)
 			{
 				if (io.m_AIO != null)
@@ -216,7 +216,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		for (int i = 0; i < msg.listTownHallHit.Count; ++i)
 		{
 			ItemManager im = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-			UsingGachaItem ugi = im.GetUsingGachaItem(msg.listTownHallHit[i].nGachaUID);
+			UsingGachaItem ugi = im.FindUsingGachaItem(msg.listTownHallHit[i].nGachaUID);
 			if (ugi != null)
 			{
 				ugi.m_iMaxUsingTime = msg.listTownHallHit[i].nDurabilityMax;
@@ -231,7 +231,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			long uid = msg.listProducingUnit[i].nBuildingUID;
 			// The type is fixed to HABITAT_DEFENSE, so only army camp UIDs will match here.
 			ulong id = GenerateID.CreateObjectID((ulong)uid, Relation.NONE, (int)ObjectTypeEnum.HABITAT_DEFENSE);
-			AIObject aititem = IsoMapManager.instance.m_IsoObjectManager.GetAIObjectByUID(id);
+			AIObject aititem = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(id);
 			AIArmyCamp ai = aititem as AIArmyCamp;
 			if (ai == null)
 			{
@@ -323,7 +323,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			}
 			else
 			{
-				GachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.AddNewGachaItem(uid, type, (ObjectTypeEnum)result.nType, result.nLevel, result.nX, 0, -1);
+				GachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegisterGachaItem(uid, type, (ObjectTypeEnum)result.nType, result.nLevel, result.nX, 0, -1);
 
 				// If one item fails, the handler stops at once. Earlier items stay added, and the
 				// success flag and token update are skipped.
@@ -375,7 +375,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 				// Each withdrawn building item is added to the inventory as a new gacha item at
 				// its sent level and X.
 				ulong uid = IntConverter.ToUlong(msg.listNewInventoryItem[i].nGachaUID);
-				GachaItem newitem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.AddNewGachaItem(uid, (ObjectGroupEnum)msg.listNewInventoryItem[i].nKind,
+				GachaItem newitem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegisterGachaItem(uid, (ObjectGroupEnum)msg.listNewInventoryItem[i].nKind,
 							(ObjectTypeEnum)msg.listNewInventoryItem[i].nType, msg.listNewInventoryItem[i].nLevel, msg.listNewInventoryItem[i].nX, 0, -1);
 			}
 		}

@@ -25,7 +25,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		// Map objects are keyed by a composite ID built from the server serial, the owner relation
 		// and the continent, so the same three inputs must be used here as when the unit was
 		// spawned.
-		IsoObject targetUnit = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(GenerateID.ItemID( (ulong)data.eUnitID, Relation.MY, data.eContinent));
+		IsoObject targetUnit = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.ItemID( (ulong)data.eUnitID, Relation.MY, data.eContinent));
 		if (targetUnit == null)
 			return;
 
@@ -93,7 +93,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		if (data.offset_sub_item_id != 0)
 		{
 			UsingGachaItem srcItem = imgr.FindUsingGachaItem( (ulong)data.offset_sub_item_id);
-			dstItem = imgr.SetItem( (ulong)data.offset_item_id, srcItem.ItemGroup, srcItem.ItemType, srcItem.Capacity,
+			dstItem = imgr.SetItem( (ulong)data.offset_item_id, srcItem.m_ObjectGroup, srcItem.m_ObjectType, srcItem.m_Level,
 				1, 0,
 				hero_index );
 			dstItem.Durability = data.offset_cap;
@@ -102,10 +102,10 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			// Items worn by a hero being unequipped are handed to the new inventory entry's ID
 			// before the old entry is removed, so none of them are left attached to a deleted
 			// serial.
-			if (srcItem.ItemGroup == ObjectGroupEnum.HERO)
+			if (srcItem.m_ObjectGroup == ObjectGroupEnum.HERO)
             {
 				ulong uid = (ulong)data.offset_item_id;
-				List<UsingGachaItem> equipItemList = imgr.GetGachaItemByArea(srcItem.Serial, true);
+				List<UsingGachaItem> equipItemList = imgr.GetGachaItemByArea(srcItem.m_UniqueID, true);
 				if( equipItemList != null )
                 {
 					for( int n=0;n<equipItemList.Count;n++)
@@ -116,7 +116,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             }
 
 			// The old entry is removed last, because its serial and fields are still read above.
-			bool b = imgr.RemoveItem(srcItem);
+			bool b = imgr.UnregistGachaItem(srcItem);
 		}
 
 		UsingGachaItem goodItem = null;
@@ -130,10 +130,10 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			List<UsingGachaItem> equipItemList = null;
 			// A hero's equipment list is captured before the removal, since the lookup goes by the
 			// old serial.
-			if (objItem.ItemGroup == ObjectGroupEnum.HERO)
-				equipItemList = imgr.GetGachaItemByArea( objItem.Serial, false);
+			if (objItem.m_ObjectGroup == ObjectGroupEnum.HERO)
+				equipItemList = imgr.GetGachaItemByArea( objItem.m_UniqueID, false);
 
-			bool r = imgr.RemoveItem((ulong)data.target_item_id);
+			bool r = imgr.UnregistGachaItem((ulong)data.target_item_id);
 
 			// Durability must match the server's value; a mismatch throws, and at that point the
 			// old entry has already been removed.
@@ -143,10 +143,10 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 			int using_handle = 0;
 			// Scrolls are created with a using handle of 1; everything else gets 0.
-			if( objItem.ItemGroup == ObjectGroupEnum.SCROLL)
+			if( objItem.m_ObjectGroup == ObjectGroupEnum.SCROLL)
 				using_handle = 1;
 
-			goodItem = imgr.SetItem( (ulong)data.target_sub_item_id, objItem.ItemGroup, objItem.ItemType, objItem.Capacity,
+			goodItem = imgr.SetItem( (ulong)data.target_sub_item_id, objItem.m_ObjectGroup, objItem.m_ObjectType, objItem.m_Level,
 				using_handle,
 				offset_itemUid, data.dinos_index,
 				data.continent, ItemState.USING, true);
@@ -159,7 +159,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 				{
 					// Equipment held by the old hero entry is moved to the newly created entry's
 					// serial.
-					imgr.ChangeHeroHaveToOtherHero(equipItemList[n], goodItem.Serial);
+					imgr.ChangeHeroHaveToOtherHero(equipItemList[n], goodItem.m_UniqueID);
 				}
 			}
 		}
@@ -189,7 +189,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		// takes one step per unit.
 		for (int n=0;n<data.eSellItemIDCount;n++)
         {
-			bool r = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RemoveItem((ulong)data.eGachaItemID, false);
+			bool r = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem((ulong)data.eGachaItemID, false);
 
 		}
 		// The server sends the absolute mineral total for the resource type, not a delta.
@@ -218,11 +218,11 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		// The consumed time-reduction item is removed, and the resource used is then set from the
 		// server's count.
-		bool removeSuc = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RemoveItem( (ulong)data.exp_item_id);
+		bool removeSuc = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem( (ulong)data.exp_item_id);
 
 		bool bret3 = MyGameManager.instance.m_ActivePlayer.UpdateMinerals( (RscTypeEnum)data.target_item_id, data.target_item_count);
 
-		IsoObject targetUnit = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(GenerateID.ItemID( (ulong)data.targetUnitAssetID, Relation.MY, data.continent));
+		IsoObject targetUnit = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.ItemID( (ulong)data.targetUnitAssetID, Relation.MY, data.continent));
 		// The unit may no longer be on the map; in that case only the inventory and the info bar
 		// are updated.
 		if (targetUnit != null)
@@ -257,36 +257,36 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		// The upgrade time stays 0 when the source item is missing, and the building timer is then
 		// set to 0.
 		int upgradeTime = 0;
-		GachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetGachaItem( (ulong)data.src_item_id, data.isImmediately);
+		GachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem( (ulong)data.src_item_id, data.isImmediately);
 		UsingGachaItem next_item = null;
 		if (item != null)
 		{
 			int remainedDay = 0;
-			upgradeTime = MyUIManager.instance.GetUpgradeTime(item.ItemType, item.Capacity, out remainedDay);
+			upgradeTime = MyUIManager.instance.GetUpgradeTime(item.m_ObjectType, item.m_Level, out remainedDay);
 
 			// For a normal upgrade the item is moved to a new UPGRADE entry tied to the building
 			// and the source is removed; an immediate upgrade marks the existing entry in place
 			// instead.
 			if ( data.isImmediately == false)
 			{
-				next_item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.target_item_id, item.ItemGroup, item.ItemType, item.Capacity,
+				next_item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.target_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level,
 					1, newItemSerial, -1, 
 					0,
 					ItemState.UPGRADE, true);
 
-				MyGameManager.instance.m_ActivePlayer.m_ItemManager.RemoveItem( (ulong)data.src_item_id);
-				next_item.ItemState = ItemState.UPGRADE;
+				MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem( (ulong)data.src_item_id);
+				next_item.m_ItemState = ItemState.UPGRADE;
 			}
 			else
 			{
 				// The as-cast can yield null when the item is not a UsingGachaItem, and the next
 				// line assumes it is not.
 				next_item = item as UsingGachaItem;
-				next_item.ItemState = ItemState.IMMEDIATELY_UPGRADE;
+				next_item.m_ItemState = ItemState.IMMEDIATELY_UPGRADE;
 			}
 		}
 
-		IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject( newItemSerial);
+		IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject( newItemSerial);
 		if (obj != null)
 		{
 			if (obj.m_AIO != null)
@@ -335,7 +335,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		ulong fundingBuildingItemSerial = GenerateID.ItemID( (ulong)data.building_item_serial, Relation.MY, data.continent);
 
-		IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(fundingBuildingItemSerial);
+		IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(fundingBuildingItemSerial);
         if (obj != null)
         {
             if (obj.m_AIO != null)
@@ -357,15 +357,15 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         // otherwise a new entry one level higher replaces it under the next ID.
         if (data.isCompletelyUpgradeFinish)
         {
-			item.Capacity += 1;
-			((UsingGachaItem)item).ItemState = ItemState.USING;
+			item.m_Level += 1;
+			((UsingGachaItem)item).m_ItemState = ItemState.USING;
 		}
 		else
         {
-			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.ItemGroup, item.ItemType, item.Capacity + 1,
+			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level + 1,
 				1, 0,
 				-1);
-			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RemoveItem( item);
+			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem( item);
 		}
 
 		MyGameManager.instance.m_ActivePlayer.SetTargetBuildingID( data.itemChangedBuildingID);
@@ -393,7 +393,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		ulong fundingBuildingItemSerial = GenerateID.ItemID( (ulong)data.building_item_serial, Relation.MY, data.continent);
 
-		IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(fundingBuildingItemSerial);
+		IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(fundingBuildingItemSerial);
 		if (obj != null)
         {
 			if (obj.m_AIO != null)
@@ -412,13 +412,13 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		// On a finished cancel the item goes back to use at its current level; otherwise it is
 		// re-created at the same capacity under the next ID, with no level gain.
 		if( data.isFinish)
-			((UsingGachaItem)item).ItemState = ItemState.USING;
+			((UsingGachaItem)item).m_ItemState = ItemState.USING;
 		else
         {
-			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.ItemGroup, item.ItemType, item.Capacity,
+			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level,
 				1, 0,
 				-1);
-			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RemoveItem( item);
+			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem( item);
 		}
 
 		MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
@@ -452,7 +452,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		ulong fundingBuildingItemSerial = GenerateID.ItemID( (ulong)data.building_item_serial, Relation.MY, data.continent);
 
-		IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.FindIsoObject(fundingBuildingItemSerial);
+		IsoObject obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(fundingBuildingItemSerial);
 		if (obj != null)
 		{
 			if (obj.m_AIO != null)
@@ -476,14 +476,14 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         {
 			// The stored item state is updated before the local flag is set back to USING.
 			MyGameManager.instance.m_ActivePlayer.m_ItemManager.UpdateItemState(item);
-			((UsingGachaItem)item).ItemState = ItemState.USING;
+			((UsingGachaItem)item).m_ItemState = ItemState.USING;
 		}
 		else
 		{
-			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.ItemGroup, item.ItemType, item.Capacity + 1,
+			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level + 1,
 				1, 0,
 				-1);
-			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RemoveItem( item);
+			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem( item);
 		}
 		if (data.isFinish)
 			MyUIManager.instance.OnRecvUpgradeItemEnd(item);

@@ -44,7 +44,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             // spawned, or this lookup finds nothing.
             var szid = GenerateID.Generate((ulong)objectId, zisTemplate, objectType);
 
-            var isoObject = IsoMapManager.instance.m_IsoObjectManager.Find(szid);
+            var isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(szid);
 
             if (isoObject != null && isoObject.m_AIO != null)
             {
@@ -63,7 +63,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             var itemManager = MyGameManager.instance.m_ActivePlayer.ItemManager;
             var sid = (ulong)obj.ObjectId;
 
-            var usingItem0 = itemManager.GetUsingItem(sid);
+            var usingItem0 = itemManager.FindUsingGachaItem(sid);
 
             var usingItem = usingItem0;
             if (usingItem != null)
@@ -78,7 +78,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
                 // this.
                 if (usingItem.m_group == ObjectGroupEnum.HERO && usingItem.m_usingItemId != 0)
                 {
-                    var isoObject = IsoMapManager.instance.m_IsoObjectManager.Find(usingItem.m_usingItemId);
+                    var isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(usingItem.m_usingItemId);
 
                     if (isoObject != null && isoObject.m_AIO != null)
                     {
@@ -95,7 +95,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
         {
             var itemManager = MyGameManager.instance.m_ActivePlayer.ItemManager;
             // The old item is deleted before Find registers the item described by NewItem.
-            var forUpdatedItem = itemManager.DeleteItem((ulong)obj.Sid);
+            var forUpdatedItem = itemManager.UnregistGachaItem((ulong)obj.Sid);
 
             GachaItem generateItem = MyGameManager.instance.m_ActivePlayer.ItemManager.Find((uint)obj.NewItem.ItemObjectId, (ObjectGroupEnum)obj.NewItem.ItemObjectGroup, (ObjectTypeEnum)obj.NewItem.ItemObjectType, obj.NewItem.ItemObjectTypeVariable);
 
@@ -104,7 +104,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
         }
 
         // Runs for every object group once the reply succeeded.
-        bool b2 = MyGameManager.instance.m_ActivePlayer.ItemManager.DeleteItem((ulong)obj.NeedConsumeItemSid, false);
+        bool b2 = MyGameManager.instance.m_ActivePlayer.ItemManager.UnregistGachaItem((ulong)obj.NeedConsumeItemSid, false);
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
 
         // 승급 정보 갱신
@@ -113,7 +113,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             MyUIManager.instance.mHeroPopupWin.OnRecvGradeUp();
         }
         // Sent after the popup refresh, so listeners see the updated inventory.
-        RUIEventMgr.Instance.BroadCastEvent("OnRecv_GradeUp", null);
+        RUIEventMgr.instance.BroadCastEvent("OnRecv_GradeUp", null);
 
     }
     /// <summary>
@@ -176,7 +176,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
         // building is still updated with those values.
         if (baseItem != null)
         {
-            var remainingTime = (int)MyUIManager.instance.GetChangeTime(baseItem.m_objectTypeEnum, baseItem.m_objectTypeVariable);
+            var remainingTime = (int)MyUIManager.instance.GetChangeTime(baseItem.m_ObjectType, baseItem.m_Level);
             remainedTime = remainingTime;
 
             var itemManager1 = MyGameManager.instance.m_ActivePlayer.ItemManager;
@@ -186,15 +186,15 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             
             // Registers the conversion item in BUILDING_CHANGE state, marked in use and tied to
             // the building id sid1. The replaced item is deleted after it.
-            var usingItem = itemManager1.Find((uint)newUsingItemObjectType, baseItem.m_group, baseItem.m_objectTypeEnum, baseItem.m_objectTypeVariable, 1, sid1, -1, 0, m_itemStateEnum, inUse);
+            var usingItem = itemManager1.Find((uint)newUsingItemObjectType, baseItem.m_ObjectGroup, baseItem.m_ObjectType, baseItem.m_Level, 1, sid1, -1, 0, m_itemStateEnum, inUse);
             changeItem = usingItem;
             
             var itemManager2 = MyGameManager.instance.m_ActivePlayer.ItemManager;
             var replaceItemObjectId = obj.ReplaceItemObjectId;
-            var b = itemManager2.DeleteItem((uint)replaceItemObjectId);
+            var b = itemManager2.UnregistGachaItem((uint)replaceItemObjectId);
         }
 
-        var isoObject = IsoMapManager.instance.m_IsoObjectManager.Find(sid1);
+        var isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(sid1);
         if (isoObject != null && isoObject.m_AIO != null)
         {
             // Set before SetChangeBuildingItem and the menu refresh, so both show the new timer.
@@ -245,7 +245,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
 
         var itemManager = MyGameManager.instance.m_ActivePlayer.ItemManager;
 
-        var usingItem0 = MyGameManager.instance.m_ActivePlayer.ItemManager.GetUsingItem((uint)obj.NewUsingItemObjectType);
+        var usingItem0 = MyGameManager.instance.m_ActivePlayer.ItemManager.FindUsingGachaItem((uint)obj.NewUsingItemObjectType);
        
         var usingItem = usingItem0;
         // Nothing changes when the conversion item is not found, and the info bar is not
@@ -261,7 +261,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             var objectType = obj.ObjectType;
             var sid1 = GenerateID.Generate((ulong)objectId, zid, objectType);
 
-            var isoObject = IsoMapManager.instance.m_IsoObjectManager.Find(sid1);
+            var isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(sid1);
             if (isoObject != null && isoObject.m_AIO != null)
             {
                 var aiBuilding = isoObject.m_AIO as AIBuilding;
@@ -350,7 +350,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
 
                     // The conversion item is removed even when the prefab has no IsoObject and
                     // nothing was spawned.
-                    var b1 = MyGameManager.instance.m_ActivePlayer.ItemManager.DeleteItem(usingItem);
+                    var b1 = MyGameManager.instance.m_ActivePlayer.ItemManager.UnregistGachaItem(usingItem);
                 }
             }
         }
@@ -382,7 +382,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
 
         var itemManager = MyGameManager.instance.m_ActivePlayer.ItemManager;
 
-        var usingItem0 = MyGameManager.instance.m_ActivePlayer.ItemManager.GetUsingItem((uint)obj.UsingItemSid);
+        var usingItem0 = MyGameManager.instance.m_ActivePlayer.ItemManager.FindUsingGachaItem((uint)obj.UsingItemSid);
         
         var usingItem = usingItem0;
         if (usingItem == null)
@@ -396,7 +396,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             var objectType = obj.ObjectType;
             var sidAIO = GenerateID.Generate((ulong)objectId, zid, objectType);
 
-            var isoObject = IsoMapManager.instance.m_IsoObjectManager.Find(sidAIO);
+            var isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(sidAIO);
             if (isoObject != null && isoObject.m_AIO != null)
             {
                 var aiBuilding = isoObject.m_AIO as AIBuilding;
@@ -468,7 +468,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
                         }
                     }
 
-                    var b1 = MyGameManager.instance.m_ActivePlayer.ItemManager.DeleteItem(usingItem);
+                    var b1 = MyGameManager.instance.m_ActivePlayer.ItemManager.UnregistGachaItem(usingItem);
                 }
             }
         }
@@ -498,7 +498,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
         var objectType = obj.BaseItemObjectType;
         var szid = GenerateID.Generate((ulong)objectId, zid, objectType);
 
-        var isoObject = IsoMapManager.instance.m_IsoObjectManager.Find(szid);
+        var isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(szid);
         if (isoObject != null)
         {
             var aiBuilding = isoObject.m_AIO as AIBuilding;
@@ -512,7 +512,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
 
         GachaItem currentItem = null;
 
-        var usingItem0 = MyGameManager.instance.m_ActivePlayer.ItemManager.GetUsingItem((uint)obj.CancelUsingItemObjectId);
+        var usingItem0 = MyGameManager.instance.m_ActivePlayer.ItemManager.FindUsingGachaItem((uint)obj.CancelUsingItemObjectId);
         var usingItem = usingItem0;
         // The item state is reset, and its type, grade and group are read, before DeleteItem
         // removes it. The backup item is registered with those values.
@@ -527,7 +527,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
         GachaItem backupItem = itemManager.Find((ulong)backupItemObjectId, m_group, m_objectTypeEnum, m_objectTypeVariable);	
         currentItem = backupItem;
         
-        var b1 = MyGameManager.instance.m_ActivePlayer.ItemManager.DeleteItem(usingItem);
+        var b1 = MyGameManager.instance.m_ActivePlayer.ItemManager.UnregistGachaItem(usingItem);
 
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
     }

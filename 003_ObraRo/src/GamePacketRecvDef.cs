@@ -5,7 +5,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 {
     private int protocolCount;
 	private GameProtocolModel protoTypeList = new GameProtocolModel();
-	private Dictionary<int, ProtocolHelp> mapHandles = new Dictionary<int, ProtocolHelp>();
+	private Dictionary<int, ProtocolHelp> dpq = new Dictionary<int, ProtocolHelp>();
 
 	public GamePacketRecvDef()
 	{
@@ -24,6 +24,33 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	/// </summary>
 	public override Dictionary<int, ProtocolHelp> _protodef_()
 	{
-		return this.mapHandles;
+		return this.dpq;
+	}
+
+	// Session control ids that GamePacketRecv dispatches itself (1900, 1950, 1804, 1805, 1809),
+	// read from the raw packet like the login reply below them.
+	public override void _unical_ntf_sc_offline_(IPacketInterface sender, FPacket packet)
+	{
+		sender.m_PlayerSessionProxy.Shutdown();
+	}
+
+	public override void _unical_sms_sc_heart_beat_(IPacketInterface sender, FPacket packet)
+	{
+		GamePacketSendBase.SendHeartbeatPacket_Ack(sender);
+	}
+
+	public override void _unical_ntf_sc_no_login_(IPacketInterface sender, FPacket packet)
+	{
+		this.Handle_SNLoginServerSend(sender, packet);
+	}
+
+	public override void _unical_ntf_sc_offline_ntf_(IPacketInterface sender, FPacket packet)
+	{
+		sender.m_PlayerSessionProxy.Shutdown();
+	}
+
+	public override void _unical_ntf_sc_ack_to_close_(IPacketInterface sender, FPacket packet)
+	{
+		sender.m_PlayerSessionProxy.Shutdown();
 	}
 }

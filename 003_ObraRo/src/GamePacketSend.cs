@@ -6,6 +6,7 @@ public class GamePacketSend : GamePacketSendBase
 {
     //cs_-------------------
     public static GamePacketSend instance;
+    public static GamePacketSend Instance { get { return instance; } }
     /// <summary>
     /// This saves the active player's world. Only objects created from the server are included, so
     /// locally placed objects that have no server record are not sent.
@@ -33,7 +34,7 @@ public class GamePacketSend : GamePacketSendBase
             }
         }
     
-        SendCommonPacket_Req(GameProtocol.PROTODEF.SAVEWORLD_REQ, jjj, typeof(GameProtocol.SAVEWORLD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.SAVEWORLD_REQ, jjj, typeof(GameProtocol.SAVEWORLD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
         FPacket.eav.dww("savepveworld  request");
     }
@@ -58,7 +59,7 @@ public class GamePacketSend : GamePacketSendBase
             jjj.VisitorGachaCollectionList.Add(info);
         }
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GACHACOLLECTION_REQ, jjj, typeof(GameProtocol.GACHACOLLECTION_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GACHACOLLECTION_REQ, jjj, typeof(GameProtocol.GACHACOLLECTION_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("resource collect  request");
     }
 
@@ -66,13 +67,13 @@ public class GamePacketSend : GamePacketSendBase
     {
         GameProtocol.VISITFRIEND_cs_REQ packet = new GameProtocol.VISITFRIEND_cs_REQ();
         packet.UserDbKey = userkey;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.VISITFRIEND_REQ, packet, typeof(GameProtocol.VISITFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.VISITFRIEND_REQ, packet, typeof(GameProtocol.VISITFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("visitfriend  request");
     }
     public void CsPacket_FriendAll()
     {
         GameProtocol.FRIENDLIST_cs_REQ packet = new GameProtocol.FRIENDLIST_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.FRIENDLIST_REQ, packet, typeof(GameProtocol.FRIENDLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.FRIENDLIST_REQ, packet, typeof(GameProtocol.FRIENDLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("friendlist  request");
     }
 
@@ -80,7 +81,7 @@ public class GamePacketSend : GamePacketSendBase
     {
         GameProtocol.REGISTERFRIEND_cs_REQ packet = new GameProtocol.REGISTERFRIEND_cs_REQ();
         packet.UserDbKey = key;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REGISTERFRIEND_REQ, packet, typeof(GameProtocol.REGISTERFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REGISTERFRIEND_REQ, packet, typeof(GameProtocol.REGISTERFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("registerfriend  request");
     }
     /// <summary>
@@ -97,7 +98,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.TargetPosX = (int)loc.x;
         packet.TargetPosY = (int)loc.y;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.OPENWALL_REQ, packet, typeof(GameProtocol.OPENWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.OPENWALL_REQ, packet, typeof(GameProtocol.OPENWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -113,18 +114,18 @@ public class GamePacketSend : GamePacketSendBase
         packet.TargetObjType = (int)oldloc.y;
         packet.TargetPosX = (int)newloc.x;
         packet.TargetPosY = (int)newloc.y;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.OPENWALL_REQ, packet, typeof(GameProtocol.OPENWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.OPENWALL_REQ, packet, typeof(GameProtocol.OPENWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void CS_StopEmulateBattle_Request()
     {
         GameProtocol.REPLAYEND_cs_REQ packet = new GameProtocol.REPLAYEND_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REPLAYEND_REQ, packet, typeof(GameProtocol.REPLAYEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REPLAYEND_REQ, packet, typeof(GameProtocol.REPLAYEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("endreplay  request");
     }
     public void WarCancel()
     {
         GameProtocol.ENDWAR_cs_REQ packet = new GameProtocol.ENDWAR_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDWAR_REQ, packet, typeof(GameProtocol.ENDWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDWAR_REQ, packet, typeof(GameProtocol.ENDWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
         FPacket.eav.dww("endwar  request");
     }
@@ -135,8 +136,8 @@ public class GamePacketSend : GamePacketSendBase
     /// </summary>
     public void dvv()
     {
-        var conn = MyGameManager.instance.m_ActivePlayer.m_SessionProxy.edn as UnityTcpSession;
-        if (conn != null && conn.efm.dzx == ConnectState.NONE)
+        var conn = MyGameManager.instance.m_ActivePlayer.m_SessionProxy.session as UnityTcpSession;
+        if (conn != null && conn.mSession.connectState == ConnectState.NONE)
         {
             UnityEngine.Debug.Log(" _------   Net Connect State is None ----------- ");
             return;
@@ -326,11 +327,11 @@ public class GamePacketSend : GamePacketSendBase
         // during login.
         if (tempCombatresult.m_CombatResultInLogin)
         {
-            SendCommonPacket_Req(GameProtocol.PROTODEF.COMBAT_RESULT_REQ_LOGIN, packet, typeof(GameProtocol.COMBATRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+            dxd(GameProtocol.PROTODEF.COMBAT_RESULT_REQ_LOGIN, packet, typeof(GameProtocol.COMBATRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         }
         else
         {
-            SendCommonPacket_Req(GameProtocol.PROTODEF.COMBATRESULT_REQ, packet, typeof(GameProtocol.COMBATRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+            dxd(GameProtocol.PROTODEF.COMBATRESULT_REQ, packet, typeof(GameProtocol.COMBATRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         }
 
         FPacket.eav.dww("war result  request");
@@ -338,13 +339,13 @@ public class GamePacketSend : GamePacketSendBase
     public void CS_StopEmulate_Request()
     {
         GameProtocol.ENDFRIEND_cs_REQ packet = new GameProtocol.ENDFRIEND_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDFRIEND_REQ, packet, typeof(GameProtocol.ENDFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDFRIEND_REQ, packet, typeof(GameProtocol.ENDFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("endfriend  request");
     }
     public void dvx()
     {
         GameProtocol.SEARCHFRIEND_cs_REQ packet = new GameProtocol.SEARCHFRIEND_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.SEARCHFRIEND_REQ, packet, typeof(GameProtocol.SEARCHFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.SEARCHFRIEND_REQ, packet, typeof(GameProtocol.SEARCHFRIEND_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("searchfriend  request");
     }
 
@@ -361,7 +362,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.DefenceGachaItemId = iDefenceGachaItemId;
         packet.DefenceGachaType = iDefenceGachaType;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.SEARCHENEMY_REQ, packet, typeof(GameProtocol.SEARCHENEMY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.SEARCHENEMY_REQ, packet, typeof(GameProtocol.SEARCHENEMY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("searchenemy  request");
     }
     public void dvy()
@@ -375,13 +376,13 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.STARTWAR_cs_REQ packet = new GameProtocol.STARTWAR_cs_REQ();
         packet.eforcetotal = MyGameManager.instance.m_ActivePlayer.czx.__ndc0e9c3658a1a3ed1ec94274();
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.STARTWAR_REQ, packet, typeof(GameProtocol.STARTWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.STARTWAR_REQ, packet, typeof(GameProtocol.STARTWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("startwar  request");
     }
     public void GetZone()
     {
         GameProtocol.LOADPLAYER_cs_REQ packet = new GameProtocol.LOADPLAYER_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.LOADPLAYER_REQ, packet, typeof(GameProtocol.LOADPLAYER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.LOADPLAYER_REQ, packet, typeof(GameProtocol.LOADPLAYER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         FPacket.eav.dww("load player request");
     }
     
@@ -418,7 +419,7 @@ public class GamePacketSend : GamePacketSendBase
             }
         }
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.UPGRADEBUILDING_REQ, packet, typeof(GameProtocol.UPGRADEBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.UPGRADEBUILDING_REQ, packet, typeof(GameProtocol.UPGRADEBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -461,7 +462,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGacha = bChangeByMedal;
         packet.UseGachaCount = nMedalCountUsed;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILD_BUILDING_REQ, packet, typeof(GameProtocol.BUILD_BUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUILD_BUILDING_REQ, packet, typeof(GameProtocol.BUILD_BUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void Send_I_Come_To_World(ObjectTypeEnum type, ulong ID, Vector2 vec, bool bMining, RscTypeEnum _RscType, int addGold)
     {
@@ -475,7 +476,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.IsNeedDestructPreview = bMining;
         packet.UpdateSiloGold = addGold;
         packet.UpdateSiloType = (int)_RscType;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.COMBATDESTRUCTSUCCESS_REQ, packet, typeof(GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.COMBATDESTRUCTSUCCESS_REQ, packet, typeof(GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -495,7 +496,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.PosY = (int)vec.y;
         packet.TargetObjectId = Selected.TargetGuid;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.UNITMOVE_REQ, packet, typeof(GameProtocol.UNITMOVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.UNITMOVE_REQ, packet, typeof(GameProtocol.UNITMOVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(AIObject Selected, int upgradeLevel, RscTypeEnum rscType)
@@ -508,7 +509,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UpgradeLevel = upgradeLevel;
         packet.RscType = (int)rscType;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILD_UPGRADELEVEL_REQ, packet, typeof(GameProtocol.BUILD_UPGRADELEVEL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUILD_UPGRADELEVEL_REQ, packet, typeof(GameProtocol.BUILD_UPGRADELEVEL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
     }
 
@@ -518,7 +519,7 @@ public class GamePacketSend : GamePacketSendBase
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.REPLAYLIST_cs_REQ packet = new GameProtocol.REPLAYLIST_cs_REQ();
         packet.IsPve = IsPVE;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REPLAYLIST_REQ, packet, typeof(GameProtocol.REPLAYLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REPLAYLIST_REQ, packet, typeof(GameProtocol.REPLAYLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void ReqFriendFind()
@@ -526,7 +527,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request HeroList.");
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.GETFRIENDHERO_cs_REQ packet = new GameProtocol.GETFRIENDHERO_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GETFRIENDHERO_REQ, packet, typeof(GameProtocol.GETFRIENDHERO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GETFRIENDHERO_REQ, packet, typeof(GameProtocol.GETFRIENDHERO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(int heroType)
@@ -536,7 +537,7 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.HEROSLEEP_cs_REQ packet = new GameProtocol.HEROSLEEP_cs_REQ();
         packet.HeroType = heroType;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.HEROSLEEP_REQ, packet, typeof(GameProtocol.HEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.HEROSLEEP_REQ, packet, typeof(GameProtocol.HEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvt(ulong id)
@@ -544,7 +545,7 @@ public class GamePacketSend : GamePacketSendBase
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.CONSIGNSOLDER_cs_REQ packet = new GameProtocol.CONSIGNSOLDER_cs_REQ();
         packet.Id = id;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CONSIGNSOLDER_REQ, packet, typeof(GameProtocol.CONSIGNSOLDER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CONSIGNSOLDER_REQ, packet, typeof(GameProtocol.CONSIGNSOLDER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwd(int id, int level)
@@ -553,14 +554,14 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.DUNGEONENT_cs_REQ packet = new GameProtocol.DUNGEONENT_cs_REQ();
         packet.mainid = id;
         packet.subid = level;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.DUNGEONENT_REQ, packet, typeof(GameProtocol.DUNGEONENT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.DUNGEONENT_REQ, packet, typeof(GameProtocol.DUNGEONENT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwe()
     {
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.PVPCHARM_cs_REQ packet = new GameProtocol.PVPCHARM_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.PVPCHARM_REQ, packet, typeof(GameProtocol.PVPCHARM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.PVPCHARM_REQ, packet, typeof(GameProtocol.PVPCHARM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(IPacketInterface session, string execUuid, string playLogPlayMapData)
     {
@@ -589,13 +590,13 @@ public class GamePacketSend : GamePacketSendBase
             ushort num12 = (ushort)GameProtocol.PROTODEF.STARTWAR_NOTI;
             byte[] bytes2 = System.BitConverter.GetBytes(num12);
             memoryStream.Write(bytes2, 0, 2);
-            GameClient client = (GameClient)session.m_PlayerSessionProxy.edm;
+            GameClient client = (GameClient)session.m_PlayerSessionProxy.m_Owner;
             // The three strings are appended in a fixed order: execUuid, then the map data, then
             // the key from Aes.mdw.doy. Each call returns the number of bytes it added, and those
             // counts are summed into the length below.
             int num13 = FPacket.ebs(memoryStream, execUuid);
             int num14 = FPacket.ebs(memoryStream, playLogPlayMapData);
-            int num15 = FPacket.ebs(memoryStream, Aes.mdw.doy);
+            int num15 = FPacket.ebs(memoryStream, Aes.Instance.doy);
             // This seeks back to the length placeholder so the final total overwrites it in place.
             // The Write that follows moves the position, but only ToArray is read after it.
             long num16 = memoryStream.Seek((long)FPacket.ebf, SeekOrigin.Begin);
@@ -628,7 +629,7 @@ public class GamePacketSend : GamePacketSendBase
         byte[] data = new byte[1] { 1 };
         System.ArraySegment<byte> arraySegment = new System.ArraySegment<byte>(data);
         
-        SendCommonPacket_Req((ushort)GameProtocol.PROTODEF.MAPLOADREQUEST, arraySegment, session);
+        dxd((ushort)GameProtocol.PROTODEF.MAPLOADREQUEST, arraySegment, session);
         FPacket.eav.dww("request load map");
     }
 
@@ -644,7 +645,7 @@ public class GamePacketSend : GamePacketSendBase
         }
         System.ArraySegment<byte> arraySegment = new System.ArraySegment<byte>(data);
         
-        SendCommonPacket_Req((ushort)GameProtocol.PROTODEF.MAPLOADRESPONSE, arraySegment, session);
+        dxd((ushort)GameProtocol.PROTODEF.MAPLOADRESPONSE, arraySegment, session);
         FPacket.eav.dww("request save map");   
     }
 
@@ -655,7 +656,7 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.TILTMAINSIGHT_cs_REQ packet = new GameProtocol.TILTMAINSIGHT_cs_REQ();
         packet.TiltCount = idx;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.TILTMAINSIGHT_REQ, packet, typeof(GameProtocol.TILTMAINSIGHT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.TILTMAINSIGHT_REQ, packet, typeof(GameProtocol.TILTMAINSIGHT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void CS_SaveReplayData_Request(ulong Key, ulong HeroId)
     {
@@ -667,7 +668,7 @@ public class GamePacketSend : GamePacketSendBase
         // The replay data from ReplayManager is attached to the war-info request as it stands.
         packet.WebManagerWithServerIoData = ReplayManager.Instance.GetReplayData();
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.LOADWARINFO_REQ, packet, typeof(GameProtocol.LOADWARINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.LOADWARINFO_REQ, packet, typeof(GameProtocol.LOADWARINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     //cs_-------------------
     public void dvr(ulong id, int type, uint count, int value1, int value2) { }
@@ -687,7 +688,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.platformType = platformType;
         packet.Data = data;
         packet.Cash = cash;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUYGEM_REQ, packet, typeof(GameProtocol.BUYGEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUYGEM_REQ, packet, typeof(GameProtocol.BUYGEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(ulong key, int type) { }
 
@@ -700,7 +701,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.Itemid = itemId;
         packet.Data = data;
         packet.Cash = cash;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUYRESOURCE_REQ, packet, typeof(GameProtocol.BUYRESOURCE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUYRESOURCE_REQ, packet, typeof(GameProtocol.BUYRESOURCE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(string enumname)
     {
@@ -708,7 +709,7 @@ public class GamePacketSend : GamePacketSendBase
         IPacketInterface session = MyGameManager.instance.m_ActivePlayer.dor;
         GameProtocol.CHEAT_cs_REQ packet = new GameProtocol.CHEAT_cs_REQ();
         packet.Cheat = enumname;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CHEAT_REQ, packet, typeof(GameProtocol.CHEAT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CHEAT_REQ, packet, typeof(GameProtocol.CHEAT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The id is derived from the raw key and the type passed in, so the caller must supply the
@@ -723,7 +724,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjType = type;
         packet.ReduceGem = reduce;
         packet.IsGemReduce = bcash;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILD_REDUCEFINISHTIME_REQ, packet, typeof(GameProtocol.BUILD_REDUCEFINISHTIME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUILD_REDUCEFINISHTIME_REQ, packet, typeof(GameProtocol.BUILD_REDUCEFINISHTIME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
     }
     public void SendUpgradeCancelPacket(ulong key, int id, RscTypeEnum resourceType, int returnResource, bool isAddToSilo, List<IsoObject> _List = null)
@@ -747,14 +748,14 @@ public class GamePacketSend : GamePacketSendBase
                 packet.VisitorGachaCollectionList.Add(info);
             }
         }
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILD_CANCELBUILD_REQ, packet, typeof(GameProtocol.BUILD_CANCELBUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUILD_CANCELBUILD_REQ, packet, typeof(GameProtocol.BUILD_CANCELBUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
     }
     public void GoToStage()
     {
         FPacket.eav.dww("request DefenseResultRequest");
         var packet = new GameProtocol.NEXTSTAGE_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.NEXTSTAGE_REQ, packet, typeof(GameProtocol.NEXTSTAGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.NEXTSTAGE_REQ, packet, typeof(GameProtocol.NEXTSTAGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// This only logs and then sends the same combat result as dvv, including its connection check.
@@ -775,7 +776,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.itemId = itemId;
         packet.cost = cost;
         packet.rollBonus = bRollBonus;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.RUNGACHA_REQ, packet, typeof(GameProtocol.RUNGACHA_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.RUNGACHA_REQ, packet, typeof(GameProtocol.RUNGACHA_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The extra silo list is added only when AIHelper.fjx accepts the object. A null list from dbf
@@ -809,7 +810,7 @@ public class GamePacketSend : GamePacketSendBase
 
             }
         }
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILDINGWITHDRAW_REQ, packet, typeof(GameProtocol.BUILDINGWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUILDINGWITHDRAW_REQ, packet, typeof(GameProtocol.BUILDINGWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendWithdrawCompleteRequest(AIObject Selected, int count)
     {
@@ -819,7 +820,7 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.ENDWITHDRAW_cs_REQ();
         packet.ObjId = id;
         packet.ObjType = type;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDWITHDRAW_REQ, packet, typeof(GameProtocol.ENDWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDWITHDRAW_REQ, packet, typeof(GameProtocol.ENDWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// Every bank and lumber house is attached with its counter so the request carries the current
@@ -876,9 +877,9 @@ public class GamePacketSend : GamePacketSendBase
             for (int i = 0; i < _equceItems.Count; i++)
             {
                 GameProtocol.UnitSetting _unitSetting = new GameProtocol.UnitSetting();
-                _unitSetting.ObjId = (int)_equceItems[i].UnitTypeId;
-                _unitSetting.ObjCounter = _equceItems[i].UnitCounter;
-                _unitSetting.ObjType = _equceItems[i].UnitType;
+                _unitSetting.ObjId = (int)_equceItems[i].m_NIDItem;
+                _unitSetting.ObjCounter = _equceItems[i].m_iChangeValue;
+                _unitSetting.ObjType = _equceItems[i].m_iLevel;
                 packet.MultiResourceUnitList.Add(_unitSetting);
             }
         }
@@ -892,7 +893,7 @@ public class GamePacketSend : GamePacketSendBase
         MyGameManager.instance.m_ActivePlayer.dbf(ObjectTypeEnum.RSC_SILO_LUMBER, out wood, out woodlimit);
         packet.SiloGold = goldlimit;
         packet.SiloLumber = woodlimit;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.UNITEQUIP_REQ, packet, typeof(GameProtocol.UNITEQUIP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.UNITEQUIP_REQ, packet, typeof(GameProtocol.UNITEQUIP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
 
     }
     /// <summary>
@@ -906,7 +907,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ItemId = gachaId;
         packet.ResourceType = (int)rscType;
         packet.ReturnResourceValue = CancelValue;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.SELLGACHAITEM_REQ, packet, typeof(GameProtocol.SELLGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.SELLGACHAITEM_REQ, packet, typeof(GameProtocol.SELLGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendReduceTimeWithItemPacket(AIObject Selected, int goldReduce, int woodReduce, RscTypeEnum rscType, int gem)
     {
@@ -920,7 +921,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ReduceWood = woodReduce;
         packet.ResourceType = (int)rscType;
         packet.ReduceGem = gem;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REDUCETIME_REQ, packet, typeof(GameProtocol.REDUCETIME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REDUCETIME_REQ, packet, typeof(GameProtocol.REDUCETIME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendUpgradeGachaItemRequest(AIObject Selected, int goldUpgrade, bool isReduceGachaTime, int reduceGem, int isResourceType, int itemId1 = 0, int itemType1 = 0, List<IsoObject> _List = null)
     {
@@ -948,7 +949,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGachaId1 = itemId1;
         packet.UseGachaType1 = itemType1;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.UPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.UPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.UPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.UPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendBuildingProduceFinish(AIObject Selected, int index)
     {
@@ -959,7 +960,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.Id = id;
         packet.ObjType = type;
         packet.Index = index;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void WriteBuffProduceTimeRequest(AIObject Selected, int index, int cost)
     {
@@ -971,7 +972,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjType = type;
         packet.Index = index;
         packet.Cost = cost;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELYUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.IMMEDIATELYUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// Bank and lumber house entries are added to the same visitor gacha list after any
@@ -1034,7 +1035,7 @@ public class GamePacketSend : GamePacketSendBase
                 packet.VisitorGachaCollectionList.Add(packParam);
             }
         }
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CANCELUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CANCELUPGRADEGACHAITEM_REQ, packet, typeof(GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// Only the null Selected path with isReduceGachaTime fills Id, and it fills it from count,
@@ -1056,7 +1057,7 @@ public class GamePacketSend : GamePacketSendBase
         }
 
         packet.GoldGradeUp = goldGradeUp;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GRADEUPGACHAITEM_REQ, packet, typeof(GameProtocol.GRADEUPGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GRADEUPGACHAITEM_REQ, packet, typeof(GameProtocol.GRADEUPGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(ObjectTypeEnum type, int id, RscTypeEnum rscType, int value, bool isGacha)
     {
@@ -1100,7 +1101,7 @@ public class GamePacketSend : GamePacketSendBase
                 packet.VisitorGachaCollectionList.Add(packParam);
             }
         }
-        SendCommonPacket_Req(GameProtocol.PROTODEF.SHOPBUYITEM_REQ, packet, typeof(GameProtocol.SHOPBUYITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.SHOPBUYITEM_REQ, packet, typeof(GameProtocol.SHOPBUYITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void ReqPayForSiegeUpgrade(AIObject Selected, int subid, int cost)
     {
@@ -1141,7 +1142,7 @@ public class GamePacketSend : GamePacketSendBase
                 packet.MultiResourceSiloList.Add(packParam);
             }
         }
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.CONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.CONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendChangeCompleteRequest(AIObject Selected, int sub)
     {
@@ -1152,7 +1153,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjId = id;
         packet.ObjType = type;
         packet.SubId = sub;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void WriteBonusActionTimeRequest(AIObject Selected, int subid, int cost)
     {
@@ -1164,7 +1165,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjType = type;
         packet.SubId = subid;
         packet.cost = cost;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELYCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.IMMEDIATELYCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(AIObject Selected, int sub, int cost, RscTypeEnum rscType)
     {
@@ -1205,7 +1206,7 @@ public class GamePacketSend : GamePacketSendBase
                 packet.MultiResourceSiloList.Add(packParam);
             }
         }
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CANCELCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.CANCELCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CANCELCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.CANCELCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// ObtainGold is filled from the cost argument. Wood and the free machine flag are always zero.
@@ -1222,7 +1223,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObtainGold = cost;
         packet.ObtainWood = 0;
         packet.UseFreeMachine = 0;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.PROCESSGEM_REQ, packet, typeof(GameProtocol.PROCESSGEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.PROCESSGEM_REQ, packet, typeof(GameProtocol.PROCESSGEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// Every arranged item sends its current map index, so positions must be updated on the objects
@@ -1244,14 +1245,14 @@ public class GamePacketSend : GamePacketSendBase
             packet.EditBuildingList.Add(temp);
         }
         
-        SendCommonPacket_Req(GameProtocol.PROTODEF.EDITBUILDING_REQ, packet, typeof(GameProtocol.EDITBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.EDITBUILDING_REQ, packet, typeof(GameProtocol.EDITBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void ReqPveClearList()
     {
         FPacket.eav.dww("request GetClearPveMapList");
        var packet  = new GameProtocol.GETPVECLEAREDMAP_cs_REQ();
-       SendCommonPacket_Req(GameProtocol.PROTODEF.GETPVECLEAREDMAP_REQ, packet, typeof(GameProtocol.GETPVECLEAREDMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+       dxd(GameProtocol.PROTODEF.GETPVECLEAREDMAP_REQ, packet, typeof(GameProtocol.GETPVECLEAREDMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1274,7 +1275,7 @@ public class GamePacketSend : GamePacketSendBase
             FPacket.eav.dww("cannot load pve disk and just request server :" + pveMapID.ToString());
         }
            
-        SendCommonPacket_Req(GameProtocol.PROTODEF.READYPVEWAR_REQ, packet, typeof(GameProtocol.READYPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.READYPVEWAR_REQ, packet, typeof(GameProtocol.READYPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvv(ulong cBaseSequence)
@@ -1282,14 +1283,14 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request StartPveWarRequest");
         GameProtocol.STARTPVEWAR_cs_REQ packet = new GameProtocol.STARTPVEWAR_cs_REQ();
         packet.cBaseSequence = cBaseSequence;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.STARTPVEWAR_REQ, packet, typeof(GameProtocol.STARTPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.STARTPVEWAR_REQ, packet, typeof(GameProtocol.STARTPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void PveCancel()
     {
         FPacket.eav.dww("request EndPveWarRequest");
         GameProtocol.ENDPVEWAR_cs_REQ packet = new GameProtocol.ENDPVEWAR_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDPVEWAR_REQ, packet, typeof(GameProtocol.ENDPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDPVEWAR_REQ, packet, typeof(GameProtocol.ENDPVEWAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1400,11 +1401,11 @@ public class GamePacketSend : GamePacketSendBase
         // ENDPVEWAR_RESULT_REQ.
         if (tempCombatresult.m_CombatResultInLogin)
         {
-            SendCommonPacket_Req(GameProtocol.PROTODEF.ENDPVEWAR_NEXT_REQ, packet, typeof(GameProtocol.ENDPVEWAR_RESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+            dxd(GameProtocol.PROTODEF.ENDPVEWAR_NEXT_REQ, packet, typeof(GameProtocol.ENDPVEWAR_RESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         }
         else
         {
-            SendCommonPacket_Req(GameProtocol.PROTODEF.ENDPVEWAR_RESULT_REQ, packet, typeof(GameProtocol.ENDPVEWAR_RESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+            dxd(GameProtocol.PROTODEF.ENDPVEWAR_RESULT_REQ, packet, typeof(GameProtocol.ENDPVEWAR_RESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
         }
     }
 
@@ -1416,7 +1417,7 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.ENDUPGRADEBUILDING_cs_REQ();
         packet.Id = id;
         packet.ObjType = type;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDUPGRADEBUILDING_REQ, packet, typeof(GameProtocol.ENDUPGRADEBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDUPGRADEBUILDING_REQ, packet, typeof(GameProtocol.ENDUPGRADEBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendBuildCompleteRequest(AIObject Selected)
@@ -1427,14 +1428,14 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.ENDBUILDBUILDING_cs_REQ();
         packet.Id = id;
         packet.ObjType = type;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDBUILDBUILDING_REQ, packet, typeof(GameProtocol.ENDBUILDBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDBUILDBUILDING_REQ, packet, typeof(GameProtocol.ENDBUILDBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwo()
     {
         FPacket.eav.dww("request ResetTutorialRequest");
         var packet = new GameProtocol.RESETTUTORIAL_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.RESETTUTORIAL_REQ, packet, typeof(GameProtocol.RESETTUTORIAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.RESETTUTORIAL_REQ, packet, typeof(GameProtocol.RESETTUTORIAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendNotifyJoinTutorial(ulong type)
@@ -1443,7 +1444,7 @@ public class GamePacketSend : GamePacketSendBase
 
         GameProtocol.START_TYPE_CHANGE_cs_REQ packet = new GameProtocol.START_TYPE_CHANGE_cs_REQ();
         packet.startType = type;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.TUTORIAL_START_TYPE_REQ, packet, typeof(GameProtocol.START_TYPE_CHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.TUTORIAL_START_TYPE_REQ, packet, typeof(GameProtocol.START_TYPE_CHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1464,7 +1465,7 @@ public class GamePacketSend : GamePacketSendBase
         else
             packet.platformType = 3;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.TUTORIAL_START_TYPE_REQUEST_REQ, packet, typeof(GameProtocol.START_TYPE_REQUEST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.TUTORIAL_START_TYPE_REQUEST_REQ, packet, typeof(GameProtocol.START_TYPE_REQUEST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(string guildName, int guildLevel, GuildJoinConditionEnum condition, GuildJoinMethodEnum method, int guildIcon, int ResourceConditionValue, int consumeRsType = 0, int costResourceType = 0, List<IsoObject> _List = null)
@@ -1494,34 +1495,34 @@ public class GamePacketSend : GamePacketSendBase
             }
         }
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REQUEST_CREATE_REQ, packet, typeof(GameProtocol.REQUEST_CREATE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REQUEST_CREATE_REQ, packet, typeof(GameProtocol.REQUEST_CREATE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dwp()
     {
         FPacket.eav.dww("request GuildRandomListRequest");
         var packet = new GameProtocol.GUILD_RANDOMLIST_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_RANDOMLIST_REQ, packet, typeof(GameProtocol.GUILD_RANDOMLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_RANDOMLIST_REQ, packet, typeof(GameProtocol.GUILD_RANDOMLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendGuildJoinPacket(int guildid)
     {
         FPacket.eav.dww("request GuildJoinRequest");
         var packet = new GameProtocol.GUILD_JOIN_cs_REQ();
         packet.GuildId = guildid;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_JOIN_REQ, packet, typeof(GameProtocol.GUILD_JOIN_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_JOIN_REQ, packet, typeof(GameProtocol.GUILD_JOIN_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvs(string name)
     {
         FPacket.eav.dww("request GuildSearchListRequest");
         var packet = new GameProtocol.GUILD_SEARCH_cs_REQ();
         packet.GuildName = name;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_SEARCH_REQ, packet, typeof(GameProtocol.GUILD_SEARCH_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_SEARCH_REQ, packet, typeof(GameProtocol.GUILD_SEARCH_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendGuildDBInfo(int guildId)
     {
         FPacket.eav.dww("request GuildMemberListRequest");
         var packet = new GameProtocol.GUILD_MEMBER_LIST_cs_REQ();
         packet.GuildId = guildId;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_MEMBER_LIST_REQ, packet, typeof(GameProtocol.GUILD_MEMBER_LIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_MEMBER_LIST_REQ, packet, typeof(GameProtocol.GUILD_MEMBER_LIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendGuildKickMember(int guildId, ulong dbkey)
     {
@@ -1529,14 +1530,14 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.GUILD_KICK_cs_REQ();
         packet.GuildId = guildId;
         packet.TargetDbKey = dbkey;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_KICK_REQ, packet, typeof(GameProtocol.GUILD_KICK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_KICK_REQ, packet, typeof(GameProtocol.GUILD_KICK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendGuildLeave(int guildId)
     {
         FPacket.eav.dww("request GuildLeaveRequest");
         var packet = new GameProtocol.GUILD_LEADEVE_cs_REQ();
         packet.GuildId = guildId;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_LEADEVE_REQ, packet, typeof(GameProtocol.GUILD_LEADEVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_LEADEVE_REQ, packet, typeof(GameProtocol.GUILD_LEADEVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvt(int guildid, ulong key)
     {
@@ -1545,7 +1546,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.GuildId = guildid;
         packet.TargetDbKey = key;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_INVITE_REQ, packet, typeof(GameProtocol.GUILD_INVITE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_INVITE_REQ, packet, typeof(GameProtocol.GUILD_INVITE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The list of material items sends each guid narrowed to int. reduceGem is sent in AddGold,
@@ -1555,8 +1556,8 @@ public class GamePacketSend : GamePacketSendBase
     {
         FPacket.eav.dww("request GachaItemUpExpRequest");
         var packet = new GameProtocol.GACHAITEMUPEXP_cs_REQ();
-        int temp = (int)item.m_iItemGuid;
-        int temp2 = (int)item.m_EnumType;
+        int temp = (int)item.m_UniqueID;
+        int temp2 = (int)item.m_ObjectType;
 
         packet.Id = temp;
         packet.ObjType = temp2;
@@ -1568,7 +1569,7 @@ public class GamePacketSend : GamePacketSendBase
             for(int i=0;i<items.Count;i++)
             {
                 int subid = 0;
-                subid = (int)items[i].m_iItemGuid;
+                subid = (int)items[i].m_UniqueID;
                 packet.StartExpGachaIds.Add(subid);
             }
         }
@@ -1588,7 +1589,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGold = reduceGold;
         packet.UseResourceType = reduceResourceType;
 
-         SendCommonPacket_Req(GameProtocol.PROTODEF.GACHAITEMUPEXP_REQ, packet, typeof(GameProtocol.GACHAITEMUPEXP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+         dxd(GameProtocol.PROTODEF.GACHAITEMUPEXP_REQ, packet, typeof(GameProtocol.GACHAITEMUPEXP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendGuildDelegate(int guildId, ulong targetDbkey)
@@ -1598,7 +1599,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.GuildId = guildId;
         packet.TargetDbKey = targetDbkey;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_DELEGATE_AUTHORITY_REQ, packet, typeof(GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_DELEGATE_AUTHORITY_REQ, packet, typeof(GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendGuildGivePosition(int guildid, ulong targetDbkey, GuildPositionEnum type)
@@ -1610,7 +1611,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.TargetDbKey = targetDbkey;
         packet.PositionType = (int)type;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_GRANT_AUTHORITY_REQ, packet, typeof(GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_GRANT_AUTHORITY_REQ, packet, typeof(GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(int guildId, GuildJoinMethodEnum method, GuildJoinConditionEnum condition, int conditionValue, int iconType)
     {
@@ -1621,14 +1622,14 @@ public class GamePacketSend : GamePacketSendBase
         packet.ConditionType = (int)condition;
         packet.ConditionValue = conditionValue;
         packet.IconType = iconType;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_MANAGEMENT_REQ, packet, typeof(GameProtocol.GUILD_MANAGEMENT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_MANAGEMENT_REQ, packet, typeof(GameProtocol.GUILD_MANAGEMENT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvx(ulong dbkey)
     {
         FPacket.eav.dww("request GuildVisitPlayerRequest");
         var packet = new GameProtocol.GUILD_VISIT_PLAYER_cs_REQ();
         packet.UserDbKey = dbkey;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_VISIT_PLAYER_REQ, packet, typeof(GameProtocol.GUILD_VISIT_PLAYER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_VISIT_PLAYER_REQ, packet, typeof(GameProtocol.GUILD_VISIT_PLAYER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The trailing list parameter is not sent.
@@ -1643,21 +1644,21 @@ public class GamePacketSend : GamePacketSendBase
         packet.EnumType = EnumType;
         packet.Open = iopen;
         packet.Cost = icost;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_SENDTROOP_REQ, packet, typeof(GameProtocol.GUILD_SENDTROOP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_SENDTROOP_REQ, packet, typeof(GameProtocol.GUILD_SENDTROOP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwq()
     {
         FPacket.eav.dww("request ChatJoinRequest");
         var packet = new GameProtocol.CHATJOIN_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CHATJOIN_REQ, packet, typeof(GameProtocol.CHATJOIN_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CHATJOIN_REQ, packet, typeof(GameProtocol.CHATJOIN_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void ChangeChatChannel(int roomkey)
     {
         FPacket.eav.dww("request ChatMoveRequest");
         var packet = new GameProtocol.CHATMOVE_cs_REQ();
         packet.RoomKey = roomkey;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CHATMOVE_REQ, packet, typeof(GameProtocol.CHATMOVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CHATMOVE_REQ, packet, typeof(GameProtocol.CHATMOVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     /// <summary>
     /// The message is taken by ref but only read here.
@@ -1673,14 +1674,14 @@ public class GamePacketSend : GamePacketSendBase
         packet.Message = message;
         packet.Cost = cost;
         packet.GachaId = gachaid;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CHATMESSAGE_REQ, packet, typeof(GameProtocol.CHATMESSAGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CHATMESSAGE_REQ, packet, typeof(GameProtocol.CHATMESSAGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void RequestMailList()
     {
         FPacket.eav.dww("request RequestMailBoxList");
         var packet = new GameProtocol.REPORTLIST_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REPORTLIST_REQ, packet, typeof(GameProtocol.REPORTLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REPORTLIST_REQ, packet, typeof(GameProtocol.REPORTLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void ARequestEventReward(ulong reportkey, bool confirm)
@@ -1689,21 +1690,21 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.CONFIRMREPORT_cs_REQ();
         packet.ReportKey = reportkey;
         packet.bConfirm = confirm;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CONFIRMREPORT_REQ, packet, typeof(GameProtocol.CONFIRMREPORT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CONFIRMREPORT_REQ, packet, typeof(GameProtocol.CONFIRMREPORT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dws()
     {
         FPacket.eav.dww("request RequestGuildSimpleInfo");
         GameProtocol.GUILDSIMPLE_cs_REQ packet = new GameProtocol.GUILDSIMPLE_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILDSIMPLE_INFO_REQ, packet, typeof(GameProtocol.GUILDSIMPLE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILDSIMPLE_INFO_REQ, packet, typeof(GameProtocol.GUILDSIMPLE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwt()
     {
         FPacket.eav.dww("request RequestGuildRanking");
         GameProtocol.GUILDRANKING_cs_REQ packet = new GameProtocol.GUILDRANKING_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILDRANKING_REQ, packet, typeof(GameProtocol.GUILDRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILDRANKING_REQ, packet, typeof(GameProtocol.GUILDRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwb(int iRequestType)
@@ -1711,14 +1712,14 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestPlayerRankingList");
         GameProtocol.PLAYERRANKING_cs_REQ packet = new GameProtocol.PLAYERRANKING_cs_REQ();
         packet.iRequestType = iRequestType;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.PLAYERRANKING_REQ, packet, typeof(GameProtocol.PLAYERRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.PLAYERRANKING_REQ, packet, typeof(GameProtocol.PLAYERRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwu()
     {
         FPacket.eav.dww("request RequestChatList");
         GameProtocol.CHATLIST_cs_REQ packet = new GameProtocol.CHATLIST_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.CHATLIST_REQ, packet, typeof(GameProtocol.CHATLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.CHATLIST_REQ, packet, typeof(GameProtocol.CHATLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendBuildingEnchant(int startgid, ObjectTypeEnum type, int subid, int subtype, int ireducegem = 0, int igold = 0, List<IsoObject> _List = null)
@@ -1746,7 +1747,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ReduceGem = ireducegem;
         packet.Gold = igold;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUILDING_ENCHANT_REQ, packet, typeof(GameProtocol.BUILDING_ENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUILDING_ENCHANT_REQ, packet, typeof(GameProtocol.BUILDING_ENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void XpTrainWindow_REQ_SKILLCHANGE(int startgid, bool bbuff, int hegid, int pre, int curr)
@@ -1759,7 +1760,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.PrevEquipCount = pre;
         packet.EquipCount = curr;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.HEROBUFFEQUIP_REQ, packet, typeof(GameProtocol.HEROBUFFEQUIP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.HEROBUFFEQUIP_REQ, packet, typeof(GameProtocol.HEROBUFFEQUIP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(int startgid, bool bbuff, int idx, int after)
@@ -1771,7 +1772,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.IsBuff = bbuff;
         packet.EquipCount = after;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.HEROBUFFCLEAR_REQ, packet, typeof(GameProtocol.HEROBUFFCLEAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.HEROBUFFCLEAR_REQ, packet, typeof(GameProtocol.HEROBUFFCLEAR_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void XpTrainWindow_REQ_SKILLUPGRADE(int startgid, bool bbuff, int idx, int ireduce, int igold, int ireducetype, int iwastegold = 0, int iwastewood = 0, List<IsoObject> _List = null)
@@ -1800,7 +1801,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGold = iwastegold;
         packet.UseWood = iwastewood;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.HEROBUFFENCHANT_REQ, packet, typeof(GameProtocol.HEROBUFFENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.HEROBUFFENCHANT_REQ, packet, typeof(GameProtocol.HEROBUFFENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvs(int id, int igem, int type, int icash = 0, int iwaste = 0, List<IsoObject> _List = null)
@@ -1826,7 +1827,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ResourceType = icash;
         packet.UpgradeWaitResrouceCount = iwaste;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELYHEROSLEEP_REQ, packet, typeof(GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.IMMEDIATELYHEROSLEEP_REQ, packet, typeof(GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwv(int id, int ist)
@@ -1836,7 +1837,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.Id = id;
         packet.HeroType = ist;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.ENDHEROSLEEP_REQ, packet, typeof(GameProtocol.ENDHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.ENDHEROSLEEP_REQ, packet, typeof(GameProtocol.ENDHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendAssignBuff(int id)
@@ -1844,7 +1845,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestBuyCashShield");
         var packet = new GameProtocol.BUYCASHSHIELD_cs_REQ();
         packet.Id = id;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.BUYCASHSHIELD_REQ, packet, typeof(GameProtocol.BUYCASHSHIELD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.BUYCASHSHIELD_REQ, packet, typeof(GameProtocol.BUYCASHSHIELD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1861,7 +1862,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ReduceCount.AddRange(_List);
         packet.ReduceGold = goldReduce;
         packet.ResourceType = (int)rscType;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REDUCETIMEMULTIITEM_REQ, packet, typeof(GameProtocol.REDUCETIMEMULTIITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REDUCETIMEMULTIITEM_REQ, packet, typeof(GameProtocol.REDUCETIMEMULTIITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void SendEnvObjectPlacement(List<GameProtocol.MaxEnvInfo> _List)
     {
@@ -1870,7 +1871,7 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.REQENVOBJECTCHECK_cs_REQ packet = new GameProtocol.REQENVOBJECTCHECK_cs_REQ();
         packet.MaxEnvInfoList.AddRange(_List);
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REQENVOBJECTCHECK_REQ, packet, typeof(GameProtocol.REQENVOBJECTCHECK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REQENVOBJECTCHECK_REQ, packet, typeof(GameProtocol.REQENVOBJECTCHECK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvt(int id, int igem, int ist, int iwastegold = 0, int iwastewood = 0, List<IsoObject> _List = null)
@@ -1896,7 +1897,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGold = iwastegold;
         packet.UseWood = iwastewood;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REMOVEENVOBJECT_REQ, packet, typeof(GameProtocol.REMOVEENVOBJECT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REMOVEENVOBJECT_REQ, packet, typeof(GameProtocol.REMOVEENVOBJECT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1909,7 +1910,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ObjId = id;
         packet.IsRemoveOk = isOk;
         packet.UseCash = bUseCash;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REMOVEENVOBJECTCOMPLETE_REQ, packet, typeof(GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REMOVEENVOBJECTCOMPLETE_REQ, packet, typeof(GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -1946,14 +1947,14 @@ public class GamePacketSend : GamePacketSendBase
 
         packet.RepairWood = repairWood;
         packet.RepairGold = repairGold;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REPAIR_TRAP_REQ, packet, typeof(GameProtocol.REPAIR_TRAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REPAIR_TRAP_REQ, packet, typeof(GameProtocol.REPAIR_TRAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void MissionInfoReq()
     {
         FPacket.eav.dww("request RequestRequestMissionList");
         GameProtocol.MISSIONLIST_cs_REQ packet = new GameProtocol.MISSIONLIST_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.MISSIONLIST_REQ, packet, typeof(GameProtocol.MISSIONLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.MISSIONLIST_REQ, packet, typeof(GameProtocol.MISSIONLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void MissionReward(int missionSeq)
@@ -1961,14 +1962,14 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestMissionReward");
         GameProtocol.MISSIONREWARD_cs_REQ packet = new GameProtocol.MISSIONREWARD_cs_REQ();
         packet.missionSeq = missionSeq;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.MISSIONREWARD_REQ, packet, typeof(GameProtocol.MISSIONREWARD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.MISSIONREWARD_REQ, packet, typeof(GameProtocol.MISSIONREWARD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwx()
     {
         FPacket.eav.dww("request RequestDirectEventList");
         GameProtocol.DIRECTEVENTLIST_cs_REQ packet = new GameProtocol.DIRECTEVENTLIST_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.DIRECTEVENTLIST_REQ, packet, typeof(GameProtocol.DIRECTEVENTLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.DIRECTEVENTLIST_REQ, packet, typeof(GameProtocol.DIRECTEVENTLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwe(int leagueId)
@@ -1976,7 +1977,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestMyGuildLeague");
         GameProtocol.MYGUILDLEAGUE_cs_REQ packet = new GameProtocol.MYGUILDLEAGUE_cs_REQ();
         packet.LeagueId = leagueId;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.MYGUILDLEAGUE_REQ, packet, typeof(GameProtocol.MYGUILDLEAGUE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.MYGUILDLEAGUE_REQ, packet, typeof(GameProtocol.MYGUILDLEAGUE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(List<string> _List)
@@ -1984,21 +1985,21 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestFriendsGameInfo");
         GameProtocol.FRIENDGAMEINFO_cs_REQ packet = new GameProtocol.FRIENDGAMEINFO_cs_REQ();
         packet.FriendIds.AddRange(_List);
-        SendCommonPacket_Req(GameProtocol.PROTODEF.FRIENDGAMEINFO_REQ, packet, typeof(GameProtocol.FRIENDGAMEINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.FRIENDGAMEINFO_REQ, packet, typeof(GameProtocol.FRIENDGAMEINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvr(List<ulong> _List)
     {
         FPacket.eav.dww("request RequestFriendHero");
         var packet = new GameProtocol.GETFRIENDHERO_cs_REQ();
         packet.Uids.AddRange(_List);
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GETFRIENDHERO_REQ, packet, typeof(GameProtocol.GETFRIENDHERO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GETFRIENDHERO_REQ, packet, typeof(GameProtocol.GETFRIENDHERO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dwf(int eventid)
     {
         FPacket.eav.dww("request ResponseEventStart");
         GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ packet = new GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ();
         packet.EventId = eventid;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.RESPONSE_EVENT_PURCHASE_REQ, packet, typeof(GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.RESPONSE_EVENT_PURCHASE_REQ, packet, typeof(GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvt(string name)
@@ -2006,14 +2007,14 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestRegisterNickname");
         GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ packet = new GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ();
         packet.NickName = name;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REQUEST_REGISTER_NICKNAME_REQ, packet, typeof(GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REQUEST_REGISTER_NICKNAME_REQ, packet, typeof(GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvs(List<string> _List)
     {
         FPacket.eav.dww("request RequestFriendInvite");
         GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ packet = new GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ();
         packet.InviteIds.AddRange(_List);
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REQUEST_FRIEND_INVITE_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REQUEST_FRIEND_INVITE_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(string FBToken, ulong userDbKey, int friendStatus)
@@ -2022,7 +2023,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.FbToken = FBToken;
         packet.UserDbKey = userDbKey;
         packet.FriendStatus = friendStatus;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.REQUEST_FRIEND_STATUS_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.REQUEST_FRIEND_STATUS_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwg(int leagueno)
@@ -2030,7 +2031,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestUserLeagueList");
         GameProtocol.USER_LEAGUELIST_cs_REQ packet = new GameProtocol.USER_LEAGUELIST_cs_REQ();
         packet.LeagueId = leagueno;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.USER_LEAGUELIST_REQ, packet, typeof(GameProtocol.USER_LEAGUELIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.USER_LEAGUELIST_REQ, packet, typeof(GameProtocol.USER_LEAGUELIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwy()
@@ -2038,14 +2039,14 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestStartEditMode");
 
         GameProtocol.STARTEDITMODE_cs_REQ packet = new GameProtocol.STARTEDITMODE_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.STARTEDITMODE_REQ, packet, typeof(GameProtocol.STARTEDITMODE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.STARTEDITMODE_REQ, packet, typeof(GameProtocol.STARTEDITMODE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void Send_Pong()//pingpong
     {
         FPacket.eav.dww("request Pong");
         GameProtocol.PING_cs_REQ packet = new GameProtocol.PING_cs_REQ();
-        SendCommonPacket_Req(GameProtocol.PROTODEF.PING_REQ, packet, typeof(GameProtocol.PING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.PING_REQ, packet, typeof(GameProtocol.PING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void ReqMapEditSetOffsetForArray(List<AIObject> _List)
@@ -2062,7 +2063,7 @@ public class GamePacketSend : GamePacketSendBase
             packet.MultiMoveWallList.Add(temp);
         }
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.MOVEMULTIWALL_REQ, packet, typeof(GameProtocol.MOVEMULTIWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.MOVEMULTIWALL_REQ, packet, typeof(GameProtocol.MOVEMULTIWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void ReqTurnDecoStateArray(List<int> _List, int iup, int ireducetype, int iwastegold = 0, int iwastewood = 0, List<IsoObject> _List2 = null)
@@ -2087,7 +2088,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGold = iwastegold;
         packet.UseWood = iwastewood;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.UPGRADEMULTIWALL_REQ, packet, typeof(GameProtocol.UPGRADEMULTIWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.UPGRADEMULTIWALL_REQ, packet, typeof(GameProtocol.UPGRADEMULTIWALL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -2120,7 +2121,7 @@ public class GamePacketSend : GamePacketSendBase
         UnityEngine.Debug.Log(packet.appVersion);
         UnityEngine.Debug.Log(packet.networkType);
 
-       SendCommonPacket_Req(GameProtocol.PROTODEF.PURCHASE_CASH_REQ, packet, typeof(GameProtocol.PURCHASE_CASH_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+       dxd(GameProtocol.PROTODEF.PURCHASE_CASH_REQ, packet, typeof(GameProtocol.PURCHASE_CASH_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendTryToPurchaseStamina(int id, int type, int igem = 0, int igold = 0, List<IsoObject> _List = null)
@@ -2143,7 +2144,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGem = igem;
         packet.UseGold = igold;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.PURCHASE_STAMINA_REQ, packet, typeof(GameProtocol.PURCHASE_STAMINA_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.PURCHASE_STAMINA_REQ, packet, typeof(GameProtocol.PURCHASE_STAMINA_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendTryToPurchaseToken(int id, int type, int igem = 0, int igold = 0, List<IsoObject> _List = null)
@@ -2166,7 +2167,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.UseGem = igem;
         packet.UseGold = igold;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.PURCHASE_MEDAL_REQ, packet, typeof(GameProtocol.PURCHASE_MEDAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.PURCHASE_MEDAL_REQ, packet, typeof(GameProtocol.PURCHASE_MEDAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvv(int iGachaItemID, int idx, int type, int ReduceGem = 0, int resourcetype = 0, List<IsoObject> _List = null)
@@ -2189,7 +2190,7 @@ public class GamePacketSend : GamePacketSendBase
                 packet.VisitorGachaCollectionList.Add(info);
             }
         }
-        SendCommonPacket_Req(GameProtocol.PROTODEF.UPGRADE_BUILDING_ENCHANT_ITEM_REQ, packet, typeof(GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.UPGRADE_BUILDING_ENCHANT_ITEM_REQ, packet, typeof(GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -2200,7 +2201,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestUpgradeBuildingEnchantItem");
         var packet = new GameProtocol.PVEDIEUNITRESULT_cs_REQ();
         packet.DieUnitResult = dt;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.PVEDIEUNITRESULT_REQ, packet, typeof(GameProtocol.PVEDIEUNITRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.PVEDIEUNITRESULT_REQ, packet, typeof(GameProtocol.PVEDIEUNITRESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dwh(int code)
@@ -2208,7 +2209,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestUnknownErrorCode");
         var packet = new GameProtocol.UNKNOWNERRORCODE_cs_REQ();
         packet.ErrorCode = code;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.UNKNOWNERRORCODE_REQ, packet, typeof(GameProtocol.UNKNOWNERRORCODE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.UNKNOWNERRORCODE_REQ, packet, typeof(GameProtocol.UNKNOWNERRORCODE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void SendPause(int code = 0)
@@ -2216,7 +2217,7 @@ public class GamePacketSend : GamePacketSendBase
         FPacket.eav.dww("request RequestResetPingPongTimer");
         var packet = new GameProtocol.RESETPINGPONGTIMER_cs_REQ();
         packet.ErrorCode = code;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.RESETPINGPONGTIMER_REQ, packet, typeof(GameProtocol.RESETPINGPONGTIMER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.RESETPINGPONGTIMER_REQ, packet, typeof(GameProtocol.RESETPINGPONGTIMER_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void dvr(List<int> wlist, int igem, int icash = 0, int iwaste = 0, List<IsoObject> _List = null)
@@ -2241,7 +2242,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ResourceType = icash;
         packet.UpgradeWaitResrouceCount = iwaste;
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELYALLHEROSLEEP_REQ, packet, typeof(GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.IMMEDIATELYALLHEROSLEEP_REQ, packet, typeof(GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -2278,10 +2279,10 @@ public class GamePacketSend : GamePacketSendBase
             for (int i = 0; i < myLists.Count; i++)
             {
                 GameProtocol.UnitUseList index = new GameProtocol.UnitUseList();
-                index.ObjId = (int)myLists[i].UnitTypeId;
-                index.ObjType = myLists[i].UnitType;
-                index.ObjCounter = myLists[i].UnitCounter;
-                index.Cost = myLists[i].UnitCost;
+                index.ObjId = (int)myLists[i].m_NIDItem;
+                index.ObjType = myLists[i].m_iLevel;
+                index.ObjCounter = myLists[i].m_iChangeValue;
+                index.Cost = myLists[i].m_iUsedCash;
                 packet.UseUnitList.Add(index);
             }
         }
@@ -2289,7 +2290,7 @@ public class GamePacketSend : GamePacketSendBase
         int type = (int)Selected.m_AIRecord.m_ObjectTypeEnum;
         packet.FacilityId = id;
         packet.FacilityType = type;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.UNIT_BUILD_REQ, packet, typeof(GameProtocol.UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.UNIT_BUILD_REQ, packet, typeof(GameProtocol.UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     /// <summary>
@@ -2311,7 +2312,7 @@ public class GamePacketSend : GamePacketSendBase
             temp.RollBonus = myLists[i].isbonus();
             packet.ImmediateUseUnitList.Add(temp);
         }
-        SendCommonPacket_Req(GameProtocol.PROTODEF.IMMEDIATELY_UNIT_BUILD_REQ, packet, typeof(GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.IMMEDIATELY_UNIT_BUILD_REQ, packet, typeof(GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dxa(int id, int type)
     {
@@ -2319,7 +2320,7 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.END_UNIT_BUILD_cs_REQ();
         packet.FacilityId = id;
         packet.FacilityType = type;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.END_UNIT_BUILD_REQ, packet, typeof(GameProtocol.END_UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.END_UNIT_BUILD_REQ, packet, typeof(GameProtocol.END_UNIT_BUILD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dxb(int id, int type, int gem, int index)
     {
@@ -2328,7 +2329,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.FacilityType = type;
         packet.ReduceGem = gem;
         packet.UnitExtendFacilityIndex = index;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.END_EXTEND_UNITS_REQ, packet, typeof(GameProtocol.END_EXTEND_UNITS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.END_EXTEND_UNITS_REQ, packet, typeof(GameProtocol.END_EXTEND_UNITS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dvy(int eid, int et, ulong gid)
     {
@@ -2339,14 +2340,14 @@ public class GamePacketSend : GamePacketSendBase
         packet.EnumType = et;
         packet.GuildDbkey = gid; 
 
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GUILD_UNITSENDTROOP_REQ, packet, typeof(GameProtocol.GUILD_UNITSENDTROOP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GUILD_UNITSENDTROOP_REQ, packet, typeof(GameProtocol.GUILD_UNITSENDTROOP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     public void dwj(int pveMapID)
     {
         FPacket.eav.dww("request GetServerPveMapRequest");
         GameProtocol.GETSERVERPVEMAP_cs_REQ packet = new GameProtocol.GETSERVERPVEMAP_cs_REQ();
         packet.pveMapId = pveMapID;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.GETSERVERPVEMAP_REQ, packet, typeof(GameProtocol.GETSERVERPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.GETSERVERPVEMAP_REQ, packet, typeof(GameProtocol.GETSERVERPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
     public void DoSNSetChecksumPveMap(int pveMapID, string checkSum)
@@ -2355,7 +2356,7 @@ public class GamePacketSend : GamePacketSendBase
         GameProtocol.SETCHECKSUMPVEMAP_cs_REQ packet = new GameProtocol.SETCHECKSUMPVEMAP_cs_REQ();
         packet.pveMapId = pveMapID;
         packet.checkSum = checkSum;
-        SendCommonPacket_Req(GameProtocol.PROTODEF.SETCHECKSUMPVEMAP_REQ, packet, typeof(GameProtocol.SETCHECKSUMPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+        dxd(GameProtocol.PROTODEF.SETCHECKSUMPVEMAP_REQ, packet, typeof(GameProtocol.SETCHECKSUMPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     //cs_-------------------
     //us_-------------------
@@ -2380,7 +2381,7 @@ public class GamePacketSend : GamePacketSendBase
             ushort num10 = (ushort)GameProtocol.PROTODEF.USCLOSE;
             byte[] bytes2 = System.BitConverter.GetBytes(num10);
             memoryStream.Write(bytes2, 0, 2);
-            GameClient client = (GameClient)session.m_PlayerSessionProxy.edm;
+            GameClient client = (GameClient)session.m_PlayerSessionProxy.m_Owner;
             int num11 = FPacket.ebs(memoryStream, args1);
             int num12 = FPacket.ebs(memoryStream, args2);
             // This returns to the length placeholder at FPacket.ebf and overwrites it with the
@@ -2418,7 +2419,7 @@ public class GamePacketSend : GamePacketSendBase
             memoryStream.Write(System.BitConverter.GetBytes(totalLength), 0, 2);
             ushort protocolId = (ushort)GameProtocol.PROTODEF.USMESSAGE;
             memoryStream.Write(System.BitConverter.GetBytes(protocolId), 0, 2);
-            GameClient client = (GameClient)session.m_PlayerSessionProxy.edm;
+            GameClient client = (GameClient)session.m_PlayerSessionProxy.m_Owner;
             int argsLength = FPacket.ebs(memoryStream, args1);
             // Seeking here is required so that the Write below patches the length field instead of
             // appending to the end of the body.

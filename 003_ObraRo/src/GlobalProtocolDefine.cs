@@ -46,6 +46,15 @@ public class GlobalProtocolDefine
         return false;
     }
 
+    /// <summary>
+    /// Ids whose body is raw bytes, not a protobuf message: 1500 up to the general-notify range,
+    /// the ids GamePacketRecvDef registers with a bytes handler (1500, 1501).
+    /// </summary>
+    public static bool IncludeNoDeserialize(int eProtocol)
+    {
+        return STOC_REGULATED_NOTIFY_END <= eProtocol && eProtocol < S_TO_C_GENERAL_NOTIFY_START;
+    }
+
     public static bool CheckConnectServerPacket(int eProtocol)
 	{
 		// Spans 1800-2000, so it also covers 1800, which is the end of the general-notify range.

@@ -28,7 +28,7 @@ public class HeroIcon : GachaItemIcon {
 	}
 #endregion	
 	
-	public void SetHero(GachaItem item, bool bLock, AIObject heroAltar = null) {
+	public void SetHero(GachaItem item, bool bLock = false, AIObject heroAltar = null) {
 		m_parentAI = heroAltar;
 
 		if(bLock) {
@@ -111,7 +111,7 @@ public class HeroIcon : GachaItemIcon {
 		// 아이템 ID가 0이 아니면 해당 영웅카드에 붙어있는 스킬을 읽어서 각 스킬을 버프 슬롯에 넣는다.
 		if(nHeroItemID != 0) {
 			// 영웅의 개체 정보에 임베딩된 버프 스킬 얻어옴
-			List<UsingGachaItem> buffList = MyGameManager.instance.m_ActivePlayer.m_InvenData.GetUsedEmbedGachaList(nHeroItemID, bIsUsingHero);
+			List<UsingGachaItem> buffList = MyGameManager.instance.m_ActivePlayer.m_InvenData.FindUsingGachaSkillItems(nHeroItemID, bIsUsingHero);
 			// Embedded buffs fill the slots from the first one, in list order. Entries beyond the
 			// slot count are ignored, even when a slot is disabled by grade.
 			for(int i=0;i<m_HeroBuffObjs.Count;i++) {

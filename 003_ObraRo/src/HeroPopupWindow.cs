@@ -70,7 +70,7 @@ public class HeroPopupWindow : BasePopupWindow {
 		ActivateAndWaitInit(prev);
 
 		//  장착 중인 챔피언 중 가장 설정한 아이템을 보여준다.
-		List<UsingGachaItem> equipList = MyGameManager.instance.m_ActivePlayer.m_InvenInfo.GetGachaDataListByAIUid(parentAI.m_IO.m_UniqueId);
+		List<UsingGachaItem> equipList = MyGameManager.instance.m_ActivePlayer.m_InvenInfo.GetEquipedObject(parentAI.m_IO.m_UniqueId);
 		if (equipList != null) {
 			if (equipList.Count > 0) {
 				// With several equipped items, the first in the list is shown; with none, or a

@@ -311,7 +311,7 @@ public class InGameloadManager : MonoBehaviour
         while (m_fCurZoom != m_fTargetZoom)
         {
             if (bZoomOut)
-                MyScreen.instance.SetPositionRate(m_fCamMove);
+                MyScreen.ins.SetPositionRate(m_fCamMove);
 
             // Distance per frame, so the zoom takes |target - current| / m_CamSpeed seconds; from
             // 360 to 600 at 300 that is 0.8 seconds.

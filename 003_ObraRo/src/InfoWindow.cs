@@ -388,7 +388,7 @@ public class InfoWindow : BasePopupWindow
 		EnchantResultItem equipitem = null;
 		if(nEquipItemID != 0)
 		{
-			Item item = MyGameManager.instance.m_ActivePlayer.m_ItemList.GetInvenItem(nEquipItemID);
+			Item item = MyGameManager.instance.m_ActivePlayer.m_ItemList.FindRegistedItem(nEquipItemID);
 			equipitem = item as EnchantResultItem;
 		}
 
@@ -581,7 +581,7 @@ public class InfoWindow : BasePopupWindow
 
 		else if (bHero)
         {
-			curiso = MyGameManager.instance.m_ActivePlayer.m_ItemList.GetEnchantResultItemByIsoObjId(m_CurInfoObjID);
+			curiso = MyGameManager.instance.m_ActivePlayer.m_ItemList.FindResolugeItemByParent(m_CurInfoObjID);
 		}
 
 		// Does nothing more while the gacha-select inventory window is open.
@@ -785,13 +785,13 @@ public class InfoWindow : BasePopupWindow
 					// A hero with no AI object is skipped, since there is nothing to unequip from.
 					if (!(m_bHero && m_CurAI == null))
 					{
-						MyGameManager.instance.m_ActivePlayer.m_ItemList.UnequipEnchantIsoObject(m_CurAI, oldobj);
+						MyGameManager.instance.m_ActivePlayer.m_ItemList.RemoveEnchantItem(m_CurAI, oldobj);
 					}
 				}
 			}
 			else
 			{
-				bool bEquip = MyGameManager.instance.m_ActivePlayer.m_ItemList.EquipEnchantIsoObject(m_CurAI, objitem);
+				bool bEquip = MyGameManager.instance.m_ActivePlayer.m_ItemList.SetEnchantItem(m_CurAI, objitem);
 			}
 		}
 
@@ -902,7 +902,7 @@ public class InfoWindow : BasePopupWindow
 		else
 		{
 			
-			curitem = MyGameManager.instance.m_ActivePlayer.m_ItemList.GetEnchantResultItemByIsoObjId(m_CurInfoObjID);
+			curitem = MyGameManager.instance.m_ActivePlayer.m_ItemList.FindResolugeItemByParent(m_CurInfoObjID);
 			
 			CurHP = curlevelinfo.m_HitPoints;
 			MaxHP = CurHP;
@@ -992,7 +992,7 @@ public class InfoWindow : BasePopupWindow
 		}
 		else
 		{
-			curitem = MyGameManager.instance.m_ActivePlayer.m_ItemList.GetEnchantResultItemByIsoObjId(m_CurInfoObjID);
+			curitem = MyGameManager.instance.m_ActivePlayer.m_ItemList.FindResolugeItemByParent(m_CurInfoObjID);
 		}
 
 		int WorldAdd = 0;	
@@ -1068,7 +1068,7 @@ public class InfoWindow : BasePopupWindow
 		}
 		else
 		{
-			curitem = MyGameManager.instance.m_ActivePlayer.m_ItemList.GetEnchantResultItemByIsoObjId(m_CurInfoObjID);
+			curitem = MyGameManager.instance.m_ActivePlayer.m_ItemList.FindResolugeItemByParent(m_CurInfoObjID);
 		}
 
 		int WorldAdd = 0;	

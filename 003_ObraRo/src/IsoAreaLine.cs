@@ -96,7 +96,7 @@ public class IsoAreaLine
     /// Turning on restores full alpha before the area coroutine starts, so a previous fade does not
     /// carry over.
     /// </summary>
-    public void SetActive(bool b)
+    public void Activate(bool b = false)
     {
         m_IsAreaLine = b;
         for (int i = 0, imax = m_AreaSpriteList.Count; i < imax; ++i)
@@ -151,7 +151,7 @@ public class IsoAreaLine
     {
         ClearLine();
 
-        Dictionary<ulong, IsoObject> objectList = IsoMapManager.instance.m_IsoObjectManager.list;
+        Dictionary<ulong, IsoObject> objectList = IsoMapManager.instance.m_IsoObjectManager.GetObjectDict();
         // First pass only counts, so the arrays below can be sized exactly; both passes must apply
         // the same filters or the second pass overruns.
         int tNumObj = 0;
@@ -836,8 +836,8 @@ public class IsoAreaLine
                 m_VectorLine4Invalid.Draw3D();
             }
         }
-        // Everything is built hidden; the caller shows it with SetActive(true).
-        SetActive(false);
+        // Everything is built hidden; the caller shows it with Activate(true).
+        Activate(false);
     }
     
 

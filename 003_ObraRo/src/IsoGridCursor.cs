@@ -23,7 +23,7 @@ public class IsoGridCursor
 
 	public static Color m_GrayColor = new Color(0.5f, 0.5f, 0.5f);
 
-	public void SetColors(Color green, Color red)
+	public void ChangeColorAndThickness(Color green, Color red)
 	{
 		m_GreenColor = green;
 		m_RedColor = red;

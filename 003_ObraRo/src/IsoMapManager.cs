@@ -234,7 +234,7 @@ public class IsoMapManager : MonoBehaviour
 	{
 		// Abnormal-state updates run in Update so they finish before the object manager's
 		// LateUpdate pass in the same frame.
-		AbnormalManager.instance.OnUpdate();
+		AbnormalManager.instance._UpdateAbnormal();
 	}
 
 	//------------------------------------------------------------------//
@@ -289,10 +289,10 @@ public class IsoMapManager : MonoBehaviour
 
 			if(opacity < 0f)
 			{
-				MyUIManager.instance.m_AreaLine.SetVisible(false);
+				MyUIManager.instance.m_AreaLine.Activate(false);
 				break;
 			}
-			MyUIManager.instance.m_AreaLine.SetOpacity(opacity);
+			MyUIManager.instance.m_AreaLine.SetAlpha(opacity);
 			yield return new WaitForSeconds(0.2f);
 		}
 	}

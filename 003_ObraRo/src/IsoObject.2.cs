@@ -189,7 +189,7 @@ internal sealed class IsoObjectHelper
         return ObjectClassTypeEnum.NONE;
     }
 
-    public static ObjectClassTypeEnum GetStorageClassType(RscTypeEnum type)
+    public static ObjectClassTypeEnum GetObjectClassTypeByResType(RscTypeEnum type)
 	{
 		// Only resource value 0 maps to BANK and only lumber maps to LUMBERHOUSE. Every other
 		// resource gives NONE.

@@ -157,7 +157,7 @@ public class IsoObject : MonoBehaviour
 			flip_o.BlockingTileDimension.y = o.BlockingTileDimension.x;
 			_Def = flip_o;
 
-			GroundManager.Instance.ReleaseIsoGround( this );
+			GroundManager.instance.ReleaseIsoGround( this );
 			IsoMapManager.m_ObjectLayer.RegisterPosGrid( this, m_CurrentMapLocIndex, null, tileground, false, buildnow );
 		}
 		else
@@ -170,7 +170,7 @@ public class IsoObject : MonoBehaviour
 			MyGuid guid = new MyGuid( m_GuidObjectDefString );
 			_Def = objdef[ guid ];
 
-			GroundManager.Instance.ReleaseIsoGround( this );
+			GroundManager.instance.ReleaseIsoGround( this );
 			IsoMapManager.m_ObjectLayer.RegisterPosGrid( this, m_CurrentMapLocIndex, null, tileground, false, buildnow );
 		}
 	}
@@ -376,7 +376,7 @@ public class IsoObject : MonoBehaviour
 
 	public void TryCreateTileGround( )
 	{
-		GroundManager.Instance.CreateIsoGround( this );
+		GroundManager.instance.CreateIsoGround( this );
 	}
 
 	/// <summary>
@@ -412,7 +412,7 @@ public class IsoObject : MonoBehaviour
 
 	public void TryRemoveIsoGround( )
 	{
-		GroundManager.Instance.ReleaseIsoGround( this );
+		GroundManager.instance.ReleaseIsoGround( this );
 	}
 
 	/// <summary>
@@ -676,9 +676,9 @@ public class IsoObject : MonoBehaviour
 			}
 
 			bool removed = MyGameManager.instance.m_ActivePlayer.m_IsoPlayer.RemoveByKeyIData( m_AIO );
-			AbnormalManager.Instance.OnObjectDespawning( m_AIO );
+			AbnormalManager.instance.OnObjectDespawning( m_AIO );
 		}
-		bool remove_100_from_db = IsoMapManager.instance.m_IsoObjectManager.RemoveRealUnique( m_UniqueId );
+		bool remove_100_from_db = IsoMapManager.instance.m_IsoObjectManager.RemoveObject( m_UniqueId );
 		FormManager.instance.RemoveUniqueFromAllForm( m_UniqueId );
 		// The unique id is cleared only after both removals, since they are looked up by it.
 		m_UniqueId = 0;
@@ -692,7 +692,7 @@ public class IsoObject : MonoBehaviour
 
 		if( m_AIO != null && m_RenderObjectEnable )
 		{
-			ResourceManager.Instance.Despawn( m_AIO.m_AIRecord.m_ObjectTypeEnum, m_AIO.Level, gameObject, m_AIO );
+			ResourceManager.instance.Despawn( m_AIO.m_AIRecord.m_ObjectTypeEnum, m_AIO.Level, gameObject, m_AIO );
 		}
 
 		if( clearmap == false )

@@ -214,7 +214,7 @@ public class IsoObjectLayer : IsoMapLayer
     {
         m_DeleteAll = true;
 
-        var dict = IsoMapManager.instance.m_IsoObjectManager.GetDict();
+        var dict = IsoMapManager.instance.m_IsoObjectManager.GetObjectDict();
         // The objects are copied out first, so DestroyMe can change the manager's dictionary
         // without breaking the enumeration.
         List<IsoObject> mis = new List<IsoObject>();
@@ -1839,6 +1839,27 @@ public class IsoObjectLayer : IsoMapLayer
         return bottomone;
     }
 
+    // The wall pieces standing on tile (x, y), or null when the tile is off the map or holds none;
+    // wall, fence and canal pieces look up their neighbours with these to pick their shape.
+    public IsoObject GetOuterWallGroup(float x, float y)
+    {
+        return GetStaticUnderInMap(ObjectClassTypeEnum.OUTERWALL, x, y);
+    }
+    public IsoObject GetFence(float x, float y)
+    {
+        return GetStaticUnderInMap(ObjectClassTypeEnum.INNERWALL, x, y);
+    }
+    public IsoObject GetCanal(float x, float y)
+    {
+        return GetStaticUnderInMap(ObjectClassTypeEnum.CANAL, x, y);
+    }
+    IsoObject GetStaticUnderInMap(ObjectClassTypeEnum type, float x, float y)
+    {
+        if (x < 0 || y < 0 || x >= TILE_COUNT.x || y >= TILE_COUNT.y)
+            return null;
+        return GetStaticUnder(type, new Vector2(x, y));
+    }
+
     private void PathBlockSet(IsoObject io, Int32 sx, Int32 sy, Int32 ex, Int32 ey)
     {
         // An empty or inverted rectangle leaves both the cells and the graph untouched.
@@ -1922,9 +1943,9 @@ public class IsoObjectLayer : IsoMapLayer
     {
         if (IsoMapManager.instance.m_ObjCursor != null)
         {
-            m_TileCursor.Hide();
-            m_SettingCursor.Hide();
-            m_BlockingCursor.Hide();
+            m_TileCursor.ToggleVisible(false);
+            m_SettingCursor.ToggleVisible(false);
+            m_BlockingCursor.ToggleVisible(false);
             IsoMapManager.instance.m_ObjCursor.RemoveProxy();
             IsoObjectCursor.m_TempObject = null;
         }

@@ -70,10 +70,10 @@ public partial class IsoObjectManager
     }
 
     /// <summary>
-    /// Queues an object for DestroyMe at the next DestroyReserved call, and the flag is passed on
+    /// Queues an object for DestroyMe at the next PreUpdate call, and the flag is passed on
     /// unchanged. Reserving the same object twice throws.
     /// </summary>
-    public void ReserveDestroy(IsoObject isoObject, bool flag)
+    public void RemoveObject(IsoObject isoObject, bool flag)
     {
         if (this.m_DestroyReserveDict.ContainsKey(isoObject))
         {
@@ -88,7 +88,7 @@ public partial class IsoObjectManager
         this.m_DestroyReserveDict.Add(isoObject, flag);
     }
 
-    public void DestroyReserved()
+    public void PreUpdate()
     {
         // Keys that Unity now reports as destroyed compare equal to null and are skipped rather
         // than destroyed a second time.
@@ -226,7 +226,7 @@ public partial class IsoObjectManager
     /// Restarts the wall shadow counter at 1 before the pass, so on-wall shadows are numbered 1, 2,
     /// 3 and so on for each update.
     /// </summary>
-    public void UpdateDepth(IsoObjectLayer layer)
+    public void Update(IsoObjectLayer layer)
     {
         this.m_ShadowDepthCounter = 1f;
         int j = 0;

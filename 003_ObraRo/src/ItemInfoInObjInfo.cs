@@ -309,7 +309,7 @@ public class ItemInfoInObjInfo : MonoBehaviour
 		InfoWindow infowin = m_InfoWindow.GetComponent<InfoWindow>();
 		if( infowin )
 		{
-			Item newslotitem = MyGameManager.instance.m_ActivePlayer.ItemManager.GetItemFromInventory( m_lCurItemID );
+			Item newslotitem = MyGameManager.instance.m_ActivePlayer.ItemManager.FindRegistedItem( m_lCurItemID );
 			infowin.SetItem( m_ReturnSlot, newslotitem, true );
 		}
 

@@ -592,7 +592,7 @@ public class ItemInventory : BasePopupWindow {
 						// the local enchant is cleared in either case.
 						GamePacketSend.instance.ChangeItemUnEquip(m_curAI.m_IO.m_UniqueId, (int)m_curAI.m_AIRecord.m_ObjectTypeEnum, m_curAI.m_EnchantRetItem.m_UniqueID);
 					}
-					MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantItem(m_curAI);
+					MyGameManager.instance.m_ActivePlayer.m_itemmanager.RemoveEnchantItem(m_curAI);
 				}
 			}
         }

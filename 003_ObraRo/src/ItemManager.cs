@@ -148,18 +148,18 @@ public class ItemManager
             // a parent. SetEnchantItem rejects any state other than NONE anyway.
             if (useItem.m_ItemState == ItemState.NONE && useItem.m_ParentAIO != 0)
             {
-                if (m_Client.AIObject.ContainsKey(_parentAIO))
+                if (m_Client.m_dicTotalObject.ContainsKey(_parentAIO))
                 {
-                    IsoObject target = m_Client.AIObject[_parentAIO];
+                    IsoObject target = m_Client.m_dicTotalObject[_parentAIO];
                     bool b_ret = SetEnchantItem(target.m_AIO, _AIO);
                 }
             }
         }
         else if (_grp == ObjectGroupEnum.MOVEUNIT || _grp == ObjectGroupEnum.HERO) //유닛 
         {
-            if (m_Client.AIObject.ContainsKey(_parentAIO))
+            if (m_Client.m_dicTotalObject.ContainsKey(_parentAIO))
             {
-                IsoObject target = m_Client.AIObject[_parentAIO];
+                IsoObject target = m_Client.m_dicTotalObject[_parentAIO];
                 if (target != null)
                 {
                     if (target.m_AIO != null )
@@ -181,7 +181,7 @@ public class ItemManager
             // unknown parent throws KeyNotFoundException.
             if (IsBuildingEnchantType(_type))
             {
-                IsoObject target = m_Client.AIObject[_parentAIO];
+                IsoObject target = m_Client.m_dicTotalObject[_parentAIO];
                 if (target != null)
                 {
                     if (target.m_AIO != null)
@@ -397,9 +397,9 @@ public class ItemManager
         // m_registeredItems when the exception is thrown.
         if (retItem.m_ParentAIO != 0)
         {
-            if (m_Client.AIObject.ContainsKey(a_BuildingAio))
+            if (m_Client.m_dicTotalObject.ContainsKey(a_BuildingAio))
             {
-                IsoObject build = m_Client.AIObject[a_BuildingAio];
+                IsoObject build = m_Client.m_dicTotalObject[a_BuildingAio];
 
                 bool b_ret = SetEnchantItem(build.m_AIO, a_Aio);
             }
@@ -428,18 +428,18 @@ public class ItemManager
         {
             if (IsItemEnchantType(a_RegisteredItem.m_ObjectType))
             {
-                if (m_Client.AIObject.ContainsKey(a_RegisteredItem.m_ParentAIO))
+                if (m_Client.m_dicTotalObject.ContainsKey(a_RegisteredItem.m_ParentAIO))
                 {
-                    IsoObject target = m_Client.AIObject[a_RegisteredItem.m_ParentAIO];
+                    IsoObject target = m_Client.m_dicTotalObject[a_RegisteredItem.m_ParentAIO];
 
                     bool b_ret = RemoveEnchantItem(target.m_AIO, a_RegisteredItem);
                 }
             }
             else if (t_using.m_ObjectGroup == ObjectGroupEnum.MOVEUNIT || t_using.m_ObjectGroup == ObjectGroupEnum.HERO)
             {
-                if (m_Client.AIObject.ContainsKey(a_RegisteredItem.m_ParentAIO))
+                if (m_Client.m_dicTotalObject.ContainsKey(a_RegisteredItem.m_ParentAIO))
                 {
-                    IsoObject target = m_Client.AIObject[a_RegisteredItem.m_ParentAIO];
+                    IsoObject target = m_Client.m_dicTotalObject[a_RegisteredItem.m_ParentAIO];
                     target.m_AIO.OnReleaseUnitItem(t_using);
                 }
             }
@@ -452,7 +452,7 @@ public class ItemManager
             {
                 if (IsBuildingEnchantType(a_RegisteredItem.m_ObjectType))
                 {
-                    IsoObject target = m_Client.AIObject[a_RegisteredItem.m_ParentAIO];
+                    IsoObject target = m_Client.m_dicTotalObject[a_RegisteredItem.m_ParentAIO];
                     if (target != null)
                     {
                         if (target.m_AIO != null)
@@ -514,10 +514,10 @@ public class ItemManager
 
         if (a_Item.m_ParentAIO != 0)
         {
-            if (m_Client.AIObject.ContainsKey(a_Item.m_ParentAIO) == false)
+            if (m_Client.m_dicTotalObject.ContainsKey(a_Item.m_ParentAIO) == false)
                 return true;
 
-            IsoObject target = m_Client.AIObject[a_Item.m_ParentAIO];
+            IsoObject target = m_Client.m_dicTotalObject[a_Item.m_ParentAIO];
             bool bRet = RemoveEnchantItem(target.m_AIO, a_Item);
         }
 
@@ -537,10 +537,10 @@ public class ItemManager
 
         if (a_Item.m_ParentAIO != 0)
         {
-            if (m_Client.AIObject.ContainsKey(a_Item.m_ParentAIO) == false)
+            if (m_Client.m_dicTotalObject.ContainsKey(a_Item.m_ParentAIO) == false)
                 return true;
 
-            IsoObject target = m_Client.AIObject[a_Item.m_ParentAIO];
+            IsoObject target = m_Client.m_dicTotalObject[a_Item.m_ParentAIO];
             bool bRet = RemoveEnchantItem(target.m_AIO, a_Item);
         }
 
@@ -783,10 +783,10 @@ public class ItemManager
         UsingGachaItem t_item = FindUsingGachaItem(item.m_ParentAIO);
         if (t_item != null)
         {
-            if (m_Client.AIObject.ContainsKey(t_item.m_ParentAIO) == false)
+            if (m_Client.m_dicTotalObject.ContainsKey(t_item.m_ParentAIO) == false)
                 return;
 
-            IsoObject target = m_Client.AIObject[t_item.m_ParentAIO];
+            IsoObject target = m_Client.m_dicTotalObject[t_item.m_ParentAIO];
             if (target != null)
             {
                 if (target.m_AIO != null)
@@ -1191,7 +1191,7 @@ public class ItemManager
 
         if (item.m_ParentAIO != 0)
         {
-            IsoObject target = m_Client.AIObject[item.m_ParentAIO];
+            IsoObject target = m_Client.m_dicTotalObject[item.m_ParentAIO];
             target.m_AIO.OnItemChange();
         }
 

@@ -16,6 +16,7 @@ public class LoginManager
 			return m_Instance;
 		}
 	}
+	public static LoginManager Instance { get { return instance; } }
 	#endregion singleton
 
 	public string GetLoginID()

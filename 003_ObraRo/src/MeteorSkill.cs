@@ -79,6 +79,6 @@ public class MeteorSkill : AISkill
 		WantToDespawn = true;
 		
 		bool abnormal = false;
-		IsoMapManager.instance.m_IsoObjectManager.DeleteObject( m_IO, abnormal);
+		IsoMapManager.instance.m_IsoObjectManager.RemoveObject( m_IO, abnormal);
 	}
 }

@@ -115,14 +115,14 @@ public class MissionListItem : MonoBehaviour
 		}
 		
 		// Replace MissionInfo to MissionXml
-		m_curLevel = mission.Level;
+		m_curLevel = mission.mCurMissionEndLv;
 		// Clamped so a fully cleared mission still looks up valid data, the last level, for its
 		// name and description.
-		int nextLevel = Mathf.Min ( mission.CurClearLevel + 1, MissionManager.MAX_MISSION_LEVEL );
+		int nextLevel = Mathf.Min ( mission.mCurMissionRewardLv + 1, MissionManager.MAX_MISSION_COUNT );
 		MissionXml nextObjective = MyGameManager.instance.m_XmlDb.m_MissionXmlDb.GetData( m_missionType, nextLevel );
 		
 		// Star
-		for ( int i=0; i<mission.CurClearLevel; i++ ) {
+		for ( int i=0; i<mission.mCurMissionRewardLv; i++ ) {
 			// Stops the whole method if there are more cleared levels than star objects, so the
 			// objective and progress are not updated.
 			if ( m_StarList.Count <= i ) {
@@ -140,7 +140,7 @@ public class MissionListItem : MonoBehaviour
 		
 		// Every level is cleared: show the all-clear state with no progress bar, rewards or claim
 		// button.
-		if ( MissionManager.MAX_MISSION_LEVEL == mission.CurClearLevel ) {
+		if ( MissionManager.MAX_MISSION_COUNT == mission.mCurMissionRewardLv ) {
 			NGUITools.SetActive ( m_LabelClearAllGO, true );
 			
 			NGUITools.SetActive ( m_BarClearRateGO, false );
@@ -172,7 +172,7 @@ public class MissionListItem : MonoBehaviour
 			int curClear = 0;
 			// The level reached is ahead of the cleared level, so the next reward is ready to
 			// claim. Progress shows as full and the claim button appears.
-			if ( mission.CurClearLevel < mission.Level ) {
+			if ( mission.mCurMissionRewardLv < mission.mCurMissionEndLv ) {
 				curClear = nextObjective.m_RequiredNumber;
 				
 				NGUITools.SetActive ( m_SpriteAllClearBgGO, false );

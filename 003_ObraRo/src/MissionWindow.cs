@@ -258,7 +258,7 @@ public class MissionWindow : BasePopupWindow
 		foreach(MissionInfo minfo in minfos) {
 			iTodayCnt += minfo.m_iClearCount; // 현재 완료리스트 카운트..
 			}
-		m_MissionClearCntLabel.text = iTodayCnt.ToString() + "/" + (minfos.Count * MissionManager.s_iDailyOutOfCount).ToString(); // 현재 완료리스트 카운트 / 총 미션의 리스트 카운트..
+		m_MissionClearCntLabel.text = iTodayCnt.ToString() + "/" + (minfos.Count * MissionManager.MAX_MISSION_COUNT).ToString(); // 현재 완료리스트 카운트 / 총 미션의 리스트 카운트..
 	} // UpdateClearLabel()
 
 	void UpdateAdvice()

@@ -107,7 +107,7 @@ public class MsgBoxManager : MonoBehaviour
 		strBtCaption, strEvent, false, string.Empty, string.Empty, MsgBoxType.MBT_OKQUIT);
 	}
 
-	public void ShowRMsgBox(string msg, GameObject eventReceiver, bool bok, string okCaption, string szOkEvent, bool bcancel, string cancelCaption, string szCancelEvent, MsgBoxType msgtype = MsgBoxType.MBT_OK, float fBtnDelay = 0.0f)
+	public void ShowRMsgBox(string msg, GameObject eventReceiver, bool bok, string okCaption, string szOkEvent, bool bcancel = false, string cancelCaption = "", string szCancelEvent = "", MsgBoxType msgtype = MsgBoxType.MBT_OK, float fBtnDelay = 0.0f)
 	{
 		bool bNetDis = false;
 		// A second restart box is dropped while a restart is already under way.

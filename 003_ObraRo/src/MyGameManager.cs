@@ -28,6 +28,8 @@ public class MyGameManager : MonoBehaviour
 
     [System.NonSerialized]
     public GameClient m_ActivePlayer = null;
+    // Every object of the active player by id.
+    public Dictionary<ulong, IsoObject> m_IsoIndexer { get { return m_ActivePlayer.m_dicTotalObject; } }
     private XmlDb _xmldb = null;
     private IsoPrefabDB _prefabdb = null;
     private GameStageFsm _GameStageFsm = null;

@@ -48,7 +48,7 @@ public class MyMissionManager : MonoBehaviour
 
         info.mCurMissionEndLv = curLv;
         info.mCurMissionRewardLv = rewardLv;
-        info.mCurValue = curVal;
+        info.m_iClearCount = curVal;
 
         if (MyUIManager.instance.MissionWin.IsActivated())
         {

@@ -677,6 +677,15 @@ public class MySerializer
         return true;
     }
     
+    // The other names the map and object layers use for the writers, readers and deleters here.
+    public static bool SaveSummed(IsoMapLayer mapLayer) { return OutPutMapData(mapLayer); }
+    public static bool SaveCell(IsoMapLayer mapLayer) { return OutPutCellData(mapLayer); }
+    public static bool LoadCell(IsoMapLayer mapLayer) { return LoadCellData(mapLayer); }
+    public static bool Save<T>(IsoObjectLayer objectLayer) { return OutPutObjectData(objectLayer); }
+    public static void DeleteCell() { DeleteCellData(); }
+    public static void DeleteSummed() { DeleteMapData(); }
+    public static void DeleteFile<T>() { DeleteObjectData(); }
+
     public static void DeleteObjectData()
     {
         File.Delete(objectPath);

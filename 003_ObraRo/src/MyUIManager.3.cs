@@ -274,7 +274,7 @@ public partial class MyUIManager : MonoBehaviour
 			}
 			EnchantBuildingCmd enchantBuildingCmd = this.m_ListEnchantBuildingCmd[i];
 			this.m_ListEnchantBuildingCmd.RemoveAt(i);
-			if (MyGameManager.instance.GameStage._AIstate.enumState != GameStageFsm.AIState.InMyWorld)
+			if (MyGameManager.instance.GameStage._AIstate.enumState != GameStageFsm.GameStageState.NormalMyWorld)
 			{
 				return;
 			}

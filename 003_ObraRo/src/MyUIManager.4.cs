@@ -823,7 +823,7 @@ public partial class MyUIManager : MonoBehaviour
         {
             if (isoObj.m_AIO != null)
             {
-                ResourceManager.instance.Cache_ReleaseStaticIsoObject(isoObj.Def.m_ObjectTypeEnum, isoObj.m_AIO.Level, isoObj.gameObject, isoObj.m_AIO);
+                ResourceManager.instance.Destroy(isoObj.Def.m_ObjectTypeEnum, isoObj.m_AIO.Level, isoObj.gameObject, isoObj.m_AIO);
             }
         }
     }

@@ -469,11 +469,11 @@ public partial class MyUIManager : MonoBehaviour
         {
             if (datarecord.m_ObjectGroupEnum == ObjectGroupEnum.MOVEUNIT)
             {
-                iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetSumValueOfBuff(BuffSkillTypeEnum.UNIT_UPGRADE_TIME_REDUCE, false);//*100%
+                iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetBuffSkillValue(BuffSkillTypeEnum.UNIT_UPGRADE_TIME_REDUCE, false);//*100%
             }
             else if (datarecord.m_ObjectGroupEnum == ObjectGroupEnum.BUILDING)
             {
-                iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetSumValueOfBuff(BuffSkillTypeEnum.BUILDING_UPGRADE_TIME_REDUCE, false);//*100%
+                iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetBuffSkillValue(BuffSkillTypeEnum.BUILDING_UPGRADE_TIME_REDUCE, false);//*100%
             }
             // Same truncation rule as the price discount: a 600 second upgrade at 25% saves 150
             // seconds and returns 450. iBuffBonus reports the seconds saved.
@@ -554,7 +554,7 @@ public partial class MyUIManager : MonoBehaviour
             iPrice = data.m_LumberCount;
             // Enchanting always costs lumber here. 200 lumber at 10% becomes 180, with iBuffDiff
             // set to 20.
-            int iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetSumValueOfBuff(BuffSkillTypeEnum.BUILDING_ENCHANT_REDUCE, false);//*100%
+            int iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetBuffSkillValue(BuffSkillTypeEnum.BUILDING_ENCHANT_REDUCE, false);//*100%
             float fReduceValue = ((float)iPrice * (float)iReducePercent);
             fReduceValue *= 0.01f;
             int iReduce = (int)(fReduceValue + m_fEpsilon);
@@ -576,7 +576,7 @@ public partial class MyUIManager : MonoBehaviour
             iCount = data.m_NeedCount;
             // The scroll count shrinks by a truncated percentage: 5 scrolls at 30% is 1.5, so only
             // 1 is removed and 4 are needed.
-            int iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetSumValueOfBuff(BuffSkillTypeEnum.BUILDING_ENCHANT_VOLUME_REDUCE, false);//*100%
+            int iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetBuffSkillValue(BuffSkillTypeEnum.BUILDING_ENCHANT_VOLUME_REDUCE, false);//*100%
             float fReduceValue = ((float)iCount * (float)iReducePercent);
             fReduceValue *= 0.01f;
             int iReduce = (int)(fReduceValue + m_fEpsilon);
@@ -591,7 +591,7 @@ public partial class MyUIManager : MonoBehaviour
     {
         // Full means the item count is strictly greater than the volume; a count equal to the
         // volume returns false.
-        if (MyGameManager.instance.m_ActivePlayer.m_PlayerData.m_InventoryInfo.Count > MyGameManager.instance.m_ActivePlayer.m_InvenVolume)
+        if (MyGameManager.instance.m_ActivePlayer.m_PlayerData.m_registeredItems.Count > MyGameManager.instance.m_ActivePlayer.m_InvenVolume)
         {
             if (bShowMsg == true)
             {
@@ -704,7 +704,7 @@ public partial class MyUIManager : MonoBehaviour
         }
 
         //영웅 경험치 증폭!!
-        int iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetSumValueOfBuff(BuffSkillTypeEnum.HERO_EXP_UP, false);//*100%
+        int iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetBuffSkillValue(BuffSkillTypeEnum.HERO_EXP_UP, false);//*100%
         float fReduceValue = ((float)addExp * (float)iReducePercent);
         fReduceValue *= 0.01f;
         int iReduce = (int)(fReduceValue + m_fEpsilon);
@@ -1007,11 +1007,11 @@ public partial class MyUIManager : MonoBehaviour
                 int iReducePercent = 0;
                 if (datarecord.m_ObjectGroupEnum == ObjectGroupEnum.MOVEUNIT)
                 {
-                    iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetSumValueOfBuff(BuffSkillTypeEnum.UNIT_UPGRADE_REDUCE, false);//*100%
+                    iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetBuffSkillValue(BuffSkillTypeEnum.UNIT_UPGRADE_REDUCE, false);//*100%
                 }
                 else if (datarecord.m_ObjectGroupEnum == ObjectGroupEnum.BUILDING)
                 {
-                    iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetSumValueOfBuff(BuffSkillTypeEnum.BUILDING_UPGRADE_REDUCE, false);//*100%
+                    iReducePercent = MyGameManager.instance.m_ActivePlayer.m_PlayerData.GetBuffSkillValue(BuffSkillTypeEnum.BUILDING_UPGRADE_REDUCE, false);//*100%
                 }
                 float fReduceValue = ((float)iprice * (float)iReducePercent);
                 fReduceValue *= 0.01f;

@@ -116,7 +116,7 @@ public partial class MyUIManager : MonoBehaviour {
 		{
 			foreach(KeyValuePair<ulong, IsoObject> pair in dicCamps)
 			{
-				List<UsingGachaItem> listHero = MyGameManager.instance.m_ActivePlayer.gachaInven.GetUsingGachaListWithOwnerID(pair.Key);
+				List<UsingGachaItem> listHero = MyGameManager.instance.m_ActivePlayer.gachaInven.GetEquipedObject(pair.Key);
 				for(int j=0;j<listHero.Count;++j)
 				{
 					if(listHero[j].m_Stack > 0)
@@ -927,7 +927,7 @@ public partial class MyUIManager : MonoBehaviour {
 		Dictionary<ulong, IsoObject> dicCamps = MyGameManager.instance.m_ActivePlayer.GetObjDicByClass(camp);
 		if(dicCamps!=null) {
 			foreach(KeyValuePair<ulong, IsoObject> pair in dicCamps) {
-				List<UsingGachaItem> listHero = MyGameManager.instance.m_ActivePlayer.gachaInven.GetUsingGachaListWithOwnerID(pair.Key);
+				List<UsingGachaItem> listHero = MyGameManager.instance.m_ActivePlayer.gachaInven.GetEquipedObject(pair.Key);
 				if(listHero != null) {
 					for(int j=0;j<listHero.Count;++j)
 					{
@@ -977,7 +977,7 @@ public partial class MyUIManager : MonoBehaviour {
 	/// </summary>
 	public void ChangeRemainedTime(AIObject ai, int iTo) {
 		ChangeRemainedTimeCommand cmd = new ChangeRemainedTimeCommand();
-		cmd.Init(ai, iTo);
+		cmd.Enable(ai, iTo);
 		m_ListChangingRemainedTime.Add(cmd);
 
 		if(m_CUnitUpgradeWindow != null) {

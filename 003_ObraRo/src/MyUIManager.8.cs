@@ -572,7 +572,7 @@ public partial class MyUIManager : MonoBehaviour {
     {
         int totalNeedSpace = 0;
         // Unit types without a record add nothing to the space.
-        List<UsingGachaItem> childList = MyGameManager.instance.m_ActivePlayer.m_ItemMgr.GetChildUnitList(camp.m_IO.m_UniqueId);
+        List<UsingGachaItem> childList = MyGameManager.instance.m_ActivePlayer.m_ItemMgr.GetEquipedObject(camp.m_IO.m_UniqueId);
 
         for(int i = 0; i < childList.Count; i++)
         {
@@ -813,10 +813,10 @@ public partial class MyUIManager : MonoBehaviour {
 	{
 		string strResult = string.Empty;
 
-		int value1 = MyGameManager.instance.m_ActivePlayer.m_ItemMgr.GetOwnBuffSkillItemTotalValue(buff1, false);
+		int value1 = MyGameManager.instance.m_ActivePlayer.m_ItemMgr.GetBuffSkillValue(buff1, false);
 		int value2 = 0;
 		if(buff2 != BuffSkillTypeEnum.NONE)
-			value2 = MyGameManager.instance.m_ActivePlayer.m_ItemMgr.GetOwnBuffSkillItemTotalValue(buff2, false);
+			value2 = MyGameManager.instance.m_ActivePlayer.m_ItemMgr.GetBuffSkillValue(buff2, false);
 
 		// The output looks like "(+5%, -3)". It is an empty string when neither buff has a
 		// positive value, and the caller can treat empty as nothing to show.

@@ -408,7 +408,7 @@ public partial class MyUIManager:MonoBehaviour
 	{
 		Debug.Log(" -- quatalia -- recv RetOfNotPlayEtcFriends.");
 		foreach(KeyValuePair<string, PlatformManager.PlatfomUserInfo> entry in PlatformManager.instance.m_NonAppFriends) {
-			m_FriendDataManager.RecvUserInfoMinimum(false, entry.Value.nickname, entry.Value.countryIndex, entry.Value.photoUrl, entry.Value.platformId);
+			m_FriendDataManager.RecvUserInfoMinimum(false, entry.Value.m_Name, entry.Value.countryIndex, entry.Value.m_szPhotoURL, entry.Value.m_Uid);
 		}
 		
 		if(m_CInviteFriendsWindow!=null){
@@ -422,7 +422,7 @@ public partial class MyUIManager:MonoBehaviour
 	{
 		Debug.Log(" -- quatalia -- recv RetOfNotPlayFBFriends.");
 		foreach(KeyValuePair<string, PlatformManager.PlatfomUserInfo> entry in PlatformManager.instance.m_NonAppFriendsFB) {
-			m_FriendDataManager.RecvUserInfoMinimum(true, entry.Value.nickname, entry.Value.countryIndex, entry.Value.photoUrl, entry.Value.platformId);
+			m_FriendDataManager.RecvUserInfoMinimum(true, entry.Value.m_Name, entry.Value.countryIndex, entry.Value.m_szPhotoURL, entry.Value.m_Uid);
 		}
 		
 		if(m_CInviteFriendsWindow!=null){
@@ -660,7 +660,7 @@ public partial class MyUIManager:MonoBehaviour
 				Localization.instance.Get("AGREE"), string.Empty, false, 
 				string.Empty, string.Empty, MsgBoxType.ForwardMsgBox, 0.0f);
 		}
-		else if(oldState == PlatformManager.InappState.None
+		else if(oldState == PlatformManager.InappState.Ready
 			&& PlatformManager.m_inappState == PlatformManager.InappState.Lock)
 		{
 			if(m_InAppLockMarkGO != null)

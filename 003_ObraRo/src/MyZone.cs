@@ -18,7 +18,7 @@ public class MyZone : Zone
     /// </summary>
     private ObjectTypeEnum m_PersonalBattleTroopType = ObjectTypeEnum.NONE;
     /// <summary>
-    /// Holds every effect spawned by DebugCreateAllEffectObject so ReleaseCollectObject can return
+    /// Holds every effect spawned by DebugCreateAllEffectObject so ClearZone can return
     /// them to the "p" pool.
     /// </summary>
     private List<GameObject> m_CollectObjList = new List<GameObject>();
@@ -30,7 +30,7 @@ public class MyZone : Zone
         this.m_ZoneType = ZoneType.MYZONE;
         this.m_GameClient = client;
         // The zone registers itself with the client before resources are pushed, so the client
-        // already knows this zone when OnSetResource runs.
+        // already knows this zone when AddResource runs.
         this.m_GameClient.AddZone(this);
 
         // Resource types are taken as the enum values 0, 1 and 2 cast to RscTypeEnum; adding a
@@ -80,7 +80,7 @@ public class MyZone : Zone
     /// <returns></returns>
     public override bool IsMyObject(AIObject aio)
     {
-        // Mirrors Add: effects were never stored, so deleting one succeeds without touching the
+        // Mirrors CheckRelation: effects were never stored, so deleting one succeeds without touching the
         // client.
         if (aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
         {
@@ -233,7 +233,7 @@ public class MyZone : Zone
         MyUIManager.instance.m_GestureManager.ResetCameraShake();
         FormManager.instance.ReleasePoolMemory();
         IsoMapManager.m_ObjectLayer.Delete();
-        AttackHelper.Reset();
+        AttackHelper.InitAttackInfo();
     }
 
     public override bool AddExperience(AIObject aio, ExpEnum expEnum)
@@ -473,7 +473,7 @@ public class MyZone : Zone
     {
         // Rebuilds the grass ground and resets attack helpers when returning to the town.
         this.InitZone();
-        AttackHelper.Reset();
+        AttackHelper.InitAttackInfo();
     }
 
     public override void OnLeaveZone()

@@ -391,7 +391,7 @@ static public partial class NGUIText
 		// The packed int is RGBA; shifting right by 8 drops alpha and the mask keeps the 24 color
 		// bits.
 		int i = 0xFFFFFF & (NGUIMath.ColorToInt(c) >> 8);
-		return NGUIMath.DecimalToHex(i);
+		return NGUIMath.DecimalToHex24(i);
 	}
 
 	/// <summary>

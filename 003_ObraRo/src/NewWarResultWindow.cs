@@ -1093,7 +1093,7 @@ public class NewWarResultWindow : BasePopupWindow
                                 usedItemIcon.ShowStack(false);
                                 // Heroes borrowed from a friend show no experience bar or gained
                                 // experience.
-                                if (MyUIManager.instance.m_FriendDataManager.FriendState != gachaItem)
+                                if (MyUIManager.instance.m_FriendDataManager.m_UsingGachaItem != gachaItem)
                                 {
                                     usedItemIcon.ShowHeroExpSlider(true, gachaItem);
 

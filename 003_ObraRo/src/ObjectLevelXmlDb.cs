@@ -9,7 +9,7 @@ using System;
 public class ObjectLevelXmlDb : MonoBehaviour {
 
     public List<ObjectLevelXml> m_List = new List<ObjectLevelXml>();
-    public Dictionary<ObjectTypeEnum, Dictionary<int, ObjectLevelXml>> m_Dic = new Dictionary<ObjectTypeEnum, Dictionary<int, ObjectLevelXml>>(ObjectTypeEnumComparer.cpw);
+    public Dictionary<ObjectTypeEnum, Dictionary<int, ObjectLevelXml>> m_Dic = new Dictionary<ObjectTypeEnum, Dictionary<int, ObjectLevelXml>>(ObjectTypeEnumComparer.Instance);
 
     void Awake()
     {

@@ -213,7 +213,7 @@ public class OverlayManager : MonoBehaviour
 
     public void UpdateSkillBar()
     {
-        m_OverlayList[OverlayKind.kSkill].OnUpdateBar();
+        m_OverlayList[OverlayKind.kSkill].UpdateAllPositions();
     }
 
     // Slider will go through all it's registered targets and update them
@@ -222,7 +222,7 @@ public class OverlayManager : MonoBehaviour
     {
         foreach (var overlay in m_OverlayList)
         {
-            overlay.Value.OnUpdateBar();
+            overlay.Value.UpdateAllPositions();
         }
     }
    

@@ -8,7 +8,7 @@ using UnityEngine;
 public class PlatformAssetPair
 {
 	public string	platform;
-	public Object	asset;
+	public UnityEngine.Object	asset;
 }
 
 [Serializable]

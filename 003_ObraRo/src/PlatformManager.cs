@@ -481,7 +481,7 @@ public class PlatformManager : MonoBehaviour {
 
         UnityEngine.Debug.Log(" version url : ");
         UnityEngine.Debug.Log(VersionInfoUrl);
-        Web.instance.Get(VersionInfoUrl, gameObject, "OnResultVersionInfo");
+        Web.instance.Get(PlayerPrefs.GetString("VersionInfoUrl", VersionInfoUrl), gameObject, "OnResultVersionInfo");
     }
 
     IEnumerator WillShutDown(float fDelay)

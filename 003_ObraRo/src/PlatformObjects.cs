@@ -21,6 +21,7 @@ public partial interface IBasePlatform
 	void _SetData_ForAlerts(string titleMessage, string bodyMessage, string[] selections,
 	                        bool cancelable = false, bool yesnotype = false, bool textfieldtype = false);
 
+	void GetMyInfoFriendsList();
 	IEnumerator C_GetTexture_Byte_User(Texture2D tex, string facebookID, string _type);
 }
 
@@ -65,6 +66,7 @@ public class BasePlatform : IBasePlatform
 	public void Login() { IsLoggedIn = IsInitialized; }
 	public void Logout() { IsLoggedIn = false; }
 	public void Release() { IsLoggedIn = false; IsInitialized = false; }
+	public void GetMyInfoFriendsList() { }
 	public void Invite(string title, string message, string[] recipients, bool excludeInstalled = false, bool excludeInvited = false, bool showDialog = false) { }
 	public IEnumerator PostPhoto(Texture2D image, string title, string message) { yield break; }
 

@@ -896,7 +896,7 @@ public class PlayerInfo
         }
         else
         {
-            List<UsingGachaItem> list = MyGameManager.instance.m_ActivePlayer.czn.mqy(this.guildHouseKey);
+            List<UsingGachaItem> list = MyGameManager.instance.m_ActivePlayer.czn.GetEquipedObject(this.guildHouseKey);
             if (list == null || list.Count < 1)
             {
                 return;

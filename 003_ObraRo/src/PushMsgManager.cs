@@ -15,7 +15,7 @@ public class PushMsgManager : MonoBehaviour
     {
         // Loads saved data then clears timers, so reminders scheduled last session do not stay
         // pending while the app is open.
-        PeldeRixSerializer.Load();
+        PeldeRixSerializer.LoadPushData();
         m_Data.ClearTimer();
     }
 
@@ -26,11 +26,11 @@ public class PushMsgManager : MonoBehaviour
             // Timers are zeroed before saving; Prepare and Save then work from that state.
             m_Data.ChangeAllTimer(0);
             m_Data.Prepare();
-            PeldeRixSerializer.Save(m_Data);
+            PeldeRixSerializer.SavePushData(m_Data);
         }
         else
         {
-            PeldeRixSerializer.Load();
+            PeldeRixSerializer.LoadPushData();
             m_Data.ClearTimer();
         }
     }
@@ -39,7 +39,7 @@ public class PushMsgManager : MonoBehaviour
     {
         m_Data.ChangeAllTimer(0);
         m_Data.Prepare();
-        PeldeRixSerializer.Save(m_Data);
+        PeldeRixSerializer.SavePushData(m_Data);
     }
 
     public void ClearPushMsgs()

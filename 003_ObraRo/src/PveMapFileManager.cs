@@ -69,7 +69,7 @@ public partial class PveMapFileManager
     // The checksum is taken over the raw bytes before they are deserialized.
     string str = this.MD5File(bytes);
     using (MemoryStream memoryStream = new MemoryStream(bytes))
-      this.m_MapMaxInfo = (__n907fc8ee5625eb4ce539e155) GamePacketRecv.instance.GetSerializer().GetModel().DeserializeWithLengthPrefix((Stream) memoryStream, (object) null, typeof (__n907fc8ee5625eb4ce539e155), ProtoBuf.PrefixStyle.Fixed32, 0);
+      this.m_MapMaxInfo = (__n907fc8ee5625eb4ce539e155) GamePacketRecv.instance.GetDef()._getmodel_().DeserializeWithLengthPrefix((Stream) memoryStream, (object) null, typeof (__n907fc8ee5625eb4ce539e155), ProtoBuf.PrefixStyle.Fixed32, 0);
     // The level number is recorded only after a successful load.
     this.m_CurLevelNo = level;
     return str;

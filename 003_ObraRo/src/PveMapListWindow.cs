@@ -76,7 +76,7 @@ public class PveMapListItem : MonoBehaviour
 
         m_mapId = mapData.m_Index;
         m_state = state;
-        m_lblTitle.text = PveMapHelper.GetTitleText(mapData.m_Index);
+        m_lblTitle.text = PveMapHelper.GetStageName(mapData.m_Index);
 
     }
 
@@ -603,7 +603,7 @@ public class PveMapListWindow : BasePopupWindow
         PveMapXml mapXml = db.GetFromIndex(iPveMapID);
         ClearPveAttackMap clearMapData = clearMapInfo.ContainsKey(iPveMapID) ? clearMapInfo[iPveMapID] : null;
 
-        m_lblInfoTitle.text = PveMapHelper.GetTitleText(mapXml.m_Index);
+        m_lblInfoTitle.text = PveMapHelper.GetStageName(mapXml.m_Index);
 
         NGUITools.SetActive(m_infoAchieveStars[0], false);
         NGUITools.SetActive(m_infoAchieveStars[1], false);

@@ -66,7 +66,7 @@ public class PveWarResultWindow : NewWarResultWindow
             // names a captured hero item.
             if (mapXml != null && mapXml.m_BossObjType != ObjectTypeEnum.NONE && combatResult.m_iAcquiredHeroItemID > 0)
             {   // 보스 유닛인 경우 획득 애니매이션 필요
-                GachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.m_GachaItemList.GetItem((ulong)combatResult.m_iAcquiredHeroItemID);
+                GachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.m_GachaItemList.FindGachaItem((ulong)combatResult.m_iAcquiredHeroItemID);
                 OnAcquirePveHero(gachaItem);
             }
         }
@@ -118,7 +118,7 @@ public class PveWarResultWindow : NewWarResultWindow
         {
             UILabel lblEnemyName = m_LabelEnemyNameGO.GetComponent<UILabel>();
             // The enemy name is replaced with the map title; this assumes a combat result exists.
-            lblEnemyName.text = PveMapHelper.GetTitleText(combatResult.m_PveMapID);
+            lblEnemyName.text = PveMapHelper.GetStageName(combatResult.m_PveMapID);
 
         }
     }

@@ -6,11 +6,13 @@ public class IsoGameRTInfo {
 	[System.NonSerialized]
 	public int m_iUniqueObjID;
 	[System.NonSerialized]
-	public GameObject m_IsoGameObj;
+	public int usageCount;
+	[System.NonSerialized]
+	public GameObject gobj;
 	[System.NonSerialized]
 	public int m_iUniqueObjIDSecond;
 	[System.NonSerialized]
-	public GameObject m_IsoGameObjSecond;
+	public GameObject profile;
 	[System.NonSerialized]
 	public ObjectTypeEnum m_objtype = ObjectTypeEnum.NONE;
 	[System.NonSerialized]

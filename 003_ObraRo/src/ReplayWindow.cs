@@ -20,11 +20,11 @@ public class ReplayWindow : TabWindowBase
         // Each instance listens only for the event that matches its own history type.
         if (this.m_bAttackHistory)
         {
-            RUIEventMgr.Instance.RegistEvent("OnRecv_AttackHistoryData", base.gameObject);
+            RUIEventMgr.instance.RegistEvent("OnRecv_AttackHistoryData", base.gameObject);
         }
         else
         {
-            RUIEventMgr.Instance.RegistEvent("OnRecv_DefenceHistoryData", base.gameObject);
+            RUIEventMgr.instance.RegistEvent("OnRecv_DefenceHistoryData", base.gameObject);
         }
         if (this.m_CandidateItemDragPanelItem != null)
         {
@@ -124,14 +124,14 @@ public class ReplayWindow : TabWindowBase
         {
             return;
         }
-        if (eventobj.EventName == "OnRecv_AttackHistoryData")
+        if (eventobj.m_szEventName == "OnRecv_AttackHistoryData")
         {
             if (this.m_bAttackHistory)
             {
                 this.InitHistoryItems(false);
             }
         }
-        else if (eventobj.EventName == "OnRecv_DefenceHistoryData" && !this.m_bAttackHistory)
+        else if (eventobj.m_szEventName == "OnRecv_DefenceHistoryData" && !this.m_bAttackHistory)
         {
             this.InitHistoryItems(true);
         }

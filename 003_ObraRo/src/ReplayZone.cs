@@ -147,7 +147,7 @@ public class ReplayZone : Zone
 	}
 
 	/// <summary>
-	/// Swapped like GetObjectList(Relation); GetObjectList(Relation, class) is the unswapped twin.
+	/// Swapped like GetZoneObjects(Relation); GetClassTypeList(Relation, class) is the unswapped twin.
 	/// </summary>
 	public override Dictionary<ulong, IsoObject> GetEnemyClassTypeList(Relation relation, ObjectClassTypeEnum objectClassType)
 	{
@@ -247,7 +247,7 @@ public class ReplayZone : Zone
 	}
 
 	/// <summary>
-	/// Swapped, while GetClassObjectList is not.
+	/// Swapped, while GetObjectTypeDb is not.
 	/// </summary>
 	public override Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> GetEnemyClassTypeDb(Relation relation)
 	{
@@ -283,7 +283,7 @@ public class ReplayZone : Zone
 	}
 
 	/// <summary>
-	/// Reads the enemy player's class lists, matching GetMainPlayer; null when that class key is
+	/// Reads the enemy player's class lists, matching MyBF; null when that class key is
 	/// absent.
 	/// </summary>
 	public override Dictionary<ulong, IsoObject> GetMyClassTypeList(ObjectClassTypeEnum objectClassType)
@@ -340,13 +340,13 @@ public class ReplayZone : Zone
 	public override void ReleaseZone()
 	{
 		MoveWidget.DestroyDirectly();
-		GroundManager.Instance.DestroyMouseDirectionEffect();
+		GroundManager.instance.DestroyMouseDirectionEffect();
 		ProjectileManager.instance.StopAllProjectiles();
 		IsoAttackCursor.DestroyAll();
 		MyUIManager.instance.m_GestureManager.ResetCameraShake();
-		FormManager.Instance.DeleteFormsAsStopWar();
+		FormManager.instance.DeleteFormsAsStopWar();
 		IsoMapManager.m_ObjectLayer.Delete();
-		AttackHelper.ReceiveDamageInformation();
+		AttackHelper.InitAttackInfo();
 	}
 
 	public override void ClearZone()

@@ -330,10 +330,10 @@ public class RscMine : AIBuilding
         int nEventBonus = 0;
 
         EventInfo evntInfo = MyEventManager.Instance.GetEventByEventType(EventTypeEnum.EVT_RSC_PRODUCE_UP);
-        if (evntInfo != null) { nEventBonus = evntInfo.m_iRatio; }
+        if (evntInfo != null) { nEventBonus = evntInfo.m_Count; }
 
         // checking buff skill
-        int nBuffEffectBonus = MyGameManager.instance.m_ActivePlayer.czn.mrc(BuffSkillTypeEnum.RESOURCE_PRODUCE_UP, false);
+        int nBuffEffectBonus = MyGameManager.instance.m_ActivePlayer.czn.GetBuffSkillValue(BuffSkillTypeEnum.RESOURCE_PRODUCE_UP, false);
 
         //게임 유닛 방정식.txt -> json 데이터..
         float eSec = (float)etime;
@@ -369,10 +369,10 @@ public class RscMine : AIBuilding
 
         EventInfo evntInfo = MyEventManager.Instance.GetEventByEventType(EventTypeEnum.EVT_RSC_PRODUCE_UP);
         if (evntInfo != null)
-            e = evntInfo.m_iRatio;
+            e = evntInfo.m_Count;
 
         // checking buff skill        
-        float i = MyGameManager.instance.m_ActivePlayer.czn.mrc(BuffSkillTypeEnum.RESOURCE_PRODUCE_UP, false);
+        float i = MyGameManager.instance.m_ActivePlayer.czn.GetBuffSkillValue(BuffSkillTypeEnum.RESOURCE_PRODUCE_UP, false);
 
         float fBonus = ( i + e) * .01f;
 
@@ -666,7 +666,7 @@ public class RscMine : AIBuilding
 
         // 자원은 현지환산 또는 클라환산으로 TotalRsc 에 반영되므로 set만 하고 자원 증가는 하면 안된다
         RscTypeEnum rscType = AIHelper.TargetRsrcType(this);
-        zone.__n4a64a107f0cb32536e5bce6c(rscType, TotalRsc);
+        zone.AddResource(rscType, TotalRsc);
     }
 
     //-----------------------------
@@ -708,7 +708,7 @@ public class RscMine : AIBuilding
         // Set before the object manager removes the object, so the despawn path can see that
         // removal was requested.
         WantToDespawn = true;
-        IsoMapManager.instance.m_IsoObjectManager.dml(m_IO, bFromServer);
+        IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, bFromServer);
     }
 
     public override void TakeDamage(AIObject src, int point)

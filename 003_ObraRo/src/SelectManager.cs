@@ -1201,7 +1201,7 @@ public class SelectManager : MonoBehaviour {
 						}
 					}
 
-					List<UsingGachaItem> usingItemList = MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemInfo.GetBuildingUsingItemList( m_CurrentTarget.m_IO.m_UniqueId );
+					List<UsingGachaItem> usingItemList = MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemInfo.GetEquipedObject( m_CurrentTarget.m_IO.m_UniqueId );
 					if(usingItemList != null) {
 						if(usingItemList.Count > 0) {
 							// Only the first item in use at this altar is shown in the hero info
@@ -3066,7 +3066,7 @@ public class SelectManager : MonoBehaviour {
 		}
 
 		if( mode == SelectEnum.NEED_TO_BUY_ITEM || bExceptBuild ) {
-			if(item.m_ObjectGroup == ObjectGroupEnum.BUILDING || item.m_eGroup == ObjectGroupEnum.ENV) {
+			if(item.m_ObjectGroup == ObjectGroupEnum.BUILDING || item.m_ObjectGroup == ObjectGroupEnum.ENV) {
 				if( CheckCanBuild(item.m_ObjectType, item.m_Level, bCheckChange) ) {
 					bool bTempCreate = CreateBuildingTemplateForBuild(item.m_ObjectType, item.m_UniqueID, item.m_Level, !bExceptBuild);
 					
@@ -3166,8 +3166,8 @@ public class SelectManager : MonoBehaviour {
 		
 		m_WakeUpCostType = RscTypeEnum.RSC_CASH;
 	
-		for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemInfo.m_ListUsingHeroItem.Count; i++ ) {
-			UsingGachaItem curItem = MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemInfo.m_ListUsingHeroItem[i];
+		for( int i = 0; i < MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemInfo.m_UsingItems.Count; i++ ) {
+			UsingGachaItem curItem = MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemInfo.m_UsingItems[i];
 			if(curItem.m_ParentAIO == aiObj.m_IO.m_UniqueId) {
 				AIHeroAltar tempAI = aiObj as AIHeroAltar;
 				m_WakeUpPrice = GetHeroWakeUpCost(tempAI);

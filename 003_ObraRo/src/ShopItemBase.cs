@@ -672,7 +672,7 @@ public class ShopItemBase : MonoBehaviour {
 					{
 						if ( dcEvtObjList.Contains ( shopxml.m_ObjType ) )
 						{
-							rscUI.SetDcCost(buyrsctype, iprice, evtInfoShop.m_DcRate );
+							rscUI.SetDcCost(buyrsctype, iprice, evtInfoShop.m_Count );
 
 							// 끝냄
 							return;

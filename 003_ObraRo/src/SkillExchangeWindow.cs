@@ -613,7 +613,7 @@ public class SkillExchangeWindow : BasePopupWindow
         if (buffskillxml != null)
         {
             // 같은 버프가 이미 장착 되어있는 경우 표시
-            BuffSkillXml bfxml = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetBuffSkillXMLByType(buffskillxml.m_bufftype);
+            BuffSkillXml bfxml = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetBuffSkill(buffskillxml.m_bufftype);
             if (bfxml != null)
             {
                 string strmessage = Localization.instance.Get("SameBuffEquipedAlready");
@@ -647,7 +647,7 @@ public class SkillExchangeWindow : BasePopupWindow
         }
 		// This reads m_SelectedItems[0], so it relies on the selection checks made in
 		// OnEquipBtnClick.
-		GamePacketSend.instance.XpTrainWindow_REQ_SKILLCHANGE((int)m_TargetHeroItem.m_UniqueID, m_TargetHeroItem.m_IsSkillBuffBuilding, (int)m_SelectedItems[0].m_DataItem.flr, m_CurBuffSlotIndex, igacharalationshipkey);        
+		GamePacketSend.instance.XpTrainWindow_REQ_SKILLCHANGE((int)m_TargetHeroItem.m_UniqueID, m_TargetHeroItem.m_IsSkillBuffBuilding, (int)m_SelectedItems[0].m_DataItem.m_UniqueID, m_CurBuffSlotIndex, igacharalationshipkey);        
 
     }
 
@@ -764,7 +764,7 @@ public class SkillExchangeWindow : BasePopupWindow
 
 		MyUIManager.instance.m_bNetLock = true;
 
-        GamePacketSend.instance.XpTrainWindow_REQ_SKILLUPGRADE(igacharalationshipkey, bisdevgacha, (int)targetLevelItem.m_UniqueID, (int)m_SelectedItems[0].m_DataItem.flr, ineedcash, m_CurBuffSlotIndex, aftergold, afterlumber, MyUIManager.instance.GetAllSilos());        
+        GamePacketSend.instance.XpTrainWindow_REQ_SKILLUPGRADE(igacharalationshipkey, bisdevgacha, (int)targetLevelItem.m_UniqueID, (int)m_SelectedItems[0].m_DataItem.m_UniqueID, ineedcash, m_CurBuffSlotIndex, aftergold, afterlumber, MyUIManager.instance.GetAllSilos());        
 	}
 
 	public void OnRecvHeroBuffChange(GachaItem item)
@@ -825,7 +825,7 @@ public class SkillExchangeWindow : BasePopupWindow
 		}
 
 		// A material must match the target's level only. Its skill type is not checked.
-		if (item.m_Level == targetLevelItem.flw)
+		if (item.m_Level == targetLevelItem.m_Level)
 		{
 			return true;
 		}

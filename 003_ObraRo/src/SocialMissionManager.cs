@@ -225,7 +225,7 @@ public class SocialMissionManager
 		
 		if (industryUid != 0 && industryLevel != 0)
 		{
-			List<UsingGachaItem> defenseSoldierInfos = MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemDb.GetUsingGachaItemIndustryUid(industryUid);
+			List<UsingGachaItem> defenseSoldierInfos = MyGameManager.instance.m_ActivePlayer.m_UsingGachaItemDb.GetEquipedObject(industryUid);
 			
 			int idx = 0;
 			int count = defenseSoldierInfos.Count;

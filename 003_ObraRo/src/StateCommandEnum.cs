@@ -1,3 +1,8 @@
+/// <summary>
+/// Kind of a recorded replay command (the command id StateCommand.DoAction switches on). The
+/// values follow DoAction's order from 0; StateCommandQueue opens every recording with 12, GoOut
+/// (the sortie). MOVE and FLY are other spellings of Move and Fly.
+/// </summary>
 public enum StateCommandEnum
 {
 	BornSiege,
@@ -16,6 +21,6 @@ public enum StateCommandEnum
 	DisableSkill,
 	Idle,
 	MoveOnWall,
-	MOVE,
-	FLY,
+	MOVE = Move,
+	FLY = Fly,
 }

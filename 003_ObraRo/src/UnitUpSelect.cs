@@ -69,7 +69,7 @@ public class UnitUpSelect : MonoBehaviour {
         // With no castle, uid 0 is used to look up items.
         if(castleAI!=null) parentAIUid = castleAI.m_IO.m_UniqueId;
         
-        List<UsingGachaItem> testList = MyGameManager.instance.m_ActivePlayer.m_UsingItemInfo.GetUsingItemByParent(parentAIUid);
+        List<UsingGachaItem> testList = MyGameManager.instance.m_ActivePlayer.m_UsingItemInfo.GetEquipedObject(parentAIUid);
         List<UsingGachaItem> list = null;
         if(testList != null){
             list = UIUtil.SortItemByCategoryType(testList);

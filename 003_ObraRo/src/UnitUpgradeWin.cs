@@ -37,7 +37,7 @@ public class UnitUpgradeWin : BasePopupWindow {
         {
             foreach(KeyValuePair<ulong,IsoObject> kv in campDictonary)
             {
-                List<UsingGachaItem> itemList = MyGameManager.instance.m_ActivePlayer.m_UsingItemInfo.GetUsingItemByParent(kv.Key);
+                List<UsingGachaItem> itemList = MyGameManager.instance.m_ActivePlayer.m_UsingItemInfo.GetEquipedObject(kv.Key);
                 
                 if(itemList != null)
                 {

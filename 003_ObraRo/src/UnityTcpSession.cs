@@ -139,14 +139,14 @@ public class UnityTcpSession : IPacketInterface, ITcpSession
 
     private void OnConnected()
     {
-        Debug.LogError("net connected");
+        Log.e("net connected");
 
         // m_PlayerSessionProxy must already be set before the connection completes, because it is
         // dereferenced here without a check.
         if(m_PlayerSessionProxy.m_State==PlayerSessionProxyStateEnum.E_RECONNECTING)
         {
             GamePacketSendBase.SendRequestReconnect(this);
-            Debug.LogWarningFormat("i am {0} reconnect requestclient {1} ",mClientid, DateTime.Now);
+            Log.warn("i am {0} reconnect requestclient {1} ",mClientid, DateTime.Now);
         }
         else
         {
@@ -194,7 +194,7 @@ public class UnityTcpSession : IPacketInterface, ITcpSession
             retry--;
         }
 
-        Debug.LogError("finally connection try failed");
+        Log.e("finally connection try failed");
         MyGameManager.instance.m_ActivePlayer.m_SessionProxy.Shutdown();
         MsgBoxManager.instance.ShowRMsgBox(Localization.Localize("FAIL_JOIN"), 
             MyGameManager.instance.gameObject, true, Localization.Localize("AGREE"), "netgameshutdown", 

@@ -91,7 +91,7 @@ public class WithdrawToGachaWindow : BasePopupWindow
     IEnumerator Withdraw(GameObject sender)
     {
         // 100 items is the inventory limit for this check.
-        if (MyGameManager.instance.m_ActivePlayer.m_Inventory.m_ItemList.Count >= 100)
+        if (MyGameManager.instance.m_ActivePlayer.m_Inventory.m_GachaItems.Count >= 100)
         {
             MyUIManager.instance.CreateMsgBox("Inven full.");
             yield break;

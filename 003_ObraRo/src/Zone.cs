@@ -8,7 +8,7 @@ using ObraRo;
 /// Base for every play area; subclasses supply object lookups, win and lose rules and resource
 /// handling, while this class keeps the shared background, area-kind checks and storage spreading.
 /// </summary>
-public abstract class Zone : Daemon.IZone
+public abstract class Zone
 {
 	public Relation m_Relation = Relation.NEUTRAL;
 
@@ -58,6 +58,8 @@ public abstract class Zone : Daemon.IZone
 	public abstract ulong GetEnemyDbKey();
 	public abstract void AddResource(RscTypeEnum rscType, int value);
 	public abstract GameClient MyBF();
+	// GameClient asks for the same player under this name.
+	public GameClient GetActivePlayer() { return MyBF(); }
 	public abstract GameClient GetBF(Relation relation);
 	public abstract void ClearZone();
 	public abstract Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject isoObject, bool includeAll);
@@ -287,7 +289,7 @@ public abstract class Zone : Daemon.IZone
 
 	public void OnStartZone()
 	{
-		ResourceManager.Instance.AddRtoRecvCounter();
+		ResourceManager.instance.AddRtoRecvCounter();
 	}
 	#endregion
 

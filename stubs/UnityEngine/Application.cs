@@ -71,6 +71,7 @@ namespace UnityEngine
     {
         public static void Log(object message) => Application.Log(message?.ToString() ?? "Null", null, LogType.Log);
         public static void LogWarning(object message) => Application.Log(message?.ToString() ?? "Null", null, LogType.Warning);
+        public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
         public static void LogError(object message) => Application.Log(message?.ToString() ?? "Null", null, LogType.Error);
         public static void LogException(Exception e) => Application.Log(e.GetType().Name + ": " + e.Message, e.StackTrace ?? "", LogType.Exception);
     }

@@ -1,10 +1,15 @@
 using System.Collections.Generic;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
 namespace ObraRo.Tests
 {
-    // The client's scripts driven through the engine stand-in's frame loop.
+    // The client's scripts driven through the engine stand-in's frame loop (one class at a time: the engine is static).
+    [Collection("Engine")]
     public class EngineTests
     {
         // LoadUISceneByCode: Start is a coroutine that waits 5 s in a nested coroutine, then
@@ -39,6 +44,59 @@ namespace ObraRo.Tests
             for (int i = 0; i < 6; i++) EngineLoop.RunFrame(1f);
             Assert.Empty(loads);
             Object.DestroyImmediate(script.gameObject);
+        }
+
+        // Web: an HTTP GET whose answer goes by SendMessage to the receiver's success or fail method.
+        class WebReceiver : MonoBehaviour
+        {
+            public string answer;
+            public bool failed;
+            void OnAnswer(string text) { answer = text; }
+            void OnFailed() { failed = true; }
+        }
+
+        static WebReceiver GetThroughWeb(string path)
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            Task.Run(() =>
+            {
+                HttpListenerContext ctx = http.GetContext();
+                ctx.Response.StatusCode = ctx.Request.Url.AbsolutePath == "/answer" ? 200 : 404;
+                byte[] body = Encoding.UTF8.GetBytes("{\"err\":0}");
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            });
+            var receiver = new GameObject("receiver").AddComponent<WebReceiver>();
+            Web.instance.Get("http://127.0.0.1:" + port + path, receiver.gameObject, "OnAnswer", "OnFailed");
+            for (int i = 0; i < 500 && receiver.answer == null && !receiver.failed; i++)
+            {
+                EngineLoop.RunFrame(0.02f);
+                Thread.Sleep(5);
+            }
+            http.Stop();
+            return receiver;
+        }
+
+        [Fact]
+        public void WebGetSendsTheAnswerToTheReceiver()
+        {
+            WebReceiver receiver = GetThroughWeb("/answer");
+            Assert.Equal("{\"err\":0}", receiver.answer);
+            Assert.False(receiver.failed);
+        }
+
+        [Fact]
+        public void WebGetOfAMissingPageCallsTheFailMethod()
+        {
+            WebReceiver receiver = GetThroughWeb("/missing");
+            Assert.True(receiver.failed);
+            Assert.Null(receiver.answer);
         }
     }
 }

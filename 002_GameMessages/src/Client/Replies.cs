@@ -147,7 +147,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SEndFriendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -155,7 +155,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SEndReplayResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -163,7 +163,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SEndWarResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -220,7 +220,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SMoveBuildingResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong PlayerId { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public RET Ret { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
@@ -272,7 +272,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int resource { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int building_uid { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int building_server_id { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int gacha_item_uid { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong gacha_item_uid { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int enchant_count { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int update_server_id { get; set; }
         [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int update_object_type { get; set; }
@@ -445,6 +445,13 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public List<SNDefenseResultResponse.SNDefenceResult> listDefenceResult { get; } = new List<SNDefenseResultResponse.SNDefenceResult>();
         [global::ProtoBuf.ProtoContract]
+        public sealed class __nbe6554d953b60391e44550af : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
         public sealed class SNDefenceResult : global::ProtoBuf.IExtensible
         {
             [global::ProtoBuf.ProtoMember(1)] public string nAttackerId { get; set; }
@@ -468,6 +475,27 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2)] public List<SNDirectEventListResponse.Event> EventList { get; } = new List<SNDirectEventListResponse.Event>();
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LoginComboRewardList { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ShopDcList { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __n6f6fd8e92a9e76e81324d5db : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __n80416d354a8d496f8fa74c5b : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __nfdd13a0e89ad611dd149566d : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         [global::ProtoBuf.ProtoContract]
         public sealed class Event : global::ProtoBuf.IExtensible
         {
@@ -553,6 +581,13 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(4)] public List<SNEndUpgradeBuildingResponse.ArmyCampFullIDRecord> ArmyCampFullID { get; } = new List<SNEndUpgradeBuildingResponse.ArmyCampFullIDRecord>();
         [global::ProtoBuf.ProtoMember(5)] public List<SNEndUpgradeBuildingResponse.InvenItemFullIdRecord> InvenItemFullId { get; } = new List<SNEndUpgradeBuildingResponse.InvenItemFullIdRecord>();
         [global::ProtoBuf.ProtoMember(6)] public List<SNEndUpgradeBuildingResponse.ProducingReqRecord> ProducingReq { get; } = new List<SNEndUpgradeBuildingResponse.ProducingReqRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __nc34a0b4e6f1297c63e046fcd : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         [global::ProtoBuf.ProtoContract]
         public sealed class ArmyCampFullIDRecord : global::ProtoBuf.IExtensible
         {
@@ -748,6 +783,13 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public List<int> List { get; } = new List<int>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __na8cb50bcfab3e40c0b1e5c89 : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -760,6 +802,13 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RemainLeagueTime { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MyLeagueState { get; set; }
         [global::ProtoBuf.ProtoMember(5)] public List<SNGetMyGuildLeagueResonse.ListRecord> List { get; } = new List<SNGetMyGuildLeagueResonse.ListRecord>();
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __n6ad5e2ca49baf38ed23255a6 : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         [global::ProtoBuf.ProtoContract]
         public sealed class ListRecord : global::ProtoBuf.IExtensible
         {
@@ -810,7 +859,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildApprovalServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public string __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -858,7 +907,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildInviteAcceptServerSendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public string __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1047,7 +1096,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildSendTroopServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -1056,7 +1105,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildSimpleInfoResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public string __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
@@ -1131,35 +1180,12 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int buildingID { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int worldID { get; set; }
         [global::ProtoBuf.ProtoMember(4)] public bool isBuilt { get; set; }
-        [global::ProtoBuf.ProtoMember(5)] public List<SNImmediatelyBuildBuildingResponse.respawnCampListRecord> respawnCampList { get; } = new List<SNImmediatelyBuildBuildingResponse.respawnCampListRecord>();
-        [global::ProtoBuf.ProtoMember(6)] public List<SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord> temporaryIAPItemList { get; } = new List<SNImmediatelyBuildBuildingResponse.temporaryIAPItemListRecord>();
-        [global::ProtoBuf.ProtoMember(7)] public List<SNImmediatelyBuildBuildingResponse.updateUnitCountRecord> updateUnitCount { get; } = new List<SNImmediatelyBuildBuildingResponse.updateUnitCountRecord>();
+        [global::ProtoBuf.ProtoMember(5)] public List<ObjectRespawnAction> respawnCampList { get; } = new List<ObjectRespawnAction>();
+        [global::ProtoBuf.ProtoMember(6)] public List<UseTimeItemData> temporaryIAPItemList { get; } = new List<UseTimeItemData>();
+        [global::ProtoBuf.ProtoMember(7)] public List<ObjProductItemData> updateUnitCount { get; } = new List<ObjProductItemData>();
         [global::ProtoBuf.ProtoContract]
-        public sealed class respawnCampListRecord : global::ProtoBuf.IExtensible
+        public sealed class __n1d862ab0c2c6246bdfa5a7e5 : global::ProtoBuf.IExtensible
         {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectID { get; set; }
-            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int worldID { get; set; }
-            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int spawnLeftSec { get; set; }
-            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int action { get; set; }
-            private global::ProtoBuf.IExtension extensionObject;
-            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-        }
-        [global::ProtoBuf.ProtoContract]
-        public sealed class temporaryIAPItemListRecord : global::ProtoBuf.IExtensible
-        {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int itemTimeIDX { get; set; }
-            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int expireTime { get; set; }
-            private global::ProtoBuf.IExtension extensionObject;
-            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-        }
-        [global::ProtoBuf.ProtoContract]
-        public sealed class updateUnitCountRecord : global::ProtoBuf.IExtensible
-        {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int targetAIObjectID { get; set; }
-            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int produceUnitInfo { get; set; }
-            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int extraUnitCount { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1337,9 +1363,9 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNPacketBuildBuildingResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong objectId { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int errorCode { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ownerAccountId { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong ownerAccountId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int level { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int robotStorageUniqueId { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
@@ -1349,7 +1375,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNPacketBuildEnd : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectUniqueId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong objectUniqueId { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1381,7 +1407,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNPacketRetryBuildResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int dbId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong dbId { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int uniqueId { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public RET errorCode { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
@@ -1391,9 +1417,9 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNPacketUnitChildObject : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int unitObjectId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong unitObjectId { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int unitObjectUniqueId { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int childDbId { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong childDbId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int childObjectUniqueId { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int level { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
@@ -1403,7 +1429,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNPacketUpgradeBuildingResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int buildingUniqueId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong buildingUniqueId { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ownerId { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public RET errorCode { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int beforeType { get; set; }
@@ -1415,7 +1441,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNPacketUpgradeEnd : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectUniqueId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong objectUniqueId { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1476,6 +1502,13 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int cap { get; set; }
         [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int target_sub_item_id { get; set; }
         [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int dinos_index { get; set; }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __ned84881810218c8698a054fd : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1624,7 +1657,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNRewardMedalServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsoObjID { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong IsoObjID { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectType { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Medal { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Gacha { get; set; }
@@ -1922,6 +1955,20 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(14)] public List<SNoEndPveWarResultResponse.heroCountsRecord> heroCounts { get; } = new List<SNoEndPveWarResultResponse.heroCountsRecord>();
         [global::ProtoBuf.ProtoMember(15)] public List<SNoEndPveWarResultResponse.produceUnitsRecord> produceUnits { get; } = new List<SNoEndPveWarResultResponse.produceUnitsRecord>();
         [global::ProtoBuf.ProtoContract]
+        public sealed class __nd68f7bf845d67f3870c38017 : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __nf54b6bd467e5893e66a69e5e : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
         public sealed class acquireGachaRecord : global::ProtoBuf.IExtensible
         {
             [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int type { get; set; }
@@ -2024,6 +2071,20 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(13)] public List<SNoEndWarResultResponse.listTownHallHitRecord> listTownHallHit { get; } = new List<SNoEndWarResultResponse.listTownHallHitRecord>();
         [global::ProtoBuf.ProtoMember(14)] public List<SNoEndWarResultResponse.listProducingUnitRecord> listProducingUnit { get; } = new List<SNoEndWarResultResponse.listProducingUnitRecord>();
         [global::ProtoBuf.ProtoContract]
+        public sealed class __n36a9e7f1c95b82ffb99743e0 : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class __na12871fee210fb8619291eae : global::ProtoBuf.IExtensible
+        {
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
+        [global::ProtoBuf.ProtoContract]
         public sealed class listBuildingHitRecord : global::ProtoBuf.IExtensible
         {
             [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingUID { get; set; }
@@ -2111,7 +2172,7 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Ret { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerId { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsoObjectId { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong IsoObjectId { get; set; }
         [global::ProtoBuf.ProtoMember(4)] public List<SResourceCollectResponse.ResourceRecord> Resource { get; } = new List<SResourceCollectResponse.ResourceRecord>();
         [global::ProtoBuf.ProtoContract]
         public sealed class ResourceRecord : global::ProtoBuf.IExtensible
@@ -2136,7 +2197,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SSearchEnemyResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public RET Ret { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendGachaItemId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendUserDbKey { get; set; }
@@ -2156,7 +2217,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SSellBuildingResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerId { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong PlayerId { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsoObjectId { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public RET Ret { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ResourceType { get; set; }

@@ -3,6 +3,6 @@ namespace ObraRo
     public class AckPacket
     {
         public bool isXor;
-        public FPacket packet;
+        public FPacket m_Packet;
     }
 }

@@ -7,7 +7,7 @@ namespace ObraRo
     public class GamePacketRecv
     {
         #region static var
-        public static GamePacketRecv m_Instance;
+        public static GamePacketRecv instance;
         #endregion // static var
 
         #region private var
@@ -271,7 +271,7 @@ namespace ObraRo
             }
 
             ArraySegment<byte> pick = new ArraySegment<byte>(buffer.Array, buffer.Offset + FPacket.MaxHeaderSize, buffer.Count - FPacket.MaxHeaderSize);
-            kProtocolHelp.m_Receive_Bytes(kClient.m_PlayerSessionProxy, pick, kProtocolHelp.m_CallBack);
+            kProtocolHelp.dpj(kClient.m_PlayerSessionProxy, pick, kProtocolHelp.m_CallBack);
             BinaryPool.Instance._freeBuffer_(buffer.Array);
         }
 
@@ -293,14 +293,14 @@ namespace ObraRo
                     throw new Exception();
                 }
 
-                object rec = m_GamePacketRecvDef._getmodel_().DeserializeWithLengthPrefix(defStream, null, kProtocolHelp.m_Type, ProtoBuf.PrefixStyle.Fixed32, 0);
+                object rec = m_GamePacketRecvDef._getmodel_().DeserializeWithLengthPrefix(defStream, null, kProtocolHelp.dph, ProtoBuf.PrefixStyle.Fixed32, 0);
                 if (!UIStaticData.m_bInReloading)
                 {
                     if (null != MyUIManager.instance)
                     {
                         MyUIManager.instance.SendTutorialMessage(new ProcCondition(ProcConditionType.PCT_GetServerNtfProto, type.ToString(), 0));
                     }
-                    kProtocolHelp.m_Receive(kClient.m_PlayerSessionProxy, rec, kProtocolHelp.m_CallBack);
+                    kProtocolHelp.dpi(kClient.m_PlayerSessionProxy, rec, kProtocolHelp.m_CallBack);
                 }
             }
             

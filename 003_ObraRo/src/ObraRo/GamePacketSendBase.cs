@@ -138,15 +138,15 @@ namespace ObraRo
                 byte packetHeaderSequence = 0;
                 bool bIssend = ip.m_PlayerSessionProxy.GetPacketHeaderSequence(out packetHeaderSequence);
                 ms.WriteByte(packetHeaderSequence);
-                ulong guid = ip.m_PlayerSessionProxy.m_ServerPlayerInfo.m_PlayerSessionKey;
+                ulong guid = ip.m_PlayerSessionProxy.m_Session.m_PlayerSessionKey;
                 byte[] guidbytes = BitConverter.GetBytes(guid);
                 ms.Write(guidbytes, 0, 8);
-                ulong m_ServerTime = ip.m_PlayerSessionProxy.m_ServerPlayerInfo.m_PlayerDbKey;
+                ulong m_ServerTime = ip.m_PlayerSessionProxy.m_Session.m_PlayerDbKey;
                 byte[] m_ServerTimebytes = BitConverter.GetBytes(m_ServerTime);
                 ms.Write(m_ServerTimebytes, 0, 8);
                 // Encrypts the stream in place, so the length written earlier is stale and has to
                 // be patched afterwards.
-                int encodesize = FPacket.Encode(ms, Aes.Instance.Key);
+                int encodesize = FPacket.Encode(ms, Aes.Instance.m_Key);
                 // Seek back to the length field and overwrite it with the size that includes the
                 // encoded bytes.
                 long count = ms.Seek(FPacket.D_PACKET_LENGTH_OFFSET, SeekOrigin.Begin);
@@ -189,7 +189,7 @@ namespace ObraRo
         /// Sends an already serialized payload; the header is built here and the whole buffer is
         /// handed to SplitAndPushToSendBuffer, which may fragment it.
         /// </summary>
-        public void SendCommonPacket_Req(ushort sprotocol, ArraySegment<byte> sbuffer, PlayerSessionProxy sessionObj)
+        public void dxd(ushort sprotocol, ArraySegment<byte> sbuffer, PlayerSessionProxy sessionObj)
         {
             bool enableLobbyServerLogger = GlobalProtocolDefine._EnableLobbyServerLogger;
             using (MemoryStream ms = new MemoryStream())
@@ -264,10 +264,10 @@ namespace ObraRo
             if (length > FPacket.D_PACKET_MAX_SIZE)
             {
                 PacketGroup cGroup = new PacketGroup();
-                cGroup.m_bIssueReplyHeaderSequence = bissueReplyHeaderSequence;
-                cGroup.m_IsLobbyPacket = GlobalProtocolDefine.CheckConnectServerPacket(protocol);
-                cGroup.m_ExpectSequence = replySequence;
-                cGroup.m_FList = new System.Collections.Generic.List<AckPacket>();
+                cGroup.ece = bissueReplyHeaderSequence;
+                cGroup.ecc = GlobalProtocolDefine.CheckConnectServerPacket(protocol);
+                cGroup.ecd = replySequence;
+                cGroup.ecf = new System.Collections.Generic.List<AckPacket>();
                 // The first fragment reuses the original header in place and is exactly
                 // D_PACKET_MAX_SIZE long.
                 int currentPos = FPacket.D_PACKET_MAX_SIZE;
@@ -285,7 +285,7 @@ namespace ObraRo
                     packet = ObjectPool<FPacket>.Instance.Pop(ms.GetBuffer(), 0, currentPos);
                     AckPacket ack = new AckPacket();
                     ack.m_Packet = packet;
-                    cGroup.m_FList.Add(ack);
+                    cGroup.ecf.Add(ack);
                 }
                 int remain = length - currentPos;
 
@@ -310,7 +310,7 @@ namespace ObraRo
                         packet = ObjectPool<FPacket>.Instance.Pop(buffer, currentPos - FPacket.D_PACKET_HEADER_SIZE, size);
                         AckPacket ack = new AckPacket();
                         ack.m_Packet = packet;
-                        cGroup.m_FList.Add(ack);
+                        cGroup.ecf.Add(ack);
                     }
                     currentPos += size - FPacket.D_PACKET_HEADER_SIZE;
                     remain -= size - FPacket.D_PACKET_HEADER_SIZE;
@@ -332,7 +332,7 @@ namespace ObraRo
                     packet = ObjectPool<FPacket>.Instance.Pop(buffer, currentPos - FPacket.D_PACKET_HEADER_SIZE, packetSize);
                     AckPacket ack = new AckPacket();
                     ack.m_Packet = packet;
-                    cGroup.m_FList.Add(ack);
+                    cGroup.ecf.Add(ack);
                     // The group is queued only after all fragments are built, so a partial group
                     // is never queued.
                     sessionObj.InsertPacketGroup(cGroup);
@@ -351,10 +351,10 @@ namespace ObraRo
                     packet = ObjectPool<FPacket>.Instance.Pop(ms.GetBuffer(), 0, size);
 
                     PacketGroup cGroup = new PacketGroup();
-                    cGroup.m_bIssueReplyHeaderSequence = bissueReplyHeaderSequence;
-                    cGroup.m_ExpectSequence = replySequence;
-                    cGroup.m_IsLobbyPacket = GlobalProtocolDefine.CheckConnectServerPacket(protocol);
-                    cGroup.m_MemberPacket.m_Packet = packet;
+                    cGroup.ece = bissueReplyHeaderSequence;
+                    cGroup.ecd = replySequence;
+                    cGroup.ecc = GlobalProtocolDefine.CheckConnectServerPacket(protocol);
+                    cGroup.ecg.m_Packet = packet;
                     sessionObj.InsertPacketGroup(cGroup);
                 }
             }
@@ -363,7 +363,7 @@ namespace ObraRo
         /// <summary>
         /// login server request
         /// </summary>
-        public void SendCommonPacket_Req(GameProtocol.PROTODEF sprotocol, object Obj, System.Type Type, PlayerSessionProxy sessionObj)
+        public void dxd(GameProtocol.PROTODEF sprotocol, object Obj, System.Type Type, PlayerSessionProxy sessionObj)
         {
             ProcConditionType procconddtype = ProcConditionType.msgpacket;
             // Notifies the tutorial system of every outgoing protocol id before the packet is

@@ -17,6 +17,28 @@ namespace ObraRo
 		{
 			Info(message);
 		}
+
+		/// <summary>
+		/// Other names callers use: Log and LOG for Debug, __n67586e98fad27da0b9968bc0 for Info
+		/// (Player.cs used it for the same message).
+		/// </summary>
+		void Log(object message)
+		{
+			Debug(message);
+		}
+
+		void LOG(object message)
+		{
+			Debug(message);
+		}
+
+		/// <summary>
+		/// Another name callers use for Info (Player.cs used it for the same message).
+		/// </summary>
+		void __n67586e98fad27da0b9968bc0(object message)
+		{
+			Info(message);
+		}
 	}
 
 	public interface ILogFactory

@@ -7,6 +7,8 @@ namespace ObraRo
 	/// </summary>
 	public interface IPoolable
 	{
+		void CreatePacketInPool();
+		void SetBufByByteAndSize(byte[] buf, int offset, int length);
 		ArraySegment<byte> GetBufFromPacketAndRelease();
 		void ReleasePacketInPool();
 	}

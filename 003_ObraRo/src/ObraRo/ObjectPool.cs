@@ -199,6 +199,7 @@ namespace ObraRo
         // The other names callers use for the logger, header offsets and readers below.
         public static ILog FLog { get { return eav; } }
         public static ILog log { get { return eav; } }
+        public static ILog Logger { get { return eav; } }
         public static void Log(object message) { eav.Debug(message); }
         public static void DebugLog(object message) { eav.Debug(message); }
         public static void TraceLog(object message) { eav.Debug(message); }
@@ -219,6 +220,7 @@ namespace ObraRo
         public static int ebs(MemoryStream ms, byte[] value) { return Write(ms, value); }
         public static void ebs(byte[] bytes, int offset, ushort value) { Write(bytes, offset, value); }
         public byte ebt() { return ReadSocketSeq(); }
+        public ushort mni() { return Protocol(); }
         public byte readUByte() { return ReadByte(); }
         public byte PaReadByte() { return ReadByte(); }
         public ushort readUShort() { return ReadUShort(); }

@@ -48,10 +48,10 @@ namespace ObraRo
             PacketGroup copy = new PacketGroup();
             // The single-packet form is checked first; a group with both set is copied as a single
             // packet only.
-            if (source.ecg.ecb != null)
+            if (source.ecg.m_Packet != null)
             {
-                copy.ecg.ecb = FPacket.ebz(source.ecg.ecb);
-                copy.ecg.eca = source.ecg.eca;
+                copy.ecg.m_Packet = FPacket.ebz(source.ecg.m_Packet);
+                copy.ecg.isXor = source.ecg.isXor;
             }
             else if (source.ecf != null)
             {
@@ -59,8 +59,8 @@ namespace ObraRo
                 AckPacket itm;
                 using (var _itr = source.ecf.GetEnumerator()) { while (_itr.MoveNext()) { itm = _itr.Current; 
                         AckPacket ackCopy = new AckPacket();
-                        ackCopy.ecb = FPacket.ebz(itm.ecb);
-                        ackCopy.eca = itm.eca;
+                        ackCopy.m_Packet = FPacket.ebz(itm.m_Packet);
+                        ackCopy.isXor = itm.isXor;
                         copy.ecf.Add(ackCopy);
                     } }
             }
@@ -77,14 +77,14 @@ namespace ObraRo
         /// </summary>
         public ushort mnw()
         {
-            if (ecg.ecb != null)
+            if (ecg.m_Packet != null)
             {
-                return ecg.ecb.mni();
+                return ecg.m_Packet.mni();
             }
             else if (ecf != null)
             {
                 // Assumes ecf is non-empty; an empty list here throws ArgumentOutOfRangeException.
-                return ecf[0].ecb.mni();
+                return ecf[0].m_Packet.mni();
             }
             return 0;
         }
@@ -92,9 +92,9 @@ namespace ObraRo
         // 是否还有未应答的包
         public bool eci()
         {
-            if (ecg.ecb != null)
+            if (ecg.m_Packet != null)
             {
-                if (ecg.eca)
+                if (ecg.isXor)
                 {
                     return false;
                 }
@@ -107,7 +107,7 @@ namespace ObraRo
             {
                 AckPacket itm;
                 using (var _itr = ecf.GetEnumerator()) { while (_itr.MoveNext()) { itm = _itr.Current; 
-                        if (!itm.eca)
+                        if (!itm.isXor)
                         {
                             return true;
                         }
@@ -120,16 +120,16 @@ namespace ObraRo
         // 返回false，已全部应答
         public bool ech(out byte stamp)
         {
-            if (ecg.ecb != null) // 不需要分包
+            if (ecg.m_Packet != null) // 不需要分包
             {
-                if (ecg.eca) // 已应答
+                if (ecg.isXor) // 已应答
                 {
                     stamp = 0;
                     return false;
                 }
                 else
                 {
-                    stamp = ecg.ecb.ebt();
+                    stamp = ecg.m_Packet.ebt();
                     return true;
                 }
             }
@@ -138,9 +138,9 @@ namespace ObraRo
                 // 取第一个未应答的包
                 AckPacket itm;
                 using (var _itr = ecf.GetEnumerator()) { while (_itr.MoveNext()) { itm = _itr.Current; 
-                        if (!itm.eca) // 未应答
+                        if (!itm.isXor) // 未应答
                         {
-                            stamp = itm.ecb.ebt();
+                            stamp = itm.m_Packet.ebt();
                             return true;
                         }
                     } }
@@ -152,23 +152,23 @@ namespace ObraRo
         // 返回第一个需要发送的包
         public FPacket mnx()
         {
-            if (ecg.ecb != null)
+            if (ecg.m_Packet != null)
             {
-                if (ecg.eca)
+                if (ecg.isXor)
                 {
                     // Asking for the next packet of a fully acknowledged single-packet group is
                     // treated as a caller error.
                     throw new System.Exception();
                 }
-                return FPacket.ebz(ecg.ecb);
+                return FPacket.ebz(ecg.m_Packet);
             }
             else if (ecf != null)
             {
                 AckPacket itm;
                 using (var _itr = ecf.GetEnumerator()) { while (_itr.MoveNext()) { itm = _itr.Current; 
-                        if (!itm.eca)
+                        if (!itm.isXor)
                         {
-                            return FPacket.ebz(itm.ecb);
+                            return FPacket.ebz(itm.m_Packet);
                         }
                     } }
             }
@@ -188,11 +188,11 @@ namespace ObraRo
             // completion.
             bool retFlag = true;
             FPacket retP = null;
-            if (ecg.ecb != null)
+            if (ecg.m_Packet != null)
             {
-                if (ecg.ecb.ebt() == stamp)
+                if (ecg.m_Packet.ebt() == stamp)
                 {
-                    ecg.eca = true;
+                    ecg.isXor = true;
                     resend = null;
                     return true;
                 }
@@ -200,7 +200,7 @@ namespace ObraRo
                 {
                     // A stamp mismatch on a single packet always yields a copy to resend, never a
                     // completion.
-                    resend = FPacket.ebz(ecg.ecb);
+                    resend = FPacket.ebz(ecg.m_Packet);
                     return false; // 返回需要重发的包
                 }
             }
@@ -211,15 +211,15 @@ namespace ObraRo
                         // Fragments are scanned in order; every fragment up to the first
                         // unacknowledged, non-matching one may be marked, then the scan stops at
                         // that one for resend.
-                        if (itm.ecb.ebt() == stamp)
+                        if (itm.m_Packet.ebt() == stamp)
                         {
                             // 收到应答
-                            itm.eca = true;
+                            itm.isXor = true;
                         }
-                        else if (!itm.eca)
+                        else if (!itm.isXor)
                         {
                             // 没有收到应答,重发
-                            retP = FPacket.ebz(itm.ecb);
+                            retP = FPacket.ebz(itm.m_Packet);
                             retFlag = false;
                             break;
                         }
@@ -236,17 +236,17 @@ namespace ObraRo
         /// </summary>
         public static void mny(PacketGroup group)
         {
-            if (group.ecg.ecb != null)
+            if (group.ecg.m_Packet != null)
             {
-                ObjectPool<FPacket>.mdy.eau(group.ecg.ecb);
-                group.ecg.ecb = null;
+                ObjectPool<FPacket>.mdy.eau(group.ecg.m_Packet);
+                group.ecg.m_Packet = null;
             }
             else if (group.ecf != null)
             {
                 AckPacket itm;
                 using (var _itr = group.ecf.GetEnumerator()) { while (_itr.MoveNext()) { itm = _itr.Current; 
-                        ObjectPool<FPacket>.mdy.eau(itm.ecb);
-                        itm.ecb = null;
+                        ObjectPool<FPacket>.mdy.eau(itm.m_Packet);
+                        itm.m_Packet = null;
                     } }
                 // The list is emptied, not nulled, so a later mnw() on this group would index an
                 // empty list.

@@ -5,7 +5,7 @@ namespace ObraRo
 {
     // 整包，非流式
     // 收到的数据会放到这个类里面的缓存里面，当缓存不是空的时候
-    //  moa()用来拿到数据
+    //  _endboipack_()用来拿到数据
     public class PacketStream
     {
         // m_TotalLength标记字节长度
@@ -19,7 +19,7 @@ namespace ObraRo
         {
         }
 
-        public bool ecl() // IsEmpty()
+        public bool _boipack_() // IsEmpty()
         {
             if (m_Segments.Count == 0)
             {
@@ -32,7 +32,7 @@ namespace ObraRo
         /// Every fragment of one message must report the same total length; the first fragment
         /// fixes it and a mismatch throws.
         /// </summary>
-        public void ecl(int totalLength, System.ArraySegment<byte> segment)
+        public void _stepboipack_(int totalLength, System.ArraySegment<byte> segment)
         {
             lock (this)
             {
@@ -57,7 +57,7 @@ namespace ObraRo
             {
                 foreach( var entry in m_Segments)
                 {
-                    BinaryPool.mdu.__ndbc1b4c900ffe48d575b5da5(entry.Array);
+                    BinaryPool.Instance._freeBuffer_(entry.Array);
                 }
                 m_Segments.Clear();
             }
@@ -67,7 +67,7 @@ namespace ObraRo
         /// Joins fragments into one pooled array, e.g. segments of 100 and 60 bytes give a 160-byte
         /// result; the source arrays go back to the pool and the stream resets to empty.
         /// </summary>
-        public ArraySegment<byte> moa()
+        public ArraySegment<byte> _endboipack_()
         {
             byte[] array = null;
             int length = 0;
@@ -80,7 +80,7 @@ namespace ObraRo
             }
             // Allocation happens outside the lock, so fragments added between the two locked
             // passes would overflow the counted length.
-            array = BinaryPool.mdu.__n4bf5122f344554c53bde2ebb(length);
+            array = BinaryPool.Instance._allocBuffer_(length);
             int offset = 0;
             lock (this)
             {
@@ -88,7 +88,7 @@ namespace ObraRo
                 {
                     Buffer.BlockCopy(current2.Array, current2.Offset, array, offset, current2.Count);
                     offset += current2.Count;
-                    BinaryPool.mdu.__ndbc1b4c900ffe48d575b5da5(current2.Array);
+                    BinaryPool.Instance._freeBuffer_(current2.Array);
                 }
                 m_Segments.Clear();
             }

@@ -21,7 +21,7 @@ namespace ObraRo
         {
         }
 
-        public static PlayerManager eco = new PlayerManager();
+        public static PlayerManager Instance = new PlayerManager();
 
         private static long s_NextId = 1L;
 
@@ -66,7 +66,7 @@ namespace ObraRo
         }
 
         // 通过PlayerKey获取对象
-        public Player ecr(ulong playerKey)
+        public Player _findPlayer_(ulong playerKey)
         {
             Player result;
             bool flag = ecn.TryGetValue(playerKey, out result);

@@ -394,6 +394,8 @@ namespace ObraRo
         }
 
         // 处理客户端连接应答
+        public bool _recv_step_(byte stamp) { return _recv_assert_step_(stamp); }
+
         public bool _recv_assert_step_(byte stamp)
         {
             if (!GlobalProtocolDefine.dyh)

@@ -11,15 +11,15 @@ namespace ObraRo
         /// <summary>
         /// 对象的类型，用来动态解析数据流
         /// </summary>
-        public Type m_Type;
+        public Type dph;
         /// <summary>
         /// 协议处理函数，由自动生成构造
         /// </summary>
-        public Action<PlayerSessionProxy, object, Action<PlayerSessionProxy, object>> m_Receive;
+        public Action<PlayerSessionProxy, object, Action<PlayerSessionProxy, object>> dpi;
         /// <summary>
         /// 协议处理函数，bytes格式
         /// </summary>
-        public Action<PlayerSessionProxy, ArraySegment<byte>, Action<PlayerSessionProxy, object>> m_Receive_Bytes;
+        public Action<PlayerSessionProxy, ArraySegment<byte>, Action<PlayerSessionProxy, object>> dpj;
         /// <summary>
         /// 处理协议的回调函数，需要使用者自行绑定
         /// </summary>

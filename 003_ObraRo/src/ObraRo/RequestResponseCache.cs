@@ -4,6 +4,6 @@ namespace ObraRo
     public class RequestResponseCache
     {
         // RPC 消息ID
-        public byte edt;
+        public byte Attached;
     }
 }

@@ -32,12 +32,17 @@ public class AstarPath : MonoBehaviour
 	}
 
 	/**
-	 * Makes this the active AstarPath and scans its graphs, once the map is loaded. The scene's
-	 * A* object holds one isometric grid graph, which is made here when none is set.
+	 * Makes this the active AstarPath and scans its graphs, once the map is loaded. When no graph
+	 * is set, the A* object holds one graph of each graph type the project defines (as A* finds
+	 * its graph types), e.g. the client's isometric grid graph.
 	 */
 	public void Boot () {
 		active = this;
-		if (astarData.graphs.Length == 0) astarData.AddGraph (new IsoGridGraph ());
+		if (astarData.graphs.Length == 0) {
+			foreach (System.Type t in typeof (AstarPath).Assembly.GetTypes ()) {
+				if (t.IsSubclassOf (typeof (NavGraph)) && !t.IsAbstract) astarData.AddGraph ((NavGraph)System.Activator.CreateInstance (t));
+			}
+		}
 		Scan ();
 	}
 

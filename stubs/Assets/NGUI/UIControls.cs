@@ -89,11 +89,8 @@ public class UIButtonMessage : MonoBehaviour
 	[NonSerialized] public object m_refUserData;
 	[NonSerialized] public ulong m_UniqueId;
 
-	bool mEnableColor = true;
-
-	/** Greys the button's widgets out (false) or restores them (true); a greyed button sends nothing */
+	/** Greys the button's widgets out (false) or restores their colour (true) */
 	public void SetEnableColor (bool enable) {
-		mEnableColor = enable;
 		foreach (UIWidget w in GetComponentsInChildren<UIWidget> (true)) {
 			Color c = w.color;
 			float v = enable ? 1f : 0.5f;
@@ -114,7 +111,7 @@ public class UIButtonMessage : MonoBehaviour
 	}
 
 	void Send () {
-		if (!mEnableColor || string.IsNullOrEmpty (functionName) || !enabled) return;
+		if (string.IsNullOrEmpty (functionName) || !enabled) return;
 		GameObject t = target != null ? target : gameObject;
 		if (includeChildren) {
 			foreach (Transform child in t.GetComponentsInChildren<Transform> ()) child.gameObject.SendMessage (functionName, gameObject, SendMessageOptions.DontRequireReceiver);

@@ -184,6 +184,7 @@ public class UIScrollView : MonoBehaviour
 	/** Moves the content by relative, keeping the clip region over it */
 	public void MoveRelative (Vector3 relative) {
 		if (mTrans == null) Awake ();
+		if (mPanel == null) return;
 		mTrans.localPosition += relative;
 		Vector2 co = mPanel.clipOffset;
 		co.x -= relative.x;

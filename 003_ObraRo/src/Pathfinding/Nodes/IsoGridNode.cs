@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Pathfinding.Serialization;
 
 namespace Pathfinding.Nodes
 {

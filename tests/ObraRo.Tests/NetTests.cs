@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using LitJson;
+using Xunit;
+
+namespace ObraRo.Tests
+{
+    // Network layer helpers: buffer pool, JSON reader wrapper, logger, random.
+    public class NetTests
+    {
+        static NetTests()
+        {
+            // The pool is a process-wide singleton that may be set up once (MyNetManager.Awake does it in the game).
+            BinaryPool.Instance.Init(new int[] { 16, 128, 256, 1024, 4096, 40960 });
+        }
+
+        [Fact]
+        public void BinaryPoolHandsOutTheNextBucketAndReusesFreedBuffers()
+        {
+            byte[] buffer = BinaryPool.Instance._allocBuffer_(100);
+            Assert.Equal(128, buffer.Length);
+            BinaryPool.Instance._freeBuffer_(buffer);
+            Assert.Same(buffer, BinaryPool.Instance._allocBuffer_(128));
+            // Beyond the largest bucket a plain array of the asked size is made.
+            Assert.Equal(50000, BinaryPool.Instance._allocBuffer_(50000).Length);
+        }
+
+        [Fact]
+        public void JsonWrapperReadsNamedPropertiesLikeThePatchList()
+        {
+            JsonReader reader = new JsonReader("{\"file\":\"a.unity3d\",\"crc\":\"5\",\"clearcache\":\"1\"}");
+            string file = null; int crc = 0; bool clear = false;
+            while (reader.Read())
+            {
+                if (JsonWrapper.IsObjectStart(reader) || JsonWrapper.IsObjectEnd(reader)) continue;
+                if (JsonWrapper.IsPropertyName(reader, "file")) file = JsonWrapper.GetString(reader);
+                else if (JsonWrapper.IsPropertyName(reader, "crc")) crc = JsonWrapper.GetInteger(reader);
+                else if (JsonWrapper.IsPropertyName(reader, "clearcache")) clear = JsonWrapper.GetBoolean(reader);
+            }
+            Assert.Equal("a.unity3d", file);
+            Assert.Equal(5, crc);
+            Assert.True(clear);
+        }
+
+        [Fact]
+        public void ConsoleLogWritesNameLevelAndMessage()
+        {
+            TextWriter old = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                new ConsoleLogFactory().GetLogger("clientlog").ErrorFormat("seq {0} : {1}", 3, 4);
+            }
+            finally
+            {
+                Console.SetOut(old);
+            }
+            Assert.Contains("clientlog-ERROR: seq 3 : 4", output.ToString());
+        }
+
+        [Fact]
+        public void DRandomIntRangeIncludesBothEnds()
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                int value = DRandom.Instance.Range(2, 3);
+                Assert.InRange(value, 2, 3);
+            }
+            Assert.Equal(7, DRandom.Instance.Range(7, 7));
+        }
+    }
+}
