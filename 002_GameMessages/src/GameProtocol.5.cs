@@ -1317,6 +1317,13 @@ namespace GameProtocol
         Msg440 = 440,
         Msg441 = 441,
         Msg442 = 442,
+        /// <summary>
+        /// The client's request names. Each reply is its request + 400, so the ids come from the
+        /// reply ids GamePacketRecvDef registers for the matching handler (SAVEWORLD_REQ = 22: its
+        /// reply SSavePveWorldResponse is registered at 422). The requests whose reply no handler
+        /// names (COMBATDESTRUCTSUCCESS_REQ ... END_EXTEND_UNITS_REQ) take the free request ids in
+        /// GamePacketSend's order.
+        /// </summary>
         BUILD_BUILDING_REQ = Msg3,
         LOADPLAYER_REQ = Msg7,
         SEARCHENEMY_REQ = Msg8,

@@ -1128,3 +1128,61 @@ public class CombatResult
 		woodCount = wood;
 	}
 }
+
+#if false // repeats of classes built from GlobalHandler_Data.cs, Gacha_UnitData.cs and CombatHero.cs (see README)
+
+/// <summary>
+/// 오브젝트 관련 한 데이터 컨테이너
+/// </summary>
+[System.Serializable]
+public class IdContainer {
+	public ulong m_Id;
+	public ObjectTypeEnum m_Type;
+}
+
+[System.Serializable]
+public class GachaCombatUnit {
+	public int m_ItemID;
+	public int m_iNumDeploy;
+	public int m_iNumDie;
+	public ObjectTypeEnum m_ObjType;
+	public int m_iLevel;
+
+	public int m_CampId;			// 어느 방어타워에 의해 생성됐어야 하는지
+	public ObjectTypeEnum m_CampType;
+}
+
+[System.Serializable]
+public class GachaDefenceUnit {
+	public int m_ItemID;
+	public int m_iNumDie;
+	public ObjectTypeEnum m_ObjType;
+	public int m_iLevel;
+	public int m_icamptype;	// 유닛을 만든 방어건물 타입
+}
+
+/// <summary>
+/// 건물에 대한 데이터 컨테이너. 건물의 아이디와 건물의 타입, 수치 값을 갖는다.
+/// </summary>
+[System.Serializable]
+public class IdValueContainer {
+	public ulong m_Id;
+	public ObjectTypeEnum m_Type;
+	public float m_Counter;
+}
+
+[System.Serializable]
+public class CombatBuff {
+	public ObjectTypeEnum m_Type;
+	public int m_iLevel;
+}
+
+[System.Serializable]
+public class CombatHero {
+	public ObjectTypeEnum m_Type;
+	public int m_iLevel;
+	public int m_iGachaItemID;
+	public bool m_bDied;
+	public List<CombatBuff> m_ListHeroBuff = new List<CombatBuff>();
+}
+#endif

@@ -62,19 +62,19 @@ public class GameClient : ClientPlayer
 	/// Every tracked object sits in m_dicTotalObject and in one entry each of the type and class
 	/// maps; AddObject and RemoveObject keep the three in step.
 	/// </summary>
-	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_ObjectTypeListDict = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.instance);
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_ObjectTypeListDict = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.Instance);
 	public Dictionary<ulong, IsoObject> m_dicTotalObject = new Dictionary<ulong, IsoObject>();
 	public List<IsoObject> m_listHero = new List<IsoObject>();
 	
-	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_OBJSs = new Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>>(ObjectClassTypeEnumComparer.instance);
+	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_OBJSs = new Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>>(ObjectClassTypeEnumComparer.Instance);
 	
-	public Dictionary<ObjectTypeEnum, ushort> m_dicSocialUnitLevel = new Dictionary<ObjectTypeEnum, ushort>(ObjectTypeEnumComparer.instance);
+	public Dictionary<ObjectTypeEnum, ushort> m_dicSocialUnitLevel = new Dictionary<ObjectTypeEnum, ushort>(ObjectTypeEnumComparer.Instance);
 	
 	public string m_Language = string.Empty;
 	
 	public GuildMemberStateEnum m_GuildMemberState = GuildMemberStateEnum._DISMISSED;
 	
-	public Dictionary<ObjectTypeEnum, int> m_DicComditionShopRefresh = new Dictionary<ObjectTypeEnum, int>(ObjectTypeEnumComparer.instance);
+	public Dictionary<ObjectTypeEnum, int> m_DicComditionShopRefresh = new Dictionary<ObjectTypeEnum, int>(ObjectTypeEnumComparer.Instance);
 	
 	public PlayerInfo m_PlayerInfo;
 
@@ -144,7 +144,7 @@ public class GameClient : ClientPlayer
 	/// </summary>
 	public void PreProcessingBattleResult()
 	{
-		m_dicLeagueBattleAttackInfo = new Dictionary<ObjectTypeEnum, List<BattlePreData>>(ObjectTypeEnumComparer.instance);
+		m_dicLeagueBattleAttackInfo = new Dictionary<ObjectTypeEnum, List<BattlePreData>>(ObjectTypeEnumComparer.Instance);
 		
 		foreach (KeyValuePair<ulong, IsoObject> kvp in m_dicTotalObject)
 		{
@@ -245,13 +245,13 @@ public class GameClient : ClientPlayer
 				continue;
 			}
 			
-			if (null != aiBuilding._AIstate && null != aiBuilding._AIstate.CurrentState)
+			if (null != aiBuilding._AIstate && null != aiBuilding._AIstate.currentState)
 			{
-				if (IsoObjectState.BUILDING_UPGRADE == aiBuilding._AIstate.CurrentState)
+				if (aiBuilding._AIstate.currentState.Equals(IsoObjectState.BUILDING_UPGRADE))
 				{	
 					continue;
 				}
-				else if (IsoObjectState.BUILDING_REBUILD == aiBuilding._AIstate.CurrentState)
+				else if (aiBuilding._AIstate.currentState.Equals(IsoObjectState.BUILDING_REBUILD))
 				{
 					if (null != aiBuilding.m_WorkingItem)
 					{

@@ -611,9 +611,9 @@ public class MySerializer
 
                 // This raises the id generator past every loaded id so that later spawns cannot
                 // reuse one.
-                if (IdGenerator.Instance.m_CurrentNumber < objectBuffer.m_UniqueId)
+                if (IdGenerator.instance.m_CurrentNumber < objectBuffer.m_UniqueId)
                 {
-                    IdGenerator.Instance.m_CurrentNumber = objectBuffer.m_UniqueId;
+                    IdGenerator.instance.m_CurrentNumber = objectBuffer.m_UniqueId;
                 }
 
                 MyGuid strGuid = new MyGuid(objectBuffer.m_GuidObjectDefString);

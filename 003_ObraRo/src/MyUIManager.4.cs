@@ -829,6 +829,16 @@ public partial class MyUIManager : MonoBehaviour
     }
 
     /// <summary>
+    /// Puts go and every object below it on the given layer.
+    /// </summary>
+    static void SetLayerRecursively(GameObject go, int layer)
+    {
+        go.layer = layer;
+        foreach (Transform child in go.transform)
+            SetLayerRecursively(child.gameObject, layer);
+    }
+
+    /// <summary>
     /// Creates a UI object either by instantiating the prefab or by spawning it from the "ui" pool.
     /// The result shares the prefab's layer and parent.
     /// </summary>

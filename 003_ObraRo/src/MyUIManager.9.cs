@@ -762,6 +762,27 @@ public partial class MyUIManager:MonoBehaviour
 		PlatformManager.ShowQUATALIANotice(true);   
 	}	
 	
+#if false // repeats of the two methods built from MyUIManager.10.cs (see README)
+	IEnumerator WaitInitAndShowPGS()
+	{
+		while( PlatformManager.instance.m_bGPG_init == false)
+		{
+			yield return 0;
+		}
+	
+		PlatformManager.instance.TryGooglePlayService();
+	}
+	
+	IEnumerator CheckGooglePlayServerShow()
+	{
+		if( PlatformManager.instance.m_bGPG_init == false)
+		{
+			// Shows the service only after initialization has been started if it was not done yet.
+			yield return StartCoroutine( MyZoneProcessQ.instance.ShowGPGService() );
+		}
+	}
+#endif
+
     public void OnRecvCompleteTutorial(TutorialTypeEnum nType)
     {
         if (nType == TutorialTypeEnum.OPEN_GACHA_FORSCROLL_3) 

@@ -123,7 +123,7 @@ public class MyUtil
         Camera.main.orthographicSize = Mathf.Clamp(value, zoomMinSize, zoomMaxSize);
         
         Vector3 vecPos = Camera.main.transform.localPosition;
-        vecPos = MyScreen.instance.GetCameraAdjustPosition(vecPos);
+        vecPos = MyScreen.ins.GetCameraAdjustPosition(vecPos);
         Camera.main.transform.localPosition = vecPos;
 
         float ratio = prevOrthoValue / Camera.main.orthographicSize;
@@ -147,7 +147,7 @@ public class MyUtil
         Camera.main.orthographicSize = Mathf.Clamp(value, zoomMinSize, 9999);
         
         Vector3 vecPos = Camera.main.transform.localPosition;
-        vecPos = MyScreen.instance.GetCameraAdjustPosition(vecPos);
+        vecPos = MyScreen.ins.GetCameraAdjustPosition(vecPos);
         Camera.main.transform.localPosition = vecPos;
 
         float ratio = prevOrthoValue / Camera.main.orthographicSize;
@@ -161,7 +161,7 @@ public class MyUtil
         if (null == MyUIManager.instance)
             return;
 
-        moveVector = MyScreen.instance.GetCameraAdjustPosition(moveVector);
+        moveVector = MyScreen.ins.GetCameraAdjustPosition(moveVector);
         Camera.main.transform.localPosition = moveVector;
 
         MyUIManager.instance.UpdateInGameUI();

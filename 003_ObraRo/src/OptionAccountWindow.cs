@@ -198,11 +198,11 @@ public class OptionAccountWindow : MonoBehaviour
 	
 	public void OnClickGameCenter()
 	{
-		SocialMissionManager.instance.msy();
+		SocialMissionManager.instance.ShowAchievements();
 	}
 	
 	public void OnClickPGS()
 	{
-		SocialMissionManager.instance.msy();
+		SocialMissionManager.instance.ShowAchievements();
 	}
 }

@@ -90,7 +90,7 @@ public class PlatformManager : MonoBehaviour {
     }
     void Start()
     {
-        InAppMgr.Init();
+        InAppMgr.mtd_InitProducts();
     }
 
     public static string GetADSysLang()
@@ -131,10 +131,10 @@ public class PlatformManager : MonoBehaviour {
     public void InitPlarform()
     {
         m_Platform.Initialize();
-        if(SocialMissionManager.IsEnableSocialMission())
+        if(SocialMissionManager.IsSupported())
         {
             bool bValue = false;
-            SocialMissionManager.instance.SendLinkRequest(bValue);        
+            SocialMissionManager.instance.Connect(bValue);        
         }
     }
 
@@ -1040,12 +1040,12 @@ public class PlatformManager : MonoBehaviour {
     {
         if (GamePacketSend.instance != null)
         {
-            if (InAppMgr.m_Receipts.Count > 0)
+            if (InAppMgr.receipts.Count > 0)
             {
-                InAppReceipt receipt = InAppMgr.m_Receipts[0];
+                InAppReceipt receipt = InAppMgr.receipts[0];
                 m_WaitInappPurchaseRecv = true;
-                GamePacketSend.instance.RequestReceiptCash(receipt.itemid, receipt.receipt);
-                Debug.Log("-- quatalia : request ReceiptCash : num receipt : " + InAppMgr.m_Receipts.Count);
+                GamePacketSend.instance.RequestReceiptCash(receipt.id, receipt.receiptData);
+                Debug.Log("-- quatalia : request ReceiptCash : num receipt : " + InAppMgr.receipts.Count);
                 return true;
             }
         }
@@ -1125,8 +1125,8 @@ public class PlatformManager : MonoBehaviour {
                     SetInAppState(InappState.Lock);
                 }
 
-                InAppMgr.AddReceipt(pid, receipt);
-                if (InAppMgr.m_Receipts.Count == 1)
+                InAppMgr.mtd_addReceipt(pid, receipt);
+                if (InAppMgr.receipts.Count == 1)
                 {
                     RequestNextReceiptCash();
                 }
@@ -1136,7 +1136,7 @@ public class PlatformManager : MonoBehaviour {
 
         if (bNoReceipt)
         {
-            if (InAppMgr.m_Receipts.Count == 0)
+            if (InAppMgr.receipts.Count == 0)
             {
                 m_iNumRestore = 0;
                 SetInAppState(InappState.Ready);
@@ -1149,7 +1149,7 @@ public class PlatformManager : MonoBehaviour {
     {
         Debug.Log(" -- QUATALIA : OnPurchaseRecvError NumRestore : " + m_iNumRestore);
         m_WaitInappPurchaseRecv = false;
-        InAppMgr.RemoveReceipt(id);
+        InAppMgr.mtd_removeReceiptWithId(id);
 
         if (bWrongItem)
         {
@@ -1180,22 +1180,22 @@ public class PlatformManager : MonoBehaviour {
 
         if (bSuccess)
         {
-            InAppReceipt receipt = InAppMgr.GetReceipt(id);
+            InAppReceipt receipt = InAppMgr.mtd_getReceiptWithId(id);
             if (receipt != null)
             {
                 if (!string.IsNullOrEmpty(receipt.pid))
                 {
-                    InAppItem item = InAppMgr.GetItem(receipt.pid);
+                    InAppItem item = InAppMgr.mtd_getInAppItemByProductId(receipt.pid);
                     if (item != null)
                     {
-                        FaceBookAdsManager.instance.LogPurchase(item.currency, item.price.ToString(), item.productId, 1, 1.0f);
+                        FaceBookAdsManager.instance.LogPuchased(item.currencyCode, item.price.ToString(), item.pid, 1, 1.0f);
                     }
                 }
             }
         }
 
-        InAppMgr.RemoveReceipt(id);
-        if (InAppMgr.m_Receipts.Count > 0)
+        InAppMgr.mtd_removeReceiptWithId(id);
+        if (InAppMgr.receipts.Count > 0)
         {
             RequestNextReceiptCash();
             return;
@@ -2141,7 +2141,7 @@ public class PlatformManager : MonoBehaviour {
         m_WaitInappRestore = false;
         m_WaitInappPurchase = false;
         m_WaitInappPurchaseRecv = false;
-        InAppMgr.ClearReceipts();
+        InAppMgr.mtd_clearReceipts();
         m_fLastInAppRequest = 0.0f;
 
         if (bResetNumTry)
@@ -2190,7 +2190,7 @@ public class PlatformManager : MonoBehaviour {
 
         if (!m_bNeedRestore && !m_WaitInappPurchase && !m_WaitInappRestore && !m_bQUATALIAInappLock && !m_WaitInappPurchaseRecv)
         {
-            if (InAppMgr.m_Receipts.Count == 0)
+            if (InAppMgr.receipts.Count == 0)
                 return;
         }
 
@@ -2316,7 +2316,7 @@ public class PlatformManager : MonoBehaviour {
         if (bReturn)
             return false;
 
-        if( InAppMgr.m_Receipts.Count > 0 )
+        if( InAppMgr.receipts.Count > 0 )
         {
             InAppInit(false);
             return false;

@@ -16,7 +16,7 @@ public class PushMsgManager : MonoBehaviour
         // Loads saved data then clears timers, so reminders scheduled last session do not stay
         // pending while the app is open.
         PeldeRixSerializer.LoadPushData();
-        m_Data.ClearTimer();
+        m_Data.RemoveAll();
     }
 
     void OnApplicationPause(bool pauseStatus)
@@ -31,7 +31,7 @@ public class PushMsgManager : MonoBehaviour
         else
         {
             PeldeRixSerializer.LoadPushData();
-            m_Data.ClearTimer();
+            m_Data.RemoveAll();
         }
     }
 
@@ -44,7 +44,7 @@ public class PushMsgManager : MonoBehaviour
 
     public void ClearPushMsgs()
     {
-        m_Data.ClearTimer();
+        m_Data.RemoveAll();
     }
     public void RegisterPushMsg(AIObject targetAI, PushMsgInfoType pushMsgType, ObjectTypeEnum targetObjType, int iGoalLevel)
     {
@@ -53,7 +53,7 @@ public class PushMsgManager : MonoBehaviour
         {
             if (targetAI.m_Relation == Relation.OWN)
             {
-                m_Data.AddPushMsg(targetAI, pushMsgType, targetObjType, iGoalLevel);
+                m_Data.AddAIPushMsg(targetAI, pushMsgType, targetObjType, iGoalLevel);
             }
         }
     }
@@ -64,7 +64,7 @@ public class PushMsgManager : MonoBehaviour
         {
             if (targetAI.m_Relation == Relation.OWN)
             {
-                m_Data.ChangeLimitTime(targetAI, iRemainedTime);
+                m_Data.UpdateAIPushMsgTime(targetAI, iRemainedTime);
             }
         }
     }
@@ -75,7 +75,7 @@ public class PushMsgManager : MonoBehaviour
         {
             if (targetAI.m_Relation == Relation.OWN)
             {
-                m_Data.RemovePushMsg(targetAI);
+                m_Data.RemoveAIPushMsg(targetAI);
             }
         }
     }

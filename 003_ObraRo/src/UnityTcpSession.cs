@@ -91,15 +91,15 @@ public class UnityTcpSession : IPacketInterface, ITcpSession
     // 해당 메소드는 ClientSession 유저나 PlayerSessionProxy 유저나 동시에 호출 될 수 있다.
     public void ErrorOrTimeout(PacketGroup p)
     {
-        if (p.Top.R1 != null)
+        if (p.ecg.m_Packet != null)
         {
-         this.Sendint(p.Top.R1);
+         this.Sendint(p.ecg.m_Packet);
         }
-        else if (p.List != null)
+        else if (p.ecf != null)
         {
-            for (int i = 0; i < p.List.Count; i++)
+            for (int i = 0; i < p.ecf.Count; i++)
             {
-                Sendint(p.List[i].R1);
+                Sendint(p.ecf[i].m_Packet);
             }
         }
     }
@@ -123,7 +123,7 @@ public class UnityTcpSession : IPacketInterface, ITcpSession
     #endregion
     private void OnRecieveMessage(FPacket p)
     {
-        GamePacketRecv.packet.OnHandle(this, p);
+        GamePacketRecv.instance.recv_packet(this, p);
     }
 
     private void OnClosed()

@@ -199,7 +199,6 @@ namespace Pathfinding
 		public bool walkable = true;
 
 		public static NNConstraint None { get { return new NNConstraint { constrainWalkability = false }; } }
-		public static NNConstraint Default { get { return new NNConstraint (); } }
 
 		public virtual bool Suitable (Node node) {
 			return !constrainWalkability || node.walkable == walkable;

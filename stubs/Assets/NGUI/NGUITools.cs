@@ -31,17 +31,11 @@ public class BetterList<T> : IEnumerable<T>
 
 	public void Clear () { size = 0; }
 
-	/** Empties the list and drops its buffer */
-	public void Release () {
-		size = 0;
-		buffer = null;
-	}
-
 	public bool Contains (T item) {
 		return IndexOf (item) >= 0;
 	}
 
-	public int IndexOf (T item) {
+	int IndexOf (T item) {
 		if (buffer == null) return -1;
 		return Array.IndexOf (buffer, item, 0, size);
 	}
@@ -58,12 +52,6 @@ public class BetterList<T> : IEnumerable<T>
 		--size;
 		Array.Copy (buffer, index + 1, buffer, index, size - index);
 		buffer[size] = default (T);
-	}
-
-	public T[] ToArray () {
-		T[] a = new T[size];
-		if (size > 0) Array.Copy (buffer, a, size);
-		return a;
 	}
 }
 

@@ -11,21 +11,11 @@ public class EventDelegate
 	public delegate void Callback ();
 
 	Callback mCallback;
-	MonoBehaviour mTarget;
-	string mMethodName;
 
 	public EventDelegate (Callback call) { mCallback = call; }
 
-	public EventDelegate (MonoBehaviour target, string methodName) {
-		mTarget = target;
-		mMethodName = methodName;
-	}
-
-	public bool isValid { get { return mCallback != null || (mTarget != null && !string.IsNullOrEmpty (mMethodName)); } }
-
 	public void Execute () {
 		if (mCallback != null) mCallback ();
-		else if (mTarget != null) mTarget.SendMessage (mMethodName, SendMessageOptions.DontRequireReceiver);
 	}
 
 	public static void Execute (List<EventDelegate> list) {
@@ -38,39 +28,18 @@ public class EventDelegate
 		list.Add (d);
 		return d;
 	}
-
-	public static void Set (List<EventDelegate> list, Callback callback) {
-		list.Clear ();
-		Add (list, callback);
-	}
-
-	public static bool Remove (List<EventDelegate> list, Callback callback) {
-		return list.RemoveAll (d => d.mCallback == callback) > 0;
-	}
 }
 
-/** Colours its target widget when enabled, disabled or pressed */
+/** A button: takes clicks while enabled, and its widget shows grey while disabled */
 public class UIButton : MonoBehaviour
 {
-	public GameObject tweenTarget;
-	public Color defaultColor = Color.white;
-	public Color disabledColor = new Color (0.5f, 0.5f, 0.5f, 1f);
-	public List<EventDelegate> onClick = new List<EventDelegate> ();
-
-	bool mEnabled = true;
-
-	/** Whether the button takes clicks; a disabled button shows disabledColor */
 	public bool isEnabled {
-		get { return mEnabled && enabled; }
+		get { return enabled; }
 		set {
-			mEnabled = value;
-			UIWidget w = (tweenTarget != null ? tweenTarget : gameObject).GetComponent<UIWidget> ();
-			if (w != null) w.color = value ? defaultColor : disabledColor;
+			enabled = value;
+			UIWidget w = GetComponent<UIWidget> ();
+			if (w != null) w.color = value ? Color.white : new Color (0.5f, 0.5f, 0.5f, 1f);
 		}
-	}
-
-	void OnClick () {
-		if (isEnabled) EventDelegate.Execute (onClick);
 	}
 }
 
@@ -126,8 +95,6 @@ public class UIButtonMessage : MonoBehaviour
 public class UIInput : MonoBehaviour
 {
 	public UILabel label;
-	public string defaultText = "";
-	public int characterLimit;
 	public List<EventDelegate> onSubmit = new List<EventDelegate> ();
 	public List<EventDelegate> onChange = new List<EventDelegate> ();
 
@@ -140,10 +107,9 @@ public class UIInput : MonoBehaviour
 		get { return mValue; }
 		set {
 			if (value == null) value = "";
-			if (characterLimit > 0 && value.Length > characterLimit) value = value.Substring (0, characterLimit);
 			if (mValue == value) return;
 			mValue = value;
-			if (label != null) label.text = string.IsNullOrEmpty (value) ? defaultText : value;
+			if (label != null) label.text = value;
 			current = this;
 			EventDelegate.Execute (onChange);
 			current = null;
@@ -167,7 +133,6 @@ public class UIInput : MonoBehaviour
 public class UIProgressBar : MonoBehaviour
 {
 	public Transform thumb;
-	public UIWidget foregroundWidget;
 	public List<EventDelegate> onChange = new List<EventDelegate> ();
 
 	public static UIProgressBar current;
@@ -203,11 +168,6 @@ public class UIScrollBar : UIProgressBar
 		get { return mSize; }
 		set { mSize = Mathf.Clamp01 (value); }
 	}
-
-	public float scrollValue {
-		get { return value; }
-		set { this.value = value; }
-	}
 }
 
 /** Check box; toggles of one group exclude each other */
@@ -216,7 +176,6 @@ public class UIToggle : MonoBehaviour
 	static readonly List<UIToggle> list = new List<UIToggle> ();
 
 	public int group;
-	public bool startsActive;
 	public List<EventDelegate> onChange = new List<EventDelegate> ();
 
 	public static UIToggle current;
@@ -231,10 +190,7 @@ public class UIToggle : MonoBehaviour
 	/** value under its older name */
 	public bool isChecked { get { return value; } }
 
-	void Awake () {
-		list.Add (this);
-		mIsActive = startsActive;
-	}
+	void Awake () { list.Add (this); }
 
 	void OnDestroy () { list.Remove (this); }
 

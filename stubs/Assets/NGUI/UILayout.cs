@@ -354,14 +354,11 @@ public class UIDraggableCamera : MonoBehaviour
 /** Moves its object to target with a spring */
 public class SpringPosition : MonoBehaviour
 {
-	public delegate void OnFinished ();
-
 	public Vector3 target = Vector3.zero;
 	public float strength = 10f;
 	public bool worldSpace;
 	/** Also updates the scroll bars of the scroll view above while moving */
 	public bool updateScrollView;
-	public OnFinished onFinished;
 
 	UIScrollView mSv;
 
@@ -378,10 +375,7 @@ public class SpringPosition : MonoBehaviour
 		if (done) after = target;
 		if (worldSpace) t.position = after; else t.localPosition = after;
 		if (mSv != null) mSv.UpdateScrollbars (true);
-		if (done) {
-			enabled = false;
-			if (onFinished != null) onFinished ();
-		}
+		if (done) enabled = false;
 	}
 
 	/** Starts (or retargets) the spring of go */
@@ -390,7 +384,6 @@ public class SpringPosition : MonoBehaviour
 		if (sp == null) sp = go.AddComponent<SpringPosition> ();
 		sp.target = pos;
 		sp.strength = strength;
-		sp.onFinished = null;
 		if (!sp.enabled) sp.enabled = true;
 		return sp;
 	}
@@ -428,7 +421,6 @@ public class UIAnchor : MonoBehaviour
 	public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
 
 	public Camera uiCamera;
-	public UIWidget container;
 	public Side side = Side.Center;
 	public bool runOnlyOnce = true;
 	public Vector2 relativeOffset = Vector2.zero;

@@ -42,12 +42,6 @@ public abstract class UITweener : MonoBehaviour
 		}
 	}
 
-	/** Progress from 0 (from) to 1 (to) */
-	public float tweenFactor {
-		get { return mFactor; }
-		set { mFactor = Mathf.Clamp01 (value); }
-	}
-
 	public AnimationOrTween.Direction direction {
 		get { return amountPerDelta < 0f ? AnimationOrTween.Direction.Reverse : AnimationOrTween.Direction.Forward; }
 	}

@@ -15,7 +15,6 @@ public abstract class UIRect : MonoBehaviour
 		public float relative;
 		public int absolute;
 
-		public AnchorPoint () { }
 		public AnchorPoint (float relative) { this.relative = relative; }
 
 		/** Low and high edge of the target on one axis, in parent's space */
@@ -102,7 +101,6 @@ public class UIDrawCall : MonoBehaviour
 {
 	/** Extra materials of widgets drawn with this call */
 	public Material[] mExternalMats;
-	public Material baseMaterial;
 	/** Render queue the call draws at */
 	public int finalRenderQueue = 3000;
 }
@@ -272,13 +270,8 @@ public class UILabel : UIWidget
 /** Sprite from an atlas */
 public class UISprite : UIWidget
 {
-	public enum Type { Simple, Sliced, Tiled, Filled }
-
 	[SerializeField] UIAtlas mAtlas;
 	[SerializeField] string mSpriteName;
-
-	public Type type = Type.Simple;
-	public float fillAmount = 1f;
 
 	public UIAtlas atlas {
 		get { return mAtlas; }
@@ -296,7 +289,7 @@ public class UISprite : UIWidget
 	public override void MakePixelPerfect () {
 		base.MakePixelPerfect ();
 		UISpriteData sp = mAtlas != null ? mAtlas.GetSprite (mSpriteName) : null;
-		if (sp != null && type == Type.Simple) SetDimensions (sp.width, sp.height);
+		if (sp != null) SetDimensions (sp.width, sp.height);
 	}
 }
 
@@ -305,8 +298,6 @@ public class UITexture : UIWidget
 {
 	Texture mTexture;
 	Material mMat;
-
-	public Rect uvRect = new Rect (0f, 0f, 1f, 1f);
 
 	public Texture mainTexture {
 		get { return mTexture != null ? mTexture : mMat != null ? mMat.mainTexture : null; }
@@ -400,25 +391,10 @@ public class UIPanel : UIRect
 /** Scales the UI to the screen */
 public class UIRoot : MonoBehaviour
 {
-	public enum Scaling { PixelPerfect, FixedSize, FixedSizeOnMobiles }
-
-	public Scaling scalingStyle = Scaling.FixedSize;
+	/** Height of the screen in virtual pixels, whatever the real screen's height */
 	public int manualHeight = 720;
-	public int minimumHeight = 320;
-	public int maximumHeight = 1536;
 
-	/** Height of the screen in virtual pixels */
-	public int activeHeight {
-		get {
-			if (scalingStyle == Scaling.PixelPerfect) return Mathf.Clamp (Screen.height, minimumHeight, maximumHeight);
-			return manualHeight;
-		}
-	}
-
-	/** Virtual pixels per screen pixel */
-	public float pixelSizeAdjustment {
-		get { return Screen.height > 0 ? (float)activeHeight / Screen.height : 1f; }
-	}
+	public int activeHeight { get { return manualHeight; } }
 }
 
 public class UISpriteData
@@ -492,8 +468,6 @@ public class UIFont : MonoBehaviour
 {
 	public BMFont bmFont = new BMFont ();
 	public List<BMSymbol> symbols = new List<BMSymbol> ();
-	public UIAtlas atlas;
-	public Font dynamicFont;
 
 	public bool hasSymbols { get { return symbols.Count > 0; } }
 
