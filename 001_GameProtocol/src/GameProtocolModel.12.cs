@@ -107,7 +107,7 @@ private static void WriteStateMessage(global::GameMessages.TeamInfo.TeamMember o
     // value every time.
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteUInt64(id, writer);
-    bool isActive = obj.IsMvp;
+    bool isActive = obj.IsReady;
     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
     ProtoBuf.ProtoWriter.WriteBoolean(isActive, writer);
     int value = obj.Seat;

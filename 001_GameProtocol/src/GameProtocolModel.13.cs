@@ -35,7 +35,7 @@ public sealed partial class GameProtocolModel : TypeModel {
                         instance = new global::GameMessages.TeamInfo.TeamMember();
                         ProtoReader.NoteObject(instance, source);
                     }
-                    instance.IsMvp = source.ReadBoolean();
+                    instance.IsReady = source.ReadBoolean();
                     continue;
                 case 3:
                     if ((instance == null)) {
@@ -379,7 +379,7 @@ public sealed partial class GameProtocolModel : TypeModel {
         }
         GameProtocol.RET result = instance.Result;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        // Wire values run from -36 to -1 for errors, 1 for RET_OK and 2 for InitFailedPleaseRetry;
+        // Wire values run from -65 to -1 for errors, 1 for RET_OK and 2 for InitFailedPleaseRetry;
         // 0 is never written. A negative int32 is sign-extended to 64 bits as a varint. After the
         // header, -1 therefore takes 10 bytes, while RET_OK takes 1 byte.
         switch (result) {
@@ -496,6 +496,93 @@ public sealed partial class GameProtocolModel : TypeModel {
                 break;
             case GameProtocol.RET.FAILED:
                 ProtoWriter.WriteInt32(2, dest);
+                break;
+            case GameProtocol.RET.ERR_Already_Join_GuildMember:
+                ProtoWriter.WriteInt32(-37, dest);
+                break;
+            case GameProtocol.RET.ERR_Guild_Not_Auth:
+                ProtoWriter.WriteInt32(-38, dest);
+                break;
+            case GameProtocol.RET.ERR_Not_Choose_Task:
+                ProtoWriter.WriteInt32(-39, dest);
+                break;
+            case GameProtocol.RET.ERR_Guild_Donation_Failed:
+                ProtoWriter.WriteInt32(-40, dest);
+                break;
+            case GameProtocol.RET.ERR_Already_TaskState:
+                ProtoWriter.WriteInt32(-41, dest);
+                break;
+            case GameProtocol.RET.ERR_Not_Set_Condition:
+                ProtoWriter.WriteInt32(-42, dest);
+                break;
+            case GameProtocol.RET.ERR_Packet_NotEnough_ItemGold:
+                ProtoWriter.WriteInt32(-43, dest);
+                break;
+            case GameProtocol.RET.ERR_Packet_NoExist_BasicItem:
+                ProtoWriter.WriteInt32(-44, dest);
+                break;
+            case GameProtocol.RET.ERR_Already_Join_Guild:
+                ProtoWriter.WriteInt32(-45, dest);
+                break;
+            case GameProtocol.RET.ERR_AlreadyRecvGetAll:
+                ProtoWriter.WriteInt32(-46, dest);
+                break;
+            case GameProtocol.RET.ERR_GuildHouse_BuildingRemainsChunk:
+                ProtoWriter.WriteInt32(-47, dest);
+                break;
+            case GameProtocol.RET.ERR_VIP_TaskRemainsCount:
+                ProtoWriter.WriteInt32(-48, dest);
+                break;
+            case GameProtocol.RET.ERR_AlreadyRecvVIPTaskGetAll:
+                ProtoWriter.WriteInt32(-49, dest);
+                break;
+            case GameProtocol.RET.ERR_InGuild:
+                ProtoWriter.WriteInt32(-50, dest);
+                break;
+            case GameProtocol.RET.ERR_ReceivedRequestGuildList:
+                ProtoWriter.WriteInt32(-51, dest);
+                break;
+            case GameProtocol.RET.ERR_Fail_Execution_SelectGuildCommand:
+                ProtoWriter.WriteInt32(-52, dest);
+                break;
+            case GameProtocol.RET.ERR_AlreadyRecvContinuousCheck:
+                ProtoWriter.WriteInt32(-53, dest);
+                break;
+            case GameProtocol.RET.ERR_AlreadyRecvMail:
+                ProtoWriter.WriteInt32(-54, dest);
+                break;
+            case GameProtocol.RET.ERR_AlreadyRecvVIPTask:
+                ProtoWriter.WriteInt32(-55, dest);
+                break;
+            case GameProtocol.RET.ERR_Packet_WarResult_Error:
+                ProtoWriter.WriteInt32(-56, dest);
+                break;
+            case GameProtocol.RET.ERR_Packet_WarResult_Error_Cheat:
+                ProtoWriter.WriteInt32(-57, dest);
+                break;
+            case GameProtocol.RET.ERR_INVEN_FULL:
+                ProtoWriter.WriteInt32(-58, dest);
+                break;
+            case GameProtocol.RET.ERR_Build_DisableArea:
+                ProtoWriter.WriteInt32(-59, dest);
+                break;
+            case GameProtocol.RET.ERR_WorkerIsBusy:
+                ProtoWriter.WriteInt32(-60, dest);
+                break;
+            case GameProtocol.RET.ERR_Already_Get_Mail:
+                ProtoWriter.WriteInt32(-61, dest);
+                break;
+            case GameProtocol.RET.ERR_After_VipTask_Camp:
+                ProtoWriter.WriteInt32(-62, dest);
+                break;
+            case GameProtocol.RET.ERR_ALREADY_HANDLED_GIFTLIST:
+                ProtoWriter.WriteInt32(-63, dest);
+                break;
+            case GameProtocol.RET.ERR_PURCHASE_GET_RECEIPT:
+                ProtoWriter.WriteInt32(-64, dest);
+                break;
+            case GameProtocol.RET.ERR_PURCHASE_EMPTY_RECEIPT:
+                ProtoWriter.WriteInt32(-65, dest);
                 break;
             default:
                 // Any RET value without a case here throws instead of being written, including a

@@ -514,6 +514,7 @@ public sealed partial class GameProtocolModel : TypeModel
         typeof(global::GameProtocol.BUYCASHSHIELD_cs_REQ),
         typeof(global::GameProtocol.BUYGEM_cs_REQ),
         typeof(global::GameProtocol.BUYRESOURCE_cs_REQ),
+        typeof(global::GameProtocol.SELLBUILDING_cs_REQ),
         typeof(global::GameProtocol.CANCELCONTINENTCASTLECHANGE_cs_REQ),
         typeof(global::GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ),
         typeof(global::GameProtocol.CHATJOIN_cs_REQ),
@@ -641,7 +642,7 @@ public sealed partial class GameProtocolModel : TypeModel
 
     /// <summary>
     /// Reads one value of the type that key stands for (the same keys as Serialize), merging into value when it
-    /// is not null, and returns it. A key outside 0 to 625 reads nothing and returns null.
+    /// is not null, and returns it. A key outside 0 to 626 reads nothing and returns null.
     /// </summary>
     protected override object Deserialize(int key, object value, ProtoReader source)
     {
@@ -1150,129 +1151,130 @@ public sealed partial class GameProtocolModel : TypeModel
             case 500: return Read((global::GameProtocol.BUYCASHSHIELD_cs_REQ)value, source);
             case 501: return Read((global::GameProtocol.BUYGEM_cs_REQ)value, source);
             case 502: return Read((global::GameProtocol.BUYRESOURCE_cs_REQ)value, source);
-            case 503: return Read((global::GameProtocol.CANCELCONTINENTCASTLECHANGE_cs_REQ)value, source);
-            case 504: return Read((global::GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ)value, source);
-            case 505: return Read((global::GameProtocol.CHATJOIN_cs_REQ)value, source);
-            case 506: return Read((global::GameProtocol.CHATLIST_cs_REQ)value, source);
-            case 507: return Read((global::GameProtocol.CHATMESSAGE_cs_REQ)value, source);
-            case 508: return Read((global::GameProtocol.CHATMOVE_cs_REQ)value, source);
-            case 509: return Read((global::GameProtocol.CHEAT_cs_REQ)value, source);
-            case 510: return Read((global::GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ)value, source);
-            case 511: return Read((global::GameProtocol.COMBATRESULT_cs_REQ)value, source);
-            case 512: return Read((global::GameProtocol.CONFIRMREPORT_cs_REQ)value, source);
-            case 513: return Read((global::GameProtocol.CONSIGNSOLDER_cs_REQ)value, source);
-            case 514: return Read((global::GameProtocol.CONTINENTCASTLECHANGE_cs_REQ)value, source);
-            case 515: return Read((global::GameProtocol.DIRECTEVENTLIST_cs_REQ)value, source);
-            case 516: return Read((global::GameProtocol.DUNGEONENT_cs_REQ)value, source);
-            case 517: return Read((global::GameProtocol.EDITBUILDING_cs_REQ)value, source);
-            case 518: return Read((global::GameProtocol.ENDBUILDBUILDING_cs_REQ)value, source);
-            case 519: return Read((global::GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ)value, source);
-            case 520: return Read((global::GameProtocol.ENDFRIEND_cs_REQ)value, source);
-            case 521: return Read((global::GameProtocol.ENDHEROSLEEP_cs_REQ)value, source);
-            case 522: return Read((global::GameProtocol.ENDPVEWAR_RESULT_cs_REQ)value, source);
-            case 523: return Read((global::GameProtocol.ENDPVEWAR_cs_REQ)value, source);
-            case 524: return Read((global::GameProtocol.ENDUPGRADEBUILDING_cs_REQ)value, source);
-            case 525: return Read((global::GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ)value, source);
-            case 526: return Read((global::GameProtocol.ENDWAR_cs_REQ)value, source);
-            case 527: return Read((global::GameProtocol.ENDWITHDRAW_cs_REQ)value, source);
-            case 528: return Read((global::GameProtocol.END_EXTEND_UNITS_cs_REQ)value, source);
-            case 529: return Read((global::GameProtocol.END_UNIT_BUILD_cs_REQ)value, source);
-            case 530: return Read((global::GameProtocol.FRIENDGAMEINFO_cs_REQ)value, source);
-            case 531: return Read((global::GameProtocol.FRIENDLIST_cs_REQ)value, source);
-            case 532: return Read((global::GameProtocol.GACHACOLLECTION_cs_REQ)value, source);
-            case 533: return Read((global::GameProtocol.GACHAITEMUPEXP_cs_REQ)value, source);
-            case 534: return Read((global::GameProtocol.GETFRIENDHERO_cs_REQ)value, source);
-            case 535: return Read((global::GameProtocol.GETPVECLEAREDMAP_cs_REQ)value, source);
-            case 536: return Read((global::GameProtocol.GETSERVERPVEMAP_cs_REQ)value, source);
-            case 537: return Read((global::GameProtocol.GRADEUPGACHAITEM_cs_REQ)value, source);
-            case 538: return Read((global::GameProtocol.GUILDRANKING_cs_REQ)value, source);
-            case 539: return Read((global::GameProtocol.GUILDSIMPLE_cs_REQ)value, source);
-            case 540: return Read((global::GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ)value, source);
-            case 541: return Read((global::GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ)value, source);
-            case 542: return Read((global::GameProtocol.GUILD_INVITE_cs_REQ)value, source);
-            case 543: return Read((global::GameProtocol.GUILD_JOIN_cs_REQ)value, source);
-            case 544: return Read((global::GameProtocol.GUILD_KICK_cs_REQ)value, source);
-            case 545: return Read((global::GameProtocol.GUILD_LEADEVE_cs_REQ)value, source);
-            case 546: return Read((global::GameProtocol.GUILD_MANAGEMENT_cs_REQ)value, source);
-            case 547: return Read((global::GameProtocol.GUILD_MEMBER_LIST_cs_REQ)value, source);
-            case 548: return Read((global::GameProtocol.GUILD_RANDOMLIST_cs_REQ)value, source);
-            case 549: return Read((global::GameProtocol.GUILD_SEARCH_cs_REQ)value, source);
-            case 550: return Read((global::GameProtocol.GUILD_SENDTROOP_cs_REQ)value, source);
-            case 551: return Read((global::GameProtocol.GUILD_UNITSENDTROOP_cs_REQ)value, source);
-            case 552: return Read((global::GameProtocol.GUILD_VISIT_PLAYER_cs_REQ)value, source);
-            case 553: return Read((global::GameProtocol.HEROBUFFCLEAR_cs_REQ)value, source);
-            case 554: return Read((global::GameProtocol.HEROBUFFENCHANT_cs_REQ)value, source);
-            case 555: return Read((global::GameProtocol.HEROBUFFEQUIP_cs_REQ)value, source);
-            case 556: return Read((global::GameProtocol.HEROSLEEP_cs_REQ)value, source);
-            case 557: return Read((global::GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ)value, source);
-            case 558: return Read((global::GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ)value, source);
-            case 559: return Read((global::GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ)value, source);
-            case 560: return Read((global::GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ)value, source);
-            case 561: return Read((global::GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ)value, source);
-            case 562: return Read((global::GameProtocol.LOADPLAYER_cs_REQ)value, source);
-            case 563: return Read((global::GameProtocol.LOADWARINFO_cs_REQ)value, source);
-            case 564: return Read((global::GameProtocol.MISSIONLIST_cs_REQ)value, source);
-            case 565: return Read((global::GameProtocol.MISSIONREWARD_cs_REQ)value, source);
-            case 566: return Read((global::GameProtocol.MOVEMULTIWALL_cs_REQ)value, source);
-            case 567: return Read((global::GameProtocol.MYGUILDLEAGUE_cs_REQ)value, source);
-            case 568: return Read((global::GameProtocol.NEXTSTAGE_cs_REQ)value, source);
-            case 569: return Read((global::GameProtocol.OPENWALL_cs_REQ)value, source);
-            case 570: return Read((global::GameProtocol.PING_cs_REQ)value, source);
-            case 571: return Read((global::GameProtocol.PLAYERRANKING_cs_REQ)value, source);
-            case 572: return Read((global::GameProtocol.PROCESSGEM_cs_REQ)value, source);
-            case 573: return Read((global::GameProtocol.PURCHASE_CASH_cs_REQ)value, source);
-            case 574: return Read((global::GameProtocol.PURCHASE_MEDAL_cs_REQ)value, source);
-            case 575: return Read((global::GameProtocol.PURCHASE_STAMINA_cs_REQ)value, source);
-            case 576: return Read((global::GameProtocol.PVEDIEUNITRESULT_cs_REQ)value, source);
-            case 577: return Read((global::GameProtocol.PVPCHARM_cs_REQ)value, source);
-            case 578: return Read((global::GameProtocol.READYPVEWAR_cs_REQ)value, source);
-            case 579: return Read((global::GameProtocol.REDUCETIMEMULTIITEM_cs_REQ)value, source);
-            case 580: return Read((global::GameProtocol.REDUCETIME_cs_REQ)value, source);
-            case 581: return Read((global::GameProtocol.REGISTERFRIEND_cs_REQ)value, source);
-            case 582: return Read((global::GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ)value, source);
-            case 583: return Read((global::GameProtocol.REMOVEENVOBJECT_cs_REQ)value, source);
-            case 584: return Read((global::GameProtocol.REPAIR_TRAP_cs_REQ)value, source);
-            case 585: return Read((global::GameProtocol.REPLAYEND_cs_REQ)value, source);
-            case 586: return Read((global::GameProtocol.REPLAYLIST_cs_REQ)value, source);
-            case 587: return Read((global::GameProtocol.REPORTLIST_cs_REQ)value, source);
-            case 588: return Read((global::GameProtocol.REQENVOBJECTCHECK_cs_REQ)value, source);
-            case 589: return Read((global::GameProtocol.REQUEST_CREATE_cs_REQ)value, source);
-            case 590: return Read((global::GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ)value, source);
-            case 591: return Read((global::GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ)value, source);
-            case 592: return Read((global::GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ)value, source);
-            case 593: return Read((global::GameProtocol.RESETPINGPONGTIMER_cs_REQ)value, source);
-            case 594: return Read((global::GameProtocol.RESETTUTORIAL_cs_REQ)value, source);
-            case 595: return Read((global::GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ)value, source);
-            case 596: return Read((global::GameProtocol.RUNGACHA_cs_REQ)value, source);
-            case 597: return Read((global::GameProtocol.SAVEWORLD_cs_REQ)value, source);
-            case 598: return Read((global::GameProtocol.SEARCHENEMY_cs_REQ)value, source);
-            case 599: return Read((global::GameProtocol.SEARCHFRIEND_cs_REQ)value, source);
-            case 600: return Read((global::GameProtocol.SELLGACHAITEM_cs_REQ)value, source);
-            case 601: return Read((global::GameProtocol.SETCHECKSUMPVEMAP_cs_REQ)value, source);
-            case 602: return Read((global::GameProtocol.SHOPBUYITEM_cs_REQ)value, source);
-            case 603: return Read((global::GameProtocol.STARTEDITMODE_cs_REQ)value, source);
-            case 604: return Read((global::GameProtocol.STARTPVEWAR_cs_REQ)value, source);
-            case 605: return Read((global::GameProtocol.STARTWAR_cs_REQ)value, source);
-            case 606: return Read((global::GameProtocol.START_TYPE_CHANGE_cs_REQ)value, source);
-            case 607: return Read((global::GameProtocol.START_TYPE_REQUEST_cs_REQ)value, source);
-            case 608: return Read((global::GameProtocol.TILTMAINSIGHT_cs_REQ)value, source);
-            case 609: return Read((global::GameProtocol.UNITEQUIP_cs_REQ)value, source);
-            case 610: return Read((global::GameProtocol.UNITMOVE_cs_REQ)value, source);
-            case 611: return Read((global::GameProtocol.UNIT_BUILD_cs_REQ)value, source);
-            case 612: return Read((global::GameProtocol.UNKNOWNERRORCODE_cs_REQ)value, source);
-            case 613: return Read((global::GameProtocol.UPGRADEBUILDING_cs_REQ)value, source);
-            case 614: return Read((global::GameProtocol.UPGRADEGACHAITEM_cs_REQ)value, source);
-            case 615: return Read((global::GameProtocol.UPGRADEMULTIWALL_cs_REQ)value, source);
-            case 616: return Read((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, source);
-            case 617: return Read((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, source);
-            case 618: return Read((global::GameProtocol.VISITFRIEND_cs_REQ)value, source);
-            case 619: return Read((global::GameProtocol.SNBattleListResponse)value, source);
-            case 620: return Read((global::GameProtocol.SNPacketBuildBuildingResponse)value, source);
-            case 621: return Read((global::GameProtocol.SNPacketBuildEnd)value, source);
-            case 622: return Read((global::GameProtocol.SNPacketUpgradeEnd)value, source);
-            case 623: return Read((global::GameProtocol.SNPacketUpgradeUnitResponse)value, source);
-            case 624: return Read((global::GameProtocol.SNPlayer)value, source);
-            case 625: return Read((global::GameProtocol.SRegisterFriendResponse)value, source);
+            case 503: return Read((global::GameProtocol.SELLBUILDING_cs_REQ)value, source);
+            case 504: return Read((global::GameProtocol.CANCELCONTINENTCASTLECHANGE_cs_REQ)value, source);
+            case 505: return Read((global::GameProtocol.CANCELUPGRADEGACHAITEM_cs_REQ)value, source);
+            case 506: return Read((global::GameProtocol.CHATJOIN_cs_REQ)value, source);
+            case 507: return Read((global::GameProtocol.CHATLIST_cs_REQ)value, source);
+            case 508: return Read((global::GameProtocol.CHATMESSAGE_cs_REQ)value, source);
+            case 509: return Read((global::GameProtocol.CHATMOVE_cs_REQ)value, source);
+            case 510: return Read((global::GameProtocol.CHEAT_cs_REQ)value, source);
+            case 511: return Read((global::GameProtocol.COMBATDESTRUCTSUCCESS_cs_REQ)value, source);
+            case 512: return Read((global::GameProtocol.COMBATRESULT_cs_REQ)value, source);
+            case 513: return Read((global::GameProtocol.CONFIRMREPORT_cs_REQ)value, source);
+            case 514: return Read((global::GameProtocol.CONSIGNSOLDER_cs_REQ)value, source);
+            case 515: return Read((global::GameProtocol.CONTINENTCASTLECHANGE_cs_REQ)value, source);
+            case 516: return Read((global::GameProtocol.DIRECTEVENTLIST_cs_REQ)value, source);
+            case 517: return Read((global::GameProtocol.DUNGEONENT_cs_REQ)value, source);
+            case 518: return Read((global::GameProtocol.EDITBUILDING_cs_REQ)value, source);
+            case 519: return Read((global::GameProtocol.ENDBUILDBUILDING_cs_REQ)value, source);
+            case 520: return Read((global::GameProtocol.ENDCONTINENTCASTLECHANGE_cs_REQ)value, source);
+            case 521: return Read((global::GameProtocol.ENDFRIEND_cs_REQ)value, source);
+            case 522: return Read((global::GameProtocol.ENDHEROSLEEP_cs_REQ)value, source);
+            case 523: return Read((global::GameProtocol.ENDPVEWAR_RESULT_cs_REQ)value, source);
+            case 524: return Read((global::GameProtocol.ENDPVEWAR_cs_REQ)value, source);
+            case 525: return Read((global::GameProtocol.ENDUPGRADEBUILDING_cs_REQ)value, source);
+            case 526: return Read((global::GameProtocol.ENDUPGRADEGACHAITEM_cs_REQ)value, source);
+            case 527: return Read((global::GameProtocol.ENDWAR_cs_REQ)value, source);
+            case 528: return Read((global::GameProtocol.ENDWITHDRAW_cs_REQ)value, source);
+            case 529: return Read((global::GameProtocol.END_EXTEND_UNITS_cs_REQ)value, source);
+            case 530: return Read((global::GameProtocol.END_UNIT_BUILD_cs_REQ)value, source);
+            case 531: return Read((global::GameProtocol.FRIENDGAMEINFO_cs_REQ)value, source);
+            case 532: return Read((global::GameProtocol.FRIENDLIST_cs_REQ)value, source);
+            case 533: return Read((global::GameProtocol.GACHACOLLECTION_cs_REQ)value, source);
+            case 534: return Read((global::GameProtocol.GACHAITEMUPEXP_cs_REQ)value, source);
+            case 535: return Read((global::GameProtocol.GETFRIENDHERO_cs_REQ)value, source);
+            case 536: return Read((global::GameProtocol.GETPVECLEAREDMAP_cs_REQ)value, source);
+            case 537: return Read((global::GameProtocol.GETSERVERPVEMAP_cs_REQ)value, source);
+            case 538: return Read((global::GameProtocol.GRADEUPGACHAITEM_cs_REQ)value, source);
+            case 539: return Read((global::GameProtocol.GUILDRANKING_cs_REQ)value, source);
+            case 540: return Read((global::GameProtocol.GUILDSIMPLE_cs_REQ)value, source);
+            case 541: return Read((global::GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ)value, source);
+            case 542: return Read((global::GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ)value, source);
+            case 543: return Read((global::GameProtocol.GUILD_INVITE_cs_REQ)value, source);
+            case 544: return Read((global::GameProtocol.GUILD_JOIN_cs_REQ)value, source);
+            case 545: return Read((global::GameProtocol.GUILD_KICK_cs_REQ)value, source);
+            case 546: return Read((global::GameProtocol.GUILD_LEADEVE_cs_REQ)value, source);
+            case 547: return Read((global::GameProtocol.GUILD_MANAGEMENT_cs_REQ)value, source);
+            case 548: return Read((global::GameProtocol.GUILD_MEMBER_LIST_cs_REQ)value, source);
+            case 549: return Read((global::GameProtocol.GUILD_RANDOMLIST_cs_REQ)value, source);
+            case 550: return Read((global::GameProtocol.GUILD_SEARCH_cs_REQ)value, source);
+            case 551: return Read((global::GameProtocol.GUILD_SENDTROOP_cs_REQ)value, source);
+            case 552: return Read((global::GameProtocol.GUILD_UNITSENDTROOP_cs_REQ)value, source);
+            case 553: return Read((global::GameProtocol.GUILD_VISIT_PLAYER_cs_REQ)value, source);
+            case 554: return Read((global::GameProtocol.HEROBUFFCLEAR_cs_REQ)value, source);
+            case 555: return Read((global::GameProtocol.HEROBUFFENCHANT_cs_REQ)value, source);
+            case 556: return Read((global::GameProtocol.HEROBUFFEQUIP_cs_REQ)value, source);
+            case 557: return Read((global::GameProtocol.HEROSLEEP_cs_REQ)value, source);
+            case 558: return Read((global::GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ)value, source);
+            case 559: return Read((global::GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ)value, source);
+            case 560: return Read((global::GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ)value, source);
+            case 561: return Read((global::GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ)value, source);
+            case 562: return Read((global::GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ)value, source);
+            case 563: return Read((global::GameProtocol.LOADPLAYER_cs_REQ)value, source);
+            case 564: return Read((global::GameProtocol.LOADWARINFO_cs_REQ)value, source);
+            case 565: return Read((global::GameProtocol.MISSIONLIST_cs_REQ)value, source);
+            case 566: return Read((global::GameProtocol.MISSIONREWARD_cs_REQ)value, source);
+            case 567: return Read((global::GameProtocol.MOVEMULTIWALL_cs_REQ)value, source);
+            case 568: return Read((global::GameProtocol.MYGUILDLEAGUE_cs_REQ)value, source);
+            case 569: return Read((global::GameProtocol.NEXTSTAGE_cs_REQ)value, source);
+            case 570: return Read((global::GameProtocol.OPENWALL_cs_REQ)value, source);
+            case 571: return Read((global::GameProtocol.PING_cs_REQ)value, source);
+            case 572: return Read((global::GameProtocol.PLAYERRANKING_cs_REQ)value, source);
+            case 573: return Read((global::GameProtocol.PROCESSGEM_cs_REQ)value, source);
+            case 574: return Read((global::GameProtocol.PURCHASE_CASH_cs_REQ)value, source);
+            case 575: return Read((global::GameProtocol.PURCHASE_MEDAL_cs_REQ)value, source);
+            case 576: return Read((global::GameProtocol.PURCHASE_STAMINA_cs_REQ)value, source);
+            case 577: return Read((global::GameProtocol.PVEDIEUNITRESULT_cs_REQ)value, source);
+            case 578: return Read((global::GameProtocol.PVPCHARM_cs_REQ)value, source);
+            case 579: return Read((global::GameProtocol.READYPVEWAR_cs_REQ)value, source);
+            case 580: return Read((global::GameProtocol.REDUCETIMEMULTIITEM_cs_REQ)value, source);
+            case 581: return Read((global::GameProtocol.REDUCETIME_cs_REQ)value, source);
+            case 582: return Read((global::GameProtocol.REGISTERFRIEND_cs_REQ)value, source);
+            case 583: return Read((global::GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ)value, source);
+            case 584: return Read((global::GameProtocol.REMOVEENVOBJECT_cs_REQ)value, source);
+            case 585: return Read((global::GameProtocol.REPAIR_TRAP_cs_REQ)value, source);
+            case 586: return Read((global::GameProtocol.REPLAYEND_cs_REQ)value, source);
+            case 587: return Read((global::GameProtocol.REPLAYLIST_cs_REQ)value, source);
+            case 588: return Read((global::GameProtocol.REPORTLIST_cs_REQ)value, source);
+            case 589: return Read((global::GameProtocol.REQENVOBJECTCHECK_cs_REQ)value, source);
+            case 590: return Read((global::GameProtocol.REQUEST_CREATE_cs_REQ)value, source);
+            case 591: return Read((global::GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ)value, source);
+            case 592: return Read((global::GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ)value, source);
+            case 593: return Read((global::GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ)value, source);
+            case 594: return Read((global::GameProtocol.RESETPINGPONGTIMER_cs_REQ)value, source);
+            case 595: return Read((global::GameProtocol.RESETTUTORIAL_cs_REQ)value, source);
+            case 596: return Read((global::GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ)value, source);
+            case 597: return Read((global::GameProtocol.RUNGACHA_cs_REQ)value, source);
+            case 598: return Read((global::GameProtocol.SAVEWORLD_cs_REQ)value, source);
+            case 599: return Read((global::GameProtocol.SEARCHENEMY_cs_REQ)value, source);
+            case 600: return Read((global::GameProtocol.SEARCHFRIEND_cs_REQ)value, source);
+            case 601: return Read((global::GameProtocol.SELLGACHAITEM_cs_REQ)value, source);
+            case 602: return Read((global::GameProtocol.SETCHECKSUMPVEMAP_cs_REQ)value, source);
+            case 603: return Read((global::GameProtocol.SHOPBUYITEM_cs_REQ)value, source);
+            case 604: return Read((global::GameProtocol.STARTEDITMODE_cs_REQ)value, source);
+            case 605: return Read((global::GameProtocol.STARTPVEWAR_cs_REQ)value, source);
+            case 606: return Read((global::GameProtocol.STARTWAR_cs_REQ)value, source);
+            case 607: return Read((global::GameProtocol.START_TYPE_CHANGE_cs_REQ)value, source);
+            case 608: return Read((global::GameProtocol.START_TYPE_REQUEST_cs_REQ)value, source);
+            case 609: return Read((global::GameProtocol.TILTMAINSIGHT_cs_REQ)value, source);
+            case 610: return Read((global::GameProtocol.UNITEQUIP_cs_REQ)value, source);
+            case 611: return Read((global::GameProtocol.UNITMOVE_cs_REQ)value, source);
+            case 612: return Read((global::GameProtocol.UNIT_BUILD_cs_REQ)value, source);
+            case 613: return Read((global::GameProtocol.UNKNOWNERRORCODE_cs_REQ)value, source);
+            case 614: return Read((global::GameProtocol.UPGRADEBUILDING_cs_REQ)value, source);
+            case 615: return Read((global::GameProtocol.UPGRADEGACHAITEM_cs_REQ)value, source);
+            case 616: return Read((global::GameProtocol.UPGRADEMULTIWALL_cs_REQ)value, source);
+            case 617: return Read((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, source);
+            case 618: return Read((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, source);
+            case 619: return Read((global::GameProtocol.VISITFRIEND_cs_REQ)value, source);
+            case 620: return Read((global::GameProtocol.SNBattleListResponse)value, source);
+            case 621: return Read((global::GameProtocol.SNPacketBuildBuildingResponse)value, source);
+            case 622: return Read((global::GameProtocol.SNPacketBuildEnd)value, source);
+            case 623: return Read((global::GameProtocol.SNPacketUpgradeEnd)value, source);
+            case 624: return Read((global::GameProtocol.SNPacketUpgradeUnitResponse)value, source);
+            case 625: return Read((global::GameProtocol.SNPlayer)value, source);
+            case 626: return Read((global::GameProtocol.SRegisterFriendResponse)value, source);
         }
         return null;
     }
@@ -2859,11 +2861,8 @@ public sealed partial class GameProtocolModel : TypeModel
     private static void Write(global::GameProtocol.SNChatMessageServerSend instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNChatMessageServerSend)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNChatMessageServerSend), ((object)instance).GetType());
-        if (instance.__n084fed08b978af4d7d196a74 != null)
-        {
-            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            ProtoWriter.WriteString(instance.__n084fed08b978af4d7d196a74, writer);
-        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__n2b4c342f5433ebe591a1da77, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
@@ -2881,10 +2880,19 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.__n67586e98fad27da0b9968bc0, writer);
         ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__nbeead77994cf573341ec17b5, writer);
-        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__n01ba4719c80b6fe911b091a7, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Fixed32, writer);
+        ProtoWriter.WriteSingle(instance.__n01ba4719c80b6fe911b091a7, writer);
         ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__nef6cbd2161eaea7943ce8693, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.iRoomID, writer);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.italker, writer);
+        if (instance.talker != null)
+        {
+            ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
+            ProtoWriter.WriteString(instance.talker, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -2897,7 +2905,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__n084fed08b978af4d7d196a74 = reader.ReadString();
+                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
                     break;
                 case 2:
                     instance.__n2b4c342f5433ebe591a1da77 = reader.ReadInt32();
@@ -2921,10 +2929,19 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.__nbeead77994cf573341ec17b5 = reader.ReadInt32();
                     break;
                 case 9:
-                    instance.__n01ba4719c80b6fe911b091a7 = reader.ReadInt32();
+                    instance.__n01ba4719c80b6fe911b091a7 = reader.ReadSingle();
                     break;
                 case 10:
                     instance.__nef6cbd2161eaea7943ce8693 = reader.ReadInt32();
+                    break;
+                case 11:
+                    instance.iRoomID = reader.ReadInt32();
+                    break;
+                case 12:
+                    instance.italker = reader.ReadUInt64();
+                    break;
+                case 13:
+                    instance.talker = reader.ReadString();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -2967,7 +2984,9 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNChatMoveResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNChatMoveResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ichannel, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -2980,7 +2999,10 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.ichannel = reader.ReadInt32();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -3112,10 +3134,26 @@ public sealed partial class GameProtocolModel : TypeModel
                 ProtoWriter.EndSubItem(token, writer);
             }
         }
-        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.LoginComboRewardList, writer);
-        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.ShopDcList, writer);
+        if (instance.LoginComboRewardList != null)
+        {
+            foreach (global::GameProtocol.SNDirectEventListResponse.LoginComboReward item in instance.LoginComboRewardList)
+            {
+                ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.ShopDcList != null)
+        {
+            foreach (global::GameProtocol.SNDirectEventListResponse.ShopDc item in instance.ShopDcList)
+            {
+                ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -3138,10 +3176,18 @@ public sealed partial class GameProtocolModel : TypeModel
                     }
                     break;
                 case 3:
-                    instance.LoginComboRewardList = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.LoginComboRewardList.Add(Read((global::GameProtocol.SNDirectEventListResponse.LoginComboReward)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 case 4:
-                    instance.ShopDcList = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.ShopDcList.Add(Read((global::GameProtocol.SNDirectEventListResponse.ShopDc)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -4401,7 +4447,7 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGradeUpGachaItemResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGradeUpGachaItemResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.RetCode, writer);
+        ProtoWriter.WriteInt32((int)instance.RetCode, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.ObjectGroup, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
@@ -4410,8 +4456,13 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.ObjectType, writer);
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.NeedConsumeItemSid, writer);
-        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.NewItem, writer);
+        if (instance.NewItem != null)
+        {
+            ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+            SubItemToken token6 = ProtoWriter.StartSubItem(instance.NewItem, writer);
+            Write(instance.NewItem, writer);
+            ProtoWriter.EndSubItem(token6, writer);
+        }
         ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.Sid, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
@@ -4426,7 +4477,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.RetCode = reader.ReadInt32();
+                    instance.RetCode = (global::GameProtocol.RET)reader.ReadInt32();
                     break;
                 case 2:
                     instance.ObjectGroup = reader.ReadInt32();
@@ -4441,7 +4492,11 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.NeedConsumeItemSid = reader.ReadInt32();
                     break;
                 case 6:
-                    instance.NewItem = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.NewItem = Read(instance.NewItem, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 case 7:
                     instance.Sid = reader.ReadInt32();
@@ -4459,9 +4514,16 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildApprovalServerSend)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildApprovalServerSend), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.nGuildUniqueKey, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        if (instance.sGuildName != null)
+        {
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            ProtoWriter.WriteString(instance.sGuildName, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -4474,10 +4536,16 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
                     break;
                 case 2:
+                    instance.nGuildUniqueKey = reader.ReadInt32();
+                    break;
+                case 3:
                     instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.sGuildName = reader.ReadString();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -4616,9 +4684,16 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildInviteAcceptServerSendResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildInviteAcceptServerSendResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.nGuildUniqueKey, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        if (instance.sGuildName != null)
+        {
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            ProtoWriter.WriteString(instance.sGuildName, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -4631,10 +4706,16 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
                     break;
                 case 2:
+                    instance.nGuildUniqueKey = reader.ReadInt32();
+                    break;
+                case 3:
                     instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.sGuildName = reader.ReadString();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -4779,14 +4860,16 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildManagementResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildManagementResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__n67586e98fad27da0b9968bc0, writer);
+        ProtoWriter.WriteInt32(instance.guildId, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        ProtoWriter.WriteInt32(instance.__n67586e98fad27da0b9968bc0, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__ne52d9c508c502347344d8c07, writer);
+        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne52d9c508c502347344d8c07, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__ne77b9a9ae9e30b0dbdb6f510, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
@@ -4800,18 +4883,21 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
                     break;
                 case 2:
-                    instance.__n67586e98fad27da0b9968bc0 = reader.ReadInt32();
+                    instance.guildId = reader.ReadInt32();
                     break;
                 case 3:
-                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    instance.__n67586e98fad27da0b9968bc0 = reader.ReadInt32();
                     break;
                 case 4:
-                    instance.__ne52d9c508c502347344d8c07 = reader.ReadInt32();
+                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
                     break;
                 case 5:
+                    instance.__ne52d9c508c502347344d8c07 = reader.ReadInt32();
+                    break;
+                case 6:
                     instance.__ne77b9a9ae9e30b0dbdb6f510 = reader.ReadInt32();
                     break;
                 default:
@@ -4976,7 +5062,19 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildRankingListResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildRankingListResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.remainTime, writer);
+        if (instance.guildRankInfos != null)
+        {
+            foreach (global::GameProtocol.__n662bb6846ad57116d123d130 item in instance.guildRankInfos)
+            {
+                ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -4989,7 +5087,17 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.remainTime = reader.ReadInt32();
+                    break;
+                case 3:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.guildRankInfos.Add(Read((global::GameProtocol.__n662bb6846ad57116d123d130)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -5084,6 +5192,16 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.__ne77b9a9ae9e30b0dbdb6f510, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__n67586e98fad27da0b9968bc0, writer);
+        if (instance.silos != null)
+        {
+            foreach (global::GameProtocol.SilosCheck.SilosInfo item in instance.silos)
+            {
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -5107,6 +5225,13 @@ public sealed partial class GameProtocolModel : TypeModel
                 case 4:
                     instance.__n67586e98fad27da0b9968bc0 = reader.ReadInt32();
                     break;
+                case 5:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.silos.Add(Read((global::GameProtocol.SilosCheck.SilosInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
                 default:
                     reader.AppendExtensionData(instance);
                     break;
@@ -5123,6 +5248,8 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__ne77b9a9ae9e30b0dbdb6f510, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.nSender, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -5140,6 +5267,9 @@ public sealed partial class GameProtocolModel : TypeModel
                 case 2:
                     instance.__ne77b9a9ae9e30b0dbdb6f510 = reader.ReadInt32();
                     break;
+                case 3:
+                    instance.nSender = reader.ReadUInt64();
+                    break;
                 default:
                     reader.AppendExtensionData(instance);
                     break;
@@ -5153,10 +5283,17 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildSimpleInfoResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildSimpleInfoResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        ProtoWriter.WriteInt32(instance.nGuildUniqueKey, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        if (instance.sGuildName != null)
+        {
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            ProtoWriter.WriteString(instance.sGuildName, writer);
+        }
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.__ne52d9c508c502347344d8c07, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
@@ -5170,12 +5307,18 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
                     break;
                 case 2:
-                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    instance.nGuildUniqueKey = reader.ReadInt32();
                     break;
                 case 3:
+                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.sGuildName = reader.ReadString();
+                    break;
+                case 5:
                     instance.__ne52d9c508c502347344d8c07 = reader.ReadInt32();
                     break;
                 default:
@@ -6341,7 +6484,23 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNMailConfirmResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNMailConfirmResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteUInt64(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.mailId, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.cash, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        if (instance.silos != null)
+        {
+            foreach (global::GameProtocol.SilosCheck.SilosInfo item in instance.silos)
+            {
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -6354,7 +6513,23 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadUInt64();
+                    instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.mailId = reader.ReadUInt64();
+                    break;
+                case 3:
+                    instance.cash = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    break;
+                case 5:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.silos.Add(Read((global::GameProtocol.SilosCheck.SilosInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -6616,13 +6791,10 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32((int)instance.ret, writer);
         if (instance.acquireGacha != null)
         {
-            foreach (global::GameProtocol.SNoEndPveWarResultResponse.acquireGachaRecord item in instance.acquireGacha)
-            {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
-                Write(item, writer);
-                ProtoWriter.EndSubItem(token, writer);
-            }
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            SubItemToken token2 = ProtoWriter.StartSubItem(instance.acquireGacha, writer);
+            Write(instance.acquireGacha, writer);
+            ProtoWriter.EndSubItem(token2, writer);
         }
         if (instance.objectCounters != null)
         {
@@ -6723,7 +6895,7 @@ public sealed partial class GameProtocolModel : TypeModel
                 case 2:
                     {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        instance.acquireGacha.Add(Read((global::GameProtocol.SNoEndPveWarResultResponse.acquireGachaRecord)null, reader));
+                        instance.acquireGacha = Read(instance.acquireGacha, reader);
                         ProtoReader.EndSubItem(token, reader);
                     }
                     break;
@@ -7269,6 +7441,16 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.gemType, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.count, writer);
+        if (instance.silos != null)
+        {
+            foreach (global::GameProtocol.SilosCheck.SilosInfo item in instance.silos)
+            {
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -7291,6 +7473,13 @@ public sealed partial class GameProtocolModel : TypeModel
                     break;
                 case 4:
                     instance.count = reader.ReadInt32();
+                    break;
+                case 5:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.silos.Add(Read((global::GameProtocol.SilosCheck.SilosInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -7802,6 +7991,16 @@ public sealed partial class GameProtocolModel : TypeModel
                 ProtoWriter.EndSubItem(token, writer);
             }
         }
+        if (instance.silos != null)
+        {
+            foreach (global::GameProtocol.SilosCheck.SilosInfo item in instance.silos)
+            {
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -7826,6 +8025,13 @@ public sealed partial class GameProtocolModel : TypeModel
                     {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         instance.Resource.Add(Read((global::GameProtocol.SResourceCollectResponse.ResourceRecord)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 5:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.silos.Add(Read((global::GameProtocol.SilosCheck.SilosInfo)null, reader));
                         ProtoReader.EndSubItem(token, reader);
                     }
                     break;
@@ -7975,8 +8181,13 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.FriendGachaItemId, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.FriendUserDbKey, writer);
-        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.ReplayData, writer);
+        if (instance.ReplayData != null)
+        {
+            ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+            SubItemToken token5 = ProtoWriter.StartSubItem(instance.ReplayData, writer);
+            Write(instance.ReplayData, writer);
+            ProtoWriter.EndSubItem(token5, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -8005,7 +8216,11 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.FriendUserDbKey = reader.ReadInt32();
                     break;
                 case 5:
-                    instance.ReplayData = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.ReplayData = Read(instance.ReplayData, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -8059,6 +8274,16 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.AddResource, writer);
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.AddPower, writer);
+        if (instance.silos != null)
+        {
+            foreach (global::GameProtocol.SilosCheck.SilosInfo item in instance.silos)
+            {
+                ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -8088,6 +8313,13 @@ public sealed partial class GameProtocolModel : TypeModel
                 case 6:
                     instance.AddPower = reader.ReadInt32();
                     break;
+                case 7:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.silos.Add(Read((global::GameProtocol.SilosCheck.SilosInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
                 default:
                     reader.AppendExtensionData(instance);
                     break;
@@ -8110,6 +8342,16 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.eObjGroup, writer);
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.eMineral_GN, writer);
+        if (instance.silos != null)
+        {
+            foreach (global::GameProtocol.SilosCheck.SilosInfo item in instance.silos)
+            {
+                ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -8135,6 +8377,13 @@ public sealed partial class GameProtocolModel : TypeModel
                     break;
                 case 5:
                     instance.eMineral_GN = reader.ReadInt32();
+                    break;
+                case 6:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.silos.Add(Read((global::GameProtocol.SilosCheck.SilosInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -9339,6 +9588,49 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.BUYRESOURCE_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SELLBUILDING_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SELLBUILDING_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SELLBUILDING_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ObjId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ObjType, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.cost, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.UseResourceType, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SELLBUILDING_cs_REQ Read(global::GameProtocol.SELLBUILDING_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SELLBUILDING_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.ObjId = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.ObjType = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.cost = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.UseResourceType = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SELLBUILDING_cs_REQ(), reader);
         return instance;
     }
 
@@ -14577,6 +14869,82 @@ public sealed partial class GameProtocolModel : TypeModel
         return instance;
     }
 
+    private static void Write(global::GameProtocol.SNDirectEventListResponse.LoginComboReward instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNDirectEventListResponse.LoginComboReward)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNDirectEventListResponse.LoginComboReward), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.RewardType, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Point, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Category, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ResourceName, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ObjectType, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNDirectEventListResponse.LoginComboReward Read(global::GameProtocol.SNDirectEventListResponse.LoginComboReward instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNDirectEventListResponse.LoginComboReward(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.RewardType = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.Point = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.Category = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.ResourceName = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.ObjectType = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNDirectEventListResponse.LoginComboReward(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNDirectEventListResponse.ShopDc instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNDirectEventListResponse.ShopDc)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNDirectEventListResponse.ShopDc), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ObjectType, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNDirectEventListResponse.ShopDc Read(global::GameProtocol.SNDirectEventListResponse.ShopDc instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNDirectEventListResponse.ShopDc(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.ObjectType = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNDirectEventListResponse.ShopDc(), reader);
+        return instance;
+    }
+
     private static void Write(global::GameProtocol.__PVE_PLAYER_DATA__ instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.__PVE_PLAYER_DATA__)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__PVE_PLAYER_DATA__), ((object)instance).GetType());
@@ -14590,10 +14958,18 @@ public sealed partial class GameProtocolModel : TypeModel
                 ProtoWriter.EndSubItem(token, writer);
             }
         }
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.m_stListPveObjectInfo, writer);
+        if (instance.m_stListPveObjectInfo != null)
+        {
+            foreach (global::GameProtocol.__PVE_BUILDING_DATA__ item in instance.m_stListPveObjectInfo)
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.m_iOwnerPID, writer);
+        ProtoWriter.WriteUInt64(instance.m_iOwnerPID, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.m_iOwnerPlayerLevel, writer);
         if (instance.m_strOwnerPlayerName != null)
@@ -14622,10 +14998,14 @@ public sealed partial class GameProtocolModel : TypeModel
                     }
                     break;
                 case 2:
-                    instance.m_stListPveObjectInfo = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.m_stListPveObjectInfo.Add(Read((global::GameProtocol.__PVE_BUILDING_DATA__)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 case 3:
-                    instance.m_iOwnerPID = reader.ReadInt32();
+                    instance.m_iOwnerPID = reader.ReadUInt64();
                     break;
                 case 4:
                     instance.m_iOwnerPlayerLevel = reader.ReadInt32();
@@ -15058,10 +15438,20 @@ public sealed partial class GameProtocolModel : TypeModel
     private static void Write(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord), ((object)instance).GetType());
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.Guild, writer);
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.Boss, writer);
+        if (instance.Guild != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(instance.Guild, writer);
+            Write(instance.Guild, writer);
+            ProtoWriter.EndSubItem(token1, writer);
+        }
+        if (instance.Boss != null)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            SubItemToken token2 = ProtoWriter.StartSubItem(instance.Boss, writer);
+            Write(instance.Boss, writer);
+            ProtoWriter.EndSubItem(token2, writer);
+        }
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.MemberCnt, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
@@ -15080,10 +15470,18 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Guild = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.Guild = Read(instance.Guild, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 case 2:
-                    instance.Boss = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.Boss = Read(instance.Boss, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 case 3:
                     instance.MemberCnt = reader.ReadInt32();
@@ -15100,6 +15498,49 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNGradeUpGachaItemResponse.NewItemRecord instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNGradeUpGachaItemResponse.NewItemRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGradeUpGachaItemResponse.NewItemRecord), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ItemObjectId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ItemObjectGroup, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ItemObjectType, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ItemObjectTypeVariable, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNGradeUpGachaItemResponse.NewItemRecord Read(global::GameProtocol.SNGradeUpGachaItemResponse.NewItemRecord instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNGradeUpGachaItemResponse.NewItemRecord(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.ItemObjectId = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.ItemObjectGroup = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.ItemObjectType = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.ItemObjectTypeVariable = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNGradeUpGachaItemResponse.NewItemRecord(), reader);
         return instance;
     }
 
@@ -15476,6 +15917,87 @@ public sealed partial class GameProtocolModel : TypeModel
         return instance;
     }
 
+    private static void Write(global::GameProtocol.__n662bb6846ad57116d123d130 instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.__n662bb6846ad57116d123d130)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n662bb6846ad57116d123d130), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n01ba4719c80b6fe911b091a7, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne52d9c508c502347344d8c07, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n67586e98fad27da0b9968bc0, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__nca358758f6d27e6cf4527293, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__nbeead77994cf573341ec17b5, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne77b9a9ae9e30b0dbdb6f510, writer);
+        if (instance.name != null)
+        {
+            ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
+            ProtoWriter.WriteString(instance.name, writer);
+        }
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n2b4c342f5433ebe591a1da77, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne7cf46a078fed4fafd0b5e3a, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.__n662bb6846ad57116d123d130 Read(global::GameProtocol.__n662bb6846ad57116d123d130 instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__n662bb6846ad57116d123d130(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.__n01ba4719c80b6fe911b091a7 = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.__ne52d9c508c502347344d8c07 = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.__n67586e98fad27da0b9968bc0 = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.__nca358758f6d27e6cf4527293 = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.__nbeead77994cf573341ec17b5 = reader.ReadInt32();
+                    break;
+                case 7:
+                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    break;
+                case 8:
+                    instance.__ne77b9a9ae9e30b0dbdb6f510 = reader.ReadInt32();
+                    break;
+                case 9:
+                    instance.name = reader.ReadString();
+                    break;
+                case 10:
+                    instance.__n2b4c342f5433ebe591a1da77 = reader.ReadInt32();
+                    break;
+                case 11:
+                    instance.__ne7cf46a078fed4fafd0b5e3a = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__n662bb6846ad57116d123d130(), reader);
+        return instance;
+    }
+
     private static void Write(global::GameProtocol.SNGuildSearchListResponse.GuildsRecord instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildSearchListResponse.GuildsRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildSearchListResponse.GuildsRecord), ((object)instance).GetType());
@@ -15557,6 +16079,44 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNGuildSearchListResponse.GuildsRecord(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SilosCheck.SilosInfo instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SilosCheck.SilosInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SilosCheck.SilosInfo), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.objectid, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.objectype, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.counter, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SilosCheck.SilosInfo Read(global::GameProtocol.SilosCheck.SilosInfo instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SilosCheck.SilosInfo(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.objectid = reader.ReadUInt64();
+                    break;
+                case 2:
+                    instance.objectype = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.counter = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SilosCheck.SilosInfo(), reader);
         return instance;
     }
 
@@ -16706,6 +17266,39 @@ public sealed partial class GameProtocolModel : TypeModel
         return instance;
     }
 
+    private static void Write(global::GameProtocol.SSearchEnemyResponse.ReplayDataRecord instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SSearchEnemyResponse.ReplayDataRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SSearchEnemyResponse.ReplayDataRecord), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ObjType, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Level, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SSearchEnemyResponse.ReplayDataRecord Read(global::GameProtocol.SSearchEnemyResponse.ReplayDataRecord instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SSearchEnemyResponse.ReplayDataRecord(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.ObjType = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.Level = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SSearchEnemyResponse.ReplayDataRecord(), reader);
+        return instance;
+    }
+
     private static void Write(global::GameProtocol.SNSetUnitServerSend.SetItem instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNSetUnitServerSend.SetItem)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNSetUnitServerSend.SetItem), ((object)instance).GetType());
@@ -17690,18 +18283,22 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.secondTypeID, writer);
         if (instance.usedUnits != null)
         {
-            foreach (System.Int32 item in instance.usedUnits)
+            foreach (global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord item in instance.usedUnits)
             {
-                ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
-                ProtoWriter.WriteInt32(item, writer);
+                ProtoWriter.WriteFieldHeader(18, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
         if (instance.remainUnits != null)
         {
-            foreach (System.Int32 item in instance.remainUnits)
+            foreach (global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord item in instance.remainUnits)
             {
-                ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
-                ProtoWriter.WriteInt32(item, writer);
+                ProtoWriter.WriteFieldHeader(19, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
         ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
@@ -17774,24 +18371,18 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.secondTypeID = reader.ReadInt32();
                     break;
                 case 18:
-                    if (reader.WireType == WireType.String)
                     {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        while (ProtoReader.HasSubValue(WireType.Variant, reader)) instance.usedUnits.Add(reader.ReadInt32());
+                        instance.usedUnits.Add(Read((global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord)null, reader));
                         ProtoReader.EndSubItem(token, reader);
                     }
-                    else
-                        instance.usedUnits.Add(reader.ReadInt32());
                     break;
                 case 19:
-                    if (reader.WireType == WireType.String)
                     {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        while (ProtoReader.HasSubValue(WireType.Variant, reader)) instance.remainUnits.Add(reader.ReadInt32());
+                        instance.remainUnits.Add(Read((global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord)null, reader));
                         ProtoReader.EndSubItem(token, reader);
                     }
-                    else
-                        instance.remainUnits.Add(reader.ReadInt32());
                     break;
                 case 20:
                     instance.multaJjongUsed = reader.ReadInt32();
@@ -17866,6 +18457,136 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__PVE_BUILDING_DATA__(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.GuildRecord instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.GuildRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.GuildRecord), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.GuildId, writer);
+        if (instance.GuildName != null)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(instance.GuildName, writer);
+        }
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.GuildRecord Read(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.GuildRecord instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.GuildRecord(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.GuildId = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.GuildName = reader.ReadString();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.GuildRecord(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.BossRecord instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.BossRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.BossRecord), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Level, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.UserId, writer);
+        if (instance.Nickname != null)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(instance.Nickname, writer);
+        }
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Emblem, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.CharacterType, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.SkinType, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.BossRecord Read(global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.BossRecord instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.BossRecord(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.Level = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.UserId = reader.ReadUInt64();
+                    break;
+                case 3:
+                    instance.Nickname = reader.ReadString();
+                    break;
+                case 4:
+                    instance.Emblem = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.CharacterType = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.SkinType = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNGetMyGuildLeagueResonse.ListRecord.BossRecord(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.level, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.unitTypeID, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.num, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord Read(global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.level = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.unitTypeID = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.num = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord(), reader);
         return instance;
     }
 

@@ -262,11 +262,11 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
     {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         int num = (int)value;
-        // Only -36 through -1, 1 and 2 are accepted; 0 and every other value throw instead of
-        // being written. For example, -36 and 2 go out as they are, while -37, 0 and 3 throw. A
+        // Only -65 through -1, 1 and 2 are accepted; 0 and every other value throw instead of
+        // being written. For example, -65 and 2 go out as they are, while -66, 0 and 3 throw. A
         // negative value is written as a ten-byte varint, so -1 costs eleven bytes with its
         // header.
-        if ((num >= -36 && num <= -1) || num == 1 || num == 2)
+        if ((num >= -65 && num <= -1) || num == 1 || num == 2)
         {
             global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         }
@@ -283,7 +283,7 @@ public sealed partial class GameProtocolModel : ProtoBuf.Meta.TypeModel
         // This accepts exactly the same set as the writer, so whatever one side writes the other
         // reads back unchanged. Any other number, including 0, throws rather than falling back to
         // the default result.
-        if ((num >= -36 && num <= -1) || num == 1 || num == 2)
+        if ((num >= -65 && num <= -1) || num == 1 || num == 2)
         {
             result = (global::GameProtocol.RET)num;
         }

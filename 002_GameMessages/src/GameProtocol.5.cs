@@ -1329,6 +1329,7 @@ namespace GameProtocol
         SEARCHENEMY_REQ = Msg8,
         STARTWAR_REQ = Msg9,
         ENDWAR_REQ = Msg10,
+        SELLBUILDING_REQ = Msg11, // reply SSellBuildingResponse is registered at 411
         OPENWALL_REQ = Msg12,
         REPLAYEND_REQ = Msg13,
         SEARCHFRIEND_REQ = Msg14,

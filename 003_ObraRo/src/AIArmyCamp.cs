@@ -440,7 +440,7 @@ public class AIArmyCamp : AIBuilding {
 		int nc = 0;
 		for( int i = 0 ; i < m_ProducingUnits.Count ; i ++ )
 		{
-			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[i].lastIOUniqueID );
+			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.FindUsingGachaItem( m_ProducingUnits[i].lastIOUniqueID );
 			
 			if( item != null)
 			{
@@ -465,7 +465,7 @@ public class AIArmyCamp : AIBuilding {
 		{
 
 		ulong usingID = usingItemID;
-		UsingGachaItem usingItem = MyGameManager.instance.m_ActivePlayer.GetGameClient ().m_ItemManager.GetEquiped_UsingGachaItem (usingID);
+		UsingGachaItem usingItem = MyGameManager.instance.m_ActivePlayer.GetGameClient ().m_ItemManager.FindUsingGachaItem (usingID);
 
 		if( usingItem == null )
 		{
@@ -613,7 +613,7 @@ public class AIArmyCamp : AIBuilding {
 			{
 				return;
 			}else{
-				UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[0].lastIOUniqueID );
+				UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.FindUsingGachaItem( m_ProducingUnits[0].lastIOUniqueID );
 				if( next_Item != null)
 				{
 					if( IsHaveEnoughSpace( next_Item.m_ObjectType ) )
@@ -803,7 +803,7 @@ public class AIArmyCamp : AIBuilding {
 		bool bSpaceisFull = false;
 		bool bUnitAdded = false;
 		while ( m_ProducingUnits.Count > 0 && !bSpaceisFull  ) {
-			UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.GetEquiped_UsingGachaItem( m_ProducingUnits[0].lastIOUniqueID );
+			UsingGachaItem next_Item = MyGameManager.instance.m_ActivePlayer.GetGameClient().m_ItemManager.FindUsingGachaItem( m_ProducingUnits[0].lastIOUniqueID );
 			if( next_Item == null)
 			{
 				break;

@@ -57,6 +57,10 @@ public class AIBuilding : AIObject
         BEnvRemoveEnd,
         BDemoRotate,
         BLayOffUnitEnd,
+        // Names other callers use for the states above.
+        BBreak = BBroken,
+        BCreate = BSpawn,
+        BComAttack = BAttack,
     }
 
     [NonSerialized]
@@ -1044,8 +1048,8 @@ public class AIBuilding : AIObject
         {
             return;
         }
-        ResourceManager.instance.RemoveLevelObject(m_AIRecord.m_ObjectTypeEnum, newlevel - 1, this.m_IO.gameObject, this);
-        GameObject levelObject = ResourceManager.instance.GetLevelObject(m_AIRecord.m_ObjectTypeEnum, newlevel, this.m_IO.gameObject, this);
+        ResourceManager.instance.Destroy(m_AIRecord.m_ObjectTypeEnum, newlevel - 1, this.m_IO.gameObject, this);
+        GameObject levelObject = ResourceManager.instance.Create(m_AIRecord.m_ObjectTypeEnum, newlevel, this.m_IO.gameObject, this);
     }
 
     IEnumerator BFrozen_EnterState()
@@ -1461,7 +1465,7 @@ public class AIBuilding : AIObject
     IEnumerator BSimDead_EnterState()
     {
         CreateDestructEffect();
-        GroundManager.instance.OnObjectDestroyed(m_IO);
+        GroundManager.instance.RemoveGround(m_IO);
         WantToDespawn = true;
         bool removeground = false;
         IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, removeground);
@@ -1518,7 +1522,7 @@ public class AIBuilding : AIObject
 
         CreateDestructEffect();
         TryRunSkillWhenDead(true);
-        GroundManager.instance.OnObjectDestroyed(m_IO);
+        GroundManager.instance.RemoveGround(m_IO);
         bool removeground = false;
         WantToDespawn = true;
         IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, removeground);

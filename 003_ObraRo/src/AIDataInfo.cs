@@ -198,6 +198,7 @@ public enum ATTACKRANGE
     NORMAL = 17, 
     ATTACKRANGE_ENGAGE = 18, 
 }
+#if false // repeat of enum AdviceConditionType; the copy its callers fit is built from Advice.cs (see README)
 public enum AdviceConditionType
 {
     None = 0, 
@@ -211,6 +212,7 @@ public enum AdviceConditionType
     Guild = 8, 
     Battle = 9, 
 }
+#endif
 public enum AlphaEnum
 {
     None = 0, 
@@ -260,6 +262,7 @@ public enum ArrowCheckType
     SelectedTargetInvenUnitGachaItem = 32, 
     SelectedTargetInvenUnitGachaItem_notsame = 33, 
 }
+#if false // repeat of enum ArrowTargetType; the copy its callers fit is built from AdviceArrowPos.cs (see README)
 public enum ArrowTargetType
 {
     None = 0, 
@@ -273,6 +276,7 @@ public enum ArrowTargetType
     Shop = 8, 
     Map = 9, 
 }
+#endif
 /// <summary>
 /// Eleven deploy slots, 0 to 10; code indexing by slot number relies on these values.
 /// </summary>
@@ -1036,18 +1040,23 @@ public enum InfoModeInCamp
     Unit = 0, 
     Hero = 1, 
 }
+#if false // repeat of enum InfoTabState; the copy its callers fit is built from InfoWindow.cs (see README)
 public enum InfoTabState
 {
     Info = 0, 
     Upgrade = 1, 
     Skill = 2, 
 }
+#endif
+#if false // repeat of enum InfoWindowMode; the copy its callers fit is built from InfoWindow.cs (see README)
 public enum InfoWindowMode
 {
     Normal = 0, 
     Upgrade = 1, 
     Enchant = 2, 
 }
+#endif
+#if false // repeat of enum InvenMode; the copy its callers fit is built from ItemInventory.cs (see README)
 public enum InvenMode
 {
     Normal = 0, 
@@ -1064,6 +1073,7 @@ public enum InvenMode
     Reward = 11, 
     View = 12, 
 }
+#endif
 public enum InvenSort
 {
     Grade = 0, 

@@ -326,17 +326,17 @@ public class AIGuildHouse : AIBuilding
 	/// </summary>
 	public void ChangeToAttackGuildHouse()
 	{
-		ResourceManager.instance.ReleaseModel(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
+		ResourceManager.instance.Destroy(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this);
 
-		GameObject go = ResourceManager.instance.ChangeModel(ObjectTypeEnum.ATTACKGUILDHOUSE, 1, m_IO.gameObject, this );
+		GameObject go = ResourceManager.instance.Create(ObjectTypeEnum.ATTACKGUILDHOUSE, 1, m_IO.gameObject, this );
 	}
 
 
 	public void ReturnToGuildHouse()
 	{
-		ResourceManager.instance.ReleaseModel(ObjectTypeEnum.ATTACKGUILDHOUSE, 1, m_IO.gameObject, this);
+		ResourceManager.instance.Destroy(ObjectTypeEnum.ATTACKGUILDHOUSE, 1, m_IO.gameObject, this);
 		
-		GameObject go = ResourceManager.instance.ChangeModel(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this );
+		GameObject go = ResourceManager.instance.Create(m_AIRecord.m_ObjectTypeEnum, Level, m_IO.gameObject, this );
 	}
 	
 

@@ -410,4 +410,35 @@ public class AIHelper
             && (int)_objectClassType <= 3999);
     }
 
+    // Class and group tests the callers use.
+    public static bool IsAttackTower(ObjectClassTypeEnum type)
+    {
+        return type == ObjectClassTypeEnum.CANNON || type == ObjectClassTypeEnum.WATCHTOWER || type == ObjectClassTypeEnum.STONETOWER ||
+            type == ObjectClassTypeEnum.CATAPULT || type == ObjectClassTypeEnum.LASERTOWER || type == ObjectClassTypeEnum.DISPELTOWER ||
+            type == ObjectClassTypeEnum.BALLISTAR;
+    }
+    public static bool IsRscProducer(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.GOLDMINE || type == ObjectClassTypeEnum.FOREST; }
+    // Objects of the system (experience pickups, the worker hand) are never targets.
+    public static bool IsSystemTypeClass(ObjectClassTypeEnum type)
+    {
+        return type == ObjectClassTypeEnum.HERO_EXP_UP || type == ObjectClassTypeEnum.BUFF_EXP_UP || type == ObjectClassTypeEnum.ITEM_EXP_UP ||
+            type == ObjectClassTypeEnum.WORKERHAND;
+    }
+    public static bool IsStructureGroup(ObjectGroupEnum group)
+    {
+        return group == ObjectGroupEnum.BUILDING || group == ObjectGroupEnum.WALL || group == ObjectGroupEnum.OBSTACLE || group == ObjectGroupEnum.BUILDING_DEFENSE;
+    }
+    public static bool IsBattleObjectGroup(ObjectGroupEnum group) { return AttackHelper.IsEnemyClass(group); }
+    public static bool IsHero(ObjectTypeEnum type) { return IsoObjectHelper.IsGroup(type, ObjectGroupEnum.HERO); }
+    public static bool IsHeroAI(ObjectTypeEnum type) { return IsoObjectHelper.IsGroup(type, ObjectGroupEnum.HERO); }
+    public static bool IsGachaHero(ObjectTypeEnum type) { return IsoObjectHelper.IsGroup(type, ObjectGroupEnum.HERO); }
+    // Environment objects and decorations can be removed by the player.
+    public static bool CanDestroyObject(ObjectTypeEnum type) { return IsEnvType(type) || IsDecoType(type); }
+    // Buildings that store resources (gold, lumber, the bank).
+    public static bool IsStorageBuildingType(AIObject target)
+    {
+        ObjectClassTypeEnum type = target.m_AIRecord.m_ObjectClassType;
+        return IsoObjectHelper.IsResourceSilo(type) || type == ObjectClassTypeEnum.BANK;
+    }
+    public static bool IsAIStorageType(AIObject target) { return IsStorageBuildingType(target); }
 }

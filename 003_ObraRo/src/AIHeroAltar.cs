@@ -70,9 +70,9 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		// The gacha-card flag is only shown in the player's own zone; elsewhere it is always
 		// false.
 		if (MyGameManager.instance.m_ActivePlayer.IsSelfZone())
-			heroDrawScript.SetInfo((ObjectGroupEnum)item.m_group_enum, item.m_Level, item.IsGachaCard());
+			heroDrawScript.SetInfo(item.m_ObjectType, item.m_Level, item.GetMaxLevel() == item.m_Level);
 		else
-			heroDrawScript.SetInfo((ObjectGroupEnum)item.m_group_enum, item.m_Level, false);
+			heroDrawScript.SetInfo(item.m_ObjectType, item.m_Level, false);
 	}
 
 	// AIObject : Called when Pool Manager despawn.
@@ -121,7 +121,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		TryDeleteHeroAltarEffect();
 
 		// 자식으로 소환된 영웅은 제거해야할 시간이다.
-		RemoveUnit(item.m_group_enum, item.m_Level, 1);
+		RemoveUnit(item.m_ObjectType, item.m_Level, 1);
 		base.OnReleaseUnitItem(item);
 
 		// 마크 끔
@@ -180,10 +180,10 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		{
 			UsingGachaItem items = t.GetUsingGachaItems()[i];
 			if (items.m_ParentAIO != this.m_IO.m_UniqueId ||
-				(ObjectGroupEnum)items.m_group_enum != ObjectGroupEnum.HERO)
+				items.m_ObjectGroup != ObjectGroupEnum.HERO)
 				continue;
 
-			IsoObject heroIo = SpawnLocalUnit(items.m_group_enum, items.m_Level, m_Relation);
+			IsoObject heroIo = SpawnLocalUnit(items.m_ObjectType, items.m_Level, m_Relation);
 			heroIo.m_AIO.m_iGachaItemID = (int)items.m_ID;
 			if (items.m_ItemState == ItemState.SLEEP)
 			{
@@ -207,9 +207,9 @@ sealed internal class AIHeroAltar : AIArmyCamp
 			for (int i = 0; i < MyGameManager.instance.m_ActivePlayer.GetMyCampUnits().Count; ++i)
 			{
 				UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.GetMyCampUnits()[i];
-				if (item.m_ParentAIO != m_IO.m_UniqueId || ((ObjectGroupEnum)item.m_group_enum) != ObjectGroupEnum.HERO)
+				if (item.m_ParentAIO != m_IO.m_UniqueId || item.m_ObjectGroup != ObjectGroupEnum.HERO)
 					continue;
-				RemoveUnit(item.m_group_enum, item.m_Level, 1);
+				RemoveUnit(item.m_ObjectType, item.m_Level, 1);
 			}
 		}
 		else
@@ -245,7 +245,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		for (int i = 0; i < t.GetUsingGachaItems().Count; i++)
 		{
 			UsingGachaItem items = t.GetUsingGachaItems()[i];
-			if (items.m_ParentAIO != this.m_IO.m_UniqueId || ((ObjectGroupEnum)items.m_group_enum) != ObjectGroupEnum.HERO)
+			if (items.m_ParentAIO != this.m_IO.m_UniqueId || items.m_ObjectGroup != ObjectGroupEnum.HERO)
 				continue;
 
 			// 해당 그룹을 찾음. 필요한건 ID
@@ -390,7 +390,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		for (int i = 0; i < t.GetUsingGachaItems().Count; i++)
 		{
 			UsingGachaItem items = t.GetUsingGachaItems()[i];
-			if (items.m_ParentAIO != this.m_IO.m_UniqueId || ((ObjectGroupEnum)items.m_group_enum) != ObjectGroupEnum.HERO)
+			if (items.m_ParentAIO != this.m_IO.m_UniqueId || items.m_ObjectGroup != ObjectGroupEnum.HERO)
 				continue;
 
 			// 해당 그룹을 찾음. 필요한건 ID
@@ -444,7 +444,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		{
 			nCompleteTime
 			    = MyGameManager.instance.m_XmlDb.m_HeroSleepXmlDb.GetSleepTime(
-					m_HeroItem.m_group_enum, m_HeroItem.m_Level);
+					m_HeroItem.m_ObjectType, m_HeroItem.m_Level);
 		}
 
 		MyUIManager.instance.m_OverlayManager.RegisterHeroState(m_IO, nCompleteTime);

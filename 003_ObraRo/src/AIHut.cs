@@ -320,7 +320,7 @@ public class AIHut : AIBuilding
         // removed.
         yield return new WaitForSeconds(0.5f);
 
-        GroundManager.instance.RemoveBuildingFromGround(m_IO);
+        GroundManager.instance.RemoveGround(m_IO);
 
         if (m_Worker != null)
         {

@@ -146,7 +146,7 @@ public partial class AIMan : AIObject
                         {
                             bool bfinalwall = finalwalltry;
 
-                            finalattackposition = FormManager.instance.DoubleAttack(m_IO, target.m_UniqueId, pos, ref ret, bfinalwall);
+                            finalattackposition = FormManager.instance.Add(m_IO, target.m_UniqueId, pos, ref ret, bfinalwall);
                         }
                     }
 
@@ -336,7 +336,7 @@ public partial class AIMan : AIObject
 
                 bool btestfinalwall = finalwalltry;
 
-                finalattackposition = FormManager.instance.DoubleAttack(m_IO, target.m_UniqueId, pos, ref ret, btestfinalwall);
+                finalattackposition = FormManager.instance.Add(m_IO, target.m_UniqueId, pos, ref ret, btestfinalwall);
                 if (ret == false)
                 {
                     if (m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.WALLBREAKER)

@@ -38,7 +38,7 @@ public partial class AIMan : AIObject
       public override bool IsDeadEffectState()
       {
             if (_AIstate.cyv == null) return false;
-            if (_AIstate.cyv == AIManStates.Dead || _AIstate.cyv == AIManStates.ObserverDead)
+            if (_AIstate.cyv.Equals(AIManStates.Dead) || _AIstate.cyv.Equals(AIManStates.ObserverDead))
             {
                   return true;
             }

@@ -118,6 +118,14 @@ public partial class AIMan : AIObject
         Train = 49,
 
         DemoRotate = 50,
+
+        // Worker reactions to events, and a death seen by an observer; AIWorker counts the first
+        // four as idle.
+        Fear = 51,
+        EventOccuredRunAway = 52,
+        NaturalCalamityOccuredRunAway = 53,
+        GachaMachineRevolve = 54,
+        ObserverDead = 55,
     };
 
     #endregion // INIT_FUNCTION

@@ -12,7 +12,7 @@ public partial class AIMan : AIObject
 	{
 		bool left = true;
 		bool changeboss = false;
-		Vector3 targetpos = FormManager.instance.FormationTargetAround (m_IO, target.m_IO.m_UniqueId, target.m_IO.m_CurrentMapLoc, ref left, 
+		Vector3 targetpos = FormManager.instance.Add (m_IO, target.m_IO.m_UniqueId, target.m_IO.m_CurrentMapLoc, ref left, 
 		                                                                changeboss);
 		SetAttackTarget (target.m_IO, targetpos);
 		

@@ -1062,6 +1062,67 @@ public class AIObject : AIFsm
         return false;
     }
 
+    /// <summary>
+    /// Hits target, or with no target the enemy standing on tileIndex, for GetTotalDamage (the
+    /// target's TakeDamage applies skill adjustments). A DAMAGE-attach record also puts its
+    /// abnormal on the target.
+    /// </summary>
+    public void MakeDamage(AIObject target, Vector2 tileIndex)
+    {
+        if (target == null)
+            target = FindAIObjectOnTile(tileIndex, false);
+        if (target == null || target.IsDead())
+            return;
+        target.TakeDamage(this, GetTotalDamage(target));
+        if (IsAbnormalTryInMakeDamageOrHeal() && m_AIRecord.m_AbnormalAttach == AIAbnormalAttach.DAMAGE)
+            AbnormalManager.instance.Decorate(this, target, this);
+    }
+
+    /// <summary>
+    /// Heals target for GetTotalHeal. bZone (a cure zone, target null) heals every living ally
+    /// within m_InfluencedRange tiles of tileIndex instead. A CURE-attach record also puts its
+    /// abnormal on each healed unit.
+    /// </summary>
+    public void MakeHeal(AIObject target, Vector2 tileIndex, bool bZone)
+    {
+        List<AIObject> targets = new List<AIObject>();
+        if (!bZone)
+        {
+            if (target == null)
+                target = FindAIObjectOnTile(tileIndex, true);
+            if (target != null)
+                targets.Add(target);
+        }
+        else
+        {
+            float range = m_AIRecord.m_InfluencedRange * m_AIRecord.m_InfluencedRange;
+            foreach (IsoObject io in IsoMapManager.instance.m_IsoObjectManager.GetObjectDict().Values)
+            {
+                if (io.m_AIO != null && io.m_AIO.m_Relation == m_Relation && (io.m_CurrentMapLocIndex - tileIndex).sqrMagnitude <= range)
+                    targets.Add(io.m_AIO);
+            }
+        }
+        foreach (AIObject t in targets)
+        {
+            if (t.IsDead())
+                continue;
+            t.TakeHeal(this, GetTotalHeal(t));
+            if (IsAbnormalTryInMakeDamageOrHeal() && m_AIRecord.m_AbnormalAttach == AIAbnormalAttach.CURE)
+                AbnormalManager.instance.Decorate(this, t, this);
+        }
+    }
+
+    // The first living object on tileIndex that is on this side (bAlly) or not.
+    private AIObject FindAIObjectOnTile(Vector2 tileIndex, bool bAlly)
+    {
+        foreach (IsoObject io in IsoMapManager.instance.m_IsoObjectManager.GetObjectDict().Values)
+        {
+            if (io.m_AIO != null && !io.m_AIO.IsDead() && io.m_CurrentMapLocIndex == tileIndex && (io.m_AIO.m_Relation == m_Relation) == bAlly)
+                return io.m_AIO;
+        }
+        return null;
+    }
+
     virtual public AISkill TryRunPassiveSkill(AISkillConditionType skillcondition,bool real,ulong targetguid)
     {
         return null;

@@ -1063,11 +1063,11 @@ public class AIOuterFence : AIBuilding
         // Only horizontal neighbours (bits 1 or 2) gives look 0, only vertical ones (bits 3 or 4)
         // gives look 2, and anything else, including no neighbours or a corner, gives the joint
         // look 1. Diagonal bits are set but not read here.
-        if ((autoTile.CheckFlag(1) || autoTile.CheckFlag(2)) && !autoTile.Test(3) && !autoTile.Test(4))
+        if ((autoTile.CheckFlag(1) || autoTile.CheckFlag(2)) && !autoTile.CheckFlag(3) && !autoTile.Test(4))
         {
             SetWall(0);
         }
-        else if ((autoTile.CheckFlag(3) || autoTile.CheckFlag(4)) && !autoTile.Test(1) && !autoTile.Test(2))
+        else if ((autoTile.CheckFlag(3) || autoTile.CheckFlag(4)) && !autoTile.CheckFlag(1) && !autoTile.Test(2))
         {
             SetWall(2);
         }

@@ -20,4 +20,14 @@ public class AIState {
 	public System.Collections.Generic.Stack<System.Collections.IEnumerator> ExitStack;
 	public float StateTime;
 	public AIFsm stateMachine;
+
+	// currentState under the names other callers use: untyped, or as the enum the caller compares
+	// with (null when the state is of another kind).
+	public object cyv { get { return currentState; } }
+	public object m_state { get { return currentState; } }
+	public AIBuilding.AIBuildingStates? m_AIManState { get { return currentState as AIBuilding.AIBuildingStates?; } }
+	public GameStageFsm.GameStageState? enumState { get { return currentState as GameStageFsm.GameStageState?; } }
+	public BUILD_AISTATE? Value { get { return currentState as BUILD_AISTATE?; } }
+	public AIObjectStateEnum? currentStateType { get { return currentState as AIObjectStateEnum?; } }
+	public AIStateEnum? csStateEnum { get { return currentState as AIStateEnum?; } }
 }

@@ -248,4 +248,17 @@ public class AbnormalManager
 		}
 		bool flag = this.m_Owners[_target.m_IO.m_UniqueId].Despell(bBuff, bDebuff);
 	}
+	// Other names callers use for the calls above.
+	public void OnObjectDespawning(AIObject _owner) { RemoveAbnormal(_owner); }
+	public void RemoveCache(AIObject _owner) { RemoveAbnormal(_owner); }
+	// The object came back under a new id: register it again.
+	public void ResetCache(AIObject aiOwner) { LetBeAbnormalRelative(aiOwner); }
+	// Registers a newly spawned object unless it already is.
+	public void TryEnableWarnIcon(AIObject aiOwner)
+	{
+		if (aiOwner.m_IO != null && !this.m_Owners.ContainsKey(aiOwner.m_IO.m_UniqueId))
+			LetBeAbnormalRelative(aiOwner);
+	}
+	// A disabling skill strips the target's buffs and debuffs.
+	public void DoDisableState(AIObject _target, bool bBuff, bool bDebuff) { Despell(_target, bBuff, bDebuff); }
 }

@@ -236,7 +236,7 @@ public class Advice : MonoBehaviour,
 							// 레벨 확인
 							if(item.GetMaxLevel() != item.m_Level)
 							{
-								if (item.CanUpgrade(item.m_ObjectType, item.m_Level))
+								if (!item.LevelUpBuffSkill(item.m_ObjectType, item.m_Level))
 								{
 									continue;
 								}

@@ -391,7 +391,7 @@ public class AdviceManager : MonoBehaviour
 		case AdviceConditionType.NotArmyRecuit:
 			var _heroAltarList = _GameClient.mli (ObjectTypeEnum.HEROALTAR);
 			if ( null == _heroAltarList ) return false;
-			if ( !_GameClient.czn.mqp () ) {
+			if ( !_GameClient.czn.CheckHeroNewItem () ) {
 				return false;
 			}
 			

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 
+#if false // repeat of enum AdviceConditionType; the copy its callers fit is built from Advice.cs (see README)
 /// <summary>
 /// Condition kinds an advice row can test.
 /// </summary>
@@ -17,6 +18,7 @@ public enum AdviceConditionType
     ANDOR_OBJECT_CNT_LESS,
     ANDOR_CASH_NOT_ENOUGH
 }
+#endif
 
 /// <summary>
 /// One advice hint with its trigger condition and text.

@@ -664,6 +664,7 @@ public class ArrangeHud : MonoBehaviour
 public class ArrangeIsoItem
 {
     public IsoObject m_IsoObj;
+    public IsoObject m_Object { get { return m_IsoObj; } }
     public Vector2 m_OriginLocIndex;
 
     public bool m_bOutOfSlot = false;

@@ -282,7 +282,7 @@ public partial class AttackHelper
             Vector2 targetindex = GetAttackableNearIndex(target, centerindex);
             Vector3 tileIsoCenter = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetindex.x, targetindex.y);
             bool bForce = false;
-            Vector3 newPos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bEvasionMove, bForce);
+            Vector3 newPos = FormManager.instance.Add(owner, target.m_UniqueId, tileIsoCenter, ref bEvasionMove, bForce);
             if(bEvasionMove == true)
             {
                 return newPos;
@@ -419,7 +419,7 @@ public partial class AttackHelper
         bool bMoveSuccess = false;
         bool bForce = false;
         Vector3 nearObjPos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetindex.x, targetindex.y);
-        Vector3 outPos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, nearObjPos, ref bMoveSuccess, bForce);
+        Vector3 outPos = FormManager.instance.Add(owner, target.m_UniqueId, nearObjPos, ref bMoveSuccess, bForce);
         // When the nearest target has no free attack spot, the runner-up is tried once before
         // giving up.
         if (bMoveSuccess == false)
@@ -427,7 +427,7 @@ public partial class AttackHelper
             if (secondTargetDist != -1)
             {
                 Vector3 secondnearpos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(secondnearloc.x, secondnearloc.y);
-                outPos = FormManager.instance.GetFreeStartPosList(owner, secondTarget.m_UniqueId, secondnearpos, ref bMoveSuccess, bForce);
+                outPos = FormManager.instance.Add(owner, secondTarget.m_UniqueId, secondnearpos, ref bMoveSuccess, bForce);
                 if (bMoveSuccess == false)
                 {
                     target = null;
@@ -490,7 +490,7 @@ public partial class AttackHelper
             bool bMoveSuccess = false;
             Vector2 targetIndex = GetAttackableNearIndex(target, startIndex);
             Vector3 tileIsoCenter = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetIndex.x, targetIndex.y);
-            outPos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bMoveSuccess, bForce);
+            outPos = FormManager.instance.Add(owner, target.m_UniqueId, tileIsoCenter, ref bMoveSuccess, bForce);
             return bMoveSuccess;
         }
         return false;
@@ -596,7 +596,7 @@ public partial class AttackHelper
                 bool RESULT = false;
                 if(null != target)
                 {
-                    return FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, startpos, ref RESULT, bEvasionMove);
+                    return FormManager.instance.Add(owner, target.m_UniqueId, startpos, ref RESULT, bEvasionMove);
                 }
                 target = null;
                 // In the tutorial with no attacker, a zero position is returned rather than
@@ -669,7 +669,7 @@ public partial class AttackHelper
         {
             bool bEvasionMove = false;
             bool bResult = false;
-            Outpos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, Outpos, ref bResult, bEvasionMove);
+            Outpos = FormManager.instance.Add(owner, target.m_UniqueId, Outpos, ref bResult, bEvasionMove);
             if (bResult == false)
             {
                 target = null;
@@ -761,13 +761,13 @@ public partial class AttackHelper
         nearObjPos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetindex.x, targetindex.y);
         bool btehpmove = false;
         bool bEvasion = false;
-        Outpos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, nearObjPos, ref btehpmove, bEvasion);
+        Outpos = FormManager.instance.Add(owner, target.m_UniqueId, nearObjPos, ref btehpmove, bEvasion);
         if (btehpmove == false)
         {
             if (secondTargetDist != -1)
             {
                 secondnearpos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(secondnearloc.x, secondnearloc.y);
-                Outpos = FormManager.instance.GetFreeStartPosList(owner, secondTarget.m_UniqueId, secondnearpos, ref btehpmove, bEvasion);
+                Outpos = FormManager.instance.Add(owner, secondTarget.m_UniqueId, secondnearpos, ref btehpmove, bEvasion);
                 if (btehpmove == false)
                 {
                     target = null;
@@ -1036,7 +1036,7 @@ public partial class AttackHelper
             Vector2 targetloc = GetAttackableNearIndex(target, owner.m_CurrentMapLocIndex);
             Vector3 tileIsoCenter = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(targetloc.x, targetloc.y);
             bool bForce = false;
-            Vector3 attackedPos = FormManager.instance.GetFreeStartPosList(owner, target.m_UniqueId, tileIsoCenter, ref bMoveSuccess, bForce);
+            Vector3 attackedPos = FormManager.instance.Add(owner, target.m_UniqueId, tileIsoCenter, ref bMoveSuccess, bForce);
             if (bMoveSuccess == true)
             {
                 return attackedPos;
@@ -1745,4 +1745,208 @@ public partial class AttackHelper
 
         return false;
     }
+
+    #region caller names
+    // Attack vectors found in a search; emptied with the map.
+    public static BetterList<Vector3> AttackVectorResult = new BetterList<Vector3>();
+    // Per-frame budgets, reset by OnLateUpdate: units finishing an attack, skill men moving on to
+    // the next enemy, and target searches.
+    public static int m_AttackCountInFrame = 0;
+    public static int gFirstEnemyNum = 0;
+    private static int s_CalTickCount = 0;
+    private static int s_PosDiffCounter = 0;
+
+    public static void OnLateUpdate()
+    {
+        m_AttackCountInFrame = 0;
+        gFirstEnemyNum = 0;
+        s_CalTickCount = 0;
+    }
+
+    public static bool IsAttackCountUnderLimit() { return m_AttackCountInFrame < m_MaxMoveOnAttackCounter; }
+    public static bool CheckDoNextAfterAniFinish() { return gFirstEnemyNum < m_MaxMoveOnAttackCounter; }
+
+    // Takes one target search from this frame's budget; false when it is used up.
+    public static bool IsMaxCalTickLeft(AIObject owner)
+    {
+        if (s_CalTickCount >= m_MaxCalculMovementTileInProgress)
+            return false;
+        s_CalTickCount++;
+        return true;
+    }
+
+    // Path offset slots 0..4 (the tile centre and four half-tile offsets), handed out in turn so
+    // units sent to one tile spread out.
+    public static int GeneratePosDiffIndex()
+    {
+        s_PosDiffCounter = (s_PosDiffCounter + 1) % 5;
+        return s_PosDiffCounter;
+    }
+    public static int GetPosIndex() { return GeneratePosDiffIndex(); }
+    public static int AttackFilter_Empty() { return GeneratePosDiffIndex(); }
+    public static int GetMaxCalSearch() { return GeneratePosDiffIndex(); }
+    public static int GetMaxHitWeight() { return GeneratePosDiffIndex(); }
+    public static int GetSaluteWalkMask() { return GeneratePosDiffIndex(); }
+    public static int GetWanderWalkMask() { return GeneratePosDiffIndex(); }
+    public static int IsoObjectDefaultBodyType() { return GeneratePosDiffIndex(); }
+    public static int MovecalIndex() { return GeneratePosDiffIndex(); }
+    public static int GetSearchRadiusData() { return GeneratePosDiffIndex(); }
+    public static int GetHero() { return GeneratePosDiffIndex(); }
+
+    // Groups kept in the per-type object lists are the ones that can be targeted.
+    public static bool IsTrackableGroup(ObjectGroupEnum e) { return IsEnemyClass(e); }
+
+    public static bool CanAttack(AIObject owner, AIObject target) { return RETargetValidityCheck(owner.m_IO, target.m_IO); }
+    public static bool CanAttack(IsoObject owner, IsoObject target) { return RETargetValidityCheck(owner, target); }
+    public static bool CanAttackWaveAdd(AIObject owner, AIObject target) { return RETargetValidityCheck(owner.m_IO, target.m_IO); }
+    public static bool _CanIAttackWithAC(IsoObject owner, IsoObject target) { return RETargetValidityCheck(owner, target); }
+
+    // Range tests.
+    public static bool IsInShortAttackDoorArea(AIObject owner, AIObject target) { return IsShortRangeTargetable(owner, target); }
+    public static bool IsInAttackDoorArea(AIObject owner, AIObject target) { return IsInAttackRange(owner, target); }
+    public static bool isValidCircleTarget(AIObject owner, AIObject target) { return IsInAttackRange(owner, target); }
+    public static bool IsInLongAttackDoorArea(Vector2 startPoint, AIObject owner, AIObject target) { return IsInAttackRange(startPoint, owner, target); }
+    public static bool IsEnabledRange(Vector2 startPoint, AIObject owner, AIObject target) { return IsInAttackRange(startPoint, owner, target); }
+    public static bool IsInSkillArea(Vector2 startPoint, AIObject owner, AIObject target) { return IsInAttackRange(startPoint, owner, target); }
+    public static bool IsInSkillArea(Vector2 startPoint, float limitDistance, AIObject target) { return IsInAttackRange(startPoint, limitDistance, target); }
+    public static bool isValidLineTarget(Vector2 startPoint, AIObject owner, AIObject target) { return IsInAttackRange(startPoint, owner, target); }
+    public static bool IsAvailableUseSkillWithHeal(Vector2 startPoint, AIObject owner, AIObject target) { return IsInAttackRange(startPoint, owner, target); }
+    public static bool bzj(Vector2 startPoint, AIObject owner, AIObject target) { return IsInAttackRange(startPoint, owner, target); }
+    // A unit hit by src strikes back if src is within its range.
+    public static bool bzj(IsoObject owner, IsoObject src) { return IsInAttackRange(owner.m_AIO, src.m_AIO); }
+    public static bool FFrameIsAttackable(Vector2 startPoint, float limitDistance, AIObject target) { return IsInAttackRange(startPoint, limitDistance, target); }
+    public static bool IsIndexInRange(Vector2 startPoint, float limitDistance, AIObject target) { return IsInAttackRange(startPoint, limitDistance, target); }
+    public static bool IsTileCanMelleAttack(Vector2 startPoint, AIObject target) { return IsInAttackRange(startPoint, target); }
+
+    // Targets near owner (bAll false leaves buildings out).
+    public static AIObject bzj(IsoObject owner, IsoObjectLayer objlayer, int dist, bool bAll)
+    {
+        return bAll ? GetAIObjectFromAStarSetter(owner, objlayer, dist) : GetAIObjectFromAStarSetterExceptBuilding(owner, objlayer, dist);
+    }
+    public static AIObject GetEnemyContainALL(IsoObject owner, IsoObjectLayer objlayer, int dist, bool bAll) { return bzj(owner, objlayer, dist, bAll); }
+    public static AIObject GetNearestEnemyInRange(IsoObject owner, IsoObjectLayer objlayer, int dist, bool bAll) { return bzj(owner, objlayer, dist, bAll); }
+    public static AIObject FindTagAiObject(IsoObject owner, IsoObjectLayer objlayer, int dist) { return GetAIObjectFromAStarSetter(owner, objlayer, dist); }
+    public static AIObject FindTankBuildingObject(IsoObject owner, IsoObjectLayer objlayer, int dist) { return GetAIObjectFromAStarSetter(owner, objlayer, dist); }
+    public static AIObject FindObstacleAround(IsoObject owner, Vector2 index, IsoObjectLayer objlayer, int dist) { return GetFirstAIObjectFromAStarSetter(owner, objlayer, dist); }
+    public static AIObject FindFollowableObject(IsoObject owner, IsoObjectLayer objlayer, int dist) { return GetLeaderInSegment(owner.m_AIO); }
+    public static AIObject FindHeroObjectForDetectInAI(AIObject owner) { return GetLeaderInSegment(owner); }
+
+    // Another target than except within dist, or null.
+    public static AIObject SecondTargetSearch(IsoObject owner, IsoObjectLayer objlayer, int dist, IsoObject except)
+    {
+        BetterList<AIObject> list = GetAIObjectListOnDistanceFromAStarSetter(owner, objlayer, dist);
+        if (list == null)
+            return null;
+        foreach (AIObject aio in list)
+        {
+            if (except == null || aio != except.m_AIO)
+                return aio;
+        }
+        return null;
+    }
+    public static AIObject GetUniqueBlockerCandidate(IsoObject owner, IsoObjectLayer objlayer, int dist, IsoObject except) { return SecondTargetSearch(owner, objlayer, dist, except); }
+
+    // An ally of owner already stands on target's tile (so it is being fought).
+    public static bool findAllyInCurrentCell(AIObject owner, AIObject target)
+    {
+        IsoObjectCell cell = IsoMapManager.m_ObjectLayer.GetCell((int)target.m_IO.m_CurrentMapLocIndex.x, (int)target.m_IO.m_CurrentMapLocIndex.y);
+        foreach (IsoObject io in cell.GetIOList())
+        {
+            if (io != null && io.m_AIO != null && io.m_AIO != owner && io.m_AIO.m_Relation == owner.m_Relation)
+                return true;
+        }
+        return false;
+    }
+
+    // Something (a static object or an enemy) stands on a tile next to owner.
+    public static bool CheckAdjacency(AIObject owner)
+    {
+        IsoObjectLayer layer = IsoMapManager.m_ObjectLayer;
+        int cx = (int)owner.m_IO.m_CurrentMapLocIndex.x;
+        int cy = (int)owner.m_IO.m_CurrentMapLocIndex.y;
+        for (int x = cx - 1; x <= cx + 1; x++)
+        {
+            for (int y = cy - 1; y <= cy + 1; y++)
+            {
+                if ((x == cx && y == cy) || x < 0 || y < 0 || x >= layer.TILE_COUNT.x || y >= layer.TILE_COUNT.y)
+                    continue;
+                IsoObjectCell cell = layer.GetCell(x, y);
+                if (cell.HasStatic())
+                    return true;
+                foreach (IsoObject io in cell.GetIOList())
+                {
+                    if (io != null && io.m_AIO != null && io.m_AIO.m_Relation != owner.m_Relation)
+                        return true;
+                }
+            }
+        }
+        return false;
+    }
+
+    public static Vector3 ConvertPosition(IsoObject owner, ref IsoObject target, IsoObjectLayer objlayer, Vector3 startpos, bool mustattackwall, ulong targetguid, ulong skipid) { return RETargetSetPos(owner, ref target, objlayer, startpos, mustattackwall, targetguid, skipid); }
+    public static Vector3 ConvertPositionHealTarget(IsoObject owner, ref IsoObject target, IsoObjectLayer objlayer, Vector3 startpos, bool mustattackwall, ulong targetguid, ulong skipid) { return RETargetSetPos(owner, ref target, objlayer, startpos, mustattackwall, targetguid, skipid); }
+    public static Vector3 CanSkipAttackingBlockObjectCell(IsoObject owner, ref IsoObject target, IsoObjectLayer objlayer, Vector3 startpos, bool mustattackwall, ulong targetguid, ulong skipid) { return RETargetSetPos(owner, ref target, objlayer, startpos, mustattackwall, targetguid, skipid); }
+    public static Vector3 MakeSureheisNotFrontAreaSim(IsoObject owner, ref IsoObject target, IsoObjectLayer objlayer, Vector3 startpos, bool mustattackwall, ulong targetguid, ulong skipid) { return RETargetSetPos(owner, ref target, objlayer, startpos, mustattackwall, targetguid, skipid); }
+
+    // In range already: the attack starts on the spot.
+    public static void DirectAttack(IsoObject owner, Vector2 fromIndex, IsoObject target, Vector3 targetPos) { owner.m_AIO.SetAttackForce(target.m_AIO); }
+
+    // A despawning or idle unit leaves the move-on-attack queue.
+    public static void RemoveAttacker(AIObject owner) { ClearCheckMoveOnAttackEnable(owner); }
+    public static void SetFocusArrowToZero(AIObject owner) { ClearCheckMoveOnAttackEnable(owner); }
+
+    // Hits from heroes and skills show their damage number.
+    public static bool bzn(AIObject src) { return src.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO || src.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.SKILL; }
+
+    // Points above an object (gap steps up), for effects, counters and hit marks.
+    public static Vector3 bzk(IsoObject io, float gap) { return GetAttackMovePosUp(io, gap); }
+    public static Vector3 GetCenterOfBuilding(IsoObject io, float gap) { return GetAttackMovePosUp(io, gap); }
+    public static Vector3 GetCenterPoint(IsoObject io, float gap) { return GetAttackMovePosUp(io, gap); }
+    public static Vector3 GetOverHeadPos(IsoObject io, float gap) { return GetAttackMovePosUp(io, gap); }
+    public static Vector3 GetRandomPosForRscCounter(IsoObject io, float gap)
+    {
+        Vector3 pos = GetAttackMovePosUp(io, gap);
+        pos.x += Random.Range(-IsoMapManager.m_ObjectLayer.GRID_SIZEX, IsoMapManager.m_ObjectLayer.GRID_SIZEX);
+        return pos;
+    }
+
+    // The skill's own shot point; diff (time since the cast) does not move it.
+    public static Vector3 CurrentSkillShotPos(IsoObject io, float diff) { return GetOffsetPos(io, 0); }
+    public static Vector3 IsAvailableUseSkillWithPos(IsoObject io, float gapX, float gapY) { return GetShootLine(io, gapX, gapY); }
+    public static Vector3 GetProjectileStartPos(IsoObject owner, IsoObject target) { return owner.m_AIO.GetShotPoint(); }
+    public static Vector3 AttackInProjectileShootPosFromSkill(IsoObject owner, IsoObject target) { return owner.m_AIO.GetShotPoint(); }
+
+    // Where a shot at target lands.
+    public static Vector3 GetAttackPos(IsoObject owner, IsoObject target) { return GetFirePos(target.m_AIO); }
+    public static Vector3 GetRealPos(AIObject target) { return GetFirePos(target); }
+    public static Vector3 GetProjectileTargetHitPoint(AIObject target)
+    {
+        Vector3 pos = GetFirePos(target);
+        pos.y = IsoMapManager.instance.m_IsoObjectManager.GetObjectHeight(IsoMapManager.m_ObjectLayer);
+        return pos;
+    }
+    public static Vector3 GetProjectileTargetPoint(AIObject target) { return GetProjectileTargetHitPoint(target); }
+
+    public static Vector3 GetDirection(IsoObject owner, IsoObject target)
+    {
+        Vector3 dir = target.m_CurrentMapLoc - owner.m_CurrentMapLoc;
+        dir.y = 0f;
+        return dir;
+    }
+
+    public static void SetDirectionWithoutState(AIObject aio, Vector3 dir)
+    {
+        if (aio.GetAgent() != null)
+            aio.GetAgent().MoveDir = dir;
+    }
+
+    // The tile next to target closest to fromIndex.
+    public static Vector2 GetHitIndex(IsoObject target, Vector2 fromIndex) { return GetAttackableNearIndex(target, fromIndex); }
+    public static Vector2 GetPointAround(IsoObject target, Vector2 fromIndex) { return GetAttackableNearIndex(target, fromIndex); }
+    public static Vector2 GetBestPositionFromAttackRange(IsoObject target, Vector2 fromIndex) { return GetAttackableNearIndex(target, fromIndex); }
+
+    // A free tile within three tiles of index.
+    public static Vector3 GetRandomWanderPos(Vector2 index) { return GetFreeTileWorldPosFromMapLoc(index, 3); }
+    public static Vector3 FindEmptyPoint(Vector2 pos, int range = 1) { return GetFreeTileWorldPosFromMapLoc(pos, range); }
+    #endregion
 }

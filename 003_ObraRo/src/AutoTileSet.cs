@@ -36,6 +36,8 @@ public class AutoTile
         flags &= (~bit);
     }
 
+    public bool Test(int pos) { return CheckFlag(pos); }
+
     public bool CheckFlag(int pos)
     {
         int bit = 1 << pos;

@@ -573,7 +573,7 @@ public class BattleZone : Zone
     {
         CopyCurrentPriorityAttackInfo();
         MoveWidget.ClearAll();
-        GroundManager.instance.Clear();
+        GroundManager.instance.RemoveAllGround();
         ProjectileManager.instance.StopAllProjectiles();
         IsoAttackCursor.DestroyAll();
         MyUIManager.instance.m_GestureManager.ResetCameraShake();
@@ -1140,13 +1140,13 @@ public class BattleZone : Zone
                     continue;
                 }
 
-                GameObject heroobj = ResourceManager.instance.TryLoadFromType(airec.m_ObjectTypeEnum, uhinfo.m_UnitLevel, null, null);
+                GameObject heroobj = ResourceManager.instance.Create(airec.m_ObjectTypeEnum, uhinfo.m_UnitLevel, null, null);
                 herolist1.Add(heroobj);
             }
             foreach (var first in herolist1)
             {
                 GameObject heroobj = first;
-                ResourceManager.instance.TryUnLoadFromType(uhinfo.m_ObjType, uhinfo.m_UnitLevel, heroobj, null);
+                ResourceManager.instance.Destroy(uhinfo.m_ObjType, uhinfo.m_UnitLevel, heroobj, null);
             }
             herolist1.Clear();
         }

@@ -8,7 +8,7 @@ public class CalculationHelper
     /// to the band's base level. For example, 1900 → ceil(900/450)=2, then +5 = 7. A score of 100
     /// or less gives 1.
     /// </summary>
-    public static int CalculationLevel(int _score)
+    public static int GetCashCalculationResult(int _score)
     {
         if (_score > 1000000)
         {
@@ -71,9 +71,9 @@ public class CalculationHelper
     }
 
     /// <summary>
-    /// Gives the same results as CalculationLevel.
+    /// Gives the same results as GetCashCalculationResult.
     /// </summary>
-    public static int CalculationScoreToLevel(int _score)
+    public static int GetCashCalculation(int _score)
     {
         if (_score > 1000000)
         {

@@ -200,12 +200,12 @@ public class CombatResult
 				int iCampId = 0;
 				// A camp type of 0 leaves the camp id at 0. The guild house variant below calls
 				// GetID unconditionally.
-				if (item.m_iCampType != 0) {
-					iCampId = (int)GenerateID.GetID(item.m_iCampType, aio.m_Relation, item.m_iCampObjectType);
+				if (item.m_ParentAIO != 0) {
+					iCampId = (int)GenerateID.GetID(item.m_ParentAIO, aio.m_Relation, item.m_ParentType);
 				}
 
 				combatUnit.m_CampId = iCampId;
-				combatUnit.m_CampType = (ObjectTypeEnum)item.m_iCampObjectType;
+				combatUnit.m_CampType = (ObjectTypeEnum)item.m_ParentType;
 			}
 
 			m_DicAttackUnit.Add((ulong)aio.m_iGachaItemID, combatUnit);
@@ -240,9 +240,9 @@ public class CombatResult
 			UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.kItemManager.FindUsingGachaItem((ulong)aio.m_iGachaItemID);
 			if (item != null)
 			{
-				int iCampId = (int)GenerateID.GetID(item.m_iCampType, aio.m_Relation, item.m_iCampObjectType);
+				int iCampId = (int)GenerateID.GetID(item.m_ParentAIO, aio.m_Relation, item.m_ParentType);
 				combatUnit.m_CampId = iCampId;
-				combatUnit.m_CampType = (ObjectTypeEnum)item.m_iCampObjectType;
+				combatUnit.m_CampType = (ObjectTypeEnum)item.m_ParentType;
 			}
 
 			m_DicAttackGuildHouseUnit.Add((ulong)aio.m_iGachaItemID, combatUnit);
@@ -717,16 +717,16 @@ public class CombatResult
 		UsingGachaItem item = pItemManager.FindUsingGachaItem (nItemId);
 		if (item != null) {
 			createdObject = new CombatHero ();
-			createdObject.m_ObjectType = item.m_ObjectType;
-			createdObject.m_Level = item.m_Level;
+			createdObject.m_Type = item.m_Type;
+			createdObject.m_iLevel = item.m_iLevel;
 
 			// 주인공 아이템에 장착된 호크 정보
-			List<UsingGachaItem> hawkItemList = pItemManager.GetHawkUsingDataList (nItemId, true);
+			List<UsingGachaItem> hawkItemList = pItemManager.FindUsingGachaSkillItems(nItemId, false);
 			if (hawkItemList != null) {
 				for (int f = 0; f < hawkItemList.Count; ++f) {
 					CombatBuff data = new CombatBuff ();
-					data.m_ObjectType = hawkItemList[f].m_Type;
-					data.m_Level = hawkItemList[f].m_iLevel;
+					data.m_Type = hawkItemList[f].m_Type;
+					data.m_iLevel = hawkItemList[f].m_iLevel;
 					createdObject.m_ListHeroBuff.Add (data);
 				}
 			}

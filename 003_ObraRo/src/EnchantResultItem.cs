@@ -7,6 +7,9 @@ public class EnchantResultItem : UsingGachaItem
 
 
     public EnchantResultItem() { }
+    public Dictionary<ObjectTypeEnum, int> m_ModifyStat { get { return m_dicEffect; } }
+    // A newly registered gem reads its effects from the table.
+    public void CheckState() { InitEnchantItemData(); }
 
 
     /// <summary>

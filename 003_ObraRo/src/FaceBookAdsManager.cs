@@ -173,4 +173,12 @@ public class FaceBookAdsManager {
 	){
 		FaceBookAdsAndroid.ProcessViewedContent (itemType, itemid, Currency, price);
 	}
+	// Other names callers use for the events above.
+	public static FaceBookAdsManager Instance { get { return instance; } }
+	// The app came up (first logo).
+	public void Initialize() { LogActivatedApp(); }
+	public void SetPlayerLevel(int level) { LogAchievedLevel(level); }
+	public void OnCompleteTutorial(string successed) { LogCompletedTutorial(successed); }
+	// A league win streak is reported as an achievement.
+	public void UploadCertificate(int winStreak) { LogUnlockedAchievement(winStreak.ToString()); }
 }

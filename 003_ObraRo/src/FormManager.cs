@@ -561,4 +561,15 @@ public class FormManager
 
         bool r = m_Array.Remove(unique);        
     }
+    // A unit that stays stuck on its tile this many seconds is removed (AIMan).
+    public float avgReleaseSec = 2f;
+
+    // Other names callers use for the calls above.
+    public Vector3 DoubleAttack(IsoObject io, ulong targetUnique, Vector3 mapLoc, ref bool add, bool removeWhenMove) { return Add(io, targetUnique, mapLoc, ref add, removeWhenMove); }
+    public Vector3 FormationTargetAround(IsoObject io, ulong targetUnique, Vector3 mapLoc, ref bool add, bool removeWhenMove) { return Add(io, targetUnique, mapLoc, ref add, removeWhenMove); }
+    public Vector3 GetFreeStartPosList(IsoObject io, ulong targetUnique, Vector3 mapLoc, ref bool add, bool removeWhenMove) { return Add(io, targetUnique, mapLoc, ref add, removeWhenMove); }
+    public bool IsFormationMember(ulong unique) { return m_ResisterFormList.ContainsKey(unique); }
+    public void RemoveUniqueFromAllForm(ulong unique) { RemoveTarget(unique); }
+    public void DeleteFormsAsStopWar() { Clear(); }
+    public void ReleasePoolMemory() { Clear(); }
 }

@@ -56,6 +56,15 @@ public class FriendData
 	public string m_HiveCodeString = string.Empty;
 
 	public bool m_HiveCodeStringVis = true;
+
+	// Photo address from the platform; the photo itself is downloaded into m_HeroTexture.
+	public string m_pPicUrl = string.Empty;
+	public string m_Photo_url { get { return m_pPicUrl; } }
+	// A friend can be sent one gift until the next refresh.
+	public bool m_bPossibleToGift = true;
+	public PlatformManager.PlatformTypeEnum PlatformID { get { return m_Platfrom; } }
+	// Only friends playing the game carry a Hive code.
+	public bool m_bNoPlayUser { get { return m_HiveCode == 0; } }
 }
 
 /// <summary>
@@ -212,6 +221,7 @@ public class FriendsDataManager
 				data.m_AppName = info.m_Name;  
 				data.m_HiveCodeString = info.m_Name;
 				data.m_HeroTexture = info.m_Picture;
+				data.m_pPicUrl = info.m_szPhotoURL;
 			}
 		}
 
@@ -306,4 +316,20 @@ public class FriendsDataManager
 
 
 
+	public void OnClearAllFriendInfo() { Reset(); }
+
+	// The friend picked for the coming battle.
+	public ulong m_FriendPlayerID { get { return m_SelectFriendCode; } }
+	public FriendData m_FriendPlayerInfo { get { return GetFriendData(m_SelectFriendCode.ToString()); } }
+
+	/// <summary>
+	/// A platform friend known only by name, photo and id (not playing, or not yet answered by the
+	/// server): kept in the Facebook list or the other list like AddGameUninstallFriends.
+	/// </summary>
+	public void RecvUserInfoMinimum(bool bFacebook, string nickname, int countryIndex, string photoUrl, string id)
+	{
+		AddGameUninstallFriends(bFacebook, id, nickname, string.Empty, null);
+		List<FriendData> list = bFacebook ? m_FBFriendsNotInstalledGame : m_FriendsInGameOrFB;
+		list[list.Count - 1].m_pPicUrl = photoUrl;
+	}
 }

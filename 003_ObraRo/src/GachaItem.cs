@@ -18,6 +18,14 @@ public class GachaItem : Item
     public int m_liveAIUid;
     public bool m_Ignorable;          // newly received
     public bool m_IsSkillBuffBuilding;
+    public int m_iDurability;         // uses left; the server's cap
+    public int m_iMaxUsingTime;       // cap the durability started from
+    public int ItemEnderType;         // kept as the server sent it when the item is re-issued
+    public int targetObjID;           // object type the item is bound to
+    public int mEnchantLevel;         // enchant count
+    public int m_RemainTime;          // seconds left of the item's running job
+    public int m_iHP;                 // a hero's hit points kept between battles
+    public GachaItemInvenState m_InvenState;
 
     public GachaItem() { }
 
@@ -382,4 +390,31 @@ public class GachaItem : Item
 
         return false;
     }
+    // Other names callers use for the fields above.
+    public ObjectGroupEnum m_GachaItemGroup { get { return m_ObjectGroup; } }
+    public ObjectTypeEnum m_Type { get { return m_ObjectType; } }
+    public ObjectGroupEnum m_group { get { return m_ObjectGroup; } }
+    public ObjectTypeEnum m_objectTypeEnum { get { return m_ObjectType; } }
+    public int m_objectTypeVariable { get { return m_Level; } }
+    public ItemState m_itemStateEnum { get { return m_ItemState; } set { m_ItemState = value; } }
+    public ulong m_iItemId { get { return m_UniqueID; } }
+    public ulong m_usingItemId { get { return m_ParentAIO; } }
+    public ObjectTypeEnum xmlid { get { return m_ObjectType; } }
+    public ObjectTypeEnum m_AIUnitIndex { get { return m_ObjectType; } }
+    public int m_ObjectCommonType { get { return (int)m_ObjectType; } }
+    public int m_iLevel { get { return m_Level; } }
+    public ulong m_ID { get { return m_UniqueID; } }
+    public ulong m_OrderId { get { return m_UniqueID; } }
+    public int m_UnitCount { get { return m_Stack; } set { m_Stack = value; } }
+    public int m_UsingSlot { get { return m_Stack; } }
+    public ulong m_IsoId { get { return m_ParentAIO; } }
+    public ulong m_inAltarUid { get { return m_ParentAIO; } }
+    // A hero sits in an altar while it is fitted to one.
+    public bool m_bIsInAltar { get { return m_ObjectGroup == ObjectGroupEnum.HERO && m_ParentAIO != 0; } }
+    public int Durability { get { return m_iDurability; } set { m_iDurability = value; } }
+    public void SetDurability(int durability) { m_iDurability = durability; }
+    public long mCooldownTime;        // milliseconds of cooldown left, as sent
+    public long m_LeftCooltime { get { return mCooldownTime; } }
+    public long m_expireTime;         // when a temporary (bought) item runs out
+    public int UpgeadableMaxLevel() { return GetMaxLevel(); }
 }

@@ -1094,4 +1094,291 @@ public class GameClient : ClientPlayer
 	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_objectOwnDic { get { return m_ObjectTypeListDict; } }
 	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_DcIsoObejct { get { return m_ObjectTypeListDict; } }
 	public void OnEnterZone() { m_Zone.OnEnterZone(); }
+
+	// Names callers use for the zone the player is in (its object tables, relations and type).
+	public Zone czx { get { return m_Zone; } }
+	public Zone m_PlayerEnv { get { return m_Zone; } }
+	public Zone m_PlayState { get { return m_Zone; } }
+	public Zone m_VisitorData { get { return m_Zone; } }
+	public Zone kAIManager { get { return m_Zone; } }
+	public Zone relationManager { get { return m_Zone; } }
+	public Zone isoObjects { get { return m_Zone; } }
+	public Zone m_IsoObjInfo { get { return m_Zone; } }
+	public Zone defenceAI { get { return m_Zone; } }
+	public Zone PlayerCityTile { get { return m_Zone; } }
+	public Zone m_MyzoneState { get { return m_Zone; } }
+	public Zone m_BattleRecord { get { return m_Zone; } }
+	public void AddZone(Zone zone_) { SetZone(zone_); }
+	public void SetRelationToZone(Zone zone_) { SetZone(zone_); }
+	public void ReplayCopyPlayerToZone(Zone zone_) { SetZone(zone_); }
+	public bool IsSelfZone() { return m_Zone != null && m_Zone.IsMyZone(); }
+	public bool isHost { get { return IsSelfZone(); } }
+	public bool IsReplayMode() { return m_Zone is ReplayZone; }
+	public bool m_IsReplayRunning { get { return IsReplayMode(); } }
+	public bool is_replay { get { return IsReplayMode(); } }
+	public bool IsThisReplaySimulation() { return IsReplayMode(); }
+	public bool IsBattleMode() { return m_Zone is BattleZone; }
+
+	// Names callers use for the battle's result keeper (kills, skills and deploys end up there).
+	public CombatResult m_WarInfoManager { get { return m_CombatResult; } }
+	public CombatResult m_GameResultChecker { get { return m_CombatResult; } }
+	public CombatResult playset { get { return m_CombatResult; } }
+	public CombatResult m_MissionManager { get { return m_CombatResult; } }
+	public CombatResult m_SkillObserver { get { return m_CombatResult; } }
+	public CombatResult m_LocalBattleManager { get { return m_CombatResult; } }
+	public CombatResult m_Castle { get { return m_CombatResult; } }
+	public CombatResult MapInfo { get { return m_CombatResult; } }
+
+	// Names callers use for the object tables and lists.
+	public Dictionary<ulong, IsoObject> czt { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_BuildList { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_EveryCivilListDict { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_IsoObjectPool { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_CachedMyHide { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_ObjectCache { get { return m_dicTotalObject; } }
+	public Dictionary<ulong, IsoObject> m_gameObjectList { get { return m_dicTotalObject; } }
+	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_IncludeObjectClassOwn { get { return m_OBJSs; } }
+	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_Monsters { get { return m_OBJSs; } }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_oMonsters { get { return m_ObjectTypeListDict; } }
+	public List<IsoObject> m_List { get { return m_listHero; } }
+	public List<IsoObject> m_MoveUnitIsoObjectList { get { return m_listHero; } }
+	public List<IsoObject> m_Troop { get { return m_listHero; } }
+	public List<IsoObject> m_WallList
+	{
+		get
+		{
+			List<IsoObject> walls = new List<IsoObject>();
+			foreach (ObjectClassTypeEnum cls in new ObjectClassTypeEnum[] { ObjectClassTypeEnum.OUTERWALL, ObjectClassTypeEnum.INNERWALL })
+			{
+				Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(cls);
+				if (null != dic)
+					walls.AddRange(dic.Values);
+			}
+			return walls;
+		}
+	}
+	public bool AddIsoObject(AIObject aio_) { return AddObject(aio_); }
+	public bool PushObject(AIObject aio_) { return AddObject(aio_); }
+	public bool AddObjByRead(AIObject aio_) { return AddObject(aio_); }
+	public bool CreateAIObject(AIObject aio_) { return AddObject(aio_); }
+	public bool RemoveIsoObject(AIObject aio_) { return RemoveObject(aio_); }
+	public bool DeleteObjByWrite(AIObject aio_) { return RemoveObject(aio_); }
+	public bool DestroyAIObject(AIObject aio_) { return RemoveObject(aio_); }
+	public List<UsingGachaItem> GetUsingGachaItems() { return m_ItemManager.m_UsingItems; }
+	public Dictionary<ulong, IsoObject> GetSpawnObjects() { return m_dicTotalObject; }
+	public List<IsoObject> GetIfHasUnit(Relation relation_) { return GetGameClient(relation_).m_listHero; }
+	public int GetEnemyCountByType(ObjectTypeEnum type_)
+	{
+		Dictionary<ulong, IsoObject> dic = GetGameClient(Relation.ENEMY).GetAllObjectByCategory(type_);
+		return null == dic ? 0 : dic.Count;
+	}
+	public List<UsingGachaItem> GetMyCampUnits() { return m_ItemManager.m_UsingItems; }
+	public FriendManager MyFriendInfo { get { return m_FriendManager; } }
+	public FriendManager m_Friends { get { return m_FriendManager; } }
+
+	/// <summary>
+	/// Empties the object tables before a zone's objects are read in again, and makes the buckets
+	/// anew.
+	/// </summary>
+	public void ResetZoneData()
+	{
+		m_dicTotalObject.Clear();
+		m_ObjectTypeListDict.Clear();
+		m_OBJSs.Clear();
+		m_listHero.Clear();
+		InitCategoryObjectDictionary();
+	}
+
+	// Level and experience (AddMixExp raises m_iLeagueWinStreakCount as the level).
+	public int m_iLevel { get { return m_iLeagueWinStreakCount; } set { m_iLeagueWinStreakCount = (ushort)value; } }
+	public int Level { get { return m_iLeagueWinStreakCount; } set { m_iLeagueWinStreakCount = (ushort)value; } }
+	public int m_Level { get { return m_iLeagueWinStreakCount; } set { m_iLeagueWinStreakCount = (ushort)value; } }
+	public int lev { get { return m_iLeagueWinStreakCount; } }
+	public int ilv { get { return m_iLeagueWinStreakCount; } }
+	public int playerLevel { get { return m_iLeagueWinStreakCount; } }
+	public int m_townHall { get { return m_iLeagueWinStreakCount; } }
+	public int m_GameUserLevel { get { return m_iLeagueWinStreakCount; } }
+	public int m_iCurrentExp { get { return m_iItemUseCount; } set { m_iItemUseCount = value; } }
+	public int m_iCurExp { get { return m_iItemUseCount; } set { m_iItemUseCount = value; } }
+	public int m_iLevelUpExp { get { return m_iItemUseNeedExp; } set { m_iItemUseNeedExp = value; } }
+	public void SetExp(int exp_) { m_iItemUseCount = exp_; }
+	public void PlusPoint(int exp_) { AddMixExp(exp_); }
+	public void AddUpgradeExp(int exp_) { AddMixExp(exp_); }
+
+	// Honor (rank) points: the rank tier is looked up from m_iTempItemUseCount (GetSearchFee).
+	public int HonorPoint { get { return m_iTempItemUseCount; } set { m_iTempItemUseCount = value; } }
+	public int m_HonorPoint { get { return m_iTempItemUseCount; } set { m_iTempItemUseCount = value; } }
+	public int m_iHonorPoint { get { return m_iTempItemUseCount; } set { m_iTempItemUseCount = value; } }
+	public int m_iMyHonorPoint { get { return m_iTempItemUseCount; } set { m_iTempItemUseCount = value; } }
+	public int honor_point { get { return m_iTempItemUseCount; } set { m_iTempItemUseCount = value; } }
+	public int trophyPoint { get { return m_iTempItemUseCount; } set { m_iTempItemUseCount = value; } }
+	public int m_Trophy { get { return m_iTempItemUseCount; } set { m_iTempItemUseCount = value; } }
+	public int m_LeagueMark { get { return m_iTempItemUseCount; } set { m_iTempItemUseCount = value; } }
+	public int m_iMyAttackWin { get { return m_iLeagueWinCount; } set { m_iLeagueWinCount = value; } }
+
+	// Gacha tokens, medals, stamina and the names callers use for them.
+	public int m_iNumGachaToken;
+	public int m_GachaToken { get { return m_iNumGachaToken; } set { m_iNumGachaToken = value; } }
+	public int numGachaToken { get { return m_iNumGachaToken; } set { m_iNumGachaToken = value; } }
+	public int m_iToken { get { return m_iNumGachaToken; } set { m_iNumGachaToken = value; } }
+	public int Token { get { return m_iNumGachaToken; } set { m_iNumGachaToken = value; } }
+	public int m_iCurGachaToken { get { return m_iNumGachaToken; } set { m_iNumGachaToken = value; } }
+	public int dal { get { return m_iNumGachaToken; } set { m_iNumGachaToken = value; } }
+	public void SetGachaTokenInControl(int token_) { m_iNumGachaToken = token_; }
+	public int m_NormalMedal { get { return m_iMedal; } set { m_iMedal = value; } }
+	public int NormalMedal { get { return m_iMedal; } set { m_iMedal = value; } }
+	public int m_iNormalMedal { get { return m_iMedal; } set { m_iMedal = value; } }
+	public int GoldMedal;
+	public int goldmedal { get { return GoldMedal; } set { GoldMedal = value; } }
+	public int m_iStamina;
+	public float m_fStaminaTimer;
+	public int m_Stamina { get { return m_iStamina; } set { m_iStamina = value; } }
+	public float m_StaminaChargingTime { get { return m_fStaminaTimer; } set { m_fStaminaTimer = value; } }
+	public float m_RestoreRemainTime { get { return m_fStaminaTimer; } set { m_fStaminaTimer = value; } }
+	public void DecreaseHeart(int heart_) { m_iStamina -= heart_; }
+	public float m_ShieldEndTime { get { return m_fShieldLeftTime; } set { m_fShieldLeftTime = value; } }
+	public void SetShieldTime(int time_) { m_fShieldLeftTime = time_; }
+
+	// Guild: unique key, id, name, position and state as the guild replies give them.
+	public int dav;
+	public string m_GuildName;
+	public int daw { get { return GuildID; } set { GuildID = value; } }
+	public string dax { get { return m_GuildName; } set { m_GuildName = value; } }
+	public string m_guildName { get { return m_GuildName; } set { m_GuildName = value; } }
+	public string m_Guild { get { return m_GuildName; } set { m_GuildName = value; } }
+	public GuildPositionEnum day { get { return m_GuildPosition; } set { m_GuildPosition = value; } }
+	public GuildMemberStateEnum daz { get { return m_GuildMemberState; } set { m_GuildMemberState = value; } }
+	public string czz { get { return m_NickName; } set { m_NickName = value; } }
+
+	// Resources: cash (gems, diamonds), medals, gold and lumber.
+	public int m_Gem { get { return m_iCash; } set { m_iCash = value; } }
+	public int GetBalanceDiaMonD() { return m_iCash; }
+	public int GetTotalPayCash() { return m_iCash; }
+	public void ApplyDiamond(int cash_) { m_iCash = cash_; }
+	public bool UseRsc(int cash_) { return TrySimpleSubGold(cash_); }
+	public bool SubRscUpdateUI(int cash_) { return TrySimpleSubGold(cash_); }
+	public bool AddEnergy(int cash_) { return TrySimpleSubGold(cash_); }
+	public bool ItemReduceResource(int cash_) { return TrySimpleSubGold(cash_); }
+	public bool ItemReduceResource(RscTypeEnum resType_, int minus_) { return AddResourceWithoutServerSave(resType_, minus_); }
+	public bool SubRsc(RscTypeEnum resType_, int minus_) { return AddResourceWithoutServerSave(resType_, minus_); }
+	public bool BuyItem(RscTypeEnum resType_, int minus_) { return AddResourceWithoutServerSave(resType_, minus_); }
+	public bool DecreaseRsc(RscTypeEnum resType_, int minus_) { return AddResourceWithoutServerSave(resType_, minus_); }
+	public bool CalculateRsc(RscTypeEnum resType_, int minus_) { return AddResourceWithoutServerSave(resType_, minus_); }
+	public bool DecreaseSiloRsc(ObjectTypeEnum type_, int minus_) { return AddResourceWithoutServerSave(type_, minus_); }
+	public bool RefundRscByWithdrawLimit(ObjectTypeEnum type_, int plus_) { return AddResource(type_, plus_); }
+	public int UpdatePlayerRsc(RscTypeEnum resType_, int plus_) { AddResource(resType_, plus_); return GetRscAmount(resType_); }
+	public int BankRsc { get { return m_iGold; } }
+	public int LumberHouseRsc { get { return m_iLumber; } }
+	public int m_Elixir { get { return m_iLumber; } set { m_iLumber = value; } }
+	public void SetGoldInControl(int gold_) { m_iGold = gold_; }
+	public void OnCostGold(int remainGold_) { m_iGold = remainGold_; }
+	public int m_iLevelCapacityGold { get { return m_iSaveCapacityGold; } set { m_iSaveCapacityGold = value; } }
+	public int m_iLevelCapacityLumber { get { return m_iSaveCapacityLumber; } set { m_iSaveCapacityLumber = value; } }
+	public void GetSiloRsc(ObjectTypeEnum type_, out int cap_, out int cur_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
+	public void GetCurrentRscStorage(ObjectTypeEnum type_, out int cur_, out int cap_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
+
+	public int GetRscAmount(RscTypeEnum resType_)
+	{
+		switch (resType_)
+		{
+		case RscTypeEnum.RSC_CASH: return m_iCash;
+		case RscTypeEnum.RSC_NORMAL_MEDAL: return m_iMedal;
+		case RscTypeEnum.RSC_GOLD: return m_iGold;
+		case RscTypeEnum.RSC_LUMBER: return m_iLumber;
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// The server sends the absolute amount of a resource, not a change; it replaces the stored one.
+	/// </summary>
+	public int SetMinerals(RscTypeEnum resType_, int total_)
+	{
+		switch (resType_)
+		{
+		case RscTypeEnum.RSC_CASH: m_iCash = total_; break;
+		case RscTypeEnum.RSC_NORMAL_MEDAL: m_iMedal = total_; break;
+		case RscTypeEnum.RSC_GOLD: m_iGold = total_; break;
+		case RscTypeEnum.RSC_LUMBER: m_iLumber = total_; break;
+		}
+		return total_;
+	}
+	public bool UpdateMinerals(RscTypeEnum resType_, int total_) { SetMinerals(resType_, total_); return true; }
+	public bool ChangeSiloCapacity(ObjectTypeEnum type_, int capacity_)
+	{
+		RscTypeEnum resType = GetResourceTypeFromObjectType(type_);
+		if (RscTypeEnum.RSC_GOLD == resType)
+			m_iSaveCapacityGold = capacity_;
+		else if (RscTypeEnum.RSC_LUMBER == resType)
+			m_iSaveCapacityLumber = capacity_;
+		else
+			return false;
+		return true;
+	}
+	public void GetNumOfMaxAndBuilt(ObjectTypeEnum type_, out int cap_, out int cur_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
+	public int GetSearchCostGold(out int reduce_) { return GetSearchFee(out reduce_); }
+
+	// What the server reports about the player and the client counts of its buildings.
+	public ushort m_ZoneNo;
+	public bool m_TutorialDone;
+	public ushort m_iCastleID;
+	public ushort m_n4IdSeq;
+	public int m_iScore;
+	public int m_zoneBattleTicket;
+	public int m_iWarResultTokens;
+	public int m_Resource;
+	public int m_Power;
+	public int m_AcquirableGold;
+	public int m_AcquirableLumber;
+	public int m_iCapacity;
+	public int m_iBuildingCapacity;
+	public int m_iWallCapacity;
+	public int m_iUseBuildingCapacity;
+	public int m_iUseWallCapacity;
+	public void AddPower(int power_) { m_Power += power_; }
+
+	// The player's mode, under the names callers use for it.
+	public GameClient m_GameMode { get { return this; } }
+	public GameClient m_UserBase { get { return this; } }
+	public GameClient m_PlayMode { get { return this; } }
+	public bool IsVisitMode() { return PlayerMode.Friend == m_PlayerMode; }
+	public bool IsAttackMode() { return PlayerMode.Attack == m_PlayerMode; }
+	public bool isReplayPlay() { return IsReplayMode(); }
+	public ulong GetAttackerId() { return m_Zone.GetMyDbKey(); }
+	public ulong GetDefenderId() { return m_Zone.GetEnemyDbKey(); }
+	public bool IsRelation(Relation relation_) { return m_Zone != null && m_Zone.m_Relation == relation_; }
+	public Zone m_Exp { get { return m_Zone; } }
+	public IsoObjectManager m_IsoObjectManager { get { return IsoMapManager.instance.m_IsoObjectManager; } }
+	public IsoObjectManager m_ObjectManager { get { return IsoMapManager.instance.m_IsoObjectManager; } }
+	public PlayerInfo m_ClearPveMap { get { return m_PlayerInfo; } }
+	public PlayerInfo m_PveRecordInfo { get { return m_PlayerInfo; } }
+	public ItemManager m_GachaBox { get { return m_ItemManager; } }
+	public ItemManager m_CarrierBuff { get { return m_ItemManager; } }
+	public AIObject getCampMainBase() { return GetCampAIObject(); }
+	public float m_iRemainSecondToGetShield { get { return m_fShieldLeftTime; } }
+	public bool DecHaveHeroPoint(int cash_) { return TrySimpleSubGold(cash_); }
+	// Cash taken off (or given back) on the client before the request goes out.
+	public void RefreshCash(int cash_, bool add_, bool updateUI_)
+	{
+		if (add_)
+			AddCash(cash_);
+		else
+			TrySimpleSubGold(cash_);
+		if (updateUI_)
+			MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(this, false);
+	}
+	// The queue of messages waiting to run in the zone; there is none until the handler is made.
+	public MyMessageHandler netgameext { get { return MyMessageHandler.IsCreated() ? MyMessageHandler.Instance : null; } }
+	public enum GameClientVillageTypeEnum { Mine, Other }
+	public GameClientVillageTypeEnum m_gameClientVillageType { get { return PlayerMode.Normal == m_PlayerMode ? GameClientVillageTypeEnum.Mine : GameClientVillageTypeEnum.Other; } }
+
+	public AIObject GetCastleAI()
+	{
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(ObjectClassTypeEnum.HEADQUARTER);
+		if (null == dic)
+			return null;
+		foreach (KeyValuePair<ulong, IsoObject> kvp in dic)
+			return kvp.Value.m_AIO;
+		return null;
+	}
 }

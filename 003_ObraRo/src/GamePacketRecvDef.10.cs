@@ -33,8 +33,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		if (p.m_iGetGemReqAddRoundID != 0)
 		{
 			UsingGachaItem usingGemItem = itemManager.FindUsingGachaItem((ulong)p.m_iGetGemReqAddRoundID);
-			bool isSuccessUseGem = itemManager.UseItem(usingGemItem);
-			GachaItem gemItem = itemManager.MakeItem((ulong)p.m_iGetGemReqAddRoundNum,
+			bool isSuccessUseGem = itemManager.UnregistUsingItem(usingGemItem);
+			GachaItem gemItem = itemManager.RegisterGachaItem((ulong)p.m_iGetGemReqAddRoundNum,
 													 usingGemItem.m_ObjectGroup,
 													 usingGemItem.m_ObjectType,
 													 usingGemItem.m_Level,
@@ -47,7 +47,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		if (p.m_iGetReqAddRoundID != 0)
 		{
 			GachaItem normalItem = itemManager.FindGachaItem((ulong)p.m_iGetReqAddRoundID);
-			bool isSuccessUseNormal = itemManager.UseItem((ulong)p.m_iGetReqAddRoundID);
+			bool isSuccessUseNormal = itemManager.DecItem((ulong)p.m_iGetReqAddRoundID);
 			// The consumed normal item must point at the object the request targeted. A mismatch
 			// aborts the handler after the item has already been used.
 			if (normalItem.targetObjID != p.m_iReqTargetObjectID)
@@ -55,7 +55,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 				throw new Exception();
 			}
 
-			usingNormalItem = itemManager.MakeItem((ulong)p.m_iTargetItemID,
+			usingNormalItem = itemManager.MakeUsingItem((ulong)p.m_iTargetItemID,
 												   normalItem.m_ObjectGroup,
 												   normalItem.m_ObjectType,
 												   normalItem.m_Level,
@@ -270,7 +270,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					MyGameManager.instance.m_ActivePlayer.m_CurrentBattleInfo.m_UsedHeros.Add(newHero);
 
 					// 아이템 캐릭 데이타 업데이트 (str, hp)
-					MyGameManager.instance.m_ActivePlayer.m_ItemManager.UpdateItemDataFromGamble(newHero);
+					MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetUsingGachaItem(newHero);
 				} // for
 			} // if
 		} // if
@@ -278,7 +278,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		if (p.m_stGetChestItemInfo != null && (ObjectTypeEnum)p.m_stGetChestItemInfo.m_enKind != ObjectTypeEnum.NONE)
 		{
-			GachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.MakeItem((ulong)p.m_stGetChestItemInfo.m_iSerialID,
+			GachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegisterGachaItem((ulong)p.m_stGetChestItemInfo.m_iSerialID,
 												(ObjectGroupEnum)p.m_stGetChestItemInfo.m_enGroup,
 												(ObjectTypeEnum)p.m_stGetChestItemInfo.m_enKind,
 												p.m_stGetChestItemInfo.m_iLevel,
@@ -508,7 +508,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			// group, kind and level data, and both kinds go into the same reward list.
 			if (p.m_stListGachaItem[i].m_bIsBonus)
 			{
-				var item = itemManager.MakeItem((ulong)p.m_stListGachaItem[i].m_iSerialID, false);
+				var item = itemManager.FindGachaItem((ulong)p.m_stListGachaItem[i].m_iSerialID, false);
 				if (item != null)
 				{
 					MyUIManager.instance.m_ListCastleUpgradeBonusItems.Add(item);
@@ -516,7 +516,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			} // if
 			else
 			{
-				var item = itemManager.MakeItem((ulong)p.m_stListGachaItem[i].m_iSerialID,
+				var item = itemManager.RegisterGachaItem((ulong)p.m_stListGachaItem[i].m_iSerialID,
 												(ObjectGroupEnum)p.m_stListGachaItem[i].m_enGroup,
 												(ObjectTypeEnum)p.m_stListGachaItem[i].m_enKind,
 												p.m_stListGachaItem[i].m_iLevel,

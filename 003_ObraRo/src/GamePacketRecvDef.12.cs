@@ -54,12 +54,12 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         // These player fields are overwritten only after the Success check, so a rejected
         // management request leaves the current guild state untouched.
-        MyGameManager.instance.m_ActivePlayer.dav = msg.__ndbc1b4c900ffe48d575b5da5;
+        MyGameManager.instance.m_ActivePlayer.dav = msg.guildId;
         MyGameManager.instance.m_ActivePlayer.daw = msg.__n67586e98fad27da0b9968bc0;
 
         // The raw integers from the reply are cast straight to the guild enums. A value the enum
         // does not define still passes through as that enum type.
-        MyGuildManager.Instance.OnManageGuild(msg.__ndbc1b4c900ffe48d575b5da5, (GuildJoinMethodEnum)msg.__n084fed08b978af4d7d196a74,
+        MyGuildManager.Instance.OnManageGuild(msg.guildId, (GuildJoinMethodEnum)msg.__n084fed08b978af4d7d196a74,
                                                 (GuildJoinConditionEnum)msg.__ne52d9c508c502347344d8c07, msg.__ne77b9a9ae9e30b0dbdb6f510, msg.__n67586e98fad27da0b9968bc0);
         return;
     }
@@ -101,7 +101,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         // failed send leaves all three as they were.
         MyGameManager.instance.m_ActivePlayer.dbg(msg.__ne52d9c508c502347344d8c07);
         bool result = MyUIManager.instance.m_GameMenuManager.DecreaseRsc(msg.__ne77b9a9ae9e30b0dbdb6f510, msg.__n67586e98fad27da0b9968bc0, 0);
-        MyUIManager.instance.CheckSilosWithServer("Handle_SNGuildSendTroopResponse", msg.__ndbc1b4c900ffe48d575b5da5);
+        MyUIManager.instance.CheckSilosWithServer("Handle_SNGuildSendTroopResponse", msg.silos);
     }
 
     void Handle_SNChatJoinResponse(PlayerSessionProxy ss, object obj, Action<PlayerSessionProxy, object> preHandleUserRelateFunc)
@@ -140,7 +140,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         // than dereferencing a null manager.
         if (MyUIManager.instance != null)
         {
-            MyUIManager.instance.m_ChatDataManager.ChangeNormalChannel(msg.__ndbc1b4c900ffe48d575b5da5, false);
+            MyUIManager.instance.m_ChatDataManager.ChangeNormalChannel(msg.ichannel, false);
         }
     }
 
@@ -175,8 +175,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             }
             else
             {
-                MyUIManager.instance.m_ChatDataManager.AddChatMsg(msg.__n2b4c342f5433ebe591a1da77, (ChatRoomTypeEnum)msg.__ne77b9a9ae9e30b0dbdb6f510, msg.__ndbc1b4c900ffe48d575b5da5,
-                                                    (ChatMessagetypeEnum)msg.__n084fed08b978af4d7d196a74, msg.__ndbc1b4c900ffe48d575b5da5, msg.__n084fed08b978af4d7d196a74, msg.__ndbc1b4c900ffe48d575b5da5,
+                MyUIManager.instance.m_ChatDataManager.AddChatMsg(msg.__n2b4c342f5433ebe591a1da77, (ChatRoomTypeEnum)msg.__ne77b9a9ae9e30b0dbdb6f510, msg.iRoomID,
+                                                    (ChatMessagetypeEnum)msg.__n084fed08b978af4d7d196a74, msg.italker, msg.talker, msg.__ndbc1b4c900ffe48d575b5da5,
                                                     msg.__ne52d9c508c502347344d8c07, msg.__nca358758f6d27e6cf4527293, msg.__n67586e98fad27da0b9968bc0, msg.__nbeead77994cf573341ec17b5,
                                                     msg.__n01ba4719c80b6fe911b091a7, msg.__nef6cbd2161eaea7943ce8693);
 
@@ -188,7 +188,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                     MyUIManager.instance.m_iNumNewGuildMsg++;
 
                     string sMsg = Localization.instance.Get("Req_Guild_Troops_Message");
-                    MyUIManager.instance.CreateMsgBox(string.Format(sMsg, msg.__n084fed08b978af4d7d196a74), false, false);
+                    MyUIManager.instance.CreateMsgBox(string.Format(sMsg, msg.talker), false, false);
                 }
                 else if (msg.__ne77b9a9ae9e30b0dbdb6f510 == (int)ChatRoomTypeEnum.PRIVATE)
                 {
@@ -207,7 +207,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         {
             // The troop-send notice is routed into the chat data, and nothing is shown when the
             // interface is absent.
-            MyUIManager.instance.m_ChatDataManager.OnTroopSendRecv(msg.__ndbc1b4c900ffe48d575b5da5, (ChatRoomTypeEnum)msg.__ne77b9a9ae9e30b0dbdb6f510, msg.__ndbc1b4c900ffe48d575b5da5);
+            MyUIManager.instance.m_ChatDataManager.OnTroopSendRecv(msg.__ndbc1b4c900ffe48d575b5da5, (ChatRoomTypeEnum)msg.__ne77b9a9ae9e30b0dbdb6f510, msg.nSender);
         }
     }
 
@@ -242,11 +242,11 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         // missing from the reply therefore disappears, and an empty reply leaves an empty mailbox.
         MyMailManager.Instance.OnClearMailInfos();
 
-        foreach (GameProtocol.__n1e2eadba7fb98449151906ce mailInfo in msg.__ndbc1b4c900ffe48d575b5da5)
+        foreach (GameProtocol.__n1e2eadba7fb98449151906ce mailInfo in msg.mailInfos)
         {
-            MyMailManager.Instance.OnAddMailInfo(mailInfo.__ndbc1b4c900ffe48d575b5da5, mailInfo.__ne77b9a9ae9e30b0dbdb6f510, mailInfo.__ne52d9c508c502347344d8c07,
-                                        mailInfo.__ndbc1b4c900ffe48d575b5da5, (MailTypeEnum)mailInfo.__ndbc1b4c900ffe48d575b5da5, mailInfo.__ndbc1b4c900ffe48d575b5da5, (ObjectTypeEnum)mailInfo.__n084fed08b978af4d7d196a74,
-                                        mailInfo.__n67586e98fad27da0b9968bc0, mailInfo.__n084fed08b978af4d7d196a74, (EventTypeEnum)mailInfo.__nbeead77994cf573341ec17b5, (EventRewardTypeEnum)mailInfo.__nca358758f6d27e6cf4527293);
+            MyMailManager.Instance.OnAddMailInfo(mailInfo.newMail, mailInfo.__ne77b9a9ae9e30b0dbdb6f510, mailInfo.__ne52d9c508c502347344d8c07,
+                                        mailInfo.__ndbc1b4c900ffe48d575b5da5, (MailTypeEnum)mailInfo.mailType, mailInfo.msg, (ObjectTypeEnum)mailInfo.__n084fed08b978af4d7d196a74,
+                                        mailInfo.__n67586e98fad27da0b9968bc0, mailInfo.fromPlayerId, (EventTypeEnum)mailInfo.__nbeead77994cf573341ec17b5, (EventRewardTypeEnum)mailInfo.__nca358758f6d27e6cf4527293);
         }
 
         // The list refresh runs once after all entries are added, not once per entry.
@@ -254,7 +254,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         // The full-mailbox warning appears when the reply holds 50 or more mails. For example, 49
         // shows nothing and 50 shows the warning.
-        if (50 <= msg.__ndbc1b4c900ffe48d575b5da5.Count)
+        if (50 <= msg.mailInfos.Count)
         {
             MyUIManager.instance.CreateMsgBox(Localization.instance.Get("ERR_Full_MailBox"), false, true);
         }
@@ -273,7 +273,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             return;
         }
 
-        MailInfo MailInfo = MyMailManager.Instance.GetMailInfo(msg.__ndbc1b4c900ffe48d575b5da5);
+        MailInfo MailInfo = MyMailManager.Instance.GetMailInfo(msg.mailId);
         // When the confirmed mail is not in the local list, the handler returns early. No reward
         // is applied, the info display is not refreshed, and nothing is deleted.
         if (MailInfo == null)
@@ -296,7 +296,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             // stored in the mail.
             if (MailInfo.m_evtRewardType == EventRewardTypeEnum.Rsc_Cash)
             {
-                MyGameManager.instance.m_ActivePlayer.dbg(msg.__ndbc1b4c900ffe48d575b5da5);
+                MyGameManager.instance.m_ActivePlayer.dbg(msg.cash);
             }
             else if (MailInfo.m_evtRewardType == EventRewardTypeEnum.Rsc_Gold)
             {
@@ -333,11 +333,11 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         // The player info is refreshed both before and after the silo check, so the display
         // reflects any change that check makes.
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
-        MyUIManager.instance.CheckSilosWithServer("Handle_SNMailConfirmResponse", msg.__ndbc1b4c900ffe48d575b5da5);
+        MyUIManager.instance.CheckSilosWithServer("Handle_SNMailConfirmResponse", msg.silos);
 
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
         // Removing the mail happens only after the reward is applied and the display is refreshed.
-        MyMailManager.Instance.OnDelMailInfo(msg.__ndbc1b4c900ffe48d575b5da5);
+        MyMailManager.Instance.OnDelMailInfo(msg.mailId);
 
     }
 
@@ -354,7 +354,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
 
         // The position comes from the reply, but the member state is always set to Invited here.
-        _UpdateGuildInfoToActivePlayer(msg.__ndbc1b4c900ffe48d575b5da5, msg.__n084fed08b978af4d7d196a74, msg.__ndbc1b4c900ffe48d575b5da5, (GuildPositionEnum)msg.__ne52d9c508c502347344d8c07, GuildMemberStateEnum.Invited);
+        _UpdateGuildInfoToActivePlayer(msg.nGuildUniqueKey, msg.__n084fed08b978af4d7d196a74, msg.sGuildName, (GuildPositionEnum)msg.__ne52d9c508c502347344d8c07, GuildMemberStateEnum.Invited);
 
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
     }
@@ -372,24 +372,24 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
 
         // The remaining time is stored before the lists are rebuilt.
-        MyRankManager.Instance.OnSetGuildRankReaminTime(msg.__ndbc1b4c900ffe48d575b5da5);
+        MyRankManager.Instance.OnSetGuildRankReaminTime(msg.remainTime);
 
         // Both the own-guild entry and the list are cleared, so nothing from an earlier reply
         // survives. If the player's guild is absent from the reply, no own-guild entry is left.
         MyRankManager.Instance.OnClearMyGuildRankInfo();
         MyRankManager.Instance.OnClearGuildRankList();
 
-        int ntCount = msg.__ndbc1b4c900ffe48d575b5da5.Count;
+        int ntCount = msg.guildRankInfos.Count;
         for (int i = 0; i < ntCount; ++i)
         {
-            GameProtocol.__n662bb6846ad57116d123d130 guildRankInfo = msg.__ndbc1b4c900ffe48d575b5da5[i];
+            GameProtocol.__n662bb6846ad57116d123d130 guildRankInfo = msg.guildRankInfos[i];
             // The player's guild is matched by the key stored on the active player. The guild-info
             // handlers in this class set that key.
             if (guildRankInfo.__ndbc1b4c900ffe48d575b5da5 == MyGameManager.instance.m_ActivePlayer.dav)
             {
                 MyRankManager.Instance.OnSetMyGuildRankInfo(guildRankInfo.__n01ba4719c80b6fe911b091a7, guildRankInfo.__ndbc1b4c900ffe48d575b5da5, guildRankInfo.__ne52d9c508c502347344d8c07,
                                                             (GuildJoinMethodEnum)guildRankInfo.__n67586e98fad27da0b9968bc0, (GuildJoinConditionEnum)guildRankInfo.__nca358758f6d27e6cf4527293, guildRankInfo.__nbeead77994cf573341ec17b5,
-                                                            guildRankInfo.__n084fed08b978af4d7d196a74, guildRankInfo.__ne77b9a9ae9e30b0dbdb6f510, guildRankInfo.__ndbc1b4c900ffe48d575b5da5,
+                                                            guildRankInfo.__n084fed08b978af4d7d196a74, guildRankInfo.__ne77b9a9ae9e30b0dbdb6f510, guildRankInfo.name,
                                                             guildRankInfo.__n2b4c342f5433ebe591a1da77, (LeagueStateEnum)guildRankInfo.__ne7cf46a078fed4fafd0b5e3a);
                 // The player's own guild is always recorded separately. It is added to the shown
                 // list only if its rank is 100 or better. For example, rank 100 appears in both
@@ -402,7 +402,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
             MyRankManager.Instance.OnAddGuildRank(guildRankInfo.__n01ba4719c80b6fe911b091a7, guildRankInfo.__ndbc1b4c900ffe48d575b5da5, guildRankInfo.__ne52d9c508c502347344d8c07,
                                                 (GuildJoinMethodEnum)guildRankInfo.__n67586e98fad27da0b9968bc0, (GuildJoinConditionEnum)guildRankInfo.__nca358758f6d27e6cf4527293, guildRankInfo.__nbeead77994cf573341ec17b5,
-                                                guildRankInfo.__n084fed08b978af4d7d196a74, guildRankInfo.__ne77b9a9ae9e30b0dbdb6f510, guildRankInfo.__ndbc1b4c900ffe48d575b5da5,
+                                                guildRankInfo.__n084fed08b978af4d7d196a74, guildRankInfo.__ne77b9a9ae9e30b0dbdb6f510, guildRankInfo.name,
                                                 guildRankInfo.__n2b4c342f5433ebe591a1da77, (LeagueStateEnum)guildRankInfo.__ne7cf46a078fed4fafd0b5e3a);
         }
 
@@ -423,7 +423,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
 
         // When an invite is accepted, the position is set to 0 and the state to Invited.
-        _UpdateGuildInfoToActivePlayer(msg.__ndbc1b4c900ffe48d575b5da5, msg.__n084fed08b978af4d7d196a74, msg.__ndbc1b4c900ffe48d575b5da5,
+        _UpdateGuildInfoToActivePlayer(msg.nGuildUniqueKey, msg.__n084fed08b978af4d7d196a74, msg.sGuildName,
                                     (GuildPositionEnum)0, GuildMemberStateEnum.Invited);
     }
 
@@ -441,7 +441,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             return;
         }
 
-        _UpdateGuildInfoToActivePlayer(msg.__ndbc1b4c900ffe48d575b5da5, msg.__n084fed08b978af4d7d196a74, msg.__ndbc1b4c900ffe48d575b5da5,
+        _UpdateGuildInfoToActivePlayer(msg.nGuildUniqueKey, msg.__n084fed08b978af4d7d196a74, msg.sGuildName,
                                     (GuildPositionEnum)0, GuildMemberStateEnum.Invited);
     }
 
@@ -459,6 +459,12 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         MyGameManager.instance.m_ActivePlayer.daz = stateType;
 
         MyGuildManager.Instance.OnSetGuildMarkBuilding();
+    }
+
+    // The guild replies in GamePacketRecvDef.11 reach _UpdateGuildInfoToActivePlayer under this name.
+    private void Handle_SNGuildCreateResponse(int nGuildUniqueKey, int nGuildID, string sGuildName, GuildPositionEnum positionType, GuildMemberStateEnum stateType)
+    {
+        _UpdateGuildInfoToActivePlayer(nGuildUniqueKey, nGuildID, sGuildName, positionType, stateType);
     }
 
     void Handle_SNGuildReceiveTroopServerSend(PlayerSessionProxy ss, object obj, Action<PlayerSessionProxy, object> preHandleUserRelateFunc)
@@ -503,13 +509,13 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         MyRankManager.Instance.OnClearMyPleyrerRankInfo();
         MyRankManager.Instance.OnClearPlayerRankList();
 
-        foreach (GameProtocol.__n8553b42f632bfb7fa1f436ce item in msg.__ndbc1b4c900ffe48d575b5da5)
+        foreach (GameProtocol.__n8553b42f632bfb7fa1f436ce item in msg.playerRankInfos)
         {
             // The player's own row is matched by the player's database key.
             if (item.__ndbc1b4c900ffe48d575b5da5 == MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey)
             {
-                MyRankManager.Instance.OnSetMyPlayerRankInfo(item.__ne52d9c508c502347344d8c07, item.__ne77b9a9ae9e30b0dbdb6f510, item.__n084fed08b978af4d7d196a74, item.__n084fed08b978af4d7d196a74, item.__ndbc1b4c900ffe48d575b5da5,
-                                                            item.__ndbc1b4c900ffe48d575b5da5, item.__ndbc1b4c900ffe48d575b5da5, item.__nca358758f6d27e6cf4527293, item.__n67586e98fad27da0b9968bc0);
+                MyRankManager.Instance.OnSetMyPlayerRankInfo(item.__ne52d9c508c502347344d8c07, item.__ne77b9a9ae9e30b0dbdb6f510, item.__n084fed08b978af4d7d196a74, item.honor, item.__ndbc1b4c900ffe48d575b5da5,
+                                                            item.playerLv, item.playerName, item.__nca358758f6d27e6cf4527293, item.__n67586e98fad27da0b9968bc0);
 
                 // The player's own row always sets the own entry. It is added to the shown list
                 // only when this value is 50 or less. For example, 50 appears in both places,
@@ -520,8 +526,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                 }
             }
 
-            MyRankManager.Instance.OnAddPlayerRank(item.__ne52d9c508c502347344d8c07, item.__ne77b9a9ae9e30b0dbdb6f510, item.__n084fed08b978af4d7d196a74, item.__n084fed08b978af4d7d196a74, item.__ndbc1b4c900ffe48d575b5da5,
-                                                item.__ndbc1b4c900ffe48d575b5da5, item.__ndbc1b4c900ffe48d575b5da5, item.__nca358758f6d27e6cf4527293, item.__n67586e98fad27da0b9968bc0);
+            MyRankManager.Instance.OnAddPlayerRank(item.__ne52d9c508c502347344d8c07, item.__ne77b9a9ae9e30b0dbdb6f510, item.__n084fed08b978af4d7d196a74, item.honor, item.__ndbc1b4c900ffe48d575b5da5,
+                                                item.playerLv, item.playerName, item.__nca358758f6d27e6cf4527293, item.__n67586e98fad27da0b9968bc0);
         }
         MyRankManager.Instance.OnUpdatePlayerRankList();
     }

@@ -86,7 +86,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             // leaves the entries after it unprocessed.
             if (target == null) throw new Exception();
             ItemState itemstate = (ItemState)element.item_state;
-            UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.CreateItem((ulong)element.gacha_item_uid, (ObjectGroupEnum)element.unit_vehicle_type, (ObjectTypeEnum)element.object_type, element.speed, element.specific_type, buildingKey,
+            UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.MakeUsingItem((ulong)element.gacha_item_uid, (ObjectGroupEnum)element.unit_vehicle_type, (ObjectTypeEnum)element.object_type, element.speed, element.specific_type, buildingKey,
                 element.use_count, element.sale_count, itemstate);
             // The remaining cooldown is copied as sent, in milliseconds.
             item.mCooldownTime = element.cooldown_remained_millisec;          
@@ -119,7 +119,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         if (recvData.hero_gacha_item_uid != 0)
         {
             UsingGachaItem heroItem = itemManager.FindUsingGachaItem(recvData.hero_gacha_item_uid);
-            heroServerID = heroItem.mServerID;
+            heroServerID = heroItem.m_SelectStat;
         }
         
         GachaItem skillItemBin = null;
@@ -128,7 +128,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         if (recvData.recent_buff_skill_uid != 0)
         {
             UsingGachaItem item = itemManager.FindUsingGachaItem(recvData.recent_buff_skill_uid);
-            skillItemBin = itemManager.CreateItem((ulong)recvData.buff_skill_uid, item.m_ObjectGroup, item.m_ObjectType, item.m_Level, 1, 0, heroServerID);
+            skillItemBin = itemManager.RegisterGachaItem((ulong)recvData.buff_skill_uid, item.m_ObjectGroup, item.m_ObjectType, item.m_Level, 1, 0, heroServerID);
             skillItemBin.mEnchantLevel = item.mEnchantLevel;
             itemManager.UnregistGachaItem(item);
         }
@@ -155,7 +155,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         if (item2 != null)
         {
             itemManager.UnregistGachaItem(item2);
-            UsingGachaItem result = itemManager.CreateItem((ulong)recvData.hero_gacha_item_uid, item2.m_ObjectGroup, item2.m_ObjectType, item2.m_Level, 1, (ulong)recvData.buff_skill_uid, heroServerID);
+            UsingGachaItem result = itemManager.MakeUsingItem((ulong)recvData.hero_gacha_item_uid, item2.m_ObjectGroup, item2.m_ObjectType, item2.m_Level, 1, (ulong)recvData.buff_skill_uid, heroServerID);
             result.mEnchantLevel = item2.mEnchantLevel;
             heroSkillItemBin = result;
         }
@@ -191,13 +191,13 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         GachaItem originBuffItem = null;
         // mLoadState chooses the lookup: true means the source item is an in-use item, false means
         // it sits in inventory.
-        if (heroSkillItem.mLoadState == true)
+        if (heroSkillItem.bUse == true)
         {
-            originBuffItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem(heroSkillItem.mLoadTargetGachaItem);
+            originBuffItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem(heroSkillItem.m_ParentAIO);
         }
         else
         {
-            originBuffItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem(heroSkillItem.mLoadTargetGachaItem);
+            originBuffItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem(heroSkillItem.m_ParentAIO);
         }
 
         // The hero-bound copy is deleted only after its load target has been read, because the
@@ -255,11 +255,11 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             // uid means a new item one specific type higher is created in its place.
             if(recvData.food_gacha_item_uid == recvData.after_gacha_item_uid)
             {
-                MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetEnchantGachaItem(foodBin);
+                MyGameManager.instance.m_ActivePlayer.m_ItemManager.LevelUpGachaItem(foodBin);
             }
             else
             {
-                changedBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.CreateItem((ulong)recvData.after_gacha_item_uid, foodBin.m_ObjectGroup, foodBin.m_ObjectType, foodBin.m_Level + 1, 1, 0L, -1);
+                changedBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegisterGachaItem((ulong)recvData.after_gacha_item_uid, foodBin.m_ObjectGroup, foodBin.m_ObjectType, foodBin.m_Level + 1, 1, 0L, -1);
                 // The replaced item is deleted again by its season key, after its fields were read
                 // for the new item.
                 bool bdel = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem(foodBin.m_UniqueID);
@@ -370,10 +370,10 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         }
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
 
-        MsgEventParameter param = new MsgEventParameter();
+        object param = null;
         // Listeners keyed on "OnRecv_ShieldPurchase" get an empty parameter, so they must read the
         // shield state from the player.
-        EventNotifier.OnMsgEvent("OnRecv_ShieldPurchase", param);
+        RUIEventMgr.instance.SendEvent("OnRecv_ShieldPurchase", param);
 
     }
 

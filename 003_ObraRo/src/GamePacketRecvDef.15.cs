@@ -182,7 +182,7 @@ if ( MyGameManager.instance.m_ActivePlayer.combatresult != null )
 			combatHero.m_iLevel = obj.usedHeros[iLoop].level;
 			combatHero.m_iExp = obj.usedHeros[iLoop].exp;
 			MyGameManager.instance.m_ActivePlayer.combatresult.m_UsedHeros.Add( combatHero );
-			MyGameManager.instance.m_ActivePlayer.itemmgr.AddGacha( combatHero );
+			MyGameManager.instance.m_ActivePlayer.itemmgr.SetUsingGachaItem( combatHero );
 			
 			// Only heroes with a positive sleep time that sit in an altar put that altar into the
 			// hero sleep state with the server's timer.

@@ -205,12 +205,12 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         // other value becomes its new unit count; items not found locally are skipped.
         for (int i = 0; i < packet.Item.Count; i++)
         {
-            GachaItem tempItem = itemManager.GetItemInBox((ulong)packet.Item[i].Item, false);
+            GachaItem tempItem = itemManager.FindGachaItem((ulong)packet.Item[i].Item, false);
             if (tempItem != null)
             {
                 if (packet.Item[i].Group == 0)
                 {
-                    itemManager.SubtractItem(tempItem);
+                    itemManager.UnregistGachaItem(tempItem);
                 }
                 else
                 {
@@ -221,7 +221,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
         // Channel carries the resulting item: Level is read as the object group and Group as the
         // object type, and the new item is placed in container -1.
-        GachaItem changedItem = itemManager.CreateNewItem((ulong)packet.Channel.Item, (ObjectGroupEnum)packet.Channel.Level,
+        GachaItem changedItem = itemManager.RegisterGachaItem((ulong)packet.Channel.Item, (ObjectGroupEnum)packet.Channel.Level,
             (ObjectTypeEnum)packet.Channel.Group, packet.Channel.Key, 1, 0, -1);
 
         RUIEventMgr.instance.Broadcast("OnRecv_EnchantItemDownEnchant", changedItem);
@@ -254,19 +254,19 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         if (0 != packet.LocationID)
         {
             ItemManager tempItemManager = itemManager;
-            containerID = tempItemManager.GetContainerID((ulong)packet.LocationID);
+            containerID = tempItemManager.FindGachaIndex((ulong)packet.LocationID);
         }
 
         GachaItem gachaItem = null;
         if (0 !=  packet.LocationID)
         {
             ItemManager itemManagertemp = itemManager;
-            UsingGachaItem tempItem = itemManagertemp.GetTempItem((ulong)packet.LocationID);
+            UsingGachaItem tempItem = itemManagertemp.FindUsingGachaItem((ulong)packet.LocationID);
 
             ItemManager itemManageraddtemp = itemManager;
             // tempItem is used without a null check, so the LocationID must name an existing
             // temporary item.
-            gachaItem = itemManageraddtemp.CreateNewItem((ulong)packet.Item, tempItem.m_ObjectGroup,
+            gachaItem = itemManageraddtemp.RegisterGachaItem((ulong)packet.Item, tempItem.m_ObjectGroup,
                 tempItem.m_ObjectType, tempItem.m_Level, 1, 0, containerID);
             gachaItem.SetDurability(tempItem.m_iDurability);
 
@@ -281,15 +281,15 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             throw new System.Exception();
 
         UsingGachaItem SameSlotItem = null;
-        GachaItem TempSameSlotItem = itemManager.GetItemInSlot((ulong)packet.Channel);
+        GachaItem TempSameSlotItem = itemManager.FindGachaItem((ulong)packet.Channel);
         if (TempSameSlotItem != null)
         {
             // An item already in the target slot has its container removed and is recreated under
             // SameSlotItemID, bound to this building in the enchanting state, keeping its
             // durability.
-            bool bRetvalue = itemManager.SubtractItem(TempSameSlotItem.m_Container);
+            bool bRetvalue = itemManager.UnregistGachaItem(TempSameSlotItem);
 
-            SameSlotItem = itemManager.CreateNewItem((ulong)packet.SameSlotItemID, TempSameSlotItem.m_ObjectGroup,
+            SameSlotItem = itemManager.MakeUsingItem((ulong)packet.SameSlotItemID, TempSameSlotItem.m_ObjectGroup,
                 TempSameSlotItem.m_ObjectType, TempSameSlotItem.m_Level, 1, IsoObjUlong,
                 0, packet.IsoOwner, ItemState.ENCHANTING, true, true);
             SameSlotItem.SetDurability(TempSameSlotItem.m_iDurability);
@@ -324,7 +324,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         // whose type matches the sent unit type and whose count is above zero.
         if ((int)MyGameManager.instance.m_ActivePlayer.m_PlayerState.m_State == 0)
         {
-            UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetTempItem((ulong)p.ItemPosID);
+            UsingGachaItem item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem((ulong)p.ItemPosID);
             if (item != null)
             {
                 if ((int)item.m_ObjectType == p.HabitatUnitType && item.m_UnitCount > 0)

@@ -13,7 +13,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	//--------------------------------------------------------------------------------
 	private void Handle_SNLevelupNoticeServerSend(PlayerSessionProxy sender, object msg, Action<PlayerSessionProxy, object> cont)
 	{
-		FPacket.Log.Write("Recv Handle_SNLevelupNoticeServerSend");
+		FPacket.Log("Recv Handle_SNLevelupNoticeServerSend");
 		SNLevelupNoticeServerSend recvMsg = msg as SNLevelupNoticeServerSend;
 
 		// A TableID of -1 takes the short call with no reward or mail arguments, so no reward log
@@ -57,7 +57,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		if (ggh) MyGameManager.instance.netgameshutdown();
 		else
 		{
-			FPacket.Log.Write("force logout shutdown");
+			FPacket.Log("force logout shutdown");
 			MyGameManager.instance.m_ActivePlayer.m_SessionProxy.Shutdown();
 		}
 	}
@@ -67,7 +67,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	{
 		// dpr goes up once per log call, so one response adds 2 and the two lines show different
 		// numbers (0 and 1, then 2 and 3).
-		FPacket.Log.Write("savemap response {0}",dpr++);
+		FPacket.Log(string.Format("savemap response {0}",dpr++));
 		Console.WriteLine("savemap response {0}",dpr++);
 		GamePacketSend.instance.LoadMapOne(sender);
 	}
@@ -75,7 +75,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	//--------------------------------------------------------------------------------
 	private void LoadMap(PlayerSessionProxy sender, ArraySegment<byte> bytes, Action<PlayerSessionProxy, object> cont)
 	{
-		FPacket.Log.Write("loadmap response");
+		FPacket.Log("loadmap response");
 		GamePacketSend.instance.LoadMap(sender);
 	}
 
@@ -102,7 +102,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			// The key is stored for both success and newbie logins. Failed logins store it too;
 			// other result values change nothing.
 			sender.m_PlayerSessionProxy.m_Session.m_PlayerSessionKey = _SessionKey;
-			FPacket.Log.Write("i am loggin succeed");
+			FPacket.Log("i am loggin succeed");
 			break;
 		case LoginResult.Failed:
 			MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.LoginFailed;
@@ -132,18 +132,18 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		case RegisterResult.Succeed:
 			{
 				MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.LoginStage;
-				FPacket.Log.Write("i succeeded in registering");
+				FPacket.Log("i succeeded in registering");
 			}
 			break;
 		case RegisterResult.Failed:
 			{
 				MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.LoginStage;
-				FPacket.Log.Write("i failed in registering");
+				FPacket.Log("i failed in registering");
 			}
 			break;
 		}
 
-		FPacket.Log.Write("sregister response shutdown");
+		FPacket.Log("sregister response shutdown");
 		// The session shuts down after any register result, including values not handled above.
 		sender.m_PlayerSessionProxy.m_Session.Close();
 	}
@@ -169,13 +169,13 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 				LoginManager.Instance.SetKatokServerTutorialFinished(_AccountId);
 				MyNetManager.instance.Shutdown(gameClient);
 				MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.LobbyToLogin;
-				FPacket.Log.Write("i succeeded in katok lobby registering");
+				FPacket.Log("i succeeded in katok lobby registering");
 			}
 			break;
 		case RegisterResult.Failed:
 			{
 				MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.LoginStage;
-				FPacket.Log.Write("i  failed in katok lobby registering");
+				FPacket.Log("i  failed in katok lobby registering");
 				GameClient gameClient = sender.m_PlayerSessionProxy.m_Session as GameClient;
 				MyNetManager.instance.Shutdown(gameClient);
 			}
@@ -319,7 +319,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// localized text.
 		if(string.IsNullOrEmpty(strerror))
 		{
-			FPacket.Log.Write("undefined network return value(" + msg + ")");
+			FPacket.Log("undefined network return value(" + msg + ")");
 		}
 		else
 		{
@@ -341,6 +341,40 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	public bool IsRetIgnore(RET msg) { return Handle_RetMessage(msg); }
 	public bool ProcErrCode(RET msg) { return Handle_RetMessage(msg); }
 	public bool Handle_ErrorCode(RET msg) { return Handle_RetMessage(msg); }
+	public bool RollbackAndDelete(RET msg) { return Handle_RetMessage(msg); }
+	// Some replies carry the result as a plain int; it is the same code.
+	public bool Check_Progress_Return_State(int msg) { return Handle_RetMessage((RET)msg); }
+	public bool Handle_RET_Error(int msg) { return Handle_RetMessage((RET)msg); }
+	public bool Handle_ErrorCode(int msg) { return Handle_RetMessage((RET)msg); }
+
+	/// <summary>
+	/// Logs a failed reply under the handler's name with its result; with bShowMsg the result also
+	/// goes through Handle_RetMessage (message box for known codes).
+	/// </summary>
+	public bool Handle_lastError(string szLog, RET result, bool bShowMsg = false)
+	{
+		FPacket.Log(szLog + " (" + result + ")");
+		if (bShowMsg)
+		{
+			return Handle_RetMessage(result);
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Guild state push: logs the new guild id, position and state with the result; a failed
+	/// result goes through Handle_RetMessage. Returns true on success.
+	/// </summary>
+	public bool Handle_lastError(string szLog, RET result, int guildId, GuildPositionEnum position, GuildMemberStateEnum state)
+	{
+		FPacket.Log(szLog + " (" + result + ") guild " + guildId + " " + position + " " + state);
+		if (result != RET.RET_SUCCESS)
+		{
+			Handle_RetMessage(result);
+			return false;
+		}
+		return true;
+	}
 	//--------------------------------------------------------------------------------
 }
 

@@ -72,7 +72,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					}
 					// The silos are checked against the server before the building's amount
 					// changes.
-					MyUIManager.instance.CheckSilosWithServer("recvRscCollect", packet.PlayerId);
+					MyUIManager.instance.CheckSilosWithServer("recvRscCollect", packet.silos);
 					isoObject.m_AIO.ChangeRscFromServer(packet.IsoObjectId, newRes);
 
 					if(MyUIManager.instance != null)
@@ -227,7 +227,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         if (packet.ResourceType == 0 || packet.ResourceType == 2)
         {
             int newRsc = MyGameManager.instance.m_ActivePlayer.AddResource((RscTypeEnum)packet.ResourceType, packet.AddResource); // update player resource
-            MyUIManager.instance.CheckSilosWithServer("Handle_SSellBuildingResponse", packet.PlayerId);
+            MyUIManager.instance.CheckSilosWithServer("Handle_SSellBuildingResponse", packet.silos);
         }
         MyGameManager.instance.m_ActivePlayer.AddPower(packet.AddPower);
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
@@ -287,7 +287,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 			if (usedGacha != null)
 			{
-				usedGacha.hp_point = packet.ConsumedHero[i].HpPoint;
+				usedGacha.m_iHP = packet.ConsumedHero[i].HpPoint;
 			}
 		}
 

@@ -13,7 +13,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 		// state is changed.
 		if (info.PlayerDbKey == 0) {
 			
-			ObraRo.FPacket.Log.Error("not registered player ");
+			ObraRo.FPacket.DebugError("not registered player ");
 			
 			throw new System.Exception();
 			
@@ -361,7 +361,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 		
 		// The item manager is cleared, so gacha, camp, building and stored items are rebuilt in
 		// full from this packet.
-		client.m_ItemManager.Clear();
+		client.m_ItemManager.ClearAllItems();
 		
 		for (int i = 0; i < info.GachaItems.Count; i++) {
 			
@@ -381,7 +381,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 			
 			ItemState state = (ItemState)campInfo.State;
 			
-			UsingGachaItem usingItem = client.m_ItemManager.AddUsingItem((ulong)campInfo.ItemId, (ObjectGroupEnum)campInfo.Group, (ObjectTypeEnum)campInfo.Type, campInfo.Level, campInfo.Count, targetGuid, campInfo.Slot, campInfo.TargetType, state, true, false);
+			UsingGachaItem usingItem = client.m_ItemManager.MakeUsingItem((ulong)campInfo.ItemId, (ObjectGroupEnum)campInfo.Group, (ObjectTypeEnum)campInfo.Type, campInfo.Level, campInfo.Count, targetGuid, campInfo.Slot, campInfo.TargetType, state, true, false);
 			
 			usingItem.m_RemainTime = campInfo.RemainTime;
 			
@@ -492,7 +492,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 			
 			ItemState state = (ItemState)buildingInfo.State;
 			
-			UsingGachaItem usingItem = client.m_ItemManager.AddUsingItem((ulong)buildingInfo.ItemId, (ObjectGroupEnum)buildingInfo.Group, (ObjectTypeEnum)buildingInfo.Type, buildingInfo.Level, buildingInfo.Count, targetGuid, buildingInfo.Slot, buildingInfo.TargetType, state, hasTarget, false);
+			UsingGachaItem usingItem = client.m_ItemManager.MakeUsingItem((ulong)buildingInfo.ItemId, (ObjectGroupEnum)buildingInfo.Group, (ObjectTypeEnum)buildingInfo.Type, buildingInfo.Level, buildingInfo.Count, targetGuid, buildingInfo.Slot, buildingInfo.TargetType, state, hasTarget, false);
 			
 			if (state != ItemState.norm) {
 				
@@ -522,7 +522,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 			
 			// Stored items pass TargetId through raw and always use hasTarget false; only these
 			// carry the equipped flag.
-			UsingGachaItem usingItem = client.m_ItemManager.AddUsingItem((ulong)storedInfo.ItemId, (ObjectGroupEnum)storedInfo.Group, (ObjectTypeEnum)storedInfo.Type, storedInfo.Level, storedInfo.Count, (ulong)storedInfo.TargetId, storedInfo.Slot, storedInfo.TargetType, state, false, storedInfo.IsEquipped);
+			UsingGachaItem usingItem = client.m_ItemManager.MakeUsingItem((ulong)storedInfo.ItemId, (ObjectGroupEnum)storedInfo.Group, (ObjectTypeEnum)storedInfo.Type, storedInfo.Level, storedInfo.Count, (ulong)storedInfo.TargetId, storedInfo.Slot, storedInfo.TargetType, state, false, storedInfo.IsEquipped);
 			
 			usingItem.m_RemainTime = storedInfo.RemainTime;
 			

@@ -175,7 +175,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                     {
                         if(gItem.m_Level != gItem.GetMaxLevel())
                         {
-                            if (gItem.IsNeedMaterialItem()) 
+                            if (gItem.IsLevelUpBuffSkill()) 
                             {
                                 int currentGrade = 0;
                                 int currentLevel = 0;
@@ -255,9 +255,9 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                     continue;
                 }
 
-                if (gItem.rewardBuildCount >= 1)
+                if (gItem.m_Stack >= 1)
                 {
-                    UsingGachaItem item = im.GetUsingItemByType(usingItem.m_ParentAIO);
+                    UsingGachaItem item = im.FindUsingGachaItem(usingItem.m_ParentAIO);
                     // The condition is sent under the hero altar type and the group id of the item
                     // found by usingItem.groupId.
                     MyUIManager.instance.SendTutorialMessage(new ProcCondition(ProcConditionType.DEPLOY_SPEED_SKILL, ObjectTypeEnum.HEROALTAR.ToString(), item.m_ParentAIO));
@@ -519,7 +519,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             // A robot storage id of 0 means no robot was used.
             if(myResponse.robotStorageUniqueId != 0)
             {
-                MyGameManager.instance.m_ActivePlayer.m_ItemManager.UseRobot((ulong)myResponse.robotStorageUniqueId);
+                MyGameManager.instance.m_ActivePlayer.m_ItemManager.DecItem((ulong)myResponse.robotStorageUniqueId);
             }
             if (null != MyUIManager.instance.m_NewTutorialMgr)
             {
@@ -692,12 +692,12 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         else
         {
             ObjectTypeEnum eType = (ObjectTypeEnum)myResponse.objectType;
-            Item newItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.CreateItem(eType, myResponse.itemUniqueId, 0, (SecureInt)myResponse.gem);
+            Item newItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegistItem(eType, (ulong)myResponse.itemUniqueId, 0, (SecureInt)myResponse.gem);
 
             if (newItem != null)
             {
                 // Enchant skill items need their state checked right after they are created.
-                if (ItemManager.IsEnchantSkillItem(eType))
+                if (ItemManager.IsItemEnchantType(eType))
                 {
                     EnchantResultItem eItem = newItem as EnchantResultItem;
                     eItem.CheckState();
@@ -756,7 +756,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             // The info is refreshed before and again after the silo check, since that check can
             // change the shown values.
             MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
-            MyUIManager.instance.CheckSilosWithServer("Handle_SNPurchaseResourceResponse", myResponse.errorCode);
+            MyUIManager.instance.CheckSilosWithServer("Handle_SNPurchaseResourceResponse", myResponse.silos);
             MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
             RUIEventMgr.instance.FireEvent("OnRecv_RscPurchase", null);
         }

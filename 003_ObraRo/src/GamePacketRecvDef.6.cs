@@ -16,7 +16,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		{
 			// Building keys use the FRIEND relation, so only the player's own buildings are looked
 			// up.
-			ulong key = GenerateID(sNImmediatelyBuildBuildingResponse.buildingID, Relation.FRIEND, sNImmediatelyBuildBuildingResponse.worldID);
+			ulong key = GenerateID.Generate(sNImmediatelyBuildBuildingResponse.buildingID, Relation.FRIEND, sNImmediatelyBuildBuildingResponse.worldID);
 			AIObject aiObject = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(key);
 			if (aiObject != null)
 			{
@@ -33,7 +33,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			{
 				for (int i = 0; i < sNImmediatelyBuildBuildingResponse.respawnCampList.Count; i++)
 				{
-					ulong key2 = GenerateID((ulong)((long)sNImmediatelyBuildBuildingResponse.respawnCampList[i].objectID), Relation.FRIEND, sNImmediatelyBuildBuildingResponse.respawnCampList[i].worldID);
+					ulong key2 = GenerateID.Generate((ulong)((long)sNImmediatelyBuildBuildingResponse.respawnCampList[i].objectID), Relation.FRIEND, sNImmediatelyBuildBuildingResponse.respawnCampList[i].worldID);
 					IsoObject iO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(key2);
 					if (!(iO == null))
 					{
@@ -57,7 +57,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 				for (int j = 0; j < sNImmediatelyBuildBuildingResponse.temporaryIAPItemList.Count; j++)
 				{
 					// Item IDs with no matching consumable are skipped without error.
-					UsingGachaItem consumableItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetConsumableItem((ulong)sNImmediatelyBuildBuildingResponse.temporaryIAPItemList[j].itemTimeIDX);
+					UsingGachaItem consumableItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem((ulong)sNImmediatelyBuildBuildingResponse.temporaryIAPItemList[j].itemTimeIDX);
 					if (consumableItem != null)
 					{
 						consumableItem.m_expireTime = sNImmediatelyBuildBuildingResponse.temporaryIAPItemList[j].expireTime;
@@ -70,7 +70,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 				{
 					// Queue targets carry no world ID in this message, so the key is always built
 					// with world 1004, the same type value the cancel handler checks.
-					ulong key3 = GenerateID((ulong)sNImmediatelyBuildBuildingResponse.updateUnitCount[k].targetAIObjectID, Relation.FRIEND, 1004);
+					ulong key3 = GenerateID.Generate((ulong)sNImmediatelyBuildBuildingResponse.updateUnitCount[k].targetAIObjectID, Relation.FRIEND, 1004);
 					AIArmyCamp aIArmyCamp2 = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(key3) as AIArmyCamp;
 					if (!(aIArmyCamp2 == null))
 					{
@@ -109,7 +109,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 	{
 		for (int i = 0; i < respawnCampList.Count; i++)
 		{
-			ulong key = GenerateID((ulong)((long)respawnCampList[i].objectID), Relation.FRIEND, respawnCampList[i].worldID);
+			ulong key = GenerateID.Generate((ulong)((long)respawnCampList[i].objectID), Relation.FRIEND, respawnCampList[i].worldID);
 			IsoObject iO = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(key);
 			if (!(iO == null))
 			{
@@ -129,7 +129,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		}
 		for (int j = 0; j < temporaryIAPItemList.Count; j++)
 		{
-			UsingGachaItem consumableItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.GetConsumableItem((ulong)temporaryIAPItemList[j].itemTimeIDX);
+			UsingGachaItem consumableItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindUsingGachaItem((ulong)temporaryIAPItemList[j].itemTimeIDX);
 			if (consumableItem != null)
 			{
 				consumableItem.m_expireTime = temporaryIAPItemList[j].expireTime;
@@ -138,7 +138,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		List<AIArmyCamp> list = new List<AIArmyCamp>();
 		for (int k = 0; k < updateUnitCount.Count; k++)
 		{
-			ulong key2 = GenerateID((ulong)updateUnitCount[k].targetAIObjectID, Relation.FRIEND, 1004);
+			ulong key2 = GenerateID.Generate((ulong)updateUnitCount[k].targetAIObjectID, Relation.FRIEND, 1004);
 			AIArmyCamp aIArmyCamp2 = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(key2) as AIArmyCamp;
 			if (!(aIArmyCamp2 == null))
 			{

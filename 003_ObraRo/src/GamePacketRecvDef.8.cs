@@ -44,7 +44,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		// argument -1 meaning no hero slot.
 		for(int n=0;n<data.eGachaItemInfo.Count;n++)
         {
-			GachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem( (ulong)data.eGachaItemInfo[n].ItemAssetID, (ObjectGroupEnum)data.eGachaItemInfo[n].ItemGroup, (ObjectTypeEnum)data.eGachaItemInfo[n].ItemType, data.eGachaItemInfo[n].PileSerial,
+			GachaItem gachaItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegisterGachaItem( (ulong)data.eGachaItemInfo[n].ItemAssetID, (ObjectGroupEnum)data.eGachaItemInfo[n].ItemGroup, (ObjectTypeEnum)data.eGachaItemInfo[n].ItemType, data.eGachaItemInfo[n].PileSerial,
 				data.eGachaItemInfo[n].No, 0,
 				-1 );
 		}
@@ -85,7 +85,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		int hero_index = -1;
 
 		if (data.target_unit_id != 0)
-		    hero_index = imgr.FindHeroInArea( (ulong)data.target_unit_id);
+		    hero_index = imgr.FindGachaIndex( (ulong)data.target_unit_id);
 
 		GachaItem dstItem = null;
 		// Unequip step: the item currently in use is replaced by a fresh inventory entry under the
@@ -93,7 +93,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		if (data.offset_sub_item_id != 0)
 		{
 			UsingGachaItem srcItem = imgr.FindUsingGachaItem( (ulong)data.offset_sub_item_id);
-			dstItem = imgr.SetItem( (ulong)data.offset_item_id, srcItem.m_ObjectGroup, srcItem.m_ObjectType, srcItem.m_Level,
+			dstItem = imgr.RegisterGachaItem( (ulong)data.offset_item_id, srcItem.m_ObjectGroup, srcItem.m_ObjectType, srcItem.m_Level,
 				1, 0,
 				hero_index );
 			dstItem.Durability = data.offset_cap;
@@ -105,12 +105,12 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			if (srcItem.m_ObjectGroup == ObjectGroupEnum.HERO)
             {
 				ulong uid = (ulong)data.offset_item_id;
-				List<UsingGachaItem> equipItemList = imgr.GetGachaItemByArea(srcItem.m_UniqueID, true);
+				List<UsingGachaItem> equipItemList = imgr.FindUsingGachaSkillItems(srcItem.m_UniqueID, false);
 				if( equipItemList != null )
                 {
 					for( int n=0;n<equipItemList.Count;n++)
                     {
-						imgr.SetItem(equipItemList[n], uid ) ;
+						imgr.ChangeHeroHaveToOtherHero(equipItemList[n], uid ) ;
 					}
 				}
             }
@@ -131,7 +131,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			// A hero's equipment list is captured before the removal, since the lookup goes by the
 			// old serial.
 			if (objItem.m_ObjectGroup == ObjectGroupEnum.HERO)
-				equipItemList = imgr.GetGachaItemByArea( objItem.m_UniqueID, false);
+				equipItemList = imgr.FindUsingGachaSkillItems( objItem.m_UniqueID, false);
 
 			bool r = imgr.UnregistGachaItem((ulong)data.target_item_id);
 
@@ -146,7 +146,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			if( objItem.m_ObjectGroup == ObjectGroupEnum.SCROLL)
 				using_handle = 1;
 
-			goodItem = imgr.SetItem( (ulong)data.target_sub_item_id, objItem.m_ObjectGroup, objItem.m_ObjectType, objItem.m_Level,
+			goodItem = imgr.MakeUsingItem( (ulong)data.target_sub_item_id, objItem.m_ObjectGroup, objItem.m_ObjectType, objItem.m_Level,
 				using_handle,
 				offset_itemUid, data.dinos_index,
 				data.continent, ItemState.USING, true);
@@ -196,7 +196,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		int remained = MyGameManager.instance.m_ActivePlayer.SetMinerals((RscTypeEnum)data.eObjGroup, data.eMineral_GN);
 
 		MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
-		MyUIManager.instance.CheckSilosWithServer("Handle_SNSellGachaItemResponse", data.eRes);
+		MyUIManager.instance.CheckSilosWithServer("Handle_SNSellGachaItemResponse", data.silos);
 		MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
 		MyUIManager.instance.mInvenWin.OnSellItem((ulong)data.eGachaItemID);
 
@@ -269,7 +269,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			// instead.
 			if ( data.isImmediately == false)
 			{
-				next_item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.target_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level,
+				next_item = MyGameManager.instance.m_ActivePlayer.m_ItemManager.MakeUsingItem((ulong)data.target_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level,
 					1, newItemSerial, -1, 
 					0,
 					ItemState.UPGRADE, true);
@@ -362,7 +362,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		}
 		else
         {
-			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level + 1,
+			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegisterGachaItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level + 1,
 				1, 0,
 				-1);
 			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem( item);
@@ -415,7 +415,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 			((UsingGachaItem)item).m_ItemState = ItemState.USING;
 		else
         {
-			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level,
+			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegisterGachaItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level,
 				1, 0,
 				-1);
 			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem( item);
@@ -475,12 +475,12 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		if( data.isFinish)
         {
 			// The stored item state is updated before the local flag is set back to USING.
-			MyGameManager.instance.m_ActivePlayer.m_ItemManager.UpdateItemState(item);
+			MyGameManager.instance.m_ActivePlayer.m_ItemManager.LevelUpGachaItem(item);
 			((UsingGachaItem)item).m_ItemState = ItemState.USING;
 		}
 		else
 		{
-			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level + 1,
+			nextItem = MyGameManager.instance.m_ActivePlayer.m_ItemManager.RegisterGachaItem((ulong)data.next_item_id, item.m_ObjectGroup, item.m_ObjectType, item.m_Level + 1,
 				1, 0,
 				-1);
 			bool b = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem( item);

@@ -69,7 +69,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             if (usingItem != null)
             {
                 // The grade is stored in m_objectTypeVariable, so grade 2 becomes 3.
-                var b = usingItem.LevelUp(usingItem.m_objectTypeVariable + 1, true);
+                var b = usingItem.GradeUpGachaItem(usingItem.m_objectTypeVariable + 1, true);
 
                 objectTypeEnum = usingItem.m_objectTypeEnum;
                 changeTime = (uint)usingItem.m_objectTypeVariable;
@@ -97,7 +97,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             // The old item is deleted before Find registers the item described by NewItem.
             var forUpdatedItem = itemManager.UnregistGachaItem((ulong)obj.Sid);
 
-            GachaItem generateItem = MyGameManager.instance.m_ActivePlayer.ItemManager.Find((uint)obj.NewItem.ItemObjectId, (ObjectGroupEnum)obj.NewItem.ItemObjectGroup, (ObjectTypeEnum)obj.NewItem.ItemObjectType, obj.NewItem.ItemObjectTypeVariable);
+            GachaItem generateItem = MyGameManager.instance.m_ActivePlayer.ItemManager.RegisterGachaItem((uint)obj.NewItem.ItemObjectId, (ObjectGroupEnum)obj.NewItem.ItemObjectGroup, (ObjectTypeEnum)obj.NewItem.ItemObjectType, obj.NewItem.ItemObjectTypeVariable, 1, 0);
 
             objectTypeEnum = (ObjectTypeEnum)obj.NewItem.ItemObjectType;
             changeTime = (uint)obj.NewItem.ItemObjectTypeVariable;
@@ -133,7 +133,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             return;
         }
 
-        GachaItem newItem = MyGameManager.instance.m_ActivePlayer.ItemManager.Find((uint)obj.NewItem.ItemObjectId, (ObjectGroupEnum)obj.NewItem.ItemObjectGroup, (ObjectTypeEnum)obj.NewItem.ItemObjectType, obj.NewItem.ItemObjectTypeVariable);
+        GachaItem newItem = MyGameManager.instance.m_ActivePlayer.ItemManager.RegisterGachaItem((uint)obj.NewItem.ItemObjectId, (ObjectGroupEnum)obj.NewItem.ItemObjectGroup, (ObjectTypeEnum)obj.NewItem.ItemObjectType, obj.NewItem.ItemObjectTypeVariable, 1, 0);
 
         if (!obj.IsNewObject)	// 이미 있는것
         {
@@ -170,7 +170,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
         var itemManager = MyGameManager.instance.m_ActivePlayer.ItemManager;
         var objectId1 = obj.NewUsingItemObjectId;
         
-        GachaItem baseItem = itemManager.Find((uint)objectId1);
+        GachaItem baseItem = itemManager.FindGachaItem((uint)objectId1);
         UsingGachaItem changeItem = null;
         // When the base item is not found, remainedTime stays 0 and changeItem stays null, and the
         // building is still updated with those values.
@@ -186,7 +186,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             
             // Registers the conversion item in BUILDING_CHANGE state, marked in use and tied to
             // the building id sid1. The replaced item is deleted after it.
-            var usingItem = itemManager1.Find((uint)newUsingItemObjectType, baseItem.m_ObjectGroup, baseItem.m_ObjectType, baseItem.m_Level, 1, sid1, -1, 0, m_itemStateEnum, inUse);
+            var usingItem = itemManager1.MakeUsingItem((uint)newUsingItemObjectType, baseItem.m_ObjectGroup, baseItem.m_ObjectType, baseItem.m_Level, 1, sid1, -1, 0, m_itemStateEnum, inUse);
             changeItem = usingItem;
             
             var itemManager2 = MyGameManager.instance.m_ActivePlayer.ItemManager;
@@ -220,7 +220,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
             var itemObjectType = obj.RewardItems[i].ItemObjectType;
             var itemObjectTypeVariable = obj.RewardItems[i].ItemObjectTypeVariable;
             var itemCount = obj.RewardItems[i].ItemCount;
-            var b1 = itemManager1.Find((ulong)itemObjectId, (ObjectGroupEnum)itemObjectGroup, (ObjectTypeEnum)itemObjectType, itemObjectTypeVariable, itemCount);
+            var b1 = itemManager1.RegisterGachaItem((ulong)itemObjectId, (ObjectGroupEnum)itemObjectGroup, (ObjectTypeEnum)itemObjectType, itemObjectTypeVariable, itemCount, 0);
         }
 
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
@@ -285,7 +285,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
                     var objectTypeEnum = aiRecord.m_ObjectTypeEnum;
                     var level = aiBuilding.Level;
                     
-                    GachaItem baseItem = itemManager1.Find((uint)baseItemObjectId, objectGroupEnum, objectTypeEnum, level);
+                    GachaItem baseItem = itemManager1.RegisterGachaItem((uint)baseItemObjectId, objectGroupEnum, objectTypeEnum, level, 1, 0);
                     levelUpItem = baseItem;
 
                     // Flagged for despawn before DestroyMe is called.
@@ -416,7 +416,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
                     var objectTypeEnum = aiRecord.m_ObjectTypeEnum;
                     var level = aiBuilding.Level;
                     
-                    GachaItem baseItem = itemManager1.Find((uint)baseItemObjectId, objectGroupEnum, objectTypeEnum, level);
+                    GachaItem baseItem = itemManager1.RegisterGachaItem((uint)baseItemObjectId, objectGroupEnum, objectTypeEnum, level, 1, 0);
                     levelUpItem = baseItem;
 
                     isoObject.m_AIO.WantToDespawn = true;
@@ -524,7 +524,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
         var m_objectTypeVariable = usingItem.m_objectTypeVariable;
         var m_group = usingItem.m_group;
 
-        GachaItem backupItem = itemManager.Find((ulong)backupItemObjectId, m_group, m_objectTypeEnum, m_objectTypeVariable);	
+        GachaItem backupItem = itemManager.RegisterGachaItem((ulong)backupItemObjectId, m_group, m_objectTypeEnum, m_objectTypeVariable, 1, 0);	
         currentItem = backupItem;
         
         var b1 = MyGameManager.instance.m_ActivePlayer.ItemManager.UnregistGachaItem(usingItem);

@@ -7,6 +7,11 @@ public class GamePacketSend : GamePacketSendBase
     //cs_-------------------
     public static GamePacketSend instance;
     public static GamePacketSend Instance { get { return instance; } }
+    public static GamePacketSend packet { get { return instance; } }
+    public static GamePacketSend dvq { get { return instance; } }
+    public static GamePacketSend Get() { return instance; }
+    public static void SendReqRandomGuildList() { instance.dwp(); }
+    public static void SendSearchGuild(string name) { instance.dvs(name); }
     /// <summary>
     /// This saves the active player's world. Only objects created from the server are included, so
     /// locally placed objects that have no server record are not sent.
@@ -1167,6 +1172,25 @@ public class GamePacketSend : GamePacketSendBase
         packet.cost = cost;
         dxd(GameProtocol.PROTODEF.IMMEDIATELYCONTINENTCASTLECHANGE_REQ, packet, typeof(GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
+    /// <summary>
+    /// Sells a building: its id and type, and the resource amount and type the sale pays. The
+    /// reply is SSellBuildingResponse. Every building's TrySell sends it under its own name.
+    /// </summary>
+    public void SendSellRequest(AIObject Selected, int rsc, RscTypeEnum rscType)
+    {
+        FPacket.eav.dww("request SellBuildingRequest");
+        var packet = new GameProtocol.SELLBUILDING_cs_REQ();
+        packet.ObjId = (int)GenerateID.dxl(Selected.m_IO.m_UniqueId, Relation.OBJECT, (int)Selected.m_AIRecord.m_ObjectTypeEnum);
+        packet.ObjType = (int)Selected.m_AIRecord.m_ObjectTypeEnum;
+        packet.cost = rsc;
+        packet.UseResourceType = (int)rscType;
+        dxd(GameProtocol.PROTODEF.SELLBUILDING_REQ, packet, typeof(GameProtocol.SELLBUILDING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void TrySell(AIObject Selected, int rsc, RscTypeEnum rscType) { SendSellRequest(Selected, rsc, rscType); }
+    public void Send_AIEvent_Sell(AIObject Selected, int rsc, RscTypeEnum rscType) { SendSellRequest(Selected, rsc, rscType); }
+    public void RequestFieldObjectRemove(AIObject Selected, int rsc, RscTypeEnum rscType) { SendSellRequest(Selected, rsc, rscType); }
+    public static void SendPacket_GUISellCommand_Outer(AIObject Selected, int rsc, RscTypeEnum rscType) { instance.SendSellRequest(Selected, rsc, rscType); }
+
     public void dvr(AIObject Selected, int sub, int cost, RscTypeEnum rscType)
     {
         FPacket.eav.dww("request CancelChangeAIObjectRequest");
@@ -1539,7 +1563,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.GuildId = guildId;
         dxd(GameProtocol.PROTODEF.GUILD_LEADEVE_REQ, packet, typeof(GameProtocol.GUILD_LEADEVE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvt(int guildid, ulong key)
+    public void C2G_InviteRequest(int guildid, ulong key)
     {
         FPacket.eav.dww("request GuildInviteRequest");
         var packet = new GameProtocol.GUILD_INVITE_cs_REQ();
@@ -1700,14 +1724,14 @@ public class GamePacketSend : GamePacketSendBase
         dxd(GameProtocol.PROTODEF.GUILDSIMPLE_INFO_REQ, packet, typeof(GameProtocol.GUILDSIMPLE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwt()
+    public void C2L_GuildRankingRequest()
     {
         FPacket.eav.dww("request RequestGuildRanking");
         GameProtocol.GUILDRANKING_cs_REQ packet = new GameProtocol.GUILDRANKING_cs_REQ();
         dxd(GameProtocol.PROTODEF.GUILDRANKING_REQ, packet, typeof(GameProtocol.GUILDRANKING_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwb(int iRequestType)
+    public void C2L_ReqPlayerRanking(int iRequestType)
     {
         FPacket.eav.dww("request RequestPlayerRankingList");
         GameProtocol.PLAYERRANKING_cs_REQ packet = new GameProtocol.PLAYERRANKING_cs_REQ();
@@ -1980,14 +2004,14 @@ public class GamePacketSend : GamePacketSendBase
         dxd(GameProtocol.PROTODEF.MYGUILDLEAGUE_REQ, packet, typeof(GameProtocol.MYGUILDLEAGUE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dvr(List<string> _List)
+    public void SendPacket_RequestAppFriendInfo(List<string> _List)
     {
         FPacket.eav.dww("request RequestFriendsGameInfo");
         GameProtocol.FRIENDGAMEINFO_cs_REQ packet = new GameProtocol.FRIENDGAMEINFO_cs_REQ();
         packet.FriendIds.AddRange(_List);
         dxd(GameProtocol.PROTODEF.FRIENDGAMEINFO_REQ, packet, typeof(GameProtocol.FRIENDGAMEINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void dvr(List<ulong> _List)
+    public void SendPacket_GetUserAttackDeck(List<ulong> _List)
     {
         FPacket.eav.dww("request RequestFriendHero");
         var packet = new GameProtocol.GETFRIENDHERO_cs_REQ();
@@ -2026,7 +2050,7 @@ public class GamePacketSend : GamePacketSendBase
         dxd(GameProtocol.PROTODEF.REQUEST_FRIEND_STATUS_REQ, packet, typeof(GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwg(int leagueno)
+    public void C2L_RankRequest(int leagueno)
     {
         FPacket.eav.dww("request RequestUserLeagueList");
         GameProtocol.USER_LEAGUELIST_cs_REQ packet = new GameProtocol.USER_LEAGUELIST_cs_REQ();

@@ -33,6 +33,51 @@ public class GlobalProtocolDefine
 
 	public static bool _EnableLobbyServerLogger;
 
+    /// <summary>
+    /// Acknowledged mode: each received packet outside the control range is answered with a 1800
+    /// ack carrying its index, sent groups wait for that ack, and the receive sequence accepts the
+    /// current or the next index. Off: packets go out at once and sequences must match exactly.
+    /// </summary>
+    public static bool RecvWrapWithNoPing = false;
+    public static bool dyh { get { return RecvWrapWithNoPing; } }
+    public static bool isEncryption { get { return RecvWrapWithNoPing; } }
+    public static bool ACK_USE { get { return RecvWrapWithNoPing; } }
+
+    /// <summary>When on, a closed game session reconnects (GameClient.OnClosedNet).</summary>
+    public static bool bForceLogIn = false;
+
+    /// <summary>Control packets (1800-2000) are never acknowledged.</summary>
+    public static bool IncludeNoPingType(int eProtocol)
+    {
+        return CheckConnectServerPacket(eProtocol);
+    }
+
+    /// <summary>Connect-server packets carry the header sequence as their step (see dxd).</summary>
+    public static bool AssertRecvStepType(int eProtocol)
+    {
+        return CheckConnectServer(eProtocol);
+    }
+
+    /// <summary>Lobby packets carry the lobby sequence as their step; a repeat of it is dropped.</summary>
+    public static bool AssertUDPProtocol(int eProtocol)
+    {
+        return CheckLobbyServer(eProtocol);
+    }
+
+    /// <summary>
+    /// Server notifies (700-800, 1200-1500, 1700-1800) answer no request: their sequence is
+    /// neither checked nor taken over.
+    /// </summary>
+    public static bool isNotNeedCheckReceiveSeq(int eProtocol)
+    {
+        return (S_TO_C_NOTIFY_START <= eProtocol && eProtocol <= S_TO_C_NOTIFY_END)
+            || (S_TO_C_REGULATED_NOTIFY_START <= eProtocol && eProtocol < STOC_REGULATED_NOTIFY_END)
+            || (S_TO_C_GENERAL_NOTIFY_START <= eProtocol && eProtocol <= S_TO_C_GENERAL_NOTIFY_END);
+    }
+    public static bool IsC2sAbnormalOpcode(int eProtocol) { return isNotNeedCheckReceiveSeq(eProtocol); }
+    public static bool IsClientAttribute(int eProtocol) { return isNotNeedCheckReceiveSeq(eProtocol); }
+    public static bool is_must_increasement_after_receive(int eProtocol) { return !isNotNeedCheckReceiveSeq(eProtocol); }
+
     public static bool IsServerToClientPacket(int eProtocol)
     {
         // Starts at 1100, the reply end, rather than at any named start constant.

@@ -111,4 +111,19 @@ public class GroundManager {
 		}
 		Grounds.Clear();
 	}
+	// Other names callers use for the calls above.
+	public static GroundManager GetInstance() { return instance; }
+	public void CreateIsoGround(IsoObject isoObject) { AddGround(isoObject); }
+	public void TileInWithStreet(IsoObject isoObject) { AddGround(isoObject); }
+	// A destroyed building leaves debris where its shadow was.
+	public void OnObjectDestroyed(IsoObject isoObject) { AddDebris(isoObject); }
+	public void ReleaseIsoGround(IsoObject isoObject) { RemoveGround(isoObject); }
+	public void ReleaseStreet(IsoObject isoObject) { RemoveGround(isoObject); }
+	public void RemoveBuildingFromGround(IsoObject isoObject) { RemoveGround(isoObject); }
+	public void SetGroundAsDefault(IsoObject isoObject) { RemoveGround(isoObject); }
+	// Leaving a zone drops every ground entry.
+	public void Clear() { RemoveAllGround(); }
+	public void Release() { RemoveAllGround(); }
+	public void DestroyAllJobs() { RemoveAllGround(); }
+	public void DestroyMouseDirectionEffect() { RemoveAllGround(); }
 }

@@ -16,6 +16,9 @@ public class GuildHelper
 	public static int s_TroopRequestCoolTime = 1800;
 	public static int s_KickWaitSec = 259200;
 	public static int s_DaySec = 86400;
+	// Guild mark sprites icon_guildmark001 and up; 0 or less means no guild.
+	public const int c_MinGuildMarkID = 1;
+	public const int c_MaxGuildMarkID = 20;
 
 	public static bool CheckCreateGuild(int gold, string name, int cash, Dictionary<int, Guild> guilds)
 	{

@@ -252,7 +252,7 @@ public class GuildInfoPanel : MonoBehaviour
 				// true on click.
 				if(selGuild.m_joinMethod == GuildJoinMethodEnum.FREEZE_REJOIN || // freeze state.
 				   selGuild.m_joinMethod == GuildJoinMethodEnum.FREEZE || 
-				   (selGuild.m_joinCond == GuildJoinConditionEnum.LEV && MyGameManager.instance.m_ActivePlayer.lev < GuildHelper.GetMinLev(selGuild.m_limitRankIdx)) || // min lev check.
+				   (selGuild.m_joinCond == GuildJoinConditionEnum.LEV && MyGameManager.instance.m_ActivePlayer.lev < GuildHelper.GetRankMinPoint(selGuild.m_limitRankIdx)) || // min lev check.
 				   !TemptationManager.CheckCanJoinNOpenGuild(false)) // temp check.
 				{
 					NGUITools.SetActive(m_JoinDisableBtnGO, true);

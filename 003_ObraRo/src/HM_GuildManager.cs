@@ -63,7 +63,7 @@ public class GuildInfo
 
 public class GuildMemberInfo {
 
-	public int						m_UserNo			= 0;
+	public ulong						m_UserNo			= 0;
 	public int						m_UserLevel			= 0;
 	public string 					m_UserName 			= "";
 	/// <summary>
@@ -76,7 +76,7 @@ public class GuildMemberInfo {
 	public int 						m_WriteIndex 		= 0;
 	public GuildMemberStateEnum 	m_MemberState 		= GuildMemberStateEnum.NONE;
 
-	public GuildMemberInfo (int userNo, int userLevel, string userName, ulong userScore, 
+	public GuildMemberInfo (ulong userNo, int userLevel, string userName, ulong userScore, 
 	                        GuildPositionEnum position, int contributionPoint, int supportUnitIndex, 
 	                        int writeIndex, GuildMemberStateEnum memberState) {
 	
@@ -90,6 +90,12 @@ public class GuildMemberInfo {
 		m_WriteIndex		= writeIndex;
 		m_MemberState		= memberState;
 	}
+
+	// Names the member list uses for the values above.
+	public ulong honorPoint { get { return m_UserScore; } }
+	public int castleCnt { get { return m_ContributionPoint; } }
+	public int killCntOnDay { get { return m_SupportUnitIndex; } }
+	public int totalDayCnt { get { return m_WriteIndex; } }
 }
 
 public class GuildLeagueInfo {
@@ -118,4 +124,9 @@ public class GuildLeagueInfo {
 		m_honorPoint			= honorPoint;
 		m_leagueHonorPoint	= leagueHonorPoint;
 	}
+
+	// Zero-based place in the league (m_curRank counts from 1).
+	public int leaguePos { get { return m_curRank - 1; } }
+	// Points won in the league.
+	public int m_Score { get { return m_leagueHonorPoint; } }
 }

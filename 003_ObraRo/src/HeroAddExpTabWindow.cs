@@ -692,7 +692,7 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 			UpdateTargetItemUI();
 		}
 		
-		if( m_TargetItem.IsCharStatChanged() == true )
+		if( m_TargetItem.m_ObjectGroup == ObjectGroupEnum.HERO )
 		{
 			if( m_ParentAI )
 			{

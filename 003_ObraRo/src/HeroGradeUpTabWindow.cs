@@ -251,7 +251,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 				bMatLevel = false;
 			}
 			// Check Gacha type
-			if (matItem.IsBuffType() == false)
+			if (matItem.IsLevelUpBuffSkill() == false)
 			{
 				bEnableButton = false;
 				bMatCount = false;
@@ -389,7 +389,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 		{
 			return false;
 		}
-		if (matItem.IsBuffType() == false)
+		if (matItem.IsLevelUpBuffSkill() == false)
 		{
 			return false;
 		}

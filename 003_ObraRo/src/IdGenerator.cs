@@ -59,4 +59,23 @@ public class IdGenerator
   {
     o_guid = MyGuid.getGuid().ToString();
   }
+  // Other names callers use for the counters above.
+  public ulong GetNewIdFromGroup(ObjectGroupEnum type) { return supplyUnsigned(type); }
+  // Server items take the next unit id.
+  public ulong PopAIidFromPool() { return supplyUnsigned(ObjectGroupEnum.NONE); }
+  public ulong m_CurrentNumber { get { return m_unit; } set { m_unit = value; } }
+
+  // One counter of the generator, so a replay can save, fix and restore it.
+  public class Counter
+  {
+    private readonly bool m_Effect;
+    public Counter(bool effect) { m_Effect = effect; }
+    public ulong m_Generator
+    {
+      get { return m_Effect ? instance.m_effectMin : instance.m_unit; }
+      set { if (m_Effect) instance.m_effectMin = value; else instance.m_unit = value; }
+    }
+  }
+  public static Counter m_IoGenerator = new Counter(false);
+  public static Counter m_EGenerator = new Counter(true);
 }

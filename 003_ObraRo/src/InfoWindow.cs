@@ -685,7 +685,7 @@ public class InfoWindow : BasePopupWindow
 
 	public void SetItem(GameObject slot, Item item, bool bApplyToIsoObject)
 	{
-		if (item != null && ItemManager.IsElem(item.m_ObjectType) == true)
+		if (item != null && ItemManager.IsItemEnchantType(item.m_ObjectType) == true)
         {
 			SetEnchantItem(slot, (EnchantResultItem)item, bApplyToIsoObject);
 		}
@@ -697,7 +697,7 @@ public class InfoWindow : BasePopupWindow
 
 
 	/// <summary>
-	/// Binds an enchant item to a slot. A null item or one with OwnerType 0 counts as empty. With
+	/// Binds an enchant item to a slot. A null item or one with no owner counts as empty. With
 	/// bApplyToIsoObject the equip or unequip is also applied to the current AI through the item
 	/// list. The info tab is redrawn at the end.
 	/// </summary>
@@ -712,7 +712,7 @@ public class InfoWindow : BasePopupWindow
 		if(objitem != null)		
 			bEmpty = false;
 
-		if (objitem != null && objitem.OwnerType == 0)
+		if (objitem != null && objitem.m_ParentAIO == 0)
         {
 			bEmpty = true;
 			objitem = null;

@@ -138,7 +138,7 @@ public class InvenForGacha : BasePopupWindow
 	{
 		if(m_invenmode == InvenMode.INVENMODE_NORMAL)
 		{
-			MyGameManager.instance.m_ActivePlayer.m_ItemManager.Recv_CG_ITEM_UNREGISTER_GACHA_REQ_end();
+			MyGameManager.instance.m_ActivePlayer.m_ItemManager.OnEnterResultScene_NewItemInfoHero();
 		}
 
 		if(m_SelectedItemInfo != null)

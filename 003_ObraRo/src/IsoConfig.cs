@@ -27,6 +27,12 @@ public class IsoConfig
 		Layer2Attach = 7,//[dep] 위에 붙이는 오브젝트  예) 의자
 		Layer3Object = 8, // warp
 		Layer3Touch = 9, // 터치 [dep]
+		// Prefab sets that are not map layers: effects, projectiles, units and buildings.
+		EFFECT = 10,
+		PROJECTILE = 11,
+		AIObject = 12,
+		effect = EFFECT,
+		Projectile = PROJECTILE,
 	}
 
 }

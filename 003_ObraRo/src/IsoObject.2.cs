@@ -282,4 +282,35 @@ internal sealed class IsoObjectHelper
 		return pos;
 	}
     //===========================================================================================================//
+
+	// Class and type tests the callers use.
+	public static bool IsOuterWallObject(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.OUTERWALL || type == ObjectClassTypeEnum.WALLGATE; }
+	public static bool IsOuterWallObject(IsoObject io) { return io.m_AIO != null && IsOuterWallObject(io.m_AIO.m_AIRecord.m_ObjectClassType); }
+	public static bool IsFence(ObjectClassTypeEnum type) { return IsWallClass(type); }
+	public static bool IsFence(IsoObject io) { return io.m_AIO != null && IsWallClass(io.m_AIO.m_AIRecord.m_ObjectClassType); }
+	// Objects lying on the ground: mines and traps.
+	public static bool isGroundObject(ObjectClassTypeEnum type) { return IsMineClass(type) || type == ObjectClassTypeEnum.TRAP_BOMB; }
+	public static bool IsGround(ObjectClassTypeEnum type) { return isGroundObject(type); }
+	// Walls, mines, traps and decorations take no abnormal effects.
+	public static bool _CheckNoNeedCheckType(ObjectClassTypeEnum type)
+	{
+		return IsWallClass(type) || isGroundObject(type) || type == ObjectClassTypeEnum.DECO_CLASS || type == ObjectClassTypeEnum.DECO_INITIAL;
+	}
+	public static bool IsBuilding(ObjectClassTypeEnum type) { return AIHelper.IsBuildingObject(type); }
+	public static bool IsFacilityClass(ObjectClassTypeEnum type) { return AIHelper.IsBuildingObject(type); }
+	// Gold and lumber storages.
+	public static bool IsResourceSilo(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.WAREHOUSE || type == ObjectClassTypeEnum.LUMBERHOUSE; }
+	public static bool CheckIsMissileTower(IsoObject io) { return io.m_AIO != null && AIHelper.IsAttackTower(io.m_AIO.m_AIRecord.m_ObjectClassType); }
+	public static bool IsUnattackableTypeObject(ObjectTypeEnum type) { return AIHelper.IsEnvType(type) || AIHelper.IsDecoType(type); }
+	public static bool IsHero(ObjectTypeEnum type) { return IsGroup(type, ObjectGroupEnum.HERO); }
+	public static bool IsBuffSkill(ObjectTypeEnum type) { return IsGroup(type, ObjectGroupEnum.BUFFSKILL); }
+	public static bool IsBuffSkillType(ObjectTypeEnum type) { return IsGroup(type, ObjectGroupEnum.BUFFSKILL); }
+	public static bool IsValidBuffSkillObj(ObjectTypeEnum type) { return IsGroup(type, ObjectGroupEnum.BUFFSKILL); }
+
+	// The record of type is in group (false for a type with no record).
+	public static bool IsGroup(ObjectTypeEnum type, ObjectGroupEnum group)
+	{
+		AIRecordXml xml = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(type);
+		return xml != null && xml.m_ObjectGroupEnum == group;
+	}
 }

@@ -157,7 +157,7 @@ public class IsoObject : MonoBehaviour
 			flip_o.BlockingTileDimension.y = o.BlockingTileDimension.x;
 			_Def = flip_o;
 
-			GroundManager.instance.ReleaseIsoGround( this );
+			GroundManager.instance.RemoveGround( this );
 			IsoMapManager.m_ObjectLayer.RegisterPosGrid( this, m_CurrentMapLocIndex, null, tileground, false, buildnow );
 		}
 		else
@@ -170,7 +170,7 @@ public class IsoObject : MonoBehaviour
 			MyGuid guid = new MyGuid( m_GuidObjectDefString );
 			_Def = objdef[ guid ];
 
-			GroundManager.instance.ReleaseIsoGround( this );
+			GroundManager.instance.RemoveGround( this );
 			IsoMapManager.m_ObjectLayer.RegisterPosGrid( this, m_CurrentMapLocIndex, null, tileground, false, buildnow );
 		}
 	}
@@ -376,7 +376,7 @@ public class IsoObject : MonoBehaviour
 
 	public void TryCreateTileGround( )
 	{
-		GroundManager.instance.CreateIsoGround( this );
+		GroundManager.instance.AddGround( this );
 	}
 
 	/// <summary>
@@ -412,7 +412,7 @@ public class IsoObject : MonoBehaviour
 
 	public void TryRemoveIsoGround( )
 	{
-		GroundManager.instance.ReleaseIsoGround( this );
+		GroundManager.instance.RemoveGround( this );
 	}
 
 	/// <summary>
@@ -679,7 +679,7 @@ public class IsoObject : MonoBehaviour
 			AbnormalManager.instance.OnObjectDespawning( m_AIO );
 		}
 		bool remove_100_from_db = IsoMapManager.instance.m_IsoObjectManager.RemoveObject( m_UniqueId );
-		FormManager.instance.RemoveUniqueFromAllForm( m_UniqueId );
+		FormManager.instance.RemoveTarget( m_UniqueId );
 		// The unique id is cleared only after both removals, since they are looked up by it.
 		m_UniqueId = 0;
 
@@ -692,7 +692,7 @@ public class IsoObject : MonoBehaviour
 
 		if( m_AIO != null && m_RenderObjectEnable )
 		{
-			ResourceManager.instance.Despawn( m_AIO.m_AIRecord.m_ObjectTypeEnum, m_AIO.Level, gameObject, m_AIO );
+			ResourceManager.instance.Destroy( m_AIO.m_AIRecord.m_ObjectTypeEnum, m_AIO.Level, gameObject, m_AIO );
 		}
 
 		if( clearmap == false )

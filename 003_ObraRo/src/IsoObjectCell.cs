@@ -327,4 +327,149 @@ public class IsoObjectCell
             return true;//not free
         }
     }
+
+    private static int FIXEDAI_FLAG = 64;
+
+    // Static objects (buildings, walls) placed over this cell, bottom first.
+    public BetterList<IsoObject> m_StaticList = new BetterList<IsoObject>();
+
+    public BetterList<IsoObject> m_ObjList { get { return objects; } set { objects = value; } }
+
+    /// <summary>
+    /// Registers a static object placed over this cell; false if it is already there.
+    /// </summary>
+    public bool IsRegisterable(IsoObject io)
+    {
+        if (m_StaticList.Contains(io))
+            return false;
+        m_StaticList.Add(io);
+        return true;
+    }
+
+    // false: the static object built over this cell is gone.
+    public void IsSetHaveNotBuilded(bool bBuilt)
+    {
+        if (!bBuilt)
+            m_StaticList.Clear();
+    }
+
+    public void ClearStatic()
+    {
+        m_StaticList.Clear();
+        SetFixedAI(false);
+    }
+
+    // True when no static object with an AI part is left on the cell.
+    public bool CheckUnderStaticNoAIO()
+    {
+        foreach (IsoObject io in m_StaticList)
+        {
+            if (io != null && io.m_AIO != null)
+                return false;
+        }
+        return true;
+    }
+
+    // Path blocking of a static object's blocking rectangle.
+    public void SetFixedAI(bool set)
+    {
+        if (set)
+            CellFlags |= (FIXEDAI_FLAG);
+        else
+            CellFlags &= ~(FIXEDAI_FLAG);
+    }
+    public bool HasFixedAI() { return (CellFlags & FIXEDAI_FLAG) != 0; }
+    public bool HasNoFixedAI() { return !HasFixedAI(); }
+
+    public IsoObject GetUnderStaticObject(int index)
+    {
+        if (index < 0 || index >= m_StaticList.size)
+            return null;
+        return m_StaticList[index];
+    }
+    public IsoObject GetStaticIO() { return GetUnderStaticObject(0); }
+
+    public IsoObject GetStatic(ObjectClassTypeEnum type)
+    {
+        foreach (IsoObject io in m_StaticList)
+        {
+            if (io != null && io.m_AIO != null && io.m_AIO.m_AIRecord.m_ObjectClassType == type)
+                return io;
+        }
+        return null;
+    }
+
+    // An outer wall or its gate stands on the cell: nothing is built, aimed or flown over it.
+    public bool IsWall() { return GetStatic(ObjectClassTypeEnum.OUTERWALL) != null || GetStatic(ObjectClassTypeEnum.WALLGATE) != null; }
+    public bool HasFlyBlocking() { return IsWall(); }
+
+    // A static object other than uniqueId is on the cell.
+    public bool IsOccupied(ulong uniqueId)
+    {
+        foreach (IsoObject io in m_StaticList)
+        {
+            if (io != null && io.m_UniqueId != uniqueId)
+                return true;
+        }
+        return false;
+    }
+
+    // PvE approach cells are the deploy-protected ones.
+    public bool IsApproach() { return IsDeployProtected(); }
+    // A building covers the cell, so units on it are not drawn apart.
+    public bool FIsoSkipRender() { return HasStatic(); }
+    // Units cannot stand here (unreachable or a static block).
+    public bool dkr() { return Is_NavigationReserved(); }
+    public bool NoCollisionPush() { return !IsCollision(); }
+
+    // Attack positions around a target use the cell's message slots.
+    public bool AddTargetForAttackWithCheckRange(out int posIndex) { return Get_FirstFreeMessageNumber(out posIndex); }
+    public bool RemoveTarget(int posIndex) { return Reset_MessageNumber(posIndex); }
+
+    // Static objects first, then the units of both sides.
+    public BetterList<IsoObject> GetIOList()
+    {
+        BetterList<IsoObject> list = new BetterList<IsoObject>();
+        foreach (IsoObject io in m_StaticList)
+            list.Add(io);
+        foreach (IsoObject io in objects)
+            list.Add(io);
+        foreach (IsoObject io in objects_hu)
+            list.Add(io);
+        return list;
+    }
+
+    public IsoObject GetIO(int index)
+    {
+        BetterList<IsoObject> list = GetIOList();
+        return index >= 0 && index < list.size ? list[index] : null;
+    }
+
+    // The object with uniqueId if it is on the cell, else the first one.
+    public IsoObject GetIO(ulong uniqueId)
+    {
+        BetterList<IsoObject> list = GetIOList();
+        foreach (IsoObject io in list)
+        {
+            if (io != null && io.m_UniqueId == uniqueId)
+                return io;
+        }
+        return GetIO(0);
+    }
+
+    public IsoObject GetLast()
+    {
+        BetterList<IsoObject> list = GetIOList();
+        return list.size > 0 ? list[list.size - 1] : null;
+    }
+
+    public IsoObject GetValidIsoObject()
+    {
+        foreach (IsoObject io in GetIOList())
+        {
+            if (io != null && io.m_AIO != null && !io.m_AIO.IsDead())
+                return io;
+        }
+        return null;
+    }
 }

@@ -287,7 +287,7 @@ public class IsoObjectCursor : MonoBehaviour
 		if(ai)
 		{	
 			ai.Level = level;
-			GameObject s = ResourceManager.instance.GetInstantiateBuildingGameObject(ai.m_AIRecord.m_ObjectTypeEnum, level, go2, ai);
+			GameObject s = ResourceManager.instance.Create(ai.m_AIRecord.m_ObjectTypeEnum, level, go2, ai);
 			// AI is switched off so the cursor copy only displays the building and does not act
 			// like a placed one.
 			ai.AIEnable = false;
@@ -370,7 +370,7 @@ public class IsoObjectCursor : MonoBehaviour
 		{
 			// Hierarchy형으로 pool된 Object는 인스턴스 어렵다. 
 			// AIController를 이용해서 instance하므로 instance등록제거 
-			ResourceManager.instance.DisposeBuildingGameObject(io.m_AIO.m_AIRecord.m_ObjectTypeEnum, io.m_AIO.Level, io.gameObject, io.m_AIO);
+			ResourceManager.instance.Destroy(io.m_AIO.m_AIRecord.m_ObjectTypeEnum, io.m_AIO.Level, io.gameObject, io.m_AIO);
 		}
 		PoolManager.Pools["o"].Despawn(io.gameObject);
 	} 

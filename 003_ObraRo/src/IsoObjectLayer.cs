@@ -1694,10 +1694,10 @@ public class IsoObjectLayer : IsoMapLayer
                 if (io.IsServerItem() != false && forbuild != true)
                     io.m_UniqueId = IdGenerator.instance.PopAIidFromPool();
                 else
-                    io.m_UniqueId = IdGenerator.instance.GetNewIdFromGroup(io.Def.m_ObjectGroupEnum);
+                    io.m_UniqueId = IdGenerator.instance.supplyUnsigned(io.Def.m_ObjectGroupEnum);
             }
             else
-                io.m_UniqueId = IdGenerator.instance.GetNewIdFromGroup(io.Def.m_ObjectGroupEnum);
+                io.m_UniqueId = IdGenerator.instance.supplyUnsigned(io.Def.m_ObjectGroupEnum);
         }
         else
             io.m_UniqueId = external;
@@ -1737,7 +1737,7 @@ public class IsoObjectLayer : IsoMapLayer
             io.m_RenderObjectEnable = false;
         if (io.m_AIO != null)
             if (level > 0)
-                ResourceManager.instance.LoadSynchronous((io.m_AIO.m_AIRecord.m_ObjectTypeEnum), level, io.gameObject, io.m_AIO);
+                ResourceManager.instance.Create((io.m_AIO.m_AIRecord.m_ObjectTypeEnum), level, io.gameObject, io.m_AIO);
         go.name = prefab.name;
         AbnormalManager.instance.TryEnableWarnIcon(io.m_AIO);
         io.m_AIO.SetLevelAndHealth(level);
@@ -1759,10 +1759,10 @@ public class IsoObjectLayer : IsoMapLayer
                 if (io.IsServerItem() != false && forbuild != true)
                     io.m_UniqueId = IdGenerator.instance.PopAIidFromPool();
                 else
-                    io.m_UniqueId = IdGenerator.instance.GetNewIdFromGroup(io.Def.m_ObjectGroupEnum);
+                    io.m_UniqueId = IdGenerator.instance.supplyUnsigned(io.Def.m_ObjectGroupEnum);
             }
             else
-                io.m_UniqueId = IdGenerator.instance.GetNewIdFromGroup(io.Def.m_ObjectGroupEnum);
+                io.m_UniqueId = IdGenerator.instance.supplyUnsigned(io.Def.m_ObjectGroupEnum);
         }
         else
             io.m_UniqueId = external;
@@ -1802,7 +1802,7 @@ public class IsoObjectLayer : IsoMapLayer
             io.m_RenderObjectEnable = false;
         if (io.m_AIO != null)
             if (level > 0)
-                ResourceManager.instance.LoadSynchronous((io.m_AIO.m_AIRecord.m_ObjectTypeEnum), level, io.gameObject, io.m_AIO);
+                ResourceManager.instance.Create((io.m_AIO.m_AIRecord.m_ObjectTypeEnum), level, io.gameObject, io.m_AIO);
         go.name = prefab.name;
         AbnormalManager.instance.TryEnableWarnIcon(io.m_AIO);
         io.m_AIO.SetLevelAndHealth(level);

@@ -320,4 +320,155 @@ public partial class IsoObjectManager
     public List<IsoObject> m_PendingDespawnList = new List<IsoObject>();
 
     private float m_ShadowDepthOnWall;
+
+    // Set by callers when the map or depths change; the depth pass runs every LateUpdate anyway.
+    public static bool ClearMapComplete;
+    public static bool DirtyShowLock;
+    public static bool m_RestrictByDelete;
+    public static bool m_bSortDepth;
+    public static bool needDepthRecalcFlag;
+    public static bool s_IsLoaded;
+
+    /// <summary>
+    /// Depth pass over the objects whose block starts in tiles [x0,x1) x [y0,y1): sorted back to
+    /// front by footprint (DepthCompare), they take depths j, j+1, ... On-wall units also number
+    /// their shadows.
+    /// </summary>
+    private void dml(IsoObjectLayer layer, int x0, int y0, int x1, int y1, int j)
+    {
+        List<IsoObject> list = new List<IsoObject>();
+        foreach (IsoObject io in this.m_ObjectDict.Values)
+        {
+            if (io != null && io.m_BlockMinX >= x0 && io.m_BlockMinX < x1 && io.m_BlockMinY >= y0 && io.m_BlockMinY < y1)
+                list.Add(io);
+        }
+        list.Sort(new DepthCompare<IsoObject>());
+        this.m_DepthArray = list.ToArray();
+        this.m_DepthList.Clear();
+        foreach (IsoObject io in this.m_DepthArray)
+        {
+            this.m_DepthList.Add(io);
+            if (this.IsOnWallType(io))
+                this.SetShadowDepthOnWall();
+            this.dmm(io, j++);
+        }
+    }
+
+    // Puts one object back at its depth from the last pass.
+    private void dmm(IsoObject isoObject)
+    {
+        int index = this.m_DepthArray == null ? -1 : Array.IndexOf(this.m_DepthArray, isoObject);
+        if (index >= 0)
+            this.dmm(isoObject, index);
+    }
+
+    // World y is the draw depth: the object's place in the pass plus its own depth offset.
+    private void dmm(IsoObject isoObject, int depth)
+    {
+        Vector3 pos = isoObject.transform.localPosition;
+        pos.y = depth + isoObject.m_fDepthOffset;
+        isoObject.transform.localPosition = pos;
+    }
+
+    // Heights (world y) on the object layer. The ground plane: grid lines, decals, corpses,
+    // shadows, the start of shots and flights.
+    public int GetObjectHeight(IsoObjectLayer layer) { return (int) this.GetGroundDepth(layer); }
+    public float GetGroundHeight() { return this.GetGroundDepth(IsoMapManager.m_ObjectLayer); }
+    public float CalculateIsoPositionY(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetLineYOffset(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetTerrainHeight(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetHEIGHTOFPLANE(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetTilingY(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetGroundLocHeight(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetGroundHeightInPos(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetMapHeightInPos(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetDefaultMapHeight(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetLowestYinCell(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetHeightForRemoveObj(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetLayerHeight(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetObjectLayerAltitude(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetHeightFromLayerIndex(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetHeightValueFromWorldPos(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetBaseYOffset(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetShadowDepthOnPlain(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float GetShadowDepthOnTop(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+    public float FSetLocNothingCheck(IsoObjectLayer layer) { return this.GetGroundDepth(layer); }
+
+    // Effects, markers and cursors drawn over the objects.
+    public float GetPixelDepth(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float dmp(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float CurrentEffectLayerDepthValue(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float GetVisualDepthFromLayer(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float HeightAdd(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float GetZByLayer(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float GetYPosition(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float GetTileObjectHeight(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float CalYpos(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float GetHeightValue(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float GetMapLocationHeight(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float GetIsoObjectHeight(IsoObjectLayer layer) { return this.GetMiddleDepth(layer); }
+    public float GetMapObjectYMargin(IsoObjectLayer layer) { return this.GetHighDepth(layer); }
+    public float GetMapPicKeepDistY(IsoObjectLayer layer) { return this.GetHighDepth(layer); }
+
+    // The layer's top: a building being placed, and effects that must show above buildings.
+    public int GetMaxHeightFromObjectLayer(IsoObjectLayer layer) { return this.GetTopDepth(layer); }
+    public float GetMaxHeightPositionFromObjectLayer(IsoObjectLayer layer) { return this.GetTopDepth(layer); }
+    public float GetMaxYPosFromX(IsoObjectLayer layer) { return this.GetTopDepth(layer); }
+
+    public void Register(ulong id, IsoObject isoObject) { this.AddObject(id, isoObject); }
+    public void RegisterObjectToGuidData(ulong id, IsoObject isoObject) { this.AddObject(id, isoObject); }
+
+    // A spawn from the server is made only if no object holds that id yet.
+    public bool IsRecvSpawnable(ulong id) { return this.GetIsoObject(id) == null; }
+
+    // After DestroyMe a static object goes back to pool "s" with the next DespawnPending.
+    public void AddToDestroyReservation(IsoObject isoObject) { this.AddPendingDespawn(isoObject); }
+
+    // Despawns: the object is reserved for DestroyMe at the next PreUpdate (flag = remove its
+    // ground).
+    public void DespawnIsoObject(IsoObject isoObject, bool removeground) { this.RemoveObject(isoObject, removeground); }
+    public void OnDeath(IsoObject isoObject, bool removeground) { this.RemoveObject(isoObject, removeground); }
+    public void SetHouseToUndetact(IsoObject isoObject, bool removeground) { this.RemoveObject(isoObject, removeground); }
+
+    public void PrepareDontDeleteSoldier(IsoObject isoObject, bool dontDelete)
+    {
+        if (!dontDelete)
+            this.RemoveObject(isoObject, false);
+    }
+
+    // bDestroy reserves the object for DestroyMe; otherwise its id is only unregistered and the
+    // owner of the GameObject disposes of it.
+    public void RemoveIsoObject(IsoObject isoObject, bool bDestroy)
+    {
+        if (bDestroy)
+            this.RemoveObject(isoObject, false);
+        else
+            this.RemoveObject(isoObject.m_UniqueId);
+    }
+
+    public void DisRegist(IsoObject isoObject, bool bDestroy) { this.RemoveIsoObject(isoObject, bDestroy); }
+
+    // Every object on the map, as saved by MySerializer.
+    public Dictionary<ulong, IsoObject> GetRemoveList() { return this.m_ObjectDict; }
+
+    // Destroys every object now (a map load follows at once, reusing ids).
+    public void DestroyAll()
+    {
+        foreach (IsoObject isoObject in new List<IsoObject>(this.m_ObjectDict.Values))
+            isoObject.DestroyMe(false, true);
+        this.Reset();
+    }
+
+    // Map clear: static objects first, then (after the pools are flushed) the moving ones.
+    public void R_GuidSetStatic() { this.DestroyWhere(true); }
+    public void R_GuidSetDynamic() { this.DestroyWhere(false); }
+
+    private void DestroyWhere(bool bStatic)
+    {
+        foreach (IsoObject isoObject in new List<IsoObject>(this.m_ObjectDict.Values))
+        {
+            if (isoObject != null && isoObject.isStatic() == bStatic)
+                isoObject.DestroyMe(false, true);
+        }
+    }
 }

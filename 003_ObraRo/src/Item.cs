@@ -16,6 +16,7 @@ public class Item
     public UInt64 m_ParentAIO;    // unique id of the object it is fitted to; 0 = none
     public int m_ParentType;
     public bool m_IsBuilding;
+    public int m_AfterPacketBreak;    // non-zero while the item waits for the server to confirm its removal
 
     public Item() { }
 

@@ -586,7 +586,7 @@ public class ItemAddExpTabWindow : ItemTabWindowBase
 		// 원래 오류 체크를 한 다음에 지워야 하지만 서버 시간과 클라이언트 시간이 격차가 있을 수 있으므로 미리 OK라고 가정하고 지워줌
 		// 지워주고 오류체크시 다시 넣어줌 위에서는 바로 리턴......
 
-		GamePacketSend.instance.SendToSvrAddExp(TargetItem, TargetItem.m_ServerLevel,
+		GamePacketSend.instance.SendToSvrAddExp(TargetItem, costCash > 0,
 		                               selectedGachaItems, costCash, costGold, costLumber,
 		                               MyUIManager.instance.GetAllSilos() );
 

@@ -331,7 +331,7 @@ public class ItemInventory : BasePopupWindow {
 
             SetCommonItemValue(childitem1, item, iIndexOfItemID);
 
-            if (ItemManager.IsEnchantScroll(item.m_ObjectType)) {
+            if (ItemManager.IsItemEnchantType(item.m_ObjectType)) {
                 Transform tpearlexplain = childitem1.transform.FindChild("ItemPearl");
                 if (tpearlexplain != null) {
                     // 초기화
@@ -408,7 +408,7 @@ public class ItemInventory : BasePopupWindow {
             if (m_invenmode == InvenMode.EnchantItem_Second_Material) {
                 if (item.m_ObjectType != ObjectTypeEnum.ITEM_PEARL)
                     continue;
-            } else if (!ItemManager.IsEnchantScroll(item.m_ObjectType)) {
+            } else if (!ItemManager.IsItemEnchantType(item.m_ObjectType)) {
                 continue;
             }
 
@@ -723,7 +723,7 @@ public class ItemInventory : BasePopupWindow {
 
             GameObject subobj = null;
 
-            if (ItemManager.IsEnchantScroll(item.m_ObjectType)) {
+            if (ItemManager.IsItemEnchantType(item.m_ObjectType)) {
                 Transform tpearlexplain = childitem1.transform.FindChild("ItemPearl");
                 if (tpearlexplain != null) {
                     NGUITools.SetActive(tpearlexplain.gameObject, false);

@@ -108,7 +108,7 @@ public class ItemManager
     /// m_UsingItems. All the other arguments are ignored on that path.
     /// </summary>
     public UsingGachaItem MakeUsingItem(ulong _AIO, ObjectGroupEnum _grp, ObjectTypeEnum _type, int _lev, int _num
-                                            , ulong _parentAIO, int _selectStat, int _parentType, ItemState state, bool _isBuilding, bool _isSkillBuffBuilding)
+                                            , ulong _parentAIO, int _selectStat, int _parentType = 0, ItemState state = ItemState.NONE, bool _isBuilding = false, bool _isSkillBuffBuilding = false)
     {
         GachaItem t_item = FindUsingGachaItem(_AIO);
         if (t_item != null)
@@ -1420,5 +1420,114 @@ public class ItemManager
             }
         }
         return false;
+    }
+    // Inventory items waiting to be used (not fitted anywhere).
+    public List<GachaItem> m_StandbyItemList { get { return m_GachaItems; } }
+
+    public UsingGachaItem GetEquiped_UsingGachaItem(ulong a_uniq_id)
+    {
+        return FindUsingGachaItem(a_uniq_id);
+    }
+
+    public int GetBuffTypeValue(BuffSkillTypeEnum type)
+    {
+        return GetBuffSkillValue(type, false);
+    }
+
+    /// <summary>
+    /// A gacha won in battle: registered like any other, keeping the experience it came with.
+    /// </summary>
+    public GachaItem AddGacha(ulong _AIO, ObjectGroupEnum _grp, ObjectTypeEnum _type, int _lev, int _exp)
+    {
+        GachaItem item = RegisterGachaItem(_AIO, _grp, _type, _lev, 1, 0);
+        if (item != null)
+        {
+            item.m_Exp = _exp;
+        }
+        return item;
+    }
+
+    /// <summary>
+    /// Moves an item fitted to one hero onto another (e.g. the hero's entry was re-issued under a
+    /// new id).
+    /// </summary>
+    public void ChangeHeroHaveToOtherHero(UsingGachaItem a_Item, ulong a_NewParentAIO)
+    {
+        if (a_Item != null)
+        {
+            a_Item.m_ParentAIO = a_NewParentAIO;
+        }
+    }
+
+    /// <summary>
+    /// Every equipped item of the given group and type.
+    /// </summary>
+    public List<UsingGachaItem> GetUsingGachaItem(ObjectGroupEnum a_Grp, ObjectTypeEnum a_Type)
+    {
+        List<UsingGachaItem> items = new List<UsingGachaItem>();
+        for (int i = 0; i < m_UsingItems.Count; ++i)
+        {
+            if (m_UsingItems[i].m_ObjectGroup == a_Grp && m_UsingItems[i].m_ObjectType == a_Type)
+            {
+                items.Add(m_UsingItems[i]);
+            }
+        }
+        return items;
+    }
+
+    /// <summary>
+    /// Orders the inventory by type, then by level, as the per-type lists keep them.
+    /// </summary>
+    public void SortItems()
+    {
+        m_GachaItems.Sort((a, b) => a.m_ObjectType != b.m_ObjectType ? ((int)a.m_ObjectType).CompareTo((int)b.m_ObjectType) : a.m_Level.CompareTo(b.m_Level));
+    }
+
+    // Items fitted into a building's slots (the building enchant block, 2000-2099).
+    public static bool IsUsingPosItem(ObjectTypeEnum type)
+    {
+        return IsBuildingEnchantType(type);
+    }
+
+    // Equipment worn by buildings.
+    public static bool IsEquipItem(ObjectTypeEnum type)
+    {
+        return IsBuildingEnchantType(type);
+    }
+
+    // The special block, 9000-9999.
+    public static bool IsSpecialItem(ObjectTypeEnum type)
+    {
+        return IsEnchantObject(type);
+    }
+
+    // Items of the item table (1400-2399): they carry their level, not a grade, and have no
+    // gauges of their own.
+    public static bool IsArcItem(ObjectTypeEnum type)
+    {
+        return IsBuildingGacha(type);
+    }
+
+    public static bool AddItemsGroup(ObjectTypeEnum type)
+    {
+        return IsBuildingGacha(type);
+    }
+
+    // Items that shorten a building's work read their effect from the item table.
+    public static bool IsPerkItem(ObjectTypeEnum type)
+    {
+        return IsBuildingGacha(type);
+    }
+
+    // An item (not a building) can't take a building's place.
+    public static bool IsUpgradeTask(ObjectTypeEnum type)
+    {
+        return IsBuildingGacha(type);
+    }
+
+    // Buff skills: the skill block, 2600-2699.
+    public static bool IsBuffSkillObject(ObjectTypeEnum type)
+    {
+        return (int)type >= 2600 && (int)type <= 2699;
     }
 }

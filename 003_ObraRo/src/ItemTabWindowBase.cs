@@ -422,7 +422,7 @@ public class ItemTabWindowBase : MonoBehaviour
 
 			GachaItem curItm = playerItemList[i];
 			// The target itself is skipped, matched by both uid and position.
-			if (null != defItm && defItm.m_UniqueID == curItm.m_UniqueID && curItm.m_Pos == defItm.m_Pos)
+			if (null != defItm && defItm.m_UniqueID == curItm.m_UniqueID && curItm.m_ParentAIO == defItm.m_ParentAIO)
 				continue;
 			{
 				if (eWinType == ItemWinType.BUFF)

@@ -64,4 +64,11 @@ public class LoginManager
 	{
 		PlayerPrefs.SetInt("ServerId", selectServerID);
 	}
+
+	// Remembers, per account, that its tutorial on the lobby server is done.
+	public void SetKatokServerTutorialFinished(int accountId)
+	{
+		PlayerPrefs.SetInt("KatokServerTutorialFinished_" + accountId, 1);
+		PlayerPrefs.Save();
+	}
 }

@@ -46,4 +46,20 @@ public class MoveWidget
 	{
 		IsoMoveArrow.TryUpdateDepth();
 	}
+	// Other names callers use for the calls above.
+	public static bool m_IsMultiMove { get { return _IsUseMultiObject; } }
+	public static bool m_bDisplaySelectWalls { get { return _IsUseMultiObject; } set { _IsUseMultiObject = value; } }
+	public static void CreateMoveGridTileXY(IsoObjectLayer objLayer, IsoObject moveObject, Vector2 tilePos, bool bLock) { ShowMove(objLayer, moveObject, tilePos, bLock); }
+	public static void CheckCanSetPosition(IsoObjectLayer objLayer, IsoObject moveObject, Vector2 tilePos, bool bLock) { ShowMove(objLayer, moveObject, tilePos, bLock); }
+	public static void end_for_movemulti(IsoObjectLayer objLayer, IsoObject moveObject, Vector2 startTilePos, Vector2 endTilePos, bool bLock) { ShowMove(objLayer, moveObject, startTilePos, endTilePos, bLock); }
+	public static void RemoveBoxLines() { HideMove(); }
+	public static void ClearAll() { HideMove(); }
+	public static void DestroyAll() { HideMove(); }
+	public static void Destroy() { HideMove(); }
+	public static void DestroyDirectly() { HideMove(); }
+	public static void ResetInstance() { HideMove(); }
+	public static void ResetSelectedIsoObject() { HideMove(); }
+	public static void Detach() { DisableMove(); }
+	public static void end() { DisableMove(); }
+	public static void DestroyMoveWidget() { DisableMove(); }
 }

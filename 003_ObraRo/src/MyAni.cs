@@ -529,4 +529,181 @@ public class MyAni
     }
     return num;
   }
+
+  // Counts fixed steps while a state waits on the current clip (Caught and Spawn states count it
+  // up to DelayMax).
+  public int DelayCounter;
+  // Set false while a unit flies (sphere move), when its depth is no longer offset from the ground.
+  public bool SetDepthBias = true;
+  private Vector3 lastVelocityPos;
+
+  // Frames of the current clip: a wait of one step per frame lasts as long as the clip.
+  public int DelayMax
+  {
+    get
+    {
+      if ((Object) this.m_tkAni == (Object) null || !(bool) ((Object) this.m_tkAni.anim) || this.m_tkAni.clipId < 0 || this.m_tkAni.clipId >= this.m_tkAni.anim.clips.Length)
+        return 0;
+      return this.m_tkAni.anim.clips[this.m_tkAni.clipId].frames.Length;
+    }
+  }
+
+  public bool HaveIdleAni
+  {
+    get { return (bool) ((Object) this.m_tkAni) && (bool) ((Object) this.m_tkAni.anim) && this.m_tkAni.anim.GetClipIdByName("idle_battle") != -1; }
+  }
+
+  public tk2dAnimatedSprite m_AnimFromGroup
+  {
+    get { return this.m_tkAni; }
+  }
+
+  public Transform transform
+  {
+    get { return this.getGO()?.transform; }
+  }
+
+  // The sprite is (re)taken from the object's children, e.g. when its render object is added.
+  public void InitAnimation(AIObject io) { this.resetIO(io); }
+  public void OnSetStartupAnime(AIObject io) { this.resetIO(io); }
+  public void get_mm_Ani(AIObject io) { this.resetIO(io); }
+  public void SetTextureParam(AIObject io) { this.resetIO(io); }
+  public void SetAnimInfo(AIObject io) { this.resetIO(io); }
+
+  // Forgets the clip and the facing, so the next Play starts from the first frame.
+  public void ResetState() { this.StopAll(); }
+  public void ResetAnimation() { this.StopAll(); }
+  public void StopMove() { this.StopAll(); }
+
+  // Restarts clipName from its first frame with the current facing (callers use it when
+  // clipName already plays).
+  public void ResetState(string clipName)
+  {
+    this.m_aniFlug = string.Empty;
+    this.Play(clipName);
+  }
+  public void ResetCrossFade(string clipName) { this.ResetState(clipName); }
+  public void StopCallAni(string clipName) { this.ResetState(clipName); }
+  public void RestoreAni2(string clipName) { this.ResetState(clipName); }
+  public void Rewind(string clipName) { this.ResetState(clipName); }
+
+  // The next Play recomputes the facing from the move direction.
+  public void ResetBlends() { this.lastDir.Set(-1f, -1f, -1f); }
+  public void ResetMoveDir() { this.lastDir.Set(-1f, -1f, -1f); }
+
+  // The next Play of the same clip restarts it, facing the new target.
+  public void ResetAniTarget() { this.m_aniFlug = string.Empty; }
+
+  public bool AnimWaitRequestTestFromTarget(IsoObject target) { return this.IsLookTargetChanged(target); }
+
+  public bool IsClipExist(string clipName) { return this.IsAnimName(clipName); }
+
+  public bool IsPlaying(string clipName)
+  {
+    return (Object) this.m_tkAni != (Object) null && this.IsAnimName(clipName) && this.m_tkAni.IsPlaying(this.m_tkAni.anim.clips[this.m_tkAni.clipId].name);
+  }
+
+  public void EnableCrossFade(string clipName) { this.Play(clipName); }
+  public void SetAniSetting(string clipName) { this.Play(clipName); }
+  public void PlayOneFrameEventOneTime(string clipName) { this.Play(clipName); }
+  public void PlayDieAnimation() { this.Play("die"); }
+  public void SetIdleAni() { this.Play("stand"); }
+  public void Stand() { this.Play("stand"); }
+
+  // Turns the worker's social clip toward its move direction.
+  public void FaceAgentForward() { this.Play("social", (this.m_io as AIMan).Agent.MoveDir); }
+
+  public void EnableAutomaticAnimation()
+  {
+    this.m_bLock = false;
+    if ((Object) this.m_tkAni != (Object) null)
+      this.m_tkAni.Resume();
+  }
+
+  public void RestoreAni() { this.EnableAutomaticAnimation(); }
+  public void ReleaseAni() { this.ResumeAni(); }
+
+  // Holds the first frame of clipName until ReleaseAni.
+  public void FreezeAni(string clipName) { this.PlayOneFrame(clipName, 0); }
+
+  public void StopAni(bool bAll)
+  {
+    if (bAll)
+      this.StopAll();
+    else if ((Object) this.m_tkAni != (Object) null)
+      this.m_tkAni.Stop();
+  }
+
+  // false holds the running clip where it is (a death in a quick session), true lets it run on.
+  public void SetLoop(bool bLoop)
+  {
+    if ((Object) this.m_tkAni == (Object) null)
+      return;
+    if (bLoop)
+      this.m_tkAni.Resume();
+    else
+      this.m_tkAni.Pause();
+  }
+
+  // Playback speed of the current clip: 0 holds it, 1 is the clip's own fps, 2 twice as fast.
+  public void SetLoop(float speed)
+  {
+    if ((Object) this.m_tkAni == (Object) null || !(bool) ((Object) this.m_tkAni.anim) || this.m_tkAni.clipId < 0 || this.m_tkAni.clipId >= this.m_tkAni.anim.clips.Length)
+      return;
+    this.m_tkAni.ClipFps = this.m_tkAni.anim.clips[this.m_tkAni.clipId].fps * speed;
+  }
+
+  public void Set_m_fAniSpeed(float speed) { this.SetLoop(speed); }
+
+  public void SetAnimFrame(int frame)
+  {
+    if ((Object) this.m_tkAni == (Object) null)
+      return;
+    this.m_tkAni.PlayFromFrame(this.m_tkAni.clipId, frame);
+    this.m_tkAni.Pause();
+  }
+
+  // Tints the sprite: 1 is its own colour, 0.5 half dark, 0 black; alpha is kept.
+  public void ChangeColor(float c)
+  {
+    if ((Object) this.m_tkAni == (Object) null)
+      return;
+    this.m_tkAni.color = new Color(c, c, c, this.m_tkAni.color.a);
+  }
+
+  public void ResetAlpha() { this.SetAlpha(1f); }
+
+  // Dissolve amount of the sprite: 0 shows it whole, 1 dissolves it away (as alpha).
+  public void SetTextureDissolveNoise(float amount) { this.SetAlpha(1f - amount); }
+
+  // Stops the unit's jump scale-up/down.
+  public void StopProceedUpDown()
+  {
+    if ((Object) this.m_io != (Object) null && (Object) this.m_io.m_IO != (Object) null)
+      this.m_io.m_IO.StopCoroutine("UnitScaleUpDown");
+  }
+
+  public float GetAniTime() { return this.GetCurrentAnimationLength(); }
+  public float mpq() { return this.GetCurrentAnimationLength(); }
+  public int mpo() { return this.getAniIndex(); }
+
+  // Velocity of the sprite (world units per second, x and y) since the previous call.
+  public Vector2 GetVlocity()
+  {
+    if ((Object) this.m_tkAni == (Object) null || Time.deltaTime <= 0f)
+      return Vector2.zero;
+    Vector3 pos = this.m_tkAni.transform.position;
+    Vector3 v = (pos - this.lastVelocityPos) / Time.deltaTime;
+    this.lastVelocityPos = pos;
+    return new Vector2(v.x, v.y);
+  }
+
+  public void PlaySound(Sound_Index sound, float volume)
+  {
+    if (!UIStaticData.m_bSoundOn || (Object) this.m_tkAni == (Object) null)
+      return;
+    AudioClip clip = (AudioClip) ABundleLoader.Load("sound", sound.ToString().ToLower(), typeof (AudioClip));
+    if ((Object) clip != (Object) null)
+      AudioSource.PlayClipAtPoint(clip, this.m_tkAni.transform.position, volume);
+  }
 }

@@ -187,7 +187,7 @@ public class MyGuildManager : MonoBehaviour {
 
 		gmi = m_dicGuildMembers[guildId];
 		// Position and state arrive as ints and are cast to enums without range checks.
-		gmi.Add(new GuildMemberInfo(honor, lv, name, id, (GuildPositionEnum)position, rank, recvTroop, sendTroop, (GuildMemberStateEnum)state));
+		gmi.Add(new GuildMemberInfo(id, lv, name, (ulong)honor, (GuildPositionEnum)position, rank, recvTroop, sendTroop, (GuildMemberStateEnum)state));
 	}
 
 	public void OnJoinGuild()

@@ -40,6 +40,9 @@ public class MyMessageHandler : NeverDieMonoSingleton<MyMessageHandler>
 	{
 		_MessageList.Clear();
 	}
+	// The names the game manager uses: run the waiting messages each frame, drop them at purge.
+	public void ProcessMyZoneInputMsgQ() { Update(); }
+	public void ClearProtocolQ() { Clear(); }
 
 	void _UpdateMessage(List<MyMessage> messageList)
 	{

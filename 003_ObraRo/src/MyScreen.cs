@@ -167,4 +167,14 @@ public class MyScreen {
 
         Camera.main.transform.localPosition = tgr;
     }
+    // The world point in the middle of the view, at the given depth (as RandomTarget projects).
+    public Vector3 GetCenterWorldPos(float depth) {
+        Vector3 s = Camera.main.ViewportToScreenPoint(new Vector3(0.5f, 0.5f, depth));
+        return Camera.main.ScreenToWorldPoint(new Vector3(s.x, s.y, depth));
+    }
+
+    // While zooming out the camera is drawn back toward the middle of the map.
+    public void SetPositionRate(float speed) {
+        KeepCenter(speed);
+    }
 }

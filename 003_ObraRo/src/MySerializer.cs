@@ -546,7 +546,7 @@ public class MySerializer
                     // level, hp, target guid, target location.
                     MySerializer.Encode(stm, aio.GetRealRemainedTime());
                     MySerializer.Encode(stm, aio.Level);
-                    MySerializer.Encode(stm, aio.m_Health.CurrentValue);
+                    MySerializer.Encode(stm, aio.m_Health.GetDamagedHp());
 
                     MySerializer.Encode(stm, aio.TargetGuid);
                     MySerializer.Encode(stm, aio.TargetLoc);
@@ -660,7 +660,7 @@ public class MySerializer
                     {
                         AIObject aio = retObject.m_AIO;
                         aio.Level = (ushort)tmpAIBuffer.m_Level;
-                        aio.m_Health.CurrentValue = tmpAIBuffer.m_CurrentHp;
+                        aio.m_Health.SetDamagedHp(tmpAIBuffer.m_CurrentHp);
 
                         aio.SetRemainedTime(tmpAIBuffer.m_RemainedTime);
                         aio.TargetGuid = tmpAIBuffer.m_TargetGuid;
@@ -682,6 +682,7 @@ public class MySerializer
     public static bool SaveCell(IsoMapLayer mapLayer) { return OutPutCellData(mapLayer); }
     public static bool LoadCell(IsoMapLayer mapLayer) { return LoadCellData(mapLayer); }
     public static bool Save<T>(IsoObjectLayer objectLayer) { return OutPutObjectData(objectLayer); }
+    public static bool Load<T>(IsoObjectLayer objectLayer) { return LoadObjectData(objectLayer); }
     public static void DeleteCell() { DeleteCellData(); }
     public static void DeleteSummed() { DeleteMapData(); }
     public static void DeleteFile<T>() { DeleteObjectData(); }

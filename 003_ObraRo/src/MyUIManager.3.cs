@@ -644,6 +644,12 @@ public partial class MyUIManager : MonoBehaviour
 	{
 		base.StartCoroutine(this.OpenCampWinCoroutine(prev, camp, bAttackCamp, fDelay, bDirToLeft));
 	}
+	// Opens the camp window once fDelay seconds have passed (the previous one slides away first).
+	private System.Collections.IEnumerator OpenCampWinCoroutine(CampPopupWindow prev, AIObject camp, bool bAttackCamp, float fDelay, bool bDirToLeft)
+	{
+		yield return new WaitForSeconds(fDelay);
+		this.OpenCampWindow(prev, camp, bAttackCamp);
+	}
 	public void OpenCampWindow(BasePopupWindow prev, AIObject camp, bool bAttackCamp)
 	{
 		if (this.mCampPopupWin != null)

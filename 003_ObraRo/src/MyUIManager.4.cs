@@ -812,6 +812,43 @@ public partial class MyUIManager : MonoBehaviour
     }
 
     /// <summary>
+    /// One clone per source object, shared: registering the same source again reuses its clone
+    /// and counts one more user, which ReleaseGameObjImg takes back.
+    /// </summary>
+    GameObject UICreateIsoGameObject(GameObject src)
+    {
+        if (src == null)
+            return null;
+
+        foreach (IsoGameRTInfo igrt in m_ListIsoGameRT)
+        {
+            if (src == igrt.profile)
+            {
+                igrt.usageCount++;
+                return igrt.gobj;
+            }
+        }
+
+        IsoGameRTInfo info = new IsoGameRTInfo();
+        info.profile = src;
+        info.gobj = (GameObject)UnityEngine.Object.Instantiate(src);
+        info.usageCount = 1;
+        m_ListIsoGameRT.Add(info);
+        return info.gobj;
+    }
+
+    /// <summary>
+    /// A model of the object at that level for a window's 3D view, scaled down to the window.
+    /// </summary>
+    public GameObject CreateIsoGameObj(ObjectTypeEnum objtype, int ilevel, float fscale)
+    {
+        GameObject go = ResourceManager.instance.Create(objtype, ilevel, null, null);
+        if (go != null)
+            go.transform.localScale = new Vector3(fscale, fscale, fscale);
+        return go;
+    }
+
+    /// <summary>
     /// Only objects with an IsoObject component and an attached AI object go back to the static
     /// cache. Anything else is left alone.
     /// </summary>

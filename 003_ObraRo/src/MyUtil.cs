@@ -64,6 +64,31 @@ public class MyUtil
     static public void Bezier3D(out Vector3 vecRet, Vector3 p1, Vector3 p2, Vector3 p3, float t) { BezierCurve(out vecRet, p1, p2, p3, t); }
     static public void UpdateAlpha(GameObject obj, float value) { SetAlpha(obj, value); }
     static public void SetSpinAngle(GameObject obj, float value) { SetRot(obj, value); }
+    static public Vector3 GetCenterPos(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
+    static public Vector3 ToIsoPosition(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
+    static public Vector3 updateStepTargetObjPosType(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
+    static public Vector3 ConvertMapPosToScreenPos_RealtimeOrtho(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
+    static public void SetCursor(Vector3 moveVector) { Move(moveVector); }
+    static public void prepareIsoMove_SimplePos(Vector3 moveVector) { Move(moveVector); }
+    static public Vector3 SnapToGrid(Vector3 worldPos) { return GetTileCenterIsoWorldPosition(worldPos); }
+    static public Vector3 RoundingPosition(Vector3 worldPos) { return ConvertVec3ToInt(worldPos); }
+    // No main panel takes the input when NGUI reports no hovered widget.
+    static public bool IsMainPanelNone() { return !ProcInput(0); }
+    static public Vector3 ConvertVec3ToInt(Vector3 pos)
+    {
+        return new Vector3(Mathf.Round(pos.x), Mathf.Round(pos.y), Mathf.Round(pos.z));
+    }
+    // The centre of the tile under a world position, and the square-grid (tile index) form of it.
+    static public Vector3 GetTileCenterIsoWorldPosition(Vector3 worldPos)
+    {
+        Vector2 index = IsoMapManager.m_TileLayer.GetTileIndexFromWorldPos(worldPos);
+        return IsoMapManager.m_TileLayer.GetTilePixelIsoCenter(index.x, index.y);
+    }
+    static public Vector3 IsoToSqr(Vector3 worldPos)
+    {
+        Vector2 index = IsoMapManager.m_TileLayer.GetTileIndexFromWorldPos(worldPos);
+        return new Vector3(index.x, worldPos.y, index.y);
+    }
 
     static public GameObject FindChildObject(GameObject obj, string name)
     {
@@ -123,7 +148,7 @@ public class MyUtil
         Camera.main.orthographicSize = Mathf.Clamp(value, zoomMinSize, zoomMaxSize);
         
         Vector3 vecPos = Camera.main.transform.localPosition;
-        vecPos = MyScreen.ins.GetCameraAdjustPosition(vecPos);
+        vecPos = MyScreen.ins.KeepInside(vecPos);
         Camera.main.transform.localPosition = vecPos;
 
         float ratio = prevOrthoValue / Camera.main.orthographicSize;
@@ -147,7 +172,7 @@ public class MyUtil
         Camera.main.orthographicSize = Mathf.Clamp(value, zoomMinSize, 9999);
         
         Vector3 vecPos = Camera.main.transform.localPosition;
-        vecPos = MyScreen.ins.GetCameraAdjustPosition(vecPos);
+        vecPos = MyScreen.ins.KeepInside(vecPos);
         Camera.main.transform.localPosition = vecPos;
 
         float ratio = prevOrthoValue / Camera.main.orthographicSize;
@@ -161,7 +186,7 @@ public class MyUtil
         if (null == MyUIManager.instance)
             return;
 
-        moveVector = MyScreen.ins.GetCameraAdjustPosition(moveVector);
+        moveVector = MyScreen.ins.KeepInside(moveVector);
         Camera.main.transform.localPosition = moveVector;
 
         MyUIManager.instance.UpdateInGameUI();

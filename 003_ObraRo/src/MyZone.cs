@@ -227,11 +227,11 @@ public class MyZone : Zone
     public override void ReleaseZone()
     {
         MoveWidget.Destroy();
-        GroundManager.instance.Release();
+        GroundManager.instance.RemoveAllGround();
         ProjectileManager.instance.StopAllProjectiles();
         IsoAttackCursor.DestroyAll();
         MyUIManager.instance.m_GestureManager.ResetCameraShake();
-        FormManager.instance.ReleasePoolMemory();
+        FormManager.instance.Clear();
         IsoMapManager.m_ObjectLayer.Delete();
         AttackHelper.InitAttackInfo();
     }

@@ -43,6 +43,11 @@ public class PeldeRixSerializer
         }
     }
 
+    // The names the menus use: the stored war result is saved, and sent again at the next start.
+    public void NextSaveWarResult(bool bPve) { SaveCombatResult(bPve); }
+    public bool SaveGameProgress(bool bPve) { return LoadCombatResult(bPve); }
+    public static string GetDataPath(string fileName) { return GetFilePath(fileName); }
+
 	public bool LoadCombatResult(bool bPve) 
     {
 		if (MyGameManager.instance == null)
@@ -70,11 +75,11 @@ public class PeldeRixSerializer
             combatResult.m_CombatResultInLogin = true;
 			if (bPve)
 			{
-				GamePacketSend.dvq.dwn();
+				GamePacketSend.instance.dwn();
 			}
 			else
 			{
-				GamePacketSend.dvq.dvv();
+				GamePacketSend.instance.dvv();
 			}
 		}
 		else

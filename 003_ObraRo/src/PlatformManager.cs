@@ -63,6 +63,7 @@ public class PlatformManager : MonoBehaviour {
 		Test = 1, // 단순 접속 테스트
 		FB,
 		GooglePlus,
+		HIVE,
 		WeChat
     }
 
@@ -763,6 +764,7 @@ public class PlatformManager : MonoBehaviour {
         public string m_Alias = string.Empty;
 
         public bool m_bBlocked = false;
+        public int countryIndex;
         public void OnGetPicture(object result)
         {
 
@@ -1818,6 +1820,15 @@ public class PlatformManager : MonoBehaviour {
         {
             PlatformManager.OnQUATALIAQuitError(error);
         }
+    }
+
+    // Google Play Services: shows the achievements once signed in, otherwise signs in first.
+    public void TryGooglePlayService()
+    {
+        if (SocialMissionManager.instance.IsSignedIn())
+            SocialMissionManager.instance.ShowAchievements();
+        else
+            SocialMissionManager.instance.Connect(true);
     }
 
     public bool LoadNotGamePlayFriends(PlatformTypeEnum type, GameObject retReceiver)

@@ -813,7 +813,7 @@ public class PlayerInfo
                     usedUnitInfo.m_UnitLevel = usingGachaItem.m_Level;
                     usedUnitInfo.m_CurUnitCount = usingGachaItem.m_Stack;
                     usedUnitInfo.m_SlotType = AttackUnitSlotType.PET;
-                    usedUnitInfo.m_SlotNumber = usingGachaItem.fmq;
+                    usedUnitInfo.m_SlotNumber = usingGachaItem.listIndex;
                     usedUnitInfo.m_MaxUnitCount = 1;
                     usedUnitInfo.m_HeroUniqId = usingGachaItem.m_UniqueID;
                     this.InsertDefenceUnit(usedUnitInfo);
@@ -961,7 +961,7 @@ public class PlayerInfo
         usedUnitInfo.m_ObjType = usingGachaItem.m_ObjectType;
         usedUnitInfo.m_UnitLevel = usingGachaItem.m_Level;
         usedUnitInfo.m_CurUnitCount = 1;
-        usedUnitInfo.m_SlotNumber = usingGachaItem.fmq;
+        usedUnitInfo.m_SlotNumber = usingGachaItem.listIndex;
         usedUnitInfo.m_SlotType = AttackUnitSlotType.PET;
         usedUnitInfo.m_MaxUnitCount = 1;
         usedUnitInfo.m_SlotNumberRandom = false;
@@ -990,6 +990,31 @@ public class PlayerInfo
                 }
             }
         }
+    }
+    // Battle list state from the last battle-list reply.
+    public bool m_bGetAttackHistory;   // the reply filled the attack list (else the defence list)
+    public int m_unreadBattleCount;
+    public bool m_isRevenge;           // the next enemy-state request is a revenge
+    public int m_iTargetID;            // pve map being attacked
+
+    // Headquarters of the player shown when it is not my own world.
+    public ulong m_nHQID;
+    public int m_nHQLevel;
+
+    // Other names callers use for the members above.
+    public List<BattleHistoryItemData> m_attackHistoryList { get { return attackHistory; } }
+    public List<BattleHistoryItemData> m_defenceHistoryList { get { return defenceHistory; } }
+    public Dictionary<int, ClearPveAttackMap> m_ClearPveMapDic { get { return clearedPveMaps; } }
+    public Dictionary<int, ClearPveAttackMap> m_MapClearList { get { return clearedPveMaps; } }
+
+    public int GetAIObjAnyLevel(ObjectTypeEnum objType)
+    {
+        return GetTypeValue(objType);
+    }
+
+    public UsedUnitInfo GetUsedUnitByUsingSlotType(AttackUnitSlotType slotNum)
+    {
+        return FindUnit(slotNum, ObjectTypeEnum.NONE, false);
     }
 }
 

@@ -990,6 +990,11 @@ public class PushSerializeData
         return true;
     }
 
+    // Before the app is paused or quits: re-arm the build reminders from the first one, then
+    // schedule the system reminders.
+    public void ChangeAllTimer(int iOverIndex) { CheckRemainedTime(iOverIndex); }
+    public void Prepare() { AddSystemPush(); }
+
     public void AddSystemPush()
     {
         int StaminaFull = 0;

@@ -97,4 +97,9 @@ public class RUIEventMgr {
 			}
 		}
 	}
+	// Other names callers use for SendEvent.
+	public void BroadCastEvent(string szEventName, object objArg) { SendEvent(szEventName, objArg); }
+	public void Broadcast(string szEventName, object objArg = null) { SendEvent(szEventName, objArg); }
+	public void FireEvent(string szEventName, object objArg) { SendEvent(szEventName, objArg); }
+	public bool RegistEvent(string szEventName, GameObject objToBeRecevier) { return AddReceiver(szEventName, objToBeRecevier); }
 }

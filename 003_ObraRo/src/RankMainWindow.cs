@@ -596,10 +596,10 @@ public class RankMainWindow : BasePopupWindow
 		
 		GuildRankListItem listItem = newItem.GetComponent<GuildRankListItem>();
 
-		listItem.SetInfo(guildInfo.m_rank, guildInfo.m_id, guildInfo.m_name
-		, guildInfo.m_symbolTextureName, guildInfo.m_masterName
-		, guildInfo.m_prevRank, guildInfo.m_id
-		, guildInfo.m_leagueMark, bMine);
+		listItem.SetInfo(guildInfo.m_id, guildInfo.m_rank, guildInfo.m_markId
+		, guildInfo.m_name, guildInfo.m_memberCnt
+		, guildInfo.m_honor, guildInfo.m_rank
+		, guildInfo.m_prevRank, bMine);
 		
 		m_GuildRankListItems.Add(newItem);
 	}

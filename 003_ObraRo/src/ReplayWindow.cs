@@ -20,11 +20,11 @@ public class ReplayWindow : TabWindowBase
         // Each instance listens only for the event that matches its own history type.
         if (this.m_bAttackHistory)
         {
-            RUIEventMgr.instance.RegistEvent("OnRecv_AttackHistoryData", base.gameObject);
+            RUIEventMgr.instance.AddReceiver("OnRecv_AttackHistoryData", base.gameObject);
         }
         else
         {
-            RUIEventMgr.instance.RegistEvent("OnRecv_DefenceHistoryData", base.gameObject);
+            RUIEventMgr.instance.AddReceiver("OnRecv_DefenceHistoryData", base.gameObject);
         }
         if (this.m_CandidateItemDragPanelItem != null)
         {

@@ -344,7 +344,7 @@ public class ReplayZone : Zone
 		ProjectileManager.instance.StopAllProjectiles();
 		IsoAttackCursor.DestroyAll();
 		MyUIManager.instance.m_GestureManager.ResetCameraShake();
-		FormManager.instance.DeleteFormsAsStopWar();
+		FormManager.instance.Clear();
 		IsoMapManager.m_ObjectLayer.Delete();
 		AttackHelper.InitAttackInfo();
 	}

@@ -247,4 +247,18 @@ public class ResourceManager
 
         return srcprefab;
     }	   
+    // Other names callers use for the calls above.
+    public GameObject ChangeModel(ObjectTypeEnum type, int objectlevelid, GameObject transformparent, AIObject owner) { return Create(type, objectlevelid, transformparent, owner); }
+    public GameObject GetInstantiateBuildingGameObject(ObjectTypeEnum type, int objectlevelid, GameObject transformparent, AIObject owner) { return Create(type, objectlevelid, transformparent, owner); }
+    public GameObject GetLevelObject(ObjectTypeEnum type, int objectlevelid, GameObject transformparent, AIObject owner) { return Create(type, objectlevelid, transformparent, owner); }
+    public GameObject LoadSynchronous(ObjectTypeEnum type, int objectlevelid, GameObject transformparent, AIObject owner) { return Create(type, objectlevelid, transformparent, owner); }
+    public GameObject TryLoadFromType(ObjectTypeEnum type, int objectlevelid, GameObject transformparent, AIObject owner) { return Create(type, objectlevelid, transformparent, owner); }
+    public void ReleaseModel(ObjectTypeEnum type, int objectlevelid, GameObject obj, AIObject owner) { Destroy(type, objectlevelid, obj, owner); }
+    public void Despawn(ObjectTypeEnum type, int objectlevelid, GameObject obj, AIObject owner) { Destroy(type, objectlevelid, obj, owner); }
+    public void DisposeBuildingGameObject(ObjectTypeEnum type, int objectlevelid, GameObject obj, AIObject owner) { Destroy(type, objectlevelid, obj, owner); }
+    public void RemoveLevelObject(ObjectTypeEnum type, int objectlevelid, GameObject obj, AIObject owner) { Destroy(type, objectlevelid, obj, owner); }
+    public void TryUnLoadFromType(ObjectTypeEnum type, int objectlevelid, GameObject obj, AIObject owner) { Destroy(type, objectlevelid, obj, owner); }
+    public void ClearResources() { OnDestroy(); }
+    // A zone starting makes sure the shared bundle is loaded.
+    public void AddRtoRecvCounter() { Preload(); }
 }

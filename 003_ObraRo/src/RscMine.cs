@@ -666,7 +666,7 @@ public class RscMine : AIBuilding
 
         // 자원은 현지환산 또는 클라환산으로 TotalRsc 에 반영되므로 set만 하고 자원 증가는 하면 안된다
         RscTypeEnum rscType = AIHelper.TargetRsrcType(this);
-        zone.AddResource(rscType, TotalRsc);
+        zone.DoHouseResourceChange(rscType, TotalRsc);
     }
 
     //-----------------------------
@@ -703,7 +703,7 @@ public class RscMine : AIBuilding
         yield return new WaitForSeconds(0.5f);
         
         // 맵에서 제거해서 파괴
-        GroundManager.dgb.dge(m_IO);
+        GroundManager.instance.dge(m_IO);
         bool bFromServer = false;
         // Set before the object manager removes the object, so the despawn path can see that
         // removal was requested.
@@ -771,7 +771,7 @@ public class RscMine : AIBuilding
         if (item == null)
             return false;
 
-        if (ItemManager.fni(item.m_ObjectType) == true)
+        if (ItemManager.IsUpgradeTask(item.m_ObjectType) == true)
             return false;
 
         ObjectClassTypeEnum BeforeClass = m_AIRecord.m_ObjectClassType;

@@ -231,7 +231,7 @@ public class RscSilo : AIBuilding
             }
         }
 
-        MyGameManager.instance.m_ActivePlayer.m_Zone.AddResource(AIHelper.TargetRsrcType(this), TotalRsc);
+        MyGameManager.instance.m_ActivePlayer.m_Zone.DoHouseResourceChange(AIHelper.TargetRsrcType(this), TotalRsc);
     }
 
     void CreateCollectEffect(float size, bool combat)

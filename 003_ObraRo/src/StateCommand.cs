@@ -5,6 +5,13 @@ public partial class StateCommand
 {
   private static __n14c85afd45ee6028313acea4 m_tempCommand;
 
+  // One recorded command (what a unit did), as AISkillMan records a skill for the replay.
+  public uint m_CommandType;       // PLAYERPLAY_COMMAND
+  public uint m_ParentUniqueId;    // the unit that acts
+  public uint m_TargetUniqueId;    // its target
+  public uint m_MediumParm;        // e.g. the skill index
+  public uint m_LargeParm;         // e.g. the map cell, packed by MakeShiftIntFromVector3
+
   /// <summary>
   /// Stores the command in a static field that every handler reads. Only one command can be in
   /// flight at a time, and this method is not reentrant.
@@ -75,7 +82,7 @@ public partial class StateCommand
     // One packed integer holds both the object type and its level index.
     IsoMapManager.m_ObjectLayer.Make2IntFromShiftInt(StateCommand.m_tempCommand.__ne52d9c508c502347344d8c07, out type, out index);
     IsoDefObjectSet objectSet = IsoMapManager.m_ObjectLayer.GetObjectSet();
-    GameObject gameObject = objectSet.GetObjectFromType((ObjectTypeEnum) type);
+    GameObject gameObject = objectSet.GetPrefab((ObjectTypeEnum) type);
     IsoObject component = gameObject.GetComponent<IsoObject>();
     Vector2 centerVectorFromCellIndex = IsoMapManager.m_ObjectLayer.GetVector2FromCellIndex(StateCommand.m_tempCommand.__ne77b9a9ae9e30b0dbdb6f510);
     IsoObject isoObject = (IsoObject) null;

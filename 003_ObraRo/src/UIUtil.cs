@@ -86,4 +86,34 @@ public class UIUtil
         // Blocks touch for 0.2 s, e.g. a tap at 10.0 allows the next one from 10.2 on.
         s_LastTouchTime = Time.time + 0.2f;
     }
+    // Other names callers use for the touch delay above.
+    static public bool IsCanClickMyUserAccount() { return IsTouchAvailable(); }
+    static public void UpdateLastTickCount() { SetTouchDelay(); }
+
+    // A copy callers may change without touching the source list.
+    static public List<T> CloneList<T>(List<T> src)
+    {
+        return new List<T>(src);
+    }
+
+    // Items below their top level.
+    static public List<UsingGachaItem> GetUpgradeableItemList(List<UsingGachaItem> itemList)
+    {
+        List<UsingGachaItem> list = new List<UsingGachaItem>();
+        for (int i = 0; i < itemList.Count; i++)
+        {
+            if (itemList[i].GetMaxLevel() > itemList[i].m_Level)
+                list.Add(itemList[i]);
+        }
+        return list;
+    }
+
+    // Items whose table row shortens a building's work time (ItemXml.m_ReduceTime).
+    static public bool IsReduceConstructionTimeItem(ObjectTypeEnum objType)
+    {
+        ItemXml itemXml = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objType);
+        return itemXml != null && itemXml.m_ReduceTime > 0;
+    }
+
+    static public bool CheckItemReducing(ObjectTypeEnum objType) { return IsReduceConstructionTimeItem(objType); }
 }

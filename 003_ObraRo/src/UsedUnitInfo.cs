@@ -44,4 +44,16 @@ public class ClearPveAttackMap
     public int m_TurnCheck = 0;
     public int m_DestoyedCampCheck = 0;
     public int m_MaxDestroyedCamp = 0;
+
+    // Best result on this map, as the server keeps it.
+    public int m_iMapId;
+    public int m_iMaxGetGoldRate;      // achievement rate x100 (stars come from it)
+    public int m_iMaxStarsMine;        // gold mines' stars
+    public int m_iMaxStarsLumberMill;  // lumber mills' stars
+    public bool m_bCleared;            // won at least once, which opens the next map
+
+    public int rate { get { return m_iMaxGetGoldRate; } }
+    public int acqGold { get { return m_iMaxStarsMine; } }
+    public int acqLumber { get { return m_iMaxStarsLumberMill; } }
+    public bool nextOpenYn { get { return m_bCleared; } }
 }

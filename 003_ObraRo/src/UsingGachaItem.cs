@@ -6,6 +6,8 @@ public class UsingGachaItem : GachaItem
     public int listIndex = -1;
     public int m_SelectStat;
     public bool m_IsLevelChanged;
+    public bool m_bUsingThisTime { get { return bUse; } }
+    public int usingindex { get { return listIndex; } }
 
     public UsingGachaItem() 
     {

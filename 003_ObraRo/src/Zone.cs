@@ -60,6 +60,44 @@ public abstract class Zone
 	public abstract GameClient MyBF();
 	// GameClient asks for the same player under this name.
 	public GameClient GetActivePlayer() { return MyBF(); }
+
+	// Names other callers use for the lookups above.
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> UsableObjectListInAI(IsoObject isoObject, bool includeAll) { return GetTargetObjectTypeDb(isoObject, includeAll); }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> UsableAllObjectListInAI(IsoObject isoObject, bool includeAll) { return GetTargetObjectTypeDb(isoObject, includeAll); }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> UsableBreakerObjListInAI(IsoObject isoObject) { return GetTargetObjectTypeDb(isoObject); }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> _GetLocationObjects(Relation relation) { return GetObjectTypeDb(relation); }
+	public int GetNumberOfIsoObject(ObjectTypeEnum objectType) { return GetObjectCount(objectType); }
+	public int GetObjectNumber(ObjectTypeEnum objectType) { return GetObjectCount(objectType); }
+	public List<IsoObject> GetIsoObjectList(Relation relation) { return GetObjectList(relation); }
+	public Dictionary<ulong, IsoObject> LookUp_ObjectListInAI(Relation relation, ObjectClassTypeEnum classType) { return GetClassTypeList(relation, classType); }
+	public Dictionary<ulong, IsoObject> FindAllIsoObjects(Relation relation, ObjectClassTypeEnum classType) { return GetClassTypeList(relation, classType); }
+	public Dictionary<ulong, IsoObject> GetBuildList(Relation relation, ObjectClassTypeEnum classType) { return GetClassTypeList(relation, classType); }
+	public GameClient GetOppositePlayerGameClient() { return GetBF(Relation.ENEMY); }
+	public GameClient GetPlayerGameClient(Relation relation) { return GetBF(relation); }
+	public AIObject GetSpawnObject(Relation relation) { return GetSelfAIObject(relation); }
+	public AIObject GetRelation(Relation relation) { return GetSelfAIObject(relation); }
+	public bool OnConstructionEnd(AIObject aio, ExpEnum expEnum) { return AddExperience(aio, expEnum); }
+	public ZoneType zoneType { get { return m_ZoneType; } }
+	public ZoneState m_zoneState { get { return m_ZoneState; } set { m_ZoneState = value; } }
+
+	// A recorded battle is being played back in this zone (nothing is recorded then).
+	public bool IsReplay() { return this is ReplayZone; }
+	public bool IsReplayMode_Play() { return IsReplay(); }
+	public bool IsBattle() { return this is BattleZone; }
+
+	/// <summary>
+	/// A collect reply gives the owner's new total of rscType, already counted by the server, so
+	/// the stock is set to it (the difference goes into or out of the silos), not increased.
+	/// </summary>
+	public void DoHouseResourceChange(RscTypeEnum rscType, int total)
+	{
+		GameClient owner = MyBF();
+		int diff = total - owner.GetRscAmount(rscType);
+		if (diff > 0)
+			owner.AddResource(rscType, diff);
+		else if (diff < 0)
+			owner.AddResourceWithoutServerSave(rscType, -diff);
+	}
 	public abstract GameClient GetBF(Relation relation);
 	public abstract void ClearZone();
 	public abstract Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetTargetObjectTypeDb(IsoObject isoObject, bool includeAll);

@@ -12,6 +12,8 @@ public class InAppItem
 	public string	price		= string.Empty;			// 화페표시 포함 가격
 	public string	currencyCode = string.Empty;			// 화페 코드
 	public ObjectTypeEnum 	type		= ObjectTypeEnum.NONE;	// 상품 타입
+	public ObjectTypeEnum nProductType { get { return type; } }
+	public string strPrice { get { return formattedString; } }
 }
 
 public class InAppReceipt
@@ -19,6 +21,7 @@ public class InAppReceipt
 	public int		id			= 0;
 	public string	receiptData;
 	public string	signiture;
+	public string	pid = string.Empty;	// product the receipt is for
 }
 
 public static class InAppMgr
@@ -169,6 +172,8 @@ public static class InAppMgr
 	{
 		receipts.Clear();
 	}
+
+	static public void Parse( string _items ) { SetPriceTextC2U( _items ); }
 
 	// 2014.12.18
 	// in app - item 정보 셋팅.

@@ -21,6 +21,17 @@ namespace UnityEngine
         public bool isPlaying => playing && clip != null;
         public void Play() { playing = true; time = 0; }
         public void Stop() { playing = false; time = 0; }
+        /// <summary>Plays the clip from a temporary object that goes when the clip ends.</summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f)
+        {
+            var go = new GameObject("One shot audio");
+            go.transform.position = position;
+            var source = go.AddComponent<AudioSource>();
+            source.clip = clip;
+            source.volume = volume;
+            source.Play();
+            Destroy(go, clip != null ? clip.length : 0f);
+        }
     }
 
     public static class AudioListener

@@ -48,6 +48,16 @@ namespace ObraRo.Tests
             RuntimeTypeModel.Create().Serialize(byRuntime, Snapshot());
             byRuntime.Position = 0;
             AssertSnapshot((WorldSnapshot)model.Deserialize(byRuntime, null, typeof(WorldSnapshot)));
+
+            // The model's own names for TeamMember's fields differ by file; each tag must land on one member.
+            var member = new TeamInfo.TeamMember { IsReady = true, IsMvp = false, Title = "captain" };
+            var memberBytes = new MemoryStream();
+            RuntimeTypeModel.Create().Serialize(memberBytes, member);
+            memberBytes.Position = 0;
+            var memberBack = (TeamInfo.TeamMember)model.Deserialize(memberBytes, null, typeof(TeamInfo.TeamMember));
+            Assert.True(memberBack.IsReady);
+            Assert.False(memberBack.IsMvp);
+            Assert.Equal("captain", memberBack.Title);
         }
 
         [Fact]

@@ -69,5 +69,39 @@ namespace ObraRo.Tests
             }
             Assert.Equal(7, DRandom.Instance.Range(7, 7));
         }
+
+        [Fact]
+        public void HeaderAttrMarksFragmentsAndNoCryptClearsTheCryptBit()
+        {
+            int attr = FPacket.SetPacketGroup(FPacket.SetPacketEncode(0));
+            Assert.True(FPacket.bPackCombine(attr));
+            Assert.False(FPacket.bPackCombineEnd(attr));
+            Assert.True(FPacket.bPackCombineEnd(FPacket.SetPacketGroupFinish(attr)));
+            Assert.True(FPacket.isMaskMsgEncry(attr));
+            Assert.False(FPacket.isMaskMsgEncry(FPacket.SetPacketNoCrypt(attr)));
+        }
+
+        [Fact]
+        public void EncodeTurnsThePayloadAfterTheHeaderIntoAesCipherText()
+        {
+            byte[] key = new byte[16];
+            key[3] = 7;
+            byte[] header = { 1, 0, 0, 24, 0, 0x6d, 0x07 };
+            byte[] payload = new byte[17];
+            payload[0] = 5;
+            payload[16] = 9;
+            MemoryStream ms = new MemoryStream();
+            ms.Write(header, 0, header.Length);
+            ms.Write(payload, 0, payload.Length);
+
+            // 17 plain bytes become two AES blocks, so 15 bytes are added.
+            Assert.Equal(15, FPacket.Encode(ms, key));
+            byte[] all = ms.ToArray();
+            Assert.Equal(header, all.AsSpan(0, 7).ToArray());
+            Aes aes = new Aes();
+            aes.Init();
+            aes.SetKey(key);
+            Assert.Equal(payload, aes.DecryptBytes(all.AsSpan(7).ToArray()));
+        }
     }
 }

@@ -9,6 +9,7 @@ using Pathfinding.Nodes;
 using UnityEngine;
 using Xunit;
 
+[Collection("Engine")]
 public class PathfindingTests
 {
     /// <summary>

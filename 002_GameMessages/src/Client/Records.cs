@@ -374,13 +374,47 @@ namespace GameProtocol
     public sealed class __PVE_PLAYER_DATA__ : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public List<__PVE_BUILDING_DATA__> m_stListBuildingInfo { get; } = new List<__PVE_BUILDING_DATA__>();
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_stListPveObjectInfo { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iOwnerPID { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public List<__PVE_BUILDING_DATA__> m_stListPveObjectInfo { get; } = new List<__PVE_BUILDING_DATA__>();
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong m_iOwnerPID { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iOwnerPlayerLevel { get; set; }
         [global::ProtoBuf.ProtoMember(5)] public string m_strOwnerPlayerName { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int m_iOwnerPlayerRP { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    // An entry of SNGuildRankingListResponse.guildRankInfos, read by GamePacketRecvDef.12
+    // (MyRankManager.OnSetMyGuildRankInfo / OnAddGuildRank argument order).
+    [global::ProtoBuf.ProtoContract]
+    public sealed class __n662bb6846ad57116d123d130 : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n01ba4719c80b6fe911b091a7 { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n67586e98fad27da0b9968bc0 { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __nca358758f6d27e6cf4527293 { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __nbeead77994cf573341ec17b5 { get; set; }
+        [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
+        [global::ProtoBuf.ProtoMember(9)] public string name { get; set; }
+        [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n2b4c342f5433ebe591a1da77 { get; set; }
+        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne7cf46a078fed4fafd0b5e3a { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    // The server's silo list that replies carry for MyUIManager.CheckSilosWithServer.
+    public sealed class SilosCheck
+    {
+        [global::ProtoBuf.ProtoContract]
+        public sealed class SilosInfo : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong objectid { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectype { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int counter { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
     }
 }

@@ -253,13 +253,23 @@ namespace GameProtocol
             [global::ProtoBuf.ProtoMember(15, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int worldID { get; set; }
             [global::ProtoBuf.ProtoMember(16, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objTypeID { get; set; }
             [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int secondTypeID { get; set; }
-            [global::ProtoBuf.ProtoMember(18)] public List<int> usedUnits { get; } = new List<int>();
-            [global::ProtoBuf.ProtoMember(19)] public List<int> remainUnits { get; } = new List<int>();
+            [global::ProtoBuf.ProtoMember(18)] public List<SNBattleListResponse.battleInfoRecord.unitRecord> usedUnits { get; } = new List<SNBattleListResponse.battleInfoRecord.unitRecord>();
+            [global::ProtoBuf.ProtoMember(19)] public List<SNBattleListResponse.battleInfoRecord.unitRecord> remainUnits { get; } = new List<SNBattleListResponse.battleInfoRecord.unitRecord>();
             [global::ProtoBuf.ProtoMember(20, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int multaJjongUsed { get; set; }
             [global::ProtoBuf.ProtoMember(21)] public string playerName { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+            [global::ProtoBuf.ProtoContract]
+            public sealed class unitRecord : global::ProtoBuf.IExtensible
+            {
+                [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int level { get; set; }
+                [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int unitTypeID { get; set; }
+                [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int num { get; set; }
+                private global::ProtoBuf.IExtension extensionObject;
+                global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+                { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+            }
         }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -411,7 +421,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNChatMessageServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public string __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n2b4c342f5433ebe591a1da77 { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
         [global::ProtoBuf.ProtoMember(4)] public string __ndbc1b4c900ffe48d575b5da5 { get; set; }
@@ -419,8 +429,11 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __nca358758f6d27e6cf4527293 { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n67586e98fad27da0b9968bc0 { get; set; }
         [global::ProtoBuf.ProtoMember(8, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __nbeead77994cf573341ec17b5 { get; set; }
-        [global::ProtoBuf.ProtoMember(9, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n01ba4719c80b6fe911b091a7 { get; set; }
+        [global::ProtoBuf.ProtoMember(9)] public float __n01ba4719c80b6fe911b091a7 { get; set; }
         [global::ProtoBuf.ProtoMember(10, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __nef6cbd2161eaea7943ce8693 { get; set; }
+        [global::ProtoBuf.ProtoMember(11, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int iRoomID { get; set; }
+        [global::ProtoBuf.ProtoMember(12, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong italker { get; set; }
+        [global::ProtoBuf.ProtoMember(13)] public string talker { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -428,7 +441,8 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNChatMoveResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ichannel { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -473,8 +487,8 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public List<SNDirectEventListResponse.Event> EventList { get; } = new List<SNDirectEventListResponse.Event>();
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LoginComboRewardList { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ShopDcList { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public List<SNDirectEventListResponse.LoginComboReward> LoginComboRewardList { get; } = new List<SNDirectEventListResponse.LoginComboReward>();
+        [global::ProtoBuf.ProtoMember(4)] public List<SNDirectEventListResponse.ShopDc> ShopDcList { get; } = new List<SNDirectEventListResponse.ShopDc>();
         [global::ProtoBuf.ProtoContract]
         public sealed class __n6f6fd8e92a9e76e81324d5db : global::ProtoBuf.IExtensible
         {
@@ -812,14 +826,36 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoContract]
         public sealed class ListRecord : global::ProtoBuf.IExtensible
         {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Guild { get; set; }
-            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Boss { get; set; }
+            [global::ProtoBuf.ProtoMember(1)] public SNGetMyGuildLeagueResonse.ListRecord.GuildRecord Guild { get; set; }
+            [global::ProtoBuf.ProtoMember(2)] public SNGetMyGuildLeagueResonse.ListRecord.BossRecord Boss { get; set; }
             [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MemberCnt { get; set; }
             [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Ranking { get; set; }
             [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ChangeRanking { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+            [global::ProtoBuf.ProtoContract]
+            public sealed class GuildRecord : global::ProtoBuf.IExtensible
+            {
+                [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int GuildId { get; set; }
+                [global::ProtoBuf.ProtoMember(2)] public string GuildName { get; set; }
+                private global::ProtoBuf.IExtension extensionObject;
+                global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+                { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+            }
+            [global::ProtoBuf.ProtoContract]
+            public sealed class BossRecord : global::ProtoBuf.IExtensible
+            {
+                [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+                [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong UserId { get; set; }
+                [global::ProtoBuf.ProtoMember(3)] public string Nickname { get; set; }
+                [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Emblem { get; set; }
+                [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int CharacterType { get; set; }
+                [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int SkinType { get; set; }
+                private global::ProtoBuf.IExtension extensionObject;
+                global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+                { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+            }
         }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -845,22 +881,35 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGradeUpGachaItemResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RetCode { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET RetCode { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectGroup { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjectType { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int NeedConsumeItemSid { get; set; }
-        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int NewItem { get; set; }
+        [global::ProtoBuf.ProtoMember(6)] public SNGradeUpGachaItemResponse.NewItemRecord NewItem { get; set; }
         [global::ProtoBuf.ProtoMember(7, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Sid { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class NewItemRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectId { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectGroup { get; set; }
+            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectType { get; set; }
+            [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ItemObjectTypeVariable { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
     }
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildApprovalServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGuildUniqueKey { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public string sGuildName { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -907,8 +956,10 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildInviteAcceptServerSendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGuildUniqueKey { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public string sGuildName { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -951,11 +1002,12 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildManagementResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n67586e98fad27da0b9968bc0 { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int guildId { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n67586e98fad27da0b9968bc0 { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1042,7 +1094,9 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildRankingListResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int remainTime { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public List<__n662bb6846ad57116d123d130> guildRankInfos { get; } = new List<__n662bb6846ad57116d123d130>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1089,6 +1143,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n67586e98fad27da0b9968bc0 { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public List<SilosCheck.SilosInfo> silos { get; } = new List<SilosCheck.SilosInfo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1098,6 +1153,7 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne77b9a9ae9e30b0dbdb6f510 { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong nSender { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1105,9 +1161,11 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildSimpleInfoResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGuildUniqueKey { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public string sGuildName { get; set; }
+        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ne52d9c508c502347344d8c07 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1274,7 +1332,11 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNMailConfirmResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong mailId { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int cash { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __n084fed08b978af4d7d196a74 { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public List<SilosCheck.SilosInfo> silos { get; } = new List<SilosCheck.SilosInfo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1561,6 +1623,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int cash { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int gemType { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int count { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public List<SilosCheck.SilosInfo> silos { get; } = new List<SilosCheck.SilosInfo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1713,6 +1776,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eGachaItemID { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eObjGroup { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int eMineral_GN { get; set; }
+        [global::ProtoBuf.ProtoMember(6)] public List<SilosCheck.SilosInfo> silos { get; } = new List<SilosCheck.SilosInfo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1940,7 +2004,7 @@ namespace GameProtocol
     public sealed class SNoEndPveWarResultResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public List<SNoEndPveWarResultResponse.acquireGachaRecord> acquireGacha { get; } = new List<SNoEndPveWarResultResponse.acquireGachaRecord>();
+        [global::ProtoBuf.ProtoMember(2)] public SNoEndPveWarResultResponse.acquireGachaRecord acquireGacha { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public List<SNoEndPveWarResultResponse.objectCountersRecord> objectCounters { get; } = new List<SNoEndPveWarResultResponse.objectCountersRecord>();
         [global::ProtoBuf.ProtoMember(4)] public List<SNoEndPveWarResultResponse.heroHpsRecord> heroHps { get; } = new List<SNoEndPveWarResultResponse.heroHpsRecord>();
         [global::ProtoBuf.ProtoMember(5)] public List<SNoEndPveWarResultResponse.killCountsRecord> killCounts { get; } = new List<SNoEndPveWarResultResponse.killCountsRecord>();
@@ -2174,6 +2238,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerId { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong IsoObjectId { get; set; }
         [global::ProtoBuf.ProtoMember(4)] public List<SResourceCollectResponse.ResourceRecord> Resource { get; } = new List<SResourceCollectResponse.ResourceRecord>();
+        [global::ProtoBuf.ProtoMember(5)] public List<SilosCheck.SilosInfo> silos { get; } = new List<SilosCheck.SilosInfo>();
         [global::ProtoBuf.ProtoContract]
         public sealed class ResourceRecord : global::ProtoBuf.IExtensible
         {
@@ -2201,10 +2266,19 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2)] public RET Ret { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendGachaItemId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendUserDbKey { get; set; }
-        [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ReplayData { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public SSearchEnemyResponse.ReplayDataRecord ReplayData { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class ReplayDataRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
+            [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
     }
     [global::ProtoBuf.ProtoContract]
     public sealed class SSearchFriendResponse : global::ProtoBuf.IExtensible
@@ -2223,6 +2297,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ResourceType { get; set; }
         [global::ProtoBuf.ProtoMember(5, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AddResource { get; set; }
         [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int AddPower { get; set; }
+        [global::ProtoBuf.ProtoMember(7)] public List<SilosCheck.SilosInfo> silos { get; } = new List<SilosCheck.SilosInfo>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

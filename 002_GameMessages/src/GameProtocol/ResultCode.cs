@@ -10,9 +10,41 @@ namespace GameProtocol
 	{
 		// ERROR FLAG
 		
+		// Codes the client's error handling (GamePacketRecvDef.15/.17) compares against, numbered on
+		// from -37 in the order that handling names them.
+		ERR_PURCHASE_EMPTY_RECEIPT = -65,
+		ERR_PURCHASE_GET_RECEIPT = -64,
+		ERR_ALREADY_HANDLED_GIFTLIST = -63,
+		ERR_After_VipTask_Camp = -62,
+		ERR_Already_Get_Mail = -61,
+		ERR_WorkerIsBusy = -60,
+		ERR_Build_DisableArea = -59,
+		ERR_INVEN_FULL = -58,
+		ERR_Packet_WarResult_Error_Cheat = -57,
+		ERR_Packet_WarResult_Error = -56,
+		ERR_AlreadyRecvVIPTask = -55,
+		ERR_AlreadyRecvMail = -54,
+		ERR_AlreadyRecvContinuousCheck = -53,
+		ERR_Fail_Execution_SelectGuildCommand = -52,
+		ERR_ReceivedRequestGuildList = -51,
+		ERR_InGuild = -50,
+		ERR_AlreadyRecvVIPTaskGetAll = -49,
+		ERR_VIP_TaskRemainsCount = -48,
+		ERR_GuildHouse_BuildingRemainsChunk = -47,
+		ERR_AlreadyRecvGetAll = -46,
+		ERR_Already_Join_Guild = -45,
+		ERR_Packet_NoExist_BasicItem = -44,
+		ERR_Packet_NotEnough_ItemGold = -43,
+		ERR_Not_Set_Condition = -42,
+		ERR_Already_TaskState = -41,
+		ERR_Guild_Donation_Failed = -40,
+		ERR_Not_Choose_Task = -39,
+		ERR_Guild_Not_Auth = -38,
+		ERR_Already_Join_GuildMember = -37,
+
 		ERR_FORCE_APPQUIT           = -36,
 		/// <summary>
-		/// Error values run contiguously from -1 to -36; -37 is the next unused one.
+		/// Error values run contiguously from -1 to -65; -66 is the next unused one.
 		/// </summary>
 		ERR_LENGTH_NICKNAME         = -35,
 		ERR_No_GuildInfo         = -34,

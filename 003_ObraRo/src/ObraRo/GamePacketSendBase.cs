@@ -186,6 +186,57 @@ namespace ObraRo
         }
 
         /// <summary>
+        /// Control packet (1800-2000, see GamePacketRecv.recv_packet): the 7-byte header, here
+        /// with the step byte given, then the body bytes, sent at once.
+        /// </summary>
+        private static void SendControlPacket(IPacketInterface ip, ushort protocol, byte step, byte[] body)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                byte attr = 0;
+                attr = AdjustPacketEncode((BinaryProtocol)protocol, attr);
+                ms.WriteByte(attr);
+                ms.WriteByte(0);
+                ms.WriteByte(step);
+                ushort packetSize = (ushort)(FPacket.D_PACKET_HEADER_SIZE + body.Length);
+                ms.Write(BitConverter.GetBytes(packetSize), 0, 2);
+                ms.Write(BitConverter.GetBytes(protocol), 0, 2);
+                ms.Write(body, 0, body.Length);
+                FPacket data = ObjectPool<FPacket>.Instance.Pop(ms.ToArray(), 0, packetSize);
+                ip.AsyncSendPacket(data);
+            }
+        }
+
+        /// <summary>1800: acknowledges the packet with index kIndex (read back by _recv_step_).</summary>
+        public static void send_return_msg_ack_retry_close(IPacketInterface ip, byte kIndex = 0)
+        {
+            SendControlPacket(ip, 1800, 0, new byte[] { kIndex });
+        }
+
+        /// <summary>1803: the reconnecting player was found and rebound to this connection.</summary>
+        public static void send_return_msg_ack_step_over(IPacketInterface ip)
+        {
+            SendControlPacket(ip, 1803, 0, new byte[0]);
+        }
+
+        /// <summary>1802: no player for the reconnect; a fresh login is needed.</summary>
+        public static void send_return_msg_ack_step_error(IPacketInterface ip)
+        {
+            SendControlPacket(ip, 1802, 0, new byte[0]);
+        }
+
+        /// <summary>
+        /// 1901: seamless reconnect from the client: a from-byte (0 = client) and the player key
+        /// (read by GamePacketRecv.recv_packet_ack_step).
+        /// </summary>
+        public static void SendRequestReconnect(IPacketInterface ip)
+        {
+            byte[] body = new byte[9];
+            BitConverter.GetBytes(ip.m_PlayerSessionProxy.m_Session.m_PlayerDbKey).CopyTo(body, 1);
+            SendControlPacket(ip, 1901, ip.m_PlayerSessionProxy.GetHeaderSequence(), body);
+        }
+
+        /// <summary>
         /// Sends an already serialized payload; the header is built here and the whole buffer is
         /// handed to SplitAndPushToSendBuffer, which may fragment it.
         /// </summary>

@@ -215,6 +215,36 @@ namespace ObraRo
         public static int D_PACKET_ATTR_OFFSET { get { return flagByte; } }
         public static int D_PACKET_MAX_SIZE { get { return packetMaxBytes; } }
         public static int SetPacketEncode(int value) { return SetMsgEncry(value); }
+        // Header attr bits beside the crypt bits below: the lobby logger asks for a log, and a
+        // payload split into fragments marks each with GROUP and the last also with GROUPFINISH.
+        public static int LOGFLAG = 1 << 5;
+        public static int GROUPFLAG = 1 << 6;
+        public static int GROUPFINISHFLAG = 1 << 7;
+        public static int SetPacketLog(int value) { return value | LOGFLAG; }
+        public static int SetPacketGroup(int value) { return value | GROUPFLAG; }
+        public static int SetPacketGroupFinish(int value) { return value | GROUPFINISHFLAG; }
+        public static bool bPackCombine(int value) { return (value & GROUPFLAG) != 0; }
+        public static bool bPackCombineEnd(int value) { return (value & GROUPFINISHFLAG) != 0; }
+        // A reply of the connect server goes out plain: no crypt bit stays set.
+        public static int SetPacketNoCrypt(int value) { return value & ~(ENCRYPTEFLAG | AESFLAG | RSAFLAG | RSA2FLAG); }
+        /// <summary>
+        /// Replaces the payload after the 7-byte header of ms with its AES cipher text under key
+        /// (Aes.cs: CBC, PKCS7, zero IV) and returns how many bytes that added.
+        /// </summary>
+        public static int Encode(MemoryStream ms, byte[] key)
+        {
+            byte[] all = ms.ToArray();
+            byte[] payload = new byte[all.Length - minBytesLen];
+            Array.Copy(all, minBytesLen, payload, 0, payload.Length);
+            Aes aes = new Aes();
+            aes.Init();
+            aes.SetKey(key);
+            byte[] cipher = aes.EncryptBytes(payload);
+            ms.SetLength(minBytesLen);
+            ms.Seek(minBytesLen, SeekOrigin.Begin);
+            ms.Write(cipher, 0, cipher.Length);
+            return cipher.Length - payload.Length;
+        }
         public static FPacket ebz(FPacket packet) { return CloneForm(packet); }
         public static int ebs(MemoryStream ms, string value) { return Write(ms, value); }
         public static int ebs(MemoryStream ms, byte[] value) { return Write(ms, value); }

@@ -30,6 +30,9 @@ namespace ObraRo
         // The other names callers use for the owner and the connection.
         public ClientPlayer m_Session { get { return m_Owner as ClientPlayer; } }
         public IPlayer Object { get { return m_Owner; } }
+        // Lobby packets carry the step the lobby expects next: the one after the last received.
+        public PlayerSessionProxy m_LobbyPlayerInfo { get { return this; } }
+        public byte m_LobbyExpectSequence { get { byte stamp; GetPacketHeaderSequence(out stamp); return stamp; } }
         public IPacketInterface TryGameConnect { get { return session; } }
 
         // 处理会话验证

@@ -168,6 +168,11 @@ public class UIScrollBar : UIProgressBar
 		get { return mSize; }
 		set { mSize = Mathf.Clamp01 (value); }
 	}
+
+	public float scrollValue {
+		get { return value; }
+		set { this.value = value; }
+	}
 }
 
 /** Check box; toggles of one group exclude each other */

@@ -99,6 +99,8 @@ public abstract class UIRect : MonoBehaviour
 /** The draw call of a panel: only the materials are kept */
 public class UIDrawCall : MonoBehaviour
 {
+	/** The material its widgets share */
+	public Material material;
 	/** Extra materials of widgets drawn with this call */
 	public Material[] mExternalMats;
 	/** Render queue the call draws at */
@@ -215,7 +217,17 @@ public class UIWidget : UIRect
 	public virtual void OnFill (BetterList<Vector3> verts, BetterList<Vector2> uvs, BetterList<Color32> cols) { }
 
 	protected override void OnEnable () {
+		FindPanel ();
+	}
+
+	protected override void Update () {
+		if (panel == null || drawCall == null) FindPanel ();
+	}
+
+	/** The panel above, and from it the draw call of this widget's material */
+	void FindPanel () {
 		if (panel == null) panel = UIPanel.Find (cachedTransform);
+		if (panel != null && drawCall == null && material != null) drawCall = panel.GetDrawCall (material);
 	}
 }
 
@@ -357,9 +369,22 @@ public class UIPanel : UIRect
 		return r != null ? r.activeHeight : Screen.height;
 	}
 
-	/** Redraws the widgets: nothing is drawn here, so only their change flags are cleared */
+	readonly List<UIDrawCall> drawCalls = new List<UIDrawCall> ();
+
+	/** Redraws the widgets: nothing is drawn here, so only their panel is set again */
 	public void Refresh () {
 		foreach (UIWidget w in GetComponentsInChildren<UIWidget> ()) w.panel = this;
+	}
+
+	/** The draw call of the material; each material's call draws at the next render queue from 3000 */
+	public UIDrawCall GetDrawCall (Material mat) {
+		foreach (UIDrawCall dc in drawCalls) if (dc != null && dc.material == mat) return dc;
+		UIDrawCall call = new GameObject ("_UIDrawCall [" + mat.name + "]").AddComponent<UIDrawCall> ();
+		call.transform.parent = cachedTransform;
+		call.material = mat;
+		call.finalRenderQueue = 3000 + drawCalls.Count;
+		drawCalls.Add (call);
+		return call;
 	}
 
 	/** Offset that moves target's bounds into the clip region */

@@ -38,7 +38,7 @@ public class iTween : MonoBehaviour
 	public static void ScaleBy (GameObject target, Hashtable args) { Launch (target, args, Kind.ScaleBy); }
 	/** x, y, z are whole turns */
 	public static void RotateBy (GameObject target, Hashtable args) { Launch (target, args, Kind.RotateBy); }
-	/** Shakes the position by "amount", dying out, back to where it started */
+	/** Punches the scale by "amount", bouncing "points" half-waves and settling back to where it started */
 	public static void punch (GameObject target, Hashtable args) { Launch (target, args, Kind.Punch); }
 
 	/** Stops every tween */
@@ -78,7 +78,7 @@ public class iTween : MonoBehaviour
 		case Kind.ScaleTo: from = t.localScale; to = Axes (from); break;
 		case Kind.ScaleBy: from = t.localScale; to = Vector3.Scale (from, Axes (Vector3.one)); break;
 		case Kind.RotateBy: from = t.eulerAngles; to = from + Axes (Vector3.zero) * 360f; break;
-		case Kind.Punch: from = t.position; to = args.Contains ("amount") ? (Vector3)args["amount"] : Axes (Vector3.zero); break;
+		case Kind.Punch: from = t.localScale; to = args.Contains ("amount") ? (Vector3)args["amount"] : Axes (Vector3.zero); break;
 		}
 	}
 
@@ -88,7 +88,10 @@ public class iTween : MonoBehaviour
 		case Kind.MoveTo: case Kind.MoveBy: t.position = from + (to - from) * p; break;
 		case Kind.ScaleTo: case Kind.ScaleBy: t.localScale = from + (to - from) * p; break;
 		case Kind.RotateBy: t.eulerAngles = from + (to - from) * p; break;
-		case Kind.Punch: t.position = from + to * ((1f - p) * Mathf.Sin (p * Mathf.PI * 6f)); break;
+		case Kind.Punch:
+			float points = args.Contains ("points") ? Convert.ToSingle (args["points"]) : 6f;
+			t.localScale = from + to * ((1f - p) * Mathf.Sin (p * Mathf.PI * points));
+			break;
 		}
 	}
 

@@ -63,6 +63,9 @@ public class tk2dAnimatedSprite : tk2dSprite
 	float clipTime;
 	int frame = -1;
 
+	/** Playback speed of the running clip in frames a second; Play starts it at the clip's fps */
+	public float ClipFps;
+
 	/** The frame shown last; -1 before the first */
 	public int previousFrame {
 		get { return frame; }
@@ -88,6 +91,7 @@ public class tk2dAnimatedSprite : tk2dSprite
 			return;
 		}
 		frame = startFrame % clip.frames.Length;
+		ClipFps = clip.fps;
 		clipTime = frame / clip.fps;
 		playing = true;
 		paused = false;
@@ -111,7 +115,7 @@ public class tk2dAnimatedSprite : tk2dSprite
 	void Update () {
 		tk2dSpriteAnimationClip clip = Clip;
 		if (!playing || paused || clip == null) return;
-		clipTime += Time.deltaTime;
+		clipTime += Time.deltaTime * ClipFps / clip.fps;
 		int next = (int)(clipTime * clip.fps);
 		if (next >= clip.frames.Length && clip.wrapMode == tk2dSpriteAnimationClip.WrapMode.Once) {
 			playing = false;
