@@ -1923,6 +1923,234 @@ public sealed partial class GameProtocolModel : TypeModel
         return instance;
     }
 
+    private static void Write(global::GameProtocol.__n1e2eadba7fb98449151906ce instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.__n1e2eadba7fb98449151906ce)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n1e2eadba7fb98449151906ce), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteBoolean(instance.newMail, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne77b9a9ae9e30b0dbdb6f510, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne52d9c508c502347344d8c07, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.mailType, writer);
+        if (instance.msg != null)
+        {
+            ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+            ProtoWriter.WriteString(instance.msg, writer);
+        }
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n67586e98fad27da0b9968bc0, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.fromPlayerId, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__nbeead77994cf573341ec17b5, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__nca358758f6d27e6cf4527293, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.__n1e2eadba7fb98449151906ce Read(global::GameProtocol.__n1e2eadba7fb98449151906ce instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__n1e2eadba7fb98449151906ce(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.newMail = reader.ReadBoolean();
+                    break;
+                case 2:
+                    instance.__ne77b9a9ae9e30b0dbdb6f510 = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.__ne52d9c508c502347344d8c07 = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadUInt64();
+                    break;
+                case 5:
+                    instance.mailType = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.msg = reader.ReadString();
+                    break;
+                case 7:
+                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    break;
+                case 8:
+                    instance.__n67586e98fad27da0b9968bc0 = reader.ReadInt32();
+                    break;
+                case 9:
+                    instance.fromPlayerId = reader.ReadUInt64();
+                    break;
+                case 10:
+                    instance.__nbeead77994cf573341ec17b5 = reader.ReadInt32();
+                    break;
+                case 11:
+                    instance.__nca358758f6d27e6cf4527293 = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__n1e2eadba7fb98449151906ce(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.__n8553b42f632bfb7fa1f436ce instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.__n8553b42f632bfb7fa1f436ce)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n8553b42f632bfb7fa1f436ce), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne52d9c508c502347344d8c07, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne77b9a9ae9e30b0dbdb6f510, writer);
+        if (instance.__n084fed08b978af4d7d196a74 != null)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(instance.__n084fed08b978af4d7d196a74, writer);
+        }
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.honor, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.playerLv, writer);
+        if (instance.playerName != null)
+        {
+            ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
+            ProtoWriter.WriteString(instance.playerName, writer);
+        }
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__nca358758f6d27e6cf4527293, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n67586e98fad27da0b9968bc0, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.__n8553b42f632bfb7fa1f436ce Read(global::GameProtocol.__n8553b42f632bfb7fa1f436ce instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__n8553b42f632bfb7fa1f436ce(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.__ne52d9c508c502347344d8c07 = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.__ne77b9a9ae9e30b0dbdb6f510 = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.__n084fed08b978af4d7d196a74 = reader.ReadString();
+                    break;
+                case 4:
+                    instance.honor = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadUInt64();
+                    break;
+                case 6:
+                    instance.playerLv = reader.ReadInt32();
+                    break;
+                case 7:
+                    instance.playerName = reader.ReadString();
+                    break;
+                case 8:
+                    instance.__nca358758f6d27e6cf4527293 = reader.ReadInt32();
+                    break;
+                case 9:
+                    instance.__n67586e98fad27da0b9968bc0 = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__n8553b42f632bfb7fa1f436ce(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.__nee9040f65c341855e070ff43 instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.__nee9040f65c341855e070ff43)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__nee9040f65c341855e070ff43), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne77b9a9ae9e30b0dbdb6f510, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n084fed08b978af4d7d196a74, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne52d9c508c502347344d8c07, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n67586e98fad27da0b9968bc0, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__nca358758f6d27e6cf4527293, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__n2b4c342f5433ebe591a1da77, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__ne7cf46a078fed4fafd0b5e3a, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__nbeead77994cf573341ec17b5, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.__nef6cbd2161eaea7943ce8693, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.__nee9040f65c341855e070ff43 Read(global::GameProtocol.__nee9040f65c341855e070ff43 instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__nee9040f65c341855e070ff43(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.__ne77b9a9ae9e30b0dbdb6f510 = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.__n084fed08b978af4d7d196a74 = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.__ne52d9c508c502347344d8c07 = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.__n67586e98fad27da0b9968bc0 = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.__nca358758f6d27e6cf4527293 = reader.ReadInt32();
+                    break;
+                case 7:
+                    instance.__n2b4c342f5433ebe591a1da77 = reader.ReadInt32();
+                    break;
+                case 8:
+                    instance.__ne7cf46a078fed4fafd0b5e3a = reader.ReadInt32();
+                    break;
+                case 9:
+                    instance.__nbeead77994cf573341ec17b5 = reader.ReadInt32();
+                    break;
+                case 10:
+                    instance.__nef6cbd2161eaea7943ce8693 = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.__nee9040f65c341855e070ff43(), reader);
+        return instance;
+    }
+
     private static void Write(global::GameProtocol.__n14c85afd45ee6028313acea4 instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.__n14c85afd45ee6028313acea4)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__n14c85afd45ee6028313acea4), ((object)instance).GetType());
@@ -5111,8 +5339,13 @@ public sealed partial class GameProtocolModel : TypeModel
     private static void Write(global::GameProtocol.SNGuildReceiveTroopServerSend instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildReceiveTroopServerSend)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildReceiveTroopServerSend), ((object)instance).GetType());
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        if (instance.__ndbc1b4c900ffe48d575b5da5 != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+            Write(instance.__ndbc1b4c900ffe48d575b5da5, writer);
+            ProtoWriter.EndSubItem(token1, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -5125,7 +5358,11 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.__ndbc1b4c900ffe48d575b5da5 = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.__ndbc1b4c900ffe48d575b5da5 = Read(instance.__ndbc1b4c900ffe48d575b5da5, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -5646,7 +5883,7 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)instance.ret, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.buildingID, writer);
+        ProtoWriter.WriteUInt64(instance.buildingID, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.worldID, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
@@ -5696,7 +5933,7 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.ret = (global::GameProtocol.RET)reader.ReadInt32();
                     break;
                 case 2:
-                    instance.buildingID = reader.ReadInt32();
+                    instance.buildingID = reader.ReadUInt64();
                     break;
                 case 3:
                     instance.worldID = reader.ReadInt32();
@@ -6457,6 +6694,16 @@ public sealed partial class GameProtocolModel : TypeModel
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNMailBoxListResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNMailBoxListResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        if (instance.mailInfos != null)
+        {
+            foreach (global::GameProtocol.__n1e2eadba7fb98449151906ce item in instance.mailInfos)
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -6470,6 +6717,13 @@ public sealed partial class GameProtocolModel : TypeModel
             {
                 case 1:
                     instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
+                    break;
+                case 2:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.mailInfos.Add(Read((global::GameProtocol.__n1e2eadba7fb98449151906ce)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -7157,6 +7411,16 @@ public sealed partial class GameProtocolModel : TypeModel
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNPlayerRankingListResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPlayerRankingListResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)instance.__ndbc1b4c900ffe48d575b5da5, writer);
+        if (instance.playerRankInfos != null)
+        {
+            foreach (global::GameProtocol.__n8553b42f632bfb7fa1f436ce item in instance.playerRankInfos)
+            {
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -7170,6 +7434,13 @@ public sealed partial class GameProtocolModel : TypeModel
             {
                 case 1:
                     instance.__ndbc1b4c900ffe48d575b5da5 = (global::GameProtocol.RET)reader.ReadInt32();
+                    break;
+                case 2:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.playerRankInfos.Add(Read((global::GameProtocol.__n8553b42f632bfb7fa1f436ce)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -7980,7 +8251,7 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.PlayerId, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteUInt64(instance.IsoObjectId, writer);
+        ProtoWriter.WriteInt32(instance.IsoObjectId, writer);
         if (instance.Resource != null)
         {
             foreach (global::GameProtocol.SResourceCollectResponse.ResourceRecord item in instance.Resource)
@@ -8019,7 +8290,7 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.PlayerId = reader.ReadInt32();
                     break;
                 case 3:
-                    instance.IsoObjectId = reader.ReadUInt64();
+                    instance.IsoObjectId = reader.ReadInt32();
                     break;
                 case 4:
                     {
@@ -8178,7 +8449,7 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)instance.Ret, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.FriendGachaItemId, writer);
+        ProtoWriter.WriteUInt64(instance.FriendGachaItemId, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.FriendUserDbKey, writer);
         if (instance.ReplayData != null)
@@ -8210,7 +8481,7 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.Ret = (global::GameProtocol.RET)reader.ReadInt32();
                     break;
                 case 3:
-                    instance.FriendGachaItemId = reader.ReadInt32();
+                    instance.FriendGachaItemId = reader.ReadUInt64();
                     break;
                 case 4:
                     instance.FriendUserDbKey = reader.ReadInt32();
@@ -8234,8 +8505,13 @@ public sealed partial class GameProtocolModel : TypeModel
     private static void Write(global::GameProtocol.SSearchFriendResponse instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SSearchFriendResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SSearchFriendResponse), ((object)instance).GetType());
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.Work, writer);
+        if (instance.Work != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(instance.Work, writer);
+            Write(instance.Work, writer);
+            ProtoWriter.EndSubItem(token1, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -8248,7 +8524,11 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Work = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.Work = Read(instance.Work, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -8981,8 +9261,16 @@ public sealed partial class GameProtocolModel : TypeModel
         }
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.wallType, writer);
-        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.tokens, writer);
+        if (instance.tokens != null)
+        {
+            foreach (global::GameProtocol.AcquireToken item in instance.tokens)
+            {
+                ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -9011,7 +9299,11 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.wallType = reader.ReadInt32();
                     break;
                 case 4:
-                    instance.tokens = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.tokens.Add(Read((global::GameProtocol.AcquireToken)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -9075,8 +9367,13 @@ public sealed partial class GameProtocolModel : TypeModel
     private static void Write(global::GameProtocol.SVisitFriendResponse instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SVisitFriendResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SVisitFriendResponse), ((object)instance).GetType());
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.Work, writer);
+        if (instance.Work != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(instance.Work, writer);
+            Write(instance.Work, writer);
+            ProtoWriter.EndSubItem(token1, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -9089,7 +9386,11 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Work = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.Work = Read(instance.Work, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -12022,8 +12323,13 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteUInt64(instance.Key, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteUInt64(instance.HeroId, writer);
-        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.WebManagerWithServerIoData, writer);
+        if (instance.WebManagerWithServerIoData != null)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            SubItemToken token3 = ProtoWriter.StartSubItem(instance.WebManagerWithServerIoData, writer);
+            Write(instance.WebManagerWithServerIoData, writer);
+            ProtoWriter.EndSubItem(token3, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -12042,7 +12348,11 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.HeroId = reader.ReadUInt64();
                     break;
                 case 3:
-                    instance.WebManagerWithServerIoData = reader.ReadInt32();
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.WebManagerWithServerIoData = Read(instance.WebManagerWithServerIoData, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -12563,8 +12873,11 @@ public sealed partial class GameProtocolModel : TypeModel
         if (((object)instance).GetType() != typeof(global::GameProtocol.READYPVEWAR_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.READYPVEWAR_cs_REQ), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.iPveMapId, writer);
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.ClientCheckSum, writer);
+        if (instance.ClientCheckSum != null)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(instance.ClientCheckSum, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -12580,7 +12893,7 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.iPveMapId = reader.ReadInt32();
                     break;
                 case 2:
-                    instance.ClientCheckSum = reader.ReadInt32();
+                    instance.ClientCheckSum = reader.ReadString();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -12941,7 +13254,7 @@ public sealed partial class GameProtocolModel : TypeModel
         if (((object)instance).GetType() != typeof(global::GameProtocol.REQENVOBJECTCHECK_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.REQENVOBJECTCHECK_cs_REQ), ((object)instance).GetType());
         if (instance.MaxEnvInfoList != null)
         {
-            foreach (global::GameProtocol.MaxEnvInfo item in instance.MaxEnvInfoList)
+            foreach (global::GameProtocol.EnvObject item in instance.MaxEnvInfoList)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(item, writer);
@@ -12963,7 +13276,7 @@ public sealed partial class GameProtocolModel : TypeModel
                 case 1:
                     {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        instance.MaxEnvInfoList.Add(Read((global::GameProtocol.MaxEnvInfo)null, reader));
+                        instance.MaxEnvInfoList.Add(Read((global::GameProtocol.EnvObject)null, reader));
                         ProtoReader.EndSubItem(token, reader);
                     }
                     break;
@@ -14468,6 +14781,13 @@ public sealed partial class GameProtocolModel : TypeModel
                 ProtoWriter.EndSubItem(token, writer);
             }
         }
+        if (instance.info != null)
+        {
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            SubItemToken token4 = ProtoWriter.StartSubItem(instance.info, writer);
+            Write(instance.info, writer);
+            ProtoWriter.EndSubItem(token4, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -14492,6 +14812,13 @@ public sealed partial class GameProtocolModel : TypeModel
                         ProtoReader.EndSubItem(token, reader);
                     }
                     break;
+                case 4:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.info = Read(instance.info, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
                 default:
                     reader.AppendExtensionData(instance);
                     break;
@@ -14505,9 +14832,7 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SRegisterFriendResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SRegisterFriendResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.Ret, writer);
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.RET, writer);
+        ProtoWriter.WriteInt32((int)instance.Ret, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -14520,10 +14845,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Ret = reader.ReadInt32();
-                    break;
-                case 2:
-                    instance.RET = reader.ReadInt32();
+                    instance.Ret = (global::GameProtocol.RET)reader.ReadInt32();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -14652,7 +14974,7 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SFriendListResponse.FriendsRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SFriendListResponse.FriendsRecord), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.Userdbkey, writer);
+        ProtoWriter.WriteUInt64(instance.Userdbkey, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -14665,7 +14987,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.Userdbkey = reader.ReadInt32();
+                    instance.Userdbkey = reader.ReadUInt64();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -14942,6 +15264,57 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNDirectEventListResponse.ShopDc(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.ServerWork instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ServerWork)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ServerWork), ((object)instance).GetType());
+        if (instance.query != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(instance.query, writer);
+            Write(instance.query, writer);
+            ProtoWriter.EndSubItem(token1, writer);
+        }
+        if (instance.info != null)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            SubItemToken token2 = ProtoWriter.StartSubItem(instance.info, writer);
+            Write(instance.info, writer);
+            ProtoWriter.EndSubItem(token2, writer);
+        }
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.ServerWork Read(global::GameProtocol.ServerWork instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ServerWork(), reader);
+            switch (num)
+            {
+                case 1:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.query = Read(instance.query, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 2:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.info = Read(instance.info, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ServerWork(), reader);
         return instance;
     }
 
@@ -15548,7 +15921,7 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNGuildCreateResponse.GuildMembersRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNGuildCreateResponse.GuildMembersRecord), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.FullID, writer);
+        ProtoWriter.WriteUInt64(instance.FullID, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.ObjType, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
@@ -15565,7 +15938,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.FullID = reader.ReadInt32();
+                    instance.FullID = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.ObjType = reader.ReadInt32();
@@ -16634,7 +17007,7 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNoEndPveWarResultResponse.objectCountersRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNoEndPveWarResultResponse.objectCountersRecord), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.uid, writer);
+        ProtoWriter.WriteUInt64(instance.uid, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.type, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
@@ -16651,7 +17024,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.uid = reader.ReadInt32();
+                    instance.uid = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.type = reader.ReadInt32();
@@ -16895,7 +17268,7 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNoEndWarResultResponse.listBuildingHitRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNoEndWarResultResponse.listBuildingHitRecord), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.nBuildingUID, writer);
+        ProtoWriter.WriteUInt64(instance.nBuildingUID, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.nBuildingType, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
@@ -16912,7 +17285,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.nBuildingUID = reader.ReadInt32();
+                    instance.nBuildingUID = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.nBuildingType = reader.ReadInt32();
@@ -16933,7 +17306,7 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNoEndWarResultResponse.listDestroyGachaItemRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNoEndWarResultResponse.listDestroyGachaItemRecord), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.nGachaUID, writer);
+        ProtoWriter.WriteUInt64(instance.nGachaUID, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.nDurabilityMax, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
@@ -16948,7 +17321,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.nGachaUID = reader.ReadInt32();
+                    instance.nGachaUID = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.nDurabilityMax = reader.ReadInt32();
@@ -17090,7 +17463,7 @@ public sealed partial class GameProtocolModel : TypeModel
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNoEndWarResultResponse.listTownHallHitRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNoEndWarResultResponse.listTownHallHitRecord), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.nGachaUID, writer);
+        ProtoWriter.WriteUInt64(instance.nGachaUID, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.nDurabilityMax, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
@@ -17105,7 +17478,7 @@ public sealed partial class GameProtocolModel : TypeModel
             switch (num)
             {
                 case 1:
-                    instance.nGachaUID = reader.ReadInt32();
+                    instance.nGachaUID = reader.ReadUInt64();
                     break;
                 case 2:
                     instance.nDurabilityMax = reader.ReadInt32();
@@ -17493,6 +17866,49 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNUpgradeBuidingEnchantItemResponse.ChannelRecord(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.AcquireToken instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.AcquireToken)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.AcquireToken), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.objectid, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.objectype, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.totalCount, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.acquireCount, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.AcquireToken Read(global::GameProtocol.AcquireToken instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.AcquireToken(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.objectid = reader.ReadUInt64();
+                    break;
+                case 2:
+                    instance.objectype = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.totalCount = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.acquireCount = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.AcquireToken(), reader);
         return instance;
     }
 
@@ -18120,6 +18536,69 @@ public sealed partial class GameProtocolModel : TypeModel
         return instance;
     }
 
+    private static void Write(global::GameProtocol.EnvObject instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.EnvObject)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.EnvObject), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Type, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteBoolean(instance.IsPlaced, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.X, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Y, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Id, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.RemainTime, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.TargetId, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Status, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.EnvObject Read(global::GameProtocol.EnvObject instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.EnvObject(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.Type = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.IsPlaced = reader.ReadBoolean();
+                    break;
+                case 3:
+                    instance.X = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.Y = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.Id = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.RemainTime = reader.ReadInt32();
+                    break;
+                case 7:
+                    instance.TargetId = reader.ReadInt32();
+                    break;
+                case 8:
+                    instance.Status = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.EnvObject(), reader);
+        return instance;
+    }
+
     private static void Write(global::GameProtocol.MapObjectInfo instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.MapObjectInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.MapObjectInfo), ((object)instance).GetType());
@@ -18432,6 +18911,313 @@ public sealed partial class GameProtocolModel : TypeModel
         return instance;
     }
 
+    private static void Write(global::GameProtocol.ZoneInfoAck instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ZoneInfoAck)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ZoneInfoAck), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.PlayerDbKey, writer);
+        if (instance.PlayerName != null)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(instance.PlayerName, writer);
+        }
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.PlayerLevel, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ZoneNo, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Exp, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Gold, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Elixir, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.GachaToken, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Gem, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Trophy, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.GuildId, writer);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ShieldTime, writer);
+        ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.WinCount, writer);
+        ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.LoseCount, writer);
+        if (instance.GuildName != null)
+        {
+            ProtoWriter.WriteFieldHeader(15, WireType.String, writer);
+            ProtoWriter.WriteString(instance.GuildName, writer);
+        }
+        ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
+        ProtoWriter.WriteBoolean(instance.IsTutorialDone, writer);
+        if (instance.Fences != null)
+        {
+            foreach (global::GameProtocol.Loc_t item in instance.Fences)
+            {
+                ProtoWriter.WriteFieldHeader(17, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.OuterFences != null)
+        {
+            foreach (global::GameProtocol.Loc_t item in instance.OuterFences)
+            {
+                ProtoWriter.WriteFieldHeader(18, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.WaterCanals != null)
+        {
+            foreach (global::GameProtocol.Loc_t item in instance.WaterCanals)
+            {
+                ProtoWriter.WriteFieldHeader(19, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.Objects != null)
+        {
+            foreach (global::GameProtocol.ZoneInfoAck.ZoneObject item in instance.Objects)
+            {
+                ProtoWriter.WriteFieldHeader(20, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.EnvObjects != null)
+        {
+            foreach (global::GameProtocol.EnvObject item in instance.EnvObjects)
+            {
+                ProtoWriter.WriteFieldHeader(21, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.GachaItems != null)
+        {
+            foreach (global::GameProtocol.GachaItemInfo item in instance.GachaItems)
+            {
+                ProtoWriter.WriteFieldHeader(22, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.CampItems != null)
+        {
+            foreach (global::GameProtocol.UsingItemInfo item in instance.CampItems)
+            {
+                ProtoWriter.WriteFieldHeader(23, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.BuildingItems != null)
+        {
+            foreach (global::GameProtocol.UsingItemInfo item in instance.BuildingItems)
+            {
+                ProtoWriter.WriteFieldHeader(24, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.StoredItems != null)
+        {
+            foreach (global::GameProtocol.UsingItemInfo item in instance.StoredItems)
+            {
+                ProtoWriter.WriteFieldHeader(25, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        if (instance.ProduceQueue != null)
+        {
+            foreach (global::GameProtocol.ZoneInfoAck.ProduceQueueItem item in instance.ProduceQueue)
+            {
+                ProtoWriter.WriteFieldHeader(26, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.ZoneInfoAck Read(global::GameProtocol.ZoneInfoAck instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ZoneInfoAck(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.PlayerDbKey = reader.ReadUInt64();
+                    break;
+                case 2:
+                    instance.PlayerName = reader.ReadString();
+                    break;
+                case 3:
+                    instance.PlayerLevel = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.ZoneNo = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.Exp = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.Gold = reader.ReadInt32();
+                    break;
+                case 7:
+                    instance.Elixir = reader.ReadInt32();
+                    break;
+                case 8:
+                    instance.GachaToken = reader.ReadInt32();
+                    break;
+                case 9:
+                    instance.Gem = reader.ReadInt32();
+                    break;
+                case 10:
+                    instance.Trophy = reader.ReadInt32();
+                    break;
+                case 11:
+                    instance.GuildId = reader.ReadInt32();
+                    break;
+                case 12:
+                    instance.ShieldTime = reader.ReadInt32();
+                    break;
+                case 13:
+                    instance.WinCount = reader.ReadInt32();
+                    break;
+                case 14:
+                    instance.LoseCount = reader.ReadInt32();
+                    break;
+                case 15:
+                    instance.GuildName = reader.ReadString();
+                    break;
+                case 16:
+                    instance.IsTutorialDone = reader.ReadBoolean();
+                    break;
+                case 17:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.Fences.Add(Read((global::GameProtocol.Loc_t)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 18:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.OuterFences.Add(Read((global::GameProtocol.Loc_t)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 19:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.WaterCanals.Add(Read((global::GameProtocol.Loc_t)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 20:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.Objects.Add(Read((global::GameProtocol.ZoneInfoAck.ZoneObject)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 21:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.EnvObjects.Add(Read((global::GameProtocol.EnvObject)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 22:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.GachaItems.Add(Read((global::GameProtocol.GachaItemInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 23:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.CampItems.Add(Read((global::GameProtocol.UsingItemInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 24:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.BuildingItems.Add(Read((global::GameProtocol.UsingItemInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 25:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.StoredItems.Add(Read((global::GameProtocol.UsingItemInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 26:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.ProduceQueue.Add(Read((global::GameProtocol.ZoneInfoAck.ProduceQueueItem)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ZoneInfoAck(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.ServerWork.QueryRecord instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ServerWork.QueryRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ServerWork.QueryRecord), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.playerDbKey, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.ServerWork.QueryRecord Read(global::GameProtocol.ServerWork.QueryRecord instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ServerWork.QueryRecord(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.playerDbKey = reader.ReadUInt64();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ServerWork.QueryRecord(), reader);
+        return instance;
+    }
+
     private static void Write(global::GameProtocol.__PVE_BUILDING_DATA__ instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.__PVE_BUILDING_DATA__)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.__PVE_BUILDING_DATA__), ((object)instance).GetType());
@@ -18587,6 +19373,286 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNBattleListResponse.battleInfoRecord.unitRecord(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.Loc_t instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.Loc_t)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.Loc_t), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.X, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Y, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Id, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Lv, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.Loc_t Read(global::GameProtocol.Loc_t instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.Loc_t(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.X = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.Y = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.Id = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.Lv = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.Loc_t(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.ZoneInfoAck.ZoneObject instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ZoneInfoAck.ZoneObject)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ZoneInfoAck.ZoneObject), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Type, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.X, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Y, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Id, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Level, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.RemainTime, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.TargetId, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Counter, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(instance.Status, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.ZoneInfoAck.ZoneObject Read(global::GameProtocol.ZoneInfoAck.ZoneObject instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ZoneInfoAck.ZoneObject(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.Type = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.X = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.Y = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.Id = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.Level = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.RemainTime = reader.ReadInt32();
+                    break;
+                case 7:
+                    instance.TargetId = reader.ReadInt32();
+                    break;
+                case 8:
+                    instance.Counter = reader.ReadInt32();
+                    break;
+                case 9:
+                    instance.Status = reader.ReadUInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ZoneInfoAck.ZoneObject(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.GachaItemInfo instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.GachaItemInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.GachaItemInfo), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ItemId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Group, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Type, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Level, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Count, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.RemainTime, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.GachaItemInfo Read(global::GameProtocol.GachaItemInfo instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.GachaItemInfo(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.ItemId = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.Group = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.Type = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.Level = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.Count = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.RemainTime = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.GachaItemInfo(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.UsingItemInfo instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.UsingItemInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.UsingItemInfo), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.TargetId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.TargetType, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.State, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ItemId, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Group, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Type, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Level, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Count, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Slot, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.RemainTime, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+        ProtoWriter.WriteBoolean(instance.IsEquipped, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.UsingItemInfo Read(global::GameProtocol.UsingItemInfo instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.UsingItemInfo(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.TargetId = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.TargetType = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.State = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.ItemId = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.Group = reader.ReadInt32();
+                    break;
+                case 6:
+                    instance.Type = reader.ReadInt32();
+                    break;
+                case 7:
+                    instance.Level = reader.ReadInt32();
+                    break;
+                case 8:
+                    instance.Count = reader.ReadInt32();
+                    break;
+                case 9:
+                    instance.Slot = reader.ReadInt32();
+                    break;
+                case 10:
+                    instance.RemainTime = reader.ReadInt32();
+                    break;
+                case 11:
+                    instance.IsEquipped = reader.ReadBoolean();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.UsingItemInfo(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.ZoneInfoAck.ProduceQueueItem instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ZoneInfoAck.ProduceQueueItem)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ZoneInfoAck.ProduceQueueItem), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.CampId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.UnitId, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Count, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.ZoneInfoAck.ProduceQueueItem Read(global::GameProtocol.ZoneInfoAck.ProduceQueueItem instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ZoneInfoAck.ProduceQueueItem(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.CampId = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.UnitId = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.Count = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ZoneInfoAck.ProduceQueueItem(), reader);
         return instance;
     }
 

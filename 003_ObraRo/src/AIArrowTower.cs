@@ -146,9 +146,8 @@ public class AIArrowTower : AIDefenseTower
             yield break;
         }
         __n14c85afd45ee6028313acea4 val = new __n14c85afd45ee6028313acea4();
-        // This type value is overwritten by the next line.
         val.__ndbc1b4c900ffe48d575b5da5 = 3;
-        val.__ndbc1b4c900ffe48d575b5da5 = (uint) m_IO.m_UniqueId;
+        val.__n051e035252be9931151b6eb5 = (uint) m_IO.m_UniqueId;
         val.__n084fed08b978af4d7d196a74 = (uint) TargetGuid;
         bool b = ReplayManager.Instance.Add(val);
         bool isReal = true;
@@ -189,9 +188,8 @@ public class AIArrowTower : AIDefenseTower
             if (!MyGameManager.instance.m_ActivePlayer.czx.mri())
             {
                 __n14c85afd45ee6028313acea4 val2 = new __n14c85afd45ee6028313acea4();
-                // This type value is overwritten by the next line.
-                val2.__ndbc1b4c900ffe48d575b5da5 = 10;
-                val2.__ndbc1b4c900ffe48d575b5da5 = (uint) m_IO.m_UniqueId;
+                        val2.__ndbc1b4c900ffe48d575b5da5 = 10;
+                val2.__n051e035252be9931151b6eb5 = (uint) m_IO.m_UniqueId;
                 val2.__n084fed08b978af4d7d196a74 = (uint) targetguid;
                 bool b = ReplayManager.Instance.Add(val2);
             }

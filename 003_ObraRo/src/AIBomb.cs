@@ -117,7 +117,7 @@ public class AIBomb : AIBuilding
         BetterList<AIObject> neighbourlist;
         neighbourlist = new BetterList<AIObject>();
         List<ulong> list = IsoMapManager.instance.m_SpecialAIObjectAgent.CheckSpecialAIObjectRange(m_IO, IsoMapManager.m_BanControl);
-        foreach (AIObject val in _IsoObjectManager.IsoObjectUpdateList())
+        foreach (AIObject val in IsoMapManager.instance.m_IsoObjectManager.IsoObjectUpdateList())
         {
             // A candidate is added once per matching condition, so an object can appear twice;
             // this does not change which one is chosen.
@@ -213,17 +213,17 @@ public class AIBomb : AIBuilding
         // replay it is showing.
         if(!MyGameManager.instance.m_ActivePlayer.m_UIRecordInstance.isReplayV2Scene())
         {
-            var ev = new ReplayObjectEvent
+            var ev = new GameProtocol.__n14c85afd45ee6028313acea4
                         {
-                            eventType = 4,
-                            objectId = (uint)m_IO.m_UniqueId
+                            __ndbc1b4c900ffe48d575b5da5 = 4,
+                            __n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId
                         };
 
             bool AddResult = ReplayManager.Instance.Add(ev);
         }
 
         WantToDespawn = true;
-        _IsoObjectManager.RemoveFromIsoObject(m_IO, false);
+        IsoMapManager.instance.m_IsoObjectManager.RemoveObject(m_IO, false);
         yield return null;
     }
 

@@ -1509,9 +1509,9 @@ public class AIBuilding : AIObject
 
         if (!MyGameManager.instance.m_ActivePlayer.m_MyZone.IsReplay())
         {
-            ReplayRecord record = new ReplayRecord();
-            record.m_Type = 4;
-            record.m_TargetUid = (uint)m_IO.m_UniqueId;
+            GameProtocol.__n14c85afd45ee6028313acea4 record = new GameProtocol.__n14c85afd45ee6028313acea4();
+            record.__ndbc1b4c900ffe48d575b5da5 = 4;
+            record.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
             bool added = ReplayManager.Instance.Add(record);
         }
 
@@ -2051,7 +2051,7 @@ public class AIBuilding : AIObject
 
         if (allocationtime > 0)
         {
-            MyUIManager.instance.m_OverlayManager.RegisterProduceInfo(m_IO, (int)m_WorkingItem.m_ObjectType, (int)m_WorkingItem.m_Level);
+            MyUIManager.instance.m_OverlayManager.RegisterProduceInfo(m_IO, m_WorkingItem.m_ObjectType, (int)m_WorkingItem.m_Level);
         }
         if (allocationtime > 0)
         {

@@ -104,8 +104,7 @@ public class AICatapult : AITurret
         }
         else
         {
-            View.TargetAttack atkEvent = arPoolManager.instance.GetData<View.TargetAttack>();
-            atkEvent.Set(m_IO.m_UniqueId, (int)TargetGuid);
+            GameProtocol.__n14c85afd45ee6028313acea4 atkEvent = new GameProtocol.__n14c85afd45ee6028313acea4 { __ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.TowerAttack, __n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId, __n084fed08b978af4d7d196a74 = (uint)TargetGuid };
             // Only the live attack state records a replay event. The simulated path in BSimAttack
             // passes real=false and records nothing.
             ReplayManager.Instance.Add(atkEvent);
@@ -144,10 +143,11 @@ public class AICatapult : AITurret
             {
                 if (MyGameManager.instance.m_ActivePlayer.is_replay == false)
                 {
-                    View.SKillTargetCast atkEvent = arPoolManager.instance.GetData<View.SKillTargetCast>();
+                    GameProtocol.__n14c85afd45ee6028313acea4 atkEvent = new GameProtocol.__n14c85afd45ee6028313acea4 { __ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.TowerSkillExecute };
                     // Nothing is recorded during replay playback, so replaying never adds
                     // duplicate events.
-                    atkEvent.Set(UpdateTick.RealTime_Sec, m_IO.m_UniqueId, (int)targetguid);
+                    atkEvent.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
+                    atkEvent.__n084fed08b978af4d7d196a74 = (uint)targetguid;
                     ReplayManager.Instance.Add(atkEvent);
                 }
             }

@@ -46,10 +46,11 @@ public class AICureDespellTower : AIDefenseTower
             {
                 if (MyGameManager.instance.m_ActivePlayer.is_replay == false)
                 {
-                    View.SKillTargetCast atkEvent = arPoolManager.instance.GetData<View.SKillTargetCast>();
+                    GameProtocol.__n14c85afd45ee6028313acea4 atkEvent = new GameProtocol.__n14c85afd45ee6028313acea4 { __ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.TowerSkillExecute };
                     // The event records TargetGuid even though the spawned skill is given target
                     // id 0.
-                    atkEvent.Set(UpdateTick.RealTime_Sec, m_IO.m_UniqueId, (int)TargetGuid);
+                    atkEvent.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
+                    atkEvent.__n084fed08b978af4d7d196a74 = (uint)TargetGuid;
                     ReplayManager.Instance.Add(atkEvent);
                 }
                 TowerSkillInner();

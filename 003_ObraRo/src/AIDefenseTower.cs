@@ -176,10 +176,8 @@ public class AIDefenseTower : AIBuilding
                 if (MyGameManager.instance.m_ActivePlayer.m_PlayMode.isReplayPlay() == false)
                 {
                     A.__n14c85afd45ee6028313acea4 command = new A.__n14c85afd45ee6028313acea4();
-                    // This value is overwritten on the next line; only the unique id is kept in
-                    // this field.
                     command.__ndbc1b4c900ffe48d575b5da5 = 10;
-                    command.__ndbc1b4c900ffe48d575b5da5 = (uint)this.m_IO.m_UniqueId;
+                    command.__n051e035252be9931151b6eb5 = (uint)this.m_IO.m_UniqueId;
                     command.__n084fed08b978af4d7d196a74 = (uint)targetid;
                     ReplayManager.Instance.Add(command);
                 }
@@ -341,9 +339,8 @@ public class AIDefenseTower : AIBuilding
                 if (ISREALATTACK == true)
                 {
                     A.__n14c85afd45ee6028313acea4 command = new A.__n14c85afd45ee6028313acea4();
-                    // Overwritten on the next line, as in the skill commands.
                     command.__ndbc1b4c900ffe48d575b5da5 = 3;
-                    command.__ndbc1b4c900ffe48d575b5da5 = (uint)this.m_IO.m_UniqueId;
+                    command.__n051e035252be9931151b6eb5 = (uint)this.m_IO.m_UniqueId;
                     // Records TargetGuid, not targetid; in real attacks these are the same value
                     // passed in.
                     command.__n084fed08b978af4d7d196a74 = (uint)this.TargetGuid;
@@ -424,7 +421,7 @@ public class AIDefenseTower : AIBuilding
             {
                 A.__n14c85afd45ee6028313acea4 command = new A.__n14c85afd45ee6028313acea4();
                 command.__ndbc1b4c900ffe48d575b5da5 = 10;
-                command.__ndbc1b4c900ffe48d575b5da5 = (uint)this.m_IO.m_UniqueId;
+                command.__n051e035252be9931151b6eb5 = (uint)this.m_IO.m_UniqueId;
                 command.__n084fed08b978af4d7d196a74 = (uint)targetguid;
                 command.__ne52d9c508c502347344d8c07 = (uint)skillindex;
                 ReplayManager.Instance.Add(command);
@@ -525,7 +522,7 @@ public class AIDefenseTower : AIBuilding
             {
                 A.__n14c85afd45ee6028313acea4 command = new A.__n14c85afd45ee6028313acea4();
                 command.__ndbc1b4c900ffe48d575b5da5 = 10;
-                command.__ndbc1b4c900ffe48d575b5da5 = (uint)this.m_IO.m_UniqueId;
+                command.__n051e035252be9931151b6eb5 = (uint)this.m_IO.m_UniqueId;
                 command.__n084fed08b978af4d7d196a74 = (uint)targetguid;
                 command.__ne52d9c508c502347344d8c07 = (uint)skillindex;
                 ReplayManager.Instance.Add(command);

@@ -8,6 +8,8 @@ using System.Collections.Generic;
 /// </summary>
 public class AIEnv : AIBuilding
 {
+    // Building states under the names the select menu uses.
+    public enum AIEnvStates { ERemove = AIBuildingStates.BEnvRemove }
     private EnvironmentObjectXml m_envObjXml;
     public bool m_bRemoveStop = false;
 

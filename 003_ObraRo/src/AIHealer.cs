@@ -38,11 +38,11 @@ public class AIHealer : AIMan
 		if (!MyGameManager.instance.m_ActivePlayer.IsOpponentRealUser())
 		{
 			// 이팩이 없으니 이곳에서 게임로직을 실행시키자
-			CRDLongAttack kRDLongAttack = new CRDLongAttack();
-			kRDLongAttack.uiActTurn = (byte)ActTurn.CU_FIGHT;
-			kRDLongAttack.uiCommandIndex = (uint)m_IO.m_UniqueId;
-			kRDLongAttack.uiTargetIndex = (uint)TargetGuid;
-			kRDLongAttack.iMapPositionIndex = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
+			GameProtocol.__n14c85afd45ee6028313acea4 kRDLongAttack = new GameProtocol.__n14c85afd45ee6028313acea4();
+			kRDLongAttack.__ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.LongAttack;
+			kRDLongAttack.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
+			kRDLongAttack.__n084fed08b978af4d7d196a74 = (uint)TargetGuid;
+			kRDLongAttack.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
 			bool bAdd = ReplayManager.Instance.Add(kRDLongAttack);
 		}
 

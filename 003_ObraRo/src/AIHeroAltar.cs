@@ -10,6 +10,8 @@ using Protocol = GameProtocol;
 /// </summary>
 sealed internal class AIHeroAltar : AIArmyCamp
 {
+	// The sleeping hero's timer runs (the menu then offers to wake it).
+	public enum AIHeroAltarStates { ETIMEWORK = AIBuildingStates.BHeroSleep }
 	// 인벤에서 가져오는 것이다.
 	UsingGachaItem m_HeroItem;
 
@@ -462,7 +464,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		if (m_bEndTimeworkImmediately == false)
 		{
 			// 킬시간 동기화를 위해서!!! 위에서 닫히면 서버 시간과 이후 동기화 처리가 안뎀.
-			int iIDBuilding = GenerateID.MakeID(m_IO.m_UniqueId, m_Relation, (int)m_AIRecord.m_ObjectTypeEnum);
+			int iIDBuilding = (int)GenerateID.MakeID(m_IO.m_UniqueId, m_Relation, (int)m_AIRecord.m_ObjectTypeEnum);
 			int iBuildingTypeForWakeUp = (int)m_AIRecord.m_ObjectTypeEnum;
 			GamePacketSend.dwakeup(iIDBuilding, iBuildingTypeForWakeUp);
 			// 다음 루틴 진행하면 영웅 상태로 들어가게 되고, 깨우기 요청이 다시 날라간다.

@@ -305,9 +305,9 @@ public class AIHut : AIBuilding
         if (MyGameManager.instance.m_ActivePlayer.IsRelation(Relation.cEnemy) == false)
         {
 
-            var a = new AddReplayActionCommand.AddReplayAction();
-            a.ActionKind = (protocol.Replay.ReportKind)4;
-            a.ObjectId = (uint)m_IO.m_UniqueId;
+            var a = new GameProtocol.__n14c85afd45ee6028313acea4();
+            a.__ndbc1b4c900ffe48d575b5da5 = 4;
+            a.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
             bool added = ReplayManager.Instance.Add(a);
         }
 

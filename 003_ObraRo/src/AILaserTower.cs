@@ -84,10 +84,10 @@ public class AILaserTower : AITurret
             {
                 if (MyGameManager.instance.m_ActivePlayer.m_AutoPlayManager.IsBuildingAutoPlay() == false)
                 {
-                    SQX.ScriptBuildingDoSkill cmd = new SQX.ScriptBuildingDoSkill();
-                    cmd.m_CommandType = (byte)CommandTypeEnum.DoSkill;
-                    cmd.m_ObjectGuid = (uint)m_IO.m_UniqueId;
-                    cmd.m_TargetGuid = (uint)targetguid;
+                    GameProtocol.__n14c85afd45ee6028313acea4 cmd = new GameProtocol.__n14c85afd45ee6028313acea4();
+                    cmd.__ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.TowerSkillExecute;
+                    cmd.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
+                    cmd.__n084fed08b978af4d7d196a74 = (uint)targetguid;
                     bool ret = ReplayManager.Instance.Add(cmd);
                 }
             }

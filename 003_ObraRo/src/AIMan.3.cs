@@ -22,14 +22,14 @@ public partial class AIMan : AIObject
 		
 		if (m_AIRecord.m_ObjectGroupEnum != ObjectGroupEnum.WALL)
 		{
-			Message_InfoForSimSpawn msg = new Message_InfoForSimSpawn ();
-			msg.localId = 0;
-			msg.localId = (uint)this.m_IO.m_UniqueId;
-			msg.index = 0;
+			GameProtocol.__n14c85afd45ee6028313acea4 msg = new GameProtocol.__n14c85afd45ee6028313acea4 ();
+			msg.__ndbc1b4c900ffe48d575b5da5 = 0;
+			msg.__n051e035252be9931151b6eb5 = (uint)this.m_IO.m_UniqueId;
+			msg.__n084fed08b978af4d7d196a74 = 0;
 			// Type and level are packed into one int, so the replay can rebuild the unit's kind
 			// and level from a single field.
-			msg.startTileType = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int)m_AIRecord.m_ObjectTypeEnum, Level);
-			msg.startTileIndex = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(m_IO.m_CurrentMapLocIndex);
+			msg.__ne52d9c508c502347344d8c07 = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int)m_AIRecord.m_ObjectTypeEnum, Level);
+			msg.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(m_IO.m_CurrentMapLocIndex);
 			
 			bool result = ReplayManager.Instance.Add(msg);
 		}

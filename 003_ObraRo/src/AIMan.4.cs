@@ -444,7 +444,7 @@ public partial class AIMan : AIObject
             point = TrySkillAdjust(src, point);
             point = TryBuffAdjust(src, point);
 
-            m_Health.SetDamagedHp(point);
+            m_Health.DecreaseDamagedHp(point);
             TryHitEffect(src.m_IO, m_IO);
 
             TryHitMove(src);
@@ -504,8 +504,8 @@ public partial class AIMan : AIObject
                 }
             }
             
-            int maxHp = m_Health.GetBaseHealth();
-            int nowHp = m_Health.SetDamagedHp();
+            int maxHp = m_Health.GetMaxHp();
+            int nowHp = m_Health.GetCurrentHp();
             OverlayKind kind = OverlayKind.Green;
             if (m_Relation == Relation.Enemy) kind = OverlayKind.Red;
 
@@ -550,7 +550,7 @@ public partial class AIMan : AIObject
             // polymorphed does not counterattack.
             if (IsoMapManager.m_ObjectLayer.GetCell((int)m_IO.m_CurrentMapLocIndex.x, (int)m_IO.m_CurrentMapLocIndex.y).dkr() == true)
                 return;
-            if (GetAgent().m_JumpState != AIMoveAgent.JumpState.NONE)
+            if (GetAgent().m_JumpState != JumpState.Normal)
                 return;
             if (IsPolymorphed() == true) return;
 
@@ -586,7 +586,7 @@ public partial class AIMan : AIObject
 
             MemorizeHealer(src);
 
-            m_Health.GetBaseHealth(point);
+            m_Health.IncreaseDamagedHp(point);
             if (src.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.SKILL ||
                 src.m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.DISPELTOWER)
             {
@@ -598,8 +598,8 @@ public partial class AIMan : AIObject
 
             ResetShowHitTimer();
 
-            int maxHp = m_Health.GetBaseHealth();
-            int nowHp = m_Health.SetDamagedHp();
+            int maxHp = m_Health.GetMaxHp();
+            int nowHp = m_Health.GetCurrentHp();
             OverlayKind kind = OverlayKind.Green;
             if (m_Relation == Relation.Enemy) kind = OverlayKind.Red;
 
@@ -880,6 +880,16 @@ public partial class AIMan : AIObject
             m_Ani.SetLoop(1f);
             yield return null;
             SetAttackDirection(m_DemoRotate);
+        }
+
+        private void SetAttackDirection(int direction)
+        {
+            m_Ani.Play("atk", direction);
+        }
+
+        private void Despawn()
+        {
+            ChangeState(AIManStates.Despawn);
         }
 
         public override void SetDemoAttackDirectionInner(int direction)

@@ -269,7 +269,7 @@ public partial class AIMan : AIObject
 		{
 			// Outside the free-roam boss map, the return of a true enemy is recorded in the
 			// replay.
-			Replay_TrueEnemyBack replay_TrueEnemyBack = new Replay_TrueEnemyBack(11, (uint)m_IO.m_UniqueId);
+			GameProtocol.__n14c85afd45ee6028313acea4 replay_TrueEnemyBack = new GameProtocol.__n14c85afd45ee6028313acea4 { __ndbc1b4c900ffe48d575b5da5 = 11, __n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId };
 			bool Add = ReplayManager.Instance.Add(replay_TrueEnemyBack);
 		}
 		

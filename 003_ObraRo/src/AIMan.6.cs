@@ -83,11 +83,9 @@ public partial class AIMan : AIObject
         // its own commands again.
         if (!MyGameManager.instance.m_ActivePlayer.m_BattleRecord.IsReplayMode_Play())
         {
-            ReplayUnitCommand command = new ReplayUnitCommand();
-            command.uid = 2u;
-            // This assignment overwrites the value set just above, so the recorded uid is always
-            // the unit's unique id.
-            command.uid = (uint)m_IO.m_UniqueId;
+            GameProtocol.__n14c85afd45ee6028313acea4 command = new GameProtocol.__n14c85afd45ee6028313acea4();
+            command.__ndbc1b4c900ffe48d575b5da5 = 2u;
+            command.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
             command.targetUid = (uint)TargetGuid;
             command.position = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
             ReplayManager.Instance.Add(command);
@@ -133,9 +131,9 @@ public partial class AIMan : AIObject
         }
         if (!MyGameManager.instance.m_ActivePlayer.m_BattleRecord.IsReplayMode_Play())
         {
-            ReplayUnitCommand command = new ReplayUnitCommand();
-            command.uid = 6u;
-            command.uid = (uint)m_IO.m_UniqueId;
+            GameProtocol.__n14c85afd45ee6028313acea4 command = new GameProtocol.__n14c85afd45ee6028313acea4();
+            command.__ndbc1b4c900ffe48d575b5da5 = 6u;
+            command.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
             command.targetUid = (uint)TargetGuid;
             command.position = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
             ReplayManager.Instance.Add(command);
@@ -413,9 +411,9 @@ public partial class AIMan : AIObject
         {
             if (!MyGameManager.instance.m_ActivePlayer.m_BattleRecord.IsReplayMode_Play())
             {
-                ReplayUnitCommand command = new ReplayUnitCommand();
-                command.uid = 4u;
-                command.uid = (uint)m_IO.m_UniqueId;
+                GameProtocol.__n14c85afd45ee6028313acea4 command = new GameProtocol.__n14c85afd45ee6028313acea4();
+                command.__ndbc1b4c900ffe48d575b5da5 = 4u;
+                command.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
                 if (m_WhoKillMe != null)
                 {
                     command.targetUid = (uint)m_WhoKillMe.m_IO.m_UniqueId;

@@ -132,7 +132,7 @@ public partial class AIMoveAgent : MonoBehaviour
 	/// uses a straight two-point path and skips the seeker; so does a crawling unit that is not an
 	/// ARCHERONWALL standing on a skipped-render cell in the main village.
 	/// </summary>
-	public bool SetGoalPosIndex(int x, int y, int index, AIMoveAgent copy)
+	public bool SetGoalPosIndex(int x, int y, int index, AIMoveAgent copy = null)
 	{
 		bool immediatelycal = false;
 		if (MyGameManager.instance.m_ActivePlayer.m_PlayState.m_ZoneType == ZoneType.MainVill)
@@ -248,6 +248,10 @@ public partial class AIMoveAgent : MonoBehaviour
 		return false;
 	}
 
+
+	public Vector3 GetFPos() { return GetFeetPosition(); }
+	public Vector3 TryGetFPos() { return GetFeetPosition(); }
+	public Vector2 GetFeetPositionAsIndex() { return m_Layer.GetTileIndexFromWorldPos(GetFeetPosition()); }
 
 	public Vector3 GetFeetPosition()
 	{

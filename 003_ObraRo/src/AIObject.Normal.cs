@@ -316,16 +316,16 @@ public partial class Abnormal
 
         IsoObject newMonsterIO = IsoObjectHelper.CreateAndLoadAIObject(ObjectTypeEnum.BASIC_GOLEM, newLevel, m_SkillCaster.m_Relation, currCenterLoc);
 
-        C2S_IO_CREATE.Builder proto = new C2S_IO_CREATE.Builder();
-        proto.create_type = 0;
-        proto.client_io_uid = (uint)newMonsterIO.m_UniqueId;
-        proto.msg_id = 0;
+        GameProtocol.__n14c85afd45ee6028313acea4 proto = new GameProtocol.__n14c85afd45ee6028313acea4();
+        proto.__ndbc1b4c900ffe48d575b5da5 = 0;
+        proto.__n051e035252be9931151b6eb5 = (uint)newMonsterIO.m_UniqueId;
+        proto.__n084fed08b978af4d7d196a74 = 0;
         // obj_info packs the object type and level into one int, so the replay can rebuild the
         // unit.
-        proto.obj_info = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int)ObjectTypeEnum.BASIC_GOLEM, newLevel);
+        proto.__ne52d9c508c502347344d8c07 = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int)ObjectTypeEnum.BASIC_GOLEM, newLevel);
         // The tile is taken from the created object, not from currCenterLoc, so the record matches
         // where the unit actually ended up.
-        proto.tile_index = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(newMonsterIO.m_CurrentMapLocIndex);
+        proto.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(newMonsterIO.m_CurrentMapLocIndex);
 
         // Each summoned unit is added to the replay as a create message with the client-side uid.
         ReplayManager.Instance.Add(proto);
@@ -369,12 +369,12 @@ public partial class Abnormal
 
             IsoObject newMonsterIO = IsoObjectHelper.CreateAndLoadAIObject(ObjectTypeEnum.SMALLSLIME, newLevel, io.m_AIO.m_Relation, currCenterLoc);
 
-            C2S_IO_CREATE.Builder proto = new C2S_IO_CREATE.Builder();
-            proto.create_type = 0;
-            proto.client_io_uid = (uint)newMonsterIO.m_UniqueId;
-            proto.msg_id = 0;
-            proto.obj_info = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int)ObjectTypeEnum.SMALLSLIME, newLevel);
-            proto.tile_index = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(newMonsterIO.m_CurrentMapLocIndex);
+            GameProtocol.__n14c85afd45ee6028313acea4 proto = new GameProtocol.__n14c85afd45ee6028313acea4();
+            proto.__ndbc1b4c900ffe48d575b5da5 = 0;
+            proto.__n051e035252be9931151b6eb5 = (uint)newMonsterIO.m_UniqueId;
+            proto.__n084fed08b978af4d7d196a74 = 0;
+            proto.__ne52d9c508c502347344d8c07 = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int)ObjectTypeEnum.SMALLSLIME, newLevel);
+            proto.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(newMonsterIO.m_CurrentMapLocIndex);
 
             ReplayManager.Instance.Add(proto);
         }

@@ -1083,7 +1083,7 @@ public class AIObject : AIFsm
     /// within m_InfluencedRange tiles of tileIndex instead. A CURE-attach record also puts its
     /// abnormal on each healed unit.
     /// </summary>
-    public void MakeHeal(AIObject target, Vector2 tileIndex, bool bZone)
+    public void MakeHeal(AIObject target, Vector2 tileIndex, bool bZone = false)
     {
         List<AIObject> targets = new List<AIObject>();
         if (!bZone)
@@ -1123,7 +1123,7 @@ public class AIObject : AIFsm
         return null;
     }
 
-    virtual public AISkill TryRunPassiveSkill(AISkillConditionType skillcondition,bool real,ulong targetguid)
+    virtual public AISkill TryRunPassiveSkill(AISkillConditionType skillcondition,bool real,ulong targetguid = 0)
     {
         return null;
     }
@@ -1567,12 +1567,12 @@ public class AIObject : AIFsm
         heroio.m_AIO.SetSearchEnemy();
         heroio.m_AIO.m_ResurrectionState = AIResurrectionState.NONE;
         m_ResurrectionState = AIResurrectionState.NONE;
-        TIMER_SPAWN msg = new TIMER_SPAWN();
-        msg.UniqueIndex = 0;
-        msg.UniqueIndex = (uint)heroio.m_UniqueId;
-        msg.ParentIndex = 0;
-        msg.AiIndex = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int)m_AIRecord.m_ObjectTypeEnum, Level);
-        msg.Loc = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(heroio.m_CurrentMapLocIndex);
+        GameProtocol.__n14c85afd45ee6028313acea4 msg = new GameProtocol.__n14c85afd45ee6028313acea4();
+        msg.__ndbc1b4c900ffe48d575b5da5 = 0;
+        msg.__n051e035252be9931151b6eb5 = (uint)heroio.m_UniqueId;
+        msg.__n084fed08b978af4d7d196a74 = 0;
+        msg.__ne52d9c508c502347344d8c07 = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int)m_AIRecord.m_ObjectTypeEnum, Level);
+        msg.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(heroio.m_CurrentMapLocIndex);
 
         bool re = ReplayManager.Instance.Add(msg);
         

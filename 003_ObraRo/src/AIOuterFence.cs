@@ -1146,9 +1146,9 @@ public class AIOuterFence : AIBuilding
         {
             // 리플레이가 아니라면 활성화된 기록 시도
             // 리플레이 매니저로 기록기능 추가
-            m_RData = new RecordData();
-            m_RData.Type = 4;
-            m_RData.UniqueID = (uint)this.m_IO.m_UniqueId;
+            GameProtocol.__n14c85afd45ee6028313acea4 m_RData = new GameProtocol.__n14c85afd45ee6028313acea4();
+            m_RData.__ndbc1b4c900ffe48d575b5da5 = 4;
+            m_RData.__n051e035252be9931151b6eb5 = (uint)this.m_IO.m_UniqueId;
 
             bool isActive = ReplayManager.Instance.Add(m_RData);
         }

@@ -17,6 +17,7 @@ public class AIRecordXml
     public ObjectTypeEnum m_ObjectTypeEnum = ObjectTypeEnum.NONE;
     public ObjectTypeEnum m_EffectEnum = ObjectTypeEnum.NONE;
     public int m_InfluencedRange;
+    public int m_Radius { get { return m_InfluencedRange; } }
     public int m_CampNeedRoomCount;
     public ATTACKRANGE m_AttackRangeEnum;
     /// <summary>

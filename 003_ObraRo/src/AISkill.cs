@@ -110,10 +110,10 @@ public class AISkill : AIMan
             // added again.
             if (MyGameManager.instance.m_ActivePlayer.m_BattleData.IsReplaying())
                 continue;
-            ReplayPacket.UnitAction data = new ReplayPacket.UnitAction()
+            GameProtocol.__n14c85afd45ee6028313acea4 data = new GameProtocol.__n14c85afd45ee6028313acea4()
             {
-                m_iCodeFrom = 13,
-                m_iUnitIdxFrom = (uint)aiObject.m_IO.m_UniqueId
+                __ndbc1b4c900ffe48d575b5da5 = 13,
+                __n051e035252be9931151b6eb5 = (uint)aiObject.m_IO.m_UniqueId
             };
             var ret = ReplayManager.Instance.Add(data);
         }
@@ -248,14 +248,14 @@ public class AISkill : AIMan
         loadedObject.m_AIO.m_ResurrectionState = AIResurrectionState.RESURRECT;
         // The replay packet packs the unit type and level into one param and stores the spawn cell
         // index, so playback can rebuild the unit.
-        ReplayPacket.UnitAction packetData = new ReplayPacket.UnitAction()
+        GameProtocol.__n14c85afd45ee6028313acea4 packetData = new GameProtocol.__n14c85afd45ee6028313acea4()
         {
-            m_iCodeFrom = 0,
-            m_iUnitIdxFrom = (uint)loadedObject.m_UniqueId,
-            m_iEffectBit = 0u,
-            m_iParam = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int) pio.m_AIO.m_AIRecord.m_ObjectTypeEnum,
+            __ndbc1b4c900ffe48d575b5da5 = 0,
+            __n051e035252be9931151b6eb5 = (uint)loadedObject.m_UniqueId,
+            __n084fed08b978af4d7d196a74 = 0u,
+            __ne52d9c508c502347344d8c07 = IsoMapManager.m_ObjectLayer.MakeShiftIntFrom2Int((int) pio.m_AIO.m_AIRecord.m_ObjectTypeEnum,
                 pio.m_AIO.Level),
-            m_iUnitPosIdx = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(loadedObject.m_CurrentMapLocIndex)
+            __ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.GetCellIndexFromVector2(loadedObject.m_CurrentMapLocIndex)
         };
         var ret = ReplayManager.Instance.Add(packetData);
         if (MyUIManager.instance != null)

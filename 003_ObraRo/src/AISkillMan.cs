@@ -437,7 +437,7 @@ public class AISkillMan : AIMan
 
 				Agent.MoveDir = target.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
 				Agent.MoveDir.y = 0;
-				MyAudioManager.PlaySoundType(m_AIRecord.m_Sound1, loop: false);
+				MyAudioManager.PlaySoundType(m_AIRecord.m_Sound1, false);
 				bool go = m_Ani.AnimWaitRequestTestFromTarget(target);
 				if (!IsSlashType(m_AIRecord.m_Effect2))
 					TryCreatePreAttackEffect(target.m_AIO);
@@ -844,7 +844,7 @@ public class AISkillMan : AIMan
 				Agent.MoveDir = target.m_CurrentMapLoc - m_IO.m_CurrentMapLoc;
 				Agent.MoveDir.y = 0;
 				bool go = m_Ani.AnimWaitRequestTestFromTarget(target);
-				MyAudioManager.PlaySoundType(m_AIRecord.m_Sound1, loop: false);
+				MyAudioManager.PlaySoundType(m_AIRecord.m_Sound1, false);
 				TryCreatePreShotEffect(target.m_AIO);
 
 				// atk ani begin

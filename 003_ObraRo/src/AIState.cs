@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Record for one state machine state: its callbacks, running enumerators and time in state.
 /// </summary>
-public class AIState {
+public partial class AIState {
 	/// <summary>
 	/// Defaults to do-nothing delegates so a state without handlers can still be called safely.
 	/// </summary>
@@ -25,8 +25,6 @@ public class AIState {
 	// with (null when the state is of another kind).
 	public object cyv { get { return currentState; } }
 	public object m_state { get { return currentState; } }
-	public AIBuilding.AIBuildingStates? m_AIManState { get { return currentState as AIBuilding.AIBuildingStates?; } }
-	public GameStageFsm.GameStageState? enumState { get { return currentState as GameStageFsm.GameStageState?; } }
 	public BUILD_AISTATE? Value { get { return currentState as BUILD_AISTATE?; } }
 	public AIObjectStateEnum? currentStateType { get { return currentState as AIObjectStateEnum?; } }
 	public AIStateEnum? csStateEnum { get { return currentState as AIStateEnum?; } }

@@ -413,10 +413,10 @@ public class AITurret : AIDefenseTower
 		{ // ADDITION REPLAY
 			// Recorded before the attack runs so that a replay can start the same attack on the
 			// same target.
-			var addcmd = new AIBuilding.Cmd_AIBuildingStateCommand();
-			addcmd.iState = (uint)AIBuilding.AIBuildingStates.BAttack;
-			addcmd.iObjectID = (uint)m_IO.m_UniqueId;
-			addcmd.iTargetID = (uint)TargetGuid;
+			var addcmd = new GameProtocol.__n14c85afd45ee6028313acea4();
+			addcmd.__ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.TowerAttack;
+			addcmd.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
+			addcmd.__n084fed08b978af4d7d196a74 = (uint)TargetGuid;
 			ReplayManager.Instance.Add( addcmd );
 		}
 		/////////////////////////////////////////////
@@ -496,12 +496,11 @@ public class AITurret : AIDefenseTower
 			if ( !MyGameManager.instance.m_ActivePlayer.m_VisitorData.IsAutoAttackTemp() )
 			{
 				{ // ADDITION REPLAY
-					var addcmd = new AIBuilding.Cmd_AIBuildingStateCommand();
-					// 10 is written as a raw state code instead of an enum member, so replay
-					// reading has to use the same number.
-					addcmd.iState = 10;
-					addcmd.iObjectID = (uint)m_IO.m_UniqueId;
-					addcmd.iTargetID = (uint)targetguid;
+					var addcmd = new GameProtocol.__n14c85afd45ee6028313acea4();
+					// 10 is the tower skill command (StateCommandEnum.TowerSkillExecute).
+					addcmd.__ndbc1b4c900ffe48d575b5da5 = 10;
+					addcmd.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
+					addcmd.__n084fed08b978af4d7d196a74 = (uint)targetguid;
 					ReplayManager.Instance.Add( addcmd );
 				}
 			}

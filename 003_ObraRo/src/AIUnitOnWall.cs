@@ -49,7 +49,7 @@ public class AIUnitOnWall : AIMan
         if (MyGameManager.instance.m_ActivePlayer.isHost)
         {
             m_Ani.Play("idle");
-            yield return new WaitForSeconds(DRandom.Range(0.6f, 1.2f));
+            yield return new WaitForSeconds(DRandom.Instance.Range(0.6f, 1.2f));
 
             ChangeState(AIManStates.IdleMoveOnWall);
             yield return null;
@@ -64,10 +64,10 @@ public class AIUnitOnWall : AIMan
         {
             // If DRandom.Range follows the max-exclusive integer convention, this test is never
             // true and the loop always switches state.
-            if (DRandom.Range(0, 1) == 1)
+            if (DRandom.Instance.Range(0, 1) == 1)
             {
                 m_Ani.Play("idle");
-                yield return new WaitForSeconds(DRandom.Range(1.7f, 2.5f));
+                yield return new WaitForSeconds(DRandom.Instance.Range(1.7f, 2.5f));
                 continue;
             }
             ChangeState(AIManStates.IdleMoveOnWall);
@@ -419,11 +419,11 @@ public class AIUnitOnWall : AIMan
 		// id 0 records this unit's removal.
 		if(MyGameManager.instance.m_ActivePlayer.isHost)
 		{
-			MC_REQ_SETTITAN_USE _req = new MC_REQ_SETTITAN_USE();
+			GameProtocol.__n14c85afd45ee6028313acea4 _req = new GameProtocol.__n14c85afd45ee6028313acea4();
 
-			_req.wRequestType = 4;
-			_req.iSetAiId = (uint)m_IO.m_UniqueId;
-			_req.iTitanId = 0;
+			_req.__ndbc1b4c900ffe48d575b5da5 = 4;
+			_req.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
+			_req.__n084fed08b978af4d7d196a74 = 0;
 
 			bool bin = ReplayManager.Instance.Add(_req);
 		}

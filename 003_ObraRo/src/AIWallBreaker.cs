@@ -37,11 +37,11 @@ public class AIWallBreaker : AISkillMan
         // target guid.
         if (!MyGameManager.instance.m_ActivePlayer.m_GameMode.IsIoStarted())
         {
-            Ev_ShortAttackStateInner ev = new Ev_ShortAttackStateInner();
-            ev.effectid = 2;
-            ev.uniqueid = m_IO.m_UniqueId;
-            ev.targetguid = TargetGuid;
-            ev.targetpos = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
+            GameProtocol.__n14c85afd45ee6028313acea4 ev = new GameProtocol.__n14c85afd45ee6028313acea4();
+            ev.__ndbc1b4c900ffe48d575b5da5 = 2;
+            ev.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
+            ev.__n084fed08b978af4d7d196a74 = (uint)TargetGuid;
+            ev.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
             bool result = ReplayManager.Instance.Add(ev);
         }
         if (m_CommanderRelation == CommanderRelation.FREINDLY)

@@ -19,6 +19,28 @@ public enum AdviceConditionType
 	CHECK_RECV_PACKET, // 해당 패킷 수신했을때
 	CHECK_SEND_PACKET, // 해당 패킷을 보냈을때
 	INDIVIDUAL, // 개별 처리
+	// Advice table rows (AdviceXml.m_CondType, tested by AdviceManager)
+	ObjectComplete,
+	ObjectUpgrade,
+	NotArmyRecuit,
+	GachaUpgradeEnable,
+	EquipOnSkill,
+	NotRepairDefenseHiveList,
+	NotRepairDefenseCampList,
+	NotUpgradeAttackCampHighAcademyLevel,
+	NotAttackHeronField,
+	NotAttackFairyField,
+	// Condition names read from the record text (AIRecordHelper)
+	LACK_BUILDING_CNT,
+	LACK_BUILDING_LV,
+	EMPTY_HERO,
+	HERO_GRADE_UP,
+	EMPTY_HERO_BUFF,
+	LACK_ATTACK_UNIT_CNT,
+	LACK_DEFENCE_UNIT_CNT,
+	LACK_UNIT_LV,
+	RUN_GACHA,
+	PLAY_ATTACK,
 }
 [Serializable]
 public class AdviceCondition

@@ -7,7 +7,16 @@ public enum ArrowTargetType // 목표
 {
 	BUILDING,
 	UI,
-	ADVICE_TARGET
+	ADVICE_TARGET,
+	// AdviceStep's targets
+	Object,
+	ShopItem,
+	ShopTab,
+	EmtpyBuff,
+	AttackUnit,
+	DefenceUnit,
+	AcademyUnit,
+	Building = BUILDING
 }
 /// <summary>
 /// Places a step's arrow over a UI object found by name or a building found by type, following it

@@ -16,6 +16,28 @@ public class AttackCache
 
 	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_GeneralAttackInfo = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.Instance);
 
+	// The lists under the names the PvE zone reads: per attacker type its proper targets, the
+	// moving objects, and everything (moving objects and map boundaries).
+	public Dictionary<ObjectTypeEnum, Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>> m_DicTypeObjectCache { get { return this.m_PriorityAttackInfo; } }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_DicClassTypeObjectCache { get { return this.m_NormalAttackInfo; } }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_AllObjectCache
+	{
+		get
+		{
+			Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> all = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.Instance);
+			if (this.m_NormalAttackInfo != null)
+				foreach (KeyValuePair<ObjectTypeEnum, Dictionary<ulong, IsoObject>> kv in this.m_NormalAttackInfo)
+					all[kv.Key] = kv.Value;
+			if (this.mapBoundaryList != null)
+				foreach (KeyValuePair<ObjectTypeEnum, Dictionary<ulong, IsoObject>> kv in this.mapBoundaryList)
+					all[kv.Key] = kv.Value;
+			return all;
+		}
+	}
+
+	// _types has a non-empty list of a proper target type.
+	public bool ContainsType(ObjectTypeEnum _types) { return this.IsSplashUnderConstruction(_types); }
+
 	public void ClearCurrentAttackInfo()
 	{
 		this.m_GeneralAttackInfo.Clear();

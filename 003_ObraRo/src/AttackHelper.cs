@@ -1823,6 +1823,9 @@ public partial class AttackHelper
     {
         return bAll ? GetAIObjectFromAStarSetter(owner, objlayer, dist) : GetAIObjectFromAStarSetterExceptBuilding(owner, objlayer, dist);
     }
+    // The nearest valid target within dist tiles (centerindex is the searcher's own tile).
+    public static AIObject RETargetSearch(IsoObject owner, Vector2 centerindex, IsoObjectLayer objlayer, int dist) { return GetAIObjectFromAStarSetter(owner, objlayer, dist); }
+    public static AIObject RETargetSearchForUnitOnWall(IsoObject owner, IsoObjectLayer objlayer, int dist, bool bAll) { return bzj(owner, objlayer, dist, bAll); }
     public static AIObject GetEnemyContainALL(IsoObject owner, IsoObjectLayer objlayer, int dist, bool bAll) { return bzj(owner, objlayer, dist, bAll); }
     public static AIObject GetNearestEnemyInRange(IsoObject owner, IsoObjectLayer objlayer, int dist, bool bAll) { return bzj(owner, objlayer, dist, bAll); }
     public static AIObject FindTagAiObject(IsoObject owner, IsoObjectLayer objlayer, int dist) { return GetAIObjectFromAStarSetter(owner, objlayer, dist); }
@@ -1918,6 +1921,8 @@ public partial class AttackHelper
 
     // Where a shot at target lands.
     public static Vector3 GetAttackPos(IsoObject owner, IsoObject target) { return GetFirePos(target.m_AIO); }
+    // Where owner's shot at target starts.
+    public static Vector3 GetFirePos(IsoObject owner, IsoObject target) { return owner.m_AIO.GetShotPoint(); }
     public static Vector3 GetRealPos(AIObject target) { return GetFirePos(target); }
     public static Vector3 GetProjectileTargetHitPoint(AIObject target)
     {

@@ -22,6 +22,17 @@ public partial class CIsoRTForUI : MonoBehaviour
 
     public static int m_RTWidth = 256;
     public static int m_RTHeight = 256;
+
+    // The object the camera films: a model of the type at that level under the camera, scaled.
+    GameObject CreateIsoGameObj(ObjectTypeEnum objtype, int ilevel, float fScale, GameObject parent, int iIndexOfRT)
+    {
+        m_objtype = objtype;
+        m_iObjLevel = ilevel;
+        GameObject go = ResourceManager.instance.Create(objtype, ilevel, parent, null);
+        if (go != null)
+            go.transform.localScale = new Vector3(fScale, fScale, fScale);
+        return go;
+    }
     // Use this for initialization
     void Start()
     {

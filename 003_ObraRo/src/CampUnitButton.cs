@@ -431,7 +431,7 @@ public class CampUnitButton : MonoBehaviour
 					RTItemIcon rtIconImg = m_LockTypeIconGO.GetComponent<RTItemIcon>();
 					if(rtIconImg)
 					{
-						rtIconImg.SetIconImg(type, group, level);
+						rtIconImg.SetIconImg(type, group, level, 0);
 					}
 				}
 			}

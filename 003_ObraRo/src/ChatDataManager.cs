@@ -24,6 +24,8 @@ public class ChatMsgData
     public float m_fTimeCreated = 0.0f;
     public float m_fTimeGST = 0.0f;
     public bool m_bWaitingReply = false;
+    // Seconds since the message arrived here.
+    public float elapsedTime { get { return Time.realtimeSinceStartup - m_fTimeGST; } }
 }
 
 /// <summary>

@@ -131,6 +131,32 @@ public class CombatResult
 	public Dictionary<ObjectTypeEnum, int> m_dicResourceHitted;
 	public int m_iPlayerExp;
 	public int m_iGachaToken;
+	// Also filled from the server's reports: kills and destroyed buildings per type, buildings of
+	// each type taken on the map, the resource and power gained, kingdom experience, and the time
+	// left under protection.
+	public Dictionary<ObjectTypeEnum, int> m_killCounts;
+	public Dictionary<ObjectTypeEnum, int> m_dicBuildingCnt;
+	public Dictionary<ObjectTypeEnum, int> m_MapAcquiredBuildingVariety;
+	public int m_iGetRsc;
+	public int m_iGetPower;
+	public int m_iGettedKingdomExp;
+	public int m_iGettedKingdomLvUpItemCount;
+	public int m_remainingProtectedTime;
+	// The reward token count of the result report.
+	public int m_iExp { get { return m_iGachaToken; } set { m_iGachaToken = value; } }
+	// Fame (rank points) this battle brought.
+	public int CurrentFame { get { return m_RankPoint; } }
+
+	// Names other callers use for members below.
+	public bool IsWarWin() { return IsVictory(); }
+	public bool IsPVEMap() { return IsPveMap(); }
+	public int GetUsedGachaNum(ObjectTypeEnum objType, int iLevel) { return GetUnitNumCommanded(objType, iLevel); }
+	public Vector3 GetRscInProducedField(AIObject aio, float dps) { return AcquireResouceFromCastle(aio, dps); }
+	public float GetAvailableSiloRsc(AIObject target, float dps) { return AcquireResouceFromBuilding(target, dps); }
+	public float mqj(AIObject target, float dps) { return AcquireResouceFromBuilding(target, dps); }
+	public static int GetRateToRound(float ratio) { return CalcStarRate(ratio); }
+	// A PvE round is cleared with at least one star.
+	public static bool IsRoundWin(int iStarCnt) { return iStarCnt > 0; }
 
 	/// <summary>
 	/// Deep copy by a BinaryFormatter round trip. Every type reachable from the argument must be

@@ -22,4 +22,13 @@ public class DefenceInfo
 		max_health = m;
 		prev_max_health = pm;
 	}
+
+	// The defence log row reads the constructor's values under these names (same order as
+	// DefenceHistoryWindow.AddDefenceInfo passes them).
+	public string m_Attacker { get { return locstr; } }
+	public int m_AttackerLevel { get { return left_health; } }
+	public int m_DefenceDate { get { return damage_and_money; } }
+	public int m_DefenceHonor { get { return prev_damage_and_money; } }
+	public int m_LostGold { get { return max_health; } }
+	public int m_LostWood { get { return prev_max_health; } }
 }

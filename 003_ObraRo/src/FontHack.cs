@@ -337,6 +337,13 @@ public class FontHackByKeyData
 [System.Serializable]
 public partial class FontHackChars 
 {
+	// Every character of the given lines.
+	public void FillChars(BetterList<string> lines)
+	{
+		for (int i = 0; i < lines.size; ++i)
+			AddChars(lines[i]);
+	}
+
 	public List<char> m_Chars = new List<char>();
 	public int m_fontsize = 24;
 	public FontStyle m_fontstyle = new FontStyle();

@@ -9,6 +9,7 @@ public string m_PlayerName;
 public string m_MueangName;
 public ObjectTypeEnum m_ThrId = ObjectTypeEnum.NONE;
 public int m_Lv = 1;
+public ulong Userdbkey { get { return m_PlayerDbKey; } set { m_PlayerDbKey = value; } }
 public Friend()
 {
 }
@@ -19,6 +20,7 @@ public Friend()
 public class FriendManager{
 public List<Friend> m_Friends = new List<Friend>();
 public bool m_Loaded;
+public List<Friend> m_FriendList { get { return m_Friends; } }
 public FriendManager()
 {
 }

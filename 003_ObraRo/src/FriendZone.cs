@@ -201,7 +201,7 @@ GroundManager.GetInstance().DestroyAllJobs();
 ProjectileManager.instance.StopAllProjectiles();
 IsoAttackCursor.DestroyAll();
 MyUIManager.instance.m_GestureManager.ResetCameraShake();
-FormManager.instance().CleanupAllForms();
+FormManager.instance.Clear();
 IsoMapManager.m_ObjectLayer.Delete();
 AttackHelper.InitAttackInfo();
 }

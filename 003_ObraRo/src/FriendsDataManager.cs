@@ -318,6 +318,52 @@ public class FriendsDataManager
 
 	public void OnClearAllFriendInfo() { Reset(); }
 
+	// Friends the server suggests inviting.
+	public List<FriendData> m_SuggestInfoList = new List<FriendData>();
+	// Server of the friend picked for the coming battle.
+	public int m_FriendServerID;
+	// The friend hero sent with the last enemy search, kept for the battle.
+	public A.SSearchEnemyResponse.ReplayDataRecord m_tempFriendHeros;
+
+	public void ResetTempGuestHeroData()
+	{
+		m_tempFriendHeros = null;
+	}
+
+	/// <summary>
+	/// A friend the server reports as playing: kept among the in-app friends once, by its code.
+	/// </summary>
+	public void OnAddFriendInfo(int friendCode)
+	{
+		if (GetFriendData(friendCode.ToString()) != null)
+			return;
+
+		FriendData data = new FriendData();
+		data.m_HiveLogin = true;
+		data.m_HiveCode = (ulong)friendCode;
+		data.m_Id = friendCode.ToString();
+		data.UniqueID = data.m_Id;
+		m_FriendsInSameApp.Add(data);
+	}
+
+	// The friend choice is saved when a battle starts and given back when it ends.
+	private Stack<KeyValuePair<ulong, int>> m_SavedSelections = new Stack<KeyValuePair<ulong, int>>();
+
+	public void PushFriendData()
+	{
+		m_SavedSelections.Push(new KeyValuePair<ulong, int>(m_SelectFriendCode, m_SelectFriendHeroIndex));
+	}
+
+	public void PopLastFriendData()
+	{
+		if (m_SavedSelections.Count == 0)
+			return;
+
+		KeyValuePair<ulong, int> saved = m_SavedSelections.Pop();
+		m_SelectFriendCode = saved.Key;
+		m_SelectFriendHeroIndex = saved.Value;
+	}
+
 	// The friend picked for the coming battle.
 	public ulong m_FriendPlayerID { get { return m_SelectFriendCode; } }
 	public FriendData m_FriendPlayerInfo { get { return GetFriendData(m_SelectFriendCode.ToString()); } }

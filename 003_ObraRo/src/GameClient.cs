@@ -1112,12 +1112,15 @@ public class GameClient : ClientPlayer
 	public void SetRelationToZone(Zone zone_) { SetZone(zone_); }
 	public void ReplayCopyPlayerToZone(Zone zone_) { SetZone(zone_); }
 	public bool IsSelfZone() { return m_Zone != null && m_Zone.IsMyZone(); }
-	public bool isHost { get { return IsSelfZone(); } }
 	public bool IsReplayMode() { return m_Zone is ReplayZone; }
 	public bool m_IsReplayRunning { get { return IsReplayMode(); } }
 	public bool is_replay { get { return IsReplayMode(); } }
 	public bool IsThisReplaySimulation() { return IsReplayMode(); }
 	public bool IsBattleMode() { return m_Zone is BattleZone; }
+	// The live client drives its units; a replay only plays recorded (sim) states.
+	public bool isHost { get { return !IsReplayMode(); } }
+	public bool IsSimMode() { return IsReplayMode(); }
+	public bool IsRealMode() { return !IsReplayMode(); }
 
 	// Names callers use for the battle's result keeper (kills, skills and deploys end up there).
 	public CombatResult m_WarInfoManager { get { return m_CombatResult; } }
@@ -1128,6 +1131,7 @@ public class GameClient : ClientPlayer
 	public CombatResult m_LocalBattleManager { get { return m_CombatResult; } }
 	public CombatResult m_Castle { get { return m_CombatResult; } }
 	public CombatResult MapInfo { get { return m_CombatResult; } }
+	public CombatResult m_kVeteranInfo { get { return m_CombatResult; } }
 
 	// Names callers use for the object tables and lists.
 	public Dictionary<ulong, IsoObject> czt { get { return m_dicTotalObject; } }
@@ -1164,6 +1168,8 @@ public class GameClient : ClientPlayer
 	public bool RemoveIsoObject(AIObject aio_) { return RemoveObject(aio_); }
 	public bool DeleteObjByWrite(AIObject aio_) { return RemoveObject(aio_); }
 	public bool DestroyAIObject(AIObject aio_) { return RemoveObject(aio_); }
+	public bool RemoveByKeyIData(AIObject aio_) { return RemoveObject(aio_); }
+	public GameClient m_IsoPlayer { get { return this; } }
 	public List<UsingGachaItem> GetUsingGachaItems() { return m_ItemManager.m_UsingItems; }
 	public Dictionary<ulong, IsoObject> GetSpawnObjects() { return m_dicTotalObject; }
 	public List<IsoObject> GetIfHasUnit(Relation relation_) { return GetGameClient(relation_).m_listHero; }
@@ -1336,6 +1342,8 @@ public class GameClient : ClientPlayer
 	public int m_iUseBuildingCapacity;
 	public int m_iUseWallCapacity;
 	public void AddPower(int power_) { m_Power += power_; }
+	// Logs the resource amount a reply reports, to compare it with the client's.
+	public void DebugResource(int resource_) { Debug.Log("server resource: " + resource_ + ", gold " + m_iGold + ", lumber " + m_iLumber); }
 
 	// The player's mode, under the names callers use for it.
 	public GameClient m_GameMode { get { return this; } }
@@ -1349,9 +1357,11 @@ public class GameClient : ClientPlayer
 	public bool IsRelation(Relation relation_) { return m_Zone != null && m_Zone.m_Relation == relation_; }
 	public Zone m_Exp { get { return m_Zone; } }
 	public IsoObjectManager m_IsoObjectManager { get { return IsoMapManager.instance.m_IsoObjectManager; } }
-	public IsoObjectManager m_ObjectManager { get { return IsoMapManager.instance.m_IsoObjectManager; } }
+	public GameClient m_ObjectManager { get { return this; } }
+	public Dictionary<ulong, IsoObject> GetObjectsOfTypeMulitMap(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
 	public PlayerInfo m_ClearPveMap { get { return m_PlayerInfo; } }
 	public PlayerInfo m_PveRecordInfo { get { return m_PlayerInfo; } }
+	public PlayerInfo userDeck { get { return m_PlayerInfo; } }
 	public ItemManager m_GachaBox { get { return m_ItemManager; } }
 	public ItemManager m_CarrierBuff { get { return m_ItemManager; } }
 	public AIObject getCampMainBase() { return GetCampAIObject(); }
@@ -1368,6 +1378,7 @@ public class GameClient : ClientPlayer
 			MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(this, false);
 	}
 	// The queue of messages waiting to run in the zone; there is none until the handler is made.
+	public PlayerAccount m_Account = new PlayerAccount();
 	public MyMessageHandler netgameext { get { return MyMessageHandler.IsCreated() ? MyMessageHandler.Instance : null; } }
 	public enum GameClientVillageTypeEnum { Mine, Other }
 	public GameClientVillageTypeEnum m_gameClientVillageType { get { return PlayerMode.Normal == m_PlayerMode ? GameClientVillageTypeEnum.Mine : GameClientVillageTypeEnum.Other; } }

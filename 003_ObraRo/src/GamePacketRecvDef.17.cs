@@ -342,6 +342,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	public bool ProcErrCode(RET msg) { return Handle_RetMessage(msg); }
 	public bool Handle_ErrorCode(RET msg) { return Handle_RetMessage(msg); }
 	public bool RollbackAndDelete(RET msg) { return Handle_RetMessage(msg); }
+	public bool RollbackAndDelete(int msg) { return Handle_RetMessage((RET)msg); }
 	// Some replies carry the result as a plain int; it is the same code.
 	public bool Check_Progress_Return_State(int msg) { return Handle_RetMessage((RET)msg); }
 	public bool Handle_RET_Error(int msg) { return Handle_RetMessage((RET)msg); }
@@ -365,12 +366,12 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 	/// Guild state push: logs the new guild id, position and state with the result; a failed
 	/// result goes through Handle_RetMessage. Returns true on success.
 	/// </summary>
-	public bool Handle_lastError(string szLog, RET result, int guildId, GuildPositionEnum position, GuildMemberStateEnum state)
+	public bool Handle_lastError(string szLog, int result, int guildId, GuildPositionEnum position, GuildMemberStateEnum state)
 	{
-		FPacket.Log(szLog + " (" + result + ") guild " + guildId + " " + position + " " + state);
-		if (result != RET.RET_SUCCESS)
+		FPacket.Log(szLog + " (" + (RET)result + ") guild " + guildId + " " + position + " " + state);
+		if ((RET)result != RET.RET_SUCCESS)
 		{
-			Handle_RetMessage(result);
+			Handle_RetMessage((RET)result);
 			return false;
 		}
 		return true;

@@ -154,7 +154,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         SRegisterFriendResponse packet = cmd as SRegisterFriendResponse;
 
         // Success and failure are only logged; nothing else reacts to the result.
-        if (packet.Ret == SRegisterFriendResponse.RET.RET_SUCCESS)
+        if (packet.Ret == RET.RET_SUCCESS)
             FPacket.dle("registerfriend success");
         else
             FPacket.dle("registerfriend failed");
@@ -283,7 +283,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// rebuilt from the same entries.
 		for (int i = 0; i < packet.ConsumedHero.Count; ++i)
 		{
-			UsingGachaItem usedGacha = MyGameManager.instance.m_ActivePlayer.m_GachaBox.GetGacha((ulong)packet.ConsumedHero[i].GachaitemId);
+			UsingGachaItem usedGacha = MyGameManager.instance.m_ActivePlayer.m_GachaBox.FindUsingGachaItem((ulong)packet.ConsumedHero[i].GachaitemId);
 
 			if (usedGacha != null)
 			{
@@ -305,7 +305,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					ch.m_iExp = packet.ConsumedHero[i].Exp;
 					ch.m_iLevel = packet.ConsumedHero[i].Level;
 					MyGameManager.instance.m_ActivePlayer.m_LastBranch.m_UsedHeros.Add(ch);
-					MyGameManager.instance.m_ActivePlayer.m_GachaBox.UpdateGachaHero(ch);
+					MyGameManager.instance.m_ActivePlayer.m_GachaBox.SetUsingGachaItem(ch);
 				}
 			}
 		}

@@ -1,6 +1,24 @@
 public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 	
 	/// <summary>
+	/// A world the server sends (search, visit, own and PvE worlds): the base it carries is loaded
+	/// into client with LoadZone.
+	/// </summary>
+	private void HandlePveWorld(GameClient client, GameProtocol.ServerWork work, Relation relation) {
+		LoadZone(client, work.info, relation);
+	}
+
+	// The own world of the player reply (Handle_SNPlayer) is loaded the same way.
+	private void Handle_SNPacketInitSiegeMode(GameClient client, GameProtocol.SNPlayer snPlayer, Relation relation) {
+		LoadZone(client, snPlayer.info, relation);
+	}
+
+	// Fences, outer fences and canals come as location lists, spawned like the iso map info.
+	private void SpawnLineObjects(System.Collections.Generic.List<GameProtocol.Loc_t> loclist, Relation relation, ObjectTypeEnum objtype) {
+		Handle_SSendIsoMapInfoToClient(loclist, relation, objtype);
+	}
+
+	/// <summary>
 	/// Rebuilds the client's view of a base from a ZoneInfoAck. Gates go first, then other objects,
 	/// then decorations; items that refer to objects by guid come after that, so the objects must
 	/// already exist. Any failed spawn throws and the load stops partway.
@@ -559,7 +577,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 		// refresh hooks run.
 		IsoObjectManager.s_IsLoaded = true;
 		
-		MyGameManager.instance.m_ActivePlayer.m_Zone.RefreshObjects();
+		MyGameManager.instance.m_ActivePlayer.m_Zone.RefreshZone();
 		
 		MyGuildManager.Instance.OnSetGuildMarkBuilding();
 		

@@ -12,6 +12,14 @@ public class GamePacketSend : GamePacketSendBase
     public static GamePacketSend Get() { return instance; }
     public static void SendReqRandomGuildList() { instance.dwp(); }
     public static void SendSearchGuild(string name) { instance.dvs(name); }
+    public static void SEND_GQ_GUILD_CREATE(string guildName, int guildLevel, GuildJoinConditionEnum condition, GuildJoinMethodEnum method, int guildIcon, int ResourceConditionValue, int consumeRsType = 0, int costResourceType = 0, List<IsoObject> _List = null) { instance.dvr(guildName, guildLevel, condition, method, guildIcon, ResourceConditionValue, consumeRsType, costResourceType, _List); }
+    public static void SendReqExecuteGuildDesignation(int guildId, GuildJoinMethodEnum method, GuildJoinConditionEnum condition, int conditionValue, int iconType) { instance.dvr(guildId, method, condition, conditionValue, iconType); }
+    // Senders reached as GamePacketSend.ReqCS_GachaStart.Send(...) and GamePacketSend.StageChange.send...(...).
+    public static GamePacketSend ReqCS_GachaStart { get { return instance; } }
+    public static GamePacketSend StageChange { get { return instance; } }
+    public void send(ulong friendKey) { dvr(friendKey); }
+    public void send_for_my_world() { GetZone(); }
+    public void send_pve_war(int pveMapID) { dvw(pveMapID); }
     /// <summary>
     /// This saves the active player's world. Only objects created from the server are included, so
     /// locally placed objects that have no server record are not sent.
@@ -773,7 +781,7 @@ public class GamePacketSend : GamePacketSendBase
     /// <summary>
     /// The trailing resource and list parameters are not placed into the packet.
     /// </summary>
-    public void dvr(bool bRollUpperLimit, int itemId, int cost, bool bRollBonus, int subGem = 0, int subResType = 0, List<IsoObject> _List = null)
+    public void Send(bool bRollUpperLimit, int itemId, int cost, bool bRollBonus, int subGem = 0, int subResType = 0, List<IsoObject> _List = null)
     {
         FPacket.eav.dww("request RunGachaRequest");
         var packet = new GameProtocol.RUNGACHA_cs_REQ();
@@ -1888,7 +1896,7 @@ public class GamePacketSend : GamePacketSendBase
         packet.ResourceType = (int)rscType;
         dxd(GameProtocol.PROTODEF.REDUCETIMEMULTIITEM_REQ, packet, typeof(GameProtocol.REDUCETIMEMULTIITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void SendEnvObjectPlacement(List<GameProtocol.MaxEnvInfo> _List)
+    public void SendEnvObjectPlacement(List<GameProtocol.EnvObject> _List)
     {
         FPacket.eav.dww("request RequestEnvObjectCheck");
 
@@ -2058,7 +2066,7 @@ public class GamePacketSend : GamePacketSendBase
         dxd(GameProtocol.PROTODEF.USER_LEAGUELIST_REQ, packet, typeof(GameProtocol.USER_LEAGUELIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
 
-    public void dwy()
+    public void ReqMapEditGetMapInfo()
     {
         FPacket.eav.dww("request RequestStartEditMode");
 
@@ -2273,7 +2281,7 @@ public class GamePacketSend : GamePacketSendBase
     /// The gold and lumber silo limits go into WaitResourceCount and BarrackResourceCount. Selected
     /// must not be null, because its id is derived after the lists are built.
     /// </summary>
-    public void dvr(AIObject Selected, List<UnitSettingLog> myLists, List<IsoObject> _List)
+    public void SendReqUnitProduce(AIObject Selected, List<UnitSettingLog> myLists, List<IsoObject> _List)
     {
         FPacket.eav.dww("request RequestUnitBuild");
 
@@ -2320,7 +2328,7 @@ public class GamePacketSend : GamePacketSendBase
     /// <summary>
     /// myLists must not be null, because it is iterated without a check.
     /// </summary>
-    public void dvr(AIObject Selected,int ireducetype, List<UsingGachaItem> myLists)
+    public void RequestSend_RefillCampNow(AIObject Selected,int ireducetype, List<UsingGachaItem> myLists)
     {
         FPacket.eav.dww("request RequestImmediatelyUnitBuild");
         var packet = new GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ();

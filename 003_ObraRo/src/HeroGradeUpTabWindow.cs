@@ -275,7 +275,7 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 			{
 				NGUITools.SetActive(m_DisableGradeUpButton, false);
 			}
-			ShowDisableGuide(false);
+			ShowDisableGuide(false, string.Empty);
 			if (m_AfterItemIcon)
 			{
 				if (0 < m_SelectedCandidateItemss.Count)

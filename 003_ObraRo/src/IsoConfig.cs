@@ -11,6 +11,8 @@ public class IsoConfig
 		Move = 0,		
 		Block = 1, // 블록
 		Map = 2,
+		// Water: cells under it can be neither walked nor built on.
+		WATER = 3,
 	}
 
 	// 오브젝트 종류

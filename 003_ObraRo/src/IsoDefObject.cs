@@ -47,6 +47,13 @@ public class ListWrapper
         m_ListY.Add(f.y);        
     }
 
+    // Get and Set as an indexer.
+    public Vector2 this[int i]
+    {
+        get { return Get(i); }
+        set { Set(i, value); }
+    }
+
 }
     
 [System.Serializable]
@@ -78,6 +85,9 @@ public class IsoDefObject
     public List<ListWrapper> m_ShotPoints = new List<ListWrapper>();
 
     public float m_EffectStartDelay;
+
+    // The copy that SetJustFlippingBlockDef turns into the flipped definition.
+    public IsoDefObject Flip() { return DeepCopy(); }
 
     public IsoDefObject DeepCopy()
     {

@@ -129,5 +129,10 @@ public class IsoDefObjectSet
         }
     }
 
-
+    // GetPrefab under the names other callers use.
+    public GameObject GetObjectPrefab(ObjectTypeEnum type) { return GetPrefab(type); }
+    public GameObject GetPrefabObject(ObjectTypeEnum type) { return GetPrefab(type); }
+    public GameObject GetPrefabRef(ObjectTypeEnum type) { return GetPrefab(type); }
+    public GameObject GetObj(ObjectTypeEnum type) { return GetPrefab(type); }
+    public GameObject Find(ObjectTypeEnum type) { return GetPrefab(type); }
 }

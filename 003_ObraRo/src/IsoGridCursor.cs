@@ -312,4 +312,13 @@ public class IsoGridCursor
 		}
 		return ret;
 	}	
+
+	// The colour that draws the blocking grid invisible while it still follows the cursor.
+	public static Color dime = new Color(0f, 0f, 0f, 0f);
+
+	// Cursor placement under the name the object cursor uses.
+	public bool SetGridFromTileIndex(Vector2 inAnchor, int inCols, int inRows) { return DrawGridCursor(inAnchor, inCols, inRows); }
+	public bool SetGridFromTileIndex(Vector2 inAnchor, int inCols, int inRows, int padding) { return DrawIdleCursor(inAnchor, inCols, inRows, padding); }
+	public bool SetGridFromTileIndex(bool valid, Vector2 inAnchor, int inCols, int inRows) { return DrawGridCursor(valid, inAnchor, inCols, inRows); }
+	public bool SetGridFromTileIndex(Color color, Vector2 inAnchor, int inCols, int inRows) { return DrawGridCursor(color, inAnchor, inCols, inRows); }
 }

@@ -301,6 +301,8 @@ internal sealed class IsoObjectHelper
 	// Gold and lumber storages.
 	public static bool IsResourceSilo(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.WAREHOUSE || type == ObjectClassTypeEnum.LUMBERHOUSE; }
 	public static bool CheckIsMissileTower(IsoObject io) { return io.m_AIO != null && AIHelper.IsAttackTower(io.m_AIO.m_AIRecord.m_ObjectClassType); }
+	// Objects that never move (everything but units and heroes).
+	public static bool _CheckAINotMove(ObjectTypeEnum type) { return !IsGroup(type, ObjectGroupEnum.MOVEUNIT) && !IsGroup(type, ObjectGroupEnum.HERO); }
 	public static bool IsUnattackableTypeObject(ObjectTypeEnum type) { return AIHelper.IsEnvType(type) || AIHelper.IsDecoType(type); }
 	public static bool IsHero(ObjectTypeEnum type) { return IsGroup(type, ObjectGroupEnum.HERO); }
 	public static bool IsBuffSkill(ObjectTypeEnum type) { return IsGroup(type, ObjectGroupEnum.BUFFSKILL); }

@@ -1149,4 +1149,12 @@ public class IsoObject : MonoBehaviour
 		m_AIO.SetDemoAttackDirectionInner( direction - 1 );
 	}
 
+	// Names other callers use for this object's data.
+	public ObjectTypeEnum m_ObjectType { get { return Def.m_ObjectTypeEnum; } }
+	// Objects of one definition share this string.
+	public string m_TypeString { get { return m_GuidObjectDefString; } }
+	public bool IsDead() { return m_AIO == null || m_AIO.IsDead(); }
+	public void SetDead() { if( m_AIO != null ) m_AIO.SetDead(); }
+	public Vector2 GetCurrentMapTileIndex() { return m_CurrentMapLocIndex; }
+	public void SetCurrentMapTileIndex( float x, float y ) { m_CurrentMapLocIndex = new Vector2( x, y ); }
 }

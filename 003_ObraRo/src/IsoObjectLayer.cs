@@ -2059,4 +2059,90 @@ public class IsoObjectLayer : IsoMapLayer
         yield return new WaitForSeconds(1.0f);
         int recalcount = MyGameManager.instance.m_ActivePlayer.m_PveWorldPlayer.TryRecalFenceAttack();
     }
+
+    // A wall piece (outer wall, gate or fence) on tile (x, y) that is not being moved by the
+    // player, or null.
+    public IsoObject GetOuterWallGroupWithoutSelection(float x, float y)
+    {
+        IsoObject wall = GetOuterWallGroup(x, y);
+        if (wall == null)
+            wall = GetStaticUnderInMap(ObjectClassTypeEnum.WALLGATE, x, y);
+        if (wall == null)
+            wall = GetFence(x, y);
+        if (wall != null && wall.m_AIO != null && wall.m_AIO.m_MovingSelection)
+            return null;
+        return wall;
+    }
+
+    public bool GetWallGroupNotMoving(float x, float y)
+    {
+        return GetOuterWallGroupWithoutSelection(x, y) != null;
+    }
+
+    // A living enemy wall piece on tile (x, y), or null.
+    IsoObject GetEnemyWallAt(AIObject self, float x, float y)
+    {
+        IsoObject wall = GetOuterWallGroupWithoutSelection(x, y);
+        if (wall == null || wall.m_AIO == null || wall.m_AIO.IsDead() || wall.m_AIO.m_Relation == self.m_Relation)
+            return null;
+        return wall;
+    }
+
+    // The first living enemy wall piece on the tiles from (fromX, fromY) to (toX, toY).
+    public IsoObject GetNearestEnemyObjectFromIndexStartFromFarWithWallGroup(AIObject self, float fromX, float fromY, float toX, float toY)
+    {
+        int steps = (int)Mathf.Max(Mathf.Abs(toX - fromX), Mathf.Abs(toY - fromY));
+        for (int i = 0; i <= steps; i++)
+        {
+            float t = steps == 0 ? 0f : (float)i / steps;
+            IsoObject wall = GetEnemyWallAt(self, Mathf.Round(fromX + (toX - fromX) * t), Mathf.Round(fromY + (toY - fromY) * t));
+            if (wall != null)
+                return wall;
+        }
+        return null;
+    }
+
+    public IsoObject GetRaycastFirstEnemyWithWallGroup(IsoObject owner, Vector3 startpos, Vector3 endpos)
+    {
+        Vector2 from = GetTileIndexFromWorldPos(startpos);
+        Vector2 to = GetTileIndexFromWorldPos(endpos);
+        return GetNearestEnemyObjectFromIndexStartFromFarWithWallGroup(owner.m_AIO, from.x, from.y, to.x, to.y);
+    }
+
+    // A living enemy wall piece on a tile next to (x, y) in the direction of dir.
+    public IsoObject GetWallGroupAroundWithPositiveDirectionLive(IsoObject io, int x, int y, Vector2 dir)
+    {
+        int sx = dir.x > 0 ? 1 : (dir.x < 0 ? -1 : 0);
+        int sy = dir.y > 0 ? 1 : (dir.y < 0 ? -1 : 0);
+        IsoObject wall = null;
+        if (sx != 0)
+            wall = GetEnemyWallAt(io.m_AIO, x + sx, y);
+        if (wall == null && sy != 0)
+            wall = GetEnemyWallAt(io.m_AIO, x, y + sy);
+        if (wall == null && sx != 0 && sy != 0)
+            wall = GetEnemyWallAt(io.m_AIO, x + sx, y + sy);
+        return wall;
+    }
+
+    // The wall tile within radius tiles of index that is closest to it; index itself when none.
+    public Vector2 GetClosestWallFromMapIndex(Vector3 mapLoc, Vector2 index, int radius)
+    {
+        Vector2 best = index;
+        float bestDist = float.MaxValue;
+        for (int x = (int)index.x - radius; x <= (int)index.x + radius; x++)
+        {
+            for (int y = (int)index.y - radius; y <= (int)index.y + radius; y++)
+            {
+                if (GetOuterWallGroupWithoutSelection(x, y) == null)
+                    continue;
+                float d = (new Vector2(x, y) - index).sqrMagnitude;
+                if (d < bestDist)
+                {
+                    bestDist = d;
+                    best = new Vector2(x, y);
+                }
+            }
+        }
+        return best;
+    }
 }

@@ -415,6 +415,18 @@ public partial class IsoObjectManager
     public float GetMaxHeightPositionFromObjectLayer(IsoObjectLayer layer) { return this.GetTopDepth(layer); }
     public float GetMaxYPosFromX(IsoObjectLayer layer) { return this.GetTopDepth(layer); }
 
+    // The AI part of every object on the map.
+    public List<AIObject> IsoObjectUpdateList()
+    {
+        List<AIObject> list = new List<AIObject>();
+        foreach (IsoObject isoObject in this.m_ObjectDict.Values)
+        {
+            if (isoObject != null && isoObject.m_AIO != null)
+                list.Add(isoObject.m_AIO);
+        }
+        return list;
+    }
+
     public void Register(ulong id, IsoObject isoObject) { this.AddObject(id, isoObject); }
     public void RegisterObjectToGuidData(ulong id, IsoObject isoObject) { this.AddObject(id, isoObject); }
 

@@ -61,19 +61,19 @@ public class ItemActionsToBuilding : MonoBehaviour
 
     void OnPlaceUnitBtn(GameObject sender)
     {
-        MyUIManager.instance.m_ItemActionManager.OnSelectIsoToPlaceUnit(m_IsoObj);
+        MyUIManager.instance.OnSelectIsoToInsertUnit(m_IsoObj, MyUIManager.instance.m_ItemActionManager.m_Item);
     }
     void OnUpgradeItemBtn(GameObject sender)
     {
-        MyUIManager.instance.m_ItemActionManager.OnSelectIsoToUpgradeItem(m_IsoObj);
+        MyUIManager.instance.OnSelectIsoToUpgradeItem(m_IsoObj, MyUIManager.instance.m_ItemActionManager.m_Item);
     }
     void OnReduceTimeBtn(GameObject sender)
     {
-        MyUIManager.instance.m_ItemActionManager.OnSelectIsoToReduceTime(m_IsoObj);
+        MyUIManager.instance.StartCoroutine(MyUIManager.instance.OnSelectIsoToReduceTime(m_IsoObj, MyUIManager.instance.m_ItemActionManager.m_Item));
     }
     void OnChangeBuildingBtn(GameObject sender)
     {
-        MyUIManager.instance.m_ItemActionManager.OnSelectIsoToChangeBuilding(m_IsoObj);
+        MyUIManager.instance.OnSelectIsoToChangeBuilding(m_IsoObj, MyUIManager.instance.m_ItemActionManager.m_Item);
     }
 
     public void TryDefaultAction()

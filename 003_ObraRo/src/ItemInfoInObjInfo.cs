@@ -240,7 +240,7 @@ public class ItemInfoInObjInfo : MonoBehaviour
 
 		// The grid is looked up under the template, not the scroll panel, so the layout step
 		// depends on that hierarchy.
-		UIGrid grid = m_InvenItemTemplate.FindInChildren<UIGrid>();
+		UIGrid grid = NGUITools.FindInChildren<UIGrid>(m_InvenItemTemplate);
 		NGUITools.SetActiveSelf(m_InvenItemTemplate, false );
 		if( grid != null )
 			grid.Reposition();

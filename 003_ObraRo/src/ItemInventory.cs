@@ -7,6 +7,14 @@ public enum InvenMode {
     EnchantItem_Equip,
     EnchantItem_Material,
     EnchantItem_Second_Material,
+    INVEN_REDUCETIME,       // items that shorten a building's work
+    // Other names callers use
+    Default = Inven_Display,
+    INVENMODE_NORMAL = Inven_Display,
+    Enchant = EnchantItem_Equip,
+    ITEM_ENCHANT = EnchantItem_Equip,
+    EnchantMaterial = EnchantItem_Material,
+    SecondMaterial = EnchantItem_Second_Material,
 }
 
 public class ItemInventory : BasePopupWindow {
@@ -436,7 +444,7 @@ public class ItemInventory : BasePopupWindow {
             GameObject childitem1 = newitem.transform.FindChild("ChildItem1").gameObject;
             UIButtonMessage btnmessage = childitem1.GetComponent<UIButtonMessage>();
             if (btnmessage) {
-                btnmessage.m_UniqueId = item.m_ObjectType;
+                btnmessage.m_UniqueId = (ulong)item.m_ObjectType;
                 btnmessage.m_iUserData = iIndexOfItemID;
             }
 
@@ -768,7 +776,7 @@ public class ItemInventory : BasePopupWindow {
         Transform childindex;
         UIButtonMessage btnmsg = childitem.GetComponent<UIButtonMessage>();
         if (btnmsg) {
-            btnmsg.m_UniqueId = item.m_ObjectType;
+            btnmsg.m_UniqueId = (ulong)item.m_ObjectType;
             btnmsg.m_iUserData = iIndexOfItemID;
         }
 
@@ -830,7 +838,7 @@ public class ItemInventory : BasePopupWindow {
             UIButtonMessage btnmsg = subobj.GetComponent<UIButtonMessage>();
             if (btnmsg) {
                 btnmsg.m_iUserData = iIndexOfItemID;
-                btnmsg.m_UniqueId = enchantitem.m_ObjectType;
+                btnmsg.m_UniqueId = (ulong)enchantitem.m_ObjectType;
             }
         }
 
@@ -845,9 +853,9 @@ public class ItemInventory : BasePopupWindow {
         if (btnmsg) {
             btnmsg.m_iUserData = iIndexOfItemID;
             if (itemxml != null) {
-                btnmsg.m_UniqueId = itemxml.m_ObjectType;
+                btnmsg.m_UniqueId = (ulong)itemxml.m_ObjectType;
             } else {
-                btnmsg.m_UniqueId = ObjectTypeEnum.NONE;
+                btnmsg.m_UniqueId = (ulong)ObjectTypeEnum.NONE;
             }
         }
         Transform childindex = btnobj.transform.FindChild("CurrencyType");

@@ -42,7 +42,7 @@ public partial class ManualOrder
 
         // First tap picks the unit on the tile; the second tap, on any occupied tile, sends the
         // picked units there and resets to the first-tap state.
-        if(_state == ManualOrderEnum.Manual_Invalid)
+        if(_state == ManualOrderEnum.None)
         {
             // The last object in the cell is taken as the leader of the units standing there.
             IsoObject ioTeamLeader = objmgr.m_ObjectCell[iloc].GetLast();
@@ -58,13 +58,13 @@ public partial class ManualOrder
 
             var moveSuccess = ProcessManualOrder(ioTeamLeader, inMapLoc);
 
-            _state = ManualOrderEnum.Manual_PlayManualAttack;
+            _state = ManualOrderEnum.Attack;
         }
-        else if (_state == ManualOrderEnum.Manual_PlayManualAttack)
+        else if (_state == ManualOrderEnum.Attack)
         {
             OrderManualMode(inMapLoc);
             _idlist.Clear();
-            _state = ManualOrderEnum.Manual_Invalid;
+            _state = ManualOrderEnum.None;
         }
 
         return true;

@@ -17,6 +17,7 @@ public partial class MissionManager
     }
 
     public static int MAX_MISSION_COUNT = 5;
+    public Dictionary<MissionTypeEnum, SceneMissionICO> m_kSceneMissions;
 
     /// <summary>
     /// A mission can finish only while the current level is below MAX_MISSION_COUNT and the target

@@ -584,7 +584,7 @@ public class MyAni
   }
   public void ResetCrossFade(string clipName) { this.ResetState(clipName); }
   public void StopCallAni(string clipName) { this.ResetState(clipName); }
-  public void RestoreAni2(string clipName) { this.ResetState(clipName); }
+  public void RestoreAni2(string clipName = "run") { this.ResetState(clipName); }
   public void Rewind(string clipName) { this.ResetState(clipName); }
 
   // The next Play recomputes the facing from the move direction.

@@ -395,7 +395,7 @@ public class MyGameManager : MonoBehaviour
 
         IsoObjectCursor.Purge();
 
-        Zone.clearForMemory();
+        Zone.ResetBackGround();
     }
 
     /// <summary>

@@ -17,6 +17,8 @@ public class MailInfo
 	public ulong m_fromPlayerId;
 	public EventTypeEnum m_evtType;
 	public EventRewardTypeEnum m_evtRewardType;
+	// Guild mails carry the guild's name as their text.
+	public string GuildName { get { return m_message; } }
 	public MailInfo(bool newMail, int count, int itemLv, ulong mailId, MailTypeEnum mailType, string msg, ObjectTypeEnum objType, int remainTime, ulong fromPlayerId, EventTypeEnum evtType, EventRewardTypeEnum evtRewardType)
 	{
 		m_newMail = newMail;

@@ -62,24 +62,24 @@ public class MyScreen {
         float ma = vb.x;
 
         // Picks a side band. Any value other than 1, 2 or 3 falls to the bottom band.
-        int rr= DRandom.Range(1, 4);
+        int rr= DRandom.Instance.Range(1, 4);
         if (rr == 1) {
             // Points land between add and 2*add past the edge, and the band is widened by 2*add so
             // the corners are covered.
-            float xx = DRandom.Range(ka-2*add, ka-add);
-            float zz = DRandom.Range(ja - 2 * add, la + 2 * add);
+            float xx = DRandom.Instance.Range(ka-2*add, ka-add);
+            float zz = DRandom.Instance.Range(ja - 2 * add, la + 2 * add);
             return new Vector3(xx, 0, zz);
         } else if (rr ==2) {
-            float xx = DRandom.Range(ka - 2 * add, ma + 2 * add);
-            float zz = DRandom.Range(la + add, la + 2 * add);
+            float xx = DRandom.Instance.Range(ka - 2 * add, ma + 2 * add);
+            float zz = DRandom.Instance.Range(la + add, la + 2 * add);
             return new Vector3(xx, 0, zz);
         }else if (rr == 3) {
-            float xx = DRandom.Range(ma + add, ma + 2 * add);
-            float zz = DRandom.Range(ja - 2 * add, la + 2 * add);
+            float xx = DRandom.Instance.Range(ma + add, ma + 2 * add);
+            float zz = DRandom.Instance.Range(ja - 2 * add, la + 2 * add);
             return new Vector3(xx, 0, zz);
         }else {
-            float xx = DRandom.Range(ka - 2 * add, ma + 2 * add);
-            float zz = DRandom.Range(ja - 2 * add, ja - add);
+            float xx = DRandom.Instance.Range(ka - 2 * add, ma + 2 * add);
+            float zz = DRandom.Instance.Range(ja - 2 * add, ja - add);
             return new Vector3(xx, 0, zz);
         }
     }

@@ -619,7 +619,7 @@ public class MySerializer
                 MyGuid strGuid = new MyGuid(objectBuffer.m_GuidObjectDefString);
                 IsoDefObjectSet defSet = IsoMapManager.m_ObjectLayer.GetObjectSet();
 
-                GameObject go = defSet.GetObject(strGuid);
+                GameObject go = defSet.GetPrefabByGuid(strGuid);
                 IsoObject io = go.GetComponent<IsoObject>();
                 IsoObject retObject = null;
 

@@ -376,7 +376,7 @@ public partial class MyUIManager : MonoBehaviour
 	{
 		// In create-edit mode nothing runs until an active player exists, because the later steps
 		// read from the player's map.
-		if( IsoMapManager.m_ObjectLayer.m_ObjectEditMode == ObjEditMode.Create )
+		if( IsoMapManager.m_ObjectLayer.m_ObjectEditMode == ObjectEditModeEnum.Build )
 		{
 			if( MyGameManager.instance.m_ActivePlayer == null )
 				return;

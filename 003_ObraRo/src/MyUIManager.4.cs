@@ -436,7 +436,7 @@ public partial class MyUIManager : MonoBehaviour
                 "NotEnough_Token_MoveToShop", szOkFunc, szCancelFunc);
     }
 
-    public void OpenNotEnoughCashWindow(GameObject eventReceiver, string szOkFunc, string szCancelFunc)
+    public void OpenNotEnoughCashWindow(GameObject eventReceiver, string szOkFunc, string szCancelFunc = "")
     {
         PopupSpecialWindow msgBox = PopupSpecialWindow.GetValidWindow();
         if (msgBox)
@@ -461,7 +461,7 @@ public partial class MyUIManager : MonoBehaviour
                 "Confirm_leave", szOkFunc, szCancelFunc);
     }
 
-    public void OpenNotEnoughHeroWindow(GameObject eventReceiver, string szOkFunc, string szCancelFunc)
+    public void OpenNotEnoughHeroWindow(GameObject eventReceiver, string szOkFunc, string szCancelFunc = "")
     {
         PopupSpecialWindow msgBox = PopupSpecialWindow.GetValidWindow();
         if (msgBox)

@@ -200,7 +200,7 @@ public class NewTutorial : MonoBehaviour, IProcConditionEventHandler
     public void ProcessConditionEventMsg(object val)
     {
         // 1. process end condition
-        if( ProcConditionHelper.CheckSubConditions(m_EndCondition, (ProcCondition)(val)) )
+        if( ProcConditionHelper.IsSameCondition(m_EndCondition, (ProcCondition)(val)) )
         {
             EndTutorial();
             return;

@@ -15,6 +15,7 @@ public class TutorStepEvent
 
     [HideInInspector]
     public int m_BackupTargetLayer = -1;
+    public bool m_bNeedChangeZone;   // the target was moved onto the step's layer; put it back after
 }
 
 public class ToUpdatePosObject
@@ -329,7 +330,7 @@ public class NewTutorialManager : MonoBehaviour, IProcConditionEventHandler
             if (tutorial.IsComplete())
                 continue;
 
-            if (ProcConditionHelper.CheckSubConditions(procCondition, tutorial.m_StartCondition))
+            if (ProcConditionHelper.IsSameCondition(procCondition, tutorial.m_StartCondition))
             {
                 if (ProcConditionHelper.CheckSubConditions(tutorial.m_StartSubConditions))
                 {

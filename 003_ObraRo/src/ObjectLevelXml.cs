@@ -113,4 +113,9 @@ public class ObjectLevelXml
         return ft / 3600f;
     }
 
+    // The same rate per minute, e.g. 7200 per hour gives 120.
+    public float GetRewardCountPerMinute()
+    {
+        return GetProduceUnitPerSecond() * 60f;
+    }
 }

@@ -350,6 +350,18 @@ public class Overlay
 		}
 	}
 
+	// Production info: the produced type's mark with its level.
+	public void SetProduceData_Production( IsoObject isoObject, bool bShowTime, ObjectTypeEnum markType, int iMarkId, int iMaxTime )
+	{
+		AddWithMark( isoObject, bShowTime, markType, iMarkId, iMaxTime );
+	}
+
+	// A unit that already has its bar needs no new one.
+	public bool SetOverlayDataAndShow_SkillBar( IsoObject isoObject )
+	{
+		return Contains( isoObject );
+	}
+
 	public bool Contains( IsoObject isoObject )
 	{
 		return this.m_Components.ContainsKey( isoObject );

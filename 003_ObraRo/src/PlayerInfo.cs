@@ -651,7 +651,7 @@ public class PlayerInfo
     {
         MyHeroList item = new MyHeroList
         {
-            dds = MyGameManager.instance.m_ActivePlayer.daa,
+            m_level = GetHeroLevel(objType),
             m_HeroType = objType,
             m_uid = objKey
         };
@@ -664,7 +664,7 @@ public class PlayerInfo
         GameClient activePlayer = MyGameManager.instance.m_ActivePlayer;
         // In the player's own world the key comes from the live map. Elsewhere it comes from
         // heroList, first match by type. It returns 0 when nothing is found.
-        if (activePlayer.czx.fqa == ZoneType.MYWORLD)
+        if (activePlayer.czx.zoneType == ZoneType.MYWORLD)
         {
             Dictionary<ulong, IsoObject> dictionary = activePlayer.mli(objType);
             if (dictionary != null)
@@ -693,7 +693,7 @@ public class PlayerInfo
     {
         GameClient activePlayer = MyGameManager.instance.m_ActivePlayer;
         // The level source follows the same zone rule as GetObjectKey.
-        if (activePlayer.czx.fqa == ZoneType.MYWORLD)
+        if (activePlayer.czx.zoneType == ZoneType.MYWORLD)
         {
             Dictionary<ulong, IsoObject> dictionary = activePlayer.mli(objType);
             if (dictionary != null)
@@ -710,7 +710,7 @@ public class PlayerInfo
             {
                 if (objType == this.heroList[i].m_HeroType)
                 {
-                    return this.heroList[i].dds;
+                    return this.heroList[i].m_level;
                 }
             }
         }
@@ -852,7 +852,7 @@ public class PlayerInfo
         {
             // Neither the guild house nor the extra hero is added while attacking in
             // ATTACKMYWORLD, or when czx is null.
-            if (MyGameManager.instance.m_ActivePlayer.czx.fqa != ZoneType.ATTACKMYWORLD)
+            if (MyGameManager.instance.m_ActivePlayer.czx.zoneType != ZoneType.ATTACKMYWORLD)
             {
                 this.AddGuildHouseUnit();
                 this.AddExtraHeroUnit();
@@ -1006,10 +1006,17 @@ public class PlayerInfo
     public List<BattleHistoryItemData> m_defenceHistoryList { get { return defenceHistory; } }
     public Dictionary<int, ClearPveAttackMap> m_ClearPveMapDic { get { return clearedPveMaps; } }
     public Dictionary<int, ClearPveAttackMap> m_MapClearList { get { return clearedPveMaps; } }
+    public List<UsedUnitInfo> UsedObjectList { get { return attackUnits; } }
 
     public int GetAIObjAnyLevel(ObjectTypeEnum objType)
     {
         return GetTypeValue(objType);
+    }
+
+    // A finished build or upgrade gives the zone's experience for it.
+    public bool OnBuildingComplete(AIObject aio, ExpEnum expEnum)
+    {
+        return this.gameClient.m_Zone.AddExperience(aio, expEnum);
     }
 
     public UsedUnitInfo GetUsedUnitByUsingSlotType(AttackUnitSlotType slotNum)

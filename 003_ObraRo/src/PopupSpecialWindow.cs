@@ -641,7 +641,7 @@ public class ProcCondition
     [System.NonSerialized]
     public UInt64 faq = 0;
 
-    public ProcCondition(ProcConditionType type, string val, UInt64 uiFAQ = 0)
+    public ProcCondition(ProcConditionType type, string val = "", UInt64 uiFAQ = 0)
     {
         m_conditionType = type;
         m_val = val;

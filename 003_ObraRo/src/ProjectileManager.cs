@@ -56,4 +56,32 @@ public class ProjectileManager
     this.AddProjectile(component);
     return component;
   }
+
+  // The short form shoots a plain projectile (not a missile) from srcPos.
+  public MyProjectile ShootProjectile(ObjectTypeEnum bulletType, Vector3 srcPos, Quaternion srcQua, AIObject sourceObject, AIObject targetObject, AudioClip audioclip = null)
+  {
+    return this.ShootProjectile(bulletType, srcPos, srcQua, sourceObject, targetObject, audioclip, false, Vector3.zero);
+  }
+
+  // ShootProjectile under the names other callers use; the short form shoots a plain (not
+  // missile) projectile from srcPos.
+  public MyProjectile CreateProjectile(ObjectTypeEnum bulletType, Vector3 srcPos, Quaternion srcQua, AIObject sourceObject, AIObject targetObject, AudioClip audioclip, bool isMissile, Vector3 launchPosition)
+  {
+    return this.ShootProjectile(bulletType, srcPos, srcQua, sourceObject, targetObject, audioclip, isMissile, launchPosition);
+  }
+
+  public MyProjectile FireSingleProj(ObjectTypeEnum bulletType, Vector3 srcPos, Quaternion srcQua, AIObject sourceObject, AIObject targetObject, AudioClip audioclip, bool isMissile, Vector3 launchPosition)
+  {
+    return this.ShootProjectile(bulletType, srcPos, srcQua, sourceObject, targetObject, audioclip, isMissile, launchPosition);
+  }
+
+  public MyProjectile AddNew(ObjectTypeEnum bulletType, Vector3 srcPos, Quaternion srcQua, AIObject sourceObject, AIObject targetObject)
+  {
+    return this.ShootProjectile(bulletType, srcPos, srcQua, sourceObject, targetObject);
+  }
+
+  public MyProjectile egh(ObjectTypeEnum bulletType, Vector3 srcPos, Quaternion srcQua, AIObject sourceObject, AIObject targetObject)
+  {
+    return this.AddNew(bulletType, srcPos, srcQua, sourceObject, targetObject);
+  }
 }

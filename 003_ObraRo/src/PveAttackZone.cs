@@ -12,6 +12,10 @@ public class PveAttackZone : BattleZone
     /// </summary>
     private PveMapXml m_StageMap = null;
 
+    // The attacking player (MY) and the stage's defender (CHAMPION).
+    private GameClient zonePve { get { return m_MyOwner; } }
+    private GameClient zonePveDef { get { return m_EnemyOwner; } }
+
     public PveAttackZone(GameClient client, CopiedPlayer copiedPlayer, PveMapXml stageMap)
         : base(client, copiedPlayer)
     {
@@ -116,7 +120,7 @@ public class PveAttackZone : BattleZone
     public override bool IsGameOver()
     {
         // True while any moving unit or hero remains in the attacker zone's objects.
-        foreach (KeyValuePair<ulong, IsoObject> pair in this.zonePve.m_DicIO)
+        foreach (KeyValuePair<ulong, IsoObject> pair in this.zonePve.m_dicTotalObject)
         {
             if (pair.Value.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.MOVEUNIT ||
                 pair.Value.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
@@ -130,7 +134,7 @@ public class PveAttackZone : BattleZone
 
     public override bool HasObjectGroup(ObjectGroupEnum objectGroupEnum)
     {
-        foreach (KeyValuePair<ulong, IsoObject> pair in this.zonePve.m_DicIO)
+        foreach (KeyValuePair<ulong, IsoObject> pair in this.zonePve.m_dicTotalObject)
         {
             if (pair.Value.m_AIO.m_AIRecord.m_ObjectGroupEnum == objectGroupEnum)
             {

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using GameProtocol;
+// A PvE map is stored as the enemy player record it stands for.
+using __n907fc8ee5625eb4ce539e155 = GameProtocol.SNPlayer;
 using ObraRo;
 using UnityEngine;
 
@@ -13,7 +15,19 @@ public partial class PveMapFileManager
   private const int TRIAL_VERSION_COUNT = 100;
   public PVEMAPSAVE_STATE m_PveMapSaveState;
   public int m_CurLevelNo;
+  // The map of m_CurLevelNo, read by LoadQueueFile.
+  public __n907fc8ee5625eb4ce539e155 m_MapMaxInfo;
   public static PveMapFileManager instance = new PveMapFileManager();
+  public static PveMapFileManager Instance { get { return instance; } }
+  public static PveMapFileManager egu { get { return instance; } }
+  // Names other callers use for the members here.
+  public PVEMAPSAVE_STATE m_savestate { get { return m_PveMapSaveState; } set { m_PveMapSaveState = value; } }
+  public PVEMAPSAVE_STATE pveMapSaveState { get { return m_PveMapSaveState; } set { m_PveMapSaveState = value; } }
+  public PVEMAPSAVE_STATE egv { get { return m_PveMapSaveState; } set { m_PveMapSaveState = value; } }
+  public int serverPveMapID { get { return m_CurLevelNo; } }
+  public bool IsSameMapID(int mapID) { return IsSameLevel(mapID); }
+  // The checksum of the map file, as LoadQueueFile gives it.
+  public string mos(int mapID) { return LoadQueueFile(mapID); }
 
   public bool IsSameLevel(int level)
   {

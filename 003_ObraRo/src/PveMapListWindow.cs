@@ -570,7 +570,7 @@ public class PveMapListWindow : BasePopupWindow
 
             // 스크린상의 다음 맵이 보이도록 스크롤 시키기
             Camera cam = m_ListCarmeraGO.GetComponent<Camera>();
-            Bounds localBounds = NGUIMath.CalculateRelativeBounds(mapItem.transform, true);
+            Bounds localBounds = NGUIMath.CalculateRelativeWidgetBounds(mapItem.transform, true);
             Matrix4x4 localToWorldMatrix = mapItem.transform.localToWorldMatrix;
 
             // One row step in world space: the item's height plus twice the table's vertical

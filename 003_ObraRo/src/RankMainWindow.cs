@@ -388,7 +388,7 @@ public class RankMainWindow : BasePopupWindow
 			newItem.transform.parent = m_LeagueRankTableGO.transform;
 			
 			LeagueRankListItem listItem = newItem.GetComponent<LeagueRankListItem>();
-			listItem.SetInfo(src.m_curRank, src.m_playerId, src.m_guildName, src.m_symbolTextureName, src.m_playerName, src.m_honorPoint, src.m_leagueMark, src.m_playerLv);
+			listItem.SetInfo(src.m_curRank, src.m_prevRank, src.m_playerId, src.m_playerLv, src.m_playerName, src.m_guildMarkId, src.m_guildName, src.m_honorPoint);
 			
 			m_LeagueRankListItems.Add(newItem);
 		}
@@ -675,8 +675,8 @@ public class RankMainWindow : BasePopupWindow
 		
 		PlayerRankListItem listItem = newItem.GetComponent<PlayerRankListItem>();
 		
-		listItem.SetInfo(player.m_curRank, player.m_playerId, player.m_playerLv
-		, player.m_playerName, player.m_klass, player.m_honorPoint, player.m_guildName, player.m_playerId, player.m_bLogin, bMine);
+		listItem.SetInfo(player.m_playerId, player.m_curRank, player.m_playerLv
+		, player.m_playerName, player.m_guildMarkId, player.m_guildName, player.m_honorPoint, player.m_curRank, player.m_prevRank, bMine);
 		
 		m_PlayerRankListItems.Add(newItem);
 	}

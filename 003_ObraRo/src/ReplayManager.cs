@@ -1,11 +1,15 @@
 using System.Collections;
 using GameProtocol;
+// The enemy player record the replay data holds (__nc3cc23dd4a7202e19f344b6a.__ndbc1b4c900ffe48d575b5da5).
+using __n907fc8ee5625eb4ce539e155 = GameProtocol.SNPlayer;
 using UnityEngine;
 
 public partial class ReplayManager : MonoBehaviour
 {
   private const float m_Version = 1f;
   private StateCommandQueue m_Queue;
+  // The enemy player of the next recording, set by SetSaveTempEnemyData and used once.
+  private __n907fc8ee5625eb4ce539e155 m_TempEnemy;
   /// <summary>
   /// Created on first use.
   /// </summary>

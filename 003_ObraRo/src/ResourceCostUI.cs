@@ -206,7 +206,7 @@ public class ResourceCostUI : MonoBehaviour
 		}
 	}
 	
-	public void SetChangedCost(RscTypeEnum rsctype, int iOriginCost, int iChangedCost, string szPostAdd, bool bCheckEnoughMoney, bool bPlusShow = false)
+	public void SetChangedCost(RscTypeEnum rsctype, int iOriginCost, int iChangedCost, string szPostAdd, bool bCheckEnoughMoney = true, bool bPlusShow = false)
 	{
 		m_bHaveValidSetting = false;
 		

@@ -682,8 +682,7 @@ public class RscMine : AIBuilding
             A.__n14c85afd45ee6028313acea4 replayData = new A.__n14c85afd45ee6028313acea4();
             {
                 replayData.__ndbc1b4c900ffe48d575b5da5 = 4u;
-                // This assignment overwrites the value written on the line above.
-                replayData.__ndbc1b4c900ffe48d575b5da5 = (uint)m_IO.m_UniqueId;
+                replayData.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
             }
             bool bAdded = ReplayManager.Instance.Add(replayData);
         }

@@ -14,7 +14,6 @@ public enum SelectEnum
 	Drag,
 	CHECK_STATION,
 	NEW,
-	NORMAL,
 	MOVE,
 	MOVE_NEW,
 	MOVE_WALL,
@@ -22,7 +21,6 @@ public enum SelectEnum
 	MOVE_KEEP_NEW,
 	SELECT_DIMM,
 	ENV_BUY,
-	FREE,
 	WITH_TARGET,
 	WITH_TARGET_HAS_TOUCH_FOCUS,
 	WITH_TARGET_HAS_STEADY_TOUCH_FOCUS,
@@ -33,4 +31,8 @@ public enum SelectEnum
 	WAIT_FOR_WORLD_POS_BUILD,
 	WITH_TARGET_HAS_STEADY_TOUCH_SELECTED_WALLS,
 	GoldStore,
+	// SelectManager sets FREE when nothing is selected and WITH_TARGET once a target is; the
+	// touch handlers test NONE and NORMAL for those states.
+	FREE = NONE,
+	NORMAL = WITH_TARGET,
 }

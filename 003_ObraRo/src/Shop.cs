@@ -387,7 +387,7 @@ public class Shop : BasePopupWindow
 	{
         //> Condition check
         bool bPopMessage = true;
-        if (MyGameManager.instance.GameStage.currentState != GameStageFsm.GameStageState.NormalMyWorld)
+        if (!MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld))
 		{
             if (m_CurState != ShopEnum.Hero && m_bShowJustStamina == false)
 			{
@@ -581,7 +581,7 @@ public class Shop : BasePopupWindow
 								GameObject shopitem = AddListItem(m_ListScrollPanelItem.Count);
 								ShopItemBase itemscript = shopitem.GetComponent<ShopItemBase>();
 								string cashval = InAppList[index].strPrice;
-								itemscript.SetCashItem(itemShop, cashval, InAppList[index].pid, InAppList[index].price);
+								itemscript.SetCashItem(itemShop, cashval, InAppList[index].pid, InAppList[index].count);
 								itemscript.SetEventMsg(gameObject, "OnShopItemSelected");
 							}
 						}

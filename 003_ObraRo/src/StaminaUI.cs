@@ -179,7 +179,7 @@ public class StaminaUI : MonoBehaviour
 
                 if (m_LabelStaminaBuff != null)
                 {
-                    int matched = MyGameManager.instance.m_ActivePlayer.m_CarrierBuff.MatchedBuff(BuffSkillTypeEnum.STAMINA_REDUCE, false);
+                    int matched = MyGameManager.instance.m_ActivePlayer.m_CarrierBuff.GetBuffSkillValue(BuffSkillTypeEnum.STAMINA_REDUCE, false);
                     // The buff label appears only while the countdown shows and a stamina-reduce
                     // buff matches.
                     if (matched > 0)
@@ -222,7 +222,7 @@ public class StaminaUI : MonoBehaviour
 
         float defaulttime = m_fStaminaRestoreTime;
 
-        int matched = MyGameManager.instance.m_ActivePlayer.m_CarrierBuff.MatchedBuff(BuffSkillTypeEnum.STAMINA_REDUCE, false);
+        int matched = MyGameManager.instance.m_ActivePlayer.m_CarrierBuff.GetBuffSkillValue(BuffSkillTypeEnum.STAMINA_REDUCE, false);
         if (matched > 0)
         {
             float matchedtime = m_fStaminaRestoreTime * matched * 0.01f;

@@ -87,9 +87,9 @@ public partial class StateCommand
     Vector2 centerVectorFromCellIndex = IsoMapManager.m_ObjectLayer.GetVector2FromCellIndex(StateCommand.m_tempCommand.__ne77b9a9ae9e30b0dbdb6f510);
     IsoObject isoObject = (IsoObject) null;
     bool removeOldBody = false;
-    Relation newRelation = GenerateID.GetRelationOfExistentationID(StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    Relation newRelation = GenerateID.GetRelationOfExistentationID(StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     // A failed spawn ends the game, because the replay can no longer match the recording.
-    if (!IsoMapManager.m_ObjectLayer.SpawnObject(component.gameObject, centerVectorFromCellIndex, out isoObject, StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5, newRelation, index, removeOldBody))
+    if (!IsoMapManager.m_ObjectLayer.SpawnObject(component.gameObject, centerVectorFromCellIndex, out isoObject, StateCommand.m_tempCommand.__n051e035252be9931151b6eb5, newRelation, index, removeOldBody))
       MyGameManager.MustQuitGame("replay spawn error");
     // The spawned object is brought to the recorded level before it is used.
     isoObject.m_AIO.LevelUp(index);
@@ -102,7 +102,7 @@ public partial class StateCommand
 
   public static void SimMoveState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     // A command for an object that no longer exists is skipped silently. The other handlers do the
     // same.
     if ((Object) objectByOid == (Object) null)
@@ -114,7 +114,7 @@ public partial class StateCommand
 
   public static void SimReturnToBaseStateCommand_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -123,7 +123,7 @@ public partial class StateCommand
 
   public static void SimShortAttackState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -132,7 +132,7 @@ public partial class StateCommand
 
   public static void SimDeadState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -141,7 +141,7 @@ public partial class StateCommand
 
   public static void SimRotateTurretState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -150,7 +150,7 @@ public partial class StateCommand
 
   public static void SimTowerAttackState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -159,7 +159,7 @@ public partial class StateCommand
 
   public static void SimLongAttackState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -168,7 +168,7 @@ public partial class StateCommand
 
   public static void SimIdleStateCommand_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -177,7 +177,7 @@ public partial class StateCommand
 
   public static void SimFlyState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -186,7 +186,7 @@ public partial class StateCommand
 
   public static void MoveOnWallStateCommand_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -195,7 +195,7 @@ public partial class StateCommand
 
   public static void MineBombExplodeState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     // This state is entered without handing over the command.
@@ -204,7 +204,7 @@ public partial class StateCommand
 
   public static void SimTowerSkillExecuteState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -213,7 +213,7 @@ public partial class StateCommand
 
   public static void SimSkillExecuteState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     objectByOid.m_AIO.m_TempStateCommand = StateCommand.m_tempCommand;
@@ -222,7 +222,7 @@ public partial class StateCommand
 
   public static void SimDisableSkillState_DoAction()
   {
-    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__ndbc1b4c900ffe48d575b5da5);
+    IsoObject objectByOid = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong) StateCommand.m_tempCommand.__n051e035252be9931151b6eb5);
     if ((Object) objectByOid == (Object) null)
       return;
     // Applies the disabled state directly rather than going through a state change on the object.

@@ -649,7 +649,7 @@ public class TemptationManager : MonoBehaviour
     /// m_bRet is true only when everything is covered, or when the player accepts paying the
     /// shortfall in cash and can afford it.
     /// </summary>
-    public static System.Collections.IEnumerator CheckRsc(GameObject eventRcv, int iCash, int iGold, int iLumber)
+    public static System.Collections.IEnumerator CheckRsc(GameObject eventRcv, int iCash, int iGold = 0, int iLumber = 0)
     {
         m_iCash = 0;
         m_iGold = 0;

@@ -108,6 +108,8 @@ public class UIMovePos : MonoBehaviour
         m_bStart = true;
     }
 
+    public void StartMove() { Play(true); }
+
     public bool IsPlaying()
     {
         return m_bPlay;

@@ -795,7 +795,7 @@ public class UnitUpgradeWindow : TabWindowBase
 		if(uType == ObjectTypeEnum.NONE)
 			yield break;
 		
-        if (!MyUIManager.instance.CheckCanUnitUpgrade(m_TargetItem.m_ObjectType, m_TargetItem.m_Level, true, true, m_ParentAI.Level))
+        if (!MyUIManager.instance.CheckCanUnitUpgrade(m_TargetItem.m_ObjectType, m_TargetItem.m_Level, true, true, m_ParentAI.Level, true, true))
 		{
 			yield break;
 		}

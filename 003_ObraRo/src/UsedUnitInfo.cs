@@ -23,6 +23,9 @@ public class UsedUnitInfo
     public bool m_bProtected = false;
 
     public ulong m_HelperUniqId = 0;
+    public bool m_bLocked { get { return m_bProtected; } }
+    // Units the server handed out carry their item key.
+    public bool m_IsFromServer { get { return m_Uid != 0; } }
 }
 
 public class MyHeroList

@@ -64,7 +64,7 @@ public class VisitMenuManager : MonoBehaviour
 
 	public IEnumerator OnClickGoHome(GameObject sender)
 	{
-		MyUIManager.instance.m_InGameLoadManager.Activate();
+		MyUIManager.instance.m_InGameLoadManager.Activate(true);
 
         // The one-second wait gives the loading screen time to appear before the state check and
         // the request.

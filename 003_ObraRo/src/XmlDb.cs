@@ -13,6 +13,7 @@ public class XmlDb : MonoBehaviour
 	public ExpXmlDb m_ExpXmlDb;
 	public ObjDescriptionXmlDb m_ObjDescriptionXmlDb;
 	public ItemXmlDb m_ItemXmlDb;
+	public GoodsCostXmlDb m_GoodsCostXmlDb;
 	public MissionXmlDb m_MissionXmlDb;
 	public PveXmlDb m_PveXmlDb;
 	public RsaXmlDb m_RsaXmlDb;
@@ -63,6 +64,7 @@ public class XmlDb : MonoBehaviour
 		m_ExpXmlDb = this.gameObject.GetComponent<ExpXmlDb>();
 		m_ObjDescriptionXmlDb = this.gameObject.GetComponent<ObjDescriptionXmlDb>();
 		m_ItemXmlDb = this.gameObject.GetComponent<ItemXmlDb>();
+		m_GoodsCostXmlDb = this.gameObject.GetComponent<GoodsCostXmlDb>();
 		m_MissionXmlDb = this.gameObject.GetComponent<MissionXmlDb>();
 		m_PveXmlDb = this.gameObject.GetComponent<PveXmlDb>();
 		m_RsaXmlDb = this.gameObject.GetComponent<RsaXmlDb>();
@@ -110,6 +112,7 @@ public class XmlDb : MonoBehaviour
 		// Takes the AI record table as input, so it must run after m_AIRecordXmlDb.BuildDic.
 		m_ProperTargetXmlDb.BuildDic(m_AIRecordXmlDb);
 		m_ItemXmlDb.BuildDic();
+		m_GoodsCostXmlDb.BuildDic();
 		m_MissionXmlDb.BuildDic();
 		m_PveXmlDb.BuildDic();
 		// Loads the RSA public key; an empty key is swallowed, so the provider falls back to its

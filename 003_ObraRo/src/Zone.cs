@@ -77,6 +77,7 @@ public abstract class Zone
 	public AIObject GetSpawnObject(Relation relation) { return GetSelfAIObject(relation); }
 	public AIObject GetRelation(Relation relation) { return GetSelfAIObject(relation); }
 	public bool OnConstructionEnd(AIObject aio, ExpEnum expEnum) { return AddExperience(aio, expEnum); }
+	public bool IncreaseForBuild(AIObject aio, ExpEnum expEnum) { return AddExperience(aio, expEnum); }
 	public ZoneType zoneType { get { return m_ZoneType; } }
 	public ZoneState m_zoneState { get { return m_ZoneState; } set { m_ZoneState = value; } }
 
@@ -84,6 +85,17 @@ public abstract class Zone
 	public bool IsReplay() { return this is ReplayZone; }
 	public bool IsReplayMode_Play() { return IsReplay(); }
 	public bool IsBattle() { return this is BattleZone; }
+	// Replay playback drives units through the Sim states and records nothing: idle and
+	// production states are not entered, units leave at once when the war ends.
+	public bool fqh() { return IsReplay(); }
+	public bool mri() { return IsReplay(); }
+	public bool IsSimul() { return IsReplay(); }
+	// A live battle: passive skills answer hits and units strike back.
+	public bool mrj() { return IsBattle(); }
+	// Ambient effects (rain, sleeping workers) are left out of battles and replays.
+	public bool mrk() { return IsBattle() || IsReplay(); }
+	// Abnormal effects (stun, poison, ...) exist only in combat.
+	public bool canUseAbnormalMaiFu() { return IsBattle() || IsReplay(); }
 
 	/// <summary>
 	/// A collect reply gives the owner's new total of rscType, already counted by the server, so

@@ -101,7 +101,7 @@ public class tkOverlayManager : MonoBehaviour
 
   public void UpdateSkillBar()
   {
-    this.m_OverlayList[OverlayKind.SkillTime].UpdateValueSpriteByType();
+    this.m_OverlayList[OverlayKind.SkillTime].UpdatePositions();
   }
 
   public void UpdateAll()
@@ -109,7 +109,7 @@ public class tkOverlayManager : MonoBehaviour
     using (Dictionary<OverlayKind, tkOverlay>.Enumerator enumerator = this.m_OverlayList.GetEnumerator())
     {
       while (enumerator.MoveNext())
-        enumerator.Current.Value.UpdateValueSpriteByType();
+        enumerator.Current.Value.UpdatePositions();
     }
   }
 

@@ -1,4 +1,8 @@
+using System;
+using System.Collections;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using GameMessages;
 using ProtoBuf;
 using ProtoBuf.Meta;
@@ -99,6 +103,53 @@ namespace ObraRo.Tests
             model.Serialize(again, back);
             Assert.Equal(first.ToArray(), again.ToArray());
             Assert.Equal("extra", Extensible.GetValue<string>(back, 15));
+        }
+        private static object Filled(Type type, ref int seed, int depth)
+        {
+            seed++;
+            if (type == typeof(int)) return seed * 3 - 50;
+            if (type == typeof(uint)) return (uint)seed * 7;
+            if (type == typeof(ulong)) return (ulong)seed * 1000000007UL;
+            if (type == typeof(bool)) return seed % 2 == 0;
+            if (type == typeof(string)) return "s" + seed;
+            if (type == typeof(float)) return seed * 0.5f;
+            if (type.IsEnum) { var values = Enum.GetValues(type); return values.GetValue(seed % values.Length); }
+            if (depth > 3) return null;
+            var o = Activator.CreateInstance(type);
+            foreach (var p in type.GetProperties().Where(p => p.GetCustomAttribute<ProtoMemberAttribute>() != null))
+            {
+                if (p.GetValue(o) is IList list)
+                    for (int i = 0; i < 2; i++) { var v = Filled(p.PropertyType.GetGenericArguments()[0], ref seed, depth + 1); if (v != null) list.Add(v); }
+                else if (p.CanWrite && !typeof(IList).IsAssignableFrom(p.PropertyType)) p.SetValue(o, Filled(p.PropertyType, ref seed, depth + 1));
+            }
+            return o;
+        }
+
+        private static byte[] Bytes(TypeModel model, object value)
+        {
+            var stream = new MemoryStream();
+            model.Serialize(stream, value);
+            return stream.ToArray();
+        }
+
+        [Fact]
+        public void EveryContractTheModelKnowsMeansTheSameToBothModels()
+        {
+            var model = new GameProtocolModel();
+            var runtime = RuntimeTypeModel.Create();
+            int seed = 0, checkedTypes = 0;
+            var types = typeof(GameProtocolModel).Assembly.GetTypes().Concat(typeof(WorldSnapshot).Assembly.GetTypes())
+                .Where(t => !t.IsEnum && t.GetCustomAttribute<ProtoContractAttribute>() != null && model.IsDefined(t));
+            foreach (var type in types)
+            {
+                var value = Filled(type, ref seed, 0);
+                var viaRuntime = runtime.Deserialize(new MemoryStream(Bytes(model, value)), null, type);
+                var viaModel = model.Deserialize(new MemoryStream(Bytes(runtime, value)), null, type);
+                Assert.True(Bytes(runtime, value).SequenceEqual(Bytes(runtime, viaRuntime)), type.FullName);
+                Assert.True(Bytes(runtime, value).SequenceEqual(Bytes(runtime, viaModel)), type.FullName);
+                checkedTypes++;
+            }
+            Assert.True(checkedTypes > 600);
         }
     }
 }

@@ -57,5 +57,44 @@ namespace ObraRo.Tests
             Assert.Null(GameObject.Find("FadeInOut"));
             Assert.Equal(1, called);
         }
+
+        // GoodsCostXmlDb: the guild-creation cost comes from its row; a kind with no row costs 0,
+        // and a kind listed twice is a table error.
+        [Fact]
+        public void GoodsCostIsLookedUpByKindAndRepeatsAreRefused()
+        {
+            var db = new GameObject("xml").AddComponent<GoodsCostXmlDb>();
+            db.m_List.Add(new GoodsCostXml { m_Type = GoodsCostXml.TypeEnum.GuildCreate, m_Cost = 500 });
+            db.BuildDic();
+            Assert.Equal(500, db.GetGoodsCost(GoodsCostXml.TypeEnum.GuildCreate));
+            Assert.Equal(0, db.GetGoodsCost(GoodsCostXml.TypeEnum.NONE));
+            db.m_List.Add(new GoodsCostXml { m_Type = GoodsCostXml.TypeEnum.GuildCreate, m_Cost = 1 });
+            Assert.ThrowsAny<System.Exception>(() => db.BuildDic());
+        }
+
+        // GameStageFsm saves the HQ level as NowStage when the player leaves his world; the next
+        // account reads it back.
+        [Fact]
+        public void SavedStageIsReadByTheNextAccount()
+        {
+            var account = new PlayerAccount();
+            account.NowStage = 7;
+            account.Save();
+            Assert.Equal(7, new PlayerAccount().NowStage);
+        }
+
+        // PlayerInfo makes the four scroll slots 6..9 and tests them against SCROLL1..SCROLL4;
+        // MyZone.AddExperience switches on BUILD/UPGRADE while buildings pass BUILDBUILDING and
+        // UPGRADEBUILDING.
+        [Fact]
+        public void SpellingsOfOneStateShareItsValue()
+        {
+            Assert.Equal(6, (int)AttackUnitSlotType.SCROLL1);
+            Assert.Equal(9, (int)AttackUnitSlotType.SCROLL4);
+            Assert.Equal(ExpEnum.BUILD, ExpEnum.BUILDBUILDING);
+            Assert.Equal(ExpEnum.UPGRADE, ExpEnum.UPGRADEBUILDING);
+            Assert.Equal(ZoneType.MY_ZONE, ZoneType.MYZONE);
+            Assert.Equal(SelectEnum.NONE, SelectEnum.FREE);
+        }
     }
 }

@@ -153,6 +153,10 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class Loc_t : global::ProtoBuf.IExtensible
     {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int X { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Y { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Lv { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -164,13 +168,6 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Level { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Counter { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
-        private global::ProtoBuf.IExtension extensionObject;
-        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-    }
-    [global::ProtoBuf.ProtoContract]
-    public sealed class MaxEnvInfo : global::ProtoBuf.IExtensible
-    {
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -240,9 +237,19 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class ServerWork : global::ProtoBuf.IExtensible
     {
+        [global::ProtoBuf.ProtoMember(1)] public ServerWork.QueryRecord query { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public ZoneInfoAck info { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class QueryRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong playerDbKey { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
     }
     [global::ProtoBuf.ProtoContract]
     public sealed class UnitSetting : global::ProtoBuf.IExtensible
@@ -311,9 +318,9 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(14, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int LoseCount { get; set; }
         [global::ProtoBuf.ProtoMember(15)] public string GuildName { get; set; }
         [global::ProtoBuf.ProtoMember(16)] public bool IsTutorialDone { get; set; }
-        [global::ProtoBuf.ProtoMember(17, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Fences { get; set; }
-        [global::ProtoBuf.ProtoMember(18, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int OuterFences { get; set; }
-        [global::ProtoBuf.ProtoMember(19, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int WaterCanals { get; set; }
+        [global::ProtoBuf.ProtoMember(17)] public List<Loc_t> Fences { get; } = new List<Loc_t>();
+        [global::ProtoBuf.ProtoMember(18)] public List<Loc_t> OuterFences { get; } = new List<Loc_t>();
+        [global::ProtoBuf.ProtoMember(19)] public List<Loc_t> WaterCanals { get; } = new List<Loc_t>();
         [global::ProtoBuf.ProtoMember(20)] public List<ZoneInfoAck.ZoneObject> Objects { get; } = new List<ZoneInfoAck.ZoneObject>();
         [global::ProtoBuf.ProtoMember(21)] public List<EnvObject> EnvObjects { get; } = new List<EnvObject>();
         [global::ProtoBuf.ProtoMember(22)] public List<GachaItemInfo> GachaItems { get; } = new List<GachaItemInfo>();
@@ -416,5 +423,17 @@ namespace GameProtocol
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
         }
+    }
+    // A token entry of a reply's tokens list (MyUIManager.CreateTokenAcquireEffectCoroutine).
+    [global::ProtoBuf.ProtoContract]
+    public sealed class AcquireToken : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong objectid { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectype { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int totalCount { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int acquireCount { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
 }

@@ -208,7 +208,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoContract]
         public sealed class FriendsRecord : global::ProtoBuf.IExtensible
         {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Userdbkey { get; set; }
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong Userdbkey { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -926,7 +926,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoContract]
         public sealed class GuildMembersRecord : global::ProtoBuf.IExtensible
         {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FullID { get; set; }
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong FullID { get; set; }
             [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjType { get; set; }
             [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int BuildingCnt { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
@@ -1104,7 +1104,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SNGuildReceiveTroopServerSend : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public __nee9040f65c341855e070ff43 __ndbc1b4c900ffe48d575b5da5 { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1235,7 +1235,7 @@ namespace GameProtocol
     public sealed class SNImmediatelyBuildBuildingResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int buildingID { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong buildingID { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int worldID { get; set; }
         [global::ProtoBuf.ProtoMember(4)] public bool isBuilt { get; set; }
         [global::ProtoBuf.ProtoMember(5)] public List<ObjectRespawnAction> respawnCampList { get; } = new List<ObjectRespawnAction>();
@@ -1325,6 +1325,7 @@ namespace GameProtocol
     public sealed class SNMailBoxListResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public List<__n1e2eadba7fb98449151906ce> mailInfos { get; } = new List<__n1e2eadba7fb98449151906ce>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1529,6 +1530,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int pveModeCode { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public string nick { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public List<SNPlayer.shopCoolTimesRecord> shopCoolTimes { get; } = new List<SNPlayer.shopCoolTimesRecord>();
+        [global::ProtoBuf.ProtoMember(4)] public ZoneInfoAck info { get; set; }
         [global::ProtoBuf.ProtoContract]
         public sealed class shopCoolTimesRecord : global::ProtoBuf.IExtensible
         {
@@ -1546,6 +1548,7 @@ namespace GameProtocol
     public sealed class SNPlayerRankingListResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET __ndbc1b4c900ffe48d575b5da5 { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public List<__n8553b42f632bfb7fa1f436ce> playerRankInfos { get; } = new List<__n8553b42f632bfb7fa1f436ce>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1962,7 +1965,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(1)] public RET ret { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public List<int> wallIds { get; } = new List<int>();
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int wallType { get; set; }
-        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int tokens { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public List<AcquireToken> tokens { get; } = new List<AcquireToken>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2047,7 +2050,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoContract]
         public sealed class objectCountersRecord : global::ProtoBuf.IExtensible
         {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int uid { get; set; }
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong uid { get; set; }
             [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int type { get; set; }
             [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int counter { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
@@ -2151,7 +2154,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoContract]
         public sealed class listBuildingHitRecord : global::ProtoBuf.IExtensible
         {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingUID { get; set; }
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong nBuildingUID { get; set; }
             [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nBuildingType { get; set; }
             [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nCounter { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
@@ -2161,7 +2164,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoContract]
         public sealed class listDestroyGachaItemRecord : global::ProtoBuf.IExtensible
         {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGachaUID { get; set; }
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong nGachaUID { get; set; }
             [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nDurabilityMax { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -2202,7 +2205,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoContract]
         public sealed class listTownHallHitRecord : global::ProtoBuf.IExtensible
         {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nGachaUID { get; set; }
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong nGachaUID { get; set; }
             [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int nDurabilityMax { get; set; }
             private global::ProtoBuf.IExtension extensionObject;
             global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -2225,8 +2228,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SRegisterFriendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Ret { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int RET { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public RET Ret { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2236,7 +2238,7 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Ret { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int PlayerId { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong IsoObjectId { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int IsoObjectId { get; set; }
         [global::ProtoBuf.ProtoMember(4)] public List<SResourceCollectResponse.ResourceRecord> Resource { get; } = new List<SResourceCollectResponse.ResourceRecord>();
         [global::ProtoBuf.ProtoMember(5)] public List<SilosCheck.SilosInfo> silos { get; } = new List<SilosCheck.SilosInfo>();
         [global::ProtoBuf.ProtoContract]
@@ -2264,7 +2266,7 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public RET Ret { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendGachaItemId { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong FriendGachaItemId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendUserDbKey { get; set; }
         [global::ProtoBuf.ProtoMember(5)] public SSearchEnemyResponse.ReplayDataRecord ReplayData { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
@@ -2283,7 +2285,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SSearchFriendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2316,7 +2318,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SVisitFriendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -735,7 +735,7 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong Key { get; set; }
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong HeroId { get; set; }
-        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int WebManagerWithServerIoData { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public __nc3cc23dd4a7202e19f344b6a WebManagerWithServerIoData { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -882,7 +882,7 @@ namespace GameProtocol
     public sealed class READYPVEWAR_cs_REQ : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int iPveMapId { get; set; }
-        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ClientCheckSum { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public string ClientCheckSum { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -980,7 +980,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class REQENVOBJECTCHECK_cs_REQ : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public List<MaxEnvInfo> MaxEnvInfoList { get; } = new List<MaxEnvInfo>();
+        [global::ProtoBuf.ProtoMember(1)] public List<EnvObject> MaxEnvInfoList { get; } = new List<EnvObject>();
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

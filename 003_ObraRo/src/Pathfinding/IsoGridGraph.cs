@@ -18,6 +18,8 @@ namespace Pathfinding
 		/// Set by the constructor, so it always holds the most recently constructed graph.
 		/// </summary>
 		public static IsoGridGraph m_Instance; // 很低级的方式, 但没办法
+		public static IsoGridGraph instance { get { return m_Instance; } }
+		public static IsoGridGraph TheGraph { get { return m_Instance; } }
 		private Vectrosity.VectorLine m_DebugLine;
 
 		/** Index offsets to the eight neighbours of a node */
@@ -145,6 +147,9 @@ namespace Pathfinding
 		/// quarter index is x%2 + 2*(z%2): x 5, z 2 reads node (2,1), quarter 1. With _doubleCheck,
 		/// an obstacle quarter also counts as blocked.
 		/// </summary>
+		public bool IsBlockedCell(int x, int z, bool _doubleCheck) { return IsPosInBarrier(x, z, _doubleCheck); }
+		public bool IsBlocking(int x, int z, bool _doubleCheck) { return IsPosInBarrier(x, z, _doubleCheck); }
+
 		public bool IsPosInBarrier(int x, int z, bool _doubleCheck)
 		{
 			int xx = x / 2;

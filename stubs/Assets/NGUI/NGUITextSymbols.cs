@@ -1,10 +1,14 @@
 // Stand-in of NGUI (customised copy): the parts of NGUIText that the client's copy of NGUIText.cs
-// calls but does not hold: the full ParseSymbol (colour and style tags) and FindFirstVisible.
+// and its callers use but it does not hold: the full ParseSymbol (colour and style tags),
+// FindFirstVisible and the doWrapText switch.
 using System;
 using UnityEngine;
 
 static public partial class NGUIText
 {
+	/** Whether labels wrap their text at their line width (off for languages written without spaces) */
+	static public bool doWrapText = true;
+
 	static bool IsHex (string text, int offset, int count) {
 		for (int i = offset; i < offset + count; i++) if (Uri.IsHexDigit (text[i]) == false) return false;
 		return true;

@@ -264,7 +264,7 @@ public class UILabel : UIWidget
 		set { if (value > 0) { overflowMethod = Overflow.ResizeHeight; width = value; } else overflowMethod = Overflow.ResizeFreely; }
 	}
 
-	/** Size of the printed text, measured with the label's font by NGUIText */
+	/** Size of the printed text, wrapped at the line width (when NGUIText.doWrapText) and measured with the label's font by NGUIText */
 	public Vector2 printedSize {
 		get {
 			NGUIText.dynamicFont = bitmapFont;
@@ -274,7 +274,9 @@ public class UILabel : UIWidget
 			NGUIText.regionWidth = lineWidth > 0 ? lineWidth : 1000000;
 			NGUIText.maxLines = maxLineCount;
 			NGUIText.ResizeFont ();
-			return NGUIText.CalculatePrintedSize (mText);
+			string t = mText;
+			if (NGUIText.doWrapText && lineWidth > 0) NGUIText.WrapText (mText, out t);
+			return NGUIText.CalculatePrintedSize (t);
 		}
 	}
 }

@@ -1,0 +1,411 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The in-battle HUD (in game.unity, on MyUIManager's object). It holds the attack deck's unit
+/// slots, deploys the selected unit where the player touches (the first deploy of a preview
+/// starts the war), runs the auto deploy, ends the war once the attacker can do no more damage,
+/// and shows the battle's progress (stars, destruction, loot).
+/// </summary>
+public class AttackMenuManager : MonoBehaviour
+{
+	public GameObject m_MenuBody;                 // shown once the loading screen is gone
+	public float m_fDeployInterval = 0.1f;        // a held tap deploys one unit per interval
+	public float m_fCheckDamageInterval = 1.0f;
+
+	[NonSerialized] public GameObject m_ActiveObject = null;   // prefab of the selected unit
+	[NonSerialized] public bool m_bFriendAttack = false;
+	[NonSerialized] public string m_FriendPlatformID = string.Empty;
+	[NonSerialized] public bool m_bItemGained = false;
+
+	// Shown state.
+	[NonSerialized] public GameClient m_ZoneOwner = null;
+	[NonSerialized] public string m_ZoneOwnerText = string.Empty;
+	[NonSerialized] public Vector3 m_ZoneOwnerOffset = Vector3.zero;
+	[NonSerialized] public int m_iStarNumber = 0;
+	[NonSerialized] public int m_iDestructRate = 0;
+	[NonSerialized] public bool m_bVictory = false;
+	[NonSerialized] public int m_iRankPoint = 0;
+	[NonSerialized] public float m_fShownGold = 0;
+	[NonSerialized] public float m_fShownWood = 0;
+	[NonSerialized] public List<AcquiredItem> m_BonusGems = new List<AcquiredItem>();
+	[NonSerialized] public List<ulong> m_DiedHeroIds = new List<ulong>();
+	[NonSerialized] public bool m_bWaitFriendHeroInfo = false;
+
+	BattleZone m_Zone = null;
+	bool m_bActive = false;
+	UsedUnitInfo m_SelectedUnit = null;
+	int m_iTapDeployed = 0;
+	bool m_bWarStartRequested = false;
+	bool m_bAutoDeploy = false;
+	bool m_bWarEndRequested = false;
+	Coroutine m_CheckDamageCo = null;
+
+	/// <summary>
+	/// True while a war (PvP or PvE) is being fought, not during its preview or result.
+	/// </summary>
+	public static bool IsNowWarState()
+	{
+		return MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowWar) ||
+			MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowPveAttack);
+	}
+
+	static bool IsPreviewState()
+	{
+		return MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowWarPreview) ||
+			MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowPveAttackPreview);
+	}
+
+	// The attack deck (AutoAttackManager reads the same list as userDeck.UsedObjectList).
+	List<UsedUnitInfo> Deck
+	{
+		get { return MyGameManager.instance.m_ActivePlayer.m_PlayerInfo.attackUnits; }
+	}
+
+	public void Activate(BattleZone zone)
+	{
+		m_Zone = zone;
+		m_bActive = true;
+		m_bWarStartRequested = false;
+		m_bWarEndRequested = false;
+		m_bAutoDeploy = false;
+		m_bItemGained = false;
+		m_bVictory = false;
+		m_iStarNumber = 0;
+		m_iDestructRate = 0;
+		m_BonusGems.Clear();
+		m_DiedHeroIds.Clear();
+		m_iTapDeployed = 0;
+
+		// The first unit with something left to deploy is selected.
+		m_SelectedUnit = null;
+		m_ActiveObject = null;
+		foreach (UsedUnitInfo unit in Deck)
+		{
+			if (unit.m_ObjType != ObjectTypeEnum.NONE && unit.m_CurUnitCount > 0)
+			{
+				SelectUnit(unit);
+				break;
+			}
+		}
+	}
+
+	public void DeActivate()
+	{
+		m_bActive = false;
+		m_bAutoDeploy = false;
+		m_SelectedUnit = null;
+		m_ActiveObject = null;
+		m_Zone = null;
+		if (m_CheckDamageCo != null)
+		{
+			StopCoroutine(m_CheckDamageCo);
+			m_CheckDamageCo = null;
+		}
+		if (m_MenuBody != null)
+			NGUITools.SetActive(m_MenuBody, false);
+	}
+
+	/// <summary>
+	/// The loading screen is gone: the HUD's body can be shown.
+	/// </summary>
+	public void OnStartWait()
+	{
+		if (m_MenuBody != null)
+			NGUITools.SetActive(m_MenuBody, true);
+	}
+
+	void SelectUnit(UsedUnitInfo unit)
+	{
+		m_SelectedUnit = unit;
+		m_ActiveObject = unit == null ? null : IsoMapManager.m_ObjectLayer.GetObjectSet().GetPrefab(unit.m_ObjType);
+	}
+
+	/// <summary>
+	/// Selects the first deck entry of the type that still has units.
+	/// </summary>
+	public void SetScrollToReadyTroops(ObjectTypeEnum objType)
+	{
+		foreach (UsedUnitInfo unit in Deck)
+		{
+			if (unit.m_ObjType == objType && unit.m_CurUnitCount > 0)
+			{
+				SelectUnit(unit);
+				return;
+			}
+		}
+	}
+
+	public bool HaveDeploySlot()
+	{
+		return m_bActive && m_SelectedUnit != null && m_SelectedUnit.m_CurUnitCount > 0;
+	}
+
+	/// <summary>
+	/// A tap deploys one unit of the selected slot on the touched tile.
+	/// </summary>
+	public void TryDeploy()
+	{
+		m_iTapDeployed = 0;
+		if (HaveDeploySlot() == false)
+			return;
+		if (DeployUnit(m_SelectedUnit, IsoMapManager.m_ObjectLayer.GetTileIndexFromScreenPoint()))
+			m_iTapDeployed = 1;
+	}
+
+	/// <summary>
+	/// A held tap keeps deploying: one unit at its start and one more each m_fDeployInterval, e.g.
+	/// 0.35 seconds held with 0.1 gives four units.
+	/// </summary>
+	public void TryDeploy(float actionTime)
+	{
+		int target = 1 + (int)(actionTime / m_fDeployInterval);
+		while (m_iTapDeployed < target && HaveDeploySlot())
+		{
+			if (DeployUnit(m_SelectedUnit, IsoMapManager.m_ObjectLayer.GetTileIndexFromScreenPoint()) == false)
+				return;
+			m_iTapDeployed++;
+		}
+	}
+
+	public void AutoDeployStart()
+	{
+		if (m_bActive)
+			m_bAutoDeploy = true;
+	}
+
+	public void AutoDeployStop()
+	{
+		m_bAutoDeploy = false;
+	}
+
+	void Update()
+	{
+		if (m_bAutoDeploy == false)
+			return;
+		// One unit a frame until the order is used up.
+		if (AutoAttackManager.Instance.Update() == false)
+			AutoDeployStop();
+	}
+
+	/// <summary>
+	/// Deploys one unit of deck entry index on the tile or, when that tile is not free, on a free
+	/// tile around it. An entry that cannot be deployed stops the auto deploy.
+	/// </summary>
+	public void TryAutoDeploy(int index, float actionTime, Vector2 tileIndex)
+	{
+		List<UsedUnitInfo> deck = Deck;
+		if (index < 0 || index >= deck.Count || deck[index].m_CurUnitCount <= 0)
+		{
+			AutoDeployStop();
+			return;
+		}
+		IsoObjectLayer layer = IsoMapManager.m_ObjectLayer;
+		if (layer.CheckPureDeploy(tileIndex) == false)
+			tileIndex = layer.GetFreeCellAround((int)tileIndex.x, (int)tileIndex.y);
+		if (DeployUnit(deck[index], tileIndex) == false)
+			AutoDeployStop();
+	}
+
+	/// <summary>
+	/// Spawns one unit of the entry on the tile for the attacker (Relation.ME), counts it in the
+	/// battle result and records it for the replay. A tile outside the map or in a deploy-protected
+	/// or built area deploys nothing. The first deploy of a preview asks the server to start the
+	/// war.
+	/// </summary>
+	bool DeployUnit(UsedUnitInfo unit, Vector2 tileIndex)
+	{
+		if (m_bActive == false || unit == null || unit.m_CurUnitCount <= 0)
+			return false;
+		if (IsNowWarState() == false && IsPreviewState() == false)
+			return false;
+
+		IsoObjectLayer layer = IsoMapManager.m_ObjectLayer;
+		if (tileIndex.x < 0 || tileIndex.y < 0 || tileIndex.x >= layer.TILE_COUNT.x || tileIndex.y >= layer.TILE_COUNT.y)
+			return false;
+		if (layer.CheckPureDeploy(tileIndex) == false)
+			return false;
+
+		if (IsPreviewState() && m_bWarStartRequested == false)
+		{
+			m_bWarStartRequested = true;
+			if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowPveAttackPreview))
+				GamePacketSend.instance.dvv((ulong)(int)MyUIManager.instance.m_Serialize);
+			else
+				GamePacketSend.instance.dwa();
+		}
+
+		IsoObject io = IsoObjectHelper.CreateAndLoadAIObject(unit.m_ObjType, unit.m_UnitLevel, Relation.ME, tileIndex);
+		if (io == null)
+			return false;
+
+		unit.m_CurUnitCount--;
+		AIObject aio = io.m_AIO;
+		aio.m_CreateFromDeploy = true;
+		aio.m_iGachaItemID = (int)unit.m_Uid;
+
+		CombatResult combat = MyGameManager.instance.m_ActivePlayer.m_LocalBattleManager;
+		if (combat != null)
+		{
+			if (aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
+				combat.OnHeroDeploy(aio, unit.m_HelperUniqId == 0);
+			else
+				combat.OnDeployUnitCheck(aio);
+		}
+
+		// Recorded like the other spawns (command 0): unit id, type and level, cell.
+		GameProtocol.__n14c85afd45ee6028313acea4 msg = new GameProtocol.__n14c85afd45ee6028313acea4();
+		msg.__ndbc1b4c900ffe48d575b5da5 = 0;
+		msg.__n051e035252be9931151b6eb5 = (uint)io.m_UniqueId;
+		msg.__n084fed08b978af4d7d196a74 = 0;
+		msg.__ne52d9c508c502347344d8c07 = layer.MakeShiftIntFrom2Int((int)unit.m_ObjType, aio.Level);
+		msg.__ne77b9a9ae9e30b0dbdb6f510 = layer.GetCellIndexFromVector2(io.m_CurrentMapLocIndex);
+		ReplayManager.Instance.Add(msg);
+
+		// An emptied slot hands the selection to the next entry of the same type.
+		if (unit == m_SelectedUnit && unit.m_CurUnitCount <= 0)
+			SetScrollToReadyTroops(unit.m_ObjType);
+		return true;
+	}
+
+	/// <summary>
+	/// Once the war is on, checks every m_fCheckDamageInterval whether the attacker can still do
+	/// damage: with no unit left to deploy and none of his units alive, or with the enemy fully
+	/// destroyed, the war ends and its result is sent.
+	/// </summary>
+	public void StartCheckCanDamageToOpponent()
+	{
+		if (m_CheckDamageCo != null)
+			StopCoroutine(m_CheckDamageCo);
+		m_CheckDamageCo = StartCoroutine(CheckCanDamageToOpponent());
+	}
+
+	IEnumerator CheckCanDamageToOpponent()
+	{
+		while (m_bActive && m_bWarEndRequested == false)
+		{
+			yield return new WaitForSeconds(m_fCheckDamageInterval);
+			if (IsNowWarState() == false)
+				continue;
+			if (m_iDestructRate >= 100 || CanDamageToOpponent() == false)
+			{
+				EndWar();
+				yield break;
+			}
+		}
+	}
+
+	bool CanDamageToOpponent()
+	{
+		if (m_bAutoDeploy)
+			return true;
+		foreach (UsedUnitInfo unit in Deck)
+		{
+			if (unit.m_ObjType != ObjectTypeEnum.NONE && unit.m_CurUnitCount > 0)
+				return true;
+		}
+		List<IsoObject> mine = m_Zone != null ? m_Zone.GetObjectList(Relation.ME) : null;
+		if (mine != null)
+		{
+			foreach (IsoObject io in mine)
+			{
+				if (io == null || io.m_AIO == null || io.m_AIO.IsDead())
+					continue;
+				ObjectGroupEnum group = io.m_AIO.m_AIRecord.m_ObjectGroupEnum;
+				if (group == ObjectGroupEnum.MOVEUNIT || group == ObjectGroupEnum.HERO)
+					return true;
+			}
+		}
+		return false;
+	}
+
+	void EndWar()
+	{
+		m_bWarEndRequested = true;
+		m_bAutoDeploy = false;
+		CombatResult combat = MyGameManager.instance.m_ActivePlayer.m_LocalBattleManager;
+		if (combat != null)
+			combat.CalculateFinalResult();
+		bool bPve = MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowPveAttack);
+		MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToWarResult;
+		if (bPve)
+			GamePacketSend.instance.dwn();
+		else
+			GamePacketSend.instance.dvv();
+	}
+
+	// ---- shown state ----
+
+	public void SetZoneOwnerInfo(GameClient owner, int x, int y, int z)
+	{
+		m_ZoneOwner = owner;
+		m_ZoneOwnerText = string.Empty;
+		m_ZoneOwnerOffset = new Vector3(x, y, z);
+	}
+
+	public void SetPveZoneOwnerInfo(string ownerText, int x, int y, int z)
+	{
+		m_ZoneOwner = null;
+		m_ZoneOwnerText = ownerText;
+		m_ZoneOwnerOffset = new Vector3(x, y, z);
+	}
+
+	public void UpdateWarRscChange()
+	{
+		CombatResult combat = MyGameManager.instance.m_ActivePlayer.m_LocalBattleManager;
+		if (combat == null)
+			return;
+		m_fShownGold = combat.m_CurrentGoldAcquired + combat.m_CurrentGoldAcquiredFromCastle;
+		m_fShownWood = combat.m_CurrentWoodAcquired + combat.m_CurrentWoodAcquiredFromCastle;
+	}
+
+	public void UpdateRankPoint()
+	{
+		CombatResult combat = MyGameManager.instance.m_ActivePlayer.m_LocalBattleManager;
+		if (combat != null)
+			m_iRankPoint = combat.m_RankPoint;
+	}
+
+	public void OnVictory()
+	{
+		m_bVictory = true;
+	}
+
+	public void OnAcquireStar(int starNumber)
+	{
+		m_iStarNumber = starNumber;
+	}
+
+	public void OnChangeDestructRate(int rate)
+	{
+		m_iDestructRate = rate;
+	}
+
+	public void OnAcquireBonusGem(ObjectTypeEnum type, int level, AIObject from)
+	{
+		AcquiredItem gem = new AcquiredItem();
+		gem.m_Type = type;
+		gem.m_Level = level;
+		m_BonusGems.Add(gem);
+	}
+
+	public void OnAttackHeroDie(IsoObject hero)
+	{
+		if (hero != null)
+			m_DiedHeroIds.Add(hero.m_UniqueId);
+	}
+
+	public void OnResurrection(IsoObject revived, ulong parentId, ulong targetId)
+	{
+		// The hero is back on the field.
+		if (revived != null)
+			m_DiedHeroIds.Remove(targetId);
+	}
+
+	public void OnRequestFriendHeroInfo()
+	{
+		m_bWaitFriendHeroInfo = true;
+	}
+}
