@@ -109,9 +109,9 @@ public enum AIResurrectionState
     None = 0, 
     Dead = 1, 
     Resurrected = 2, 
-    Finished = 3, 
+    Finished = Resurrected, 
     Available = 4, 
-    RESURRECT = 5, 
+    RESURRECT = Resurrected, 
     NONE = None, 
     SENDTORESURRECT = 6, 
 }
@@ -486,11 +486,11 @@ public enum ChatRoomTypeEnum
     World = 0, 
     GUILD = 1, 
     NONE = 2, 
-    CHATROOMTYPE_NORMAL = 3, 
-    CHATROOMTYPE_GUILD = 4, 
+    CHATROOMTYPE_NORMAL = World, 
+    CHATROOMTYPE_GUILD = GUILD, 
     PRIVATE = 5, 
-    eRoomType_Normal = 6, 
-    eRoomType_Guild = 7, 
+    eRoomType_Normal = World, 
+    eRoomType_Guild = GUILD, 
 }
 public enum ChatWindowType
 {
@@ -581,7 +581,7 @@ public enum CursorMode
     mine = 5, 
     MODE_SELECT = 6, 
     MODE_SETTINGPOS = 7, 
-    CursorModeBuild = 8, 
+    CursorModeBuild = NEW_BUILD, 
     SKILL = 9, 
 }
 public enum EllipseKind
@@ -703,7 +703,7 @@ public enum FreeCellType
     Blocked = 1, 
     NormalSetting = 2, 
     None = 3, 
-    Free_Normal = 4, 
+    Free_Normal = NormalSetting, 
 }
 public enum FriendWindowMode
 {
@@ -845,12 +845,12 @@ public enum GuildJoinMethodEnum
     Approval = 1, 
     Invite = 2, 
     Closed = 3, 
-    OnlyInvitation = 4, 
-    NoJoin = 5, 
-    NeedAllow = 6, 
-    Immediate = 7, 
-    AUTO_JOIN = 8, 
-    Auto = 9, 
+    OnlyInvitation = Invite, 
+    NoJoin = Closed, 
+    NeedAllow = Approval, 
+    Immediate = Open, 
+    AUTO_JOIN = Open, 
+    Auto = Open, 
     FREEZE_REJOIN = 10, 
     FREEZE = 11, 
 }
@@ -874,7 +874,7 @@ public enum GuildMemberStateEnum
     LEADER = 7, 
     LEAVE_WAIT = 8, 
     DURING_JOIN = 9, 
-    GuildLeader = 10, 
+    GuildLeader = LEADER, 
     _DISMISSED = 11, 
 }
 public enum GuildPositionEnum
@@ -1156,13 +1156,13 @@ public enum ItemState
     upgrading = 8, 
     Deploying = 9, 
     USING = 10, 
-    UPGRADE = 11, 
+    UPGRADE = upgrading, 
     IMMEDIATELY_UPGRADE = 12, 
     NONE = NORMAL, 
     BUILDING_CHANGE = 14, 
     UPGRADING = upgrading, 
     Upgrading = upgrading, 
-    IS_BEING_UPGRADE = 17, 
+    IS_BEING_UPGRADE = upgrading, 
     IS_NEED_UPGRADE = 18, 
     eItemState_UnEquiping = 19, 
     SLEEP = 20, 

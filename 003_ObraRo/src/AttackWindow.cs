@@ -31,7 +31,7 @@ public class AttackWindow : BasePopupWindow {
         }
         // The fee buff is read from the player's own friend data entry, not from the active player
         // directly.
-        GameClient client = MyGameManager.instance.m_ActivePlayer.m_FriendManager.GetFriendData(Relation.ME);
+        GameClient client = MyGameManager.instance.m_ActivePlayer.GetGameClient(Relation.ME);
         ItemManager myItemManager = client.myPlayer;
         BuffSkillXml xml = myItemManager.GetBuffSkill(BuffSkillTypeEnum.SEARCH_REDUCE);
         if (xml != null) {

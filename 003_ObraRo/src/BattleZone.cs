@@ -6,6 +6,9 @@ public class BattleZone : Zone
 {
     public GameClient m_EnemyOwner;
     public CopiedPlayer m_MyOwner;
+    // The sides as the guild house sees them: its own (offline copy) and the target's.
+    public GameClient OfflineGameClient { get { return m_MyOwner; } }
+    public GameClient TargetGameClient { get { return m_EnemyOwner; } }
 
     private List<GameObject> m_StartBattleGoList = new List<GameObject>();
 

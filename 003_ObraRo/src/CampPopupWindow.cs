@@ -659,7 +659,7 @@ public class CampPopupWindow : BasePopupWindow
 				AddUnitSettingLog( smallUnitIcon.m_Item.m_UniqueID, smallUnitIcon.m_Item.m_Level, 1, iRealConsumedCash );
 				bool bRetForUpdateCash = MyGameManager.instance.m_ActivePlayer.DecreaseCash( iRealConsumedCash );
 
-				bool bSetTR = MyUIManager.instance.m_GameMenuManager.DecreaseRsc( iRealConsumedGold, iRealConsumedLumber );
+				bool bSetTR = MyUIManager.instance.m_GameMenuManager.DecreaseRsc( iRealConsumedGold, iRealConsumedLumber, 0 );
 
 				OnChangeQSize( ); //  내부에서 UpdateProducingUnitBtnState() 호출.
 				UpdateMyRsc( );

@@ -87,7 +87,7 @@ public class ChangeChatChannelWindow : BasePopupWindow
                 {
                     if(IsValidChannel(iChannel))
                     {
-                        GamePacketSend.instance.ReqProcessChatRoom(iChannel);            
+                        GamePacketSend.instance.ChangeChatChannel(iChannel);            
                         MoveToPrevWindow();
                     }
                 }

@@ -7,6 +7,9 @@ using System.Collections.Generic;
 public class FriendZone:Zone{
 public GameClient m_Player;
 public CopiedPlayer m_Enemy;
+// The visited friend, whose base is shown.
+public GameClient m_targetClient { get { return this.m_Enemy; } }
+public GameClient m_friendGC { get { return this.m_Enemy; } }
 public FriendZone(GameClient player,CopiedPlayer copiedPlayer)
 {
 	m_Relation = Relation.RLTN_FRIEND;

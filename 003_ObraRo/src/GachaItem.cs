@@ -26,6 +26,8 @@ public class GachaItem : Item
     public int m_RemainTime;          // seconds left of the item's running job
     public int m_iHP;                 // a hero's hit points kept between battles
     public GachaItemInvenState m_InvenState;
+    public long mCooldownTime;        // milliseconds of cooldown left, as sent
+    public long m_expireTime;         // when a temporary (bought) item runs out
 
     public GachaItem() { }
 
@@ -413,8 +415,6 @@ public class GachaItem : Item
     public bool m_bIsInAltar { get { return m_ObjectGroup == ObjectGroupEnum.HERO && m_ParentAIO != 0; } }
     public int Durability { get { return m_iDurability; } set { m_iDurability = value; } }
     public void SetDurability(int durability) { m_iDurability = durability; }
-    public long mCooldownTime;        // milliseconds of cooldown left, as sent
     public long m_LeftCooltime { get { return mCooldownTime; } }
-    public long m_expireTime;         // when a temporary (bought) item runs out
     public int UpgeadableMaxLevel() { return GetMaxLevel(); }
 }

@@ -1108,6 +1108,8 @@ public class GameClient : ClientPlayer
 	public Zone PlayerCityTile { get { return m_Zone; } }
 	public Zone m_MyzoneState { get { return m_Zone; } }
 	public Zone m_BattleRecord { get { return m_Zone; } }
+	public Zone m_MyZoneProxy { get { return m_Zone; } }
+	public Zone zoneinfo { get { return m_Zone; } }
 	public void AddZone(Zone zone_) { SetZone(zone_); }
 	public void SetRelationToZone(Zone zone_) { SetZone(zone_); }
 	public void ReplayCopyPlayerToZone(Zone zone_) { SetZone(zone_); }
@@ -1261,6 +1263,9 @@ public class GameClient : ClientPlayer
 	public int GetBalanceDiaMonD() { return m_iCash; }
 	public int GetTotalPayCash() { return m_iCash; }
 	public void ApplyDiamond(int cash_) { m_iCash = cash_; }
+	public void dbg(int cash_) { m_iCash = cash_; }
+	// Adds a reward to a resource and gives the new total.
+	public int dbf(RscTypeEnum resType_, int plus_) { AddResource(resType_, plus_); return GetRscAmount(resType_); }
 	public bool UseRsc(int cash_) { return TrySimpleSubGold(cash_); }
 	public bool SubRscUpdateUI(int cash_) { return TrySimpleSubGold(cash_); }
 	public bool AddEnergy(int cash_) { return TrySimpleSubGold(cash_); }
@@ -1353,15 +1358,24 @@ public class GameClient : ClientPlayer
 	public bool IsAttackMode() { return PlayerMode.Attack == m_PlayerMode; }
 	public bool isReplayPlay() { return IsReplayMode(); }
 	public ulong GetAttackerId() { return m_Zone.GetMyDbKey(); }
+	// The opponent is the player on the enemy side of the zone, a GameClient like this one.
+	public GameClient m_OpponentPlayerInfo { get { return GetGameClient(Relation.ENEMY); } }
+	public GameClient GetPlayerInfo() { return this; }
+	public ulong GetPlayerId() { return m_PlayerDbKey; }
+	public string m_name { get { return m_NickName; } }
+	public int m_honorPoint { get { return m_iTempItemUseCount; } }
 	public ulong GetDefenderId() { return m_Zone.GetEnemyDbKey(); }
 	public bool IsRelation(Relation relation_) { return m_Zone != null && m_Zone.m_Relation == relation_; }
 	public Zone m_Exp { get { return m_Zone; } }
 	public IsoObjectManager m_IsoObjectManager { get { return IsoMapManager.instance.m_IsoObjectManager; } }
 	public GameClient m_ObjectManager { get { return this; } }
+	public GameClient isomap { get { return this; } }
+	public Dictionary<ulong, IsoObject> GetAIs(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
 	public Dictionary<ulong, IsoObject> GetObjectsOfTypeMulitMap(ObjectClassTypeEnum type_) { return GetAllObjectByCategory(type_); }
 	public PlayerInfo m_ClearPveMap { get { return m_PlayerInfo; } }
 	public PlayerInfo m_PveRecordInfo { get { return m_PlayerInfo; } }
 	public PlayerInfo userDeck { get { return m_PlayerInfo; } }
+	public PlayerInfo m_HistoryData { get { return m_PlayerInfo; } }
 	public ItemManager m_GachaBox { get { return m_ItemManager; } }
 	public ItemManager m_CarrierBuff { get { return m_ItemManager; } }
 	public AIObject getCampMainBase() { return GetCampAIObject(); }

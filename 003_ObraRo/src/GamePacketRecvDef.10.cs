@@ -362,6 +362,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// The new CombatResult replaces the previous battle info before it is filled in. The later
 		// result handler only adds to whatever sits in m_CurrentBattleInfo.
 		MyGameManager.instance.m_ActivePlayer.m_CurrentBattleInfo = combatResult;
+		int iResourceBuildingCnt = 0;
+		int iLumberHouseBuildingCnt = 0;
 		{
 			combatResult.m_PveMapID = p.m_iMapID;
 			combatResult.m_MyPlayerLevel = MyGameManager.instance.m_ActivePlayer.playerLevel;
@@ -377,8 +379,6 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 			int iBuildingTotalCount = playerData.m_stListBuildingInfo.Count;
 			int iBuildingTotalHp = p.m_iMapValue;
-			int iResourceBuildingCnt = 0;
-			int iLumberHouseBuildingCnt = 0;
 			// Counts the gold and lumber buildings from the server's building list. These counts
 			// become the divisors when the loot limits are split across the map objects below.
 			foreach (GameProtocol.__PVE_BUILDING_DATA__ pveBuildingData in playerData.m_stListBuildingInfo)

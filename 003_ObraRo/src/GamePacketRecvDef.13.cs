@@ -241,13 +241,13 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
         // The eaten item is always deleted by eat_gacha_item_uid, whether or not inputItem was
         // found.
-        bool bSuccess = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem((ulong)recvData.eat_gacha_item_uid, false);
+        bool bSuccess = MyGameManager.instance.m_ActivePlayer.m_ItemManager.DecItem((ulong)recvData.eat_gacha_item_uid, false);
 
         bool bLoadedHeroBuff = inputItem != null ? true : false;
 
         // The food item is taken out of the manager and returned; bLoadedHeroBuff tells DeleteItem
         // whether it was loaded on a hero.
-        GachaItem foodBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem((ulong)recvData.food_gacha_item_uid, bLoadedHeroBuff);
+        GachaItem foodBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem((ulong)recvData.food_gacha_item_uid, bLoadedHeroBuff);
         GachaItem changedBin = null;
         if (foodBin != null)
         {
@@ -401,7 +401,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
         // The building may be gone or have no AI object; the remaining-time update is then skipped
         // and only the menu info is refreshed.
-        IsoObject targetObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id);
+        IsoObject targetObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.GetClientIsoId((ulong)recvData.building_uid, Relation.GetSelfRelation(), recvData.building_server_id));
         if(targetObject != null)
         {
             if(targetObject.m_AIO != null)

@@ -189,7 +189,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 		// takes one step per unit.
 		for (int n=0;n<data.eSellItemIDCount;n++)
         {
-			bool r = MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem((ulong)data.eGachaItemID, false);
+			bool r = MyGameManager.instance.m_ActivePlayer.m_ItemManager.DecItem((ulong)data.eGachaItemID, false);
 
 		}
 		// The server sends the absolute mineral total for the resource type, not a delta.

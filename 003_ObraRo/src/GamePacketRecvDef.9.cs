@@ -104,7 +104,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
         }
 
         // Runs for every object group once the reply succeeded.
-        bool b2 = MyGameManager.instance.m_ActivePlayer.ItemManager.UnregistGachaItem((ulong)obj.NeedConsumeItemSid, false);
+        bool b2 = MyGameManager.instance.m_ActivePlayer.ItemManager.DecItem((ulong)obj.NeedConsumeItemSid, false);
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
 
         // 승급 정보 갱신

@@ -36,6 +36,9 @@ public class IsoMapManager : MonoBehaviour
 		}
 	}
 	//------------------------------------------------------------------//
+	// The prefab database and the ground height under the names other callers use.
+	public IsoPrefabDB gameObjectList { get { return db; } }
+	public float HeightOffset { get { return m_IsoObjectManager.GetGroundHeight(); } }
 	private IsoPrefabDB _prefabdb = null;
 	public IsoPrefabDB db
 	{

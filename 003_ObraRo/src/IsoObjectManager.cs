@@ -231,7 +231,7 @@ public partial class IsoObjectManager
         this.m_ShadowDepthCounter = 1f;
         int j = 0;
         this.dml(layer, 0, 0, (int)layer.TILE_COUNT.x, (int)layer.TILE_COUNT.y, j);
-        MoveWidget.dnf();
+        MoveWidget.HideMove();
     }
 
     public void AddPendingDespawn(IsoObject isoObject)

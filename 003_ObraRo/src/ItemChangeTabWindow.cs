@@ -331,7 +331,7 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 
 		MyUIManager.instance.m_bNetLock = true;
 
-		GamePacketSend.instance.ow_equip(0, 
+		GamePacketSend.instance.SendAIUnGacha(0, 
 					parentAi.m_IO.m_UniqueId, parentAi.m_AIRecord.m_ObjectTypeEnum, 0,
 					target_item_id, null);
 	}

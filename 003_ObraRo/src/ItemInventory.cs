@@ -590,7 +590,7 @@ public class ItemInventory : BasePopupWindow {
                 if (citem != null)
                 {
                     GamePacketSend.instance.ChangeItemUnEquip(m_CurObjID, (int)m_CurObjType, citem.m_UniqueID);
-                    MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantItem(0, citem);
+                    MyGameManager.instance.m_ActivePlayer.m_itemmanager.SetEnchantItemUID(0, citem);
                 }
 			} else {
 				if (m_curAI != null) {

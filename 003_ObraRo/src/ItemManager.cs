@@ -526,6 +526,12 @@ public class ItemManager
         return true;
     }
 
+    // By id: the owned item with that id, if any.
+    public bool UnregistGachaItem(ulong a_Aio)
+    {
+        return UnregistGachaItem(FindGachaItem(a_Aio));
+    }
+
     /// <summary>
     /// Returns true when the item was removed, even if its parent building is no longer known.
     /// </summary>

@@ -965,7 +965,7 @@ public partial class MyUIManager : MonoBehaviour {
 			}
 			
 			if(m_CampPopupWindow != null) {
-				if(NGUITools.IsActive(m_CampPopupWindow)==true) 
+				if(NGUITools.IsActive(m_CampPopupWindow.gameObject)==true) 
 					m_CampPopupWindow.OnRecvUnitUpgradeEnd(item);
 			}
 		}

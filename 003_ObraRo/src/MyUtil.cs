@@ -59,6 +59,7 @@ public class MyUtil
     static public Vector3 ConvertJuicePositionToNGUIPosition(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
     static public Vector3 CameraToNGuiCameraPos(Vector3 worldPos) { return WorldToUIPosition(worldPos); }
     static public int getFaceDirection(Vector3 direction8, ref bool isFlip) { return GetDirection(direction8, ref isFlip); }
+    static public int getFaceDirection(int direction8, ref bool isFlip) { return GetDirection(direction8, ref isFlip); }
     static public int GetDirectionIndex(Vector3 target, int tileCount, int correctNum) { return GetDirection(target, tileCount, correctNum); }
     static public int GetRotateIndex(Vector3 target, int tileCount, int correctNum) { return GetDirection(target, tileCount, correctNum); }
     static public void Bezier3D(out Vector3 vecRet, Vector3 p1, Vector3 p2, Vector3 p3, float t) { BezierCurve(out vecRet, p1, p2, p3, t); }

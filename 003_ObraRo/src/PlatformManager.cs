@@ -1147,6 +1147,7 @@ public class PlatformManager : MonoBehaviour {
         m_fLastInAppRequest = Time.realtimeSinceStartup;
     }
 
+    public static void OnPurchaseRecvError(int id, bool bNeedRetry, bool bWrongItem, GameProtocol.RET result) { OnPurchaseRecvError(id, bNeedRetry, bWrongItem, result.ToString()); }
     public static void OnPurchaseRecvError(int id, bool bNeedRetry, bool bWrongItem, string itemid)
     {
         Debug.Log(" -- QUATALIA : OnPurchaseRecvError NumRestore : " + m_iNumRestore);

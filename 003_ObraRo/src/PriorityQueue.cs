@@ -45,6 +45,23 @@ public class PriorityQueue<T> : IPriorityQueue<T>
 		return comparer.Compare(m_hpList[i], m_hpList[j]);
 	}
 
+	// IPriorityQueue: Push/Pop are Enqueue/Dequeue.
+	public int Push(T item) { return Enqueue(item); }
+	public T Pop() { return Dequeue(); }
+
+	/// <summary>
+	/// Takes out the item at index (as Push returned it): the last item fills the gap and is sifted
+	/// back into place, so the heap order holds.
+	/// </summary>
+	public void RemoveAt(int index)
+	{
+		int last = this.m_hpList.Count - 1;
+		this.m_hpList[index] = this.m_hpList[last];
+		this.m_hpList.RemoveAt(last);
+		if (index < this.m_hpList.Count)
+			FixUp(index);
+	}
+
 	public void Clear()
 	{
 		this.m_hpList.Clear();

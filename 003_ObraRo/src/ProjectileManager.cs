@@ -57,6 +57,12 @@ public class ProjectileManager
     return component;
   }
 
+  // A projectile that has hit is no longer live: StopAllProjectiles leaves it to its own unspawn.
+  public void SetPause(MyProjectile pp)
+  {
+    this.RemoveProjectile(pp);
+  }
+
   // The short form shoots a plain projectile (not a missile) from srcPos.
   public MyProjectile ShootProjectile(ObjectTypeEnum bulletType, Vector3 srcPos, Quaternion srcQua, AIObject sourceObject, AIObject targetObject, AudioClip audioclip = null)
   {

@@ -17,7 +17,8 @@ public enum ProperActionAI
 	MoveToExit,
 	DeffendHero,
 	HELPER,
-	Attack,
-	HEAL,
-	HEALER,
+	// The same record values under the names other callers test: healers heal, fighters attack.
+	HEAL = HealTarget,
+	HEALER = HealTarget,
+	Attack = AttackTarget,
 }

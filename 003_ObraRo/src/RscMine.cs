@@ -702,7 +702,7 @@ public class RscMine : AIBuilding
         yield return new WaitForSeconds(0.5f);
         
         // 맵에서 제거해서 파괴
-        GroundManager.instance.dge(m_IO);
+        GroundManager.instance.RemoveGround(m_IO);
         bool bFromServer = false;
         // Set before the object manager removes the object, so the despawn path can see that
         // removal was requested.

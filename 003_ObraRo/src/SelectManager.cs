@@ -1132,7 +1132,7 @@ public class SelectManager : MonoBehaviour {
 			if((int)objtype >= 1000 && (int)objtype <= 1099) {
 				if(m_CurrentTarget != null) {
 					if(m_CurrentTarget.currentState != null) {
-						if(m_CurrentTarget.IsComprehensiveIdleState() || (int)m_CurrentTarget._AIstate.currentState == (int)AIUnit.AIUnitStates.OCCUPYED) {
+						if(m_CurrentTarget.IsComprehensiveIdleState() || (int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BProduceSoldier) {
 							iOptionSelectCount += 1;
 							bHireButton = true;
 						}

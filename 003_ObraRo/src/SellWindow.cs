@@ -233,7 +233,7 @@ public class SellWindow : BasePopupWindow
 		{
 			MyUIManager.instance.m_bNetLock = true;
 			
-			GamePacketSend.instance.SendItemCellSellReq((int)m_item.m_UniqueID, iSellRsc, rsctype, m_iCurSellCount);
+			GamePacketSend.instance.SendItemSell((int)m_item.m_UniqueID, iSellRsc, rsctype, m_iCurSellCount);
 		}
 		
 		CloseWindow(null);

@@ -821,7 +821,7 @@ public class Shop : BasePopupWindow
 					|| aixml.m_ObjectGroupEnum == ObjectGroupEnum.ENV)
 				{
 					// 건물은 지을 수 있다면 바로 구입하고, 짓는다.
-					if (!MyUIManager.instance.m_SelectManager.CheckCanBuild(shopitem.m_ObjType, shopitem.m_iLevel))
+					if (!MyUIManager.instance.m_SelectManager.CheckCanBuild(shopitem.m_ObjType, shopitem.m_iLevel, true))
 					{
 						m_bTryShopItem = false;
 						yield break;
@@ -1176,7 +1176,7 @@ public class Shop : BasePopupWindow
 
 		if (aixml != null && aixml.m_ObjectGroupEnum == ObjectGroupEnum.BUILDING)
 		{
-			bool bCheck = MyUIManager.instance.m_SelectManager.CheckCanBuild(objtype, ilevel);
+			bool bCheck = MyUIManager.instance.m_SelectManager.CheckCanBuild(objtype, ilevel, true);
 			if (bCheck)
 			{
 				// 상점창 닫고 건물짓고

@@ -101,3 +101,15 @@ public class StringHelper
         return bCheck;
     }
 }
+
+public static class StringHelperExtensions
+{
+    // Drops every character that is not a letter or a digit, e.g. a channel number typed with
+    // stray symbols or spaces.
+    public static string RemoveSpecialCharacter10(this string a)
+    {
+        if (a == null)
+            return null;
+        return Regex.Replace(a, "[^0-9a-zA-Z\uAC00-\uD7A3]", string.Empty);
+    }
+}

@@ -108,7 +108,7 @@ public class TemptationManager : MonoBehaviour
                         // The server is told first. Then the timer is zeroed, the gems are
                         // deducted locally and the top bar is refreshed, so the shown balance
                         // matches the request that was sent.
-                        GamePacketSend.Instance.SendObjectDevelopImmediate(_AI.m_IO.m_UniqueId, (int)_AI.m_AIRecord.m_ObjectTypeEnum, iNeedGem, _isUpgrade);
+                        GamePacketSend.Instance.SendUpgradeFinishNowPacket(_AI.m_IO.m_UniqueId, (int)_AI.m_AIRecord.m_ObjectTypeEnum, iNeedGem, _isUpgrade);
 
                         _AI.SetRemainedTime(0);
                         bool bRet = MyGameManager.instance.m_ActivePlayer.UseRsc(iNeedGem);

@@ -8,5 +8,6 @@ public class WarBonusItem
 	public ulong ObjectID;
 	public ObjectTypeEnum ItemProtoID;
 	public int m_BoostCount;
+	public int ItemLV;
 
 }
