@@ -14788,6 +14788,13 @@ public sealed partial class GameProtocolModel : TypeModel
             Write(instance.info, writer);
             ProtoWriter.EndSubItem(token4, writer);
         }
+        if (instance.query != null)
+        {
+            ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+            SubItemToken token5 = ProtoWriter.StartSubItem(instance.query, writer);
+            Write(instance.query, writer);
+            ProtoWriter.EndSubItem(token5, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -14816,6 +14823,13 @@ public sealed partial class GameProtocolModel : TypeModel
                     {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         instance.info = Read(instance.info, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                case 5:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.query = Read(instance.query, reader);
                         ProtoReader.EndSubItem(token, reader);
                     }
                     break;
@@ -15264,57 +15278,6 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNDirectEventListResponse.ShopDc(), reader);
-        return instance;
-    }
-
-    private static void Write(global::GameProtocol.ServerWork instance, ProtoWriter writer)
-    {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ServerWork)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ServerWork), ((object)instance).GetType());
-        if (instance.query != null)
-        {
-            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            SubItemToken token1 = ProtoWriter.StartSubItem(instance.query, writer);
-            Write(instance.query, writer);
-            ProtoWriter.EndSubItem(token1, writer);
-        }
-        if (instance.info != null)
-        {
-            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-            SubItemToken token2 = ProtoWriter.StartSubItem(instance.info, writer);
-            Write(instance.info, writer);
-            ProtoWriter.EndSubItem(token2, writer);
-        }
-        ProtoWriter.AppendExtensionData(instance, writer);
-    }
-
-    private static global::GameProtocol.ServerWork Read(global::GameProtocol.ServerWork instance, ProtoReader reader)
-    {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
-        {
-            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ServerWork(), reader);
-            switch (num)
-            {
-                case 1:
-                    {
-                        SubItemToken token = ProtoReader.StartSubItem(reader);
-                        instance.query = Read(instance.query, reader);
-                        ProtoReader.EndSubItem(token, reader);
-                    }
-                    break;
-                case 2:
-                    {
-                        SubItemToken token = ProtoReader.StartSubItem(reader);
-                        instance.info = Read(instance.info, reader);
-                        ProtoReader.EndSubItem(token, reader);
-                    }
-                    break;
-                default:
-                    reader.AppendExtensionData(instance);
-                    break;
-            }
-        }
-        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ServerWork(), reader);
         return instance;
     }
 
@@ -19190,20 +19153,20 @@ public sealed partial class GameProtocolModel : TypeModel
         return instance;
     }
 
-    private static void Write(global::GameProtocol.ServerWork.QueryRecord instance, ProtoWriter writer)
+    private static void Write(global::GameProtocol.SNPlayer.QueryRecord instance, ProtoWriter writer)
     {
-        if (((object)instance).GetType() != typeof(global::GameProtocol.ServerWork.QueryRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ServerWork.QueryRecord), ((object)instance).GetType());
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SNPlayer.QueryRecord)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNPlayer.QueryRecord), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteUInt64(instance.playerDbKey, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
-    private static global::GameProtocol.ServerWork.QueryRecord Read(global::GameProtocol.ServerWork.QueryRecord instance, ProtoReader reader)
+    private static global::GameProtocol.SNPlayer.QueryRecord Read(global::GameProtocol.SNPlayer.QueryRecord instance, ProtoReader reader)
     {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ServerWork.QueryRecord(), reader);
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNPlayer.QueryRecord(), reader);
             switch (num)
             {
                 case 1:
@@ -19214,7 +19177,7 @@ public sealed partial class GameProtocolModel : TypeModel
                     break;
             }
         }
-        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ServerWork.QueryRecord(), reader);
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SNPlayer.QueryRecord(), reader);
         return instance;
     }
 

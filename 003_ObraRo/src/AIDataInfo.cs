@@ -469,11 +469,11 @@ public enum ChatMessagetypeEnum
     Whisper = 4, 
     SYSTEM = System, 
     SUPPLY_TROOPS_REQUEST = 5, 
-    CHATMESSAGETYPE_NOTICE = 6, 
-    CHATMESSAGETYPE_NORMAL = 7, 
-    SINGLE = 8, 
+    CHATMESSAGETYPE_NOTICE = Notice, 
+    CHATMESSAGETYPE_NORMAL = Normal, 
+    SINGLE = SUPPLY_TROOPS_REQUEST, 
     SystemNotice = 9, 
-    GuildChatTroopRequest = 10, 
+    GuildChatTroopRequest = SUPPLY_TROOPS_REQUEST, 
 }
 public enum ChatProtoTypeEnum
 {

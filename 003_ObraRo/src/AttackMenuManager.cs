@@ -58,10 +58,10 @@ public class AttackMenuManager : MonoBehaviour
 			MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowPveAttackPreview);
 	}
 
-	// The attack deck (AutoAttackManager reads the same list as userDeck.UsedObjectList).
+	// The attack deck; AutoAttackManager passes indexes into the same list.
 	List<UsedUnitInfo> Deck
 	{
-		get { return MyGameManager.instance.m_ActivePlayer.m_PlayerInfo.attackUnits; }
+		get { return MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList; }
 	}
 
 	public void Activate(BattleZone zone)

@@ -523,7 +523,7 @@ public class BasePopupWindow : MonoBehaviour
     }
 
 
-	public virtual void OpenWindow(BasePopupWindow prev)
+	public virtual void OpenWindow(BasePopupWindow prev = null)
 	{
 		if (m_bRegPopUpQ)
 		{

@@ -184,7 +184,7 @@ public class ChatDataManager : MonoBehaviour
         return m_iNormalChatRoomID;
     }
 
-    public void ChangeNormalChannel(int ichannel, bool bCreate)
+    public void ChangeNormalChannel(int ichannel, bool bCreate = false)
     {
         m_iNormalChatRoomID = ichannel;
         if (RUIEventMgr.instance != null)

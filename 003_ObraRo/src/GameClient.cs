@@ -1347,6 +1347,13 @@ public class GameClient : ClientPlayer
 	public int m_iUseBuildingCapacity;
 	public int m_iUseWallCapacity;
 	public void AddPower(int power_) { m_Power += power_; }
+	public int m_TokenMedal;
+	public int m_iTargetBuildingID;
+	public int m_iPrevRankScore;
+	public int m_iInviteCount;
+	public void SetTargetBuildingID(int buildingId_) { m_iTargetBuildingID = buildingId_; }
+	public void SetPrevRankScore(int score_) { m_iPrevRankScore = score_; }
+	public void UpdateContriInfo(int inviteCount_) { m_iInviteCount = inviteCount_; }
 	// Logs the resource amount a reply reports, to compare it with the client's.
 	public void DebugResource(int resource_) { Debug.Log("server resource: " + resource_ + ", gold " + m_iGold + ", lumber " + m_iLumber); }
 
@@ -1378,6 +1385,9 @@ public class GameClient : ClientPlayer
 	public PlayerInfo m_HistoryData { get { return m_PlayerInfo; } }
 	public ItemManager m_GachaBox { get { return m_ItemManager; } }
 	public ItemManager m_CarrierBuff { get { return m_ItemManager; } }
+	public ItemManager m_GachaData { get { return m_ItemManager; } }
+	public ItemManager HarvestInfo { get { return m_ItemManager; } }
+	public ItemManager AdventureRepository { get { return m_ItemManager; } }
 	public AIObject getCampMainBase() { return GetCampAIObject(); }
 	public float m_iRemainSecondToGetShield { get { return m_fShieldLeftTime; } }
 	public bool DecHaveHeroPoint(int cash_) { return TrySimpleSubGold(cash_); }

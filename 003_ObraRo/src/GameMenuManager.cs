@@ -581,7 +581,7 @@ public class GameMenuManager : MonoBehaviour {
         // Counts every hut of the zone owner and how many of them are idle, shown as idle over
         // total; without an owner it shows 0 / 0.
         int nAll = 0, nIdle = 0;
-        GameClient pPlayer = MyGameManager.instance.m_ActivePlayer.m_MyZoneProxy.GetOwnerClient();
+        GameClient pPlayer = MyGameManager.instance.m_ActivePlayer.m_MyZoneProxy.MyBF();
         if (pPlayer!=null)
         {
             Dictionary<ulong, IsoObject> dicObjects = pPlayer.GetObjects(ObjectClassTypeEnum.HUT);

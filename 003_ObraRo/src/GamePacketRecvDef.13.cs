@@ -245,8 +245,8 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
         bool bLoadedHeroBuff = inputItem != null ? true : false;
 
-        // The food item is taken out of the manager and returned; bLoadedHeroBuff tells DeleteItem
-        // whether it was loaded on a hero.
+        // The food item is looked up (among the items on heroes when bLoadedHeroBuff); it is
+        // removed below only when the enchant replaces it with a new item.
         GachaItem foodBin = MyGameManager.instance.m_ActivePlayer.m_ItemManager.FindGachaItem((ulong)recvData.food_gacha_item_uid, bLoadedHeroBuff);
         GachaItem changedBin = null;
         if (foodBin != null)

@@ -39,13 +39,13 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		// A duplicate login also runs the quit routine, then still takes the session shutdown path
 		// below, since ggh stays false.
-		if(recvMsg.UserOut == ErrCode.ERR_CharAlreadyDuplicateLogin)
+		if((ErrCode)recvMsg.UserOut == ErrCode.ERR_CharAlreadyDuplicateLogin)
 		{
 			MyGameManager.QuitByDuplicateLogin();
 		}
 		else
 		{
-			if(recvMsg.UserOut == ErrCode.ERR_BACK_TO_MAIN)
+			if((ErrCode)recvMsg.UserOut == ErrCode.ERR_BACK_TO_MAIN)
 			{
 				ggh = true;
 			}

@@ -54,7 +54,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			else
 			{
 				// 오브젝트 찾아서
-				IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.GenerateIndex(packet.IsoObjectId, Relation.RELATION_SELF, packet.PlayerId));
+				IsoObject isoObject = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(GenerateID.GenerateIndex((ulong)packet.IsoObjectId, Relation.RELATION_SELF, packet.PlayerId));
 
 				if (isoObject == null)
 				{
@@ -244,7 +244,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		FPacket.dle("got endreplay response");
 
 		SEndReplayResponse packet = cmd as SEndReplayResponse;
-		ServerWork serverWork = packet.Work;
+		SNPlayer serverWork = packet.Work;
 
 		// Ending a replay, a war or a friend visit all rebuild the own world the same way: release
 		// the old zone, make a new MyZone, load the server's world as the player's own, then go to
@@ -367,7 +367,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		FPacket.dle("got endwar response");
 
 		SEndWarResponse packet = cmd as SEndWarResponse;
-		ServerWork serverWork = packet.Work;
+		SNPlayer serverWork = packet.Work;
 
 		MyGameManager.instance.m_ActivePlayer.m_zone.ReleaseZone();
         MyZone myZone = new MyZone(MyGameManager.instance.m_ActivePlayer);
@@ -388,7 +388,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		FPacket.dle("got endfriend response");
 
 		SEndFriendResponse packet = cmd as SEndFriendResponse;
-		ServerWork serverWork = packet.Work;
+		SNPlayer serverWork = packet.Work;
 
 		MyGameManager.instance.m_ActivePlayer.m_zone.ReleaseZone();
         MyZone myZone = new MyZone(MyGameManager.instance.m_ActivePlayer);
@@ -447,7 +447,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         SSearchEnemyResponse packet = cmd as SSearchEnemyResponse;
 
-        ServerWork serverWork = packet.Work;
+        SNPlayer serverWork = packet.Work;
 
         if (packet.Ret != RET.RET_SUCCESS)
         {

@@ -4,7 +4,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 	/// A world the server sends (search, visit, own and PvE worlds): the base it carries is loaded
 	/// into client with LoadZone.
 	/// </summary>
-	private void HandlePveWorld(GameClient client, GameProtocol.ServerWork work, Relation relation) {
+	private void HandlePveWorld(GameClient client, GameProtocol.SNPlayer work, Relation relation) {
 		LoadZone(client, work.info, relation);
 	}
 

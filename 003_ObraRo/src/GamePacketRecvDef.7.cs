@@ -138,7 +138,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					hero.m_iLevel = msg.listUsedHero[i].nLevel;
 					MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_UsedHeros.Add(hero);
 					// 실제 아이템에 반영도..
-					MyGameManager.instance.m_ActivePlayer.m_ItemManager.UnregistGachaItem(hero);
+					MyGameManager.instance.m_ActivePlayer.m_ItemManager.SetUsingGachaItem(hero);
 
 					// A positive remaining time means the hero has not returned. Its altar is
 					// found through the item's parent UID and put to sleep for that time, but only

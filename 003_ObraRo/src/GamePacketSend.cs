@@ -2391,6 +2391,29 @@ public class GamePacketSend : GamePacketSendBase
         dxd(GameProtocol.PROTODEF.SETCHECKSUMPVEMAP_REQ, packet, typeof(GameProtocol.SETCHECKSUMPVEMAP_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
     //cs_-------------------
+    /// <summary>
+    /// Login on the connected server: the LOGINREQ control header (as SendLoginPacket_Req) followed
+    /// by a Fixed32-prefixed GameMessages.LoginRequest; a guid login is a guest login. The answer
+    /// is control id 1804 (Handle_SNLoginServerSend). SendLogined logs in on the game connection.
+    /// </summary>
+    public void SendLogin(IPacketInterface session, string name, string password) { SendLoginRequest(session, name, password, false); }
+    public void SendLogin(IPacketInterface session, string guid) { SendLoginRequest(session, guid, string.Empty, true); }
+    public void SendLogined(IPacketInterface session, string name, string password) { SendLoginRequest(session, name, password, false); }
+
+    private void SendLoginRequest(IPacketInterface session, string name, string password, bool isGuest)
+    {
+        GameMessages.LoginRequest req = new GameMessages.LoginRequest();
+        req.Username = name;
+        req.Password = password;
+        req.DeviceId = LoginManager.instance.GetAuthKey();
+        req.IsGuest = isGuest;
+        using (MemoryStream body = new MemoryStream())
+        {
+            ProtoBuf.Serializer.SerializeWithLengthPrefix(body, req, ProtoBuf.PrefixStyle.Fixed32);
+            SendControlPacket(session, (ushort)BinaryProtocol.LOGINREQ, session.m_PlayerSessionProxy.GetHeaderSequence(), body.ToArray());
+        }
+        FPacket.eav.dww("login  request");
+    }
     //us_-------------------
 
     public void dvs(ObraRo.IPacketInterface session, string args1, string args2)

@@ -216,7 +216,7 @@ public class GuildHelper
 	/// </summary>
 	public static T GetNextEnum<T>(T value, int offset)
 	{
-		Array values = Enum.GetValues(typeof(T));
+		Array values = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Cast<T>(Enum.GetValues(typeof(T)))));
 		int count = values.Length;
 		int index = 0;
 		for (; index < count; index++)

@@ -610,7 +610,7 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 				m_matItemUniqueList.Add(m_SelectedCandidateItemss[i].m_DataItem.m_UniqueID);
 				
 				
-				bool bRemove = MyGameManager.instance.m_ActivePlayer.AdventureRepository.DestroyGachaItemByUniqueID(
+				bool bRemove = MyGameManager.instance.m_ActivePlayer.AdventureRepository.DecItem(
 					m_SelectedCandidateItemss[i].m_DataItem.m_UniqueID, false);
 			}
 		}			

@@ -359,7 +359,7 @@ public class InfoGage : GageBase {
 
         if (ai != null) {
             // A missing group leaves the count at 0.
-            List<UsingGachaItem> group = MyGameManager.instance.m_ActivePlayer.HarvestInfo.GetHarvestGroup(ai.m_IO.m_UniqueId);
+            List<UsingGachaItem> group = MyGameManager.instance.m_ActivePlayer.HarvestInfo.GetEquipedObject(ai.m_IO.m_UniqueId);
             if (group != null) {
                 curcap = group.Count;
             }

@@ -116,7 +116,7 @@ public class ItemIcon : GachaItemIcon
             else
                 cpicon.SetState(GachaIconState.LOCK);
         }
-        List<UsingGachaItem> buffinfo = MyGameManager.instance.m_ActivePlayer.m_GachaData.GetHeroBuffAll(nHeroItemID, bIsUsingHero);
+        List<UsingGachaItem> buffinfo = MyGameManager.instance.m_ActivePlayer.m_GachaData.FindUsingGachaSkillItems(nHeroItemID, false);
         for (int i = 0; i < m_HeroBuffObjs.Count; i++)
         {
             if (m_HeroBuffObjs[i] == null)

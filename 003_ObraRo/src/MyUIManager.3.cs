@@ -375,7 +375,7 @@ public partial class MyUIManager : MonoBehaviour
 	/// Refreshes the UI after a build or an upgrade. Upgrades refresh the shop count only for the
 	/// castle, while new builds always refresh it.
 	/// </summary>
-	public void OnBuildCompletion(IsoObject iso, bool bIsUpgrade)
+	public void OnBuildCompletion(IsoObject iso, bool bIsUpgrade = false)
 	{
 		if (this.m_SelectManager.m_CurrentTarget != null && this.m_SelectManager.m_CurrentTarget == iso.m_AIO)
 		{

@@ -1004,6 +1004,8 @@ public class PlayerInfo
     // Other names callers use for the members above.
     public List<BattleHistoryItemData> m_attackHistoryList { get { return attackHistory; } }
     public List<BattleHistoryItemData> m_defenceHistoryList { get { return defenceHistory; } }
+    public List<BattleHistoryItemData> attackReplays { get { return attackHistory; } }
+    public List<BattleHistoryItemData> defenseReplays { get { return defenceHistory; } }
     public Dictionary<int, ClearPveAttackMap> m_ClearPveMapDic { get { return clearedPveMaps; } }
     public Dictionary<int, ClearPveAttackMap> m_MapClearList { get { return clearedPveMaps; } }
     public List<UsedUnitInfo> UsedObjectList { get { return attackUnits; } }

@@ -235,23 +235,6 @@ namespace GameProtocol
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
     [global::ProtoBuf.ProtoContract]
-    public sealed class ServerWork : global::ProtoBuf.IExtensible
-    {
-        [global::ProtoBuf.ProtoMember(1)] public ServerWork.QueryRecord query { get; set; }
-        [global::ProtoBuf.ProtoMember(2)] public ZoneInfoAck info { get; set; }
-        private global::ProtoBuf.IExtension extensionObject;
-        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-        [global::ProtoBuf.ProtoContract]
-        public sealed class QueryRecord : global::ProtoBuf.IExtensible
-        {
-            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong playerDbKey { get; set; }
-            private global::ProtoBuf.IExtension extensionObject;
-            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
-            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-        }
-    }
-    [global::ProtoBuf.ProtoContract]
     public sealed class UnitSetting : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int ObjId { get; set; }
@@ -432,6 +415,32 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int objectype { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int totalCount { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int acquireCount { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    // A recorded hero command (HealerHero: op, caster, target, caster tile).
+    [global::ProtoBuf.ProtoContract]
+    public sealed class __CS_OP_SIM_OBJECT_START : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public uint __op { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public uint __who { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public uint __targetid { get; set; }
+        [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public uint __pos { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    // A friend who logs in to the same app (FriendsDataManager.AddFriendsInSameApp).
+    [global::ProtoBuf.ProtoContract]
+    public sealed class LoginUser : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong pidx { get; set; }
+        [global::ProtoBuf.ProtoMember(2)] public string nickname { get; set; }
+        [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int dcnt { get; set; }
+        [global::ProtoBuf.ProtoMember(4)] public string cnm { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public float dps { get; set; }
+        [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int cgr { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -147,7 +147,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SEndFriendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public SNPlayer Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -155,7 +155,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SEndReplayResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public SNPlayer Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -163,7 +163,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SEndWarResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public SNPlayer Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -1531,6 +1531,7 @@ namespace GameProtocol
         [global::ProtoBuf.ProtoMember(2)] public string nick { get; set; }
         [global::ProtoBuf.ProtoMember(3)] public List<SNPlayer.shopCoolTimesRecord> shopCoolTimes { get; } = new List<SNPlayer.shopCoolTimesRecord>();
         [global::ProtoBuf.ProtoMember(4)] public ZoneInfoAck info { get; set; }
+        [global::ProtoBuf.ProtoMember(5)] public SNPlayer.QueryRecord query { get; set; }
         [global::ProtoBuf.ProtoContract]
         public sealed class shopCoolTimesRecord : global::ProtoBuf.IExtensible
         {
@@ -1543,6 +1544,14 @@ namespace GameProtocol
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        [global::ProtoBuf.ProtoContract]
+        public sealed class QueryRecord : global::ProtoBuf.IExtensible
+        {
+            [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong playerDbKey { get; set; }
+            private global::ProtoBuf.IExtension extensionObject;
+            global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+        }
     }
     [global::ProtoBuf.ProtoContract]
     public sealed class SNPlayerRankingListResponse : global::ProtoBuf.IExtensible
@@ -2264,7 +2273,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SSearchEnemyResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public SNPlayer Work { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public RET Ret { get; set; }
         [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong FriendGachaItemId { get; set; }
         [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int FriendUserDbKey { get; set; }
@@ -2285,7 +2294,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SSearchFriendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public SNPlayer Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -2318,7 +2327,7 @@ namespace GameProtocol
     [global::ProtoBuf.ProtoContract]
     public sealed class SVisitFriendResponse : global::ProtoBuf.IExtensible
     {
-        [global::ProtoBuf.ProtoMember(1)] public ServerWork Work { get; set; }
+        [global::ProtoBuf.ProtoMember(1)] public SNPlayer Work { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -189,7 +189,7 @@ namespace ObraRo
         /// Control packet (1800-2000, see GamePacketRecv.recv_packet): the 7-byte header, here
         /// with the step byte given, then the body bytes, sent at once.
         /// </summary>
-        private static void SendControlPacket(IPacketInterface ip, ushort protocol, byte step, byte[] body)
+        protected static void SendControlPacket(IPacketInterface ip, ushort protocol, byte step, byte[] body)
         {
             using (MemoryStream ms = new MemoryStream())
             {

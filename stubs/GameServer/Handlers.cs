@@ -1,0 +1,357 @@
+// Stand-in of the game's servers: the game requests it answers, in a table by request id
+// (GameProtocol.PROTODEF). A reply goes out under its request id + 400 with the class the client
+// registers there (GamePacketRecvDef.2.cs); the fields set are the ones the client's handler reads.
+using System;
+using System.Collections.Generic;
+using GameProtocol;
+
+namespace GameServer
+{
+    public static class Handlers
+    {
+        public const int ReplyOffset = 400;
+
+        private delegate object Handler(StandInServer server, GameConnection conn, Player p, byte[] packet);
+
+        private static readonly Dictionary<int, Handler> s_Table = new Dictionary<int, Handler>
+        {
+            { (int)PROTODEF.LOADPLAYER_REQ, LoadPlayer },
+            { (int)PROTODEF.BUILD_BUILDING_REQ, BuildBuilding },
+            { (int)PROTODEF.ENDBUILDBUILDING_REQ, EndBuildBuilding },
+            { (int)PROTODEF.UPGRADEBUILDING_REQ, UpgradeBuilding },
+            { (int)PROTODEF.ENDUPGRADEBUILDING_REQ, EndUpgradeBuilding },
+            { (int)PROTODEF.BUILD_REDUCEFINISHTIME_REQ, ReduceFinishTime },
+            { (int)PROTODEF.BUILD_CANCELBUILD_REQ, CancelBuild },
+            { (int)PROTODEF.OPENWALL_REQ, MoveBuilding },
+            { (int)PROTODEF.SELLBUILDING_REQ, SellBuilding },
+            { (int)PROTODEF.GACHACOLLECTION_REQ, CollectResource },
+            { (int)PROTODEF.UNIT_BUILD_REQ, UnitBuild },
+            { (int)PROTODEF.REQUEST_REGISTER_NICKNAME_REQ, RegisterNickname },
+            { (int)PROTODEF.FRIENDLIST_REQ, FriendList },
+            { (int)PROTODEF.RESETPINGPONGTIMER_REQ, ResetPingPong },
+            { (int)PROTODEF.BUYGEM_REQ, BuyGem },
+            { (int)PROTODEF.PURCHASE_CASH_REQ, PurchaseCash },
+        };
+
+        /// <summary>Request ids the stand-in answers.</summary>
+        public static IEnumerable<int> Served { get { return s_Table.Keys; } }
+
+        public static void Dispatch(StandInServer server, GameConnection conn, int id, byte[] packet)
+        {
+            Handler h;
+            string name = Enum.GetName(typeof(PROTODEF), id) ?? id.ToString();
+            if (!s_Table.TryGetValue(id, out h))
+            {
+                server.Log("[tcp] recv " + id + " " + NameOf(id) + ": not served by the stand-in, no answer");
+                return;
+            }
+            if (conn.Player == null)
+            {
+                server.Log("[tcp] recv " + id + " " + NameOf(id) + " before login: no answer");
+                return;
+            }
+            object reply;
+            lock (conn.Player)
+            {
+                reply = h(server, conn, conn.Player, packet);
+            }
+            if (reply == null) return;
+            server.Log("[tcp] recv " + id + " " + NameOf(id) + " -> " + (id + ReplyOffset) + " " + reply.GetType().Name + " " + Describe(reply));
+            conn.Send(id + ReplyOffset, reply);
+        }
+
+        /// <summary>The client's name for a request id (the named member of PROTODEF, not MsgN).</summary>
+        private static string NameOf(int id)
+        {
+            foreach (string n in Enum.GetNames(typeof(PROTODEF)))
+                if (!n.StartsWith("Msg") && (int)Enum.Parse(typeof(PROTODEF), n) == id) return n;
+            return "Msg" + id;
+        }
+
+        private static string Describe(object o)
+        {
+            List<string> parts = new List<string>();
+            foreach (System.Reflection.PropertyInfo pi in o.GetType().GetProperties())
+            {
+                object v = pi.GetValue(o);
+                if (v is System.Collections.ICollection) parts.Add(pi.Name + "[" + ((System.Collections.ICollection)v).Count + "]");
+                else if (v != null && (v.GetType().IsPrimitive || v is string || v.GetType().IsEnum)) parts.Add(pi.Name + "=" + v);
+            }
+            return "{" + string.Join(" ", parts) + "}";
+        }
+
+        // ---- the village ----
+
+        /// <summary>GetZone: the player's village (Handle_SNPlayer -> LoadZone reads info).</summary>
+        private static object LoadPlayer(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<LOADPLAYER_cs_REQ>(packet);
+            SNPlayer reply = new SNPlayer { pveModeCode = 0, nick = p.Nick, info = ZoneOf(p), query = new SNPlayer.QueryRecord { playerDbKey = p.DbKey } };
+            return reply;
+        }
+
+        public static ZoneInfoAck ZoneOf(Player p)
+        {
+            ZoneInfoAck info = new ZoneInfoAck
+            {
+                PlayerDbKey = p.DbKey, PlayerName = p.Nick, PlayerLevel = p.Level, ZoneNo = p.ZoneNo, Exp = p.Exp,
+                Gold = p.Gold, Elixir = p.Elixir, GachaToken = p.GachaToken, Gem = p.Gem, Trophy = p.Trophy,
+                GuildName = "", IsTutorialDone = p.TutorialDone,
+            };
+            foreach (Building b in p.Buildings)
+            {
+                info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Level, RemainTime = b.RemainTime, Counter = b.Counter });
+            }
+            return info;
+        }
+
+        /// <summary>The client places the object first and asks; gems it spends must be there.</summary>
+        private static object BuildBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            BUILD_BUILDING_cs_REQ req = conn.Read<BUILD_BUILDING_cs_REQ>(packet);
+            SNPacketBuildBuildingResponse reply = new SNPacketBuildBuildingResponse { objectId = req.ObjId, ownerAccountId = p.DbKey, level = 1 };
+            int gold = req.AddGold;
+            if (req.UseGem > p.Gem || gold > p.Gold)
+            {
+                reply.errorCode = (int)RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            p.Gem -= req.UseGem;
+            p.Gold -= gold;
+            Building b = p.Add(req.ObjType, 0, 0, 1);
+            b.ClientGuid = req.ObjId;
+            b.Busy = true;
+            reply.errorCode = (int)RET.RET_SUCCESS;
+            return reply;
+        }
+
+        private static object EndBuildBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            ENDBUILDBUILDING_cs_REQ req = conn.Read<ENDBUILDBUILDING_cs_REQ>(packet);
+            Building b = p.Find(req.Id, req.ObjType);
+            SNEndBuildBuildingResponse reply = new SNEndBuildBuildingResponse { BuildingFullID = req.Id, BuildingTid = req.ObjType };
+            if (b == null)
+            {
+                reply.Result = RET.FAILED;
+                return reply;
+            }
+            b.Busy = false;
+            b.RemainTime = 0;
+            reply.Result = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        private static object UpgradeBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            UPGRADEBUILDING_cs_REQ req = conn.Read<UPGRADEBUILDING_cs_REQ>(packet);
+            // The client finds the building again with ownerId in the type's place.
+            SNPacketUpgradeBuildingResponse reply = new SNPacketUpgradeBuildingResponse { buildingUniqueId = req.Id, ownerId = req.ObjType, beforeType = req.ObjType, aftertype = req.ObjType };
+            Building b = p.Find((int)req.Id, req.ObjType);
+            if (b == null || b.Busy)
+            {
+                reply.errorCode = RET.FAILED;
+                return reply;
+            }
+            if (req.FinalLevel != b.Level + 1)
+            {
+                reply.errorCode = RET.FAILED;
+                return reply;
+            }
+            if (req.UseGem > p.Gem || req.AddGold > p.Gold || req.AddWood > p.Elixir)
+            {
+                reply.errorCode = RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            p.Gem -= req.UseGem;
+            p.Gold -= req.AddGold;
+            p.Elixir -= req.AddWood;
+            b.Level = req.FinalLevel;
+            b.Busy = true;
+            reply.errorCode = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        private static object EndUpgradeBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            ENDUPGRADEBUILDING_cs_REQ req = conn.Read<ENDUPGRADEBUILDING_cs_REQ>(packet);
+            Building b = p.Find(req.Id, req.ObjType);
+            SNEndUpgradeBuildingResponse reply = new SNEndUpgradeBuildingResponse { BuildingFullID = req.Id, BuildingTid = req.ObjType };
+            if (b == null)
+            {
+                reply.Result = RET.FAILED;
+                return reply;
+            }
+            b.Busy = false;
+            b.RemainTime = 0;
+            reply.Result = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>Finishes a construction at once for gems.</summary>
+        private static object ReduceFinishTime(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            BUILD_REDUCEFINISHTIME_cs_REQ req = conn.Read<BUILD_REDUCEFINISHTIME_cs_REQ>(packet);
+            SNImmediatelyBuildBuildingResponse reply = new SNImmediatelyBuildBuildingResponse { buildingID = req.ObjId, worldID = p.ZoneNo };
+            Building b = p.FindByClientGuid(req.ObjId) ?? p.Find((int)req.ObjId, req.ObjType);
+            if (b == null)
+            {
+                reply.ret = RET.FAILED;
+                return reply;
+            }
+            if (req.IsGemReduce && req.ReduceGem > p.Gem)
+            {
+                reply.ret = RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            if (req.IsGemReduce) p.Gem -= req.ReduceGem;
+            b.Busy = false;
+            b.RemainTime = 0;
+            reply.ret = RET.RET_SUCCESS;
+            reply.isBuilt = true;
+            return reply;
+        }
+
+        private static object CancelBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            BUILD_CANCELBUILD_cs_REQ req = conn.Read<BUILD_CANCELBUILD_cs_REQ>(packet);
+            SNCancelBuildBuildingResponse reply = new SNCancelBuildBuildingResponse { objectID = (int)req.ObjId, objectTypeID = req.ObjType, destObjectTypeID = req.ObjType };
+            Building b = p.FindByClientGuid(req.ObjId) ?? p.Find((int)req.ObjId, req.ObjType);
+            if (b == null || !b.Busy)
+            {
+                reply.ret = RET.FAILED;
+                return reply;
+            }
+            p.Buildings.Remove(b);
+            p.AddResource(req.ResourceType, req.ReturnResourceValue);
+            reply.ret = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>Move (OPENWALL_REQ carries the building and its new tile).</summary>
+        private static object MoveBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            OPENWALL_cs_REQ req = conn.Read<OPENWALL_cs_REQ>(packet);
+            SMoveBuildingResponse reply = new SMoveBuildingResponse { PlayerId = p.DbKey, Id = (int)req.ObjId };
+            Building b = p.Find((int)req.ObjId, req.ObjType) ?? p.FindByClientGuid(req.ObjId);
+            if (b == null || req.TargetPosX < 0 || req.TargetPosY < 0)
+            {
+                reply.Ret = RET.CREATE_BUILDING_WRONGPOS;
+                return reply;
+            }
+            b.X = req.TargetPosX;
+            b.Y = req.TargetPosY;
+            reply.Ret = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        private static object SellBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            SELLBUILDING_cs_REQ req = conn.Read<SELLBUILDING_cs_REQ>(packet);
+            SSellBuildingResponse reply = new SSellBuildingResponse { PlayerId = p.DbKey, IsoObjectId = req.ObjId, ResourceType = req.UseResourceType };
+            Building b = p.Find(req.ObjId, req.ObjType);
+            if (b == null || b.Type == 9)
+            {
+                reply.Ret = RET.FAILED;
+                return reply;
+            }
+            p.Buildings.Remove(b);
+            p.AddResource(req.UseResourceType, req.cost);
+            reply.AddResource = req.cost;
+            reply.Ret = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>Collect: the gathered amount the client counted goes to the player's gold.</summary>
+        private static object CollectResource(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            GACHACOLLECTION_cs_REQ req = conn.Read<GACHACOLLECTION_cs_REQ>(packet);
+            SResourceCollectResponse reply = new SResourceCollectResponse { PlayerId = p.ZoneNo, IsoObjectId = (int)req.GachaItemId };
+            Building b = p.Find((int)req.GachaItemId, req.GachaObjType);
+            if (b == null || req.GachaCounter < 0)
+            {
+                reply.Ret = RET.FAILED;
+                return reply;
+            }
+            p.Gold += req.GachaCounter;
+            b.Counter = 0;
+            reply.Resource.Add(new SResourceCollectResponse.ResourceRecord { RscAmount = req.GachaCounter });
+            reply.Ret = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>Train units: each entry's cost comes off the player's lumber.</summary>
+        private static object UnitBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            UNIT_BUILD_cs_REQ req = conn.Read<UNIT_BUILD_cs_REQ>(packet);
+            int cost = 0;
+            foreach (UnitUseList u in req.UseUnitList) cost += u.Cost;
+            SNUnitBuildResponse reply = new SNUnitBuildResponse();
+            if (cost > p.Elixir)
+            {
+                reply.Result = RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            p.Elixir -= cost;
+            foreach (UnitUseList u in req.UseUnitList)
+            {
+                int n;
+                p.Units.TryGetValue(u.ObjType, out n);
+                p.Units[u.ObjType] = n + u.ObjCounter;
+            }
+            reply.Result = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        private static object RegisterNickname(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            REQUEST_REGISTER_NICKNAME_cs_REQ req = conn.Read<REQUEST_REGISTER_NICKNAME_cs_REQ>(packet);
+            SNRegisterNicknameResponse reply = new SNRegisterNicknameResponse { Nickname = req.NickName };
+            if (string.IsNullOrEmpty(req.NickName) || server.World.NickTaken(req.NickName, p))
+            {
+                reply.Result = RET.ERR_EXIST_NICKNAME;
+                return reply;
+            }
+            p.Nick = req.NickName;
+            reply.Result = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>The stand-in has no friends to list.</summary>
+        private static object FriendList(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<FRIENDLIST_cs_REQ>(packet);
+            return new SFriendListResponse();
+        }
+
+        private static object ResetPingPong(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<RESETPINGPONGTIMER_cs_REQ>(packet);
+            return new SNResetPingPongTimeResponse { Result = RET.RET_SUCCESS };
+        }
+
+        // ---- purchases: unpaid unless a test sets StandInServer.PurchasesPaid ----
+
+        private static object BuyGem(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            BUYGEM_cs_REQ req = conn.Read<BUYGEM_cs_REQ>(packet);
+            SNPurchaseGem reply = new SNPurchaseGem { objectType = req.productId, buyType = req.platformType };
+            if (!server.PurchasesPaid)
+            {
+                reply.errorCode = RET.FAILED;
+                reply.gem = p.Gem;
+                return reply;
+            }
+            p.Gem += req.Data;
+            reply.gem = p.Gem;
+            reply.cash = req.Cash;
+            reply.errorCode = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        private static object PurchaseCash(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<PURCHASE_CASH_cs_REQ>(packet);
+            return new SNPurchaseCashResponse { ret = server.PurchasesPaid ? RET.RET_SUCCESS : RET.FAILED };
+        }
+    }
+}

@@ -1,0 +1,146 @@
+// Stand-in of the game's servers: the player state it keeps (accounts, village buildings,
+// resources, units, items), in plain classes, in memory only.
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class GameWorld
+    {
+        private readonly Dictionary<string, Player> m_Players = new Dictionary<string, Player>();
+        private ulong m_NextKey = 1001;
+
+        /// <summary>The village a new account starts with: (ObjectTypeEnum, x, y, level).</summary>
+        public List<int[]> StartVillage = new List<int[]>
+        {
+            new[] { 9, 20, 20, 1 },   // CASTLE
+            new[] { 14, 26, 20, 1 },  // HUT
+        };
+
+        public Player Find(string loginId)
+        {
+            lock (m_Players)
+            {
+                Player p;
+                return m_Players.TryGetValue(loginId ?? "", out p) ? p : null;
+            }
+        }
+
+        public Player FindByKey(ulong dbKey)
+        {
+            lock (m_Players)
+            {
+                foreach (Player p in m_Players.Values)
+                    if (p.DbKey == dbKey) return p;
+                return null;
+            }
+        }
+
+        public bool NickTaken(string nick, Player asker)
+        {
+            lock (m_Players)
+            {
+                foreach (Player p in m_Players.Values)
+                    if (p != asker && p.Nick == nick) return true;
+                return false;
+            }
+        }
+
+        public Player FindOrCreate(string loginId)
+        {
+            loginId = loginId ?? "";
+            lock (m_Players)
+            {
+                Player p;
+                if (m_Players.TryGetValue(loginId, out p)) return p;
+                p = new Player { LoginId = loginId, DbKey = m_NextKey, SessionKey = 0x5EED0000UL + m_NextKey };
+                m_NextKey++;
+                foreach (int[] b in StartVillage)
+                    p.Add(b[0], b[1], b[2], b[3]);
+                m_Players[loginId] = p;
+                return p;
+            }
+        }
+    }
+
+    public class Player
+    {
+        public string LoginId;
+        public ulong DbKey;
+        public ulong SessionKey;
+        /// <summary>Set by the first login with a password; null for guests.</summary>
+        public string Password;
+        public bool LoggedInOnce;
+        public string Nick = "";
+        public int ZoneNo = 1;
+        public int Level = 1;
+        public int Exp;
+        public int Gold = 1000;
+        public int Elixir = 1000;
+        public int Gem = 100;
+        public int GachaToken;
+        public int Trophy;
+        public bool TutorialDone = true;
+        public List<Building> Buildings = new List<Building>();
+        /// <summary>Units trained, by unit type.</summary>
+        public Dictionary<int, int> Units = new Dictionary<int, int>();
+        /// <summary>Items the player holds, by item id: (type, count).</summary>
+        public Dictionary<int, int[]> Items = new Dictionary<int, int[]>();
+        private int m_NextId = 1;
+
+        public Building Add(int type, int x, int y, int level)
+        {
+            Building b = new Building { Id = m_NextId++, Type = type, X = x, Y = y, Level = level };
+            Buildings.Add(b);
+            return b;
+        }
+
+        public Building Find(int id, int type)
+        {
+            foreach (Building b in Buildings)
+                if (b.Id == id && b.Type == type) return b;
+            return null;
+        }
+
+        public Building FindByClientGuid(ulong guid)
+        {
+            foreach (Building b in Buildings)
+                if (b.ClientGuid == guid) return b;
+            return null;
+        }
+
+        public int CastleLevel()
+        {
+            foreach (Building b in Buildings)
+                if (b.Type == 9) return b.Level;
+            return 0;
+        }
+
+        /// <summary>Adds amount of a resource (RscTypeEnum order: 0 gold, 1 lumber/elixir, else gem).</summary>
+        public void AddResource(int rscType, int amount)
+        {
+            if (rscType == 0) Gold += amount;
+            else if (rscType == 1) Elixir += amount;
+            else Gem += amount;
+        }
+
+        public int GetResource(int rscType)
+        {
+            return rscType == 0 ? Gold : rscType == 1 ? Elixir : Gem;
+        }
+    }
+
+    public class Building
+    {
+        public int Id;
+        /// <summary>The client's own id of an object it built (BUILD_BUILDING_cs_REQ.ObjId).</summary>
+        public ulong ClientGuid;
+        public int Type;
+        public int X;
+        public int Y;
+        public int Level;
+        /// <summary>Construction or upgrade under way.</summary>
+        public bool Busy;
+        public int RemainTime;
+        public int Counter;
+    }
+}
