@@ -80,6 +80,21 @@ namespace GameServer
             return "{" + string.Join(" ", parts) + "}";
         }
 
+        /// <summary>
+        /// The client names an object in a request with GenerateID.dxl(guid, Relation.OBJECT, type),
+        /// while its guid was made with MakeGuid(id, Relation.OWN, type) from the server's id: the
+        /// difference of the two team seeds (8 and 2 steps of 1048576) comes off the id, and the
+        /// unsigned value wraps. This gives the server's id back (an id that is already plain
+        /// stays as it is).
+        /// </summary>
+        public static int ObjectId(long requestId)
+        {
+            const long seedGap = 6L * 1048576;
+            return (int)(requestId < 0 ? requestId + seedGap : requestId);
+        }
+
+        public static int ObjectId(ulong requestId) { return ObjectId(unchecked((long)requestId)); }
+
         // ---- the village ----
 
         /// <summary>GetZone: the player's village (Handle_SNPlayer -> LoadZone reads info).</summary>
@@ -109,7 +124,9 @@ namespace GameServer
         private static object BuildBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             BUILD_BUILDING_cs_REQ req = conn.Read<BUILD_BUILDING_cs_REQ>(packet);
-            SNPacketBuildBuildingResponse reply = new SNPacketBuildBuildingResponse { objectId = req.ObjId, ownerAccountId = p.DbKey, level = 1 };
+            // objectId is the client's local id of the placed object; the client re-keys it with
+            // CreateId(ownerAccountId, OWN, objectId), so ownerAccountId carries the new server id.
+            SNPacketBuildBuildingResponse reply = new SNPacketBuildBuildingResponse { objectId = req.ObjId, level = 1 };
             int gold = req.AddGold;
             if (req.UseGem > p.Gem || gold > p.Gold)
             {
@@ -119,8 +136,8 @@ namespace GameServer
             p.Gem -= req.UseGem;
             p.Gold -= gold;
             Building b = p.Add(req.ObjType, 0, 0, 1);
-            b.ClientGuid = req.ObjId;
             b.Busy = true;
+            reply.ownerAccountId = (ulong)b.Id;
             reply.errorCode = (int)RET.RET_SUCCESS;
             return reply;
         }
@@ -128,8 +145,8 @@ namespace GameServer
         private static object EndBuildBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             ENDBUILDBUILDING_cs_REQ req = conn.Read<ENDBUILDBUILDING_cs_REQ>(packet);
-            Building b = p.Find(req.Id, req.ObjType);
-            SNEndBuildBuildingResponse reply = new SNEndBuildBuildingResponse { BuildingFullID = req.Id, BuildingTid = req.ObjType };
+            Building b = p.Find(ObjectId(req.Id), req.ObjType);
+            SNEndBuildBuildingResponse reply = new SNEndBuildBuildingResponse { BuildingFullID = ObjectId(req.Id), BuildingTid = req.ObjType };
             if (b == null)
             {
                 reply.Result = RET.FAILED;
@@ -144,9 +161,10 @@ namespace GameServer
         private static object UpgradeBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             UPGRADEBUILDING_cs_REQ req = conn.Read<UPGRADEBUILDING_cs_REQ>(packet);
-            // The client finds the building again with ownerId in the type's place.
-            SNPacketUpgradeBuildingResponse reply = new SNPacketUpgradeBuildingResponse { buildingUniqueId = req.Id, ownerId = req.ObjType, beforeType = req.ObjType, aftertype = req.ObjType };
-            Building b = p.Find((int)req.Id, req.ObjType);
+            // The client finds the building again with CreateId(buildingUniqueId, OWN, ownerId):
+            // the server's id, with the type in ownerId.
+            SNPacketUpgradeBuildingResponse reply = new SNPacketUpgradeBuildingResponse { buildingUniqueId = (ulong)ObjectId(req.Id), ownerId = req.ObjType, beforeType = req.ObjType, aftertype = req.ObjType };
+            Building b = p.Find(ObjectId(req.Id), req.ObjType);
             if (b == null || b.Busy)
             {
                 reply.errorCode = RET.FAILED;
@@ -174,8 +192,8 @@ namespace GameServer
         private static object EndUpgradeBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             ENDUPGRADEBUILDING_cs_REQ req = conn.Read<ENDUPGRADEBUILDING_cs_REQ>(packet);
-            Building b = p.Find(req.Id, req.ObjType);
-            SNEndUpgradeBuildingResponse reply = new SNEndUpgradeBuildingResponse { BuildingFullID = req.Id, BuildingTid = req.ObjType };
+            Building b = p.Find(ObjectId(req.Id), req.ObjType);
+            SNEndUpgradeBuildingResponse reply = new SNEndUpgradeBuildingResponse { BuildingFullID = ObjectId(req.Id), BuildingTid = req.ObjType };
             if (b == null)
             {
                 reply.Result = RET.FAILED;
@@ -191,8 +209,8 @@ namespace GameServer
         private static object ReduceFinishTime(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             BUILD_REDUCEFINISHTIME_cs_REQ req = conn.Read<BUILD_REDUCEFINISHTIME_cs_REQ>(packet);
-            SNImmediatelyBuildBuildingResponse reply = new SNImmediatelyBuildBuildingResponse { buildingID = req.ObjId, worldID = p.ZoneNo };
-            Building b = p.FindByClientGuid(req.ObjId) ?? p.Find((int)req.ObjId, req.ObjType);
+            SNImmediatelyBuildBuildingResponse reply = new SNImmediatelyBuildBuildingResponse { buildingID = (ulong)ObjectId(req.ObjId), worldID = p.ZoneNo };
+            Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
             if (b == null)
             {
                 reply.ret = RET.FAILED;
@@ -214,8 +232,8 @@ namespace GameServer
         private static object CancelBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             BUILD_CANCELBUILD_cs_REQ req = conn.Read<BUILD_CANCELBUILD_cs_REQ>(packet);
-            SNCancelBuildBuildingResponse reply = new SNCancelBuildBuildingResponse { objectID = (int)req.ObjId, objectTypeID = req.ObjType, destObjectTypeID = req.ObjType };
-            Building b = p.FindByClientGuid(req.ObjId) ?? p.Find((int)req.ObjId, req.ObjType);
+            SNCancelBuildBuildingResponse reply = new SNCancelBuildBuildingResponse { objectID = ObjectId(req.ObjId), objectTypeID = req.ObjType, destObjectTypeID = req.ObjType };
+            Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
             if (b == null || !b.Busy)
             {
                 reply.ret = RET.FAILED;
@@ -231,8 +249,10 @@ namespace GameServer
         private static object MoveBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             OPENWALL_cs_REQ req = conn.Read<OPENWALL_cs_REQ>(packet);
-            SMoveBuildingResponse reply = new SMoveBuildingResponse { PlayerId = p.DbKey, Id = (int)req.ObjId };
-            Building b = p.Find((int)req.ObjId, req.ObjType) ?? p.FindByClientGuid(req.ObjId);
+            // The client finds the building with GenerateIndex(PlayerId, SELF, Id): the server's id,
+            // with the type in Id.
+            SMoveBuildingResponse reply = new SMoveBuildingResponse { PlayerId = (ulong)ObjectId(req.ObjId), Id = req.ObjType };
+            Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
             if (b == null || req.TargetPosX < 0 || req.TargetPosY < 0)
             {
                 reply.Ret = RET.CREATE_BUILDING_WRONGPOS;
@@ -247,9 +267,10 @@ namespace GameServer
         private static object SellBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             SELLBUILDING_cs_REQ req = conn.Read<SELLBUILDING_cs_REQ>(packet);
-            SSellBuildingResponse reply = new SSellBuildingResponse { PlayerId = p.DbKey, IsoObjectId = req.ObjId, ResourceType = req.UseResourceType };
-            Building b = p.Find(req.ObjId, req.ObjType);
-            if (b == null || b.Type == 9)
+            // Found again as GenerateIndex(PlayerId, SELF, IsoObjectId): the id, the type.
+            SSellBuildingResponse reply = new SSellBuildingResponse { PlayerId = (ulong)ObjectId(req.ObjId), IsoObjectId = req.ObjType, ResourceType = req.UseResourceType };
+            Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
+            if (b == null)
             {
                 reply.Ret = RET.FAILED;
                 return reply;
@@ -265,8 +286,9 @@ namespace GameServer
         private static object CollectResource(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             GACHACOLLECTION_cs_REQ req = conn.Read<GACHACOLLECTION_cs_REQ>(packet);
-            SResourceCollectResponse reply = new SResourceCollectResponse { PlayerId = p.ZoneNo, IsoObjectId = (int)req.GachaItemId };
-            Building b = p.Find((int)req.GachaItemId, req.GachaObjType);
+            // PlayerId is the zone the client checks (its zone number); IsoObjectId the server's id.
+            SResourceCollectResponse reply = new SResourceCollectResponse { PlayerId = p.ZoneNo, IsoObjectId = ObjectId(req.GachaItemId) };
+            Building b = p.Find(ObjectId(req.GachaItemId), req.GachaObjType);
             if (b == null || req.GachaCounter < 0)
             {
                 reply.Ret = RET.FAILED;

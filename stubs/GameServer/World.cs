@@ -101,13 +101,6 @@ namespace GameServer
             return null;
         }
 
-        public Building FindByClientGuid(ulong guid)
-        {
-            foreach (Building b in Buildings)
-                if (b.ClientGuid == guid) return b;
-            return null;
-        }
-
         public int CastleLevel()
         {
             foreach (Building b in Buildings)
@@ -132,8 +125,6 @@ namespace GameServer
     public class Building
     {
         public int Id;
-        /// <summary>The client's own id of an object it built (BUILD_BUILDING_cs_REQ.ObjId).</summary>
-        public ulong ClientGuid;
         public int Type;
         public int X;
         public int Y;
