@@ -6663,6 +6663,13 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32((int)instance.errorCode, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(instance.isAttack, writer);
+        if (instance.m_ReplayData != null)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            SubItemToken token3 = ProtoWriter.StartSubItem(instance.m_ReplayData, writer);
+            Write(instance.m_ReplayData, writer);
+            ProtoWriter.EndSubItem(token3, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -6679,6 +6686,13 @@ public sealed partial class GameProtocolModel : TypeModel
                     break;
                 case 2:
                     instance.isAttack = reader.ReadBoolean();
+                    break;
+                case 3:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.m_ReplayData = Read(instance.m_ReplayData, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                    }
                     break;
                 default:
                     reader.AppendExtensionData(instance);

@@ -932,4 +932,15 @@ public class AIArmyCamp : AIBuilding {
 		return out_time;
 	}
 	
+
+	// Touching an idle camp sets its resting soldiers socialising.
+	void TryDefenseSoldierSocial()
+	{
+		foreach (IsoObject io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectList(m_Relation))
+		{
+			AIMan man = io.m_AIO as AIMan;
+			if (man != null && man.m_ParentCampId == m_IO.m_UniqueId && man.currentState.Equals(AIMan.AIManStates.Idle))
+				man.ChangeState(AIMan.AIManStates.Social);
+		}
+	}
 }

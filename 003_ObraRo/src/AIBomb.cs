@@ -116,7 +116,7 @@ public class AIBomb : AIBuilding
         IsoObject io;
         BetterList<AIObject> neighbourlist;
         neighbourlist = new BetterList<AIObject>();
-        List<ulong> list = IsoMapManager.instance.m_SpecialAIObjectAgent.CheckSpecialAIObjectRange(m_IO, IsoMapManager.m_BanControl);
+        List<ulong> list = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(MyGameManager.instance.m_ActivePlayer.m_Zone.GetAllZoneObjects().Values, o => (o.m_CurrentMapLocIndex - m_IO.m_CurrentMapLocIndex).magnitude <= m_AIRecord.m_InfluencedRange), o => o.m_UniqueId));
         foreach (AIObject val in IsoMapManager.instance.m_IsoObjectManager.IsoObjectUpdateList())
         {
             // A candidate is added once per matching condition, so an object can appear twice;
@@ -157,11 +157,11 @@ public class AIBomb : AIBuilding
         {
             // A random delay of 0 to 2.6 seconds before the impact.
             yield return new WaitForSeconds(DRandom.Instance.Range(0, 2.6f));
-            keyobj.OnBombImpact(CBuilding.BombNoitceType.MINE, 1);
+            keyobj.OnBombImpact(AIBuilding.BombNoitceType.MINE, 1);
         }
         else
         {
-            OnBombImpact(CBuilding.BombNoitceType.MINE, 1);
+            OnBombImpact(AIBuilding.BombNoitceType.MINE, 1);
         }
     }
 

@@ -61,7 +61,13 @@ public class AIBuilding : AIObject
         BBreak = BBroken,
         BCreate = BSpawn,
         BComAttack = BAttack,
+        BNone = BSpawnWaitFromServer,
+        WARINTERRUPT = BUpgrade,
+        INWORKQ_REFINE = BUpgradeGachaItem,
     }
+
+    // What struck an object near a village bomb.
+    public enum BombNoitceType { MINE }
 
     [NonSerialized]
     public UsingGachaItem m_WorkingItem;
@@ -768,7 +774,7 @@ public class AIBuilding : AIObject
             return;
         }
 
-        if (AIHelper.IsLand(m_AIRecord.m_ObjectClassType))
+        if (IsoObjectHelper.IsLand(m_AIRecord.m_ObjectClassType))
         {
             return;
         }

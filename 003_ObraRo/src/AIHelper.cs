@@ -417,6 +417,16 @@ public class AIHelper
             type == ObjectClassTypeEnum.CATAPULT || type == ObjectClassTypeEnum.LASERTOWER || type == ObjectClassTypeEnum.DISPELTOWER ||
             type == ObjectClassTypeEnum.BALLISTAR;
     }
+    // The hut's worker is sent to work on target (e.g. removing an environment object).
+    public static bool SendMoveObject(AIObject target, AIHut hut)
+    {
+        if (hut == null)
+            return false;
+        hut.SetWorkerTofWork(target.m_IO.m_UniqueId);
+        return true;
+    }
+    public static bool IsCircleEffect(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.MINE_CIRCLE_LIGHTING; }
+    public static bool IsMistObject(ObjectTypeEnum type) { return type == ObjectTypeEnum.MIST_STATUE || type == ObjectTypeEnum.MIST_STATUE_ENCHANT; }
     public static bool IsRscProducer(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.GOLDMINE || type == ObjectClassTypeEnum.FOREST; }
     // Objects of the system (experience pickups, the worker hand) are never targets.
     public static bool IsSystemTypeClass(ObjectClassTypeEnum type)
@@ -441,4 +451,17 @@ public class AIHelper
         return IsoObjectHelper.IsResourceSilo(type) || type == ObjectClassTypeEnum.BANK;
     }
     public static bool IsAIStorageType(AIObject target) { return IsStorageBuildingType(target); }
+}
+
+// Kinds GenerateID gives their own id range.
+public static class ObjectTypeDecided
+{
+    // A unit the player deploys (soldier or hero).
+    public static bool AiAgent_Player_Decided(this ObjectTypeEnum type) { return IsoObjectHelper.IsGroup(type, ObjectGroupEnum.MOVEUNIT) || IsoObjectHelper.IsGroup(type, ObjectGroupEnum.HERO); }
+    public static bool AiGroup_Boss_Decided(this ObjectTypeEnum type)
+    {
+        AIRecordXml record = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(type);
+        return record != null && record.m_Boss;
+    }
+    public static bool PlayerGroup_Monster_Decided(this ObjectTypeEnum type) { return IsoObjectHelper.IsGroup(type, ObjectGroupEnum.NPC); }
 }

@@ -1104,7 +1104,7 @@ public partial class AIMan : AIObject
             m_Ani.DelayCounter = 0;
             while (m_Ani.DelayCounter < m_Ani.DelayMax)
             {
-                DelayOnlyForGraphic();
+                yield return DelayOnlyForGraphic();
                 m_Ani.DelayCounter++;
             }
         }
@@ -1170,7 +1170,7 @@ public partial class AIMan : AIObject
             Agent.SetFPosForced(pos);
 
             m_IO.SetCurrentMapTileIndex(mapindex.x, mapindex.y);
-            SetSearchLow();
+            SetSearchEnemy();
         }
 
 
@@ -1196,7 +1196,7 @@ public partial class AIMan : AIObject
 
             while (true)
             {
-                DelayOnlyForGraphic();
+                yield return DelayOnlyForGraphic();
                 break;
             }
 
@@ -1279,7 +1279,7 @@ public partial class AIMan : AIObject
         {
             for (int i = 0; i < 5; ++i)
             {
-                DelayOnlyForGraphic();
+                yield return DelayOnlyForGraphic();
             }
 
             m_Ani.PlaySound(Sound_Index.SI_OBJECT_BATTLE, 0.9f);
@@ -1287,7 +1287,7 @@ public partial class AIMan : AIObject
 
             for (int i = 0; i < 5; ++i)
             {
-                DelayOnlyForGraphic();
+                yield return DelayOnlyForGraphic();
             }
 
             m_Ani.PlaySound(Sound_Index.SI_OBJECT_BATTLE, 0.9f);
@@ -1316,7 +1316,7 @@ public partial class AIMan : AIObject
 
         // The basic idle sound at 0.9 volume follows only a short attack; any other previous state
         // uses the interstitial sound at 0.7.
-        if (m_PrevAniState != VisualStateDefine.DEF_ATTACK_SHORT1)
+        if (!AIManStates.ShortAttack.Equals(lastState))
         {
             sdir = m_AIRecord.m_InterstitialIdleSound;
             sfx = 0.7f;
@@ -1453,6 +1453,49 @@ public partial class AIMan : AIObject
 
 
 
+    // One animation step: waits that only pace the graphics, never the game logic.
+    object DelayOnlyForGraphic()
+    {
+        return new WaitForFixedUpdate();
+    }
+
+    /// <summary>
+    /// The unit's base is the nearest army camp of its own side; m_ParentCampId follows it.
+    /// </summary>
+    void SetBaseCampV2()
+    {
+        m_BaseCamp = null;
+        float best = float.MaxValue;
+        foreach (IsoObject camp in MyGameManager.instance.m_ActivePlayer.m_Zone.GetClassTypeList(m_Relation, ObjectClassTypeEnum.CAMP).Values)
+        {
+            float dist = (camp.m_CurrentMapLocIndex - m_IO.m_CurrentMapLocIndex).magnitude;
+            if (camp.m_AIO is AIBuilding && dist < best)
+            {
+                best = dist;
+                m_BaseCamp = camp.m_AIO as AIBuilding;
+                m_ParentCampId = camp.m_UniqueId;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Before moving, a unit follows an own unit already moving to the same target (its boss);
+    /// the Move state then copies the boss's path.
+    /// </summary>
+    public void TryMakeFollower()
+    {
+        foreach (IsoObject io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectList(m_Relation))
+        {
+            AIMan boss = io.m_AIO as AIMan;
+            if (boss != null && boss != this && boss.TargetGuid == TargetGuid && boss.currentState.Equals(AIManStates.Move))
+            {
+                m_CommanderRelation = CommanderRelation.CR_FOLLOWER;
+                m_BossId = io.m_UniqueId;
+                return;
+            }
+        }
+    }
+
     IEnumerator IdleMove_EnterState()
     {
         float nowspeed = GetMoveSpeed();
@@ -1470,7 +1513,7 @@ public partial class AIMan : AIObject
                 yield break;
             }
 
-            if (state.Equals(AIManStates.IdleMove) == false)
+            if (currentState.Equals(AIManStates.IdleMove) == false)
                 yield break;
 
 

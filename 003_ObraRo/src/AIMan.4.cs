@@ -275,8 +275,7 @@ public partial class AIMan : AIObject
                     Agent.SetFPos(transform.position + (m_IO.m_CurrentMapLoc - Agent.GetFPos()));
                     if ((int)m_AIRecord.m_ObjectGroupEnum == (int) ObjectGroupEnum.TRAIN_CAMP_GROUP && m_AIRecord.m_MoveTypeEnum != MOVETYPE.FLY)
                     {
-                        m_DestroyAni.m_TimeDest.Start(2f);
-                        ChangeState(AIManStates.DeadInner);
+                        yield return new WaitForSeconds(2f);
                         yield break;
                     }
                 }
@@ -284,8 +283,7 @@ public partial class AIMan : AIObject
                 {
                     if ((int)m_AIRecord.m_ObjectGroupEnum == (int)ObjectGroupEnum.TRAIN_CAMP_GROUP && m_AIRecord.m_MoveTypeEnum != MOVETYPE.FLY)
                     {
-                        m_DestroyAni.m_TimeDest.Start(2f);
-                        ChangeState(AIManStates.DeadInner);
+                        yield return new WaitForSeconds(2f);
                         yield break;
                     }
                 }
@@ -303,8 +301,7 @@ public partial class AIMan : AIObject
                 {
                     if ((int)m_AIRecord.m_ObjectGroupEnum == (int)ObjectGroupEnum.TRAIN_CAMP_GROUP && m_AIRecord.m_MoveTypeEnum != MOVETYPE.FLY)
                     {
-                        m_DestroyAni.m_TimeDest.Start(2f);
-                        ChangeState(AIManStates.DeadInner);
+                        yield return new WaitForSeconds(2f);
                         yield break;
                     }
                 }
@@ -556,16 +553,16 @@ public partial class AIMan : AIObject
 
             if (MyGameManager.instance.m_ActivePlayer.czx.mrj())
             {
-                if (IsoObjectHelper.dlj(m_AIRecord.m_ObjectTypeEnum) ||
+                if (IsoObjectHelper.IsHero(m_AIRecord.m_ObjectTypeEnum) ||
                 m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.MOVEUNIT)
                 {
-                    if (IsoObjectHelper.dlj(src.m_AIRecord.m_ObjectTypeEnum) ||
+                    if (IsoObjectHelper.IsHero(src.m_AIRecord.m_ObjectTypeEnum) ||
                     src.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.MOVEUNIT)
                     {
                         // A unit counterattacks only when it is an idle or searching fighter with
                         // a nonzero attack range. The attacker must also be a fighter and must
                         // pass bzj.
-                        if (m_AIRecord.m_AttackRangeEnum == AttackRangeEnum.ZERO) return;
+                        if (m_AIRecord.m_AttackRangeValidTile == 0) return;
                         if (currentState.Equals(AIManStates.Idle) == false &&
                         currentState.Equals(AIManStates.SearchEnemy) == false)
                             return;

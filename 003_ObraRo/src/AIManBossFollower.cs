@@ -106,6 +106,12 @@ public partial class AIMan : AIObject
 	/// Sets the jump flag when the next tile or the current tile holds a wall group. Every path
 	/// returns true.
 	/// </summary>
+	// At a waypoint a living unit goes on, with the same wall/jump check as each frame.
+	public bool CheckContinueToGo (Vector2 nextpointindex)
+	{
+		return !IsDead () && CheckFrameToGo (nextpointindex);
+	}
+
 	public bool CheckFrameToGo (Vector2 nextpointindex)
 	{
 		if ((int)nextpointindex.x != -1 && (int)nextpointindex.y != -1) {
@@ -129,7 +135,7 @@ public partial class AIMan : AIObject
 		if (result) {
 			return true;
 		}
-		if (GetAgent ().m_JumpState != AIMoveAgent.JUMPSTATE.NOALLOW) {
+		if (GetAgent ().m_JumpState != JumpState.Normal) {
 			return true;
 		}
 		

@@ -378,6 +378,85 @@ public partial class AIMoveAgent : MonoBehaviour
 			return false;
 		return true;
 	}
+	/// <summary>
+	/// One step toward the current waypoint: returns the move and lowers delta by the time it
+	/// takes. Reaching a waypoint takes the next one and sets searlch (the caller then checks the
+	/// tile entered with CheckContinueToGo, else with CheckFrameToGo); tempCenter is that tile.
+	/// </summary>
+	private Vector3 CalculateVelocity(Vector3 feet, ref float delta, ref bool searlch, ref Vector2 tempCenter)
+	{
+		List<Vector3> vPath = _path.vectorPath;
+		if (currentWaypointIndex >= vPath.Count || speed <= 0)
+		{
+			delta = 0;
+			return Vector3.zero;
+		}
+		Vector3 dir = vPath[currentWaypointIndex] - feet;
+		dir.y = 0;
+		float dist = dir.magnitude;
+		float step = speed * delta;
+		Vector3 move;
+		if (dist <= step)
+		{
+			move = dir;
+			delta -= dist / speed;
+			currentWaypointIndex++;
+			searlch = true;
+		}
+		else
+		{
+			move = dir / dist * step;
+			delta = 0;
+		}
+		tempCenter = m_Layer.GetTileIndexFromWorldPos(feet + move);
+		return move;
+	}
+	// One frame of walking the current path; true once there is nothing left to walk.
+	public bool UpdateMove()
+	{
+		if (MustRePath() == true)
+			FindRoute(false);
+		if (HavePathToGo() == false)
+			return true;
+		float delta = Time.deltaTime;
+		bool searlch = false;
+		Vector2 tempCenter = new Vector2(-1, -1);
+		Vector3 velocity = CalculateVelocity(GetFeetPosition(), ref delta, ref searlch, ref tempCenter);
+		if (velocity != Vector3.zero)
+			MoveDir = velocity;
+		SetFPos(m_IO.m_CurrentMapLoc + velocity);
+		return HavePathToGo() == false;
+	}
+
+	// A ground unit takes off: it is put at the centre of its tile, marked airborne, then done runs.
+	public void MoveGroundToAir(Vector2 loc, Action done)
+	{
+		SetFPos(m_Layer.GetTilePixelIsoCenter(loc.x, loc.y));
+		m_JumpState = JumpState.Top;
+		if (done != null)
+			done();
+	}
+
+	// The tile of the waypoint the agent walks to now (its feet tile once the path is done).
+	public Vector2 targetcell
+	{
+		get
+		{
+			if (_path == null || _path.vectorPath == null || currentWaypointIndex >= _path.vectorPath.Count)
+				return GetFeetPositionAsIndex();
+			return m_Layer.GetTileIndexFromWorldPos(_path.vectorPath[currentWaypointIndex]);
+		}
+	}
+
+	// A follower in a formation heads for the formation's target.
+	public void SetFormationSystem(bool follow, ulong victim)
+	{
+		if (!follow || victim == 0)
+			return;
+		IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(victim);
+		if (target != null && !HavePathToGo())
+			SetGoalPosIndex((int)target.m_CurrentMapLocIndex.x, (int)target.m_CurrentMapLocIndex.y, -1);
+	}
 	private bool CheckContinueToGo(Vector2 nextpointindex)
 	{
 		if (Man == null)

@@ -195,6 +195,46 @@ public partial class Abnormal
     {
         _OnDestroy();
     }
+    // Units already hit by a one-time area effect.
+    private System.Collections.Generic.HashSet<ulong> m_HitOnce = new System.Collections.Generic.HashSet<ulong>();
+
+    /// <summary>
+    /// Area tick: every unit within the record's influenced range (tiles) of the owner gets the
+    /// record's added abnormal for one tick; healing kinds reach the owner's side, the rest the other side.
+    /// </summary>
+    private void Abnormal_SetPerFrame()
+    {
+        Abnormal_SetPerFrameArea(false);
+    }
+
+    // The same, but each unit is hit once for the life of this effect.
+    private void Abnormal_SetPerFrame_OneTimeRun()
+    {
+        Abnormal_SetPerFrameArea(true);
+    }
+
+    private void Abnormal_SetPerFrameArea(bool bOnce)
+    {
+        IsoObject owner = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_IOID);
+        if (owner == null || m_AIRecordXmlData == null)
+            return;
+        bool bFriendly = m_ObjectTypeEnum == ObjectTypeEnum.HEALAREA_ABNORMAL || m_ObjectTypeEnum == ObjectTypeEnum.RESURECTIONAREA_ABNORMAL
+            || m_ObjectTypeEnum == ObjectTypeEnum.IMMUNE_AREA_ABNORMAL || m_ObjectTypeEnum == ObjectTypeEnum.TAKEDAMAGEDECREASE_AREA_ABNORMAL
+            || m_ObjectTypeEnum == ObjectTypeEnum.CRAZYHEAT_ABNORMAL || m_ObjectTypeEnum == ObjectTypeEnum.DELICIOUSCOOKIE_ABNORMAL;
+        foreach (IsoObject io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetAllZoneObjects().Values)
+        {
+            if (!(io.m_AIO is AIMan) || io.m_AIO.IsDead())
+                continue;
+            if ((io.m_AIO.m_Relation == owner.m_AIO.m_Relation) != bFriendly)
+                continue;
+            if ((io.m_CurrentMapLocIndex - owner.m_CurrentMapLocIndex).magnitude > m_AIRecordXmlData.m_InfluencedRange)
+                continue;
+            if (bOnce && !m_HitOnce.Add(io.m_UniqueId))
+                continue;
+            AbnormalManager.instance.Decorate(m_AIRecordXmlData.m_AddedAbnormal, io.m_AIO, 1.0f, m_AbValue2);
+        }
+    }
+
     public void Abnormal_SetObjectHasCollider(AIObject aIO, ObjectTypeEnum obTypeEnum)
     {
         // Each instance owns at most one random effect object. A repeated call is a no-op while

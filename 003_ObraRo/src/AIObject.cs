@@ -558,7 +558,7 @@ public class AIObject : AIFsm
         ProduceUnitXml unit = teams[index];
         buffer.UnitType = unit.m_UnitName;
 
-        int count = MyGameManager.instance.m_ActivePlayer.CurrentZone.GetListStocks().GetCurrentUnitCount(buffer.UnitType);
+        int count = MyGameManager.instance.m_ActivePlayer.CurrentZone.GetObjectCount(buffer.UnitType);
 
         buffer.CurrentUnitCount = 0;
         return buffer;
@@ -886,6 +886,12 @@ public class AIObject : AIFsm
     }
     virtual public void ChangeToMineBombExplodeState()
     {
+    }
+    // A mine's blast reaches this object: bombs go off (others have no reaction).
+    public void OnBombImpact(AIBuilding.BombNoitceType kind, int count)
+    {
+        if (kind == AIBuilding.BombNoitceType.MINE && count > 0)
+            ChangeToMineBombExplodeState();
     }
     virtual public bool IsIdleState()
     {

@@ -469,8 +469,8 @@ public class AIOuterFence : AIBuilding
         {
             // The level is only raised below m_MaxLevel; experience and the end effect still
             // happen at max level.
-            ushort newlevel = (ushort)(m_Level + 1);
-            if (m_Level < m_AIRecord.m_MaxLevel)
+            ushort newlevel = (ushort)(Level + 1);
+            if (Level < m_AIRecord.m_MaxLevel)
             {
                 LevelUp(newlevel);
                 // A new level may bring a new model, so the cached look is cleared and applied
@@ -1154,7 +1154,7 @@ public class AIOuterFence : AIBuilding
         }
         // The archer on this wall is removed before the wall's death is handled, so no archer is
         // left standing on a fallen wall.
-        TryArcheresOnWallDead(); //성벽이 무너지면 성벽위의 아처가 소멸하도록 한다.
+        TryArcherOnWallDisappear(); //성벽이 무너지면 성벽위의 아처가 소멸하도록 한다.
 
         CreateDestructEffect();
 

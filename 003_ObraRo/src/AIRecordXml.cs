@@ -39,6 +39,12 @@ public class AIRecordXml
     public bool m_NeedWorkerHouse;
     public ItemParentClassEnum m_ItemParentClass;
     public int m_HeroFollowRange;
+    // Spawn waits one clip length when set; idle sounds after a short attack (basic) or else
+    // (interstitial); the camp slot and direction pick the "idle_battle_N" clip.
+    public int m_SpawnDelay;
+    public Sound_Index m_BasicIdleSound = Sound_Index.SI_OBJECT_BATTLE;
+    public Sound_Index m_InterstitialIdleSound = Sound_Index.SI_OBJECT_BATTLE;
+    public int m_IndexInCampAndDirection;
     public bool m_Alpha;
     public int m_BuildExp;
     public ObjectClassTypeEnum m_ObjectClassType;

@@ -76,7 +76,7 @@ public class AIRscWorker : AIWorkerBase
 			ChangeState(AIManStates.Idle);
 			yield break;
 		}
-		Vector2 v2 = IsoMapManager.m_ObjectLayer.GetRandomFreePointInsideSettingDimensionWithViewingGood(io);
+		Vector2 v2 = IsoMapManager.m_ObjectLayer.GetRandomFreePointInsideSettingDimensionWithViewingGood(io, m_IO);
 
 		// Already on the picked tile, so there is nowhere to walk; fall back to Idle instead of
 		// pathing to itself.
@@ -191,7 +191,7 @@ public class AIRscWorker : AIWorkerBase
 		}
 		// Stored before walking so WorkerDo can detect the target moving while the worker travels.
 		m_TempRscLocIndex = io.m_CurrentMapLocIndex;
-		Vector2 v2 = IsoMapManager.m_ObjectLayer.GetRandomFreePointInsideSettingDimensionWithViewingGood(io);
+		Vector2 v2 = IsoMapManager.m_ObjectLayer.GetRandomFreePointInsideSettingDimensionWithViewingGood(io, m_IO);
 
 		if (v2 == currentz)
 		{

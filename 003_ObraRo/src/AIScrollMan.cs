@@ -72,7 +72,7 @@ public class AIScrollMan : AIMan
         //start skill
         if (real)
         {
-            ReplayManager.Instance.Add(new ObraRo.FPacket.ereq.__n14c85afd45ee6028313acea4()
+            ReplayManager.Instance.Add(new GameProtocol.__n14c85afd45ee6028313acea4()
             {
                 __ndbc1b4c900ffe48d575b5da5 = (uint)UserUtilRequestsTypeEnums.SCROLL_GET_FENCE,
                 __n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId,

@@ -364,7 +364,7 @@ public class AISkill : AIMan
                     m_TargetPosForZoneEffect = emio.m_CurrentMapLoc;
                 }
                 AbnormalManager.instance.Decorate(this, this, emio.m_AIO);
-            }else if (m_ObjectLevelRecord.m_DamageOrHealTypeEnum == DamageOrHealTypeEnum.GOODPOINT)
+            }else if (m_ObjectLevelRecord.m_DamageOrHealTypeEnum == AIDamageRangeType.POSITION_RANGE)
             {
                 if (emio)
                 {

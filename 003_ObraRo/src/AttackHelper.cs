@@ -1795,6 +1795,8 @@ public partial class AttackHelper
 
     // Groups kept in the per-type object lists are the ones that can be targeted.
     public static bool IsTrackableGroup(ObjectGroupEnum e) { return IsEnemyClass(e); }
+    // Heal and buff skills leave no mark on what they reach (no hit effect).
+    public static bool IsNoErase(AISkill skill) { return skill.m_AIRecord.m_SkillActionType == AISkillActionType.Heal || skill.m_AIRecord.m_SkillActionType == AISkillActionType.Buff; }
 
     public static bool CanAttack(AIObject owner, AIObject target) { return RETargetValidityCheck(owner.m_IO, target.m_IO); }
     public static bool CanAttack(IsoObject owner, IsoObject target) { return RETargetValidityCheck(owner, target); }

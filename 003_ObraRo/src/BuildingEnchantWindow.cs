@@ -185,7 +185,7 @@ public class BuildingEnchantWindow : BasePopupWindow
 
         m_UpgradeStartLevel = m_ParentAI.Level;
 
-        if (m_ParentAI._AIstate != null && m_ParentAI._AIstate.CurState == AIObject.AIObjectStates.AITimeWork)
+        if (m_ParentAI._AIstate != null && m_ParentAI.currentState.Equals(AIBuilding.AIBuildingStates.BUpgrade))
         {
             m_mode = BuildingEnchantWindowMode.UPGRADING;
         }

@@ -18,7 +18,7 @@ public FriendZone(GameClient player,CopiedPlayer copiedPlayer)
 	this.m_Player = player;
 	this.m_Enemy = copiedPlayer;
 	// The visitor enters this zone before the map is set up and before OnStartZone runs.
-	this.m_Player.OnEnterZone(this);
+	this.m_Player.SetZone(this);
 	IsoMapManager.m_ObjectLayer.ResetObjectCursor();
 	// Copies the friend's destroyed-resource count for resource types 0, 1 and 2.
 	for(int i = 0; i < 3; i++)

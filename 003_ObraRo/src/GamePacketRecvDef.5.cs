@@ -660,14 +660,14 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             CopiedPlayer newCopiedPlayer = new CopiedPlayer();
             ReplayZone replayZone = new ReplayZone(MyGameManager.instance.m_ActivePlayer, newCopiedPlayer);
             // The data must be set before GetEnemyData reads it.
-            ReplayManager.Instance.SetData(snPacketLoadReplayResponse);
+            ReplayManager.Instance.SetData(snPacketLoadReplayResponse.m_ReplayData);
             Handle_SNPacketInitSiegeMode(newCopiedPlayer, ReplayManager.Instance.GetEnemyData(), Relation.REPLAY);
         }
         else
         {
             CopiedPlayer newCopiedPlayer = new CopiedPlayer();
             DefenseReplayZone replayZone = new DefenseReplayZone(MyGameManager.instance.m_ActivePlayer, newCopiedPlayer);
-            ReplayManager.Instance.SetData(snPacketLoadReplayResponse);
+            ReplayManager.Instance.SetData(snPacketLoadReplayResponse.m_ReplayData);
             Handle_SNPacketInitSiegeMode(newCopiedPlayer, ReplayManager.Instance.GetEnemyData(), Relation.REPLAY);
         }
         MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.NowReplay;

@@ -1695,6 +1695,8 @@ public class GamePacketSend : GamePacketSendBase
     /// <summary>
     /// The message is taken by ref but only read here.
     /// </summary>
+    // The guild house's troop request goes out as a chat message too (its two counts in the last two slots).
+    public void SendChat(int roomkey, ChatRoomTypeEnum roomtype, ChatMessagetypeEnum messagetype, int targetdbkey, ref string message, int cost, int gachaid) { ChatMessage(roomkey, roomtype, messagetype, targetdbkey, ref message, cost, gachaid); }
     public void ChatMessage(int roomkey, ChatRoomTypeEnum roomtype, ChatMessagetypeEnum messagetype, int targetdbkey, ref string message, int cost, int gachaid)
     {
         FPacket.eav.dww("request ChatMessageRequest");

@@ -161,7 +161,7 @@ public class InGameloadManager : MonoBehaviour
         m_fTargetZoom = m_CamMaxZoomOut;
         yield return StartCoroutine(ZoomingUpdate());
 
-        if (MyGameManager.instance.GameStage._AIstate.m_TargetPlayer != null)
+        if (MyGameManager.instance.m_ActivePlayer.m_OpponentPlayerInfo != null)
         {
             // 이제 AI끼리는 서로 안치니깐 타겟에 대한 처리 안함
         }
@@ -333,7 +333,7 @@ public class InGameloadManager : MonoBehaviour
                 m_fCurZoom = m_fTargetZoom;
             }
 
-            MyUtil.SetCameraZoom(m_fCurZoom);
+            MyUtil.ZoomDefault(m_fCurZoom);
 
             yield return new WaitForEndOfFrame();
         }

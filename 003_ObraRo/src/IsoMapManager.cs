@@ -58,6 +58,9 @@ public class IsoMapManager : MonoBehaviour
 	}
 	//------------------------------------------------------------------//
 	private static IsoMapManager _instance = null;
+	// Set while a state moves units by a computed path (MoveForceAfterCalPath), not by the player.
+	public static bool m_MovingControlByOthers;
+	public void SetMovingControlByOthers(bool flag) { m_MovingControlByOthers = flag; }
 	//------------------------------------------------------------------//
 	//------------------------------------------------------------------//
 	public static IsoMapManager instance

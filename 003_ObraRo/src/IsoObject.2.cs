@@ -135,7 +135,7 @@ internal sealed class IsoObjectHelper
         }
         else if(target.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.MOVEUNIT)
         {
-            if(AIHelper.mpz(count.m_AIRecord.m_ObjectTypeEnum))
+            if(AIHelper.IsUnitType(count.m_AIRecord.m_ObjectTypeEnum))
                 return true;
             return false;
         }
@@ -291,6 +291,7 @@ internal sealed class IsoObjectHelper
 	// Objects lying on the ground: mines and traps.
 	public static bool isGroundObject(ObjectClassTypeEnum type) { return IsMineClass(type) || type == ObjectClassTypeEnum.TRAP_BOMB; }
 	public static bool IsGround(ObjectClassTypeEnum type) { return isGroundObject(type); }
+	public static bool IsLand(ObjectClassTypeEnum type) { return isGroundObject(type); }
 	// Walls, mines, traps and decorations take no abnormal effects.
 	public static bool _CheckNoNeedCheckType(ObjectClassTypeEnum type)
 	{

@@ -1156,5 +1156,46 @@ public class IsoObject : MonoBehaviour
 	public bool IsDead() { return m_AIO == null || m_AIO.IsDead(); }
 	public void SetDead() { if( m_AIO != null ) m_AIO.SetDead(); }
 	public Vector2 GetCurrentMapTileIndex() { return m_CurrentMapLocIndex; }
+	public Vector2 GetDimension() { return Def.SettingTileDimension; }
+	public void SetDimension(Vector2 dimension) { Def.SettingTileDimension = dimension; }
+	// Hide(false) takes the object off the screen, Hide(true) shows it again.
+	public void Hide(bool visible) { gameObject.SetActive(visible); }
+	// A wild object of the field map (not part of a player's base).
+	public bool m_FieldObj;
+
+	// Idle wandering (AIMan IdleMove): checks the unit spent on one tile, the formation it follows.
+	public int Iteration;
+	public bool FollowerOn;
+	public ulong FormationVictim;
+	public bool AlreadySetFormation;
+
+	/// <summary>
+	/// One idle step through the unit's agent: toward dir, or to a random neighbouring tile when
+	/// dir is zero; a follower keeps its formation's pace (speed).
+	/// </summary>
+	public void TranslateUsingAgent(Vector3 dir, float speed, bool follow)
+	{
+		AIMan man = m_AIO as AIMan;
+		if (man == null)
+			return;
+		if (dir == Vector3.zero)
+			dir = new Vector3(ObraRo.DRandom.Instance.Range(-1, 1), 0, ObraRo.DRandom.Instance.Range(-1, 1));
+		if (follow)
+			man.Agent.speed = speed;
+		Iteration = 0;
+		man.Agent.SetGoalPosIndex((int)(m_CurrentMapLocIndex.x + dir.x), (int)(m_CurrentMapLocIndex.y + dir.z), -1);
+	}
+
+	/// <summary>
+	/// True while the unit still walks its path (the caller keeps waiting); when it has arrived
+	/// the caller goes on to its next state.
+	/// </summary>
+	public bool SearchThroughPath(List<int> kinds, int option, AIMan.AIManStates fallback)
+	{
+		AIMan man = m_AIO as AIMan;
+		if (man == null || IsDead())
+			return false;
+		return man.Agent.HavePathToGo();
+	}
 	public void SetCurrentMapTileIndex( float x, float y ) { m_CurrentMapLocIndex = new Vector2( x, y ); }
 }

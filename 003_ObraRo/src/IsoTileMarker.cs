@@ -158,7 +158,7 @@ public class IsoTileMarker : MonoBehaviour
         mesh.uv = array3;
         mesh.RecalculateNormals();
         this.meshFilter.mesh = mesh;
-        this.layer.MakerWorldUpdate(this.layer.m_TileCursor.dje);
+        this.layer.MakerWorldUpdate(this.layer.m_TileCursor.m_dragAnchor);
     }
 
     public MeshRenderer meshRenderer;

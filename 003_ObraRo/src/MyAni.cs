@@ -174,7 +174,8 @@ public class MyAni
     return false;
   }
 
-  public void Play(string clipName)
+  // True when the clip exists and plays.
+  public bool Play(string clipName)
   {
     bool forceRestart = true;
     bool forceStepFromLastAnimationFrame = false;
@@ -210,7 +211,7 @@ public class MyAni
       // m_aniFlug already holds the new name.
       int num1 = !(bool) ((Object) this.m_tkAni.anim) ? -1 : this.m_tkAni.anim.GetClipIdByName(clipName);
       if (num1 == -1)
-        return;
+        return false;
       if (bFlip)
       {
         if (this.m_tkAni.scale == this.originalScale)
@@ -225,7 +226,9 @@ public class MyAni
         this.m_tkAni.PlayFromFrame(num1, this.m_tkAni.previousFrame + 1);
       else
         this.m_tkAni.Play(num1);
+      return true;
     }
+    return false;
   }
 
   public void Play(string clipName, Vector3 dir)

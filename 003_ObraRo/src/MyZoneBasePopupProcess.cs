@@ -5,6 +5,7 @@ using UnityEngine;
 public class MyZoneBasePopupProcess : MyZoneProcess
 {
 	private BasePopupWindow popup_;
+	public BasePopupWindow GetBasePopupWindow() { return popup_; }
 	
 	public MyZoneBasePopupProcess(
 		BasePopupWindow popup, int nomsgedlabel, int msgedlabel, float msgdelay = 0f)

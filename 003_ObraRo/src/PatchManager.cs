@@ -20,7 +20,8 @@ public class PatchManager : DMonoSingleton< PatchManager >
 	private bool			isDownload;
 	private float			updateTimer;
 
-    public static string url = "http://203.0.113.10/";
+    // Until the version reply gives the cdn (StartPatch), the setting "PatchUrl" may point it elsewhere.
+    public static string url = PlayerPrefs.GetString("PatchUrl", "http://203.0.113.10/");
     private static string Filelistpath = "GetFileList/Patch_Android_1.txt";
     private static string dataurl = url + "DownloadFile/";
 

@@ -25,6 +25,11 @@ public partial class PveMapFileManager
   public PVEMAPSAVE_STATE pveMapSaveState { get { return m_PveMapSaveState; } set { m_PveMapSaveState = value; } }
   public PVEMAPSAVE_STATE egv { get { return m_PveMapSaveState; } set { m_PveMapSaveState = value; } }
   public int serverPveMapID { get { return m_CurLevelNo; } }
+  // The map a server request waits for is the loaded level.
+  public int m_iWaitingMapID { get { return m_CurLevelNo; } }
+  // The server accepted the map: it is now the one read (IsSameLevel holds for it).
+  public void PveMapSaveOnMemory() { m_PveMapSaveState = PVEMAPSAVE_STATE.PVEMAPSAVE_STATE_READ; }
+  public void CommitCurrentFile() { PveMapSaveOnMemory(); }
   public bool IsSameMapID(int mapID) { return IsSameLevel(mapID); }
   // The checksum of the map file, as LoadQueueFile gives it.
   public string mos(int mapID) { return LoadQueueFile(mapID); }

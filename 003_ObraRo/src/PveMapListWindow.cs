@@ -590,7 +590,7 @@ public class PveMapListWindow : BasePopupWindow
     {
         int iPveMapID = GetSelPveMapID();
 
-        DicXmlMgr<PveMapXml> db = MyGameManager.instance.m_XmlDb.m_PveMapXmlDb;
+        PveMapXmlDb db = MyGameManager.instance.m_XmlDb.m_PveMapXmlDb;
 
         // 선택 했지만 잠겨있는 맵에 대한 것이면 목록에 없을 수 있다.
         if (false == db.m_IndexDic.ContainsKey(iPveMapID))

@@ -91,7 +91,7 @@ public class PveMapXmlDb : MonoBehaviour
     {
         if (rewradType == EventRewardTypeEnum.GachaItem)
         {
-            return (int)AIRecordHelper.EtcHelpCls.GetGachaItemType(strVal0);
+            return (int)AIRecordHelper.Instance.ObjectTypeEnumParse(strVal0);
         }
         else if (rewradType == EventRewardTypeEnum.Medal || rewradType == EventRewardTypeEnum.Gold_Medal)
         {
@@ -110,7 +110,7 @@ public class PveMapXmlDb : MonoBehaviour
     {
         if (rewradType == EventRewardTypeEnum.GachaItem)
         {
-            return AIRecordHelper.EtcHelpCls.GetGachaItemName((ObjectTypeEnum)val0);
+            return AIRecordHelper.Instance.ObjectStringParse((ObjectTypeEnum)val0);
         }
 
         return val0.ToString();

@@ -618,7 +618,7 @@ public class RscMine : AIBuilding
         basecounter = m_Counter;
         int nBeforeCounter = m_Counter;
 
-        bool bForcelyMoveWorker = MyGameManager.instance.m_ActivePlayer.czx.__n57a811f1ed181bb2fd2786c1(GetTargetSiloEnum(), ref m_Counter);
+        bool bForcelyMoveWorker = MyGameManager.instance.m_ActivePlayer.czx.Plus_res(GetTargetSiloEnum(), ref m_Counter);
 
         // If stock remains and nothing was moved, storage is full. Returning false skips the
         // effect, the send and the reset.

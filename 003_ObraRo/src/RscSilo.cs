@@ -179,11 +179,11 @@ public class RscSilo : AIBuilding
             return false;
 
         //building under construction or upgrade
-        if (_AIstate == AIBuildingStates.WARINTERRUPT)
+        if (currentState.Equals(AIBuildingStates.WARINTERRUPT))
             return false;
 
         //check if rsc type match the refine task
-        if (_AIstate == AIBuildingStates.INWORKQ_REFINE)
+        if (currentState.Equals(AIBuildingStates.INWORKQ_REFINE))
         {
             // While refining, the silo accepts only stock whose working item has the same class
             // type as this silo.
@@ -310,7 +310,7 @@ public class RscSilo : AIBuilding
         // MoveAmount is not used; the transfer works directly on m_Counter.
         int MoveAmount = m_Counter;
 
-        Dictionary<ulong, IsoObject> mydict = MyGameManager.instance.m_ActivePlayer.m_Zone.objectsByName.GetDict(ObjectClassType);
+        Dictionary<ulong, IsoObject> mydict = MyGameManager.instance.m_ActivePlayer.m_Zone.MyBF().GetClassTypeList(ObjectClassType);
         if (mydict == null || mydict.Count == 0)
             return false;
 

@@ -1982,7 +1982,7 @@ public class SelectManager : MonoBehaviour {
 			iCursorZoneOuter = 0;
 		}
 
-		bool bOk = IsoMapManager.m_ObjectLayer.m_SettingCursor.CheckCanSpawnFromSettingStart(vTile, (int)m_CurrentTarget.m_IO.Def.SettingTileDimension.x, (int)m_CurrentTarget.m_IO.Def.SettingTileDimension.y, iCursorZoneOuter);
+		bool bOk = IsoMapManager.m_ObjectLayer.m_SettingCursor.DrawIdleCursor(vTile, (int)m_CurrentTarget.m_IO.Def.SettingTileDimension.x, (int)m_CurrentTarget.m_IO.Def.SettingTileDimension.y, iCursorZoneOuter);
 		if(!bOk) {
 			return false;
 		}

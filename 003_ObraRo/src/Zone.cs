@@ -79,6 +79,107 @@ public abstract class Zone
 	public bool OnConstructionEnd(AIObject aio, ExpEnum expEnum) { return AddExperience(aio, expEnum); }
 	public bool IncreaseForBuild(AIObject aio, ExpEnum expEnum) { return AddExperience(aio, expEnum); }
 	public ZoneType zoneType { get { return m_ZoneType; } }
+	public ZoneType zonetype { get { return m_ZoneType; } }
+	// The owner's zone number (what a collect reply carries as PlayerId).
+	public ulong zoneIndex { get { return MyBF().m_ZoneNo; } }
+	public GameClient __nf299791cddd3d6664f667084() { return MyBF(); }
+	public List<AIObject> GetListAIObjFromDict(Dictionary<ulong, IsoObject> src) { return sortListByCounter(src); }
+	// Fences are looked up among the owner's objects; the callers pick the AIOuterFence ones.
+	public Dictionary<ulong, IsoObject> UpdatedBaseLocDictionary() { return GetZoneObjects(m_Relation); }
+	public bool AddIsoObject(AIObject aio, uint maxLevel) { return GetBF(aio.m_Relation).AddObject(aio); }
+	// The owner's race (human is the only one) and the city kind whose wall archers are managed.
+	public RaceTypeEnum fqa = RaceTypeEnum.RT_HUMAN;
+	public PlayerKind m_PlayerKind = PlayerKind.Friend;
+	// Layout version of the zone data this client holds; packets for another version are refused.
+	public GameProtocol.MYZONE_VERSION encMyzoneVersion = GameProtocol.MYZONE_VERSION.CURRENT;
+	public HIVE_SERVICE_TYPE m_HiveSTA = HIVE_SERVICE_TYPE.NONE;
+	public CurrentBattleStageType m_CurrentBattleStageType = CurrentBattleStageType.CBST_VILLAGE;
+	// Percent spread of worker/shelter timings follows the zone's level.
+	public int Caliber { get { return GetZoneLevel(); } }
+	// The two occupation kinds (see IsControllableZone).
+	public bool IsOccupyStage() { return ZoneType.SHAKEUNITOCCUPYAREA == m_ZoneType || ZoneType.SCOURGING_WAR == m_ZoneType; }
+	// The war is on: a start-war reply set NOWWAR, or a replay zone that starts in BATTLE.
+	public bool HasCombatStarted() { return m_ZoneState == ZoneState.ZONESTATE_NOWWAR || m_ZoneState == ZoneState.BATTLE; }
+	// Pve maps draw their ground from the Pve tile list (1), the others from the common one (0).
+	public int __necabcf9456f655b8133caeb0() { return (this is PveAttackZone || this is PveDefenseZone) ? 1 : 0; }
+	// The total of own units that go to war.
+	public int __ndc0e9c3658a1a3ed1ec94274() { return GetObjectList(Relation.ME).Count(io => io.m_AIO is AIMan); }
+	// A worker's shelter is the camp it came from.
+	public AIObject __ne8546cc76760ca144478fd5a(IsoObject worker)
+	{
+		IsoObject camp = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(((AIMan)worker.m_AIO).m_ParentCampId);
+		return camp != null ? camp.m_AIO : null;
+	}
+	// A finished building is saluted by one of the owner's civilians.
+	public void TrySalute(AIBuilding building)
+	{
+		foreach (IsoObject io in GetObjectList(m_Relation))
+		{
+			AICivilian civilian = io.m_AIO as AICivilian;
+			if (civilian != null)
+			{
+				civilian.SetMoveToSalute(building);
+				return;
+			}
+		}
+	}
+	// Battle state that GameClient hands on under other names (playAlgorithmMan, CampHeroState,
+	// m_BattleData, m_NoAttack).
+	// This client runs the battle itself (a replay only plays it back), so it reports commands.
+	public bool CheckIfAlgClient() { return !IsReplay(); }
+	// Skill cool-downs run while a battle or its replay is on.
+	public bool CheckIfCanPlayerAlgorithm() { return IsBattle() || IsReplay(); }
+	public bool CheckIfCanPlayerAlgWithImportantSkillCheck() { return IsBattle(); }
+	// A skill used in a zone without its player is a fault.
+	public bool CheckIfCanPlayerAlg() { return IsSetupPending(); }
+	public bool IsQuickSimMove() { return IsReplay(); }
+	// A hero can't be inside its camp while it is sent home (a fault).
+	public bool IsCampInsideHero() { return IsSetupPending(); }
+	public bool IsInFreeRoamBossMap() { return this is PveAttackZone; }
+	public bool IsSkillEffectBlocked() { return !HasCombatStarted(); }
+	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> GetLayerTypeDic(IsoObject isoObject) { return GetTargetObjectTypeDb(isoObject, true); }
+	public bool IsReplaying() { return IsReplay(); }
+	public bool CanResurrect() { return HasCombatStarted(); }
+	// The player's units may not attack (they idle instead of searching).
+	public bool m_NoAttack;
+	public bool isBattleZoneOrHasUsedHeros() { return IsBattle() || HasCombatStarted(); }
+	// Replays record no war report.
+	public bool IsAutoAttackTemp() { return IsReplay(); }
+	// A zone without its owner player is not set up yet; buildings can't go idle in it.
+	public bool IsSetupPending() { return MyBF() == null; }
+	public bool CheckFirstInit() { return IsSetupPending(); }
+	public bool OnArrivedLocation() { return IsSetupPending(); }
+	// Fences stop only ground units; flyers pass over them.
+	public bool FFrameFenceBlockDisable(AIMan man) { return man.m_AIRecord.m_MoveTypeEnum == MOVETYPE.AIR; }
+	// Formation pathing (A/B) is used only in a war.
+	public bool FLobbyWellCome() { return IsBattle() || IsReplay(); }
+	public bool HasRemainingAttackUnit()
+	{
+		foreach (IsoObject io in GetObjectList(Relation.ME))
+		{
+			if (io.m_AIO is AIMan && io.m_AIO.m_Relation == Relation.ME)
+				return true;
+		}
+		return false;
+	}
+	// A dead object leaves its owner's lists (the combat result counts it afterwards).
+	public bool DieAIObject(AIObject aio, ExpEnum expEnum)
+	{
+		AddExperience(aio, expEnum);
+		return GetBF(aio.m_Relation).RemoveObject(aio);
+	}
+	// Collectable objects (resource producers) by id, so their collect entry follows an id change.
+	Dictionary<ulong, AIObject> m_Collectors = new Dictionary<ulong, AIObject>();
+	public void RegisterCollectorIfCollectable(AIObject aio, Relation relation)
+	{
+		if (aio is RscMine && aio.m_Relation == relation)
+			m_Collectors[aio.m_IO.m_UniqueId] = aio;
+	}
+	public bool RemoveFromRegisterCollector(AIObject aio)
+	{
+		m_Collectors.Remove(aio.m_IO.m_UniqueId);
+		return !m_Collectors.ContainsKey(aio.m_IO.m_UniqueId);
+	}
 	public ZoneState m_zoneState { get { return m_ZoneState; } set { m_ZoneState = value; } }
 
 	// A recorded battle is being played back in this zone (nothing is recorded then).

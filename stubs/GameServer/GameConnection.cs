@@ -91,10 +91,33 @@ namespace GameServer
             int id = BitConverter.ToUInt16(packet, 5);
             if ((attr & EncryptFlag) != 0)
             {
-                // The key is the client's own random one (Aes.Instance) and never sent: such a
-                // packet cannot be read here.
-                m_Server.Log("[tcp] recv encrypted packet (len " + packet.Length + "), not readable by the stand-in; dropped");
-                return;
+                // After the 5 plain bytes (attr, seq, step, length) comes the AES cipher text of the
+                // whole inner packet. The key is the client's own (Aes.Instance.m_Key), never sent
+                // on the wire: a host running client and stand-in together hands it over in AesKey.
+                if (m_Server.AesKey == null)
+                {
+                    m_Server.Log("[tcp] recv encrypted packet (len " + packet.Length + ") without the client's key (StandInServer.AesKey); dropped");
+                    return;
+                }
+                try
+                {
+                    using (System.Security.Cryptography.Aes aes = System.Security.Cryptography.Aes.Create())
+                    {
+                        aes.Key = m_Server.AesKey;
+                        aes.IV = new byte[16];
+                        aes.Mode = System.Security.Cryptography.CipherMode.CBC;
+                        aes.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+                        packet = aes.CreateDecryptor().TransformFinalBlock(packet, 5, packet.Length - 5);
+                    }
+                }
+                catch (Exception e)
+                {
+                    m_Server.Log("[tcp] recv encrypted packet not readable with the key (" + e.Message + "); dropped");
+                    return;
+                }
+                if (packet.Length < HeaderSize) return;
+                attr = packet[0];
+                id = BitConverter.ToUInt16(packet, 5);
             }
             // Fragments of a split request (GamePacketSendBase.SplitAndPushToSendBuffer): the first
             // keeps its header, the rest add their bodies; the finish bit closes the group.
@@ -144,9 +167,19 @@ namespace GameServer
                     {
                         // SendLogin / SendLogined: a Fixed32-prefixed GameMessages.LoginRequest.
                         GameMessages.LoginRequest req;
-                        using (MemoryStream ms = new MemoryStream(packet, HeaderSize, bodyLen))
+                        try
                         {
-                            req = Serializer.DeserializeWithLengthPrefix<GameMessages.LoginRequest>(ms, PrefixStyle.Fixed32);
+                            using (MemoryStream ms = new MemoryStream(packet, HeaderSize, bodyLen))
+                            {
+                                req = Serializer.DeserializeWithLengthPrefix<GameMessages.LoginRequest>(ms, PrefixStyle.Fixed32);
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            // An unreadable login is a failed one (LoginResult 2, no key).
+                            m_Server.Log("[tcp] recv 1800 unreadable login (" + e.Message + ") -> 1804 result 2");
+                            SendRaw(1804, new byte[] { 0, 2, 0, 0, 0, 0, 0, 0, 0, 0 });
+                            break;
                         }
                         m_Server.Log("[tcp] recv 1800 LoginRequest user '" + req.Username + "' guest " + req.IsGuest);
                         Login(req.Username, req.Password, req.IsGuest);

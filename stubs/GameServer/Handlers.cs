@@ -20,17 +20,41 @@ namespace GameServer
             { (int)PROTODEF.ENDBUILDBUILDING_REQ, EndBuildBuilding },
             { (int)PROTODEF.UPGRADEBUILDING_REQ, UpgradeBuilding },
             { (int)PROTODEF.ENDUPGRADEBUILDING_REQ, EndUpgradeBuilding },
+            { (int)PROTODEF.BUILD_UPGRADELEVEL_REQ, UpgradeLevel },
             { (int)PROTODEF.BUILD_REDUCEFINISHTIME_REQ, ReduceFinishTime },
             { (int)PROTODEF.BUILD_CANCELBUILD_REQ, CancelBuild },
             { (int)PROTODEF.OPENWALL_REQ, MoveBuilding },
             { (int)PROTODEF.SELLBUILDING_REQ, SellBuilding },
             { (int)PROTODEF.GACHACOLLECTION_REQ, CollectResource },
+            { (int)PROTODEF.BUYRESOURCE_REQ, BuyResource },
             { (int)PROTODEF.UNIT_BUILD_REQ, UnitBuild },
+            { (int)PROTODEF.END_UNIT_BUILD_REQ, EndUnitBuild },
+            { (int)PROTODEF.STARTEDITMODE_REQ, StartEditMode },
+            { (int)PROTODEF.EDITBUILDING_REQ, EditBuildings },
+            { (int)PROTODEF.MOVEMULTIWALL_REQ, MoveWalls },
             { (int)PROTODEF.REQUEST_REGISTER_NICKNAME_REQ, RegisterNickname },
             { (int)PROTODEF.FRIENDLIST_REQ, FriendList },
             { (int)PROTODEF.RESETPINGPONGTIMER_REQ, ResetPingPong },
+            { (int)PROTODEF.PING_REQ, Pong },
+            { (int)PROTODEF.MISSIONLIST_REQ, MissionList },
+            { (int)PROTODEF.REPORTLIST_REQ, MailList },
+            { (int)PROTODEF.DIRECTEVENTLIST_REQ, EventList },
+            { (int)PROTODEF.REPLAYLIST_REQ, BattleList },
+            { (int)PROTODEF.GETPVECLEAREDMAP_REQ, ClearedPveMaps },
+            { (int)PROTODEF.TUTORIAL_START_TYPE_REQUEST_REQ, TutorialGetType },
+            { (int)PROTODEF.TUTORIAL_START_TYPE_REQ, TutorialSetType },
+            { (int)PROTODEF.CHATJOIN_REQ, ChatJoin },
+            { (int)PROTODEF.UNKNOWNERRORCODE_REQ, UnknownErrorCode },
             { (int)PROTODEF.BUYGEM_REQ, BuyGem },
             { (int)PROTODEF.PURCHASE_CASH_REQ, PurchaseCash },
+        };
+
+        /// <summary>
+        /// Replies registered away from request id + 400 (paired by name in GamePacketRecvDef.2.cs).
+        /// </summary>
+        private static readonly Dictionary<int, int> s_ReplyIds = new Dictionary<int, int>
+        {
+            { (int)PROTODEF.END_UNIT_BUILD_REQ, 908 }, // SNEndUnitBuildResponse
         };
 
         /// <summary>Request ids the stand-in answers.</summary>
@@ -39,10 +63,16 @@ namespace GameServer
         public static void Dispatch(StandInServer server, GameConnection conn, int id, byte[] packet)
         {
             Handler h;
-            string name = Enum.GetName(typeof(PROTODEF), id) ?? id.ToString();
             if (!s_Table.TryGetValue(id, out h))
             {
-                server.Log("[tcp] recv " + id + " " + NameOf(id) + ": not served by the stand-in, no answer");
+                Type reqType = RequestType(id);
+                string fields = "";
+                if (reqType != null)
+                {
+                    try { fields = " " + Describe(conn.Read(packet, reqType)); }
+                    catch (Exception e) { fields = " (unreadable: " + e.Message + ")"; }
+                }
+                server.Log("[tcp] recv " + id + " " + NameOf(id) + fields + ": not served by the stand-in, no answer");
                 return;
             }
             if (conn.Player == null)
@@ -51,13 +81,35 @@ namespace GameServer
                 return;
             }
             object reply;
-            lock (conn.Player)
+            try
             {
-                reply = h(server, conn, conn.Player, packet);
+                lock (conn.Player)
+                {
+                    reply = h(server, conn, conn.Player, packet);
+                }
             }
-            if (reply == null) return;
-            server.Log("[tcp] recv " + id + " " + NameOf(id) + " -> " + (id + ReplyOffset) + " " + reply.GetType().Name + " " + Describe(reply));
-            conn.Send(id + ReplyOffset, reply);
+            catch (Exception e)
+            {
+                server.Log("[tcp] recv " + id + " " + NameOf(id) + ": failed (" + e.GetType().Name + ": " + e.Message + "), no answer");
+                return;
+            }
+            if (reply == null)
+            {
+                server.Log("[tcp] recv " + id + " " + NameOf(id) + " (no reply expected)");
+                return;
+            }
+            int replyId;
+            if (!s_ReplyIds.TryGetValue(id, out replyId)) replyId = id + ReplyOffset;
+            server.Log("[tcp] recv " + id + " " + NameOf(id) + " -> " + replyId + " " + reply.GetType().Name + " " + Describe(reply));
+            conn.Send(replyId, reply);
+        }
+
+        /// <summary>The request class of an id by the client's naming (X_REQ is sent as X_cs_REQ).</summary>
+        public static Type RequestType(int id)
+        {
+            string name = NameOf(id);
+            if (!name.EndsWith("_REQ")) return null;
+            return typeof(LOADPLAYER_cs_REQ).Assembly.GetType("GameProtocol." + name.Substring(0, name.Length - 4) + "_cs_REQ");
         }
 
         /// <summary>The client's name for a request id (the named member of PROTODEF, not MsgN).</summary>
@@ -205,6 +257,18 @@ namespace GameServer
             return reply;
         }
 
+        /// <summary>An object's level set at once (the client reads nothing of the reply).</summary>
+        private static object UpgradeLevel(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            BUILD_UPGRADELEVEL_cs_REQ req = conn.Read<BUILD_UPGRADELEVEL_cs_REQ>(packet);
+            Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
+            if (b != null && req.UpgradeLevel > 0)
+                b.Level = req.UpgradeLevel;
+            else
+                server.Log("[tcp] BUILD_UPGRADELEVEL_REQ: no object " + ObjectId(req.ObjId) + " of type " + req.ObjType);
+            return new SNUpgradeUnitResponse();
+        }
+
         /// <summary>Finishes a construction at once for gems.</summary>
         private static object ReduceFinishTime(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -301,6 +365,27 @@ namespace GameServer
             return reply;
         }
 
+        /// <summary>
+        /// Buys Data of a resource (Itemid, taken as RscTypeEnum) for Cash gems; the client takes the
+        /// gems off with the reply's cash and adds count of gemType.
+        /// </summary>
+        private static object BuyResource(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            BUYRESOURCE_cs_REQ req = conn.Read<BUYRESOURCE_cs_REQ>(packet);
+            SNPurchaseResourceResponse reply = new SNPurchaseResourceResponse { gemType = req.Itemid };
+            if (req.Cash < 0 || req.Data < 0 || req.Cash > p.Gem)
+            {
+                reply.errorCode = RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            p.Gem -= req.Cash;
+            p.AddResource(req.Itemid, req.Data);
+            reply.cash = req.Cash;
+            reply.count = req.Data;
+            reply.errorCode = RET.RET_SUCCESS;
+            return reply;
+        }
+
         /// <summary>Train units: each entry's cost comes off the player's lumber.</summary>
         private static object UnitBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -324,6 +409,59 @@ namespace GameServer
             return reply;
         }
 
+        /// <summary>The training in a camp is over (the units were counted when ordered).</summary>
+        private static object EndUnitBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            END_UNIT_BUILD_cs_REQ req = conn.Read<END_UNIT_BUILD_cs_REQ>(packet);
+            Building b = p.Find(ObjectId(req.FacilityId), req.FacilityType);
+            return new SNEndUnitBuildResponse { Result = b != null ? RET.RET_SUCCESS : RET.FAILED };
+        }
+
+        private static object StartEditMode(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<STARTEDITMODE_cs_REQ>(packet);
+            return new SNStartEditModeResponse { Result = RET.RET_SUCCESS };
+        }
+
+        /// <summary>Edit mode's layout: every listed building moves, or none if one is unknown.</summary>
+        private static object EditBuildings(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            EDITBUILDING_cs_REQ req = conn.Read<EDITBUILDING_cs_REQ>(packet);
+            List<Building> found = new List<Building>();
+            foreach (EDITBUILDINGRECORDREQ r in req.EditBuildingList)
+            {
+                Building b = p.Find(ObjectId(r.Id), r.ObjType);
+                if (b == null || r.LocX < 0 || r.LocY < 0)
+                    return new PROTOCOL_SN_EDIT_BUILDING_RES { m_enCode = RET.CREATE_BUILDING_WRONGPOS };
+                found.Add(b);
+            }
+            for (int i = 0; i < found.Count; i++)
+            {
+                found[i].X = req.EditBuildingList[i].LocX;
+                found[i].Y = req.EditBuildingList[i].LocY;
+            }
+            return new PROTOCOL_SN_EDIT_BUILDING_RES { m_enCode = RET.RET_SUCCESS };
+        }
+
+        private static object MoveWalls(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            MOVEMULTIWALL_cs_REQ req = conn.Read<MOVEMULTIWALL_cs_REQ>(packet);
+            List<Building> found = new List<Building>();
+            foreach (MultiMoveWallInfo w in req.MultiMoveWallList)
+            {
+                Building b = p.Find(ObjectId(w.ObjId), w.ObjType);
+                if (b == null || w.PosX < 0 || w.PosY < 0)
+                    return new SNMoveMultiWallResponse { ret = RET.CREATE_BUILDING_WRONGPOS };
+                found.Add(b);
+            }
+            for (int i = 0; i < found.Count; i++)
+            {
+                found[i].X = req.MultiMoveWallList[i].PosX;
+                found[i].Y = req.MultiMoveWallList[i].PosY;
+            }
+            return new SNMoveMultiWallResponse { ret = RET.RET_SUCCESS };
+        }
+
         private static object RegisterNickname(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             REQUEST_REGISTER_NICKNAME_cs_REQ req = conn.Read<REQUEST_REGISTER_NICKNAME_cs_REQ>(packet);
@@ -345,10 +483,77 @@ namespace GameServer
             return new SFriendListResponse();
         }
 
+        /// <summary>The client's answer to the server's ping (SNPing, 830): nothing goes back.</summary>
+        private static object Pong(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<PING_cs_REQ>(packet);
+            return null;
+        }
+
         private static object ResetPingPong(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             conn.Read<RESETPINGPONGTIMER_cs_REQ>(packet);
             return new SNResetPingPongTimeResponse { Result = RET.RET_SUCCESS };
+        }
+
+        // ---- lists the stand-in keeps nothing for: missions, mail, events, battle records ----
+
+        private static object MissionList(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<MISSIONLIST_cs_REQ>(packet);
+            return new SNMissionListResponse { Result = RET.RET_SUCCESS };
+        }
+
+        private static object MailList(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<REPORTLIST_cs_REQ>(packet);
+            return new SNMailBoxListResponse { __ndbc1b4c900ffe48d575b5da5 = RET.RET_SUCCESS };
+        }
+
+        private static object EventList(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<DIRECTEVENTLIST_cs_REQ>(packet);
+            return new SNDirectEventListResponse { Result = RET.RET_SUCCESS };
+        }
+
+        private static object BattleList(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<REPLAYLIST_cs_REQ>(packet);
+            return new SNBattleListResponse();
+        }
+
+        private static object ClearedPveMaps(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<GETPVECLEAREDMAP_cs_REQ>(packet);
+            PROTOCOL_SN_GET_CLEAR_PVE_MAP_LIST_RES reply = new PROTOCOL_SN_GET_CLEAR_PVE_MAP_LIST_RES { m_enCode = RET.RET_SUCCESS };
+            foreach (int map in p.ClearedPveMaps)
+                reply.m_stListClearMapInfo.Add(new __CLEAR_PVE_ATTACK_MAP_DATA__ { m_iMapId = map });
+            return reply;
+        }
+
+        private static object TutorialGetType(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<START_TYPE_REQUEST_cs_REQ>(packet);
+            return new SNTutorialGetTypeResponse { Result = RET.RET_SUCCESS };
+        }
+
+        private static object TutorialSetType(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            START_TYPE_CHANGE_cs_REQ req = conn.Read<START_TYPE_CHANGE_cs_REQ>(packet);
+            p.TutorialStartType = req.startType;
+            return new SNTutorialStartTypeResponse { Result = RET.RET_SUCCESS };
+        }
+
+        private static object ChatJoin(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<CHATJOIN_cs_REQ>(packet);
+            return new SNChatJoinResponse { __ndbc1b4c900ffe48d575b5da5 = RET.RET_SUCCESS };
+        }
+
+        private static object UnknownErrorCode(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<UNKNOWNERRORCODE_cs_REQ>(packet);
+            return new SNUnknownErrorCodeCheckResponse { Result = RET.RET_SUCCESS };
         }
 
         // ---- purchases: unpaid unless a test sets StandInServer.PurchasesPaid ----

@@ -16,6 +16,7 @@ namespace GameServer
             Console.WriteLine("[server] version check: " + server.VersionInfoUrl + "  (PlayerPrefs \"VersionInfoUrl\")");
             Console.WriteLine("[server] lobby: " + server.LobbyUrl + "GetServerInfo/?loginid=..., GetPlayerInfo/?loginid1=..&loginid2=..");
             Console.WriteLine("[server] patch: http://127.0.0.1:" + server.HttpPort + "/GetFileList/Patch_Android_1.txt, DownloadFile/<name>; notices: " + server.LobbyUrl + "GetNoticeList");
+            Console.WriteLine("[server] error reports: " + server.ErrorReportUrl + " (PlayerPrefs \"ErrorReportUrl\"); patch base before the version reply: " + server.PatchUrl + " (PlayerPrefs \"PatchUrl\")");
             Console.WriteLine("[server] game: tcp 127.0.0.1:" + server.TcpPort + ", requests answered: " + string.Join(",", Handlers.Served) + "; control 1800 (login), 1901");
             ManualResetEvent quit = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; quit.Set(); };

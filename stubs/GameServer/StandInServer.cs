@@ -25,6 +25,11 @@ namespace GameServer
         /// <summary>The lobby url the version JSON hands out (PlatformManager.m_LobbyServerUrl).</summary>
         public string LobbyUrl { get { return "http://" + Host + ":" + HttpPort + "/PatchService.svc/"; } }
 
+        /// <summary>Where the client's error reports go (PlayerPrefs "ErrorReportUrl"); they are printed.</summary>
+        public string ErrorReportUrl { get { return "http://" + Host + ":" + HttpPort + "/bugreport/buginsert.aspx"; } }
+        /// <summary>The patch base before the version reply names one (PlayerPrefs "PatchUrl").</summary>
+        public string PatchUrl { get { return "http://" + Host + ":" + HttpPort + "/"; } }
+
         /// <summary>App versions the version check accepts, per DeviceType (PlatformManager.GetAppVersion).</summary>
         public Dictionary<string, int> AppVersions = new Dictionary<string, int> { { "Android", 4 }, { "IOS", 2 } };
         /// <summary>Patch list entries (PatchManager.onPatchList); empty = nothing to patch.</summary>
@@ -33,6 +38,8 @@ namespace GameServer
         public string PatchDir;
         /// <summary>Notices (NoticePanel.Show): msgtype 1 text, 2 web.</summary>
         public List<Notice> Notices = new List<Notice>();
+        /// <summary>The client's AES key (Aes.Instance.m_Key) for the packets it sends encrypted; null = none.</summary>
+        public byte[] AesKey;
         /// <summary>Purchases answer unpaid unless a test sets this.</summary>
         public bool PurchasesPaid = false;
 
@@ -107,13 +114,29 @@ namespace GameServer
                     string requestLine = reader.ReadLine();
                     if (requestLine == null) return;
                     string line;
-                    while (!string.IsNullOrEmpty(line = reader.ReadLine())) { }
+                    int contentLength = 0;
+                    while (!string.IsNullOrEmpty(line = reader.ReadLine()))
+                    {
+                        if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+                            int.TryParse(line.Substring(15).Trim(), out contentLength);
+                    }
+                    // A posted form (the error report) is url-encoded ASCII: one char a byte.
+                    char[] posted = new char[contentLength];
+                    int got = 0;
+                    while (got < contentLength)
+                    {
+                        int n = reader.Read(posted, got, contentLength - got);
+                        if (n <= 0) break;
+                        got += n;
+                    }
                     string[] parts = requestLine.Split(' ');
                     string target = parts.Length > 1 ? parts[1] : "/";
+                    if (target.EndsWith("/buginsert.aspx"))
+                        Log("[http] client error report: " + Uri.UnescapeDataString(new string(posted, 0, got).Replace('+', ' ')));
                     int status;
                     string contentType;
                     byte[] body = AnswerHttp(target, out status, out contentType);
-                    Log("[http] GET " + target + " -> " + status + " " + (contentType.StartsWith("application/json") ? Encoding.UTF8.GetString(body) : body.Length + " bytes"));
+                    Log("[http] " + parts[0] + " " + target + " -> " + status + " " + (contentType.StartsWith("application/json") ? Encoding.UTF8.GetString(body) : body.Length + " bytes"));
                     string head = "HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: " + contentType
                         + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n";
                     byte[] h = Encoding.ASCII.GetBytes(head);
@@ -156,6 +179,8 @@ namespace GameServer
                 json = PatchListJson();
             else if (path.EndsWith("/GetNoticeList"))
                 json = NoticeJson();
+            else if (path.EndsWith("/buginsert.aspx"))
+                json = "{}";
             else if (path.Contains("/DownloadFile/") && PatchDir != null)
             {
                 string file = Path.Combine(PatchDir, Path.GetFileName(path));

@@ -1,5 +1,5 @@
 // Stand-in of the game's servers: the player state it keeps (accounts, village buildings,
-// resources, units, items), in plain classes, in memory only.
+// resources, units, cleared PvE maps), in plain classes, in memory only.
 using System.Collections.Generic;
 
 namespace GameServer
@@ -83,8 +83,9 @@ namespace GameServer
         public List<Building> Buildings = new List<Building>();
         /// <summary>Units trained, by unit type.</summary>
         public Dictionary<int, int> Units = new Dictionary<int, int>();
-        /// <summary>Items the player holds, by item id: (type, count).</summary>
-        public Dictionary<int, int[]> Items = new Dictionary<int, int[]>();
+        /// <summary>PvE maps cleared, by map id.</summary>
+        public List<int> ClearedPveMaps = new List<int>();
+        public ulong TutorialStartType;
         private int m_NextId = 1;
 
         public Building Add(int type, int x, int y, int level)
@@ -108,17 +109,21 @@ namespace GameServer
             return 0;
         }
 
-        /// <summary>Adds amount of a resource (RscTypeEnum order: 0 gold, 1 lumber/elixir, else gem).</summary>
+        /// <summary>Resources beyond gold, lumber and gems (food, medals), by RscTypeEnum.</summary>
+        public Dictionary<int, int> OtherResources = new Dictionary<int, int>();
+
+        /// <summary>Adds amount of a resource by RscTypeEnum (0 gold, 1 lumber, 2 cash/gems, others kept apart).</summary>
         public void AddResource(int rscType, int amount)
         {
             if (rscType == 0) Gold += amount;
             else if (rscType == 1) Elixir += amount;
-            else Gem += amount;
-        }
-
-        public int GetResource(int rscType)
-        {
-            return rscType == 0 ? Gold : rscType == 1 ? Elixir : Gem;
+            else if (rscType == 2) Gem += amount;
+            else
+            {
+                int n;
+                OtherResources.TryGetValue(rscType, out n);
+                OtherResources[rscType] = n + amount;
+            }
         }
     }
 

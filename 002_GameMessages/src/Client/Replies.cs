@@ -1463,6 +1463,7 @@ namespace GameProtocol
     {
         [global::ProtoBuf.ProtoMember(1)] public RET errorCode { get; set; }
         [global::ProtoBuf.ProtoMember(2)] public bool isAttack { get; set; }
+        [global::ProtoBuf.ProtoMember(3)] public __nc3cc23dd4a7202e19f344b6a m_ReplayData { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
