@@ -425,6 +425,9 @@ public class AIHelper
         hut.SetWorkerTofWork(target.m_IO.m_UniqueId);
         return true;
     }
+    // A withdrawal from a silo also reports the owner's other silos of that class.
+    public static bool fjx(AIObject aio) { return aio is RscSilo; }
+    public static bool IsDecoClass(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.DECO_CLASS || type == ObjectClassTypeEnum.DECO_INITIAL; }
     public static bool IsCircleEffect(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.MINE_CIRCLE_LIGHTING; }
     public static bool IsMistObject(ObjectTypeEnum type) { return type == ObjectTypeEnum.MIST_STATUE || type == ObjectTypeEnum.MIST_STATUE_ENCHANT; }
     public static bool IsRscProducer(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.GOLDMINE || type == ObjectClassTypeEnum.FOREST; }

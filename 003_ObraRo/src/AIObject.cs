@@ -887,6 +887,18 @@ public class AIObject : AIFsm
     virtual public void ChangeToMineBombExplodeState()
     {
     }
+    // A building the server upgraded: a new kind shows the transform effect, the same kind the
+    // upgrade-end one.
+    public void ShowUpgradeEffect(ObjectTypeEnum beforeType, ObjectTypeEnum afterType)
+    {
+        AIBuilding building = this as AIBuilding;
+        if (building == null)
+            return;
+        if (beforeType != afterType)
+            building.CreateTransformEffect();
+        else
+            building.CreateUpgradeEndEffect();
+    }
     // A mine's blast reaches this object: bombs go off (others have no reaction).
     public void OnBombImpact(AIBuilding.BombNoitceType kind, int count)
     {

@@ -1110,6 +1110,10 @@ public class GameClient : ClientPlayer
 	public Zone m_BattleRecord { get { return m_Zone; } }
 	public Zone m_MyZoneProxy { get { return m_Zone; } }
 	public Zone zoneinfo { get { return m_Zone; } }
+	public Zone playAlgorithmMan { get { return m_Zone; } }
+	public Zone CampHeroState { get { return m_Zone; } }
+	public Zone m_BattleData { get { return m_Zone; } }
+	public bool m_NoAttack { get { return m_Zone.m_NoAttack; } set { m_Zone.m_NoAttack = value; } }
 	public void AddZone(Zone zone_) { SetZone(zone_); }
 	public void SetRelationToZone(Zone zone_) { SetZone(zone_); }
 	public void ReplayCopyPlayerToZone(Zone zone_) { SetZone(zone_); }

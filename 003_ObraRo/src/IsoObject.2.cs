@@ -202,7 +202,7 @@ internal sealed class IsoObjectHelper
 
     public static bool IsEnvironment(IsoObject isoObj)
     {
-        if(isoObj.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.ENV || AIHelper.fjy(isoObj.m_AIO.m_AIRecord.m_ObjectClassType))
+        if(isoObj.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.ENV || AIHelper.IsDecoClass(isoObj.m_AIO.m_AIRecord.m_ObjectClassType))
             return true;
         return false;
     }

@@ -142,6 +142,23 @@ public abstract class Zone
 	public bool CanResurrect() { return HasCombatStarted(); }
 	// The player's units may not attack (they idle instead of searching).
 	public bool m_NoAttack;
+	// The main camera is switched on (it stays off while the start-up loading screen shows).
+	public void ActivateCamera()
+	{
+		foreach (UnityEngine.Object o in UnityEngine.Object.FindObjectsOfType(typeof(Camera)))
+		{
+			Camera camera = (Camera)o;
+			if (camera.CompareTag("MainCamera"))
+				camera.enabled = true;
+		}
+	}
+	// (GameClient's m_UIRecordInstance and Mode.) A replay scene records nothing; mines stay
+	// unseen (no flame) in a war and its replay until they go off.
+	public bool isReplayV2Scene() { return IsReplay(); }
+	public bool isNoFlame() { return IsBattle() || IsReplay(); }
+	// Units driven by recorded commands (replay); a visitor in a friend's base only looks.
+	public bool IsAgent() { return IsReplay(); }
+	public bool IsGuest() { return this is FriendZone; }
 	public bool isBattleZoneOrHasUsedHeros() { return IsBattle() || HasCombatStarted(); }
 	// Replays record no war report.
 	public bool IsAutoAttackTemp() { return IsReplay(); }
