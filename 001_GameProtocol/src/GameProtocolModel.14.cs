@@ -9,7 +9,7 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 	/// </summary>
 	protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest) {
 		switch(key) {
-			// Any key outside 0 to 626 lands here and returns without writing a byte or throwing,
+			// Any key outside 0 to 646 lands here and returns without writing a byte or throwing,
 			// so an unregistered type produces silently empty output. Placing default first does
 			// not change which case matches, because a C# switch does not depend on case order.
 			default: return;
@@ -700,13 +700,33 @@ public sealed partial class GameProtocolModel : global::ProtoBuf.Meta.TypeModel 
 			case 617: Write((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, dest); return;
 			case 618: Write((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, dest); return;
 			case 619: Write((global::GameProtocol.VISITFRIEND_cs_REQ)value, dest); return;
-			case 620: Write((global::GameProtocol.SNBattleListResponse)value, dest); return;
-			case 621: Write((global::GameProtocol.SNPacketBuildBuildingResponse)value, dest); return;
-			case 622: Write((global::GameProtocol.SNPacketBuildEnd)value, dest); return;
-			case 623: Write((global::GameProtocol.SNPacketUpgradeEnd)value, dest); return;
-			case 624: Write((global::GameProtocol.SNPacketUpgradeUnitResponse)value, dest); return;
-			case 625: Write((global::GameProtocol.SNPlayer)value, dest); return;
-			case 626: Write((global::GameProtocol.SRegisterFriendResponse)value, dest); return;
+			case 620: Write((global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ)value, dest); return;
+			case 621: Write((global::GameProtocol.SEARCHCHESTITEM_cs_REQ)value, dest); return;
+			case 622: Write((global::GameProtocol.ENDWARREWARD_cs_REQ)value, dest); return;
+			case 623: Write((global::GameProtocol.CHECKRESOURCESYNC_cs_REQ)value, dest); return;
+			case 624: Write((global::GameProtocol.CHECKPRICESYNC_cs_REQ)value, dest); return;
+			case 625: Write((global::GameProtocol.SHOWNICKNAME_cs_REQ)value, dest); return;
+			case 626: Write((global::GameProtocol.GACHAITEMLIST_cs_REQ)value, dest); return;
+			case 627: Write((global::GameProtocol.STARTEMULATEBATTLE_cs_REQ)value, dest); return;
+			case 628: Write((global::GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ)value, dest); return;
+			case 629: Write((global::GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ)value, dest); return;
+			case 630: Write((global::GameProtocol.ITEMCHESTCOMPLETE_cs_REQ)value, dest); return;
+			case 631: Write((global::GameProtocol.DEATHPENALTYACK_cs_REQ)value, dest); return;
+			case 632: Write((global::GameProtocol.PURCHASESTART_cs_REQ)value, dest); return;
+			case 633: Write((global::GameProtocol.GUILDJOININFO_cs_REQ)value, dest); return;
+			case 634: Write((global::GameProtocol.UNITPRODUCECOUNT_cs_REQ)value, dest); return;
+			case 635: Write((global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ)value, dest); return;
+			case 636: Write((global::GameProtocol.DOWNENCHANT_cs_REQ)value, dest); return;
+			case 637: Write((global::GameProtocol.ENCHANTITEM_cs_REQ)value, dest); return;
+			case 638: Write((global::GameProtocol.FRIENDSELECTED_cs_REQ)value, dest); return;
+			case 639: Write((global::GameProtocol.CHANGETOPVEATTACK_cs_REQ)value, dest); return;
+			case 640: Write((global::GameProtocol.SNBattleListResponse)value, dest); return;
+			case 641: Write((global::GameProtocol.SNPacketBuildBuildingResponse)value, dest); return;
+			case 642: Write((global::GameProtocol.SNPacketBuildEnd)value, dest); return;
+			case 643: Write((global::GameProtocol.SNPacketUpgradeEnd)value, dest); return;
+			case 644: Write((global::GameProtocol.SNPacketUpgradeUnitResponse)value, dest); return;
+			case 645: Write((global::GameProtocol.SNPlayer)value, dest); return;
+			case 646: Write((global::GameProtocol.SRegisterFriendResponse)value, dest); return;
 		}
 	}
 }

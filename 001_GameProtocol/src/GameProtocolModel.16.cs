@@ -631,6 +631,26 @@ public sealed partial class GameProtocolModel : TypeModel
         typeof(global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ),
         typeof(global::GameProtocol.USER_LEAGUELIST_cs_REQ),
         typeof(global::GameProtocol.VISITFRIEND_cs_REQ),
+        typeof(global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ),
+        typeof(global::GameProtocol.SEARCHCHESTITEM_cs_REQ),
+        typeof(global::GameProtocol.ENDWARREWARD_cs_REQ),
+        typeof(global::GameProtocol.CHECKRESOURCESYNC_cs_REQ),
+        typeof(global::GameProtocol.CHECKPRICESYNC_cs_REQ),
+        typeof(global::GameProtocol.SHOWNICKNAME_cs_REQ),
+        typeof(global::GameProtocol.GACHAITEMLIST_cs_REQ),
+        typeof(global::GameProtocol.STARTEMULATEBATTLE_cs_REQ),
+        typeof(global::GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ),
+        typeof(global::GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ),
+        typeof(global::GameProtocol.ITEMCHESTCOMPLETE_cs_REQ),
+        typeof(global::GameProtocol.DEATHPENALTYACK_cs_REQ),
+        typeof(global::GameProtocol.PURCHASESTART_cs_REQ),
+        typeof(global::GameProtocol.GUILDJOININFO_cs_REQ),
+        typeof(global::GameProtocol.UNITPRODUCECOUNT_cs_REQ),
+        typeof(global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ),
+        typeof(global::GameProtocol.DOWNENCHANT_cs_REQ),
+        typeof(global::GameProtocol.ENCHANTITEM_cs_REQ),
+        typeof(global::GameProtocol.FRIENDSELECTED_cs_REQ),
+        typeof(global::GameProtocol.CHANGETOPVEATTACK_cs_REQ),
         typeof(global::GameProtocol.SNBattleListResponse),
         typeof(global::GameProtocol.SNPacketBuildBuildingResponse),
         typeof(global::GameProtocol.SNPacketBuildEnd),
@@ -642,7 +662,7 @@ public sealed partial class GameProtocolModel : TypeModel
 
     /// <summary>
     /// Reads one value of the type that key stands for (the same keys as Serialize), merging into value when it
-    /// is not null, and returns it. A key outside 0 to 626 reads nothing and returns null.
+    /// is not null, and returns it. A key outside 0 to 646 reads nothing and returns null.
     /// </summary>
     protected override object Deserialize(int key, object value, ProtoReader source)
     {
@@ -1268,13 +1288,33 @@ public sealed partial class GameProtocolModel : TypeModel
             case 617: return Read((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, source);
             case 618: return Read((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, source);
             case 619: return Read((global::GameProtocol.VISITFRIEND_cs_REQ)value, source);
-            case 620: return Read((global::GameProtocol.SNBattleListResponse)value, source);
-            case 621: return Read((global::GameProtocol.SNPacketBuildBuildingResponse)value, source);
-            case 622: return Read((global::GameProtocol.SNPacketBuildEnd)value, source);
-            case 623: return Read((global::GameProtocol.SNPacketUpgradeEnd)value, source);
-            case 624: return Read((global::GameProtocol.SNPacketUpgradeUnitResponse)value, source);
-            case 625: return Read((global::GameProtocol.SNPlayer)value, source);
-            case 626: return Read((global::GameProtocol.SRegisterFriendResponse)value, source);
+            case 620: return Read((global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ)value, source);
+            case 621: return Read((global::GameProtocol.SEARCHCHESTITEM_cs_REQ)value, source);
+            case 622: return Read((global::GameProtocol.ENDWARREWARD_cs_REQ)value, source);
+            case 623: return Read((global::GameProtocol.CHECKRESOURCESYNC_cs_REQ)value, source);
+            case 624: return Read((global::GameProtocol.CHECKPRICESYNC_cs_REQ)value, source);
+            case 625: return Read((global::GameProtocol.SHOWNICKNAME_cs_REQ)value, source);
+            case 626: return Read((global::GameProtocol.GACHAITEMLIST_cs_REQ)value, source);
+            case 627: return Read((global::GameProtocol.STARTEMULATEBATTLE_cs_REQ)value, source);
+            case 628: return Read((global::GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ)value, source);
+            case 629: return Read((global::GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ)value, source);
+            case 630: return Read((global::GameProtocol.ITEMCHESTCOMPLETE_cs_REQ)value, source);
+            case 631: return Read((global::GameProtocol.DEATHPENALTYACK_cs_REQ)value, source);
+            case 632: return Read((global::GameProtocol.PURCHASESTART_cs_REQ)value, source);
+            case 633: return Read((global::GameProtocol.GUILDJOININFO_cs_REQ)value, source);
+            case 634: return Read((global::GameProtocol.UNITPRODUCECOUNT_cs_REQ)value, source);
+            case 635: return Read((global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ)value, source);
+            case 636: return Read((global::GameProtocol.DOWNENCHANT_cs_REQ)value, source);
+            case 637: return Read((global::GameProtocol.ENCHANTITEM_cs_REQ)value, source);
+            case 638: return Read((global::GameProtocol.FRIENDSELECTED_cs_REQ)value, source);
+            case 639: return Read((global::GameProtocol.CHANGETOPVEATTACK_cs_REQ)value, source);
+            case 640: return Read((global::GameProtocol.SNBattleListResponse)value, source);
+            case 641: return Read((global::GameProtocol.SNPacketBuildBuildingResponse)value, source);
+            case 642: return Read((global::GameProtocol.SNPacketBuildEnd)value, source);
+            case 643: return Read((global::GameProtocol.SNPacketUpgradeEnd)value, source);
+            case 644: return Read((global::GameProtocol.SNPacketUpgradeUnitResponse)value, source);
+            case 645: return Read((global::GameProtocol.SNPlayer)value, source);
+            case 646: return Read((global::GameProtocol.SRegisterFriendResponse)value, source);
         }
         return null;
     }
@@ -8983,6 +9023,8 @@ public sealed partial class GameProtocolModel : TypeModel
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNTutorialGetTypeResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNTutorialGetTypeResponse), ((object)instance).GetType());
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32((int)instance.Result, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.CompleteTutorials, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -8996,6 +9038,9 @@ public sealed partial class GameProtocolModel : TypeModel
             {
                 case 1:
                     instance.Result = (global::GameProtocol.RET)reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.CompleteTutorials = reader.ReadUInt64();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -14593,6 +14638,432 @@ public sealed partial class GameProtocolModel : TypeModel
         return instance;
     }
 
+    private static void Write(global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.EnchantItemId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.DetachItemId, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ObjId, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ObjType, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ Read(global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.EnchantItemId = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.DetachItemId = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.ObjId = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.ObjType = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.SEARCHCHESTITEM_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.SEARCHCHESTITEM_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SEARCHCHESTITEM_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ItemLevel, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.SEARCHCHESTITEM_cs_REQ Read(global::GameProtocol.SEARCHCHESTITEM_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SEARCHCHESTITEM_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.ItemLevel = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.SEARCHCHESTITEM_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.ENDWARREWARD_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ENDWARREWARD_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ENDWARREWARD_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.AttackerId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.DefenderId, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.ENDWARREWARD_cs_REQ Read(global::GameProtocol.ENDWARREWARD_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ENDWARREWARD_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.AttackerId = reader.ReadUInt64();
+                    break;
+                case 2:
+                    instance.DefenderId = reader.ReadUInt64();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ENDWARREWARD_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.STARTEMULATEBATTLE_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.STARTEMULATEBATTLE_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.STARTEMULATEBATTLE_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.PlayerDbKey, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.STARTEMULATEBATTLE_cs_REQ Read(global::GameProtocol.STARTEMULATEBATTLE_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.STARTEMULATEBATTLE_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.PlayerDbKey = reader.ReadUInt64();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.STARTEMULATEBATTLE_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.PURCHASESTART_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.PURCHASESTART_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.PURCHASESTART_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Type, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.PURCHASESTART_cs_REQ Read(global::GameProtocol.PURCHASESTART_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.PURCHASESTART_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.Type = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.PURCHASESTART_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.GUILDJOININFO_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.GUILDJOININFO_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.GUILDJOININFO_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.GuildId, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.GUILDJOININFO_cs_REQ Read(global::GameProtocol.GUILDJOININFO_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.GUILDJOININFO_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.GuildId = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.GUILDJOININFO_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.UNITPRODUCECOUNT_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.UNITPRODUCECOUNT_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.UNITPRODUCECOUNT_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Id, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Count, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.UNITPRODUCECOUNT_cs_REQ Read(global::GameProtocol.UNITPRODUCECOUNT_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.UNITPRODUCECOUNT_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.Id = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.Count = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.UNITPRODUCECOUNT_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.HeroType, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.HeroId, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Index, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Count, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.BuffType, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ Read(global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.HeroType = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.HeroId = reader.ReadUInt64();
+                    break;
+                case 3:
+                    instance.Index = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.Count = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.BuffType = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.DOWNENCHANT_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.DOWNENCHANT_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.DOWNENCHANT_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.ItemId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.UseCash, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.MaterialId, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.UseGold, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.UseWood, writer);
+        if (instance.VisitorGachaCollectionList != null)
+        {
+            foreach (global::GameProtocol.GachaInfo item in instance.VisitorGachaCollectionList)
+            {
+                ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.DOWNENCHANT_cs_REQ Read(global::GameProtocol.DOWNENCHANT_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.DOWNENCHANT_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.ItemId = reader.ReadInt32();
+                    break;
+                case 2:
+                    instance.UseCash = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.MaterialId = reader.ReadInt32();
+                    break;
+                case 4:
+                    instance.UseGold = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.UseWood = reader.ReadInt32();
+                    break;
+                case 6:
+                    {
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        instance.VisitorGachaCollectionList.Add(Read((global::GameProtocol.GachaInfo)null, reader));
+                        ProtoReader.EndSubItem(token, reader);
+                    }
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.DOWNENCHANT_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.ENCHANTITEM_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.ENCHANTITEM_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.ENCHANTITEM_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.TargetId, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.MaterialId, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteUInt64(instance.SecondMaterialId, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.UseCash, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.UseGold, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.ENCHANTITEM_cs_REQ Read(global::GameProtocol.ENCHANTITEM_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ENCHANTITEM_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.TargetId = reader.ReadUInt64();
+                    break;
+                case 2:
+                    instance.MaterialId = reader.ReadUInt64();
+                    break;
+                case 3:
+                    instance.SecondMaterialId = reader.ReadUInt64();
+                    break;
+                case 4:
+                    instance.UseCash = reader.ReadInt32();
+                    break;
+                case 5:
+                    instance.UseGold = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.ENCHANTITEM_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.FRIENDSELECTED_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.FRIENDSELECTED_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.FRIENDSELECTED_cs_REQ), ((object)instance).GetType());
+        if (instance.FriendId != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            ProtoWriter.WriteString(instance.FriendId, writer);
+        }
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.Platform, writer);
+        if (instance.AppName != null)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(instance.AppName, writer);
+        }
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.FRIENDSELECTED_cs_REQ Read(global::GameProtocol.FRIENDSELECTED_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.FRIENDSELECTED_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.FriendId = reader.ReadString();
+                    break;
+                case 2:
+                    instance.Platform = reader.ReadInt32();
+                    break;
+                case 3:
+                    instance.AppName = reader.ReadString();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.FRIENDSELECTED_cs_REQ(), reader);
+        return instance;
+    }
+
     private static void Write(global::GameProtocol.SNBattleListResponse instance, ProtoWriter writer)
     {
         if (((object)instance).GetType() != typeof(global::GameProtocol.SNBattleListResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.SNBattleListResponse), ((object)instance).GetType());
@@ -16114,8 +16585,11 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.Id, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.MsgType, writer);
-        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.Text, writer);
+        if (instance.Text != null)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(instance.Text, writer);
+        }
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.Time, writer);
         if (instance.Nickname != null)
@@ -16151,7 +16625,7 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.MsgType = reader.ReadInt32();
                     break;
                 case 3:
-                    instance.Text = reader.ReadInt32();
+                    instance.Text = reader.ReadString();
                     break;
                 case 4:
                     instance.Time = reader.ReadInt32();

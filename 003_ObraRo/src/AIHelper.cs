@@ -425,6 +425,13 @@ public class AIHelper
         hut.SetWorkerTofWork(target.m_IO.m_UniqueId);
         return true;
     }
+    // Only mines produce by time: their production so far is credited now.
+    public static void UpdatePlayerResourcesByPassTimeOnThisObject(AIBuilding building)
+    {
+        RscMine mine = building as RscMine;
+        if (mine != null)
+            mine.CreditPassedTime();
+    }
     // A withdrawal from a silo also reports the owner's other silos of that class.
     public static bool fjx(AIObject aio) { return aio is RscSilo; }
     public static bool IsDecoClass(ObjectClassTypeEnum type) { return type == ObjectClassTypeEnum.DECO_CLASS || type == ObjectClassTypeEnum.DECO_INITIAL; }

@@ -39,7 +39,7 @@ sealed class AssaisinHero : HeroMan
         AIRecordXml damegeRecord = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData(GetSkillType(0));
         bool bIsAlternativeTarget = true;
 
-        if (CanSkillExecute(AISkillConditionType.InSafe, skilarData, damegeRecord, bIsAlternativeTarget))
+        if (CanSkillExecute(AISkillConditionType.InSafe, skilarData, damegeRecord, bIsAlternativeTarget, IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(TargetGuid)))
         {
             // 2013.12.17 replay
 
@@ -47,12 +47,12 @@ sealed class AssaisinHero : HeroMan
             {
                 // The skill creation is recorded only when the zone is not a replay, so playback
                 // never records itself again. IDs are cut down to uint.
-                var rr = new ResultCreateObjByTargetId_Packet();
+                var rr = new GameProtocol.__n14c85afd45ee6028313acea4();
 
-                rr.header.type = MessageHeaderReplay.CreateObjByTargetId;
-                rr.fromId = (uint)this.m_IO.m_UniqueId;
-                rr.toId = (uint)this.TargetGuid;
-                rr.fromMapLoc = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
+                rr.__ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.SkillExecute;
+                rr.__n051e035252be9931151b6eb5 = (uint)this.m_IO.m_UniqueId;
+                rr.__n084fed08b978af4d7d196a74 = (uint)this.TargetGuid;
+                rr.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
 
                 bool result = ReplayManager.Instance.Add(rr);
             }

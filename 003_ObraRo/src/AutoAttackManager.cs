@@ -87,6 +87,16 @@ public partial class AutoAttackManager
 		return IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter (IsoMapManager.m_ObjectLayer.TILE_COUNT.x / 2.0f, IsoMapManager.m_ObjectLayer.TILE_COUNT.y -1.0f);
 	}
 
+	/// <summary>
+	/// Tiles between an object and the enemy core: the border whose first obstacle stands nearest
+	/// the core is taken.
+	/// </summary>
+	float CalcNearestLength(IsoObject io)
+	{
+		AIObject core = MyGameManager.instance.m_ActivePlayer.defenceAI.GetRelation (Relation.COMBAT_ME);
+		return (io.m_CurrentMapLocIndex - core.m_IO.m_CurrentMapLocIndex).magnitude;
+	}
+
 	public void SetAutoDeployOrder()
 	{
 		// Deployment goes class by class in this order. Update drops a class from the front once

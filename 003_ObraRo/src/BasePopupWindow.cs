@@ -51,6 +51,8 @@ public class BasePopupWindow : MonoBehaviour
 	{
 		return m_bIsActivate;
 	}
+	public enum ePOPUP_STATE { Close, Open }
+	public ePOPUP_STATE winState { get { return m_bIsActivate ? ePOPUP_STATE.Open : ePOPUP_STATE.Close; } }
 	void Start() { OnceInit(); }
 	void Update()
 	{

@@ -60,7 +60,7 @@ public class BuildPanel : MyPanelBase
         IsoDefObjectSet set = IsoMapManager.m_ObjectLayer.GetObjectSet();
 
         IsoObject building = set.GetDefault(group, itemId).GetComponent<IsoObject>();
-        if (!AIHelper.CanSetObject(building))
+        if (!MyUIManager.instance.m_SelectManager.CheckCanBuild(building.Def.m_ObjectTypeEnum, 1, true))
         {
             return;
         }

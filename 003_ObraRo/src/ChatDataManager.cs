@@ -163,6 +163,14 @@ public class ChatDataManager : MonoBehaviour
     /// Trims one entry per add. The cap holds as long as each add inserts one message, so a list
     /// can reach m_iMaxMsg+1 only before the trim.
     /// </summary>
+    // A message of the server's guild board: id, room, kind, text, time and the sender's name,
+    // decoration (category, title, grade) and object. It carries no talker key, replay or troops.
+    public void AddChatMsg(int msgid, ChatRoomTypeEnum roomtype, int iRoomID, ChatMessagetypeEnum type,
+        string text, int time, string talker, int category, int title, int grade, int objectId, int objectType)
+    {
+        AddChatMsg(msgid, roomtype, iRoomID, type, 0, talker, text, 0, 0, 0, 0, time, 0);
+    }
+
     private void OnAddChatMsg(ChatMsgData msg)
     {
         if(m_GuildChatMsgs.Count > m_iMaxMsg)

@@ -146,6 +146,35 @@ public class CombatResult
 	public int m_iExp { get { return m_iGachaToken; } set { m_iGachaToken = value; } }
 	// Fame (rank points) this battle brought.
 	public int CurrentFame { get { return m_RankPoint; } }
+	// Units of each kind that came back (revived) from the war.
+	public Dictionary<ObjectTypeEnum, int> vipresult { get { return m_UnitReturnDic; } }
+
+	/// <summary>
+	/// A new war starts from empty tallies; the opponent's fields, set before, are kept.
+	/// </summary>
+	public void InitData()
+	{
+		m_CurrentDestructBuildingSize = 0;
+		m_CurrentGoldAcquired = 0f;
+		m_CurrentWoodAcquired = 0f;
+		m_CurrentGoldAcquiredFromCastle = 0f;
+		m_CurrentWoodAcquiredFromCastle = 0f;
+		m_CurrentHeroToBeKilled = 0;
+		m_StarNumber = 0;
+		m_Victory = false;
+		m_AcquiredGemDic.Clear();
+		m_DestructBuildingList.Clear();
+		m_UsedTrapList.Clear();
+		m_DicAttackUnit.Clear();
+		m_DicDieDefenceUnit.Clear();
+		m_DicDeployedScroll.Clear();
+		m_UnitReturnDic.Clear();
+		m_DeployDic.Clear();
+		m_ScrollList.Clear();
+		m_UnitCommandDic.Clear();
+		m_SkillList.Clear();
+		m_UsedHeros.Clear();
+	}
 
 	// Names other callers use for members below.
 	public bool IsWarWin() { return IsVictory(); }

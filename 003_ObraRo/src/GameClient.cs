@@ -1113,6 +1113,8 @@ public class GameClient : ClientPlayer
 	public Zone playAlgorithmMan { get { return m_Zone; } }
 	public Zone CampHeroState { get { return m_Zone; } }
 	public Zone m_BattleData { get { return m_Zone; } }
+	public Zone m_MyData { get { return m_Zone; } }
+	public bool isGuestUser() { return m_Zone.IsGuest(); }
 	public bool m_NoAttack { get { return m_Zone.m_NoAttack; } set { m_Zone.m_NoAttack = value; } }
 	public void AddZone(Zone zone_) { SetZone(zone_); }
 	public void SetRelationToZone(Zone zone_) { SetZone(zone_); }
@@ -1319,6 +1321,8 @@ public class GameClient : ClientPlayer
 		return total_;
 	}
 	public bool UpdateMinerals(RscTypeEnum resType_, int total_) { SetMinerals(resType_, total_); return true; }
+	// What the visited player holds of a resource, copied into the friend zone.
+	public int GetDestroyedRscByType(RscTypeEnum resType_) { return GetRscAmount(resType_); }
 	public bool ChangeSiloCapacity(ObjectTypeEnum type_, int capacity_)
 	{
 		RscTypeEnum resType = GetResourceTypeFromObjectType(type_);

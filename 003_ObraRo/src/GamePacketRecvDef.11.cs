@@ -189,9 +189,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
         else
         {
-            // Passes the Result field, which on this path is always SUCCEEDED, not any tutorial
-            // type value.
-            MyUIManager.instance.m_NewTutorialMgr.OnSetCompleteTutorial(sNTutorialGetTypeResponse.Result);
+            // The reply's bit set of completed tutorials replaces the client's.
+            MyUIManager.instance.m_NewTutorialMgr.OnSetCompleteTutorial(sNTutorialGetTypeResponse.CompleteTutorials);
         }
     }
 
@@ -260,7 +259,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             MyGuildManager.Instance.ClearRandomGuildList();
             foreach (var current in sNGuildRandomListResponse.Guilds)
             {
-                MyGuildManager.Instance.OnAddRandomGuild(current.GuildName, current.GuildID, current.LeaderID, (GuildJoinMethodEnum)current.JoinMethod, (GuildJoinConditionEnum)current.JoinCond, current.LeaderName, current.CurrMembers, current.MaxMembers, current.TotalPower, current.AvgBuildLevels, (LeagueStateEnum)current.LeagueType);
+                MyGuildManager.Instance.OnAddRandomGuild(0, current.GuildID, current.TotalPower, (GuildJoinMethodEnum)current.JoinMethod, (GuildJoinConditionEnum)current.JoinCond, 0, 0, current.CurrMembers, current.GuildName, 0, (LeagueStateEnum)current.LeagueType);
             }
             MyGuildManager.Instance.OnUpdateRandomGuildList();
         }
@@ -282,7 +281,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             MyGuildManager.Instance.ClearSearchGuildList();
             foreach (var current in sNGuildSearchListResponse.Guilds)
             {
-                MyGuildManager.Instance.OnAddSearchGuild(current.GuildName, current.GuildID, current.LeaderID, (GuildJoinMethodEnum)current.JoinMethod, (GuildJoinConditionEnum)current.JoinCond, current.LeaderName, current.CurrMembers, current.MaxMembers, current.TotalPower, current.AvgBuildLevels, (LeagueStateEnum)current.LeagueType);
+                MyGuildManager.Instance.OnAddSearchGuild(0, current.GuildID, current.TotalPower, (GuildJoinMethodEnum)current.JoinMethod, (GuildJoinConditionEnum)current.JoinCond, 0, 0, current.CurrMembers, current.GuildName, 0, (LeagueStateEnum)current.LeagueType);
             }
             MyGuildManager.Instance.OnUpdateSearchGuildList();
         }
@@ -342,7 +341,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             // the first updates the player's guild fields.
             if (guildInfo.GuildID == MyGameManager.instance.m_ActivePlayer.m_GuildID)
             {
-                MyGuildManager.Instance.OnUpdateMyGuild(guildInfo.GuildName, guildInfo.GuildID, guildInfo.LeaderID, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, guildInfo.LeaderName, guildInfo.CurrMembers, guildInfo.MaxMembers, guildInfo.TotalPower, guildInfo.AvgBuildLevels, (LeagueStateEnum)guildInfo.LeagueType);
+                MyGuildManager.Instance.OnUpdateMyGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, 0, 0, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
                 // Looks the player up in the list just rebuilt to get their current position and
                 // online state.
                 GuildMemberInfo guildMember = MyGuildManager.Instance.GetGuildMember(guildInfo.GuildID, MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey);
@@ -361,7 +360,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             }
             else
             {
-                MyGuildManager.Instance.OnUpdateLastSelGuild(guildInfo.GuildName, guildInfo.GuildID, guildInfo.LeaderID, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, guildInfo.LeaderName, guildInfo.CurrMembers, guildInfo.MaxMembers, guildInfo.TotalPower, guildInfo.AvgBuildLevels, (LeagueStateEnum)guildInfo.LeagueType);
+                MyGuildManager.Instance.OnUpdateLastSelGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, 0, 0, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
             }
             MyGuildManager.Instance.OnUpdateGuildInfo(sNGuildMemberListResponse.GuildInfo.GuildID);
         }

@@ -95,7 +95,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		foreach (SNMissionListResponse.Mission mission in snMissionListResponse.List)
 		{
-			MyMissionManager.Instance.AddInfo ((MissionTypeEnum)mission.MissionType, mission.StepGroup, mission.Step, mission.Completed, mission.State);
+			MyMissionManager.Instance.AddInfo ((MissionTypeEnum)mission.MissionType, mission.Step, mission.StepGroup, mission.Completed);
 		}
 		// Recounted only after every mission is added, so the count covers the whole list before
 		// the menu badge and list UI refresh.
@@ -134,7 +134,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		MyAudioManager.PlaySoundType(ObjectTypeEnum.UI_REWARD_SOUND, false);
 		{
 			var clr = snMissionRewardResponse.Mission;
-			MyMissionManager.Instance.OnUpdateInfo ((MissionTypeEnum)clr.MissionType, clr.StepGroup, clr.Step, clr.Completed, clr.State);
+			MyMissionManager.Instance.OnUpdateInfo ((MissionTypeEnum)clr.MissionType, clr.Step, clr.StepGroup, clr.Completed);
 		}
 		MyMissionManager.Instance.DecreaseMissionCnt ();
 
@@ -400,9 +400,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// The list is cleared and fully rebuilt, and the UI refreshes once after the last entry.
 		foreach (var g in snGetMyGuildLeagueResonse.List)
 		{
-			MyGuildManager.Instance.OnAddGuildLeague (g.Guild.GuildId, g.Guild.GuildName, g.Boss.Level,
-			                                          g.Boss.UserId, g.Boss.Nickname, g.Boss.Emblem, g.Boss.CharacterType, g.Boss.SkinType,
-			                                          g.MemberCnt, g.Ranking, g.ChangeRanking);
+			MyGuildManager.Instance.OnAddGuildLeague (g.Guild.GuildId, g.Guild.GuildName, g.Boss.Emblem,
+			                                          g.MemberCnt, 0, g.Ranking + g.ChangeRanking, g.Ranking, 0, 0, 0);
 		}
 		MyGuildManager.Instance.OnUpdateGuildLeagueList ();
 	}
@@ -543,7 +542,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		// The rank list is replaced, not merged, and the UI refreshes once after all entries.
 		foreach (var u in snUserLeagueListResponse.List)
 		{
-			MyRankManager.Instance.OnAddLeagueRank(u.CharacterType, u.SkinType, u.Level, u.SocialUid, u.Ranking, u.RankingChange, u.Win, u.WinGap, u.Nickname);
+			MyRankManager.Instance.OnAddLeagueRank(u.Ranking, 0, u.CharacterType, string.Empty, u.Win, (ulong)u.SocialUid, u.Level, u.Nickname, u.Ranking + u.RankingChange);
 		}
 		MyRankManager.Instance.OnUpdateLeagueList ();
 	}

@@ -134,7 +134,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
                 // The local ID is combined with the normal-building relation and the object type
                 // into the map-wide key used by the object manager.
                 ulong IsoObjUlong = GenerateID.MakeIsoObjID(p.IsoObjID, Relation.NORMAL_BUILDING, p.objectType);
-                megumIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(IsoObjUlong, false);
+                megumIso = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(IsoObjUlong);
 
                 if (megumIso != null)
                     megumObj = megumIso.m_AIO;

@@ -47,7 +47,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 			// Collecting is only accepted for the zone now shown; a reply for another player ID
 			// ends in the restart box.
-			if (packet.PlayerId != myZone.zoneIndex)
+			if ((ulong)packet.PlayerId != myZone.zoneIndex)
 			{
 				MyGameManager.instance.ShowErrRestartMsgBox("Recv Handle_SResourceCollectResponse Player ID error!!" + packet.PlayerId.ToString(), (int)packet.PlayerId, true);
 			}
@@ -477,7 +477,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                 if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld))
                 {
                     if (MyUIManager.instance != null)
-                        MyUIManager.instance.m_GameMenuManager.Init();
+                        MyUIManager.instance.m_GameMenuManager.Init(true);
                 }
                 else
                 {

@@ -392,7 +392,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
 
         // 업그레이드에 성공했다.
-        MyUIManager.instance.OnRecvUpgradeBuilding(myResponse.errorCode, (ObjectTypeEnum)myResponse.beforeType, (ObjectTypeEnum)myResponse.aftertype);
+        MyUIManager.instance.OnRecvUpgradeBuilding(io.m_UniqueId, (ObjectTypeEnum)myResponse.beforeType, (ObjectTypeEnum)myResponse.aftertype);
 
     }
 

@@ -204,7 +204,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					{
 						// Camps whose units never reached the field drop their current production
 						// and restart from the server's remaining time and state.
-						bool bStoped = ai.StopProducingUnit();
+						bool bStoped = ai.StopProducingUnit(true);
 						ai.InitProducingUnits();
 						ai.SetRemainedTime(msg.listNotReachUnit[i].nRemainTime);
 						ai.SetCurrentStateFromInt(msg.listNotReachUnit[i].nState);
@@ -237,7 +237,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			{
 				continue;
 			}
-			bool adding = ai.AddProduceUnitQ((ulong)msg.listProducingUnit[i].nUnitUID, msg.listProducingUnit[i].nKind);
+			bool adding = ai.AddProduceUnitQ((ulong)msg.listProducingUnit[i].nUnitUID, msg.listProducingUnit[i].nKind, false);
 			if (listArmyCmp.Contains(ai) == false)
 			{
 				listArmyCmp.Add(ai);
@@ -246,7 +246,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		for (int i = 0; i < listArmyCmp.Count; ++i)
 		{
-			listArmyCmp[i].TryStartProducingSoldier();
+			listArmyCmp[i].TryStartProducingSoldier(false);
 		}
 	}
 	

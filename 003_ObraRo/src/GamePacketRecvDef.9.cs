@@ -291,7 +291,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
                     // Flagged for despawn before DestroyMe is called.
                     isoObject.m_AIO.WantToDespawn = true;
                     bool b = true;
-                    isoObject.DestroyMe(b);
+                    isoObject.DestroyMe(b, true);
 
                     var set = IsoMapManager.m_ObjectLayer.GetObjectSet();
 
@@ -421,7 +421,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
 
                     isoObject.m_AIO.WantToDespawn = true;
                     bool b = true;
-                    isoObject.DestroyMe(b);
+                    isoObject.DestroyMe(b, true);
 
                     var set = IsoMapManager.m_ObjectLayer.GetObjectSet();
 

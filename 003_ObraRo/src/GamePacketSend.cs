@@ -20,6 +20,205 @@ public class GamePacketSend : GamePacketSendBase
     public void send(ulong friendKey) { dvr(friendKey); }
     public void send_for_my_world() { GetZone(); }
     public void send_pve_war(int pveMapID) { dvw(pveMapID); }
+    // Callers' names for the senders above/below whose request fits their arguments.
+    public static GamePacketSend UpgradeCardPoint { get { return instance; } }
+    public static GamePacketSend Chat_Guide { get { return instance; } }
+    static int PayType(int gold, int lumber) { return gold > 0 ? (int)RscTypeEnum.RSC_GOLD : (lumber > 0 ? (int)RscTypeEnum.RSC_LUMBER : 0); }
+    public void Request(GachaItem item, bool reduce, List<GachaItem> items, int cash, int gold, int lumber, List<IsoObject> silos) { SendToSvrAddExp(item, reduce, items, cash, gold, lumber, silos); }
+    public void Time_Helping(int msgId, int unitType, int roomId) { dvy(msgId, unitType, (ulong)roomId); }
+    public void Help(int msgId, ObjectTypeEnum type, int level, int cash, int gold, int lumber, List<IsoObject> silos) { dvr(msgId, type, level, PayType(gold, lumber), cash, gold + lumber, silos); }
+    public void ReqChangeDecoState(AIObject target, int itemId, int pay, RscTypeEnum rscType, int gem) { SendReduceTime(target, new List<int> { itemId }, pay, rscType); }
+    public void ReqChangeDecoState(int id, int type, int cash, int gold, int lumber, List<IsoObject> silos) { dvs(id, cash, type, PayType(gold, lumber), gold + lumber, silos); }
+    public void ReqChangeDecoStateArray(List<int> ids, int cash, int gold, int lumber, List<IsoObject> silos) { dvr(ids, cash, PayType(gold, lumber), gold + lumber, silos); }
+    public void ReqChangeDecoState(ulong id, int type, int price, bool bIsUpgrade) { SendUpgradeFinishNowPacket(id, type, price, bIsUpgrade); }
+    public void ReqChangeDecoState(ulong id, int type, RscTypeEnum rscType, int price, bool isAddToSilo, List<IsoObject> silos) { SendUpgradeCancelPacket(id, type, rscType, price, isAddToSilo, silos); }
+    public void WriteTimeRequest(ulong id, int type, int cash, bool bIsUpgrade) { SendUpgradeFinishNowPacket(id, type, cash, bIsUpgrade); }
+    public void WriteTimeRequest(AIObject target, int cash) { SendUpgradeFinishNowPacket(target.m_IO.m_UniqueId, (int)target.m_AIRecord.m_ObjectTypeEnum, cash, false); }
+    public void SendGuildMailProcess(ulong mailId, bool accept) { ARequestEventReward(mailId, accept); }
+    public void ItemSell(ulong itemId, int gold) { SendItemSell((int)itemId, gold, RscTypeEnum.RSC_GOLD, 1); }
+    public void SendSell(ulong itemId, int gold) { SendItemSell((int)itemId, gold, RscTypeEnum.RSC_GOLD, 1); }
+    public void SendEquipChangePacket(int itemId, ulong ownerId, ObjectTypeEnum ownerType, int itemId2, int prevItemId) { SendAIUnGacha(itemId, ownerId, ownerType, itemId2, prevItemId, null); }
+    public void SendHeroEquip(int itemId, ulong ownerId, ObjectTypeEnum ownerType, int itemId2, int prevItemId) { SendAIUnGacha(itemId, ownerId, ownerType, itemId2, prevItemId, null); }
+    public void hero_equip(int heroId, ObjectTypeEnum heroType, int itemId, int itemId2, int prevItemId) { SendAIUnGacha(itemId, (ulong)heroId, heroType, itemId2, prevItemId, null); }
+    public void SendItemSlot(int heroId, ObjectTypeEnum heroType, int itemId, int itemId2, int prevItemId) { SendAIUnGacha(itemId, (ulong)heroId, heroType, itemId2, prevItemId, null); }
+    public void ChangeItemUnEquip(ulong ownerId, int ownerType, ulong itemId) { SendAIUnGacha(0, ownerId, (ObjectTypeEnum)ownerType, 0, (int)itemId, null); }
+    public static void SendEnvRemove(int id, int workerHouseId, int cash, int lumber, int gold, List<IsoObject> silos) { instance.dvt(id, cash, PayType(gold, lumber), gold, lumber, silos); }
+    public static void SendEnvRemoveComplete(int id) { instance.dvu(id, true, false); }
+    public void SendBuildStartRequest(IsoObject io, int x, int y, int hutInfo, int cash, int gold, int lumber, List<IsoObject> silos) { dvs(io, hutInfo, gold + lumber, cash, PayType(gold, lumber), 0, 0, silos); }
+    public void SendUpgradeRequest(IsoObject io, RscTypeEnum rscType, int price, int hutInfo, int cash, int gold, int lumber, List<IsoObject> silos) { dvr(io, rscType, hutInfo, gold, lumber, cash, (int)rscType, silos); }
+    public void SendBuildingReduceTime(AIObject target, List<int> items, int price, RscTypeEnum rscType) { SendReduceTime(target, items, price, rscType); }
+    public void SendHeroGradeUp(AIObject target, int itemId, bool reduce, int materialId) { dvs(target, itemId, reduce, 0, 0, materialId); }
+    public static void dwakeup(int id, int type) { instance.dwv(id, type); }
+    public void SendUpgradeObject(AIObject target, int index) { SendBuildingProduceFinish(target, index); }
+    public static void SendReqGuildInfo(int guildId) { instance.SendGuildDBInfo(guildId); }
+    public void Send_DailyEventListRequest() { MissionInfoReq(); }
+    public void Send_EventTutorialListRequest() { dwx(); }
+    public void GetAlarmList(bool bTutorial) { GetZone(); }
+    public void CmdBackToMe() { CS_StopEmulateBattle_Request(); }
+    public void SendLoadGameAreaLayout() { CS_StopEmulate_Request(); }
+    public void Send_HomeRefreshInWarResult() { GetZone(); }
+    public void Send_RetreatToWorld() { GetZone(); }
+    public void Send_CG_MY_WORLD_UNIT_INFO_REQ() { GetZone(); }
+    public void send_for_replay_war(int replayId) { CS_SaveReplayData_Request((ulong)replayId, 0); }
+    public void SendRegister(IPacketInterface session, string name, string password) { SendLoginRequest(session, name, password, false); }
+    public void SendTryToPurchaseItem(ObjectTypeEnum type, int level, RscTypeEnum rscType, int price) { dvr(type, level, rscType, price, false); }
+    public void SendTryToPurchaseItem(int cash, int amount, int rscType) { dvr(rscType, amount, cash); }
+    public void SendPacketMessage(string cheat) { dvr(cheat); }
+    public void ower_equip_enchant(int enchantItemId, int detachItemId, int objId, int objType)
+    {
+        FPacket.eav.dww("request EQUIPBUILDINGENCHANTGACHAITEM");
+        var packet = new GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ();
+        packet.EnchantItemId = enchantItemId;
+        packet.DetachItemId = detachItemId;
+        packet.ObjId = objId;
+        packet.ObjType = objType;
+        dxd(GameProtocol.PROTODEF.EQUIPBUILDINGENCHANTGACHAITEM_REQ, packet, typeof(GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void SendEnchantRequest(int enchantItemId, int detachItemId, int objId, int objType) { ower_equip_enchant(enchantItemId, detachItemId, objId, objType); }
+    public void Send_CG_ITEM_CHEST_OPEN_REQ(int itemLevel)
+    {
+        FPacket.eav.dww("request SEARCHCHESTITEM");
+        var packet = new GameProtocol.SEARCHCHESTITEM_cs_REQ();
+        packet.ItemLevel = itemLevel;
+        dxd(GameProtocol.PROTODEF.SEARCHCHESTITEM_REQ, packet, typeof(GameProtocol.SEARCHCHESTITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void Send_CG_WAR_RESULT_CONFIRM_REQ(ulong attackerId, ulong defenderId)
+    {
+        FPacket.eav.dww("request ENDWARREWARD");
+        var packet = new GameProtocol.ENDWARREWARD_cs_REQ();
+        packet.AttackerId = attackerId;
+        packet.DefenderId = defenderId;
+        dxd(GameProtocol.PROTODEF.ENDWARREWARD_REQ, packet, typeof(GameProtocol.ENDWARREWARD_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void CsPacket_SCheckResourceSync()
+    {
+        FPacket.eav.dww("request CHECKRESOURCESYNC");
+        var packet = new GameProtocol.CHECKRESOURCESYNC_cs_REQ();
+        dxd(GameProtocol.PROTODEF.CHECKRESOURCESYNC_REQ, packet, typeof(GameProtocol.CHECKRESOURCESYNC_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void CsPacket_SCheckPriceSync()
+    {
+        FPacket.eav.dww("request CHECKPRICESYNC");
+        var packet = new GameProtocol.CHECKPRICESYNC_cs_REQ();
+        dxd(GameProtocol.PROTODEF.CHECKPRICESYNC_REQ, packet, typeof(GameProtocol.CHECKPRICESYNC_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void CsPacket_ShowNickName()
+    {
+        FPacket.eav.dww("request SHOWNICKNAME");
+        var packet = new GameProtocol.SHOWNICKNAME_cs_REQ();
+        dxd(GameProtocol.PROTODEF.SHOWNICKNAME_REQ, packet, typeof(GameProtocol.SHOWNICKNAME_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void Send_CSGetItemList()
+    {
+        FPacket.eav.dww("request GACHAITEMLIST");
+        var packet = new GameProtocol.GACHAITEMLIST_cs_REQ();
+        dxd(GameProtocol.PROTODEF.GACHAITEMLIST_REQ, packet, typeof(GameProtocol.GACHAITEMLIST_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void CS_StartEmulateBattle_Request(ulong playerDbKey)
+    {
+        FPacket.eav.dww("request STARTEMULATEBATTLE");
+        var packet = new GameProtocol.STARTEMULATEBATTLE_cs_REQ();
+        packet.PlayerDbKey = playerDbKey;
+        dxd(GameProtocol.PROTODEF.STARTEMULATEBATTLE_REQ, packet, typeof(GameProtocol.STARTEMULATEBATTLE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void CS_StartEmulatePveReplay_Request()
+    {
+        FPacket.eav.dww("request STARTEMULATEPVEREPLAY");
+        var packet = new GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ();
+        dxd(GameProtocol.PROTODEF.STARTEMULATEPVEREPLAY_REQ, packet, typeof(GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void SendForcedFinishTutorial()
+    {
+        FPacket.eav.dww("request FORCEDFINISHTUTORIAL");
+        var packet = new GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ();
+        dxd(GameProtocol.PROTODEF.FORCEDFINISHTUTORIAL_REQ, packet, typeof(GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void Send_CG_ITEM_CHEST_COMPLETE_REQ()
+    {
+        FPacket.eav.dww("request ITEMCHESTCOMPLETE");
+        var packet = new GameProtocol.ITEMCHESTCOMPLETE_cs_REQ();
+        dxd(GameProtocol.PROTODEF.ITEMCHESTCOMPLETE_REQ, packet, typeof(GameProtocol.ITEMCHESTCOMPLETE_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void Send_CG_ASTAROTH_DEATH_PENALTY_ACKNOWLEDGE_REQ()
+    {
+        FPacket.eav.dww("request DEATHPENALTYACK");
+        var packet = new GameProtocol.DEATHPENALTYACK_cs_REQ();
+        dxd(GameProtocol.PROTODEF.DEATHPENALTYACK_REQ, packet, typeof(GameProtocol.DEATHPENALTYACK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void SendPurchaseStart(int type)
+    {
+        FPacket.eav.dww("request PURCHASESTART");
+        var packet = new GameProtocol.PURCHASESTART_cs_REQ();
+        packet.Type = type;
+        dxd(GameProtocol.PROTODEF.PURCHASESTART_REQ, packet, typeof(GameProtocol.PURCHASESTART_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public static void SendReqGuildJoinInfo(int guildId)
+    {
+        FPacket.eav.dww("request GUILDJOININFO");
+        var packet = new GameProtocol.GUILDJOININFO_cs_REQ();
+        packet.GuildId = guildId;
+        instance.dxd(GameProtocol.PROTODEF.GUILDJOININFO_REQ, packet, typeof(GameProtocol.GUILDJOININFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void RequestSet_GachaLog(int id, int count)
+    {
+        FPacket.eav.dww("request UNITPRODUCECOUNT");
+        var packet = new GameProtocol.UNITPRODUCECOUNT_cs_REQ();
+        packet.Id = id;
+        packet.Count = count;
+        dxd(GameProtocol.PROTODEF.UNITPRODUCECOUNT_REQ, packet, typeof(GameProtocol.UNITPRODUCECOUNT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void SendGachaListChange_Old(int heroType, ulong heroId, int index, int count, int buffType)
+    {
+        FPacket.eav.dww("request HEROBUFFWITHDRAW");
+        var packet = new GameProtocol.HEROBUFFWITHDRAW_cs_REQ();
+        packet.HeroType = heroType;
+        packet.HeroId = heroId;
+        packet.Index = index;
+        packet.Count = count;
+        packet.BuffType = buffType;
+        dxd(GameProtocol.PROTODEF.HEROBUFFWITHDRAW_REQ, packet, typeof(GameProtocol.HEROBUFFWITHDRAW_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void SendDownEnchant(int itemId, int cash, int materialId, int gold, int lumber, List<IsoObject> silos)
+    {
+        FPacket.eav.dww("request DOWNENCHANT");
+        var packet = new GameProtocol.DOWNENCHANT_cs_REQ();
+        packet.ItemId = itemId;
+        packet.UseCash = cash;
+        packet.MaterialId = materialId;
+        packet.UseGold = gold;
+        packet.UseWood = lumber;
+        if (silos != null) foreach (IsoObject i in silos) packet.VisitorGachaCollectionList.Add(new GameProtocol.GachaInfo { Id = GenerateID.dxl(i.m_UniqueId, Relation.OBJECT, (int)i.Def.m_ObjectTypeEnum), Counter = i.m_AIO.m_Counter, ObjType = (int)i.Def.m_ObjectTypeEnum });
+        dxd(GameProtocol.PROTODEF.DOWNENCHANT_REQ, packet, typeof(GameProtocol.DOWNENCHANT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void vqEnchantItemReq(ulong targetId, ulong materialId, ulong secondMaterialId, int cash, int gold)
+    {
+        FPacket.eav.dww("request ENCHANTITEM");
+        var packet = new GameProtocol.ENCHANTITEM_cs_REQ();
+        packet.TargetId = targetId;
+        packet.MaterialId = materialId;
+        packet.SecondMaterialId = secondMaterialId;
+        packet.UseCash = cash;
+        packet.UseGold = gold;
+        dxd(GameProtocol.PROTODEF.ENCHANTITEM_REQ, packet, typeof(GameProtocol.ENCHANTITEM_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void ReqFriendSelected(string friendId, PlatformManager.PlatformTypeEnum platform, string appName)
+    {
+        FPacket.eav.dww("request FRIENDSELECTED");
+        var packet = new GameProtocol.FRIENDSELECTED_cs_REQ();
+        packet.FriendId = friendId;
+        packet.Platform = (int)platform;
+        packet.AppName = appName;
+        dxd(GameProtocol.PROTODEF.FRIENDSELECTED_REQ, packet, typeof(GameProtocol.FRIENDSELECTED_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void Send_CSChangeToPveAttack()
+    {
+        FPacket.eav.dww("request CHANGETOPVEATTACK");
+        var packet = new GameProtocol.CHANGETOPVEATTACK_cs_REQ();
+        dxd(GameProtocol.PROTODEF.CHANGETOPVEATTACK_REQ, packet, typeof(GameProtocol.CHANGETOPVEATTACK_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
+    public void Send_CS_REQUEST_GUID(IPacketInterface session, string guid, string id) { SendLoginRequest(session, id, guid, true); }
+    public static void SendHall() { instance.C2L_GuildRankingRequest(); }
+    public void ARequestFriendGift(List<string> ids) { dvs(ids); }
     /// <summary>
     /// This saves the active player's world. Only objects created from the server are included, so
     /// locally placed objects that have no server record are not sent.

@@ -49,11 +49,11 @@ public class GroundManager {
 		if(isoObject.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT)
 			return;
 		
-		if(IsoObjectHelper.IsGradeLessThan3(isoObject.m_AIO.m_AIRecord.m_ObjectClassType))
+		if(AIHelper.IsObjectClassUnit(isoObject.m_AIO.m_AIRecord.m_ObjectClassType))
 			return;
 		
 		if(isoObject.m_AIO.m_AIRecord.m_ObjectTypeEnum == ObjectTypeEnum.UPGRADEFENCE || 
-           AIHelper.IsGradeLessThan3_Fence(isoObject.m_AIO.m_AIRecord.m_ObjectClassType) || 
+           IsoObjectHelper.IsWallClass(isoObject.m_AIO.m_AIRecord.m_ObjectClassType) || 
            isoObject.m_AIO.m_AIRecord.m_ObjectTypeEnum == ObjectTypeEnum.GEMINGAME)
 		{
 			return;

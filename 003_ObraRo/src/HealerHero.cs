@@ -103,13 +103,13 @@ internal sealed class HealerHero : HeroMan
         bool _04 = MyGameManager.instance.m_ActivePlayer.m_PlayerMode.isBattleObserverMode();
         if (!_04)
         {
-            A.__CS_OP_SIM_OBJECT_START _05 = new A.__CS_OP_SIM_OBJECT_START();
-            _05.__op = (ushort)OP.OP_OBJECT_SKILL_EXECUTE;
-            _05.__who = (uint) m_IO.m_UniqueId;
-            _05.__targetid = (uint) _03.m_UniqueId;
+            A.__n14c85afd45ee6028313acea4 _05 = new A.__n14c85afd45ee6028313acea4();
+            _05.__ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.SkillExecute;
+            _05.__n051e035252be9931151b6eb5 = (uint) m_IO.m_UniqueId;
+            _05.__n084fed08b978af4d7d196a74 = (uint) _03.m_UniqueId;
             // Recorded position is the caster's tile location, used later by SetFPosForced in the
             // simulated state.
-            _05.__pos = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
+            _05.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
 
             bool _06 = ReplayManager.Instance.Add(_05);
         }
@@ -212,13 +212,13 @@ internal sealed class HealerHero : HeroMan
         bool _01 = MyGameManager.instance.m_ActivePlayer.m_PlayerMode.isBattleObserverMode();
         if (!_01)
         {
-            A.__CS_OP_SIM_OBJECT_START _02 = new A.__CS_OP_SIM_OBJECT_START();
-            _02.__op = (ushort)OP.OP_OBJECT_LONG_ATTACK;
-            _02.__who = (uint) m_IO.m_UniqueId;
+            A.__n14c85afd45ee6028313acea4 _02 = new A.__n14c85afd45ee6028313acea4();
+            _02.__ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.LongAttack;
+            _02.__n051e035252be9931151b6eb5 = (uint) m_IO.m_UniqueId;
             // Recorded target is TargetGuid, the same value passed to the inner loop below.
-            _02.__targetid = (uint) TargetGuid;
+            _02.__n084fed08b978af4d7d196a74 = (uint) TargetGuid;
 
-            _02.__pos = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
+            _02.__ne77b9a9ae9e30b0dbdb6f510 = IsoMapManager.m_ObjectLayer.MakeShiftIntFromVector3(m_IO.m_CurrentMapLoc);
 
             bool _03 = ReplayManager.Instance.Add(_02);
         }

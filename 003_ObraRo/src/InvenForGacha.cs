@@ -4,6 +4,7 @@ using UnityEngine;
 public class InvenForGacha : BasePopupWindow
 {
 	public GameObject	m_InvenDragPanel = null;
+	[System.NonSerialized] public IsoObject m_SelIso = null;	// object an item is being chosen for
 	public GameObject	m_InvenDragPanelItemTemplate = null;
 	public GameObject	m_InvenVScrollbar = null;
 

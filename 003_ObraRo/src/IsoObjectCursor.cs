@@ -437,6 +437,30 @@ public class IsoObjectCursor : MonoBehaviour
 		return Vector2.zero;
 	}
 
+	// A new object of def fits at tile: on the map (a building also clear of the outer zone,
+	// an environment object anywhere) and on free cells.
+	public bool CheckEnableBuildingDeploy(Vector2 tile, IsoDefObject def) { return CheckEnableDeploy(tile, def, IsoMapManager.m_ObjectLayer.m_OuterZoneBlockWidth); }
+	public bool CheckEnableEnvDeploy(Vector2 tile, IsoDefObject def) { return CheckEnableDeploy(tile, def, 0); }
+	bool CheckEnableDeploy(Vector2 tile, IsoDefObject def, int outerwidth)
+	{
+		m_ObjectLayer = IsoMapManager.m_ObjectLayer;
+		if (m_ObjectLayer.m_SettingCursor == null)
+			return false;
+		int xsize = (int)def.SettingTileDimension.x;
+		int ysize = (int)def.SettingTileDimension.y;
+		if (!m_ObjectLayer.m_SettingCursor.DrawIdleCursor(tile, xsize, ysize, outerwidth))
+			return false;
+		for (int x = (int)tile.x; x < (int)tile.x + xsize; x++)
+		{
+			for (int y = (int)tile.y; y < (int)tile.y + ysize; y++)
+			{
+				if (m_ObjectLayer.m_ObjectCell[x + (y * (int)m_ObjectLayer.TILE_COUNT.x)].IsOccupied(0))
+					return false;
+			}
+		}
+		return true;
+	}
+
 	// 설치 가능한 위치인지 확인한다.
 	public bool CheckMoveEnableFromSettingStart(IsoObject iso, Vector2 settingstart, int xsize, int ysize)
 	{

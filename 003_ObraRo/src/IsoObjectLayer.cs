@@ -2088,6 +2088,43 @@ public class IsoObjectLayer : IsoMapLayer
         return wall;
     }
 
+    // The first own static object (no unit) on the tiles from (fromX, fromY) to (toX, toY).
+    public IsoObject GetNearestMyStaticObjectFromIndex(AIObject self, float fromX, float fromY, float toX, float toY)
+    {
+        int steps = (int)Mathf.Max(Mathf.Abs(toX - fromX), Mathf.Abs(toY - fromY));
+        for (int i = 0; i <= steps; i++)
+        {
+            float t = steps == 0 ? 0f : (float)i / steps;
+            int x = (int)Mathf.Round(fromX + (toX - fromX) * t);
+            int y = (int)Mathf.Round(fromY + (toY - fromY) * t);
+            if (x < 0 || y < 0 || x >= TILE_COUNT.x || y >= TILE_COUNT.y)
+                continue;
+            BetterList<IsoObject> l = m_ObjectCell[x + (int)(y * TILE_COUNT.x)].GetList(self);
+            for (int k = 0; k < l.size; k++)
+            {
+                if (l[k] != null && l[k].m_AIO != null && !(l[k].m_AIO is AIMan))
+                    return l[k];
+            }
+        }
+        return null;
+    }
+
+    // The first living enemy on or next to the tapped tile, for a manual attack order.
+    public IsoObject GetAttackableOneEnemy(IsoObject master, Vector2 mapLoc)
+    {
+        BetterList<BetterList<IsoObject>> around = GetEnemyAroundList(master, mapLoc, 1);
+        for (int i = 0; i < around.size; i++)
+        {
+            for (int k = 0; k < around[i].size; k++)
+            {
+                IsoObject io = around[i][k];
+                if (io != null && io.m_AIO != null && !io.m_AIO.IsDead())
+                    return io;
+            }
+        }
+        return null;
+    }
+
     // The first living enemy wall piece on the tiles from (fromX, fromY) to (toX, toY).
     public IsoObject GetNearestEnemyObjectFromIndexStartFromFarWithWallGroup(AIObject self, float fromX, float fromY, float toX, float toY)
     {

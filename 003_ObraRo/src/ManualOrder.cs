@@ -134,6 +134,24 @@ public partial class ManualOrder
         }
     }
 
+    /// <summary>
+    /// First tap: the live ground units standing on the leader's tile join the order with it.
+    /// True when the order has units.
+    /// </summary>
+    bool ProcessManualOrder(IsoObject ioTeamLeader, Vector2 inMapLoc)
+    {
+        var objmgr = IsoMapManager.m_ObjectLayer;
+        int iloc = (int)(inMapLoc.x + inMapLoc.y * objmgr.TILE_COUNT.x);
+        foreach (IsoObject io in objmgr.m_ObjectCell[iloc].GetList())
+        {
+            if (CheckMoveTypeAndLive(io))
+            {
+                AddManualOrderUnit(io);
+            }
+        }
+        return _idlist.Count > 0;
+    }
+
     bool CheckMoveTypeAndLive(IsoObject ioTimrLeader)
     {
         if(ioTimrLeader == null)

@@ -651,12 +651,12 @@ public partial class MyUIManager : MonoBehaviour
 	/// </summary>
 	public IEnumerator OnSelectIsoToReduceTime( IsoObject iso, GachaItem item )
 	{
-		m_CGachaItemSelWin.m_SelIso = iso;
+		m_CInvenForGachaSelect.m_SelIso = iso;
 
 		bool bWinOpen = true;
 		while( bWinOpen )
 		{
-			if( m_CGachaItemSelWin.winState == BasePopupWindow.ePOPUP_STATE.Open )
+			if( m_CInvenForGachaSelect.winState == BasePopupWindow.ePOPUP_STATE.Open )
 			{
 				bWinOpen =false;
 			}
@@ -664,7 +664,11 @@ public partial class MyUIManager : MonoBehaviour
 			yield return null;
 		}
 		
-		iso.m_AIO.ItemTouched(iso.m_AIO.IOMyTile.mExculsivLocalCenter3);
+		// The item is used on the object: its time is reduced at the item's price.
+		RscTypeEnum pricetype = RscTypeEnum.RSC_NONE;
+		int price = 0;
+		GetReduceTimePrice(item.m_ObjectType, item.m_Level, out pricetype, out price);
+		GamePacketSend.instance.SendReduceTimeWithItemPacket(iso.m_AIO, (int)item.m_UniqueID, price, pricetype, 0);
 	}	
 
 

@@ -105,7 +105,7 @@ public partial class MyUIManager : MonoBehaviour
             // The AI state value is cast to a building state. A house that is still unbuilt, or
             // still being built by the player, counts as missing.
             AIBuilding.AIBuildingStates state = (AIBuilding.AIBuildingStates)(int)(houseAI._AIstate.cyv);
-            if (state == AIBuilding.AIBuildingStates.BUnbuilded || state == AIBuilding.AIBuildingStates.BSelfBuild)
+            if (state == AIBuilding.AIBuildingStates.BBroken || state == AIBuilding.AIBuildingStates.BSelfBuild)
             {
                 String sMsg = Localization.instance.Get("ERR_Need_GuildHouse");
                 MyUIManager.instance.CreateMsgBox(sMsg, false);

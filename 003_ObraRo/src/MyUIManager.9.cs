@@ -490,6 +490,13 @@ public partial class MyUIManager:MonoBehaviour
         MyZoneProcessQ.Instance.Run();
     }
 
+    // From the server's level-up notice: the player's level is the one the client holds now.
+    public void TryLevelUpAction(GameProtocol.SNLevelupNoticeServerSend notice, bool bHasReward = false, int mailType = (int)MailTypeEnum.EventReward,
+            int evtType = (int)EventTypeEnum.NONE, int evtRewardType = (int)EventRewardTypeEnum.None, int mailId = 0)
+    {
+        TryLevelUpAction(MyGameManager.instance.m_ActivePlayer.Level, bHasReward, (MailTypeEnum)mailType, (EventTypeEnum)evtType, (EventRewardTypeEnum)evtRewardType);
+    }
+
     public void ShowLevelUpAction(int playerLv, bool bHasReward = false, MailTypeEnum mailType = MailTypeEnum.EventReward,
             EventTypeEnum evtType = EventTypeEnum.NONE, EventRewardTypeEnum evtRewardType = EventRewardTypeEnum.None, int evtRewardCount = 0)
     {

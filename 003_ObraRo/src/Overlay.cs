@@ -69,7 +69,7 @@ public class OverlayComponent
 			{
 				if( MyGameManager.instance.GameStage._AIstate != null )
 				{
-					if( (int)MyGameManager.instance.GameStage._AIstate.cyv == (int)AIObject.AISTATE_TYPE.PAUSE )
+					if( (int)MyGameManager.instance.GameStage._AIstate.cyv == (int)GameStageFsm.GameStageState.PauseGameInMyWorld )
 					{
 						int iSleepRedurePercent = MyGameManager.instance.m_ActivePlayer.czn.GetBuffSkillValue( 
 							BuffSkillTypeEnum.HERO_SLEEP_REDUCE, false );

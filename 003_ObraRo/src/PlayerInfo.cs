@@ -1010,6 +1010,9 @@ public class PlayerInfo
     public Dictionary<int, ClearPveAttackMap> m_MapClearList { get { return clearedPveMaps; } }
     public List<UsedUnitInfo> UsedObjectList { get { return attackUnits; } }
 
+    // No set-up zone for the player: its objects can't go idle (their idle states treat it as a fault).
+    public bool IsFieldAlertMode() { return gameClient.m_Zone == null || gameClient.m_Zone.IsSetupPending(); }
+
     public int GetAIObjAnyLevel(ObjectTypeEnum objType)
     {
         return GetTypeValue(objType);

@@ -790,6 +790,28 @@ public class ProcConditionHelper
 
         return eType;
     }
+
+    // An object reaching level N raises the condition c_ObjectLevelBase + N (the tutorial's steps
+    // name the level they wait for this way); below level 1 there is none.
+    public const int c_ObjectLevelBase = 1000;
+
+    public static ProcConditionType GetProcConditionTypeFromLevel(int level)
+    {
+        if (level < 1)
+        {
+            return ProcConditionType.NONE;
+        }
+        return (ProcConditionType)(c_ObjectLevelBase + level);
+    }
+
+    public static ProcConditionType GetConditionTypeByObjectLevel(int level) { return GetProcConditionTypeFromLevel(level); }
+
+    // Same, with NIX for "no condition" (its caller's marker).
+    public static ProcConditionType GetPCTypeByObjType(int level)
+    {
+        ProcConditionType eType = GetProcConditionTypeFromLevel(level);
+        return eType == ProcConditionType.NONE ? ProcConditionType.NIX : eType;
+    }
 }
 
 [System.Serializable]

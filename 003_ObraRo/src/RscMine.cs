@@ -325,6 +325,16 @@ public class RscMine : AIBuilding
         }
     }
         
+    // Credits the production of the time passed since the last batch at once (whole seconds; the
+    // fraction stays pending, as in WaitForProduceRsc).
+    public void CreditPassedTime()
+    {
+        float fDiff = (Time.realtimeSinceStartup - m_fLastUpdateRealTime);
+        int nDiff = (int)fDiff;
+        AddToSelfBank(nDiff);
+        m_fLastUpdateRealTime = Time.realtimeSinceStartup - (fDiff - nDiff);
+    }
+
     int GetTotalRsc(int etime)
     {
         int nEventBonus = 0;

@@ -8,6 +8,10 @@ public class UsingGachaItem : GachaItem
     public bool m_IsLevelChanged;
     public bool m_bUsingThisTime { get { return bUse; } }
     public int usingindex { get { return listIndex; } }
+    // Bonus flag of a troop received from the guild (the push's last field); a refill sends it
+    // back as RollBonus.
+    public int fmi;
+    public int isbonus() { return fmi; }
 
     public UsingGachaItem() 
     {

@@ -155,10 +155,14 @@ public abstract class Zone
 	// (GameClient's m_UIRecordInstance and Mode.) A replay scene records nothing; mines stay
 	// unseen (no flame) in a war and its replay until they go off.
 	public bool isReplayV2Scene() { return IsReplay(); }
+	// (GameClient's m_MyData.) The data played is this client's own (live), not a recording.
+	public bool IsMyData() { return !IsReplay(); }
 	public bool isNoFlame() { return IsBattle() || IsReplay(); }
 	// Units driven by recorded commands (replay); a visitor in a friend's base only looks.
 	public bool IsAgent() { return IsReplay(); }
 	public bool IsGuest() { return this is FriendZone; }
+	// The zone's objects are cleared before a replay zone is built on it.
+	public void ClearGirls() { ClearZone(); }
 	public bool isBattleZoneOrHasUsedHeros() { return IsBattle() || HasCombatStarted(); }
 	// Replays record no war report.
 	public bool IsAutoAttackTemp() { return IsReplay(); }

@@ -36,6 +36,7 @@ namespace GameServer
             { (int)PROTODEF.FRIENDLIST_REQ, FriendList },
             { (int)PROTODEF.RESETPINGPONGTIMER_REQ, ResetPingPong },
             { (int)PROTODEF.PING_REQ, Pong },
+            { (int)PROTODEF.GACHAITEMLIST_REQ, GachaItemList },
             { (int)PROTODEF.MISSIONLIST_REQ, MissionList },
             { (int)PROTODEF.REPORTLIST_REQ, MailList },
             { (int)PROTODEF.DIRECTEVENTLIST_REQ, EventList },
@@ -55,6 +56,7 @@ namespace GameServer
         private static readonly Dictionary<int, int> s_ReplyIds = new Dictionary<int, int>
         {
             { (int)PROTODEF.END_UNIT_BUILD_REQ, 908 }, // SNEndUnitBuildResponse
+            { (int)PROTODEF.GACHAITEMLIST_REQ, 810 },  // PROTOCOL_SN_GACHA_ITEM_LIST_SERVER_SEND
         };
 
         /// <summary>Request ids the stand-in answers.</summary>
@@ -496,7 +498,14 @@ namespace GameServer
             return new SNResetPingPongTimeResponse { Result = RET.RET_SUCCESS };
         }
 
-        // ---- lists the stand-in keeps nothing for: missions, mail, events, battle records ----
+        // ---- lists the stand-in keeps nothing for: bonus items, missions, mail, events, battle records ----
+
+        /// <summary>The castle-upgrade bonus items: the stand-in hands out none.</summary>
+        private static object GachaItemList(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<GACHAITEMLIST_cs_REQ>(packet);
+            return new PROTOCOL_SN_GACHA_ITEM_LIST_SERVER_SEND();
+        }
 
         private static object MissionList(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {

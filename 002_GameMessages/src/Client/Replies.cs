@@ -1048,7 +1048,7 @@ namespace GameProtocol
         {
             [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Id { get; set; }
             [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int MsgType { get; set; }
-            [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Text { get; set; }
+            [global::ProtoBuf.ProtoMember(3)] public string Text { get; set; }
             [global::ProtoBuf.ProtoMember(4, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Time { get; set; }
             [global::ProtoBuf.ProtoMember(5)] public string Nickname { get; set; }
             [global::ProtoBuf.ProtoMember(6, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int Category { get; set; }
@@ -1891,6 +1891,7 @@ namespace GameProtocol
     public sealed class SNTutorialGetTypeResponse : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1)] public RET Result { get; set; }
+        [global::ProtoBuf.ProtoMember(2, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public ulong CompleteTutorials { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
