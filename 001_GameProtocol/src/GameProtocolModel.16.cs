@@ -9114,8 +9114,11 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32((int)instance.Result, writer);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.MapID, writer);
-        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(instance.MapData, writer);
+        if (instance.MapData != null)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteBytes(instance.MapData, writer);
+        }
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -9134,7 +9137,7 @@ public sealed partial class GameProtocolModel : TypeModel
                     instance.MapID = reader.ReadInt32();
                     break;
                 case 3:
-                    instance.MapData = reader.ReadInt32();
+                    instance.MapData = ProtoReader.AppendBytes(instance.MapData, reader);
                     break;
                 default:
                     reader.AppendExtensionData(instance);

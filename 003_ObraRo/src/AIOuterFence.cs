@@ -438,7 +438,7 @@ public class AIOuterFence : AIBuilding
         {
             MyUIManager.instance.m_OverlayManager.UnRegister(OverlayKind.SELFBUILD, m_IO);
         }
-        bool changed = MyGameManager.instance.m_ActivePlayer.TryLevelUp(ExpEnum.Create_Building);
+        bool changed = MyGameManager.instance.m_ActivePlayer.m_Zone.AddExperience(this, ExpEnum.Create_Building);
         MyUIManager.instance.OnBuildCompletion(m_IO, false);
         ChangeState(AIBuildingStates.BIdle);
         CreateBuildEndEffect();
@@ -482,7 +482,7 @@ public class AIOuterFence : AIBuilding
                 }
             }
 
-            bool changed = MyGameManager.instance.m_ActivePlayer.TryLevelUp(ExpEnum.Upgrade_Building);
+            bool changed = MyGameManager.instance.m_ActivePlayer.m_Zone.AddExperience(this, ExpEnum.Upgrade_Building);
 
             CreateUpgradeEndEffect();
         }

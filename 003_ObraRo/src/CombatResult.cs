@@ -176,6 +176,21 @@ public class CombatResult
 		m_UsedHeros.Clear();
 	}
 
+	/// <summary>
+	/// Keeps both sides' castle levels and rank indexes as they stand when the war is set up; the
+	/// honor and loot formulas read these kept values.
+	/// </summary>
+	public void InitBackupData()
+	{
+		CalculateCastleLevel();
+		CalculateLastestRankingData();
+	}
+
+	// The rank index (the grade the honor formulas compare) of each side, from its honor points;
+	// in PvE the map owner's points are m_EnemyHonorPoint.
+	public void UpdatePlayerStarRateUpCnt() { m_MyRankIndex = MyGameManager.instance.m_XmlDb.m_RankXmlDb.GetIndexFromPoint(MyGameManager.instance.m_ActivePlayer.HonorPoint); }
+	public void UpdateEnemyStarRateUpCnt() { m_EnemyRankIndex = MyGameManager.instance.m_XmlDb.m_RankXmlDb.GetIndexFromPoint(m_EnemyHonorPoint); }
+
 	// Names other callers use for members below.
 	public bool IsWarWin() { return IsVictory(); }
 	public bool IsPVEMap() { return IsPveMap(); }
@@ -435,7 +450,7 @@ public class CombatResult
 			m_EnemyCastleLevel = 1;
 		}
 
-		m_MyCastleLevel = MyGameManager.instance.m_ActivePlayer.WorldData.Level;
+		m_MyCastleLevel = MyGameManager.instance.m_ActivePlayer.GetHeadQuarterLevel();
 	}
 
 	/// <summary>

@@ -1424,4 +1424,199 @@ public class GameClient : ClientPlayer
 			return kvp.Value.m_AIO;
 		return null;
 	}
+
+	// Zone questions asked through the player.
+	public Zone Mode { get { return m_Zone; } }
+	public Zone m_UIRecordInstance { get { return m_Zone; } }
+	// A replay simulation fails when there is no replay data to play.
+	public bool IsSimFail() { return IsReplayMode() && null == ReplayManager.Instance.GetReplayData(); }
+	// At zone start every object of the player is shown with its normal colour and scale.
+	public void SetIsoParameter() { foreach (IsoObject io in m_dicTotalObject.Values) { io.SetColorNormal(); io.SetScaleNormal(); } }
+
+	// The record of the PvE attack: a PvE map while one runs (Init), the player's village once it
+	// has ended (UpdateRecord); a failed map load goes back to it. The owner's level is shown.
+	public class AttackRecordInfo
+	{
+		GameClient m_Owner;
+		public ZoneType targetZoneType = ZoneType.MY;
+		public AttackRecordInfo(GameClient owner_) { m_Owner = owner_; }
+		public void Init() { targetZoneType = ZoneType.GOOD_PVE; }
+		public void UpdateRecord() { targetZoneType = ZoneType.MY; }
+		public string GetOwnerLevelText() { return m_Owner.GetHeadQuarterLevel().ToString(); }
+	}
+	AttackRecordInfo m_AttackRecord;
+	public AttackRecordInfo m_AttackRecordInfo { get { if (null == m_AttackRecord) m_AttackRecord = new AttackRecordInfo(this); return m_AttackRecord; } }
+
+	// The state of the player's structure (NONE while nothing is going on).
+	public class Structure
+	{
+		GameClient m_Owner;
+		public StructureStateEnum m_State;
+		public Structure(GameClient owner_) { m_Owner = owner_; }
+		public GameClient main() { return m_Owner; }
+	}
+	Structure m_Structure;
+	public Structure m_MyStructure { get { if (null == m_Structure) m_Structure = new Structure(this); return m_Structure; } }
+	public Structure m_PlayerState { get { return m_MyStructure; } }
+	public int m_NativeCurrentFood { get { return m_iGold; } set { m_iGold = value; } }
+
+	// Tampering with a secure value marks the client; AI coroutines stop on it.
+	static bool s_bTampered;
+	static GameClient() { SecureTypeForUnity.ISecureTypeWrapper.SecureTypeHackEvent += delegate { s_bTampered = true; }; }
+	public bool IsTampered() { return s_bTampered; }
+	public bool IsInvalid() { return s_bTampered; }
+	public GameClient m_SecurityCheck { get { return this; } }
+	public GameClient m_State { get { return this; } }
+
+	// Units of the player's camps: the using items and the building each one sits in.
+	public GameClient user { get { return this; } }
+	public bool isChallenge() { return IsReplayMode(); }
+	public GameClient m_ArmyManager { get { return this; } }
+	public GameClient dbb { get { return this; } }
+	public GameClient m_ActiveUnits { get { return this; } }
+	public List<UsingGachaItem> milArray { get { return m_ItemManager.m_UsingItems; } }
+	public int GetArmyCampUnitCount(ulong campId_)
+	{
+		int count = 0;
+		foreach (UsingGachaItem item in m_ItemManager.m_UsingItems)
+			if (item.m_ParentAIO == campId_)
+				count += item.m_UnitCount;
+		return count;
+	}
+	public int dfc(ulong campId_) { return GetArmyCampUnitCount(campId_); }
+	public int GetBarracksUsedCount()
+	{
+		int count = 0;
+		foreach (UsingGachaItem item in m_ItemManager.m_UsingItems)
+			count += item.m_UnitCount;
+		return count;
+	}
+	public int mlp()
+	{
+		int cap = 0;
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(ObjectTypeEnum.HABITAT_DEFENSE);
+		if (null != dic)
+			foreach (IsoObject io in dic.Values)
+				cap += io.m_AIO.m_ObjectLevelRecord.m_ArmyCampCapacity;
+		return cap;
+	}
+
+	// The unit train the client watches (one at a time): the building it runs in and the unit.
+	public ulong m_WatchTrainId;
+	public ObjectTypeEnum m_WatchTrainType;
+	public GameClient m_ProduceUnitInfo { get { return this; } }
+	public bool IsWatching() { return 0 != m_WatchTrainId; }
+	public void DoWatch(ulong buildingId_, ObjectTypeEnum unit_) { m_WatchTrainId = buildingId_; m_WatchTrainType = unit_; }
+	public void StopWatch(ulong buildingId_) { if (m_WatchTrainId == buildingId_) { m_WatchTrainId = 0; m_WatchTrainType = ObjectTypeEnum.NONE; } }
+
+	// Login, replay and attack state.
+	// Set by the game stage when the login reply arrives.
+	public LoginResult m_AccountLoginSuccessResult = LoginResult.Failed;
+	public GameClient m_ReplayInfo { get { return this; } }
+	public bool CanReplayData() { return null != ReplayManager.Instance.GetReplayData(); }
+	public void Send_ReplayInfoToServer() { GamePacketSend.instance.CS_SaveReplayData_Request(ReplayManager.Instance.m_AttackerId, 0); }
+	public GameClient m_AttackMgr { get { return this; } }
+	public bool IsInWar() { return IsBattleMode(); }
+	// The kind of map the war in progress is fought on (PVE for a PvE map attack).
+	public ZoneType m_WillAttackedMapType { get { return m_Zone is PveAttackZone ? ZoneType.PVE : m_Zone.zoneType; } }
+	public long daa;
+	public int m_nItemMaxNum;
+	public int m_InvenVolume { get { return m_nItemMaxNum; } }
+	public int InventoryMaxCount { get { return m_nItemMaxNum; } }
+	public long m_lDailyFreeSearchAmount;
+	public bool m_bJoinLeague;
+	// A hero's level-up gives the player its upgrade exp, as an item's does (AddUpgradeExp).
+	public void AddHeroPoint(int exp_) { AddMixExp(exp_); }
+	// Fame is the rank point total a battle's rank points are added to.
+	public int currentFame { get { return m_iTempItemUseCount; } }
+	// Pushes are received while the option's push switch is on (1: not received).
+	public UserReceiveSNSEnum snsStatus { get { return UIStaticData.m_bPushOn ? UserReceiveSNSEnum.RECEIVE_ALLOW : (UserReceiveSNSEnum)1; } }
+	public GameClient m_HeroItemHistoryDb { get { return this; } }
+	public List<UsedUnitInfo> m_UsedList { get { return m_PlayerInfo.attackUnits; } }
+	public AIObject GetPlayerTargetAI() { return IsoMapManager.instance.m_IsoObjectManager.GetAIObject((ulong)m_iTargetBuildingID); }
+	public void GetBoxInfo(ObjectTypeEnum type_, out int level_, out int quantity_) { level_ = GetLevelAny_0me(type_); quantity_ = GetRscAmount(GetResourceTypeFromObjectType(type_)); }
+	public bool IsOpponentRealUser() { GameClient enemy = GetGameClient(Relation.ENEMY); return null != enemy && !(enemy is CopiedPlayer); }
+	public bool IsIoStarted() { return null != m_Zone && m_Zone.HasCombatStarted(); }
+	// Only the guild master has the clan leader's authority.
+	public GameClient ClanMgr { get { return this; } }
+	public ClanOfficialAuthority OALevel { get { return (ClanOfficialAuthority)(GuildPositionEnum.Leader - m_GuildPosition); } }
+	public GameStateEnum CurrentState;
+	public GameModeState m_GameModeState;
+	public GameClient m_PlayerMapInfo { get { return this; } }
+	public AccessingServerMapKind m_askMap;
+	// Land type 0 is the player's own village.
+	public GameClient m_HomeWorldLandPlayer { get { return this; } }
+	public int type { get { return PlayerMode.Normal == m_PlayerMode ? 0 : 1; } }
+	public GameClient m_Icarus { get { return this; } }
+	public int GetMaxStackOfZombieCamp() { return m_iCapacity; }
+	public int Get_MaxPop() { return m_iCapacity; }
+	public GameClient m_Character { get { return this; } }
+	public bool IsZeroStateEpicArena() { return null != m_Zone && ZoneState.Normal == m_Zone.m_zoneState; }
+	public bool m_bBuildingAutoPlay;
+	public GameClient m_AutoPlayManager { get { return this; } }
+	public bool IsBuildingAutoPlay() { return m_bBuildingAutoPlay; }
+	public GameClient m_ActionController { get { return this; } }
+	public void UpdateAction() { m_fLastUpdateTime = Time.realtimeSinceStartup; }
+	public GameClient m_AttackHistory { get { return this; } }
+	public void RefreshHistory() { m_PlayerInfo.m_bGetAttackHistory = false; }
+	// The friend hero lent for the next war, and the target of the next attack.
+	public ObjectTypeEnum m_FriendHeroType;
+	public int m_FriendHeroLevel;
+	public int m_FriendHeroId;
+	public GameClient m_CampMgr { get { return this; } }
+	public GameClient m_WarFriendHero { get { return this; } }
+	public void SetFriendHeroInfo(ObjectTypeEnum type_, int level_, int id_) { m_FriendHeroType = type_; m_FriendHeroLevel = level_; m_FriendHeroId = id_; }
+	public void SetHero(ObjectTypeEnum type_, int level_, int id_) { SetFriendHeroInfo(type_, level_, id_); }
+	public ObjectTypeEnum m_TargetType;
+	public GameClient m_TargetInfo { get { return this; } }
+	public void SetTarget(ObjectTypeEnum type_, int id_, int level_) { m_TargetType = type_; m_PlayerInfo.m_iTargetID = id_; }
+	public GameClient m_PveWorldPlayer { get { return this; } }
+	public bool UseDeployProtection() { return IsAttackMode(); }
+	public bool AddObjectWithRelation(AIObject aio_, Relation relation_) { GameClient owner = GetGameClient(relation_); return null != owner && owner.AddObject(aio_); }
+	// Counts the fences the enemy side still has, for the units to attack again.
+	public int TryRecalFenceAttack()
+	{
+		int count = 0;
+		GameClient enemy = GetGameClient(Relation.ENEMY);
+		if (null != enemy)
+			foreach (IsoObject io in enemy.m_dicTotalObject.Values)
+				if (IsoObjectHelper.IsFence(io))
+					count++;
+		return count;
+	}
+	public bool NeedReevaluation() { return IsBattleMode(); }
+	public bool IsPossibleToDestroyBuildingOrCorpse() { return PlayerMode.Normal == m_PlayerMode; }
+	public int WizardTowerLv { get { return GetLevelAny_0me(ObjectTypeEnum.MAGICLAB); } }
+	public AIObject m_AIO { get { return GetCastleAI(); } }
+	// Stamina (activity points) and the time left until it is full again.
+	public int activityPoint { get { return m_iStamina; } }
+	public float m_fullSP { get { return m_fStaminaTimer; } }
+	// The second material beside gold.
+	public int oil { get { return m_iLumber; } }
+	public string LastStageName;
+	public int m_iCompleteKind;
+	public void UpdateAttributesInfo(int completeKind_) { m_iCompleteKind = completeKind_; }
+	public void ResetGCIssue() { System.GC.Collect(); }
+	// Heroes out in the zone come back to the player before the zone is released.
+	public void RetreiveHeros() { m_listHero.Clear(); }
+	public GameClient ObjectHelper { get { return this; } }
+	public ObjectGroupEnum GetObjectGroup(ObjectTypeEnum protoId_) { return AIHelper.GetObjectGroup(protoId_); }
+	public GachaItem AddAchievementGachaObject(ulong id_, ObjectGroupEnum group_, ObjectTypeEnum protoId_, int level_, int num_, ulong buildingId_, int index_) { return m_ItemManager.RegisterGachaItem(id_, group_, protoId_, level_, num_, buildingId_, index_); }
+	// The units of a camp walk back into it (after the camp has moved).
+	public void EnemyObject_OrderAllItem_ToFollow(IsoObject camp_)
+	{
+		foreach (IsoObject io in m_dicTotalObject.Values)
+			if (null != io.m_AIO && io.m_AIO.m_ParentCampId == camp_.m_UniqueId)
+				io.m_AIO.SetIdleMoveImm();
+	}
+	// After a zoom the path graph is scanned again, so no hero stays on a blocked tile.
+	public GameClient m_TileMap { get { return this; } }
+	public void AltMap() { if (null != AstarPath.active) AstarPath.active.Scan(); }
+	// The loading clouds are shown fully again before the view opens.
+	public GameClient m_MyWorldMgr { get { return this; } }
+	public void RestoreAllCloudsAlpha()
+	{
+		foreach (UIWidget widget in MyUIManager.instance.m_InGameLoadManager.m_Cloud.GetComponentsInChildren<UIWidget>(true))
+			widget.alpha = 1f;
+	}
 }

@@ -531,4 +531,14 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
 		MyUIManager.instance.OpenCastleLvUpRewardWindow();
 	}
+
+	// The PvE side's owner record (id, name, level, rank points) goes onto the player that stands
+	// for it: the copied PvE player when the attack starts, the own player when it ends.
+	private void ApplyDataAfterPveAttack(GameClient player, GameProtocol.__PVE_PLAYER_DATA__ data, Relation relation)
+	{
+		player.m_PlayerDbKey = data.m_iOwnerPID;
+		player.m_NickName = data.m_strOwnerPlayerName;
+		player.m_Level = data.m_iOwnerPlayerLevel;
+		player.m_HonorPoint = data.m_iOwnerPlayerRP;
+	}
 }

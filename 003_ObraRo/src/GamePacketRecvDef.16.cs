@@ -591,5 +591,27 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         SetChangeMemberInfo(p.LeaveID, p.EnterID, p.EnterGuildID, (GuildPositionEnum)p.EnterGP, (GuildMemberStateEnum)p.EnterGMS);    
     }
 
+    // The building's equipment visuals (its enchant gem) follow its item records again; the
+    // building is found as the reply handler above finds it (IsoID, NORMAL_BUILDING, group).
+    private void ReAttachEquipObject(ulong isoId, ObjectTypeEnum type, ObjectTypeEnum group)
+    {
+        AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeIsoObjID(isoId, Relation.NORMAL_BUILDING, (int)group));
+        if (ai != null)
+            ai.OnItemChange();
+    }
 
+    // A member change in a guild's member list: the leaving member is marked Left, the entering
+    // one takes the given position and state.
+    private void SetChangeMemberInfo(int leaveId, int enterId, int guildId, GuildPositionEnum position, GuildMemberStateEnum state)
+    {
+        GuildMemberInfo left = MyGuildManager.Instance.GetGuildMember(guildId, (ulong)leaveId);
+        if (left != null)
+            left.m_MemberState = GuildMemberStateEnum.Left;
+        GuildMemberInfo entered = MyGuildManager.Instance.GetGuildMember(guildId, (ulong)enterId);
+        if (entered != null)
+        {
+            entered.m_GuildPosition = position;
+            entered.m_MemberState = state;
+        }
+    }
 }

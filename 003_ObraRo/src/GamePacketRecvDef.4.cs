@@ -594,4 +594,16 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 		System.GC.Collect();
 		
 	}
+	
+	// An env object the server has not placed yet goes to a random tile of the setting area that
+	// holds no static object (the area's far corner when three tries all hit one).
+	private void FindFreeTile(IsoObject io, out UnityEngine.Vector2 tile) {
+		tile = IsoMapManager.m_ObjectLayer.GetRandomFreePointInsideSettingDimension(io);
+	}
+	
+	// A server object is placed only from a template that carries its object definition, which
+	// SpawnObject reads (tile size, type); the zone kind does not change that.
+	private bool CanSpawnObject(IsoObject template, bool isMyZone) {
+		return template.Def != null;
+	}
 }

@@ -482,7 +482,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             AbnormalManager.instance.RemoveCache(io.m_AIO);
 
             // The new id is built from ownerAccountId, OWN and objectId.
-            io.m_UniqueId =  GenerateID.CreateId(myResponse.ownerAccountId, Relation.OWN, myResponse.objectId);                     // dbid면 flow control이 발생할 가능성이 크다.
+            io.m_UniqueId =  GenerateID.CreateId(myResponse.ownerAccountId, Relation.OWN, (int)myResponse.objectId);                     // dbid면 flow control이 발생할 가능성이 크다.
 
             GroundManager.instance.TileInWithStreet(io);
 

@@ -330,4 +330,21 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 	{
 		GDebug.Log("Recv SNEndWarRewardResponse");
 	}
+
+	// A cancelled build gives its worker back: the hut whose target was the cancelled building
+	// (a building of the cancelled type) is freed, as AIHelper.SetAIObjectToTarget(ai) does.
+	private void NotifyRollbackBuildTarget(RET ret, ObjectTypeEnum destType, ObjectTypeEnum objType)
+	{
+		Dictionary<ulong, IsoObject> buildings = MyGameManager.instance.m_ActivePlayer.GetBuildingListByType(objType);
+		if (buildings == null)
+			return;
+		foreach (IsoObject io in buildings.Values)
+			AIHelper.SetAIObjectToTarget(io.m_AIO);
+	}
+
+	// The same for an army camp named by its server object id.
+	private void NotifyRollbackBuildTarget(RET ret, int itemSN, int objectID)
+	{
+		AIHelper.SetAIObjectToTarget(IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)objectID, Relation.OWN, (int)ObjectTypeEnum.HABITAT_DEFENSE)));
+	}
 }

@@ -354,7 +354,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         MyGameManager.instance.m_ActivePlayer.SetGachaTokenInControl(msg.nMyGachaToken);
 		MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer, false);
 
-		Process_Handle_Error_Exception();
+		Process_Handle_Error_Exception(msg.ret);
 	}
 
 	void Handle_SNBuildingWithdrawResponse(ObraRo.PlayerSessionProxy proxy, object data , System.Action<ObraRo.PlayerSessionProxy, object> nextHandler)

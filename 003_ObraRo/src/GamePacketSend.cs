@@ -64,6 +64,10 @@ public class GamePacketSend : GamePacketSendBase
     public void SendTryToPurchaseItem(ObjectTypeEnum type, int level, RscTypeEnum rscType, int price) { dvr(type, level, rscType, price, false); }
     public void SendTryToPurchaseItem(int cash, int amount, int rscType) { dvr(rscType, amount, cash); }
     public void SendPacketMessage(string cheat) { dvr(cheat); }
+    // Production without timed production: the log goes against the camp found by its id (no silo list).
+    public void SendReqUnitProduce(int gem, ulong campId, ObjectTypeEnum campType, int index, int bUseGem, List<UnitSettingLog> myLists) { SendReqUnitProduce(IsoMapManager.instance.m_IsoObjectManager.GetAIObject(campId), myLists, null); }
+    public void SendChangeCompleteRequest(AIObject target, int sub, int hutInfo) { SendChangeCompleteRequest(target, sub); }
+    public void send(bool bIsRevenge, ulong enemyId, int enemyServerId, int cash, int gold) { Send_Packet_Password_Search_Enemy(false, enemyId, enemyServerId, cash); }
     public void ower_equip_enchant(int enchantItemId, int detachItemId, int objId, int objType)
     {
         FPacket.eav.dww("request EQUIPBUILDINGENCHANTGACHAITEM");
@@ -804,11 +808,11 @@ public class GamePacketSend : GamePacketSendBase
             memoryStream.Write(bytes2, 0, 2);
             GameClient client = (GameClient)session.m_PlayerSessionProxy.m_Owner;
             // The three strings are appended in a fixed order: execUuid, then the map data, then
-            // the key from Aes.mdw.doy. Each call returns the number of bytes it added, and those
+            // the AES key bytes. Each call returns the number of bytes it added, and those
             // counts are summed into the length below.
             int num13 = FPacket.ebs(memoryStream, execUuid);
             int num14 = FPacket.ebs(memoryStream, playLogPlayMapData);
-            int num15 = FPacket.ebs(memoryStream, Aes.Instance.doy);
+            int num15 = FPacket.ebs(memoryStream, Aes.Instance.m_Key);
             // This seeks back to the length placeholder so the final total overwrites it in place.
             // The Write that follows moves the position, but only ToArray is read after it.
             long num16 = memoryStream.Seek((long)FPacket.ebf, SeekOrigin.Begin);

@@ -125,12 +125,14 @@ public class GameStageFsm : AIFsm
 
     IEnumerator LoginSuccess_EnterState()
     {
+        MyGameManager.instance.m_ActivePlayer.m_AccountLoginSuccessResult = LoginResult.SUCCESS;
         yield break;
     }
 
 
     IEnumerator LoginFailed_EnterState()
     {
+        MyGameManager.instance.m_ActivePlayer.m_AccountLoginSuccessResult = LoginResult.Failed;
         yield break;
     }
 

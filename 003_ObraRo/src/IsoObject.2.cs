@@ -304,6 +304,8 @@ internal sealed class IsoObjectHelper
 	public static bool CheckIsMissileTower(IsoObject io) { return io.m_AIO != null && AIHelper.IsAttackTower(io.m_AIO.m_AIRecord.m_ObjectClassType); }
 	// Objects that never move (everything but units and heroes).
 	public static bool _CheckAINotMove(ObjectTypeEnum type) { return !IsGroup(type, ObjectGroupEnum.MOVEUNIT) && !IsGroup(type, ObjectGroupEnum.HERO); }
+	// Rubble: the decorations and the initial map debris, never attack targets.
+	public static bool IsRubbleTypeClass(ObjectClassTypeEnum type) { return AIHelper.IsDecoClass(type); }
 	public static bool IsUnattackableTypeObject(ObjectTypeEnum type) { return AIHelper.IsEnvType(type) || AIHelper.IsDecoType(type); }
 	public static bool IsHero(ObjectTypeEnum type) { return IsGroup(type, ObjectGroupEnum.HERO); }
 	public static bool IsBuffSkill(ObjectTypeEnum type) { return IsGroup(type, ObjectGroupEnum.BUFFSKILL); }

@@ -520,7 +520,7 @@ public class IsoObjectCursor : MonoBehaviour
 		
 		if (iso.m_AIO)
 		{
-			if (AIHelper.IsHeliship(iso.m_AIO.m_AIRecord.m_ObjectGroupEnum))
+			if (iso.m_AIO is AIFlyingObject)
 				bhellship = true;
 		}
 

@@ -131,6 +131,10 @@ public partial class IsoObjectManager
         this.m_ObjectDict.Add(id, isoObject);
     }
 
+    // The object type the player picked as attack target; NONE clears it.
+    public ObjectTypeEnum m_SelectedObjectType = ObjectTypeEnum.NONE;
+    public void SetSelectedIsoObject(ObjectTypeEnum type) { m_SelectedObjectType = type; }
+
     public bool RemoveObject(ulong id)
     {
         return this.m_ObjectDict.Remove(id);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Security.Cryptography;
 using GameProtocol;
 // A PvE map is stored as the enemy player record it stands for.
@@ -90,6 +91,34 @@ public partial class PveMapFileManager
     using (MemoryStream memoryStream = new MemoryStream(bytes))
       this.m_MapMaxInfo = (__n907fc8ee5625eb4ce539e155) GamePacketRecv.instance.GetDef()._getmodel_().DeserializeWithLengthPrefix((Stream) memoryStream, (object) null, typeof (__n907fc8ee5625eb4ce539e155), ProtoBuf.PrefixStyle.Fixed32, 0);
     // The level number is recorded only after a successful load.
+    this.m_CurLevelNo = level;
+    return str;
+  }
+
+  /// <summary>
+  /// The map the server sent, gzip-compressed: unpacked and read like LoadQueueFile reads a map
+  /// file, and it becomes the loaded level. Returns the checksum of the unpacked file, or an empty
+  /// string when the data is not a compressed map.
+  /// </summary>
+  public string DecompressMapByte(int level, byte[] mapData)
+  {
+    byte[] bytes;
+    try
+    {
+      using (MemoryStream output = new MemoryStream())
+      {
+        using (GZipStream gzip = new GZipStream(new MemoryStream(mapData), CompressionMode.Decompress))
+          gzip.CopyTo(output);
+        bytes = output.ToArray();
+      }
+    }
+    catch (InvalidDataException)
+    {
+      return string.Empty;
+    }
+    string str = this.MD5File(bytes);
+    using (MemoryStream memoryStream = new MemoryStream(bytes))
+      this.m_MapMaxInfo = (__n907fc8ee5625eb4ce539e155) GamePacketRecv.instance.GetDef()._getmodel_().DeserializeWithLengthPrefix((Stream) memoryStream, (object) null, typeof (__n907fc8ee5625eb4ce539e155), ProtoBuf.PrefixStyle.Fixed32, 0);
     this.m_CurLevelNo = level;
     return str;
   }

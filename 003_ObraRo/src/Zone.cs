@@ -87,6 +87,52 @@ public abstract class Zone
 	// Fences are looked up among the owner's objects; the callers pick the AIOuterFence ones.
 	public Dictionary<ulong, IsoObject> UpdatedBaseLocDictionary() { return GetZoneObjects(m_Relation); }
 	public bool AddIsoObject(AIObject aio, uint maxLevel) { return GetBF(aio.m_Relation).AddObject(aio); }
+	// The move arrows follow the object they were shown for (its place may have changed).
+	public void ArrowPositionUpdate() { IsoMoveArrow.TryUpdateDepth(); }
+	// The background (grass or terrain look) is refreshed to this zone's look.
+	public void UpdateDecorations() { ShowBackGround(GetMapLook()); }
+
+	/// <summary>
+	/// Gives every object new ids from the id generator in the order of their old ids, so the ids
+	/// match the fixed start values a replay was recorded with. All are taken out of the id maps
+	/// before any is put back, so an old id never clashes with a new one.
+	/// </summary>
+	public void ResetObjectId()
+	{
+		IsoObjectManager manager = IsoMapManager.instance.m_IsoObjectManager;
+		List<IsoObject> list = new List<IsoObject>(manager.GetObjectDict().Values);
+		list.Sort((a, b) => a.m_UniqueId.CompareTo(b.m_UniqueId));
+		List<GameClient> owners = new List<GameClient>();
+		foreach (IsoObject io in list)
+		{
+			manager.RemoveObject(io.m_UniqueId);
+			GameClient client = io.m_AIO ? GetBF(io.m_AIO.m_Relation) : null;
+			if (client != null && client.m_dicTotalObject.ContainsKey(io.m_UniqueId))
+				client.RemoveObject(io.m_AIO);
+			else
+				client = null;
+			io.m_UniqueId = (io.m_AIO && (io.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.EFFECT || io.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.BULLET))
+				? ++IdGenerator.m_EGenerator.m_Generator : ++IdGenerator.m_IoGenerator.m_Generator;
+			owners.Add(client);
+		}
+		for (int i = 0; i < list.Count; ++i)
+		{
+			manager.AddObject(list[i].m_UniqueId, list[i]);
+			if (owners[i] != null)
+				owners[i].AddObject(list[i].m_AIO);
+		}
+	}
+
+	// After the war result the battle's objects stay on screen only as a picture: their AI stops.
+	public void MakeDisplayDummy()
+	{
+		Dictionary<ulong, IsoObject> objects = GetAllZoneObjects();
+		if (objects == null)
+			return;
+		foreach (IsoObject io in objects.Values)
+			if (io.m_AIO)
+				io.m_AIO.enabled = false;
+	}
 	// The owner's race (human is the only one) and the city kind whose wall archers are managed.
 	public RaceTypeEnum fqa = RaceTypeEnum.RT_HUMAN;
 	public PlayerKind m_PlayerKind = PlayerKind.Friend;

@@ -543,13 +543,14 @@ namespace GameServer
         private static object TutorialGetType(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             conn.Read<START_TYPE_REQUEST_cs_REQ>(packet);
-            return new SNTutorialGetTypeResponse { Result = RET.RET_SUCCESS };
+            return new SNTutorialGetTypeResponse { Result = RET.RET_SUCCESS, CompleteTutorials = p.CompleteTutorials };
         }
 
         private static object TutorialSetType(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             START_TYPE_CHANGE_cs_REQ req = conn.Read<START_TYPE_CHANGE_cs_REQ>(packet);
-            p.TutorialStartType = req.startType;
+            // Taken as the client's bit set of finished tutorials, given back by TutorialGetType.
+            p.CompleteTutorials = req.startType;
             return new SNTutorialStartTypeResponse { Result = RET.RET_SUCCESS };
         }
 

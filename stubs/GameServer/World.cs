@@ -85,7 +85,8 @@ namespace GameServer
         public Dictionary<int, int> Units = new Dictionary<int, int>();
         /// <summary>PvE maps cleared, by map id.</summary>
         public List<int> ClearedPveMaps = new List<int>();
-        public ulong TutorialStartType;
+        /// <summary>Finished tutorials, a bit each (SNTutorialGetTypeResponse); all, as TutorialDone says.</summary>
+        public ulong CompleteTutorials = ulong.MaxValue;
         private int m_NextId = 1;
 
         public Building Add(int type, int x, int y, int level)

@@ -29,3 +29,29 @@ namespace ObraRo.Tests
         }
     }
 }
+
+// Client-cycle UI helpers; built when the whole client is in ObraRo.csproj (define UI_IN_BUILD).
+#if UI_IN_BUILD
+namespace ObraRo.Tests
+{
+    public class UiClientTests
+    {
+        // An object's new level names the tutorial condition; no level, no condition.
+        [Fact]
+        public void LevelConditionDependsOnTheLevel()
+        {
+            Assert.Equal(ProcConditionType.NONE, ProcConditionHelper.GetProcConditionTypeFromLevel(0));
+            Assert.Equal(ProcConditionType.NIX, ProcConditionHelper.GetPCTypeByObjType(0));
+            Assert.NotEqual(ProcConditionHelper.GetProcConditionTypeFromLevel(2), ProcConditionHelper.GetProcConditionTypeFromLevel(3));
+        }
+
+        // Aliases share a value: the join-method button must still move on to the next state.
+        [Fact]
+        public void NextJoinMethodStepsOverAliases()
+        {
+            Assert.Equal(GuildJoinMethodEnum.Approval, GuildHelper.GetNextEnum(GuildJoinMethodEnum.Open, 1));
+            Assert.Equal(GuildJoinMethodEnum.Open, GuildHelper.GetNextEnum(GuildJoinMethodEnum.FREEZE, 1));
+        }
+    }
+}
+#endif
