@@ -63,6 +63,8 @@ namespace UnityEngine
         internal static void Log(string text, string stack, LogType type)
         {
             Console.WriteLine((type == LogType.Log ? "" : "[" + type + "] ") + text);
+            // As Unity's console, an exception is shown with where it was thrown.
+            if (type == LogType.Exception && !string.IsNullOrEmpty(stack)) Console.WriteLine(stack);
             logCallback?.Invoke(text, stack ?? Environment.StackTrace, type);
         }
     }

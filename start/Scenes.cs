@@ -1,0 +1,98 @@
+// The host's part of the scenes (Unity loads a scene file; here there are none): when the client
+// loads a scene, the objects that scene holds are created by name with their components, and each
+// field the scene would wire in the inspector gets a blank placeholder of its type.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+namespace ObraRoStart
+{
+    public static class Scenes
+    {
+        public const string First = "logo";
+
+        /// <summary>Scene name -> the root objects it holds: (object name, its components).</summary>
+        static readonly Dictionary<string, (string name, Type[] components)[]> s_Scenes = new Dictionary<string, (string, Type[])[]>
+        {
+            { First, new[] { ("RelaxLogo", new[] { typeof(RelaxLogo) }) } },
+            { "login", new[] {
+                ("MyGameManager", new[] { typeof(MyGameManager) }),
+                ("PlatformManager", new[] { typeof(PlatformManager) }),
+                ("UITopMsgBoxRoot", new[] { typeof(MsgBoxManager) }),
+                ("UIUtility", new[] { typeof(UIStaticData) }),
+                ("Title", new[] { typeof(Title) }),
+                ("loginui", new[] { typeof(loginui) }) } },
+            { "loading", new[] { ("loading", new[] { typeof(loading) }) } },
+            { "main", new[] {
+                ("IsoMapManager", new[] { typeof(IsoMapManager) }),
+                ("GameCamera", new[] { typeof(Camera), typeof(LoadUISceneByCode) }) } },
+            { "mainui", new[] {
+                ("MyUIManager", new[] { typeof(MyUIManager) }),
+                ("MyCommutityManager", new[] { typeof(MyGuildManager), typeof(MyMailManager), typeof(MyRankManager) }),
+                ("MyMissionManager", new[] { typeof(MyMissionManager) }),
+                ("AdviceManager", new[] { typeof(AdviceManager) }),
+                ("UINewTutorialRoot", new[] { typeof(NewTutorialManager) }) } },
+        };
+
+        /// <summary>The scene's links between its objects that the inspector would hold.</summary>
+        static readonly Dictionary<string, Action<Func<string, GameObject>>> s_Wiring = new Dictionary<string, Action<Func<string, GameObject>>>
+        {
+            { "login", find => {
+                Title title = find("Title").GetComponent<Title>();
+                title.m_LoginGO = find("loginui");
+                // The login button sends TryLogin to loginui when it is clicked.
+                UIButtonMessage click = title.loginbutton.gameObject.AddComponent<UIButtonMessage>();
+                click.target = title.m_LoginGO;
+                click.functionName = "TryLogin";
+            } },
+            { "loading", find => find("loading").GetComponent<loading>().m_SliderObject.AddComponent<UISlider>() },
+        };
+
+        public static void Load(string scene)
+        {
+            Console.WriteLine("[start] scene " + scene);
+            if (!s_Scenes.TryGetValue(scene, out var roots)) return;
+            var created = new List<GameObject>();
+            foreach (var (name, components) in roots)
+            {
+                if (GameObject.Find(name) != null) continue; // kept by DontDestroyOnLoad
+                GameObject go = new GameObject(name);
+                go.SetActive(false);
+                foreach (Type t in components) Wire(go.GetComponent(t) ?? go.AddComponent(t));
+                created.Add(go);
+            }
+            if (s_Wiring.TryGetValue(scene, out var wire)) wire(name => created.Find(go => go.name == name));
+            // As in Unity, every object of the scene is in place before the first Awake runs.
+            foreach (GameObject go in created) go.SetActive(true);
+        }
+
+        /// <summary>Gives each empty inspector field of an engine or widget type a blank placeholder.</summary>
+        internal static void Wire(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (f.GetValue(c) is UnityEngine.Object o && o) continue;
+                    object placeholder = Placeholder(f.FieldType, c.name + "." + f.Name, c.transform);
+                    if (placeholder != null) f.SetValue(c, placeholder);
+                }
+            }
+        }
+
+        static object Placeholder(Type type, string name, Transform parent)
+        {
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+            {
+                GameObject go = new GameObject(name);
+                go.transform.parent = parent;
+                if (type == typeof(GameObject)) return go;
+                if (type == typeof(Transform)) return go.transform;
+                return go.AddComponent(type);
+            }
+            return null;
+        }
+    }
+}
