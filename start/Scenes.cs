@@ -25,6 +25,7 @@ namespace ObraRoStart
                 ("loginui", new[] { typeof(loginui) }) } },
             { "loading", new[] { ("loading", new[] { typeof(loading) }) } },
             { "main", new[] {
+                ("A*", new[] { typeof(AstarPath) }),
                 ("IsoMapManager", new[] { typeof(IsoMapManager) }),
                 ("GameCamera", new[] { typeof(Camera), typeof(LoadUISceneByCode) }) } },
             { "mainui", new[] {
@@ -47,7 +48,32 @@ namespace ObraRoStart
                 click.functionName = "TryLogin";
             } },
             { "loading", find => find("loading").GetComponent<loading>().m_SliderObject.AddComponent<UISlider>() },
+            { "main", find => {
+                find("GameCamera").tag = "MainCamera";
+                // The village's two layers (data/README.md): ground tiles 32x32, objects 64x64.
+                IsoMapLayer tiles = Child<IsoMapLayer>(find("IsoMapManager"), "TileLayer");
+                tiles.m_GuidTileSetString = "7f3c0a10-0000-4000-8000-000000000001";
+                tiles.TILE_COUNT = new Vector2(32, 32);
+                tiles.TILE_SIZE = new Vector2(128, 64);
+                tiles.GRID_SIZEX = 64;
+                tiles.GRID_SIZEY = 32;
+                IsoObjectLayer objects = Child<IsoObjectLayer>(find("IsoMapManager"), "ObjectLayer");
+                objects.m_GuidObjectSetString = "7f3c0a10-0000-4000-8000-000000000002";
+                objects.TILE_COUNT = new Vector2(64, 64);
+                objects.TILE_SIZE = new Vector2(64, 32);
+                objects.GRID_SIZEX = 32;
+                objects.GRID_SIZEY = 16;
+            } },
         };
+
+        static T Child<T>(GameObject parent, string name) where T : Component
+        {
+            GameObject go = new GameObject(name);
+            go.transform.parent = parent.transform;
+            T c = go.AddComponent<T>();
+            Wire(c);
+            return c;
+        }
 
         public static void Load(string scene)
         {

@@ -1,7 +1,4 @@
-// PvE map download (PveMapFileManager.DecompressMapByte). PveMapFileManager is part of the
-// client's large uncompiled cycle; until it is in ObraRo.csproj these tests are built only when
-// BATTLE_IN_BUILD is defined.
-#if BATTLE_IN_BUILD
+// PvE map download (PveMapFileManager.DecompressMapByte).
 using System.IO;
 using System.IO.Compression;
 using System.Security.Cryptography;
@@ -19,6 +16,8 @@ public class BattleTests
         using (GZipStream gzip = new GZipStream(packed, CompressionMode.Compress, true))
             gzip.Write(file.ToArray(), 0, (int)file.Length);
 
+        // The map is read through the receiver's model, as the net start sets it up.
+        ObraRo.GamePacketRecv.instance = new ObraRo.GamePacketRecv(new GamePacketRecvDef());
         PveMapFileManager manager = new PveMapFileManager();
         string checksum = manager.DecompressMapByte(7, packed.ToArray());
 
@@ -35,4 +34,3 @@ public class BattleTests
         Assert.Equal(0, manager.m_CurLevelNo);
     }
 }
-#endif

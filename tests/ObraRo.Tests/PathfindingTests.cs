@@ -1,9 +1,6 @@
 // Path search of the client's own graph (Pathfinding/IsoGridGraph.cs, IsoGridNode.cs) through the
 // A* stand-in (stubs/Assets/AstarPathfinding). IsoGridGraph reads the map from
-// IsoMapManager.m_ObjectLayer (IsoObjectLayer), which is part of the client's large uncompiled
-// cycle; until that cycle and Pathfinding/*.cs are in ObraRo.csproj these tests are built only
-// when PATHFINDING_IN_BUILD is defined.
-#if PATHFINDING_IN_BUILD
+// IsoMapManager.m_ObjectLayer (IsoObjectLayer).
 using Pathfinding;
 using Pathfinding.Nodes;
 using UnityEngine;
@@ -67,4 +64,3 @@ public class PathfindingTests
         Assert.Equal(1, last.GetNodeIndexInGraph() % 4);
     }
 }
-#endif

@@ -29,6 +29,10 @@ namespace ObraRo.Tests
             finally
             {
                 server.Stop();
+                // The engine is shared by the tests: leave no scene of the run behind.
+                Application.sceneLoader = null;
+                foreach (GameObject go in Object.FindObjectsOfType<GameObject>()) Object.DestroyImmediate(go);
+                EngineLoop.RunFrame(0.02f);
             }
         }
     }
