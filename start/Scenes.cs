@@ -29,7 +29,11 @@ namespace ObraRoStart
                 ("IsoMapManager", new[] { typeof(IsoMapManager) }),
                 ("GameCamera", new[] { typeof(Camera), typeof(LoadUISceneByCode) }) } },
             { "mainui", new[] {
-                ("MyUIManager", new[] { typeof(MyUIManager) }),
+                ("MyUIManager", new[] { typeof(MyUIManager), typeof(EllipseTargetIndicator), typeof(RewardTouchManager),
+                    typeof(ItemActionManager), typeof(ChatDataManager), typeof(BuildPanel), typeof(GestureManager),
+                    typeof(InGameloadManager), typeof(DamageDisplayManager), typeof(OverlayManager), typeof(tkOverlayManager),
+                    typeof(AttackMenuManager), typeof(VisitMenuManager), typeof(UIObjLoader), typeof(EventUIManager),
+                    typeof(PushMsgManager), typeof(NoticeMsgMgr) }),
                 ("MyCommutityManager", new[] { typeof(MyGuildManager), typeof(MyMailManager), typeof(MyRankManager) }),
                 ("MyMissionManager", new[] { typeof(MyMissionManager) }),
                 ("AdviceManager", new[] { typeof(AdviceManager) }),
@@ -48,6 +52,14 @@ namespace ObraRoStart
                 click.functionName = "TryLogin";
             } },
             { "loading", find => find("loading").GetComponent<loading>().m_SliderObject.AddComponent<UISlider>() },
+            { "mainui", find => {
+                // The interface's huds are objects of the scene with their scripts.
+                MyUIManager ui = find("MyUIManager").GetComponent<MyUIManager>();
+                ui.m_ScreenShotHUD.AddComponent<ScreenShotHud>();
+                ui.m_ReplayHudObj.AddComponent<ReplayHud>();
+                ui.m_SelectMenuObj.AddComponent<SelectManager>();
+                ui.m_MainHudObj.AddComponent<GameMenuManager>();
+            } },
             { "main", find => {
                 find("GameCamera").tag = "MainCamera";
                 // The village's two layers (data/README.md): ground tiles 32x32, objects 64x64.
@@ -102,6 +114,12 @@ namespace ObraRoStart
                 {
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
                     if (f.GetValue(c) is UnityEngine.Object o && o) continue;
+                    // A script of the field's type on the same object is the one the scene links.
+                    if (typeof(Component).IsAssignableFrom(f.FieldType) && c.GetComponent(f.FieldType) is Component own)
+                    {
+                        f.SetValue(c, own);
+                        continue;
+                    }
                     object placeholder = Placeholder(f.FieldType, c.name + "." + f.Name, c.transform);
                     if (placeholder != null) f.SetValue(c, placeholder);
                 }

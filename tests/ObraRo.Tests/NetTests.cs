@@ -103,5 +103,33 @@ namespace ObraRo.Tests
             aes.SetKey(key);
             Assert.Equal(payload, aes.DecryptBytes(all.AsSpan(7).ToArray()));
         }
+
+        // A player without its village: the constructor opens a zone, which loads asset bundles.
+        static GameClient NewPlayer()
+        {
+            return (GameClient)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(GameClient));
+        }
+
+        [Fact]
+        public void PveAttackRecordPointsAtTheMapWhileItRunsAndAtTheVillageAfter()
+        {
+            GameClient player = NewPlayer();
+            Assert.Equal(ZoneType.MY, player.m_AttackRecordInfo.targetZoneType);
+            player.m_AttackRecordInfo.Init();
+            Assert.Equal(ZoneType.GOOD_PVE, player.m_AttackRecordInfo.targetZoneType);
+            player.m_AttackRecordInfo.UpdateRecord();
+            Assert.Equal(ZoneType.MY, player.m_AttackRecordInfo.targetZoneType);
+        }
+
+        [Fact]
+        public void UnitTrainWatchStopsOnlyForItsOwnBuilding()
+        {
+            GameClient player = NewPlayer();
+            player.m_ProduceUnitInfo.DoWatch(5, ObjectTypeEnum.BARRACK);
+            player.m_ProduceUnitInfo.StopWatch(6);
+            Assert.True(player.m_ProduceUnitInfo.IsWatching());
+            player.m_ProduceUnitInfo.StopWatch(5);
+            Assert.False(player.m_ProduceUnitInfo.IsWatching());
+        }
     }
 }

@@ -30,8 +30,7 @@ namespace ObraRo.Tests
     }
 }
 
-// Client-cycle UI helpers; built when the whole client is in ObraRo.csproj (define UI_IN_BUILD).
-#if UI_IN_BUILD
+// Client-cycle UI helpers: tutorial conditions and the guild join-method cycle.
 namespace ObraRo.Tests
 {
     public class UiClientTests
@@ -54,4 +53,3 @@ namespace ObraRo.Tests
         }
     }
 }
-#endif
