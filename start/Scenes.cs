@@ -33,7 +33,7 @@ namespace ObraRoStart
                     typeof(ItemActionManager), typeof(ChatDataManager), typeof(BuildPanel), typeof(GestureManager),
                     typeof(InGameloadManager), typeof(DamageDisplayManager), typeof(OverlayManager), typeof(tkOverlayManager),
                     typeof(AttackMenuManager), typeof(VisitMenuManager), typeof(UIObjLoader), typeof(EventUIManager),
-                    typeof(PushMsgManager), typeof(NoticeMsgMgr) }),
+                    typeof(PushMsgManager), typeof(NoticeMsgMgr), typeof(PeldeRixTime) }),
                 ("MyCommutityManager", new[] { typeof(MyGuildManager), typeof(MyMailManager), typeof(MyRankManager) }),
                 ("MyMissionManager", new[] { typeof(MyMissionManager) }),
                 ("AdviceManager", new[] { typeof(AdviceManager) }),
