@@ -23,7 +23,11 @@ namespace ObraRoStart
         /// <summary>Runs the client from its first scene until done() or the frame count runs out.</summary>
         public static void Run(GameServer.StandInServer server, int frames, Func<bool> done)
         {
+            // The addresses the client names are never called: the settings point it at the stand-in.
             PlayerPrefs.SetString("VersionInfoUrl", server.VersionInfoUrl);
+            PlayerPrefs.SetString("PatchUrl", server.PatchUrl);
+            PlayerPrefs.SetString("ErrorReportUrl", server.ErrorReportUrl);
+            PatchManager.url = server.PatchUrl;
             MyDefinition.s_ServerAddress = "tcp://" + GameServer.StandInServer.Host + ":" + server.TcpPort;
             Assets.Install();
             Application.sceneLoader = Scenes.Load;
