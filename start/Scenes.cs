@@ -35,7 +35,6 @@ namespace ObraRoStart
                     typeof(AttackMenuManager), typeof(VisitMenuManager), typeof(UIObjLoader), typeof(EventUIManager),
                     typeof(PushMsgManager), typeof(NoticeMsgMgr), typeof(PeldeRixTime) }),
                 ("MyCommutityManager", new[] { typeof(MyGuildManager), typeof(MyMailManager), typeof(MyRankManager) }),
-                ("MyMissionManager", new[] { typeof(MyMissionManager) }),
                 ("AdviceManager", new[] { typeof(AdviceManager) }),
                 ("UINewTutorialRoot", new[] { typeof(NewTutorialManager) }) } },
         };
@@ -55,10 +54,13 @@ namespace ObraRoStart
             { "mainui", find => {
                 // The interface's huds are objects of the scene with their scripts.
                 MyUIManager ui = find("MyUIManager").GetComponent<MyUIManager>();
-                ui.m_ScreenShotHUD.AddComponent<ScreenShotHud>();
-                ui.m_ReplayHudObj.AddComponent<ReplayHud>();
-                ui.m_SelectMenuObj.AddComponent<SelectManager>();
-                ui.m_MainHudObj.AddComponent<GameMenuManager>();
+                Wire(ui.m_ScreenShotHUD.AddComponent<ScreenShotHud>());
+                Wire(ui.m_ReplayHudObj.AddComponent<ReplayHud>());
+                // The select menu object is the one that carries the SelectManager.
+                ui.m_SelectMenuObj = ui.m_SelectManager.gameObject;
+                ui.m_GameUICamera.AddComponent<UICamera>();
+                Wire(ui.m_MainHudObj.AddComponent<GameMenuManager>());
+                Wire(ui.m_GuildBuildingMark.AddComponent<UIGuildDraw>());
             } },
             { "main", find => {
                 find("GameCamera").tag = "MainCamera";
@@ -97,7 +99,8 @@ namespace ObraRoStart
                 if (GameObject.Find(name) != null) continue; // kept by DontDestroyOnLoad
                 GameObject go = new GameObject(name);
                 go.SetActive(false);
-                foreach (Type t in components) Wire(go.GetComponent(t) ?? go.AddComponent(t));
+                foreach (Type t in components) if (go.GetComponent(t) == null) go.AddComponent(t);
+                foreach (Type t in components) Wire(go.GetComponent(t));
                 created.Add(go);
             }
             if (s_Wiring.TryGetValue(scene, out var wire)) wire(name => created.Find(go => go.name == name));
@@ -132,6 +135,9 @@ namespace ObraRoStart
             {
                 GameObject go = new GameObject(name);
                 go.transform.parent = parent;
+                // A label or slider object of the scene carries its widget.
+                if (type == typeof(GameObject) && (name.Contains("Label") || name.Contains("Lbl"))) go.AddComponent<UILabel>();
+                if (type == typeof(GameObject) && name.Contains("Slider")) go.AddComponent<UISlider>();
                 if (type == typeof(GameObject)) return go;
                 if (type == typeof(Transform)) return go.transform;
                 return go.AddComponent(type);

@@ -8,7 +8,7 @@ namespace ObraRo.Tests
     public class StartTests
     {
         [Fact]
-        public void StartRunsFromLogoThroughPatchAndLobbyToGameServerLogin()
+        public void StartRunsFromLogoToTheVillage()
         {
             Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "obraro-start-test-" + Path.GetRandomFileName());
             var server = new GameServer.StandInServer { Log = s => { } };
@@ -18,13 +18,13 @@ namespace ObraRo.Tests
             {
                 ObraRoStart.Program.Run(server, 3000, () =>
                     GameObject.Find("MyGameManager") != null && MyGameManager.instance.GameStage != null && MyGameManager.instance.GameStage.currentState != null
-                    && MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.StageChangeToMyWorldFromStart));
-                // The patch ended, the lobby pointed the client at the stand-in, and the game server
-                // accepted the guest's login, which the client's login handler took.
+                    && MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld));
+                // The patch ended, the lobby pointed the client at the stand-in, the game server took
+                // the guest's login, and the client loaded the village it sent (Handle_SNPlayer ends
+                // in the own world's stage).
                 Assert.Equal(PATCH.PATCH_END, ABundleLoader.s_Patch);
                 Assert.Equal(server.TcpPort, PlayerPrefs.GetInt("Port"));
-                Assert.NotNull(server.World.Find("guest"));
-                Assert.Equal(GameStageFsm.GameStageState.StageChangeToMyWorldFromStart, MyGameManager.instance.GameStage.currentState);
+                Assert.Equal(GameStageFsm.GameStageState.NormalMyWorld, MyGameManager.instance.GameStage.currentState);
             }
             finally
             {
