@@ -548,6 +548,7 @@ public sealed partial class GameProtocolModel : TypeModel
         typeof(global::GameProtocol.GACHAITEMUPEXP_cs_REQ),
         typeof(global::GameProtocol.GETFRIENDHERO_cs_REQ),
         typeof(global::GameProtocol.GETPVECLEAREDMAP_cs_REQ),
+        typeof(global::GameProtocol.DEFENSERESULT_cs_REQ),
         typeof(global::GameProtocol.GETSERVERPVEMAP_cs_REQ),
         typeof(global::GameProtocol.GRADEUPGACHAITEM_cs_REQ),
         typeof(global::GameProtocol.GUILDRANKING_cs_REQ),
@@ -662,7 +663,7 @@ public sealed partial class GameProtocolModel : TypeModel
 
     /// <summary>
     /// Reads one value of the type that key stands for (the same keys as Serialize), merging into value when it
-    /// is not null, and returns it. A key outside 0 to 646 reads nothing and returns null.
+    /// is not null, and returns it. A key outside 0 to 647 reads nothing and returns null.
     /// </summary>
     protected override object Deserialize(int key, object value, ProtoReader source)
     {
@@ -1205,116 +1206,117 @@ public sealed partial class GameProtocolModel : TypeModel
             case 534: return Read((global::GameProtocol.GACHAITEMUPEXP_cs_REQ)value, source);
             case 535: return Read((global::GameProtocol.GETFRIENDHERO_cs_REQ)value, source);
             case 536: return Read((global::GameProtocol.GETPVECLEAREDMAP_cs_REQ)value, source);
-            case 537: return Read((global::GameProtocol.GETSERVERPVEMAP_cs_REQ)value, source);
-            case 538: return Read((global::GameProtocol.GRADEUPGACHAITEM_cs_REQ)value, source);
-            case 539: return Read((global::GameProtocol.GUILDRANKING_cs_REQ)value, source);
-            case 540: return Read((global::GameProtocol.GUILDSIMPLE_cs_REQ)value, source);
-            case 541: return Read((global::GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ)value, source);
-            case 542: return Read((global::GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ)value, source);
-            case 543: return Read((global::GameProtocol.GUILD_INVITE_cs_REQ)value, source);
-            case 544: return Read((global::GameProtocol.GUILD_JOIN_cs_REQ)value, source);
-            case 545: return Read((global::GameProtocol.GUILD_KICK_cs_REQ)value, source);
-            case 546: return Read((global::GameProtocol.GUILD_LEADEVE_cs_REQ)value, source);
-            case 547: return Read((global::GameProtocol.GUILD_MANAGEMENT_cs_REQ)value, source);
-            case 548: return Read((global::GameProtocol.GUILD_MEMBER_LIST_cs_REQ)value, source);
-            case 549: return Read((global::GameProtocol.GUILD_RANDOMLIST_cs_REQ)value, source);
-            case 550: return Read((global::GameProtocol.GUILD_SEARCH_cs_REQ)value, source);
-            case 551: return Read((global::GameProtocol.GUILD_SENDTROOP_cs_REQ)value, source);
-            case 552: return Read((global::GameProtocol.GUILD_UNITSENDTROOP_cs_REQ)value, source);
-            case 553: return Read((global::GameProtocol.GUILD_VISIT_PLAYER_cs_REQ)value, source);
-            case 554: return Read((global::GameProtocol.HEROBUFFCLEAR_cs_REQ)value, source);
-            case 555: return Read((global::GameProtocol.HEROBUFFENCHANT_cs_REQ)value, source);
-            case 556: return Read((global::GameProtocol.HEROBUFFEQUIP_cs_REQ)value, source);
-            case 557: return Read((global::GameProtocol.HEROSLEEP_cs_REQ)value, source);
-            case 558: return Read((global::GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ)value, source);
-            case 559: return Read((global::GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ)value, source);
-            case 560: return Read((global::GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ)value, source);
-            case 561: return Read((global::GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ)value, source);
-            case 562: return Read((global::GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ)value, source);
-            case 563: return Read((global::GameProtocol.LOADPLAYER_cs_REQ)value, source);
-            case 564: return Read((global::GameProtocol.LOADWARINFO_cs_REQ)value, source);
-            case 565: return Read((global::GameProtocol.MISSIONLIST_cs_REQ)value, source);
-            case 566: return Read((global::GameProtocol.MISSIONREWARD_cs_REQ)value, source);
-            case 567: return Read((global::GameProtocol.MOVEMULTIWALL_cs_REQ)value, source);
-            case 568: return Read((global::GameProtocol.MYGUILDLEAGUE_cs_REQ)value, source);
-            case 569: return Read((global::GameProtocol.NEXTSTAGE_cs_REQ)value, source);
-            case 570: return Read((global::GameProtocol.OPENWALL_cs_REQ)value, source);
-            case 571: return Read((global::GameProtocol.PING_cs_REQ)value, source);
-            case 572: return Read((global::GameProtocol.PLAYERRANKING_cs_REQ)value, source);
-            case 573: return Read((global::GameProtocol.PROCESSGEM_cs_REQ)value, source);
-            case 574: return Read((global::GameProtocol.PURCHASE_CASH_cs_REQ)value, source);
-            case 575: return Read((global::GameProtocol.PURCHASE_MEDAL_cs_REQ)value, source);
-            case 576: return Read((global::GameProtocol.PURCHASE_STAMINA_cs_REQ)value, source);
-            case 577: return Read((global::GameProtocol.PVEDIEUNITRESULT_cs_REQ)value, source);
-            case 578: return Read((global::GameProtocol.PVPCHARM_cs_REQ)value, source);
-            case 579: return Read((global::GameProtocol.READYPVEWAR_cs_REQ)value, source);
-            case 580: return Read((global::GameProtocol.REDUCETIMEMULTIITEM_cs_REQ)value, source);
-            case 581: return Read((global::GameProtocol.REDUCETIME_cs_REQ)value, source);
-            case 582: return Read((global::GameProtocol.REGISTERFRIEND_cs_REQ)value, source);
-            case 583: return Read((global::GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ)value, source);
-            case 584: return Read((global::GameProtocol.REMOVEENVOBJECT_cs_REQ)value, source);
-            case 585: return Read((global::GameProtocol.REPAIR_TRAP_cs_REQ)value, source);
-            case 586: return Read((global::GameProtocol.REPLAYEND_cs_REQ)value, source);
-            case 587: return Read((global::GameProtocol.REPLAYLIST_cs_REQ)value, source);
-            case 588: return Read((global::GameProtocol.REPORTLIST_cs_REQ)value, source);
-            case 589: return Read((global::GameProtocol.REQENVOBJECTCHECK_cs_REQ)value, source);
-            case 590: return Read((global::GameProtocol.REQUEST_CREATE_cs_REQ)value, source);
-            case 591: return Read((global::GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ)value, source);
-            case 592: return Read((global::GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ)value, source);
-            case 593: return Read((global::GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ)value, source);
-            case 594: return Read((global::GameProtocol.RESETPINGPONGTIMER_cs_REQ)value, source);
-            case 595: return Read((global::GameProtocol.RESETTUTORIAL_cs_REQ)value, source);
-            case 596: return Read((global::GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ)value, source);
-            case 597: return Read((global::GameProtocol.RUNGACHA_cs_REQ)value, source);
-            case 598: return Read((global::GameProtocol.SAVEWORLD_cs_REQ)value, source);
-            case 599: return Read((global::GameProtocol.SEARCHENEMY_cs_REQ)value, source);
-            case 600: return Read((global::GameProtocol.SEARCHFRIEND_cs_REQ)value, source);
-            case 601: return Read((global::GameProtocol.SELLGACHAITEM_cs_REQ)value, source);
-            case 602: return Read((global::GameProtocol.SETCHECKSUMPVEMAP_cs_REQ)value, source);
-            case 603: return Read((global::GameProtocol.SHOPBUYITEM_cs_REQ)value, source);
-            case 604: return Read((global::GameProtocol.STARTEDITMODE_cs_REQ)value, source);
-            case 605: return Read((global::GameProtocol.STARTPVEWAR_cs_REQ)value, source);
-            case 606: return Read((global::GameProtocol.STARTWAR_cs_REQ)value, source);
-            case 607: return Read((global::GameProtocol.START_TYPE_CHANGE_cs_REQ)value, source);
-            case 608: return Read((global::GameProtocol.START_TYPE_REQUEST_cs_REQ)value, source);
-            case 609: return Read((global::GameProtocol.TILTMAINSIGHT_cs_REQ)value, source);
-            case 610: return Read((global::GameProtocol.UNITEQUIP_cs_REQ)value, source);
-            case 611: return Read((global::GameProtocol.UNITMOVE_cs_REQ)value, source);
-            case 612: return Read((global::GameProtocol.UNIT_BUILD_cs_REQ)value, source);
-            case 613: return Read((global::GameProtocol.UNKNOWNERRORCODE_cs_REQ)value, source);
-            case 614: return Read((global::GameProtocol.UPGRADEBUILDING_cs_REQ)value, source);
-            case 615: return Read((global::GameProtocol.UPGRADEGACHAITEM_cs_REQ)value, source);
-            case 616: return Read((global::GameProtocol.UPGRADEMULTIWALL_cs_REQ)value, source);
-            case 617: return Read((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, source);
-            case 618: return Read((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, source);
-            case 619: return Read((global::GameProtocol.VISITFRIEND_cs_REQ)value, source);
-            case 620: return Read((global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ)value, source);
-            case 621: return Read((global::GameProtocol.SEARCHCHESTITEM_cs_REQ)value, source);
-            case 622: return Read((global::GameProtocol.ENDWARREWARD_cs_REQ)value, source);
-            case 623: return Read((global::GameProtocol.CHECKRESOURCESYNC_cs_REQ)value, source);
-            case 624: return Read((global::GameProtocol.CHECKPRICESYNC_cs_REQ)value, source);
-            case 625: return Read((global::GameProtocol.SHOWNICKNAME_cs_REQ)value, source);
-            case 626: return Read((global::GameProtocol.GACHAITEMLIST_cs_REQ)value, source);
-            case 627: return Read((global::GameProtocol.STARTEMULATEBATTLE_cs_REQ)value, source);
-            case 628: return Read((global::GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ)value, source);
-            case 629: return Read((global::GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ)value, source);
-            case 630: return Read((global::GameProtocol.ITEMCHESTCOMPLETE_cs_REQ)value, source);
-            case 631: return Read((global::GameProtocol.DEATHPENALTYACK_cs_REQ)value, source);
-            case 632: return Read((global::GameProtocol.PURCHASESTART_cs_REQ)value, source);
-            case 633: return Read((global::GameProtocol.GUILDJOININFO_cs_REQ)value, source);
-            case 634: return Read((global::GameProtocol.UNITPRODUCECOUNT_cs_REQ)value, source);
-            case 635: return Read((global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ)value, source);
-            case 636: return Read((global::GameProtocol.DOWNENCHANT_cs_REQ)value, source);
-            case 637: return Read((global::GameProtocol.ENCHANTITEM_cs_REQ)value, source);
-            case 638: return Read((global::GameProtocol.FRIENDSELECTED_cs_REQ)value, source);
-            case 639: return Read((global::GameProtocol.CHANGETOPVEATTACK_cs_REQ)value, source);
-            case 640: return Read((global::GameProtocol.SNBattleListResponse)value, source);
-            case 641: return Read((global::GameProtocol.SNPacketBuildBuildingResponse)value, source);
-            case 642: return Read((global::GameProtocol.SNPacketBuildEnd)value, source);
-            case 643: return Read((global::GameProtocol.SNPacketUpgradeEnd)value, source);
-            case 644: return Read((global::GameProtocol.SNPacketUpgradeUnitResponse)value, source);
-            case 645: return Read((global::GameProtocol.SNPlayer)value, source);
-            case 646: return Read((global::GameProtocol.SRegisterFriendResponse)value, source);
+            case 537: return Read((global::GameProtocol.DEFENSERESULT_cs_REQ)value, source);
+            case 538: return Read((global::GameProtocol.GETSERVERPVEMAP_cs_REQ)value, source);
+            case 539: return Read((global::GameProtocol.GRADEUPGACHAITEM_cs_REQ)value, source);
+            case 540: return Read((global::GameProtocol.GUILDRANKING_cs_REQ)value, source);
+            case 541: return Read((global::GameProtocol.GUILDSIMPLE_cs_REQ)value, source);
+            case 542: return Read((global::GameProtocol.GUILD_DELEGATE_AUTHORITY_cs_REQ)value, source);
+            case 543: return Read((global::GameProtocol.GUILD_GRANT_AUTHORITY_cs_REQ)value, source);
+            case 544: return Read((global::GameProtocol.GUILD_INVITE_cs_REQ)value, source);
+            case 545: return Read((global::GameProtocol.GUILD_JOIN_cs_REQ)value, source);
+            case 546: return Read((global::GameProtocol.GUILD_KICK_cs_REQ)value, source);
+            case 547: return Read((global::GameProtocol.GUILD_LEADEVE_cs_REQ)value, source);
+            case 548: return Read((global::GameProtocol.GUILD_MANAGEMENT_cs_REQ)value, source);
+            case 549: return Read((global::GameProtocol.GUILD_MEMBER_LIST_cs_REQ)value, source);
+            case 550: return Read((global::GameProtocol.GUILD_RANDOMLIST_cs_REQ)value, source);
+            case 551: return Read((global::GameProtocol.GUILD_SEARCH_cs_REQ)value, source);
+            case 552: return Read((global::GameProtocol.GUILD_SENDTROOP_cs_REQ)value, source);
+            case 553: return Read((global::GameProtocol.GUILD_UNITSENDTROOP_cs_REQ)value, source);
+            case 554: return Read((global::GameProtocol.GUILD_VISIT_PLAYER_cs_REQ)value, source);
+            case 555: return Read((global::GameProtocol.HEROBUFFCLEAR_cs_REQ)value, source);
+            case 556: return Read((global::GameProtocol.HEROBUFFENCHANT_cs_REQ)value, source);
+            case 557: return Read((global::GameProtocol.HEROBUFFEQUIP_cs_REQ)value, source);
+            case 558: return Read((global::GameProtocol.HEROSLEEP_cs_REQ)value, source);
+            case 559: return Read((global::GameProtocol.IMMEDIATELYALLHEROSLEEP_cs_REQ)value, source);
+            case 560: return Read((global::GameProtocol.IMMEDIATELYCONTINENTCASTLECHANGE_cs_REQ)value, source);
+            case 561: return Read((global::GameProtocol.IMMEDIATELYHEROSLEEP_cs_REQ)value, source);
+            case 562: return Read((global::GameProtocol.IMMEDIATELYUPGRADEGACHAITEM_cs_REQ)value, source);
+            case 563: return Read((global::GameProtocol.IMMEDIATELY_UNIT_BUILD_cs_REQ)value, source);
+            case 564: return Read((global::GameProtocol.LOADPLAYER_cs_REQ)value, source);
+            case 565: return Read((global::GameProtocol.LOADWARINFO_cs_REQ)value, source);
+            case 566: return Read((global::GameProtocol.MISSIONLIST_cs_REQ)value, source);
+            case 567: return Read((global::GameProtocol.MISSIONREWARD_cs_REQ)value, source);
+            case 568: return Read((global::GameProtocol.MOVEMULTIWALL_cs_REQ)value, source);
+            case 569: return Read((global::GameProtocol.MYGUILDLEAGUE_cs_REQ)value, source);
+            case 570: return Read((global::GameProtocol.NEXTSTAGE_cs_REQ)value, source);
+            case 571: return Read((global::GameProtocol.OPENWALL_cs_REQ)value, source);
+            case 572: return Read((global::GameProtocol.PING_cs_REQ)value, source);
+            case 573: return Read((global::GameProtocol.PLAYERRANKING_cs_REQ)value, source);
+            case 574: return Read((global::GameProtocol.PROCESSGEM_cs_REQ)value, source);
+            case 575: return Read((global::GameProtocol.PURCHASE_CASH_cs_REQ)value, source);
+            case 576: return Read((global::GameProtocol.PURCHASE_MEDAL_cs_REQ)value, source);
+            case 577: return Read((global::GameProtocol.PURCHASE_STAMINA_cs_REQ)value, source);
+            case 578: return Read((global::GameProtocol.PVEDIEUNITRESULT_cs_REQ)value, source);
+            case 579: return Read((global::GameProtocol.PVPCHARM_cs_REQ)value, source);
+            case 580: return Read((global::GameProtocol.READYPVEWAR_cs_REQ)value, source);
+            case 581: return Read((global::GameProtocol.REDUCETIMEMULTIITEM_cs_REQ)value, source);
+            case 582: return Read((global::GameProtocol.REDUCETIME_cs_REQ)value, source);
+            case 583: return Read((global::GameProtocol.REGISTERFRIEND_cs_REQ)value, source);
+            case 584: return Read((global::GameProtocol.REMOVEENVOBJECTCOMPLETE_cs_REQ)value, source);
+            case 585: return Read((global::GameProtocol.REMOVEENVOBJECT_cs_REQ)value, source);
+            case 586: return Read((global::GameProtocol.REPAIR_TRAP_cs_REQ)value, source);
+            case 587: return Read((global::GameProtocol.REPLAYEND_cs_REQ)value, source);
+            case 588: return Read((global::GameProtocol.REPLAYLIST_cs_REQ)value, source);
+            case 589: return Read((global::GameProtocol.REPORTLIST_cs_REQ)value, source);
+            case 590: return Read((global::GameProtocol.REQENVOBJECTCHECK_cs_REQ)value, source);
+            case 591: return Read((global::GameProtocol.REQUEST_CREATE_cs_REQ)value, source);
+            case 592: return Read((global::GameProtocol.REQUEST_FRIEND_INVITE_cs_REQ)value, source);
+            case 593: return Read((global::GameProtocol.REQUEST_FRIEND_STATUS_cs_REQ)value, source);
+            case 594: return Read((global::GameProtocol.REQUEST_REGISTER_NICKNAME_cs_REQ)value, source);
+            case 595: return Read((global::GameProtocol.RESETPINGPONGTIMER_cs_REQ)value, source);
+            case 596: return Read((global::GameProtocol.RESETTUTORIAL_cs_REQ)value, source);
+            case 597: return Read((global::GameProtocol.RESPONSE_EVENT_PURCHASE_cs_REQ)value, source);
+            case 598: return Read((global::GameProtocol.RUNGACHA_cs_REQ)value, source);
+            case 599: return Read((global::GameProtocol.SAVEWORLD_cs_REQ)value, source);
+            case 600: return Read((global::GameProtocol.SEARCHENEMY_cs_REQ)value, source);
+            case 601: return Read((global::GameProtocol.SEARCHFRIEND_cs_REQ)value, source);
+            case 602: return Read((global::GameProtocol.SELLGACHAITEM_cs_REQ)value, source);
+            case 603: return Read((global::GameProtocol.SETCHECKSUMPVEMAP_cs_REQ)value, source);
+            case 604: return Read((global::GameProtocol.SHOPBUYITEM_cs_REQ)value, source);
+            case 605: return Read((global::GameProtocol.STARTEDITMODE_cs_REQ)value, source);
+            case 606: return Read((global::GameProtocol.STARTPVEWAR_cs_REQ)value, source);
+            case 607: return Read((global::GameProtocol.STARTWAR_cs_REQ)value, source);
+            case 608: return Read((global::GameProtocol.START_TYPE_CHANGE_cs_REQ)value, source);
+            case 609: return Read((global::GameProtocol.START_TYPE_REQUEST_cs_REQ)value, source);
+            case 610: return Read((global::GameProtocol.TILTMAINSIGHT_cs_REQ)value, source);
+            case 611: return Read((global::GameProtocol.UNITEQUIP_cs_REQ)value, source);
+            case 612: return Read((global::GameProtocol.UNITMOVE_cs_REQ)value, source);
+            case 613: return Read((global::GameProtocol.UNIT_BUILD_cs_REQ)value, source);
+            case 614: return Read((global::GameProtocol.UNKNOWNERRORCODE_cs_REQ)value, source);
+            case 615: return Read((global::GameProtocol.UPGRADEBUILDING_cs_REQ)value, source);
+            case 616: return Read((global::GameProtocol.UPGRADEGACHAITEM_cs_REQ)value, source);
+            case 617: return Read((global::GameProtocol.UPGRADEMULTIWALL_cs_REQ)value, source);
+            case 618: return Read((global::GameProtocol.UPGRADE_BUILDING_ENCHANT_ITEM_cs_REQ)value, source);
+            case 619: return Read((global::GameProtocol.USER_LEAGUELIST_cs_REQ)value, source);
+            case 620: return Read((global::GameProtocol.VISITFRIEND_cs_REQ)value, source);
+            case 621: return Read((global::GameProtocol.EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ)value, source);
+            case 622: return Read((global::GameProtocol.SEARCHCHESTITEM_cs_REQ)value, source);
+            case 623: return Read((global::GameProtocol.ENDWARREWARD_cs_REQ)value, source);
+            case 624: return Read((global::GameProtocol.CHECKRESOURCESYNC_cs_REQ)value, source);
+            case 625: return Read((global::GameProtocol.CHECKPRICESYNC_cs_REQ)value, source);
+            case 626: return Read((global::GameProtocol.SHOWNICKNAME_cs_REQ)value, source);
+            case 627: return Read((global::GameProtocol.GACHAITEMLIST_cs_REQ)value, source);
+            case 628: return Read((global::GameProtocol.STARTEMULATEBATTLE_cs_REQ)value, source);
+            case 629: return Read((global::GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ)value, source);
+            case 630: return Read((global::GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ)value, source);
+            case 631: return Read((global::GameProtocol.ITEMCHESTCOMPLETE_cs_REQ)value, source);
+            case 632: return Read((global::GameProtocol.DEATHPENALTYACK_cs_REQ)value, source);
+            case 633: return Read((global::GameProtocol.PURCHASESTART_cs_REQ)value, source);
+            case 634: return Read((global::GameProtocol.GUILDJOININFO_cs_REQ)value, source);
+            case 635: return Read((global::GameProtocol.UNITPRODUCECOUNT_cs_REQ)value, source);
+            case 636: return Read((global::GameProtocol.HEROBUFFWITHDRAW_cs_REQ)value, source);
+            case 637: return Read((global::GameProtocol.DOWNENCHANT_cs_REQ)value, source);
+            case 638: return Read((global::GameProtocol.ENCHANTITEM_cs_REQ)value, source);
+            case 639: return Read((global::GameProtocol.FRIENDSELECTED_cs_REQ)value, source);
+            case 640: return Read((global::GameProtocol.CHANGETOPVEATTACK_cs_REQ)value, source);
+            case 641: return Read((global::GameProtocol.SNBattleListResponse)value, source);
+            case 642: return Read((global::GameProtocol.SNPacketBuildBuildingResponse)value, source);
+            case 643: return Read((global::GameProtocol.SNPacketBuildEnd)value, source);
+            case 644: return Read((global::GameProtocol.SNPacketUpgradeEnd)value, source);
+            case 645: return Read((global::GameProtocol.SNPacketUpgradeUnitResponse)value, source);
+            case 646: return Read((global::GameProtocol.SNPlayer)value, source);
+            case 647: return Read((global::GameProtocol.SRegisterFriendResponse)value, source);
         }
         return null;
     }
@@ -11407,6 +11409,34 @@ public sealed partial class GameProtocolModel : TypeModel
             }
         }
         if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.GETFRIENDHERO_cs_REQ(), reader);
+        return instance;
+    }
+
+    private static void Write(global::GameProtocol.DEFENSERESULT_cs_REQ instance, ProtoWriter writer)
+    {
+        if (((object)instance).GetType() != typeof(global::GameProtocol.DEFENSERESULT_cs_REQ)) TypeModel.ThrowUnexpectedSubtype(typeof(global::GameProtocol.DEFENSERESULT_cs_REQ), ((object)instance).GetType());
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteBoolean(instance.bTutorial, writer);
+        ProtoWriter.AppendExtensionData(instance, writer);
+    }
+
+    private static global::GameProtocol.DEFENSERESULT_cs_REQ Read(global::GameProtocol.DEFENSERESULT_cs_REQ instance, ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.DEFENSERESULT_cs_REQ(), reader);
+            switch (num)
+            {
+                case 1:
+                    instance.bTutorial = reader.ReadBoolean();
+                    break;
+                default:
+                    reader.AppendExtensionData(instance);
+                    break;
+            }
+        }
+        if (instance == null) ProtoReader.NoteObject(instance = new global::GameProtocol.DEFENSERESULT_cs_REQ(), reader);
         return instance;
     }
 

@@ -1358,6 +1358,7 @@ namespace GameProtocol
         BUILD_CANCELBUILD_REQ = Msg52,
         REPLAYLIST_REQ = Msg53,
         GETFRIENDHERO_REQ = Msg54,
+        DEFENSERESULT_REQ = Msg58,
         COMBAT_RESULT_REQ_LOGIN = Msg59,
         RUNGACHA_REQ = Msg60,
         BUILDINGWITHDRAW_REQ = Msg61,

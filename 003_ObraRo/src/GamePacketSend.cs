@@ -53,7 +53,13 @@ public class GamePacketSend : GamePacketSendBase
     public static void SendReqGuildInfo(int guildId) { instance.SendGuildDBInfo(guildId); }
     public void Send_DailyEventListRequest() { MissionInfoReq(); }
     public void Send_EventTutorialListRequest() { dwx(); }
-    public void GetAlarmList(bool bTutorial) { GetZone(); }
+    // The defence results since the last login (answered by SNDefenseResultResponse).
+    public void GetAlarmList(bool bTutorial)
+    {
+        GameProtocol.DEFENSERESULT_cs_REQ packet = new GameProtocol.DEFENSERESULT_cs_REQ();
+        packet.bTutorial = bTutorial;
+        dxd(GameProtocol.PROTODEF.DEFENSERESULT_REQ, packet, typeof(GameProtocol.DEFENSERESULT_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
     public void CmdBackToMe() { CS_StopEmulateBattle_Request(); }
     public void SendLoadGameAreaLayout() { CS_StopEmulate_Request(); }
     public void Send_HomeRefreshInWarResult() { GetZone(); }

@@ -7,7 +7,7 @@ using GameProtocol;
 
 namespace GameServer
 {
-    public static class Handlers
+    public static partial class Handlers
     {
         public const int ReplyOffset = 400;
 
@@ -16,6 +16,7 @@ namespace GameServer
         private static readonly Dictionary<int, Handler> s_Table = new Dictionary<int, Handler>
         {
             { (int)PROTODEF.LOADPLAYER_REQ, LoadPlayer },
+            { (int)PROTODEF.DEFENSERESULT_REQ, DefenseResults },
             { (int)PROTODEF.BUILD_BUILDING_REQ, BuildBuilding },
             { (int)PROTODEF.ENDBUILDBUILDING_REQ, EndBuildBuilding },
             { (int)PROTODEF.UPGRADEBUILDING_REQ, UpgradeBuilding },
@@ -58,6 +59,14 @@ namespace GameServer
             { (int)PROTODEF.END_UNIT_BUILD_REQ, 908 }, // SNEndUnitBuildResponse
             { (int)PROTODEF.GACHAITEMLIST_REQ, 810 },  // PROTOCOL_SN_GACHA_ITEM_LIST_SERVER_SEND
         };
+
+        // Each job's handlers add themselves to s_Table and s_ReplyIds in their own file.
+        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); }
+        static partial void AddVillage();
+        static partial void AddBattle();
+        static partial void AddShop();
+        static partial void AddSocial();
+        static partial void AddOptions();
 
         /// <summary>Request ids the stand-in answers.</summary>
         public static IEnumerable<int> Served { get { return s_Table.Keys; } }
@@ -156,6 +165,16 @@ namespace GameServer
         {
             conn.Read<LOADPLAYER_cs_REQ>(packet);
             SNPlayer reply = new SNPlayer { pveModeCode = 0, nick = p.Nick, info = ZoneOf(p), query = new SNPlayer.QueryRecord { playerDbKey = p.DbKey } };
+            return reply;
+        }
+
+        /// <summary>GetAlarmList: the defences against this village since the last login.</summary>
+        private static object DefenseResults(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<DEFENSERESULT_cs_REQ>(packet);
+            SNDefenseResultResponse reply = new SNDefenseResultResponse();
+            reply.listDefenceResult.AddRange(p.DefenceResults);
+            p.DefenceResults.Clear();
             return reply;
         }
 

@@ -87,6 +87,8 @@ namespace GameServer
         public List<int> ClearedPveMaps = new List<int>();
         /// <summary>Finished tutorials, a bit each (SNTutorialGetTypeResponse); all, as TutorialDone says.</summary>
         public ulong CompleteTutorials = ulong.MaxValue;
+        /// <summary>Attacks on this village not yet reported to it (GetAlarmList).</summary>
+        public List<GameProtocol.SNDefenseResultResponse.SNDefenceResult> DefenceResults = new List<GameProtocol.SNDefenseResultResponse.SNDefenceResult>();
         private int m_NextId = 1;
 
         public Building Add(int type, int x, int y, int level)

@@ -467,6 +467,14 @@ namespace GameProtocol
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
     [global::ProtoBuf.ProtoContract]
+    public sealed class DEFENSERESULT_cs_REQ : global::ProtoBuf.IExtensible
+    {
+        [global::ProtoBuf.ProtoMember(1)] public bool bTutorial { get; set; }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+    [global::ProtoBuf.ProtoContract]
     public sealed class GETSERVERPVEMAP_cs_REQ : global::ProtoBuf.IExtensible
     {
         [global::ProtoBuf.ProtoMember(1, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)] public int pveMapId { get; set; }
