@@ -32,6 +32,12 @@ namespace ObraRoStart
             Assets.Install();
             Application.sceneLoader = Scenes.Load;
             Application.LoadLevel(Scenes.First);
+            Frames(frames, done);
+        }
+
+        /// <summary>Runs frames, with the player acting after each, until done() or the count runs out.</summary>
+        public static void Frames(int frames, Func<bool> done)
+        {
             for (int i = 0; i < frames && !done(); i++)
             {
                 if (!EngineLoop.RunFrame(1f / 30f)) break;

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -10,29 +9,18 @@ namespace ObraRo.Tests
         [Fact]
         public void StartRunsFromLogoToTheVillage()
         {
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "obraro-start-test-" + Path.GetRandomFileName());
-            var server = new GameServer.StandInServer { Log = s => { } };
-            server.Start(0, 0);
-            ObraRoStart.Assets.Serve(server);
-            try
+            using (Village v = new Village())
             {
-                ObraRoStart.Program.Run(server, 3000, () =>
-                    GameObject.Find("MyGameManager") != null && MyGameManager.instance.GameStage != null && MyGameManager.instance.GameStage.currentState != null
-                    && MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NormalMyWorld));
                 // The patch ended, the lobby pointed the client at the stand-in, the game server took
                 // the guest's login, and the client loaded the village it sent (Handle_SNPlayer ends
-                // in the own world's stage).
+                // in the own world's stage) with the buildings the server keeps.
                 Assert.Equal(PATCH.PATCH_END, ABundleLoader.s_Patch);
-                Assert.Equal(server.TcpPort, PlayerPrefs.GetInt("Port"));
-                Assert.Equal(GameStageFsm.GameStageState.NormalMyWorld, MyGameManager.instance.GameStage.currentState);
-            }
-            finally
-            {
-                server.Stop();
-                // The engine is shared by the tests: leave no scene of the run behind.
-                Application.sceneLoader = null;
-                foreach (GameObject go in Object.FindObjectsOfType<GameObject>()) Object.DestroyImmediate(go);
-                EngineLoop.RunFrame(0.02f);
+                Assert.Equal(v.Server.TcpPort, PlayerPrefs.GetInt("Port"));
+                Assert.True(Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+                Assert.True(MyGameManager.instance.m_ActivePlayer.m_ObjectTypeListDict.ContainsKey(global::ObjectTypeEnum.CASTLE));
+                Assert.True(MyGameManager.instance.m_ActivePlayer.m_ObjectTypeListDict.ContainsKey(global::ObjectTypeEnum.HUT));
+                // The village is asked for once (GetAlarmList asks for the defence results).
+                Assert.Single(v.Log, s => s.Contains("LOADPLAYER_REQ"));
             }
         }
     }
