@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace ObraRoStart
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         public const string First = "logo";
 
@@ -80,6 +80,13 @@ namespace ObraRoStart
             } },
         };
 
+        // Each job's scene links, in its own file (start/Scenes.<job>.cs).
+        static partial void WireVillage(string scene, Func<string, GameObject> find);
+        static partial void WireBattle(string scene, Func<string, GameObject> find);
+        static partial void WireShop(string scene, Func<string, GameObject> find);
+        static partial void WireSocial(string scene, Func<string, GameObject> find);
+        static partial void WireOptions(string scene, Func<string, GameObject> find);
+
         static T Child<T>(GameObject parent, string name) where T : Component
         {
             GameObject go = new GameObject(name);
@@ -104,6 +111,8 @@ namespace ObraRoStart
                 created.Add(go);
             }
             if (s_Wiring.TryGetValue(scene, out var wire)) wire(name => created.Find(go => go.name == name));
+            Func<string, GameObject> found = name => created.Find(go => go.name == name);
+            WireVillage(scene, found); WireBattle(scene, found); WireShop(scene, found); WireSocial(scene, found); WireOptions(scene, found);
             // As in Unity, every object of the scene is in place before the first Awake runs.
             foreach (GameObject go in created) go.SetActive(true);
         }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace GameServer
 {
-    public class GameWorld
+    public partial class GameWorld
     {
         private readonly Dictionary<string, Player> m_Players = new Dictionary<string, Player>();
         private ulong m_NextKey = 1001;
@@ -62,7 +62,7 @@ namespace GameServer
         }
     }
 
-    public class Player
+    public partial class Player
     {
         public string LoginId;
         public ulong DbKey;
