@@ -9,7 +9,7 @@ namespace ObraRo.Tests
         [Fact]
         public void StartRunsFromLogoToTheVillage()
         {
-            using (Village v = new Village())
+            Village.Run(v =>
             {
                 // The patch ended, the lobby pointed the client at the stand-in, the game server took
                 // the guest's login, and the client loaded the village it sent (Handle_SNPlayer ends
@@ -21,7 +21,7 @@ namespace ObraRo.Tests
                 Assert.True(MyGameManager.instance.m_ActivePlayer.m_ObjectTypeListDict.ContainsKey(global::ObjectTypeEnum.HUT));
                 // The village is asked for once (GetAlarmList asks for the defence results).
                 Assert.Single(v.Log, s => s.Contains("LOADPLAYER_REQ"));
-            }
+            });
         }
     }
 }

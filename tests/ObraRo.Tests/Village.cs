@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 namespace ObraRo.Tests
@@ -7,19 +8,70 @@ namespace ObraRo.Tests
     /// <summary>
     /// The jobs' tests begin where the player does: the start runs the client from its first scene to
     /// its own village against a fresh stand-in server. Dispose leaves no scene behind.
+    /// The client is written for one run per process (its singletons, pools and caches are static),
+    /// so each test runs as a new run of the program: Village.Run(v => ...) (or Village.Alone(() => ...)
+    /// for a test that starts the client itself) loads the program's assemblies afresh in their own
+    /// load context and runs the body there. The body may capture nothing but the test's own instance.
     /// </summary>
     public sealed class Village : IDisposable
     {
+        static bool s_InNewRun;
+
+        public static void Run(Action<Village> body) { InNewRun(body, nameof(RunHere)); }
+        public static void Alone(Action body) { InNewRun(body, nameof(AloneHere)); }
+        static void RunHere(Action<Village> body) { using (Village v = new Village()) body(v); }
+        static void AloneHere(Action body) { Fresh(); body(); }
+
+        static void InNewRun(Delegate body, string here)
+        {
+            if (s_InNewRun) { typeof(Village).GetMethod(here, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { body }); return; }
+            var run = new NewRun(AppContext.BaseDirectory);
+            try
+            {
+                Assembly tests = run.LoadFromAssemblyPath(typeof(Village).Assembly.Location);
+                Type village = tests.GetType(typeof(Village).FullName);
+                village.GetField(nameof(s_InNewRun), BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+                MethodInfo m = (MethodInfo)tests.ManifestModule.ResolveMethod(body.Method.MetadataToken);
+                object target = null;
+                if (body.Target != null)
+                    target = m.DeclaringType.GetField("<>9", BindingFlags.Static | BindingFlags.Public)?.GetValue(null) ?? Activator.CreateInstance(m.DeclaringType);
+                MethodInfo h = village.GetMethod(here, BindingFlags.Static | BindingFlags.NonPublic);
+                h.Invoke(null, new object[] { Delegate.CreateDelegate(h.GetParameters()[0].ParameterType, target, m) });
+            }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+            finally { run.Unload(); }
+        }
+
+        /// <summary>The program's own assemblies, loaded afresh; the framework and the test framework are shared.</summary>
+        sealed class NewRun : System.Runtime.Loader.AssemblyLoadContext
+        {
+            readonly string m_Dir;
+            public NewRun(string dir) : base(isCollectible: true) { m_Dir = dir; }
+            protected override Assembly Load(AssemblyName name)
+            {
+                if (name.Name.StartsWith("xunit") || name.Name.StartsWith("System") || name.Name.StartsWith("Microsoft")) return null;
+                string path = Path.Combine(m_Dir, name.Name + ".dll");
+                return File.Exists(path) ? LoadFromAssemblyPath(path) : null;
+            }
+        }
+
         public readonly GameServer.StandInServer Server;
         public readonly System.Collections.Generic.List<string> Log = new System.Collections.Generic.List<string>();
 
         public Village()
         {
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "obraro-test-" + Path.GetRandomFileName());
+            Fresh();
             Server = new GameServer.StandInServer { Log = s => { lock (Log) Log.Add(s); } };
             Server.Start(0, 0);
             ObraRoStart.Assets.Serve(Server);
             ObraRoStart.Program.Run(Server, 3000, () => InStage(GameStageFsm.GameStageState.NormalMyWorld));
+        }
+
+        /// <summary>An empty engine and the run's own files.</summary>
+        public static void Fresh()
+        {
+            EngineLoop.Reset();
+            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "obraro-test-" + Path.GetRandomFileName());
         }
 
         public static bool InStage(GameStageFsm.GameStageState state)
@@ -43,8 +95,7 @@ namespace ObraRo.Tests
             Server.Stop();
             // The engine is shared by the tests: leave no scene of the run behind.
             Application.sceneLoader = null;
-            foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>()) UnityEngine.Object.DestroyImmediate(go);
-            EngineLoop.RunFrame(0.02f);
+            EngineLoop.Reset();
         }
     }
 }
