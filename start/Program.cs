@@ -24,6 +24,7 @@ namespace ObraRoStart
         public static void Run(GameServer.StandInServer server, int frames, Func<bool> done)
         {
             // The addresses the client names are never called: the settings point it at the stand-in.
+            PlayerPrefs.DeleteKey("Port"); // a port kept from an earlier run: the lobby gives this run's
             PlayerPrefs.SetString("VersionInfoUrl", server.VersionInfoUrl);
             PlayerPrefs.SetString("PatchUrl", server.PatchUrl);
             PlayerPrefs.SetString("ErrorReportUrl", server.ErrorReportUrl);

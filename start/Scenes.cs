@@ -34,7 +34,7 @@ namespace ObraRoStart
                     typeof(InGameloadManager), typeof(DamageDisplayManager), typeof(OverlayManager), typeof(tkOverlayManager),
                     typeof(AttackMenuManager), typeof(VisitMenuManager), typeof(UIObjLoader), typeof(EventUIManager),
                     typeof(PushMsgManager), typeof(NoticeMsgMgr), typeof(PeldeRixTime) }),
-                ("MyCommutityManager", new[] { typeof(MyGuildManager), typeof(MyMailManager), typeof(MyRankManager) }),
+                ("MyCommutityManager", new[] { typeof(MyGuildManager), typeof(MyMailManager), typeof(MyRankManager), typeof(MyEventManager) }),
                 ("AdviceManager", new[] { typeof(AdviceManager) }),
                 ("UINewTutorialRoot", new[] { typeof(NewTutorialManager) }) } },
         };
@@ -110,9 +110,13 @@ namespace ObraRoStart
                 foreach (Type t in components) Wire(go.GetComponent(t));
                 created.Add(go);
             }
-            if (s_Wiring.TryGetValue(scene, out var wire)) wire(name => created.Find(go => go.name == name));
+            // A scene loaded again (a relogin) whose objects were kept keeps the links made the first time.
             Func<string, GameObject> found = name => created.Find(go => go.name == name);
-            WireVillage(scene, found); WireBattle(scene, found); WireShop(scene, found); WireSocial(scene, found); WireOptions(scene, found);
+            if (created.Count == roots.Length)
+            {
+                if (s_Wiring.TryGetValue(scene, out var wire)) wire(found);
+                WireVillage(scene, found); WireBattle(scene, found); WireShop(scene, found); WireSocial(scene, found); WireOptions(scene, found);
+            }
             // As in Unity, every object of the scene is in place before the first Awake runs.
             foreach (GameObject go in created) go.SetActive(true);
         }

@@ -57,13 +57,8 @@ public class AIBuilding : AIObject
         BEnvRemoveEnd,
         BDemoRotate,
         BLayOffUnitEnd,
-        // Names other callers use for the states above.
-        BBreak = BBroken,
-        BCreate = BSpawn,
-        BComAttack = BAttack,
-        BNone = BSpawnWaitFromServer,
-        WARINTERRUPT = BUpgrade,
-        INWORKQ_REFINE = BUpgradeGachaItem,
+        // No second names here: a state's methods are found by its name (AIFsm.ConfigureDelegate),
+        // and an alias may be the name the value prints as.
     }
 
     // What struck an object near a village bomb.

@@ -184,7 +184,7 @@ public enum ATTACKRANGE
     WAVE_ADD = 4, 
     Long = LONG, 
     LINE = 5, 
-    SHORT = 6, 
+    SHORT = MELEE, 
     TYPE1 = 7, 
     TYPE2 = 8, 
     NEAR = 9, 
@@ -195,7 +195,7 @@ public enum ATTACKRANGE
     ATTACK_LONG = 14, 
     ATTACK_SHORT = 15, 
     RANGE = 16, 
-    NORMAL = 17, 
+    NORMAL = MELEE, 
     ATTACKRANGE_ENGAGE = 18, 
 }
 #if false // repeat of enum AdviceConditionType; the copy its callers fit is built from Advice.cs (see README)
@@ -836,8 +836,8 @@ public enum GuildJoinConditionEnum
     Auto = 4, 
     UserSelect = 5, 
     LEV = 6, 
-    GJCE_LevelPoint = 7, 
-    GJCE_NoCondition = 8, 
+    GJCE_LevelPoint = LEV, 
+    GJCE_NoCondition = NONE, 
 }
 public enum GuildJoinMethodEnum
 {
@@ -890,7 +890,7 @@ public enum GuildPositionEnum
     MEMBER = Member, 
     MASTER = Master, 
     SUB_MASTER = SubMaster, 
-    NORMAL = 9, 
+    NORMAL = Member, 
 }
 public enum HeroPopupWindowTab
 {
@@ -1240,7 +1240,7 @@ public enum MOVETYPE
     None = 4, 
     GROUND_AIR = 5, 
     MT_AIR = AIR, 
-    MOVE = 7, 
+    MOVE = GROUND, 
     MOVE_GROUND = GROUND, 
     MOVE_FLY = AIR, 
     STATIC_MV = 10, 

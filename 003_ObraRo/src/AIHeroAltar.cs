@@ -153,7 +153,7 @@ sealed internal class AIHeroAltar : AIArmyCamp
 		m_HeroItem = item;
 
 		// 전투씬이라면 소환을 하지 않는다. 잠 재운다.
-		if (_AIstate.m_AIManState != null && _AIstate.m_AIManState == AIHeroAltar.AIBuildingStates.BComAttack)	// 컴퓨터가 제어중이고
+		if (_AIstate.m_AIManState != null && _AIstate.m_AIManState == AIHeroAltar.AIBuildingStates.BAttack)	// 컴퓨터가 제어중이고
 		{
 			item.m_ItemState = ItemState.SLEEP;
 		}

@@ -344,7 +344,7 @@ public class AIHut : AIBuilding
         else
         {
             CreateWorker();
-            if ((int)_AIstate.currentState != (int)AIBuildingStates.BCreate)
+            if ((int)_AIstate.currentState != (int)AIBuildingStates.BSpawn)
             {
                 // Passes through BIdle and then back to the saved state, so that state's enter
                 // routine runs again with the new worker.

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using ObraRo;
 using GameProtocol;
@@ -11,4 +12,18 @@ public partial class AIMan : AIObject
 	{
 		this.FinalizeMoveCommandQueue();
 	}
+
+	// The fighting states' bodies, bound by the state machine's <State>_EnterState names: a
+	// search picks a target (FuncSearchEnemy), a move walks to it, the attacks hit it.
+	IEnumerator SearchEnemy_EnterState()
+	{
+		FuncSearchEnemy(true);
+		yield break;
+	}
+
+	IEnumerator Move_EnterState() { return CommanderMove(); }
+
+	IEnumerator ShortAttack_EnterState() { return ShortAttack(); }
+
+	IEnumerator LongAttack_EnterState() { return LongAttack(); }
 }

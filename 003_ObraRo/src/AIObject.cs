@@ -887,8 +887,8 @@ public class AIObject : AIFsm
     virtual public void ChangeToMineBombExplodeState()
     {
     }
-    // A building the server upgraded: a new kind shows the transform effect, the same kind the
-    // upgrade-end one.
+    // A building whose upgrade the server took: a new kind shows the transform effect, and the
+    // upgrade starts.
     public void ShowUpgradeEffect(ObjectTypeEnum beforeType, ObjectTypeEnum afterType)
     {
         AIBuilding building = this as AIBuilding;
@@ -896,8 +896,11 @@ public class AIObject : AIFsm
             return;
         if (beforeType != afterType)
             building.CreateTransformEffect();
-        else
-            building.CreateUpgradeEndEffect();
+        // The server took the upgrade: the building waiting for it (BUpgradeWaitFromServer) starts
+        // its upgrade time.
+        int lastTime;
+        SetRemainedTime(MyUIManager.instance.GetUpgradeTime(m_AIRecord.m_ObjectTypeEnum, Level, out lastTime));
+        SetUpgradeState();
     }
     // A mine's blast reaches this object: bombs go off (others have no reaction).
     public void OnBombImpact(AIBuilding.BombNoitceType kind, int count)

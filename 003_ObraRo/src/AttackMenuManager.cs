@@ -306,16 +306,20 @@ public class AttackMenuManager : MonoBehaviour
 			if (unit.m_ObjType != ObjectTypeEnum.NONE && unit.m_CurUnitCount > 0)
 				return true;
 		}
-		List<IsoObject> mine = m_Zone != null ? m_Zone.GetObjectList(Relation.ME) : null;
+		// The attacker's side keeps its objects by type (its object list holds heroes only).
+		Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> mine = m_Zone != null ? m_Zone.GetObjectTypeDb(Relation.ME) : null;
 		if (mine != null)
 		{
-			foreach (IsoObject io in mine)
+			foreach (Dictionary<ulong, IsoObject> ofType in mine.Values)
 			{
-				if (io == null || io.m_AIO == null || io.m_AIO.IsDead())
-					continue;
-				ObjectGroupEnum group = io.m_AIO.m_AIRecord.m_ObjectGroupEnum;
-				if (group == ObjectGroupEnum.MOVEUNIT || group == ObjectGroupEnum.HERO)
-					return true;
+				foreach (IsoObject io in ofType.Values)
+				{
+					if (io == null || io.m_AIO == null || io.m_AIO.IsDead())
+						continue;
+					ObjectGroupEnum group = io.m_AIO.m_AIRecord.m_ObjectGroupEnum;
+					if (group == ObjectGroupEnum.MOVEUNIT || group == ObjectGroupEnum.HERO)
+						return true;
+				}
 			}
 		}
 		return false;

@@ -338,6 +338,12 @@ public class BattleZone : Zone
 
     // Attack Search Info
 
+    // The battle's village is in place (LoadZone's end): the zone is entered.
+    public override void OnLoadCompleted()
+    {
+        OnEnterZone();
+    }
+
     public override void OnEnterZone()
     {
         InitZone();

@@ -43,7 +43,9 @@ public class ChatDataManager : MonoBehaviour
     // Usual method
     void Start()
     {
-	    
+	    // The interface comes up with the village: the player joins a chat channel, which the
+	    // server names back (SNGetChatRoomIdServerSend).
+	    GamePacketSend.instance.dwq();
     }
     
     void Update()

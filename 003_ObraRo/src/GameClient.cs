@@ -1139,7 +1139,7 @@ public class GameClient : ClientPlayer
 	public CombatResult m_LocalBattleManager { get { return m_CombatResult; } }
 	public CombatResult m_Castle { get { return m_CombatResult; } }
 	public CombatResult MapInfo { get { return m_CombatResult; } }
-	public CombatResult m_kVeteranInfo { get { return m_CombatResult; } }
+	public PlayerInfo m_kVeteranInfo { get { return m_PlayerInfo; } }
 
 	// Names callers use for the object tables and lists.
 	public Dictionary<ulong, IsoObject> czt { get { return m_dicTotalObject; } }
@@ -1292,7 +1292,7 @@ public class GameClient : ClientPlayer
 	public int m_iLevelCapacityGold { get { return m_iSaveCapacityGold; } set { m_iSaveCapacityGold = value; } }
 	public int m_iLevelCapacityLumber { get { return m_iSaveCapacityLumber; } set { m_iSaveCapacityLumber = value; } }
 	public void GetSiloRsc(ObjectTypeEnum type_, out int cap_, out int cur_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
-	public void GetCurrentRscStorage(ObjectTypeEnum type_, out int cur_, out int cap_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
+	public void GetCurrentRscStorage(ObjectTypeEnum type_, out int cap_, out int cur_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
 
 	public int GetRscAmount(RscTypeEnum resType_)
 	{
@@ -1355,7 +1355,7 @@ public class GameClient : ClientPlayer
 	public int m_iUseBuildingCapacity;
 	public int m_iUseWallCapacity;
 	public void AddPower(int power_) { m_Power += power_; }
-	public int m_TokenMedal;
+	public int m_TokenMedal { get { return m_iNumGachaToken; } set { m_iNumGachaToken = value; } }
 	public int m_iTargetBuildingID;
 	public int m_iPrevRankScore;
 	public int m_iInviteCount;
@@ -1440,8 +1440,10 @@ public class GameClient : ClientPlayer
 		GameClient m_Owner;
 		public ZoneType targetZoneType = ZoneType.MY;
 		public AttackRecordInfo(GameClient owner_) { m_Owner = owner_; }
-		public void Init() { targetZoneType = ZoneType.GOOD_PVE; }
-		public void UpdateRecord() { targetZoneType = ZoneType.MY; }
+		// Entering a PvE map or leaving it, the zone the player was in is released (as a search or a
+		// war's end releases it) before the next one is made.
+		public void Init() { targetZoneType = ZoneType.GOOD_PVE; m_Owner.m_Zone.ReleaseZone(); }
+		public void UpdateRecord() { targetZoneType = ZoneType.MY; m_Owner.m_Zone.ReleaseZone(); }
 		public string GetOwnerLevelText() { return m_Owner.GetHeadQuarterLevel().ToString(); }
 	}
 	AttackRecordInfo m_AttackRecord;
@@ -1520,7 +1522,8 @@ public class GameClient : ClientPlayer
 	// The kind of map the war in progress is fought on (PVE for a PvE map attack).
 	public ZoneType m_WillAttackedMapType { get { return m_Zone is PveAttackZone ? ZoneType.PVE : m_Zone.zoneType; } }
 	public long daa;
-	public int m_nItemMaxNum;
+	// The inventory holds as many items as the warehouse (MyUIManager.UpdateWareHouseCapacity).
+	public int m_nItemMaxNum { get { return m_iCapacity; } }
 	public int m_InvenVolume { get { return m_nItemMaxNum; } }
 	public int InventoryMaxCount { get { return m_nItemMaxNum; } }
 	public long m_lDailyFreeSearchAmount;
@@ -1541,7 +1544,7 @@ public class GameClient : ClientPlayer
 	public GameClient ClanMgr { get { return this; } }
 	public ClanOfficialAuthority OALevel { get { return (ClanOfficialAuthority)(GuildPositionEnum.Leader - m_GuildPosition); } }
 	public GameStateEnum CurrentState;
-	public GameModeState m_GameModeState;
+	public GameModeState m_GameModeState { get { return m_PlayerMode == PlayerMode.Attack ? GameModeState.ATTACK : GameModeState.NORMAL; } }
 	public GameClient m_PlayerMapInfo { get { return this; } }
 	public AccessingServerMapKind m_askMap;
 	// Land type 0 is the player's own village.
@@ -1572,7 +1575,7 @@ public class GameClient : ClientPlayer
 	public void SetTarget(ObjectTypeEnum type_, int id_, int level_) { m_TargetType = type_; m_PlayerInfo.m_iTargetID = id_; }
 	public GameClient m_PveWorldPlayer { get { return this; } }
 	public bool UseDeployProtection() { return IsAttackMode(); }
-	public bool AddObjectWithRelation(AIObject aio_, Relation relation_) { GameClient owner = GetGameClient(relation_); return null != owner && owner.AddObject(aio_); }
+	public bool AddObjectWithRelation(AIObject aio_, Relation relation_) { aio_.m_Relation = relation_; GameClient owner = GetGameClient(relation_); return null != owner && owner.AddObject(aio_); }
 	// Counts the fences the enemy side still has, for the units to attack again.
 	public int TryRecalFenceAttack()
 	{

@@ -236,11 +236,8 @@ public class GameMenuManager : MonoBehaviour {
         if ( !NGUITools.GetActive(base.gameObject) )
             return;
 
-        // When the mark object exists it is always hidden here and the method returns, so the
-        // count below is only reached when the mark is null.
-        if (m_NumNewItemMark != null)
+        if (m_NumNewItemMark == null)
         {
-            NGUITools.SetActive(m_NumNewItemMark, false);
             return;
         }
 

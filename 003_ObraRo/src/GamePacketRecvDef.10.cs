@@ -540,5 +540,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		player.m_NickName = data.m_strOwnerPlayerName;
 		player.m_Level = data.m_iOwnerPlayerLevel;
 		player.m_HonorPoint = data.m_iOwnerPlayerRP;
+		// A PvE map's defender: its village is the map file the map file manager read for this war.
+		if (relation == Relation.PVE && PveMapFileManager.instance.m_MapMaxInfo != null)
+			HandlePveWorld(player, PveMapFileManager.instance.m_MapMaxInfo, Relation.ENEMY);
 	}
 }

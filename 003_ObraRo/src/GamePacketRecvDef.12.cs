@@ -223,6 +223,9 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             FPacket.FLog.__n67586e98fad27da0b9968bc0("Recv Handle_SNNewMailNotifyServerSend error!!");
             return;
         }
+
+        // A new mail: the mailbox asks for the list when it opens next.
+        MyMailManager.Instance.OnIncreaseNewMail();
     }
 
     void Handle_SNMailBoxListResponse(PlayerSessionProxy ss, object obj, Action<PlayerSessionProxy, object> preHandleUserRelateFunc)

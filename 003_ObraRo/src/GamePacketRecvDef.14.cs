@@ -143,9 +143,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 		{
 			string cash = Localization.instance.Get ("Env_Acquire_Dia");
 			MyUIManager.instance.CreateMsgBox(string.Format (cash, snMissionRewardResponse.Point.ToString ()), false, false, NoticeMsgType.NONE);		
-			// RewardType is compared as an EventRewardTypeEnum but passed on as an RscTypeEnum, so
-			// this relies on Rsc_Cash having the same number in both enums.
-			int myCash = MyGameManager.instance.m_ActivePlayer.UpdatePlayerRsc((RscTypeEnum)snMissionRewardResponse.RewardType, snMissionRewardResponse.Point );
+			int myCash = MyGameManager.instance.m_ActivePlayer.UpdatePlayerRsc(RscTypeEnum.RSC_CASH, snMissionRewardResponse.Point );
 		}	
 		
 

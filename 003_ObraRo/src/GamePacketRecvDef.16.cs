@@ -71,10 +71,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
             return;
         }
 
-        // On success the Result field itself is passed to AddCash as the amount, and p.Cash is
-        // passed separately to OnRecvInappCash; any change to how Result is encoded changes the
-        // cash added here.
-        MyGameManager.instance.m_ActivePlayer.AddCash((int)p.Result);
+        MyGameManager.instance.m_ActivePlayer.AddCash(p.Cash);
         MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
 
         //Cash증가.

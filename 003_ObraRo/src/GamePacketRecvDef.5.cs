@@ -397,7 +397,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
     }
 
     /// <summary>
-    /// Answers a build request. On success a building in BSelfBuild, or with no state, is moved
+    /// Answers a build request. On success a building waiting in BSpawnWaitFromServer, or with no state, is moved
     /// from its temporary id to the server id. On failure it is rolled back and destroyed.
     /// </summary>
     private void Handle_SNPacketBuildBuildingResponse(PlayerSessionProxy playerproxy, object down_packet, Action<PlayerSessionProxy, object> response_callback)
@@ -416,7 +416,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         IsoObject io = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(myResponse.objectId);
         // A null state passes this check; only a different non-null state is an error.
-        if (io == null || (io.m_AIO.currentState != null && io.m_AIO.GetCurrentStateToInt() != (int)AIBuilding.AIBuildingStates.BSelfBuild))
+        if (io == null || (io.m_AIO.currentState != null && io.m_AIO.GetCurrentStateToInt() != (int)AIBuilding.AIBuildingStates.BSpawnWaitFromServer))
         {
             if (io != null)
                 FPacket.D_WriteLine(io.m_AIO.GetCurrentStateToInt().ToString());

@@ -65,7 +65,13 @@ public class GamePacketSend : GamePacketSendBase
     public void Send_HomeRefreshInWarResult() { GetZone(); }
     public void Send_RetreatToWorld() { GetZone(); }
     public void Send_CG_MY_WORLD_UNIT_INFO_REQ() { GetZone(); }
-    public void send_for_replay_war(int replayId) { CS_SaveReplayData_Request((ulong)replayId, 0); }
+    // Watching a replay asks for it by its id alone (LOADWARINFO without a recording; answered by SNPacketLoadReplayResponse).
+    public void send_for_replay_war(int replayId)
+    {
+        GameProtocol.LOADWARINFO_cs_REQ packet = new GameProtocol.LOADWARINFO_cs_REQ();
+        packet.Key = (ulong)replayId;
+        dxd(GameProtocol.PROTODEF.LOADWARINFO_REQ, packet, typeof(GameProtocol.LOADWARINFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
+    }
     public void SendRegister(IPacketInterface session, string name, string password) { SendLoginRequest(session, name, password, false); }
     public void SendTryToPurchaseItem(ObjectTypeEnum type, int level, RscTypeEnum rscType, int price) { dvr(type, level, rscType, price, false); }
     public void SendTryToPurchaseItem(int cash, int amount, int rscType) { dvr(rscType, amount, cash); }

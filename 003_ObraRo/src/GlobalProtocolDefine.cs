@@ -43,8 +43,11 @@ public class GlobalProtocolDefine
     public static bool isEncryption { get { return RecvWrapWithNoPing; } }
     public static bool ACK_USE { get { return RecvWrapWithNoPing; } }
 
-    /// <summary>When on, a closed game session reconnects (GameClient.OnClosedNet).</summary>
-    public static bool bForceLogIn = false;
+    /// <summary>
+    /// When on, a closed game session reconnects (GameClient.OnClosedNet: a new connection asks
+    /// the server for the player again with 1901, answered 1803, or 1802 and the client's message).
+    /// </summary>
+    public static bool bForceLogIn = true;
 
     /// <summary>Control packets (1800-2000) are never acknowledged.</summary>
     public static bool IncludeNoPingType(int eProtocol)

@@ -434,8 +434,8 @@ public partial class IsoObjectManager
     public void Register(ulong id, IsoObject isoObject) { this.AddObject(id, isoObject); }
     public void RegisterObjectToGuidData(ulong id, IsoObject isoObject) { this.AddObject(id, isoObject); }
 
-    // A spawn from the server is made only if no object holds that id yet.
-    public bool IsRecvSpawnable(ulong id) { return this.GetIsoObject(id) == null; }
+    // The build reply re-keys the placed object found under its local id: it must be registered.
+    public bool IsRecvSpawnable(ulong id) { return this.GetIsoObject(id) != null; }
 
     // After DestroyMe a static object goes back to pool "s" with the next DespawnPending.
     public void AddToDestroyReservation(IsoObject isoObject) { this.AddPendingDespawn(isoObject); }

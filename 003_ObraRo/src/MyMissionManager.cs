@@ -24,7 +24,8 @@ public class MyMissionManager : MonoBehaviour
     public List<MissionInfo> GetMissionInfos() { return m_MissionInfos; }
     public void AddInfo(MissionTypeEnum missionType, int curLv, int rewardLv, int curVal)
     {
-        m_MissionInfos.Add(new MissionInfo(missionType, curLv, rewardLv, curVal));
+        // Kept in the fields the list and OnUpdateInfo read: level reached, level rewarded, count.
+        m_MissionInfos.Add(new MissionInfo(missionType, curLv, rewardLv, curVal) { mCurMissionEndLv = curLv, mCurMissionRewardLv = rewardLv, m_iClearCount = curVal });
     }
     public void RemoveAllInfo()
     {

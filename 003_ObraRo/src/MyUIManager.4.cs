@@ -354,7 +354,7 @@ public partial class MyUIManager : MonoBehaviour
             msgBox.OpenNEnoughCashWindow(prev, eventReceiver, szCancelMsg);
     }
 
-    public void OpenUseDiaWindow(BasePopupWindow prev, GameObject eventReceiver, int iCash, string szOkMsg, string szCancelMsg,
+    public void OpenUseDiaWindow(BasePopupWindow prev, GameObject eventReceiver, int iCash, string szCancelMsg, string szOkMsg,
         string szMainMsg, string szFirstMsg, string szSecMsg)
     {
         PopupSpecialWindow msgBox = PopupSpecialWindow.GetValidWindow();

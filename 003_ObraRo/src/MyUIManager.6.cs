@@ -591,7 +591,7 @@ public partial class MyUIManager : MonoBehaviour
     {
         // Full means the item count is strictly greater than the volume; a count equal to the
         // volume returns false.
-        if (MyGameManager.instance.m_ActivePlayer.m_PlayerData.m_registeredItems.Count > MyGameManager.instance.m_ActivePlayer.m_InvenVolume)
+        if (MyGameManager.instance.m_ActivePlayer.m_PlayerData.m_GachaItems.Count > MyGameManager.instance.m_ActivePlayer.m_InvenVolume)
         {
             if (bShowMsg == true)
             {

@@ -1127,7 +1127,7 @@ public class PlatformManager : MonoBehaviour {
                     SetInAppState(InappState.Lock);
                 }
 
-                InAppMgr.mtd_addReceipt(pid, receipt);
+                InAppMgr.AddReceipt(pid, receipt);
                 if (InAppMgr.receipts.Count == 1)
                 {
                     RequestNextReceiptCash();

@@ -995,6 +995,7 @@ public class PlayerInfo
     public bool m_bGetAttackHistory;   // the reply filled the attack list (else the defence list)
     public int m_unreadBattleCount;
     public bool m_isRevenge;           // the next enemy-state request is a revenge
+    public bool m_bIsRevenge { get { return m_isRevenge; } set { m_isRevenge = value; } }
     public int m_iTargetID;            // pve map being attacked
 
     // Headquarters of the player shown when it is not my own world.

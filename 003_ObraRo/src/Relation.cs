@@ -28,7 +28,9 @@ public enum Relation
 	RELATION_ENEMY = ENEMY,
 	ENEMIES = ENEMY,
 
-	FRIEND = 2,
+	// The player's own side: new buildings spawn as FRIEND, huts are found as cAlliance and
+	// IsServerItem/LoadZone name the same objects MINE/OWN.
+	FRIEND = ME,
 	FRIENDS = FRIEND,
 	RLTN_FRIEND = FRIEND,
 	RELATION_FRIEND = FRIEND,

@@ -179,11 +179,11 @@ public class RscSilo : AIBuilding
             return false;
 
         //building under construction or upgrade
-        if (currentState.Equals(AIBuildingStates.WARINTERRUPT))
+        if (currentState.Equals(AIBuildingStates.BUpgrade))
             return false;
 
         //check if rsc type match the refine task
-        if (currentState.Equals(AIBuildingStates.INWORKQ_REFINE))
+        if (currentState.Equals(AIBuildingStates.BUpgradeGachaItem))
         {
             // While refining, the silo accepts only stock whose working item has the same class
             // type as this silo.

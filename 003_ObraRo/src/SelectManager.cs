@@ -1093,7 +1093,7 @@ public class SelectManager : MonoBehaviour {
 		bool bBombReChargeToAll = false;
 		if(m_CurrentTarget != null) {
 			if(AIHelper.IsCheckTrap( m_CurrentTarget.m_AIRecord.m_ObjectClassType )) {
-				if( (int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBreak ) {
+				if( (int)m_CurrentTarget._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBroken ) {
 					bBombReCharge = true;
 					iOptionSelectCount += 1;
 
@@ -1225,7 +1225,7 @@ public class SelectManager : MonoBehaviour {
 		bool bGuildChat = false;
 		if( objtype == ObjectTypeEnum.GUILDHOUSE && m_CurrentTarget._AIstate != null ) {
 			AIBuilding.AIBuildingStates stateEnum = (AIBuilding.AIBuildingStates)(int)m_CurrentTarget._AIstate.currentState;
-			if( stateEnum != AIBuilding.AIBuildingStates.BSelfBuild && stateEnum != AIBuilding.AIBuildingStates.BNone ) {
+			if( stateEnum != AIBuilding.AIBuildingStates.BSelfBuild && stateEnum != AIBuilding.AIBuildingStates.BSpawnWaitFromServer ) {
 				bGuildMenu = true;
 				iOptionSelectCount += 1;
 
@@ -1831,7 +1831,7 @@ public class SelectManager : MonoBehaviour {
 				if(kv.Value.m_AIO != null) {
 					if(AIHelper.IsCheckTrap( kv.Value.m_AIO.m_AIRecord.m_ObjectClassType ) ) {
 						if(kv.Value.m_AIO._AIstate != null) {
-							if((int)kv.Value.m_AIO._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBreak) {
+							if((int)kv.Value.m_AIO._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBroken) {
 								trapList.Add(kv.Value.m_AIO);
 							}
 						}
@@ -3403,7 +3403,7 @@ public class SelectManager : MonoBehaviour {
 			if(kv.Value.m_AIO != null) {
 				if(AIHelper.IsCheckTrap( kv.Value.m_AIO.m_AIRecord.m_ObjectClassType ) ) {
 					if(kv.Value.m_AIO._AIstate != null) {
-						if((int)kv.Value.m_AIO._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBreak) {
+						if((int)kv.Value.m_AIO._AIstate.currentState == (int)AIBuilding.AIBuildingStates.BBroken) {
 							brokenTamps.Add(kv.Value.m_AIO);
 						}
 					}

@@ -155,6 +155,14 @@ public static class InAppMgr
 		return receiptCount;
 	}
 
+	/// <summary>A store receipt for the product pid (OnRecvPurchase): its data goes to the server.</summary>
+	static public int AddReceipt(string pid, string receiptData)
+	{
+		int id = mtd_addReceipt(receiptData, string.Empty);
+		receipts[receipts.Count - 1].pid = pid;
+		return id;
+	}
+
 	static public void	mtd_removeReceiptWithId(int Id)
 	{
 		for (int i = 0; i < receipts.Count; i++)

@@ -47,6 +47,8 @@ namespace GameServer
         public void Run()
         {
             m_Server.Log("[tcp] client connected");
+            int beat = m_Server.HeartbeatSeconds * 1000;
+            System.Threading.Timer heartbeat = beat > 0 ? new System.Threading.Timer(_ => SendHeartbeat(), null, beat, beat) : null;
             try
             {
                 byte[] header = new byte[HeaderSize];
@@ -68,6 +70,7 @@ namespace GameServer
             {
                 m_Server.Log("[tcp] connection error " + e.Message);
             }
+            if (heartbeat != null) heartbeat.Dispose();
             m_Server.Log("[tcp] client closed");
             Close();
             m_Server.Forget(this);
@@ -257,6 +260,22 @@ namespace GameServer
             using (MemoryStream ms = new MemoryStream(packet, HeaderSize, packet.Length - HeaderSize))
             {
                 return m_Model.DeserializeWithLengthPrefix(ms, null, type, PrefixStyle.Fixed32, 0);
+            }
+        }
+
+        /// <summary>
+        /// A heartbeat (1950): its first body byte is the sequence it goes out with, which the client
+        /// takes over (UnityAsyncTcp.SetSocketSeq) before it answers (1901).
+        /// </summary>
+        public void SendHeartbeat()
+        {
+            try
+            {
+                lock (m_SendLock) SendRaw(1950, new byte[] { m_SendSeq });
+            }
+            catch (Exception e)
+            {
+                m_Server.Log("[tcp] heartbeat not sent (" + e.Message + ")");
             }
         }
 

@@ -188,7 +188,7 @@ namespace GameServer
             };
             foreach (Building b in p.Buildings)
             {
-                info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Level, RemainTime = b.RemainTime, Counter = b.Counter });
+                info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Level, RemainTime = b.RemainTime, Counter = p.CounterOf(b), Status = b.Status });
             }
             return info;
         }
@@ -200,14 +200,14 @@ namespace GameServer
             // objectId is the client's local id of the placed object; the client re-keys it with
             // CreateId(ownerAccountId, OWN, objectId), so ownerAccountId carries the new server id.
             SNPacketBuildBuildingResponse reply = new SNPacketBuildBuildingResponse { objectId = req.ObjId, level = 1 };
-            int gold = req.AddGold;
-            if (req.UseGem > p.Gem || gold > p.Gold)
+            // AddGold is the price in the resource UseResourceType names (RscTypeEnum: 0 gold, 1 lumber).
+            if (req.UseGem > p.Gem || req.AddGold > p.ResourceOf(req.UseResourceType))
             {
                 reply.errorCode = (int)RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
             p.Gem -= req.UseGem;
-            p.Gold -= gold;
+            p.AddResource(req.UseResourceType, -req.AddGold);
             Building b = p.Add(req.ObjType, 0, 0, 1);
             b.Busy = true;
             reply.ownerAccountId = (ulong)b.Id;
@@ -301,12 +301,14 @@ namespace GameServer
                 reply.ret = RET.FAILED;
                 return reply;
             }
-            if (req.IsGemReduce && req.ReduceGem > p.Gem)
+            // The price is in gems whatever IsGemReduce says (the client fills it with its upgrade
+            // flag, SelectManager.BuildingUpFinishNow, and takes the gems off its cash either way).
+            if (req.ReduceGem < 0 || req.ReduceGem > p.Gem)
             {
                 reply.ret = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
-            if (req.IsGemReduce) p.Gem -= req.ReduceGem;
+            p.Gem -= req.ReduceGem;
             b.Busy = false;
             b.RemainTime = 0;
             reply.ret = RET.RET_SUCCESS;

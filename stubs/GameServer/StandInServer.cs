@@ -36,10 +36,14 @@ namespace GameServer
         public List<PatchFile> PatchFiles = new List<PatchFile>();
         /// <summary>Folder DownloadFile/&lt;name&gt; serves from; null = none.</summary>
         public string PatchDir;
+        /// <summary>Folder of the web pages (terms, policy, notices) the client's web views show, by path; null = none.</summary>
+        public string WebDir;
         /// <summary>Notices (NoticePanel.Show): msgtype 1 text, 2 web.</summary>
         public List<Notice> Notices = new List<Notice>();
         /// <summary>The client's AES key (Aes.Instance.m_Key) for the packets it sends encrypted; null = none.</summary>
         public byte[] AesKey;
+        /// <summary>Seconds between the heartbeats (1950) each new connection sends; 0 = none.</summary>
+        public int HeartbeatSeconds;
         /// <summary>Purchases answer unpaid unless a test sets this.</summary>
         public bool PurchasesPaid = false;
 
@@ -191,6 +195,11 @@ namespace GameServer
                 }
                 status = 404;
                 json = "{}";
+            }
+            else if (WebDir != null && File.Exists(Path.Combine(WebDir, path.TrimStart('/'))))
+            {
+                contentType = "text/html; charset=utf-8";
+                return File.ReadAllBytes(Path.Combine(WebDir, path.TrimStart('/')));
             }
             else
             {

@@ -14,6 +14,8 @@ namespace GameServer
         {
             new[] { 9, 20, 20, 1 },   // CASTLE
             new[] { 14, 26, 20, 1 },  // HUT
+            new[] { 1200, 14, 20, 1 }, // RSC_SILO_GOLD: the client counts the gold held in its gold silos
+            new[] { 1202, 14, 26, 1 }, // RSC_SILO_LUMBER (warehouse): the lumber held
         };
 
         public Player Find(string loginId)
@@ -105,6 +107,19 @@ namespace GameServer
             return null;
         }
 
+        /// <summary>
+        /// What a silo holds as the client counts it (the sum of its silos' counters is the player's
+        /// gold or lumber): the player's amount shared among the silos of the kind, the first taking
+        /// the remainder. Other buildings keep their own counter (a mine's gathered amount).
+        /// </summary>
+        public int CounterOf(Building b)
+        {
+            int amount = b.Type == 1200 ? Gold : b.Type == 1202 ? Elixir : -1;
+            if (amount < 0) return b.Counter;
+            List<Building> silos = Buildings.FindAll(o => o.Type == b.Type);
+            return amount / silos.Count + (silos[0] == b ? amount % silos.Count : 0);
+        }
+
         public int CastleLevel()
         {
             foreach (Building b in Buildings)
@@ -114,6 +129,17 @@ namespace GameServer
 
         /// <summary>Resources beyond gold, lumber and gems (food, medals), by RscTypeEnum.</summary>
         public Dictionary<int, int> OtherResources = new Dictionary<int, int>();
+
+        /// <summary>The amount of a resource by RscTypeEnum (0 gold, 1 lumber, 2 cash/gems, others kept apart).</summary>
+        public int ResourceOf(int rscType)
+        {
+            int n;
+            if (rscType == 0) return Gold;
+            if (rscType == 1) return Elixir;
+            if (rscType == 2) return Gem;
+            OtherResources.TryGetValue(rscType, out n);
+            return n;
+        }
 
         /// <summary>Adds amount of a resource by RscTypeEnum (0 gold, 1 lumber, 2 cash/gems, others kept apart).</summary>
         public void AddResource(int rscType, int amount)
@@ -139,7 +165,12 @@ namespace GameServer
         public int Level;
         /// <summary>Construction or upgrade under way.</summary>
         public bool Busy;
+        /// <summary>The work under way is an upgrade (else the construction).</summary>
+        public bool Upgrading;
         public int RemainTime;
         public int Counter;
+
+        /// <summary>The client's state of the building (AIBuilding.AIBuildingStates): BSelfBuild 2, BIdle 3, BUpgrade 21.</summary>
+        public uint Status { get { return Busy ? (Upgrading ? 21u : 2u) : 3u; } }
     }
 }

@@ -214,11 +214,25 @@ namespace UnityEngine
             this.url = url;
             task = Run(url, postData, headers);
         }
-        WWW(string url, string cacheFile)
+        WWW(string url, string cacheFile, uint crc = 0)
         {
             this.url = url;
             this.cacheFile = cacheFile;
+            this.crc = crc;
             task = File.Exists(cacheFile) ? ReadFile(cacheFile) : Run(url, null, null);
+        }
+        readonly uint crc;
+
+        /// <summary>CRC-32 (the zip polynomial) of data, as a bundle's crc is given (the host lists its bundles' crc with it).</summary>
+        public static uint Crc32(byte[] data)
+        {
+            uint c = 0xFFFFFFFF;
+            foreach (byte b in data)
+            {
+                c ^= b;
+                for (int k = 0; k < 8; k++) c = (c >> 1) ^ (0xEDB88320 & (uint)-(int)(c & 1));
+            }
+            return ~c;
         }
 
         async Task Run(string url, byte[] postData, Hashtable headers)
@@ -244,6 +258,8 @@ namespace UnityEngine
                     result = await response.Content.ReadAsByteArrayAsync();
                     if (!response.IsSuccessStatusCode) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
                 }
+                if (failure == null && crc != 0 && Crc32(result) != crc)
+                    failure = "CRC Mismatch. Provided " + crc.ToString("x") + ", calculated " + Crc32(result).ToString("x") + " from data. Will not load AssetBundle '" + url + "'";
                 if (failure == null && cacheFile != null)
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(cacheFile));
@@ -260,7 +276,8 @@ namespace UnityEngine
 
         /// <summary>An asset bundle from the cache when this url and version were downloaded before, else downloaded and cached.</summary>
         public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url, Caching.FileFor(url, version));
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) => LoadFromCacheOrDownload(url, version);
+        /// <summary>As above; a crc other than 0 must be the CRC-32 of the bundle's bytes, else it is refused (error, not cached).</summary>
+        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) => new WWW(url, Caching.FileFor(url, version), crc);
 
         public string url { get; }
         public bool isDone => task.IsCompleted;

@@ -34,3 +34,98 @@ public class BattleTests
         Assert.Equal(0, manager.m_CurLevelNo);
     }
 }
+
+namespace ObraRo.Tests
+{
+    [Collection("Engine")]
+    public class BattleJobTests
+    {
+        /// <summary>The texts of the client's notice messages (MyUIManager.CreateMsgBox).</summary>
+        static string[] Notices()
+        {
+            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(UnityEngine.Object.FindObjectsOfType<UIMsgBox>(),
+                m => m.name.StartsWith("NoticeMsg_")), m => m.m_LabelMsg.GetComponent<UILabel>().text));
+        }
+
+        /// <summary>The player acts once the village's loading clouds are gone.</summary>
+        static void Settled(Village v)
+        {
+            Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+        }
+
+        [Fact]
+        public void Attack_SearchAnEnemyDeployUnitsAndStartTheWar()
+        {
+            Village.Run(v =>
+            {
+                // The army the camps hold goes into the attack deck.
+                MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
+                Settled(v);
+                MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+                Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+                // The server found another village (one it made from the world's data) and the client shows it.
+                GameServer.Player enemy = v.Player.WarEnemy;
+                Assert.NotNull(enemy);
+                Assert.IsType<BattleZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
+                Assert.NotNull(MyGameManager.instance.m_ActivePlayer.m_CombatResult);
+                Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE));
+
+                // The first unit put down starts the war.
+                int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+                for (int i = 0; i < 3; i++)
+                    MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+                Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
+                Assert.True(v.Player.WarStarted);
+                Assert.Equal(0, MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList[knight].m_CurUnitCount);
+                Assert.Equal(3, MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Count);
+            });
+        }
+
+        [Fact]
+        public void Attack_WithoutUnits_TheClientSaysSo()
+        {
+            Village.Run(v =>
+            {
+                Settled(v);
+                MyUIManager.instance.m_GameMenuManager.OnClickOpenAttackWindow();
+                Assert.True(v.Until(() => System.Array.IndexOf(Notices(), Localization.instance.Get("Confirm_SearchEnemy_NoUnit")) >= 0, 30));
+                Assert.False(MyUIManager.instance.AttackWin.gameObject.activeSelf);
+            });
+        }
+
+        [Fact]
+        public void Revenge_OnAnEnemyTheServerDoesNotKnow_TheClientSaysSoAndStaysHome()
+        {
+            Village.Run(v =>
+            {
+                Settled(v);
+                MyUIManager.instance.m_GameMenuManager.SearchEnemy(true, 987654, 0, 0, 0);
+                Assert.True(v.Until(() => System.Array.IndexOf(Notices(), Localization.instance.Get("ERR_Packet_Fail_SearchEnemy")) >= 0, 900));
+                Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
+                Assert.Null(v.Player.WarEnemy);
+            });
+        }
+        [Fact]
+        public void Pve_TheMapListThenReadyTheMapFromItsFile() => Village.Run(v =>
+        {
+            v.Player.ClearedPveMaps.Add(1);
+            Settled(v);
+            // The map list's request: which maps are cleared.
+            GamePacketSend.instance.ReqPveClearList();
+            Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_MapClearList.ContainsKey(1)));
+            // Attacking map 1 (as PveMapListWindow.OnClickAttack does): the client sends its map file's
+            // MD5, the server answers from the same file.
+            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
+            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
+            bool okk = v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900);
+            lock (v.Log) foreach (string l in v.Log) System.Console.WriteLine("SRV " + l);
+            foreach (var o in PveMapFileManager.instance.m_MapMaxInfo.info.Objects) System.Console.WriteLine("SRV obj " + (global::ObjectTypeEnum)o.Type + " " + MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData((global::ObjectTypeEnum)o.Type)?.m_ObjectClassType);
+            foreach (var kv in IsoMapManager.instance.m_IsoObjectManager.GetObjectDict()) System.Console.WriteLine("SRV map " + kv.Value.m_AIO.m_AIRecord.m_ObjectTypeEnum + " " + kv.Value.m_AIO.m_AIRecord.m_ObjectClassType);
+            System.Console.WriteLine("SRV state " + MyGameManager.instance.GameStage.currentState + " zone " + MyGameManager.instance.m_ActivePlayer.m_Zone.GetType().Name + " target " + MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_iTargetID);
+            Assert.True(okk);
+            Assert.Equal(1, v.Player.PveMap);
+            Assert.IsType<PveAttackZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
+            Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE));
+        });
+    }
+}

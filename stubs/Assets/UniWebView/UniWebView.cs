@@ -1,6 +1,8 @@
 // Stand-in of the UniWebView asset: Load fetches the page at url in the background and reports the
 // result through OnLoadComplete on a later frame (showing the view when autoShowWhenLoadComplete);
-// the page itself is not drawn.
+// the page itself is not drawn. Every page comes from this machine: the host (LocalServer, set by
+// the start to the stand-in server's HTTP) answers the url's path and query, never the address the
+// url names.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -48,9 +50,13 @@ public class UniWebView : MonoBehaviour
 
 	public bool IsShown { get { return shown; } }
 
+	/** The base every page is fetched from ("http://127.0.0.1:port/"); none set, no page loads */
+	public static string LocalServer;
+
 	public void Load () {
 		try {
-			loading = http.GetAsync (url);
+			if (string.IsNullOrEmpty (LocalServer)) throw new InvalidOperationException ("no local server for web views (UniWebView.LocalServer)");
+			loading = http.GetAsync (LocalServer.TrimEnd ('/') + new Uri (url).PathAndQuery);
 		}
 		catch (Exception e) {
 			loading = Task.FromException<HttpResponseMessage> (e);

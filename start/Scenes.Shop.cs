@@ -1,0 +1,38 @@
+// The shop's scene links (mainui): the shop window the interface holds (MyUIManager.m_ShopWinGO)
+// with its category tabs, its list of entries and the entry it copies, as the scene holds them.
+using System;
+using UnityEngine;
+
+namespace ObraRoStart
+{
+    public static partial class Scenes
+    {
+        static partial void WireShop(string scene, Func<string, GameObject> find)
+        {
+            if (scene != "mainui" || find("MyUIManager") == null) return; // kept from an earlier load
+            MyUIManager ui = find("MyUIManager").GetComponent<MyUIManager>();
+            Shop shop = ui.m_ShopWinGO.AddComponent<Shop>();
+            Wire(shop);
+            // The list's camera: a viewport and a camera dragged over the entries.
+            shop.m_ListCarmeraGO.AddComponent<Camera>();
+            shop.m_ListCarmeraGO.AddComponent<UICamera>();
+            Wire(shop.m_ListCarmeraGO.AddComponent<UIViewport>());
+            Wire(shop.m_ListCarmeraGO.AddComponent<UIDraggableCameraEx>());
+            ui.m_ShopWinGO.SetActive(false);
+            // One tab a category, each a selection button; the entry copied per row is a ShopItemBase.
+            foreach (ShopCategory category in new[] { ShopCategory.SHOP_CATEGORY_CASH, ShopCategory.SHOP_CATEGORY_STAMINA,
+                ShopCategory.SHOP_CATEGORY_BUILDING, ShopCategory.SHOP_CATEGORY_BUILDING_DEFENCE })
+            {
+                GameObject tab = new GameObject("Tab_" + category);
+                tab.transform.parent = ui.m_ShopWinGO.transform;
+                Wire(tab.AddComponent<UISelectionButton>());
+                shop.m_ListTabBtnGOs.Add(tab);
+                shop.m_ListTabCategory.Add(category);
+            }
+            shop.m_ItemTableGO.AddComponent<UITable>();
+            Wire(shop.m_ItemGO.AddComponent<ShopItemBase>());
+            // The gacha's flying icons go under the fly panel's "icons".
+            new GameObject("icons").transform.parent = ui.m_GachaFlyPanel.transform;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+// The village's scene links: the object layer's mode (main); the interface camera, the select menu and the huds the
+// village's scripts reach, as the scene holds them.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+namespace ObraRoStart
+{
+    public static partial class Scenes
+    {
+        static partial void WireVillage(string scene, Func<string, GameObject> find)
+        {
+            if (scene == "login")
+            {
+                // The confirmation with a price (MyUIManager.CreateUseRscWindow: finish now, cancel an upgrade).
+                MsgBoxManager boxes = find("UITopMsgBoxRoot").GetComponent<MsgBoxManager>();
+                if (boxes.m_MsgSimpleWin.GetComponent<OKSimpleWindow>() == null) Wire(boxes.m_MsgSimpleWin.AddComponent<OKSimpleWindow>());
+                return;
+            }
+            if (scene == "main")
+            {
+                // The game's object layer places and moves objects by touch (not a map editor mode).
+                find("IsoMapManager").GetComponentInChildren<IsoObjectLayer>(true).m_ObjectEditMode = ObjectEditModeEnum.NORMAL;
+                return;
+            }
+            if (scene != "mainui") return;
+            MyUIManager ui = find("MyUIManager").GetComponent<MyUIManager>();
+            // The interface camera: named UICamera (OverlayManager finds it by name), a camera that
+            // draws the interface layer 8 (GestureManager finds it by layer).
+            GameObject uiCamera = ui.m_GameUICamera;
+            uiCamera.name = "UICamera";
+            uiCamera.layer = 8;
+            uiCamera.AddComponent<Camera>().cullingMask = 1 << 8;
+            // The select menu's buttons and labels are objects of the scene (its object fields are
+            // set by the game: what is selected or being built).
+            foreach (FieldInfo f in typeof(SelectManager).GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (f.FieldType == typeof(GameObject) && f.GetValue(ui.m_SelectManager) == null)
+                    f.SetValue(ui.m_SelectManager, Placeholder(f.FieldType, "SelectManager." + f.Name, ui.m_SelectManager.transform));
+            // The building window (upgrade, enchant) is the scene's object m_BuildingWinGO.
+            if (ui.m_BuildingWinGO.GetComponent<BuildingEnchantWindow>() == null)
+            {
+                BuildingEnchantWindow win = ui.m_BuildingWinGO.AddComponent<BuildingEnchantWindow>();
+                Wire(win);
+                // Its parts carry their widgets.
+                foreach (var (go, t) in new (GameObject, Type)[] {
+                    (win.m_BeforeItemIcon, typeof(GachaItemIcon)), (win.m_AfterItemIcon, typeof(GachaItemIcon)),
+                    (win.m_CandidateItemDragPanel, typeof(UIScrollView)), (win.m_UnlockItemsScrollView, typeof(UIScrollView)),
+                    (win.m_CompareGages, typeof(InfoGages)), (win.m_CompareStatInfos, typeof(CompareStatInfo)),
+                    (win.m_ParentOfUpgradeTime, typeof(ArrangeNguiWidget)), (win.m_ReduceTimeCostUIGO, typeof(ResourceCostUI)),
+                    (win.m_UpgradeCostUIGO, typeof(ResourceCostUI)), (win.m_ReduceTimeSlider, typeof(GradualSlider)),
+                    (win.m_WindowBody, typeof(TweenScale)) })
+                    if (go != null && go.GetComponent(t) == null) Wire(go.AddComponent(t));
+            }
+            // The pick lock over the huds is a plain popup window.
+            Wire(ui.m_LockHUDPickingWinGO.AddComponent<BasePopupWindow>());
+        }
+    }
+}

@@ -1,0 +1,256 @@
+// Stand-in of the game's servers: the shop (items, shields, stamina, medals bought for gems, gold
+// or lumber), the gacha, the items the player keeps and sells, and store purchases of gems. Prices
+// are the server's own list (the client shows the same rows of ShopItemXmlDb).
+using System;
+using System.Collections.Generic;
+using GameProtocol;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        /// <summary>Shield end (UTC); none when in the past.</summary>
+        public DateTime ShieldEnd;
+        public int Stamina;
+        /// <summary>Items the player keeps (bought, drawn from the gacha), by their id.</summary>
+        public List<Item> Items = new List<Item>();
+        private int m_NextItemId = 1;
+
+        public Item AddItem(int group, int type, int level)
+        {
+            Item item = new Item { Id = m_NextItemId++, Group = group, Type = type, Level = level };
+            Items.Add(item);
+            return item;
+        }
+
+        public Item FindItem(int id)
+        {
+            foreach (Item i in Items)
+                if (i.Id == id) return i;
+            return null;
+        }
+    }
+
+    public class Item
+    {
+        public int Id;
+        /// <summary>ObjectGroupEnum, ObjectTypeEnum and level of the item.</summary>
+        public int Group;
+        public int Type;
+        public int Level;
+    }
+
+    /// <summary>A shop row: its price (gems, gold, lumber) and what it gives (seconds of shield, stamina, medals).</summary>
+    public class ShopRow
+    {
+        public int Gem, Gold, Lumber, Gives;
+        /// <summary>ObjectGroupEnum of an item the row sells (0: none, the row gives Gives).</summary>
+        public int Group;
+        /// <summary>What the player gets back for one such item: gems (ObjectLevelXmlDb m_CashForSell).</summary>
+        public int SellGem;
+
+        public int Price(int rscType) { return rscType == 0 ? Gold : rscType == 1 ? Lumber : rscType == 2 ? Gem : -1; }
+    }
+
+    public static partial class Handlers
+    {
+        /// <summary>The shop's rows by ObjectTypeEnum.</summary>
+        public static readonly Dictionary<int, ShopRow> ShopRows = new Dictionary<int, ShopRow>
+        {
+            { 1407, new ShopRow { Gem = 10, Gives = 86400 } },     // ITEM_SHIELD_1DAY: a day of shield
+            { 1411, new ShopRow { Gem = 5, Gives = 5 } },          // ITEM_STAMINA_5
+            { 1416, new ShopRow { Gem = 15, Gives = 20 } },        // ITEM_TOKEN_20: twenty medals
+            { 1400, new ShopRow { Gem = 20, Group = 7 } },         // ITEM_ENCHANTCRYSTAL, an ITEM
+            { 2400, new ShopRow { Gem = 30, Group = 11, SellGem = 10 } }, // WARRIORHERO, a HERO
+        };
+
+        static partial void AddShop()
+        {
+            s_Table[(int)PROTODEF.BUYCASHSHIELD_REQ] = BuyShield;
+            s_Table[(int)PROTODEF.SHOPBUYITEM_REQ] = ShopBuyItem;
+            s_Table[(int)PROTODEF.PURCHASE_STAMINA_REQ] = PurchaseStamina;
+            s_Table[(int)PROTODEF.PURCHASE_MEDAL_REQ] = PurchaseMedal;
+            s_Table[(int)PROTODEF.RUNGACHA_REQ] = RunGacha;
+            s_Table[(int)PROTODEF.SELLGACHAITEM_REQ] = SellItem;
+            // Replaces the answer of Handlers.cs, which took no gems in: a paid receipt's gems.
+            s_Table[(int)PROTODEF.PURCHASE_CASH_REQ] = PurchaseCashReceipt;
+        }
+
+        static bool Pay(Player p, int gem, int gold, int lumber)
+        {
+            if (gem < 0 || gold < 0 || lumber < 0 || gem > p.Gem || gold > p.Gold || lumber > p.Elixir) return false;
+            p.Gem -= gem;
+            p.Gold -= gold;
+            p.Elixir -= lumber;
+            return true;
+        }
+
+        /// <summary>A shield for gems: it lasts its row's seconds from now (or from the end of the one on).</summary>
+        private static object BuyShield(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            BUYCASHSHIELD_cs_REQ req = conn.Read<BUYCASHSHIELD_cs_REQ>(packet);
+            ShopRow row;
+            if (!ShopRows.TryGetValue(req.Id, out row)) return new SNBuyCashShieldResponse { ret = (int)RET.FAILED };
+            if (!Pay(p, row.Gem, row.Gold, row.Lumber)) return new SNBuyCashShieldResponse { ret = (int)RET.ERR_Packet_NotEnough_Rsc };
+            DateTime now = DateTime.UtcNow;
+            p.ShieldEnd = (p.ShieldEnd > now ? p.ShieldEnd : now).AddSeconds(row.Gives);
+            return new SNBuyCashShieldResponse { ret = (int)RET.RET_SUCCESS, shield_time = (int)(p.ShieldEnd - now).TotalSeconds };
+        }
+    
+        /// <summary>
+        /// An item of the shop (Shop.TryBuyShopItem: ObjId carries its level, BuyCount the price the
+        /// client paid in RscType, RscTypeEnum): the price must be the row's; the item goes to the
+        /// player's items.
+        /// </summary>
+        private static object ShopBuyItem(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            SHOPBUYITEM_cs_REQ req = conn.Read<SHOPBUYITEM_cs_REQ>(packet);
+            SNShopBuyItemResponse reply = new SNShopBuyItemResponse();
+            ShopRow row;
+            if (!ShopRows.TryGetValue(req.ObjType, out row) || row.Group == 0 || row.Price(req.RscType) != req.BuyCount)
+            {
+                reply.RetCode = RET.FAILED;
+                return reply;
+            }
+            if (!Pay(p, req.RscType == 2 ? row.Gem : 0, req.RscType == 0 ? row.Gold : 0, req.RscType == 1 ? row.Lumber : 0))
+            {
+                reply.RetCode = RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            Item item = p.AddItem(row.Group, req.ObjType, Math.Max(req.ObjId, 1));
+            reply.NewItem = new SNShopBuyItemResponse.NewItemRecord { ItemObjectId = item.Id, ItemObjectGroup = item.Group, ItemObjectType = item.Type, ItemObjectTypeVariable = item.Level };
+            reply.IsNewObject = true;
+            reply.RetCode = RET.RET_SUCCESS;
+            return reply;
+        }
+    
+        // Stamina and medals: Shop.TryBuyShopItem sends the row's type in id, then the gems, gold
+        // and lumber it took off (in Type, UseGem, UseGold). The client has taken the gems off
+        // already; the reply's Cash is what it still has to add (the difference to the row's price).
+
+        private static object PurchaseStamina(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            PURCHASE_STAMINA_cs_REQ req = conn.Read<PURCHASE_STAMINA_cs_REQ>(packet);
+            SNPurchaseStaminaResponse reply = new SNPurchaseStaminaResponse { Stamina = p.Stamina };
+            ShopRow row;
+            if (!ShopRows.TryGetValue(req.id, out row)) { reply.Result = RET.FAILED; return reply; }
+            if (!Pay(p, row.Gem, row.Gold, row.Lumber)) { reply.Result = RET.ERR_Packet_NotEnough_Rsc; return reply; }
+            p.Stamina += row.Gives;
+            reply.Stamina = p.Stamina;
+            reply.Cash = req.Type - row.Gem;
+            reply.Result = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        private static object PurchaseMedal(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            PURCHASE_MEDAL_cs_REQ req = conn.Read<PURCHASE_MEDAL_cs_REQ>(packet);
+            SNPurchaseMedalResponse reply = new SNPurchaseMedalResponse { Gacha = p.GachaToken };
+            ShopRow row;
+            if (!ShopRows.TryGetValue(req.id, out row)) { reply.Result = RET.FAILED; return reply; }
+            if (!Pay(p, row.Gem, row.Gold, row.Lumber)) { reply.Result = RET.ERR_Packet_NotEnough_Rsc; return reply; }
+            p.GachaToken += row.Gives;
+            reply.Gacha = p.GachaToken;
+            reply.Cash = req.Type - row.Gem;
+            reply.Result = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>What the gacha gives, by GachaTypeEnum: heroes (GACHA_NORMAL 6, GACHA_PREMIUM 5) or items (GACHA_ITEM 4, GACHA_PREMIUM_ITEM 7), as (group, type).</summary>
+        public static readonly Dictionary<int, int[][]> GachaPools = new Dictionary<int, int[][]>
+        {
+            { 4, new[] { new[] { 7, 1400 } } },                       // ITEM: ITEM_ENCHANTCRYSTAL
+            { 7, new[] { new[] { 7, 1400 } } },
+            { 6, new[] { new[] { 11, 2400 }, new[] { 11, 2401 } } },  // HERO: WARRIORHERO, ARCHERHERO
+            { 5, new[] { new[] { 11, 2400 }, new[] { 11, 2401 } } },
+        };
+
+        static readonly Random s_Gacha = new Random();
+
+        /// <summary>
+        /// The gacha (GachaRunWindow: bRollUpperLimit for a premium draw paid in gems, itemId the
+        /// gems taken off, cost the GachaTypeEnum, rollBonus for ten draws charged as nine). A
+        /// normal draw is paid in medals: 30 a hero, 15 an item; a premium one in gems: 300, 150.
+        /// </summary>
+        private static object RunGacha(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            RUNGACHA_cs_REQ req = conn.Read<RUNGACHA_cs_REQ>(packet);
+            SNRunGachaResponse reply = new SNRunGachaResponse { nMyGachaToken = p.GachaToken };
+            int[][] pool;
+            if (!GachaPools.TryGetValue(req.cost, out pool)) { reply.ret = RET.FAILED; return reply; }
+            bool item = req.cost == 4 || req.cost == 7;
+            int draws = req.rollBonus ? 10 : 1;
+            int price = (req.bRollUpperLimit ? (item ? 150 : 300) : (item ? 15 : 30)) * (req.rollBonus ? 9 : 1);
+            if (req.bRollUpperLimit ? price > p.Gem : price > p.GachaToken) { reply.ret = RET.ERR_Packet_NotEnough_Rsc; return reply; }
+            if (req.bRollUpperLimit) p.Gem -= price; else p.GachaToken -= price;
+            for (int i = 0; i < draws; i++)
+            {
+                int[] kind = pool[s_Gacha.Next(pool.Length)];
+                Item got = p.AddItem(kind[0], kind[1], 1);
+                reply.listGachaResult.Add(new SNRunGachaResponse.SNGachaResult { nKind = got.Group, nUID = got.Id, nType = got.Type, nLevel = got.Level, nX = 1 });
+            }
+            reply.nMyGachaToken = p.GachaToken;
+            reply.ret = RET.RET_SUCCESS;
+            return reply;
+        }
+    
+        /// <summary>The store's gem products (the client's InAppMgr catalogue): gems by the end of the product id.</summary>
+        public static readonly Dictionary<string, int> GemProducts = new Dictionary<string, int>
+        {
+            { ".300diamonds", 300 }, { ".550diamonds", 550 }, { ".1250diamonds", 1250 },
+            { ".2700diamonds", 2700 }, { ".7200diamonds", 7200 }, { ".16000diamonds", 16000 },
+        };
+
+        /// <summary>
+        /// A store receipt (PlatformManager.RequestNextReceiptCash: productCode is the client's
+        /// receipt id, receiptData the store's receipt with its productId). Unpaid unless
+        /// PurchasesPaid; a paid one's gems go to the player and the client learns of them by the
+        /// push SNPurchaseCashSuccessServerSend (903).
+        /// </summary>
+        private static object PurchaseCashReceipt(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            PURCHASE_CASH_cs_REQ req = conn.Read<PURCHASE_CASH_cs_REQ>(packet);
+            if (!server.PurchasesPaid) return new SNPurchaseCashResponse { ret = RET.FAILED };
+            string product = null;
+            try
+            {
+                using (System.Text.Json.JsonDocument doc = System.Text.Json.JsonDocument.Parse(req.receiptData ?? ""))
+                    if (doc.RootElement.ValueKind == System.Text.Json.JsonValueKind.Object && doc.RootElement.TryGetProperty("productId", out System.Text.Json.JsonElement id))
+                        product = id.GetString();
+            }
+            catch (System.Text.Json.JsonException) { }
+            int gems = 0;
+            foreach (KeyValuePair<string, int> g in GemProducts)
+                if (product != null && product.EndsWith(g.Key)) gems = g.Value;
+            if (gems == 0) return new SNPurchaseCashResponse { ret = RET.ERR_PURCHASE_EMPTY_RECEIPT };
+            p.Gem += gems;
+            server.Log("[tcp] PURCHASE_CASH_REQ: " + product + " paid, " + gems + " gems");
+            conn.Send(903, new SNPurchaseCashSuccessServerSend { Result = RET.RET_SUCCESS, KeyUseCount = req.productCode, Cash = gems });
+            return new SNPurchaseCashResponse { ret = RET.RET_SUCCESS };
+        }
+    
+        /// <summary>
+        /// Sells an item (SellWindow: GachaId the item, ItemId the price asked, ResourceType,
+        /// ReturnResourceValue the count): the price must be the row's; the reply carries the
+        /// resource's new total.
+        /// </summary>
+        private static object SellItem(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            SELLGACHAITEM_cs_REQ req = conn.Read<SELLGACHAITEM_cs_REQ>(packet);
+            SNSellGachaItemResponse reply = new SNSellGachaItemResponse { eGachaItemID = req.GachaId, eObjGroup = req.ResourceType };
+            Item item = p.FindItem(req.GachaId);
+            ShopRow row;
+            if (item == null || req.ReturnResourceValue != 1 || !ShopRows.TryGetValue(item.Type, out row) || row.SellGem == 0 || req.ResourceType != 2 || req.ItemId != row.SellGem)
+            {
+                reply.eRes = RET.FAILED;
+                return reply;
+            }
+            p.Items.Remove(item);
+            p.Gem += row.SellGem;
+            reply.eSellItemIDCount = 1;
+            reply.eMineral_GN = p.Gem;
+            reply.eRes = RET.RET_SUCCESS;
+            return reply;
+        }
+    }
+}

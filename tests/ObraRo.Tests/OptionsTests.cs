@@ -1,0 +1,190 @@
+using System.Linq;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using Xunit;
+
+namespace ObraRo.Tests
+{
+    [Collection("Engine")]
+    public class OptionsTests
+    {
+        static AIObject Building(global::ObjectTypeEnum type)
+        {
+            return MyGameManager.instance.m_ActivePlayer.GetIsoObjMapT(type).Values.First().m_AIO;
+        }
+
+        [Fact]
+        public void TutorialStepsAdvanceWithThePlayerAndTheServerIsTold() => Village.Run(v =>
+        {
+            // On a phone the tutorials play; touching the castle starts the hut tutorial.
+            MyGameManager.instance.m_PlayTutorialOnMobile = true;
+            NewTutorialManager tutor = MyUIManager.instance.m_NewTutorialMgr;
+            MyUIManager.instance.m_SelectManager.RegisterSelected(Building(global::ObjectTypeEnum.CASTLE));
+            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("TUTORIAL_START_TYPE_REQ"))));
+            Assert.True(tutor.IsRunningTutorrial());
+            Assert.Equal((ulong)TutorialTypeEnum.FORCED_BUILD_HUT, v.Player.CompleteTutorials);
+            // Step 0 talks; tapped, it waits for the hut; touching it moves on to the last step, which ends the tutorial.
+            tutor.m_TutorGOList[0].transform.GetChild(0).gameObject.SendMessage("OnClick");
+            MyUIManager.instance.m_SelectManager.RegisterSelected(Building(global::ObjectTypeEnum.HUT));
+            Assert.True(v.Until(() => !tutor.IsRunningTutorrial()));
+            Assert.True(tutor.m_TutorGOList[0].GetComponent<NewTutorial>().IsComplete());
+            // The select menu's tutorial button asks first; agreed, the server counts all tutorials done.
+            MyUIManager.instance.m_SelectManager.OnResetTutorial();
+            PopupSpecialWindow box = Object.FindObjectsOfType<PopupSpecialWindow>().First(w => w.m_ForcedFinishForTutorialReqWindow.activeSelf);
+            box.SendMessage("OnOKBtn", box.gameObject);
+            Assert.True(v.Until(() => v.Player.CompleteTutorials == ulong.MaxValue));
+        });
+
+        [Fact]
+        public void OptionsAreKeptInPlayerPrefsAndApplied() => Village.Run(v =>
+        {
+            // The menu's option button opens the popup.
+            MyUIManager.instance.OpenOptionPopupWindow(null);
+            OptionPopupWindow popup = MyUIManager.instance.mOptionWin;
+            // It opens on the account tab: a guest is offered the sign-in, not the sign-out.
+            OptionAccountWindow account = popup.m_OptionAccountWindow.GetComponent<OptionAccountWindow>();
+            Assert.True(account.m_BtnHiveLogin.activeSelf);
+            Assert.False(account.m_BtnHiveLogout.activeSelf);
+            popup.OnClickOptionTab();
+            OptionWindow body = popup.m_OptionWindowBody.GetComponent<OptionWindow>();
+            AudioSource music = MyAudioManager.audioManager.transform.GetChild(0).GetComponent<AudioSource>();
+            Assert.True(music.isPlaying);
+            // The buttons' messages: sound off mutes the listener, music off stops the town
+            // music, the next language is taken.
+            body.SendMessage("OnSoundOn", body.m_BtnSoundOnOff);
+            body.SendMessage("OnMusicOn", body.m_BtnMusicOnOff);
+            body.SendMessage("OnLangNextClick", body.gameObject);
+            Assert.True(v.Until(() => UIStaticData.m_CurLang == "Japanese"));
+            Assert.Equal(0, PlayerPrefs.GetInt("SoundOn", 1));
+            Assert.Equal(0f, AudioListener.volume);
+            Assert.Equal(0, PlayerPrefs.GetInt("MusicOn", 1));
+            Assert.False(music.isPlaying);
+            Assert.False(body.m_BtnMusicOnOff.GetComponent<UISelectionButton>().Selected);
+            Assert.Equal("Japanese", PlayerPrefs.GetString("CurLang"));
+            Assert.Equal("日本語", body.m_LabelCurLang.GetComponent<UILabel>().text);
+            Assert.False(NGUIText.doWrapText);
+        });
+
+        [Fact]
+        public void PatchCachesTheListedBundlesAndRefusesOneWhoseCrcDoesNotMatch() => Village.Alone(() =>
+        {
+            // The start, with the first listed bundle's crc off by one bit (it is fetched last).
+            GameServer.StandInServer server = new GameServer.StandInServer { Log = s => { } };
+            server.Start(0, 0);
+            try
+            {
+                ObraRoStart.Assets.Serve(server);
+                server.PatchFiles[0].Crc ^= 1;
+                ObraRoStart.Program.Run(server, 1500, () => Object.FindObjectsOfType<RMsgBox>().Any(b => b.m_Msg.GetComponent<UILabel>().text == Localization.Localize("FAIL_PATCH")));
+                // The others were fetched, checked and cached; the refused one is not, and the patch did not end.
+                Assert.NotEqual(PATCH.PATCH_END, ABundleLoader.s_Patch);
+                Assert.All(server.PatchFiles.Skip(1), f => Assert.True(Caching.IsVersionCached(PatchManager.GetDataUrl() + f.File, f.MinExeVersion)));
+                Assert.False(Caching.IsVersionCached(PatchManager.GetDataUrl() + server.PatchFiles[0].File, 1));
+                Assert.Contains(Object.FindObjectsOfType<RMsgBox>(), b => b.m_Msg.GetComponent<UILabel>().text == Localization.Localize("FAIL_PATCH"));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        });
+
+        [Fact]
+        public void PolicyAndTermsShowInTheWebViewsFromThisMachine() => Village.Run(v =>
+        {
+            // The option tab's privacy policy button opens the web view over its area.
+            MyUIManager.instance.OpenOptionPopupWindow(null);
+            MyUIManager.instance.mOptionWin.OnClickOptionTab();
+            OptionWindow body = MyUIManager.instance.mOptionWin.m_OptionWindowBody.GetComponent<OptionWindow>();
+            body.OnClickPrivacyPolicy();
+            Assert.True(v.Until(() => Object.FindObjectOfType<UniWebView>() != null && Object.FindObjectOfType<UniWebView>().IsShown));
+            // The page the code names came from the stand-in server, by its path and query.
+            Assert.Contains(v.Log, s => s.Contains("GET /news.php?m=policy -> 200"));
+            body.OnClickWebViewClose();
+            v.Until(() => false, 2);
+            Assert.Null(Object.FindObjectOfType<UniWebView>());
+            // The account tab's terms open in the web view window, also from this machine.
+            MyUIManager.instance.mOptionWin.OnClickAccountTab();
+            MyUIManager.instance.mOptionWin.m_OptionAccountWindow.GetComponent<OptionAccountWindow>().OnClickPrivacyPolicy();
+            Assert.True(v.Until(() => Object.FindObjectOfType<UniWebView>() != null && Object.FindObjectOfType<UniWebView>().IsShown));
+            Assert.Contains(v.Log, s => s.Contains("GET /terms/policy/view/M14 -> 200"));
+            Assert.True(MyUIManager.instance.WebViewWin.IsActivated());
+        });
+
+        [Fact]
+        public void PushListIsRegisteredSavedOnPauseAndReadBack() => Village.Run(v =>
+        {
+            // A castle upgrade of an hour registers its reminder, as AIBuilding does.
+            PushMsgManager push = MyUIManager.instance.m_CPushInfos;
+            AIObject castle = Building(global::ObjectTypeEnum.CASTLE);
+            push.RegisterPushMsg(castle, PushMsgInfoType.UpGrade, global::ObjectTypeEnum.CASTLE, 2);
+            push.ChangeRemainedTime(castle, 3600);
+            string file = PeldeRixSerializer.GetFilePath(PeldeRixSerializer.PushFileName);
+            System.DateTime before = System.DateTime.UtcNow.AddSeconds(-1);
+            // The app pauses: the reminder goes to the platform and the list to pushs.bytes.
+            MyUIManager.instance.gameObject.SendMessage("OnApplicationPause", true);
+            Assert.True(System.IO.File.GetLastWriteTimeUtc(file) >= before);
+            PushSerializeData saved = push.m_Data;
+            // Back in the app the list is read back from the file.
+            MyUIManager.instance.gameObject.SendMessage("OnApplicationPause", false);
+            Assert.NotSame(saved, push.m_Data);
+            PushMsgInfo info = push.m_Data.m_DicAIPushMsgIDs[castle.m_IO.m_UniqueId];
+            Assert.Equal(PushMsgInfoType.UpGrade, info.m_Type);
+            Assert.Equal(1, info.m_iPushID);
+            Assert.InRange(info.m_RemainedTime, 3500, 3600);
+        });
+
+        [Fact]
+        public void CombatResultAndMapCellsAreWrittenAndReadBack() => Village.Run(v =>
+        {
+            // A war cut off keeps its result in rcombatret.bytes (SecureStore) and says so in PlayerPrefs.
+            CombatResult result = new CombatResult { m_EnemyID = 7, m_Victory = true, m_RankPoint = 12 };
+            MyGameManager.instance.m_ActivePlayer.czm = result;
+            MyUIManager.instance.SaveWarRet(false);
+            Assert.True(System.IO.File.Exists(PeldeRixSerializer.GetFilePath(PeldeRixSerializer.CombatResultFileName)));
+            Assert.Equal(1, PlayerPrefs.GetInt("HaveCombatResult"));
+            // Back in the village the menu reads it back and sends it again, as a login's result.
+            MyUIManager.instance.m_GameMenuManager.Init(true);
+            CombatResult read = MyGameManager.instance.m_ActivePlayer.czm;
+            Assert.NotSame(result, read);
+            Assert.Equal(12, read.m_RankPoint);
+            Assert.True(read.m_CombatResultInLogin);
+            Assert.Equal(0, PlayerPrefs.GetInt("HaveCombatResult"));
+            // The server holds no war of it open: refused, the client lets the saved result go.
+            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("COMBAT_RESULT_REQ_LOGIN -> 459 SNoEndWarResultResponse {ret=FAILED"))));
+            // The map's cell file: read into the tile layer and written again, byte for byte.
+            byte[] before = System.IO.File.ReadAllBytes(MySerializer.cellPath);
+            Assert.True(IsoMapManager.m_TileLayer.LoadCell());
+            Assert.True(IsoMapManager.m_TileLayer.SaveCell());
+            Assert.Equal(before, System.IO.File.ReadAllBytes(MySerializer.cellPath));
+        });
+
+        [Fact]
+        public void DroppedConnectionReconnectsAndTheServerTakesThePlayerBack() => Village.Run(v =>
+        {
+            // The connection drops as a failed read closes it; the client connects again and
+            // asks for its player (1901), which the server gives back (1803).
+            v.Server.HeartbeatSeconds = 1;
+            UnityTcpSession dropped = MyGameManager.instance.m_ActivePlayer.dor;
+            dropped.mSession.Close(CloseEventCode.Abnormal, "num get zero");
+            Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_SessionProxy.m_State == ObraRo.PlayerSessionProxyStateEnum.edf
+                && MyGameManager.instance.m_ActivePlayer.dor != dropped));
+            Assert.Contains(v.Log, s => s.Contains("recv 1901 reconnect key " + v.Player.DbKey + " -> 1803"));
+            // The new connection carries the game on: the server answers the player on it.
+            int answered = v.Log.Count(s => s.Contains("RESETPINGPONGTIMER_REQ -> 595"));
+            GamePacketSend.instance.SendPause(0);
+            Assert.True(v.Until(() => v.Log.Count(s => s.Contains("RESETPINGPONGTIMER_REQ -> 595")) == answered + 1));
+            // Its heartbeats (1950) are answered (1901).
+            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("recv 1901 heartbeat ack"))));
+        });
+
+        [Fact]
+        public void ReconnectToAServerThatIsGoneEndsInTheClientsMessage() => Village.Run(v =>
+        {
+            // The server is gone: the five tries three seconds apart fail, and the client says so.
+            v.Server.Stop();
+            MyGameManager.instance.m_ActivePlayer.dor.mSession.Close(CloseEventCode.Abnormal, "num get zero");
+            Assert.True(v.Until(() => Object.FindObjectsOfType<RMsgBox>().Any(b => b.m_Msg.GetComponent<UILabel>().text == Localization.Localize("FAIL_JOIN")), 900));
+            Assert.Equal(ObraRo.PlayerSessionProxyStateEnum.E_EXIT, MyGameManager.instance.m_ActivePlayer.m_SessionProxy.m_State);
+        });
+    }
+}

@@ -1,0 +1,373 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace ObraRo.Tests
+{
+    [Collection("Engine")]
+    public class SocialTests
+    {
+        /// <summary>The open confirmation box (a copy of MsgBoxManager's special window) is clicked OK.</summary>
+        static void ConfirmOk()
+        {
+            PopupSpecialWindow box = Object.FindObjectsOfType<PopupSpecialWindow>().Last(w => w.gameObject.activeInHierarchy);
+            box.gameObject.SendMessage("OnOKBtn", box.gameObject);
+        }
+
+        /// <summary>The texts of the client's notice messages (MyUIManager.CreateMsgBox).</summary>
+        static string[] Notices()
+        {
+            return Object.FindObjectsOfType<UIMsgBox>().Where(m => m.name.StartsWith("NoticeMsg_")).Select(m => m.m_LabelMsg.GetComponent<UILabel>().text).ToArray();
+        }
+
+        [Fact]
+        public void Nickname()
+        {
+            Village.Run(v =>
+            {
+                // A new account has no nickname: the village opens the nickname window.
+                NickNameCreateWindow win = MyUIManager.instance.mCreateNickWin;
+                Assert.True(v.Until(() => win.gameObject.activeInHierarchy));
+                win.m_InputNickName.GetComponent<UIInput>().value = "Hero1";
+                win.OnNickNameInputSubmit();
+                ConfirmOk();
+                Assert.True(v.Until(() => v.Player.Nick == "Hero1" && !win.gameObject.activeInHierarchy));
+                Assert.Equal("Hero1", MyGameManager.instance.m_ActivePlayer.czz);
+            });
+        }
+
+        [Fact]
+        public void NicknameBannedOrTooLong()
+        {
+            Village.Run(v =>
+            {
+                NickNameCreateWindow win = MyUIManager.instance.mCreateNickWin;
+                Assert.True(v.Until(() => win.gameObject.activeInHierarchy));
+                UIInput input = win.m_InputNickName.GetComponent<UIInput>();
+                input.value = "Admin";
+                win.OnNickNameInputSubmit();
+                input.value = "darnit";
+                win.OnNickNameInputSubmit();
+                input.value = "ThirteenChars";
+                win.OnNickNameInputSubmit();
+                Assert.Equal(new[] { Localization.instance.Get("ERR_ProhibitedID"), Localization.instance.Get("ERR_ABUSEWORD"),
+                    string.Format(Localization.instance.Get("ERR_Too_long_For_Name_1"), 12) }, Notices());
+                v.Until(() => false, 30);
+                Assert.Equal("", v.Player.Nick);
+                Assert.DoesNotContain(v.Log, l => l.Contains("REGISTER_NICKNAME"));
+            });
+        }
+    
+        [Fact]
+        public void NicknameTakenRefusedByTheServer()
+        {
+            Village.Run(v =>
+            {
+                GameServer.Player other = v.Server.World.FindOrCreate("other");
+                other.Nick = "Hero1";
+                NickNameCreateWindow win = MyUIManager.instance.mCreateNickWin;
+                Assert.True(v.Until(() => win.gameObject.activeInHierarchy));
+                win.m_InputNickName.GetComponent<UIInput>().value = "Hero1";
+                win.OnNickNameInputSubmit();
+                ConfirmOk();
+                Assert.True(v.Until(() => Notices().Contains(Localization.instance.Get("Err_CreateNick_Already"))));
+                Assert.Equal("", v.Player.Nick);
+                Assert.True(win.gameObject.activeInHierarchy);
+                Assert.False(MyUIManager.instance.m_bNetLock);
+            });
+        }
+
+        [Fact]
+        public void Chat()
+        {
+            Village.Run(v =>
+            {
+                // The village joins a channel; the community window's chat tab sends, changes channel and receives.
+                ChatDataManager chat = MyUIManager.instance.m_ChatDataManager;
+                Assert.True(v.Until(() => chat.GetNormalChannel() == 1 && v.Player.ChatChannel == 1));
+                MyUIManager.instance.OpenCommunityWindow();
+                CommunityWindow win = MyUIManager.instance.CommunityWin;
+                win.gameObject.SendMessage("OnClickNormalChatTab");
+                v.Until(() => false, 5);
+                ChatWindowBase tab = win.m_NormalChatGO.GetComponent<ChatWindowBase>();
+                tab.m_ChannelInputGO.GetComponent<UIInput>().value = "7";
+                tab.OnChannelChangeSubmit();
+                Assert.True(v.Until(() => chat.GetNormalChannel() == 7 && v.Player.ChatChannel == 7));
+                tab.m_ChatInputGO.GetComponent<UIInput>().value = "hello";
+                tab.OnChatInputSubmit();
+                Assert.True(v.Until(() => chat.m_NormalChatMsgs.Any(m => m.m_szChatMessage == "hello" && m.m_iChatRoomID == 7 && m.FromUserKey == v.Player.DbKey)));
+            });
+        }
+    
+        [Fact]
+        public void MailReward()
+        {
+            Village.Run(v =>
+            {
+                // A friend's present arrives; the mailbox lists it and its reward button pays it.
+                Assert.True(v.Until(() => v.Player.Connection != null));
+                int gems = v.Player.Gem;
+                v.Server.World.SendMail(v.Player, new GameServer.Mail { Type = (int)MailTypeEnum.FriendSendPresent, RewardType = (int)EventRewardTypeEnum.Rsc_Cash, Count = 5 });
+                Assert.True(v.Until(() => MyMailManager.Instance.IsNeedGetMailList()));
+                MyUIManager.instance.OpenCommunityWindow();
+                Assert.True(v.Until(() => MyMailManager.Instance.GetMailInfos().Count == 1));
+                MailListItem item = Object.FindObjectsOfType<MailListItem>().Single(i => i.gameObject.activeInHierarchy);
+                item.gameObject.SendMessage("OnClickRewardBtn", item.gameObject);
+                Assert.True(v.Until(() => MyMailManager.Instance.GetMailInfos().Count == 0 && v.Player.Mails.Count == 0));
+                Assert.Equal(gems + 5, v.Player.Gem);
+                Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
+            });
+        }
+
+        [Fact]
+        public void Ranking()
+        {
+            Village.Run(v =>
+            {
+                // Another player with more trophies leads a guild; the ranking window's tabs list both.
+                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+                rival.Nick = "Rival";
+                rival.Trophy = 50;
+                GameServer.Guild guild = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions" });
+                guild.Members[rival.DbKey] = 4;
+                rival.GuildId = guild.Id;
+                MyUIManager.instance.OpenRankMainWindow();
+                RankMainWindow win = MyUIManager.instance.RankMainWin;
+                win.gameObject.SendMessage("OnClickPlayerRankTab");
+                Assert.True(v.Until(() => MyRankManager.Instance.GetPlayerRankList().Count == 2));
+                Assert.Equal(new[] { "Rival", "" }, MyRankManager.Instance.GetPlayerRankList().Select(r => r.m_playerName));
+                Assert.Equal("Lions", MyRankManager.Instance.GetPlayerRankList()[0].m_guildName);
+                win.gameObject.SendMessage("OnClickGuildRankTab");
+                Assert.True(v.Until(() => MyRankManager.Instance.GetGuildRankList().Count == 1));
+                Assert.Equal("Lions", MyRankManager.Instance.GetGuildRankList()[0].m_name);
+            });
+        }
+
+        [Fact]
+        public void MissionReward()
+        {
+            Village.Run(v =>
+            {
+                // The player has joined a guild once: the mission window shows the first level ready and its button pays it.
+                v.Player.CountMission((int)MissionTypeEnum.JoinGuild);
+                int gems = v.Player.Gem;
+                MyUIManager.instance.OpenMissionWindow();
+                Assert.True(v.Until(() => MyMissionManager.Instance.GetMissionInfo(MissionTypeEnum.JoinGuild) != null));
+                MissionListItem row = Object.FindObjectsOfType<MissionListItem>().Single(i => i.gameObject.activeInHierarchy && i.MissionType == MissionTypeEnum.JoinGuild);
+                Assert.True(row.m_BtnRewardGO.activeSelf);
+                MyUIManager.instance.MissionWin.gameObject.SendMessage("OnClickRewardButton", row.m_BtnRewardGO);
+                Assert.True(v.Until(() => MyMissionManager.Instance.GetMissionInfo(MissionTypeEnum.JoinGuild).mCurMissionRewardLv == 1));
+                Assert.Equal(gems + 5, v.Player.Gem);
+                Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
+                Assert.False(row.m_BtnRewardGO.activeSelf);
+            });
+        }
+
+        [Fact]
+        public void EventsAndDailyReward()
+        {
+            Village.Run(v =>
+            {
+                // After the nickname the client lists the running events; the day's attendance reward comes by mail.
+                NickNameCreateWindow win = MyUIManager.instance.mCreateNickWin;
+                Assert.True(v.Until(() => win.gameObject.activeInHierarchy));
+                win.m_InputNickName.GetComponent<UIInput>().value = "Hero2";
+                win.OnNickNameInputSubmit();
+                ConfirmOk();
+                Assert.True(v.Until(() => MyEventManager.Instance.GetEventByEventType(EventTypeEnum.EVT_ATTENDANCE) != null && MyMailManager.Instance.IsNeedGetMailList()));
+                Assert.Single(v.Player.Mails, m => m.Type == (int)MailTypeEnum.EventReward && m.RewardType == (int)EventRewardTypeEnum.Rsc_Gold && m.Count == 100);
+            });
+        }
+
+        [Fact]
+        public void VisitAnotherVillage()
+        {
+            Village.Run(v =>
+            {
+                // From the player ranking the player visits another player's village and goes home again.
+                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+                rival.Nick = "Rival";
+                rival.Trophy = 50;
+                MyUIManager.instance.OpenRankMainWindow();
+                RankMainWindow win = MyUIManager.instance.RankMainWin;
+                win.gameObject.SendMessage("OnClickPlayerRankTab");
+                Assert.True(v.Until(() => Object.FindObjectsOfType<PlayerRankListItem>().Any(r => r.gameObject.activeInHierarchy && r.PlayerId == rival.DbKey)));
+                PlayerRankListItem row = Object.FindObjectsOfType<PlayerRankListItem>().First(r => r.gameObject.activeInHierarchy && r.PlayerId == rival.DbKey);
+                win.gameObject.SendMessage("OnClickPlayerItem", row.gameObject);
+                win.gameObject.SendMessage("OnClickVisitBtn");
+                Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowFriend)));
+                Assert.Equal(rival.DbKey, v.Player.Visiting);
+                Assert.Equal("Rival", MyUIManager.instance.m_VisitMenuManager.m_NameLblGO.GetComponent<UILabel>().text);
+                MyUIManager.instance.m_VisitMenuManager.gameObject.SendMessage("OnClickGoHome", null);
+                Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld) && v.Player.Visiting == 0));
+            });
+        }
+
+        [Fact]
+        public void GuildCreateAndLeave()
+        {
+            Village.Run(v =>
+            {
+                // The guild window's create tab makes a guild led by the player; its info tab's leave button ends it.
+                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
+                win.OpenWindow(null);
+                win.gameObject.SendMessage("OnClickCreateGuildTab");
+                GuildCreatePanel create = win.m_CreateGuildGO.GetComponent<GuildCreatePanel>();
+                create.m_CreateNameInputGO.GetComponent<UIInput>().value = "Knights";
+                create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
+                Assert.True(v.Until(() => v.Player.GuildId != 0 && MyGameManager.instance.m_ActivePlayer.GuildId == v.Player.GuildId));
+                GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
+                Assert.Equal("Knights", guild.Name);
+                Assert.Equal(v.Player.DbKey, guild.Leader());
+                GuildInfoPanel info = win.m_GuildInfoGO.GetComponent<GuildInfoPanel>();
+                Assert.True(v.Until(() => MyGuildManager.Instance.GetGuildMember(guild.Id, v.Player.DbKey) != null));
+                info.gameObject.SendMessage("OnClickLeaveBtn");
+                ConfirmOk();
+                Assert.True(v.Until(() => v.Player.GuildId == 0 && MyGameManager.instance.m_ActivePlayer.GuildId == 0));
+                Assert.Null(v.Server.World.FindGuild(guild.Id));
+            });
+        }
+
+        [Fact]
+        public void ChatRefusesAbusiveWords()
+        {
+            Village.Run(v =>
+            {
+                ChatDataManager chat = MyUIManager.instance.m_ChatDataManager;
+                Assert.True(v.Until(() => chat.GetNormalChannel() == 1));
+                MyUIManager.instance.OpenCommunityWindow();
+                CommunityWindow win = MyUIManager.instance.CommunityWin;
+                win.gameObject.SendMessage("OnClickNormalChatTab");
+                v.Until(() => false, 5);
+                ChatWindowBase tab = win.m_NormalChatGO.GetComponent<ChatWindowBase>();
+                tab.m_ChatInputGO.GetComponent<UIInput>().value = "oh darn";
+                tab.OnChatInputSubmit();
+                v.Until(() => false, 30);
+                Assert.Equal(new[] { Localization.instance.Get("ERR_ABUSEWORD") }, Notices());
+                Assert.Empty(chat.m_NormalChatMsgs);
+                Assert.DoesNotContain(v.Log, l => l.Contains("CHATMESSAGE"));
+            });
+        }
+
+        [Fact]
+        public void GuildNameRefused()
+        {
+            Village.Run(v =>
+            {
+                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
+                win.OpenWindow(null);
+                win.gameObject.SendMessage("OnClickCreateGuildTab");
+                GuildCreatePanel create = win.m_CreateGuildGO.GetComponent<GuildCreatePanel>();
+                UIInput name = create.m_CreateNameInputGO.GetComponent<UIInput>();
+                name.value = "K";
+                create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
+                name.value = "GM";
+                create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
+                v.Until(() => false, 30);
+                Assert.Equal(new[] { Localization.instance.Get("ERR_INVALID_GUILDNAME"), Localization.instance.Get("ERR_ABUSEWORD") }, Notices());
+                Assert.Equal(0, v.Player.GuildId);
+                Assert.DoesNotContain(v.Log, l => l.Contains("REQUEST_CREATE"));
+            });
+        }
+
+        [Fact]
+        public void GuildInviteAcceptedFromTheMailbox()
+        {
+            Village.Run(v =>
+            {
+                // Another player's guild invites the player; the invite's join button in the mailbox makes the player a member.
+                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+                GameServer.Guild guild = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions" });
+                guild.Members[rival.DbKey] = 4;
+                rival.GuildId = guild.Id;
+                Assert.True(v.Until(() => v.Player.Connection != null));
+                v.Server.World.SendMail(v.Player, new GameServer.Mail { Type = (int)MailTypeEnum.GuildInvite, From = rival.DbKey, GuildId = guild.Id, Text = guild.Name });
+                Assert.True(v.Until(() => MyMailManager.Instance.IsNeedGetMailList()));
+                MyUIManager.instance.OpenCommunityWindow();
+                Assert.True(v.Until(() => MyMailManager.Instance.GetMailInfos().Count == 1));
+                MailListItem item = Object.FindObjectsOfType<MailListItem>().Single(i => i.gameObject.activeInHierarchy);
+                item.gameObject.SendMessage("OnClickJoinBtn", item.gameObject);
+                Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId == guild.Id && MyMailManager.Instance.GetMailInfos().Count == 0));
+                Assert.Equal("Lions", MyGameManager.instance.m_ActivePlayer.m_GuildName);
+                Assert.Equal(guild.Id, v.Player.GuildId);
+                Assert.Equal(1, guild.Members[v.Player.DbKey]);
+            });
+        }
+
+        /// <summary>The player creates a guild that another player then joins; the info tab lists both.</summary>
+        static GameServer.Player GuildWithAMember(Village v)
+        {
+            GuildMainWindow win = MyUIManager.instance.GuildMainWin;
+            win.OpenWindow(null);
+            win.gameObject.SendMessage("OnClickCreateGuildTab");
+            GuildCreatePanel create = win.m_CreateGuildGO.GetComponent<GuildCreatePanel>();
+            create.m_CreateNameInputGO.GetComponent<UIInput>().value = "Knights";
+            create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
+            Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId != 0));
+            GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+            rival.Nick = "Rival";
+            Assert.True(GameServer.Handlers.JoinGuild(v.Server, rival, v.Player.GuildId));
+            win.CloseWindow(null);
+            win.OpenWindow(null);
+            int guildId = v.Player.GuildId;
+            Assert.True(v.Until(() => MyGuildManager.Instance.GetGuildMember(guildId, rival.DbKey) != null));
+            return rival;
+        }
+
+        /// <summary>The master picks the member in the guild info tab, chooses a menu button and confirms.</summary>
+        static void OnMember(GameServer.Player member, string menuButton)
+        {
+            GuildInfoPanel info = MyUIManager.instance.GuildMainWin.m_GuildInfoGO.GetComponent<GuildInfoPanel>();
+            GameObject item = Object.FindObjectsOfType<GuildMemberItem>().Single(m => m.gameObject.activeInHierarchy && m.GetComponent<UIButtonMessage>().m_iUserData == (int)member.DbKey).gameObject;
+            info.gameObject.SendMessage("OnClickMemberItem", item);
+            info.gameObject.SendMessage(menuButton);
+            PopupMsgBox confirm = MyUIManager.instance.m_PopupMsgBox.GetComponent<PopupMsgBox>();
+            confirm.OnOKBtn(confirm.m_OKBtn);
+        }
+
+        [Fact]
+        public void GuildMasterKicksAMember()
+        {
+            Village.Run(v =>
+            {
+                GameServer.Player rival = GuildWithAMember(v);
+                int guildId = v.Player.GuildId;
+                OnMember(rival, "OnClickKickBtn");
+                Assert.True(v.Until(() => rival.GuildId == 0));
+                Assert.False(v.Server.World.FindGuild(guildId).Members.ContainsKey(rival.DbKey));
+                Assert.Single(rival.Mails, m => m.Type == (int)MailTypeEnum.GuildKick);
+            });
+        }
+
+        [Fact]
+        public void GuildChatReachesTheGuild()
+        {
+            Village.Run(v =>
+            {
+                GameServer.Player rival = GuildWithAMember(v);
+                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
+                win.gameObject.SendMessage("OnClickJoinedGuildChatTab");
+                v.Until(() => false, 5);
+                ChatWindowBase tab = win.m_GuildChatGO.GetComponent<ChatWindowBase>();
+                tab.m_ChatInputGO.GetComponent<UIInput>().value = "to arms";
+                tab.OnChatInputSubmit();
+                ChatDataManager chat = MyUIManager.instance.m_ChatDataManager;
+                Assert.True(v.Until(() => chat.m_GuildChatMsgs.Any(m => m.m_szChatMessage == "to arms" && m.m_iChatRoomID == v.Player.GuildId)));
+                Assert.Empty(chat.m_NormalChatMsgs);
+            });
+        }
+
+        [Fact]
+        public void GuildMasterMakesAMemberSubMaster()
+        {
+            Village.Run(v =>
+            {
+                GameServer.Player rival = GuildWithAMember(v);
+                GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
+                OnMember(rival, "OnClickGiveBtn");
+                Assert.True(v.Until(() => guild.Members[rival.DbKey] == (int)GuildPositionEnum.SubMaster));
+                Assert.Equal((int)GuildPositionEnum.Master, guild.Members[v.Player.DbKey]);
+            });
+        }
+}
+}
