@@ -38,7 +38,9 @@ namespace ObraRoStart
             NewTutorialManager tutor = find("UINewTutorialRoot").GetComponent<NewTutorialManager>();
             tutor.m_TutorCameraGO.AddComponent<UICamera>();
             TutorNoticeManager notices = tutor.m_TutorNoticeMgrGO.AddComponent<TutorNoticeManager>();
-            notices.m_arrowList = new List<GameObject>();
+            GameObject arrow = new GameObject("NoticeArrow");
+            arrow.transform.parent = notices.transform;
+            notices.m_arrowList = new List<GameObject> { arrow };
             Wire(notices);
             tutor.m_TutorGOList = new List<GameObject> { BuildHutTutorial(tutor.transform) };
             // The advice hints' templates: none in the scene (the AdviceXmlDb table is empty).
@@ -46,8 +48,9 @@ namespace ObraRoStart
         }
 
         /// <summary>
-        /// The first tutorial: touching the castle starts it (the server is told), step 0 talks, is
-        /// tapped on and waits for the hut to be touched, step 1 gives the input back and ends it.
+        /// The first tutorial: touching the castle starts it and an arrow points at the hut; step 0
+        /// starts when the hut is touched (the server is told) and talks until tapped on, step 1
+        /// gives the input back and ends it.
         /// </summary>
         static GameObject BuildHutTutorial(Transform root)
         {
@@ -57,11 +60,11 @@ namespace ObraRoStart
             tutorial.m_tutorialType = TutorialTypeEnum.FORCED_BUILD_HUT;
             tutorial.m_StartCondition = new ProcCondition(ProcConditionType.TOUCH_ISOOBJECT, ObjectTypeEnum.CASTLE.ToString());
             tutorial.m_StartSubConditions = new List<ProcSubCondition>();
-            tutorial.m_TutorNotices = new List<TutorNoticeItem>();
+            tutorial.m_TutorNotices = new List<TutorNoticeItem> { new TutorNoticeItem(TutorialTypeEnum.FORCED_BUILD_HUT, TNTargetType.BUILDING, ObjectTypeEnum.HUT.ToString(), 0, 40, 0, 0) };
             tutorial.m_EndCondition = new ProcCondition(ProcConditionType.NONE);
             tutorial.m_NextTutorialType = TutorialTypeEnum.NONE;
 
-            NewTutorialStep talk = Step(go.transform, "Step0", new ProcCondition(ProcConditionType.TOUCH_ISOOBJECT, ObjectTypeEnum.HUT.ToString()));
+            NewTutorialStep talk = Step(go.transform, "Step0", new ProcCondition(ProcConditionType.TOUCH_ISOOBJECT, ObjectTypeEnum.HUT.ToString()), new ProcCondition(ProcConditionType.PROCCOND_NONE));
             talk.m_bSendStartTutorial = true;
             GameObject label = new GameObject("TalkLabel");
             label.transform.parent = talk.transform;
@@ -72,18 +75,18 @@ namespace ObraRoStart
             UIButtonMessage next = talk.gameObject.AddComponent<UIButtonMessage>();
             next.target = talk.gameObject;
             next.functionName = "OnClickNextEvent";
-            NewTutorialStep unlock = Step(go.transform, "Step1", new ProcCondition(ProcConditionType.PROCCOND_NONE));
+            NewTutorialStep unlock = Step(go.transform, "Step1", new ProcCondition(ProcConditionType.PROCCOND_NONE), new ProcCondition(ProcConditionType.PROCCOND_NONE));
             unlock.m_Events.Add(new TutorStepEvent { m_Type = TutorEventType.TEVENT_UNLOCK, m_Params = new List<string>(), m_bDontWaitClick = true });
             tutorial.m_TutorStepGOList = new List<GameObject> { talk.gameObject, unlock.gameObject };
             return go;
         }
 
-        static NewTutorialStep Step(Transform tutorial, string name, ProcCondition end)
+        static NewTutorialStep Step(Transform tutorial, string name, ProcCondition start, ProcCondition end)
         {
             GameObject go = new GameObject(name);
             go.transform.parent = tutorial;
             NewTutorialStep step = go.AddComponent<NewTutorialStep>();
-            step.m_StartCondition = new ProcCondition(ProcConditionType.PROCCOND_NONE);
+            step.m_StartCondition = start;
             step.m_EndCondition = end;
             step.m_Events = new List<TutorStepEvent>();
             step.m_startToDeactivateChildren = new List<GameObject>();

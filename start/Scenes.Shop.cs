@@ -1,5 +1,6 @@
 // The shop's scene links (mainui): the shop window the interface holds (MyUIManager.m_ShopWinGO)
-// with its category tabs, its list of entries and the entry it copies, as the scene holds them.
+// with its category tabs, its list of entries and the entry it copies, as the scene holds them;
+// the hero popup (MyUIManager.m_HeroPopupWinGO) with its info tab.
 using System;
 using UnityEngine;
 
@@ -33,6 +34,19 @@ namespace ObraRoStart
             Wire(shop.m_ItemGO.AddComponent<ShopItemBase>());
             // The gacha's flying icons go under the fly panel's "icons".
             new GameObject("icons").transform.parent = ui.m_GachaFlyPanel.transform;
+            // The hero popup the interface holds (m_HeroPopupWinGO): its info tab, and the other tabs
+            // loaded by name (UI/uiprefabwindow/<name>) under it.
+            HeroPopupWindow heroPopup = ui.m_HeroPopupWinGO.AddComponent<HeroPopupWindow>();
+            heroPopup.m_HeroInfoWin = new GameObject("InfoWin");
+            heroPopup.m_HeroInfoWin.transform.parent = ui.m_HeroPopupWinGO.transform;
+            Wire(heroPopup.m_HeroInfoWin.AddComponent<HeroInfoTabWindow>());
+            heroPopup.m_HeroChangePrefabName = "HeroChangeWindow";
+            heroPopup.m_HeroLevelUpPrefabName = "HeroLevelUpWindow";
+            heroPopup.m_HeroGradeUpPrefabName = "HeroGradeUpWindow";
+            Wire(heroPopup);
+            ui.m_HeroPopupWinGO.SetActive(false);
+            // The badge an altar shows over itself is a copy of m_HeroAltarMark, drawn by UIHeroDraw.
+            Wire(ui.m_HeroAltarMark.AddComponent<UIHeroDraw>());
         }
     }
 }

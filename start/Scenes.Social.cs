@@ -13,7 +13,7 @@ namespace ObraRoStart
             {
                 // The special message box (confirmations) is the template MsgBoxManager copies.
                 MsgBoxManager boxes = find("UITopMsgBoxRoot").GetComponent<MsgBoxManager>();
-                Wire(boxes.m_MsgSpecialWin.AddComponent<PopupSpecialWindow>());
+                if (boxes.m_MsgSpecialWin.GetComponent<PopupSpecialWindow>() == null) Wire(boxes.m_MsgSpecialWin.AddComponent<PopupSpecialWindow>());
                 // The terms panel of the title with its two web views.
                 Wire(find("Title").GetComponent<Title>().eulaPanel);
             }

@@ -51,6 +51,9 @@ namespace ObraRoStart
                     (win.m_WindowBody, typeof(TweenScale)) })
                     if (go != null && go.GetComponent(t) == null) Wire(go.AddComponent(t));
             }
+            // The figure that rises over a collected mine is a tk2d text.
+            DamageDisplayManager figures = ui.GetComponent<DamageDisplayManager>();
+            if (figures.td_DamageTemplate.GetComponent<tk2dTextMesh>() == null) Wire(figures.td_DamageTemplate.AddComponent<tk2dTextMesh>());
             // The pick lock over the huds is a plain popup window.
             Wire(ui.m_LockHUDPickingWinGO.AddComponent<BasePopupWindow>());
         }

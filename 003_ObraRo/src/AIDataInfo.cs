@@ -180,7 +180,7 @@ public enum ATTACKRANGE
     MELEE = 0, 
     RANGED = 1, 
     LONG = 2, 
-    MELLE = 3, 
+    MELLE = MELEE, 
     WAVE_ADD = 4, 
     Long = LONG, 
     LINE = 5, 
@@ -194,7 +194,7 @@ public enum ATTACKRANGE
     FRONT = 13, 
     ATTACK_LONG = 14, 
     ATTACK_SHORT = 15, 
-    RANGE = 16, 
+    RANGE = RANGED, 
     NORMAL = MELEE, 
     ATTACKRANGE_ENGAGE = 18, 
 }
@@ -906,7 +906,7 @@ public enum HeroPopupWindowTab
     EHeroPopupWindowTab_ArmyManagement = 8, 
     Potential = 9, 
     LevelUp = LEVEL_UP, 
-    Evolve = 11, 
+    Evolve = GRADE_UP, 
 }
 /// <summary>
 /// Distance estimate for A*; None gives zero, so the search behaves like Dijkstra.

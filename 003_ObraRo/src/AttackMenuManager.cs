@@ -242,6 +242,8 @@ public class AttackMenuManager : MonoBehaviour
 			return false;
 
 		unit.m_CurUnitCount--;
+		// The defenders' target lists take in the new unit's kind.
+		m_Zone.RefreshZone();
 		AIObject aio = io.m_AIO;
 		aio.m_CreateFromDeploy = true;
 		aio.m_iGachaItemID = (int)unit.m_Uid;

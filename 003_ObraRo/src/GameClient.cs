@@ -1009,7 +1009,8 @@ public class GameClient : ClientPlayer
 	public int IncreaseRsc(RscTypeEnum resType_, int plus_) { return AddResource(resType_, plus_); }
 	// Stored amount first, then capacity.
 	public void dbf(ObjectTypeEnum type_, out int cur_, out int cap_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
-	public void GetResource(ObjectTypeEnum type_, out int cur_, out int cap_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
+	// Capacity first, then the stored amount (ShopItemBase.GetRscAmount: the 100% item buys capacity - stored).
+	public void GetResource(ObjectTypeEnum type_, out int cap_, out int cur_) { GetBuildingCapacityByRscType(type_, out cap_, out cur_); }
 	public Dictionary<ulong, IsoObject> GetObjDataByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
 	public Dictionary<ulong, IsoObject> GetBuildingListByType(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
 	public Dictionary<ulong, IsoObject> GetLocalObjects(ObjectTypeEnum type_) { return GetAllObjectByCategory(type_); }
@@ -1442,8 +1443,8 @@ public class GameClient : ClientPlayer
 		public AttackRecordInfo(GameClient owner_) { m_Owner = owner_; }
 		// Entering a PvE map or leaving it, the zone the player was in is released (as a search or a
 		// war's end releases it) before the next one is made.
-		public void Init() { targetZoneType = ZoneType.GOOD_PVE; m_Owner.m_Zone.ReleaseZone(); }
-		public void UpdateRecord() { targetZoneType = ZoneType.MY; m_Owner.m_Zone.ReleaseZone(); }
+		public void Init() { targetZoneType = ZoneType.GOOD_PVE; if (m_Owner.m_Zone != null) m_Owner.m_Zone.ReleaseZone(); }
+		public void UpdateRecord() { targetZoneType = ZoneType.MY; if (m_Owner.m_Zone != null) m_Owner.m_Zone.ReleaseZone(); }
 		public string GetOwnerLevelText() { return m_Owner.GetHeadQuarterLevel().ToString(); }
 	}
 	AttackRecordInfo m_AttackRecord;
@@ -1542,7 +1543,8 @@ public class GameClient : ClientPlayer
 	public bool IsIoStarted() { return null != m_Zone && m_Zone.HasCombatStarted(); }
 	// Only the guild master has the clan leader's authority.
 	public GameClient ClanMgr { get { return this; } }
-	public ClanOfficialAuthority OALevel { get { return (ClanOfficialAuthority)(GuildPositionEnum.Leader - m_GuildPosition); } }
+	// The player leads the village shown when it is the own one (AIEnv: only then are obstacles removed).
+	public ClanOfficialAuthority OALevel { get { return m_Zone is MyZone ? ClanOfficialAuthority.Leader : (ClanOfficialAuthority)1; } }
 	public GameStateEnum CurrentState;
 	public GameModeState m_GameModeState { get { return m_PlayerMode == PlayerMode.Attack ? GameModeState.ATTACK : GameModeState.NORMAL; } }
 	public GameClient m_PlayerMapInfo { get { return this; } }

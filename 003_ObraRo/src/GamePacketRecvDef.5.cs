@@ -736,9 +736,9 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
         else
         {
-            // Hearts are always deducted. Medal types add to the medal counts; any other type
+            // The gems are always deducted. Medal types add to the medal counts; any other type
             // raises the matching silo by count.
-            MyGameManager.instance.m_ActivePlayer.DecreaseHeart(myResponse.cash);
+            MyGameManager.instance.m_ActivePlayer.DecreaseCash(myResponse.cash);
             RscTypeEnum eType = (RscTypeEnum)myResponse.gemType;
             if (eType == RscTypeEnum.RSC_NORMAL_MEDAL)
             {
@@ -751,7 +751,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             else
             {
                 ObjectTypeEnum type = MyUIManager.GetSiloType((RscTypeEnum)myResponse.gemType);
-				bool ret = MyGameManager.instance.m_ActivePlayer.ChangeSiloCapacity(type, myResponse.count);
+				bool ret = MyGameManager.instance.m_ActivePlayer.AddRscToSilo(type, myResponse.count);
             }
             // The info is refreshed before and again after the silo check, since that check can
             // change the shown values.

@@ -42,12 +42,13 @@ public class GamePacketSend : GamePacketSendBase
     public void hero_equip(int heroId, ObjectTypeEnum heroType, int itemId, int itemId2, int prevItemId) { SendAIUnGacha(itemId, (ulong)heroId, heroType, itemId2, prevItemId, null); }
     public void SendItemSlot(int heroId, ObjectTypeEnum heroType, int itemId, int itemId2, int prevItemId) { SendAIUnGacha(itemId, (ulong)heroId, heroType, itemId2, prevItemId, null); }
     public void ChangeItemUnEquip(ulong ownerId, int ownerType, ulong itemId) { SendAIUnGacha(0, ownerId, (ObjectTypeEnum)ownerType, 0, (int)itemId, null); }
-    public static void SendEnvRemove(int id, int workerHouseId, int cash, int lumber, int gold, List<IsoObject> silos) { instance.dvt(id, cash, PayType(gold, lumber), gold, lumber, silos); }
+    // AIEnv passes the gold price fourth (its "lumber" holds TemptationManager.m_iGold, see there).
+    public static void SendEnvRemove(int id, int workerHouseId, int cash, int gold, int lumber, List<IsoObject> silos) { instance.dvt(id, cash, PayType(gold, lumber), gold, lumber, silos); }
     public static void SendEnvRemoveComplete(int id) { instance.dvu(id, true, false); }
     public void SendBuildStartRequest(IsoObject io, int x, int y, int hutInfo, int cash, int gold, int lumber, List<IsoObject> silos) { dvs(io, hutInfo, gold + lumber, cash, PayType(gold, lumber), 0, 0, silos); }
     public void SendUpgradeRequest(IsoObject io, RscTypeEnum rscType, int price, int hutInfo, int cash, int gold, int lumber, List<IsoObject> silos) { dvr(io, rscType, hutInfo, gold, lumber, cash, (int)rscType, silos); }
     public void SendBuildingReduceTime(AIObject target, List<int> items, int price, RscTypeEnum rscType) { SendReduceTime(target, items, price, rscType); }
-    public void SendHeroGradeUp(AIObject target, int itemId, bool reduce, int materialId) { dvs(target, itemId, reduce, 0, 0, materialId); }
+    public void SendHeroGradeUp(AIObject target, int itemId, bool reduce, int materialId) { dvs(target, itemId, reduce, materialId, 0); }
     public static void dwakeup(int id, int type) { instance.dwv(id, type); }
     public void SendUpgradeObject(AIObject target, int index) { SendBuildingProduceFinish(target, index); }
     public static void SendReqGuildInfo(int guildId) { instance.SendGuildDBInfo(guildId); }

@@ -237,7 +237,6 @@ public class GenerateID
     public static ulong MakeUtilityId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong Make(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong GenerateIndex(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
-    public static ulong MakeTargetId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong MakeIsoObjID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong GetClientIsoId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong GenerateClientItemId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
@@ -252,6 +251,8 @@ public class GenerateID
     public static ulong dxk(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong dxl(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
     public static ulong GenerateRequestID(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
+    // An object of the map named to the server (remove an obstacle, its hut): back from the client id, as dxl.
+    public static ulong MakeTargetId(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
     public static ulong dxk(Relation team, ObjectTypeEnum ObjType) { return GenerateObjectUniqueId(team, ObjType); }
     public static ulong GetUniqueID(Relation team, ObjectTypeEnum ObjType) { return GenerateObjectUniqueId(team, ObjType); }
     public static ulong GenerateUniqueIDDependOnObjectType(Relation team, ObjectTypeEnum ObjType) { return GenerateObjectUniqueId(team, ObjType); }

@@ -526,6 +526,9 @@ public class ItemManager
         return true;
     }
 
+    // An item in use (equipped on a building or a hero) leaves the items in use.
+    public bool UnregistGachaItem(UsingGachaItem a_Item) { return UnregistUsingItem(a_Item); }
+
     // By id: the owned item with that id, if any.
     public bool UnregistGachaItem(ulong a_Aio)
     {

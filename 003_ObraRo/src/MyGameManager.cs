@@ -28,8 +28,8 @@ public class MyGameManager : MonoBehaviour
 
     [System.NonSerialized]
     public GameClient m_ActivePlayer = null;
-    // Every object of the active player by id.
-    public Dictionary<ulong, IsoObject> m_IsoIndexer { get { return m_ActivePlayer.m_dicTotalObject; } }
+    // Every iso object of the map by id (the ids the server's replies name, as IsoObjectManager keys them).
+    public Dictionary<ulong, IsoObject> m_IsoIndexer { get { return IsoMapManager.instance.m_IsoObjectManager.GetObjectDict(); } }
     private XmlDb _xmldb = null;
     private IsoPrefabDB _prefabdb = null;
     private GameStageFsm _GameStageFsm = null;

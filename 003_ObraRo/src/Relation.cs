@@ -41,8 +41,9 @@ public enum Relation
 
 	NONE,
 	OBJECT,
-	MAN,
-	HUMAN,
+	// The side that fights the ENEMY (AttackHelper pairs ENEMY with MAN): the player's own.
+	MAN = ME,
+	HUMAN = OBJECT + 2,
 	CLIENT_ITEM,
 	CHILD,
 	PARENT,

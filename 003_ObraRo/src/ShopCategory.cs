@@ -37,9 +37,10 @@ public enum ShopCategory
 	ShopDeco,
 	ShopEnemyBuilding,
 	ShopCafe,
-	ShopResource,
 	// The shop tabs (Shop.cs) and the shop items name the same categories differently.
 	CASH = SHOP_CATEGORY_CASH,
+	// The cash page's rows (resources and gems) as ShopItemBase names them.
+	ShopResource = SHOP_CATEGORY_CASH,
 	STAMINA = SHOP_CATEGORY_STAMINA,
 	BUILDING = SHOP_CATEGORY_BUILDING,
 	ShopBuilding = SHOP_CATEGORY_BUILDING,

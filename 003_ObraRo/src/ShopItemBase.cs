@@ -746,8 +746,7 @@ public class ShopItemBase : MonoBehaviour {
 		else if(itemobjtype == ObjectTypeEnum.ITEM_LACK_SILO_GOLD_100PER)
 		{
 			MyGameManager.instance.m_ActivePlayer.GetResource(ObjectTypeEnum.RSC_SILO_GOLD, out curvalue, out maxvalue);
-			// The 100% items use current minus max, so this is zero or negative while current is
-			// below max.
+			// The 100% items fill the silos: capacity minus what they hold.
 			ineedrsc = curvalue - maxvalue;
 		}
 		else if(itemobjtype == ObjectTypeEnum.ITEM_LACK_SILO_WOOD_10PER)

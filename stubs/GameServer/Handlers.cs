@@ -28,6 +28,8 @@ namespace GameServer
             { (int)PROTODEF.SELLBUILDING_REQ, SellBuilding },
             { (int)PROTODEF.GACHACOLLECTION_REQ, CollectResource },
             { (int)PROTODEF.BUYRESOURCE_REQ, BuyResource },
+            { (int)PROTODEF.REMOVEENVOBJECT_REQ, RemoveEnv },
+            { (int)PROTODEF.REMOVEENVOBJECTCOMPLETE_REQ, RemoveEnvComplete },
             { (int)PROTODEF.UNIT_BUILD_REQ, UnitBuild },
             { (int)PROTODEF.END_UNIT_BUILD_REQ, EndUnitBuild },
             { (int)PROTODEF.STARTEDITMODE_REQ, StartEditMode },
@@ -190,6 +192,8 @@ namespace GameServer
             {
                 info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Level, RemainTime = b.RemainTime, Counter = p.CounterOf(b), Status = b.Status });
             }
+            foreach (Building e in p.Env)
+                info.EnvObjects.Add(new EnvObject { Type = e.Type, X = e.X, Y = e.Y, Id = e.Id, IsPlaced = true, Status = (int)e.Status });
             return info;
         }
 
@@ -257,7 +261,7 @@ namespace GameServer
             p.Gold -= req.AddGold;
             p.Elixir -= req.AddWood;
             b.Level = req.FinalLevel;
-            b.Busy = true;
+            b.Busy = b.Upgrading = true;
             reply.errorCode = RET.RET_SUCCESS;
             return reply;
         }
@@ -272,7 +276,7 @@ namespace GameServer
                 reply.Result = RET.FAILED;
                 return reply;
             }
-            b.Busy = false;
+            b.Busy = b.Upgrading = false;
             b.RemainTime = 0;
             reply.Result = RET.RET_SUCCESS;
             return reply;
@@ -309,7 +313,7 @@ namespace GameServer
                 return reply;
             }
             p.Gem -= req.ReduceGem;
-            b.Busy = false;
+            b.Busy = b.Upgrading = false;
             b.RemainTime = 0;
             reply.ret = RET.RET_SUCCESS;
             reply.isBuilt = true;
@@ -321,12 +325,19 @@ namespace GameServer
             BUILD_CANCELBUILD_cs_REQ req = conn.Read<BUILD_CANCELBUILD_cs_REQ>(packet);
             SNCancelBuildBuildingResponse reply = new SNCancelBuildBuildingResponse { objectID = ObjectId(req.ObjId), objectTypeID = req.ObjType, destObjectTypeID = req.ObjType };
             Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
-            if (b == null || !b.Busy)
+            if (b == null || !b.Busy || req.ReturnResourceValue < 0)
             {
                 reply.ret = RET.FAILED;
                 return reply;
             }
-            p.Buildings.Remove(b);
+            // An upgrade given up leaves the building at its level; a construction leaves nothing.
+            if (b.Upgrading)
+            {
+                b.Level--;
+                b.Busy = b.Upgrading = false;
+            }
+            else
+                p.Buildings.Remove(b);
             p.AddResource(req.ResourceType, req.ReturnResourceValue);
             reply.ret = RET.RET_SUCCESS;
             return reply;
@@ -369,22 +380,77 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>Collect: the gathered amount the client counted goes to the player's gold.</summary>
+        /// <summary>
+        /// Collect: the client moves a mine's gathered amount into its silos and sends what stayed in
+        /// the mine (GachaCounter); what left the mine goes to the player's gold (gold mine) or
+        /// lumber (lumber mill).
+        /// </summary>
         private static object CollectResource(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             GACHACOLLECTION_cs_REQ req = conn.Read<GACHACOLLECTION_cs_REQ>(packet);
             // PlayerId is the zone the client checks (its zone number); IsoObjectId the server's id.
             SResourceCollectResponse reply = new SResourceCollectResponse { PlayerId = p.ZoneNo, IsoObjectId = ObjectId(req.GachaItemId) };
             Building b = p.Find(ObjectId(req.GachaItemId), req.GachaObjType);
-            if (b == null || req.GachaCounter < 0)
+            if (b == null || (b.Type != 1100 && b.Type != 1102) || req.GachaCounter < 0 || req.GachaCounter > b.Counter)
             {
                 reply.Ret = RET.FAILED;
                 return reply;
             }
-            p.Gold += req.GachaCounter;
-            b.Counter = 0;
-            reply.Resource.Add(new SResourceCollectResponse.ResourceRecord { RscAmount = req.GachaCounter });
+            int collected = b.Counter - req.GachaCounter;
+            p.AddResource(b.Type == 1100 ? 0 : 1, collected);
+            b.Counter = req.GachaCounter;
+            // The player's total of the resource now (RscMine.ChangeRscFromServer sets it) and the
+            // silos as the server counts them (CheckSilosWithServer).
+            reply.Resource.Add(new SResourceCollectResponse.ResourceRecord { RscAmount = p.ResourceOf(b.Type == 1100 ? 0 : 1) });
+            foreach (Building silo in p.Buildings)
+                if (silo.Type == 1200 || silo.Type == 1202)
+                    reply.silos.Add(new SilosCheck.SilosInfo { objectid = (ulong)silo.Id, objectype = silo.Type, counter = p.CounterOf(silo) });
             reply.Ret = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>Starts removing an obstacle: its price (gems, gold or lumber) comes off.</summary>
+        private static object RemoveEnv(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            REMOVEENVOBJECT_cs_REQ req = conn.Read<REMOVEENVOBJECT_cs_REQ>(packet);
+            Building e = p.Env.Find(o => o.Id == ObjectId((long)req.ObjId));
+            SNEnvObjectRemoveResponse reply = new SNEnvObjectRemoveResponse { building_uid = e == null ? 0 : e.Id, building_server_id = e == null ? 0 : e.Type };
+            if (e == null || e.Busy)
+            {
+                reply.ret = (int)RET.ERR_Already_Remove_Env;
+                return reply;
+            }
+            if (req.GemReduceValue < 0 || req.UseGold < 0 || req.UseWood < 0 || req.GemReduceValue > p.Gem || req.UseGold > p.Gold || req.UseWood > p.Elixir)
+            {
+                reply.ret = (int)RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            p.Gem -= req.GemReduceValue;
+            p.Gold -= req.UseGold;
+            p.Elixir -= req.UseWood;
+            e.Busy = true;
+            reply.ret = (int)RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>The obstacle is gone: its reward goes to the player.</summary>
+        private static object RemoveEnvComplete(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            REMOVEENVOBJECTCOMPLETE_cs_REQ req = conn.Read<REMOVEENVOBJECTCOMPLETE_cs_REQ>(packet);
+            Building e = p.Env.Find(o => o.Id == ObjectId((long)req.ObjId));
+            SNEnvObjectRemoveCompleteResponse reply = new SNEnvObjectRemoveCompleteResponse();
+            if (e == null || !e.Busy)
+            {
+                reply.ret = (int)RET.ERR_Already_Remove_Env;
+                return reply;
+            }
+            p.Env.Remove(e);
+            p.AddResource(e.RewardType, e.Reward);
+            reply.building_uid = e.Id;
+            reply.building_server_id = e.Type;
+            reply.resource_type = e.RewardType;
+            reply.reward_amount = e.Reward;
+            reply.ret = (int)RET.RET_SUCCESS;
             return reply;
         }
 

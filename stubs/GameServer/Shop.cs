@@ -38,6 +38,10 @@ namespace GameServer
         public int Group;
         public int Type;
         public int Level;
+        /// <summary>The building the item is equipped on (a hero on its altar); 0: in the inventory.</summary>
+        public int Building;
+        /// <summary>Experience toward the next level.</summary>
+        public int Exp;
     }
 
     /// <summary>A shop row: its price (gems, gold, lumber) and what it gives (seconds of shield, stamina, medals).</summary>
@@ -62,6 +66,7 @@ namespace GameServer
             { 1416, new ShopRow { Gem = 15, Gives = 20 } },        // ITEM_TOKEN_20: twenty medals
             { 1400, new ShopRow { Gem = 20, Group = 7 } },         // ITEM_ENCHANTCRYSTAL, an ITEM
             { 2400, new ShopRow { Gem = 30, Group = 11, SellGem = 10 } }, // WARRIORHERO, a HERO
+            { 2401, new ShopRow { Gem = 30, Group = 11, SellGem = 10 } }, // ARCHERHERO, a HERO
         };
 
         static partial void AddShop()
@@ -72,6 +77,9 @@ namespace GameServer
             s_Table[(int)PROTODEF.PURCHASE_MEDAL_REQ] = PurchaseMedal;
             s_Table[(int)PROTODEF.RUNGACHA_REQ] = RunGacha;
             s_Table[(int)PROTODEF.SELLGACHAITEM_REQ] = SellItem;
+            s_Table[(int)PROTODEF.UNITEQUIP_REQ] = UnitEquip;
+            s_Table[(int)PROTODEF.GACHAITEMUPEXP_REQ] = AddItemExp;
+            s_Table[(int)PROTODEF.GRADEUPGACHAITEM_REQ] = GradeUpItem;
             // Replaces the answer of Handlers.cs, which took no gems in: a paid receipt's gems.
             s_Table[(int)PROTODEF.PURCHASE_CASH_REQ] = PurchaseCashReceipt;
         }
@@ -250,6 +258,128 @@ namespace GameServer
             reply.eSellItemIDCount = 1;
             reply.eMineral_GN = p.Gem;
             reply.eRes = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>
+        /// Equips an item of the inventory on a building (HeroChangeTabWindow: a hero on its altar;
+        /// Id the item, SubId/SubType the building, SubType2 the item it replaces, 0 for none). The
+        /// replaced item goes back to the inventory; Id 0 only takes it off (HeroInfoTabWindow's
+        /// withdraw). The item keeps its id while equipped.
+        /// </summary>
+        private static object UnitEquip(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            UNITEQUIP_cs_REQ req = conn.Read<UNITEQUIP_cs_REQ>(packet);
+            SNProcessGachaItemResponse reply = new SNProcessGachaItemResponse { eRes = RET.FAILED };
+            Building b = p.Find(ObjectId(req.SubId), req.SubType);
+            Item item = p.FindItem(req.Id);
+            Item prev = req.SubType2 == 0 ? null : p.FindItem(req.SubType2);
+            if (b == null || (item == null && (req.Id != 0 || prev == null)) || (req.SubType2 != 0 && (prev == null || prev.Building != b.Id))
+                || (item != null && (item.Building != 0 || (b.Type == 105) != (item.Group == 11))) || p.Items.Exists(i => i.Building == b.Id && i != prev))
+                return reply;
+            if (prev != null)
+            {
+                prev.Building = 0;
+                reply.offset_sub_item_id = prev.Id;
+                reply.offset_item_id = prev.Id;
+            }
+            reply.building_item_serial = b.Id;
+            reply.continent = b.Type;
+            if (item != null)
+            {
+                item.Building = b.Id;
+                reply.target_item_id = item.Id;
+                reply.target_sub_item_id = item.Id;
+            }
+            reply.eRes = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>A hero's levels (ObjectLevelXmlDb): the experience a level needs, the experience it gives as food, the grade of each level.</summary>
+        public class HeroRow
+        {
+            public int ExpForLevelUp, ExpAsMaterial;
+            public int[] Grades;
+            public int MaxLevel { get { return Grades.Length; } }
+            /// <summary>The level is the last of its grade (and not the last level).</summary>
+            public bool LastInGrade(int level) { return level < MaxLevel && Grades[level - 1] != Grades[level]; }
+        }
+
+        public static readonly Dictionary<int, HeroRow> HeroRows = new Dictionary<int, HeroRow>
+        {
+            { 2400, new HeroRow { ExpForLevelUp = 50, ExpAsMaterial = 60, Grades = new[] { 1, 1, 1 } } },   // WARRIORHERO
+            { 2401, new HeroRow { ExpForLevelUp = 50, ExpAsMaterial = 60, Grades = new[] { 1, 2 } } },      // ARCHERHERO
+        };
+
+        /// <summary>
+        /// Feeds items to an item (HeroAddExpTabWindow: Id the fed hero, StartExpGachaIds the food;
+        /// AddGold the gems, UseGold the gold and UseResourceType the lumber the client took off).
+        /// A hero's experience costs ten gold a point (MyUIManager.CalcAddExpCost); the food goes.
+        /// </summary>
+        private static object AddItemExp(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            GACHAITEMUPEXP_cs_REQ req = conn.Read<GACHAITEMUPEXP_cs_REQ>(packet);
+            SNGachaItemUpExpResponse reply = new SNGachaItemUpExpResponse { Result = RET.FAILED, FullID = req.Id, OldObjType = req.ObjType, NewObjType = req.ObjType };
+            Item item = p.FindItem(req.Id);
+            HeroRow row;
+            if (item == null || item.Type != req.ObjType || !HeroRows.TryGetValue(item.Type, out row) || req.StartExpGachaIds.Count == 0
+                || item.Level >= row.MaxLevel || row.LastInGrade(item.Level)) return reply;
+            List<Item> food = new List<Item>();
+            int exp = 0;
+            foreach (int id in req.StartExpGachaIds)
+            {
+                Item f = p.FindItem(id);
+                HeroRow fr;
+                if (f == null || f == item || f.Building != 0 || food.Contains(f) || !HeroRows.TryGetValue(f.Type, out fr)) return reply;
+                food.Add(f);
+                exp += fr.ExpAsMaterial;
+            }
+            if (req.AddGold + req.UseGold + req.UseResourceType != exp * 10) return reply;
+            if (!Pay(p, req.AddGold, req.UseGold, req.UseResourceType)) { reply.Result = RET.ERR_Packet_NotEnough_Rsc; return reply; }
+            foreach (Item f in food) p.Items.Remove(f);
+            item.Exp += exp;
+            // Experience takes a hero to the last level of its grade; a grade up goes on from there.
+            while (item.Level < row.MaxLevel && !row.LastInGrade(item.Level) && item.Exp >= row.ExpForLevelUp)
+            {
+                item.Exp -= row.ExpForLevelUp;
+                item.Level++;
+            }
+            if (item.Level == row.MaxLevel || row.LastInGrade(item.Level)) item.Exp = 0;
+            reply.Result = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>
+        /// A hero's grade up (HeroGradeUpTabWindow: Id the hero, ObjType 2, GoldGradeUp the hero it
+        /// eats): both at the last level of the same grade, the eaten one in the inventory. The hero
+        /// goes one level up; an equipped one is answered as a using item (ObjectGroup 2).
+        /// </summary>
+        private static object GradeUpItem(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            GRADEUPGACHAITEM_cs_REQ req = conn.Read<GRADEUPGACHAITEM_cs_REQ>(packet);
+            SNGradeUpGachaItemResponse reply = new SNGradeUpGachaItemResponse { RetCode = RET.FAILED };
+            Item item = p.FindItem(req.Id), mat = p.FindItem(req.GoldGradeUp);
+            HeroRow row;
+            if (item == null || mat == null || mat == item || mat.Building != 0 || mat.Type != item.Type || !HeroRows.TryGetValue(item.Type, out row)
+                || !row.LastInGrade(item.Level) || mat.Level > row.MaxLevel || row.Grades[mat.Level - 1] != row.Grades[item.Level - 1] || !row.LastInGrade(mat.Level))
+                return reply;
+            p.Items.Remove(mat);
+            item.Level++;
+            item.Exp = 0;
+            reply.NeedConsumeItemSid = mat.Id;
+            if (item.Building != 0)
+            {
+                reply.ObjectGroup = 2;
+                reply.ObjectId = item.Id;
+            }
+            else
+            {
+                reply.ObjectGroup = item.Group;
+                reply.Sid = item.Id;
+                reply.NewItem = new SNGradeUpGachaItemResponse.NewItemRecord { ItemObjectId = item.Id, ItemObjectGroup = item.Group, ItemObjectType = item.Type, ItemObjectTypeVariable = item.Level };
+            }
+            reply.ObjectType = item.Type;
+            reply.RetCode = RET.RET_SUCCESS;
             return reply;
         }
     }

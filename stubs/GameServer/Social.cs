@@ -229,7 +229,9 @@ namespace GameServer
             lock (server.World.Guilds) taken = server.World.Guilds.Exists(g => g.Name == name);
             if (name.Length > 12)
                 reply.Result = (RET)(-35); // the client's "too long" message
-            else if (p.GuildId != 0 || name.Length < 2 || taken)
+            else if (p.GuildId != 0)
+                reply.Result = RET.ERR_InGuild;
+            else if (name.Length < 2 || taken)
                 reply.Result = RET.FAILED;
             else if (req.ConsumeRsType > p.Gold || req.ResourceConditionValue > p.Gem)
                 reply.Result = RET.ERR_Packet_NotEnough_Rsc;
@@ -277,7 +279,7 @@ namespace GameServer
             SNGuildJoinResponse reply = new SNGuildJoinResponse { GuildID = req.GuildId };
             if (g == null || p.GuildId != 0 || g.Members.Count >= Guild.MaxMembers || g.JoinMethod == 2 || g.JoinMethod == 3)
             {
-                reply.Result = RET.FAILED;
+                reply.Result = g == null ? RET.ERR_No_GuildInfo : p.GuildId != 0 ? RET.ERR_Already_Join_Guild : RET.FAILED;
                 return reply;
             }
             if (g.JoinMethod == 1) // Approval
@@ -362,8 +364,10 @@ namespace GameServer
             GUILD_KICK_cs_REQ req = conn.Read<GUILD_KICK_cs_REQ>(packet);
             Guild g = server.World.FindGuild(req.GuildId);
             int mine, theirs;
-            if (g == null || !g.Members.TryGetValue(p.DbKey, out mine) || !g.Members.TryGetValue(req.TargetDbKey, out theirs) || mine < 3 || theirs >= mine)
-                return new SNGuildKickMemberResponse { Result = RET.FAILED };
+            if (g == null) return new SNGuildKickMemberResponse { Result = RET.ERR_No_GuildInfo };
+            if (!g.Members.TryGetValue(req.TargetDbKey, out theirs)) return new SNGuildKickMemberResponse { Result = RET.ERR_NOT_EXIST_GUILDMEMBER };
+            if (!g.Members.TryGetValue(p.DbKey, out mine) || mine < 3 || theirs >= mine)
+                return new SNGuildKickMemberResponse { Result = RET.ERR_Guild_Not_Auth };
             lock (g) g.Members.Remove(req.TargetDbKey);
             Player target = server.World.FindByKey(req.TargetDbKey);
             if (target != null)
@@ -396,7 +400,7 @@ namespace GameServer
             bool ok = g != null && g.Members.TryGetValue(p.DbKey, out mine) && mine == 4 && req.TargetDbKey != p.DbKey
                 && g.Members.ContainsKey(req.TargetDbKey) && req.PositionType >= 1 && req.PositionType < 4;
             if (ok) lock (g) g.Members[req.TargetDbKey] = req.PositionType;
-            return new SNGuildGrantAuthorityResponse { __ndbc1b4c900ffe48d575b5da5 = ok ? RET.RET_SUCCESS : RET.FAILED };
+            return new SNGuildGrantAuthorityResponse { __ndbc1b4c900ffe48d575b5da5 = ok ? RET.RET_SUCCESS : RET.ERR_Guild_Not_Auth };
         }
 
         /// <summary>The master hands the guild to a member and becomes sub-master.</summary>
@@ -407,7 +411,7 @@ namespace GameServer
             int mine;
             bool ok = g != null && g.Members.TryGetValue(p.DbKey, out mine) && mine == 4 && req.TargetDbKey != p.DbKey && g.Members.ContainsKey(req.TargetDbKey);
             if (ok) lock (g) { g.Members[req.TargetDbKey] = 4; g.Members[p.DbKey] = 3; }
-            return new SNGuildDelegateAuthorityResponse { __ndbc1b4c900ffe48d575b5da5 = ok ? RET.RET_SUCCESS : RET.FAILED };
+            return new SNGuildDelegateAuthorityResponse { __ndbc1b4c900ffe48d575b5da5 = ok ? RET.RET_SUCCESS : RET.ERR_Guild_Not_Auth };
         }
 
         /// <summary>The master changes how the guild takes members and its mark.</summary>
@@ -419,7 +423,7 @@ namespace GameServer
             SNGuildManagementResponse reply = new SNGuildManagementResponse { guildId = req.GuildId };
             if (g == null || !g.Members.TryGetValue(p.DbKey, out mine) || mine != 4)
             {
-                reply.__ndbc1b4c900ffe48d575b5da5 = RET.FAILED;
+                reply.__ndbc1b4c900ffe48d575b5da5 = g == null ? RET.ERR_No_GuildInfo : RET.ERR_Guild_Not_Auth;
                 return reply;
             }
             g.JoinMethod = req.MethodType;

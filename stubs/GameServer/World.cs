@@ -9,13 +9,20 @@ namespace GameServer
         private readonly Dictionary<string, Player> m_Players = new Dictionary<string, Player>();
         private ulong m_NextKey = 1001;
 
-        /// <summary>The village a new account starts with: (ObjectTypeEnum, x, y, level).</summary>
+        /// <summary>The village a new account starts with: (ObjectTypeEnum, x, y, level[, counter]).</summary>
         public List<int[]> StartVillage = new List<int[]>
         {
             new[] { 9, 20, 20, 1 },   // CASTLE
             new[] { 14, 26, 20, 1 },  // HUT
             new[] { 1200, 14, 20, 1 }, // RSC_SILO_GOLD: the client counts the gold held in its gold silos
             new[] { 1202, 14, 26, 1 }, // RSC_SILO_LUMBER (warehouse): the lumber held
+            new[] { 1100, 20, 26, 1, 300 }, // RSC_MINE_GOLD with 300 gold gathered (its counter)
+        };
+
+        /// <summary>The obstacles a new account's village has: (ObjectTypeEnum, x, y, reward RscTypeEnum, reward amount).</summary>
+        public List<int[]> StartEnv = new List<int[]>
+        {
+            new[] { 6003, 34, 28, 2, 5 }, // TREE1_ENV: 5 gems when removed (the client adds them to its cash, AIEnv.TryRemoveAndReward)
         };
 
         public Player Find(string loginId)
@@ -57,7 +64,9 @@ namespace GameServer
                 p = new Player { LoginId = loginId, DbKey = m_NextKey, SessionKey = 0x5EED0000UL + m_NextKey };
                 m_NextKey++;
                 foreach (int[] b in StartVillage)
-                    p.Add(b[0], b[1], b[2], b[3]);
+                    p.Add(b[0], b[1], b[2], b[3]).Counter = b.Length > 4 ? b[4] : 0;
+                foreach (int[] e in StartEnv)
+                    p.Env.Add(new Building { Id = p.NextId(), Type = e[0], X = e[1], Y = e[2], Level = 1, RewardType = e[3], Reward = e[4] });
                 m_Players[loginId] = p;
                 return p;
             }
@@ -92,6 +101,11 @@ namespace GameServer
         /// <summary>Attacks on this village not yet reported to it (GetAlarmList).</summary>
         public List<GameProtocol.SNDefenseResultResponse.SNDefenceResult> DefenceResults = new List<GameProtocol.SNDefenseResultResponse.SNDefenceResult>();
         private int m_NextId = 1;
+
+        /// <summary>Obstacles (trees, rocks) of the village, ZoneInfoAck.EnvObjects.</summary>
+        public List<Building> Env = new List<Building>();
+
+        public int NextId() { return m_NextId++; }
 
         public Building Add(int type, int x, int y, int level)
         {
@@ -169,6 +183,9 @@ namespace GameServer
         public bool Upgrading;
         public int RemainTime;
         public int Counter;
+        /// <summary>An obstacle's reward when removed (RscTypeEnum, amount).</summary>
+        public int RewardType;
+        public int Reward;
 
         /// <summary>The client's state of the building (AIBuilding.AIBuildingStates): BSelfBuild 2, BIdle 3, BUpgrade 21.</summary>
         public uint Status { get { return Busy ? (Upgrading ? 21u : 2u) : 3u; } }

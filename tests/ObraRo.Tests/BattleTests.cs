@@ -106,9 +106,10 @@ namespace ObraRo.Tests
             });
         }
         [Fact]
-        public void Pve_TheMapListThenReadyTheMapFromItsFile() => Village.Run(v =>
+        public void Pve_MapListThenReadyTheMapFromItsFileAndStartTheWar() => Village.Run(v =>
         {
             v.Player.ClearedPveMaps.Add(1);
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
             Settled(v);
             // The map list's request: which maps are cleared.
             GamePacketSend.instance.ReqPveClearList();
@@ -117,15 +118,31 @@ namespace ObraRo.Tests
             // MD5, the server answers from the same file.
             MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
             MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
-            bool okk = v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900);
-            lock (v.Log) foreach (string l in v.Log) System.Console.WriteLine("SRV " + l);
-            foreach (var o in PveMapFileManager.instance.m_MapMaxInfo.info.Objects) System.Console.WriteLine("SRV obj " + (global::ObjectTypeEnum)o.Type + " " + MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData((global::ObjectTypeEnum)o.Type)?.m_ObjectClassType);
-            foreach (var kv in IsoMapManager.instance.m_IsoObjectManager.GetObjectDict()) System.Console.WriteLine("SRV map " + kv.Value.m_AIO.m_AIRecord.m_ObjectTypeEnum + " " + kv.Value.m_AIO.m_AIRecord.m_ObjectClassType);
-            System.Console.WriteLine("SRV state " + MyGameManager.instance.GameStage.currentState + " zone " + MyGameManager.instance.m_ActivePlayer.m_Zone.GetType().Name + " target " + MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_iTargetID);
-            Assert.True(okk);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
             Assert.Equal(1, v.Player.PveMap);
             Assert.IsType<PveAttackZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
             Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE));
+            // The first unit put down starts the PvE war.
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttack)));
+            Assert.True(v.Player.PveStarted);
+        });
+        [Fact]
+        public void Defence_TheEnemysArrowTowerTakesAUnitPutDownInItsRange() => Village.Run(v =>
+        {
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            Settled(v);
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            // The generated village's tower stands at (14, 20) with a range of 9 tiles.
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(14, 16));
+            AIObject tower = null;
+            foreach (IsoObject io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.ARROWTOWER).Values) tower = io.m_AIO;
+            Assert.True(v.Until(() => AIBuilding.AIBuildingStates.BAttack.Equals(tower.currentState)));
+            IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(tower.TargetGuid);
+            Assert.Equal(global::ObjectTypeEnum.KNIGHT, target.m_AIO.m_AIRecord.m_ObjectTypeEnum);
         });
     }
 }

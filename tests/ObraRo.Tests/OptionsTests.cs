@@ -16,16 +16,21 @@ namespace ObraRo.Tests
         [Fact]
         public void TutorialStepsAdvanceWithThePlayerAndTheServerIsTold() => Village.Run(v =>
         {
-            // On a phone the tutorials play; touching the castle starts the hut tutorial.
+            // On a phone the tutorials play; touching the castle starts the hut tutorial, whose
+            // notice arrow points at the hut.
             MyGameManager.instance.m_PlayTutorialOnMobile = true;
             NewTutorialManager tutor = MyUIManager.instance.m_NewTutorialMgr;
+            TutorNoticeManager notices = tutor.m_TutorNoticeMgrGO.GetComponent<TutorNoticeManager>();
             MyUIManager.instance.m_SelectManager.RegisterSelected(Building(global::ObjectTypeEnum.CASTLE));
-            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("TUTORIAL_START_TYPE_REQ"))));
-            Assert.True(tutor.IsRunningTutorrial());
-            Assert.Equal((ulong)TutorialTypeEnum.FORCED_BUILD_HUT, v.Player.CompleteTutorials);
-            // Step 0 talks; tapped, it waits for the hut; touching it moves on to the last step, which ends the tutorial.
-            tutor.m_TutorGOList[0].transform.GetChild(0).gameObject.SendMessage("OnClick");
+            Assert.True(v.Until(() => notices.m_items.Count == 1 && notices.m_items[0].m_instArrow != null));
+            Assert.Same(Building(global::ObjectTypeEnum.HUT).gameObject, notices.m_items[0].m_target);
+            // Touching the hut starts step 0: the arrow goes, the server is told.
             MyUIManager.instance.m_SelectManager.RegisterSelected(Building(global::ObjectTypeEnum.HUT));
+            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("TUTORIAL_START_TYPE_REQ"))));
+            Assert.Empty(notices.m_items);
+            Assert.Equal((ulong)TutorialTypeEnum.FORCED_BUILD_HUT, v.Player.CompleteTutorials);
+            // Its talk, tapped, moves on to the last step, which ends the tutorial.
+            tutor.m_TutorGOList[0].transform.GetChild(0).gameObject.SendMessage("OnClick");
             Assert.True(v.Until(() => !tutor.IsRunningTutorrial()));
             Assert.True(tutor.m_TutorGOList[0].GetComponent<NewTutorial>().IsComplete());
             // The select menu's tutorial button asks first; agreed, the server counts all tutorials done.
@@ -108,6 +113,11 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => Object.FindObjectOfType<UniWebView>() != null && Object.FindObjectOfType<UniWebView>().IsShown));
             Assert.Contains(v.Log, s => s.Contains("GET /terms/policy/view/M14 -> 200"));
             Assert.True(MyUIManager.instance.WebViewWin.IsActivated());
+            // Its close button closes window and view.
+            MyUIManager.instance.WebViewWin.m_CloseButtonGO.SendMessage("OnClick");
+            v.Until(() => false, 2);
+            Assert.False(MyUIManager.instance.WebViewWin.IsActivated());
+            Assert.Null(Object.FindObjectOfType<UniWebView>());
         });
 
         [Fact]

@@ -188,5 +188,176 @@ namespace ObraRo.Tests
                 Assert.Equal(gems, MyGameManager.instance.m_ActivePlayer.GetCash());
             });
         }
+
+        /// <summary>Runs frames until done (at most 600), as the village's Until does.</summary>
+        static bool Until(System.Func<bool> done)
+        {
+            ObraRoStart.Program.Frames(600, done);
+            return done();
+        }
+
+        /// <summary>Starts the client against a server whose start village has a hero altar (HEROALTAR), to the village.</summary>
+        static GameServer.StandInServer VillageWithAltar()
+        {
+            var server = new GameServer.StandInServer { Log = s => { } };
+            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, 26, 26, 1 });
+            server.Start(0, 0);
+            ObraRoStart.Assets.Serve(server);
+            ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            return server;
+        }
+
+        /// <summary>Buys a hero in the shop (30 gems), as the player would.</summary>
+        static void BuyHero(global::ObjectTypeEnum type = global::ObjectTypeEnum.WARRIORHERO)
+        {
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+            int count = items.m_GachaItems.Count;
+            MyUIManager.instance.OpenStaminaShop(null);
+            MyUIManager.instance.mShopWin.OnShopItemSelected(Entry(type));
+            Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy)));
+            Press("OnOKBtn");
+            Assert.True(Until(() => items.m_GachaItems.Count == count + 1));
+            MyUIManager.instance.mShopWin.CloseWindow();
+        }
+
+        /// <summary>
+        /// Puts the inventory's hero on the altar as the player would: the hero window lists the
+        /// altar, its entry opens the altar's hero popup, whose change tab lists the hero to pick.
+        /// Leaves the popup open on its info tab; gives the altar.
+        /// </summary>
+        static AIObject EquipHero()
+        {
+            MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
+            HeroIcon entry = Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null);
+            AIObject altar = entry.m_parentAI;
+            entry.OnClickBtn();
+            HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
+            Assert.True(popup.IsActivated());
+            popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickChangeBtn();
+            HeroChangeTabWindow change = popup.m_CurActiveTabWindow.GetComponent<HeroChangeTabWindow>();
+            Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_")).OnClickBtn();
+            change.OnClickExchangeBtn();
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+            Assert.True(Until(() => items.m_UsingItems.Any(i => i.m_ParentAIO == altar.m_IO.m_UniqueId)));
+            // Leaving the change tab puts the hero on the altar.
+            popup.ChangeTabWindow(HeroPopupWindowTab.INFO);
+            return altar;
+        }
+
+        [Fact]
+        public void EquipHeroOnAltar()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                BuyHero();
+                AIObject altar = EquipHero();
+                MyUIManager.instance.mHeroPopupWin.CloseWindow();
+                // The altar's hero stands on it; it has left the inventory, here and on the server.
+                Assert.Contains(Object.FindObjectsOfType<AIObject>(), a => a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.WARRIORHERO && a.m_ParentCampId == altar.m_IO.m_UniqueId);
+                Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems);
+                GameServer.Item hero = Assert.Single(player.Items);
+                Assert.Equal(player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.HEROALTAR).Id, hero.Building);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void FeedHeroToAltarHero()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                BuyHero();
+                AIObject altar = EquipHero();
+                BuyHero();
+                // The add-experience tab lists the second hero as food; the player picks it and feeds it.
+                HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
+                popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickAddExpBtn();
+                HeroAddExpTabWindow feed = popup.m_CurActiveTabWindow.GetComponent<HeroAddExpTabWindow>();
+                Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).OnClickBtn();
+                feed.SendMessage("OnAddExpActionBtn", feed.gameObject);
+                Assert.True(Until(() => server.World.Find(PlatformManager.GetLoginID()).Items.Count == 1 && !MyUIManager.instance.m_bNetLock));
+                // 60 experience (ObjectLevel m_ExpAsMaterial) for 600 gold: level 2 needs 50.
+                UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
+                Assert.Equal(2, hero.m_Level);
+                Assert.Equal(10, hero.m_Exp);
+                GameServer.Item onAltar = Assert.Single(player.Items);
+                Assert.Equal(2, onAltar.Level);
+                Assert.Equal(10, onAltar.Exp);
+                Assert.Equal(400, player.Gold);
+                Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void GradeUpAltarHero()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                // An archer hero's level 1 is the last of grade 1 (ObjectLevelXmlDb): a second one
+                // of the same grade lifts it to level 2.
+                BuyHero(global::ObjectTypeEnum.ARCHERHERO);
+                AIObject altar = EquipHero();
+                BuyHero(global::ObjectTypeEnum.ARCHERHERO);
+                HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
+                popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickGradeUpBtn();
+                HeroGradeUpTabWindow gradeUp = popup.m_CurActiveTabWindow.GetComponent<HeroGradeUpTabWindow>();
+                Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).OnClickBtn();
+                gradeUp.SendMessage("OnGradeUpBtn", gradeUp.gameObject);
+                UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
+                Assert.True(Until(() => hero.m_Level == 2));
+                Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems);
+                GameServer.Item onAltar = Assert.Single(player.Items);
+                Assert.Equal(2, onAltar.Level);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void BuyGoldForGems()
+        {
+            Village.Run(v =>
+            {
+                // The cash page's gold row buys a tenth of what the gold silos hold (1500 at level 1) for gems.
+                int gems = v.Player.Gem, gold = v.Player.Gold;
+                MyUIManager.instance.OpenShopWin(null, ShopCategory.SHOP_CATEGORY_CASH);
+                ShopItemBase row = Entry(global::ObjectTypeEnum.ITEM_LACK_SILO_GOLD_10PER).GetComponent<ShopItemBase>();
+                Assert.Equal(150, row.m_iRscAmount);
+                Assert.True(row.m_iRscPrice > 0);
+                MyUIManager.instance.mShopWin.OnShopItemSelected(row.gameObject);
+                // The price window (OKSimpleWindow) the client opens, answered as the player would.
+                OKSimpleWindow confirm = Object.FindObjectsOfType<OKSimpleWindow>().Last(w => w.gameObject.activeInHierarchy);
+                confirm.SendMessage("OnOkBtnClick", confirm.gameObject);
+                Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GetCash() == gems - row.m_iRscPrice && v.Player.Gold == gold + 150));
+                Assert.Equal(gems - row.m_iRscPrice, v.Player.Gem);
+                Assert.Equal(gold + 150, MyGameManager.instance.m_ActivePlayer.GetRscAmount(RscTypeEnum.RSC_GOLD));
+            });
+        }
+
+        [Fact]
+        public void WithdrawHeroFromAltar()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                BuyHero();
+                AIObject altar = EquipHero();
+                // The info tab's withdraw takes the hero off the altar, back to the inventory.
+                MyUIManager.instance.mHeroPopupWin.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickWithdrawBtn();
+                ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+                Assert.True(Until(() => items.m_GachaItems.Any(i => i.m_ObjectType == global::ObjectTypeEnum.WARRIORHERO)));
+                Assert.DoesNotContain(items.m_UsingItems, i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
+                Assert.DoesNotContain(Object.FindObjectsOfType<AIObject>(), a => a.gameObject.activeInHierarchy && a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.WARRIORHERO);
+                Assert.Equal(0, Assert.Single(player.Items).Building);
+                server.Stop();
+            });
+        }
     }
 }

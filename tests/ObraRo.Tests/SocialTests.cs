@@ -20,6 +20,60 @@ namespace ObraRo.Tests
             return Object.FindObjectsOfType<UIMsgBox>().Where(m => m.name.StartsWith("NoticeMsg_")).Select(m => m.m_LabelMsg.GetComponent<UILabel>().text).ToArray();
         }
 
+        /// <summary>Another player's client on the game protocol: logs in, joins the chat, sends and reads frames.</summary>
+        sealed class OtherClient : System.IDisposable
+        {
+            readonly System.Net.Sockets.TcpClient m_Tcp;
+            readonly System.IO.Stream m_Stream;
+            readonly GameProtocolModel m_Model = new GameProtocolModel();
+
+            public OtherClient(Village v, string loginId)
+            {
+                m_Tcp = new System.Net.Sockets.TcpClient(GameServer.StandInServer.Host, v.Server.TcpPort) { ReceiveTimeout = 10000 };
+                m_Stream = m_Tcp.GetStream();
+                var login = new System.IO.MemoryStream();
+                ProtoBuf.Serializer.SerializeWithLengthPrefix(login, new GameMessages.LoginRequest { Username = loginId, IsGuest = true }, ProtoBuf.PrefixStyle.Fixed32);
+                Frame(1800, login.ToArray());
+            }
+
+            public void Send(GameProtocol.PROTODEF id, object request)
+            {
+                var body = new System.IO.MemoryStream();
+                m_Model.SerializeWithLengthPrefix(body, request, request.GetType(), ProtoBuf.PrefixStyle.Fixed32, 0);
+                Frame((int)id, body.ToArray());
+            }
+
+            void Frame(int id, byte[] body)
+            {
+                byte[] frame = new byte[7 + body.Length];
+                System.BitConverter.GetBytes((ushort)frame.Length).CopyTo(frame, 3);
+                System.BitConverter.GetBytes((ushort)id).CopyTo(frame, 5);
+                body.CopyTo(frame, 7);
+                m_Stream.Write(frame, 0, frame.Length);
+            }
+
+            /// <summary>The next message with this id the server sends (others are skipped).</summary>
+            public T Receive<T>(int id)
+            {
+                byte[] header = new byte[7];
+                while (true)
+                {
+                    Read(header);
+                    byte[] body = new byte[System.BitConverter.ToUInt16(header, 3) - 7];
+                    Read(body);
+                    if (System.BitConverter.ToUInt16(header, 5) == id)
+                        return (T)m_Model.DeserializeWithLengthPrefix(new System.IO.MemoryStream(body), null, typeof(T), ProtoBuf.PrefixStyle.Fixed32, 0);
+                }
+            }
+
+            void Read(byte[] buf)
+            {
+                for (int n = 0; n < buf.Length; ) n += m_Stream.Read(buf, n, buf.Length - n);
+            }
+
+            public void Dispose() { m_Tcp.Close(); }
+        }
+
         [Fact]
         public void Nickname()
         {
@@ -77,27 +131,6 @@ namespace ObraRo.Tests
             });
         }
 
-        [Fact]
-        public void Chat()
-        {
-            Village.Run(v =>
-            {
-                // The village joins a channel; the community window's chat tab sends, changes channel and receives.
-                ChatDataManager chat = MyUIManager.instance.m_ChatDataManager;
-                Assert.True(v.Until(() => chat.GetNormalChannel() == 1 && v.Player.ChatChannel == 1));
-                MyUIManager.instance.OpenCommunityWindow();
-                CommunityWindow win = MyUIManager.instance.CommunityWin;
-                win.gameObject.SendMessage("OnClickNormalChatTab");
-                v.Until(() => false, 5);
-                ChatWindowBase tab = win.m_NormalChatGO.GetComponent<ChatWindowBase>();
-                tab.m_ChannelInputGO.GetComponent<UIInput>().value = "7";
-                tab.OnChannelChangeSubmit();
-                Assert.True(v.Until(() => chat.GetNormalChannel() == 7 && v.Player.ChatChannel == 7));
-                tab.m_ChatInputGO.GetComponent<UIInput>().value = "hello";
-                tab.OnChatInputSubmit();
-                Assert.True(v.Until(() => chat.m_NormalChatMsgs.Any(m => m.m_szChatMessage == "hello" && m.m_iChatRoomID == 7 && m.FromUserKey == v.Player.DbKey)));
-            });
-        }
     
         [Fact]
         public void MailReward()
@@ -229,6 +262,64 @@ namespace ObraRo.Tests
         }
 
         [Fact]
+        public void Chat()
+        {
+            Village.Run(v =>
+            {
+                // Another player in the same channel: each receives what the other writes; then the player changes channel.
+                ChatDataManager chat = MyUIManager.instance.m_ChatDataManager;
+                Assert.True(v.Until(() => chat.GetNormalChannel() == 1));
+                using (OtherClient other = new OtherClient(v, "rival"))
+                {
+                    other.Send(GameProtocol.PROTODEF.CHATJOIN_REQ, new GameProtocol.CHATJOIN_cs_REQ());
+                    Assert.Equal(1, other.Receive<GameProtocol.SNGetChatRoomIdServerSend>(821).RoomId[0]);
+                    v.Server.World.Find("rival").Nick = "Rival";
+                    other.Send(GameProtocol.PROTODEF.CHATMESSAGE_REQ, new GameProtocol.CHATMESSAGE_cs_REQ { RoomKey = 1, Message = "hi there" });
+                    Assert.True(v.Until(() => chat.m_NormalChatMsgs.Any(m => m.m_szChatMessage == "hi there" && m.m_szTalker == "Rival")));
+                    MyUIManager.instance.OpenCommunityWindow();
+                    CommunityWindow win = MyUIManager.instance.CommunityWin;
+                    win.gameObject.SendMessage("OnClickNormalChatTab");
+                    v.Until(() => false, 5);
+                    ChatWindowBase tab = win.m_NormalChatGO.GetComponent<ChatWindowBase>();
+                    tab.m_ChatInputGO.GetComponent<UIInput>().value = "hello";
+                    tab.OnChatInputSubmit();
+                    Assert.Equal("hi there", other.Receive<GameProtocol.SNChatMessageServerSend>(811).__ndbc1b4c900ffe48d575b5da5); // its own, first
+                    Assert.Equal("hello", other.Receive<GameProtocol.SNChatMessageServerSend>(811).__ndbc1b4c900ffe48d575b5da5);
+                    tab.m_ChannelInputGO.GetComponent<UIInput>().value = "7";
+                    tab.OnChannelChangeSubmit();
+                    Assert.True(v.Until(() => chat.GetNormalChannel() == 7 && v.Player.ChatChannel == 7));
+                }
+            });
+        }
+
+        [Fact]
+        public void ChatChannelFull()
+        {
+            Village.Run(v =>
+            {
+                // Channels take one player here: the other player's channel refuses the move with the client's message.
+                ChatDataManager chat = MyUIManager.instance.m_ChatDataManager;
+                Assert.True(v.Until(() => chat.GetNormalChannel() == 1));
+                v.Server.World.ChatChannelLimit = 1;
+                using (OtherClient other = new OtherClient(v, "rival"))
+                {
+                    other.Send(GameProtocol.PROTODEF.CHATJOIN_REQ, new GameProtocol.CHATJOIN_cs_REQ());
+                    Assert.Equal(2, other.Receive<GameProtocol.SNGetChatRoomIdServerSend>(821).RoomId[0]);
+                    MyUIManager.instance.OpenCommunityWindow();
+                    CommunityWindow win = MyUIManager.instance.CommunityWin;
+                    win.gameObject.SendMessage("OnClickNormalChatTab");
+                    v.Until(() => false, 5);
+                    ChatWindowBase tab = win.m_NormalChatGO.GetComponent<ChatWindowBase>();
+                    tab.m_ChannelInputGO.GetComponent<UIInput>().value = "2";
+                    tab.OnChannelChangeSubmit();
+                    Assert.True(v.Until(() => Object.FindObjectsOfType<RMsgBox>().Any(b => b.gameObject.activeInHierarchy && b.m_Msg.GetComponent<UILabel>().text == Localization.instance.Get("ERR_NoMore_ChatChannel"))));
+                    Assert.Equal(1, chat.GetNormalChannel());
+                    Assert.Equal(1, v.Player.ChatChannel);
+                }
+            });
+        }
+
+        [Fact]
         public void ChatRefusesAbusiveWords()
         {
             Village.Run(v =>
@@ -326,25 +417,11 @@ namespace ObraRo.Tests
         }
 
         [Fact]
-        public void GuildMasterKicksAMember()
-        {
-            Village.Run(v =>
-            {
-                GameServer.Player rival = GuildWithAMember(v);
-                int guildId = v.Player.GuildId;
-                OnMember(rival, "OnClickKickBtn");
-                Assert.True(v.Until(() => rival.GuildId == 0));
-                Assert.False(v.Server.World.FindGuild(guildId).Members.ContainsKey(rival.DbKey));
-                Assert.Single(rival.Mails, m => m.Type == (int)MailTypeEnum.GuildKick);
-            });
-        }
-
-        [Fact]
         public void GuildChatReachesTheGuild()
         {
             Village.Run(v =>
             {
-                GameServer.Player rival = GuildWithAMember(v);
+                GuildWithAMember(v);
                 GuildMainWindow win = MyUIManager.instance.GuildMainWin;
                 win.gameObject.SendMessage("OnClickJoinedGuildChatTab");
                 v.Until(() => false, 5);
@@ -358,15 +435,53 @@ namespace ObraRo.Tests
         }
 
         [Fact]
-        public void GuildMasterMakesAMemberSubMaster()
+        public void GuildMasterApprovesAJoinRequest()
         {
             Village.Run(v =>
             {
+                // The player's guild takes members on approval; another player asks, the master's mailbox accepts it.
+                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
+                win.OpenWindow(null);
+                win.gameObject.SendMessage("OnClickCreateGuildTab");
+                GuildCreatePanel create = win.m_CreateGuildGO.GetComponent<GuildCreatePanel>();
+                create.m_CreateNameInputGO.GetComponent<UIInput>().value = "Knights";
+                create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
+                Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId != 0));
+                win.CloseWindow(null);
+                GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
+                guild.JoinMethod = (int)GuildJoinMethodEnum.Approval;
+                using (OtherClient other = new OtherClient(v, "rival"))
+                {
+                    other.Send(GameProtocol.PROTODEF.CHATJOIN_REQ, new GameProtocol.CHATJOIN_cs_REQ());
+                    other.Send(GameProtocol.PROTODEF.GUILD_JOIN_REQ, new GameProtocol.GUILD_JOIN_cs_REQ { GuildId = guild.Id });
+                    Assert.Equal(GameProtocol.RET.RET_SUCCESS, other.Receive<GameProtocol.SNGuildJoinResponse>(488).Result);
+                    Assert.True(v.Until(() => MyMailManager.Instance.IsNeedGetMailList()));
+                    MyUIManager.instance.OpenCommunityWindow();
+                    Assert.True(v.Until(() => MyMailManager.Instance.GetMailInfos().Count == 1));
+                    MailListItem item = Object.FindObjectsOfType<MailListItem>().Single(i => i.gameObject.activeInHierarchy);
+                    Assert.True(item.m_GuildPermissionBtnGO.activeSelf);
+                    item.gameObject.SendMessage("OnClickPermission", item.gameObject);
+                    Assert.Equal("Knights", other.Receive<GameProtocol.SNGuildApprovalServerSend>(816).sGuildName);
+                    Assert.Equal(guild.Id, v.Server.World.Find("rival").GuildId);
+                }
+            });
+        }
+
+        [Fact]
+        public void GuildMasterGrantsAndKicks()
+        {
+            Village.Run(v =>
+            {
+                // The master makes the member sub-master, then puts it out of the guild (it gets a GuildKick mail).
                 GameServer.Player rival = GuildWithAMember(v);
                 GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
                 OnMember(rival, "OnClickGiveBtn");
                 Assert.True(v.Until(() => guild.Members[rival.DbKey] == (int)GuildPositionEnum.SubMaster));
                 Assert.Equal((int)GuildPositionEnum.Master, guild.Members[v.Player.DbKey]);
+                OnMember(rival, "OnClickKickBtn");
+                Assert.True(v.Until(() => rival.GuildId == 0));
+                Assert.False(guild.Members.ContainsKey(rival.DbKey));
+                Assert.Single(rival.Mails, m => m.Type == (int)MailTypeEnum.GuildKick);
             });
         }
 }

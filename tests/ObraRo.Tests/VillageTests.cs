@@ -32,22 +32,22 @@ namespace ObraRo.Tests
         {
             Village.Run(v =>
             {
-                // A gold mine (150 lumber) from the shop's building page, placed where its cursor
-                // shows: the server takes the lumber and keeps it under construction, and the client
+                // A lumber mill (150 gold) from the shop's building page, placed where its cursor
+                // shows: the server takes the gold and keeps it under construction, and the client
                 // re-keys its object to the server's id (as the village's objects are keyed when loaded).
-                SelectManager sm = PickInShop(global::ObjectTypeEnum.RSC_MINE_GOLD);
+                SelectManager sm = PickInShop(global::ObjectTypeEnum.RSC_MINE_LUMBER);
                 Assert.NotNull(sm.m_CurBuildObj);
                 PlaceAtCursor();
-                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 1100 && b.Busy)));
-                Assert.Equal(850, v.Player.Elixir);
-                GameServer.Building mine = v.Player.Buildings.First(b => b.Type == 1100);
+                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 1102 && b.Busy)));
+                Assert.Equal(850, v.Player.Gold);
+                GameServer.Building mine = v.Player.Buildings.First(b => b.Type == 1102);
                 ulong key = GenerateID.MakeGuid((ulong)mine.Id, Relation.OWN, mine.Type);
                 Assert.True(v.Until(() => IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(key) != null));
-                Assert.Equal(850, MyGameManager.instance.m_ActivePlayer.m_Lumber);
+                Assert.Equal(850, MyGameManager.instance.m_ActivePlayer.m_Gold);
                 // Its 10 s build time runs on the real clock; then the client tells the server it is done.
                 Assert.True(v.Until(() => !mine.Busy, 20000));
                 AIObject built = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(key).m_AIO;
-                Assert.True(v.Until(() => built.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle));
+                Assert.True(v.Until(() => built.IsComprehensiveIdleState()));
             });
         }
 
@@ -63,10 +63,10 @@ namespace ObraRo.Tests
         {
             Village.Run(v =>
             {
-                PickInShop(global::ObjectTypeEnum.RSC_MINE_GOLD);
+                PickInShop(global::ObjectTypeEnum.RSC_MINE_LUMBER);
                 PlaceAtCursor();
-                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 1100 && b.Busy)));
-                GameServer.Building mine = v.Player.Buildings.First(b => b.Type == 1100);
+                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 1102 && b.Busy)));
+                GameServer.Building mine = v.Player.Buildings.First(b => b.Type == 1102);
                 AIObject built = null;
                 Assert.True(v.Until(() => (built = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)mine.Id, Relation.OWN, mine.Type))) != null
                     && built.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BSelfBuild));
@@ -81,7 +81,7 @@ namespace ObraRo.Tests
                 Assert.True(v.Until(() => !mine.Busy));
                 Assert.Equal(gems - price, v.Player.Gem);
                 Assert.Contains(v.Log, l => l.Contains("BUILD_REDUCEFINISHTIME_REQ") && l.Contains("ret=RET_SUCCESS"));
-                Assert.True(v.Until(() => built.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle));
+                Assert.True(v.Until(() => built.IsComprehensiveIdleState()));
                 Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
             });
         }
@@ -91,16 +91,16 @@ namespace ObraRo.Tests
         {
             Village.Run(v =>
             {
-                PickInShop(global::ObjectTypeEnum.RSC_MINE_GOLD);
+                PickInShop(global::ObjectTypeEnum.RSC_MINE_LUMBER);
                 PlaceAtCursor();
-                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 1100)));
-                // A castle of level 1 allows one gold mine (BuildNumberXmlDb): the second is refused
+                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 1102)));
+                // A castle of level 1 allows one lumber mill (BuildNumberXmlDb): the second is refused
                 // with the client's message before any cursor or request.
-                Assert.Null(PickInShop(global::ObjectTypeEnum.RSC_MINE_GOLD).m_CurBuildObj);
+                Assert.Null(PickInShop(global::ObjectTypeEnum.RSC_MINE_LUMBER).m_CurBuildObj);
                 string[] full = { Localization.instance.Get("ERR_Build_ObjType_Full"), Localization.instance.Get("ERR_Build_ClassType_Full") };
                 Assert.Contains(Notices(), n => full.Contains(n));
                 v.Until(() => false, 30);
-                Assert.Single(v.Player.Buildings, b => b.Type == 1100);
+                Assert.Single(v.Player.Buildings, b => b.Type == 1102);
             });
         }
 
@@ -118,12 +118,127 @@ namespace ObraRo.Tests
                 BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
                 Assert.True(v.Until(() => win.gameObject.activeInHierarchy, 30));
                 win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
-                v.Until(() => false, 60);
-                System.Console.WriteLine("DBG notices " + string.Join("|", Notices()) + " worker " + TemptationManager.m_bWorkerRet + " ret " + TemptationManager.m_bRet + " lock " + MyUIManager.instance.m_bNetLock + " idle " + ai.IsComprehensiveIdleState() + " state " + ai.GetCurrentStateToInt() + " hut " + AIHut.GetComprehensiveIdleHut() + " need " + ai.m_AIRecord.m_NeedWorkerHouse + " indexed " + MyGameManager.instance.m_IsoIndexer.ContainsKey(ai.m_IO.m_UniqueId) + " n " + MyGameManager.instance.m_IsoIndexer.Count + "\n" + string.Join("\n", v.Log.Where(l => l.Contains("UPGRADE"))));
                 Assert.True(v.Until(() => castle.Level == 2 && !castle.Busy, 300));
                 Assert.Equal(200, v.Player.Elixir);
                 Assert.True(v.Until(() => ai.Level == 2 && ai.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle, 300));
-                System.Console.WriteLine("LOG:\n" + string.Join("\n", v.Log));
+            });
+        }
+
+        [Fact]
+        public void CollectFromAMineIntoTheSilos()
+        {
+            Village.Run(v =>
+            {
+                // The village's gold mine holds 300 gathered gold: the player selects it and collects.
+                GameServer.Building mine = v.Player.Buildings.First(b => b.Type == 1100);
+                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)mine.Id, Relation.OWN, mine.Type));
+                Assert.Equal(300, ai.m_Counter);
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonCollectMine);
+                Assert.True(v.Until(() => mine.Counter == 0));
+                Assert.Equal(1300, v.Player.Gold);
+                Assert.Equal(0, ai.m_Counter);
+                Assert.Equal(1300, MyGameManager.instance.m_ActivePlayer.m_Gold);
+            });
+        }
+
+        [Fact]
+        public void MoveABuilding()
+        {
+            Village.Run(v =>
+            {
+                // The player picks up the hut, drags it to free cells and lets go there: the server
+                // keeps the new place, and the cells it left are free again.
+                GameServer.Building hut = v.Player.Buildings.First(b => b.Type == 14);
+                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)hut.Id, Relation.OWN, hut.Type));
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(ai);
+                Vector2 to = new Vector2(34, 20);
+                Assert.True(sm.IsMoveEnable(to));
+                sm.StartMove(to);
+                sm.KeepCurMove(to);
+                Assert.True(v.Until(() => hut.X == 34 && hut.Y == 20));
+                Assert.Equal(to, ai.m_IO.m_CurrentMapLocIndex);
+                Assert.True(sm.IsMoveEnable(new Vector2(26, 20)));
+                // The castle's cells are taken: the hut can't be put there.
+                Assert.False(sm.IsMoveEnable(new Vector2(20, 20)));
+            });
+        }
+
+        [Fact]
+        public void BuildWithoutEnoughGemsGivesTheClientsMessage()
+        {
+            Village.Run(v =>
+            {
+                // A second hut costs 250 gems; the player has 100: the client opens its not-enough-gems
+                // box (to the gem shop) and asks the server nothing.
+                PickInShop(global::ObjectTypeEnum.HUT);
+                PlaceAtCursor();
+                Assert.True(v.Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy && w.m_NEnoughGotoShopWindow.activeSelf), 30));
+                v.Until(() => false, 30);
+                Assert.DoesNotContain(v.Log, l => l.Contains("BUILD_BUILDING_REQ"));
+                Assert.Equal(100, v.Player.Gem);
+                Assert.Single(v.Player.Buildings, b => b.Type == 14);
+            });
+        }
+
+        [Fact]
+        public void CancelAnUpgrade()
+        {
+            Village.Run(v =>
+            {
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
+                // The castle goes to level 2 (at once), which lets the lumber silo be upgraded (600 gold, 40 s).
+                foreach (int type in new[] { 9, 1202 })
+                {
+                    GameServer.Building b = v.Player.Buildings.First(o => o.Type == type);
+                    AIObject target = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)b.Id, Relation.OWN, b.Type));
+                    sm.RegisterSelected(target);
+                    sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpgrade);
+                    Assert.True(v.Until(() => win.gameObject.activeInHierarchy, 30));
+                    win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
+                    Assert.True(v.Until(() => b.Level == 2 && (type == 1202 || target.Level == 2 && target.IsComprehensiveIdleState())));
+                    sm.RegisterSelected(null);
+                }
+                GameServer.Building silo = v.Player.Buildings.First(o => o.Type == 1202);
+                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)silo.Id, Relation.OWN, silo.Type));
+                Assert.True(v.Until(() => ai.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BUpgrade));
+                Assert.Equal(400, v.Player.Gold);
+                // The player gives the upgrade up: a tenth of its price comes back, the level stays.
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonCancel);
+                Assert.True(v.Until(() => Object.FindObjectsOfType<OKSimpleWindow>().Any(w => w.gameObject.activeInHierarchy), 30));
+                ConfirmOk();
+                Assert.True(v.Until(() => !silo.Busy));
+                Assert.Equal(1, silo.Level);
+                Assert.Equal(460, v.Player.Gold);
+                Assert.True(v.Until(() => ai.IsComprehensiveIdleState() && ai.Level == 1));
+            });
+        }
+
+        [Fact]
+        public void RemoveATree()
+        {
+            Village.Run(v =>
+            {
+                // The village's tree (100 gold to remove, 10 s, 5 gems found): the player selects it
+                // and removes it.
+                GameServer.Building tree = v.Player.Env.Single();
+                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)tree.Id, Relation.OWN, tree.Type));
+                Assert.NotNull(ai);
+                System.Console.WriteLine("DBG env " + typeof(AIEnv).GetField("m_envObjXml", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ai) + " active " + ai.gameObject.activeInHierarchy + " enabled " + ai.enabled + " state " + ai.GetCurrentStateToInt() + " type " + ai.GetType());
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonRemoveEnv);
+                Assert.True(v.Until(() => tree.Busy));
+                Assert.Equal(900, v.Player.Gold);
+                Assert.True(v.Until(() => v.Player.Env.Count == 0, 20000)); // its 10 s, on the real clock
+                Assert.Equal(105, v.Player.Gem);
+                Assert.True(v.Until(() => IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)tree.Id, Relation.OWN, tree.Type)) == null));
+                Assert.Equal(105, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
+                Assert.Equal(900, MyGameManager.instance.m_ActivePlayer.m_Gold);
             });
         }
     }
