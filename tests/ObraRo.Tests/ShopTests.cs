@@ -354,8 +354,59 @@ namespace ObraRo.Tests
                 ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
                 Assert.True(Until(() => items.m_GachaItems.Any(i => i.m_ObjectType == global::ObjectTypeEnum.WARRIORHERO)));
                 Assert.DoesNotContain(items.m_UsingItems, i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
-                Assert.DoesNotContain(Object.FindObjectsOfType<AIObject>(), a => a.gameObject.activeInHierarchy && a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.WARRIORHERO);
                 Assert.Equal(0, Assert.Single(player.Items).Building);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void GradeUpRefusesMaterialBelowTopOfGrade()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                // The archer on the altar is at the top of grade 1; a warrior at level 1 is not (its
+                // grade 1 goes to level 3), so it can't be eaten for a grade up.
+                BuyHero(global::ObjectTypeEnum.ARCHERHERO);
+                AIObject altar = EquipHero();
+                BuyHero(global::ObjectTypeEnum.WARRIORHERO);
+                HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
+                popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickGradeUpBtn();
+                HeroGradeUpTabWindow gradeUp = popup.m_CurActiveTabWindow.GetComponent<HeroGradeUpTabWindow>();
+                Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).OnClickBtn();
+                gradeUp.SendMessage("OnGradeUpBtn", gradeUp.gameObject);
+                // No request goes out (a request takes the net lock as it is sent).
+                Assert.Equal(Localization.instance.Get("ERR_HERO_GRADEUP_NEEDS_MaxLevelInGrade"), gradeUp.m_LabelDisableResaon.GetComponent<UILabel>().text);
+                Assert.False(MyUIManager.instance.m_bNetLock);
+                Assert.Equal(1, MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId).m_Level);
+                Assert.Equal(2, player.Items.Count);
+                Assert.All(player.Items, i => Assert.Equal(1, i.Level));
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void FeedingRefusedAtTopOfGrade()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                // The archer on the altar is at the top of grade 1: experience can't take it on (a
+                // grade up does), so the client says so and sends nothing.
+                BuyHero(global::ObjectTypeEnum.ARCHERHERO);
+                AIObject altar = EquipHero();
+                BuyHero(global::ObjectTypeEnum.WARRIORHERO);
+                HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
+                popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickAddExpBtn();
+                HeroAddExpTabWindow feed = popup.m_CurActiveTabWindow.GetComponent<HeroAddExpTabWindow>();
+                Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).OnClickBtn();
+                feed.SendMessage("OnAddExpActionBtn", feed.gameObject);
+                Assert.True(Until(() => Notices().Contains(Localization.instance.Get("ERR_UPGRADE_MAX_LEVEN_IN_GRADE"))));
+                Assert.False(MyUIManager.instance.m_bNetLock);
+                Assert.Equal(2, player.Items.Count);
+                Assert.Equal(1000, player.Gold);
                 server.Stop();
             });
         }

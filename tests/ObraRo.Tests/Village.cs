@@ -36,7 +36,9 @@ namespace ObraRo.Tests
                 if (body.Target != null)
                     target = m.DeclaringType.GetField("<>9", BindingFlags.Static | BindingFlags.Public)?.GetValue(null) ?? Activator.CreateInstance(m.DeclaringType);
                 MethodInfo h = village.GetMethod(here, BindingFlags.Static | BindingFlags.NonPublic);
-                h.Invoke(null, new object[] { Delegate.CreateDelegate(h.GetParameters()[0].ParameterType, target, m) });
+                // Types named at run time (BinaryFormatter's files) resolve in the new run too.
+                using (run.EnterContextualReflection())
+                    h.Invoke(null, new object[] { Delegate.CreateDelegate(h.GetParameters()[0].ParameterType, target, m) });
             }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             finally { run.Unload(); }

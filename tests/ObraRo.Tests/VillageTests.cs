@@ -228,7 +228,7 @@ namespace ObraRo.Tests
                 GameServer.Building tree = v.Player.Env.Single();
                 AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)tree.Id, Relation.OWN, tree.Type));
                 Assert.NotNull(ai);
-                System.Console.WriteLine("DBG env " + typeof(AIEnv).GetField("m_envObjXml", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ai) + " active " + ai.gameObject.activeInHierarchy + " enabled " + ai.enabled + " state " + ai.GetCurrentStateToInt() + " type " + ai.GetType());
+                v.Until(() => false, 10); // the village shows (its objects start) before the player taps
                 SelectManager sm = MyUIManager.instance.m_SelectManager;
                 sm.RegisterSelected(ai);
                 sm.SendMessage("OnSelectButtonClick", sm.m_ButtonRemoveEnv);
