@@ -51,6 +51,21 @@ namespace ObraRoStart
                     (win.m_WindowBody, typeof(TweenScale)) })
                     if (go != null && go.GetComponent(t) == null) Wire(go.AddComponent(t));
             }
+            // The camp window (train units) is the scene's object m_CampWinGO; its unit buttons are
+            // copies of a scroll item carrying a CampUnitButton, in a grid of a scroll view.
+            if (ui.m_CampWinGO.GetComponent<CampPopupWindow>() == null)
+            {
+                CampPopupWindow camp = ui.m_CampWinGO.AddComponent<CampPopupWindow>();
+                Wire(camp);
+                foreach (GameObject item in new[] { camp.m_UnitScrollViewItem, camp.m_SubUnitScrollViewItem })
+                {
+                    Wire(item.AddComponent<CampUnitButton>());
+                    item.AddComponent<UIGrid>();
+                    Wire(item.AddComponent<PressingButton>());
+                }
+                foreach (GameObject view in new[] { camp.m_UnitScrollView, camp.m_SubUnitScrollView })
+                    Wire(view.AddComponent<UIScrollView>());
+            }
             // The figure that rises over a collected mine is a tk2d text.
             DamageDisplayManager figures = ui.GetComponent<DamageDisplayManager>();
             if (figures.td_DamageTemplate.GetComponent<tk2dTextMesh>() == null) Wire(figures.td_DamageTemplate.AddComponent<tk2dTextMesh>());

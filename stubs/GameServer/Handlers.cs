@@ -194,6 +194,11 @@ namespace GameServer
             }
             foreach (Building e in p.Env)
                 info.EnvObjects.Add(new EnvObject { Type = e.Type, X = e.X, Y = e.Y, Id = e.Id, IsPlaced = true, Status = (int)e.Status });
+            // The army stands in the village's first camp, an item of the camp per unit kind.
+            Building camp = p.Buildings.Find(b => b.Type == 10);
+            if (camp != null)
+                foreach (KeyValuePair<int, int> u in p.Units)
+                    info.CampItems.Add(new UsingItemInfo { ItemId = u.Key, Group = 2, Type = u.Key, Level = p.UnitLevel(u.Key), Count = u.Value, TargetId = camp.Id, TargetType = camp.Type, State = 0, IsEquipped = true });
             return info;
         }
 
@@ -475,25 +480,24 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>Train units: each entry's cost comes off the player's lumber.</summary>
+        /// <summary>
+        /// Train units: each entry names the camp's item of a unit kind (ObjId, the type) and how many
+        /// join (ObjCounter, negative when taken out of the queue); Cost is the gems it took.
+        /// </summary>
         private static object UnitBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             UNIT_BUILD_cs_REQ req = conn.Read<UNIT_BUILD_cs_REQ>(packet);
             int cost = 0;
             foreach (UnitUseList u in req.UseUnitList) cost += u.Cost;
             SNUnitBuildResponse reply = new SNUnitBuildResponse();
-            if (cost > p.Elixir)
+            if (cost > p.Gem || p.Find(ObjectId(req.FacilityId), req.FacilityType) == null || req.UseUnitList.Exists(u => !p.Units.ContainsKey(u.ObjId)))
             {
-                reply.Result = RET.ERR_Packet_NotEnough_Rsc;
+                reply.Result = cost > p.Gem ? RET.ERR_Packet_NotEnough_Rsc : RET.FAILED;
                 return reply;
             }
-            p.Elixir -= cost;
+            p.Gem -= cost;
             foreach (UnitUseList u in req.UseUnitList)
-            {
-                int n;
-                p.Units.TryGetValue(u.ObjType, out n);
-                p.Units[u.ObjType] = n + u.ObjCounter;
-            }
+                p.Units[u.ObjId] = Math.Max(0, p.Units[u.ObjId] + u.ObjCounter);
             reply.Result = RET.RET_SUCCESS;
             return reply;
         }

@@ -295,7 +295,7 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>A hero's levels (ObjectLevelXmlDb): the experience a level needs, the experience it gives as food, the grade of each level.</summary>
+        /// <summary>The levels of a hero (ObjectLevelXmlDb) or an item (ItemXmlDb): the experience a level needs, the experience it gives as food, the grade of each level.</summary>
         public class HeroRow
         {
             public int ExpForLevelUp, ExpAsMaterial;
@@ -309,12 +309,14 @@ namespace GameServer
         {
             { 2400, new HeroRow { ExpForLevelUp = 50, ExpAsMaterial = 60, Grades = new[] { 1, 1, 1 } } },   // WARRIORHERO
             { 2401, new HeroRow { ExpForLevelUp = 50, ExpAsMaterial = 60, Grades = new[] { 1, 2 } } },      // ARCHERHERO
+            { 1400, new HeroRow { ExpForLevelUp = 50, ExpAsMaterial = 60, Grades = new[] { 1, 1, 1 } } },   // ITEM_ENCHANTCRYSTAL
         };
 
         /// <summary>
-        /// Feeds items to an item (HeroAddExpTabWindow: Id the fed hero, StartExpGachaIds the food;
-        /// AddGold the gems, UseGold the gold and UseResourceType the lumber the client took off).
-        /// A hero's experience costs ten gold a point (MyUIManager.CalcAddExpCost); the food goes.
+        /// Feeds items to an item (HeroAddExpTabWindow, ItemAddExpTabWindow: Id the fed item,
+        /// StartExpGachaIds the food; AddGold the gems, UseGold the gold and UseResourceType the
+        /// lumber the client took off). Experience costs a gold a point, a hero's ten
+        /// (MyUIManager.CalcAddExpCost); the food goes.
         /// </summary>
         private static object AddItemExp(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -334,7 +336,7 @@ namespace GameServer
                 food.Add(f);
                 exp += fr.ExpAsMaterial;
             }
-            if (req.AddGold + req.UseGold + req.UseResourceType != exp * 10) return reply;
+            if (req.AddGold + req.UseGold + req.UseResourceType != exp * (item.Group == 11 ? 10 : 1)) return reply;
             if (!Pay(p, req.AddGold, req.UseGold, req.UseResourceType)) { reply.Result = RET.ERR_Packet_NotEnough_Rsc; return reply; }
             foreach (Item f in food) p.Items.Remove(f);
             item.Exp += exp;

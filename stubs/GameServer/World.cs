@@ -17,7 +17,11 @@ namespace GameServer
             new[] { 1200, 14, 20, 1 }, // RSC_SILO_GOLD: the client counts the gold held in its gold silos
             new[] { 1202, 14, 26, 1 }, // RSC_SILO_LUMBER (warehouse): the lumber held
             new[] { 1100, 20, 26, 1, 300 }, // RSC_MINE_GOLD with 300 gold gathered (its counter)
+            new[] { 10, 26, 26, 1 },  // ATTACKCAMP: trains and holds the army
         };
+
+        /// <summary>The unit kinds a new account's camp trains (ObjectTypeEnum), none trained yet.</summary>
+        public List<int> StartUnits = new List<int> { 20 }; // KNIGHT
 
         /// <summary>The obstacles a new account's village has: (ObjectTypeEnum, x, y, reward RscTypeEnum, reward amount).</summary>
         public List<int[]> StartEnv = new List<int[]>
@@ -67,6 +71,8 @@ namespace GameServer
                     p.Add(b[0], b[1], b[2], b[3]).Counter = b.Length > 4 ? b[4] : 0;
                 foreach (int[] e in StartEnv)
                     p.Env.Add(new Building { Id = p.NextId(), Type = e[0], X = e[1], Y = e[2], Level = 1, RewardType = e[3], Reward = e[4] });
+                foreach (int u in StartUnits)
+                    p.Units[u] = 0;
                 m_Players[loginId] = p;
                 return p;
             }
@@ -92,8 +98,16 @@ namespace GameServer
         public int Trophy;
         public bool TutorialDone = true;
         public List<Building> Buildings = new List<Building>();
-        /// <summary>Units trained, by unit type.</summary>
+        /// <summary>Units trained, by unit type (the camp's item of a kind has the type as its item id).</summary>
         public Dictionary<int, int> Units = new Dictionary<int, int>();
+        /// <summary>The level of each unit kind, by unit type (1 unless upgraded).</summary>
+        public Dictionary<int, int> UnitLevels = new Dictionary<int, int>();
+
+        public int UnitLevel(int type)
+        {
+            int level;
+            return UnitLevels.TryGetValue(type, out level) ? level : 1;
+        }
         /// <summary>PvE maps cleared, by map id.</summary>
         public List<int> ClearedPveMaps = new List<int>();
         /// <summary>Finished tutorials, a bit each (SNTutorialGetTypeResponse); all, as TutorialDone says.</summary>

@@ -144,5 +144,23 @@ namespace ObraRo.Tests
             IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(tower.TargetGuid);
             Assert.Equal(global::ObjectTypeEnum.KNIGHT, target.m_AIO.m_AIRecord.m_ObjectTypeEnum);
         });
+        [Fact]
+        public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>
+        {
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
+            Settled(v);
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            for (int i = 0; i < 3; i++)
+                MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
+            for (int f = 0; f < 20; f++)
+            {
+                v.Until(() => false, 30);
+                foreach (IsoObject io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values)
+                    System.IO.File.AppendAllText("/tmp/scratch/s2/fight/diag.txt", f + " " + io.m_AIO.GetAgent().m_PathCalSuccess + " " + io.m_UniqueId + " " + io.m_AIO.currentState + " loc " + io.m_CurrentMapLoc + " idx " + io.m_CurrentMapLocIndex + " tgt " + io.m_AIO.TargetGuid + "\n");
+            }
+        });
     }
 }

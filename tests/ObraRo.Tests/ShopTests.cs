@@ -196,11 +196,11 @@ namespace ObraRo.Tests
             return done();
         }
 
-        /// <summary>Starts the client against a server whose start village has a hero altar (HEROALTAR), to the village.</summary>
-        static GameServer.StandInServer VillageWithAltar()
+        /// <summary>Starts the client against a server whose start village has one more building (a hero altar unless told), to the village.</summary>
+        static GameServer.StandInServer VillageWithAltar(global::ObjectTypeEnum building = global::ObjectTypeEnum.HEROALTAR)
         {
             var server = new GameServer.StandInServer { Log = s => { } };
-            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, 26, 26, 1 });
+            server.World.StartVillage.Add(new[] { (int)building, 26, 26, 1 });
             server.Start(0, 0);
             ObraRoStart.Assets.Serve(server);
             ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
@@ -407,6 +407,43 @@ namespace ObraRo.Tests
                 Assert.False(MyUIManager.instance.m_bNetLock);
                 Assert.Equal(2, player.Items.Count);
                 Assert.Equal(1000, player.Gold);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void FeedItemToItem()
+        {
+            Village.Alone(() =>
+            {
+                // The inventory holds what the item warehouse (WAREHOUSE) holds: ten.
+                GameServer.StandInServer server = VillageWithAltar(global::ObjectTypeEnum.WAREHOUSE);
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                for (int n = 0; n < 2; n++)
+                {
+                    MyUIManager.instance.OpenStaminaShop(null);
+                    MyUIManager.instance.mShopWin.OnShopItemSelected(Entry(global::ObjectTypeEnum.ITEM_ENCHANTCRYSTAL));
+                    Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy)));
+                    Press("OnOKBtn");
+                    Assert.True(Until(() => player.Items.Count == n + 1 && MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems.Count == n + 1));
+                    MyUIManager.instance.mShopWin.CloseWindow();
+                }
+                // The inventory's selected item, fed the other one from the item window's add-experience tab.
+                InvenForGacha inven = MyUIManager.instance.mInvenWin;
+                inven.OpenWindow(null, InvenMode.INVENMODE_NORMAL);
+                GachaItem target = inven.m_SelectedItemInfo.GetComponent<InvenSelecteditemInfoArea>().m_item;
+                inven.OnClickDownEnchant();
+                ItemAddExpTabWindow feed = Object.FindObjectsOfType<ItemAddExpTabWindow>().Single(w => w.gameObject.activeInHierarchy);
+                Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).OnClickBtn();
+                feed.SendMessage("OnAddExpActionBtn", feed.gameObject);
+                // 60 experience (ItemXmlDb m_ExpAsMaterial) for 60 gold: level 2 needs 50.
+                Assert.True(Until(() => player.Items.Count == 1 && !MyUIManager.instance.m_bNetLock));
+                Assert.Equal(2, target.m_Level);
+                Assert.Equal(10, target.m_Exp);
+                GameServer.Item kept = Assert.Single(player.Items);
+                Assert.Equal((int)target.m_UniqueID, kept.Id);
+                Assert.Equal(2, kept.Level);
+                Assert.Equal(940, player.Gold);
                 server.Stop();
             });
         }

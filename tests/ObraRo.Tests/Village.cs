@@ -51,7 +51,9 @@ namespace ObraRo.Tests
             public NewRun(string dir) : base(isCollectible: true) { m_Dir = dir; }
             protected override Assembly Load(AssemblyName name)
             {
-                if (name.Name.StartsWith("xunit") || name.Name.StartsWith("System") || name.Name.StartsWith("Microsoft")) return null;
+                // BinaryFormatter keeps the types it met: it comes afresh with the run.
+                if (name.Name.StartsWith("xunit") || name.Name.StartsWith("Microsoft")
+                    || name.Name.StartsWith("System") && name.Name != "System.Runtime.Serialization.Formatters") return null;
                 string path = Path.Combine(m_Dir, name.Name + ".dll");
                 return File.Exists(path) ? LoadFromAssemblyPath(path) : null;
             }
@@ -73,7 +75,8 @@ namespace ObraRo.Tests
         public static void Fresh()
         {
             EngineLoop.Reset();
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "obraro-test-" + Path.GetRandomFileName());
+            // The client keeps some files beside persistentDataPath (as on Android): a folder of the run's own.
+            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "obraro-test-" + Path.GetRandomFileName(), "files");
         }
 
         public static bool InStage(GameStageFsm.GameStageState state)

@@ -241,5 +241,27 @@ namespace ObraRo.Tests
                 Assert.Equal(900, MyGameManager.instance.m_ActivePlayer.m_Gold);
             });
         }
+
+        [Fact]
+        public void TrainKnightsInTheCamp()
+        {
+            Village.Run(v =>
+            {
+                // The village's camp holds its knights (none yet); the player opens the camp window,
+                // presses the knight button and closes the window: the queued knight reaches the server.
+                GameServer.Building camp = v.Player.Buildings.Single(b => b.Type == 10);
+                AIArmyCamp ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type)) as AIArmyCamp;
+                Assert.NotNull(ai);
+                v.Until(() => false, 10);
+                MyUIManager.instance.OpenCampWindow(null, ai, true);
+                CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
+                CampUnitButton knight = win.m_UnitItemIconSlot.Single();
+                Assert.Equal(global::ObjectTypeEnum.KNIGHT, knight.m_Item.m_ObjectType);
+                win.SendMessage("OnProduceUnitBtn", knight.gameObject);
+                Assert.True(v.Until(() => ai.m_ProducingUnits.Count == 1));
+                win.OnDeactive();
+                Assert.True(v.Until(() => v.Player.Units[20] == 1));
+            });
+        }
     }
 }
