@@ -47,6 +47,13 @@ namespace ObraRoStart
             ui.m_HeroPopupWinGO.SetActive(false);
             // The badge an altar shows over itself is a copy of m_HeroAltarMark, drawn by UIHeroDraw.
             Wire(ui.m_HeroAltarMark.AddComponent<UIHeroDraw>());
+            // The select inventory (m_InvenForGachaSelect, InfoWindow's list) is a window of the
+            // scene: MyUIManager takes its InvenForGacha from it; hidden until opened.
+            if (ui.m_CInvenForGachaSelect != null)
+            {
+                ui.m_InvenForGachaSelect = ui.m_CInvenForGachaSelect.gameObject;
+                ui.m_InvenForGachaSelect.SetActive(false);
+            }
         }
     }
 }

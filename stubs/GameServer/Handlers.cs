@@ -63,12 +63,13 @@ namespace GameServer
         };
 
         // Each job's handlers add themselves to s_Table and s_ReplyIds in their own file.
-        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); }
+        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); AddSenders(); }
         static partial void AddVillage();
         static partial void AddBattle();
         static partial void AddShop();
         static partial void AddSocial();
         static partial void AddOptions();
+        static partial void AddSenders();
 
         /// <summary>Request ids the stand-in answers.</summary>
         public static IEnumerable<int> Served { get { return s_Table.Keys; } }
