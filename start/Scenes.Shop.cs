@@ -47,13 +47,9 @@ namespace ObraRoStart
             ui.m_HeroPopupWinGO.SetActive(false);
             // The badge an altar shows over itself is a copy of m_HeroAltarMark, drawn by UIHeroDraw.
             Wire(ui.m_HeroAltarMark.AddComponent<UIHeroDraw>());
-            // The select inventory (m_InvenForGachaSelect, InfoWindow's list) is a window of the
-            // scene: MyUIManager takes its InvenForGacha from it; hidden until opened.
-            if (ui.m_CInvenForGachaSelect != null)
-            {
-                ui.m_InvenForGachaSelect = ui.m_CInvenForGachaSelect.gameObject;
-                ui.m_InvenForGachaSelect.SetActive(false);
-            }
+            // The blank InvenForGacha made for m_CInvenForGachaSelect (MyUIManager takes the select
+            // inventory from m_InvenForGachaSelect) stays hidden: a live one answers every item event.
+            if (ui.m_CInvenForGachaSelect != null) ui.m_CInvenForGachaSelect.gameObject.SetActive(false);
         }
     }
 }

@@ -57,6 +57,9 @@ namespace ObraRoStart
             {
                 CampPopupWindow camp = ui.m_CampWinGO.AddComponent<CampPopupWindow>();
                 Wire(camp);
+                // The camp it shows is set by the game when it opens (a field the scene does not hold).
+                UnityEngine.Object.DestroyImmediate(camp.m_CurArmyCamp.gameObject);
+                camp.m_CurArmyCamp = null;
                 foreach (GameObject item in new[] { camp.m_UnitScrollViewItem, camp.m_SubUnitScrollViewItem })
                 {
                     Wire(item.AddComponent<CampUnitButton>());

@@ -841,6 +841,12 @@ public partial class AIMoveAgent : MonoBehaviour
 						}
 					}
 				}
+				// The last waypoint walked: the move has reached its goal.
+				if (targetReached == false && currentWaypointIndex >= _path.vectorPath.Count)
+				{
+					targetReached = true;
+					OnTargetReached(true, GetFeetPosition());
+				}
 			}
 			else if (_path != null && _path.vectorPath == null && targetReached == false)
 			{

@@ -144,12 +144,8 @@ public class GamePacketSend : GamePacketSendBase
         var packet = new GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ();
         dxd(GameProtocol.PROTODEF.STARTEMULATEPVEREPLAY_REQ, packet, typeof(GameProtocol.STARTEMULATEPVEREPLAY_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public void SendForcedFinishTutorial()
-    {
-        FPacket.eav.dww("request FORCEDFINISHTUTORIAL");
-        var packet = new GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ();
-        dxd(GameProtocol.PROTODEF.FORCEDFINISHTUTORIAL_REQ, packet, typeof(GameProtocol.FORCEDFINISHTUTORIAL_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
-    }
+    // The menu's tutorial button (SelectManager.OnResetTutorial), agreed: RESETTUTORIAL, answered by SNResetTurorialResponse.
+    public void SendForcedFinishTutorial() { dwo(); }
     public void Send_CG_ITEM_CHEST_COMPLETE_REQ()
     {
         FPacket.eav.dww("request ITEMCHESTCOMPLETE");

@@ -32,6 +32,8 @@ namespace GameServer
             { (int)PROTODEF.REMOVEENVOBJECTCOMPLETE_REQ, RemoveEnvComplete },
             { (int)PROTODEF.UNIT_BUILD_REQ, UnitBuild },
             { (int)PROTODEF.END_UNIT_BUILD_REQ, EndUnitBuild },
+            { (int)PROTODEF.IMMEDIATELY_UNIT_BUILD_REQ, ImmediateUnitBuild },
+            { (int)PROTODEF.UNITPRODUCECOUNT_REQ, UnitProduceCount },
             { (int)PROTODEF.STARTEDITMODE_REQ, StartEditMode },
             { (int)PROTODEF.EDITBUILDING_REQ, EditBuildings },
             { (int)PROTODEF.MOVEMULTIWALL_REQ, MoveWalls },
@@ -498,9 +500,51 @@ namespace GameServer
             }
             p.Gem -= cost;
             foreach (UnitUseList u in req.UseUnitList)
-                p.Units[u.ObjId] = Math.Max(0, p.Units[u.ObjId] + u.ObjCounter);
+            {
+                int n;
+                p.QueuedUnits.TryGetValue(u.ObjId, out n);
+                p.QueuedUnits[u.ObjId] = Math.Max(0, n + u.ObjCounter);
+            }
             reply.Result = RET.RET_SUCCESS;
             return reply;
+        }
+
+        /// <summary>
+        /// The camp filled now with its queue for gems (the client names the price as UseResourceType):
+        /// the queued units of each kind listed join the camp.
+        /// </summary>
+        private static object ImmediateUnitBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            IMMEDIATELY_UNIT_BUILD_cs_REQ req = conn.Read<IMMEDIATELY_UNIT_BUILD_cs_REQ>(packet);
+            SNImmediatelyUnitBuildResponse reply = new SNImmediatelyUnitBuildResponse();
+            if (req.UseResourceType > p.Gem || p.Find(ObjectId(req.FacilityId), req.FacilityType) == null)
+            {
+                reply.Result = req.UseResourceType > p.Gem ? RET.ERR_Packet_NotEnough_Rsc : RET.FAILED;
+                return reply;
+            }
+            p.Gem -= req.UseResourceType;
+            foreach (IMMEDIATELY_UNIT_BUILD_UseUnitList u in req.ImmediateUseUnitList)
+            {
+                int n;
+                if (!p.QueuedUnits.TryGetValue(u.UnitId, out n)) continue;
+                p.Units[u.UnitId] += n;
+                p.QueuedUnits[u.UnitId] = 0;
+            }
+            reply.Result = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>A queued unit finished in the camp: the client names the kind's item and its new count (no reply).</summary>
+        private static object UnitProduceCount(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            UNITPRODUCECOUNT_cs_REQ req = conn.Read<UNITPRODUCECOUNT_cs_REQ>(packet);
+            int had, queued;
+            if (!p.Units.TryGetValue(req.Id, out had)) return null;
+            p.QueuedUnits.TryGetValue(req.Id, out queued);
+            int joined = Math.Min(Math.Max(0, req.Count - had), queued);
+            p.Units[req.Id] = had + joined;
+            p.QueuedUnits[req.Id] = queued - joined;
+            return null;
         }
 
         /// <summary>The training in a camp is over (the units were counted when ordered).</summary>

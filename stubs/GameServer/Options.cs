@@ -7,17 +7,17 @@ namespace GameServer
     {
         static partial void AddOptions()
         {
-            s_Table[(int)PROTODEF.FORCEDFINISHTUTORIAL_REQ] = FinishTutorials;
+            s_Table[(int)PROTODEF.RESETTUTORIAL_REQ] = FinishTutorials;
             s_Table[(int)PROTODEF.COMBAT_RESULT_REQ_LOGIN] = CombatResultAtLogin;
         }
 
-        /// <summary>The player asked to be done with the tutorials: all of them count as finished (no reply).</summary>
+        /// <summary>The player asked to be done with the tutorials: all of them count as finished.</summary>
         private static object FinishTutorials(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
-            conn.Read<FORCEDFINISHTUTORIAL_cs_REQ>(packet);
+            conn.Read<RESETTUTORIAL_cs_REQ>(packet);
             p.TutorialDone = true;
             p.CompleteTutorials = ulong.MaxValue;
-            return null;
+            return new SNResetTurorialResponse { Result = RET.RET_SUCCESS };
         }
 
         /// <summary>

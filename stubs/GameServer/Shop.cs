@@ -248,7 +248,7 @@ namespace GameServer
             SNSellGachaItemResponse reply = new SNSellGachaItemResponse { eGachaItemID = req.GachaId, eObjGroup = req.ResourceType };
             Item item = p.FindItem(req.GachaId);
             ShopRow row;
-            if (item == null || req.ReturnResourceValue != 1 || !ShopRows.TryGetValue(item.Type, out row) || row.SellGem == 0 || req.ResourceType != 2 || req.ItemId != row.SellGem)
+            if (item == null || item.Building != 0 || req.ReturnResourceValue != 1 || !ShopRows.TryGetValue(item.Type, out row) || row.SellGem == 0 || req.ResourceType != 2 || req.ItemId != row.SellGem)
             {
                 reply.eRes = RET.FAILED;
                 return reply;

@@ -17,7 +17,7 @@ namespace GameServer
             new[] { 1200, 14, 20, 1 }, // RSC_SILO_GOLD: the client counts the gold held in its gold silos
             new[] { 1202, 14, 26, 1 }, // RSC_SILO_LUMBER (warehouse): the lumber held
             new[] { 1100, 20, 26, 1, 300 }, // RSC_MINE_GOLD with 300 gold gathered (its counter)
-            new[] { 10, 26, 26, 1 },  // ATTACKCAMP: trains and holds the army
+            new[] { 10, 8, 20, 1 },   // ATTACKCAMP: trains and holds the army
         };
 
         /// <summary>The unit kinds a new account's camp trains (ObjectTypeEnum), none trained yet.</summary>
@@ -100,6 +100,8 @@ namespace GameServer
         public List<Building> Buildings = new List<Building>();
         /// <summary>Units trained, by unit type (the camp's item of a kind has the type as its item id).</summary>
         public Dictionary<int, int> Units = new Dictionary<int, int>();
+        /// <summary>Units ordered and not yet in the camp, by unit type.</summary>
+        public Dictionary<int, int> QueuedUnits = new Dictionary<int, int>();
         /// <summary>The level of each unit kind, by unit type (1 unless upgraded).</summary>
         public Dictionary<int, int> UnitLevels = new Dictionary<int, int>();
 

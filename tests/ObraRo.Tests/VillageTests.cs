@@ -247,11 +247,10 @@ namespace ObraRo.Tests
         {
             Village.Run(v =>
             {
-                // The village's camp holds its knights (none yet); the player opens the camp window,
-                // presses the knight button and closes the window: the queued knight reaches the server.
+                // The village's camp trains knights (none yet): the player opens the camp window and
+                // presses the knight button (25 lumber, 20 s), then fills the camp now with gems.
                 GameServer.Building camp = v.Player.Buildings.Single(b => b.Type == 10);
                 AIArmyCamp ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type)) as AIArmyCamp;
-                Assert.NotNull(ai);
                 v.Until(() => false, 10);
                 MyUIManager.instance.OpenCampWindow(null, ai, true);
                 CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
@@ -259,8 +258,64 @@ namespace ObraRo.Tests
                 Assert.Equal(global::ObjectTypeEnum.KNIGHT, knight.m_Item.m_ObjectType);
                 win.SendMessage("OnProduceUnitBtn", knight.gameObject);
                 Assert.True(v.Until(() => ai.m_ProducingUnits.Count == 1));
-                win.OnDeactive();
+                int gems = v.Player.Gem, price = MyUIManager.instance.CalcNeedGemForTime(20);
+                win.OnClickFillCamp();
+                ConfirmOk();
+                // The queue reaches the server (UNIT_BUILD), then the fill (IMMEDIATELY_UNIT_BUILD):
+                // the knight stands in the camp on both sides.
                 Assert.True(v.Until(() => v.Player.Units[20] == 1));
+                Assert.Equal(0, v.Player.QueuedUnits[20]);
+                Assert.Equal(gems - price, v.Player.Gem);
+                Assert.Equal(1, knight.m_Item.m_Stack);
+                Assert.Empty(ai.m_ProducingUnits);
+                Assert.Equal(gems - price, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
+            });
+        }
+
+        [Fact]
+        public void AKnightFinishesInTheCamp()
+        {
+            Village.Run(v =>
+            {
+                // A queued knight trains its 20 s (on the real clock); the camp tells the server its new count.
+                GameServer.Building camp = v.Player.Buildings.Single(b => b.Type == 10);
+                AIArmyCamp ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type)) as AIArmyCamp;
+                v.Until(() => false, 10);
+                MyUIManager.instance.OpenCampWindow(null, ai, true);
+                CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
+                CampUnitButton knight = win.m_UnitItemIconSlot.Single();
+                win.SendMessage("OnProduceUnitBtn", knight.gameObject);
+                Assert.True(v.Until(() => ai.m_ProducingUnits.Count == 1));
+                win.OnDeactive();
+                Assert.True(v.Until(() => v.Player.QueuedUnits.ContainsKey(20) && v.Player.QueuedUnits[20] == 1));
+                Assert.True(v.Until(() => v.Player.Units[20] == 1, 30000));
+                Assert.Equal(0, v.Player.QueuedUnits[20]);
+                Assert.Equal(1, knight.m_Item.m_Stack);
+            });
+        }
+
+        [Fact]
+        public void TrainingBeyondTheCampsRoomGivesTheClientsMessage()
+        {
+            Village.Run(v =>
+            {
+                // The level-1 camp holds 20 knights: the 21st press is refused with the client's notice.
+                GameServer.Building camp = v.Player.Buildings.Single(b => b.Type == 10);
+                AIArmyCamp ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type)) as AIArmyCamp;
+                v.Until(() => false, 10);
+                MyUIManager.instance.OpenCampWindow(null, ai, true);
+                CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
+                GameObject knight = win.m_UnitItemIconSlot.Single().gameObject;
+                for (int i = 1; i <= 20; i++)
+                {
+                    win.SendMessage("OnProduceUnitBtn", knight);
+                    Assert.True(v.Until(() => ai.GetUsedQSize() == i));
+                }
+                win.SendMessage("OnProduceUnitBtn", knight);
+                Assert.True(v.Until(() => Notices().Contains(Localization.instance.Get("ERR_UNIT_PRODUCE_SPACE_FULL"))));
+                Assert.Equal(20, ai.GetUsedQSize());
+                win.OnDeactive();
+                Assert.True(v.Until(() => v.Player.QueuedUnits.ContainsKey(20) && v.Player.QueuedUnits[20] == 20));
             });
         }
     }

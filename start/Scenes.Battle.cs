@@ -1,0 +1,24 @@
+// The battle's scene links: the fight's health bars (tkOverlayManager's sliders) and the attack cursor a unit's first target shows (IsoMapManager.m_AttackCursor).
+using System;
+using UnityEngine;
+
+namespace ObraRoStart
+{
+    public static partial class Scenes
+    {
+        static partial void WireBattle(string scene, Func<string, GameObject> find)
+        {
+            if (scene == "mainui" && find("MyUIManager") != null)
+            {
+                // The health and skill bars over the fighting objects (tkOverlay copies these).
+                tkOverlayManager bars = find("MyUIManager").GetComponent<tkOverlayManager>();
+                foreach (GameObject bar in new[] { bars.m_MyHPSlider, bars.m_EnemyHPSlider, bars.m_SkillSlider })
+                    if (bar != null && bar.GetComponent<tk2dUIProgressBar>() == null) bar.AddComponent<tk2dUIProgressBar>();
+            }
+            if (scene != "main") return;
+            IsoMapManager map = find("IsoMapManager").GetComponent<IsoMapManager>();
+            if (map.m_AttackCursor != null && map.m_AttackCursor.GetComponent<IsoAttackCursor>() == null)
+                map.m_AttackCursor.AddComponent<IsoAttackCursor>();
+        }
+    }
+}
