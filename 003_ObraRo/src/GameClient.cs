@@ -1373,14 +1373,16 @@ public class GameClient : ClientPlayer
 	public bool IsVisitMode() { return PlayerMode.Friend == m_PlayerMode; }
 	public bool IsAttackMode() { return PlayerMode.Attack == m_PlayerMode; }
 	public bool isReplayPlay() { return IsReplayMode(); }
-	public ulong GetAttackerId() { return m_Zone.GetMyDbKey(); }
-	// The opponent is the player on the enemy side of the zone, a GameClient like this one.
-	public GameClient m_OpponentPlayerInfo { get { return GetGameClient(Relation.ENEMY); } }
+	// A recording is made by the attacking player; the defender is the opponent (m_OpponentPlayerInfo).
+	public ulong GetAttackerId() { return m_PlayerDbKey; }
+	// The opponent is the zone's other player: a battle zone keeps this player on its enemy side and
+	// loads the attacked village (its owner's key and name) into the copied player on the other.
+	public GameClient m_OpponentPlayerInfo { get { GameClient enemy = GetGameClient(Relation.ENEMY); return enemy == this ? GetGameClient(Relation.ME) : enemy; } }
 	public GameClient GetPlayerInfo() { return this; }
 	public ulong GetPlayerId() { return m_PlayerDbKey; }
 	public string m_name { get { return m_NickName; } }
 	public int m_honorPoint { get { return m_iTempItemUseCount; } }
-	public ulong GetDefenderId() { return m_Zone.GetEnemyDbKey(); }
+	public ulong GetDefenderId() { return m_OpponentPlayerInfo.GetPlayerId(); }
 	public bool IsRelation(Relation relation_) { return m_Zone != null && m_Zone.m_Relation == relation_; }
 	public Zone m_Exp { get { return m_Zone; } }
 	public IsoObjectManager m_IsoObjectManager { get { return IsoMapManager.instance.m_IsoObjectManager; } }

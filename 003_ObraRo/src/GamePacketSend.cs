@@ -27,7 +27,7 @@ public class GamePacketSend : GamePacketSendBase
     public void Request(GachaItem item, bool reduce, List<GachaItem> items, int cash, int gold, int lumber, List<IsoObject> silos) { SendToSvrAddExp(item, reduce, items, cash, gold, lumber, silos); }
     public void Time_Helping(int msgId, int unitType, int roomId) { dvy(msgId, unitType, (ulong)roomId); }
     public void Help(int msgId, ObjectTypeEnum type, int level, int cash, int gold, int lumber, List<IsoObject> silos) { dvr(msgId, type, level, PayType(gold, lumber), cash, gold + lumber, silos); }
-    public void ReqChangeDecoState(AIObject target, int itemId, int pay, RscTypeEnum rscType, int gem) { SendReduceTime(target, new List<int> { itemId }, pay, rscType); }
+    public void ReqChangeDecoState(AIObject target, int itemId, int pay, RscTypeEnum rscType, int gem) { SendReduceTimeWithItemPacket(target, itemId, pay, rscType, gem); }
     public void ReqChangeDecoState(int id, int type, int cash, int gold, int lumber, List<IsoObject> silos) { dvs(id, cash, type, PayType(gold, lumber), gold + lumber, silos); }
     public void ReqChangeDecoStateArray(List<int> ids, int cash, int gold, int lumber, List<IsoObject> silos) { dvr(ids, cash, PayType(gold, lumber), gold + lumber, silos); }
     public void ReqChangeDecoState(ulong id, int type, int price, bool bIsUpgrade) { SendUpgradeFinishNowPacket(id, type, price, bIsUpgrade); }

@@ -483,6 +483,12 @@ namespace GameServer
             return reply;
         }
 
+        /// <summary>The lumber to train a unit, by unit type and level (ObjectLevelXmlDb m_LumberForProduceInUnit).</summary>
+        private static readonly Dictionary<int, int[]> s_UnitLumber = new Dictionary<int, int[]>
+        {
+            { 20, new[] { 25, 50, 75 } }, // KNIGHT
+        };
+
         /// <summary>
         /// Train units: each entry names the camp's item of a unit kind (ObjId, the type) and how many
         /// join (ObjCounter, negative when taken out of the queue); Cost is the gems it took.
@@ -490,15 +496,29 @@ namespace GameServer
         private static object UnitBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             UNIT_BUILD_cs_REQ req = conn.Read<UNIT_BUILD_cs_REQ>(packet);
-            int cost = 0;
-            foreach (UnitUseList u in req.UseUnitList) cost += u.Cost;
             SNUnitBuildResponse reply = new SNUnitBuildResponse();
-            if (cost > p.Gem || p.Find(ObjectId(req.FacilityId), req.FacilityType) == null || req.UseUnitList.Exists(u => !p.Units.ContainsKey(u.ObjId)))
+            if (p.Find(ObjectId(req.FacilityId), req.FacilityType) == null || req.UseUnitList.Exists(u => !p.Units.ContainsKey(u.ObjId)))
             {
-                reply.Result = cost > p.Gem ? RET.ERR_Packet_NotEnough_Rsc : RET.FAILED;
+                reply.Result = RET.FAILED;
+                return reply;
+            }
+            // The lumber of each unit by its level (the client names the level in ObjType); a unit
+            // taken out of the queue gives its lumber back.
+            int cost = 0, lumber = 0;
+            foreach (UnitUseList u in req.UseUnitList)
+            {
+                int[] prices;
+                cost += u.Cost;
+                if (s_UnitLumber.TryGetValue(u.ObjId, out prices) && u.ObjType >= 1 && u.ObjType <= prices.Length)
+                    lumber += prices[u.ObjType - 1] * u.ObjCounter;
+            }
+            if (cost > p.Gem || lumber > p.Elixir)
+            {
+                reply.Result = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
             p.Gem -= cost;
+            p.Elixir -= lumber;
             foreach (UnitUseList u in req.UseUnitList)
             {
                 int n;

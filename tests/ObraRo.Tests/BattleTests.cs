@@ -147,25 +147,34 @@ namespace ObraRo.Tests
         [Fact]
         public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>
         {
+            // A village without defences: the knights take it down and the war ends by itself.
+            v.Server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
             MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
             Settled(v);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            GameServer.Player enemy = v.Player.WarEnemy;
+            int trophies = v.Player.Trophy, gold = v.Player.Gold + v.Player.Elixir, enemyGold = enemy.Gold + enemy.Elixir;
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
             for (int i = 0; i < 3; i++)
                 MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
-            UnityEngine.Application.RegisterLogCallback((c, st, ty) => { if (ty != UnityEngine.LogType.Log) System.IO.File.AppendAllText("/tmp/scratch/s2/fight/diag.txt", "LOG " + c + "\n" + st + "\n"); });
-            for (int f = 0; f < 46; f++)
-            {
-                v.Until(() => false, 30);
-                if (f == 45) System.IO.File.AppendAllText("/tmp/scratch/s2/fight/diag.txt", "DL " + string.Join(",", System.Linq.Enumerable.Select(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_DestructBuildingList.Values, x => x.m_Type)) + " towers " + string.Join(",", System.Linq.Enumerable.Select(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.ARROWTOWER).Values, t => t.m_UniqueId + " hp " + t.m_AIO.m_Health.GetCurrentHp() + " " + t.m_AIO.currentState + " dead " + t.m_AIO.IsDead())) + " rate " + MyUIManager.instance.m_AttackMenuManager.m_iDestructRate + "\n");
-                if (f == 0 || f == 20) foreach (IsoObject io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values) { var ol = MyGameManager.instance.m_ActivePlayer.m_Zone.GetTargetObjectTypeDb(io, true); System.IO.File.AppendAllText("/tmp/scratch/s2/fight/diag.txt", "OBJ " + (ol == null ? "null" : string.Join(",", System.Linq.Enumerable.Select(ol, kv => kv.Key + ":" + kv.Value.Count))) + " all " + string.Join(",", System.Linq.Enumerable.Select(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeDb(Relation.ENEMY), kv => kv.Key + ":" + kv.Value.Count)) + "\n"); break; }
-                if (f == -1) foreach (IsoObject io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values) if (io.m_AIO.TargetGuid == 0) { try { io.m_AIO.FuncSearchEnemy(true); System.IO.File.AppendAllText("/tmp/scratch/s2/fight/diag.txt", "FSE " + io.m_AIO.currentState + " " + io.m_AIO.TargetGuid + "\n"); } catch (System.Exception e) { System.IO.File.AppendAllText("/tmp/scratch/s2/fight/diag.txt", "FSE " + e + "\n"); } }
-                System.IO.File.AppendAllText("/tmp/scratch/s2/fight/diag.txt", "STAGE " + MyGameManager.instance.GameStage.currentState + " zs " + MyGameManager.instance.m_ActivePlayer.m_Zone.m_ZoneState + " destr " + MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_CurrentDestructBuildingSize + "/" + MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_MaxBuildingSize + " " + string.Join(" | ", v.Log.FindAll(l => l.Contains("COMBAT") || l.Contains("WAR"))) + "\n");
-                foreach (IsoObject io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values)
-                    System.IO.File.AppendAllText("/tmp/scratch/s2/fight/diag.txt", f + " " + io.m_AIO.GetAgent().m_PathCalSuccess + " " + io.m_UniqueId + " " + io.m_AIO.currentState + " loc " + io.m_CurrentMapLoc + " idx " + io.m_CurrentMapLocIndex + " tgt " + io.m_AIO.TargetGuid + " path " + io.m_AIO.GetAgent().HavePathToGo() + " hp " + (IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(io.m_AIO.TargetGuid) == null ? "-" : IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(io.m_AIO.TargetGuid).m_AIO.m_Health.GetCurrentHp().ToString()) + " dest " + v.Player.WarDestroyed.Count + " cr " + io.m_AIO.m_CommanderRelation + " boss " + ((AIMan)io.m_AIO).m_BossId + "\n");
-            }
+            // The knights walk from where they were put down to the buildings.
+            Assert.True(v.Until(() => System.Linq.Enumerable.Any(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values,
+                k => k.m_CurrentMapLocIndex != new UnityEngine.Vector2(8, 8))));
+            CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 3000));
+            Assert.Equal(2, result.m_CurrentDestructBuildingSize);
+            Assert.True(result.m_Victory);
+            // The server settled what the client counted: trophies and loot from the enemy.
+            Assert.Contains(v.Log, l => l.Contains("COMBATRESULT_REQ -> 425") && l.Contains("Ret=RET_SUCCESS"));
+            Assert.Equal(trophies + result.m_RankPoint, v.Player.Trophy);
+            Assert.True(v.Player.Gold + v.Player.Elixir > gold);
+            Assert.Equal(v.Player.Gold + v.Player.Elixir - gold, enemyGold - enemy.Gold - enemy.Elixir);
+            Assert.Single(enemy.DefenceResults);
+            Assert.Null(v.Player.WarEnemy);
+            // The war's recording is kept with its record for the replay list.
+            Assert.True(v.Until(() => v.Server.World.Battles.Count == 1 && v.Server.World.Battles[0].Replay != null));
         });
     }
 }

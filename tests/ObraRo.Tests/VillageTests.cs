@@ -266,6 +266,8 @@ namespace ObraRo.Tests
                 Assert.True(v.Until(() => v.Player.Units[20] == 1));
                 Assert.Equal(0, v.Player.QueuedUnits[20]);
                 Assert.Equal(gems - price, v.Player.Gem);
+                Assert.Equal(975, v.Player.Elixir);
+                Assert.Equal(975, MyGameManager.instance.m_ActivePlayer.m_Lumber);
                 Assert.Equal(1, knight.m_Item.m_Stack);
                 Assert.Empty(ai.m_ProducingUnits);
                 Assert.Equal(gems - price, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
@@ -316,6 +318,7 @@ namespace ObraRo.Tests
                 Assert.Equal(20, ai.GetUsedQSize());
                 win.OnDeactive();
                 Assert.True(v.Until(() => v.Player.QueuedUnits.ContainsKey(20) && v.Player.QueuedUnits[20] == 20));
+                Assert.Equal(500, v.Player.Elixir);
             });
         }
     }
