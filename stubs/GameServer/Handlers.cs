@@ -38,21 +38,14 @@ namespace GameServer
             { (int)PROTODEF.EDITBUILDING_REQ, EditBuildings },
             { (int)PROTODEF.MOVEMULTIWALL_REQ, MoveWalls },
             { (int)PROTODEF.REQUEST_REGISTER_NICKNAME_REQ, RegisterNickname },
-            { (int)PROTODEF.FRIENDLIST_REQ, FriendList },
             { (int)PROTODEF.RESETPINGPONGTIMER_REQ, ResetPingPong },
             { (int)PROTODEF.PING_REQ, Pong },
             { (int)PROTODEF.GACHAITEMLIST_REQ, GachaItemList },
-            { (int)PROTODEF.MISSIONLIST_REQ, MissionList },
-            { (int)PROTODEF.REPORTLIST_REQ, MailList },
-            { (int)PROTODEF.DIRECTEVENTLIST_REQ, EventList },
-            { (int)PROTODEF.REPLAYLIST_REQ, BattleList },
             { (int)PROTODEF.GETPVECLEAREDMAP_REQ, ClearedPveMaps },
             { (int)PROTODEF.TUTORIAL_START_TYPE_REQUEST_REQ, TutorialGetType },
             { (int)PROTODEF.TUTORIAL_START_TYPE_REQ, TutorialSetType },
-            { (int)PROTODEF.CHATJOIN_REQ, ChatJoin },
             { (int)PROTODEF.UNKNOWNERRORCODE_REQ, UnknownErrorCode },
             { (int)PROTODEF.BUYGEM_REQ, BuyGem },
-            { (int)PROTODEF.PURCHASE_CASH_REQ, PurchaseCash },
         };
 
         /// <summary>
@@ -65,13 +58,12 @@ namespace GameServer
         };
 
         // Each job's handlers add themselves to s_Table and s_ReplyIds in their own file.
-        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); AddSenders(); }
+        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); }
         static partial void AddVillage();
         static partial void AddBattle();
         static partial void AddShop();
         static partial void AddSocial();
         static partial void AddOptions();
-        static partial void AddSenders();
 
         /// <summary>Request ids the stand-in answers.</summary>
         public static IEnumerable<int> Served { get { return s_Table.Keys; } }
@@ -634,12 +626,6 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>The stand-in has no friends to list.</summary>
-        private static object FriendList(StandInServer server, GameConnection conn, Player p, byte[] packet)
-        {
-            conn.Read<FRIENDLIST_cs_REQ>(packet);
-            return new SFriendListResponse();
-        }
 
         /// <summary>The client's answer to the server's ping (SNPing, 830): nothing goes back.</summary>
         private static object Pong(StandInServer server, GameConnection conn, Player p, byte[] packet)
@@ -663,29 +649,9 @@ namespace GameServer
             return new PROTOCOL_SN_GACHA_ITEM_LIST_SERVER_SEND();
         }
 
-        private static object MissionList(StandInServer server, GameConnection conn, Player p, byte[] packet)
-        {
-            conn.Read<MISSIONLIST_cs_REQ>(packet);
-            return new SNMissionListResponse { Result = RET.RET_SUCCESS };
-        }
 
-        private static object MailList(StandInServer server, GameConnection conn, Player p, byte[] packet)
-        {
-            conn.Read<REPORTLIST_cs_REQ>(packet);
-            return new SNMailBoxListResponse { __ndbc1b4c900ffe48d575b5da5 = RET.RET_SUCCESS };
-        }
 
-        private static object EventList(StandInServer server, GameConnection conn, Player p, byte[] packet)
-        {
-            conn.Read<DIRECTEVENTLIST_cs_REQ>(packet);
-            return new SNDirectEventListResponse { Result = RET.RET_SUCCESS };
-        }
 
-        private static object BattleList(StandInServer server, GameConnection conn, Player p, byte[] packet)
-        {
-            conn.Read<REPLAYLIST_cs_REQ>(packet);
-            return new SNBattleListResponse();
-        }
 
         private static object ClearedPveMaps(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -710,11 +676,6 @@ namespace GameServer
             return new SNTutorialStartTypeResponse { Result = RET.RET_SUCCESS };
         }
 
-        private static object ChatJoin(StandInServer server, GameConnection conn, Player p, byte[] packet)
-        {
-            conn.Read<CHATJOIN_cs_REQ>(packet);
-            return new SNChatJoinResponse { __ndbc1b4c900ffe48d575b5da5 = RET.RET_SUCCESS };
-        }
 
         private static object UnknownErrorCode(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -741,10 +702,5 @@ namespace GameServer
             return reply;
         }
 
-        private static object PurchaseCash(StandInServer server, GameConnection conn, Player p, byte[] packet)
-        {
-            conn.Read<PURCHASE_CASH_cs_REQ>(packet);
-            return new SNPurchaseCashResponse { ret = server.PurchasesPaid ? RET.RET_SUCCESS : RET.FAILED };
-        }
     }
 }
