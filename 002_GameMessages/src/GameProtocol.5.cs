@@ -1464,7 +1464,7 @@ namespace GameProtocol
         SEARCHCHESTITEM_REQ = Msg55,
         ENDWARREWARD_REQ = Msg57,
         CHECKRESOURCESYNC_REQ = Msg2,
-        CHECKPRICESYNC_REQ = Msg33, // 4 is the retry build's (its reply SNPacketRetryBuildResponse is registered at 404)
+        CHECKPRICESYNC_REQ = Msg147, // 4 is the retry build's (its reply SNPacketRetryBuildResponse is registered at 404)
         SHOWNICKNAME_REQ = Msg5,
         GACHAITEMLIST_REQ = Msg6,
         STARTEMULATEBATTLE_REQ = Msg19,
