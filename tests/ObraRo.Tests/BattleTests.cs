@@ -167,7 +167,7 @@ namespace ObraRo.Tests
             Assert.Equal(2, result.m_CurrentDestructBuildingSize);
             Assert.True(result.m_Victory);
             // The server settled what the client counted: trophies and loot from the enemy.
-            Assert.Contains(v.Log, l => l.Contains("COMBATRESULT_REQ -> 425") && l.Contains("Ret=RET_SUCCESS"));
+            Assert.True(v.Until(() => v.Log.Exists(l => l.Contains("COMBATRESULT_REQ -> 425") && l.Contains("Ret=RET_SUCCESS"))));
             Assert.Equal(trophies + result.m_RankPoint, v.Player.Trophy);
             Assert.True(v.Player.Gold + v.Player.Elixir > gold);
             Assert.Equal(v.Player.Gold + v.Player.Elixir - gold, enemyGold - enemy.Gold - enemy.Elixir);
