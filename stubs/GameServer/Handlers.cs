@@ -577,39 +577,33 @@ namespace GameServer
         private static object EditBuildings(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             EDITBUILDING_cs_REQ req = conn.Read<EDITBUILDING_cs_REQ>(packet);
-            List<Building> found = new List<Building>();
-            foreach (EDITBUILDINGRECORDREQ r in req.EditBuildingList)
-            {
-                Building b = p.Find(ObjectId(r.Id), r.ObjType);
-                if (b == null || r.LocX < 0 || r.LocY < 0)
-                    return new PROTOCOL_SN_EDIT_BUILDING_RES { m_enCode = RET.CREATE_BUILDING_WRONGPOS };
-                found.Add(b);
-            }
-            for (int i = 0; i < found.Count; i++)
-            {
-                found[i].X = req.EditBuildingList[i].LocX;
-                found[i].Y = req.EditBuildingList[i].LocY;
-            }
-            return new PROTOCOL_SN_EDIT_BUILDING_RES { m_enCode = RET.RET_SUCCESS };
+            bool moved = MoveAll(p, req.EditBuildingList.ConvertAll(r => (r.Id, r.ObjType, r.LocX, r.LocY)));
+            return new PROTOCOL_SN_EDIT_BUILDING_RES { m_enCode = moved ? RET.RET_SUCCESS : RET.CREATE_BUILDING_WRONGPOS };
         }
 
         private static object MoveWalls(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             MOVEMULTIWALL_cs_REQ req = conn.Read<MOVEMULTIWALL_cs_REQ>(packet);
+            bool moved = MoveAll(p, req.MultiMoveWallList.ConvertAll(w => (w.ObjId, w.ObjType, w.PosX, w.PosY)));
+            return new SNMoveMultiWallResponse { ret = moved ? RET.RET_SUCCESS : RET.CREATE_BUILDING_WRONGPOS };
+        }
+
+        /// <summary>Moves every listed (id, type, x, y), or none if one is unknown or off the map.</summary>
+        private static bool MoveAll(Player p, List<(int id, int type, int x, int y)> moves)
+        {
             List<Building> found = new List<Building>();
-            foreach (MultiMoveWallInfo w in req.MultiMoveWallList)
+            foreach (var m in moves)
             {
-                Building b = p.Find(ObjectId(w.ObjId), w.ObjType);
-                if (b == null || w.PosX < 0 || w.PosY < 0)
-                    return new SNMoveMultiWallResponse { ret = RET.CREATE_BUILDING_WRONGPOS };
+                Building b = p.Find(ObjectId(m.id), m.type);
+                if (b == null || m.x < 0 || m.y < 0) return false;
                 found.Add(b);
             }
             for (int i = 0; i < found.Count; i++)
             {
-                found[i].X = req.MultiMoveWallList[i].PosX;
-                found[i].Y = req.MultiMoveWallList[i].PosY;
+                found[i].X = moves[i].x;
+                found[i].Y = moves[i].y;
             }
-            return new SNMoveMultiWallResponse { ret = RET.RET_SUCCESS };
+            return true;
         }
 
         private static object RegisterNickname(StandInServer server, GameConnection conn, Player p, byte[] packet)

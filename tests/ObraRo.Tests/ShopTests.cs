@@ -225,6 +225,18 @@ namespace ObraRo.Tests
         /// altar, its entry opens the altar's hero popup, whose change tab lists the hero to pick.
         /// Leaves the popup open on its info tab; gives the altar.
         /// </summary>
+        /// <summary>A hero of the type bought and offered in the grade-up tab of the altar's hero.</summary>
+        static HeroGradeUpTabWindow GradeUpWith(global::ObjectTypeEnum material)
+        {
+            BuyHero(material);
+            HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
+            popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickGradeUpBtn();
+            HeroGradeUpTabWindow gradeUp = popup.m_CurActiveTabWindow.GetComponent<HeroGradeUpTabWindow>();
+            Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).OnClickBtn();
+            gradeUp.SendMessage("OnGradeUpBtn", gradeUp.gameObject);
+            return gradeUp;
+        }
+
         static AIObject EquipHero()
         {
             MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
@@ -304,12 +316,7 @@ namespace ObraRo.Tests
                 // of the same grade lifts it to level 2.
                 BuyHero(global::ObjectTypeEnum.ARCHERHERO);
                 AIObject altar = EquipHero();
-                BuyHero(global::ObjectTypeEnum.ARCHERHERO);
-                HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
-                popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickGradeUpBtn();
-                HeroGradeUpTabWindow gradeUp = popup.m_CurActiveTabWindow.GetComponent<HeroGradeUpTabWindow>();
-                Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).OnClickBtn();
-                gradeUp.SendMessage("OnGradeUpBtn", gradeUp.gameObject);
+                GradeUpWith(global::ObjectTypeEnum.ARCHERHERO);
                 UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
                 Assert.True(Until(() => hero.m_Level == 2));
                 Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems);
@@ -370,12 +377,7 @@ namespace ObraRo.Tests
                 // grade 1 goes to level 3), so it can't be eaten for a grade up.
                 BuyHero(global::ObjectTypeEnum.ARCHERHERO);
                 AIObject altar = EquipHero();
-                BuyHero(global::ObjectTypeEnum.WARRIORHERO);
-                HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
-                popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickGradeUpBtn();
-                HeroGradeUpTabWindow gradeUp = popup.m_CurActiveTabWindow.GetComponent<HeroGradeUpTabWindow>();
-                Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).OnClickBtn();
-                gradeUp.SendMessage("OnGradeUpBtn", gradeUp.gameObject);
+                HeroGradeUpTabWindow gradeUp = GradeUpWith(global::ObjectTypeEnum.WARRIORHERO);
                 // No request goes out (a request takes the net lock as it is sent).
                 Assert.Equal(Localization.instance.Get("ERR_HERO_GRADEUP_NEEDS_MaxLevelInGrade"), gradeUp.m_LabelDisableResaon.GetComponent<UILabel>().text);
                 Assert.False(MyUIManager.instance.m_bNetLock);

@@ -242,13 +242,8 @@ namespace ObraRo.Tests
             Village.Run(v =>
             {
                 // The guild window's create tab makes a guild led by the player; its info tab's leave button ends it.
-                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
-                win.OpenWindow(null);
-                win.gameObject.SendMessage("OnClickCreateGuildTab");
-                GuildCreatePanel create = win.m_CreateGuildGO.GetComponent<GuildCreatePanel>();
-                create.m_CreateNameInputGO.GetComponent<UIInput>().value = "Knights";
-                create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
-                Assert.True(v.Until(() => v.Player.GuildId != 0 && MyGameManager.instance.m_ActivePlayer.GuildId == v.Player.GuildId));
+                GuildMainWindow win = CreateGuild(v);
+Assert.True(v.Until(() => v.Player.GuildId != 0 && MyGameManager.instance.m_ActivePlayer.GuildId == v.Player.GuildId));
                 GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
                 Assert.Equal("Knights", guild.Name);
                 Assert.Equal(v.Player.DbKey, guild.Leader());
@@ -385,8 +380,8 @@ namespace ObraRo.Tests
             });
         }
 
-        /// <summary>The player creates a guild that another player then joins; the info tab lists both.</summary>
-        static GameServer.Player GuildWithAMember(Village v)
+        /// <summary>The guild window's create tab makes the guild "Knights", led by the player.</summary>
+        static GuildMainWindow CreateGuild(Village v)
         {
             GuildMainWindow win = MyUIManager.instance.GuildMainWin;
             win.OpenWindow(null);
@@ -395,6 +390,13 @@ namespace ObraRo.Tests
             create.m_CreateNameInputGO.GetComponent<UIInput>().value = "Knights";
             create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
             Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId != 0));
+            return win;
+        }
+
+        /// <summary>The player creates a guild that another player then joins; the info tab lists both.</summary>
+        static GameServer.Player GuildWithAMember(Village v)
+        {
+            GuildMainWindow win = CreateGuild(v);
             GameServer.Player rival = v.Server.World.FindOrCreate("rival");
             rival.Nick = "Rival";
             Assert.True(GameServer.Handlers.JoinGuild(v.Server, rival, v.Player.GuildId));
@@ -440,13 +442,7 @@ namespace ObraRo.Tests
             Village.Run(v =>
             {
                 // The player's guild takes members on approval; another player asks, the master's mailbox accepts it.
-                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
-                win.OpenWindow(null);
-                win.gameObject.SendMessage("OnClickCreateGuildTab");
-                GuildCreatePanel create = win.m_CreateGuildGO.GetComponent<GuildCreatePanel>();
-                create.m_CreateNameInputGO.GetComponent<UIInput>().value = "Knights";
-                create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
-                Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId != 0));
+                GuildMainWindow win = CreateGuild(v);
                 win.CloseWindow(null);
                 GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
                 guild.JoinMethod = (int)GuildJoinMethodEnum.Approval;

@@ -242,6 +242,16 @@ namespace ObraRo.Tests
             });
         }
 
+        /// <summary>The village's army camp, its window opened as the player opens it.</summary>
+        static AIArmyCamp OpenCamp(Village v)
+        {
+            GameServer.Building camp = v.Player.Buildings.Single(b => b.Type == 10);
+            AIArmyCamp ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type)) as AIArmyCamp;
+            v.Until(() => false, 10);
+            MyUIManager.instance.OpenCampWindow(null, ai, true);
+            return ai;
+        }
+
         [Fact]
         public void TrainKnightsInTheCamp()
         {
@@ -249,10 +259,7 @@ namespace ObraRo.Tests
             {
                 // The village's camp trains knights (none yet): the player opens the camp window and
                 // presses the knight button (25 lumber, 20 s), then fills the camp now with gems.
-                GameServer.Building camp = v.Player.Buildings.Single(b => b.Type == 10);
-                AIArmyCamp ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type)) as AIArmyCamp;
-                v.Until(() => false, 10);
-                MyUIManager.instance.OpenCampWindow(null, ai, true);
+                AIArmyCamp ai = OpenCamp(v);
                 CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
                 CampUnitButton knight = win.m_UnitItemIconSlot.Single();
                 Assert.Equal(global::ObjectTypeEnum.KNIGHT, knight.m_Item.m_ObjectType);
@@ -280,10 +287,7 @@ namespace ObraRo.Tests
             Village.Run(v =>
             {
                 // A queued knight trains its 20 s (on the real clock); the camp tells the server its new count.
-                GameServer.Building camp = v.Player.Buildings.Single(b => b.Type == 10);
-                AIArmyCamp ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type)) as AIArmyCamp;
-                v.Until(() => false, 10);
-                MyUIManager.instance.OpenCampWindow(null, ai, true);
+                AIArmyCamp ai = OpenCamp(v);
                 CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
                 CampUnitButton knight = win.m_UnitItemIconSlot.Single();
                 win.SendMessage("OnProduceUnitBtn", knight.gameObject);
@@ -302,10 +306,7 @@ namespace ObraRo.Tests
             Village.Run(v =>
             {
                 // The level-1 camp holds 20 knights: the 21st press is refused with the client's notice.
-                GameServer.Building camp = v.Player.Buildings.Single(b => b.Type == 10);
-                AIArmyCamp ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type)) as AIArmyCamp;
-                v.Until(() => false, 10);
-                MyUIManager.instance.OpenCampWindow(null, ai, true);
+                AIArmyCamp ai = OpenCamp(v);
                 CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
                 GameObject knight = win.m_UnitItemIconSlot.Single().gameObject;
                 for (int i = 1; i <= 20; i++)
