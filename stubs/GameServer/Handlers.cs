@@ -58,12 +58,16 @@ namespace GameServer
         };
 
         // Each job's handlers add themselves to s_Table and s_ReplyIds in their own file.
-        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); }
+        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); AddUnits(); AddReplay(); AddSkills(); AddItems(); }
         static partial void AddVillage();
         static partial void AddBattle();
         static partial void AddShop();
         static partial void AddSocial();
         static partial void AddOptions();
+        static partial void AddUnits();
+        static partial void AddReplay();
+        static partial void AddSkills();
+        static partial void AddItems();
 
         /// <summary>Request ids the stand-in answers.</summary>
         public static IEnumerable<int> Served { get { return s_Table.Keys; } }
