@@ -1921,7 +1921,7 @@ public class BuildingEnchantWindow : BasePopupWindow
                 bool bprocessstart = aibuilding.StartEnchantBuilding();
 
                 int requestId = (int)GenerateID.GenerateRequestID(m_ParentAI.m_IO.m_UniqueId, Relation.MAX, (int)m_ParentAI.m_AIRecord.m_ObjectTypeEnum);
-                GamePacketSend.instance.SendBuildingEnchant(requestId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, (int)m_CandidateItem.m_UniqueID, 0, 0, 0, MyUIManager.instance.GetAllSilos());
+                GamePacketSend.instance.SendBuildingEnchant(requestId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, (int)m_CandidateItem.m_UniqueID, (int)m_CandidateItem.m_ObjectType, 0, 0, MyUIManager.instance.GetAllSilos());
                 MyUIManager.instance.m_SelectManager.UpdateTargetMenu(aibuilding);
                 CloseWindow(null);
 
@@ -2000,7 +2000,7 @@ public class BuildingEnchantWindow : BasePopupWindow
 
             int requestId= (int)GenerateID.GenerateRequestID(m_ParentAI.m_IO.m_UniqueId, Relation.MAX, (int)m_ParentAI.m_AIRecord.m_ObjectTypeEnum);
 
-            GamePacketSend.instance.SendBuildingEnchant(requestId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, (int)m_CandidateItem.m_UniqueID, iCash, iGold, iLumber, MyUIManager.instance.GetAllSilos());
+            GamePacketSend.instance.SendBuildingEnchant(requestId, m_ParentAI.m_AIRecord.m_ObjectTypeEnum, (int)m_CandidateItem.m_UniqueID, (int)m_CandidateItem.m_ObjectType, iCash, iGold + iLumber, MyUIManager.instance.GetAllSilos());
             MyUIManager.instance.m_SelectManager.UpdateTargetMenu(aibuilding);
 
             CloseWindow(null);             

@@ -892,6 +892,7 @@ public class CombatResult
 		if (aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.BUILDING) {
 			if (!IsoObjectHelper.IsWallClass (aio.m_AIRecord.m_ObjectClassType)) {
 				DestructBuilding ();
+				ReportDestructedBuilding (aio);
 
 				// Only in PvP does destroying the castle earn a star and trigger victory.
 				if (!IsPveMap ()) {
@@ -954,6 +955,19 @@ public class CombatResult
 	}
 
 	void OnHeroDestructed () {
+	}
+
+	/// <summary>
+	/// The server learns of each enemy building destroyed in a war (COMBATDESTRUCTSUCCESS): its id
+	/// and cell, whether it is a mine, and the loot it gives (a storage, once down, its whole share).
+	/// </summary>
+	void ReportDestructedBuilding (AIObject aio) {
+		if (IsPveMap ())
+			return;
+		ObjectTypeEnum type = aio.m_AIRecord.m_ObjectTypeEnum;
+		int loot = AIHelper.IsAIStorageType (aio) ? (int)RateOfAcquiableResource (m_MyCastleLevel, m_EnemyCastleLevel, aio) : 0;
+		GamePacketSend.instance.Send_I_Come_To_World (type, GenerateID.dxl (aio.m_IO.m_UniqueId, Relation.ENEMY, (int)type),
+			aio.m_IO.m_CurrentMapLocIndex, aio is RscMine, AIHelper.TargetRsrcType (aio), loot);
 	}
 
 	/// <summary>

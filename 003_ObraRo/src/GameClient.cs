@@ -1128,7 +1128,8 @@ public class GameClient : ClientPlayer
 	public bool IsBattleMode() { return m_Zone is BattleZone; }
 	// The live client drives its units; a replay only plays recorded (sim) states.
 	public bool isHost { get { return !IsReplayMode(); } }
-	public bool IsSimMode() { return IsReplayMode(); }
+	// Sim mode: the live battle the client simulates and records (deployed units are recorded then).
+	public bool IsSimMode() { return IsBattleMode(); }
 	public bool IsRealMode() { return !IsReplayMode(); }
 
 	// Names callers use for the battle's result keeper (kills, skills and deploys end up there).
@@ -1418,9 +1419,10 @@ public class GameClient : ClientPlayer
 	public enum GameClientVillageTypeEnum { Mine, Other }
 	public GameClientVillageTypeEnum m_gameClientVillageType { get { return PlayerMode.Normal == m_PlayerMode ? GameClientVillageTypeEnum.Mine : GameClientVillageTypeEnum.Other; } }
 
+	// The village's castle: it holds the player's unit kinds, one item each (the unit upgrade lists them).
 	public AIObject GetCastleAI()
 	{
-		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(ObjectClassTypeEnum.HEADQUARTER);
+		Dictionary<ulong, IsoObject> dic = GetAllObjectByCategory(ObjectClassTypeEnum.CASTLE);
 		if (null == dic)
 			return null;
 		foreach (KeyValuePair<ulong, IsoObject> kvp in dic)

@@ -481,8 +481,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             GroundManager.instance.ReleaseStreet(io);
             AbnormalManager.instance.RemoveCache(io.m_AIO);
 
-            // The new id is built from ownerAccountId, OWN and objectId.
-            io.m_UniqueId =  GenerateID.CreateId(myResponse.ownerAccountId, Relation.OWN, (int)myResponse.objectId);                     // dbid면 flow control이 발생할 가능성이 크다.
+            // The new id is built from ownerAccountId, OWN and the object's type, as the village's objects are keyed when loaded.
+            io.m_UniqueId =  GenerateID.CreateId(myResponse.ownerAccountId, Relation.OWN, (int)io.Def.m_ObjectTypeEnum);                     // dbid면 flow control이 발생할 가능성이 크다.
 
             GroundManager.instance.TileInWithStreet(io);
 

@@ -18,7 +18,8 @@ public class GamePacketSend : GamePacketSendBase
     public static GamePacketSend ReqCS_GachaStart { get { return instance; } }
     public static GamePacketSend StageChange { get { return instance; } }
     public void send(ulong friendKey) { dvr(friendKey); }
-    public void send_for_my_world() { GetZone(); }
+    // Leaving a replay for the own village: REPLAYEND (answered by SEndReplayResponse, which rebuilds the own zone).
+    public void send_for_my_world() { CS_StopEmulateBattle_Request(); }
     public void send_pve_war(int pveMapID) { dvw(pveMapID); }
     // Callers' names for the senders above/below whose request fits their arguments.
     public static GamePacketSend UpgradeCardPoint { get { return instance; } }

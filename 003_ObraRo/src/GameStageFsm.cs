@@ -237,6 +237,8 @@ public class GameStageFsm : AIFsm
 
     void ChangeToWarPreview_EnterState()
     {
+        // The altar's hero goes into the attack deck while the own village is still loaded.
+        MyGameManager.instance.m_ActivePlayer.userDeck.AutoAssignHero();
         MyUIManager.instance.m_InGameLoadManager.Activate(true);
 		MyUIManager.instance.m_NewTutorialMgr.CheckRemoveAllNotice();
     }

@@ -92,7 +92,7 @@ public class MyZone : Zone
 
     public override Dictionary<ulong, IsoObject> GetClassTypeList(Relation rel, ObjectClassTypeEnum objClassTypeEnum)
     {
-        return null;
+        return m_GameClient.GetAllObjectByCategory(objClassTypeEnum);
     }
 
     public override Dictionary<ulong, IsoObject> GetEnemyClassTypeList(Relation rel, ObjectClassTypeEnum objClassTypeEnum)

@@ -157,7 +157,7 @@ public class PlayerInfo
                 // order.
                 if (usedUnitInfo.m_ObjType == ObjectTypeEnum.NONE || (usedUnitInfo.m_ObjType != ObjectTypeEnum.NONE && usedUnitInfo.m_ObjType == isoObject.Def.m_ObjectTypeEnum))
                 {
-                    usedUnitInfo.m_Uid = isoObject.m_UniqueId;
+                    usedUnitInfo.m_Uid = (ulong)isoObject.m_AIO.m_iGachaItemID;
                     usedUnitInfo.m_ObjType = isoObject.m_AIO.m_AIRecord.m_ObjectTypeEnum;
                     usedUnitInfo.m_UnitLevel = isoObject.m_AIO.Level;
                     usedUnitInfo.m_CurUnitCount = 1;

@@ -264,9 +264,9 @@ public class TemptationManager : MonoBehaviour
         {
             AIBuilding.AIBuildingStates curState = (AIBuilding.AIBuildingStates)_AI._AIstate.currentState;
 
-            // BSelfBuild and BIdle both count as "not usable yet" here. Any other state lets the
-            // player join or open a guild.
-            if( curState == AIBuilding.AIBuildingStates.BSelfBuild || curState == AIBuilding.AIBuildingStates.BIdle )
+            // A house still being built or broken counts as missing (as for the guild chat). Any
+            // other state lets the player join or open a guild.
+            if( curState == AIBuilding.AIBuildingStates.BSelfBuild || curState == AIBuilding.AIBuildingStates.BBroken )
             {
         		if( bShowErr ) 
                 {

@@ -18,6 +18,8 @@ namespace GameServer
         public int Wood;
         public int Trophies;
         public int Time;
+        /// <summary>The share (percent) of the defender's buildings reported destroyed in the war.</summary>
+        public int Destruction;
         /// <summary>What the attacker's client recorded (LOADWARINFO with data); null until it is sent.</summary>
         public __nc3cc23dd4a7202e19f344b6a Replay;
     }
@@ -189,6 +191,7 @@ namespace GameServer
                 {
                     Id = server.World.Battles.Count + 1, Attacker = p, Defender = enemy, Victory = req.Victory, Gold = gold, Wood = wood,
                     Trophies = trophies, Time = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                    Destruction = enemy.Buildings.Count == 0 ? 0 : p.WarDestroyed.Count * 100 / enemy.Buildings.Count,
                 };
                 server.World.Battles.Add(p.LastBattle);
             }

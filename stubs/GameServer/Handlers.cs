@@ -198,8 +198,15 @@ namespace GameServer
             if (camp != null)
                 foreach (KeyValuePair<int, int> u in p.Units)
                     info.CampItems.Add(new UsingItemInfo { ItemId = u.Key, Group = 2, Type = u.Key, Level = p.UnitLevel(u.Key), Count = u.Value, TargetId = camp.Id, TargetType = camp.Type, State = 0, IsEquipped = true });
+            ZoneItems(p, info); // heroes helper (Shop.cs): the player's items, in the inventory and on buildings
             return info;
         }
+
+        /// <summary>
+        /// Types whose build time is 0 (ObjectLevelXmlDb): they stand when placed, and the client
+        /// sends no ENDBUILDBUILDING for them (AIFence goes from building to idle at once).
+        /// </summary>
+        private static readonly HashSet<int> s_BuiltAtOnce = new HashSet<int> { 7 }; // FENCE
 
         /// <summary>The client places the object first and asks; gems it spends must be there.</summary>
         private static object BuildBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
@@ -217,7 +224,7 @@ namespace GameServer
             p.Gem -= req.UseGem;
             p.AddResource(req.UseResourceType, -req.AddGold);
             Building b = p.Add(req.ObjType, 0, 0, 1);
-            b.Busy = true;
+            b.Busy = !s_BuiltAtOnce.Contains(req.ObjType);
             reply.ownerAccountId = (ulong)b.Id;
             reply.errorCode = (int)RET.RET_SUCCESS;
             return reply;

@@ -42,6 +42,10 @@ namespace GameServer
         public int Building;
         /// <summary>Experience toward the next level.</summary>
         public int Exp;
+        /// <summary>A hero back from a war sleeps on its altar until then (UTC); awake when in the past.</summary>
+        public DateTime SleepEnd;
+
+        public int SleepSeconds { get { return Math.Max(0, (int)Math.Ceiling((SleepEnd - DateTime.UtcNow).TotalSeconds)); } }
     }
 
     /// <summary>A shop row: its price (gems, gold, lumber) and what it gives (seconds of shield, stamina, medals).</summary>
@@ -80,8 +84,37 @@ namespace GameServer
             s_Table[(int)PROTODEF.UNITEQUIP_REQ] = UnitEquip;
             s_Table[(int)PROTODEF.GACHAITEMUPEXP_REQ] = AddItemExp;
             s_Table[(int)PROTODEF.GRADEUPGACHAITEM_REQ] = GradeUpItem;
+            s_Table[(int)PROTODEF.IMMEDIATELYHEROSLEEP_REQ] = WakeHeroNow;
+            s_Table[(int)PROTODEF.ENDHEROSLEEP_REQ] = EndHeroSleep;
             // Replaces the answer of Handlers.cs, which took no gems in: a paid receipt's gems.
             s_Table[(int)PROTODEF.PURCHASE_CASH_REQ] = PurchaseCashReceipt;
+        }
+
+        static partial void ZoneItems(Player p, ZoneInfoAck info);
+
+        /// <summary>
+        /// The player's items in the village (ZoneOf; LoadZone reads them): the inventory's as
+        /// GachaItems, those on a building (a hero on its altar) as the camp's items, equipped as
+        /// UNITEQUIP's answer equips them (ItemState USING 10). A sleeping hero is SLEEP (20) and
+        /// its altar in the hero's sleep (AIBuildingStates.BHeroSleep 40) for the time left.
+        /// </summary>
+        static partial void ZoneItems(Player p, ZoneInfoAck info)
+        {
+            foreach (Item i in p.Items)
+            {
+                if (i.Building == 0)
+                {
+                    info.GachaItems.Add(new GachaItemInfo { ItemId = i.Id, Group = i.Group, Type = i.Type, Level = i.Level, Count = 1 });
+                    continue;
+                }
+                Building b = p.Buildings.Find(x => x.Id == i.Building);
+                int sleep = i.SleepSeconds;
+                info.CampItems.Add(new UsingItemInfo { ItemId = i.Id, Group = i.Group, Type = i.Type, Level = i.Level, Count = 1, TargetId = b.Id, TargetType = b.Type, State = sleep > 0 ? 20 : 10, IsEquipped = true });
+                if (sleep == 0) continue;
+                ZoneInfoAck.ZoneObject altar = info.Objects.Find(o => o.Id == b.Id);
+                altar.Status = 40;
+                altar.RemainTime = sleep;
+            }
         }
 
         static bool Pay(Player p, int gem, int gold, int lumber)
@@ -382,6 +415,51 @@ namespace GameServer
             }
             reply.ObjectType = item.Type;
             reply.RetCode = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>The hero on an altar (Id the altar, as GenerateID names it to the server; HeroType the altar's type).</summary>
+        static Item AltarHero(Player p, int altarId, int altarType)
+        {
+            Building b = p.Find(ObjectId(altarId), altarType);
+            return b == null ? null : p.Items.Find(i => i.Building == b.Id && i.Group == 11);
+        }
+
+        /// <summary>Gems for a time left (MyUIManager.CalcNeedGemForTime).</summary>
+        public static int GemForTime(int seconds)
+        {
+            if (seconds > 86400) return (seconds - 86400) / 700 + 260;
+            if (seconds > 3600) return (seconds - 3600) / 345 + 20;
+            if (seconds > 60) return (seconds - 60) / 186 + 1;
+            return 1;
+        }
+
+        /// <summary>
+        /// Wakes the altar's sleeping hero now (SelectManager.OnWakeUpHeroOkWithDia: Id the altar,
+        /// HeroType its type, UseGem the gems the client took off): the gems for the time left.
+        /// </summary>
+        private static object WakeHeroNow(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            IMMEDIATELYHEROSLEEP_cs_REQ req = conn.Read<IMMEDIATELYHEROSLEEP_cs_REQ>(packet);
+            SNImmediatelyHeroSleepResponse reply = new SNImmediatelyHeroSleepResponse { ret = (int)RET.FAILED, building_uid = ObjectId(req.Id), building_server_id = req.HeroType };
+            Item hero = AltarHero(p, req.Id, req.HeroType);
+            // The client's clock may be a second or two behind the server's.
+            if (hero == null || hero.SleepSeconds == 0 || req.UseGem < GemForTime(Math.Max(0, hero.SleepSeconds - 2))) return reply;
+            if (!Pay(p, req.UseGem, 0, 0)) { reply.ret = (int)RET.ERR_Packet_NotEnough_Rsc; return reply; }
+            hero.SleepEnd = DateTime.MinValue;
+            reply.ret = (int)RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>The altar's hero wakes at the end of its sleep (AIHeroAltar's sleep timer: Id the altar, HeroType its type).</summary>
+        private static object EndHeroSleep(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            ENDHEROSLEEP_cs_REQ req = conn.Read<ENDHEROSLEEP_cs_REQ>(packet);
+            SNEndHeroSleepResponse reply = new SNEndHeroSleepResponse { ret = (int)RET.FAILED, building_uid = ObjectId(req.Id), building_server_id = req.HeroType };
+            Item hero = AltarHero(p, req.Id, req.HeroType);
+            if (hero == null || hero.SleepSeconds > 2) return reply;
+            hero.SleepEnd = DateTime.MinValue;
+            reply.ret = (int)RET.RET_SUCCESS;
             return reply;
         }
     }

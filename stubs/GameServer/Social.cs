@@ -28,6 +28,7 @@ namespace GameServer
         public readonly System.DateTime EventsStart = System.DateTime.UtcNow.Date;
 
         public readonly List<Guild> Guilds = new List<Guild>();
+        public readonly List<TroopRequest> TroopRequests = new List<TroopRequest>();
         private int m_NextGuildId = 1;
 
         public Guild FindGuild(int id)
@@ -89,6 +90,8 @@ namespace GameServer
         public ulong Visiting;
         /// <summary>The day (UTC) the attendance reward was last given.</summary>
         public System.DateTime AttendedOn;
+        /// <summary>Units guild mates sent to this player's guild house, by unit type.</summary>
+        public Dictionary<int, int> GuildTroops = new Dictionary<int, int>();
 
         public void CountMission(int type)
         {
@@ -115,6 +118,18 @@ namespace GameServer
             foreach (KeyValuePair<ulong, int> m in Members) if (m.Value == 4) return m.Key;
             return 0;
         }
+    }
+
+    /// <summary>A guild house's call for troops (a guild chat message): how many it takes, has, and who sent them.</summary>
+    public class TroopRequest
+    {
+        public const int MaxPerSender = 5;
+        public int MsgId;
+        public ulong Requester;
+        public int GuildId;
+        public int Max;
+        public int Cur;
+        public readonly Dictionary<ulong, int> Sent = new Dictionary<ulong, int>();
     }
 
     /// <summary>A mail or report (MailTypeEnum, EventTypeEnum, EventRewardTypeEnum by number).</summary>
@@ -152,6 +167,8 @@ namespace GameServer
             s_Table[(int)PROTODEF.GUILD_GRANT_AUTHORITY_REQ] = GrantGuildPosition;
             s_Table[(int)PROTODEF.GUILD_DELEGATE_AUTHORITY_REQ] = DelegateGuild;
             s_Table[(int)PROTODEF.GUILD_MANAGEMENT_REQ] = ManageGuild;
+            s_Table[(int)PROTODEF.GUILD_UNITSENDTROOP_REQ] = SendTroop;
+            s_ReplyIds[(int)PROTODEF.GUILD_UNITSENDTROOP_REQ] = 905; // SNGuildUnitSendTroopResponse
             s_Table[(int)PROTODEF.PLAYERRANKING_REQ] = PlayerRanking;
             s_Table[(int)PROTODEF.GUILDRANKING_REQ] = GuildRanking;
             s_Table[(int)PROTODEF.MISSIONLIST_REQ] = ListMissions;
@@ -210,6 +227,15 @@ namespace GameServer
                 __ne77b9a9ae9e30b0dbdb6f510 = req.RoomType, __ndbc1b4c900ffe48d575b5da5 = req.Message,
                 iRoomID = guild ? p.GuildId : p.ChatChannel, italker = p.DbKey, talker = p.Nick,
             };
+            if (guild && req.MessageType == 5) // SUPPLY_TROOPS_REQUEST: the guild house's capacity (Cost) and troops (GachaId)
+            {
+                TroopRequest call = new TroopRequest { MsgId = msg.__n2b4c342f5433ebe591a1da77, Requester = p.DbKey, GuildId = p.GuildId, Max = req.Cost, Cur = req.GachaId };
+                lock (server.World.TroopRequests) server.World.TroopRequests.Add(call);
+                // Read by the client as (troops, capacity, seconds left).
+                msg.__nca358758f6d27e6cf4527293 = call.Cur;
+                msg.__n67586e98fad27da0b9968bc0 = call.Max;
+                msg.__nbeead77994cf573341ec17b5 = 1800;
+            }
             foreach (Player to in server.World.Players())
                 if (to.Connection != null && (guild ? to.GuildId == p.GuildId : to.ChatChannel == p.ChatChannel))
                     GameWorld.Push(to, 811, msg);
@@ -431,6 +457,40 @@ namespace GameServer
             g.ConditionValue = req.ConditionValue;
             g.Mark = req.IconType;
             reply.__ndbc1b4c900ffe48d575b5da5 = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>
+        /// A guild mate answers a call for troops (EnumId: the call's chat message, EnumType: the unit
+        /// type) with a unit of the army: it goes to the caller's guild house, and the guild hears it
+        /// (SNGuildSendTroopServerSend, 812).
+        /// </summary>
+        private static object SendTroop(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            GUILD_UNITSENDTROOP_cs_REQ req = conn.Read<GUILD_UNITSENDTROOP_cs_REQ>(packet);
+            SNGuildUnitSendTroopResponse reply = new SNGuildUnitSendTroopResponse { Result = RET.RET_SUCCESS, ItemPosID = req.EnumType, HabitatUnitType = req.EnumType };
+            TroopRequest call;
+            lock (server.World.TroopRequests) call = server.World.TroopRequests.Find(r => r.MsgId == req.EnumId);
+            int units, sent;
+            p.Units.TryGetValue(req.EnumType, out units);
+            if (call == null || call.GuildId != p.GuildId || call.Requester == p.DbKey) reply.Result = RET.FAILED;
+            else if (call.Cur >= call.Max || call.Sent.TryGetValue(p.DbKey, out sent) && sent >= TroopRequest.MaxPerSender) reply.Result = RET.FAILED;
+            else if (units < 1) reply.Result = RET.ERR_Packet_NotEnough_Rsc;
+            if (reply.Result != RET.RET_SUCCESS) return reply;
+            Player caller = server.World.FindByKey(call.Requester);
+            lock (call)
+            {
+                call.Cur++;
+                call.Sent.TryGetValue(p.DbKey, out sent);
+                call.Sent[p.DbKey] = sent + 1;
+            }
+            p.Units[req.EnumType] = units - 1;
+            int stationed;
+            caller.GuildTroops.TryGetValue(req.EnumType, out stationed);
+            caller.GuildTroops[req.EnumType] = stationed + 1;
+            SNGuildSendTroopServerSend news = new SNGuildSendTroopServerSend { __ndbc1b4c900ffe48d575b5da5 = call.MsgId, __ne77b9a9ae9e30b0dbdb6f510 = 1, nSender = p.DbKey }; // ChatRoomTypeEnum.GUILD
+            foreach (Player to in server.World.Players())
+                if (to.GuildId == call.GuildId) GameWorld.Push(to, 812, news);
             return reply;
         }
 

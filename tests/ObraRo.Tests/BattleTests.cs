@@ -129,7 +129,7 @@ namespace ObraRo.Tests
             Assert.True(v.Player.PveStarted);
         });
         [Fact]
-        public void Defence_TheEnemysArrowTowerTakesAUnitPutDownInItsRange() => Village.Run(v =>
+        public void Defence_TheEnemysArrowTowerShootsAUnitPutDownInItsRangeToDeath() => Village.Run(v =>
         {
             MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
             Settled(v);
@@ -143,6 +143,17 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => AIBuilding.AIBuildingStates.BAttack.Equals(tower.currentState)));
             IsoObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(tower.TargetGuid);
             Assert.Equal(global::ObjectTypeEnum.KNIGHT, target.m_AIO.m_AIRecord.m_ObjectTypeEnum);
+            // Its archers' arrows fly and hit: the knight's health falls until it dies.
+            AIObject unit = target.m_AIO;
+            int hp = unit.m_Health.GetMaxHp();
+            Assert.True(v.Until(() => unit.m_Health.GetCurrentHp() < hp, 300));
+            Assert.True(v.Until(() => unit.IsDead(), 1200));
+            // With no unit left the war ends, lost.
+            v.Until(() => false, 200);
+            System.Console.WriteLine("DBG stage=" + MyGameManager.instance.GameStage.currentState + " knights=" + MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Count + " deck=" + MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList[knight].m_CurUnitCount + " zs=" + MyGameManager.instance.m_ActivePlayer.m_Zone.m_zoneState);
+            foreach (var io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values) System.Console.WriteLine("DBG k " + io.m_AIO.IsDead() + " " + io.m_AIO.currentState + " " + (io == target));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 600));
+            Assert.False(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_Victory);
         });
         [Fact]
         public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>
@@ -166,6 +177,9 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 3000));
             Assert.Equal(2, result.m_CurrentDestructBuildingSize);
             Assert.True(result.m_Victory);
+            // Each building reported as it fell (COMBATDESTRUCTSUCCESS): the server kept both.
+            Assert.Equal(2, v.Player.WarDestroyed.Count);
+            Assert.All(v.Player.WarDestroyed, id => Assert.NotNull(enemy.Buildings.Find(b => b.Id == id)));
             // The server settled what the client counted: trophies and loot from the enemy.
             Assert.True(v.Until(() => v.Log.Exists(l => l.Contains("COMBATRESULT_REQ -> 425") && l.Contains("Ret=RET_SUCCESS"))));
             Assert.Equal(trophies + result.m_RankPoint, v.Player.Trophy);
@@ -175,6 +189,7 @@ namespace ObraRo.Tests
             Assert.Null(v.Player.WarEnemy);
             // The war's recording is kept with its record for the replay list.
             Assert.True(v.Until(() => v.Server.World.Battles.Count == 1 && v.Server.World.Battles[0].Replay != null));
+            Assert.Equal(100, v.Server.World.Battles[0].Destruction);
         });
     }
 }

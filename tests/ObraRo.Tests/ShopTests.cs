@@ -449,5 +449,97 @@ namespace ObraRo.Tests
                 server.Stop();
             });
         }
+
+        /// <summary>Logs in again (MyGameManager.TryRelogin: the loading scene, the login, the village asked of the server) to the own village.</summary>
+        static void Relogin()
+        {
+            MyGameManager.instance.TryRelogin();
+            Assert.True(Until(() => !Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
+            ObraRoStart.Program.Frames(3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            Assert.True(Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+        }
+
+        [Fact]
+        public void HeroesComeBackAfterRelogin()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                BuyHero();
+                EquipHero();
+                MyUIManager.instance.mHeroPopupWin.CloseWindow();
+                BuyHero(global::ObjectTypeEnum.ARCHERHERO);
+                Relogin();
+                // The village the server gives again: the archer in the inventory, the warrior on
+                // the altar, standing on it, under the server's ids.
+                ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+                GachaItem archer = Assert.Single(items.m_GachaItems);
+                Assert.Equal(global::ObjectTypeEnum.ARCHERHERO, archer.m_ObjectType);
+                Assert.Equal((ulong)player.Items.Single(i => i.Building == 0).Id, archer.m_UniqueID);
+                AIObject altar = Object.FindObjectsOfType<AIObject>().Single(a => a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.HEROALTAR);
+                UsingGachaItem warrior = items.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
+                Assert.Equal((ulong)player.Items.Single(i => i.Building != 0).Id, warrior.m_UniqueID);
+                Assert.Contains(Object.FindObjectsOfType<AIObject>(), a => a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.WARRIORHERO && a.m_ParentCampId == altar.m_IO.m_UniqueId);
+                server.Stop();
+            });
+        }
+
+        /// <summary>The own village's hero altar.</summary>
+        static AIObject Altar()
+        {
+            return Object.FindObjectsOfType<AIObject>().Single(a => a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.HEROALTAR);
+        }
+
+        /// <summary>The hero unit standing on an altar.</summary>
+        static AIObject HeroUnit(AIObject altar)
+        {
+            return Object.FindObjectsOfType<AIObject>().Single(a => a.m_AIRecord != null && a.m_AIRecord.m_ObjectGroupEnum == global::ObjectGroupEnum.HERO && a.m_ParentCampId == altar.m_IO.m_UniqueId);
+        }
+
+        /// <summary>A village whose altar's hero is back from a war asleep for the seconds given, as the server gives it after a login.</summary>
+        static GameServer.StandInServer VillageWithSleepingHero(int seconds)
+        {
+            GameServer.StandInServer server = VillageWithAltar();
+            BuyHero();
+            EquipHero();
+            MyUIManager.instance.mHeroPopupWin.CloseWindow();
+            server.World.Find(PlatformManager.GetLoginID()).Items.Single().SleepEnd = System.DateTime.UtcNow.AddSeconds(seconds);
+            Relogin();
+            return server;
+        }
+
+        [Fact]
+        public void WakeSleepingHeroWithGems()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithSleepingHero(600);
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                // The altar sleeps with its hero; the hero's badge is off.
+                AIObject altar = Altar();
+                Assert.Equal((int)AIBuilding.AIBuildingStates.BHeroSleep, altar.GetCurrentStateToInt());
+                UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
+                Assert.Equal(ItemState.SLEEP, hero.m_ItemState);
+                AIObject unit = HeroUnit(altar);
+                Assert.Equal((int)AIMan.AIManStates.Sleep, unit.GetCurrentStateToInt());
+                // The player picks the altar, its wake-up button, and pays the gems for the time left.
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(altar);
+                int gems = player.Gem, price = MyUIManager.instance.CalcNeedGemForTime(altar.GetRealRemainedTime());
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonHeroWakeUp);
+                Assert.True(Until(() => Object.FindObjectsOfType<OKSimpleWindow>().Any(w => w.gameObject.activeInHierarchy)));
+                OKSimpleWindow box = Object.FindObjectsOfType<OKSimpleWindow>().Last(w => w.gameObject.activeInHierarchy);
+                box.gameObject.SendMessage("OnOkBtnClick", box.gameObject);
+                Assert.True(Until(() => altar.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle && !MyUIManager.instance.m_bNetLock));
+                Assert.Equal(ItemState.NORMAL, hero.m_ItemState);
+                var dic = MyGameManager.instance.m_ActivePlayer.GetSpawnObjects(); System.Console.WriteLine("DBG count " + dic.Count + " hasUnit " + dic.ContainsKey(unit.m_IO.m_UniqueId) + " hasAltar " + dic.ContainsKey(altar.m_IO.m_UniqueId) + " unitRel " + unit.m_Relation + " grp " + unit.m_AIRecord.m_ObjectGroupEnum + " state " + unit.GetCurrentStateToInt() + " camp " + unit.m_ParentCampId + " same " + (MyGameManager.instance.m_ActivePlayer.GetGameClientByCampRelation(altar.m_Relation) == MyGameManager.instance.m_ActivePlayer.GetGameClient()));
+                Assert.NotEqual((int)AIMan.AIManStates.Sleep, unit.GetCurrentStateToInt());
+                Assert.Equal(0, player.Items.Single().SleepSeconds);
+                Assert.Equal(gems - price, player.Gem);
+                Assert.Equal(player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
+                server.Stop();
+            });
+        }
     }
 }

@@ -237,6 +237,71 @@ namespace ObraRo.Tests
         }
 
         [Fact]
+        public void GuildWindowOpensFromTheGuildHouse()
+        {
+            Village.Run(v =>
+            {
+                // With no guild house the guild button opens nothing.
+                MyUIManager.instance.m_SelectManager.OnClickGuildButton();
+                Assert.False(MyUIManager.instance.GuildMainWin.IsActivated());
+                // The player builds one from the shop, selects it and presses its guild button: the guild window opens.
+                AIObject house = BuildGuildHouse(v);
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(house);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonGuild);
+                Assert.True(v.Until(() => MyUIManager.instance.GuildMainWin.IsActivated(), 30));
+            });
+        }
+
+        /// <summary>The player builds a guild house from the shop's building page (200 gold, built at once); gives it when idle.</summary>
+        static AIObject BuildGuildHouse(Village v)
+        {
+            MyUIManager.instance.OpenBuildingShopWindow(null);
+            Shop shop = MyUIManager.instance.mShopWin;
+            shop.OnShopItemSelected(shop.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.GUILDHOUSE));
+            MyUIManager.instance.m_SelectManager.OnBuildOKClick(null);
+            Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == (int)global::ObjectTypeEnum.GUILDHOUSE && !b.Busy)));
+            Assert.Equal(800, v.Player.Gold);
+            GameServer.Building house = v.Player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.GUILDHOUSE);
+            AIObject ai = null;
+            Assert.True(v.Until(() => (ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)house.Id, Relation.OWN, house.Type))) != null && ai.IsComprehensiveIdleState()));
+            return ai;
+        }
+
+        [Fact]
+        public void GuildMateSendsTroopsToTheGuildHouse()
+        {
+            Village.Run(v =>
+            {
+                // The player's guild house calls the guild for troops (a guild chat message with its
+                // capacity); a guild mate's client answers with a knight of its army.
+                AIObject house = BuildGuildHouse(v);
+                CreateGuild(v).CloseWindow(null);
+                using (OtherClient mate = new OtherClient(v, "mate"))
+                {
+                    mate.Send(GameProtocol.PROTODEF.CHATJOIN_REQ, new GameProtocol.CHATJOIN_cs_REQ());
+                    mate.Receive<GameProtocol.SNGetChatRoomIdServerSend>(821);
+                    GameServer.Player other = v.Server.World.Find("mate");
+                    Assert.True(GameServer.Handlers.JoinGuild(v.Server, other, v.Player.GuildId));
+                    other.Units[(int)global::ObjectTypeEnum.KNIGHT] = 3;
+                    SelectManager sm = MyUIManager.instance.m_SelectManager;
+                    sm.RegisterSelected(house);
+                    sm.SendMessage("OnSelectButtonClick", sm.m_ButtonRequestTroops);
+                    GameProtocol.SNChatMessageServerSend call = mate.Receive<GameProtocol.SNChatMessageServerSend>(811);
+                    Assert.Equal((int)ChatMessagetypeEnum.SUPPLY_TROOPS_REQUEST, call.__n084fed08b978af4d7d196a74);
+                    Assert.Equal(10, call.__n67586e98fad27da0b9968bc0); // the guild house's capacity
+                    ChatMsgData data = null;
+                    Assert.True(v.Until(() => (data = MyUIManager.instance.m_ChatDataManager.GetMsgData(call.__n2b4c342f5433ebe591a1da77, ChatRoomTypeEnum.GUILD)) != null));
+                    mate.Send(GameProtocol.PROTODEF.GUILD_UNITSENDTROOP_REQ, new GameProtocol.GUILD_UNITSENDTROOP_cs_REQ { EnumId = call.__n2b4c342f5433ebe591a1da77, EnumType = (int)global::ObjectTypeEnum.KNIGHT, GuildDbkey = (ulong)call.iRoomID });
+                    Assert.Equal(GameProtocol.RET.RET_SUCCESS, mate.Receive<GameProtocol.SNGuildUnitSendTroopResponse>(905).Result);
+                    Assert.True(v.Until(() => data.m_iCurTroops == 1));
+                    Assert.Equal(1, v.Player.GuildTroops[(int)global::ObjectTypeEnum.KNIGHT]);
+                    Assert.Equal(2, other.Units[(int)global::ObjectTypeEnum.KNIGHT]);
+                }
+            });
+        }
+
+        [Fact]
         public void GuildCreateAndLeave()
         {
             Village.Run(v =>

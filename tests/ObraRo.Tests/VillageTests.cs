@@ -242,6 +242,32 @@ namespace ObraRo.Tests
             });
         }
 
+        [Fact]
+        public void BuildWalls()
+        {
+            Village.Run(v =>
+            {
+                MyUIManager.instance.OpenShopWin(null, ShopCategory.SHOP_CATEGORY_BUILDING_DEFENCE);
+                Shop shop = MyUIManager.instance.mShopWin;
+                shop.OnShopItemSelected(shop.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.FENCE));
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                System.Console.WriteLine("cursor " + sm.m_CurBuildObj?.m_CurrentMapLocIndex);
+                PlaceAtCursor();
+                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 7)));
+                v.Until(() => false, 30);
+                System.Console.WriteLine("state " + sm.m_SelectEnum + " cursor " + sm.m_CurBuildObj?.m_CurrentMapLocIndex + " " + sm.m_CurBuildObj?.GetSimPosIndexFromTransform() + " cont " + sm.m_ContinueBuildBuilding);
+                PlaceAtCursor();
+                Assert.True(v.Until(() => v.Player.Buildings.Count(b => b.Type == 7) == 2));
+                v.Until(() => false, 30);
+                System.Console.WriteLine("state " + sm.m_SelectEnum + " cursor " + sm.m_CurBuildObj?.m_CurrentMapLocIndex + " cont " + sm.m_ContinueBuildBuilding);
+                foreach (var w in v.Player.Buildings.Where(b => b.Type == 7)) {
+                AIObject wa = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)w.Id, Relation.OWN, w.Type));
+                System.Console.WriteLine("wall ai " + wa + " state " + wa?._AIstate?.currentState + " loc " + wa?.m_IO.m_CurrentMapLocIndex + " remain " + wa?.GetRemainedTime()); }
+                foreach (var b in v.Player.Buildings) System.Console.WriteLine("srv " + b.Type + " " + b.X + "," + b.Y + " busy " + b.Busy);
+                foreach (var l in v.Log.Skip(v.Log.Count - 15)) System.Console.WriteLine(l);
+            });
+        }
+
         /// <summary>The village's army camp, its window opened as the player opens it.</summary>
         static AIArmyCamp OpenCamp(Village v)
         {

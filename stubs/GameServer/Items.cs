@@ -1,0 +1,62 @@
+// Stand-in of the game's servers: what the player does with items beyond buying and selling them:
+// a building enchanted with an enchant item (the building becomes the enchanted kind).
+using System.Collections.Generic;
+using GameProtocol;
+
+namespace GameServer
+{
+    /// <summary>An enchant item's row (BuildingEnchantXmlDb): the building kinds of the class it enchants, the kind the building becomes, lumber.</summary>
+    public class EnchantRow
+    {
+        public int[] From;
+        public int NewType, Lumber;
+    }
+
+    public static partial class Handlers
+    {
+        /// <summary>The enchant items by ObjectTypeEnum, at building level 1.</summary>
+        public static readonly Dictionary<int, EnchantRow> EnchantRows = new Dictionary<int, EnchantRow>
+        {
+            // TORCH_WATCHTOWER_ENCHANT: a WATCHTOWER (ARROWTOWER, BASIC/ICICLE/SNIPE_WATCHTOWER) becomes a TORCH_WATCHTOWER
+            { 2005, new EnchantRow { From = new[] { 3, 55, 57, 58 }, NewType = 56, Lumber = 100 } },
+        };
+
+        static partial void AddItems()
+        {
+            // The enchant items of the shop's gem page.
+            ShopRows[2005] = new ShopRow { Gem = 20, Group = 7 };   // TORCH_WATCHTOWER_ENCHANT, an ITEM
+            s_Table[(int)PROTODEF.BUILDING_ENCHANT_REQ] = BuildingEnchant;
+        }
+
+        /// <summary>
+        /// Enchants a building (BuildingEnchantWindow: StartBuildingGachaId the building, Type its
+        /// kind, SubId/SubType the enchant item, ReduceGem the gems and Gold the lumber the client
+        /// took off): the item of the inventory is used, the lumber (or the gems for what lumber
+        /// lacked) paid, and the building becomes the item's kind, keeping its id and level.
+        /// </summary>
+        private static object BuildingEnchant(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            BUILDING_ENCHANT_cs_REQ req = conn.Read<BUILDING_ENCHANT_cs_REQ>(packet);
+            SNBuildingEnchantResponse reply = new SNBuildingEnchantResponse { ret = (int)RET.FAILED };
+            Building b = p.Find(ObjectId(req.StartBuildingGachaId), req.Type);
+            Item item = p.FindItem(req.SubId);
+            EnchantRow row;
+            if (b == null || b.Busy || item == null || item.Building != 0 || item.Type != req.SubType || !EnchantRows.TryGetValue(item.Type, out row)
+                || System.Array.IndexOf(row.From, b.Type) < 0 || item.Level > b.Level)
+                return reply;
+            if (req.Gold != row.Lumber && req.ReduceGem == 0) return reply;
+            if (!Pay(p, req.ReduceGem, 0, req.Gold)) { reply.ret = (int)RET.ERR_Packet_NotEnough_Rsc; return reply; }
+            p.Items.Remove(item);
+            reply.building_uid = b.Id;
+            reply.building_server_id = b.Type;
+            b.Type = row.NewType;
+            reply.update_server_id = b.Type;
+            reply.update_object_type = b.Type;
+            reply.gacha_item_uid = (ulong)item.Id;
+            reply.enchant_count = 0;
+            reply.resource = p.Elixir;
+            reply.ret = (int)RET.RET_SUCCESS;
+            return reply;
+        }
+    }
+}

@@ -1,0 +1,105 @@
+// Stand-in of the game's servers: the unit level upgrade. The village's castle holds one item per
+// unit kind (its level); the academy upgrades one kind at a time on its timer (UPGRADEGACHAITEM),
+// and the kind's level rises when the client tells the timer's end (ENDUPGRADEGACHAITEM).
+using System.Collections.Generic;
+using GameProtocol;
+
+namespace GameServer
+{
+    public static partial class Handlers
+    {
+        /// <summary>The lumber a unit kind's level upgrade costs, by the level it starts from (ObjectLevelXmlDb m_LumberForUpgrade).</summary>
+        private static readonly Dictionary<int, int[]> s_UnitUpgradeLumber = new Dictionary<int, int[]>
+        {
+            { 20, new[] { 600, 900 } }, // KNIGHT: level 1 to 2, 2 to 3
+        };
+
+        private const int AcademyType = 121;
+        private const int CastleType = 9;
+
+        static partial void AddUnits()
+        {
+            Handler load = s_Table[(int)PROTODEF.LOADPLAYER_REQ];
+            s_Table[(int)PROTODEF.LOADPLAYER_REQ] = (server, conn, p, packet) =>
+            {
+                SNPlayer reply = (SNPlayer)load(server, conn, p, packet);
+                AddCastleUnitItems(p, reply.info);
+                return reply;
+            };
+            s_Table[(int)PROTODEF.UPGRADEGACHAITEM_REQ] = UpgradeUnitLevel;
+            s_Table[(int)PROTODEF.ENDUPGRADEGACHAITEM_REQ] = EndUpgradeUnitLevel;
+        }
+
+        /// <summary>The castle's item of each unit kind (UnitUpSelect lists them), at the kind's level.</summary>
+        private static void AddCastleUnitItems(Player p, ZoneInfoAck info)
+        {
+            Building castle = p.Buildings.Find(b => b.Type == CastleType);
+            if (castle == null) return;
+            foreach (int type in p.Units.Keys)
+                info.CampItems.Add(new UsingItemInfo { ItemId = Player.CastleItemId(type), Group = 2, Type = type, Level = p.UnitLevel(type), Count = 1, TargetId = castle.Id, TargetType = castle.Type, State = 0, IsEquipped = true });
+        }
+
+        /// <summary>
+        /// The academy starts upgrading a unit kind. UnitUpgradeWindow's call (TryUpgradeGachaItem)
+        /// names the castle's item in AddGold and whether it is an item in use in ReduceAddTime (the
+        /// reply's isImmediately: the client finds the item among its items in use then); the price
+        /// is the server's own.
+        /// </summary>
+        private static object UpgradeUnitLevel(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            UPGRADEGACHAITEM_cs_REQ req = conn.Read<UPGRADEGACHAITEM_cs_REQ>(packet);
+            Building academy = p.Find(ObjectId(req.Id), req.ObjType);
+            int type = Player.UnitOfCastleItem(req.AddGold);
+            int[] prices;
+            SNUpgradeGachaItemResponse reply = new SNUpgradeGachaItemResponse { offset_item_id = ObjectId(req.Id), continent = req.ObjType, src_item_id = req.AddGold, target_item_id = req.AddGold, isImmediately = req.ReduceAddTime };
+            int level = p.UnitLevel(type);
+            if (academy == null || academy.Type != AcademyType || academy.Busy || p.UpgradingUnit != 0 || !p.Units.ContainsKey(type)
+                || !s_UnitUpgradeLumber.TryGetValue(type, out prices) || level > prices.Length)
+            {
+                reply.eRes = RET.FAILED;
+                return reply;
+            }
+            if (prices[level - 1] > p.Elixir)
+            {
+                reply.eRes = RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            p.Elixir -= prices[level - 1];
+            p.UpgradingUnit = type;
+            p.UpgradingAcademy = academy.Id;
+            reply.eRes = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>The academy's timer ended: the kind it upgrades goes one level up.</summary>
+        private static object EndUpgradeUnitLevel(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            ENDUPGRADEGACHAITEM_cs_REQ req = conn.Read<ENDUPGRADEGACHAITEM_cs_REQ>(packet);
+            SNEndUpgradeGachaItemResponse reply = new SNEndUpgradeGachaItemResponse { building_item_serial = ObjectId(req.Id), continent = req.ObjType };
+            if (p.UpgradingUnit == 0 || p.UpgradingAcademy != ObjectId(req.Id))
+            {
+                reply.eRes = RET.FAILED;
+                return reply;
+            }
+            int type = p.UpgradingUnit;
+            p.UnitLevels[type] = p.UnitLevel(type) + 1;
+            p.UpgradingUnit = 0;
+            reply.item_id = Player.CastleItemId(type);
+            reply.isFinish = true;
+            reply.eRes = RET.RET_SUCCESS;
+            return reply;
+        }
+    }
+
+    public partial class Player
+    {
+        /// <summary>The unit kind the academy is upgrading (0: none), and the academy.</summary>
+        public int UpgradingUnit;
+        public int UpgradingAcademy;
+
+        /// <summary>The castle's item of a unit kind (the camp's item of the kind has the type itself as its id).</summary>
+        public static int CastleItemId(int type) { return 1000 + type; }
+
+        public static int UnitOfCastleItem(int itemId) { return itemId - 1000; }
+    }
+}

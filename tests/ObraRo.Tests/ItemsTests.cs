@@ -1,0 +1,76 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace ObraRo.Tests
+{
+    [Collection("Engine")]
+    public class ItemsTests
+    {
+        static bool Until(System.Func<bool> done, int frames = 600)
+        {
+            ObraRoStart.Program.Frames(frames, done);
+            return done();
+        }
+
+        /// <summary>
+        /// Starts the client against a server whose start village also has an item warehouse (the
+        /// inventory's room) and a BASIC_WATCHTOWER, to the village.
+        /// </summary>
+        static GameServer.StandInServer VillageWithTower()
+        {
+            var server = new GameServer.StandInServer { Log = s => { } };
+            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.WAREHOUSE, 26, 26, 1 });
+            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.BASIC_WATCHTOWER, 30, 22, 1 });
+            server.Start(0, 0);
+            ObraRoStart.Assets.Serve(server);
+            ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            return server;
+        }
+
+        /// <summary>Buys an item on the shop's gem page, as the player would.</summary>
+        static void BuyItem(global::ObjectTypeEnum type)
+        {
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+            MyUIManager.instance.OpenStaminaShop(null);
+            MyUIManager.instance.mShopWin.OnShopItemSelected(MyUIManager.instance.mShopWin.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == type));
+            Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy)));
+            PopupSpecialWindow confirm = Object.FindObjectsOfType<PopupSpecialWindow>().Last(w => w.gameObject.activeInHierarchy);
+            confirm.SendMessage("OnOKBtn", confirm.gameObject);
+            Assert.True(Until(() => items.m_GachaItems.Any(i => i.m_ObjectType == type)));
+            MyUIManager.instance.mShopWin.CloseWindow();
+        }
+
+        static AIObject ClientObject(GameServer.Building b)
+        {
+            return IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)b.Id, Relation.OWN, b.Type));
+        }
+
+        [Fact]
+        public void EnchantATower()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithTower();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.BASIC_WATCHTOWER);
+                AIObject ai = ClientObject(tower);
+                BuyItem(global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
+                // The tower's enchant window lists the enchant item; the player picks it and enchants for 100 lumber.
+                BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
+                win.OpenBuildingEnchantWindow(null, ai);
+                GachaItemIcon candidate = Assert.Single(win.GetCandidateList());
+                candidate.OnClickBtn();
+                win.StartCoroutine("OnEnchantBtnClick", win.gameObject);
+                Assert.True(Until(() => tower.Type == (int)global::ObjectTypeEnum.TORCH_WATCHTOWER));
+                Assert.Empty(player.Items);
+                Assert.Equal(900, player.Elixir);
+                // The worker's enchant done, the tower on the map is the enchanted kind, the item used up.
+                Assert.True(Until(() => ClientObject(tower) is AIObject t && t.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.TORCH_WATCHTOWER, 900));
+                Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems);
+                Assert.Equal(900, MyGameManager.instance.m_ActivePlayer.m_iWood);
+                server.Stop();
+            });
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace ObraRo.Tests
+{
+    /// <summary>A unit kind's level, upgraded in the academy.</summary>
+    [Collection("Engine")]
+    public class UnitsTests
+    {
+        static bool Until(System.Func<bool> done, int frames = 600)
+        {
+            ObraRoStart.Program.Frames(frames, done);
+            return done();
+        }
+
+        /// <summary>Starts the client to a village that has an academy; gives the server.</summary>
+        static GameServer.StandInServer VillageWithAcademy()
+        {
+            var server = new GameServer.StandInServer { Log = s => System.Console.WriteLine("SRV " + s) };
+            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.ACADEMY, 26, 26, 1 });
+            server.Start(0, 0);
+            ObraRoStart.Assets.Serve(server);
+            ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            return server;
+        }
+
+        static AIObject Building(GameServer.Player player, global::ObjectTypeEnum type)
+        {
+            GameServer.Building b = player.Buildings.First(o => o.Type == (int)type);
+            return IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)b.Id, Relation.OWN, b.Type));
+        }
+
+        /// <summary>
+        /// The player selects the academy, presses its unit upgrade button, picks the knight in the
+        /// list and gives the upgrade window's order; returns the upgrade window.
+        /// </summary>
+        static UnitUpgradeWindow OrderKnightUpgrade(GameServer.Player player)
+        {
+            SelectManager sm = MyUIManager.instance.m_SelectManager;
+            sm.RegisterSelected(Building(player, global::ObjectTypeEnum.ACADEMY));
+            sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUnitUpgrade);
+            UnitUpgradeWin win = MyUIManager.instance.mUnitUpPopupWin;
+            Assert.True(Until(() => win.m_SelectUnitWindow != null && win.m_SelectUnitWindow.activeInHierarchy));
+            UnitUpSelect select = win.m_SelectUnitWindow.GetComponent<UnitUpSelect>();
+            CampUnitButton knight = select.m_UnitItemIconSlot.Single();
+            Assert.Equal(global::ObjectTypeEnum.KNIGHT, knight.m_Item.m_ObjectType);
+            select.SendMessage("OnSelectUnitBtn", knight.gameObject);
+            Assert.True(Until(() => win.m_UpgradeWindow != null && win.m_UpgradeWindow.activeInHierarchy));
+            UnitUpgradeWindow up = win.m_UpgradeWindow.GetComponent<UnitUpgradeWindow>();
+            up.StartCoroutine("OnUpgradeBtnClick", up.gameObject);
+            return up;
+        }
+
+        [Fact]
+        public void UpgradeTheKnightsLevelInTheAcademy() => Village.Alone(() =>
+        {
+            // Level 1 to 2 costs 600 lumber and takes the academy 5 s (on the real clock).
+            GameServer.StandInServer server = VillageWithAcademy();
+            GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+            OrderKnightUpgrade(player);
+            Assert.True(Until(() => player.UpgradingUnit == 20));
+            Assert.Equal(400, player.Elixir);
+            Assert.Equal(400, MyGameManager.instance.m_ActivePlayer.m_Lumber);
+            AIObject academy = Building(player, global::ObjectTypeEnum.ACADEMY);
+            Until(() => academy.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BUpgradeGachaItem);
+            System.Console.WriteLine("STATE " + (AIBuilding.AIBuildingStates)academy.GetCurrentStateToInt() + " " + academy.GetType() + " remain " + academy.GetRealRemainedTime());
+            Assert.True(Until(() => academy.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BUpgradeGachaItem));
+            // The timer ends: the knight's level is 2 on the server, on the castle's item and the camp's.
+            Assert.True(Until(() => player.UnitLevel(20) == 2, 30000));
+            Assert.True(Until(() => items.m_UsingItems.Where(i => i.m_ObjectType == global::ObjectTypeEnum.KNIGHT).All(i => i.m_Level == 2)));
+            Assert.Equal(2, items.m_UsingItems.Count(i => i.m_ObjectType == global::ObjectTypeEnum.KNIGHT));
+            Assert.Equal(0, player.UpgradingUnit);
+            Assert.True(Until(() => academy.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle));
+        });
+    }
+}
