@@ -1,4 +1,4 @@
-// The battle's scene links: the fight's health bars (tkOverlayManager's sliders) and the attack cursor a unit's first target shows (IsoMapManager.m_AttackCursor).
+// The battle's scene links: the fight's health bars (tkOverlayManager's sliders), the battle HUD's clock label and the attack cursor a unit's first target shows (IsoMapManager.m_AttackCursor).
 using System;
 using UnityEngine;
 
@@ -14,6 +14,8 @@ namespace ObraRoStart
                 tkOverlayManager bars = find("MyUIManager").GetComponent<tkOverlayManager>();
                 foreach (GameObject bar in new[] { bars.m_MyHPSlider, bars.m_EnemyHPSlider, bars.m_SkillSlider })
                     if (bar != null && bar.GetComponent<tk2dUIProgressBar>() == null) bar.AddComponent<tk2dUIProgressBar>();
+                // The battle HUD's clock shows its time on a label.
+                Wire(find("MyUIManager").GetComponent<AttackMenuManager>().m_WarTimer);
             }
             if (scene != "main") return;
             IsoMapManager map = find("IsoMapManager").GetComponent<IsoMapManager>();

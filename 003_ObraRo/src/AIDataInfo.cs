@@ -1219,10 +1219,10 @@ public enum LeagueStateEnum
     Settling = 4, 
     Closed = 5, 
     Rewarded = 6, 
-    LeagueOngoingState = 7, 
+    LeagueOngoingState = Progress, 
     LeagueFindingState = 8, 
     LeagueFinishState_20 = 9, 
-    PROCEED = 10, 
+    PROCEED = Progress, 
 }
 public enum LoginResult
 {

@@ -10,7 +10,6 @@ public partial class AIMan : AIObject
 	/// </summary>
 	private void TrySettingInfoForSimSpawn ()
 	{
-		System.Console.WriteLine("DBG sim=" + MyGameManager.instance.m_ActivePlayer.IsSimMode() + " deploy=" + m_CreateFromDeploy + " zone=" + MyGameManager.instance.m_ActivePlayer.m_Zone);
 		if (!MyGameManager.instance.m_ActivePlayer.IsSimMode ())
 			return;
 		

@@ -14,6 +14,7 @@ public class AttackMenuManager : MonoBehaviour
 	public GameObject m_MenuBody;                 // shown once the loading screen is gone
 	public float m_fDeployInterval = 0.1f;        // a held tap deploys one unit per interval
 	public float m_fCheckDamageInterval = 1.0f;
+	public PeldeRixTimer m_WarTimer;              // the HUD's clock: the preview's wait, then the war's time
 
 	[NonSerialized] public GameObject m_ActiveObject = null;   // prefab of the selected unit
 	[NonSerialized] public bool m_bFriendAttack = false;
@@ -33,6 +34,7 @@ public class AttackMenuManager : MonoBehaviour
 	[NonSerialized] public List<AcquiredItem> m_BonusGems = new List<AcquiredItem>();
 	[NonSerialized] public List<ulong> m_DiedHeroIds = new List<ulong>();
 	[NonSerialized] public bool m_bWaitFriendHeroInfo = false;
+	[NonSerialized] public ulong m_SpawnedHeroId = 0;   // the hero put down (AttackUnitButton.m_spawnedHeroID)
 
 	BattleZone m_Zone = null;
 	bool m_bActive = false;
@@ -77,7 +79,9 @@ public class AttackMenuManager : MonoBehaviour
 		m_iDestructRate = 0;
 		m_BonusGems.Clear();
 		m_DiedHeroIds.Clear();
+		m_SpawnedHeroId = 0;
 		m_iTapDeployed = 0;
+		m_WarTimer.Init(gameObject, "OnEndWait");
 
 		// The first unit with something left to deploy is selected.
 		m_SelectedUnit = null;
@@ -99,6 +103,7 @@ public class AttackMenuManager : MonoBehaviour
 		m_SelectedUnit = null;
 		m_ActiveObject = null;
 		m_Zone = null;
+		m_WarTimer.StopTime(true);
 		if (m_CheckDamageCo != null)
 		{
 			StopCoroutine(m_CheckDamageCo);
@@ -109,12 +114,33 @@ public class AttackMenuManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The loading screen is gone: the HUD's body can be shown.
+	/// The loading screen is gone: the HUD's body can be shown and the preview's wait runs.
 	/// </summary>
 	public void OnStartWait()
 	{
 		if (m_MenuBody != null)
 			NGUITools.SetActive(m_MenuBody, true);
+		m_WarTimer.StartWait();
+	}
+
+	/// <summary>
+	/// The preview's wait is over (m_WarTimer's call): the war starts as with the first unit put down.
+	/// </summary>
+	void OnEndWait(GameObject timer)
+	{
+		m_WarTimer.StopTime(true);
+		RequestWarStart();
+	}
+
+	void RequestWarStart()
+	{
+		if (m_bWarStartRequested)
+			return;
+		m_bWarStartRequested = true;
+		if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowPveAttackPreview))
+			GamePacketSend.instance.dvv((ulong)(int)MyUIManager.instance.m_Serialize);
+		else
+			GamePacketSend.instance.dwa();
 	}
 
 	void SelectUnit(UsedUnitInfo unit)
@@ -228,14 +254,8 @@ public class AttackMenuManager : MonoBehaviour
 		if (layer.CheckPureDeploy(tileIndex) == false)
 			return false;
 
-		if (IsPreviewState() && m_bWarStartRequested == false)
-		{
-			m_bWarStartRequested = true;
-			if (MyGameManager.instance.GameStage.currentState.Equals(GameStageFsm.GameStageState.NowPveAttackPreview))
-				GamePacketSend.instance.dvv((ulong)(int)MyUIManager.instance.m_Serialize);
-			else
-				GamePacketSend.instance.dwa();
-		}
+		if (IsPreviewState())
+			RequestWarStart();
 
 		IsoObject io = IsoObjectHelper.CreateAndLoadAIObject(unit.m_ObjType, unit.m_UnitLevel, Relation.ME, tileIndex);
 		if (io == null)
@@ -252,7 +272,10 @@ public class AttackMenuManager : MonoBehaviour
 		if (combat != null)
 		{
 			if (aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
+			{
 				combat.OnHeroDeploy(aio, unit.m_HelperUniqId == 0);
+				m_SpawnedHeroId = io.m_UniqueId; // skills: the hero's button now uses his skill
+			}
 			else
 				combat.OnDeployUnitCheck(aio);
 		}
@@ -273,12 +296,14 @@ public class AttackMenuManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Once the war is on, checks every m_fCheckDamageInterval whether the attacker can still do
-	/// damage: with no unit left to deploy and none of his units alive, or with the enemy fully
-	/// destroyed, the war ends and its result is sent.
+	/// Once the war is on, its time runs and every m_fCheckDamageInterval the HUD checks whether
+	/// the attacker can still do damage: with no unit left to deploy and none of his units alive,
+	/// with the enemy fully destroyed, or with the war's time over, the war ends and its result is
+	/// sent.
 	/// </summary>
 	public void StartCheckCanDamageToOpponent()
 	{
+		m_WarTimer.StartWar();
 		if (m_CheckDamageCo != null)
 			StopCoroutine(m_CheckDamageCo);
 		m_CheckDamageCo = StartCoroutine(CheckCanDamageToOpponent());
@@ -291,7 +316,7 @@ public class AttackMenuManager : MonoBehaviour
 			yield return new WaitForSeconds(m_fCheckDamageInterval);
 			if (IsNowWarState() == false)
 				continue;
-			if (m_iDestructRate >= 100 || CanDamageToOpponent() == false)
+			if (m_iDestructRate >= 100 || CanDamageToOpponent() == false || m_WarTimer.m_bWarTimeEnd)
 			{
 				EndWar();
 				yield break;
@@ -331,6 +356,8 @@ public class AttackMenuManager : MonoBehaviour
 	{
 		m_bWarEndRequested = true;
 		m_bAutoDeploy = false;
+		m_WarTimer.CalEndWarTime();
+		m_WarTimer.StopTime(true);
 		CombatResult combat = MyGameManager.instance.m_ActivePlayer.m_LocalBattleManager;
 		if (combat != null)
 			combat.CalculateFinalResult();
@@ -395,6 +422,24 @@ public class AttackMenuManager : MonoBehaviour
 		gem.m_Type = type;
 		gem.m_Level = level;
 		m_BonusGems.Add(gem);
+	}
+
+	/// <summary>
+	/// The hero's button once he is on the field: his skill (slot 0) on his current target, when
+	/// HeroMan.CanManualTriggerSkill allows it (skill ready, a manual skill); its cool time starts
+	/// with the cast. False when nothing was cast.
+	/// </summary>
+	public bool OnClickHeroSkill()
+	{
+		IsoObject io = m_SpawnedHeroId == 0 ? null : IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_SpawnedHeroId);
+		AISkillMan hero = io == null ? null : io.m_AIO as AISkillMan;
+		if (hero == null || hero.IsDead() || IsNowWarState() == false || hero.CanManualTriggerSkill() == false)
+			return false;
+		hero.CoolTimer[0] = (int)hero.GetSkillLevelXml(0).m_CoolTimeInObject;
+		hero.StartCoroutine("CoolTime", 0);
+		hero.TempSkillIndex = 0;
+		hero.SetSkillToExecute();
+		return true;
 	}
 
 	public void OnAttackHeroDie(IsoObject hero)

@@ -64,6 +64,8 @@ public class GameClient : ClientPlayer
 	/// </summary>
 	public Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>> m_ObjectTypeListDict = new Dictionary<ObjectTypeEnum, Dictionary<ulong, IsoObject>>(ObjectTypeEnumComparer.Instance);
 	public Dictionary<ulong, IsoObject> m_dicTotalObject = new Dictionary<ulong, IsoObject>();
+	// A cache LoadZone empties at the end of a load, a table of its own: the zone's objects stay in the tables above.
+	public Dictionary<ulong, IsoObject> m_ObjectCache = new Dictionary<ulong, IsoObject>();
 	public List<IsoObject> m_listHero = new List<IsoObject>();
 	
 	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_OBJSs = new Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>>(ObjectClassTypeEnumComparer.Instance);
@@ -1149,7 +1151,6 @@ public class GameClient : ClientPlayer
 	public Dictionary<ulong, IsoObject> m_EveryCivilListDict { get { return m_dicTotalObject; } }
 	public Dictionary<ulong, IsoObject> m_IsoObjectPool { get { return m_dicTotalObject; } }
 	public Dictionary<ulong, IsoObject> m_CachedMyHide { get { return m_dicTotalObject; } }
-	public Dictionary<ulong, IsoObject> m_ObjectCache { get { return m_dicTotalObject; } }
 	public Dictionary<ulong, IsoObject> m_gameObjectList { get { return m_dicTotalObject; } }
 	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_IncludeObjectClassOwn { get { return m_OBJSs; } }
 	public Dictionary<ObjectClassTypeEnum, Dictionary<ulong, IsoObject>> m_Monsters { get { return m_OBJSs; } }

@@ -166,13 +166,8 @@ public class GamePacketSend : GamePacketSendBase
         packet.Type = type;
         dxd(GameProtocol.PROTODEF.PURCHASESTART_REQ, packet, typeof(GameProtocol.PURCHASESTART_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
     }
-    public static void SendReqGuildJoinInfo(int guildId)
-    {
-        FPacket.eav.dww("request GUILDJOININFO");
-        var packet = new GameProtocol.GUILDJOININFO_cs_REQ();
-        packet.GuildId = guildId;
-        instance.dxd(GameProtocol.PROTODEF.GUILDJOININFO_REQ, packet, typeof(GameProtocol.GUILDJOININFO_cs_REQ), MyGameManager.instance.m_ActivePlayer.m_SessionProxy);
-    }
+    // The guild info tab's join info is the guild's league entry (MYGUILDLEAGUE: its answer draws the tab's league state).
+    public static void SendReqGuildJoinInfo(int guildId) { instance.dwe(guildId); }
     public void RequestSet_GachaLog(int id, int count)
     {
         FPacket.eav.dww("request UNITPRODUCECOUNT");

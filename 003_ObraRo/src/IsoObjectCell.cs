@@ -128,6 +128,8 @@ public class IsoObjectCell
     /// </summary>
     public bool RemoveMoveObject(IsoObject efh_)
     {
+        // A static object placed over this cell (IsRegisterable) leaves it here too.
+        m_StaticList.Remove(efh_);
         if (efh_.m_AIO.m_Relation == Relation.HUMAN)
         {
             if (objects_hu == null)
@@ -346,11 +348,15 @@ public class IsoObjectCell
         return true;
     }
 
-    // false: the static object built over this cell is gone.
+    // false: an object built over this cell left it (RemoveMoveObject took it off); the other
+    // objects standing here keep the cell, objects gone back to their pool leave no entry.
     public void IsSetHaveNotBuilded(bool bBuilt)
     {
-        if (!bBuilt)
-            m_StaticList.Clear();
+        if (bBuilt)
+            return;
+        for (int i = m_StaticList.size - 1; i >= 0; i--)
+            if (m_StaticList[i] == null || !m_StaticList[i].isStatic())
+                m_StaticList.RemoveAt(i);
     }
 
     public void ClearStatic()

@@ -16,7 +16,6 @@ public enum SelectEnum
 	NEW,
 	MOVE,
 	MOVE_NEW,
-	MOVE_WALL,
 	MOVE_WALL_START,
 	MOVE_KEEP_NEW,
 	SELECT_DIMM,
@@ -35,4 +34,6 @@ public enum SelectEnum
 	// touch handlers test NONE and NORMAL for those states.
 	FREE = NONE,
 	NORMAL = WITH_TARGET,
+	// Walls picked as a row or column wait for a touch on one of them to drag them all.
+	MOVE_WALL = WITH_TARGET_HAS_STEADY_TOUCH_SELECTED_WALLS,
 }

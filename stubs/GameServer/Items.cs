@@ -18,7 +18,7 @@ namespace GameServer
         public static readonly Dictionary<int, EnchantRow> EnchantRows = new Dictionary<int, EnchantRow>
         {
             // TORCH_WATCHTOWER_ENCHANT: a WATCHTOWER (ARROWTOWER, BASIC/ICICLE/SNIPE_WATCHTOWER) becomes a TORCH_WATCHTOWER
-            { 2005, new EnchantRow { From = new[] { 3, 55, 57, 58 }, NewType = 56, Lumber = 100 } },
+            { 2005, new EnchantRow { From = new[] { 3, 55, 57, 58 }, NewType = 56, Lumber = 300 } },
         };
 
         static partial void AddItems()

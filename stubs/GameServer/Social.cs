@@ -112,6 +112,8 @@ namespace GameServer
         public int JoinCondition;
         public int ConditionValue;
         public readonly Dictionary<ulong, int> Members = new Dictionary<ulong, int>();
+        /// <summary>The guild's place in the league when last asked (0: never).</summary>
+        public int LeagueRank;
 
         public ulong Leader()
         {
@@ -171,6 +173,7 @@ namespace GameServer
             s_ReplyIds[(int)PROTODEF.GUILD_UNITSENDTROOP_REQ] = 905; // SNGuildUnitSendTroopResponse
             s_Table[(int)PROTODEF.PLAYERRANKING_REQ] = PlayerRanking;
             s_Table[(int)PROTODEF.GUILDRANKING_REQ] = GuildRanking;
+            s_Table[(int)PROTODEF.MYGUILDLEAGUE_REQ] = MyGuildLeague;
             s_Table[(int)PROTODEF.MISSIONLIST_REQ] = ListMissions;
             s_Table[(int)PROTODEF.MISSIONREWARD_REQ] = RewardMission;
             s_Table[(int)PROTODEF.DIRECTEVENTLIST_REQ] = ListEvents;
@@ -651,19 +654,7 @@ namespace GameServer
         private static object GuildRanking(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             conn.Read<GUILDRANKING_cs_REQ>(packet);
-            List<KeyValuePair<Guild, int>> guilds = new List<KeyValuePair<Guild, int>>();
-            lock (server.World.Guilds)
-                foreach (Guild g in server.World.Guilds)
-                {
-                    int honor = 0;
-                    foreach (ulong key in g.Members.Keys)
-                    {
-                        Player member = server.World.FindByKey(key);
-                        if (member != null) honor += member.Trophy;
-                    }
-                    guilds.Add(new KeyValuePair<Guild, int>(g, honor));
-                }
-            guilds.Sort((a, b) => a.Value != b.Value ? b.Value.CompareTo(a.Value) : a.Key.Id.CompareTo(b.Key.Id));
+            List<KeyValuePair<Guild, int>> guilds = RankedGuilds(server);
             SNGuildRankingListResponse reply = new SNGuildRankingListResponse { __ndbc1b4c900ffe48d575b5da5 = RET.RET_SUCCESS };
             for (int i = 0; i < guilds.Count && (i < 100 || guilds[i].Key.Id == p.GuildId); i++)
             {
@@ -677,6 +668,56 @@ namespace GameServer
                 });
             }
             return reply;
+        }
+
+        /// <summary>
+        /// The guild league: every guild, ranked by its members' trophies, in a season of a week
+        /// (ending Monday 00:00 UTC). A guild's change is against its place when last asked.
+        /// </summary>
+        private static object MyGuildLeague(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<MYGUILDLEAGUE_cs_REQ>(packet);
+            List<KeyValuePair<Guild, int>> guilds = RankedGuilds(server);
+            System.DateTime now = System.DateTime.UtcNow;
+            int days = ((int)System.DayOfWeek.Monday - (int)now.DayOfWeek + 7) % 7;
+            System.DateTime end = now.Date.AddDays(days == 0 ? 7 : days);
+            SNGetMyGuildLeagueResonse reply = new SNGetMyGuildLeagueResonse
+            {
+                Result = RET.RET_SUCCESS, TotalLeageGuildCnt = guilds.Count, RemainLeagueTime = (int)(end - now).TotalSeconds,
+                MyLeagueState = guilds.Exists(g => g.Key.Id == p.GuildId) ? 3 : 0, // LeagueStateEnum Progress, None
+            };
+            for (int i = 0; i < guilds.Count; i++)
+            {
+                Guild g = guilds[i].Key;
+                Player leader = server.World.FindByKey(g.Leader());
+                reply.List.Add(new SNGetMyGuildLeagueResonse.ListRecord
+                {
+                    Guild = new SNGetMyGuildLeagueResonse.ListRecord.GuildRecord { GuildId = g.Id, GuildName = g.Name },
+                    Boss = new SNGetMyGuildLeagueResonse.ListRecord.BossRecord { Level = leader != null ? leader.Level : 0, UserId = g.Leader(), Nickname = leader != null ? leader.Nick : "", Emblem = g.Mark },
+                    MemberCnt = g.Members.Count, Ranking = i + 1, ChangeRanking = g.LeagueRank == 0 ? 0 : g.LeagueRank - (i + 1),
+                });
+                g.LeagueRank = i + 1;
+            }
+            return reply;
+        }
+
+        /// <summary>The guilds with the trophies of their members, most first (then the oldest).</summary>
+        static List<KeyValuePair<Guild, int>> RankedGuilds(StandInServer server)
+        {
+            List<KeyValuePair<Guild, int>> guilds = new List<KeyValuePair<Guild, int>>();
+            lock (server.World.Guilds)
+                foreach (Guild g in server.World.Guilds)
+                {
+                    int honor = 0;
+                    foreach (ulong key in g.Members.Keys)
+                    {
+                        Player member = server.World.FindByKey(key);
+                        if (member != null) honor += member.Trophy;
+                    }
+                    guilds.Add(new KeyValuePair<Guild, int>(g, honor));
+                }
+            guilds.Sort((a, b) => a.Value != b.Value ? b.Value.CompareTo(a.Value) : a.Key.Id.CompareTo(b.Key.Id));
+            return guilds;
         }
 
         // ---- mail and reports ----

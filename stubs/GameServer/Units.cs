@@ -1,6 +1,7 @@
 // Stand-in of the game's servers: the unit level upgrade. The village's castle holds one item per
 // unit kind (its level); the academy upgrades one kind at a time on its timer (UPGRADEGACHAITEM),
 // and the kind's level rises when the client tells the timer's end (ENDUPGRADEGACHAITEM).
+using System;
 using System.Collections.Generic;
 using GameProtocol;
 
@@ -13,6 +14,15 @@ namespace GameServer
         {
             { 20, new[] { 600, 900 } }, // KNIGHT: level 1 to 2, 2 to 3
         };
+
+        /// <summary>The seconds a unit kind's level upgrade takes, by the level it starts from (m_UpgradeTime).</summary>
+        private static readonly Dictionary<int, int[]> s_UnitUpgradeSeconds = new Dictionary<int, int[]>
+        {
+            { 20, new[] { 5, 10 } }, // KNIGHT
+        };
+
+        /// <summary>The client counts the academy's time down in whole seconds from the reply: it may end this much early.</summary>
+        private static readonly TimeSpan s_UpgradeEndSlack = TimeSpan.FromSeconds(2);
 
         private const int AcademyType = 121;
         private const int CastleType = 9;
@@ -67,16 +77,17 @@ namespace GameServer
             p.Elixir -= prices[level - 1];
             p.UpgradingUnit = type;
             p.UpgradingAcademy = academy.Id;
+            p.UnitUpgradeEnd = DateTime.UtcNow.AddSeconds(s_UnitUpgradeSeconds[type][level - 1]);
             reply.eRes = RET.RET_SUCCESS;
             return reply;
         }
 
-        /// <summary>The academy's timer ended: the kind it upgrades goes one level up.</summary>
+        /// <summary>The academy's timer ended: the kind it upgrades goes one level up (not before its time).</summary>
         private static object EndUpgradeUnitLevel(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             ENDUPGRADEGACHAITEM_cs_REQ req = conn.Read<ENDUPGRADEGACHAITEM_cs_REQ>(packet);
             SNEndUpgradeGachaItemResponse reply = new SNEndUpgradeGachaItemResponse { building_item_serial = ObjectId(req.Id), continent = req.ObjType };
-            if (p.UpgradingUnit == 0 || p.UpgradingAcademy != ObjectId(req.Id))
+            if (p.UpgradingUnit == 0 || p.UpgradingAcademy != ObjectId(req.Id) || DateTime.UtcNow < p.UnitUpgradeEnd - s_UpgradeEndSlack)
             {
                 reply.eRes = RET.FAILED;
                 return reply;
@@ -96,6 +107,7 @@ namespace GameServer
         /// <summary>The unit kind the academy is upgrading (0: none), and the academy.</summary>
         public int UpgradingUnit;
         public int UpgradingAcademy;
+        public DateTime UnitUpgradeEnd;
 
         /// <summary>The castle's item of a unit kind (the camp's item of the kind has the type itself as its id).</summary>
         public static int CastleItemId(int type) { return 1000 + type; }

@@ -148,12 +148,59 @@ namespace ObraRo.Tests
             int hp = unit.m_Health.GetMaxHp();
             Assert.True(v.Until(() => unit.m_Health.GetCurrentHp() < hp, 300));
             Assert.True(v.Until(() => unit.IsDead(), 1200));
-            // With no unit left the war ends, lost.
-            v.Until(() => false, 200);
-            System.Console.WriteLine("DBG stage=" + MyGameManager.instance.GameStage.currentState + " knights=" + MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Count + " deck=" + MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList[knight].m_CurUnitCount + " zs=" + MyGameManager.instance.m_ActivePlayer.m_Zone.m_zoneState);
-            foreach (var io in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values) System.Console.WriteLine("DBG k " + io.m_AIO.IsDead() + " " + io.m_AIO.currentState + " " + (io == target));
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 600));
-            Assert.False(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_Victory);
+            // Its target dead, the tower watches again.
+            Assert.True(v.Until(() => AIBuilding.AIBuildingStates.BIdle.Equals(tower.currentState)));
+        });
+        [Fact]
+        public void Attack_TheWarsTimeRunsOut_TheWarEndsLost() => Village.Run(v =>
+        {
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            Settled(v);
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            // A war of 3 seconds: one knight can't take the village in that time.
+            PeldeRixTimer timer = MyUIManager.instance.m_AttackMenuManager.m_WarTimer;
+            timer.m_fWarDuration = 3;
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
+            // The HUD's clock counts the war's time down; at its end the war ends (ENDWAR, then the result).
+            Assert.True(v.Until(() => timer.m_TimeLabelGO.GetComponent<UILabel>().text == "0 : 02", 60));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 300));
+            CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
+            Assert.InRange(result.m_ElapsedTime, 3f, 4f);
+            Assert.False(result.m_Victory);
+            Assert.True(v.Until(() => v.Log.Exists(l => l.Contains("COMBATRESULT_REQ -> 425") && l.Contains("Ret=RET_SUCCESS"))));
+            Assert.Contains(v.Log, l => l.Contains("ENDWAR_REQ"));
+            Assert.False(v.Server.World.Battles[0].Victory);
+        });
+        [Fact]
+        public void Preview_ItsWaitRunsOut_TheWarStarts() => Village.Run(v =>
+        {
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            Settled(v);
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            // No unit put down: after the preview's 30 seconds the war starts by itself.
+            Assert.False(v.Until(() => v.Player.WarStarted, 600));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar), 600));
+            Assert.True(v.Player.WarStarted);
+        });
+        [Fact]
+        public void Attack_AKnightGoesFromTheBuildingItDestroyedToTheNext() => Village.Run(v =>
+        {
+            v.Server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            Settled(v);
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
+            Assert.True(v.Until(() => result.m_CurrentDestructBuildingSize == 1, 3000));
+            // The one knight takes the other building too: the village falls.
+            Assert.True(v.Until(() => result.m_CurrentDestructBuildingSize == 2, 3000));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult)));
         });
         [Fact]
         public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>

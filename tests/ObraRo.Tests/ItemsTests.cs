@@ -46,6 +46,15 @@ namespace ObraRo.Tests
             return IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)b.Id, Relation.OWN, b.Type));
         }
 
+        /// <summary>The tower's enchant window opened, its one enchant item picked and the enchant button pressed.</summary>
+        static void Enchant(AIObject tower)
+        {
+            BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
+            win.OpenBuildingEnchantWindow(null, tower);
+            Assert.Single(win.GetCandidateList()).OnClickBtn();
+            win.StartCoroutine("OnEnchantBtnClick", win.gameObject);
+        }
+
         [Fact]
         public void EnchantATower()
         {
@@ -56,19 +65,46 @@ namespace ObraRo.Tests
                 GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.BASIC_WATCHTOWER);
                 AIObject ai = ClientObject(tower);
                 BuyItem(global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
-                // The tower's enchant window lists the enchant item; the player picks it and enchants for 100 lumber.
-                BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
-                win.OpenBuildingEnchantWindow(null, ai);
-                GachaItemIcon candidate = Assert.Single(win.GetCandidateList());
-                candidate.OnClickBtn();
-                win.StartCoroutine("OnEnchantBtnClick", win.gameObject);
+                // The tower's enchant window lists the enchant item; the player picks it and enchants for 300 lumber.
+                Enchant(ai);
                 Assert.True(Until(() => tower.Type == (int)global::ObjectTypeEnum.TORCH_WATCHTOWER));
                 Assert.Empty(player.Items);
-                Assert.Equal(900, player.Elixir);
+                Assert.Equal(700, player.Elixir);
                 // The worker's enchant done, the tower on the map is the enchanted kind, the item used up.
                 Assert.True(Until(() => ClientObject(tower) is AIObject t && t.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.TORCH_WATCHTOWER, 900));
                 Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems);
-                Assert.Equal(900, MyGameManager.instance.m_ActivePlayer.m_iWood);
+                Assert.Equal(700, MyGameManager.instance.m_ActivePlayer.m_iWood);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void EnchantWithTooLittleLumberOffersGems()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithTower();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.BASIC_WATCHTOWER);
+                BuyItem(global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
+                // The castle's upgrade takes 800 of the 1000 lumber (the castle needs no worker: the hut stays free).
+                GameServer.Building castle = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.CASTLE);
+                BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
+                win.OpenBuildingUpgradeWindow(null, ClientObject(castle));
+                win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
+                Assert.True(Until(() => castle.Busy && MyGameManager.instance.m_ActivePlayer.m_iWood == 200 && !win.gameObject.activeInHierarchy));
+                // The enchant's 300 lumber: the client's own window offers gems for the 100 lacking; the player declines.
+                Enchant(ClientObject(tower));
+                Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.m_NEnoughMoneyWindow.activeInHierarchy), 30));
+                PopupSpecialWindow offer = Object.FindObjectsOfType<PopupSpecialWindow>().Single(w => w.m_NEnoughMoneyWindow.activeInHierarchy);
+                Assert.Equal(Localization.instance.Get("ERR_WOOD_NOTENOUGH"), offer.m_NEnoughCashMainLbl.GetComponent<UILabel>().text);
+                offer.SendMessage("OnCancelBtn", offer.gameObject);
+                Until(() => false, 60);
+                Assert.Equal((int)global::ObjectTypeEnum.BASIC_WATCHTOWER, tower.Type);
+                Assert.Single(player.Items);
+                Assert.Equal(200, player.Elixir);
+                Assert.Single(MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems);
+                Assert.Equal(AIBuilding.AIBuildingStates.BIdle, ClientObject(tower).currentState);
                 server.Stop();
             });
         }

@@ -77,6 +77,53 @@ namespace ObraRo.Tests
             var rep = v.Server.World.Battles[0].Replay;
             System.Console.WriteLine("REPLAY time=" + rep.time + " n=" + rep.list.Count + " enemy=" + (rep.__ndbc1b4c900ffe48d575b5da5 == null ? "null" : rep.__ndbc1b4c900ffe48d575b5da5.info.Objects.Count.ToString()));
             foreach (var c in rep.list) System.Console.WriteLine("CMD " + (StateCommandEnum)c.command + " t=" + c.time + " obj=" + c.ObjectId + " tgt=" + c.TargetId + " cell=" + c.MapIndex + " pos=" + c.PosIndex + " key=" + c.stateKey);
+            v.Until(() => false, 200);
+            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState + " win=" + MyUIManager.instance.WarResultWin.IsActivated());
+            MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
+            v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 600);
+            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
+            MyUIManager.instance.OpenCommunityWindow();
+            MyUIManager.instance.CommunityWin.gameObject.SendMessage("OnClickAttackHistoryTab");
+            Assert.True(v.Until(() => UnityEngine.GameObject.Find("BattleHistoryItem_000") != null));
+            UnityEngine.GameObject.Find("BattleHistoryItem_000").SendMessage("OnReplayBtn", null);
+            v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowReplay), 600);
+            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
+            v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 1200);
+            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
+            foreach (string l in v.Log) if (l.Contains("[tcp]") && !l.Contains("PINGPONG")) System.Console.WriteLine("LOG " + l);
+        });
+            /// <summary>The PvE list's rows (copies of its template) by map id.</summary>
+        static PveMapListItem MapItem(int map)
+        {
+            return System.Array.Find(UnityEngine.Object.FindObjectsOfType<PveMapListItem>(), it => it.MapID == map);
+        }
+
+        [Fact]
+        public void PveMapList_TheAttackWindowsPveButtonShowsTheMapsAndTheClearedOnes() => Village.Run(v =>
+        {
+            // Map 1 of 2 was taken whole before (a PvE war's result keeps it so), 200 of its 500 gold taken.
+            v.Player.PveRecords[1] = new GameServer.PveRecord { Rate = 100, Gold = 200, Lumber = 100 };
+            Settled(v);
+            // The attack window (the menu's attack button opens it when the camps hold units): its PvE button.
+            MyUIManager.instance.AttackWin.OpenWindow(null);
+            MyUIManager.instance.AttackWin.gameObject.SendMessage("OnClickOpenPveMap", null);
+            PveMapListWindow win = MyUIManager.instance.PveMapListWin;
+            // The list comes with the server's records (GETPVECLEAREDMAP); the next map is selected.
+            Assert.True(v.Until(() => MapItem(2) != null && win.m_infoTxtTitleGO.GetComponent<UILabel>().text == PveMapHelper.GetStageName(2)));
+            Assert.Equal("1/2", win.m_txtClearCountGO.GetComponent<UILabel>().text);
+            Assert.True(MapItem(1).IsSameState(PveMapListItemState.Clear));
+            Assert.True(MapItem(1).m_UnLockClearGO.activeSelf);
+            Assert.All(MapItem(1).m_UnLockAchieveStarGOs, star => Assert.True(star.activeSelf));
+            Assert.True(MapItem(2).IsSameState(PveMapListItemState.Open));
+            Assert.Equal("0%", win.m_infoTxtAchiveRateGO.GetComponent<UILabel>().text);
+            // The cleared map, picked: its best and the gold still to take.
+            MapItem(1).gameObject.SendMessage("OnClick");
+            Assert.Equal("100%", win.m_infoTxtAchiveRateGO.GetComponent<UILabel>().text);
+            Assert.Equal(MyUIManager.GetHundredNumberString(300), win.m_infoTxtRewardGoldGO.GetComponent<UILabel>().text);
+            // Its attack button readies the map.
+            win.m_infoBtnAttackEnableGO.SendMessage("OnClick");
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            Assert.Equal(1, v.Player.PveMap);
         });
     }
 }

@@ -533,7 +533,6 @@ namespace ObraRo.Tests
                 box.gameObject.SendMessage("OnOkBtnClick", box.gameObject);
                 Assert.True(Until(() => altar.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle && !MyUIManager.instance.m_bNetLock));
                 Assert.Equal(ItemState.NORMAL, hero.m_ItemState);
-                var dic = MyGameManager.instance.m_ActivePlayer.GetSpawnObjects(); System.Console.WriteLine("DBG count " + dic.Count + " hasUnit " + dic.ContainsKey(unit.m_IO.m_UniqueId) + " hasAltar " + dic.ContainsKey(altar.m_IO.m_UniqueId) + " unitRel " + unit.m_Relation + " grp " + unit.m_AIRecord.m_ObjectGroupEnum + " state " + unit.GetCurrentStateToInt() + " camp " + unit.m_ParentCampId + " same " + (MyGameManager.instance.m_ActivePlayer.GetGameClientByCampRelation(altar.m_Relation) == MyGameManager.instance.m_ActivePlayer.GetGameClient()));
                 Assert.NotEqual((int)AIMan.AIManStates.Sleep, unit.GetCurrentStateToInt());
                 Assert.Equal(0, player.Items.Single().SleepSeconds);
                 Assert.Equal(gems - price, player.Gem);

@@ -74,11 +74,45 @@ namespace ObraRo.Tests
             Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
             IsoObject io = MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO).Values.Single();
             Assert.IsAssignableFrom<AISkillMan>(io.m_AIO);
-            Until(() => false, 60);
-            { var db = MyGameManager.instance.m_ActivePlayer.m_PlayerEnv.UsableObjectListInAI(io, false); System.Console.WriteLine("DBG db " + (db == null ? "null" : string.Join(",", db.Select(k => k.Key + ":" + k.Value.Count)))); 
-              IsoObject t = null; var pos = AttackHelper.ConvertPosition(io, ref t, io.m_AIO.GetAgent().m_Layer, io.m_AIO.GetAgent().GetFeetPosition(), false, 0, 0); System.Console.WriteLine("DBG conv " + pos + " " + (t == null ? "null" : t.name)); }
-            for (int i = 0; i < 30; i++) { Until(() => false, 100); System.Console.WriteLine("DBG " + i + " " + io.m_AIO.currentState + " " + io.m_CurrentMapLocIndex + " tgt " + io.m_AIO.TargetGuid + " hp " + io.m_AIO.m_Health.GetCurrentHp() + " stage " + MyGameManager.instance.GameStage.currentState + " rate " + MyUIManager.instance.m_AttackMenuManager.m_iDestructRate); }
+            // The hero walks to the buildings and takes the village down alone: the war ends.
+            Assert.True(Until(() => io.m_CurrentMapLocIndex != new Vector2(8, 8)));
+            CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
             Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 3000));
+            Assert.True(result.m_Victory);
+            Assert.Equal((int)hero.Id, Assert.Single(result.m_ListMyHero).m_iGachaItemID);
+            // The war's result names the hero; the server takes it as its player's altar hero.
+            Assert.True(Until(() => player.HeroesInLastWar.Count == 1));
+            Assert.Equal(hero.Id, player.HeroesInLastWar[0]);
+            server.Stop();
+        });
+
+        /// <summary>Puts the deck's hero down and waits until he hits a building; gives the hero.</summary>
+        static AISkillMan HeroAttacking()
+        {
+            int slot = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.WARRIORHERO);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
+            AISkillMan hero = (AISkillMan)MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO).Values.Single().m_AIO;
+            Assert.True(Until(() => AIMan.AIManStates.ShortAttack.Equals(hero.currentState), 900));
+            return hero;
+        }
+
+        [Fact]
+        public void HerosLightningFromTheHudStrikesHisTarget() => Village.Alone(() =>
+        {
+            GameServer.StandInServer server = VillageWithHero();
+            SearchEnemy();
+            AISkillMan hero = HeroAttacking();
+            AIObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(hero.TargetGuid).m_AIO;
+            // The skill is ready a moment after the hero is put down; the hero's button casts it.
+            Assert.True(Until(() => !hero.CoolFlag[0]));
+            int hp = target.m_Health.GetCurrentHp();
+            Assert.True(MyUIManager.instance.m_AttackMenuManager.OnClickHeroSkill());
+            // The hero casts LIGHTNING (its skill 0) on his target: 300 damage on top of his blows.
+            Assert.True(Until(() => Object.FindObjectsOfType<LightningSkill>().Any()));
+            Assert.True(target.m_Health.GetCurrentHp() <= hp - 300);
+            // The skill cools down: pressed again it casts nothing.
+            Assert.True(hero.CoolFlag[0]);
+            Assert.False(MyUIManager.instance.m_AttackMenuManager.OnClickHeroSkill());
             server.Stop();
         });
     }

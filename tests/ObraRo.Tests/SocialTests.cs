@@ -283,11 +283,12 @@ namespace ObraRo.Tests
                     mate.Receive<GameProtocol.SNGetChatRoomIdServerSend>(821);
                     GameServer.Player other = v.Server.World.Find("mate");
                     Assert.True(GameServer.Handlers.JoinGuild(v.Server, other, v.Player.GuildId));
-                    other.Units[(int)global::ObjectTypeEnum.KNIGHT] = 3;
+                    other.Units[(int)global::ObjectTypeEnum.KNIGHT] = 1;
                     SelectManager sm = MyUIManager.instance.m_SelectManager;
                     sm.RegisterSelected(house);
                     sm.SendMessage("OnSelectButtonClick", sm.m_ButtonRequestTroops);
                     GameProtocol.SNChatMessageServerSend call = mate.Receive<GameProtocol.SNChatMessageServerSend>(811);
+                    Assert.Equal((int)AIBuilding.AIBuildingStates.BRequestTroops, house.GetCurrentStateToInt()); // waits for its troops
                     Assert.Equal((int)ChatMessagetypeEnum.SUPPLY_TROOPS_REQUEST, call.__n084fed08b978af4d7d196a74);
                     Assert.Equal(10, call.__n67586e98fad27da0b9968bc0); // the guild house's capacity
                     ChatMsgData data = null;
@@ -296,8 +297,38 @@ namespace ObraRo.Tests
                     Assert.Equal(GameProtocol.RET.RET_SUCCESS, mate.Receive<GameProtocol.SNGuildUnitSendTroopResponse>(905).Result);
                     Assert.True(v.Until(() => data.m_iCurTroops == 1));
                     Assert.Equal(1, v.Player.GuildTroops[(int)global::ObjectTypeEnum.KNIGHT]);
-                    Assert.Equal(2, other.Units[(int)global::ObjectTypeEnum.KNIGHT]);
+                    Assert.Equal(0, other.Units[(int)global::ObjectTypeEnum.KNIGHT]);
+                    // A mate with no knight left sends none.
+                    mate.Send(GameProtocol.PROTODEF.GUILD_UNITSENDTROOP_REQ, new GameProtocol.GUILD_UNITSENDTROOP_cs_REQ { EnumId = call.__n2b4c342f5433ebe591a1da77, EnumType = (int)global::ObjectTypeEnum.KNIGHT, GuildDbkey = (ulong)call.iRoomID });
+                    Assert.Equal(GameProtocol.RET.ERR_Packet_NotEnough_Rsc, mate.Receive<GameProtocol.SNGuildUnitSendTroopResponse>(905).Result);
+                    Assert.Equal(1, v.Player.GuildTroops[(int)global::ObjectTypeEnum.KNIGHT]);
                 }
+            });
+        }
+
+        [Fact]
+        public void GuildLeague()
+        {
+            Village.Run(v =>
+            {
+                // Another guild, led by a player with trophies, and the player's new guild: the info
+                // tab asks the guild's league (MYGUILDLEAGUE); the league tab lists both guilds, the
+                // player's second.
+                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+                rival.Trophy = 50;
+                GameServer.Guild lions = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions" });
+                lions.Members[rival.DbKey] = 4;
+                rival.GuildId = lions.Id;
+                GuildMainWindow win = CreateGuild(v);
+                win.gameObject.SendMessage("OnClickJoinedGuildInfoTab");
+                Assert.True(v.Until(() => MyGuildManager.Instance.GetGuildLeagueList().Count == 2));
+                Assert.Equal(LeagueStateEnum.Progress, MyGuildManager.Instance.GetMyGuildLeagueState());
+                Assert.Equal(2, MyGuildManager.Instance.GetMyGuildLeagueRank());
+                win.gameObject.SendMessage("OnClickJoinedLeagueTab");
+                GuildLeaguePanel panel = win.m_GuildLeagueGO.GetComponent<GuildLeaguePanel>();
+                Assert.Equal("2", panel.m_LeagueChallengeLblGO.GetComponent<UILabel>().text);
+                int[] rows = Object.FindObjectsOfType<GuildLeagueListItem>().Where(i => i.gameObject.activeInHierarchy).Select(i => i.GuildId).ToArray();
+                Assert.Equal(new[] { lions.Id, v.Player.GuildId }, rows);
             });
         }
 

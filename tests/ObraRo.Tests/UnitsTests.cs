@@ -17,7 +17,7 @@ namespace ObraRo.Tests
         /// <summary>Starts the client to a village that has an academy; gives the server.</summary>
         static GameServer.StandInServer VillageWithAcademy()
         {
-            var server = new GameServer.StandInServer { Log = s => System.Console.WriteLine("SRV " + s) };
+            var server = new GameServer.StandInServer { Log = s => { } };
             server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.ACADEMY, 26, 26, 1 });
             server.Start(0, 0);
             ObraRoStart.Assets.Serve(server);
@@ -33,9 +33,9 @@ namespace ObraRo.Tests
 
         /// <summary>
         /// The player selects the academy, presses its unit upgrade button, picks the knight in the
-        /// list and gives the upgrade window's order; returns the upgrade window.
+        /// list and gives the upgrade window's order.
         /// </summary>
-        static UnitUpgradeWindow OrderKnightUpgrade(GameServer.Player player)
+        static void OrderKnightUpgrade(GameServer.Player player)
         {
             SelectManager sm = MyUIManager.instance.m_SelectManager;
             sm.RegisterSelected(Building(player, global::ObjectTypeEnum.ACADEMY));
@@ -49,7 +49,6 @@ namespace ObraRo.Tests
             Assert.True(Until(() => win.m_UpgradeWindow != null && win.m_UpgradeWindow.activeInHierarchy));
             UnitUpgradeWindow up = win.m_UpgradeWindow.GetComponent<UnitUpgradeWindow>();
             up.StartCoroutine("OnUpgradeBtnClick", up.gameObject);
-            return up;
         }
 
         [Fact]
@@ -64,8 +63,6 @@ namespace ObraRo.Tests
             Assert.Equal(400, player.Elixir);
             Assert.Equal(400, MyGameManager.instance.m_ActivePlayer.m_Lumber);
             AIObject academy = Building(player, global::ObjectTypeEnum.ACADEMY);
-            Until(() => academy.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BUpgradeGachaItem);
-            System.Console.WriteLine("STATE " + (AIBuilding.AIBuildingStates)academy.GetCurrentStateToInt() + " " + academy.GetType() + " remain " + academy.GetRealRemainedTime());
             Assert.True(Until(() => academy.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BUpgradeGachaItem));
             // The timer ends: the knight's level is 2 on the server, on the castle's item and the camp's.
             Assert.True(Until(() => player.UnitLevel(20) == 2, 30000));
@@ -73,6 +70,28 @@ namespace ObraRo.Tests
             Assert.Equal(2, items.m_UsingItems.Count(i => i.m_ObjectType == global::ObjectTypeEnum.KNIGHT));
             Assert.Equal(0, player.UpgradingUnit);
             Assert.True(Until(() => academy.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle));
+        });
+
+        [Fact]
+        public void UpgradingAUnitWithoutEnoughLumberGivesTheClientsMessage() => Village.Alone(() =>
+        {
+            // The castle's upgrade takes 800 of the 1000 lumber: the knight's 600 can't be paid.
+            GameServer.StandInServer server = VillageWithAcademy();
+            GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+            SelectManager sm = MyUIManager.instance.m_SelectManager;
+            sm.RegisterSelected(Building(player, global::ObjectTypeEnum.CASTLE));
+            sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpgrade);
+            BuildingEnchantWindow castleWin = MyUIManager.instance.BuildingEnchantWin;
+            Assert.True(Until(() => castleWin.gameObject.activeInHierarchy, 30));
+            castleWin.StartCoroutine("OnUpgradeBtnClick", castleWin.gameObject);
+            Assert.True(Until(() => player.CastleLevel() == 2 && MyGameManager.instance.m_ActivePlayer.m_Lumber == 200));
+            OrderKnightUpgrade(player);
+            Assert.True(Until(() => Object.FindObjectsOfType<UIMsgBox>().Any(m => m.name.StartsWith("NoticeMsg_")
+                && m.m_LabelMsg.GetComponent<UILabel>().text == Localization.instance.Get("ERR_WOOD_NOTENOUGH"))));
+            Until(() => false, 30);
+            Assert.Equal(0, player.UpgradingUnit);
+            Assert.Equal(200, player.Elixir);
+            Assert.Equal(1, player.UnitLevel(20));
         });
     }
 }

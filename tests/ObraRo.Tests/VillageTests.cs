@@ -242,29 +242,95 @@ namespace ObraRo.Tests
             });
         }
 
+        /// <summary>The village's walls (FENCE) the server keeps, with the client's object of each.</summary>
+        static (GameServer.Building b, AIObject ai)[] Walls(Village v)
+        {
+            return v.Player.Buildings.Where(b => b.Type == 7).Select(b => (b, IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)b.Id, Relation.OWN, b.Type))))
+                .OrderBy(w => w.Item2.m_IO.m_CurrentMapLocIndex.x).ToArray();
+        }
+
+        /// <summary>A static object stands on the cell (x, y) of the village's map.</summary>
+        static bool Taken(int x, int y)
+        {
+            IsoObjectLayer layer = IsoMapManager.m_ObjectLayer;
+            return layer.m_ObjectCell[x + y * (int)layer.TILE_COUNT.x].IsOccupied(0);
+        }
+
+        /// <summary>Three walls in a row from the shop's defence page: after each, the next wall's cursor shows beside it.</summary>
+        static void BuildThreeWalls(Village v)
+        {
+            MyUIManager.instance.OpenShopWin(null, ShopCategory.SHOP_CATEGORY_BUILDING_DEFENCE);
+            Shop shop = MyUIManager.instance.mShopWin;
+            shop.OnShopItemSelected(shop.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.FENCE));
+            for (int n = 1; n <= 3; n++)
+            {
+                PlaceAtCursor();
+                Assert.True(v.Until(() => v.Player.Buildings.Count(b => b.Type == 7) == n && MyUIManager.instance.m_SelectManager.m_CurBuildObj != null));
+            }
+            MyUIManager.instance.m_SelectManager.OnBuildCancelClick(null);
+        }
+
         [Fact]
-        public void BuildWalls()
+        public void BuildAndMoveWalls()
         {
             Village.Run(v =>
             {
-                MyUIManager.instance.OpenShopWin(null, ShopCategory.SHOP_CATEGORY_BUILDING_DEFENCE);
-                Shop shop = MyUIManager.instance.mShopWin;
-                shop.OnShopItemSelected(shop.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.FENCE));
+                // Three walls (50 gold each, built at once) placed one after the other, each
+                // cursor beside the last wall: their cells are taken.
+                BuildThreeWalls(v);
+                var walls = Walls(v);
+                Assert.Equal(new[] { new Vector2(28, 28), new Vector2(30, 28), new Vector2(32, 28) }, walls.Select(w => w.ai.m_IO.m_CurrentMapLocIndex));
+                Assert.All(walls, w => Assert.False(w.b.Busy));
+                Assert.Equal(850, v.Player.Gold);
+                Assert.True(Taken(29, 29) && Taken(33, 28));
+                // The player picks the middle wall and its row, and drags the row 4 cells down
+                // (MOVEMULTIWALL): the server keeps the new places, the old cells are free.
                 SelectManager sm = MyUIManager.instance.m_SelectManager;
-                System.Console.WriteLine("cursor " + sm.m_CurBuildObj?.m_CurrentMapLocIndex);
-                PlaceAtCursor();
-                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 7)));
-                v.Until(() => false, 30);
-                System.Console.WriteLine("state " + sm.m_SelectEnum + " cursor " + sm.m_CurBuildObj?.m_CurrentMapLocIndex + " " + sm.m_CurBuildObj?.GetSimPosIndexFromTransform() + " cont " + sm.m_ContinueBuildBuilding);
-                PlaceAtCursor();
-                Assert.True(v.Until(() => v.Player.Buildings.Count(b => b.Type == 7) == 2));
-                v.Until(() => false, 30);
-                System.Console.WriteLine("state " + sm.m_SelectEnum + " cursor " + sm.m_CurBuildObj?.m_CurrentMapLocIndex + " cont " + sm.m_ContinueBuildBuilding);
-                foreach (var w in v.Player.Buildings.Where(b => b.Type == 7)) {
-                AIObject wa = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)w.Id, Relation.OWN, w.Type));
-                System.Console.WriteLine("wall ai " + wa + " state " + wa?._AIstate?.currentState + " loc " + wa?.m_IO.m_CurrentMapLocIndex + " remain " + wa?.GetRemainedTime()); }
-                foreach (var b in v.Player.Buildings) System.Console.WriteLine("srv " + b.Type + " " + b.X + "," + b.Y + " busy " + b.Busy);
-                foreach (var l in v.Log.Skip(v.Log.Count - 15)) System.Console.WriteLine(l);
+                sm.RegisterSelected(walls[1].ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonSelectWallsInRow);
+                Assert.Equal(3, sm.m_SelectedWalls.Count);
+                Assert.Equal(SelectEnum.MOVE_WALL, sm.m_SelectEnum);
+                sm.SetBaseWallPos();
+                sm.MoveSelectedWall(new Vector2(0, -4), true);
+                sm.MoveSelectedWall(new Vector2(0, -4), false);
+                Assert.True(v.Until(() => walls.All(w => w.b.Y == 32)));
+                Assert.Equal(new[] { 28, 30, 32 }, walls.Select(w => w.b.X));
+                Assert.Contains(v.Log, l => l.Contains("MOVEMULTIWALL_REQ") && l.Contains("ret=RET_SUCCESS"));
+                Assert.False(Taken(29, 29) || Taken(33, 28));
+                Assert.True(Taken(29, 33) && Taken(33, 32));
+                // One wall alone (OPENWALL) to free cells.
+                sm.RegisterSelected(null);
+                sm.RegisterSelected(walls[0].ai);
+                Vector2 to = new Vector2(28, 36);
+                Assert.True(sm.IsMoveEnable(to));
+                sm.StartMove(to);
+                sm.KeepCurMove(to);
+                Assert.True(v.Until(() => walls[0].b.Y == 36 && walls[0].b.X == 28));
+                Assert.Equal(to, walls[0].ai.m_IO.m_CurrentMapLocIndex);
+                Assert.False(Taken(28, 32));
+                Assert.True(Taken(29, 37));
+            });
+        }
+
+        [Fact]
+        public void RearrangeTheVillageInEditMode()
+        {
+            Village.Run(v =>
+            {
+                GameServer.Building hut = v.Player.Buildings.First(b => b.Type == 14);
+                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)hut.Id, Relation.OWN, hut.Type));
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonArrangeModeOn);
+                Assert.True(sm.m_bArrangeMode);
+                sm.RegisterSelected(ai);
+                Vector2 to = new Vector2(34, 20);
+                sm.StartMove(to);
+                sm.KeepCurMove(to);
+                System.Console.WriteLine("loc " + ai.m_IO.m_CurrentMapLocIndex + " state " + sm.m_SelectEnum);
+                ArrangeHud hud = sm.m_ArrangeHudObj.GetComponent<ArrangeHud>();
+                hud.SendMessage("OnSaveBtn", hud.gameObject);
+                Assert.True(v.Until(() => hut.X == 34 && hut.Y == 20));
             });
         }
 

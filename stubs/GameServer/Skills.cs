@@ -1,0 +1,45 @@
+// Stand-in of the game's servers: heroes in battle. The war's result (COMBATRESULT) names the
+// heroes the attacker put down (MyHero: the hero item's id, type and level); the server takes the
+// ones that are the player's own heroes on an altar as having fought that war.
+using System.Collections.Generic;
+using GameProtocol;
+
+namespace GameServer
+{
+    public partial class Player
+    {
+        /// <summary>The player's hero items (ids) that fought in his last war.</summary>
+        public List<int> HeroesInLastWar = new List<int>();
+    }
+
+    public static partial class Handlers
+    {
+        static partial void AddSkills()
+        {
+            Handler result = s_Table[(int)PROTODEF.COMBATRESULT_REQ];
+            s_Table[(int)PROTODEF.COMBATRESULT_REQ] = (server, conn, p, packet) =>
+            {
+                SEndWarResultResponse reply = (SEndWarResultResponse)result(server, conn, p, packet);
+                if (reply.Ret == RET.RET_SUCCESS)
+                    HeroesInWar(server, p, conn.Read<COMBATRESULT_cs_REQ>(packet));
+                return reply;
+            };
+        }
+
+        /// <summary>The result's heroes that are the player's own, on an altar, of the type and level he keeps.</summary>
+        private static void HeroesInWar(StandInServer server, Player p, COMBATRESULT_cs_REQ req)
+        {
+            p.HeroesInLastWar.Clear();
+            foreach (GACHACOMBATHERO h in req.MyHero)
+            {
+                Item hero = p.Items.Find(i => i.Id == (int)h.GachaItemId);
+                if (hero == null || hero.Building == 0 || hero.Type != h.EnumType || hero.Level != h.Level)
+                {
+                    server.Log("[tcp] COMBATRESULT_REQ: hero " + h.GachaItemId + " is no hero of " + p.Nick + " on an altar");
+                    continue;
+                }
+                p.HeroesInLastWar.Add(hero.Id);
+            }
+        }
+    }
+}
