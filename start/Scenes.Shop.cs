@@ -47,6 +47,8 @@ namespace ObraRoStart
             ui.m_HeroPopupWinGO.SetActive(false);
             // The badge an altar shows over itself is a copy of m_HeroAltarMark, drawn by UIHeroDraw.
             Wire(ui.m_HeroAltarMark.AddComponent<UIHeroDraw>());
+            // A sleeping hero's altar shows the time left on a bar, a copy of the overlay's hero state mark.
+            find("MyUIManager").GetComponent<OverlayManager>().m_HeroStateMark.AddComponent<UISlider>();
             // The blank InvenForGacha made for m_CInvenForGachaSelect (MyUIManager takes the select
             // inventory from m_InvenForGachaSelect) stays hidden: a live one answers every item event.
             if (ui.m_CInvenForGachaSelect != null) ui.m_CInvenForGachaSelect.gameObject.SetActive(false);

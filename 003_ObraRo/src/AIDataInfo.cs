@@ -1176,12 +1176,13 @@ public enum ItemWinTabType
     CHANGE = 4, 
     ADD_EXP = 5, 
     INFO = 6, 
-    UPGRADEEXP = 7, 
+    // The tab windows' and the info tab's names for the three tabs above.
+    UPGRADEEXP = ADD_EXP, 
     NONE = 8, 
-    CHANGE_TAB = 9, 
-    DETAILED = 10, 
-    ADDITEM = 11, 
-    ENCHANT = 12, 
+    CHANGE_TAB = CHANGE, 
+    DETAILED = INFO, 
+    ADDITEM = CHANGE, 
+    ENCHANT = ADD_EXP, 
 }
 public enum ItemWinType
 {
@@ -1189,9 +1190,10 @@ public enum ItemWinType
     Shop = 1, 
     BUFF = 2, 
     ENCHANT = 3, 
-    ENCHANT_ITEM_WIN = 4, 
-    BUFF_SKILL_ITEM_WIN = 5, 
-    HERO = 6, 
+    // The change and info tabs' names for the two windows above (a building's enchant items, a hero's buffs).
+    ENCHANT_ITEM_WIN = ENCHANT, 
+    BUFF_SKILL_ITEM_WIN = BUFF, 
+    HERO = BUFF, 
 }
 public enum JumpState
 {

@@ -126,7 +126,9 @@ public class AISkill : AIMan
         // through SkillRunNormal after the slimes are made.
         if (!TryDirectSkillRun())
             SkillRunNormal();
-        SetCurrentStateFromInt(37);
+        // SkillRun: the skill's own run (MeteorSkill's volley, AllCureDespellSkill's cleanse; the
+        // plain skill waits and despawns as SkillDelayDie does).
+        SetCurrentStateFromInt((int)AIManStates.SkillRun);
     }
     IEnumerator SkillDelayDie_EnterState()
     {

@@ -34,7 +34,6 @@ public class AttackMenuManager : MonoBehaviour
 	[NonSerialized] public List<AcquiredItem> m_BonusGems = new List<AcquiredItem>();
 	[NonSerialized] public List<ulong> m_DiedHeroIds = new List<ulong>();
 	[NonSerialized] public bool m_bWaitFriendHeroInfo = false;
-	[NonSerialized] public ulong m_SpawnedHeroId = 0;   // the hero put down (AttackUnitButton.m_spawnedHeroID)
 
 	BattleZone m_Zone = null;
 	bool m_bActive = false;
@@ -79,7 +78,6 @@ public class AttackMenuManager : MonoBehaviour
 		m_iDestructRate = 0;
 		m_BonusGems.Clear();
 		m_DiedHeroIds.Clear();
-		m_SpawnedHeroId = 0;
 		m_iTapDeployed = 0;
 		m_WarTimer.Init(gameObject, "OnEndWait");
 
@@ -272,10 +270,7 @@ public class AttackMenuManager : MonoBehaviour
 		if (combat != null)
 		{
 			if (aio.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
-			{
 				combat.OnHeroDeploy(aio, unit.m_HelperUniqId == 0);
-				m_SpawnedHeroId = io.m_UniqueId; // skills: the hero's button now uses his skill
-			}
 			else
 				combat.OnDeployUnitCheck(aio);
 		}
@@ -422,24 +417,6 @@ public class AttackMenuManager : MonoBehaviour
 		gem.m_Type = type;
 		gem.m_Level = level;
 		m_BonusGems.Add(gem);
-	}
-
-	/// <summary>
-	/// The hero's button once he is on the field: his skill (slot 0) on his current target, when
-	/// HeroMan.CanManualTriggerSkill allows it (skill ready, a manual skill); its cool time starts
-	/// with the cast. False when nothing was cast.
-	/// </summary>
-	public bool OnClickHeroSkill()
-	{
-		IsoObject io = m_SpawnedHeroId == 0 ? null : IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(m_SpawnedHeroId);
-		AISkillMan hero = io == null ? null : io.m_AIO as AISkillMan;
-		if (hero == null || hero.IsDead() || IsNowWarState() == false || hero.CanManualTriggerSkill() == false)
-			return false;
-		hero.CoolTimer[0] = (int)hero.GetSkillLevelXml(0).m_CoolTimeInObject;
-		hero.StartCoroutine("CoolTime", 0);
-		hero.TempSkillIndex = 0;
-		hero.SetSkillToExecute();
-		return true;
 	}
 
 	public void OnAttackHeroDie(IsoObject hero)

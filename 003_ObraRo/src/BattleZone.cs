@@ -324,6 +324,38 @@ public class BattleZone : Zone
         return m_MyOwner;
     }
 
+    // The players behind the sides go the other way round from the names: the attacked village's
+    // owner is loaded into the copied player (m_MyOwner), while the attacker (m_EnemyOwner) holds
+    // the enemy side's objects. The war's result asks for the players (the opponent's honor and
+    // buffs, the own buffs) and for the enemy's castle (its level sets the loot).
+    public override GameClient GetOppositePlayerGameClient()
+    {
+        return m_MyOwner;
+    }
+
+    public override GameClient GetPlayerGameClient(Relation relation)
+    {
+        return relation == Relation.ENEMY ? m_MyOwner : m_EnemyOwner;
+    }
+
+    public override AIObject GetSpawnObject(Relation relation)
+    {
+        if (relation != Relation.ENEMY)
+        {
+            return GetSelfAIObject(relation);
+        }
+        Dictionary<UInt64, IsoObject> castles = GetObjectTypeList(Relation.ENEMY, ObjectTypeEnum.CASTLE);
+        if (castles == null || castles.Count != 1)
+        {
+            return null;
+        }
+        foreach (var first in castles)
+        {
+            return first.Value.m_AIO;
+        }
+        return null;
+    }
+
     /// <summary>
     /// Every relation other than ENEMY maps to my owner.
     /// </summary>

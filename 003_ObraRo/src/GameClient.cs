@@ -1311,9 +1311,19 @@ public class GameClient : ClientPlayer
 
 	/// <summary>
 	/// The server sends the absolute amount of a resource, not a change; it replaces the stored one.
+	/// Gold and lumber are what the silos hold (GameMenuManager.UpdateMyInfo counts them there), so
+	/// the silos take the difference.
 	/// </summary>
 	public int SetMinerals(RscTypeEnum resType_, int total_)
 	{
+		if (resType_ == RscTypeEnum.RSC_GOLD || resType_ == RscTypeEnum.RSC_LUMBER)
+		{
+			int diff_ = total_ - GetRscAmount(resType_);
+			if (diff_ > 0)
+				AddResource(resType_, diff_);
+			else if (diff_ < 0)
+				DecreaseSiloRsc(resType_ == RscTypeEnum.RSC_GOLD ? ObjectTypeEnum.RSC_SILO_GOLD : ObjectTypeEnum.RSC_SILO_LUMBER, -diff_);
+		}
 		switch (resType_)
 		{
 		case RscTypeEnum.RSC_CASH: m_iCash = total_; break;
@@ -1596,7 +1606,8 @@ public class GameClient : ClientPlayer
 	}
 	public bool NeedReevaluation() { return IsBattleMode(); }
 	public bool IsPossibleToDestroyBuildingOrCorpse() { return PlayerMode.Normal == m_PlayerMode; }
-	public int WizardTowerLv { get { return GetLevelAny_0me(ObjectTypeEnum.MAGICLAB); } }
+	// The stamina a PvE attack needs some of (TemptationManager.CheckCanBattle; PveMapListWindow opens the stamina window without).
+	public int WizardTowerLv { get { return m_iStamina; } }
 	public AIObject m_AIO { get { return GetCastleAI(); } }
 	// Stamina (activity points) and the time left until it is full again.
 	public int activityPoint { get { return m_iStamina; } }

@@ -241,14 +241,15 @@ public class GenerateID
     public static ulong GetClientIsoId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong CreateObjectID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong GetID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
-    public static ulong MakeUID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
-    public static ulong GetHotObjectId(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong CreateIsoObjectID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong Create(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong TheBaseGID(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong dxk(ulong Objectid, Relation r, int objid) { return GetObjectIdSeedIDFromObjID(Objectid, r, objid); }
     public static ulong dxl(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
     public static ulong GenerateRequestID(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
+    // The building an enchant item is equipped on or taken off, named to the server (ItemChangeTabWindow, ItemInfoTabWindow).
+    public static ulong GetHotObjectId(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
+    public static ulong MakeUID(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
     // An object of the map named to the server (remove an obstacle, its hut): back from the client id, as dxl.
     public static ulong MakeTargetId(ulong Objectid, Relation r, int objid) { return GetTeamSeedIDFromObjID(Objectid, r, objid); }
     // An altar or wall named to the server (wake its hero now, at the end of its sleep; upgrade walls): back from the client id, as dxl.

@@ -35,6 +35,10 @@ public enum Relation
 	RLTN_FRIEND = FRIEND,
 	RELATION_FRIEND = FRIEND,
 	cAlliance = FRIEND,
+	// The item window's names for a building of the own village (the equip replies and the parent
+	// building it finds again by the server's id).
+	NORMAL_BUILDING = ME,
+	SEED = ME,
 
 	NEUTRAL = 3,
 	NATURE = NEUTRAL,
@@ -50,15 +54,13 @@ public enum Relation
 	OTHER,
 	OWNER,
 	USER,
-	NORMAL_BUILDING,
-	CHAMPION,
+	CHAMPION = USER + 2,
 	REPLAY,
 	PVE,
 	MYGUILD,
 	ENEMYGUILD,
 	RELATION_1,
-	SEED,
-	DATA,
+	DATA = RELATION_1 + 2,
 	FAREAST,
 	AttackCampItem,
 	defender,

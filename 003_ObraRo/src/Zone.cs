@@ -72,9 +72,9 @@ public abstract class Zone
 	public Dictionary<ulong, IsoObject> LookUp_ObjectListInAI(Relation relation, ObjectClassTypeEnum classType) { return GetClassTypeList(relation, classType); }
 	public Dictionary<ulong, IsoObject> FindAllIsoObjects(Relation relation, ObjectClassTypeEnum classType) { return GetClassTypeList(relation, classType); }
 	public Dictionary<ulong, IsoObject> GetBuildList(Relation relation, ObjectClassTypeEnum classType) { return GetClassTypeList(relation, classType); }
-	public GameClient GetOppositePlayerGameClient() { return GetBF(Relation.ENEMY); }
-	public GameClient GetPlayerGameClient(Relation relation) { return GetBF(relation); }
-	public AIObject GetSpawnObject(Relation relation) { return GetSelfAIObject(relation); }
+	public virtual GameClient GetOppositePlayerGameClient() { return GetBF(Relation.ENEMY); }
+	public virtual GameClient GetPlayerGameClient(Relation relation) { return GetBF(relation); }
+	public virtual AIObject GetSpawnObject(Relation relation) { return GetSelfAIObject(relation); }
 	public AIObject GetRelation(Relation relation) { return GetSelfAIObject(relation); }
 	public bool OnConstructionEnd(AIObject aio, ExpEnum expEnum) { return AddExperience(aio, expEnum); }
 	public bool IncreaseForBuild(AIObject aio, ExpEnum expEnum) { return AddExperience(aio, expEnum); }

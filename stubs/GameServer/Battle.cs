@@ -326,8 +326,8 @@ namespace GameServer
         private static object EndPveWar(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             conn.Read<ENDPVEWAR_cs_REQ>(packet);
-            p.PveMap = 0;
-            p.PveStarted = false;
+            // (replay helper) The client leaves the map before it sends the war's result: a started war keeps its map for it (Replay.cs, ENDPVEWAR_RESULT).
+            if (!p.PveStarted) p.PveMap = 0;
             return new PROTOCOL_SN_END_PVE_WAR_RES
             {
                 m_enCode = RET.RET_SUCCESS,

@@ -24,6 +24,7 @@ namespace GameServer
             { (int)PROTODEF.BUILD_UPGRADELEVEL_REQ, UpgradeLevel },
             { (int)PROTODEF.BUILD_REDUCEFINISHTIME_REQ, ReduceFinishTime },
             { (int)PROTODEF.BUILD_CANCELBUILD_REQ, CancelBuild },
+            { (int)PROTODEF.REDUCETIME_REQ, ReduceTime },
             { (int)PROTODEF.OPENWALL_REQ, MoveBuilding },
             { (int)PROTODEF.SELLBUILDING_REQ, SellBuilding },
             { (int)PROTODEF.GACHACOLLECTION_REQ, CollectResource },
@@ -225,6 +226,9 @@ namespace GameServer
             p.AddResource(req.UseResourceType, -req.AddGold);
             Building b = p.Add(req.ObjType, 0, 0, 1);
             b.Busy = !s_BuiltAtOnce.Contains(req.ObjType);
+            int seconds;
+            s_BuildSeconds.TryGetValue(req.ObjType, out seconds);
+            b.WorkEnd = DateTime.UtcNow.AddSeconds(seconds);
             reply.ownerAccountId = (ulong)b.Id;
             reply.errorCode = (int)RET.RET_SUCCESS;
             return reply;
@@ -331,11 +335,60 @@ namespace GameServer
             return reply;
         }
 
+        /// <summary>The seconds a new building of a type takes (ObjectLevelXmlDb level 1 m_BuildTime); 0 when not listed.</summary>
+        private static readonly Dictionary<int, int> s_BuildSeconds = new Dictionary<int, int>
+        {
+            { 1102, 10 }, // RSC_MINE_LUMBER
+        };
+
+        /// <summary>Items that shorten a building's work: the seconds they take off and their price in gold (ItemXmlDb m_ReduceTime, m_GoldForReduceTime).</summary>
+        private static readonly Dictionary<int, int[]> s_ReduceTimeItems = new Dictionary<int, int[]>
+        {
+            { 1401, new[] { 5, 10 } }, // NORMALITEM0
+        };
+
+        /// <summary>
+        /// A building's work shortened with an item of the inventory (the item window's pick,
+        /// SelectManager/InfoWindow.OnSelectedReduceTimeItem): every caller of
+        /// SendReduceTimeWithItemPacket gives the item's id first and its price second, which the
+        /// request carries as ReduceGold and ReduceWood, the price paid in ResourceType. The item is
+        /// used up, its seconds come off the work's end; the reply names the item, the resource left
+        /// and the building's time left, as Handle_SNReduceTimeResponse reads them.
+        /// </summary>
+        private static object ReduceTime(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            REDUCETIME_cs_REQ req = conn.Read<REDUCETIME_cs_REQ>(packet);
+            SNReduceTimeResponse reply = new SNReduceTimeResponse { exp_item_id = req.ReduceGold, target_item_id = req.ResourceType, targetUnitAssetID = ObjectId(req.ObjId), continent = req.ObjType };
+            Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
+            Item item = p.FindItem(req.ReduceGold);
+            int[] row;
+            if (b == null || !b.Busy || item == null || item.Building != 0 || !s_ReduceTimeItems.TryGetValue(item.Type, out row) || req.ResourceType != 0 || req.ReduceWood != row[1])
+            {
+                reply.eRes = RET.FAILED;
+                return reply;
+            }
+            if (row[1] > p.Gold)
+            {
+                reply.eRes = RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            p.Gold -= row[1];
+            p.Items.Remove(item);
+            b.WorkEnd = b.WorkEnd.AddSeconds(-row[0]);
+            reply.target_item_count = p.Gold;
+            reply.remainedTime = Math.Max(0, (int)Math.Ceiling((b.WorkEnd - DateTime.UtcNow).TotalSeconds));
+            reply.eRes = RET.RET_SUCCESS;
+            return reply;
+        }
+
         private static object CancelBuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             BUILD_CANCELBUILD_cs_REQ req = conn.Read<BUILD_CANCELBUILD_cs_REQ>(packet);
             SNCancelBuildBuildingResponse reply = new SNCancelBuildBuildingResponse { objectID = ObjectId(req.ObjId), objectTypeID = req.ObjType, destObjectTypeID = req.ObjType };
             Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
+            Building env = p.Env.Find(o => o.Id == ObjectId(req.ObjId) && o.Type == req.ObjType);
+            if (env != null)
+                return CancelEnvRemoval(p, env, req, reply);
             if (b == null || !b.Busy || req.ReturnResourceValue < 0)
             {
                 reply.ret = RET.FAILED;
@@ -350,6 +403,24 @@ namespace GameServer
             else
                 p.Buildings.Remove(b);
             p.AddResource(req.ResourceType, req.ReturnResourceValue);
+            reply.ret = RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>
+        /// The removal of an obstacle or decoration given up (SelectManager.OnEnvRemoveCancelBtnOk):
+        /// it stays, and the price paid for the removal comes back whole, as the client counts it.
+        /// </summary>
+        private static object CancelEnvRemoval(Player p, Building env, BUILD_CANCELBUILD_cs_REQ req, SNCancelBuildBuildingResponse reply)
+        {
+            if (!env.Busy || req.ResourceType != env.PaidType || req.ReturnResourceValue != env.Paid)
+            {
+                reply.ret = RET.FAILED;
+                return reply;
+            }
+            env.Busy = false;
+            p.AddResource(env.PaidType, env.Paid);
+            env.Paid = 0;
             reply.ret = RET.RET_SUCCESS;
             return reply;
         }
@@ -440,6 +511,9 @@ namespace GameServer
             p.Gold -= req.UseGold;
             p.Elixir -= req.UseWood;
             e.Busy = true;
+            // What was paid, given back if the removal is given up (RscTypeEnum: 0 gold, 1 lumber, 2 gems).
+            e.PaidType = req.UseGold > 0 ? 0 : req.UseWood > 0 ? 1 : 2;
+            e.Paid = req.UseGold > 0 ? req.UseGold : req.UseWood > 0 ? req.UseWood : req.GemReduceValue;
             reply.ret = (int)RET.RET_SUCCESS;
             return reply;
         }

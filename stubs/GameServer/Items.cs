@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: what the player does with items beyond buying and selling them:
-// a building enchanted with an enchant item (the building becomes the enchanted kind).
+// a building enchanted with an enchant item (the building becomes the enchanted kind), an enchant
+// item equipped on a building of its class.
 using System.Collections.Generic;
 using GameProtocol;
 
@@ -26,6 +27,7 @@ namespace GameServer
             // The enchant items of the shop's gem page.
             ShopRows[2005] = new ShopRow { Gem = 20, Group = 7 };   // TORCH_WATCHTOWER_ENCHANT, an ITEM
             s_Table[(int)PROTODEF.BUILDING_ENCHANT_REQ] = BuildingEnchant;
+            s_Table[(int)PROTODEF.EQUIPBUILDINGENCHANTGACHAITEM_REQ] = EquipEnchantItem;
         }
 
         /// <summary>
@@ -56,6 +58,44 @@ namespace GameServer
             reply.enchant_count = 0;
             reply.resource = p.Elixir;
             reply.ret = (int)RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>
+        /// Equips an enchant item on a building of its class (ItemChangeTabWindow: EnchantItemId the
+        /// item of the inventory, DetachItemId the one it replaces, 0 for none, ObjId/ObjType the
+        /// building). The replaced item goes back to the inventory under its id; a building holds one.
+        /// EnchantItemId 0 only takes the building's item off (ItemInfoTabWindow's withdraw).
+        /// </summary>
+        private static object EquipEnchantItem(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ req = conn.Read<EQUIPBUILDINGENCHANTGACHAITEM_cs_REQ>(packet);
+            SNEquipBuildingEnchantGachaItemResponse reply = new SNEquipBuildingEnchantGachaItemResponse { Result = RET.FAILED };
+            Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
+            Item item = p.FindItem(req.EnchantItemId);
+            Item prev = req.DetachItemId == 0 ? null : p.FindItem(req.DetachItemId);
+            EnchantRow row;
+            if (b == null || (item == null && (req.EnchantItemId != 0 || prev == null)) || (req.DetachItemId != 0 && (prev == null || prev.Building != b.Id))
+                || (item != null && (item.Building != 0 || !EnchantRows.TryGetValue(item.Type, out row) || System.Array.IndexOf(row.From, b.Type) < 0))
+                || p.Items.Exists(i => i.Building == b.Id && i != prev))
+                return reply;
+            if (prev != null)
+            {
+                prev.Building = 0;
+                reply.LocationID = prev.Id;
+                reply.Item = prev.Id;
+            }
+            reply.IsoID = b.Id;
+            reply.ObjectGroup = b.Type;
+            reply.ObjectType = b.Type;
+            reply.IsoOwner = b.Type;
+            if (item != null)
+            {
+                item.Building = b.Id;
+                reply.Channel = item.Id;
+                reply.SameSlotItemID = item.Id;
+            }
+            reply.Result = RET.RET_SUCCESS;
             return reply;
         }
     }

@@ -83,6 +83,7 @@ namespace GameServer
             best.Gold += gold;
             best.Lumber += lumber;
             p.PveStarted = false;
+            p.PveMap = 0;
             return new PROTOCOL_SN_END_PVE_WAR_RESULT_RES { m_enCode = RET.RET_SUCCESS, m_iKingdomLevel = p.Level };
         }
 

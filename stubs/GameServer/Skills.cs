@@ -1,6 +1,7 @@
 // Stand-in of the game's servers: heroes in battle. The war's result (COMBATRESULT) names the
 // heroes the attacker put down (MyHero: the hero item's id, type and level); the server takes the
-// ones that are the player's own heroes on an altar as having fought that war.
+// ones that are the player's own heroes on an altar as having fought that war and answers their
+// level and experience (ConsumedHero).
 using System.Collections.Generic;
 using GameProtocol;
 
@@ -21,13 +22,16 @@ namespace GameServer
             {
                 SEndWarResultResponse reply = (SEndWarResultResponse)result(server, conn, p, packet);
                 if (reply.Ret == RET.RET_SUCCESS)
-                    HeroesInWar(server, p, conn.Read<COMBATRESULT_cs_REQ>(packet));
+                    HeroesInWar(server, p, conn.Read<COMBATRESULT_cs_REQ>(packet), reply);
                 return reply;
             };
         }
 
-        /// <summary>The result's heroes that are the player's own, on an altar, of the type and level he keeps.</summary>
-        private static void HeroesInWar(StandInServer server, Player p, COMBATRESULT_cs_REQ req)
+        /// <summary>
+        /// The result's heroes that are the player's own, on an altar, of the type and level he
+        /// keeps; the reply tells the client each one's level and experience as the server keeps them.
+        /// </summary>
+        private static void HeroesInWar(StandInServer server, Player p, COMBATRESULT_cs_REQ req, SEndWarResultResponse reply)
         {
             p.HeroesInLastWar.Clear();
             foreach (GACHACOMBATHERO h in req.MyHero)
@@ -39,6 +43,7 @@ namespace GameServer
                     continue;
                 }
                 p.HeroesInLastWar.Add(hero.Id);
+                reply.ConsumedHero.Add(new SEndWarResultResponse.ConsumedHeroRecord { GachaitemId = hero.Id, Level = hero.Level, Exp = hero.Exp });
             }
         }
     }

@@ -491,6 +491,15 @@ namespace GameServer
             int stationed;
             caller.GuildTroops.TryGetValue(req.EnumType, out stationed);
             caller.GuildTroops[req.EnumType] = stationed + 1;
+            // The caller's client keeps the unit in its guild house (SNSetUnitServerSend, 818: the item
+            // of a kind stacks; read as (item, group, type, level, count, house)).
+            Building house = caller.Buildings.Find(b => b.Type == 37); // GUILDHOUSE
+            if (house != null)
+            {
+                SNSetUnitServerSend unit = new SNSetUnitServerSend();
+                unit.item.Add(new SNSetUnitServerSend.SetItem { object_uid = house.Id, object_server_id = house.Type, gacha_item_uid = house.Id * 100000 + req.EnumType, unit_vehicle_type = 2, object_type = req.EnumType, speed = p.UnitLevel(req.EnumType), specific_type = 1 }); // MOVEUNIT
+                GameWorld.Push(caller, 818, unit);
+            }
             SNGuildSendTroopServerSend news = new SNGuildSendTroopServerSend { __ndbc1b4c900ffe48d575b5da5 = call.MsgId, __ne77b9a9ae9e30b0dbdb6f510 = 1, nSender = p.DbKey }; // ChatRoomTypeEnum.GUILD
             foreach (Player to in server.World.Players())
                 if (to.GuildId == call.GuildId) GameWorld.Push(to, 812, news);

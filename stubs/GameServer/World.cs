@@ -20,6 +20,9 @@ namespace GameServer
             new[] { 10, 8, 20, 1 },   // ATTACKCAMP: trains and holds the army
         };
 
+        /// <summary>The items a new account keeps in its inventory: (ObjectGroupEnum, ObjectTypeEnum, level); none unless a test gives some.</summary>
+        public List<int[]> StartItems = new List<int[]>();
+
         /// <summary>The unit kinds a new account's camp trains (ObjectTypeEnum), none trained yet.</summary>
         public List<int> StartUnits = new List<int> { 20 }; // KNIGHT
 
@@ -73,6 +76,8 @@ namespace GameServer
                     p.Env.Add(new Building { Id = p.NextId(), Type = e[0], X = e[1], Y = e[2], Level = 1, RewardType = e[3], Reward = e[4] });
                 foreach (int u in StartUnits)
                     p.Units[u] = 0;
+                foreach (int[] i in StartItems)
+                    p.AddItem(i[0], i[1], i[2]);
                 m_Players[loginId] = p;
                 return p;
             }
@@ -198,10 +203,15 @@ namespace GameServer
         /// <summary>The work under way is an upgrade (else the construction).</summary>
         public bool Upgrading;
         public int RemainTime;
+        /// <summary>When the construction under way ends (UTC).</summary>
+        public System.DateTime WorkEnd;
         public int Counter;
         /// <summary>An obstacle's reward when removed (RscTypeEnum, amount).</summary>
         public int RewardType;
         public int Reward;
+        /// <summary>The price paid for the work under way (RscTypeEnum, amount), for a cancel.</summary>
+        public int PaidType;
+        public int Paid;
 
         /// <summary>The client's state of the building (AIBuilding.AIBuildingStates): BSelfBuild 2, BIdle 3, BUpgrade 21.</summary>
         public uint Status { get { return Busy ? (Upgrading ? 21u : 2u) : 3u; } }

@@ -203,6 +203,23 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult)));
         });
         [Fact]
+        public void Attack_TheWarsResultTakesTheEnemysCastleLevelAndRank() => Village.Run(v =>
+        {
+            // The village attacked: another account's, with a level 2 castle and the second rank's trophies.
+            GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+            rival.Trophy = 1200;
+            rival.Buildings.Find(b => b.Type == (int)global::ObjectTypeEnum.CASTLE).Level = 2;
+            Settled(v);
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            Assert.Same(rival, v.Player.WarEnemy);
+            // The loot and honor formulas read the opponent's castle and rank, not the attacker's.
+            CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
+            Assert.Equal(2, result.m_EnemyCastleLevel);
+            Assert.Equal(2, result.m_EnemyRankIndex);
+            Assert.Equal(1, result.m_MyRankIndex);
+        });
+        [Fact]
         public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>
         {
             // A village without defences: the knights take it down and the war ends by itself.

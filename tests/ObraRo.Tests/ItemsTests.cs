@@ -108,5 +108,44 @@ namespace ObraRo.Tests
                 server.Stop();
             });
         }
+
+        [Fact]
+        public void EquipAnEnchantItemOnTheTowerAndTakeItOff()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithTower();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.BASIC_WATCHTOWER);
+                AIObject ai = ClientObject(tower);
+                BuyItem(global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
+                // The tower's enchant button (select menu) opens the item window on its enchant slot;
+                // its change tab lists the enchant item of the tower's class, which the player equips.
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonBuildingEnchant);
+                ItemMainWindow main = MyUIManager.instance.ItemMainWin;
+                Assert.True(Until(() => main.gameObject.activeInHierarchy, 30));
+                main.m_ItemInfoTabWinGO.GetComponent<ItemInfoTabWindow>().OnClickChangeBtn();
+                Assert.True(Until(() => Object.FindObjectsOfType<ItemChangeTabWindow>().Any(w => w.gameObject.activeInHierarchy), 30));
+                ItemChangeTabWindow change = Object.FindObjectsOfType<ItemChangeTabWindow>().Single(w => w.gameObject.activeInHierarchy);
+                Object.FindObjectsOfType<ItemIcon>().Single(i => i.m_DataItem != null && i.m_DataItem.m_ObjectType == global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT && i.gameObject.activeInHierarchy).OnClickBtn();
+                change.SendMessage("OnExchangeBtn", change.gameObject);
+                GameServer.Item item = Assert.Single(player.Items);
+                Assert.True(Until(() => item.Building == tower.Id && !MyUIManager.instance.m_bNetLock));
+                ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+                Assert.Empty(items.m_GachaItems);
+                UsingGachaItem equipped = Assert.Single(items.m_UsingItems, i => i.m_ObjectType == global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
+                Assert.Equal(ai.m_IO.m_UniqueId, equipped.m_ParentAIO);
+                Assert.Equal((ulong)item.Id, equipped.m_UniqueID);
+                // Back on the info tab, the equipped item is taken off the tower: back in the inventory.
+                change.OnClickBackBtn();
+                main.m_ItemInfoTabWinGO.GetComponent<ItemInfoTabWindow>().OnClickWithdrawBtn();
+                Assert.True(Until(() => item.Building == 0 && !MyUIManager.instance.m_bNetLock));
+                Assert.Equal((ulong)item.Id, Assert.Single(items.m_GachaItems).m_UniqueID);
+                Assert.DoesNotContain(items.m_UsingItems, i => i.m_ObjectType == global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
+                server.Stop();
+            });
+        }
     }
 }

@@ -92,7 +92,13 @@ namespace ObraRo.Tests
             System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
             foreach (string l in v.Log) if (l.Contains("[tcp]") && !l.Contains("PINGPONG")) System.Console.WriteLine("LOG " + l);
         });
-            /// <summary>The PvE list's rows (copies of its template) by map id.</summary>
+            /// <summary>The confirmation the client opened last (PopupSpecialWindow), null when none is open.</summary>
+        static PopupSpecialWindow Popup()
+        {
+            return System.Linq.Enumerable.LastOrDefault(UnityEngine.Object.FindObjectsOfType<PopupSpecialWindow>(), w => w.gameObject.activeInHierarchy);
+        }
+
+        /// <summary>The PvE list's rows (copies of its template) by map id.</summary>
         static PveMapListItem MapItem(int map)
         {
             return System.Array.Find(UnityEngine.Object.FindObjectsOfType<PveMapListItem>(), it => it.MapID == map);
@@ -120,10 +126,40 @@ namespace ObraRo.Tests
             MapItem(1).gameObject.SendMessage("OnClick");
             Assert.Equal("100%", win.m_infoTxtAchiveRateGO.GetComponent<UILabel>().text);
             Assert.Equal(MyUIManager.GetHundredNumberString(300), win.m_infoTxtRewardGoldGO.GetComponent<UILabel>().text);
-            // Its attack button readies the map.
+            // Its attack button: without stamina the client says so and offers the shop; stamina bought there, the map is readied.
+            win.m_infoBtnAttackEnableGO.SendMessage("OnClick");
+            Assert.True(v.Until(() => Popup() != null, 30));
+            Assert.True(Popup().m_NEnoughGotoShopWindow.activeSelf);
+            Popup().SendMessage("OnOKBtn", Popup().gameObject);
+            Assert.True(v.Until(() => MyUIManager.instance.mShopWin.IsActivated(), 30));
+            MyUIManager.instance.mShopWin.OnShopItemSelected(System.Linq.Enumerable.First(MyUIManager.instance.mShopWin.GetListScrollItems(),
+                go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.ITEM_STAMINA_5));
+            Assert.True(v.Until(() => Popup() != null, 30));
+            Popup().SendMessage("OnOKBtn", Popup().gameObject);
+            Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_iStamina == 5));
+            MyUIManager.instance.mShopWin.CloseWindow();
+            MyUIManager.instance.AttackWin.OpenWindow(null);
+            MyUIManager.instance.AttackWin.gameObject.SendMessage("OnClickOpenPveMap", null);
+            Assert.True(v.Until(() => MapItem(1) != null));
+            MapItem(1).gameObject.SendMessage("OnClick");
             win.m_infoBtnAttackEnableGO.SendMessage("OnClick");
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
             Assert.Equal(1, v.Player.PveMap);
+        });
+            [Fact]
+        public void Explore_PveEnd() => Village.Run(v =>
+        {
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
+            Settled(v);
+            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
+            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            for (int i = 0; i < 3; i++) MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            v.Until(() => Village.InStage(GameStageFsm.GameStageState.PveAttackResult), 6000);
+            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
+            v.Until(() => false, 100);
+            foreach (string l in v.Log) if (l.Contains("[tcp]") && !l.Contains("PINGPONG")) System.Console.WriteLine("LOG " + l);
         });
     }
 }

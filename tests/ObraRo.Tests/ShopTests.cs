@@ -540,5 +540,24 @@ namespace ObraRo.Tests
                 server.Stop();
             });
         }
+
+        [Fact]
+        public void SleepingHeroWakesAtTheEndOfItsSleep()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithSleepingHero(10);
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                AIObject altar = Altar();
+                Assert.Equal((int)AIBuilding.AIBuildingStates.BHeroSleep, altar.GetCurrentStateToInt());
+                // The altar's timer runs out on the real clock; the client tells the server, which agrees.
+                ObraRoStart.Program.Frames(20000, () => player.Items.Single().SleepEnd == System.DateTime.MinValue && altar.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle);
+                Assert.Equal(System.DateTime.MinValue, player.Items.Single().SleepEnd);
+                Assert.Equal((int)AIBuilding.AIBuildingStates.BIdle, altar.GetCurrentStateToInt());
+                Assert.Equal(ItemState.NORMAL, MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId).m_ItemState);
+                Assert.NotEqual((int)AIMan.AIManStates.Sleep, HeroUnit(altar).GetCurrentStateToInt());
+                server.Stop();
+            });
+        }
     }
 }

@@ -83,6 +83,9 @@ namespace ObraRo.Tests
             // The war's result names the hero; the server takes it as its player's altar hero.
             Assert.True(Until(() => player.HeroesInLastWar.Count == 1));
             Assert.Equal(hero.Id, player.HeroesInLastWar[0]);
+            // Its answer gives the hero as it keeps him (ConsumedHero): the result's used heroes.
+            Assert.True(Until(() => result.m_UsedHeros.Count == 1));
+            Assert.Equal(hero.Level, result.m_UsedHeros[0].m_iLevel);
             server.Stop();
         });
 
@@ -97,22 +100,48 @@ namespace ObraRo.Tests
         }
 
         [Fact]
-        public void HerosLightningFromTheHudStrikesHisTarget() => Village.Alone(() =>
+        public void HeroCastsHisLightningAndMeteorOnTheBuildingHeHits() => Village.Alone(() =>
         {
             GameServer.StandInServer server = VillageWithHero();
             SearchEnemy();
             AISkillMan hero = HeroAttacking();
             AIObject target = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject(hero.TargetGuid).m_AIO;
-            // The skill is ready a moment after the hero is put down; the hero's button casts it.
-            Assert.True(Until(() => !hero.CoolFlag[0]));
             int hp = target.m_Health.GetCurrentHp();
-            Assert.True(MyUIManager.instance.m_AttackMenuManager.OnClickHeroSkill());
-            // The hero casts LIGHTNING (its skill 0) on his target: 300 damage on top of his blows.
+            // Once his skill is ready (a moment after he is put down) the hero casts it between his
+            // blows: LIGHTNING (his level's skill 0) strikes his target for 300.
             Assert.True(Until(() => Object.FindObjectsOfType<LightningSkill>().Any()));
+            LightningSkill lightning = Object.FindObjectsOfType<LightningSkill>().Single();
+            Assert.Equal(hero.m_IO.m_UniqueId, lightning.m_SkillParentId);
+            Assert.Equal(target.m_IO.m_UniqueId, lightning.m_SkillTargetId);
             Assert.True(target.m_Health.GetCurrentHp() <= hp - 300);
-            // The skill cools down: pressed again it casts nothing.
+            // The skill cools down for its level's cool time (10 s) before the next cast.
             Assert.True(hero.CoolFlag[0]);
-            Assert.False(MyUIManager.instance.m_AttackMenuManager.OnClickHeroSkill());
+            // His skill 1, METEOR, comes at the next blow: its shot hits the target (200), then
+            // its run (MeteorSkill) rains eight more around the spot and the skill goes.
+            Assert.True(Until(() => Object.FindObjectsOfType<MeteorSkill>().Any()));
+            hp = target.m_Health.GetCurrentHp();
+            Assert.True(Until(() => target.m_Health.GetCurrentHp() <= hp - 200 || target.IsDead()));
+            Assert.True(Until(() => Object.FindObjectsOfType<MyProjectile>().Length >= 3));
+            Assert.True(Until(() => !Object.FindObjectsOfType<MeteorSkill>().Any()));
+            server.Stop();
+        });
+
+        [Fact]
+        public void HeroAlreadyPutDown_TheDeckPutsNoSecondOne() => Village.Alone(() =>
+        {
+            GameServer.StandInServer server = VillageWithHero();
+            SearchEnemy();
+            PlayerInfo deck = MyGameManager.instance.m_ActivePlayer.userDeck;
+            int slot = deck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.WARRIORHERO);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
+            Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
+            // The hero's slot is used up: pressed again, it puts nothing down.
+            Assert.Equal(0, deck.UsedObjectList[slot].m_CurUnitCount);
+            Assert.False(MyUIManager.instance.m_AttackMenuManager.HaveDeploySlot());
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 10));
+            Until(() => false, 30);
+            Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO));
+            Assert.Single(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_ListMyHero);
             server.Stop();
         });
     }

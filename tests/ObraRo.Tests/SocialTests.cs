@@ -296,6 +296,7 @@ namespace ObraRo.Tests
                     mate.Send(GameProtocol.PROTODEF.GUILD_UNITSENDTROOP_REQ, new GameProtocol.GUILD_UNITSENDTROOP_cs_REQ { EnumId = call.__n2b4c342f5433ebe591a1da77, EnumType = (int)global::ObjectTypeEnum.KNIGHT, GuildDbkey = (ulong)call.iRoomID });
                     Assert.Equal(GameProtocol.RET.RET_SUCCESS, mate.Receive<GameProtocol.SNGuildUnitSendTroopResponse>(905).Result);
                     Assert.True(v.Until(() => data.m_iCurTroops == 1));
+                    Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PlayerDataManager.GetEquipedObject(house.m_IO.m_UniqueId).Sum(i => i.m_UsingSlot) == 1)); // the guild house holds it
                     Assert.Equal(1, v.Player.GuildTroops[(int)global::ObjectTypeEnum.KNIGHT]);
                     Assert.Equal(0, other.Units[(int)global::ObjectTypeEnum.KNIGHT]);
                     // A mate with no knight left sends none.
@@ -324,6 +325,10 @@ namespace ObraRo.Tests
                 Assert.True(v.Until(() => MyGuildManager.Instance.GetGuildLeagueList().Count == 2));
                 Assert.Equal(LeagueStateEnum.Progress, MyGuildManager.Instance.GetMyGuildLeagueState());
                 Assert.Equal(2, MyGuildManager.Instance.GetMyGuildLeagueRank());
+                // The info tab draws the guild's league entry and place.
+                UIGuildLeagueStateDraw entry = win.m_GuildInfoGO.GetComponentInChildren<UIGuildLeagueStateDraw>();
+                Assert.True(entry.m_EntryGO.activeSelf);
+                Assert.Equal("2", entry.m_RankLabelGO.GetComponent<UILabel>().text);
                 win.gameObject.SendMessage("OnClickJoinedLeagueTab");
                 GuildLeaguePanel panel = win.m_GuildLeagueGO.GetComponent<GuildLeaguePanel>();
                 Assert.Equal("2", panel.m_LeagueChallengeLblGO.GetComponent<UILabel>().text);

@@ -21,6 +21,13 @@ namespace ObraRo.Tests
             return Object.FindObjectsOfType<UIMsgBox>().Where(m => m.name.StartsWith("NoticeMsg_")).Select(m => m.m_LabelMsg.GetComponent<UILabel>().text).ToArray();
         }
 
+        /// <summary>Runs frames until done() (at most frames of them), for a test with its own server.</summary>
+        static bool Until(System.Func<bool> done, int frames = 600)
+        {
+            ObraRoStart.Program.Frames(frames, done);
+            return done();
+        }
+
         /// <summary>The player places the building its cursor shows (the OK button beside it).</summary>
         static void PlaceAtCursor()
         {
@@ -317,22 +324,122 @@ namespace ObraRo.Tests
         {
             Village.Run(v =>
             {
-                GameServer.Building hut = v.Player.Buildings.First(b => b.Type == 14);
-                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)hut.Id, Relation.OWN, hut.Type));
+                // The player turns edit mode on from the hut's menu, moves the hut and the gold
+                // mine (nothing goes to the server while arranging), saves (EDITBUILDING: the server
+                // keeps both places) and leaves edit mode with the new layout.
+                GameServer.Building hut = v.Player.Buildings.First(b => b.Type == 14), mine = v.Player.Buildings.First(b => b.Type == 1100);
                 SelectManager sm = MyUIManager.instance.m_SelectManager;
-                sm.RegisterSelected(ai);
+                sm.RegisterSelected(IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)hut.Id, Relation.OWN, hut.Type)));
                 sm.SendMessage("OnSelectButtonClick", sm.m_ButtonArrangeModeOn);
                 Assert.True(sm.m_bArrangeMode);
-                sm.RegisterSelected(ai);
-                Vector2 to = new Vector2(34, 20);
-                sm.StartMove(to);
-                sm.KeepCurMove(to);
-                System.Console.WriteLine("loc " + ai.m_IO.m_CurrentMapLocIndex + " state " + sm.m_SelectEnum);
+                foreach (var (b, to) in new[] { (hut, new Vector2(34, 20)), (mine, new Vector2(28, 24)) })
+                {
+                    sm.RegisterSelected(IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)b.Id, Relation.OWN, b.Type)));
+                    sm.StartMove(to);
+                    sm.KeepCurMove(to);
+                }
+                v.Until(() => false, 10);
+                Assert.Equal(26, hut.X);
                 ArrangeHud hud = sm.m_ArrangeHudObj.GetComponent<ArrangeHud>();
                 hud.SendMessage("OnSaveBtn", hud.gameObject);
-                Assert.True(v.Until(() => hut.X == 34 && hut.Y == 20));
+                Assert.True(v.Until(() => hut.X == 34 && hut.Y == 20 && mine.X == 28 && mine.Y == 24));
+                Assert.Contains(v.Log, l => l.Contains("EDITBUILDING_REQ") && l.Contains("m_enCode=RET_SUCCESS"));
+                Assert.Contains("Saved", Notices());
+                hud.SendMessage("OnEditModeOffBtn", hud.gameObject);
+                Assert.False(sm.m_bArrangeMode);
+                Assert.True(Taken(35, 21) && Taken(31, 27));
+                Assert.False(Taken(26, 20) || Taken(21, 27));
             });
         }
+
+        [Fact]
+        public void StopRemovingADecoration()
+        {
+            Village.Run(v =>
+            {
+                // The player starts removing the village's tree (100 gold), then stops it with the
+                // cancel button and confirms: the tree stays and its 100 gold come back.
+                GameServer.Building tree = v.Player.Env.Single();
+                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)tree.Id, Relation.OWN, tree.Type));
+                v.Until(() => false, 10);
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonRemoveEnv);
+                Assert.True(v.Until(() => tree.Busy && ai.GetCurrentStateToInt() == (int)AIEnv.AIEnvStates.ERemove));
+                Assert.Equal(900, v.Player.Gold);
+                Assert.Same(ai, sm.m_CurrentTarget);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonCancel);
+                Assert.True(v.Until(() => Object.FindObjectsOfType<OKSimpleWindow>().Any(w => w.gameObject.activeInHierarchy), 30));
+                ConfirmOk();
+                Assert.True(v.Until(() => !tree.Busy));
+                Assert.Equal(1000, v.Player.Gold);
+                Assert.Contains(v.Log, l => l.Contains("BUILD_CANCELBUILD_REQ") && l.Contains("ret=RET_SUCCESS"));
+                Assert.True(v.Until(() => ai.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle));
+                Assert.Equal(1000, MyGameManager.instance.m_ActivePlayer.m_Gold);
+                Assert.Single(v.Player.Env);
+            });
+        }
+
+        [Fact]
+        public void AWallOnATakenCellGivesTheClientsMessage()
+        {
+            Village.Run(v =>
+            {
+                // A wall stands at the screen's centre; the next wall picked in the shop shows its
+                // cursor there: OK is refused with the client's notice, and nothing is asked.
+                MyUIManager.instance.OpenShopWin(null, ShopCategory.SHOP_CATEGORY_BUILDING_DEFENCE);
+                Shop shop = MyUIManager.instance.mShopWin;
+                GameObject wall = shop.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.FENCE);
+                shop.OnShopItemSelected(wall);
+                PlaceAtCursor();
+                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 7) && MyUIManager.instance.m_SelectManager.m_CurBuildObj != null));
+                MyUIManager.instance.m_SelectManager.OnBuildCancelClick(null);
+                MyUIManager.instance.OpenShopWin(null, ShopCategory.SHOP_CATEGORY_BUILDING_DEFENCE);
+                shop.OnShopItemSelected(shop.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.FENCE));
+                Assert.Equal(Walls(v).Single().ai.m_IO.m_CurrentMapLocIndex, MyUIManager.instance.m_SelectManager.m_CurBuildObj.m_CurrentMapLocIndex);
+                PlaceAtCursor();
+                Assert.True(v.Until(() => Notices().Contains(Localization.instance.Get("ERR_Build_DisableArea")), 30));
+                v.Until(() => false, 30);
+                Assert.Single(v.Player.Buildings, b => b.Type == 7);
+                Assert.Single(v.Log, l => l.Contains("BUILD_BUILDING_REQ"));
+                Assert.Equal(950, v.Player.Gold);
+            });
+        }
+
+        [Fact]
+        public void ShortenABuildWithAnItem() => Village.Alone(() =>
+        {
+            // The player keeps an item that takes 5 s off a building's work for 10 gold (NORMALITEM0).
+            var server = new GameServer.StandInServer { Log = s => { } };
+            server.World.StartItems.Add(new[] { 7, (int)global::ObjectTypeEnum.NORMALITEM0, 1 });
+            server.Start(0, 0);
+            ObraRoStart.Assets.Serve(server);
+            ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+            GameServer.Item held = player.Items.Single();
+            // A lumber mill (10 s) from the shop; while it builds, the player picks the item for it
+            // (the item window's answer, SelectManager.OnSelectedReduceTimeItem): REDUCETIME.
+            PickInShop(global::ObjectTypeEnum.RSC_MINE_LUMBER);
+            PlaceAtCursor();
+            AIObject mill = null;
+            Assert.True(Until(() => player.Buildings.Any(b => b.Type == 1102) && (mill = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)player.Buildings.First(b => b.Type == 1102).Id, Relation.OWN, 1102))) != null
+                && mill.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BSelfBuild));
+            GameServer.Building built = player.Buildings.First(b => b.Type == 1102);
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+            GachaItem item = items.FindGachaItem((ulong)held.Id);
+            Assert.Equal(global::ObjectTypeEnum.NORMALITEM0, item.m_ObjectType);
+            Assert.Same(mill, MyUIManager.instance.m_SelectManager.m_CurrentTarget);
+            MyUIManager.instance.m_SelectManager.OnSelectedReduceTimeItem(item);
+            Assert.True(Until(() => player.Items.Count == 0));
+            Assert.Equal(840, player.Gold);
+            Until(() => items.FindGachaItem((ulong)held.Id) == null && MyGameManager.instance.m_ActivePlayer.m_Gold == 840);
+            System.Console.WriteLine("item " + items.FindGachaItem((ulong)held.Id) + " gold " + MyGameManager.instance.m_ActivePlayer.m_Gold + " remain " + mill.GetRealRemainedTime());
+            Assert.True(Until(() => items.FindGachaItem((ulong)held.Id) == null && MyGameManager.instance.m_ActivePlayer.m_Gold == 840));
+            Assert.True(mill.GetRealRemainedTime() <= 5);
+            // The build ends 5 s early (on the real clock).
+            Assert.True(Until(() => !built.Busy, 12000));
+            server.Stop();
+        });
 
         /// <summary>The village's army camp, its window opened as the player opens it.</summary>
         static AIArmyCamp OpenCamp(Village v)
