@@ -275,14 +275,7 @@ public class AttackMenuManager : MonoBehaviour
 				combat.OnDeployUnitCheck(aio);
 		}
 
-		// Recorded like the other spawns (command 0): unit id, type and level, cell.
-		GameProtocol.__n14c85afd45ee6028313acea4 msg = new GameProtocol.__n14c85afd45ee6028313acea4();
-		msg.__ndbc1b4c900ffe48d575b5da5 = 0;
-		msg.__n051e035252be9931151b6eb5 = (uint)io.m_UniqueId;
-		msg.__n084fed08b978af4d7d196a74 = 0;
-		msg.__ne52d9c508c502347344d8c07 = layer.MakeShiftIntFrom2Int((int)unit.m_ObjType, aio.Level);
-		msg.__ne77b9a9ae9e30b0dbdb6f510 = layer.GetCellIndexFromVector2(io.m_CurrentMapLocIndex);
-		ReplayManager.Instance.Add(msg);
+		// (replay helper) The replay records the unit's spawn itself: AIMan.TrySettingInfoForSimSpawn, as the unit picks its first target (m_CreateFromDeploy).
 
 		// An emptied slot hands the selection to the next entry of the same type.
 		if (unit == m_SelectedUnit && unit.m_CurUnitCount <= 0)

@@ -64,7 +64,8 @@ public class GamePacketSend : GamePacketSendBase
     }
     public void CmdBackToMe() { CS_StopEmulateBattle_Request(); }
     public void SendLoadGameAreaLayout() { CS_StopEmulate_Request(); }
-    public void Send_HomeRefreshInWarResult() { GetZone(); }
+    // Home from the war's result: ENDWAR (its reply releases the battle's zone and loads the own village; LOADPLAYER would load it over the one there).
+    public void Send_HomeRefreshInWarResult() { WarCancel(); }
     public void Send_RetreatToWorld() { GetZone(); }
     public void Send_CG_MY_WORLD_UNIT_INFO_REQ() { GetZone(); }
     // Watching a replay asks for it by its id alone (LOADWARINFO without a recording; answered by SNPacketLoadReplayResponse).

@@ -260,7 +260,8 @@ public class GenerateID
     public static ulong GenerateUniqueIDDependOnObjectType(Relation team, ObjectTypeEnum ObjType) { return GenerateObjectUniqueId(team, ObjType); }
     public static ulong SimGenerateUniqueIDDependOnObjectType(Relation team, ObjectTypeEnum ObjType) { return GenerateMonsterAINextID(team, ObjType); }
     public static void Reset() { CleanupId(); }
-    public static Relation GetRelationOfExistentationID(ulong id) { return GetTeam(id); }
+    // The side of an object the replay makes by its recorded id: the enemy's ids lie above its seed, the others are the player's (GenerateObjectUniqueId).
+    public static Relation GetRelationOfExistentationID(ulong id) { return GetTeam(id) == Relation.ENEMY_SIDE ? Relation.ENEMY_SIDE : Relation.PLAYER_SIDE; }
 
     public static Relation GetTeam(ulong id)
     {

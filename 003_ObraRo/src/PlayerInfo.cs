@@ -1000,7 +1000,8 @@ public class PlayerInfo
 
     // Headquarters of the player shown when it is not my own world.
     public ulong m_nHQID;
-    public int m_nHQLevel;
+    // (fight) The headquarters' level the player kept when he left his village (GameStageFsm.NormalMyWorld_ExitState).
+    public int m_nHQLevel { get { return gameClient.m_Account.NowStage; } }
 
     // Other names callers use for the members above.
     public List<BattleHistoryItemData> m_attackHistoryList { get { return attackHistory; } }

@@ -27,6 +27,9 @@ public enum Relation
 	ENEMY_SIDE = ENEMY,
 	RELATION_ENEMY = ENEMY,
 	ENEMIES = ENEMY,
+	// A replay's recorded village (Handle_SLoadReplayResponse loads it so): the enemy side, as when it was
+	// recorded (ReplayZone takes OUR and ENEMY; its objects' ids are the ones the recording names).
+	REPLAY = ENEMY,
 
 	// The player's own side: new buildings spawn as FRIEND, huts are found as cAlliance and
 	// IsServerItem/LoadZone name the same objects MINE/OWN.
@@ -55,8 +58,7 @@ public enum Relation
 	OWNER,
 	USER,
 	CHAMPION = USER + 2,
-	REPLAY,
-	PVE,
+	PVE = CHAMPION + 2,
 	MYGUILD,
 	ENEMYGUILD,
 	RELATION_1,

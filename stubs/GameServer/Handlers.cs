@@ -38,6 +38,7 @@ namespace GameServer
             { (int)PROTODEF.STARTEDITMODE_REQ, StartEditMode },
             { (int)PROTODEF.EDITBUILDING_REQ, EditBuildings },
             { (int)PROTODEF.MOVEMULTIWALL_REQ, MoveWalls },
+            { (int)PROTODEF.UPGRADEMULTIWALL_REQ, UpgradeWalls },
             { (int)PROTODEF.REQUEST_REGISTER_NICKNAME_REQ, RegisterNickname },
             { (int)PROTODEF.RESETPINGPONGTIMER_REQ, ResetPingPong },
             { (int)PROTODEF.PING_REQ, Pong },
@@ -671,6 +672,35 @@ namespace GameServer
             MOVEMULTIWALL_cs_REQ req = conn.Read<MOVEMULTIWALL_cs_REQ>(packet);
             bool moved = MoveAll(p, req.MultiMoveWallList.ConvertAll(w => (w.ObjId, w.ObjType, w.PosX, w.PosY)));
             return new SNMoveMultiWallResponse { ret = moved ? RET.RET_SUCCESS : RET.CREATE_BUILDING_WRONGPOS };
+        }
+
+        /// <summary>
+        /// Walls upgraded together (SelectManager.UpgradeWall: one wall, a row's lowest or all of a
+        /// row): each listed wall of UpgradeObjType goes one level up at once (a wall's upgrade time
+        /// is 0, AIFence asks nothing at its end). The client pays its gems in UseResourceType (it
+        /// passes them there), gold in UseGold, lumber in UseWood. The reply names the walls as the
+        /// request did: the client finds them with GenerateID.Make(id, CHILD, type).
+        /// </summary>
+        private static object UpgradeWalls(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            UPGRADEMULTIWALL_cs_REQ req = conn.Read<UPGRADEMULTIWALL_cs_REQ>(packet);
+            SNUpgradeMultiWallResponse reply = new SNUpgradeMultiWallResponse { wallType = req.UpgradeObjType };
+            List<Building> walls = req.LevelUpList.ConvertAll(id => p.Find(ObjectId(id), req.UpgradeObjType));
+            if (walls.Count == 0 || walls.Exists(b => b == null || b.Busy))
+            {
+                reply.ret = RET.FAILED;
+                return reply;
+            }
+            if (!Pay(p, req.UseResourceType, req.UseGold, req.UseWood))
+            {
+                reply.ret = RET.ERR_Packet_NotEnough_Rsc;
+                return reply;
+            }
+            foreach (Building b in walls)
+                b.Level++;
+            reply.wallIds.AddRange(req.LevelUpList);
+            reply.ret = RET.RET_SUCCESS;
+            return reply;
         }
 
         /// <summary>Moves every listed (id, type, x, y), or none if one is unknown or off the map.</summary>

@@ -30,6 +30,14 @@ namespace GameServer
             s_Table[(int)PROTODEF.EQUIPBUILDINGENCHANTGACHAITEM_REQ] = EquipEnchantItem;
         }
 
+        /// <summary>The gems for an amount of gold or lumber the player lacks: (above, per gem, plus) tiers, a gem at least.</summary>
+        static int GemsFor(int amount)
+        {
+            foreach (int[] t in new[] { new[] { 1000000, 3750, 600 }, new[] { 100000, 1894, 125 }, new[] { 10000, 900, 25 }, new[] { 1000, 450, 5 }, new[] { 100, 225, 1 } })
+                if (amount > t[0]) return (amount - t[0] + t[1] - 1) / t[1] + t[2];
+            return 1;
+        }
+
         /// <summary>
         /// Enchants a building (BuildingEnchantWindow: StartBuildingGachaId the building, Type its
         /// kind, SubId/SubType the enchant item, ReduceGem the gems and Gold the lumber the client
@@ -46,7 +54,8 @@ namespace GameServer
             if (b == null || b.Busy || item == null || item.Building != 0 || item.Type != req.SubType || !EnchantRows.TryGetValue(item.Type, out row)
                 || System.Array.IndexOf(row.From, b.Type) < 0 || item.Level > b.Level)
                 return reply;
-            if (req.Gold != row.Lumber && req.ReduceGem == 0) return reply;
+            // The lumber the player lacked is paid in gems, as the client reckons them (CalculationHelper).
+            if (req.Gold > row.Lumber || req.ReduceGem != (req.Gold < row.Lumber ? GemsFor(row.Lumber - req.Gold) : 0)) return reply;
             if (!Pay(p, req.ReduceGem, 0, req.Gold)) { reply.ret = (int)RET.ERR_Packet_NotEnough_Rsc; return reply; }
             p.Items.Remove(item);
             reply.building_uid = b.Id;

@@ -23,6 +23,12 @@ namespace GameServer
             return item;
         }
 
+        /// <summary>The item under a new id (one that comes back to the inventory, as the client learns it).</summary>
+        public void Renumber(Item item)
+        {
+            item.Id = m_NextItemId++;
+        }
+
         public Item FindItem(int id)
         {
             foreach (Item i in Items)
@@ -42,6 +48,8 @@ namespace GameServer
         public int Building;
         /// <summary>Experience toward the next level.</summary>
         public int Exp;
+        /// <summary>The hero a buff (BUFFSKILL) is on; 0: none.</summary>
+        public int Hero;
         /// <summary>A hero back from a war sleeps on its altar until then (UTC); awake when in the past.</summary>
         public DateTime SleepEnd;
 
@@ -86,6 +94,8 @@ namespace GameServer
             s_Table[(int)PROTODEF.GRADEUPGACHAITEM_REQ] = GradeUpItem;
             s_Table[(int)PROTODEF.IMMEDIATELYHEROSLEEP_REQ] = WakeHeroNow;
             s_Table[(int)PROTODEF.ENDHEROSLEEP_REQ] = EndHeroSleep;
+            s_Table[(int)PROTODEF.HEROBUFFWITHDRAW_REQ] = WithdrawBuff;
+            s_ReplyIds[(int)PROTODEF.HEROBUFFWITHDRAW_REQ] = 541; // SNHeroBuffSkillEquipResponse
             // Replaces the answer of Handlers.cs, which took no gems in: a paid receipt's gems.
             s_Table[(int)PROTODEF.PURCHASE_CASH_REQ] = PurchaseCashReceipt;
         }
@@ -102,6 +112,12 @@ namespace GameServer
         {
             foreach (Item i in p.Items)
             {
+                // A buff on a hero: LoadZone's stored items keep the hero's item id as their parent.
+                if (i.Hero != 0)
+                {
+                    info.StoredItems.Add(new UsingItemInfo { ItemId = i.Id, Group = i.Group, Type = i.Type, Level = i.Level, Count = 1, TargetId = i.Hero, TargetType = p.FindItem(i.Hero).Type, State = 10 });
+                    continue;
+                }
                 if (i.Building == 0)
                 {
                     info.GachaItems.Add(new GachaItemInfo { ItemId = i.Id, Group = i.Group, Type = i.Type, Level = i.Level, Count = 1 });
@@ -459,6 +475,27 @@ namespace GameServer
             Item hero = AltarHero(p, req.Id, req.HeroType);
             if (hero == null || hero.SleepSeconds > 2) return reply;
             hero.SleepEnd = DateTime.MinValue;
+            reply.ret = (int)RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>
+        /// Takes a buff off a hero (BuffMenuInHero.OnClickWithdraw: HeroId the hero, HeroType its type,
+        /// BuffType the buff's). It goes back to the inventory under a new id; the answer is the buff
+        /// equip's, a slot left empty (Handle_SNHeroBuffSkillEquipResponse: recent_buff_skill_uid the
+        /// buff on the hero, buff_skill_uid its id in the inventory).
+        /// </summary>
+        private static object WithdrawBuff(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            HEROBUFFWITHDRAW_cs_REQ req = conn.Read<HEROBUFFWITHDRAW_cs_REQ>(packet);
+            SNHeroBuffSkillEquipResponse reply = new SNHeroBuffSkillEquipResponse { ret = (int)RET.FAILED };
+            Item hero = p.FindItem((int)req.HeroId);
+            Item buff = hero == null || hero.Type != req.HeroType ? null : p.Items.Find(i => i.Hero == hero.Id && i.Type == req.BuffType);
+            if (buff == null) return reply;
+            reply.recent_buff_skill_uid = (ulong)buff.Id;
+            buff.Hero = 0;
+            p.Renumber(buff);
+            reply.buff_skill_uid = (ulong)buff.Id;
             reply.ret = (int)RET.RET_SUCCESS;
             return reply;
         }

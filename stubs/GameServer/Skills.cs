@@ -1,7 +1,7 @@
 // Stand-in of the game's servers: heroes in battle. The war's result (COMBATRESULT) names the
 // heroes the attacker put down (MyHero: the hero item's id, type and level); the server takes the
 // ones that are the player's own heroes on an altar as having fought that war and answers their
-// level and experience (ConsumedHero).
+// level and experience (ConsumedHero); a hero back from a war sleeps on its altar for his sleep time.
 using System.Collections.Generic;
 using GameProtocol;
 
@@ -15,6 +15,12 @@ namespace GameServer
 
     public static partial class Handlers
     {
+        /// <summary>A hero's sleep after a war, in seconds, by his type and level (HeroSleepXmlDb m_iSleepTime).</summary>
+        private static readonly Dictionary<int, int[]> s_HeroSleepSeconds = new Dictionary<int, int[]>
+        {
+            { 2400, new[] { 1800 } }, // WARRIORHERO level 1
+        };
+
         static partial void AddSkills()
         {
             Handler result = s_Table[(int)PROTODEF.COMBATRESULT_REQ];
@@ -43,6 +49,9 @@ namespace GameServer
                     continue;
                 }
                 p.HeroesInLastWar.Add(hero.Id);
+                int[] sleep;
+                if (s_HeroSleepSeconds.TryGetValue(hero.Type, out sleep) && hero.Level <= sleep.Length)
+                    hero.SleepEnd = System.DateTime.UtcNow.AddSeconds(sleep[hero.Level - 1]);
                 reply.ConsumedHero.Add(new SEndWarResultResponse.ConsumedHeroRecord { GachaitemId = hero.Id, Level = hero.Level, Exp = hero.Exp });
             }
         }

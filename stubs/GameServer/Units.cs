@@ -21,6 +21,12 @@ namespace GameServer
             { 20, new[] { 5, 10 } }, // KNIGHT
         };
 
+        /// <summary>The academy level a unit kind's next level needs, by the level it starts from (the next level's m_CastleLevelRequired).</summary>
+        private static readonly Dictionary<int, int[]> s_UnitUpgradeAcademyLevel = new Dictionary<int, int[]>
+        {
+            { 20, new[] { 1, 2 } }, // KNIGHT
+        };
+
         /// <summary>The client counts the academy's time down in whole seconds from the reply: it may end this much early.</summary>
         private static readonly TimeSpan s_UpgradeEndSlack = TimeSpan.FromSeconds(2);
 
@@ -64,7 +70,7 @@ namespace GameServer
             SNUpgradeGachaItemResponse reply = new SNUpgradeGachaItemResponse { offset_item_id = ObjectId(req.Id), continent = req.ObjType, src_item_id = req.AddGold, target_item_id = req.AddGold, isImmediately = req.ReduceAddTime };
             int level = p.UnitLevel(type);
             if (academy == null || academy.Type != AcademyType || academy.Busy || p.UpgradingUnit != 0 || !p.Units.ContainsKey(type)
-                || !s_UnitUpgradeLumber.TryGetValue(type, out prices) || level > prices.Length)
+                || !s_UnitUpgradeLumber.TryGetValue(type, out prices) || level > prices.Length || academy.Level < s_UnitUpgradeAcademyLevel[type][level - 1])
             {
                 reply.eRes = RET.FAILED;
                 return reply;

@@ -216,14 +216,14 @@ namespace ObraRo.Tests
             // The loot and honor formulas read the opponent's castle and rank, not the attacker's.
             CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
             Assert.Equal(2, result.m_EnemyCastleLevel);
+            Assert.Equal(1, result.m_MyCastleLevel);
             Assert.Equal(2, result.m_EnemyRankIndex);
             Assert.Equal(1, result.m_MyRankIndex);
         });
         [Fact]
         public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>
         {
-            // A village without defences: the knights take it down and the war ends by itself.
-            v.Server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
+            // The knights take the village down, its arrow tower too, and the war ends by itself.
             MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
             Settled(v);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
@@ -239,10 +239,10 @@ namespace ObraRo.Tests
                 k => k.m_CurrentMapLocIndex != new UnityEngine.Vector2(8, 8))));
             CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 3000));
-            Assert.Equal(2, result.m_CurrentDestructBuildingSize);
+            Assert.Equal(3, result.m_CurrentDestructBuildingSize);
             Assert.True(result.m_Victory);
-            // Each building reported as it fell (COMBATDESTRUCTSUCCESS): the server kept both.
-            Assert.Equal(2, v.Player.WarDestroyed.Count);
+            // Each building reported as it fell (COMBATDESTRUCTSUCCESS): the server kept all three.
+            Assert.Equal(3, v.Player.WarDestroyed.Count);
             Assert.All(v.Player.WarDestroyed, id => Assert.NotNull(enemy.Buildings.Find(b => b.Id == id)));
             // The server settled what the client counted: trophies and loot from the enemy.
             Assert.True(v.Until(() => v.Log.Exists(l => l.Contains("COMBATRESULT_REQ -> 425") && l.Contains("Ret=RET_SUCCESS"))));

@@ -29,7 +29,7 @@ namespace ObraRo.Tests
         }
 
         /// <summary>Buys an item on the shop's gem page, as the player would.</summary>
-        static void BuyItem(global::ObjectTypeEnum type)
+        static void BuyItem(global::ObjectTypeEnum type, int count = 1)
         {
             ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
             MyUIManager.instance.OpenStaminaShop(null);
@@ -37,7 +37,7 @@ namespace ObraRo.Tests
             Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy)));
             PopupSpecialWindow confirm = Object.FindObjectsOfType<PopupSpecialWindow>().Last(w => w.gameObject.activeInHierarchy);
             confirm.SendMessage("OnOKBtn", confirm.gameObject);
-            Assert.True(Until(() => items.m_GachaItems.Any(i => i.m_ObjectType == type)));
+            Assert.True(Until(() => items.m_GachaItems.Count(i => i.m_ObjectType == type) == count));
             MyUIManager.instance.mShopWin.CloseWindow();
         }
 
@@ -78,6 +78,26 @@ namespace ObraRo.Tests
             });
         }
 
+        /// <summary>
+        /// The castle's upgrade takes 800 of the 1000 lumber (the castle needs no worker: the hut
+        /// stays free); the tower's enchant (300 lumber) then opens the client's own window offering
+        /// gems for the 100 lacking (TemptationManager.CheckRsc).
+        /// </summary>
+        static PopupSpecialWindow EnchantWithTooLittleLumber(GameServer.Player player, GameServer.Building tower)
+        {
+            BuyItem(global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
+            GameServer.Building castle = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.CASTLE);
+            BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
+            win.OpenBuildingUpgradeWindow(null, ClientObject(castle));
+            win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
+            Assert.True(Until(() => castle.Busy && MyGameManager.instance.m_ActivePlayer.m_iWood == 200 && !win.gameObject.activeInHierarchy));
+            Enchant(ClientObject(tower));
+            Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.m_NEnoughMoneyWindow.activeInHierarchy), 30));
+            PopupSpecialWindow offer = Object.FindObjectsOfType<PopupSpecialWindow>().Single(w => w.m_NEnoughMoneyWindow.activeInHierarchy);
+            Assert.Equal(Localization.instance.Get("ERR_WOOD_NOTENOUGH"), offer.m_NEnoughCashMainLbl.GetComponent<UILabel>().text);
+            return offer;
+        }
+
         [Fact]
         public void EnchantWithTooLittleLumberOffersGems()
         {
@@ -86,18 +106,8 @@ namespace ObraRo.Tests
                 GameServer.StandInServer server = VillageWithTower();
                 GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
                 GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.BASIC_WATCHTOWER);
-                BuyItem(global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
-                // The castle's upgrade takes 800 of the 1000 lumber (the castle needs no worker: the hut stays free).
-                GameServer.Building castle = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.CASTLE);
-                BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
-                win.OpenBuildingUpgradeWindow(null, ClientObject(castle));
-                win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
-                Assert.True(Until(() => castle.Busy && MyGameManager.instance.m_ActivePlayer.m_iWood == 200 && !win.gameObject.activeInHierarchy));
-                // The enchant's 300 lumber: the client's own window offers gems for the 100 lacking; the player declines.
-                Enchant(ClientObject(tower));
-                Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.m_NEnoughMoneyWindow.activeInHierarchy), 30));
-                PopupSpecialWindow offer = Object.FindObjectsOfType<PopupSpecialWindow>().Single(w => w.m_NEnoughMoneyWindow.activeInHierarchy);
-                Assert.Equal(Localization.instance.Get("ERR_WOOD_NOTENOUGH"), offer.m_NEnoughCashMainLbl.GetComponent<UILabel>().text);
+                // The player declines the gems: nothing is sent.
+                PopupSpecialWindow offer = EnchantWithTooLittleLumber(player, tower);
                 offer.SendMessage("OnCancelBtn", offer.gameObject);
                 Until(() => false, 60);
                 Assert.Equal((int)global::ObjectTypeEnum.BASIC_WATCHTOWER, tower.Type);
@@ -132,7 +142,7 @@ namespace ObraRo.Tests
                 Object.FindObjectsOfType<ItemIcon>().Single(i => i.m_DataItem != null && i.m_DataItem.m_ObjectType == global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT && i.gameObject.activeInHierarchy).OnClickBtn();
                 change.SendMessage("OnExchangeBtn", change.gameObject);
                 GameServer.Item item = Assert.Single(player.Items);
-                Assert.True(Until(() => item.Building == tower.Id && !MyUIManager.instance.m_bNetLock));
+                Assert.True(Until(() => item.Building == tower.Id && main.m_TargetItem != null));
                 ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
                 Assert.Empty(items.m_GachaItems);
                 UsingGachaItem equipped = Assert.Single(items.m_UsingItems, i => i.m_ObjectType == global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
@@ -144,6 +154,66 @@ namespace ObraRo.Tests
                 Assert.True(Until(() => item.Building == 0 && !MyUIManager.instance.m_bNetLock));
                 Assert.Equal((ulong)item.Id, Assert.Single(items.m_GachaItems).m_UniqueID);
                 Assert.DoesNotContain(items.m_UsingItems, i => i.m_ObjectType == global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void EnchantPaysTheLackingLumberInGems()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithTower();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.BASIC_WATCHTOWER);
+                // The player takes the offer: the 200 lumber there is and a gem for the 100 lacking.
+                PopupSpecialWindow offer = EnchantWithTooLittleLumber(player, tower);
+                offer.SendMessage("OnOKBtn", offer.gameObject);
+                Assert.True(Until(() => tower.Type == (int)global::ObjectTypeEnum.TORCH_WATCHTOWER));
+                Assert.Equal(0, player.Elixir);
+                Assert.Equal(100 - 20 - 1, player.Gem);
+                Assert.Equal(0, MyGameManager.instance.m_ActivePlayer.m_iWood);
+                Assert.Equal(player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
+                server.Stop();
+            });
+        }
+
+        /// <summary>The inventory's selected item (its first) fed the given number of others from the item window's add-experience tab.</summary>
+        static void FeedFirstItem(int food)
+        {
+            InvenForGacha inven = MyUIManager.instance.mInvenWin;
+            inven.OpenWindow(null, InvenMode.INVENMODE_NORMAL);
+            inven.OnClickDownEnchant();
+            ItemAddExpTabWindow feed = Object.FindObjectsOfType<ItemAddExpTabWindow>().Single(w => w.gameObject.activeInHierarchy);
+            foreach (ItemIcon icon in Object.FindObjectsOfType<ItemIcon>().Where(i => i.name.StartsWith("ExchangeDragItem_") && i.gameObject.activeInHierarchy).Take(food).ToList())
+                icon.OnClickBtn();
+            feed.SendMessage("OnAddExpActionBtn", feed.gameObject);
+        }
+
+        [Fact]
+        public void FeedingAnItemAtItsTopLevelIsRefused()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithTower();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                for (int n = 0; n < 4; n++)
+                    BuyItem(global::ObjectTypeEnum.ITEM_ENCHANTCRYSTAL, n + 1);
+                // Two crystals (60 experience each) take the first to level 3, the last of ItemXmlDb's.
+                FeedFirstItem(2);
+                GachaItem top = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems.First();
+                Assert.True(Until(() => player.Items.Count == 2 && top.m_Level == 3));
+                MyUIManager.instance.ItemMainWin.CloseWindow();
+                MyUIManager.instance.mInvenWin.CloseWindow();
+                int gold = player.Gold;
+                // Fed once more: the client's own notice, nothing sent.
+                FeedFirstItem(1);
+                Assert.True(Until(() => Object.FindObjectsOfType<UIMsgBox>().Any(m => m.name.StartsWith("NoticeMsg_") && m.m_LabelMsg.GetComponent<UILabel>().text == Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY")), 30));
+                Until(() => false, 30);
+                Assert.Equal(2, player.Items.Count);
+                Assert.Equal(3, player.Items.Single(i => i.Id == (int)top.m_UniqueID).Level);
+                Assert.Equal(gold, player.Gold);
+                Assert.Equal(2, MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems.Count);
                 server.Stop();
             });
         }

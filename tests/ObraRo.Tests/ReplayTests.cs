@@ -46,53 +46,50 @@ namespace ObraRo.Tests
             Assert.Equal(MyUIManager.GetHundredNumberString(120), row.m_LabelGold.GetComponent<UILabel>().text);
             Assert.Contains(v.Log, l => l.Contains("REPLAYLIST_REQ -> 453") && l.Contains("isAttacker=False"));
         });
-            [Fact]
-        public void Explore_PlayDefence() => Village.Run(v =>
+        [Fact]
+        public void Replay_AWarFoughtIsInTheAttackHistoryAndPlaysToItsEnd() => Village.Run(v =>
         {
-            Attacked(v);
-            Settled(v);
-            MyUIManager.instance.OpenCommunityWindow();
-            MyUIManager.instance.CommunityWin.gameObject.SendMessage("OnClickDefenceHistoryTab");
-            Assert.True(v.Until(() => UnityEngine.GameObject.Find("BattleHistoryItem_000") != null));
-            UnityEngine.GameObject.Find("BattleHistoryItem_000").SendMessage("OnReplayBtn", null);
-            bool r = v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowReplay), 600);
-            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
-            foreach (ReplayHud h in UnityEngine.Object.FindObjectsOfType<ReplayHud>()) System.Console.WriteLine("HUD " + h.name + " " + (h.m_LabelRemainedTime == null) + " " + (PeldeRixTime.instance == null) + " " + (MyUIManager.instance.m_InGameLoadManager.m_ReplayData == null));
-            v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 600);
-            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
-            foreach (string l in v.Log) if (l.Contains("[tcp]")) System.Console.WriteLine("LOG " + l);
-        });
-            [Fact]
-        public void Explore_War() => Village.Run(v =>
-        {
+            // A war won on a village without defences: one knight starts it, two more go down in it.
             v.Server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
             MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
             Settled(v);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            GameServer.Player enemy = v.Player.WarEnemy;
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
-            for (int i = 0; i < 3; i++)
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
+            for (int i = 0; i < 2; i++)
                 MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
-            Assert.True(v.Until(() => v.Server.World.Battles.Count == 1 && v.Server.World.Battles[0].Replay != null, 3000));
-            var rep = v.Server.World.Battles[0].Replay;
-            System.Console.WriteLine("REPLAY time=" + rep.time + " n=" + rep.list.Count + " enemy=" + (rep.__ndbc1b4c900ffe48d575b5da5 == null ? "null" : rep.__ndbc1b4c900ffe48d575b5da5.info.Objects.Count.ToString()));
-            foreach (var c in rep.list) System.Console.WriteLine("CMD " + (StateCommandEnum)c.command + " t=" + c.time + " obj=" + c.ObjectId + " tgt=" + c.TargetId + " cell=" + c.MapIndex + " pos=" + c.PosIndex + " key=" + c.stateKey);
-            v.Until(() => false, 200);
-            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState + " win=" + MyUIManager.instance.WarResultWin.IsActivated());
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 3000));
+            Assert.True(v.Until(() => v.Server.World.Battles.Count == 1 && v.Server.World.Battles[0].Replay != null));
+            // Home from the result window; the community window's attack tab lists the war.
+            Assert.True(v.Until(() => MyUIManager.instance.WarResultWin.IsActivated(), 30));
             MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
-            v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 600);
-            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
             MyUIManager.instance.OpenCommunityWindow();
             MyUIManager.instance.CommunityWin.gameObject.SendMessage("OnClickAttackHistoryTab");
             Assert.True(v.Until(() => UnityEngine.GameObject.Find("BattleHistoryItem_000") != null));
-            UnityEngine.GameObject.Find("BattleHistoryItem_000").SendMessage("OnReplayBtn", null);
-            v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowReplay), 600);
-            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
-            v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 1200);
-            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
-            foreach (string l in v.Log) if (l.Contains("[tcp]") && !l.Contains("PINGPONG")) System.Console.WriteLine("LOG " + l);
+            ReplayWindowItem row = UnityEngine.GameObject.Find("BattleHistoryItem_000").GetComponent<ReplayWindowItem>();
+            Assert.Equal(enemy.Nick, row.m_LabelEnemyName.GetComponent<LabelSelector>().m_Label.GetComponent<UILabel>().text);
+            // Its replay: the recorded village and the knights put down in the war, at four times the speed.
+            row.gameObject.SendMessage("OnReplayBtn", null);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowReplay), 900));
+            Zone zone = MyGameManager.instance.m_ActivePlayer.m_Zone;
+            Assert.IsType<ReplayZone>(zone);
+            Assert.Single(zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE));
+            MyUIManager.instance.m_CReplayHud.SendMessage("On4SpeedBtn");
+            Assert.True(v.Until(() => zone.GetObjectTypeList(Relation.OUR, global::ObjectTypeEnum.KNIGHT) != null
+                && zone.GetObjectTypeList(Relation.OUR, global::ObjectTypeEnum.KNIGHT).Count == 2));
+            AIObject castle = System.Linq.Enumerable.Single(zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE).Values).m_AIO;
+            // The recording's end: the castle falls as it did, then the replay's end (REPLAYEND) brings the village back.
+            Assert.True(v.Until(() => castle == null || castle.IsDead(), 20000));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 20000));
+            Assert.Contains(v.Log, l => l.Contains("REPLAYEND_REQ -> "));
+            Assert.IsType<MyZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
         });
-            /// <summary>The confirmation the client opened last (PopupSpecialWindow), null when none is open.</summary>
+
+        /// <summary>The confirmation the client opened last (PopupSpecialWindow), null when none is open.</summary>
         static PopupSpecialWindow Popup()
         {
             return System.Linq.Enumerable.LastOrDefault(UnityEngine.Object.FindObjectsOfType<PopupSpecialWindow>(), w => w.gameObject.activeInHierarchy);
@@ -147,19 +144,55 @@ namespace ObraRo.Tests
             Assert.Equal(1, v.Player.PveMap);
         });
             [Fact]
-        public void Explore_PveEnd() => Village.Run(v =>
+        public void PveWarEnd_TheResultIsKeptForTheMapAndShown() => Village.Run(v =>
         {
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
             Settled(v);
-            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
+            // Map 1 attacked (as PveMapListWindow.OnClickAttack does), a war of 3 seconds.
             MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
+            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            MyUIManager.instance.m_AttackMenuManager.m_WarTimer.m_fWarDuration = 3;
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
-            for (int i = 0; i < 3; i++) MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
-            v.Until(() => Village.InStage(GameStageFsm.GameStageState.PveAttackResult), 6000);
-            System.Console.WriteLine("STAGE " + MyGameManager.instance.GameStage.currentState);
-            v.Until(() => false, 100);
-            foreach (string l in v.Log) if (l.Contains("[tcp]") && !l.Contains("PINGPONG")) System.Console.WriteLine("LOG " + l);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttack)));
+            // The war's end: the map is left (ENDPVEWAR) and its result sent (ENDPVEWAR_RESULT); the server keeps it for the map.
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.PveAttackResult), 600));
+            Assert.True(MyUIManager.instance.PveResultWin.IsActivated());
+            CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
+            Assert.False(result.m_Victory);
+            Assert.Contains(v.Log, l => l.Contains("ENDPVEWAR_REQ -> 481"));
+            Assert.Contains(v.Log, l => l.Contains("ENDPVEWAR_RESULT_REQ -> 482") && l.Contains("m_enCode=RET_SUCCESS"));
+            Assert.Equal(result.m_CurrentDestructBuildingSize * 100 / result.m_MaxBuildingSize, v.Player.PveRecords[1].Rate);
+            Assert.Equal(0, v.Player.PveMap);
+            // The map list has it as played.
+            GamePacketSend.instance.ReqPveClearList();
+            Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_MapClearList.ContainsKey(1)));
+        });
+            [Fact]
+        public void DefenceHistoryWindow_TheWarsOnTheVillageSinceTheLastLoginAreShownAtLogin() => Village.Alone(() =>
+        {
+            // While the player was away another account attacked the village: the server keeps it as that war's result does.
+            GameServer.StandInServer server = new GameServer.StandInServer { Log = s => { } };
+            server.World.FindOrCreate(PlatformManager.GetLoginID()).DefenceResults.Add(new GameProtocol.SNDefenseResultResponse.SNDefenceResult
+            {
+                nAttackerId = "Raider", nAttackerName = 3, nBuildingType = 0, nHonor = -7, nDurabilityAtack = 120, nTime = 80,
+            });
+            server.Start(0, 0);
+            ObraRoStart.Assets.Serve(server);
+            ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            // The login's defence results (DEFENSERESULT) open the window with one row a war.
+            DefenceHistoryWindow win = MyUIManager.instance.mDefenceHistoryWin;
+            ObraRoStart.Program.Frames(600, () => win.IsActivated());
+            Assert.True(win.IsActivated());
+            DefenceLogItem row = UnityEngine.GameObject.Find("DefenceLogItem_001").GetComponent<DefenceLogItem>();
+            Assert.Equal("Raider", row.m_LabelAttackerName.GetComponent<LabelSelector>().m_Label.GetComponent<UILabel>().text);
+            Assert.Equal("3", row.m_LabelAttackerLevel.GetComponent<UILabel>().text);
+            Assert.EndsWith("-" + MyUIManager.GetHundredNumberString(120), row.m_LabelLostGold.GetComponent<UILabel>().text);
+            Assert.Equal("-7", win.m_LabelDefenceHonorPoint.GetComponent<UILabel>().text);
+            Assert.Equal(1, MyUIManager.instance.m_iNumNewDefenceMsg);
+            Assert.Empty(server.World.Find(PlatformManager.GetLoginID()).DefenceResults);
+            server.Stop();
         });
     }
 }

@@ -559,5 +559,90 @@ namespace ObraRo.Tests
                 server.Stop();
             });
         }
+
+        [Fact]
+        public void WakingAHeroWithoutEnoughGemsSaysSo()
+        {
+            Village.Alone(() =>
+            {
+                // Two days of sleep cost 383 gems to end now; the player has 70 after the hero.
+                GameServer.StandInServer server = VillageWithSleepingHero(2 * 86400);
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                AIObject altar = Altar();
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(altar);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonHeroWakeUp);
+                Assert.True(Until(() => Object.FindObjectsOfType<OKSimpleWindow>().Any(w => w.gameObject.activeInHierarchy)));
+                OKSimpleWindow box = Object.FindObjectsOfType<OKSimpleWindow>().Last(w => w.gameObject.activeInHierarchy);
+                box.gameObject.SendMessage("OnOkBtnClick", box.gameObject);
+                // The client's own window: not enough gems, with the way to the gem shop; nothing is sent.
+                Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.m_NEnoughGotoShopWindow.activeInHierarchy)));
+                Assert.Equal((int)AIBuilding.AIBuildingStates.BHeroSleep, altar.GetCurrentStateToInt());
+                Assert.False(MyUIManager.instance.m_bNetLock);
+                Assert.Equal(70, player.Gem);
+                Assert.Equal(70, MyGameManager.instance.m_ActivePlayer.GetCash());
+                Assert.True(player.Items.Single().SleepSeconds > 86400);
+                server.Stop();
+            });
+        }
+
+        /// <summary>
+        /// A village whose altar's hero wears a buff stone from an earlier session (the server keeps it
+        /// on the hero); the hero window's entry shows it in its buff slot, whose menu the player
+        /// opens. Gives the slot.
+        /// </summary>
+        static BuffSkillItemIcon OpenBuffMenuOfAltarHero(GameServer.StandInServer server)
+        {
+            GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+            BuyHero();
+            EquipHero();
+            MyUIManager.instance.mHeroPopupWin.CloseWindow();
+            player.AddItem((int)global::ObjectGroupEnum.BUFFSKILL, (int)global::ObjectTypeEnum.BUFF_SKILL, 1).Hero = player.Items.First().Id;
+            Relogin();
+            MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
+            HeroIcon entry = Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null);
+            BuffSkillItemIcon slot = entry.m_HeroBuffObjs[0].GetComponent<BuffSkillItemIcon>();
+            Assert.Equal(global::ObjectTypeEnum.BUFF_SKILL, slot.m_DataItem.m_ObjectType);
+            slot.OnClickBtn();
+            Assert.True(MyUIManager.instance.mBuffPopupMenu.IsActivated());
+            return slot;
+        }
+
+        [Fact]
+        public void WithdrawBuffFromHero()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                BuffSkillItemIcon slot = OpenBuffMenuOfAltarHero(server);
+                GameServer.Item hero = player.Items[0], buff = player.Items[1];
+                ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+                MyUIManager.instance.mBuffPopupMenu.OnClickWithdraw();
+                // Back in the inventory under the server's new id, off the hero; the slot is empty again.
+                Assert.True(Until(() => !MyUIManager.instance.m_bNetLock && items.m_GachaItems.Any(i => i.m_ObjectType == global::ObjectTypeEnum.BUFF_SKILL)));
+                Assert.Empty(items.FindUsingGachaSkillItems((ulong)hero.Id, false));
+                Assert.Null(slot.m_DataItem);
+                Assert.Equal(0, buff.Hero);
+                Assert.Equal((ulong)buff.Id, items.m_GachaItems.Single(i => i.m_ObjectType == global::ObjectTypeEnum.BUFF_SKILL).m_UniqueID);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void UpgradingABuffAtItsTopLevelSaysSo()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                OpenBuffMenuOfAltarHero(server);
+                // The buff stone's one level (BuffSkillXmlDb) is its top: the menu's upgrade says so and opens nothing.
+                MyUIManager.instance.mBuffPopupMenu.OnClickUpgrade();
+                Assert.Contains(Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY"), Notices());
+                Assert.False(MyUIManager.instance.ItemMainWin.IsActivated());
+                Assert.Equal(1, server.World.Find(PlatformManager.GetLoginID()).Items[1].Level);
+                server.Stop();
+            });
+        }
     }
 }

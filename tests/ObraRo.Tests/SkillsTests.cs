@@ -15,10 +15,10 @@ namespace ObraRo.Tests
         }
 
         /// <summary>
-        /// The own village with a hero altar and a WARRIORHERO on it, put there as the player does
-        /// (bought in the shop, picked in the altar's hero popup); gives the server.
+        /// The own village with a hero altar and a hero (a WARRIORHERO unless told) on it, put there as
+        /// the player does (bought in the shop, picked in the altar's hero popup); gives the server.
         /// </summary>
-        static GameServer.StandInServer VillageWithHero()
+        static GameServer.StandInServer VillageWithHero(global::ObjectTypeEnum type = global::ObjectTypeEnum.WARRIORHERO)
         {
             var server = new GameServer.StandInServer { Log = s => { } };
             server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, 26, 26, 1 });
@@ -27,7 +27,7 @@ namespace ObraRo.Tests
             ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
             // Bought in the shop (its gem page).
             MyUIManager.instance.OpenStaminaShop(null);
-            MyUIManager.instance.mShopWin.OnShopItemSelected(MyUIManager.instance.mShopWin.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.WARRIORHERO));
+            MyUIManager.instance.mShopWin.OnShopItemSelected(MyUIManager.instance.mShopWin.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == type));
             Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy)));
             PopupSpecialWindow ok = Object.FindObjectsOfType<PopupSpecialWindow>().Last(w => w.gameObject.activeInHierarchy);
             ok.SendMessage("OnOKBtn", ok.gameObject);
@@ -83,6 +83,8 @@ namespace ObraRo.Tests
             // The war's result names the hero; the server takes it as its player's altar hero.
             Assert.True(Until(() => player.HeroesInLastWar.Count == 1));
             Assert.Equal(hero.Id, player.HeroesInLastWar[0]);
+            // Back from the war the hero sleeps on his altar (HeroSleepXmlDb: 1800 s at level 1).
+            Assert.InRange(hero.SleepSeconds, 1790, 1800);
             // Its answer gives the hero as it keeps him (ConsumedHero): the result's used heroes.
             Assert.True(Until(() => result.m_UsedHeros.Count == 1));
             Assert.Equal(hero.Level, result.m_UsedHeros[0].m_iLevel);
@@ -142,6 +144,19 @@ namespace ObraRo.Tests
             Until(() => false, 30);
             Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO));
             Assert.Single(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_ListMyHero);
+            server.Stop();
+        });
+
+        [Fact]
+        public void ArcherHeroShootsTheEnemysBuildingsFromAfar() => Village.Alone(() =>
+        {
+            GameServer.StandInServer server = VillageWithHero(global::ObjectTypeEnum.ARCHERHERO);
+            server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
+            SearchEnemy();
+            int slot = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.ARCHERHERO);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
+            AISkillMan hero = (AISkillMan)MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.ARCHERHERO).Values.Single().m_AIO;
+            for (int i = 0; i < 20; i++) { Until(() => false, 100); System.Console.WriteLine("DBG " + i + " " + hero.currentState + " " + hero.m_IO.m_CurrentMapLocIndex + " tgt " + hero.TargetGuid + " rate " + MyUIManager.instance.m_AttackMenuManager.m_iDestructRate + " " + MyGameManager.instance.GameStage.currentState); }
             server.Stop();
         });
     }

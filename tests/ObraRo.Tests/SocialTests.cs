@@ -248,6 +248,7 @@ namespace ObraRo.Tests
                 AIObject house = BuildGuildHouse(v);
                 SelectManager sm = MyUIManager.instance.m_SelectManager;
                 sm.RegisterSelected(house);
+                Assert.True(v.Until(() => sm.m_ButtonGuild.activeSelf, 60)); // its menu shows the guild button
                 sm.SendMessage("OnSelectButtonClick", sm.m_ButtonGuild);
                 Assert.True(v.Until(() => MyUIManager.instance.GuildMainWin.IsActivated(), 30));
             });
@@ -286,6 +287,7 @@ namespace ObraRo.Tests
                     other.Units[(int)global::ObjectTypeEnum.KNIGHT] = 1;
                     SelectManager sm = MyUIManager.instance.m_SelectManager;
                     sm.RegisterSelected(house);
+                        Assert.True(v.Until(() => sm.m_ButtonRequestTroops.activeSelf, 60)); // the master's house asks for troops
                     sm.SendMessage("OnSelectButtonClick", sm.m_ButtonRequestTroops);
                     GameProtocol.SNChatMessageServerSend call = mate.Receive<GameProtocol.SNChatMessageServerSend>(811);
                     Assert.Equal((int)AIBuilding.AIBuildingStates.BRequestTroops, house.GetCurrentStateToInt()); // waits for its troops
@@ -334,6 +336,35 @@ namespace ObraRo.Tests
                 Assert.Equal("2", panel.m_LeagueChallengeLblGO.GetComponent<UILabel>().text);
                 int[] rows = Object.FindObjectsOfType<GuildLeagueListItem>().Where(i => i.gameObject.activeInHierarchy).Select(i => i.GuildId).ToArray();
                 Assert.Equal(new[] { lions.Id, v.Player.GuildId }, rows);
+            });
+        }
+
+        [Fact]
+        public void GuildSearchAndJoin()
+        {
+            Village.Run(v =>
+            {
+                // Another player's open guild; the player, with a guild house, finds it by name in
+                // the guild window's search tab, opens its info window and joins it.
+                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+                GameServer.Guild lions = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions" });
+                lions.Members[rival.DbKey] = 4;
+                rival.GuildId = lions.Id;
+                BuildGuildHouse(v);
+                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
+                win.OpenWindow(null);
+                win.gameObject.SendMessage("OnClickSearchGuildTab");
+                win.m_SearchInputGO.GetComponent<UIInput>().value = "lio";
+                win.gameObject.SendMessage("OnClickSearchGuild");
+                GuildListItem row = null;
+                Assert.True(v.Until(() => (row = Object.FindObjectsOfType<GuildListItem>().FirstOrDefault(i => i.gameObject.activeInHierarchy && i.GuildId == lions.Id)) != null));
+                win.OnClickGuildItem(row.gameObject);
+                GuildInfoWindow info = MyUIManager.instance.GuildInfoWin;
+                Assert.True(v.Until(() => MyGuildManager.Instance.GetLastSelGuildInfo() != null && MyGuildManager.Instance.GetLastSelGuildInfo().m_id == lions.Id));
+                info.m_GuildInfoGO.SendMessage("OnClickJoinBtn");
+                Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId == lions.Id));
+                Assert.Equal(lions.Id, v.Player.GuildId);
+                Assert.Equal(1, lions.Members[v.Player.DbKey]);
             });
         }
 

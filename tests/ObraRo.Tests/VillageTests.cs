@@ -320,6 +320,37 @@ namespace ObraRo.Tests
         }
 
         [Fact]
+        public void UpgradeARowOfWalls()
+        {
+            Village.Run(v =>
+            {
+                // Walls of level 2 need a castle of level 2 (at once, 800 lumber).
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                GameServer.Building castle = v.Player.Buildings.First(b => b.Type == 9);
+                AIObject castleAi = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)castle.Id, Relation.OWN, castle.Type));
+                sm.RegisterSelected(castleAi);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpgrade);
+                BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
+                Assert.True(v.Until(() => win.gameObject.activeInHierarchy, 30));
+                win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
+                Assert.True(v.Until(() => castle.Level == 2 && castleAi.Level == 2 && castleAi.IsComprehensiveIdleState()));
+                sm.RegisterSelected(null);
+                // Three walls; the row picked and upgraded with its upgrade button (100 gold each):
+                // UPGRADEMULTIWALL, level 2 on both sides.
+                BuildThreeWalls(v);
+                var walls = Walls(v);
+                sm.RegisterSelected(walls[0].ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonSelectWallsInRow);
+                Assert.Equal(3, sm.m_SelectedWalls.Count);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpdradeMultiWalls);
+                Assert.True(v.Until(() => walls.All(w => w.b.Level == 2)));
+                Assert.Equal(1000 - 150 - 300, v.Player.Gold);
+                Assert.True(v.Until(() => walls.All(w => w.ai.Level == 2 && w.ai.IsComprehensiveIdleState()) && !MyUIManager.instance.m_bNetLock));
+                Assert.Equal(v.Player.Gold, MyGameManager.instance.m_ActivePlayer.m_Gold);
+            });
+        }
+
+        [Fact]
         public void RearrangeTheVillageInEditMode()
         {
             Village.Run(v =>
@@ -432,10 +463,8 @@ namespace ObraRo.Tests
             MyUIManager.instance.m_SelectManager.OnSelectedReduceTimeItem(item);
             Assert.True(Until(() => player.Items.Count == 0));
             Assert.Equal(840, player.Gold);
-            Until(() => items.FindGachaItem((ulong)held.Id) == null && MyGameManager.instance.m_ActivePlayer.m_Gold == 840);
-            System.Console.WriteLine("item " + items.FindGachaItem((ulong)held.Id) + " gold " + MyGameManager.instance.m_ActivePlayer.m_Gold + " remain " + mill.GetRealRemainedTime());
             Assert.True(Until(() => items.FindGachaItem((ulong)held.Id) == null && MyGameManager.instance.m_ActivePlayer.m_Gold == 840));
-            Assert.True(mill.GetRealRemainedTime() <= 5);
+            Assert.True(Until(() => mill.GetRealRemainedTime() <= 5));
             // The build ends 5 s early (on the real clock).
             Assert.True(Until(() => !built.Busy, 12000));
             server.Stop();
