@@ -37,12 +37,14 @@ namespace ObraRoStart
                 if (f.FieldType == typeof(GameObject) && f.GetValue(ui.m_SelectManager) == null)
                     f.SetValue(ui.m_SelectManager, Placeholder(f.FieldType, "SelectManager." + f.Name, ui.m_SelectManager.transform));
             // The edit mode's tray (the select menu's m_ArrangeHudObj): its buttons are copies of a
-            // template carrying an ArrangeItemBtn, laid out by a grid in a scroll view.
+            // template carrying an ArrangeItemBtn (its picture a sprite), laid out by a grid in a scroll view.
             if (ui.m_SelectManager.m_ArrangeHudObj.GetComponent<ArrangeHud>() == null)
             {
                 ArrangeHud tray = ui.m_SelectManager.m_ArrangeHudObj.AddComponent<ArrangeHud>();
                 Wire(tray);
-                Wire(tray.m_ArrangItemButtonTemplate.AddComponent<ArrangeItemBtn>());
+                ArrangeItemBtn button = tray.m_ArrangItemButtonTemplate.AddComponent<ArrangeItemBtn>();
+                Wire(button);
+                button.m_SpriteItem.AddComponent<UISprite>();
                 tray.m_ArrangItemButtonTemplate.AddComponent<UIGrid>();
                 Wire(tray.m_ArrangeItemDragPanel.AddComponent<UIScrollView>());
                 ui.m_SelectManager.m_ArrangeHudObj.SetActive(false);

@@ -25,7 +25,8 @@ public partial class AIState {
 	// with (null when the state is of another kind).
 	public object cyv { get { return currentState; } }
 	public object m_state { get { return currentState; } }
-	public BUILD_AISTATE? Value { get { return currentState as BUILD_AISTATE?; } }
+	// A building's state as BUILD_AISTATE names it (HeroTabWindowBase.IsInSleep): the same values.
+	public BUILD_AISTATE? Value { get { return currentState is AIBuilding.AIBuildingStates ? (BUILD_AISTATE)(AIBuilding.AIBuildingStates)currentState : (BUILD_AISTATE?)null; } }
 	public AIObjectStateEnum? currentStateType { get { return currentState as AIObjectStateEnum?; } }
 	public AIStateEnum? csStateEnum { get { return currentState as AIStateEnum?; } }
 }

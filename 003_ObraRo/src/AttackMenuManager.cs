@@ -15,6 +15,8 @@ public class AttackMenuManager : MonoBehaviour
 	public float m_fDeployInterval = 0.1f;        // a held tap deploys one unit per interval
 	public float m_fCheckDamageInterval = 1.0f;
 	public PeldeRixTimer m_WarTimer;              // the HUD's clock: the preview's wait, then the war's time
+	public GameObject m_UnitButtonTemplate;       // a deck button (AttackUnitButton), copied once per unit kind
+	[NonSerialized] public List<AttackUnitButton> m_UnitButtons = new List<AttackUnitButton>();
 
 	[NonSerialized] public GameObject m_ActiveObject = null;   // prefab of the selected unit
 	[NonSerialized] public bool m_bFriendAttack = false;
@@ -80,6 +82,7 @@ public class AttackMenuManager : MonoBehaviour
 		m_DiedHeroIds.Clear();
 		m_iTapDeployed = 0;
 		m_WarTimer.Init(gameObject, "OnEndWait");
+		SetUnitButtons();
 
 		// The first unit with something left to deploy is selected.
 		m_SelectedUnit = null;
@@ -145,6 +148,42 @@ public class AttackMenuManager : MonoBehaviour
 	{
 		m_SelectedUnit = unit;
 		m_ActiveObject = unit == null ? null : IsoMapManager.m_ObjectLayer.GetObjectSet().GetPrefab(unit.m_ObjType);
+		foreach (AttackUnitButton button in m_UnitButtons)
+			button.SetSelected(button.m_UnitInfos.Contains(unit));
+	}
+
+	/// <summary>
+	/// The deck's buttons: one per unit kind and level, holding its entries (the button shows their
+	/// count); a click selects the kind (OnClickUnitButton).
+	/// </summary>
+	void SetUnitButtons()
+	{
+		foreach (AttackUnitButton old in m_UnitButtons)
+			Destroy(old.gameObject);
+		m_UnitButtons.Clear();
+		foreach (UsedUnitInfo unit in Deck)
+		{
+			if (unit.m_ObjType == ObjectTypeEnum.NONE)
+				continue;
+			AttackUnitButton button = m_UnitButtons.Find(b => b.m_UnitInfos[0].m_ObjType == unit.m_ObjType && b.m_UnitInfos[0].m_UnitLevel == unit.m_UnitLevel);
+			if (button == null)
+			{
+				GameObject copy = (GameObject)Instantiate(m_UnitButtonTemplate);
+				copy.transform.parent = m_UnitButtonTemplate.transform.parent;
+				NGUITools.SetActive(copy, true);
+				button = copy.GetComponent<AttackUnitButton>();
+				button.Reset();
+				m_UnitButtons.Add(button);
+			}
+			button.AddUnitButton(unit);
+		}
+	}
+
+	void OnClickUnitButton(GameObject go)
+	{
+		UsedUnitInfo unit = go.GetComponent<AttackUnitButton>().GetValidUnitInfo();
+		if (unit != null)
+			SelectUnit(unit);
 	}
 
 	/// <summary>
@@ -260,6 +299,9 @@ public class AttackMenuManager : MonoBehaviour
 			return false;
 
 		unit.m_CurUnitCount--;
+		foreach (AttackUnitButton button in m_UnitButtons)
+			if (button.m_UnitInfos.Contains(unit))
+				button.UpdateTotalUnitNum();
 		// The defenders' target lists take in the new unit's kind.
 		m_Zone.RefreshZone();
 		AIObject aio = io.m_AIO;

@@ -1,4 +1,5 @@
 public enum BUILD_AISTATE
 {
-	HEROALTAR_SLEEP,
+	// A hero altar whose hero sleeps (AIHeroAltar.AIHeroAltarStates.ETIMEWORK).
+	HEROALTAR_SLEEP = AIBuilding.AIBuildingStates.BHeroSleep,
 }

@@ -341,7 +341,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             // the first updates the player's guild fields.
             if (guildInfo.GuildID == MyGameManager.instance.m_ActivePlayer.m_GuildID)
             {
-                MyGuildManager.Instance.OnUpdateMyGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, 0, 0, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
+                MyGuildManager.Instance.OnUpdateMyGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, 0, guildInfo.GuildLevel, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
                 // Looks the player up in the list just rebuilt to get their current position and
                 // online state.
                 GuildMemberInfo guildMember = MyGuildManager.Instance.GetGuildMember(guildInfo.GuildID, MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey);
@@ -360,7 +360,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             }
             else
             {
-                MyGuildManager.Instance.OnUpdateLastSelGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, 0, 0, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
+                MyGuildManager.Instance.OnUpdateLastSelGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, 0, guildInfo.GuildLevel, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
             }
             MyGuildManager.Instance.OnUpdateGuildInfo(sNGuildMemberListResponse.GuildInfo.GuildID);
         }

@@ -65,8 +65,9 @@ public enum Relation
 	DATA = RELATION_1 + 2,
 	FAREAST,
 	AttackCampItem,
-	defender,
-	MAX,
+	// The own village as a guild mate's troops reach its guild house (Handle_SNGuildReceiveTroopServerSend).
+	defender = ME,
+	MAX = AttackCampItem + 2,
 }
 
 public static class RelationExtensions

@@ -235,17 +235,16 @@ public abstract class Zone
 		AddExperience(aio, expEnum);
 		return GetBF(aio.m_Relation).RemoveObject(aio);
 	}
-	// Collectable objects (resource producers) by id, so their collect entry follows an id change.
-	Dictionary<ulong, AIObject> m_Collectors = new Dictionary<ulong, AIObject>();
+	// An object whose id changes (a new building re-keyed by the build reply) leaves its owner's
+	// lists under the old id and is registered again under the new one.
 	public void RegisterCollectorIfCollectable(AIObject aio, Relation relation)
 	{
-		if (aio is RscMine && aio.m_Relation == relation)
-			m_Collectors[aio.m_IO.m_UniqueId] = aio;
+		if (aio.m_Relation == relation)
+			GetBF(relation).AddObject(aio);
 	}
 	public bool RemoveFromRegisterCollector(AIObject aio)
 	{
-		m_Collectors.Remove(aio.m_IO.m_UniqueId);
-		return !m_Collectors.ContainsKey(aio.m_IO.m_UniqueId);
+		return GetBF(aio.m_Relation).RemoveObject(aio);
 	}
 	public ZoneState m_zoneState { get { return m_ZoneState; } set { m_ZoneState = value; } }
 

@@ -232,6 +232,7 @@ namespace GameServer
                     reply.battleInfo.Add(new SNBattleListResponse.battleInfoRecord
                     {
                         index = b.Id, dateCreated = b.Time, userID = (int)other.DbKey, goldLooted = b.Gold, wanLooted = b.Wood,
+                        dueTime = (int)System.Math.Ceiling(b.Replay.time), // (replay helper) the recording's length: the replay HUD counts it down
                         honorPoint = b.Victory ? b.Trophies : 0, userLevel = other.Level, playerName = other.Nick, worldID = other.ZoneNo,
                     });
                 }

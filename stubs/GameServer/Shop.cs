@@ -94,6 +94,7 @@ namespace GameServer
             s_Table[(int)PROTODEF.GRADEUPGACHAITEM_REQ] = GradeUpItem;
             s_Table[(int)PROTODEF.IMMEDIATELYHEROSLEEP_REQ] = WakeHeroNow;
             s_Table[(int)PROTODEF.ENDHEROSLEEP_REQ] = EndHeroSleep;
+            s_Table[(int)PROTODEF.IMMEDIATELYALLHEROSLEEP_REQ] = WakeAllHeroesNow;
             s_Table[(int)PROTODEF.HEROBUFFWITHDRAW_REQ] = WithdrawBuff;
             s_ReplyIds[(int)PROTODEF.HEROBUFFWITHDRAW_REQ] = 541; // SNHeroBuffSkillEquipResponse
             // Replaces the answer of Handlers.cs, which took no gems in: a paid receipt's gems.
@@ -464,6 +465,37 @@ namespace GameServer
             if (!Pay(p, req.UseGem, 0, 0)) { reply.ret = (int)RET.ERR_Packet_NotEnough_Rsc; return reply; }
             hero.SleepEnd = DateTime.MinValue;
             reply.ret = (int)RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>
+        /// Wakes the heroes of several altars now (SelectManager's wake-all: migid the altars, UseGem
+        /// the gems the client took off, the sum of each one's time left). The answer names each
+        /// altar by its id (the client finds it by MakeIsoObjID(id, NORMAL_BUILDING, CAMP), the
+        /// own side's guid) and the gems the client still has to add, none.
+        /// </summary>
+        private static object WakeAllHeroesNow(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            IMMEDIATELYALLHEROSLEEP_cs_REQ req = conn.Read<IMMEDIATELYALLHEROSLEEP_cs_REQ>(packet);
+            SNSNImmediatelyAllHeroSleepResponse reply = new SNSNImmediatelyAllHeroSleepResponse { Result = RET.FAILED };
+            List<Item> heroes = new List<Item>();
+            int price = 0;
+            foreach (int id in req.migid)
+            {
+                Building b = p.Buildings.Find(x => x.Id == ObjectId(id));
+                Item hero = b == null ? null : AltarHero(p, b.Id, b.Type);
+                if (hero == null || hero.SleepSeconds == 0 || heroes.Contains(hero)) return reply;
+                heroes.Add(hero);
+                price += GemForTime(Math.Max(0, hero.SleepSeconds - 2));
+            }
+            if (heroes.Count == 0 || req.UseGem < price) return reply;
+            if (!Pay(p, req.UseGem, 0, 0)) { reply.Result = RET.ERR_Packet_NotEnough_Rsc; return reply; }
+            foreach (Item hero in heroes)
+            {
+                hero.SleepEnd = DateTime.MinValue;
+                reply.IsoID.Add(hero.Building);
+            }
+            reply.Result = RET.RET_SUCCESS;
             return reply;
         }
 

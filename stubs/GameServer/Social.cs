@@ -353,7 +353,8 @@ namespace GameServer
                 return reply;
             }
             Player leader = server.World.FindByKey(g.Leader());
-            reply.GuildInfo = new GuildInfo { GuildID = g.Id, GuildName = g.Name, JoinMethod = g.JoinMethod, JoinCond = g.JoinCondition, CurrMembers = g.Id, MaxMembers = Guild.MaxMembers, LeaderName = leader != null ? leader.Nick : "" };
+            // The mark goes in GuildLevel, where the client's create panel puts it.
+            reply.GuildInfo = new GuildInfo { GuildID = g.Id, GuildName = g.Name, JoinMethod = g.JoinMethod, JoinCond = g.JoinCondition, CurrMembers = g.Id, MaxMembers = Guild.MaxMembers, LeaderName = leader != null ? leader.Nick : "", GuildLevel = g.Mark };
             lock (g)
                 foreach (KeyValuePair<ulong, int> m in g.Members)
                 {
@@ -459,6 +460,11 @@ namespace GameServer
             g.JoinCondition = req.ConditionType;
             g.ConditionValue = req.ConditionValue;
             g.Mark = req.IconType;
+            // Read by the client as (its guild id (GameClient.daw) and the mark, join method, condition, condition value).
+            reply.__n67586e98fad27da0b9968bc0 = g.Id;
+            reply.__n084fed08b978af4d7d196a74 = g.JoinMethod;
+            reply.__ne52d9c508c502347344d8c07 = g.JoinCondition;
+            reply.__ne77b9a9ae9e30b0dbdb6f510 = g.ConditionValue;
             reply.__ndbc1b4c900ffe48d575b5da5 = RET.RET_SUCCESS;
             return reply;
         }
@@ -491,15 +497,18 @@ namespace GameServer
             int stationed;
             caller.GuildTroops.TryGetValue(req.EnumType, out stationed);
             caller.GuildTroops[req.EnumType] = stationed + 1;
-            // The caller's client keeps the unit in its guild house (SNSetUnitServerSend, 818: the item
-            // of a kind stacks; read as (item, group, type, level, count, house)).
+            // The caller's client gets the unit in its guild house (SNGuildReceiveTroopServerSend, 817;
+            // the item of a kind stacks; read as (item, group, type, level, count, .., house type, .., house)).
             Building house = caller.Buildings.Find(b => b.Type == 37); // GUILDHOUSE
             if (house != null)
-            {
-                SNSetUnitServerSend unit = new SNSetUnitServerSend();
-                unit.item.Add(new SNSetUnitServerSend.SetItem { object_uid = house.Id, object_server_id = house.Type, gacha_item_uid = house.Id * 100000 + req.EnumType, unit_vehicle_type = 2, object_type = req.EnumType, speed = p.UnitLevel(req.EnumType), specific_type = 1 }); // MOVEUNIT
-                GameWorld.Push(caller, 818, unit);
-            }
+                GameWorld.Push(caller, 817, new SNGuildReceiveTroopServerSend
+                {
+                    __ndbc1b4c900ffe48d575b5da5 = new __nee9040f65c341855e070ff43
+                    {
+                        __ndbc1b4c900ffe48d575b5da5 = house.Id * 100000 + req.EnumType, __ne77b9a9ae9e30b0dbdb6f510 = 2, __n084fed08b978af4d7d196a74 = req.EnumType, // MOVEUNIT
+                        __ne52d9c508c502347344d8c07 = p.UnitLevel(req.EnumType), __n67586e98fad27da0b9968bc0 = 1, __n2b4c342f5433ebe591a1da77 = house.Type, __nbeead77994cf573341ec17b5 = house.Id,
+                    },
+                });
             SNGuildSendTroopServerSend news = new SNGuildSendTroopServerSend { __ndbc1b4c900ffe48d575b5da5 = call.MsgId, __ne77b9a9ae9e30b0dbdb6f510 = 1, nSender = p.DbKey }; // ChatRoomTypeEnum.GUILD
             foreach (Player to in server.World.Players())
                 if (to.GuildId == call.GuildId) GameWorld.Push(to, 812, news);

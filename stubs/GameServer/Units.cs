@@ -38,6 +38,9 @@ namespace GameServer
             Handler load = s_Table[(int)PROTODEF.LOADPLAYER_REQ];
             s_Table[(int)PROTODEF.LOADPLAYER_REQ] = (server, conn, p, packet) =>
             {
+                // An upgrade whose time ran out while the client was away is over (its academy comes back idle).
+                if (p.UpgradingUnit != 0 && DateTime.UtcNow >= p.UnitUpgradeEnd)
+                    p.FinishUnitUpgrade();
                 SNPlayer reply = (SNPlayer)load(server, conn, p, packet);
                 AddCastleUnitItems(p, reply.info);
                 return reply;
@@ -98,10 +101,7 @@ namespace GameServer
                 reply.eRes = RET.FAILED;
                 return reply;
             }
-            int type = p.UpgradingUnit;
-            p.UnitLevels[type] = p.UnitLevel(type) + 1;
-            p.UpgradingUnit = 0;
-            reply.item_id = Player.CastleItemId(type);
+            reply.item_id = Player.CastleItemId(p.FinishUnitUpgrade());
             reply.isFinish = true;
             reply.eRes = RET.RET_SUCCESS;
             return reply;
@@ -119,5 +119,14 @@ namespace GameServer
         public static int CastleItemId(int type) { return 1000 + type; }
 
         public static int UnitOfCastleItem(int itemId) { return itemId - 1000; }
+
+        /// <summary>The kind the academy upgrades goes one level up; gives the kind.</summary>
+        public int FinishUnitUpgrade()
+        {
+            int type = UpgradingUnit;
+            UnitLevels[type] = UnitLevel(type) + 1;
+            UpgradingUnit = 0;
+            return type;
+        }
     }
 }

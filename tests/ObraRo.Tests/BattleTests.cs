@@ -221,6 +221,31 @@ namespace ObraRo.Tests
             Assert.Equal(1, result.m_MyRankIndex);
         });
         [Fact]
+        public void Attack_TheHudsDeckButtonsShowTheUnitsLeftAndSelectAKind() => Village.Run(v =>
+        {
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 2);
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.ARROWMAN, 1);
+            Settled(v);
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            AttackMenuManager menu = MyUIManager.instance.m_AttackMenuManager;
+            AttackUnitButton knights = menu.m_UnitButtons.Find(b => b.m_UnitInfos[0].m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            AttackUnitButton archers = menu.m_UnitButtons.Find(b => b.m_UnitInfos[0].m_ObjType == global::ObjectTypeEnum.ARROWMAN);
+            System.Func<AttackUnitButton, string> count = b => b.m_GachaItemIcon.GetComponent<ItemIcon>().m_LabelStackGO.GetComponent<UILabel>().text;
+            Assert.Equal("1", count(archers));
+            // A click on a button selects its kind (the HUD deploys it at the next tap).
+            archers.gameObject.SendMessage("OnClick");
+            Assert.True(archers.m_SpreteSelectedMark.activeSelf);
+            Assert.False(knights.m_SpreteSelectedMark.activeSelf);
+            knights.gameObject.SendMessage("OnClick");
+            Assert.True(knights.m_SpreteSelectedMark.activeSelf);
+            // A knight put down: its button counts one less.
+            int left = int.Parse(count(knights));
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            menu.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            Assert.Equal((left - 1).ToString(), count(knights));
+        });
+        [Fact]
         public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>
         {
             // The knights take the village down, its arrow tower too, and the war ends by itself.

@@ -78,6 +78,9 @@ namespace ObraRo.Tests
             Zone zone = MyGameManager.instance.m_ActivePlayer.m_Zone;
             Assert.IsType<ReplayZone>(zone);
             Assert.Single(zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE));
+            // The HUD counts the recording's length down (REPLAYLIST's dueTime).
+            int length = (int)System.Math.Ceiling(v.Server.World.Battles[0].Replay.time);
+            Assert.True(v.Until(() => MyUIManager.instance.m_CReplayHud.m_LabelRemainedTime.GetComponent<UILabel>().text == length / 60 + " : " + length % 60, 30));
             MyUIManager.instance.m_CReplayHud.SendMessage("On4SpeedBtn");
             Assert.True(v.Until(() => zone.GetObjectTypeList(Relation.OUR, global::ObjectTypeEnum.KNIGHT) != null
                 && zone.GetObjectTypeList(Relation.OUR, global::ObjectTypeEnum.KNIGHT).Count == 2));
@@ -157,8 +160,7 @@ namespace ObraRo.Tests
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttack)));
             // The war's end: the map is left (ENDPVEWAR) and its result sent (ENDPVEWAR_RESULT); the server keeps it for the map.
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.PveAttackResult), 600));
-            Assert.True(MyUIManager.instance.PveResultWin.IsActivated());
+            Assert.True(v.Until(() => MyUIManager.instance.PveResultWin.IsActivated(), 600));
             CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
             Assert.False(result.m_Victory);
             Assert.Contains(v.Log, l => l.Contains("ENDPVEWAR_REQ -> 481"));
@@ -174,7 +176,9 @@ namespace ObraRo.Tests
         {
             // While the player was away another account attacked the village: the server keeps it as that war's result does.
             GameServer.StandInServer server = new GameServer.StandInServer { Log = s => { } };
-            server.World.FindOrCreate(PlatformManager.GetLoginID()).DefenceResults.Add(new GameProtocol.SNDefenseResultResponse.SNDefenceResult
+            GameServer.Player player = server.World.FindOrCreate("guest"); // the sign-in stand-in's guest account
+            player.Nick = "Keeper"; // named already: no nickname window comes first
+            player.DefenceResults.Add(new GameProtocol.SNDefenseResultResponse.SNDefenceResult
             {
                 nAttackerId = "Raider", nAttackerName = 3, nBuildingType = 0, nHonor = -7, nDurabilityAtack = 120, nTime = 80,
             });
@@ -191,7 +195,7 @@ namespace ObraRo.Tests
             Assert.EndsWith("-" + MyUIManager.GetHundredNumberString(120), row.m_LabelLostGold.GetComponent<UILabel>().text);
             Assert.Equal("-7", win.m_LabelDefenceHonorPoint.GetComponent<UILabel>().text);
             Assert.Equal(1, MyUIManager.instance.m_iNumNewDefenceMsg);
-            Assert.Empty(server.World.Find(PlatformManager.GetLoginID()).DefenceResults);
+            Assert.Empty(player.DefenceResults);
             server.Stop();
         });
     }

@@ -644,5 +644,67 @@ namespace ObraRo.Tests
                 server.Stop();
             });
         }
+
+        [Fact]
+        public void WakeAllSleepingHeroesWithGems()
+        {
+            Village.Alone(() =>
+            {
+                // Two altars, each with a hero back from a war asleep (the server keeps them so).
+                var server = new GameServer.StandInServer { Log = s => { } };
+                server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, 26, 26, 1 });
+                server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, 30, 22, 1 });
+                server.World.StartItems.Add(new[] { (int)global::ObjectGroupEnum.HERO, (int)global::ObjectTypeEnum.WARRIORHERO, 1 });
+                server.World.StartItems.Add(new[] { (int)global::ObjectGroupEnum.HERO, (int)global::ObjectTypeEnum.WARRIORHERO, 1 });
+                server.Start(0, 0);
+                ObraRoStart.Assets.Serve(server);
+                ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                GameServer.Building[] altars = player.Buildings.Where(b => b.Type == (int)global::ObjectTypeEnum.HEROALTAR).ToArray();
+                for (int n = 0; n < 2; n++)
+                {
+                    player.Items[n].Building = altars[n].Id;
+                    player.Items[n].SleepEnd = System.DateTime.UtcNow.AddSeconds(600 * (n + 1));
+                }
+                Relogin();
+                AIObject[] asleep = Object.FindObjectsOfType<AIObject>().Where(a => a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.HEROALTAR).ToArray();
+                Assert.Equal(2, asleep.Count(a => a.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BHeroSleep));
+                // The player picks one altar and wakes all heroes, paying for each one's time left.
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(asleep[0]);
+                int gems = player.Gem, price = asleep.Sum(a => MyUIManager.instance.CalcNeedGemForTime(a.GetRealRemainedTime()));
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonWakeUpAllHero);
+                Assert.True(Until(() => Object.FindObjectsOfType<OKSimpleWindow>().Any(w => w.gameObject.activeInHierarchy)));
+                OKSimpleWindow box = Object.FindObjectsOfType<OKSimpleWindow>().Last(w => w.gameObject.activeInHierarchy);
+                box.gameObject.SendMessage("OnOkBtnClick", box.gameObject);
+                Assert.True(Until(() => asleep.All(a => a.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle) && !MyUIManager.instance.m_bNetLock));
+                Assert.All(player.Items, i => Assert.Equal(0, i.SleepSeconds));
+                Assert.All(asleep, a => Assert.NotEqual((int)AIMan.AIManStates.Sleep, HeroUnit(a).GetCurrentStateToInt()));
+                Assert.Equal(gems - price, player.Gem);
+                Assert.Equal(player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void WithdrawingASleepingHeroAsksToWakeItFirst()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithSleepingHero(600);
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                // The sleeping hero's popup from the hero window: its withdraw asks to wake it first.
+                MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
+                Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null).OnClickBtn();
+                MyUIManager.instance.mHeroPopupWin.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickWithdrawBtn();
+                OKSimpleWindow box = Object.FindObjectsOfType<OKSimpleWindow>().Last(w => w.gameObject.activeInHierarchy);
+                Assert.Equal(Localization.instance.Get("WakeUpHeroToUseHero"), box.m_LabelMsgObj.GetComponent<UILabel>().text);
+                Until(() => false);
+                Assert.False(MyUIManager.instance.m_bNetLock);
+                Assert.Equal(Altar().m_IO.m_UniqueId, MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO).m_ParentAIO);
+                Assert.NotEqual(0, player.Items.Single().Building);
+                server.Stop();
+            });
+        }
     }
 }

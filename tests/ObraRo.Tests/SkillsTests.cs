@@ -148,7 +148,7 @@ namespace ObraRo.Tests
         });
 
         [Fact]
-        public void ArcherHeroShootsTheEnemysBuildingsFromAfar() => Village.Alone(() =>
+        public void ArcherHeroShootsTheEnemysBuildingsDown() => Village.Alone(() =>
         {
             GameServer.StandInServer server = VillageWithHero(global::ObjectTypeEnum.ARCHERHERO);
             server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
@@ -156,7 +156,12 @@ namespace ObraRo.Tests
             int slot = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.ARCHERHERO);
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
             AISkillMan hero = (AISkillMan)MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.ARCHERHERO).Values.Single().m_AIO;
-            for (int i = 0; i < 20; i++) { Until(() => false, 100); System.Console.WriteLine("DBG " + i + " " + hero.currentState + " " + hero.m_IO.m_CurrentMapLocIndex + " tgt " + hero.TargetGuid + " rate " + MyUIManager.instance.m_AttackMenuManager.m_iDestructRate + " " + MyGameManager.instance.GameStage.currentState); }
+            // A ranged hero: his long attack (AISkillMan.LongAttack, ATTACKRANGE TYPE2) shoots arrows
+            // at the buildings until the village is down.
+            Assert.True(Until(() => AIMan.AIManStates.LongAttack.Equals(hero.currentState), 900));
+            Assert.True(Until(() => Object.FindObjectsOfType<MyProjectile>().Any()));
+            Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 3000));
+            Assert.True(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_Victory);
             server.Stop();
         });
     }

@@ -299,6 +299,7 @@ namespace ObraRo.Tests
                     Assert.Equal(GameProtocol.RET.RET_SUCCESS, mate.Receive<GameProtocol.SNGuildUnitSendTroopResponse>(905).Result);
                     Assert.True(v.Until(() => data.m_iCurTroops == 1));
                     Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PlayerDataManager.GetEquipedObject(house.m_IO.m_UniqueId).Sum(i => i.m_UsingSlot) == 1)); // the guild house holds it
+                    Assert.Contains(Localization.instance.Get("ReceiveTroops"), Notices());
                     Assert.Equal(1, v.Player.GuildTroops[(int)global::ObjectTypeEnum.KNIGHT]);
                     Assert.Equal(0, other.Units[(int)global::ObjectTypeEnum.KNIGHT]);
                     // A mate with no knight left sends none.
@@ -344,13 +345,13 @@ namespace ObraRo.Tests
         {
             Village.Run(v =>
             {
-                // Another player's open guild; the player, with a guild house, finds it by name in
-                // the guild window's search tab, opens its info window and joins it.
+                // Another player's open guild: the player finds it by name in the guild window's
+                // search tab and opens its info window. Its join button first wants a guild house
+                // (the client's notice, nothing sent); with one built from the shop it joins.
                 GameServer.Player rival = v.Server.World.FindOrCreate("rival");
-                GameServer.Guild lions = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions" });
+                GameServer.Guild lions = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions", JoinCondition = (int)GuildJoinConditionEnum.NONE });
                 lions.Members[rival.DbKey] = 4;
                 rival.GuildId = lions.Id;
-                BuildGuildHouse(v);
                 GuildMainWindow win = MyUIManager.instance.GuildMainWin;
                 win.OpenWindow(null);
                 win.gameObject.SendMessage("OnClickSearchGuildTab");
@@ -358,13 +359,43 @@ namespace ObraRo.Tests
                 win.gameObject.SendMessage("OnClickSearchGuild");
                 GuildListItem row = null;
                 Assert.True(v.Until(() => (row = Object.FindObjectsOfType<GuildListItem>().FirstOrDefault(i => i.gameObject.activeInHierarchy && i.GuildId == lions.Id)) != null));
+                GuildInfoPanel info = MyUIManager.instance.GuildInfoWin.m_GuildInfoGO.GetComponent<GuildInfoPanel>();
                 win.OnClickGuildItem(row.gameObject);
-                GuildInfoWindow info = MyUIManager.instance.GuildInfoWin;
-                Assert.True(v.Until(() => MyGuildManager.Instance.GetLastSelGuildInfo() != null && MyGuildManager.Instance.GetLastSelGuildInfo().m_id == lions.Id));
-                info.m_GuildInfoGO.SendMessage("OnClickJoinBtn");
+                Assert.True(v.Until(() => info.m_curGuildId == lions.Id)); // the info window shows the guild
+                info.gameObject.SendMessage("OnClickJoinBtn");
+                Assert.Contains(Localization.instance.Get("ERR_Need_GuildHouse"), Notices());
+                v.Until(() => false, 30);
+                Assert.DoesNotContain(v.Log, l => l.Contains("GUILD_JOIN_REQ"));
+                BuildGuildHouse(v);
+                win.OnClickGuildItem(row.gameObject);
+                Assert.True(v.Until(() => info.m_curGuildId == lions.Id));
+                info.gameObject.SendMessage("OnClickJoinBtn");
                 Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId == lions.Id));
                 Assert.Equal(lions.Id, v.Player.GuildId);
                 Assert.Equal(1, lions.Members[v.Player.DbKey]);
+            });
+        }
+
+        [Fact]
+        public void GuildMasterInvitesFromTheRanking()
+        {
+            Village.Run(v =>
+            {
+                // The player's guild invites another player picked in the player ranking: the
+                // invited player gets the guild's invitation in the mailbox.
+                CreateGuild(v).CloseWindow(null);
+                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+                rival.Trophy = 50;
+                MyUIManager.instance.OpenRankMainWindow();
+                RankMainWindow win = MyUIManager.instance.RankMainWin;
+                win.gameObject.SendMessage("OnClickPlayerRankTab");
+                PlayerRankListItem row = null;
+                Assert.True(v.Until(() => (row = Object.FindObjectsOfType<PlayerRankListItem>().FirstOrDefault(r => r.gameObject.activeInHierarchy && r.PlayerId == rival.DbKey)) != null));
+                win.gameObject.SendMessage("OnClickPlayerItem", row.gameObject);
+                win.gameObject.SendMessage("OnClickInviteBtn");
+                Assert.True(v.Until(() => rival.Mails.Count == 1));
+                Assert.Equal((int)MailTypeEnum.GuildInvite, rival.Mails[0].Type);
+                Assert.Equal(v.Player.GuildId, rival.Mails[0].GuildId);
             });
         }
 
@@ -375,7 +406,7 @@ namespace ObraRo.Tests
             {
                 // The guild window's create tab makes a guild led by the player; its info tab's leave button ends it.
                 GuildMainWindow win = CreateGuild(v);
-Assert.True(v.Until(() => v.Player.GuildId != 0 && MyGameManager.instance.m_ActivePlayer.GuildId == v.Player.GuildId));
+                Assert.True(v.Until(() => v.Player.GuildId != 0 && MyGameManager.instance.m_ActivePlayer.GuildId == v.Player.GuildId));
                 GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
                 Assert.Equal("Knights", guild.Name);
                 Assert.Equal(v.Player.DbKey, guild.Leader());
@@ -610,6 +641,43 @@ Assert.True(v.Until(() => v.Player.GuildId != 0 && MyGameManager.instance.m_Acti
                 Assert.True(v.Until(() => rival.GuildId == 0));
                 Assert.False(guild.Members.ContainsKey(rival.DbKey));
                 Assert.Single(rival.Mails, m => m.Type == (int)MailTypeEnum.GuildKick);
+            });
+        }
+
+        [Fact]
+        public void GuildMasterHandsTheGuildOn()
+        {
+            Village.Run(v =>
+            {
+                // The master hands the guild on to the member (member menu -> delegate -> OK): the
+                // member leads it, the player is its sub-master.
+                GameServer.Player rival = GuildWithAMember(v);
+                GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
+                OnMember(rival, "OnClickDelegateBtn");
+                Assert.True(v.Until(() => guild.Leader() == rival.DbKey));
+                Assert.Equal((int)GuildPositionEnum.SubMaster, guild.Members[v.Player.DbKey]);
+            });
+        }
+        [Fact]
+        public void GuildMasterChangesHowTheGuildTakesMembers()
+        {
+            Village.Run(v =>
+            {
+                // The master opens the guild's management from the info tab, steps the join method
+                // on (open -> approval) and saves: the server keeps it, the player stays in the guild.
+                GuildMainWindow win = CreateGuild(v);
+                GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
+                Assert.True(v.Until(() => MyGuildManager.Instance.GetMyGuildInfo() != null && MyGuildManager.Instance.GetMyGuildInfo().m_markId == guild.Mark));
+                win.m_GuildInfoGO.SendMessage("OnClickManaageBtn");
+                GuildManageWindow manage = MyUIManager.instance.GuildManageWin;
+                Assert.True(manage.IsActivated());
+                GameObject next = new GameObject("NextJoinMethod");
+                next.AddComponent<UIButtonMessage>().m_iUserData = 1;
+                manage.SendMessage("OnClickChangeJoinMethod", next);
+                manage.SendMessage("OnClickChangeGuildInfo");
+                Assert.True(v.Until(() => guild.JoinMethod == (int)GuildJoinMethodEnum.Approval));
+                Assert.True(v.Until(() => MyGuildManager.Instance.GetMyGuildInfo().m_joinMethod == GuildJoinMethodEnum.Approval));
+                Assert.Equal(guild.Id, MyGameManager.instance.m_ActivePlayer.GuildId);
             });
         }
 }

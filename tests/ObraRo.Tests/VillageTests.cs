@@ -21,6 +21,12 @@ namespace ObraRo.Tests
             return Object.FindObjectsOfType<UIMsgBox>().Where(m => m.name.StartsWith("NoticeMsg_")).Select(m => m.m_LabelMsg.GetComponent<UILabel>().text).ToArray();
         }
 
+        /// <summary>The server logs a line like this (it writes its line after doing the work: wait for it).</summary>
+        static bool Logged(Village v, System.Func<string, bool> line)
+        {
+            return v.Until(() => { lock (v.Log) return v.Log.Any(line); });
+        }
+
         /// <summary>Runs frames until done() (at most frames of them), for a test with its own server.</summary>
         static bool Until(System.Func<bool> done, int frames = 600)
         {
@@ -87,7 +93,7 @@ namespace ObraRo.Tests
                 ConfirmOk();
                 Assert.True(v.Until(() => !mine.Busy));
                 Assert.Equal(gems - price, v.Player.Gem);
-                Assert.Contains(v.Log, l => l.Contains("BUILD_REDUCEFINISHTIME_REQ") && l.Contains("ret=RET_SUCCESS"));
+                Assert.True(Logged(v, l => l.Contains("BUILD_REDUCEFINISHTIME_REQ") && l.Contains("ret=RET_SUCCESS")));
                 Assert.True(v.Until(() => built.IsComprehensiveIdleState()));
                 Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
             });
@@ -184,7 +190,7 @@ namespace ObraRo.Tests
                 PlaceAtCursor();
                 Assert.True(v.Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy && w.m_NEnoughGotoShopWindow.activeSelf), 30));
                 v.Until(() => false, 30);
-                Assert.DoesNotContain(v.Log, l => l.Contains("BUILD_BUILDING_REQ"));
+                lock (v.Log) Assert.DoesNotContain(v.Log, l => l.Contains("BUILD_BUILDING_REQ"));
                 Assert.Equal(100, v.Player.Gem);
                 Assert.Single(v.Player.Buildings, b => b.Type == 14);
             });
@@ -275,6 +281,7 @@ namespace ObraRo.Tests
                 Assert.True(v.Until(() => v.Player.Buildings.Count(b => b.Type == 7) == n && MyUIManager.instance.m_SelectManager.m_CurBuildObj != null));
             }
             MyUIManager.instance.m_SelectManager.OnBuildCancelClick(null);
+            v.Until(() => false, 10); // the cursor's wall leaves the map
         }
 
         [Fact]
@@ -302,20 +309,26 @@ namespace ObraRo.Tests
                 sm.MoveSelectedWall(new Vector2(0, -4), false);
                 Assert.True(v.Until(() => walls.All(w => w.b.Y == 32)));
                 Assert.Equal(new[] { 28, 30, 32 }, walls.Select(w => w.b.X));
-                Assert.Contains(v.Log, l => l.Contains("MOVEMULTIWALL_REQ") && l.Contains("ret=RET_SUCCESS"));
+                Assert.True(Logged(v, l => l.Contains("MOVEMULTIWALL_REQ") && l.Contains("ret=RET_SUCCESS")));
                 Assert.False(Taken(29, 29) || Taken(33, 28));
                 Assert.True(Taken(29, 33) && Taken(33, 32));
+                // The row turned about the picked wall (its rotate button) stands as a column.
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonRotateWalls);
+                Assert.True(v.Until(() => walls.All(w => w.b.X == 30)));
+                Assert.Equal(new[] { 30, 32, 34 }, walls.Select(w => w.b.Y).OrderBy(y => y));
+                Assert.False(Taken(28, 32) || Taken(33, 32));
                 // One wall alone (OPENWALL) to free cells.
+                var last = walls.First(w => w.b.Y == 34);
                 sm.RegisterSelected(null);
-                sm.RegisterSelected(walls[0].ai);
-                Vector2 to = new Vector2(28, 36);
+                sm.RegisterSelected(last.ai);
+                Vector2 to = new Vector2(26, 36);
                 Assert.True(sm.IsMoveEnable(to));
                 sm.StartMove(to);
                 sm.KeepCurMove(to);
-                Assert.True(v.Until(() => walls[0].b.Y == 36 && walls[0].b.X == 28));
-                Assert.Equal(to, walls[0].ai.m_IO.m_CurrentMapLocIndex);
-                Assert.False(Taken(28, 32));
-                Assert.True(Taken(29, 37));
+                Assert.True(v.Until(() => last.b.Y == 36 && last.b.X == 26));
+                Assert.Equal(to, last.ai.m_IO.m_CurrentMapLocIndex);
+                Assert.False(Taken(30, 34));
+                Assert.True(Taken(27, 37));
             });
         }
 
@@ -374,12 +387,87 @@ namespace ObraRo.Tests
                 ArrangeHud hud = sm.m_ArrangeHudObj.GetComponent<ArrangeHud>();
                 hud.SendMessage("OnSaveBtn", hud.gameObject);
                 Assert.True(v.Until(() => hut.X == 34 && hut.Y == 20 && mine.X == 28 && mine.Y == 24));
-                Assert.Contains(v.Log, l => l.Contains("EDITBUILDING_REQ") && l.Contains("m_enCode=RET_SUCCESS"));
+                Assert.True(Logged(v, l => l.Contains("EDITBUILDING_REQ") && l.Contains("m_enCode=RET_SUCCESS")));
                 Assert.Contains("Saved", Notices());
                 hud.SendMessage("OnEditModeOffBtn", hud.gameObject);
                 Assert.False(sm.m_bArrangeMode);
                 Assert.True(Taken(35, 21) && Taken(31, 27));
                 Assert.False(Taken(26, 20) || Taken(21, 27));
+            });
+        }
+
+        [Fact]
+        public void ClearTheVillageAndLayItOutAgain()
+        {
+            Village.Run(v =>
+            {
+                // In edit mode the player clears the village (every building into the tray), takes
+                // each out again and puts it down, the hut and the gold mine elsewhere; saving sends
+                // the two that moved.
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                GameServer.Building hut = v.Player.Buildings.First(b => b.Type == 14);
+                sm.RegisterSelected(IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)hut.Id, Relation.OWN, hut.Type)));
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonArrangeModeOn);
+                ArrangeHud hud = sm.m_ArrangeHudObj.GetComponent<ArrangeHud>();
+                hud.SendMessage("ClearZone");
+                Assert.False(Taken(21, 21) || Taken(27, 21));
+                var places = v.Player.Buildings.ToDictionary(b => b, b => b == hut ? new Vector2(34, 20) : b.Type == 1100 ? new Vector2(28, 24) : new Vector2(b.X, b.Y));
+                foreach (var (b, to) in places.Select(kv => (kv.Key, kv.Value)))
+                {
+                    AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)b.Id, Relation.OWN, b.Type));
+                    hud.CreateIsoItem(hud.GetArrangeItemBtn(ai.m_AIRecord.m_ObjectTypeEnum, ai.Level).gameObject);
+                    Assert.Same(ai, sm.m_CurrentTarget);
+                    sm.StartMove(to);
+                    sm.KeepCurMove(to);
+                }
+                hud.SendMessage("OnSaveBtn", hud.gameObject);
+                Assert.True(Logged(v, l => l.Contains("EDITBUILDING_REQ") && l.Contains("m_enCode=RET_SUCCESS")));
+                Assert.True(places.All(kv => kv.Key.X == kv.Value.x && kv.Key.Y == kv.Value.y));
+                Assert.True(Taken(21, 21) && Taken(35, 21) && Taken(31, 27));
+            });
+        }
+
+        [Fact]
+        public void DrawALineOfWallsInEditMode()
+        {
+            Village.Run(v =>
+            {
+                // Three walls; in edit mode the village is cleared into the tray. The player puts one
+                // wall down, then draws from it (the fence drag): the tray's other two walls stand in
+                // a line beside it. The rest goes back where it was; saving sends the walls' places.
+                BuildThreeWalls(v);
+                var walls = Walls(v);
+                // The player's object list holds each new wall under its server id.
+                Assert.All(walls, w => Assert.Same(w.ai.m_IO, MyGameManager.instance.m_ActivePlayer.czt[w.ai.m_IO.m_UniqueId]));
+                Assert.Equal(3, MyGameManager.instance.m_ActivePlayer.czt.Values.Count(io => io.m_AIO.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.FENCE));
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(walls[0].ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonArrangeModeOn);
+                ArrangeHud hud = sm.m_ArrangeHudObj.GetComponent<ArrangeHud>();
+                hud.SendMessage("ClearZone");
+                Assert.Equal(3, hud.GetSlotStack(global::ObjectTypeEnum.FENCE, 1));
+                hud.CreateIsoItem(hud.GetArrangeItemBtn(global::ObjectTypeEnum.FENCE, 1).gameObject);
+                Vector2 to = new Vector2(28, 34);
+                sm.StartMove(to);
+                sm.KeepCurMove(to);
+                Assert.True(sm.IsFenceDragBuildStart(new Vector2(32, 34)));
+                sm.BuildVirtualFence(new Vector2(32, 34));
+                sm.OnEndTakeOutBuildFence();
+                Assert.Equal(0, hud.GetSlotStack(global::ObjectTypeEnum.FENCE, 1));
+                Assert.Equal(new[] { 28, 30, 32 }, walls.Select(w => (int)w.ai.m_IO.m_CurrentMapLocIndex.x).OrderBy(x => x));
+                Assert.All(walls, w => Assert.Equal(34, (int)w.ai.m_IO.m_CurrentMapLocIndex.y));
+                foreach (GameServer.Building b in v.Player.Buildings.Where(b => b.Type != 7))
+                {
+                    AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)b.Id, Relation.OWN, b.Type));
+                    hud.CreateIsoItem(hud.GetArrangeItemBtn(ai.m_AIRecord.m_ObjectTypeEnum, ai.Level).gameObject);
+                    sm.StartMove(new Vector2(b.X, b.Y));
+                    sm.KeepCurMove(new Vector2(b.X, b.Y));
+                }
+                hud.SendMessage("OnSaveBtn", hud.gameObject);
+                Assert.True(Logged(v, l => l.Contains("EDITBUILDING_REQ") && l.Contains("m_enCode=RET_SUCCESS")));
+                Assert.All(walls, w => Assert.Equal(34, w.b.Y));
+                Assert.Equal(new[] { 28, 30, 32 }, walls.Select(w => w.b.X).OrderBy(x => x));
+                Assert.True(Taken(29, 35) && Taken(33, 34) && !Taken(29, 29));
             });
         }
 
@@ -404,7 +492,7 @@ namespace ObraRo.Tests
                 ConfirmOk();
                 Assert.True(v.Until(() => !tree.Busy));
                 Assert.Equal(1000, v.Player.Gold);
-                Assert.Contains(v.Log, l => l.Contains("BUILD_CANCELBUILD_REQ") && l.Contains("ret=RET_SUCCESS"));
+                Assert.True(Logged(v, l => l.Contains("BUILD_CANCELBUILD_REQ") && l.Contains("ret=RET_SUCCESS")));
                 Assert.True(v.Until(() => ai.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle));
                 Assert.Equal(1000, MyGameManager.instance.m_ActivePlayer.m_Gold);
                 Assert.Single(v.Player.Env);
@@ -432,7 +520,7 @@ namespace ObraRo.Tests
                 Assert.True(v.Until(() => Notices().Contains(Localization.instance.Get("ERR_Build_DisableArea")), 30));
                 v.Until(() => false, 30);
                 Assert.Single(v.Player.Buildings, b => b.Type == 7);
-                Assert.Single(v.Log, l => l.Contains("BUILD_BUILDING_REQ"));
+                lock (v.Log) Assert.Single(v.Log, l => l.Contains("BUILD_BUILDING_REQ"));
                 Assert.Equal(950, v.Player.Gold);
             });
         }
