@@ -256,6 +256,7 @@ public class GameStageFsm : AIFsm
 
     void ChangeToPveAttack_EnterState()
     {
+        MyGameManager.instance.m_ActivePlayer.userDeck.AutoAssignHero();
         MyUIManager.instance.m_InGameLoadManager.Activate(true);
 		MyUIManager.instance.m_NewTutorialMgr.CheckRemoveAllNotice();
     }

@@ -12,9 +12,10 @@ public class PveAttackZone : BattleZone
     /// </summary>
     private PveMapXml m_StageMap = null;
 
-    // The attacking player (MY) and the stage's defender (CHAMPION).
-    private GameClient zonePve { get { return m_MyOwner; } }
-    private GameClient zonePveDef { get { return m_EnemyOwner; } }
+    // The stage's side (its village, CHAMPION: an attacker MY searches its cache, as ME searches the
+    // enemy owner's in a BattleZone) and the attacking player's side.
+    private GameClient zonePve { get { return m_EnemyOwner; } }
+    private GameClient zonePveDef { get { return m_MyOwner; } }
 
     public PveAttackZone(GameClient client, CopiedPlayer copiedPlayer, PveMapXml stageMap)
         : base(client, copiedPlayer)

@@ -57,8 +57,9 @@ public enum Relation
 	OTHER,
 	OWNER,
 	USER,
-	CHAMPION = USER + 2,
-	PVE = CHAMPION + 2,
+	// A PvE map's defender (PveAttackZone): the enemy side, as the map's village is loaded.
+	CHAMPION = ENEMY,
+	PVE = USER + 4,
 	MYGUILD,
 	ENEMYGUILD,
 	RELATION_1,

@@ -159,6 +159,9 @@ namespace ObraRo.Tests
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttack)));
+            // The knight goes for the map's buildings (the stage's side: PveAttackZone.zonePve).
+            AIObject unit = System.Linq.Enumerable.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values).m_AIO;
+            Assert.True(v.Until(() => unit.TargetGuid != 0, 60));
             // The war's end: the map is left (ENDPVEWAR) and its result sent (ENDPVEWAR_RESULT); the server keeps it for the map.
             Assert.True(v.Until(() => MyUIManager.instance.PveResultWin.IsActivated(), 600));
             CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;

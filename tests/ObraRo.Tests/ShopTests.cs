@@ -510,38 +510,6 @@ namespace ObraRo.Tests
         }
 
         [Fact]
-        public void WakeSleepingHeroWithGems()
-        {
-            Village.Alone(() =>
-            {
-                GameServer.StandInServer server = VillageWithSleepingHero(600);
-                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
-                // The altar sleeps with its hero; the hero's badge is off.
-                AIObject altar = Altar();
-                Assert.Equal((int)AIBuilding.AIBuildingStates.BHeroSleep, altar.GetCurrentStateToInt());
-                UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
-                Assert.Equal(ItemState.SLEEP, hero.m_ItemState);
-                AIObject unit = HeroUnit(altar);
-                Assert.Equal((int)AIMan.AIManStates.Sleep, unit.GetCurrentStateToInt());
-                // The player picks the altar, its wake-up button, and pays the gems for the time left.
-                SelectManager sm = MyUIManager.instance.m_SelectManager;
-                sm.RegisterSelected(altar);
-                int gems = player.Gem, price = MyUIManager.instance.CalcNeedGemForTime(altar.GetRealRemainedTime());
-                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonHeroWakeUp);
-                Assert.True(Until(() => Object.FindObjectsOfType<OKSimpleWindow>().Any(w => w.gameObject.activeInHierarchy)));
-                OKSimpleWindow box = Object.FindObjectsOfType<OKSimpleWindow>().Last(w => w.gameObject.activeInHierarchy);
-                box.gameObject.SendMessage("OnOkBtnClick", box.gameObject);
-                Assert.True(Until(() => altar.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle && !MyUIManager.instance.m_bNetLock));
-                Assert.Equal(ItemState.NORMAL, hero.m_ItemState);
-                Assert.NotEqual((int)AIMan.AIManStates.Sleep, unit.GetCurrentStateToInt());
-                Assert.Equal(0, player.Items.Single().SleepSeconds);
-                Assert.Equal(gems - price, player.Gem);
-                Assert.Equal(player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
-                server.Stop();
-            });
-        }
-
-        [Fact]
         public void SleepingHeroWakesAtTheEndOfItsSleep()
         {
             Village.Alone(() =>
@@ -699,10 +667,56 @@ namespace ObraRo.Tests
                 MyUIManager.instance.mHeroPopupWin.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickWithdrawBtn();
                 OKSimpleWindow box = Object.FindObjectsOfType<OKSimpleWindow>().Last(w => w.gameObject.activeInHierarchy);
                 Assert.Equal(Localization.instance.Get("WakeUpHeroToUseHero"), box.m_LabelMsgObj.GetComponent<UILabel>().text);
-                Until(() => false);
+                ObraRoStart.Program.Frames(60, () => false);
                 Assert.False(MyUIManager.instance.m_bNetLock);
                 Assert.Equal(Altar().m_IO.m_UniqueId, MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO).m_ParentAIO);
                 Assert.NotEqual(0, player.Items.Single().Building);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void HeroBackFromAWarSleepsAndIsWokenWithGems()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                BuyHero();
+                EquipHero();
+                MyUIManager.instance.mHeroPopupWin.CloseWindow();
+                // The altar's hero goes to war alone and wins it; back home he sleeps on his altar.
+                Assert.True(Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+                MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+                ObraRoStart.Program.Frames(900, () => Village.InStage(GameStageFsm.GameStageState.NowWarPreview));
+                PlayerInfo deck = MyGameManager.instance.m_ActivePlayer.userDeck;
+                MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(deck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.WARRIORHERO), 0, new Vector2(8, 8));
+                ObraRoStart.Program.Frames(3000, () => Village.InStage(GameStageFsm.GameStageState.WarResult));
+                MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
+                ObraRoStart.Program.Frames(3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+                Assert.True(Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+                AIObject altar = Altar();
+                Assert.Equal((int)AIBuilding.AIBuildingStates.BHeroSleep, altar.GetCurrentStateToInt());
+                UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
+                Assert.Equal(ItemState.SLEEP, hero.m_ItemState);
+                AIObject unit = HeroUnit(altar);
+                Assert.Equal((int)AIMan.AIManStates.Sleep, unit.GetCurrentStateToInt());
+                Assert.True(player.Items.Single().SleepSeconds > 1700);
+                // The player picks the altar, its wake-up button, and pays the gems for the time left.
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(altar);
+                int gems = player.Gem, price = MyUIManager.instance.CalcNeedGemForTime(altar.GetRealRemainedTime());
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonHeroWakeUp);
+                Assert.True(Until(() => Object.FindObjectsOfType<OKSimpleWindow>().Any(w => w.gameObject.activeInHierarchy)));
+                OKSimpleWindow box = Object.FindObjectsOfType<OKSimpleWindow>().Last(w => w.gameObject.activeInHierarchy);
+                box.gameObject.SendMessage("OnOkBtnClick", box.gameObject);
+                Assert.True(Until(() => altar.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle && !MyUIManager.instance.m_bNetLock));
+                Assert.Equal(ItemState.NORMAL, hero.m_ItemState);
+                Assert.NotEqual((int)AIMan.AIManStates.Sleep, unit.GetCurrentStateToInt());
+                Assert.Equal(0, player.Items.Single().SleepSeconds);
+                Assert.Equal(gems - price, player.Gem);
+                Assert.Equal(player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
                 server.Stop();
             });
         }

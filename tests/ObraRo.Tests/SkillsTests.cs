@@ -164,5 +164,24 @@ namespace ObraRo.Tests
             Assert.True(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_Victory);
             server.Stop();
         });
+
+        [Fact]
+        public void HeroInAPveAttack() => Village.Alone(() =>
+        {
+            GameServer.StandInServer server = VillageWithHero();
+            Assert.True(Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+            // Attacking PvE map 1 (as PveMapListWindow.OnClickAttack does): the altar's hero goes
+            // into the deck as for a PvP war.
+            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
+            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
+            Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            int slot = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.WARRIORHERO);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
+            Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttack)));
+            AISkillMan hero = (AISkillMan)MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO).Values.Single().m_AIO;
+            Assert.True(Until(() => AIMan.AIManStates.ShortAttack.Equals(hero.currentState), 900));
+            Assert.Single(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_ListMyHero);
+            server.Stop();
+        });
     }
 }
