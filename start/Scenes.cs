@@ -90,6 +90,7 @@ namespace ObraRoStart
         static partial void WireReplay(string scene, Func<string, GameObject> find);
         static partial void WireSkills(string scene, Func<string, GameObject> find);
         static partial void WireItems(string scene, Func<string, GameObject> find);
+        static partial void WireFriends(string scene, Func<string, GameObject> find);
 
         static T Child<T>(GameObject parent, string name) where T : Component
         {
@@ -120,7 +121,7 @@ namespace ObraRoStart
             {
                 if (s_Wiring.TryGetValue(scene, out var wire)) wire(found);
                 WireVillage(scene, found); WireBattle(scene, found); WireShop(scene, found); WireSocial(scene, found); WireOptions(scene, found);
-                WireUnits(scene, found); WireReplay(scene, found); WireSkills(scene, found); WireItems(scene, found);
+                WireUnits(scene, found); WireReplay(scene, found); WireSkills(scene, found); WireItems(scene, found); WireFriends(scene, found);
             }
             // As in Unity, every object of the scene is in place before the first Awake runs.
             foreach (GameObject go in created) go.SetActive(true);

@@ -60,7 +60,7 @@ namespace GameServer
         };
 
         // Each job's handlers add themselves to s_Table and s_ReplyIds in their own file.
-        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); AddUnits(); AddReplay(); AddSkills(); AddItems(); }
+        static Handlers() { AddVillage(); AddBattle(); AddShop(); AddSocial(); AddOptions(); AddUnits(); AddReplay(); AddSkills(); AddItems(); AddFriends(); }
         static partial void AddVillage();
         static partial void AddBattle();
         static partial void AddShop();
@@ -70,6 +70,7 @@ namespace GameServer
         static partial void AddReplay();
         static partial void AddSkills();
         static partial void AddItems();
+        static partial void AddFriends();
 
         /// <summary>Request ids the stand-in answers.</summary>
         public static IEnumerable<int> Served { get { return s_Table.Keys; } }
