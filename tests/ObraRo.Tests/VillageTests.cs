@@ -364,6 +364,29 @@ namespace ObraRo.Tests
         }
 
         [Fact]
+        public void UpgradingWallsBeyondTheCastlesLevelGivesTheClientsMessage()
+        {
+            Village.Run(v =>
+            {
+                // Walls of level 2 need a castle of level 2; the castle is at 1: the row's upgrade
+                // button gives the client's notice, nothing is asked or paid.
+                BuildThreeWalls(v);
+                var walls = Walls(v);
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(walls[0].ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonSelectWallsInRow);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpdradeMultiWalls);
+                string needed = string.Format(Localization.instance.Get("ERR_UPGRADE_NEEDS_CastleLevel1"), 2);
+                Assert.True(v.Until(() => Notices().Contains(needed), 30));
+                v.Until(() => false, 30);
+                lock (v.Log) Assert.DoesNotContain(v.Log, l => l.Contains("UPGRADEMULTIWALL_REQ"));
+                Assert.All(walls, w => Assert.Equal(1, w.b.Level));
+                Assert.Equal(850, v.Player.Gold);
+                Assert.Equal(850, MyGameManager.instance.m_ActivePlayer.m_Gold);
+            });
+        }
+
+        [Fact]
         public void RearrangeTheVillageInEditMode()
         {
             Village.Run(v =>

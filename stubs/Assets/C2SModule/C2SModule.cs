@@ -71,13 +71,25 @@ public static class C2SModule
 		return p;
 	}
 
+	/** A signed account instead of the guest when C2S_SIGNED_VID names one (its friends on the platform: C2S_FRIENDS, account ids separated by commas) */
+	static string SignedVid {
+		get { return Environment.GetEnvironmentVariable ("C2S_SIGNED_VID"); }
+	}
+
+	static Parameter Account () {
+		if (string.IsNullOrEmpty (SignedVid)) return GuestAccount ();
+		Parameter p = new Parameter ();
+		p["vid"] = SignedVid;
+		return p;
+	}
+
 	public static class Social
 	{
 		public static void SetCommonResultDelegate (CommonResultDelegate d) {
 			commonResult = d;
 		}
 
-		/** Answers Social_Init: not authorized, auto login as guest */
+		/** Answers Social_Init: not authorized, auto login as guest (as the signed account when C2S_SIGNED_VID names one) */
 		public static bool Initialize (Parameter param, out Error error) {
 			error = null;
 			Parameter arg = new Parameter ();
@@ -85,7 +97,7 @@ public static class C2SModule
 			arg["platform"] = Application.platform.ToString ();
 			arg["device"] = SystemInfo.deviceModel;
 			arg["did"] = SystemInfo.deviceUniqueIdentifier;
-			arg["autoLoginType"] = "guest";
+			arg["autoLoginType"] = string.IsNullOrEmpty (SignedVid) ? "guest" : "platform";
 			return Answer (Api.Social_Init, arg, null, null);
 		}
 
@@ -98,10 +110,10 @@ public static class C2SModule
 
 	public static class Sns
 	{
-		/** Every sign-in answers the guest account */
+		/** Every sign-in answers the guest account (or the signed one) */
 		public static bool Login (Parameter param, out Error error) {
 			error = null;
-			return Answer (Api.Sns_Login, GuestAccount (), null, null);
+			return Answer (Api.Sns_Login, Account (), null, null);
 		}
 
 		public static bool Logout (Parameter param, ref Error error, CompletionHandler handler) {
@@ -117,11 +129,16 @@ public static class C2SModule
 			return Answer (Api.Sns_Show, new Parameter (), null, null);
 		}
 
-		/** The guest has no friends on the platform */
+		/** The friends of the kind asked (param "type"): the signed account's C2S_FRIENDS; the guest has none */
 		public static bool Friends (Parameter param, out Error error, CompletionHandler handler) {
 			error = null;
 			Parameter arg = new Parameter ();
-			arg["list"] = new List<object> ();
+			List<object> friends = new List<object> ();
+			string ids = string.IsNullOrEmpty (SignedVid) ? null : Environment.GetEnvironmentVariable ("C2S_FRIENDS");
+			if (!string.IsNullOrEmpty (ids))
+				foreach (string id in ids.Split (','))
+					friends.Add (new Dictionary<string, object> { { "vid", id }, { "nickName", id } });
+			arg[param != null && param.ContainsKey ("type") ? param["type"] as string : "list"] = friends;
 			return Answer (Api.Sns_Friends, arg, null, handler);
 		}
 
