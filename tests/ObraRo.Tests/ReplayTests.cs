@@ -1,5 +1,6 @@
-// Replays: the history lists (REPLAYLIST), playing a war's recording (LOADWARINFO, ReplayZone, REPLAYEND),
-// the PvE map list (GETPVECLEAREDMAP).
+// Replays and PvE maps: the history lists (REPLAYLIST) and the defence results at login (DEFENSERESULT),
+// playing a war's recording (LOADWARINFO, ReplayZone, REPLAYEND), the PvE map list (GETPVECLEAREDMAP) and
+// a PvE war's end (ENDPVEWAR, ENDPVEWAR_RESULT).
 using Xunit;
 
 namespace ObraRo.Tests

@@ -387,6 +387,27 @@ namespace ObraRo.Tests
         }
 
         [Fact]
+        public void SellAWall()
+        {
+            Village.Run(v =>
+            {
+                // A wall built and sold (its sell button, the sell window's OK): SELLBUILDING; it
+                // leaves the server, the map, the player's object list, and its cells are free.
+                BuildThreeWalls(v);
+                var wall = Walls(v)[0];
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(wall.ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonSell);
+                SellWindow win = MyUIManager.instance.mSellWin;
+                win.StartCoroutine("OnSellBtn", win.gameObject);
+                Assert.True(v.Until(() => !v.Player.Buildings.Contains(wall.b)));
+                Assert.True(v.Until(() => IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)wall.b.Id, Relation.OWN, 7)) == null));
+                Assert.Equal(2, MyGameManager.instance.m_ActivePlayer.czt.Values.Count(io => io.m_AIO.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.FENCE));
+                Assert.False(Taken(29, 29));
+            });
+        }
+
+        [Fact]
         public void RearrangeTheVillageInEditMode()
         {
             Village.Run(v =>
