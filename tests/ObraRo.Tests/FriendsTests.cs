@@ -53,10 +53,31 @@ namespace ObraRo.Tests
                 // Its playing-friends tab lists the friend; the row's visit button goes to the friend's village.
                 FriendItem row = null;
                 Assert.True(Until(() => (row = Object.FindObjectsOfType<FriendItem>().FirstOrDefault(r => r.gameObject.activeInHierarchy && r.m_FriendData != null)) != null));
+                FriendWithGameTabWin tab = MyUIManager.instance.mFriendsWin.m_FriendWithGameGO.GetComponent<FriendWithGameTabWin>();
+                Assert.False(tab.m_EmptyStateGO.activeSelf);
+                Assert.Equal("1 / 1", tab.m_LabelCurPage.GetComponent<UILabel>().text);
                 row.gameObject.SendMessage("OnVisitBtnClick");
                 Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NowFriend)));
                 Assert.Equal(rival.DbKey, server.World.Find("me").Visiting);
                 Assert.Equal("Rival", MyUIManager.instance.m_VisitMenuManager.m_NameLblGO.GetComponent<UILabel>().text);
+            }
+            finally { SignOut(server); }
+        });
+    
+        [Fact]
+        public void NoPlatformFriendPlays() => Village.Alone(() =>
+        {
+            GameServer.StandInServer server = SignedVillage("nobody");
+            try
+            {
+                // The platform friend has no village in the game: the friend window's playing-friends tab shows its empty state.
+                MyUIManager.instance.OpenFriendsWindow();
+                FriendWithGameTabWin tab = MyUIManager.instance.mFriendsWin.m_FriendWithGameGO.GetComponent<FriendWithGameTabWin>();
+                Assert.True(Until(() => tab.m_EmptyStateGO.activeSelf, 120));
+                Until(() => false, 60);
+                Assert.Empty(MyUIManager.instance.m_FriendDataManager.m_FriendsInSameApp);
+                Assert.True(tab.m_EmptyStateGO.activeSelf);
+                Assert.DoesNotContain(Object.FindObjectsOfType<FriendItem>(), r => r.gameObject.activeInHierarchy);
             }
             finally { SignOut(server); }
         });

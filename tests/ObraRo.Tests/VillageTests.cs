@@ -441,6 +441,37 @@ namespace ObraRo.Tests
         }
 
         [Fact]
+        public void LeavingEditModeUnsavedPutsTheVillageBack()
+        {
+            Village.Run(v =>
+            {
+                // The hut moved in edit mode, then edit mode left without saving: the client asks
+                // (its ok/cancel box), and on OK the hut is back where it was; nothing was sent.
+                GameServer.Building hut = v.Player.Buildings.First(b => b.Type == 14);
+                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)hut.Id, Relation.OWN, hut.Type));
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonArrangeModeOn);
+                sm.RegisterSelected(ai);
+                sm.StartMove(new Vector2(34, 20));
+                sm.KeepCurMove(new Vector2(34, 20));
+                Assert.Equal(new Vector2(34, 20), ai.m_IO.m_CurrentMapLocIndex);
+                ArrangeHud hud = sm.m_ArrangeHudObj.GetComponent<ArrangeHud>();
+                hud.SendMessage("OnEditModeOffBtn", hud.gameObject);
+                PopupMsgBox box = MyUIManager.instance.m_PopupMsgBox.GetComponent<PopupMsgBox>();
+                Assert.True(box.gameObject.activeInHierarchy);
+                box.OnOKBtn(box.m_OKBtn);
+                Assert.False(sm.m_bArrangeMode);
+                Assert.Equal(new Vector2(26, 20), ai.m_IO.m_CurrentMapLocIndex);
+                Assert.True(Taken(27, 21));
+                Assert.False(Taken(35, 21));
+                v.Until(() => false, 30);
+                lock (v.Log) Assert.DoesNotContain(v.Log, l => l.Contains("EDITBUILDING_REQ") || l.Contains("OPENWALL_REQ"));
+                Assert.Equal(26, hut.X);
+            });
+        }
+
+        [Fact]
         public void ClearTheVillageAndLayItOutAgain()
         {
             Village.Run(v =>
