@@ -1,4 +1,4 @@
-// Stand-in of the game's servers: the friends the sign-in service knows, in the game.
+// Stand-in of the game's servers: the friends the sign-in service knows, in the game; a friend's hero in war.
 using GameProtocol;
 
 namespace GameServer
@@ -8,6 +8,30 @@ namespace GameServer
         static partial void AddFriends()
         {
             s_Table[(int)PROTODEF.FRIENDGAMEINFO_REQ] = FriendsGameInfo;
+            Handler searchEnemy = s_Table[(int)PROTODEF.SEARCHENEMY_REQ];
+            s_Table[(int)PROTODEF.SEARCHENEMY_REQ] = (server, conn, p, packet) => WithFriendHero(server, p, searchEnemy(server, conn, p, packet));
+        }
+
+        /// <summary>
+        /// An enemy found, a friend's hero comes along to the war (SSearchEnemyResponse.ReplayData): the hero
+        /// of the first friend who has one (HERO group 11), with the friend's key.
+        /// </summary>
+        static object WithFriendHero(StandInServer server, Player p, object reply)
+        {
+            SSearchEnemyResponse found = reply as SSearchEnemyResponse;
+            if (found == null || found.Ret != RET.RET_SUCCESS) return reply;
+            foreach (ulong key in p.Friends.ToArray())
+            {
+                Player friend = server.World.FindByKey(key);
+                if (friend == null) continue;
+                Item hero = friend.Items.Find(i => i.Group == 11);
+                if (hero == null) continue;
+                found.ReplayData = new SSearchEnemyResponse.ReplayDataRecord { ObjType = hero.Type, Level = hero.Level };
+                found.FriendGachaItemId = (ulong)hero.Id;
+                found.FriendUserDbKey = (int)friend.DbKey;
+                break;
+            }
+            return reply;
         }
 
         /// <summary>

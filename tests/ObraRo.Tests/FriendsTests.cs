@@ -17,15 +17,19 @@ namespace ObraRo.Tests
         /// The village of a player signed in on the platform (the sign-in stand-in's C2S_SIGNED_VID) whose
         /// platform friends are the given accounts (C2S_FRIENDS); "rival" plays the game too.
         /// </summary>
-        static GameServer.StandInServer SignedVillage(string friends)
+        static GameServer.StandInServer SignedVillage(string friends, System.Collections.Generic.List<string> log)
         {
             System.Environment.SetEnvironmentVariable("C2S_SIGNED_VID", "me");
             System.Environment.SetEnvironmentVariable("C2S_FRIENDS", friends);
-            var server = new GameServer.StandInServer { Log = s => { } };
+            var server = new GameServer.StandInServer { Log = s => { lock (log) log.Add(s); } };
             server.World.FindOrCreate("rival").Nick = "Rival";
-            server.Start(0, 0);
-            ObraRoStart.Assets.Serve(server);
-            ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            try
+            {
+                server.Start(0, 0);
+                ObraRoStart.Assets.Serve(server);
+                ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            }
+            catch { SignOut(server); throw; }
             return server;
         }
 
@@ -39,13 +43,16 @@ namespace ObraRo.Tests
         [Fact]
         public void PlatformFriendsWhoPlayInTheFriendWindow() => Village.Alone(() =>
         {
-            GameServer.StandInServer server = SignedVillage("rival,nobody");
+            var log = new System.Collections.Generic.List<string>();
+            GameServer.StandInServer server = SignedVillage("rival,nobody", log);
             try
             {
                 GameServer.Player rival = server.World.Find("rival");
                 Assert.Equal("me", PlatformManager.GetLoginID());
                 // The platform's friends came with the sign-in; the friend window asks the game which of them play.
                 Assert.Equal(new[] { "nobody", "rival" }, PlatformManager.instance.m_AppFriends.Keys.OrderBy(k => k));
+                // The start's cloud cover is gone (until then its loader still acts on the stage it finds).
+                Assert.True(Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Cloud.activeSelf));
                 MyUIManager.instance.OpenFriendsWindow();
                 FriendsDataManager friends = MyUIManager.instance.m_FriendDataManager;
                 Assert.True(Until(() => friends.m_FriendsInSameApp.Count > 0));
@@ -59,27 +66,51 @@ namespace ObraRo.Tests
                 row.gameObject.SendMessage("OnVisitBtnClick");
                 Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NowFriend)));
                 Assert.Equal(rival.DbKey, server.World.Find("me").Visiting);
+                lock (log) Assert.Single(log, l => l.Contains("VISITFRIEND_REQ"));
                 Assert.Equal("Rival", MyUIManager.instance.m_VisitMenuManager.m_NameLblGO.GetComponent<UILabel>().text);
             }
             finally { SignOut(server); }
         });
-    
+
         [Fact]
         public void NoPlatformFriendPlays() => Village.Alone(() =>
         {
-            GameServer.StandInServer server = SignedVillage("nobody");
+            var log = new System.Collections.Generic.List<string>();
+            GameServer.StandInServer server = SignedVillage("nobody", log);
             try
             {
                 // The platform friend has no village in the game: the friend window's playing-friends tab shows its empty state.
                 MyUIManager.instance.OpenFriendsWindow();
                 FriendWithGameTabWin tab = MyUIManager.instance.mFriendsWin.m_FriendWithGameGO.GetComponent<FriendWithGameTabWin>();
-                Assert.True(Until(() => tab.m_EmptyStateGO.activeSelf, 120));
-                Until(() => false, 60);
+                Assert.True(Until(() => { lock (log) return log.Any(l => l.Contains("SNGetFriendsGameInfoResponse")); }));
+                Until(() => false, 10);
                 Assert.Empty(MyUIManager.instance.m_FriendDataManager.m_FriendsInSameApp);
                 Assert.True(tab.m_EmptyStateGO.activeSelf);
                 Assert.DoesNotContain(Object.FindObjectsOfType<FriendItem>(), r => r.gameObject.activeInHierarchy);
             }
             finally { SignOut(server); }
+        });
+    
+        [Fact]
+        public void AFriendsHeroComesToTheWar() => Village.Run(v =>
+        {
+            // The player's friend has an archer hero of level 2; the player searches an enemy to attack.
+            GameServer.Player friend = v.Server.World.FindOrCreate("rival");
+            friend.AddItem(11, (int)global::ObjectTypeEnum.ARCHERHERO, 2);
+            v.Player.Friends.Add(friend.DbKey);
+            friend.Friends.Add(v.Player.DbKey);
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            // The friend's hero came with the enemy found: the client keeps it for the war as a hero of its own kind and level.
+            GameClient me = MyGameManager.instance.m_ActivePlayer;
+            Assert.Equal(global::ObjectTypeEnum.ARCHERHERO, me.m_CampMgr.m_FriendHeroType);
+            Assert.Equal(2, me.m_CampMgr.m_FriendHeroLevel);
+            UsingGachaItem lent = MyUIManager.instance.m_FriendDataManager.m_UsingGachaItem;
+            Assert.Equal(global::ObjectTypeEnum.ARCHERHERO, lent.m_ObjectType);
+            Assert.Equal(2, lent.m_Level);
+            Assert.Equal((int)lent.m_UniqueID, me.m_CampMgr.m_FriendHeroId);
         });
     }
 }
