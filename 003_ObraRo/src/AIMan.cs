@@ -124,6 +124,19 @@ public partial class AIMan : AIObject
 		StartCoroutine("DeployAlpha");
     }
 
+    // A unit put down dissolves in: the dissolve goes from 1 (away) to 0 (whole) in half a second.
+    System.Collections.IEnumerator DeployAlpha()
+    {
+        float beginT = Time.time;
+        float amount = 1f;
+        while (amount > 0f)
+        {
+            amount = Mathf.Max(0f, 1f - (Time.time - beginT) * 2f);
+            m_Ani.SetTextureDissolveNoise(amount);
+            yield return null;
+        }
+    }
+
     public override void OnRemoveRenderObject()
     {
         m_Ani.StopProceedUpDown();
