@@ -62,6 +62,8 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef {
 		// written, so the reset cannot wipe the new values.
 		client.ResetZoneData();
 		
+		client.m_iLevel = info.PlayerLevel;
+
 		client.SetExp(info.Exp);
 		
 		client.m_Gold = info.Gold;
