@@ -317,7 +317,7 @@ public class AttackMenuManager : MonoBehaviour
 				combat.OnDeployUnitCheck(aio);
 		}
 
-		// (replay helper) The replay records the unit's spawn itself: AIMan.TrySettingInfoForSimSpawn, as the unit picks its first target (m_CreateFromDeploy).
+		// The replay records the unit's spawn itself: AIMan.TrySettingInfoForSimSpawn, as the unit picks its first target (m_CreateFromDeploy).
 
 		// An emptied slot hands the selection to the next entry of the same type.
 		if (unit == m_SelectedUnit && unit.m_CurUnitCount <= 0)

@@ -1000,7 +1000,7 @@ public class PlayerInfo
 
     // Headquarters of the player shown when it is not my own world.
     public ulong m_nHQID;
-    // (fight) The headquarters' level the player kept when he left his village (GameStageFsm.NormalMyWorld_ExitState).
+    // The headquarters' level the player kept when he left his village (GameStageFsm.NormalMyWorld_ExitState).
     public int m_nHQLevel { get { return gameClient.m_Account.NowStage; } }
 
     // Other names callers use for the members above.

@@ -232,7 +232,7 @@ namespace GameServer
                     reply.battleInfo.Add(new SNBattleListResponse.battleInfoRecord
                     {
                         index = b.Id, dateCreated = b.Time, userID = (int)other.DbKey, goldLooted = b.Gold, wanLooted = b.Wood,
-                        dueTime = (int)System.Math.Ceiling(b.Replay.time), // (replay helper) the recording's length: the replay HUD counts it down
+                        dueTime = (int)System.Math.Ceiling(b.Replay.time), // the recording's length: the replay HUD counts it down
                         honorPoint = b.Victory ? b.Trophies : 0, userLevel = other.Level, playerName = other.Nick, worldID = other.ZoneNo,
                     });
                 }
@@ -327,7 +327,7 @@ namespace GameServer
         private static object EndPveWar(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             conn.Read<ENDPVEWAR_cs_REQ>(packet);
-            // (replay helper) The client leaves the map before it sends the war's result: a started war keeps its map for it (Replay.cs, ENDPVEWAR_RESULT).
+            // The client leaves the map before it sends the war's result: a started war keeps its map for it (Replay.cs, ENDPVEWAR_RESULT).
             if (!p.PveStarted) p.PveMap = 0;
             return new PROTOCOL_SN_END_PVE_WAR_RES
             {

@@ -201,7 +201,7 @@ namespace GameServer
             if (camp != null)
                 foreach (KeyValuePair<int, int> u in p.Units)
                     info.CampItems.Add(new UsingItemInfo { ItemId = u.Key, Group = 2, Type = u.Key, Level = p.UnitLevel(u.Key), Count = u.Value, TargetId = camp.Id, TargetType = camp.Type, State = 0, IsEquipped = true });
-            ZoneItems(p, info); // heroes helper (Shop.cs): the player's items, in the inventory and on buildings
+            ZoneItems(p, info); // (Shop.cs) the player's items, in the inventory and on buildings
             return info;
         }
 
