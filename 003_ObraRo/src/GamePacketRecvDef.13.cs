@@ -123,9 +123,9 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         }
         
         GachaItem skillItemBin = null;
-        // The skill that was previously equipped returns to inventory under buff_skill_uid with
-        // its enchant level kept, and its in-use entry is deleted.
-        if (recvData.recent_buff_skill_uid != 0)
+        // The skill that was previously equipped (in use under recent_buff_skill_uid) returns to
+        // inventory under buff_skill_uid with its enchant level kept, and its in-use entry is deleted.
+        if (itemManager.FindUsingGachaItem(recvData.recent_buff_skill_uid) != null)
         {
             UsingGachaItem item = itemManager.FindUsingGachaItem(recvData.recent_buff_skill_uid);
             skillItemBin = itemManager.RegisterGachaItem((ulong)recvData.buff_skill_uid, item.m_ObjectGroup, item.m_ObjectType, item.m_Level, 1, 0, heroServerID);
@@ -149,13 +149,13 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
         UsingGachaItem heroSkillItemBin = null;
         // An inventory item found under recent_buff_skill_uid is moved onto the hero: it is
-        // deleted and recreated as an in-use item under the hero's uid, linked to buff_skill_uid
-        // and keeping its enchant level.
+        // deleted and recreated as an in-use item under buff_skill_uid, its parent the hero,
+        // keeping its enchant level.
         GachaItem item2 = itemManager.FindGachaItem(recvData.recent_buff_skill_uid);
         if (item2 != null)
         {
             itemManager.UnregistGachaItem(item2);
-            UsingGachaItem result = itemManager.MakeUsingItem((ulong)recvData.hero_gacha_item_uid, item2.m_ObjectGroup, item2.m_ObjectType, item2.m_Level, 1, (ulong)recvData.buff_skill_uid, heroServerID);
+            UsingGachaItem result = itemManager.MakeUsingItem((ulong)recvData.buff_skill_uid, item2.m_ObjectGroup, item2.m_ObjectType, item2.m_Level, 1, (ulong)recvData.hero_gacha_item_uid, heroServerID);
             result.mEnchantLevel = item2.mEnchantLevel;
             heroSkillItemBin = result;
         }

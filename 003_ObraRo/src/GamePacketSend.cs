@@ -40,7 +40,8 @@ public class GamePacketSend : GamePacketSendBase
     public void SendSell(ulong itemId, int gold) { SendItemSell((int)itemId, gold, RscTypeEnum.RSC_GOLD, 1); }
     public void SendEquipChangePacket(int itemId, ulong ownerId, ObjectTypeEnum ownerType, int itemId2, int prevItemId) { SendAIUnGacha(itemId, ownerId, ownerType, itemId2, prevItemId, null); }
     public void SendHeroEquip(int itemId, ulong ownerId, ObjectTypeEnum ownerType, int itemId2, int prevItemId) { SendAIUnGacha(itemId, ownerId, ownerType, itemId2, prevItemId, null); }
-    public void hero_equip(int heroId, ObjectTypeEnum heroType, int itemId, int itemId2, int prevItemId) { SendAIUnGacha(itemId, (ulong)heroId, heroType, itemId2, prevItemId, null); }
+    // A buff stone put on a hero (ItemChangeTabWindow's buff window), answered as SkillExchangeWindow's equip; a hero is no buff-skill building.
+    public void hero_equip(int heroId, ObjectTypeEnum heroType, int itemId, int itemId2, int prevItemId) { XpTrainWindow_REQ_SKILLCHANGE(heroId, false, itemId, itemId2, prevItemId); }
     public void SendItemSlot(int heroId, ObjectTypeEnum heroType, int itemId, int itemId2, int prevItemId) { SendAIUnGacha(itemId, (ulong)heroId, heroType, itemId2, prevItemId, null); }
     public void ChangeItemUnEquip(ulong ownerId, int ownerType, ulong itemId) { SendAIUnGacha(0, ownerId, (ObjectTypeEnum)ownerType, 0, (int)itemId, null); }
     // AIEnv passes the gold price fourth (its "lumber" holds TemptationManager.m_iGold, see there).

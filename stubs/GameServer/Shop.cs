@@ -97,6 +97,7 @@ namespace GameServer
             s_Table[(int)PROTODEF.IMMEDIATELYALLHEROSLEEP_REQ] = WakeAllHeroesNow;
             s_Table[(int)PROTODEF.HEROBUFFWITHDRAW_REQ] = WithdrawBuff;
             s_ReplyIds[(int)PROTODEF.HEROBUFFWITHDRAW_REQ] = 541; // SNHeroBuffSkillEquipResponse
+            s_Table[(int)PROTODEF.HEROBUFFEQUIP_REQ] = EquipBuff;
             // Replaces the answer of Handlers.cs, which took no gems in: a paid receipt's gems.
             s_Table[(int)PROTODEF.PURCHASE_CASH_REQ] = PurchaseCashReceipt;
         }
@@ -527,6 +528,38 @@ namespace GameServer
             reply.recent_buff_skill_uid = (ulong)buff.Id;
             buff.Hero = 0;
             p.Renumber(buff);
+            reply.buff_skill_uid = (ulong)buff.Id;
+            reply.ret = (int)RET.RET_SUCCESS;
+            return reply;
+        }
+
+        /// <summary>
+        /// Puts a buff stone of the inventory on a hero (ItemChangeTabWindow's buff window:
+        /// StartHeroBuffGachaId the hero, HeroBuffGachaId the stone, EquipCount the buff it replaces,
+        /// 0 for none). The stone keeps its id (Handle_SNHeroBuffSkillEquipResponse:
+        /// recent_buff_skill_uid and buff_skill_uid both its id). A replaced buff goes back to the
+        /// inventory first, told as a withdraw is.
+        /// </summary>
+        private static object EquipBuff(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            HEROBUFFEQUIP_cs_REQ req = conn.Read<HEROBUFFEQUIP_cs_REQ>(packet);
+            SNHeroBuffSkillEquipResponse reply = new SNHeroBuffSkillEquipResponse { ret = (int)RET.FAILED };
+            Item hero = p.FindItem(req.StartHeroBuffGachaId), buff = p.FindItem(req.HeroBuffGachaId);
+            Item prev = req.EquipCount == 0 ? null : p.FindItem(req.EquipCount);
+            if (hero == null || hero.Group != 11 || buff == null || buff.Group != 18 || buff.Building != 0 || buff.Hero != 0
+                || (req.EquipCount != 0 && (prev == null || prev.Hero != hero.Id)))
+                return reply;
+            if (prev != null)
+            {
+                SNHeroBuffSkillEquipResponse back = new SNHeroBuffSkillEquipResponse { ret = (int)RET.RET_SUCCESS, recent_buff_skill_uid = (ulong)prev.Id };
+                prev.Hero = 0;
+                p.Renumber(prev);
+                back.buff_skill_uid = (ulong)prev.Id;
+                conn.Send(541, back);
+            }
+            buff.Hero = hero.Id;
+            reply.hero_gacha_item_uid = (ulong)hero.Id;
+            reply.recent_buff_skill_uid = (ulong)buff.Id;
             reply.buff_skill_uid = (ulong)buff.Id;
             reply.ret = (int)RET.RET_SUCCESS;
             return reply;

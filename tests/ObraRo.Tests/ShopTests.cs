@@ -556,21 +556,21 @@ namespace ObraRo.Tests
 
         /// <summary>
         /// A village whose altar's hero wears a buff stone from an earlier session (the server keeps it
-        /// on the hero); the hero window's entry shows it in its buff slot, whose menu the player
-        /// opens. Gives the slot.
+        /// on the hero; or, not worn, in the inventory); the hero window's entry shows it in its buff
+        /// slot, whose menu the player opens. Gives the slot.
         /// </summary>
-        static BuffSkillItemIcon OpenBuffMenuOfAltarHero(GameServer.StandInServer server)
+        static BuffSkillItemIcon OpenBuffMenuOfAltarHero(GameServer.StandInServer server, bool worn = true)
         {
             GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
             BuyHero();
             EquipHero();
             MyUIManager.instance.mHeroPopupWin.CloseWindow();
-            player.AddItem((int)global::ObjectGroupEnum.BUFFSKILL, (int)global::ObjectTypeEnum.BUFF_SKILL, 1).Hero = player.Items.First().Id;
+            player.AddItem((int)global::ObjectGroupEnum.BUFFSKILL, (int)global::ObjectTypeEnum.BUFF_SKILL, 1).Hero = worn ? player.Items.First().Id : 0;
             Relogin();
             MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
             HeroIcon entry = Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null);
             BuffSkillItemIcon slot = entry.m_HeroBuffObjs[0].GetComponent<BuffSkillItemIcon>();
-            Assert.Equal(global::ObjectTypeEnum.BUFF_SKILL, slot.m_DataItem.m_ObjectType);
+            Assert.Equal(worn ? global::ObjectTypeEnum.BUFF_SKILL : global::ObjectTypeEnum.NONE, slot.m_DataItem?.m_ObjectType ?? global::ObjectTypeEnum.NONE);
             slot.OnClickBtn();
             Assert.True(MyUIManager.instance.mBuffPopupMenu.IsActivated());
             return slot;
@@ -593,6 +593,47 @@ namespace ObraRo.Tests
                 Assert.Null(slot.m_DataItem);
                 Assert.Equal(0, buff.Hero);
                 Assert.Equal((ulong)buff.Id, items.m_GachaItems.Single(i => i.m_ObjectType == global::ObjectTypeEnum.BUFF_SKILL).m_UniqueID);
+                server.Stop();
+            });
+        }
+
+        [Fact]
+        public void PutBuffStonesOnAHero()
+        {
+            Village.Alone(() =>
+            {
+                GameServer.StandInServer server = VillageWithAltar();
+                GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+                BuffSkillItemIcon slot = OpenBuffMenuOfAltarHero(server, false);
+                GameServer.Item hero = player.Items[0], first = player.Items[1];
+                ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+                // The empty slot's menu opens the buff window's change tab; the player picks a stone
+                // of the inventory and equips it.
+                System.Action equip = () =>
+                {
+                    MyUIManager.instance.mBuffPopupMenu.OnClickEquip();
+                    ItemChangeTabWindow change = Object.FindObjectsOfType<ItemChangeTabWindow>().Single(w => w.gameObject.activeInHierarchy);
+                    Object.FindObjectsOfType<ItemIcon>().Single(i => i.m_DataItem is GachaItem g && items.m_GachaItems.Contains(g) && i.gameObject.activeInHierarchy).OnClickBtn();
+                    change.SendMessage("OnExchangeBtn", change.gameObject);
+                };
+                equip();
+                Assert.True(Until(() => first.Hero == hero.Id && !MyUIManager.instance.m_bNetLock));
+                UsingGachaItem worn = Assert.Single(items.FindUsingGachaSkillItems((ulong)hero.Id, false));
+                Assert.Equal((ulong)first.Id, worn.m_UniqueID);
+                Assert.Empty(items.m_GachaItems);
+                Assert.Same(worn, slot.m_DataItem);
+                Assert.Same(worn, MyUIManager.instance.ItemMainWin.m_TargetItem);
+                // A second stone exchanged for it: the first goes back to the inventory under a new id.
+                GameServer.Item second = player.AddItem((int)global::ObjectGroupEnum.BUFFSKILL, (int)global::ObjectTypeEnum.BUFF_SKILL, 1);
+                Relogin();
+                items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+                MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
+                Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null).m_HeroBuffObjs[0].GetComponent<BuffSkillItemIcon>().OnClickBtn();
+                equip();
+                Assert.True(Until(() => second.Hero == hero.Id && !MyUIManager.instance.m_bNetLock));
+                Assert.Equal(0, first.Hero);
+                Assert.Equal((ulong)second.Id, Assert.Single(items.FindUsingGachaSkillItems((ulong)hero.Id, false)).m_UniqueID);
+                Assert.Equal((ulong)first.Id, Assert.Single(items.m_GachaItems).m_UniqueID);
                 server.Stop();
             });
         }
