@@ -524,12 +524,16 @@ namespace GameServer
             SNHeroBuffSkillEquipResponse reply = new SNHeroBuffSkillEquipResponse { ret = (int)RET.FAILED };
             Item hero = p.FindItem((int)req.HeroId);
             Item buff = hero == null || hero.Type != req.HeroType ? null : p.Items.Find(i => i.Hero == hero.Id && i.Type == req.BuffType);
-            if (buff == null) return reply;
-            reply.recent_buff_skill_uid = (ulong)buff.Id;
+            return buff == null ? reply : TakeOffBuff(p, buff);
+        }
+
+        /// <summary>The buff goes back to the inventory under a new id, told as a slot left empty.</summary>
+        private static SNHeroBuffSkillEquipResponse TakeOffBuff(Player p, Item buff)
+        {
+            SNHeroBuffSkillEquipResponse reply = new SNHeroBuffSkillEquipResponse { ret = (int)RET.RET_SUCCESS, recent_buff_skill_uid = (ulong)buff.Id };
             buff.Hero = 0;
             p.Renumber(buff);
             reply.buff_skill_uid = (ulong)buff.Id;
-            reply.ret = (int)RET.RET_SUCCESS;
             return reply;
         }
 
@@ -549,14 +553,7 @@ namespace GameServer
             if (hero == null || hero.Group != 11 || buff == null || buff.Group != 18 || buff.Building != 0 || buff.Hero != 0
                 || (req.EquipCount != 0 && (prev == null || prev.Hero != hero.Id)))
                 return reply;
-            if (prev != null)
-            {
-                SNHeroBuffSkillEquipResponse back = new SNHeroBuffSkillEquipResponse { ret = (int)RET.RET_SUCCESS, recent_buff_skill_uid = (ulong)prev.Id };
-                prev.Hero = 0;
-                p.Renumber(prev);
-                back.buff_skill_uid = (ulong)prev.Id;
-                conn.Send(541, back);
-            }
+            if (prev != null) conn.Send(541, TakeOffBuff(p, prev));
             buff.Hero = hero.Id;
             reply.hero_gacha_item_uid = (ulong)hero.Id;
             reply.recent_buff_skill_uid = (ulong)buff.Id;

@@ -630,9 +630,10 @@ namespace ObraRo.Tests
                 MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
                 Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null).m_HeroBuffObjs[0].GetComponent<BuffSkillItemIcon>().OnClickBtn();
                 equip();
-                Assert.True(Until(() => second.Hero == hero.Id && !MyUIManager.instance.m_bNetLock));
+                // Two answers: the first stone back, then the second on the hero.
+                Assert.True(Until(() => items.FindUsingGachaSkillItems((ulong)hero.Id, false).Any(i => i.m_UniqueID == (ulong)second.Id)));
                 Assert.Equal(0, first.Hero);
-                Assert.Equal((ulong)second.Id, Assert.Single(items.FindUsingGachaSkillItems((ulong)hero.Id, false)).m_UniqueID);
+                Assert.Single(items.FindUsingGachaSkillItems((ulong)hero.Id, false));
                 Assert.Equal((ulong)first.Id, Assert.Single(items.m_GachaItems).m_UniqueID);
                 server.Stop();
             });
