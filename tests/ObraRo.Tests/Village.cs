@@ -91,8 +91,10 @@ namespace ObraRo.Tests
         /// <summary>Runs frames until done() (at most frames of them); true when done.</summary>
         public bool Until(Func<bool> done, int frames = 600)
         {
-            ObraRoStart.Program.Frames(frames, done);
-            return done();
+            // The stand-in answers under a lock on the player: what is seen under it is a whole answer's work.
+            Func<bool> whole = () => { GameServer.Player p = Player; if (p == null) return done(); lock (p) return done(); };
+            ObraRoStart.Program.Frames(frames, whole);
+            return whole();
         }
 
         public void Dispose()
