@@ -16721,6 +16721,8 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.AvgBuildLevels, writer);
         ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.LeagueType, writer);
+        ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.GuildInconType, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -16764,6 +16766,9 @@ public sealed partial class GameProtocolModel : TypeModel
                     break;
                 case 11:
                     instance.LeagueType = reader.ReadInt32();
+                    break;
+                case 15:
+                    instance.GuildInconType = reader.ReadInt32();
                     break;
                 default:
                     reader.AppendExtensionData(instance);
@@ -16886,6 +16891,8 @@ public sealed partial class GameProtocolModel : TypeModel
         ProtoWriter.WriteInt32(instance.AvgBuildLevels, writer);
         ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
         ProtoWriter.WriteInt32(instance.LeagueType, writer);
+        ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(instance.GuildInconType, writer);
         ProtoWriter.AppendExtensionData(instance, writer);
     }
 
@@ -16929,6 +16936,9 @@ public sealed partial class GameProtocolModel : TypeModel
                     break;
                 case 11:
                     instance.LeagueType = reader.ReadInt32();
+                    break;
+                case 15:
+                    instance.GuildInconType = reader.ReadInt32();
                     break;
                 default:
                     reader.AppendExtensionData(instance);

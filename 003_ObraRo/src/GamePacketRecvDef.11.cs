@@ -207,7 +207,8 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             GameProtocol.RET result = sNGuildCreateResponse.Result;
             bool flag = gamePacketRecvDef.IsCommonResult(result);
             // Code -35 is taken here as a name that is too long; the message is formatted with 12
-            // as the limit. Other failures are only logged.
+            // as the limit. Other failures show IsCommonResult's message for their code, if it has one
+            // (a taken name: ERR_Packet_Duplicate_GuildName), and are logged.
             if ((int)sNGuildCreateResponse.Result == -35)
             {
                 string fmt = Localization.instance.Get("ERR_Too_long_For_Name_1");
@@ -259,7 +260,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             MyGuildManager.Instance.ClearRandomGuildList();
             foreach (var current in sNGuildRandomListResponse.Guilds)
             {
-                MyGuildManager.Instance.OnAddRandomGuild(0, current.GuildID, current.TotalPower, (GuildJoinMethodEnum)current.JoinMethod, (GuildJoinConditionEnum)current.JoinCond, 0, 0, current.CurrMembers, current.GuildName, 0, (LeagueStateEnum)current.LeagueType);
+                MyGuildManager.Instance.OnAddRandomGuild(0, current.GuildID, current.TotalPower, (GuildJoinMethodEnum)current.JoinMethod, (GuildJoinConditionEnum)current.JoinCond, current.GuildInconType, 0, current.CurrMembers, current.GuildName, 0, (LeagueStateEnum)current.LeagueType);
             }
             MyGuildManager.Instance.OnUpdateRandomGuildList();
         }
@@ -281,7 +282,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             MyGuildManager.Instance.ClearSearchGuildList();
             foreach (var current in sNGuildSearchListResponse.Guilds)
             {
-                MyGuildManager.Instance.OnAddSearchGuild(0, current.GuildID, current.TotalPower, (GuildJoinMethodEnum)current.JoinMethod, (GuildJoinConditionEnum)current.JoinCond, 0, 0, current.CurrMembers, current.GuildName, 0, (LeagueStateEnum)current.LeagueType);
+                MyGuildManager.Instance.OnAddSearchGuild(0, current.GuildID, current.TotalPower, (GuildJoinMethodEnum)current.JoinMethod, (GuildJoinConditionEnum)current.JoinCond, current.GuildInconType, 0, current.CurrMembers, current.GuildName, 0, (LeagueStateEnum)current.LeagueType);
             }
             MyGuildManager.Instance.OnUpdateSearchGuildList();
         }
@@ -341,7 +342,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             // the first updates the player's guild fields.
             if (guildInfo.GuildID == MyGameManager.instance.m_ActivePlayer.m_GuildID)
             {
-                MyGuildManager.Instance.OnUpdateMyGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, 0, guildInfo.GuildLevel, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
+                MyGuildManager.Instance.OnUpdateMyGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, guildInfo.GuildInconType, guildInfo.GuildLevel, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
                 // Looks the player up in the list just rebuilt to get their current position and
                 // online state.
                 GuildMemberInfo guildMember = MyGuildManager.Instance.GetGuildMember(guildInfo.GuildID, MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey);
@@ -360,7 +361,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
             }
             else
             {
-                MyGuildManager.Instance.OnUpdateLastSelGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, 0, guildInfo.GuildLevel, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
+                MyGuildManager.Instance.OnUpdateLastSelGuild(0, guildInfo.GuildID, guildInfo.TotalPower, (GuildJoinMethodEnum)guildInfo.JoinMethod, (GuildJoinConditionEnum)guildInfo.JoinCond, guildInfo.GuildInconType, guildInfo.GuildLevel, guildInfo.CurrMembers, guildInfo.GuildName, 0, (LeagueStateEnum)guildInfo.LeagueType);
             }
             MyGuildManager.Instance.OnUpdateGuildInfo(sNGuildMemberListResponse.GuildInfo.GuildID);
         }

@@ -109,8 +109,20 @@ namespace GameServer
         public string Name;
         public int Mark;
         public int JoinMethod;
-        public int JoinCondition;
+        public const int NoCondition = 3; // GuildJoinConditionEnum.NONE: no limit
+        /// <summary>GuildJoinConditionEnum and the limit's rank index in RankXmlDb (0: none).</summary>
+        public int JoinCondition = NoCondition;
         public int ConditionValue;
+
+        /// <summary>
+        /// The condition as the client's windows send it: no rank (the create panel's NONE, the manage
+        /// window's UserSelect with 0) is kept as NONE, the condition the client reads as no limit.
+        /// </summary>
+        public void SetCondition(int type, int rankIndex)
+        {
+            JoinCondition = rankIndex == 0 ? NoCondition : type;
+            ConditionValue = rankIndex;
+        }
         public readonly Dictionary<ulong, int> Members = new Dictionary<ulong, int>();
         /// <summary>The guild's place in the league when last asked (0: never).</summary>
         public int LeagueRank;
@@ -250,7 +262,8 @@ namespace GameServer
         private static object CreateGuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             REQUEST_CREATE_cs_REQ req = conn.Read<REQUEST_CREATE_cs_REQ>(packet);
-            // GuildCreatePanel sends the mark as GuildLevel, the gems as ResourceConditionValue and the gold as ConsumeRsType.
+            // GuildCreatePanel sends the mark as GuildLevel, the limit rank as GuildInconType, the gems as
+            // ResourceConditionValue and the gold as ConsumeRsType.
             GuildInfo info = req.GuildInfo ?? new GuildInfo();
             SNGuildCreateResponse reply = new SNGuildCreateResponse { Result = RET.RET_SUCCESS, GuildName = info.GuildName, RemainGold = p.Gold };
             string name = info.GuildName ?? "";
@@ -260,14 +273,18 @@ namespace GameServer
                 reply.Result = (RET)(-35); // the client's "too long" message
             else if (p.GuildId != 0)
                 reply.Result = RET.ERR_InGuild;
-            else if (name.Length < 2 || taken)
+            else if (taken)
+                reply.Result = RET.ERR_Packet_Duplicate_GuildName;
+            else if (name.Length < 2)
                 reply.Result = RET.FAILED;
             else if (req.ConsumeRsType > p.Gold || req.ResourceConditionValue > p.Gem)
                 reply.Result = RET.ERR_Packet_NotEnough_Rsc;
             if (reply.Result != RET.RET_SUCCESS) return reply;
             p.Gold -= req.ConsumeRsType;
             p.Gem -= req.ResourceConditionValue;
-            Guild guild = server.World.AddGuild(new Guild { Name = name, Mark = info.GuildLevel, JoinMethod = info.JoinMethodType, JoinCondition = info.JoinConditionType, ConditionValue = info.GuildInconType });
+            Guild guild = new Guild { Name = name, Mark = info.GuildLevel, JoinMethod = info.JoinMethodType };
+            guild.SetCondition(info.JoinConditionType, info.GuildInconType);
+            server.World.AddGuild(guild);
             guild.Members[p.DbKey] = 4;
             p.GuildId = guild.Id;
             p.CountMission(MissionJoinGuild);
@@ -285,7 +302,7 @@ namespace GameServer
             lock (server.World.Guilds)
                 foreach (Guild g in server.World.Guilds)
                     if (g.Id != p.GuildId && g.Members.Count < Guild.MaxMembers && reply.Guilds.Count < 10)
-                        reply.Guilds.Add(new SNGuildRandomListResponse.GuildsRecord { GuildID = g.Id, GuildName = g.Name, JoinMethod = g.JoinMethod, JoinCond = g.JoinCondition, CurrMembers = g.Members.Count, MaxMembers = Guild.MaxMembers });
+                        reply.Guilds.Add(new SNGuildRandomListResponse.GuildsRecord { GuildID = g.Id, GuildName = g.Name, JoinMethod = g.JoinMethod, JoinCond = g.JoinCondition, GuildInconType = g.ConditionValue, CurrMembers = g.Members.Count, MaxMembers = Guild.MaxMembers });
             return reply;
         }
 
@@ -296,7 +313,7 @@ namespace GameServer
             lock (server.World.Guilds)
                 foreach (Guild g in server.World.Guilds)
                     if (!string.IsNullOrEmpty(req.GuildName) && g.Name.IndexOf(req.GuildName, System.StringComparison.OrdinalIgnoreCase) >= 0)
-                        reply.Guilds.Add(new SNGuildSearchListResponse.GuildsRecord { GuildID = g.Id, GuildName = g.Name, JoinMethod = g.JoinMethod, JoinCond = g.JoinCondition, CurrMembers = g.Members.Count, MaxMembers = Guild.MaxMembers });
+                        reply.Guilds.Add(new SNGuildSearchListResponse.GuildsRecord { GuildID = g.Id, GuildName = g.Name, JoinMethod = g.JoinMethod, JoinCond = g.JoinCondition, GuildInconType = g.ConditionValue, CurrMembers = g.Members.Count, MaxMembers = Guild.MaxMembers });
             return reply;
         }
 
@@ -353,8 +370,8 @@ namespace GameServer
                 return reply;
             }
             Player leader = server.World.FindByKey(g.Leader());
-            // The mark goes in GuildLevel, where the client's create panel puts it.
-            reply.GuildInfo = new GuildInfo { GuildID = g.Id, GuildName = g.Name, JoinMethod = g.JoinMethod, JoinCond = g.JoinCondition, CurrMembers = g.Id, MaxMembers = Guild.MaxMembers, LeaderName = leader != null ? leader.Nick : "", GuildLevel = g.Mark };
+            // The mark goes in GuildLevel and the limit rank in GuildInconType, where the client's create panel puts them.
+            reply.GuildInfo = new GuildInfo { GuildID = g.Id, GuildName = g.Name, JoinMethod = g.JoinMethod, JoinCond = g.JoinCondition, GuildInconType = g.ConditionValue, CurrMembers = g.Id, MaxMembers = Guild.MaxMembers, LeaderName = leader != null ? leader.Nick : "", GuildLevel = g.Mark };
             lock (g)
                 foreach (KeyValuePair<ulong, int> m in g.Members)
                 {
@@ -444,7 +461,7 @@ namespace GameServer
             return new SNGuildDelegateAuthorityResponse { __ndbc1b4c900ffe48d575b5da5 = ok ? RET.RET_SUCCESS : RET.ERR_Guild_Not_Auth };
         }
 
-        /// <summary>The master changes how the guild takes members and its mark.</summary>
+        /// <summary>The master changes how the guild takes members (method, condition and limit rank) and its mark.</summary>
         private static object ManageGuild(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             GUILD_MANAGEMENT_cs_REQ req = conn.Read<GUILD_MANAGEMENT_cs_REQ>(packet);
@@ -457,8 +474,7 @@ namespace GameServer
                 return reply;
             }
             g.JoinMethod = req.MethodType;
-            g.JoinCondition = req.ConditionType;
-            g.ConditionValue = req.ConditionValue;
+            g.SetCondition(req.ConditionType, req.ConditionValue);
             g.Mark = req.IconType;
             // Read by the client as (its guild id (GameClient.daw) and the mark, join method, condition, condition value).
             reply.__n67586e98fad27da0b9968bc0 = g.Id;

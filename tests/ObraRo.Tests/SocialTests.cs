@@ -520,6 +520,30 @@ namespace ObraRo.Tests
         }
 
         [Fact]
+        public void GuildNameTakenRefusedByTheServer()
+        {
+            Village.Run(v =>
+            {
+                // Another player's guild has the name: the server refuses it with the code the client
+                // shows its own message for.
+                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+                GameServer.Guild knights = v.Server.World.AddGuild(new GameServer.Guild { Name = "Knights" });
+                knights.Members[rival.DbKey] = 4;
+                rival.GuildId = knights.Id;
+                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
+                win.OpenWindow(null);
+                win.gameObject.SendMessage("OnClickCreateGuildTab");
+                GuildCreatePanel create = win.m_CreateGuildGO.GetComponent<GuildCreatePanel>();
+                create.m_CreateNameInputGO.GetComponent<UIInput>().value = "Knights";
+                create.gameObject.SendMessage("OnClickCreateGuild", create.gameObject);
+                Assert.True(v.Until(() => Notices().Contains(Localization.instance.Get("ERR_Packet_Duplicate_GuildName"))));
+                Assert.Equal(0, v.Player.GuildId);
+                Assert.Equal(0, MyGameManager.instance.m_ActivePlayer.GuildId);
+                Assert.Single(v.Server.World.Guilds);
+            });
+        }
+
+        [Fact]
         public void GuildInviteAcceptedFromTheMailbox()
         {
             Village.Run(v =>
@@ -658,6 +682,64 @@ namespace ObraRo.Tests
                 Assert.Equal((int)GuildPositionEnum.SubMaster, guild.Members[v.Player.DbKey]);
             });
         }
+        /// <summary>The master opens the guild's management from the info tab, steps the join condition's rank (0: not at all) and saves.</summary>
+        static void SaveGuildSettings(Village v, int rankSteps)
+        {
+            MyUIManager.instance.GuildMainWin.m_GuildInfoGO.SendMessage("OnClickManaageBtn");
+            GuildManageWindow manage = MyUIManager.instance.GuildManageWin;
+            Assert.True(manage.IsActivated());
+            GameObject next = new GameObject("NextJoinCondition");
+            next.AddComponent<UIButtonMessage>().m_iUserData = -1;
+            for (int i = 0; i < rankSteps; i++)
+                manage.SendMessage("OnClickChangeJoinCondition", next);
+            manage.SendMessage("OnClickChangeGuildInfo");
+            Assert.True(v.Until(() => !manage.IsActivated() && MyUIManager.instance.GuildMainWin.IsActivated())); // a change is sent; back to the guild window
+        }
+
+        [Fact]
+        public void GuildSettingsKeepTheLimitRankThroughListsAndChat()
+        {
+            Village.Run(v =>
+            {
+                // The master saves the settings with no limit (the window sends UserSelect with rank
+                // 0), then with the second rank (1000 trophies): the server keeps each, and the info
+                // tab, the search, guild chat and, once the player leaves, the join list go on.
+                BuildGuildHouse(v); // the guild window comes back after the management only with one
+                GameServer.Player rival = GuildWithAMember(v);
+                GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
+                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
+                UILabel condition = win.m_GuildInfoGO.GetComponent<GuildInfoPanel>().m_JoinCondGO.GetComponent<UILabel>();
+                string noLimit = Localization.Localize("NO_LIMIT");
+                SaveGuildSettings(v, 0);
+                Assert.True(v.Until(() => v.Log.Exists(l => l.Contains("GUILD_MANAGEMENT_REQ -> "))));
+                Assert.Equal((int)GuildJoinConditionEnum.NONE, guild.JoinCondition);
+                Assert.True(v.Until(() => MyGuildManager.Instance.GetMyGuildInfo().m_joinCond == GuildJoinConditionEnum.NONE && condition.text == noLimit));
+                SaveGuildSettings(v, 1);
+                Assert.True(v.Until(() => guild.ConditionValue == 2 && condition.text == "1000"));
+                Assert.Equal((int)GuildJoinConditionEnum.Auto, guild.JoinCondition);
+                Assert.Equal(2, MyGuildManager.Instance.GetMyGuildInfo().m_limitRankIdx);
+                // The search finds the guild with its limit.
+                win.gameObject.SendMessage("OnClickJoinedSearchGuildTab");
+                win.m_SearchInputGO.GetComponent<UIInput>().value = "kni";
+                win.gameObject.SendMessage("OnClickSearchGuild");
+                System.Func<GameObject, string> listed = list => list.GetComponentsInChildren<GuildListItem>().Where(i => i.GuildId == guild.Id).Select(i => i.m_conditionGO.GetComponent<UILabel>().text).FirstOrDefault();
+                Assert.True(v.Until(() => listed(win.gameObject) == "1000"));
+                // Guild chat still reaches the client.
+                win.gameObject.SendMessage("OnClickJoinedGuildChatTab");
+                v.Until(() => false, 5);
+                ChatWindowBase tab = win.m_GuildChatGO.GetComponent<ChatWindowBase>();
+                tab.m_ChatInputGO.GetComponent<UIInput>().value = "to arms";
+                tab.OnChatInputSubmit();
+                Assert.True(v.Until(() => MyUIManager.instance.m_ChatDataManager.m_GuildChatMsgs.Any(m => m.m_szChatMessage == "to arms")));
+                // The player leaves (the guild goes to the member): the join list shows it with its limit.
+                win.gameObject.SendMessage("OnClickJoinedGuildInfoTab");
+                win.m_GuildInfoGO.SendMessage("OnClickLeaveBtn");
+                ConfirmOk();
+                Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId == 0 && listed(win.m_JoinGuildGO) == "1000"));
+                Assert.Equal(rival.DbKey, guild.Leader());
+            });
+        }
+
         [Fact]
         public void GuildMasterChangesHowTheGuildTakesMembers()
         {
