@@ -349,7 +349,7 @@ namespace ObraRo.Tests
                 // search tab and opens its info window. Its join button first wants a guild house
                 // (the client's notice, nothing sent); with one built from the shop it joins.
                 GameServer.Player rival = v.Server.World.FindOrCreate("rival");
-                GameServer.Guild lions = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions", JoinCondition = (int)GuildJoinConditionEnum.NONE });
+                GameServer.Guild lions = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions" });
                 lions.Members[rival.DbKey] = 4;
                 rival.GuildId = lions.Id;
                 GuildMainWindow win = MyUIManager.instance.GuildMainWin;
