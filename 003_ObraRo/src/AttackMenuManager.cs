@@ -82,6 +82,8 @@ public class AttackMenuManager : MonoBehaviour
 		m_DiedHeroIds.Clear();
 		m_iTapDeployed = 0;
 		m_WarTimer.Init(gameObject, "OnEndWait");
+		// The camps' army goes into the deck (the altar's hero went in as the village was left).
+		MyGameManager.instance.m_ActivePlayer.userDeck.ResetBeforeBattle();
 		SetUnitButtons();
 
 		// The first unit with something left to deploy is selected.

@@ -384,11 +384,13 @@ public class BattleZone : Zone
     }
 
     /// <summary>
-    /// Each side's cache is reset under its own relation before the first-priority info is copied
-    /// into it.
+    /// Each side's cache is emptied of the last war's lists and reset under its own relation before
+    /// the first-priority info is copied into it.
     /// </summary>
     public void InitAttackSearchInfo()
     {
+        m_EnemyOwner.m_AttackCache.ResetAll();
+        m_MyOwner.m_AttackCache.ResetAll();
         m_EnemyOwner.m_AttackCache.ResetCache(Relation.ENEMY);
         m_MyOwner.m_AttackCache.ResetCache(Relation.ME);
 

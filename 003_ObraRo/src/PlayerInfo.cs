@@ -136,8 +136,25 @@ public class PlayerInfo
         this.defenceBuildingKeys.Clear();
     }
 
+    /// <summary>
+    /// Before a battle the deck's unit entries take the army the camps hold (their items as the last
+    /// zone reply gave them and the camp trained since): one entry a kind with all its units to put
+    /// down, at the item's level, carrying the item's id (the war's result counts the deploys
+    /// against it). A camp item holding no units gives none.
+    /// </summary>
     public void ResetBeforeBattle()
     {
+        foreach (UsingGachaItem item in this.gameClient.czn.m_UsingItems)
+        {
+            AIRecordXml parent = MyGameManager.instance.m_XmlDb.m_AIRecordXmlDb.GetData((ObjectTypeEnum)item.m_ParentType);
+            if (item.m_ObjectGroup != ObjectGroupEnum.MOVEUNIT || item.m_Stack <= 0 || parent == null || parent.m_ObjectClassType != ObjectClassTypeEnum.CAMP)
+                continue;
+            this.SetUnitDeployCount(item.m_ObjectType, item.m_Stack);
+            UsedUnitInfo unit = this.FindUnit(AttackUnitSlotType.PET, item.m_ObjectType, false);
+            unit.m_Uid = item.m_UniqueID;
+            unit.m_UnitLevel = item.m_Level;
+            this.AddUnitCount(item.m_ObjectGroup, item.m_ObjectType, item.m_Stack - unit.m_CurUnitCount);
+        }
     }
 
     // 自動配置英雄
@@ -152,6 +169,12 @@ public class PlayerInfo
             if (current.Value.m_AIO.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.HERO)
             {
                 IsoObject isoObject = current.Value;
+                // A hero asleep on his altar (his item's state, as the altar spawns him) stays home.
+                UsingGachaItem heroItem = this.gameClient.czn.FindUsingGachaItem((ulong)isoObject.m_AIO.m_iGachaItemID);
+                if (heroItem != null && heroItem.m_ItemState == ItemState.SLEEP)
+                {
+                    continue;
+                }
                 // An empty slot takes the first hero the map yields. A filled slot only accepts a
                 // hero of the same type. Which hero wins depends on the dictionary's enumeration
                 // order.

@@ -92,7 +92,13 @@ namespace GameServer
 
         // ---- attack ----
 
-        /// <summary>The search costs gold; the enemy's village comes back as its SNPlayer.</summary>
+        /// <summary>The search's fee in gold by the searcher's rank: (the rank's lowest trophies, fee) (RankXmlDb m_Min, m_SearchFee).</summary>
+        private static readonly int[][] s_SearchFee = { new[] { 0, 50 }, new[] { 1000, 100 } };
+
+        /// <summary>
+        /// The search costs its rank's fee in gold (the gold the player lacks in gems, as the client
+        /// reckons them); the enemy's village comes back as its SNPlayer.
+        /// </summary>
         private static object SearchEnemy(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             SEARCHENEMY_cs_REQ req = conn.Read<SEARCHENEMY_cs_REQ>(packet);
@@ -101,6 +107,12 @@ namespace GameServer
             if (enemy == null)
             {
                 reply.Ret = RET.ERR_Packet_Fail_SearchEnemy;
+                return reply;
+            }
+            int fee = System.Array.FindLast(s_SearchFee, r => p.Trophy >= r[0])[1], gold = System.Math.Min(fee, p.Gold);
+            if (!Pay(p, gold < fee ? GemsFor(fee - gold) : 0, gold, 0))
+            {
+                reply.Ret = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
             p.WarEnemy = enemy;

@@ -53,33 +53,160 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
         }
 
+        /// <summary>
+        /// Knights trained in the village's army camp as the player trains them: the camp's window, its
+        /// knight button pressed n times, the camp filled now with gems.
+        /// </summary>
+        static void TrainKnights(Village v, int n)
+        {
+            GameServer.Building camp = System.Linq.Enumerable.Single(v.Player.Buildings, b => b.Type == (int)global::ObjectTypeEnum.ATTACKCAMP);
+            AIArmyCamp ai = (AIArmyCamp)IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type));
+            MyUIManager.instance.OpenCampWindow(null, ai, true);
+            CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
+            for (int i = 1; i <= n; i++)
+            {
+                win.SendMessage("OnProduceUnitBtn", win.m_UnitItemIconSlot[0].gameObject);
+                Assert.True(v.Until(() => ai.GetUsedQSize() == i));
+            }
+            win.OnClickFillCamp();
+            OKSimpleWindow ok = System.Linq.Enumerable.Last(UnityEngine.Object.FindObjectsOfType<OKSimpleWindow>(), w => w.gameObject.activeInHierarchy);
+            ok.gameObject.SendMessage("OnOkBtnClick", ok.gameObject);
+            Assert.True(v.Until(() => v.Player.Units[(int)global::ObjectTypeEnum.KNIGHT] == n && CampKnights().m_Stack == n));
+            win.CloseWindow();
+        }
+
+        /// <summary>The client's item of the knights in the army camp.</summary>
+        static UsingGachaItem CampKnights()
+        {
+            return MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Find(i => i.m_ObjectType == global::ObjectTypeEnum.KNIGHT
+                && i.m_ParentType == (int)global::ObjectTypeEnum.ATTACKCAMP);
+        }
+
         [Fact]
         public void Attack_SearchAnEnemyDeployUnitsAndStartTheWar()
         {
             Village.Run(v =>
             {
-                // The army the camps hold goes into the attack deck.
-                MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
                 Settled(v);
-                MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+                TrainKnights(v, 3);
+                int gold = v.Player.Gold;
+                // The attack window shows the search's fee (the rank's, 50 gold); its attack button searches.
+                MyUIManager.instance.m_GameMenuManager.OnClickOpenAttackWindow();
+                AttackWindow win = MyUIManager.instance.AttackWin;
+                Assert.Equal(MyUIManager.GetHundredNumberString(50), win.m_LabelSearchFeeGO.GetComponent<UILabel>().text);
+                win.gameObject.SendMessage("OnClickAttack", null);
                 Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
-                // The server found another village (one it made from the world's data) and the client shows it.
+                // The server found another village (one it made from the world's data), took the fee, and the client shows it.
                 GameServer.Player enemy = v.Player.WarEnemy;
                 Assert.NotNull(enemy);
+                Assert.Equal(gold - 50, v.Player.Gold);
                 Assert.IsType<BattleZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
                 Assert.NotNull(MyGameManager.instance.m_ActivePlayer.m_CombatResult);
                 Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE));
 
-                // The first unit put down starts the war.
+                // The deck holds the camp's knights, as its item.
                 int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+                UsedUnitInfo knights = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList[knight];
+                Assert.Equal(3, knights.m_CurUnitCount);
+                Assert.Equal(CampKnights().m_UniqueID, knights.m_Uid);
+                // The first unit put down starts the war.
                 for (int i = 0; i < 3; i++)
                     MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
                 Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
                 Assert.True(v.Player.WarStarted);
-                Assert.Equal(0, MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList[knight].m_CurUnitCount);
+                Assert.Equal(0, knights.m_CurUnitCount);
                 Assert.Equal(3, MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Count);
+                Assert.Equal(3, MyGameManager.instance.m_ActivePlayer.m_CombatResult.GetUnitNumCommanded(global::ObjectTypeEnum.KNIGHT, knights.m_UnitLevel));
             });
         }
+
+        [Fact]
+        public void TwoWars_TheKnightsPutDownLeaveTheCamp_ThenAPveWarRunsInTheSameRun() => Village.Run(v =>
+        {
+            Settled(v);
+            TrainKnights(v, 5);
+            // The first war (PvP), of 3 seconds: three of the camp's five knights put down.
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 50);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            MyUIManager.instance.m_AttackMenuManager.m_WarTimer.m_fWarDuration = 3;
+            PlayerInfo deck = MyGameManager.instance.m_ActivePlayer.userDeck;
+            int knight = deck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            for (int i = 0; i < 3; i++)
+                MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 600));
+            // The war's result counts them against the camp's item: they leave the server's camp.
+            Assert.True(v.Until(() => v.Player.Units[(int)global::ObjectTypeEnum.KNIGHT] == 2));
+            // Home from the result window, the client's camp holds the two left.
+            Assert.True(v.Until(() => MyUIManager.instance.WarResultWin.IsActivated(), 30));
+            MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
+            Assert.Equal(2, CampKnights().m_Stack);
+            Settled(v);
+            // The second war (PvE map 1, as PveMapListWindow.OnClickAttack starts it): the deck holds the
+            // camp's two knights; one put down starts it.
+            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
+            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            Assert.IsType<PveAttackZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
+            Assert.Equal(2, deck.UsedObjectList[knight].m_CurUnitCount);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttack)));
+            Assert.True(v.Player.PveStarted);
+            Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT));
+        });
+
+        [Fact]
+        public void Hero_AsleepAfterAWar_StaysOutOfTheNextWarsDeck() => Village.Alone(() =>
+        {
+            System.Func<System.Func<bool>, int, bool> until = (done, frames) => { ObraRoStart.Program.Frames(frames, done); return done(); };
+            var server = new GameServer.StandInServer { Log = s => { } };
+            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, 26, 26, 1 });
+            server.Start(0, 0);
+            ObraRoStart.Assets.Serve(server);
+            ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            // A hero bought in the shop's gem page and put on the altar from its hero popup.
+            MyUIManager.instance.OpenStaminaShop(null);
+            MyUIManager.instance.mShopWin.OnShopItemSelected(System.Linq.Enumerable.First(MyUIManager.instance.mShopWin.GetListScrollItems(),
+                go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.WARRIORHERO));
+            System.Func<PopupSpecialWindow> popup = () => System.Linq.Enumerable.LastOrDefault(UnityEngine.Object.FindObjectsOfType<PopupSpecialWindow>(), w => w.gameObject.activeInHierarchy);
+            Assert.True(until(() => popup() != null, 600));
+            popup().SendMessage("OnOKBtn", popup().gameObject);
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+            Assert.True(until(() => items.m_GachaItems.Count == 1, 600));
+            MyUIManager.instance.mShopWin.CloseWindow();
+            MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
+            System.Linq.Enumerable.First(UnityEngine.Object.FindObjectsOfType<HeroIcon>(), h => h.m_parentAI != null).OnClickBtn();
+            HeroPopupWindow heroes = MyUIManager.instance.mHeroPopupWin;
+            heroes.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickChangeBtn();
+            System.Linq.Enumerable.Single(UnityEngine.Object.FindObjectsOfType<ItemIcon>(), i => i.name.StartsWith("ExchangeDragItem_")).OnClickBtn();
+            heroes.m_CurActiveTabWindow.GetComponent<HeroChangeTabWindow>().OnClickExchangeBtn();
+            Assert.True(until(() => items.m_UsingItems.Exists(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO), 600));
+            heroes.ChangeTabWindow(HeroPopupWindowTab.INFO);
+            heroes.CloseWindow();
+            MyUIManager.instance.mHerosWin.CloseWindow();
+            // The hero fights a war (of 3 seconds) and comes home asleep on his altar.
+            Assert.True(until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf, 600));
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 50);
+            Assert.True(until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            MyUIManager.instance.m_AttackMenuManager.m_WarTimer.m_fWarDuration = 3;
+            PlayerInfo deck = MyGameManager.instance.m_ActivePlayer.userDeck;
+            int slot = deck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.WARRIORHERO);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new UnityEngine.Vector2(8, 8));
+            Assert.True(until(() => MyUIManager.instance.WarResultWin.IsActivated(), 600));
+            MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
+            Assert.True(until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 600));
+            Assert.Equal(ItemState.SLEEP, items.m_UsingItems.Find(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO).m_ItemState);
+            // The next war's deck has no hero to put down.
+            Assert.True(until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf, 600));
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 50);
+            Assert.True(until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            Assert.Equal(0, deck.UsedObjectList[slot].m_CurUnitCount);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new UnityEngine.Vector2(8, 8));
+            until(() => false, 30);
+            Assert.True(Village.InStage(GameStageFsm.GameStageState.NowWarPreview));
+            Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO) ?? new System.Collections.Generic.Dictionary<ulong, IsoObject>());
+            server.Stop();
+        });
 
         [Fact]
         public void Attack_WithoutUnits_TheClientSaysSo()
