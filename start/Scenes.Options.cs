@@ -1,6 +1,6 @@
-// The scene links of the tutorial, options, web views and push: the message box template (login),
-// the move arrows (main), the tutorial root's camera, notice manager and its tutorials with their
-// steps (mainui), as the scenes hold them.
+// The scene links of the tutorial, options, web views and push: the phone build's tutorial setting
+// and the message box template (login), the move arrows (main), the tutorial root's camera, notice
+// manager and its tutorials with their steps (mainui), as the scenes hold them.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +13,8 @@ namespace ObraRoStart
         {
             if (scene == "login")
             {
+                // The client is built for phones: its scene there turns the tutorials on.
+                find("MyGameManager").GetComponent<MyGameManager>().m_PlayTutorialOnMobile = true;
                 // Web views show pages of the stand-in server's HTTP (the start's PatchUrl setting).
                 UniWebView.LocalServer = PlayerPrefs.GetString("PatchUrl");
                 // The message box MsgBoxManager copies for its messages (a failed patch, a lost

@@ -153,6 +153,8 @@ public class GameStageFsm : AIFsm
             if (MyGameManager.instance.CanPlayTutorial())
             {
                 GamePacketSend.instance.GetAlarmList(true);
+                // The tutorials the account has done (answered before the village, OnSetCompleteTutorial).
+                GamePacketSend.instance.dvs(false);
             }
             else
             {

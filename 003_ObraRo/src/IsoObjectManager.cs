@@ -464,8 +464,17 @@ public partial class IsoObjectManager
 
     public void DisRegist(IsoObject isoObject, bool bDestroy) { this.RemoveIsoObject(isoObject, bDestroy); }
 
-    // Every object on the map, as saved by MySerializer.
-    public Dictionary<ulong, IsoObject> GetRemoveList() { return this.m_ObjectDict; }
+    // The objects placed on the map, as saved by MySerializer. The moving ones (workers, units)
+    // are made again by their buildings and wars: from the file they would come back beside
+    // those, tied to nothing.
+    public Dictionary<ulong, IsoObject> GetRemoveList()
+    {
+        Dictionary<ulong, IsoObject> placed = new Dictionary<ulong, IsoObject>();
+        foreach (KeyValuePair<ulong, IsoObject> kv in this.m_ObjectDict)
+            if (kv.Value.isStatic())
+                placed.Add(kv.Key, kv.Value);
+        return placed;
+    }
 
     // Destroys every object now (a map load follows at once, reusing ids).
     public void DestroyAll()

@@ -168,7 +168,7 @@ namespace GameServer
         private static object LoadPlayer(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             conn.Read<LOADPLAYER_cs_REQ>(packet);
-            SNPlayer reply = new SNPlayer { pveModeCode = 0, nick = p.Nick, info = ZoneOf(p), query = new SNPlayer.QueryRecord { playerDbKey = p.DbKey } };
+            SNPlayer reply = new SNPlayer { pveModeCode = p.OpenWarSerial, nick = p.Nick, info = ZoneOf(p), query = new SNPlayer.QueryRecord { playerDbKey = p.DbKey } };
             return reply;
         }
 

@@ -33,4 +33,14 @@ namespace GameServer
             return new SNoEndWarResultResponse { ret = ended.Ret, nMyGold = p.Gold, nMyHonorPoint = p.Trophy };
         }
     }
+
+    public partial class Player
+    {
+        /// <summary>
+        /// The serial of the war the player left open (SStartWarResponse.WarSerialize; 0 for none),
+        /// given back at login (SNPlayer.pveModeCode): the client keeps a cut-off war's result
+        /// (rcombatret.bytes) under it.
+        /// </summary>
+        public int OpenWarSerial { get { return WarStarted && WarEnemy != null ? (int)WarEnemy.DbKey : 0; } }
+    }
 }

@@ -23,6 +23,12 @@ namespace GameServer
         /// <summary>The items a new account keeps in its inventory: (ObjectGroupEnum, ObjectTypeEnum, level); none unless a test gives some.</summary>
         public List<int[]> StartItems = new List<int[]>();
 
+        /// <summary>
+        /// New accounts start with every tutorial done: a test's setting (for every server of its run)
+        /// when it tests no tutorial. Off, a new account has done none.
+        /// </summary>
+        public static bool TutorialsDone;
+
         /// <summary>The unit kinds a new account's camp trains (ObjectTypeEnum), none trained yet.</summary>
         public List<int> StartUnits = new List<int> { 20 }; // KNIGHT
 
@@ -78,6 +84,11 @@ namespace GameServer
                     p.Units[u] = 0;
                 foreach (int[] i in StartItems)
                     p.AddItem(i[0], i[1], i[2]);
+                if (TutorialsDone)
+                {
+                    p.TutorialDone = true;
+                    p.CompleteTutorials = ulong.MaxValue;
+                }
                 m_Players[loginId] = p;
                 return p;
             }
@@ -101,7 +112,7 @@ namespace GameServer
         public int Gem = 100;
         public int GachaToken;
         public int Trophy;
-        public bool TutorialDone = true;
+        public bool TutorialDone;
         public List<Building> Buildings = new List<Building>();
         /// <summary>Units trained, by unit type (the camp's item of a kind has the type as its item id).</summary>
         public Dictionary<int, int> Units = new Dictionary<int, int>();
@@ -117,8 +128,8 @@ namespace GameServer
         }
         /// <summary>PvE maps cleared, by map id.</summary>
         public List<int> ClearedPveMaps = new List<int>();
-        /// <summary>Finished tutorials, a bit each (SNTutorialGetTypeResponse); all, as TutorialDone says.</summary>
-        public ulong CompleteTutorials = ulong.MaxValue;
+        /// <summary>Finished tutorials, a bit each (SNTutorialGetTypeResponse); all once TutorialDone.</summary>
+        public ulong CompleteTutorials;
         /// <summary>Attacks on this village not yet reported to it (GetAlarmList).</summary>
         public List<GameProtocol.SNDefenseResultResponse.SNDefenceResult> DefenceResults = new List<GameProtocol.SNDefenseResultResponse.SNDefenceResult>();
         private int m_NextId = 1;

@@ -14,23 +14,21 @@ namespace ObraRo.Tests
         }
 
         [Fact]
-        public void TutorialStepsAdvanceWithThePlayerAndTheServerIsTold() => Village.Run(v =>
+        public void ANewPlayerMeetsTheFirstTutorialFromTheStartAndTheServerKeepsIt() => Village.NewPlayer(v =>
         {
-            // On a phone the tutorials play; touching the castle starts the hut tutorial, whose
-            // notice arrow points at the hut.
-            MyGameManager.instance.m_PlayTutorialOnMobile = true;
+            // The phone build plays the tutorials; the client asked which the new account has done.
+            Assert.True(MyGameManager.instance.CanPlayTutorial());
+            Assert.Contains(v.Log, s => s.Contains("TUTORIAL_START_TYPE_REQUEST_REQ -> "));
             NewTutorialManager tutor = MyUIManager.instance.m_NewTutorialMgr;
             TutorNoticeManager notices = tutor.m_TutorNoticeMgrGO.GetComponent<TutorNoticeManager>();
-            MyUIManager.instance.m_SelectManager.RegisterSelected(Building(global::ObjectTypeEnum.CASTLE));
+            // The player looks at the castle: the hut tutorial starts, its notice arrow points at the hut.
             Assert.True(v.Until(() => notices.m_items.Count == 1 && notices.m_items[0].m_instArrow != null));
             Assert.Same(Building(global::ObjectTypeEnum.HUT).gameObject, notices.m_items[0].m_target);
-            // Touching the hut starts step 0: the arrow goes, the server is told.
-            MyUIManager.instance.m_SelectManager.RegisterSelected(Building(global::ObjectTypeEnum.HUT));
-            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("TUTORIAL_START_TYPE_REQ"))));
+            // The player follows the arrow to the hut: step 0 starts, the arrow goes, the server keeps the tutorial.
+            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("TUTORIAL_START_TYPE_REQ -> "))));
             Assert.Empty(notices.m_items);
             Assert.Equal((ulong)TutorialTypeEnum.FORCED_BUILD_HUT, v.Player.CompleteTutorials);
-            // Its talk, tapped, moves on to the last step, which ends the tutorial.
-            tutor.m_TutorGOList[0].transform.GetChild(0).gameObject.SendMessage("OnClick");
+            // Its talk box, tapped, moves on to the last step, which ends the tutorial.
             Assert.True(v.Until(() => !tutor.IsRunningTutorrial()));
             Assert.True(tutor.m_TutorGOList[0].GetComponent<NewTutorial>().IsComplete());
             // The select menu's tutorial button asks first; agreed, the server counts all tutorials done.
@@ -38,6 +36,19 @@ namespace ObraRo.Tests
             PopupSpecialWindow box = Object.FindObjectsOfType<PopupSpecialWindow>().First(w => w.m_ForcedFinishForTutorialReqWindow.activeSelf);
             box.SendMessage("OnOKBtn", box.gameObject);
             Assert.True(v.Until(() => v.Player.CompleteTutorials == ulong.MaxValue));
+        });
+
+        [Fact]
+        public void AnAccountThatHasDoneTheTutorialsIsNotShownThemAgain() => Village.Run(v =>
+        {
+            // The server told the client at login: touching the castle starts nothing.
+            Assert.Equal(ulong.MaxValue, v.Player.CompleteTutorials);
+            MyUIManager.instance.m_SelectManager.RegisterSelected(Building(global::ObjectTypeEnum.CASTLE));
+            v.Until(() => false, 30);
+            NewTutorialManager tutor = MyUIManager.instance.m_NewTutorialMgr;
+            Assert.False(tutor.IsRunningTutorrial());
+            Assert.True(tutor.m_TutorGOList[0].GetComponent<NewTutorial>().IsComplete());
+            Assert.Empty(tutor.m_TutorNoticeMgrGO.GetComponent<TutorNoticeManager>().m_items);
         });
 
         [Fact]
@@ -144,7 +155,35 @@ namespace ObraRo.Tests
         });
 
         [Fact]
-        public void CombatResultAndMapCellsAreWrittenAndReadBack() => Village.Run(v =>
+        public void AWarCutOffByAPauseIsEndedAtTheNextLogin() => Village.Run(v =>
+        {
+            // A war started from the village: an enemy searched, a knight put down.
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
+            GameServer.Player enemy = v.Player.WarEnemy;
+            // The app goes to the background: the war's result is kept in rcombatret.bytes, PlayerPrefs says so.
+            MyUIManager.instance.gameObject.SendMessage("OnApplicationPause", true);
+            Assert.True(System.IO.File.Exists(PeldeRixSerializer.GetFilePath(PeldeRixSerializer.CombatResultFileName)));
+            Assert.Equal(1, PlayerPrefs.GetInt("HaveCombatResult"));
+            // Back after a long pause, the client starts again and logs in: the menu reads the result
+            // back (under the war's serial the server gives at login) and sends it; the server ends the war.
+            MyGameManager.instance.restartgame();
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 3000));
+            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("COMBAT_RESULT_REQ_LOGIN -> 459 SNoEndWarResultResponse {ret=RET_SUCCESS"))));
+            Assert.True(MyGameManager.instance.m_ActivePlayer.czm.m_CombatResultInLogin);
+            Assert.Equal(enemy.DbKey, MyGameManager.instance.m_ActivePlayer.czm.m_EnemyID);
+            Assert.Null(v.Player.WarEnemy);
+            Assert.Single(enemy.DefenceResults);
+            Assert.Equal(0, PlayerPrefs.GetInt("HaveCombatResult"));
+        });
+
+        [Fact]
+        public void CombatResultAndMapFilesAreWrittenAndReadBack() => Village.Run(v =>
         {
             // A war cut off keeps its result in rcombatret.bytes (SecureStore) and says so in PlayerPrefs.
             CombatResult result = new CombatResult { m_EnemyID = 7, m_Victory = true, m_RankPoint = 12 };
@@ -166,6 +205,28 @@ namespace ObraRo.Tests
             Assert.True(IsoMapManager.m_TileLayer.LoadCell());
             Assert.True(IsoMapManager.m_TileLayer.SaveCell());
             Assert.Equal(before, System.IO.File.ReadAllBytes(MySerializer.cellPath));
+            // The map's object file (the data's is put back after): the village's placed objects
+            // written, read back into the object layer as the next start reads the file (afresh: the
+            // engine keeps an asset it loaded) and written again, byte for byte.
+            byte[] shipped = System.IO.File.ReadAllBytes(MySerializer.objectPath);
+            try
+            {
+                int placed = IsoMapManager.instance.m_IsoObjectManager.GetRemoveList().Count;
+                Assert.True(IsoMapManager.m_ObjectLayer.Save());
+                byte[] saved = System.IO.File.ReadAllBytes(MySerializer.objectPath);
+                Resources.UnloadAsset(Resources.Load(MySerializer.objectPath_rel));
+                Assert.True(IsoMapManager.m_ObjectLayer.Load());
+                Assert.Equal(placed, IsoMapManager.instance.m_IsoObjectManager.GetRemoveList().Count);
+                Assert.Single(IsoMapManager.instance.m_IsoObjectManager.GetRemoveList().Values, o => o.m_AIO.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.CASTLE);
+                // The buildings go on (the hut and the mine make their workers again).
+                v.Until(() => false, 60);
+                Assert.True(IsoMapManager.m_ObjectLayer.Save());
+                Assert.Equal(saved, System.IO.File.ReadAllBytes(MySerializer.objectPath));
+            }
+            finally
+            {
+                System.IO.File.WriteAllBytes(MySerializer.objectPath, shipped);
+            }
         });
 
         [Fact]

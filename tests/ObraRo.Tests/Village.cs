@@ -18,8 +18,11 @@ namespace ObraRo.Tests
         static bool s_InNewRun;
 
         public static void Run(Action<Village> body) { InNewRun(body, nameof(RunHere)); }
+        /// <summary>As Run, for a new player: the account has done no tutorial.</summary>
+        public static void NewPlayer(Action<Village> body) { InNewRun(body, nameof(NewPlayerHere)); }
         public static void Alone(Action body) { InNewRun(body, nameof(AloneHere)); }
-        static void RunHere(Action<Village> body) { using (Village v = new Village()) body(v); }
+        static void RunHere(Action<Village> body) { using (Village v = new Village(true)) body(v); }
+        static void NewPlayerHere(Action<Village> body) { using (Village v = new Village(false)) body(v); }
         static void AloneHere(Action body) { Fresh(); body(); }
 
         static void InNewRun(Delegate body, string here)
@@ -62,19 +65,21 @@ namespace ObraRo.Tests
         public readonly GameServer.StandInServer Server;
         public readonly System.Collections.Generic.List<string> Log = new System.Collections.Generic.List<string>();
 
-        public Village()
+        Village(bool tutorialsDone)
         {
             Fresh();
+            GameServer.GameWorld.TutorialsDone = tutorialsDone;
             Server = new GameServer.StandInServer { Log = s => { lock (Log) Log.Add(s); } };
             Server.Start(0, 0);
             ObraRoStart.Assets.Serve(Server);
             ObraRoStart.Program.Run(Server, 3000, () => InStage(GameStageFsm.GameStageState.NormalMyWorld));
         }
 
-        /// <summary>An empty engine and the run's own files.</summary>
+        /// <summary>An empty engine and the run's own files; the run's accounts have done the tutorials.</summary>
         public static void Fresh()
         {
             EngineLoop.Reset();
+            GameServer.GameWorld.TutorialsDone = true;
             // The client keeps some files beside persistentDataPath (as on Android): a folder of the run's own.
             Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "obraro-test-" + Path.GetRandomFileName(), "files");
         }
