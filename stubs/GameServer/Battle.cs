@@ -327,8 +327,10 @@ namespace GameServer
         private static object EndPveWar(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             conn.Read<ENDPVEWAR_cs_REQ>(packet);
-            // The client leaves the map before it sends the war's result: a started war keeps its map for it (Replay.cs, ENDPVEWAR_RESULT).
-            if (!p.PveStarted) p.PveMap = 0;
+            // The client leaves the map before it sends the war's result: a started war keeps its map for it (Replay.cs,
+            // ENDPVEWAR_RESULT), and the player stays there until the result window's home button (Replay.cs, NEXTSTAGE).
+            if (p.PveStarted) return null;
+            p.PveMap = 0;
             return new PROTOCOL_SN_END_PVE_WAR_RES
             {
                 m_enCode = RET.RET_SUCCESS,

@@ -1,6 +1,7 @@
 // Stand-in of the game's servers: the PvE maps' records. A PvE war's result (ENDPVEWAR_RESULT) keeps
 // the player's best on the map (how much of it was destroyed, the gold and lumber taken) and pays the
-// loot; the map list (GETPVECLEAREDMAP) gives these records back.
+// loot; the map list (GETPVECLEAREDMAP) gives these records back. The result window's home button
+// (NEXTSTAGE) takes the player from the map back to the own village.
 using System.Collections.Generic;
 using GameProtocol;
 
@@ -27,6 +28,25 @@ namespace GameServer
         {
             s_Table[(int)PROTODEF.GETPVECLEAREDMAP_REQ] = PveMapRecords;
             s_Table[(int)PROTODEF.ENDPVEWAR_RESULT_REQ] = EndPveWarResult;
+            s_Table[(int)PROTODEF.NEXTSTAGE_REQ] = NextStage;
+            s_ReplyIds[(int)PROTODEF.NEXTSTAGE_REQ] = 481; // PROTOCOL_SN_END_PVE_WAR_RES
+        }
+
+        /// <summary>
+        /// Home from the PvE war's result (PveWarResultWindow.OnClickGotoHome): the map is left as
+        /// ENDPVEWAR leaves it before a war, with the player's own data; the client then builds its
+        /// village and asks for it (Handle_SNEndPveWarResponse).
+        /// </summary>
+        private static object NextStage(StandInServer server, GameConnection conn, Player p, byte[] packet)
+        {
+            conn.Read<NEXTSTAGE_cs_REQ>(packet);
+            p.PveStarted = false;
+            p.PveMap = 0;
+            return new PROTOCOL_SN_END_PVE_WAR_RES
+            {
+                m_enCode = RET.RET_SUCCESS,
+                m_stGetResource = new __PVE_PLAYER_DATA__ { m_iOwnerPID = p.DbKey, m_iOwnerPlayerLevel = p.Level, m_strOwnerPlayerName = p.Nick, m_iOwnerPlayerRP = p.Trophy },
+            };
         }
 
         /// <summary>The maps played with their best (the maps in ClearedPveMaps without a record count as played, nothing taken).</summary>
