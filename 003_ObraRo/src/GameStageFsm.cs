@@ -306,6 +306,7 @@ public class GameStageFsm : AIFsm
     {
         MyGameManager.instance.m_ActivePlayer.m_Zone.ActivateCamera();
         MyGameManager.instance.m_ActivePlayer.m_Zone.ArrowPositionUpdate();
+        StartUnitsPutDownInPreview();
         MyUIManager.instance.m_AttackMenuManager.StartCheckCanDamageToOpponent();
         MyUIManager.instance.m_AreaLine.Activate(true);
     }
@@ -411,18 +412,33 @@ public class GameStageFsm : AIFsm
     }
 
     /// <summary>
-    /// Recording starts when the battle starts. It is ended in NowWar_ExitState.
+    /// Recording starts when the battle starts. It is ended in NowWar_ExitState. It runs with the
+    /// stage change itself, as the stages' other plain enters do: the battle zone gives targets from
+    /// NowWar on, and a unit finding its first one before the recording is on would miss it.
     /// </summary>
-    IEnumerator NowWar_EnterState()
+    void NowWar_EnterState()
     {
         MyGameManager.instance.m_ActivePlayer.m_Zone.ActivateCamera();
         MyUIManager.instance.m_InGameLoadManager.Activate(false);
 
         ReplayManager.Instance.StartRecording();
+        StartUnitsPutDownInPreview();
 
         MyUIManager.instance.m_AreaLine.Activate(true);
         MyGameManager.instance.m_ActivePlayer.m_Zone.ArrowPositionUpdate();
-        yield break;
+    }
+
+    /// <summary>
+    /// The units put down before the war was on (the one that asks for it) found no target, the
+    /// battle zone giving none before the war: they search again now, and a PvP war's recording
+    /// takes their spawn (AIMan.TrySettingInfoForSimSpawn, once per unit put down).
+    /// </summary>
+    static void StartUnitsPutDownInPreview()
+    {
+        foreach (Dictionary<ulong, IsoObject> ofType in MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeDb(Relation.ME).Values)
+            foreach (IsoObject io in ofType.Values)
+                if (io != null && io.m_AIO != null && io.m_AIO.m_CreateFromDeploy && !io.m_AIO.IsDead())
+                    io.m_AIO.SetSearchEnemy();
     }
 
     /// <summary>

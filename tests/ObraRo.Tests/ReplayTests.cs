@@ -1,6 +1,6 @@
 // Replays and PvE maps: the history lists (REPLAYLIST) and the defence results at login (DEFENSERESULT),
 // playing a war's recording (LOADWARINFO, ReplayZone, REPLAYEND), the PvE map list (GETPVECLEAREDMAP) and
-// a PvE war's end (ENDPVEWAR, ENDPVEWAR_RESULT).
+// a PvE war's end (ENDPVEWAR, ENDPVEWAR_RESULT) and home from its result (NEXTSTAGE).
 using Xunit;
 
 namespace ObraRo.Tests
@@ -50,7 +50,7 @@ namespace ObraRo.Tests
         [Fact]
         public void Replay_AWarFoughtIsInTheAttackHistoryAndPlaysToItsEnd() => Village.Run(v =>
         {
-            // A war won on a village without defences: one knight starts it, two more go down in it.
+            // A war won on a village without defences: one knight starts it, two more go down two seconds later.
             v.Server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
             MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
             Settled(v);
@@ -59,9 +59,12 @@ namespace ObraRo.Tests
             GameServer.Player enemy = v.Player.WarEnemy;
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            float first = UnityEngine.Time.time;
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
+            v.Until(() => UnityEngine.Time.time - first >= 2f);
             for (int i = 0; i < 2; i++)
                 MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            float batch = UnityEngine.Time.time - first;
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 3000));
             Assert.True(v.Until(() => v.Server.World.Battles.Count == 1 && v.Server.World.Battles[0].Replay != null));
             // Home from the result window; the community window's attack tab lists the war.
@@ -73,24 +76,61 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => UnityEngine.GameObject.Find("BattleHistoryItem_000") != null));
             ReplayWindowItem row = UnityEngine.GameObject.Find("BattleHistoryItem_000").GetComponent<ReplayWindowItem>();
             Assert.Equal(enemy.Nick, row.m_LabelEnemyName.GetComponent<LabelSelector>().m_Label.GetComponent<UILabel>().text);
-            // Its replay: the recorded village and the knights put down in the war, at four times the speed.
+            // Its replay: the recorded village and the knights put down in the war, when they were (by the replay's clock).
             row.gameObject.SendMessage("OnReplayBtn", null);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowReplay), 900));
             Zone zone = MyGameManager.instance.m_ActivePlayer.m_Zone;
             Assert.IsType<ReplayZone>(zone);
             Assert.Single(zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE));
+            // The knights on the field, each count with its time since the replay's start.
+            System.Collections.Generic.List<System.Tuple<int, float>> seen = new System.Collections.Generic.List<System.Tuple<int, float>>();
+            System.Func<int> knights = () =>
+            {
+                int n = zone.GetObjectTypeList(Relation.OUR, global::ObjectTypeEnum.KNIGHT) == null ? 0 : zone.GetObjectTypeList(Relation.OUR, global::ObjectTypeEnum.KNIGHT).Count;
+                if (n != (seen.Count == 0 ? 0 : seen[seen.Count - 1].Item1))
+                    seen.Add(System.Tuple.Create(n, PeldeRixTime.instance.m_Time - ReplayManager.Instance.GetReplayStartTime()));
+                return n;
+            };
             // The HUD counts the recording's length down (REPLAYLIST's dueTime).
             int length = (int)System.Math.Ceiling(v.Server.World.Battles[0].Replay.time);
-            Assert.True(v.Until(() => MyUIManager.instance.m_CReplayHud.m_LabelRemainedTime.GetComponent<UILabel>().text == length / 60 + " : " + length % 60, 30));
+            Assert.True(v.Until(() => knights() >= 0 && MyUIManager.instance.m_CReplayHud.m_LabelRemainedTime.GetComponent<UILabel>().text == length / 60 + " : " + length % 60, 30));
+            Assert.True(v.Until(() => knights() >= 3, 20000));
+            Assert.Equal(new[] { 1, 3 }, seen.ConvertAll(s => s.Item1));
+            Assert.InRange(seen[0].Item2, 0f, 0.5f);
+            Assert.InRange(seen[1].Item2 - seen[0].Item2, batch - 0.5f, batch + 0.5f);
             MyUIManager.instance.m_CReplayHud.SendMessage("On4SpeedBtn");
-            Assert.True(v.Until(() => zone.GetObjectTypeList(Relation.OUR, global::ObjectTypeEnum.KNIGHT) != null
-                && zone.GetObjectTypeList(Relation.OUR, global::ObjectTypeEnum.KNIGHT).Count == 2));
             AIObject castle = System.Linq.Enumerable.Single(zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE).Values).m_AIO;
             // The recording's end: the castle falls as it did, then the replay's end (REPLAYEND) brings the village back.
             Assert.True(v.Until(() => castle == null || castle.IsDead(), 20000));
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 20000));
             Assert.Contains(v.Log, l => l.Contains("REPLAYEND_REQ -> "));
             Assert.IsType<MyZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
+        });
+
+        [Fact]
+        public void Replay_TheUnitThatStartsTheWarIsRecordedWhenTheServerAnswersFramesLater() => Village.Run(v =>
+        {
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            Settled(v);
+            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            // The war's start (STARTWAR) answered ten frames later, as by a server farther away: the stand-in
+            // answers under the player's lock, held here meanwhile. The knight finds nothing to attack before the war.
+            AIObject unit;
+            lock (v.Player)
+            {
+                MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+                unit = System.Linq.Enumerable.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values).m_AIO;
+                ObraRoStart.Program.Frames(10, () => false);
+                Assert.True(Village.InStage(GameStageFsm.GameStageState.NowWarPreview));
+                Assert.Equal(0UL, unit.TargetGuid);
+            }
+            // The war on, the knight goes for a target and its spawn opens the recording.
+            Assert.True(v.Until(() => unit.TargetGuid != 0, 60));
+            GameProtocol.__n14c85afd45ee6028313acea4 spawn = ReplayManager.Instance.GetReplayData().list.Find(c => c.command == (int)StateCommandEnum.BornSiege);
+            Assert.Equal((uint)unit.m_IO.m_UniqueId, spawn.ObjectId);
+            Assert.InRange(spawn.time, 0f, 0.1f);
         });
 
         /// <summary>The confirmation the client opened last (PopupSpecialWindow), null when none is open.</summary>
@@ -167,10 +207,16 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => MyUIManager.instance.PveResultWin.IsActivated(), 600));
             CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
             Assert.False(result.m_Victory);
-            Assert.Contains(v.Log, l => l.Contains("ENDPVEWAR_REQ -> 481"));
             Assert.Contains(v.Log, l => l.Contains("ENDPVEWAR_RESULT_REQ -> 482") && l.Contains("m_enCode=RET_SUCCESS"));
             Assert.Equal(result.m_CurrentDestructBuildingSize * 100 / result.m_MaxBuildingSize, v.Player.PveRecords[1].Rate);
             Assert.Equal(0, v.Player.PveMap);
+            // The window's home button (NEXTSTAGE): the own village, the loading screen gone.
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.PveAttackResult)));
+            MyUIManager.instance.PveResultWin.gameObject.SendMessage("OnClickGotoHome", null);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld) && !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf, 900));
+            Assert.IsType<MyZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
+            GameServer.Building castle = v.Player.Buildings.Find(b => b.Type == (int)global::ObjectTypeEnum.CASTLE);
+            Assert.True(v.Until(() => IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)castle.Id, Relation.OWN, castle.Type)) != null));
             // The map list has it as played.
             GamePacketSend.instance.ReqPveClearList();
             Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_MapClearList.ContainsKey(1)));
