@@ -3,6 +3,9 @@
 // registers there (GamePacketRecvDef.2.cs); the fields set are the ones the client's handler reads.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 using GameProtocol;
 
 namespace GameServer
@@ -168,6 +171,11 @@ namespace GameServer
         private static object LoadPlayer(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             conn.Read<LOADPLAYER_cs_REQ>(packet);
+            // A camp trains the units its kind and level produce (ProduceUnitXmlDb): an item of the camp each.
+            foreach (Building camp in p.Buildings)
+                foreach (JsonElement r in XmlDb.Rows("ProduceUnitXmlDb"))
+                    if (XmlDb.Type(r, "m_CampName") == camp.Type && XmlDb.Int(r, "m_CampLevel") == camp.Level && !p.Units.ContainsKey(XmlDb.Type(r, "m_UnitName")))
+                        p.Units[XmlDb.Type(r, "m_UnitName")] = 0;
             SNPlayer reply = new SNPlayer { pveModeCode = 0, nick = p.Nick, info = ZoneOf(p), query = new SNPlayer.QueryRecord { playerDbKey = p.DbKey } };
             return reply;
         }
@@ -205,12 +213,6 @@ namespace GameServer
             return info;
         }
 
-        /// <summary>
-        /// Types whose build time is 0 (ObjectLevelXmlDb): they stand when placed, and the client
-        /// sends no ENDBUILDBUILDING for them (AIFence goes from building to idle at once).
-        /// </summary>
-        private static readonly HashSet<int> s_BuiltAtOnce = new HashSet<int> { 7 }; // FENCE
-
         /// <summary>The client places the object first and asks; gems it spends must be there.</summary>
         private static object BuildBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -227,9 +229,9 @@ namespace GameServer
             p.Gem -= req.UseGem;
             p.AddResource(req.UseResourceType, -req.AddGold);
             Building b = p.Add(req.ObjType, 0, 0, 1);
-            b.Busy = !s_BuiltAtOnce.Contains(req.ObjType);
-            int seconds;
-            s_BuildSeconds.TryGetValue(req.ObjType, out seconds);
+            // A type whose build time is 0 stands when placed (AIFence sends no ENDBUILDBUILDING).
+            int seconds = XmlDb.Int(XmlDb.Level(req.ObjType, 1), "m_BuildTime");
+            b.Busy = seconds > 0;
             b.WorkEnd = DateTime.UtcNow.AddSeconds(seconds);
             reply.ownerAccountId = (ulong)b.Id;
             reply.errorCode = (int)RET.RET_SUCCESS;
@@ -277,6 +279,7 @@ namespace GameServer
             p.Gem -= req.UseGem;
             p.Gold -= req.AddGold;
             p.Elixir -= req.AddWood;
+            b.WorkEnd = DateTime.UtcNow.AddSeconds(XmlDb.Int(XmlDb.Level(b.Type, b.Level), "m_UpgradeTime"));
             b.Level = req.FinalLevel;
             b.Busy = b.Upgrading = true;
             reply.errorCode = RET.RET_SUCCESS;
@@ -337,18 +340,6 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>The seconds a new building of a type takes (ObjectLevelXmlDb level 1 m_BuildTime); 0 when not listed.</summary>
-        private static readonly Dictionary<int, int> s_BuildSeconds = new Dictionary<int, int>
-        {
-            { 1102, 10 }, // RSC_MINE_LUMBER
-        };
-
-        /// <summary>Items that shorten a building's work: the seconds they take off and their price in gold (ItemXmlDb m_ReduceTime, m_GoldForReduceTime).</summary>
-        private static readonly Dictionary<int, int[]> s_ReduceTimeItems = new Dictionary<int, int[]>
-        {
-            { 1401, new[] { 5, 10 } }, // NORMALITEM0
-        };
-
         /// <summary>
         /// A building's work shortened with an item of the inventory (the item window's pick,
         /// SelectManager/InfoWindow.OnSelectedReduceTimeItem): every caller of
@@ -363,20 +354,22 @@ namespace GameServer
             SNReduceTimeResponse reply = new SNReduceTimeResponse { exp_item_id = req.ReduceGold, target_item_id = req.ResourceType, targetUnitAssetID = ObjectId(req.ObjId), continent = req.ObjType };
             Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
             Item item = p.FindItem(req.ReduceGold);
-            int[] row;
-            if (b == null || !b.Busy || item == null || item.Building != 0 || !s_ReduceTimeItems.TryGetValue(item.Type, out row) || req.ResourceType != 0 || req.ReduceWood != row[1])
+            // The item's seconds and their price in gold (ItemXmlDb m_ReduceTime, m_GoldForReduceTime).
+            JsonElement? row = item == null ? null : XmlDb.Row("ItemXmlDb", "m_ObjectType", item.Type, "m_iLevel", item.Level);
+            int seconds = XmlDb.Int(row, "m_ReduceTime"), price = XmlDb.Int(row, "m_GoldForReduceTime");
+            if (b == null || !b.Busy || item == null || item.Building != 0 || seconds <= 0 || req.ResourceType != 0 || req.ReduceWood != price)
             {
                 reply.eRes = RET.FAILED;
                 return reply;
             }
-            if (row[1] > p.Gold)
+            if (price > p.Gold)
             {
                 reply.eRes = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
-            p.Gold -= row[1];
+            p.Gold -= price;
             p.Items.Remove(item);
-            b.WorkEnd = b.WorkEnd.AddSeconds(-row[0]);
+            b.WorkEnd = b.WorkEnd.AddSeconds(-seconds);
             reply.target_item_count = p.Gold;
             reply.remainedTime = Math.Max(0, (int)Math.Ceiling((b.WorkEnd - DateTime.UtcNow).TotalSeconds));
             reply.eRes = RET.RET_SUCCESS;
@@ -484,11 +477,15 @@ namespace GameServer
             p.AddResource(b.Type == 1100 ? 0 : 1, collected);
             b.Counter = req.GachaCounter;
             // The player's total of the resource now (RscMine.ChangeRscFromServer sets it) and the
-            // silos as the server counts them (CheckSilosWithServer).
+            // silos the request names, those the mine's kind went into, as the server counts them
+            // (CheckSilosWithServer).
             reply.Resource.Add(new SResourceCollectResponse.ResourceRecord { RscAmount = p.ResourceOf(b.Type == 1100 ? 0 : 1) });
-            foreach (Building silo in p.Buildings)
-                if (silo.Type == 1200 || silo.Type == 1202)
+            foreach (GachaInfo named in req.VisitorGachaCollectionList)
+            {
+                Building silo = p.Find(ObjectId(named.Id), named.ObjType);
+                if (silo != null)
                     reply.silos.Add(new SilosCheck.SilosInfo { objectid = (ulong)silo.Id, objectype = silo.Type, counter = p.CounterOf(silo) });
+            }
             reply.Ret = RET.RET_SUCCESS;
             return reply;
         }
@@ -531,12 +528,14 @@ namespace GameServer
                 reply.ret = (int)RET.ERR_Already_Remove_Env;
                 return reply;
             }
+            // Its reward (EnvironmentObjectXmlDb): the client credits it as gems (AIEnv.TryRemoveAndReward).
+            JsonElement? row = XmlDb.Row("EnvironmentObjectXmlDb", "m_ObjectType", e.Type);
             p.Env.Remove(e);
-            p.AddResource(e.RewardType, e.Reward);
+            p.AddResource(XmlDb.Int(row, "m_ResourceRscType"), XmlDb.Int(row, "m_ResourceValue"));
             reply.building_uid = e.Id;
             reply.building_server_id = e.Type;
-            reply.resource_type = e.RewardType;
-            reply.reward_amount = e.Reward;
+            reply.resource_type = XmlDb.Int(row, "m_ResourceRscType");
+            reply.reward_amount = XmlDb.Int(row, "m_ResourceValue");
             reply.ret = (int)RET.RET_SUCCESS;
             return reply;
         }
@@ -562,12 +561,6 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>The lumber to train a unit, by unit type and level (ObjectLevelXmlDb m_LumberForProduceInUnit).</summary>
-        private static readonly Dictionary<int, int[]> s_UnitLumber = new Dictionary<int, int[]>
-        {
-            { 20, new[] { 25, 50, 75 } }, // KNIGHT
-        };
-
         /// <summary>
         /// Train units: each entry names the camp's item of a unit kind (ObjId, the type) and how many
         /// join (ObjCounter, negative when taken out of the queue); Cost is the gems it took.
@@ -581,22 +574,25 @@ namespace GameServer
                 reply.Result = RET.FAILED;
                 return reply;
             }
-            // The lumber of each unit by its level (the client names the level in ObjType); a unit
-            // taken out of the queue gives its lumber back.
-            int cost = 0, lumber = 0;
+            // The price of each unit by its level (the client names the level in ObjType): its gold,
+            // or else its lumber (ObjectLevelXmlDb, as MyUIManager reads it); a unit taken out of
+            // the queue gives its price back.
+            int cost = 0, gold = 0, lumber = 0;
             foreach (UnitUseList u in req.UseUnitList)
             {
-                int[] prices;
+                JsonElement? level = XmlDb.Level(u.ObjId, u.ObjType);
+                int unitGold = XmlDb.Int(level, "m_GoldForProduceInUnit");
                 cost += u.Cost;
-                if (s_UnitLumber.TryGetValue(u.ObjId, out prices) && u.ObjType >= 1 && u.ObjType <= prices.Length)
-                    lumber += prices[u.ObjType - 1] * u.ObjCounter;
+                gold += unitGold * u.ObjCounter;
+                lumber += (unitGold > 0 ? 0 : XmlDb.Int(level, "m_LumberForProduceInUnit")) * u.ObjCounter;
             }
-            if (cost > p.Gem || lumber > p.Elixir)
+            if (cost > p.Gem || gold > p.Gold || lumber > p.Elixir)
             {
                 reply.Result = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
             p.Gem -= cost;
+            p.Gold -= gold;
             p.Elixir -= lumber;
             foreach (UnitUseList u in req.UseUnitList)
             {
@@ -812,5 +808,60 @@ namespace GameServer
             return reply;
         }
 
+    }
+
+    /// <summary>
+    /// The client's data tables, as the client loads them (data/prefabs/xmldb/XmlDb/&lt;Table&gt;.json,
+    /// the m_List rows of the XmlDb prefab; a type by its ObjectTypeEnum name): the stand-in's
+    /// costs, times and rewards are read from them. A field a row leaves out reads 0.
+    /// </summary>
+    public static class XmlDb
+    {
+        /// <summary>The tables' folder: the data beside the program, where the start reads its own.</summary>
+        public static string Dir = Path.Combine(AppContext.BaseDirectory, "data", "prefabs", "xmldb", "XmlDb");
+
+        static readonly Dictionary<string, List<JsonElement>> s_Tables = new Dictionary<string, List<JsonElement>>();
+
+        public static List<JsonElement> Rows(string table)
+        {
+            lock (s_Tables)
+            {
+                List<JsonElement> rows;
+                if (!s_Tables.TryGetValue(table, out rows))
+                    using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(Path.Combine(Dir, table + ".json")), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }))
+                        s_Tables[table] = rows = doc.RootElement.GetProperty("m_List").EnumerateArray().Select(r => r.Clone()).ToList();
+                return rows;
+            }
+        }
+
+        /// <summary>The (first) row of a type (typeField), at a level (levelField) if one is named; null when the table has none.</summary>
+        public static JsonElement? Row(string table, string typeField, int type, string levelField = null, int level = 0)
+        {
+            foreach (JsonElement r in Rows(table))
+                if (Type(r, typeField) == type && (levelField == null || Int(r, levelField) == level)) return r;
+            return null;
+        }
+
+        /// <summary>ObjectLevelXmlDb's row of a type at a level.</summary>
+        public static JsonElement? Level(int type, int level) { return Row("ObjectLevelXmlDb", "m_Name", type, "m_Level", level); }
+
+        public static int Int(JsonElement? row, string field)
+        {
+            JsonElement v;
+            return row.HasValue && row.Value.TryGetProperty(field, out v) && v.ValueKind == JsonValueKind.Number ? v.GetInt32() : 0;
+        }
+
+        public static string Text(JsonElement? row, string field)
+        {
+            JsonElement v;
+            return row.HasValue && row.Value.TryGetProperty(field, out v) && v.ValueKind == JsonValueKind.String ? v.GetString() : null;
+        }
+
+        /// <summary>The ObjectTypeEnum number of a field that names a type; -1 when it names none.</summary>
+        public static int Type(JsonElement? row, string field)
+        {
+            ObjectTypeEnum t;
+            return Enum.TryParse(Text(row, field), out t) ? (int)t : -1;
+        }
     }
 }

@@ -1,31 +1,27 @@
 // Stand-in of the game's servers: what the player does with items beyond buying and selling them:
 // a building enchanted with an enchant item (the building becomes the enchanted kind), an enchant
-// item equipped on a building of its class.
-using System.Collections.Generic;
+// item equipped on a building of its class. The enchants are the client's BuildingEnchantXmlDb.
+using System.Text.Json;
 using GameProtocol;
 
 namespace GameServer
 {
-    /// <summary>An enchant item's row (BuildingEnchantXmlDb): the building kinds of the class it enchants, the kind the building becomes, lumber.</summary>
-    public class EnchantRow
-    {
-        public int[] From;
-        public int NewType, Lumber;
-    }
-
     public static partial class Handlers
     {
-        /// <summary>The enchant items by ObjectTypeEnum, at building level 1.</summary>
-        public static readonly Dictionary<int, EnchantRow> EnchantRows = new Dictionary<int, EnchantRow>
+        /// <summary>
+        /// An enchant item is for the buildings of its rows' class (BuildingEnchantXmlDb; the client
+        /// takes the first row's), a building's class its AIRecordXmlDb row's.
+        /// </summary>
+        static bool EnchantsClassOf(int itemType, int buildingType)
         {
-            // TORCH_WATCHTOWER_ENCHANT: a WATCHTOWER (ARROWTOWER, BASIC/ICICLE/SNIPE_WATCHTOWER) becomes a TORCH_WATCHTOWER
-            { 2005, new EnchantRow { From = new[] { 3, 55, 57, 58 }, NewType = 56, Lumber = 300 } },
-        };
+            string cls = XmlDb.Text(XmlDb.Row("BuildingEnchantXmlDb", "m_ItemObjectType", itemType), "m_ObjectClassType");
+            return cls != null && cls == XmlDb.Text(XmlDb.Row("AIRecordXmlDb", "m_ObjectTypeEnum", buildingType), "m_ObjectClassType");
+        }
 
         static partial void AddItems()
         {
             // The enchant items of the shop's gem page.
-            ShopRows[2005] = new ShopRow { Gem = 20, Group = 7 };   // TORCH_WATCHTOWER_ENCHANT, an ITEM
+            ShopRows[2005] = new ShopRow { Group = 7 };   // TORCH_WATCHTOWER_ENCHANT, an ITEM
             s_Table[(int)PROTODEF.BUILDING_ENCHANT_REQ] = BuildingEnchant;
             s_Table[(int)PROTODEF.EQUIPBUILDINGENCHANTGACHAITEM_REQ] = EquipEnchantItem;
         }
@@ -41,8 +37,9 @@ namespace GameServer
         /// <summary>
         /// Enchants a building (BuildingEnchantWindow: StartBuildingGachaId the building, Type its
         /// kind, SubId/SubType the enchant item, ReduceGem the gems and Gold the lumber the client
-        /// took off): the item of the inventory is used, the lumber (or the gems for what lumber
-        /// lacked) paid, and the building becomes the item's kind, keeping its id and level.
+        /// took off): the item of the inventory is used, the lumber of the item's row at the
+        /// building's level (or the gems for what lumber lacked) paid, and the building becomes the
+        /// row's kind, keeping its id and level.
         /// </summary>
         private static object BuildingEnchant(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -50,17 +47,18 @@ namespace GameServer
             SNBuildingEnchantResponse reply = new SNBuildingEnchantResponse { ret = (int)RET.FAILED };
             Building b = p.Find(ObjectId(req.StartBuildingGachaId), req.Type);
             Item item = p.FindItem(req.SubId);
-            EnchantRow row;
-            if (b == null || b.Busy || item == null || item.Building != 0 || item.Type != req.SubType || !EnchantRows.TryGetValue(item.Type, out row)
-                || System.Array.IndexOf(row.From, b.Type) < 0 || item.Level > b.Level)
+            JsonElement? row = b == null || item == null ? null : XmlDb.Row("BuildingEnchantXmlDb", "m_ItemObjectType", item.Type, "m_ObjectTypeLevel", b.Level);
+            int lumber = XmlDb.Int(row, "m_LumberCount");
+            if (b == null || b.Busy || item == null || item.Building != 0 || item.Type != req.SubType || row == null
+                || XmlDb.Text(row, "m_ObjectClassType") != XmlDb.Text(XmlDb.Row("AIRecordXmlDb", "m_ObjectTypeEnum", b.Type), "m_ObjectClassType") || item.Level > b.Level)
                 return reply;
             // The lumber the player lacked is paid in gems, as the client reckons them (CalculationHelper).
-            if (req.Gold > row.Lumber || req.ReduceGem != (req.Gold < row.Lumber ? GemsFor(row.Lumber - req.Gold) : 0)) return reply;
+            if (req.Gold > lumber || req.ReduceGem != (req.Gold < lumber ? GemsFor(lumber - req.Gold) : 0)) return reply;
             if (!Pay(p, req.ReduceGem, 0, req.Gold)) { reply.ret = (int)RET.ERR_Packet_NotEnough_Rsc; return reply; }
             p.Items.Remove(item);
             reply.building_uid = b.Id;
             reply.building_server_id = b.Type;
-            b.Type = row.NewType;
+            b.Type = XmlDb.Type(row, "m_ObjectType");
             reply.update_server_id = b.Type;
             reply.update_object_type = b.Type;
             reply.gacha_item_uid = (ulong)item.Id;
@@ -83,9 +81,8 @@ namespace GameServer
             Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
             Item item = p.FindItem(req.EnchantItemId);
             Item prev = req.DetachItemId == 0 ? null : p.FindItem(req.DetachItemId);
-            EnchantRow row;
             if (b == null || (item == null && (req.EnchantItemId != 0 || prev == null)) || (req.DetachItemId != 0 && (prev == null || prev.Building != b.Id))
-                || (item != null && (item.Building != 0 || !EnchantRows.TryGetValue(item.Type, out row) || System.Array.IndexOf(row.From, b.Type) < 0))
+                || (item != null && (item.Building != 0 || !EnchantsClassOf(item.Type, b.Type)))
                 || p.Items.Exists(i => i.Building == b.Id && i != prev))
                 return reply;
             if (prev != null)

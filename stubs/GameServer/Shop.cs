@@ -1,6 +1,7 @@
 // Stand-in of the game's servers: the shop (items, shields, stamina, medals bought for gems, gold
 // or lumber), the gacha, the items the player keeps and sells, and store purchases of gems. Prices
-// are the server's own list (the client shows the same rows of ShopItemXmlDb).
+// are the rows of the client's ShopItemXmlDb, the levels of items and heroes its ItemXmlDb,
+// BuffSkillXmlDb and ObjectLevelXmlDb.
 using System;
 using System.Collections.Generic;
 using GameProtocol;
@@ -56,30 +57,37 @@ namespace GameServer
         public int SleepSeconds { get { return Math.Max(0, (int)Math.Ceiling((SleepEnd - DateTime.UtcNow).TotalSeconds)); } }
     }
 
-    /// <summary>A shop row: its price (gems, gold, lumber) and what it gives (seconds of shield, stamina, medals).</summary>
+    /// <summary>A shop row: what it gives (seconds of shield, stamina, medals), and its price (gems, gold, lumber: ShopItemXmlDb).</summary>
     public class ShopRow
     {
         public int Gem, Gold, Lumber, Gives;
         /// <summary>ObjectGroupEnum of an item the row sells (0: none, the row gives Gives).</summary>
         public int Group;
-        /// <summary>What the player gets back for one such item: gems (ObjectLevelXmlDb m_CashForSell).</summary>
-        public int SellGem;
 
         public int Price(int rscType) { return rscType == 0 ? Gold : rscType == 1 ? Lumber : rscType == 2 ? Gem : -1; }
     }
 
     public static partial class Handlers
     {
-        /// <summary>The shop's rows by ObjectTypeEnum.</summary>
+        /// <summary>What the shop's rows give, by ObjectTypeEnum (their prices: ShopRow).</summary>
         public static readonly Dictionary<int, ShopRow> ShopRows = new Dictionary<int, ShopRow>
         {
-            { 1407, new ShopRow { Gem = 10, Gives = 86400 } },     // ITEM_SHIELD_1DAY: a day of shield
-            { 1411, new ShopRow { Gem = 5, Gives = 5 } },          // ITEM_STAMINA_5
-            { 1416, new ShopRow { Gem = 15, Gives = 20 } },        // ITEM_TOKEN_20: twenty medals
-            { 1400, new ShopRow { Gem = 20, Group = 7 } },         // ITEM_ENCHANTCRYSTAL, an ITEM
-            { 2400, new ShopRow { Gem = 30, Group = 11, SellGem = 10 } }, // WARRIORHERO, a HERO
-            { 2401, new ShopRow { Gem = 30, Group = 11, SellGem = 10 } }, // ARCHERHERO, a HERO
+            { 1407, new ShopRow { Gives = 86400 } },     // ITEM_SHIELD_1DAY: a day of shield
+            { 1411, new ShopRow { Gives = 5 } },         // ITEM_STAMINA_5
+            { 1416, new ShopRow { Gives = 20 } },        // ITEM_TOKEN_20: twenty medals
+            { 1400, new ShopRow { Group = 7 } },         // ITEM_ENCHANTCRYSTAL, an ITEM
+            { 2400, new ShopRow { Group = 11 } },        // WARRIORHERO, a HERO
+            { 2401, new ShopRow { Group = 11 } },        // ARCHERHERO, a HERO
         };
+
+        /// <summary>The shop's row of a type at its price in the client's ShopItemXmlDb; null when either has none.</summary>
+        static ShopRow ShopRowOf(int type)
+        {
+            ShopRow row;
+            System.Text.Json.JsonElement? xml = XmlDb.Row("ShopItemXmlDb", "m_ObjType", type);
+            if (!ShopRows.TryGetValue(type, out row) || xml == null) return null;
+            return new ShopRow { Gives = row.Gives, Group = row.Group, Gem = XmlDb.Int(xml, "m_CashForBuy"), Gold = XmlDb.Int(xml, "m_GoldForBuy"), Lumber = XmlDb.Int(xml, "m_LumberForBuy") };
+        }
 
         static partial void AddShop()
         {
@@ -148,8 +156,8 @@ namespace GameServer
         private static object BuyShield(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             BUYCASHSHIELD_cs_REQ req = conn.Read<BUYCASHSHIELD_cs_REQ>(packet);
-            ShopRow row;
-            if (!ShopRows.TryGetValue(req.Id, out row)) return new SNBuyCashShieldResponse { ret = (int)RET.FAILED };
+            ShopRow row = ShopRowOf(req.Id);
+            if (row == null) return new SNBuyCashShieldResponse { ret = (int)RET.FAILED };
             if (!Pay(p, row.Gem, row.Gold, row.Lumber)) return new SNBuyCashShieldResponse { ret = (int)RET.ERR_Packet_NotEnough_Rsc };
             DateTime now = DateTime.UtcNow;
             p.ShieldEnd = (p.ShieldEnd > now ? p.ShieldEnd : now).AddSeconds(row.Gives);
@@ -165,8 +173,8 @@ namespace GameServer
         {
             SHOPBUYITEM_cs_REQ req = conn.Read<SHOPBUYITEM_cs_REQ>(packet);
             SNShopBuyItemResponse reply = new SNShopBuyItemResponse();
-            ShopRow row;
-            if (!ShopRows.TryGetValue(req.ObjType, out row) || row.Group == 0 || row.Price(req.RscType) != req.BuyCount)
+            ShopRow row = ShopRowOf(req.ObjType);
+            if (row == null || row.Group == 0 || row.Price(req.RscType) != req.BuyCount)
             {
                 reply.RetCode = RET.FAILED;
                 return reply;
@@ -191,8 +199,8 @@ namespace GameServer
         {
             PURCHASE_STAMINA_cs_REQ req = conn.Read<PURCHASE_STAMINA_cs_REQ>(packet);
             SNPurchaseStaminaResponse reply = new SNPurchaseStaminaResponse { Stamina = p.Stamina };
-            ShopRow row;
-            if (!ShopRows.TryGetValue(req.id, out row)) { reply.Result = RET.FAILED; return reply; }
+            ShopRow row = ShopRowOf(req.id);
+            if (row == null) { reply.Result = RET.FAILED; return reply; }
             if (!Pay(p, row.Gem, row.Gold, row.Lumber)) { reply.Result = RET.ERR_Packet_NotEnough_Rsc; return reply; }
             p.Stamina += row.Gives;
             reply.Stamina = p.Stamina;
@@ -205,8 +213,8 @@ namespace GameServer
         {
             PURCHASE_MEDAL_cs_REQ req = conn.Read<PURCHASE_MEDAL_cs_REQ>(packet);
             SNPurchaseMedalResponse reply = new SNPurchaseMedalResponse { Gacha = p.GachaToken };
-            ShopRow row;
-            if (!ShopRows.TryGetValue(req.id, out row)) { reply.Result = RET.FAILED; return reply; }
+            ShopRow row = ShopRowOf(req.id);
+            if (row == null) { reply.Result = RET.FAILED; return reply; }
             if (!Pay(p, row.Gem, row.Gold, row.Lumber)) { reply.Result = RET.ERR_Packet_NotEnough_Rsc; return reply; }
             p.GachaToken += row.Gives;
             reply.Gacha = p.GachaToken;
@@ -298,14 +306,15 @@ namespace GameServer
             SELLGACHAITEM_cs_REQ req = conn.Read<SELLGACHAITEM_cs_REQ>(packet);
             SNSellGachaItemResponse reply = new SNSellGachaItemResponse { eGachaItemID = req.GachaId, eObjGroup = req.ResourceType };
             Item item = p.FindItem(req.GachaId);
-            ShopRow row;
-            if (item == null || item.Building != 0 || req.ReturnResourceValue != 1 || !ShopRows.TryGetValue(item.Type, out row) || row.SellGem == 0 || req.ResourceType != 2 || req.ItemId != row.SellGem)
+            // What one gives back: gems (ObjectLevelXmlDb m_CashForSell).
+            int sellGem = item == null ? 0 : XmlDb.Int(XmlDb.Level(item.Type, item.Level), "m_CashForSell");
+            if (item == null || item.Building != 0 || req.ReturnResourceValue != 1 || sellGem == 0 || req.ResourceType != 2 || req.ItemId != sellGem)
             {
                 reply.eRes = RET.FAILED;
                 return reply;
             }
             p.Items.Remove(item);
-            p.Gem += row.SellGem;
+            p.Gem += sellGem;
             reply.eSellItemIDCount = 1;
             reply.eMineral_GN = p.Gem;
             reply.eRes = RET.RET_SUCCESS;
@@ -346,22 +355,38 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>The levels of a hero (ObjectLevelXmlDb) or an item (ItemXmlDb): the experience a level needs, the experience it gives as food, the grade of each level.</summary>
+        /// <summary>
+        /// The levels of an item as the client reads them (GachaItem): an ITEM's in ItemXmlDb and a
+        /// BUFFSKILL's in BuffSkillXmlDb (the experience a level holds, m_Exp), a hero's in
+        /// ObjectLevelXmlDb (m_ExpForLevelUp); each level's grade and the experience it gives as food.
+        /// </summary>
         public class HeroRow
         {
-            public int ExpForLevelUp, ExpAsMaterial;
-            public int[] Grades;
+            public int[] Exp, ExpAsMaterial, Grades;
+            /// <summary>An ITEM or BUFFSKILL: its last level keeps experience below its cap (GachaItem.AddEXPForItem).</summary>
+            public bool IsItem;
             public int MaxLevel { get { return Grades.Length; } }
             /// <summary>The level is the last of its grade (and not the last level).</summary>
             public bool LastInGrade(int level) { return level < MaxLevel && Grades[level - 1] != Grades[level]; }
         }
 
-        public static readonly Dictionary<int, HeroRow> HeroRows = new Dictionary<int, HeroRow>
+        /// <summary>The levels of an item of a group (ObjectGroupEnum) and type; null when its table has none.</summary>
+        public static HeroRow HeroRowOf(int group, int type)
         {
-            { 2400, new HeroRow { ExpForLevelUp = 50, ExpAsMaterial = 60, Grades = new[] { 1, 1, 1 } } },   // WARRIORHERO
-            { 2401, new HeroRow { ExpForLevelUp = 50, ExpAsMaterial = 60, Grades = new[] { 1, 2 } } },      // ARCHERHERO
-            { 1400, new HeroRow { ExpForLevelUp = 50, ExpAsMaterial = 60, Grades = new[] { 1, 1, 1 } } },   // ITEM_ENCHANTCRYSTAL
-        };
+            bool item = group == 7 || group == 18;
+            List<System.Text.Json.JsonElement> rows = new List<System.Text.Json.JsonElement>();
+            for (System.Text.Json.JsonElement? r; (r = group == 7 ? XmlDb.Row("ItemXmlDb", "m_ObjectType", type, "m_iLevel", rows.Count + 1)
+                : group == 18 ? XmlDb.Row("BuffSkillXmlDb", "m_ObjectType", type, "m_iLevel", rows.Count + 1) : XmlDb.Level(type, rows.Count + 1)) != null; )
+                rows.Add(r.Value);
+            if (rows.Count == 0) return null;
+            return new HeroRow
+            {
+                IsItem = item,
+                Exp = rows.ConvertAll(r => XmlDb.Int(r, item ? "m_Exp" : "m_ExpForLevelUp")).ToArray(),
+                ExpAsMaterial = rows.ConvertAll(r => XmlDb.Int(r, "m_ExpAsMaterial")).ToArray(),
+                Grades = rows.ConvertAll(r => XmlDb.Int(r, "m_iObjectGrade")).ToArray(),
+            };
+        }
 
         /// <summary>
         /// Feeds items to an item (HeroAddExpTabWindow, ItemAddExpTabWindow: Id the fed item,
@@ -374,30 +399,31 @@ namespace GameServer
             GACHAITEMUPEXP_cs_REQ req = conn.Read<GACHAITEMUPEXP_cs_REQ>(packet);
             SNGachaItemUpExpResponse reply = new SNGachaItemUpExpResponse { Result = RET.FAILED, FullID = req.Id, OldObjType = req.ObjType, NewObjType = req.ObjType };
             Item item = p.FindItem(req.Id);
-            HeroRow row;
-            if (item == null || item.Type != req.ObjType || !HeroRows.TryGetValue(item.Type, out row) || req.StartExpGachaIds.Count == 0
+            HeroRow row = item == null ? null : HeroRowOf(item.Group, item.Type);
+            if (item == null || item.Type != req.ObjType || row == null || req.StartExpGachaIds.Count == 0
                 || item.Level >= row.MaxLevel || row.LastInGrade(item.Level)) return reply;
             List<Item> food = new List<Item>();
             int exp = 0;
             foreach (int id in req.StartExpGachaIds)
             {
                 Item f = p.FindItem(id);
-                HeroRow fr;
-                if (f == null || f == item || f.Building != 0 || food.Contains(f) || !HeroRows.TryGetValue(f.Type, out fr)) return reply;
+                HeroRow fr = f == null ? null : HeroRowOf(f.Group, f.Type);
+                if (f == null || f == item || f.Building != 0 || food.Contains(f) || fr == null || f.Level > fr.MaxLevel) return reply;
                 food.Add(f);
-                exp += fr.ExpAsMaterial;
+                exp += fr.ExpAsMaterial[f.Level - 1];
             }
             if (req.AddGold + req.UseGold + req.UseResourceType != exp * (item.Group == 11 ? 10 : 1)) return reply;
             if (!Pay(p, req.AddGold, req.UseGold, req.UseResourceType)) { reply.Result = RET.ERR_Packet_NotEnough_Rsc; return reply; }
             foreach (Item f in food) p.Items.Remove(f);
             item.Exp += exp;
-            // Experience takes a hero to the last level of its grade; a grade up goes on from there.
-            while (item.Level < row.MaxLevel && !row.LastInGrade(item.Level) && item.Exp >= row.ExpForLevelUp)
+            // Experience takes a hero to the last level of its grade, where it holds none (a grade up
+            // goes on from there); an item's last level keeps what stays below its cap.
+            while (item.Level < row.MaxLevel && !row.LastInGrade(item.Level) && item.Exp >= row.Exp[item.Level - 1])
             {
-                item.Exp -= row.ExpForLevelUp;
+                item.Exp -= row.Exp[item.Level - 1];
                 item.Level++;
             }
-            if (item.Level == row.MaxLevel || row.LastInGrade(item.Level)) item.Exp = 0;
+            if (row.IsItem ? item.Exp >= row.Exp[item.Level - 1] : item.Level == row.MaxLevel || row.LastInGrade(item.Level)) item.Exp = 0;
             reply.Result = RET.RET_SUCCESS;
             return reply;
         }
@@ -412,8 +438,8 @@ namespace GameServer
             GRADEUPGACHAITEM_cs_REQ req = conn.Read<GRADEUPGACHAITEM_cs_REQ>(packet);
             SNGradeUpGachaItemResponse reply = new SNGradeUpGachaItemResponse { RetCode = RET.FAILED };
             Item item = p.FindItem(req.Id), mat = p.FindItem(req.GoldGradeUp);
-            HeroRow row;
-            if (item == null || mat == null || mat == item || mat.Building != 0 || mat.Type != item.Type || !HeroRows.TryGetValue(item.Type, out row)
+            HeroRow row = item == null ? null : HeroRowOf(item.Group, item.Type);
+            if (item == null || mat == null || mat == item || mat.Building != 0 || mat.Type != item.Type || row == null
                 || !row.LastInGrade(item.Level) || mat.Level > row.MaxLevel || row.Grades[mat.Level - 1] != row.Grades[item.Level - 1] || !row.LastInGrade(mat.Level))
                 return reply;
             p.Items.Remove(mat);

@@ -15,11 +15,15 @@ namespace GameServer
 
     public static partial class Handlers
     {
-        /// <summary>A hero's sleep after a war, in seconds, by his type and level (HeroSleepXmlDb m_iSleepTime).</summary>
-        private static readonly Dictionary<int, int[]> s_HeroSleepSeconds = new Dictionary<int, int[]>
+        /// <summary>
+        /// A hero's sleep after a war, in seconds, by his type and level (HeroSleepXmlDb m_iSleepTime;
+        /// a type without rows takes the NONE rows, as the client's GetSleepTime does); 0: none.
+        /// </summary>
+        static int HeroSleepSeconds(int type, int level)
         {
-            { 2400, new[] { 1800 } }, // WARRIORHERO level 1
-        };
+            int rowType = XmlDb.Row("HeroSleepXmlDb", "m_ObjType", type) != null ? type : (int)ObjectTypeEnum.NONE;
+            return XmlDb.Int(XmlDb.Row("HeroSleepXmlDb", "m_ObjType", rowType, "m_iLevel", level), "m_iSleepTime");
+        }
 
         static partial void AddSkills()
         {
@@ -49,9 +53,9 @@ namespace GameServer
                     continue;
                 }
                 p.HeroesInLastWar.Add(hero.Id);
-                int[] sleep;
-                if (s_HeroSleepSeconds.TryGetValue(hero.Type, out sleep) && hero.Level <= sleep.Length)
-                    hero.SleepEnd = System.DateTime.UtcNow.AddSeconds(sleep[hero.Level - 1]);
+                int sleep = HeroSleepSeconds(hero.Type, hero.Level);
+                if (sleep > 0)
+                    hero.SleepEnd = System.DateTime.UtcNow.AddSeconds(sleep);
                 reply.ConsumedHero.Add(new SEndWarResultResponse.ConsumedHeroRecord { GachaitemId = hero.Id, Level = hero.Level, Exp = hero.Exp });
             }
         }

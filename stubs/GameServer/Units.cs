@@ -1,6 +1,7 @@
 // Stand-in of the game's servers: the unit level upgrade. The village's castle holds one item per
 // unit kind (its level); the academy upgrades one kind at a time on its timer (UPGRADEGACHAITEM),
-// and the kind's level rises when the client tells the timer's end (ENDUPGRADEGACHAITEM).
+// and the kind's level rises when the client tells the timer's end (ENDUPGRADEGACHAITEM). Its
+// lumber and time are the kind's level row of the client's ObjectLevelXmlDb.
 using System;
 using System.Collections.Generic;
 using GameProtocol;
@@ -9,24 +10,6 @@ namespace GameServer
 {
     public static partial class Handlers
     {
-        /// <summary>The lumber a unit kind's level upgrade costs, by the level it starts from (ObjectLevelXmlDb m_LumberForUpgrade).</summary>
-        private static readonly Dictionary<int, int[]> s_UnitUpgradeLumber = new Dictionary<int, int[]>
-        {
-            { 20, new[] { 600, 900 } }, // KNIGHT: level 1 to 2, 2 to 3
-        };
-
-        /// <summary>The seconds a unit kind's level upgrade takes, by the level it starts from (m_UpgradeTime).</summary>
-        private static readonly Dictionary<int, int[]> s_UnitUpgradeSeconds = new Dictionary<int, int[]>
-        {
-            { 20, new[] { 5, 10 } }, // KNIGHT
-        };
-
-        /// <summary>The academy level a unit kind's next level needs, by the level it starts from (the next level's m_CastleLevelRequired).</summary>
-        private static readonly Dictionary<int, int[]> s_UnitUpgradeAcademyLevel = new Dictionary<int, int[]>
-        {
-            { 20, new[] { 1, 2 } }, // KNIGHT
-        };
-
         /// <summary>The client counts the academy's time down in whole seconds from the reply: it may end this much early.</summary>
         private static readonly TimeSpan s_UpgradeEndSlack = TimeSpan.FromSeconds(2);
 
@@ -69,24 +52,27 @@ namespace GameServer
             UPGRADEGACHAITEM_cs_REQ req = conn.Read<UPGRADEGACHAITEM_cs_REQ>(packet);
             Building academy = p.Find(ObjectId(req.Id), req.ObjType);
             int type = Player.UnitOfCastleItem(req.AddGold);
-            int[] prices;
             SNUpgradeGachaItemResponse reply = new SNUpgradeGachaItemResponse { offset_item_id = ObjectId(req.Id), continent = req.ObjType, src_item_id = req.AddGold, target_item_id = req.AddGold, isImmediately = req.ReduceAddTime };
+            // The kind's level row (ObjectLevelXmlDb): the upgrade's lumber and time; the next level's
+            // row, the academy level it needs (m_CastleLevelRequired).
             int level = p.UnitLevel(type);
+            System.Text.Json.JsonElement? row = XmlDb.Level(type, level), next = XmlDb.Level(type, level + 1);
+            int lumber = XmlDb.Int(row, "m_LumberForUpgrade");
             if (academy == null || academy.Type != AcademyType || academy.Busy || p.UpgradingUnit != 0 || !p.Units.ContainsKey(type)
-                || !s_UnitUpgradeLumber.TryGetValue(type, out prices) || level > prices.Length || academy.Level < s_UnitUpgradeAcademyLevel[type][level - 1])
+                || next == null || academy.Level < XmlDb.Int(next, "m_CastleLevelRequired"))
             {
                 reply.eRes = RET.FAILED;
                 return reply;
             }
-            if (prices[level - 1] > p.Elixir)
+            if (lumber > p.Elixir)
             {
                 reply.eRes = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
-            p.Elixir -= prices[level - 1];
+            p.Elixir -= lumber;
             p.UpgradingUnit = type;
             p.UpgradingAcademy = academy.Id;
-            p.UnitUpgradeEnd = DateTime.UtcNow.AddSeconds(s_UnitUpgradeSeconds[type][level - 1]);
+            p.UnitUpgradeEnd = DateTime.UtcNow.AddSeconds(XmlDb.Int(row, "m_UpgradeTime"));
             reply.eRes = RET.RET_SUCCESS;
             return reply;
         }

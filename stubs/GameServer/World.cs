@@ -26,10 +26,10 @@ namespace GameServer
         /// <summary>The unit kinds a new account's camp trains (ObjectTypeEnum), none trained yet.</summary>
         public List<int> StartUnits = new List<int> { 20 }; // KNIGHT
 
-        /// <summary>The obstacles a new account's village has: (ObjectTypeEnum, x, y, reward RscTypeEnum, reward amount).</summary>
+        /// <summary>The obstacles a new account's village has: (ObjectTypeEnum, x, y); their rewards are the data's (EnvironmentObjectXmlDb).</summary>
         public List<int[]> StartEnv = new List<int[]>
         {
-            new[] { 6003, 34, 28, 2, 5 }, // TREE1_ENV: 5 gems when removed (the client adds them to its cash, AIEnv.TryRemoveAndReward)
+            new[] { 6003, 34, 28 }, // TREE1_ENV
         };
 
         public Player Find(string loginId)
@@ -73,7 +73,7 @@ namespace GameServer
                 foreach (int[] b in StartVillage)
                     p.Add(b[0], b[1], b[2], b[3]).Counter = b.Length > 4 ? b[4] : 0;
                 foreach (int[] e in StartEnv)
-                    p.Env.Add(new Building { Id = p.NextId(), Type = e[0], X = e[1], Y = e[2], Level = 1, RewardType = e[3], Reward = e[4] });
+                    p.Env.Add(new Building { Id = p.NextId(), Type = e[0], X = e[1], Y = e[2], Level = 1 });
                 foreach (int u in StartUnits)
                     p.Units[u] = 0;
                 foreach (int[] i in StartItems)
@@ -206,9 +206,6 @@ namespace GameServer
         /// <summary>When the construction under way ends (UTC).</summary>
         public System.DateTime WorkEnd;
         public int Counter;
-        /// <summary>An obstacle's reward when removed (RscTypeEnum, amount).</summary>
-        public int RewardType;
-        public int Reward;
         /// <summary>The price paid for the work under way (RscTypeEnum, amount), for a cancel.</summary>
         public int PaidType;
         public int Paid;
