@@ -634,7 +634,7 @@ public partial class AIMan : AIObject
         {
             m_Ani.SetLoop(2f);
             yield return new WaitForSeconds(0.3f);
-            ChangeState(AIManStates.Idle);
+            SetForceDisappear();
         }
 
         public void CallPathImmCallback(bool success)

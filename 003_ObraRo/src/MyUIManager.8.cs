@@ -606,6 +606,10 @@ public partial class MyUIManager : MonoBehaviour {
 
         int totalGoldOnServer = 0;
         int totalLumberOnServer = 0;
+        // A reply lists the silos it tells of (a collect, those of the mine's kind): each total is
+        // compared only when silos of its kind are listed.
+        bool goldListed = false;
+        bool lumberListed = false;
         
 
         for (int i = 0; i < silos.Count; i++)
@@ -625,23 +629,25 @@ public partial class MyUIManager : MonoBehaviour {
 			else if(ai.m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.BANK)
 			{
 				totalGoldOnServer += silos[i].counter;
+				goldListed = true;
 			}
 			else if(ai.m_AIRecord.m_ObjectClassType == ObjectClassTypeEnum.LUMBERHOUSE)
 			{
 				totalLumberOnServer += silos[i].counter;
+				lumberListed = true;
 			}
         }
 
 		// Totals are only compared after the loop. A silo id that is missing only shows the 9902
-		// box and adds nothing to either total, so one missing bank can also set off the 9903 gold
-		// mismatch.
-		if(Mathf.Abs(totalGoldOnServer - MyGameManager.instance.m_ActivePlayer.Gold) > G_ERR)
+		// box and adds nothing to either total, so one missing bank beside a found one can also set
+		// off the 9903 gold mismatch.
+		if(goldListed && Mathf.Abs(totalGoldOnServer - MyGameManager.instance.m_ActivePlayer.Gold) > G_ERR)
 		{
 			string strGoldErr = strLog + "--- Gold Total Diff : " + Mathf.Abs(totalGoldOnServer - MyGameManager.instance.m_ActivePlayer.Gold).ToString();
 			MyGameManager.instance.ShowErrRestartMsgBox(strGoldErr, 9903);
 		}
 		
-		if(Mathf.Abs(totalLumberOnServer - MyGameManager.instance.m_ActivePlayer.Lumber) > G_ERR)
+		if(lumberListed && Mathf.Abs(totalLumberOnServer - MyGameManager.instance.m_ActivePlayer.Lumber) > G_ERR)
 		{
 			string strLumberErr = strLog + "--- Lumber Total Diff : " + Mathf.Abs(totalLumberOnServer - MyGameManager.instance.m_ActivePlayer.Lumber).ToString();
 			MyGameManager.instance.ShowErrRestartMsgBox(strLumberErr, 9904);
