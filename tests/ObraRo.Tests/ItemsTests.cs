@@ -15,13 +15,13 @@ namespace ObraRo.Tests
 
         /// <summary>
         /// Starts the client against a server whose start village also has an item warehouse (the
-        /// inventory's room) and a BASIC_WATCHTOWER, to the village.
+        /// inventory's room) and a tower (a BASIC_WATCHTOWER unless told), to the village.
         /// </summary>
-        static GameServer.StandInServer VillageWithTower()
+        static GameServer.StandInServer VillageWithTower(global::ObjectTypeEnum type = global::ObjectTypeEnum.BASIC_WATCHTOWER)
         {
             var server = new GameServer.StandInServer { Log = s => { } };
             server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.WAREHOUSE, 26, 26, 1 });
-            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.BASIC_WATCHTOWER, 30, 22, 1 });
+            server.World.StartVillage.Add(new[] { (int)type, 30, 22, 1 });
             server.Start(0, 0);
             ObraRoStart.Assets.Serve(server);
             ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
@@ -60,9 +60,10 @@ namespace ObraRo.Tests
         {
             Village.Alone(() =>
             {
-                GameServer.StandInServer server = VillageWithTower();
+                // An arrow tower, the watchtower class's first kind (BuildingEnchantXmlDb's class).
+                GameServer.StandInServer server = VillageWithTower(global::ObjectTypeEnum.ARROWTOWER);
                 GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
-                GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.BASIC_WATCHTOWER);
+                GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.ARROWTOWER);
                 AIObject ai = ClientObject(tower);
                 BuyItem(global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
                 // The tower's enchant window lists the enchant item; the player picks it and enchants for 300 lumber.
@@ -199,10 +200,14 @@ namespace ObraRo.Tests
                 GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
                 for (int n = 0; n < 4; n++)
                     BuyItem(global::ObjectTypeEnum.ITEM_ENCHANTCRYSTAL, n + 1);
-                // Two crystals (60 experience each) take the first to level 3, the last of ItemXmlDb's.
+                // Two crystals (60 experience each) take the first to level 3, the last of ItemXmlDb's,
+                // which keeps the 20 left (below its 50) on both sides.
                 FeedFirstItem(2);
                 GachaItem top = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems.First();
-                Assert.True(Until(() => player.Items.Count == 2 && top.m_Level == 3));
+                Assert.True(Until(() => player.Items.Count == 2 && top.m_Level == 3 && !MyUIManager.instance.m_bNetLock));
+                Until(() => false, 60);
+                Assert.Equal(20, top.m_Exp);
+                Assert.Equal(20, player.Items.Single(i => i.Id == (int)top.m_UniqueID).Exp);
                 MyUIManager.instance.ItemMainWin.CloseWindow();
                 MyUIManager.instance.mInvenWin.CloseWindow();
                 int gold = player.Gold;

@@ -362,6 +362,10 @@ namespace ObraRo.Tests
                 Assert.True(Until(() => items.m_GachaItems.Any(i => i.m_ObjectType == global::ObjectTypeEnum.WARRIORHERO)));
                 Assert.DoesNotContain(items.m_UsingItems, i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
                 Assert.Equal(0, Assert.Single(player.Items).Building);
+                // The altar's hero leaves the map (its unit disappears, AIMan's Disappear state).
+                Assert.True(Until(() => !MyGameManager.instance.m_ActivePlayer.GetGameClientByCampRelation(altar.m_Relation).GetSpawnObjects().Values
+                    .Any(io => io != null && io.m_AIO != null && io.m_AIO.m_ParentCampId == altar.m_IO.m_UniqueId)));
+                Assert.DoesNotContain(Object.FindObjectsOfType<AIObject>(), a => a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.WARRIORHERO);
                 server.Stop();
             });
         }

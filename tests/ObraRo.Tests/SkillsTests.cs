@@ -151,6 +151,7 @@ namespace ObraRo.Tests
         public void ArcherHeroShootsTheEnemysBuildingsDown() => Village.Alone(() =>
         {
             GameServer.StandInServer server = VillageWithHero(global::ObjectTypeEnum.ARCHERHERO);
+            GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
             server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
             SearchEnemy();
             int slot = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.ARCHERHERO);
@@ -162,6 +163,9 @@ namespace ObraRo.Tests
             Assert.True(Until(() => Object.FindObjectsOfType<MyProjectile>().Any()));
             Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.WarResult), 3000));
             Assert.True(MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_Victory);
+            // Back from the war he sleeps on his altar (HeroSleepXmlDb: 1500 s at level 1).
+            Assert.True(Until(() => player.HeroesInLastWar.Count == 1));
+            Assert.InRange(Assert.Single(player.Items).SleepSeconds, 1490, 1500);
             server.Stop();
         });
 

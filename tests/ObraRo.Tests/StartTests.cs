@@ -21,7 +21,7 @@ namespace ObraRo.Tests
                 Assert.True(MyGameManager.instance.m_ActivePlayer.m_ObjectTypeListDict.ContainsKey(global::ObjectTypeEnum.HUT));
                 Assert.Equal(v.Player.Level, MyGameManager.instance.m_ActivePlayer.m_iLevel);
                 // The village is asked for once (GetAlarmList asks for the defence results).
-                Assert.Single(v.Log, s => s.Contains("LOADPLAYER_REQ"));
+                lock (v.Log) Assert.Single(v.Log, s => s.Contains("LOADPLAYER_REQ"));
             });
         }
     }

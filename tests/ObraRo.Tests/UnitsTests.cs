@@ -43,8 +43,7 @@ namespace ObraRo.Tests
             UnitUpgradeWin win = MyUIManager.instance.mUnitUpPopupWin;
             Assert.True(Until(() => win.m_SelectUnitWindow != null && win.m_SelectUnitWindow.activeInHierarchy));
             UnitUpSelect select = win.m_SelectUnitWindow.GetComponent<UnitUpSelect>();
-            CampUnitButton knight = select.m_UnitItemIconSlot.Single();
-            Assert.Equal(global::ObjectTypeEnum.KNIGHT, knight.m_Item.m_ObjectType);
+            CampUnitButton knight = select.m_UnitItemIconSlot.Single(b => b.m_Item.m_ObjectType == global::ObjectTypeEnum.KNIGHT);
             select.SendMessage("OnSelectUnitBtn", knight.gameObject);
             Assert.True(Until(() => win.m_UpgradeWindow != null && win.m_UpgradeWindow.activeInHierarchy));
             UnitUpgradeWindow up = win.m_UpgradeWindow.GetComponent<UnitUpgradeWindow>();

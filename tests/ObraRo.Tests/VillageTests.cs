@@ -153,6 +153,47 @@ namespace ObraRo.Tests
                 Assert.Equal(1300, v.Player.Gold);
                 Assert.Equal(0, ai.m_Counter);
                 Assert.Equal(1300, MyGameManager.instance.m_ActivePlayer.m_Gold);
+                v.Until(() => false, 30);
+                Assert.Equal(1000, MyGameManager.instance.m_ActivePlayer.m_Lumber);
+                Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
+            });
+        }
+
+        [Fact]
+        public void UpgradeAMineThatHoldsGold()
+        {
+            Village.Run(v =>
+            {
+                // The castle goes to level 2 (800 lumber, at once), which lets the gold mine, holding
+                // 300 gathered gold, be upgraded (300 lumber: the 200 left and gems for the rest).
+                SelectManager sm = MyUIManager.instance.m_SelectManager;
+                BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
+                GameServer.Building castle = v.Player.Buildings.First(b => b.Type == 9), mine = v.Player.Buildings.First(b => b.Type == 1100);
+                AIObject castleAi = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)castle.Id, Relation.OWN, castle.Type));
+                sm.RegisterSelected(castleAi);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpgrade);
+                Assert.True(v.Until(() => win.gameObject.activeInHierarchy, 30));
+                win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
+                Assert.True(v.Until(() => castle.Level == 2 && castleAi.Level == 2 && castleAi.IsComprehensiveIdleState()));
+                sm.RegisterSelected(null);
+                // The mine's upgrade collects its gold first (the request names the gold silos),
+                // then upgrades: both sides keep the gold and no lumber, and no restart box shows.
+                AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)mine.Id, Relation.OWN, mine.Type));
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpgrade);
+                Assert.True(v.Until(() => win.gameObject.activeInHierarchy, 30));
+                win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
+                Assert.True(v.Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.m_NEnoughMoneyWindow.activeInHierarchy), 30));
+                PopupSpecialWindow offer = Object.FindObjectsOfType<PopupSpecialWindow>().Single(w => w.m_NEnoughMoneyWindow.activeInHierarchy);
+                offer.SendMessage("OnOKBtn", offer.gameObject);
+                Assert.True(v.Until(() => mine.Busy && mine.Level == 2 && mine.Counter == 0));
+                v.Until(() => false, 30);
+                Assert.Equal(1300, v.Player.Gold);
+                Assert.Equal(0, v.Player.Elixir);
+                Assert.Equal(1300, MyGameManager.instance.m_ActivePlayer.m_Gold);
+                Assert.Equal(0, MyGameManager.instance.m_ActivePlayer.m_Lumber);
+                Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
+                Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
             });
         }
 
@@ -611,25 +652,31 @@ namespace ObraRo.Tests
             ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
             GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
             GameServer.Item held = player.Items.Single();
-            // A lumber mill (10 s) from the shop; while it builds, the player picks the item for it
-            // (the item window's answer, SelectManager.OnSelectedReduceTimeItem): REDUCETIME.
-            PickInShop(global::ObjectTypeEnum.RSC_MINE_LUMBER);
+            // An arrow tower (500 gold, 60 s) from the shop's defence page; while it builds, the
+            // player picks the item for it (the item window's answer,
+            // SelectManager.OnSelectedReduceTimeItem): REDUCETIME.
+            MyUIManager.instance.OpenShopWin(null, ShopCategory.SHOP_CATEGORY_BUILDING_DEFENCE);
+            Shop shop = MyUIManager.instance.mShopWin;
+            shop.OnShopItemSelected(shop.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.ARROWTOWER));
             PlaceAtCursor();
-            AIObject mill = null;
-            Assert.True(Until(() => player.Buildings.Any(b => b.Type == 1102) && (mill = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)player.Buildings.First(b => b.Type == 1102).Id, Relation.OWN, 1102))) != null
-                && mill.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BSelfBuild));
-            GameServer.Building built = player.Buildings.First(b => b.Type == 1102);
+            AIObject tower = null;
+            Assert.True(Until(() => player.Buildings.Any(b => b.Type == 3) && (tower = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)player.Buildings.First(b => b.Type == 3).Id, Relation.OWN, 3))) != null
+                && tower.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BSelfBuild));
+            GameServer.Building built = player.Buildings.First(b => b.Type == 3);
             ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
             GachaItem item = items.FindGachaItem((ulong)held.Id);
             Assert.Equal(global::ObjectTypeEnum.NORMALITEM0, item.m_ObjectType);
-            Assert.Same(mill, MyUIManager.instance.m_SelectManager.m_CurrentTarget);
+            Assert.Same(tower, MyUIManager.instance.m_SelectManager.m_CurrentTarget);
             MyUIManager.instance.m_SelectManager.OnSelectedReduceTimeItem(item);
             Assert.True(Until(() => player.Items.Count == 0));
-            Assert.Equal(840, player.Gold);
-            Assert.True(Until(() => items.FindGachaItem((ulong)held.Id) == null && MyGameManager.instance.m_ActivePlayer.m_Gold == 840));
-            Assert.True(Until(() => mill.GetRealRemainedTime() <= 5));
-            // The build ends 5 s early (on the real clock).
-            Assert.True(Until(() => !built.Busy, 12000));
+            Assert.Equal(490, player.Gold);
+            Assert.True(Until(() => items.FindGachaItem((ulong)held.Id) == null && MyGameManager.instance.m_ActivePlayer.m_Gold == 490));
+            // Its build (ObjectLevelXmlDb) ends 5 s earlier on both sides: some 55 s are left.
+            Assert.True(Until(() => tower.GetRealRemainedTime() <= 55));
+            Assert.InRange(tower.GetRealRemainedTime(), 50, 55);
+            Assert.InRange((built.WorkEnd - System.DateTime.UtcNow).TotalSeconds, 50, 56);
+            Assert.True(built.Busy);
+            Assert.Equal((int)AIBuilding.AIBuildingStates.BSelfBuild, tower.GetCurrentStateToInt());
             server.Stop();
         });
 
@@ -643,32 +690,45 @@ namespace ObraRo.Tests
             return ai;
         }
 
+        /// <summary>The camp window's button of a unit kind.</summary>
+        static CampUnitButton UnitButton(global::ObjectTypeEnum type)
+        {
+            return MyUIManager.instance.mCampPopupWin.m_UnitItemIconSlot.Single(b => b.m_Item.m_ObjectType == type);
+        }
+
         [Fact]
-        public void TrainKnightsInTheCamp()
+        public void TrainKnightsAndArrowmenInTheCamp()
         {
             Village.Run(v =>
             {
-                // The village's camp trains knights (none yet): the player opens the camp window and
-                // presses the knight button (25 lumber, 20 s), then fills the camp now with gems.
+                // The village's camp trains knights and arrowmen (ProduceUnitXmlDb; none yet): the
+                // player opens the camp window, presses the knight button three times (25 lumber
+                // each) and the arrowman's twice (50 each), then fills the camp now with gems.
                 AIArmyCamp ai = OpenCamp(v);
                 CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
-                CampUnitButton knight = win.m_UnitItemIconSlot.Single();
-                Assert.Equal(global::ObjectTypeEnum.KNIGHT, knight.m_Item.m_ObjectType);
-                win.SendMessage("OnProduceUnitBtn", knight.gameObject);
-                Assert.True(v.Until(() => ai.m_ProducingUnits.Count == 1));
-                int gems = v.Player.Gem, price = MyUIManager.instance.CalcNeedGemForTime(20);
+                CampUnitButton knight = UnitButton(global::ObjectTypeEnum.KNIGHT), archer = UnitButton(global::ObjectTypeEnum.ARROWMAN);
+                CampUnitButton[] presses = { knight, knight, knight, archer, archer };
+                for (int i = 1; i <= presses.Length; i++)
+                {
+                    win.SendMessage("OnProduceUnitBtn", presses[i - 1].gameObject);
+                    Assert.True(v.Until(() => ai.GetUsedQSize() == i));
+                }
+                Assert.Equal(825, MyGameManager.instance.m_ActivePlayer.m_Lumber);
                 win.OnClickFillCamp();
                 ConfirmOk();
                 // The queue reaches the server (UNIT_BUILD), then the fill (IMMEDIATELY_UNIT_BUILD):
-                // the knight stands in the camp on both sides.
-                Assert.True(v.Until(() => v.Player.Units[20] == 1));
-                Assert.Equal(0, v.Player.QueuedUnits[20]);
-                Assert.Equal(gems - price, v.Player.Gem);
-                Assert.Equal(975, v.Player.Elixir);
-                Assert.Equal(975, MyGameManager.instance.m_ActivePlayer.m_Lumber);
-                Assert.Equal(1, knight.m_Item.m_Stack);
+                // the units stand in the camp on both sides.
+                Assert.True(v.Until(() => v.Player.Units[20] == 3 && v.Player.Units[5] == 2));
+                Assert.Equal(0, v.Player.QueuedUnits[20] + v.Player.QueuedUnits[5]);
+                Assert.Equal(825, v.Player.Elixir);
+                Assert.Equal(825, MyGameManager.instance.m_ActivePlayer.m_Lumber);
+                Assert.Equal(3, knight.m_Item.m_Stack);
+                Assert.Equal(2, archer.m_Item.m_Stack);
+                // They stand on the map by the camp.
+                Assert.True(v.Until(() => Object.FindObjectsOfType<AIObject>().Count(a => a.m_AIRecord != null && a.m_ParentCampId == ai.m_IO.m_UniqueId && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.ARROWMAN) == 2));
                 Assert.Empty(ai.m_ProducingUnits);
-                Assert.Equal(gems - price, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
+                Assert.True(v.Player.Gem < 100);
+                Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
             });
         }
 
@@ -680,7 +740,7 @@ namespace ObraRo.Tests
                 // A queued knight trains its 20 s (on the real clock); the camp tells the server its new count.
                 AIArmyCamp ai = OpenCamp(v);
                 CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
-                CampUnitButton knight = win.m_UnitItemIconSlot.Single();
+                CampUnitButton knight = UnitButton(global::ObjectTypeEnum.KNIGHT);
                 win.SendMessage("OnProduceUnitBtn", knight.gameObject);
                 Assert.True(v.Until(() => ai.m_ProducingUnits.Count == 1));
                 win.OnDeactive();
@@ -699,7 +759,7 @@ namespace ObraRo.Tests
                 // The level-1 camp holds 20 knights: the 21st press is refused with the client's notice.
                 AIArmyCamp ai = OpenCamp(v);
                 CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
-                GameObject knight = win.m_UnitItemIconSlot.Single().gameObject;
+                GameObject knight = UnitButton(global::ObjectTypeEnum.KNIGHT).gameObject;
                 for (int i = 1; i <= 20; i++)
                 {
                     win.SendMessage("OnProduceUnitBtn", knight);
