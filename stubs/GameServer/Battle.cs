@@ -187,11 +187,7 @@ namespace GameServer
             int trophies = req.Victory ? System.Math.Max(0, req.MyRankPoint) : 0;
             p.Trophy += trophies;
             enemy.Trophy = System.Math.Max(0, enemy.Trophy - trophies);
-            foreach (GACHACOMBATUNIT u in req.AttackUnit)
-            {
-                int n;
-                if (p.Units.TryGetValue(u.EnumType, out n)) p.Units[u.EnumType] = System.Math.Max(0, n - u.Deploy);
-            }
+            SpendUnits(p, req.AttackUnit);
             // DefenceHistoryWindow.AddDefenceInfo: attacker, his level, when (0: just now), honor, lost gold and lumber.
             enemy.DefenceResults.Add(new SNDefenseResultResponse.SNDefenceResult
             {
@@ -333,6 +329,16 @@ namespace GameServer
             if (p.PveMap == 0) return new PROTOCOL_SN_START_PVE_WAR_RES { m_enCode = RET.FAILED };
             p.PveStarted = true;
             return new PROTOCOL_SN_START_PVE_WAR_RES { m_enCode = RET.RET_SUCCESS, m_iSerialID = p.PveMap, m_iMaxChoiceGold = p.Gold, m_iMaxChoiceLumber = p.Elixir };
+        }
+
+        /// <summary>The units a war's result says were put down leave the camp (COMBATRESULT, ENDPVEWAR_RESULT).</summary>
+        private static void SpendUnits(Player p, List<GACHACOMBATUNIT> used)
+        {
+            foreach (GACHACOMBATUNIT u in used)
+            {
+                int n;
+                if (p.Units.TryGetValue(u.EnumType, out n)) p.Units[u.EnumType] = System.Math.Max(0, n - u.Deploy);
+            }
         }
 
         /// <summary>Leaving the PvE map: the player's own data back (the client then asks for its village).</summary>

@@ -97,6 +97,7 @@ namespace GameServer
             lumber = System.Math.Max(0, lumber);
             p.Gold += gold;
             p.Elixir += lumber;
+            SpendUnits(p, req.AttackUnit);
             PveRecord best;
             if (!p.PveRecords.TryGetValue(req.PveId, out best)) p.PveRecords[req.PveId] = best = new PveRecord();
             best.Rate = System.Math.Max(best.Rate, rate);
