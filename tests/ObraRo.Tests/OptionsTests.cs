@@ -207,21 +207,29 @@ namespace ObraRo.Tests
             Assert.Equal(before, System.IO.File.ReadAllBytes(MySerializer.cellPath));
             // The map's object file (the data's is put back after): the village's placed objects
             // written, read back into the object layer as the next start reads the file (afresh: the
-            // engine keeps an asset it loaded) and written again, byte for byte.
+            // engine keeps an asset it loaded) and written again. A record's time left runs on real
+            // time (AIObject.GetRealRemainedTime), so a file is compared with one written right after it is read.
             byte[] shipped = System.IO.File.ReadAllBytes(MySerializer.objectPath);
-            try
+            System.Func<byte[]> saveAndLoad = () =>
             {
-                int placed = IsoMapManager.instance.m_IsoObjectManager.GetRemoveList().Count;
                 Assert.True(IsoMapManager.m_ObjectLayer.Save());
                 byte[] saved = System.IO.File.ReadAllBytes(MySerializer.objectPath);
                 Resources.UnloadAsset(Resources.Load(MySerializer.objectPath_rel));
                 Assert.True(IsoMapManager.m_ObjectLayer.Load());
+                return saved;
+            };
+            try
+            {
+                int placed = IsoMapManager.instance.m_IsoObjectManager.GetRemoveList().Count;
+                saveAndLoad();
                 Assert.Equal(placed, IsoMapManager.instance.m_IsoObjectManager.GetRemoveList().Count);
                 Assert.Single(IsoMapManager.instance.m_IsoObjectManager.GetRemoveList().Values, o => o.m_AIO.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.CASTLE);
-                // The buildings go on (the hut and the mine make their workers again).
+                // The buildings go on (the hut and the mine make their workers again): the file keeps the placed objects alone.
                 v.Until(() => false, 60);
+                byte[] again = saveAndLoad();
+                Assert.Equal(placed, IsoMapManager.instance.m_IsoObjectManager.GetRemoveList().Count);
                 Assert.True(IsoMapManager.m_ObjectLayer.Save());
-                Assert.Equal(saved, System.IO.File.ReadAllBytes(MySerializer.objectPath));
+                Assert.Equal(again, System.IO.File.ReadAllBytes(MySerializer.objectPath));
             }
             finally
             {
