@@ -154,6 +154,20 @@ namespace ObraRo.Tests
             Assert.InRange(info.m_RemainedTime, 3500, 3600);
         });
 
+        /// <summary>
+        /// The app goes to the background in a war: the war's result is kept in rcombatret.bytes,
+        /// PlayerPrefs says so. Back after a long pause, the client starts again and logs in: the menu
+        /// reads the result back (under the war's serial the server gives at login) and sends it.
+        /// </summary>
+        static void CutOffByAPauseAndStartedAgain(Village v)
+        {
+            MyUIManager.instance.gameObject.SendMessage("OnApplicationPause", true);
+            Assert.True(System.IO.File.Exists(PeldeRixSerializer.GetFilePath(PeldeRixSerializer.CombatResultFileName)));
+            Assert.Equal(1, PlayerPrefs.GetInt("HaveCombatResult"));
+            MyGameManager.instance.restartgame();
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 3000));
+        }
+
         [Fact]
         public void AWarCutOffByAPauseIsEndedAtTheNextLogin() => Village.Run(v =>
         {
@@ -166,20 +180,48 @@ namespace ObraRo.Tests
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new Vector2(8, 8));
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
             GameServer.Player enemy = v.Player.WarEnemy;
-            // The app goes to the background: the war's result is kept in rcombatret.bytes, PlayerPrefs says so.
-            MyUIManager.instance.gameObject.SendMessage("OnApplicationPause", true);
-            Assert.True(System.IO.File.Exists(PeldeRixSerializer.GetFilePath(PeldeRixSerializer.CombatResultFileName)));
-            Assert.Equal(1, PlayerPrefs.GetInt("HaveCombatResult"));
-            // Back after a long pause, the client starts again and logs in: the menu reads the result
-            // back (under the war's serial the server gives at login) and sends it; the server ends the war.
-            MyGameManager.instance.restartgame();
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 3000));
+            CutOffByAPauseAndStartedAgain(v);
             Assert.True(v.Until(() => v.Log.Any(s => s.Contains("COMBAT_RESULT_REQ_LOGIN -> 459 SNoEndWarResultResponse {ret=RET_SUCCESS"))));
             Assert.True(MyGameManager.instance.m_ActivePlayer.czm.m_CombatResultInLogin);
             Assert.Equal(enemy.DbKey, MyGameManager.instance.m_ActivePlayer.czm.m_EnemyID);
             Assert.Null(v.Player.WarEnemy);
             Assert.Single(enemy.DefenceResults);
             Assert.Equal(0, PlayerPrefs.GetInt("HaveCombatResult"));
+        });
+
+        [Fact]
+        public void APveWarCutOffByAPauseIsEndedAtTheNextLogin() => Village.Run(v =>
+        {
+            // A PvE war on map 1 (as PveMapListWindow.OnClickAttack starts it): a knight put down.
+            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
+            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new Vector2(8, 8));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttack)));
+            // Cut off and started again: the PvE result goes back as ENDPVEWAR_NEXT; the server ends the map's war.
+            CutOffByAPauseAndStartedAgain(v);
+            Assert.True(v.Until(() => v.Log.Any(s => s.Contains("ENDPVEWAR_NEXT_REQ -> 483 SNoEndPveWarResultResponse {ret=RET_SUCCESS"))));
+            Assert.True(MyGameManager.instance.m_ActivePlayer.czm.m_CombatResultInLogin);
+            Assert.Equal(1, MyGameManager.instance.m_ActivePlayer.czm.m_PveMapID);
+            Assert.False(v.Player.PveStarted);
+            Assert.True(v.Player.PveRecords.ContainsKey(1));
+            Assert.Equal(0, PlayerPrefs.GetInt("HaveCombatResult"));
+            // The map's result waits in the village's popup queue behind the nickname window a new
+            // account gets; the player names himself, and the result shows. Its home button leaves it in the village.
+            PveWarResultWindow win = MyUIManager.instance.PveResultWin;
+            Assert.True(v.Until(() => win.m_bRegistedPopUpQ));
+            NickNameCreateWindow nick = MyUIManager.instance.mCreateNickWin;
+            nick.m_InputNickName.GetComponent<UIInput>().value = "Hero1";
+            nick.OnNickNameInputSubmit();
+            PopupSpecialWindow box = Object.FindObjectsOfType<PopupSpecialWindow>().Last(w => w.gameObject.activeInHierarchy);
+            box.gameObject.SendMessage("OnOKBtn", box.gameObject);
+            Assert.True(v.Until(() => win.IsActivated()));
+            win.gameObject.SendMessage("OnClickGotoHome", null);
+            Assert.True(v.Until(() => !win.IsActivated()));
+            Assert.True(Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
         });
 
         [Fact]
