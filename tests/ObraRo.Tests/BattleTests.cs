@@ -53,42 +53,12 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
         }
 
-        /// <summary>
-        /// Knights trained in the village's army camp as the player trains them: the camp's window, its
-        /// knight button pressed n times, the camp filled now with gems.
-        /// </summary>
-        static void TrainKnights(Village v, int n)
-        {
-            GameServer.Building camp = System.Linq.Enumerable.Single(v.Player.Buildings, b => b.Type == (int)global::ObjectTypeEnum.ATTACKCAMP);
-            AIArmyCamp ai = (AIArmyCamp)IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type));
-            MyUIManager.instance.OpenCampWindow(null, ai, true);
-            CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
-            for (int i = 1; i <= n; i++)
-            {
-                win.SendMessage("OnProduceUnitBtn", win.m_UnitItemIconSlot[0].gameObject);
-                Assert.True(v.Until(() => ai.GetUsedQSize() == i));
-            }
-            win.OnClickFillCamp();
-            OKSimpleWindow ok = System.Linq.Enumerable.Last(UnityEngine.Object.FindObjectsOfType<OKSimpleWindow>(), w => w.gameObject.activeInHierarchy);
-            ok.gameObject.SendMessage("OnOkBtnClick", ok.gameObject);
-            Assert.True(v.Until(() => v.Player.Units[(int)global::ObjectTypeEnum.KNIGHT] == n && CampKnights().m_Stack == n));
-            win.CloseWindow();
-        }
-
-        /// <summary>The client's item of the knights in the army camp.</summary>
-        static UsingGachaItem CampKnights()
-        {
-            return MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Find(i => i.m_ObjectType == global::ObjectTypeEnum.KNIGHT
-                && i.m_ParentType == (int)global::ObjectTypeEnum.ATTACKCAMP);
-        }
-
         [Fact]
         public void Attack_SearchAnEnemyDeployUnitsAndStartTheWar()
         {
             Village.Run(v =>
             {
-                Settled(v);
-                TrainKnights(v, 3);
+                v.Train(global::ObjectTypeEnum.KNIGHT, 3);
                 int gold = v.Player.Gold;
                 // The attack window shows the search's fee (the rank's, 50 gold); its attack button searches.
                 MyUIManager.instance.m_GameMenuManager.OnClickOpenAttackWindow();
@@ -108,7 +78,7 @@ namespace ObraRo.Tests
                 int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
                 UsedUnitInfo knights = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList[knight];
                 Assert.Equal(3, knights.m_CurUnitCount);
-                Assert.Equal(CampKnights().m_UniqueID, knights.m_Uid);
+                Assert.Equal(v.CampItem(global::ObjectTypeEnum.KNIGHT).m_UniqueID, knights.m_Uid);
                 // The first unit put down starts the war.
                 for (int i = 0; i < 3; i++)
                     MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
@@ -123,8 +93,7 @@ namespace ObraRo.Tests
         [Fact]
         public void TwoWars_TheKnightsPutDownLeaveTheCamp_ThenAPveWarRunsInTheSameRun() => Village.Run(v =>
         {
-            Settled(v);
-            TrainKnights(v, 5);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 5);
             // The first war (PvP), of 3 seconds: three of the camp's five knights put down.
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 50);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
@@ -140,7 +109,7 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => MyUIManager.instance.WarResultWin.IsActivated(), 30));
             MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
-            Assert.Equal(2, CampKnights().m_Stack);
+            Assert.Equal(2, v.CampItem(global::ObjectTypeEnum.KNIGHT).m_Stack);
             Settled(v);
             // The second war (PvE map 1, as PveMapListWindow.OnClickAttack starts it): the deck holds the
             // camp's two knights; one put down starts it.
@@ -236,8 +205,7 @@ namespace ObraRo.Tests
         public void Pve_MapListThenReadyTheMapFromItsFileAndStartTheWar() => Village.Run(v =>
         {
             v.Player.ClearedPveMaps.Add(1);
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             // The map list's request: which maps are cleared.
             GamePacketSend.instance.ReqPveClearList();
             Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_MapClearList.ContainsKey(1)));
@@ -258,8 +226,7 @@ namespace ObraRo.Tests
         [Fact]
         public void Defence_TheEnemysArrowTowerShootsAUnitPutDownInItsRangeToDeath() => Village.Run(v =>
         {
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             // The generated village's tower stands at (14, 20) with a range of 9 tiles.
@@ -281,8 +248,7 @@ namespace ObraRo.Tests
         [Fact]
         public void Attack_TheWarsTimeRunsOut_TheWarEndsLost() => Village.Run(v =>
         {
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             // A war of 3 seconds: one knight can't take the village in that time.
@@ -304,8 +270,7 @@ namespace ObraRo.Tests
         [Fact]
         public void Preview_ItsWaitRunsOut_TheWarStarts() => Village.Run(v =>
         {
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             // No unit put down: after the preview's 30 seconds the war starts by itself.
@@ -317,8 +282,7 @@ namespace ObraRo.Tests
         public void Attack_AKnightGoesFromTheBuildingItDestroyedToTheNext() => Village.Run(v =>
         {
             v.Server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
@@ -350,9 +314,8 @@ namespace ObraRo.Tests
         [Fact]
         public void Attack_TheHudsDeckButtonsShowTheUnitsLeftAndSelectAKind() => Village.Run(v =>
         {
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 2);
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.ARROWMAN, 1);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 2);
+            v.Train(global::ObjectTypeEnum.ARROWMAN, 1);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             AttackMenuManager menu = MyUIManager.instance.m_AttackMenuManager;
@@ -376,8 +339,7 @@ namespace ObraRo.Tests
         public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>
         {
             // The knights take the village down, its arrow tower too, and the war ends by itself.
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 3);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             GameServer.Player enemy = v.Player.WarEnemy;

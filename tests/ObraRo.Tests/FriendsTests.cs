@@ -99,8 +99,7 @@ namespace ObraRo.Tests
             friend.AddItem(11, (int)global::ObjectTypeEnum.ARCHERHERO, 2);
             v.Player.Friends.Add(friend.DbKey);
             friend.Friends.Add(v.Player.DbKey);
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             // The friend's hero came with the enemy found: the client keeps it for the war as a hero of its own kind and level.

@@ -158,7 +158,7 @@ namespace ObraRo.Tests
         public void AWarCutOffByAPauseIsEndedAtTheNextLogin() => Village.Run(v =>
         {
             // A war started from the village: an enemy searched, a knight put down.
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));

@@ -52,8 +52,7 @@ namespace ObraRo.Tests
         {
             // A war won on a village without defences: one knight starts it, two more go down two seconds later.
             v.Server.World.GeneratedVillage.RemoveAll(b => b[0] == (int)global::ObjectTypeEnum.ARROWTOWER);
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 3);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 3);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             GameServer.Player enemy = v.Player.WarEnemy;
@@ -110,8 +109,7 @@ namespace ObraRo.Tests
         [Fact]
         public void Replay_TheUnitThatStartsTheWarIsRecordedWhenTheServerAnswersFramesLater() => Village.Run(v =>
         {
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
@@ -190,8 +188,7 @@ namespace ObraRo.Tests
             [Fact]
         public void PveWarEnd_TheResultIsKeptForTheMapAndShown() => Village.Run(v =>
         {
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Settled(v);
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             // Map 1 attacked (as PveMapListWindow.OnClickAttack does), a war of 3 seconds.
             MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
             MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
@@ -210,6 +207,8 @@ namespace ObraRo.Tests
             Assert.Contains(v.Log, l => l.Contains("ENDPVEWAR_RESULT_REQ -> 482") && l.Contains("m_enCode=RET_SUCCESS"));
             Assert.Equal(result.m_CurrentDestructBuildingSize * 100 / result.m_MaxBuildingSize, v.Player.PveRecords[1].Rate);
             Assert.Equal(0, v.Player.PveMap);
+            // The knight put down has left the server's camp.
+            Assert.True(v.Until(() => v.Player.Units[(int)global::ObjectTypeEnum.KNIGHT] == 0));
             // The window's home button (NEXTSTAGE): the own village, the loading screen gone.
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.PveAttackResult)));
             MyUIManager.instance.PveResultWin.gameObject.SendMessage("OnClickGotoHome", null);
@@ -217,6 +216,7 @@ namespace ObraRo.Tests
             Assert.IsType<MyZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
             GameServer.Building castle = v.Player.Buildings.Find(b => b.Type == (int)global::ObjectTypeEnum.CASTLE);
             Assert.True(v.Until(() => IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)castle.Id, Relation.OWN, castle.Type)) != null));
+            Assert.Equal(0, v.CampItem(global::ObjectTypeEnum.KNIGHT).m_Stack);
             // The map list has it as played.
             GamePacketSend.instance.ReqPveClearList();
             Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_MapClearList.ContainsKey(1)));

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 namespace ObraRo.Tests
 {
@@ -100,6 +101,38 @@ namespace ObraRo.Tests
             Func<bool> whole = () => { GameServer.Player p = Player; if (p == null) return done(); lock (p) return done(); };
             ObraRoStart.Program.Frames(frames, whole);
             return whole();
+        }
+
+        /// <summary>
+        /// Units of a kind trained in the village's army camp as the player trains them, once the loading
+        /// clouds are gone: the camp's window, the kind's button pressed n times, the camp filled now with gems.
+        /// </summary>
+        public void Train(global::ObjectTypeEnum type, int n)
+        {
+            Assert.True(Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+            GameServer.Building camp = System.Linq.Enumerable.Single(Player.Buildings, b => b.Type == (int)global::ObjectTypeEnum.ATTACKCAMP);
+            AIArmyCamp ai = (AIArmyCamp)IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)camp.Id, Relation.OWN, camp.Type));
+            MyUIManager.instance.OpenCampWindow(null, ai, true);
+            CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
+            CampUnitButton button = System.Linq.Enumerable.Single(win.m_UnitItemIconSlot, b => b.m_Item.m_ObjectType == type);
+            int had = Player.Units[(int)type];
+            for (int i = 1; i <= n; i++)
+            {
+                win.SendMessage("OnProduceUnitBtn", button.gameObject);
+                Assert.True(Until(() => ai.GetUsedQSize() == i));
+            }
+            win.OnClickFillCamp();
+            OKSimpleWindow ok = System.Linq.Enumerable.Last(UnityEngine.Object.FindObjectsOfType<OKSimpleWindow>(), w => w.gameObject.activeInHierarchy);
+            ok.gameObject.SendMessage("OnOkBtnClick", ok.gameObject);
+            Assert.True(Until(() => Player.Units[(int)type] == had + n && CampItem(type).m_Stack == had + n));
+            win.CloseWindow();
+        }
+
+        /// <summary>The client's item of the units of a kind in the army camp.</summary>
+        public UsingGachaItem CampItem(global::ObjectTypeEnum type)
+        {
+            return MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Find(i => i.m_ObjectType == type
+                && i.m_ParentType == (int)global::ObjectTypeEnum.ATTACKCAMP);
         }
 
         public void Dispose()
