@@ -173,7 +173,6 @@ namespace ObraRo.Tests
         {
             // A war started from the village: an enemy searched, a knight put down.
             v.Train(global::ObjectTypeEnum.KNIGHT, 1);
-            Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
             MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 10);
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
@@ -193,8 +192,7 @@ namespace ObraRo.Tests
         public void APveWarCutOffByAPauseIsEndedAtTheNextLogin() => Village.Run(v =>
         {
             // A PvE war on map 1 (as PveMapListWindow.OnClickAttack starts it): a knight put down.
-            MyGameManager.instance.m_ActivePlayer.userDeck.AddUnitCount(global::ObjectGroupEnum.MOVEUNIT, global::ObjectTypeEnum.KNIGHT, 1);
-            Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+            v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
             MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
@@ -208,6 +206,7 @@ namespace ObraRo.Tests
             Assert.Equal(1, MyGameManager.instance.m_ActivePlayer.czm.m_PveMapID);
             Assert.False(v.Player.PveStarted);
             Assert.True(v.Player.PveRecords.ContainsKey(1));
+            Assert.Equal(0, v.Player.Units[(int)global::ObjectTypeEnum.KNIGHT]);
             Assert.Equal(0, PlayerPrefs.GetInt("HaveCombatResult"));
             // The map's result waits in the village's popup queue behind the nickname window a new
             // account gets; the player names himself, and the result shows. Its home button leaves it in the village.
