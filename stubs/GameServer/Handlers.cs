@@ -200,7 +200,8 @@ namespace GameServer
             };
             foreach (Building b in p.Buildings)
             {
-                info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Level, RemainTime = b.RemainTime, Counter = p.CounterOf(b), Status = b.Status });
+                // A building under way gives its time left (LoadZone sets it before the state, whose timer counts it down).
+                info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Level, RemainTime = b.Busy ? SecondsLeft(b.WorkEnd) : 0, Counter = p.CounterOf(b), Status = b.Status });
             }
             foreach (Building e in p.Env)
                 info.EnvObjects.Add(new EnvObject { Type = e.Type, X = e.X, Y = e.Y, Id = e.Id, IsPlaced = true, Status = (int)e.Status });
@@ -213,24 +214,69 @@ namespace GameServer
             return info;
         }
 
-        /// <summary>The client places the object first and asks; gems it spends must be there.</summary>
+        /// <summary>
+        /// A price of the data as the client reads it (MyUIManager.GetUpgradePrice, ShopItemBase's
+        /// shop price): fields names its columns with {0} for Gold, Lumber and Cash; the gold if any,
+        /// else the lumber, else the gems; rsc its RscTypeEnum (0 gold, 1 lumber, 2 gems).
+        /// </summary>
+        static int PriceOf(JsonElement? row, string fields, out int rsc)
+        {
+            int gold = XmlDb.Int(row, string.Format(fields, "Gold")), lumber = XmlDb.Int(row, string.Format(fields, "Lumber"));
+            rsc = gold > 0 ? 0 : lumber > 0 ? 1 : 2;
+            return gold > 0 ? gold : lumber > 0 ? lumber : XmlDb.Int(row, string.Format(fields, "Cash"));
+        }
+
+        /// <summary>
+        /// Takes a price (rsc: RscTypeEnum) as the client pays it (TemptationManager.CheckRsc): in
+        /// the resource it names, and what the player lacked of it in gems as the client reckons
+        /// them. False, nothing taken, when the request pays otherwise or the player hasn't it.
+        /// </summary>
+        static bool PayPrice(Player p, int rsc, int price, int gem, int gold, int lumber)
+        {
+            int paid = rsc == 0 ? gold : lumber;
+            if (rsc == 2 ? gem != price || gold != 0 || lumber != 0
+                : (rsc == 0 ? lumber : gold) != 0 || paid > price || gem != (paid < price ? GemsFor(price - paid) : 0))
+                return false;
+            return Pay(p, gem, gold, lumber);
+        }
+
+        /// <summary>The whole seconds until end (UTC), none when past.</summary>
+        static int SecondsLeft(DateTime end) { return Math.Max(0, (int)Math.Ceiling((end - DateTime.UtcNow).TotalSeconds)); }
+
+        /// <summary>
+        /// The client places the object first and asks (SelectManager.BuildOk): bought from the shop
+        /// it pays the shop's row of the type (ShopItemXmlDb), AddGold the gold or lumber
+        /// UseResourceType names (RscTypeEnum), UseGem the gems; an item of the inventory
+        /// (UseBuildPartsGachaId) builds for nothing at its level and is used up.
+        /// </summary>
         private static object BuildBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             BUILD_BUILDING_cs_REQ req = conn.Read<BUILD_BUILDING_cs_REQ>(packet);
             // objectId is the client's local id of the placed object; the client re-keys it with
             // CreateId(ownerAccountId, OWN, objectId), so ownerAccountId carries the new server id.
             SNPacketBuildBuildingResponse reply = new SNPacketBuildBuildingResponse { objectId = req.ObjId, level = 1 };
-            // AddGold is the price in the resource UseResourceType names (RscTypeEnum: 0 gold, 1 lumber).
-            if (req.UseGem > p.Gem || req.AddGold > p.ResourceOf(req.UseResourceType))
+            Item item = req.UseBuildPartsGachaId == 0 ? null : p.FindItem(req.UseBuildPartsGachaId);
+            JsonElement? shop = XmlDb.Row("ShopItemXmlDb", "m_ObjType", req.ObjType);
+            if (item == null ? req.UseBuildPartsGachaId != 0 || shop == null : item.Type != req.ObjType || item.Building != 0)
+            {
+                reply.errorCode = (int)RET.FAILED;
+                return reply;
+            }
+            int rsc = 2, price = item != null ? 0 : PriceOf(shop, "m_{0}ForBuy", out rsc);
+            int gold = req.UseResourceType == 0 ? req.AddGold : 0, lumber = req.UseResourceType == 1 ? req.AddGold : 0;
+            if (gold + lumber != req.AddGold || !PayPrice(p, rsc, price, req.UseGem, gold, lumber))
             {
                 reply.errorCode = (int)RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
-            p.Gem -= req.UseGem;
-            p.AddResource(req.UseResourceType, -req.AddGold);
-            Building b = p.Add(req.ObjType, 0, 0, 1);
+            if (item != null)
+            {
+                p.Items.Remove(item);
+                reply.level = item.Level;
+            }
+            Building b = p.Add(req.ObjType, 0, 0, reply.level);
             // A type whose build time is 0 stands when placed (AIFence sends no ENDBUILDBUILDING).
-            int seconds = XmlDb.Int(XmlDb.Level(req.ObjType, 1), "m_BuildTime");
+            int seconds = XmlDb.Int(XmlDb.Level(req.ObjType, b.Level), "m_BuildTime");
             b.Busy = seconds > 0;
             b.WorkEnd = DateTime.UtcNow.AddSeconds(seconds);
             reply.ownerAccountId = (ulong)b.Id;
@@ -238,18 +284,20 @@ namespace GameServer
             return reply;
         }
 
+        /// <summary>The end of the work under way is told before its time (the client counts whole seconds from the reply: it may end s_UpgradeEndSlack early).</summary>
+        static bool EndsEarly(Building b) { return b.Busy && DateTime.UtcNow < b.WorkEnd - s_UpgradeEndSlack; }
+
         private static object EndBuildBuilding(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
             ENDBUILDBUILDING_cs_REQ req = conn.Read<ENDBUILDBUILDING_cs_REQ>(packet);
             Building b = p.Find(ObjectId(req.Id), req.ObjType);
             SNEndBuildBuildingResponse reply = new SNEndBuildBuildingResponse { BuildingFullID = ObjectId(req.Id), BuildingTid = req.ObjType };
-            if (b == null)
+            if (b == null || EndsEarly(b))
             {
                 reply.Result = RET.FAILED;
                 return reply;
             }
             b.Busy = false;
-            b.RemainTime = 0;
             reply.Result = RET.RET_SUCCESS;
             return reply;
         }
@@ -271,14 +319,13 @@ namespace GameServer
                 reply.errorCode = RET.FAILED;
                 return reply;
             }
-            if (req.UseGem > p.Gem || req.AddGold > p.Gold || req.AddWood > p.Elixir)
+            // Its price, the level's row of ObjectLevelXmlDb (BuildingEnchantWindow's upgrade button): UseGem the gems, AddGold the gold, AddWood the lumber.
+            int rsc, price = PriceOf(XmlDb.Level(b.Type, b.Level), "m_{0}ForUpgrade", out rsc);
+            if (!PayPrice(p, rsc, price, req.UseGem, req.AddGold, req.AddWood))
             {
                 reply.errorCode = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
-            p.Gem -= req.UseGem;
-            p.Gold -= req.AddGold;
-            p.Elixir -= req.AddWood;
             b.WorkEnd = DateTime.UtcNow.AddSeconds(XmlDb.Int(XmlDb.Level(b.Type, b.Level), "m_UpgradeTime"));
             b.Level = req.FinalLevel;
             b.Busy = b.Upgrading = true;
@@ -291,13 +338,12 @@ namespace GameServer
             ENDUPGRADEBUILDING_cs_REQ req = conn.Read<ENDUPGRADEBUILDING_cs_REQ>(packet);
             Building b = p.Find(ObjectId(req.Id), req.ObjType);
             SNEndUpgradeBuildingResponse reply = new SNEndUpgradeBuildingResponse { BuildingFullID = ObjectId(req.Id), BuildingTid = req.ObjType };
-            if (b == null)
+            if (b == null || EndsEarly(b))
             {
                 reply.Result = RET.FAILED;
                 return reply;
             }
             b.Busy = b.Upgrading = false;
-            b.RemainTime = 0;
             reply.Result = RET.RET_SUCCESS;
             return reply;
         }
@@ -314,6 +360,12 @@ namespace GameServer
             return new SNUpgradeUnitResponse();
         }
 
+        /// <summary>The gems for finishing now what has seconds left, as the client reckons them (MyUIManager.CalcNeedGemForTime).</summary>
+        static int GemsForTime(int seconds)
+        {
+            return seconds > 86400 ? (seconds - 86400) / 700 + 260 : seconds > 3600 ? (seconds - 3600) / 345 + 20 : seconds > 60 ? (seconds - 60) / 186 + 1 : 1;
+        }
+
         /// <summary>Finishes a construction at once for gems.</summary>
         private static object ReduceFinishTime(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -326,15 +378,14 @@ namespace GameServer
                 return reply;
             }
             // The price is in gems whatever IsGemReduce says (the client fills it with its upgrade
-            // flag, SelectManager.BuildingUpFinishNow, and takes the gems off its cash either way).
-            if (req.ReduceGem < 0 || req.ReduceGem > p.Gem)
+            // flag, SelectManager.BuildingUpFinishNow, and takes the gems off its cash either way):
+            // at least the gems for the time left here (the client's clock started after the server's).
+            if (req.ReduceGem < GemsForTime(b.Busy ? SecondsLeft(b.WorkEnd) : 0) || !Pay(p, req.ReduceGem, 0, 0))
             {
                 reply.ret = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
-            p.Gem -= req.ReduceGem;
             b.Busy = b.Upgrading = false;
-            b.RemainTime = 0;
             reply.ret = RET.RET_SUCCESS;
             reply.isBuilt = true;
             return reply;
@@ -371,7 +422,7 @@ namespace GameServer
             p.Items.Remove(item);
             b.WorkEnd = b.WorkEnd.AddSeconds(-seconds);
             reply.target_item_count = p.Gold;
-            reply.remainedTime = Math.Max(0, (int)Math.Ceiling((b.WorkEnd - DateTime.UtcNow).TotalSeconds));
+            reply.remainedTime = SecondsLeft(b.WorkEnd);
             reply.eRes = RET.RET_SUCCESS;
             return reply;
         }
@@ -384,7 +435,10 @@ namespace GameServer
             Building env = p.Env.Find(o => o.Id == ObjectId(req.ObjId) && o.Type == req.ObjType);
             if (env != null)
                 return CancelEnvRemoval(p, env, req, reply);
-            if (b == null || !b.Busy || req.ReturnResourceValue < 0)
+            // What comes back (SelectManager's cancel button): a tenth of the upgrade's price of the
+            // data (the client has no cancel for a construction: nothing), or less.
+            int rsc = 2, refund = b == null || !b.Upgrading ? 0 : (int)(PriceOf(XmlDb.Level(b.Type, b.Level - 1), "m_{0}ForUpgrade", out rsc) * 0.1f);
+            if (b == null || !b.Busy || req.ReturnResourceValue < 0 || req.ReturnResourceValue > refund || req.ReturnResourceValue > 0 && req.ResourceType != rsc)
             {
                 reply.ret = RET.FAILED;
                 return reply;
@@ -445,7 +499,9 @@ namespace GameServer
             // Found again as GenerateIndex(PlayerId, SELF, IsoObjectId): the id, the type.
             SSellBuildingResponse reply = new SSellBuildingResponse { PlayerId = (ulong)ObjectId(req.ObjId), IsoObjectId = req.ObjType, ResourceType = req.UseResourceType };
             Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
-            if (b == null)
+            // Its price, the level's row of ObjectLevelXmlDb (MyUIManager.GetSellPrice: gold, else lumber).
+            int rsc = 2, price = b == null ? 0 : PriceOf(XmlDb.Level(b.Type, b.Level), "m_{0}ForSell", out rsc);
+            if (b == null || req.cost != (rsc == 2 ? 0 : price) || req.cost > 0 && req.UseResourceType != rsc)
             {
                 reply.Ret = RET.FAILED;
                 return reply;
@@ -501,14 +557,13 @@ namespace GameServer
                 reply.ret = (int)RET.ERR_Already_Remove_Env;
                 return reply;
             }
-            if (req.GemReduceValue < 0 || req.UseGold < 0 || req.UseWood < 0 || req.GemReduceValue > p.Gem || req.UseGold > p.Gold || req.UseWood > p.Elixir)
+            // Its price (EnvironmentObjectXmlDb, AIEnv.tryWithdraw).
+            int rsc, price = PriceOf(XmlDb.Row("EnvironmentObjectXmlDb", "m_ObjectType", e.Type), "m_{0}QualForRemove", out rsc);
+            if (!PayPrice(p, rsc, price, req.GemReduceValue, req.UseGold, req.UseWood))
             {
                 reply.ret = (int)RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
-            p.Gem -= req.GemReduceValue;
-            p.Gold -= req.UseGold;
-            p.Elixir -= req.UseWood;
             e.Busy = true;
             // What was paid, given back if the removal is given up (RscTypeEnum: 0 gold, 1 lumber, 2 gems).
             e.PaidType = req.UseGold > 0 ? 0 : req.UseWood > 0 ? 1 : 2;
@@ -674,9 +729,10 @@ namespace GameServer
         /// <summary>
         /// Walls upgraded together (SelectManager.UpgradeWall: one wall, a row's lowest or all of a
         /// row): each listed wall of UpgradeObjType goes one level up at once (a wall's upgrade time
-        /// is 0, AIFence asks nothing at its end). The client pays its gems in UseResourceType (it
-        /// passes them there), gold in UseGold, lumber in UseWood. The reply names the walls as the
-        /// request did: the client finds them with GenerateID.Make(id, CHILD, type).
+        /// is 0, AIFence asks nothing at its end). The price is the walls' upgrade prices of the data
+        /// together; the client pays its gems in UseResourceType (it passes them there), gold in
+        /// UseGold, lumber in UseWood. The reply names the walls as the request did: the client
+        /// finds them with GenerateID.Make(id, CHILD, type).
         /// </summary>
         private static object UpgradeWalls(StandInServer server, GameConnection conn, Player p, byte[] packet)
         {
@@ -688,7 +744,10 @@ namespace GameServer
                 reply.ret = RET.FAILED;
                 return reply;
             }
-            if (!Pay(p, req.UseResourceType, req.UseGold, req.UseWood))
+            int rsc = 2, price = 0;
+            foreach (Building b in walls)
+                price += PriceOf(XmlDb.Level(b.Type, b.Level), "m_{0}ForUpgrade", out rsc);
+            if (!PayPrice(p, rsc, price, req.UseResourceType, req.UseGold, req.UseWood))
             {
                 reply.ret = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
