@@ -64,6 +64,34 @@ namespace ObraRo.Tests
             });
         }
 
+        [Fact]
+        public void ABuildUnderWayIsKeptAcrossARelogin()
+        {
+            Village.Run(v =>
+            {
+                // A lumber mill (10 s to build) from the shop; while it builds the player logs in
+                // again (MyGameManager.TryRelogin): the village the server gives shows it under way
+                // with the time it has left.
+                PickInShop(global::ObjectTypeEnum.RSC_MINE_LUMBER);
+                PlaceAtCursor();
+                Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 1102 && b.Busy)));
+                GameServer.Building mine = v.Player.Buildings.First(b => b.Type == 1102);
+                MyGameManager.instance.TryRelogin();
+                Assert.True(v.Until(() => !Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
+                Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 3000));
+                AIObject built = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)mine.Id, Relation.OWN, mine.Type));
+                double left = (mine.WorkEnd - System.DateTime.UtcNow).TotalSeconds;
+                Assert.True(left > 1 && mine.Busy);
+                Assert.Equal((int)AIBuilding.AIBuildingStates.BSelfBuild, built.GetCurrentStateToInt());
+                Assert.InRange(built.GetRealRemainedTime(), (int)left - 1, (int)left + 2);
+                // It ends at its time on both sides (the server takes no end before it).
+                Assert.True(v.Until(() => !mine.Busy, 20000));
+                Assert.True(System.DateTime.UtcNow >= mine.WorkEnd.AddSeconds(-2));
+                Assert.True(v.Until(() => built.IsComprehensiveIdleState()));
+                Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
+            });
+        }
+
         /// <summary>The open confirmation with a price (a copy of MsgBoxManager's simple window) is clicked OK.</summary>
         static void ConfirmOk()
         {
@@ -122,9 +150,17 @@ namespace ObraRo.Tests
         {
             Village.Run(v =>
             {
-                // The player selects the castle, opens its upgrade window and upgrades it for 800 lumber.
+                // The castle's upgrade costs 800 lumber (ObjectLevelXmlDb): a request that pays 100
+                // (as a client with another price would send it) is refused, the client shows its
+                // restart box, and nothing is taken.
                 GameServer.Building castle = v.Player.Buildings.First(b => b.Type == 9);
                 AIObject ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)castle.Id, Relation.OWN, castle.Type));
+                GamePacketSend.instance.SendUpgradeRequest(ai.m_IO, RscTypeEnum.RSC_LUMBER, 100, 0, 0, 0, 100, null);
+                Assert.True(v.Until(() => Object.FindObjectsOfType<RMsgBox>().Any(b => b.gameObject.activeInHierarchy), 60));
+                Assert.True(Logged(v, l => l.Contains("UPGRADEBUILDING_REQ") && l.Contains("errorCode=ERR_Packet_NotEnough_Rsc")));
+                Assert.Equal(1, castle.Level);
+                Assert.Equal(1000, v.Player.Elixir);
+                // The player selects the castle, opens its upgrade window and upgrades it for 800 lumber.
                 SelectManager sm = MyUIManager.instance.m_SelectManager;
                 sm.RegisterSelected(ai);
                 sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpgrade);
