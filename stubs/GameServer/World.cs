@@ -213,7 +213,6 @@ namespace GameServer
         public bool Busy;
         /// <summary>The work under way is an upgrade (else the construction).</summary>
         public bool Upgrading;
-        public int RemainTime;
         /// <summary>When the construction under way ends (UTC).</summary>
         public System.DateTime WorkEnd;
         public int Counter;
