@@ -125,59 +125,6 @@ namespace ObraRo.Tests
         });
 
         [Fact]
-        public void Hero_AsleepAfterAWar_StaysOutOfTheNextWarsDeck() => Village.Alone(() =>
-        {
-            System.Func<System.Func<bool>, int, bool> until = (done, frames) => { ObraRoStart.Program.Frames(frames, done); return done(); };
-            var server = new GameServer.StandInServer { Log = s => { } };
-            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, 26, 26, 1 });
-            server.Start(0, 0);
-            ObraRoStart.Assets.Serve(server);
-            ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
-            // A hero bought in the shop's gem page and put on the altar from its hero popup.
-            MyUIManager.instance.OpenStaminaShop(null);
-            MyUIManager.instance.mShopWin.OnShopItemSelected(System.Linq.Enumerable.First(MyUIManager.instance.mShopWin.GetListScrollItems(),
-                go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == global::ObjectTypeEnum.WARRIORHERO));
-            System.Func<PopupSpecialWindow> popup = () => System.Linq.Enumerable.LastOrDefault(UnityEngine.Object.FindObjectsOfType<PopupSpecialWindow>(), w => w.gameObject.activeInHierarchy);
-            Assert.True(until(() => popup() != null, 600));
-            popup().SendMessage("OnOKBtn", popup().gameObject);
-            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-            Assert.True(until(() => items.m_GachaItems.Count == 1, 600));
-            MyUIManager.instance.mShopWin.CloseWindow();
-            MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
-            System.Linq.Enumerable.First(UnityEngine.Object.FindObjectsOfType<HeroIcon>(), h => h.m_parentAI != null).OnClickBtn();
-            HeroPopupWindow heroes = MyUIManager.instance.mHeroPopupWin;
-            heroes.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickChangeBtn();
-            System.Linq.Enumerable.Single(UnityEngine.Object.FindObjectsOfType<ItemIcon>(), i => i.name.StartsWith("ExchangeDragItem_")).OnClickBtn();
-            heroes.m_CurActiveTabWindow.GetComponent<HeroChangeTabWindow>().OnClickExchangeBtn();
-            Assert.True(until(() => items.m_UsingItems.Exists(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO), 600));
-            heroes.ChangeTabWindow(HeroPopupWindowTab.INFO);
-            heroes.CloseWindow();
-            MyUIManager.instance.mHerosWin.CloseWindow();
-            // The hero fights a war (of 3 seconds) and comes home asleep on his altar.
-            Assert.True(until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf, 600));
-            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 50);
-            Assert.True(until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
-            MyUIManager.instance.m_AttackMenuManager.m_WarTimer.m_fWarDuration = 3;
-            PlayerInfo deck = MyGameManager.instance.m_ActivePlayer.userDeck;
-            int slot = deck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.WARRIORHERO);
-            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new UnityEngine.Vector2(8, 8));
-            Assert.True(until(() => MyUIManager.instance.WarResultWin.IsActivated(), 600));
-            MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
-            Assert.True(until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 600));
-            Assert.Equal(ItemState.SLEEP, items.m_UsingItems.Find(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO).m_ItemState);
-            // The next war's deck has no hero to put down.
-            Assert.True(until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf, 600));
-            MyUIManager.instance.m_GameMenuManager.OnSearchEnemy(null, 0, 50);
-            Assert.True(until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
-            Assert.Equal(0, deck.UsedObjectList[slot].m_CurUnitCount);
-            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new UnityEngine.Vector2(8, 8));
-            until(() => false, 30);
-            Assert.True(Village.InStage(GameStageFsm.GameStageState.NowWarPreview));
-            Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO) ?? new System.Collections.Generic.Dictionary<ulong, IsoObject>());
-            server.Stop();
-        });
-
-        [Fact]
         public void Attack_WithoutUnits_TheClientSaysSo()
         {
             Village.Run(v =>

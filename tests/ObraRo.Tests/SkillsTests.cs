@@ -129,6 +129,31 @@ namespace ObraRo.Tests
         });
 
         [Fact]
+        public void HeroAsleepAfterAWar_StaysOutOfTheNextWarsDeck() => Village.Alone(() =>
+        {
+            GameServer.StandInServer server = VillageWithHero();
+            // The hero fights a war (of 3 seconds) and comes home asleep on his altar.
+            SearchEnemy();
+            MyUIManager.instance.m_AttackMenuManager.m_WarTimer.m_fWarDuration = 3;
+            PlayerInfo deck = MyGameManager.instance.m_ActivePlayer.userDeck;
+            int slot = deck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.WARRIORHERO);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
+            Assert.True(Until(() => MyUIManager.instance.WarResultWin.IsActivated()));
+            MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
+            Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+            Assert.Equal(ItemState.SLEEP, items.m_UsingItems.Find(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO).m_ItemState);
+            // The next war's deck has no hero to put down.
+            SearchEnemy();
+            Assert.Equal(0, deck.UsedObjectList[slot].m_CurUnitCount);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
+            Until(() => false, 30);
+            Assert.True(Village.InStage(GameStageFsm.GameStageState.NowWarPreview));
+            Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO) ?? new System.Collections.Generic.Dictionary<ulong, IsoObject>());
+            server.Stop();
+        });
+
+        [Fact]
         public void HeroAlreadyPutDown_TheDeckPutsNoSecondOne() => Village.Alone(() =>
         {
             GameServer.StandInServer server = VillageWithHero();

@@ -20,6 +20,16 @@ namespace ObraRo.Tests
             return Object.FindObjectsOfType<UIMsgBox>().Where(m => m.name.StartsWith("NoticeMsg_")).Select(m => m.m_LabelMsg.GetComponent<UILabel>().text).ToArray();
         }
 
+        /// <summary>Another player ("rival") who leads a guild of the given name on the server.</summary>
+        static GameServer.Guild RivalGuild(Village v, string name)
+        {
+            GameServer.Player rival = v.Server.World.FindOrCreate("rival");
+            GameServer.Guild guild = v.Server.World.AddGuild(new GameServer.Guild { Name = name });
+            guild.Members[rival.DbKey] = 4;
+            rival.GuildId = guild.Id;
+            return guild;
+        }
+
         /// <summary>Another player's client on the game protocol: logs in, joins the chat, sends and reads frames.</summary>
         sealed class OtherClient : System.IDisposable
         {
@@ -348,10 +358,7 @@ namespace ObraRo.Tests
                 // Another player's open guild: the player finds it by name in the guild window's
                 // search tab and opens its info window. Its join button first wants a guild house
                 // (the client's notice, nothing sent); with one built from the shop it joins.
-                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
-                GameServer.Guild lions = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions" });
-                lions.Members[rival.DbKey] = 4;
-                rival.GuildId = lions.Id;
+                GameServer.Guild lions = RivalGuild(v, "Lions");
                 GuildMainWindow win = MyUIManager.instance.GuildMainWin;
                 win.OpenWindow(null);
                 win.gameObject.SendMessage("OnClickSearchGuildTab");
@@ -526,10 +533,7 @@ namespace ObraRo.Tests
             {
                 // Another player's guild has the name: the server refuses it with the code the client
                 // shows its own message for.
-                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
-                GameServer.Guild knights = v.Server.World.AddGuild(new GameServer.Guild { Name = "Knights" });
-                knights.Members[rival.DbKey] = 4;
-                rival.GuildId = knights.Id;
+                GameServer.Guild knights = RivalGuild(v, "Knights");
                 GuildMainWindow win = MyUIManager.instance.GuildMainWin;
                 win.OpenWindow(null);
                 win.gameObject.SendMessage("OnClickCreateGuildTab");
@@ -549,12 +553,9 @@ namespace ObraRo.Tests
             Village.Run(v =>
             {
                 // Another player's guild invites the player; the invite's join button in the mailbox makes the player a member.
-                GameServer.Player rival = v.Server.World.FindOrCreate("rival");
-                GameServer.Guild guild = v.Server.World.AddGuild(new GameServer.Guild { Name = "Lions" });
-                guild.Members[rival.DbKey] = 4;
-                rival.GuildId = guild.Id;
+                GameServer.Guild guild = RivalGuild(v, "Lions");
                 Assert.True(v.Until(() => v.Player.Connection != null));
-                v.Server.World.SendMail(v.Player, new GameServer.Mail { Type = (int)MailTypeEnum.GuildInvite, From = rival.DbKey, GuildId = guild.Id, Text = guild.Name });
+                v.Server.World.SendMail(v.Player, new GameServer.Mail { Type = (int)MailTypeEnum.GuildInvite, From = v.Server.World.Find("rival").DbKey, GuildId = guild.Id, Text = guild.Name });
                 Assert.True(v.Until(() => MyMailManager.Instance.IsNeedGetMailList()));
                 MyUIManager.instance.OpenCommunityWindow();
                 Assert.True(v.Until(() => MyMailManager.Instance.GetMailInfos().Count == 1));
