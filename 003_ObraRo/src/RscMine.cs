@@ -213,7 +213,8 @@ public class RscMine : AIBuilding
                 MyUIManager.instance.m_RewardManager.Register(m_IO);
         }
 
-        yield return StartCoroutine(WaitForProduceRsc());
+        // Run as a step of this state, so it ends when the mine leaves BProduceRsc (an upgrade).
+        yield return WaitForProduceRsc();
     }
 
     void BProduceRsc_ExitState()

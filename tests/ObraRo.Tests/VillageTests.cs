@@ -230,6 +230,12 @@ namespace ObraRo.Tests
                 Assert.Equal(0, MyGameManager.instance.m_ActivePlayer.m_Lumber);
                 Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
                 Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
+                // The upgrade ends at the data's time (20 s, not at the mine's first 5 s batch): both
+                // sides hold the mine at level 2 and idle, and it gathers gold again.
+                Assert.True(v.Until(() => !mine.Busy && ai.Level == 2 && ai.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BProduceRsc, 30000));
+                Assert.Equal(2, mine.Level);
+                Assert.True(v.Until(() => ai.m_Counter > 0, 30000));
+                Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
             });
         }
 
