@@ -163,6 +163,11 @@ public class PlayerInfo
         // After ResetAttackUnits the HERO slot always exists, so this lookup is not null. A caller
         // that changes the attack list without keeping a HERO slot would fail here.
         UsedUnitInfo usedUnitInfo = this.FindUnit(AttackUnitSlotType.HERO, ObjectTypeEnum.NONE, false);
+        // A slot whose hero was put down in the last war is empty again for this one.
+        if (usedUnitInfo.m_CurUnitCount == 0)
+        {
+            usedUnitInfo.m_ObjType = ObjectTypeEnum.NONE;
+        }
 
         foreach (KeyValuePair<ulong, IsoObject> current in this.gameClient.czt)
         {
@@ -175,9 +180,9 @@ public class PlayerInfo
                 {
                     continue;
                 }
-                // An empty slot takes the first hero the map yields. A filled slot only accepts a
-                // hero of the same type. Which hero wins depends on the dictionary's enumeration
-                // order.
+                // An empty slot takes the first awake hero the map yields. A slot still holding its
+                // hero only accepts a hero of the same type. Which hero wins depends on the
+                // dictionary's enumeration order.
                 if (usedUnitInfo.m_ObjType == ObjectTypeEnum.NONE || (usedUnitInfo.m_ObjType != ObjectTypeEnum.NONE && usedUnitInfo.m_ObjType == isoObject.Def.m_ObjectTypeEnum))
                 {
                     usedUnitInfo.m_Uid = (ulong)isoObject.m_AIO.m_iGachaItemID;

@@ -15,37 +15,47 @@ namespace ObraRo.Tests
         }
 
         /// <summary>
-        /// The own village with a hero altar and a hero (a WARRIORHERO unless told) on it, put there as
-        /// the player does (bought in the shop, picked in the altar's hero popup); gives the server.
+        /// The own village with a hero altar for each hero given (a WARRIORHERO unless told) and the
+        /// hero on it, put there as the player does (bought in the shop, picked in the popup of an
+        /// altar with no hero yet); gives the server.
         /// </summary>
-        static GameServer.StandInServer VillageWithHero(global::ObjectTypeEnum type = global::ObjectTypeEnum.WARRIORHERO)
+        static GameServer.StandInServer VillageWithHero(params global::ObjectTypeEnum[] types)
         {
+            if (types.Length == 0)
+                types = new[] { global::ObjectTypeEnum.WARRIORHERO };
+            int[][] spots = { new[] { 26, 26 }, new[] { 30, 22 } };
             var server = new GameServer.StandInServer { Log = s => { } };
-            server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, 26, 26, 1 });
+            for (int n = 0; n < types.Length; n++)
+                server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.HEROALTAR, spots[n][0], spots[n][1], 1 });
             server.Start(0, 0);
             ObraRoStart.Assets.Serve(server);
             ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
-            // Bought in the shop (its gem page).
-            MyUIManager.instance.OpenStaminaShop(null);
-            MyUIManager.instance.mShopWin.OnShopItemSelected(MyUIManager.instance.mShopWin.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == type));
-            Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy)));
-            PopupSpecialWindow ok = Object.FindObjectsOfType<PopupSpecialWindow>().Last(w => w.gameObject.activeInHierarchy);
-            ok.SendMessage("OnOKBtn", ok.gameObject);
             ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
-            Assert.True(Until(() => items.m_GachaItems.Count == 1));
-            MyUIManager.instance.mShopWin.CloseWindow();
-            // Put on the altar: the hero window's altar entry, its change tab, the hero picked.
-            MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
-            HeroIcon entry = Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null);
-            entry.OnClickBtn();
-            HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
-            popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickChangeBtn();
-            Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_")).OnClickBtn();
-            popup.m_CurActiveTabWindow.GetComponent<HeroChangeTabWindow>().OnClickExchangeBtn();
-            Assert.True(Until(() => items.m_UsingItems.Any(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO)));
-            popup.ChangeTabWindow(HeroPopupWindowTab.INFO);
-            popup.CloseWindow();
-            MyUIManager.instance.mHerosWin.CloseWindow();
+            for (int n = 0; n < types.Length; n++)
+            {
+                global::ObjectTypeEnum type = types[n];
+                // Bought in the shop (its gem page).
+                MyUIManager.instance.OpenStaminaShop(null);
+                MyUIManager.instance.mShopWin.OnShopItemSelected(MyUIManager.instance.mShopWin.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == type));
+                Assert.True(Until(() => Object.FindObjectsOfType<PopupSpecialWindow>().Any(w => w.gameObject.activeInHierarchy)));
+                PopupSpecialWindow ok = Object.FindObjectsOfType<PopupSpecialWindow>().Last(w => w.gameObject.activeInHierarchy);
+                ok.SendMessage("OnOKBtn", ok.gameObject);
+                Assert.True(Until(() => items.m_GachaItems.Any(i => i.m_ObjectType == type)));
+                MyUIManager.instance.mShopWin.CloseWindow();
+                // Put on an altar: the hero window's entry of an altar with no hero, its change tab,
+                // the hero picked.
+                MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
+                HeroIcon entry = Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null && h.m_DataItem == null);
+                entry.OnClickBtn();
+                HeroPopupWindow popup = MyUIManager.instance.mHeroPopupWin;
+                popup.m_HeroInfoWin.GetComponent<HeroInfoTabWindow>().OnClickChangeBtn();
+                Object.FindObjectsOfType<ItemIcon>().Single(i => i.name.StartsWith("ExchangeDragItem_") && i.m_DataItem.m_ObjectType == type).OnClickBtn();
+                popup.m_CurActiveTabWindow.GetComponent<HeroChangeTabWindow>().OnClickExchangeBtn();
+                Assert.True(Until(() => items.m_UsingItems.Count(i => i.m_ObjectGroup == global::ObjectGroupEnum.HERO) == n + 1));
+                popup.ChangeTabWindow(HeroPopupWindowTab.INFO);
+                popup.CloseWindow();
+                MyUIManager.instance.mHerosWin.CloseWindow();
+            }
             return server;
         }
 
@@ -150,6 +160,36 @@ namespace ObraRo.Tests
             Until(() => false, 30);
             Assert.True(Village.InStage(GameStageFsm.GameStageState.NowWarPreview));
             Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.WARRIORHERO) ?? new System.Collections.Generic.Dictionary<ulong, IsoObject>());
+            server.Stop();
+        });
+
+        [Fact]
+        public void HeroAsleepAfterAWar_TheOtherAwakeHeroGoesToTheNextWar() => Village.Alone(() =>
+        {
+            GameServer.StandInServer server = VillageWithHero(global::ObjectTypeEnum.ARCHERHERO, global::ObjectTypeEnum.WARRIORHERO);
+            GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
+            // The deck's hero (one of the two) fights a war (of 3 seconds) and comes home asleep.
+            SearchEnemy();
+            MyUIManager.instance.m_AttackMenuManager.m_WarTimer.m_fWarDuration = 3;
+            PlayerInfo deck = MyGameManager.instance.m_ActivePlayer.userDeck;
+            int slot = deck.UsedObjectList.FindIndex(u => u.m_SlotType == AttackUnitSlotType.HERO);
+            global::ObjectTypeEnum first = deck.UsedObjectList[slot].m_ObjType;
+            Assert.Contains(first, new[] { global::ObjectTypeEnum.ARCHERHERO, global::ObjectTypeEnum.WARRIORHERO });
+            global::ObjectTypeEnum other = first == global::ObjectTypeEnum.ARCHERHERO ? global::ObjectTypeEnum.WARRIORHERO : global::ObjectTypeEnum.ARCHERHERO;
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
+            Assert.True(Until(() => MyUIManager.instance.WarResultWin.IsActivated()));
+            MyUIManager.instance.WarResultWin.gameObject.SendMessage("OnClickGotoHome", null);
+            Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
+            Assert.Equal(ItemState.SLEEP, items.m_UsingItems.Find(i => i.m_ObjectType == first).m_ItemState);
+            // The next war's deck holds the other hero, awake on his altar, to put down.
+            SearchEnemy();
+            Assert.Equal(other, deck.UsedObjectList[slot].m_ObjType);
+            Assert.Equal(1, deck.UsedObjectList[slot].m_CurUnitCount);
+            Assert.Equal((ulong)player.Items.Single(i => i.Type == (int)other).Id, deck.UsedObjectList[slot].m_Uid);
+            MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(slot, 0, new Vector2(8, 8));
+            Assert.True(Until(() => Village.InStage(GameStageFsm.GameStageState.NowWar)));
+            Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, other));
             server.Stop();
         });
 
