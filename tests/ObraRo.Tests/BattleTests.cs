@@ -113,9 +113,7 @@ namespace ObraRo.Tests
             Settled(v);
             // The second war (PvE map 1, as PveMapListWindow.OnClickAttack starts it): the deck holds the
             // camp's two knights; one put down starts it.
-            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
-            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            v.AttackPveMap(1);
             Assert.IsType<PveAttackZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
             Assert.Equal(2, deck.UsedObjectList[knight].m_CurUnitCount);
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
@@ -158,9 +156,7 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_MapClearList.ContainsKey(1)));
             // Attacking map 1 (as PveMapListWindow.OnClickAttack does): the client sends its map file's
             // MD5, the server answers from the same file.
-            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
-            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            v.AttackPveMap(1);
             Assert.Equal(1, v.Player.PveMap);
             Assert.IsType<PveAttackZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
             Assert.Single(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE));

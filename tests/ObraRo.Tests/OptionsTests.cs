@@ -193,9 +193,7 @@ namespace ObraRo.Tests
         {
             // A PvE war on map 1 (as PveMapListWindow.OnClickAttack starts it): a knight put down.
             v.Train(global::ObjectTypeEnum.KNIGHT, 1);
-            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
-            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            v.AttackPveMap(1);
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new Vector2(8, 8));
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttack)));

@@ -185,14 +185,13 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
             Assert.Equal(1, v.Player.PveMap);
         });
-            [Fact]
+
+        [Fact]
         public void PveWarEnd_TheResultIsKeptForTheMapAndShown() => Village.Run(v =>
         {
             v.Train(global::ObjectTypeEnum.KNIGHT, 1);
             // Map 1 attacked (as PveMapListWindow.OnClickAttack does), a war of 3 seconds.
-            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = 1;
-            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+            v.AttackPveMap(1);
             MyUIManager.instance.m_AttackMenuManager.m_WarTimer.m_fWarDuration = 3;
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
@@ -221,7 +220,8 @@ namespace ObraRo.Tests
             GamePacketSend.instance.ReqPveClearList();
             Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_PveRecordInfo.m_MapClearList.ContainsKey(1)));
         });
-            [Fact]
+
+        [Fact]
         public void DefenceHistoryWindow_TheWarsOnTheVillageSinceTheLastLoginAreShownAtLogin() => Village.Alone(() =>
         {
             // While the player was away another account attacked the village: the server keeps it as that war's result does.

@@ -128,6 +128,14 @@ namespace ObraRo.Tests
             win.CloseWindow();
         }
 
+        /// <summary>A PvE map attacked as PveMapListWindow.OnClickAttack starts it, to the war's preview.</summary>
+        public void AttackPveMap(int map)
+        {
+            MyUIManager.instance.m_InGameLoadManager.m_iPveMapID = map;
+            MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToPveAttack;
+            Assert.True(Until(() => InStage(GameStageFsm.GameStageState.NowPveAttackPreview), 900));
+        }
+
         /// <summary>The client's item of the units of a kind in the army camp.</summary>
         public UsingGachaItem CampItem(global::ObjectTypeEnum type)
         {
