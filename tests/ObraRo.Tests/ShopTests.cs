@@ -454,15 +454,6 @@ namespace ObraRo.Tests
             });
         }
 
-        /// <summary>Logs in again (MyGameManager.TryRelogin: the loading scene, the login, the village asked of the server) to the own village.</summary>
-        static void Relogin()
-        {
-            MyGameManager.instance.TryRelogin();
-            Assert.True(Until(() => !Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
-            ObraRoStart.Program.Frames(3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
-            Assert.True(Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
-        }
-
         [Fact]
         public void HeroesComeBackAfterRelogin()
         {
@@ -474,7 +465,7 @@ namespace ObraRo.Tests
                 EquipHero();
                 MyUIManager.instance.mHeroPopupWin.CloseWindow();
                 BuyHero(global::ObjectTypeEnum.ARCHERHERO);
-                Relogin();
+                Village.Relogin();
                 // The village the server gives again: the archer in the inventory, the warrior on
                 // the altar, standing on it, under the server's ids.
                 ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
@@ -509,7 +500,7 @@ namespace ObraRo.Tests
             EquipHero();
             MyUIManager.instance.mHeroPopupWin.CloseWindow();
             server.World.Find(PlatformManager.GetLoginID()).Items.Single().SleepEnd = System.DateTime.UtcNow.AddSeconds(seconds);
-            Relogin();
+            Village.Relogin();
             return server;
         }
 
@@ -570,7 +561,7 @@ namespace ObraRo.Tests
             EquipHero();
             MyUIManager.instance.mHeroPopupWin.CloseWindow();
             player.AddItem((int)global::ObjectGroupEnum.BUFFSKILL, (int)global::ObjectTypeEnum.BUFF_SKILL, 1).Hero = worn ? player.Items.First().Id : 0;
-            Relogin();
+            Village.Relogin();
             MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
             HeroIcon entry = Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null);
             BuffSkillItemIcon slot = entry.m_HeroBuffObjs[0].GetComponent<BuffSkillItemIcon>();
@@ -629,7 +620,7 @@ namespace ObraRo.Tests
                 Assert.Same(worn, MyUIManager.instance.ItemMainWin.m_TargetItem);
                 // A second stone exchanged for it: the first goes back to the inventory under a new id.
                 GameServer.Item second = player.AddItem((int)global::ObjectGroupEnum.BUFFSKILL, (int)global::ObjectTypeEnum.BUFF_SKILL, 1);
-                Relogin();
+                Village.Relogin();
                 items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
                 MyUIManager.instance.mHerosWin.OpenHerosWindow(null);
                 Object.FindObjectsOfType<HeroIcon>().First(h => h.m_parentAI != null).m_HeroBuffObjs[0].GetComponent<BuffSkillItemIcon>().OnClickBtn();
@@ -680,7 +671,7 @@ namespace ObraRo.Tests
                     player.Items[n].Building = altars[n].Id;
                     player.Items[n].SleepEnd = System.DateTime.UtcNow.AddSeconds(600 * (n + 1));
                 }
-                Relogin();
+                Village.Relogin();
                 AIObject[] asleep = Object.FindObjectsOfType<AIObject>().Where(a => a.m_AIRecord != null && a.m_AIRecord.m_ObjectTypeEnum == global::ObjectTypeEnum.HEROALTAR).ToArray();
                 Assert.Equal(2, asleep.Count(a => a.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BHeroSleep));
                 // The player picks one altar and wakes all heroes, paying for each one's time left.

@@ -91,6 +91,16 @@ namespace ObraRo.Tests
                 && MyGameManager.instance.GameStage.currentState.Equals(state);
         }
 
+        /// <summary>Logs in again (MyGameManager.TryRelogin: the loading scene, the login, the village asked of the server) to the own village.</summary>
+        public static void Relogin()
+        {
+            MyGameManager.instance.TryRelogin();
+            ObraRoStart.Program.Frames(600, () => !InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            Assert.False(InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            ObraRoStart.Program.Frames(3000, () => InStage(GameStageFsm.GameStageState.NormalMyWorld));
+            Assert.True(InStage(GameStageFsm.GameStageState.NormalMyWorld));
+        }
+
         /// <summary>The player's account as the stand-in server keeps it.</summary>
         public GameServer.Player Player { get { return Server.World.Find(PlatformManager.GetLoginID()); } }
 

@@ -76,9 +76,7 @@ namespace ObraRo.Tests
                 PlaceAtCursor();
                 Assert.True(v.Until(() => v.Player.Buildings.Any(b => b.Type == 1102 && b.Busy)));
                 GameServer.Building mine = v.Player.Buildings.First(b => b.Type == 1102);
-                MyGameManager.instance.TryRelogin();
-                Assert.True(v.Until(() => !Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
-                Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 3000));
+                Village.Relogin();
                 AIObject built = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)mine.Id, Relation.OWN, mine.Type));
                 double left = (mine.WorkEnd - System.DateTime.UtcNow).TotalSeconds;
                 Assert.True(left > 1 && mine.Busy);
