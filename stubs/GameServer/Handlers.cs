@@ -203,8 +203,9 @@ namespace GameServer
                 // A building under way gives its time left (LoadZone sets it before the state, whose timer counts it down).
                 info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Level, RemainTime = b.Busy ? SecondsLeft(b.WorkEnd) : 0, Counter = p.CounterOf(b), Status = b.Status });
             }
+            // An obstacle being removed is in AIEnv's removal (BEnvRemove, 45) with its time left, which its wait counts down.
             foreach (Building e in p.Env)
-                info.EnvObjects.Add(new EnvObject { Type = e.Type, X = e.X, Y = e.Y, Id = e.Id, IsPlaced = true, Status = (int)e.Status });
+                info.EnvObjects.Add(new EnvObject { Type = e.Type, X = e.X, Y = e.Y, Id = e.Id, IsPlaced = true, RemainTime = e.Busy ? SecondsLeft(e.WorkEnd) : 0, Status = e.Busy ? 45 : (int)e.Status });
             // The army stands in the village's first camp, an item of the camp per unit kind.
             Building camp = p.Buildings.Find(b => b.Type == 10);
             if (camp != null)
@@ -557,14 +558,16 @@ namespace GameServer
                 reply.ret = (int)RET.ERR_Already_Remove_Env;
                 return reply;
             }
-            // Its price (EnvironmentObjectXmlDb, AIEnv.tryWithdraw).
-            int rsc, price = PriceOf(XmlDb.Row("EnvironmentObjectXmlDb", "m_ObjectType", e.Type), "m_{0}QualForRemove", out rsc);
+            // Its price and time (EnvironmentObjectXmlDb, AIEnv.tryWithdraw).
+            JsonElement? row = XmlDb.Row("EnvironmentObjectXmlDb", "m_ObjectType", e.Type);
+            int rsc, price = PriceOf(row, "m_{0}QualForRemove", out rsc);
             if (!PayPrice(p, rsc, price, req.GemReduceValue, req.UseGold, req.UseWood))
             {
                 reply.ret = (int)RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
             }
             e.Busy = true;
+            e.WorkEnd = DateTime.UtcNow.AddSeconds(XmlDb.Int(row, "m_RemoveTime"));
             // What was paid, given back if the removal is given up (RscTypeEnum: 0 gold, 1 lumber, 2 gems).
             e.PaidType = req.UseGold > 0 ? 0 : req.UseWood > 0 ? 1 : 2;
             e.Paid = req.UseGold > 0 ? req.UseGold : req.UseWood > 0 ? req.UseWood : req.GemReduceValue;

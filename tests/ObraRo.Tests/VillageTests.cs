@@ -328,11 +328,21 @@ namespace ObraRo.Tests
                 sm.SendMessage("OnSelectButtonClick", sm.m_ButtonRemoveEnv);
                 Assert.True(v.Until(() => tree.Busy));
                 Assert.Equal(900, v.Player.Gold);
+                // The player logs in again mid-way: the village the server gives shows the removal
+                // under way with the time it has left, and it ends at its time on both sides.
+                Village.Relogin();
+                ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)tree.Id, Relation.OWN, tree.Type));
+                Assert.Equal((int)AIEnv.AIEnvStates.ERemove, ai.GetCurrentStateToInt());
+                double left = (tree.WorkEnd - System.DateTime.UtcNow).TotalSeconds;
+                Assert.True(left > 1);
+                Assert.InRange(ai.GetRealRemainedTime(), (int)left - 1, (int)left + 2);
                 Assert.True(v.Until(() => v.Player.Env.Count == 0, 20000)); // its 10 s, on the real clock
+                Assert.True(System.DateTime.UtcNow >= tree.WorkEnd.AddSeconds(-2));
                 Assert.Equal(105, v.Player.Gem);
                 Assert.True(v.Until(() => IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)tree.Id, Relation.OWN, tree.Type)) == null));
                 Assert.Equal(105, MyGameManager.instance.m_ActivePlayer.GetCurrentCash());
                 Assert.Equal(900, MyGameManager.instance.m_ActivePlayer.m_Gold);
+                Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
             });
         }
 
