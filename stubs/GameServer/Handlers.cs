@@ -200,8 +200,9 @@ namespace GameServer
             };
             foreach (Building b in p.Buildings)
             {
-                // A building under way gives its time left (LoadZone sets it before the state, whose timer counts it down).
-                info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Level, RemainTime = b.Busy ? SecondsLeft(b.WorkEnd) : 0, Counter = p.CounterOf(b), Status = b.Status });
+                // A building under way gives its time left (LoadZone sets it before the state, whose timer counts it down);
+                // one upgrading, the level before the upgrade (BUpgrade raises it by one at its end).
+                info.Objects.Add(new ZoneInfoAck.ZoneObject { Type = b.Type, X = b.X, Y = b.Y, Id = b.Id, Level = b.Upgrading ? b.Level - 1 : b.Level, RemainTime = b.Busy ? SecondsLeft(b.WorkEnd) : 0, Counter = p.CounterOf(b), Status = b.Status });
             }
             foreach (Building e in p.Env)
                 info.EnvObjects.Add(new EnvObject { Type = e.Type, X = e.X, Y = e.Y, Id = e.Id, IsPlaced = true, Status = (int)e.Status });

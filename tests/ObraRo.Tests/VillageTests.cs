@@ -228,6 +228,15 @@ namespace ObraRo.Tests
                 Assert.Equal(0, MyGameManager.instance.m_ActivePlayer.m_Lumber);
                 Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
                 Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
+                // The player logs in again mid-way: the village shows the mine at level 1, upgrading,
+                // with the time it has left.
+                Village.Relogin();
+                ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)mine.Id, Relation.OWN, mine.Type));
+                double left = (mine.WorkEnd - System.DateTime.UtcNow).TotalSeconds;
+                Assert.True(left > 1 && mine.Busy);
+                Assert.Equal(1, ai.Level);
+                Assert.Equal((int)AIBuilding.AIBuildingStates.BUpgrade, ai.GetCurrentStateToInt());
+                Assert.InRange(ai.GetRealRemainedTime(), (int)left - 1, (int)left + 2);
                 // The upgrade ends at the data's time (20 s, not at the mine's first 5 s batch): both
                 // sides hold the mine at level 2 and idle, and it gathers gold again.
                 Assert.True(v.Until(() => !mine.Busy && ai.Level == 2 && ai.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BProduceRsc, 30000));
