@@ -210,6 +210,15 @@ namespace GameServer
             if (camp != null)
                 foreach (KeyValuePair<int, int> u in p.Units)
                     info.CampItems.Add(new UsingItemInfo { ItemId = u.Key, Group = 2, Type = u.Key, Level = p.UnitLevel(u.Key), Count = u.Value, TargetId = camp.Id, TargetType = camp.Type, State = 0, IsEquipped = true });
+            // Its queue, and while it trains the camp's state (BProduceSoldier, 6) with the unit's time left.
+            if (camp != null && p.QueuedUnits.Values.Any(n => n > 0))
+            {
+                ZoneInfoAck.ZoneObject o = info.Objects.Find(x => x.Id == camp.Id);
+                o.Status = 6;
+                o.RemainTime = SecondsLeft(p.UnitEnd);
+                foreach (KeyValuePair<int, int> q in p.QueuedUnits)
+                    if (q.Value > 0) info.ProduceQueue.Add(new ZoneInfoAck.ProduceQueueItem { CampId = camp.Id, UnitId = q.Key, Count = q.Value });
+            }
             ZoneItems(p, info); // (Shop.cs) the player's items, in the inventory and on buildings
             return info;
         }
@@ -649,12 +658,14 @@ namespace GameServer
             p.Gem -= cost;
             p.Gold -= gold;
             p.Elixir -= lumber;
+            bool idle = !p.QueuedUnits.Values.Any(n => n > 0);
             foreach (UnitUseList u in req.UseUnitList)
             {
                 int n;
                 p.QueuedUnits.TryGetValue(u.ObjId, out n);
                 p.QueuedUnits[u.ObjId] = Math.Max(0, n + u.ObjCounter);
             }
+            if (idle) StartNextUnit(p);
             reply.Result = RET.RET_SUCCESS;
             return reply;
         }
@@ -694,7 +705,19 @@ namespace GameServer
             int joined = Math.Min(Math.Max(0, req.Count - had), queued);
             p.Units[req.Id] = had + joined;
             p.QueuedUnits[req.Id] = queued - joined;
+            if (joined > 0) StartNextUnit(p);
             return null;
+        }
+
+        /// <summary>The camp's next queued unit starts now, for its level's ProduceTime (ObjectLevelXmlDb, as the camp counts it).</summary>
+        static void StartNextUnit(Player p)
+        {
+            foreach (KeyValuePair<int, int> q in p.QueuedUnits)
+                if (q.Value > 0)
+                {
+                    p.UnitEnd = DateTime.UtcNow.AddSeconds(XmlDb.Int(XmlDb.Level(q.Key, p.UnitLevel(q.Key)), "m_ProduceTime"));
+                    return;
+                }
         }
 
         /// <summary>The training in a camp is over (the units were counted when ordered).</summary>

@@ -118,6 +118,8 @@ namespace GameServer
         public Dictionary<int, int> Units = new Dictionary<int, int>();
         /// <summary>Units ordered and not yet in the camp, by unit type.</summary>
         public Dictionary<int, int> QueuedUnits = new Dictionary<int, int>();
+        /// <summary>When the camp's unit in training (the first kind queued) ends (UTC).</summary>
+        public System.DateTime UnitEnd;
         /// <summary>The level of each unit kind, by unit type (1 unless upgraded).</summary>
         public Dictionary<int, int> UnitLevels = new Dictionary<int, int>();
 

@@ -773,21 +773,34 @@ namespace ObraRo.Tests
         }
 
         [Fact]
-        public void AKnightFinishesInTheCamp()
+        public void KnightsFinishInTheCampAcrossARelogin()
         {
             Village.Run(v =>
             {
-                // A queued knight trains its 20 s (on the real clock); the camp tells the server its new count.
+                // Two queued knights train 20 s each (on the real clock); the camp tells the server each new count.
                 AIArmyCamp ai = OpenCamp(v);
                 CampPopupWindow win = MyUIManager.instance.mCampPopupWin;
                 CampUnitButton knight = UnitButton(global::ObjectTypeEnum.KNIGHT);
-                win.SendMessage("OnProduceUnitBtn", knight.gameObject);
-                Assert.True(v.Until(() => ai.m_ProducingUnits.Count == 1));
+                for (int i = 1; i <= 2; i++)
+                {
+                    win.SendMessage("OnProduceUnitBtn", knight.gameObject);
+                    Assert.True(v.Until(() => ai.GetUsedQSize() == i));
+                }
                 win.OnDeactive();
-                Assert.True(v.Until(() => v.Player.QueuedUnits.ContainsKey(20) && v.Player.QueuedUnits[20] == 1));
-                Assert.True(v.Until(() => v.Player.Units[20] == 1, 30000));
+                Assert.True(v.Until(() => v.Player.QueuedUnits.ContainsKey(20) && v.Player.QueuedUnits[20] == 2));
+                // The player logs in again mid-way: the camp trains on with the first knight's time left.
+                Village.Relogin();
+                ai = OpenCamp(v);
+                double left = (v.Player.UnitEnd - System.DateTime.UtcNow).TotalSeconds;
+                Assert.True(left > 1 && v.Player.QueuedUnits[20] == 2);
+                Assert.Equal((int)AIBuilding.AIBuildingStates.BProduceSoldier, ai.GetCurrentStateToInt());
+                Assert.Equal(2, ai.GetUsedQSize());
+                Assert.InRange(ai.GetRealRemainedTime(), (int)left - 1, (int)left + 2);
+                // Both end at their time: both knights in the camp on both sides.
+                Assert.True(v.Until(() => v.Player.Units[20] == 2, 60000));
                 Assert.Equal(0, v.Player.QueuedUnits[20]);
-                Assert.Equal(1, knight.m_Item.m_Stack);
+                Assert.True(v.Until(() => v.CampItem(global::ObjectTypeEnum.KNIGHT).m_Stack == 2 && ai.GetUsedQSize() == 0));
+                Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
             });
         }
 
