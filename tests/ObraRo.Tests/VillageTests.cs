@@ -798,6 +798,7 @@ namespace ObraRo.Tests
                 Assert.InRange(ai.GetRealRemainedTime(), (int)left - 1, (int)left + 2);
                 // Both end at their time: both knights in the camp on both sides.
                 Assert.True(v.Until(() => v.Player.Units[20] == 2, 60000));
+                Assert.True(System.DateTime.UtcNow >= v.Player.UnitEnd.AddSeconds(-2));
                 Assert.Equal(0, v.Player.QueuedUnits[20]);
                 Assert.True(v.Until(() => v.CampItem(global::ObjectTypeEnum.KNIGHT).m_Stack == 2 && ai.GetUsedQSize() == 0));
                 Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
