@@ -207,6 +207,13 @@ namespace GameServer
             // An obstacle being removed is in AIEnv's removal (BEnvRemove, 45) with its time left, which its wait counts down.
             foreach (Building e in p.Env)
                 info.EnvObjects.Add(new EnvObject { Type = e.Type, X = e.X, Y = e.Y, Id = e.Id, IsPlaced = true, RemainTime = e.Busy ? SecondsLeft(e.WorkEnd) : 0, Status = e.Busy ? 45 : (int)e.Status });
+            // The units whose time ran out while the client was away have joined the camp, each starting the next at its end.
+            foreach (int type in p.QueuedUnits.Keys.ToList())
+                for (; p.QueuedUnits[type] > 0 && DateTime.UtcNow >= p.UnitEnd; StartNextUnit(p, p.UnitEnd))
+                {
+                    p.QueuedUnits[type]--;
+                    p.Units[type]++;
+                }
             // The army stands in the village's first camp, an item of the camp per unit kind.
             Building camp = p.Buildings.Find(b => b.Type == 10);
             if (camp != null)
@@ -713,13 +720,13 @@ namespace GameServer
             return null;
         }
 
-        /// <summary>The camp's next queued unit starts now, for its level's ProduceTime (ObjectLevelXmlDb, as the camp counts it).</summary>
-        static void StartNextUnit(Player p)
+        /// <summary>The camp's next queued unit starts (now, unless from is given), for its level's ProduceTime (ObjectLevelXmlDb, as the camp counts it).</summary>
+        static void StartNextUnit(Player p, DateTime? from = null)
         {
             foreach (KeyValuePair<int, int> q in p.QueuedUnits)
                 if (q.Value > 0)
                 {
-                    p.UnitEnd = DateTime.UtcNow.AddSeconds(XmlDb.Int(XmlDb.Level(q.Key, p.UnitLevel(q.Key)), "m_ProduceTime"));
+                    p.UnitEnd = (from ?? DateTime.UtcNow).AddSeconds(XmlDb.Int(XmlDb.Level(q.Key, p.UnitLevel(q.Key)), "m_ProduceTime"));
                     return;
                 }
         }
