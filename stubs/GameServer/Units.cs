@@ -39,6 +39,13 @@ namespace GameServer
             if (castle == null) return;
             foreach (int type in p.Units.Keys)
                 info.CampItems.Add(new UsingItemInfo { ItemId = Player.CastleItemId(type), Group = 2, Type = type, Level = p.UnitLevel(type), Count = 1, TargetId = castle.Id, TargetType = castle.Type, State = 0, IsEquipped = true });
+            if (p.UpgradingUnit == 0) return;
+            // The kind under upgrade: LoadZone gives a camp's upgrading item (8) to the academy, whose
+            // BUpgradeGachaItem state (32) counts the time left down.
+            info.CampItems.Find(i => i.ItemId == p.UpgradingUnit).State = 8;
+            ZoneInfoAck.ZoneObject academy = info.Objects.Find(o => o.Id == p.UpgradingAcademy);
+            academy.Status = 32;
+            academy.RemainTime = SecondsLeft(p.UnitUpgradeEnd);
         }
 
         /// <summary>

@@ -56,19 +56,27 @@ namespace ObraRo.Tests
             // Level 1 to 2 costs 600 lumber and takes the academy 5 s (on the real clock).
             GameServer.StandInServer server = VillageWithAcademy();
             GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
-            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
             OrderKnightUpgrade(player);
             Assert.True(Until(() => player.UpgradingUnit == 20));
             Assert.Equal(400, player.Elixir);
             Assert.Equal(400, MyGameManager.instance.m_ActivePlayer.m_Lumber);
+            Assert.True(Until(() => Building(player, global::ObjectTypeEnum.ACADEMY).GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BUpgradeGachaItem));
+            // A relogin mid-way: the academy upgrades on, with the time the server has left.
+            Village.Relogin();
+            ItemManager items = MyGameManager.instance.m_ActivePlayer.m_ItemManager;
             AIObject academy = Building(player, global::ObjectTypeEnum.ACADEMY);
-            Assert.True(Until(() => academy.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BUpgradeGachaItem));
+            Assert.Equal((int)AIBuilding.AIBuildingStates.BUpgradeGachaItem, academy.GetCurrentStateToInt());
+            // Whole seconds from the reply's: at most 2 s above the server's time left.
+            int shown = academy.GetRealRemainedTime();
+            double left = (player.UnitUpgradeEnd - System.DateTime.UtcNow).TotalSeconds;
+            Assert.InRange(shown, left, left + 2);
             // The timer ends: the knight's level is 2 on the server, on the castle's item and the camp's.
             Assert.True(Until(() => player.UnitLevel(20) == 2, 30000));
             Assert.True(Until(() => items.m_UsingItems.Where(i => i.m_ObjectType == global::ObjectTypeEnum.KNIGHT).All(i => i.m_Level == 2)));
             Assert.Equal(2, items.m_UsingItems.Count(i => i.m_ObjectType == global::ObjectTypeEnum.KNIGHT));
             Assert.Equal(0, player.UpgradingUnit);
             Assert.True(Until(() => academy.GetCurrentStateToInt() == (int)AIBuilding.AIBuildingStates.BIdle));
+            Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
         });
 
         [Fact]
