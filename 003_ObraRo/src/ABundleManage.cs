@@ -165,7 +165,7 @@ public class ABundleManager : NeverDieMonoSingleton<ABundleManager>
 
         string keyName = GetRealFileBody(path);
 
-        aBundleDic.Add(keyName, ab);
+        aBundleDic[keyName] = ab;
 
         // 이벤트 리스너, 메서드 이름을 임시 저장해 놓는다.
         // BundleManager가 로딩이 끝났을 때, 이벤트 리스너에 보낸다.
