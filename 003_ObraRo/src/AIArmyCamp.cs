@@ -754,14 +754,14 @@ public class AIArmyCamp : AIBuilding {
 			
 		}
 		
-		// When the camp is full at completion, this waits in long intervals until room frees up.
+		// When the camp is full at completion, this checks every second until room frees up.
 		// The loop ends only when a stop flips the state or the coroutine is stopped.
 		while( true ){
 			if( m_WorkingItem != null)
 			{
 				if( IsHaveEnoughSpace( m_WorkingItem.m_ObjectType ) == false)
 				{
-					yield return new WaitForSeconds(  999.0f );
+					yield return new WaitForSeconds(  1.0f );
 					continue;
 				}
 			}
