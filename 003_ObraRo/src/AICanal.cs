@@ -283,6 +283,8 @@ public class AICanal : AIBuilding
         m_Layer[1] = null;
         m_Layer[2] = null;
         m_Layer[3] = null;               
+
+        BackIndex.Clear();
     }
 
     /// <summary>
