@@ -179,6 +179,7 @@ public class AIDefenseTower : AIBuilding
                     command.__ndbc1b4c900ffe48d575b5da5 = 10;
                     command.__n051e035252be9931151b6eb5 = (uint)this.m_IO.m_UniqueId;
                     command.__n084fed08b978af4d7d196a74 = (uint)targetid;
+                    command.__ne52d9c508c502347344d8c07 = (uint)this.TempSkillIndex;
                     ReplayManager.Instance.Add(command);
                 }
             }
