@@ -175,7 +175,8 @@ public class AIHut : AIBuilding
         base.OnSelected();
         if (currentState.Equals(AIBuildingStates.BIdle))
         {
-            m_Worker.TrySocial();
+            if (m_Worker != null)
+                m_Worker.TrySocial();
         }
     }
 
