@@ -201,10 +201,10 @@ public partial class AIMan : AIObject
 		m_MoveStateCommand.CmdType = (int)GameCmd.MOVE_TILE;
 		m_MoveStateCommand.ETime = ReplayManager.Instance.GetCurETime();
 		m_MoveStateCommand.ObjectId = (uint)m_IO.m_UniqueId;
-		// The sum of the boss id and TargetGuid is shifted left 16 bits and then cast to uint, so
-		// any bits that land above bit 31 are dropped. For example, a sum of 3 is stored as
-		// 196608.
-		m_MoveStateCommand.TargetId = (uint)((bossid + (ulong)TargetGuid) << 16);
+		// TargetGuid is shifted left 16 bits and the boss id fills the low 16 bits, as the replay
+		// reads them back; the cast to uint drops any bits above bit 31. For example, a TargetGuid
+		// of 3 with a boss id of 0 is stored as 196608.
+		m_MoveStateCommand.TargetId = (uint)(((ulong)TargetGuid << 16) | bossid);
 		m_MoveStateCommand.MapIndex = IsoMapManager.m_ObjectLayer.GetCombinedIndexFromTwoVector2(m_IO.m_CurrentMapLocIndex, TargetLoc);
 		m_MoveStateCommand.PosIndex = (uint)m_PosIndex;
 		ReplayManager.Instance.Add(m_MoveStateCommand);
