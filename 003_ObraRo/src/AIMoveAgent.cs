@@ -869,6 +869,7 @@ public partial class AIMoveAgent : MonoBehaviour
 			return false;
 
 		_path = src._path;
+		m_DiffCheckIndex = -1;
 		currentWaypointIndex = src.currentWaypointIndex;
 
 		int i = currentWaypointIndex;
@@ -929,6 +930,7 @@ public partial class AIMoveAgent : MonoBehaviour
 		m_TempMoveFlag = false;
 		targetReached = false;
 		findpathreq--;
+		m_DiffCheckIndex = -1;
 		// An index of -1 means Reset ran after the request was made, so this late result is
 		// dropped. targetReached has already been cleared at this point.
 		if (m_PosDiffIndex == -1)
