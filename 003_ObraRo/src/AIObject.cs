@@ -1438,9 +1438,9 @@ public class AIObject : AIFsm
         if (src.m_AIRecord.m_ObjectTypeEnum == ObjectTypeEnum.JUMPINGBREAKER_1_HERO)
         {
             ObjectLevelXml skillratio = src.GetSkillLevelXml(0);
-            // The float ratio is truncated to int before it multiplies, so a ratio of 1.5 acts as
-            // 1.
-            return point * (int)skillratio.m_AbnormalValue2;
+            // The float ratio multiplies first and the result is truncated to int, so a ratio of
+            // 1.5 turns 40 into 60.
+            return (int)(point * skillratio.m_AbnormalValue2);
         }
         if (src.m_DrainPercent != 0)
         {
@@ -1738,7 +1738,7 @@ public class AIObject : AIFsm
         else
         {
             UnityEngine.Vector2 hitpos = AttackHelper.GetHitIndex(target, src.m_CurrentMapLocIndex);
-            pos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(hitpos.y, hitpos.y);
+            pos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(hitpos.x, hitpos.y);
 
             pos.y = IsoMapManager.instance.m_IsoObjectManager.GetPixelDepth(IsoMapManager.m_ObjectLayer);
             GameObject ins = PoolManager.localObjectPools["p"].Spawn(o, pos, o.transform.localRotation);
