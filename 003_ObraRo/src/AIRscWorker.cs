@@ -146,7 +146,10 @@ public class AIRscWorker : AIWorkerBase
 			if (io == null || io.m_AIO.IsDead())
 			{
 				// clear rsc failed
-				throw new Exception();
+				TryDeleteEmotionEffect();
+				TryDeleteWorkEffect();
+				ChangeState(AIManStates.Disappear);
+				yield break;
 			}
 			// check if rescource is moved
 			if (m_TempRscLocIndex != io.m_CurrentMapLocIndex)
