@@ -1202,6 +1202,8 @@ public class AISkillMan : AIMan
 			float waittime = extime - effectstartdelay;
 			if (waittime > 0.0f) {
 				yield return new WaitForSeconds(waittime);
+			} else {
+				yield return null;
 			}
 		}
 	}
@@ -1252,6 +1254,10 @@ public class AISkillMan : AIMan
 			if (waittime > 0.0f)
 			{
 				yield return new WaitForSeconds(waittime);
+			}
+			else
+			{
+				yield return null;
 			}
 		}
 	}
