@@ -312,7 +312,7 @@ public class AIWallGate : AIWallDefenseTower
 	{
 		if(MyGameManager.instance.m_ActivePlayer.PlayerCityTile.OnArrivedLocation())
 		{
-			throw new System.Exception();
+			yield return null;
 		}
 		GetProperModule(m_IO.m_CurrentMapLocIndex, true);
 		
