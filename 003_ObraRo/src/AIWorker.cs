@@ -204,8 +204,9 @@ public class AIWorker : AIWorkerBase
             }
             if (iso.m_AIO.IsDead())
             {
-                // A dead target throws instead of ending the work normally.
-                throw new System.Exception();
+                // A dead target ends the work normally.
+                isWorkEnd = true;
+                break;
             }
             if (IsWorkEndState(iso.m_AIO))
             {
