@@ -107,6 +107,8 @@ public class BasePopupQ : MonoBehaviour {
         if (0 < count) {
             this.sortedList.Sort(this.sortPopupQList);
             if (null == this.sortedList[0]) {
+                this.sortedList.RemoveAll(p => null == p);
+                Run();
                 return;
             }
             // If the top popup is already open, nothing else is opened.
