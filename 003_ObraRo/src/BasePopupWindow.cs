@@ -205,8 +205,8 @@ public class BasePopupWindow : MonoBehaviour
                 {
                     for (int i = 0; i < m_AllChildPanelObjs.Count; ++i)
                     {
-                        // Unlike MoveToPrevWindow, this loop does not skip destroyed child panels.
-                        if (m_AllChildPanelObjs[i].activeSelf)
+                        // Like MoveToPrevWindow, this loop skips destroyed child panels.
+                        if (m_AllChildPanelObjs[i] != null && m_AllChildPanelObjs[i].activeSelf)
                         {
                             TweenAlpha ta = m_AllChildPanelObjs[i].GetComponent<TweenAlpha>();
                             if (ta)
@@ -498,7 +498,7 @@ public class BasePopupWindow : MonoBehaviour
                 {
                     for (int i = 0; i < m_AllChildPanelObjs.Count; ++i)
                     {
-                        if (m_AllChildPanelObjs[i].activeSelf)
+                        if (m_AllChildPanelObjs[i] != null && m_AllChildPanelObjs[i].activeSelf)
                         {
                             // The root fade is started above, so it is not started again when the
                             // root is also a child panel.
