@@ -24,7 +24,8 @@ public class BinaryHeap<T> : ICollection<T> where T : IComparable<T>
     /// </summary>
     private BinaryHeap(T[] data, int count)
     {
-        Capacity = count;
+        if (count > 0)
+            Capacity = count;
         _count = count;
         Array.Copy(data, _data, count);
     }
