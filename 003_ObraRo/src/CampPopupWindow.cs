@@ -736,6 +736,10 @@ public class CampPopupWindow : BasePopupWindow
 		}
 
 		// 2) 영지로 자원 돌리기 및 관련 작업
+		index = currentCampAI.m_ProducingUnits.IndexOf( unit );
+		if( index < 0 ) {
+			yield break;
+		}
 		if( currentCampAI.RemoveQUnit( index, true ) ) {
 			// 2.1) 자원을 실제로 준다.
 			MyUIManager.instance.RefundUnit( et, level, 1 );
