@@ -505,7 +505,7 @@ public class CombatResult
 			rate = pCombatRewardXml.m_GoldQantityPercent;
 			break;
 		case RscTypeEnum.RSC_LUMBER:
-			rate = pCombatRewardXml.m_GoldQantityPercent;
+			rate = pCombatRewardXml.m_WoodQantityPercent;
 			break;
 		}
 
