@@ -455,6 +455,12 @@ public class EnchantWindow : BasePopupWindow
 	/// </summary>
 	public void ContinueWithCash()
 	{
+		if ( m_MaterialItem == null)
+		{
+			MyUIManager.instance.OpenMsgEnchantLessMatItem(this);
+			return;
+		}
+
 		int needGold = (m_EnchantCostGold - MyUIManager.instance.m_GameMenuManager.m_iTotalCoin);
 		int needCash = MyUIManager.instance.CalcNeedGemForResource( needGold );
 
@@ -490,6 +496,7 @@ public class EnchantWindow : BasePopupWindow
 		}
 
 		GamePacketSend.instance.vqEnchantItemReq(targetItemSN, materialItemSN, secondMaterialItemSN, icash, igold );
+		m_bWaitServerResponse = true;
 		
 		if ( m_TargetEnchantItem != null)
 		{
@@ -574,6 +581,7 @@ public class EnchantWindow : BasePopupWindow
 
 		// Pays the full gem cost and no gold.
 		GamePacketSend.instance.vqEnchantItemReq(targetItemSN, materialItemSN, secondMaterialItemSN,m_EnchantCostCash, 0 );
+		m_bWaitServerResponse = true;
 			
 		if ( m_TargetEnchantItem != null)
 		{
@@ -600,7 +608,10 @@ public class EnchantWindow : BasePopupWindow
         {
 			item = pItem as EnchantResultItem;
 		}
-		OpenEnchantResultWindow(bSuccess , item);
+		if ( item != null )
+		{
+			OpenEnchantResultWindow(bSuccess , item);
+		}
 
 		// The result window opens first. Half a second later the window behind it is rebuilt from
 		// the updated item.
