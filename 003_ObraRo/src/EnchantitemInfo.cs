@@ -29,8 +29,7 @@ public class EnchantitemInfo : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Fills the list that Reset hides. Nothing shown here calls Init, so until it runs the list is
-	/// empty and Reset hides nothing.
+	/// Fills the list that Reset hides. Reset calls Init before hiding the rows.
 	/// </summary>
 	private void Init()
 	{
@@ -57,6 +56,7 @@ public class EnchantitemInfo : MonoBehaviour {
 	
 	private void Reset()
 	{
+		Init();
 		for (int i = 0; i < m_EnchantValues.Count; ++i)
 		{
 			NGUITools.msp(m_EnchantValues[i], false);	
