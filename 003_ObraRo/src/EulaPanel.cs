@@ -36,6 +36,7 @@ public class EulaPanel : MonoBehaviour
     /// </summary>
     public void OnToggleEula1()
     {
+        NGUITools.SetActive(agreeButton.gameObject, false);
         if (eulaCheckbox1.value)
         {
             if (eulaCheckbox2.value)
@@ -50,6 +51,7 @@ public class EulaPanel : MonoBehaviour
     /// </summary>
     public void OnToggleEula2()
     {
+        NGUITools.SetActive(agreeButton.gameObject, false);
         if (eulaCheckbox1.value)
         {
             if (eulaCheckbox2.value)
