@@ -306,7 +306,7 @@ public class FontHackByKey
 	
 	/// <summary>
 	/// Adds a key only when it is new, and marks the set as changed for the next save.
-	/// m_dicUserLocalKeys must already be loaded, since a null set is not checked.
+	/// An empty m_dicUserLocalKeys is created when none has been loaded yet.
 	/// </summary>
 	public static bool AddKeyToUserLocalKeys(string strKey, int fontsize)
 	{
@@ -314,6 +314,9 @@ public class FontHackByKey
 			return false;
 		}	
 		
+		if (m_dicUserLocalKeys == null) {
+			m_dicUserLocalKeys = new Dictionary<string, int>();
+		}
 		Dictionary<string, int> dickeys = m_dicUserLocalKeys;
 		
 		if (!dickeys.ContainsKey(strKey)) {
