@@ -110,10 +110,10 @@ public class Form
     {
         if (Count() == 3)
         {
-            return false;
+            return true;
         }
 
-        return true;
+        return false;
     }
 
     public bool IsFormTarget(IsoObject io)
@@ -454,6 +454,7 @@ public class FormManager
             {
                 if (m_ResisterFormList[io.m_UniqueId] != tar)
                 {
+                    m_ResisterFormList[io.m_UniqueId].Remove(io);
                     bool b1 = m_ResisterFormList.Remove(io.m_UniqueId);
                     m_ResisterFormList.Add(io.m_UniqueId, tar);
                 }
@@ -462,6 +463,10 @@ public class FormManager
             {
                 m_ResisterFormList.Add(io.m_UniqueId, tar);
             }
+        }
+        else if (m_ResisterFormList.ContainsKey(io.m_UniqueId) && m_ResisterFormList[io.m_UniqueId] == tar)
+        {
+            m_ResisterFormList.Remove(io.m_UniqueId);
         }
 
         return result;
