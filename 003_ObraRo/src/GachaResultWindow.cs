@@ -115,6 +115,10 @@ public class GachaResultWindow : BasePopupWindow
 			NGUITools.SetActive(m_ItemCardGO, false);
 			NGUITools.SetActive(m_ItemCardListGO, true);
 			NGUITools.SetActive(m_ItemCardGridGO, true);
+			foreach(GameObject obj in m_ItemCardItems)
+			{
+				NGUITools.SetActive(obj, false);
+			}
 		}
 	}
 	
@@ -175,6 +179,7 @@ public class GachaResultWindow : BasePopupWindow
 			return;
 		
 		GameObject itemCardGO = m_ItemCardItems[idx];
+		NGUITools.SetActive(itemCardGO, true);
 		ItemIcon itemCard = itemCardGO.GetComponent<ItemIcon>();
 		if(itemCard)
 		{
@@ -203,6 +208,7 @@ public class GachaResultWindow : BasePopupWindow
 			return;
 		
 		GameObject itemCardGO = m_ItemCardItems[idx];
+		NGUITools.SetActive(itemCardGO, true);
 		ItemIcon itemCard = itemCardGO.GetComponent<ItemIcon>();
 		if(itemCard)
 		{
