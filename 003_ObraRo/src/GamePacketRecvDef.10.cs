@@ -39,7 +39,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 													 usingGemItem.m_ObjectType,
 													 usingGemItem.m_Level,
 													 1, 0, -1);
-			gemItem.targetObjID = p.m_iTargetObjectTypeID;
+			gemItem.targetObjID = p.m_iTargetObjectID;
 		} // if
 
 		// normal -- 
