@@ -235,9 +235,8 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
         var packet = _packet as GameProtocol.SNEquipBuildingEnchantGachaItemResponse;
 
         GameProtocol.RET firstRes = packet.Result;
-        // Only result 2 stops this handler; every other result, including other failures, goes on
-        // to apply the equip.
-        if ((GameProtocol.RET)2 == firstRes)
+        // Any result other than RET_SUCCESS stops this handler before the equip is applied.
+        if (GameProtocol.RET.RET_SUCCESS != firstRes)
         {
             ObraRo.FPacket.Log("Recv Handle_SNEquipBuildingEnchantGachaItemResponse error!!");
 
