@@ -91,9 +91,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			for (int i = 0; i < msg.listResHit.Count; ++i)
 			{
 				ObjectTypeEnum ot = (ObjectTypeEnum)msg.listResHit[i].nBuildingType;
-				// An existing entry grows by nDelta, but a new entry starts from nCounter and not
-				// nDelta. The two fields differ, so the first hit of a type stores the running
-				// total.
+				// An existing entry grows by nDelta, and a new entry starts from nDelta.
 				if (MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_dicResourceHitted.ContainsKey(ot))
 				{
 					int count = MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_dicResourceHitted[ot];
@@ -101,7 +99,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 				}
 				else
 				{
-					MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_dicResourceHitted.Add(ot, msg.listResHit[i].nCounter);
+					MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_dicResourceHitted.Add(ot, msg.listResHit[i].nDelta);
 				}
 			}
 		}
