@@ -514,6 +514,11 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef {
 
         var usingItem0 = MyGameManager.instance.m_ActivePlayer.ItemManager.FindUsingGachaItem((uint)obj.CancelUsingItemObjectId);
         var usingItem = usingItem0;
+        if (usingItem == null)
+        {
+            MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
+            return;
+        }
         // The item state is reset, and its type, grade and group are read, before DeleteItem
         // removes it. The backup item is registered with those values.
         usingItem.m_itemStateEnum = ItemState.NORMAL;
