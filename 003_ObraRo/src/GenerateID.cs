@@ -24,7 +24,8 @@ public class GenerateID
     /// </summary>
     public static ulong GenerateObjectUniqueId(Relation team, ObjectTypeEnum ObjType)
     {
-        ushort objectSeq = (ushort)GetObjectTypeUniqueID(ObjType);
+        ulong objectOffset = GetObjectTypeUniqueID(ObjType);
+        ushort objectSeq = (ushort)(objectOffset >> 8);
         if (!_ObjectGenerateList.ContainsKey(team))
         {
             byte newSeq = 0;
@@ -63,7 +64,7 @@ public class GenerateID
         ulong newId = 0;
 
         // Example for PLAYER_SIDE and FENCE: 4194304 + 262144 + 1 = 4456449 for the first id.
-        newId = (ulong)newObjectSeq + GetTeamIdSeed(team) + objectSeq; 
+        newId = (ulong)newObjectSeq + GetTeamIdSeed(team) + objectOffset; 
 
         return newId;
     }
