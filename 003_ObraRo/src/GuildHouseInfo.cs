@@ -105,7 +105,7 @@ public class GuildHouseInfo : TabWindowBase {
             }
         }
 
-        UIGrid table = NGUITools.FindInChild<UIGrid>(m_CandidateItemDragPanelItem);
+        UIGrid table = NGUITools.FindInChild<UIGrid>(m_CandidateItemDragPanel);
         NGUITools.SetActive(m_CandidateItemDragPanelItem, false);
         if (table != null)
         {
