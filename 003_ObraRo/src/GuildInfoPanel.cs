@@ -245,7 +245,7 @@ public class GuildInfoPanel : MonoBehaviour
 			Dictionary<ulong, IsoObject> parentObjList = MyGameManager.instance.m_ActivePlayer.GetParentObjList(ObjectTypeEnum.GUILDHOUSE);
 			GuildInfo selGuild = MyGuildManager.Instance.GetLastSelGuildInfo();
 			// Join buttons appear only when the player has a guild house object list.
-			if(parentObjList != null)
+			if(parentObjList != null && selGuild != null)
 			{
 				// Join is shown disabled when the guild is frozen, the player is under its minimum
 				// level, or the temptation check fails; the check runs with false here, and with
