@@ -286,7 +286,7 @@ public class GuildMainWindow : BasePopupWindow
     }
 
     /// <summary>
-    /// Members see league and info, and only a leader also sees the member search and chat tabs;
+    /// Members see league, info and chat, and only a leader also sees the member search tab;
     /// non-members see join, create and search.
     /// </summary>
     private void UpdateActivateTabButtons()
@@ -304,7 +304,7 @@ public class GuildMainWindow : BasePopupWindow
             else
             {
                 NGUITools.SetActive(m_JoinedSearchGuildTabGO, false);
-                NGUITools.SetActive(m_GuildChatTabGO, false);
+                NGUITools.SetActive(m_GuildChatTabGO, true);
             }
 
             NGUITools.SetActive(m_JoinGuildTabGO, false);
