@@ -50,6 +50,8 @@ public class GuildMarkListItem : MonoBehaviour
 
             NGUITools.SetActive(m_GuildDrawSel, false);
             NGUITools.SetActive(m_GuildDrawUnSel, false);
+
+            m_bInit = true;
         }
     }
 }
