@@ -206,6 +206,7 @@ public class HeroAddExpTabWindow : HeroTabWindowBase
 			{
 				fSliderValue = 1.0f;
 				szText = Localization.instance.Get("MaxExp");
+				bMaxLevel = true;
 			}
 			else
 			{
