@@ -109,9 +109,11 @@ public class InGameloadManager : MonoBehaviour
     }
 
     bool m_Flag = false;
+    bool m_bTransitioning = false;
     /// <summary>
-    /// Activate(true) only starts a transition when none is running, and repeated calls are
-    /// ignored; Activate(false) just clears the flag the coroutines wait on.
+    /// Activate(true) starts a transition unless one is still waiting on the flag (repeated calls
+    /// are ignored); a zoom-in still running is stopped first. Activate(false) just clears the flag
+    /// the coroutines wait on.
     /// </summary>
     public void Activate( bool set )
     {
@@ -121,6 +123,11 @@ public class InGameloadManager : MonoBehaviour
             if (!m_Flag)
             {
                 m_Flag = true;
+                if (m_bTransitioning)
+                {
+                    StopAllCoroutines();
+                    MyUIManager.instance.CloseLockHUDPickingWindow();
+                }
                 Coroutine co = StartCoroutine(MoveOut());
             }
         }
@@ -135,6 +142,7 @@ public class InGameloadManager : MonoBehaviour
 
     IEnumerator MoveOut()
     {
+        m_bTransitioning = true;
         MyUIManager.instance.OpenLockHUDPickingWindow();
         // Cleared before the zoom because the tween callbacks set them, and ZoomingUpdate waits on
         // them.
@@ -281,6 +289,7 @@ public class InGameloadManager : MonoBehaviour
         yield return new WaitForSeconds(0.4f);
 
         MyUIManager.instance.CloseLockHUDPickingWindow();
+        m_bTransitioning = false;
     }
 
     IEnumerator ZoomingUpdate()
