@@ -831,8 +831,9 @@ public class InfoWindow : BasePopupWindow
 
 	private void OnUpgradeTabBtn(GameObject sender)
 	{
-		// Heroes have no upgrade tab.
+		// Heroes, and objects with no AI, have no upgrade tab.
 		if(m_bHero == true) return;
+		if(m_CurAI == null) return;
 		
 		m_curstate = InfoTabState.InfoTab_UpgradeReady;
 
@@ -1689,8 +1690,8 @@ public class InfoWindow : BasePopupWindow
 		NGUITools.SetActive(m_UpgradeActiveBtn, true);
 
 		// currentState is dereferenced without a null check here, so this method needs m_CurAI set
-		// with a non-null state; Update checks for null, but the tab button and SetInfo paths
-		// reach this call directly.
+		// with a non-null state; Update and the tab button check for null, but the SetInfo path
+		// reaches this call directly.
 		if (m_CurAI.currentState.Equals(AIBuilding.AIBuildingStates.BUpgrade))
 		{
 			m_curstate = InfoTabState.InfoTab_Upgrade;
