@@ -166,7 +166,7 @@ public class InterruptableCoroutine
             }
             if (!hasNext)
             {
-                if (mAllEnumerator.Count >= 1)
+                if (backup == mCurEnumerator && mAllEnumerator.Count >= 1)
                 {
                     mCurEnumerator = mAllEnumerator.Pop();
                 }
