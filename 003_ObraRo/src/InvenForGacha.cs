@@ -298,6 +298,9 @@ public class InvenForGacha : BasePopupWindow
 			if(item.m_LeftCooltime != 0)
 				continue;	//쿨타임 중인건 보여주지 않는ㄷㅏ.
 
+			if(m_ListHideItem.Contains(item))
+				continue;
+
 			ItemIcon scriptItemIcon = CreateUIInvenItem(m_InvenDragPanelItemTemplate, item);
 		}
 	}
