@@ -104,9 +104,9 @@ public class IsoGridCursor
 			}
 			return true;
 		}
-		// Skips the rebuild while the block has not moved or resized; a cursor drawn by the Color
-		// overload is not redrawn here until one of these changes.
-		if(m_dragAnchor == inAnchor && m_columns == inCols && m_rows == inRows)
+		// Skips the rebuild while a line exists and the block has not moved or resized; a cursor
+		// drawn by the Color overload is not redrawn here until one of these changes.
+		if(m_gridLine != null && m_dragAnchor == inAnchor && m_columns == inCols && m_rows == inRows)
 		{
 			return true;
 		}
@@ -187,7 +187,7 @@ public class IsoGridCursor
 		}
 		// Also redraws when only the validity flag flips, so the colour can change without the
 		// cursor moving.
-		if(m_dragAnchor == inAnchor && m_columns == inCols && m_rows == inRows && m_bIdleMode == valid)
+		if(m_gridLine != null && m_dragAnchor == inAnchor && m_columns == inCols && m_rows == inRows && m_bIdleMode == valid)
 		{
 			return true;
 		}
@@ -261,7 +261,7 @@ public class IsoGridCursor
 			}
 			return true;
 		}
-		if(m_dragAnchor == inAnchor && m_columns == inCols && m_rows == inRows)
+		if(m_gridLine != null && m_dragAnchor == inAnchor && m_columns == inCols && m_rows == inRows)
 		{
 			return true;
 		}
