@@ -250,7 +250,7 @@ public class IsoMapLayer : MonoBehaviour
 		}
 		if (m_SummedCell != null)
 		{
-			DestroyImmediate(m_SummedCell);
+			DestroyImmediate(m_SummedCell.gameObject);
 		}
 		m_SummedCell = IsoSummedCell.CreateSummedCell(this);
 		m_SummedCell.MakeSummedMap();
