@@ -813,7 +813,7 @@ public class IsoObjectCursor : MonoBehaviour
 	/// </summary>
 	private void TryCursorMove(Vector2 tileindex)
 	{
-		if(MyUIManager.instance.m_NewTutorialMgr.IsBuyAttackCampTutorial()) return;
+		if(null != MyUIManager.instance.m_NewTutorialMgr && MyUIManager.instance.m_NewTutorialMgr.IsBuyAttackCampTutorial()) return;
 
 		Vector2 settingstart = tileindex;
 		settingstart.x += m_BuildObject.Def.SettingTileStart.x;
