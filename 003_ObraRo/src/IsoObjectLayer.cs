@@ -976,7 +976,7 @@ public class IsoObjectLayer : IsoMapLayer
         Int32 beforevalue = -1;
 
         // When the source tile is already in attack range and free, no walk is needed.
-        if (AttackHelper.IsInAttackRange((Vector2)src, srcobj.m_AIO, targetobj.m_AIO) == true)
+        if (AttackHelper.IsInAttackRange(srcindex, srcobj.m_AIO, targetobj.m_AIO) == true)
         {
             if (GetCell((int)srcindex.x, (int)srcindex.y).HasStatic() != true)
             {
@@ -1006,7 +1006,7 @@ public class IsoObjectLayer : IsoMapLayer
             beforevalue = temp;
             if (m_ObjectCell[temp].HasStatic() != true)
             {
-                if (AttackHelper.IsInAttackRange((Vector2)target, srcobj.m_AIO, targetobj.m_AIO) != true)
+                if (AttackHelper.IsInAttackRange(aroundindex, srcobj.m_AIO, targetobj.m_AIO) != true)
                 {
                     if (best != Vector3.zero)
                         return best;
