@@ -129,11 +129,11 @@ public class IsoTileMarker : MonoBehaviour
                 if (template.selectedTilesList[i].flippedVertically)
                 {
                     int num16 = num11;
-                    num11 = num13;
-                    num13 = num16;
-                    num16 = num12;
-                    num12 = num14;
+                    num11 = num14;
                     num14 = num16;
+                    num16 = num12;
+                    num12 = num13;
+                    num13 = num16;
                 }
                 // Each step shifts the four corner slots one position. The Rotation enum's numeric
                 // value sets the number of steps, from 0 to 3.
@@ -141,9 +141,9 @@ public class IsoTileMarker : MonoBehaviour
                 {
                     int num17 = num11;
                     num11 = num12;
-                    num12 = num14;
-                    num14 = num13;
-                    num13 = num17;
+                    num12 = num13;
+                    num13 = num14;
+                    num14 = num17;
                 }
                 // V is flipped because atlas rows are counted from the top, while Unity UVs start
                 // at the bottom.
