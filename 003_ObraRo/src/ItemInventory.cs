@@ -265,6 +265,7 @@ public class ItemInventory : BasePopupWindow {
 
 
     void ResetItemList() {
+        ClearItemBtns();
         AIObject curObj = m_curAI;
         switch (m_invenmode) {
             case InvenMode.Inven_Display:
@@ -750,7 +751,7 @@ public class ItemInventory : BasePopupWindow {
                 EnchantResultItem enchantitem = item as EnchantResultItem;
                 SetEnchantItemInInven(subobj, enchantitem, i);
             }
-            else {
+            else if (item.m_ObjectType == ObjectTypeEnum.ITEM_PEARL) {
                 Transform tpearlexplain = childitem1.transform.FindChild("ItemPearl");
                 if (tpearlexplain != null) {
                     NGUITools.SetActive(tpearlexplain.gameObject, true);
@@ -768,6 +769,39 @@ public class ItemInventory : BasePopupWindow {
                 }
 
                 SetSecondEnchantMaterilItem(subobj, item, i);
+            }
+            else if (ItemManager.IsBuildingGacha(item.m_ObjectType)) {
+                Transform tpearlexplain = childitem1.transform.FindChild("ItemPearl");
+                if (tpearlexplain != null) {
+                    NGUITools.SetActive(tpearlexplain.gameObject, false);
+                }
+
+                tpearlexplain = childitem1.transform.FindChild("ItemEnchant");
+                if (tpearlexplain != null) {
+                    NGUITools.SetActive(tpearlexplain.gameObject, false);
+                }
+
+                tpearlexplain = childitem1.transform.FindChild("ItemScroll");
+                if (tpearlexplain != null) {
+                    NGUITools.SetActive(tpearlexplain.gameObject, true);
+                    SetNormalItem(tpearlexplain.gameObject, item, i);
+                }
+            }
+            else {
+                Transform tpearlexplain = childitem1.transform.FindChild("ItemPearl");
+                if (tpearlexplain != null) {
+                    NGUITools.SetActive(tpearlexplain.gameObject, false);
+                }
+
+                tpearlexplain = childitem1.transform.FindChild("ItemEnchant");
+                if (tpearlexplain != null) {
+                    NGUITools.SetActive(tpearlexplain.gameObject, false);
+                }
+
+                tpearlexplain = childitem1.transform.FindChild("ItemScroll");
+                if (tpearlexplain != null) {
+                    NGUITools.SetActive(tpearlexplain.gameObject, false);
+                }
             }
         }
     }
