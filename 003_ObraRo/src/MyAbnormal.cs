@@ -237,7 +237,7 @@ public class MyAbnormal
 			}
 		}
 		bool bLocal = true;
-		if (_con == ObjectTypeEnum.POLYMORP_ABNORMAL)
+		if (_con == ObjectTypeEnum.POLYMORP_ABNORMAL || _con == ObjectTypeEnum.POLYMORPH_ADDED_ABNORMAL || _con == ObjectTypeEnum.POLYMORPH_AREA_ABNORMAL)
 		{
 			if (this.m_aIOwner.m_AIRecord.m_ObjectGroupEnum == ObjectGroupEnum.UNITONWALL)
 			{
