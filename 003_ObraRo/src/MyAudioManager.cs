@@ -26,6 +26,7 @@ public class MyAudioManager : MonoBehaviour
     {
         thisObj = gameObject;
         DontDestroyOnLoad(transform.gameObject);
+        bool bShared = (audioManager == null || audioManager == this);
 
         GameObject tmp = new GameObject();
         tmp.name = "AudioSource";
@@ -35,13 +36,16 @@ public class MyAudioManager : MonoBehaviour
 
         Transform tmpTransform = tmp.transform;
         tmpTransform.parent = transform;
-        bgmaudioObject = new MyAudioObject(tmpSource);
+        if (bShared)
+        {
+            bgmaudioObject = new MyAudioObject(tmpSource);
+        }
 
 
-        audioObject = new MyAudioObject[SOUNDEFFECTMAX];
+        MyAudioObject[] pool = new MyAudioObject[SOUNDEFFECTMAX];
 
 
-        for( int i = 0; i < audioObject.Length; ++i )
+        for( int i = 0; i < pool.Length; ++i )
         {
             tmp = new GameObject();
             tmp.name = "AudioSource";
@@ -53,9 +57,14 @@ public class MyAudioManager : MonoBehaviour
             tmpTransform = tmp.transform;
             tmpTransform.parent = transform;            
             
-            audioObject[i] = new MyAudioObject(tmpSource);            
+            pool[i] = new MyAudioObject(tmpSource);            
         }
         
+        if (bShared)
+        {
+            audioObject = pool;
+        }
+
         // The first instance to wake becomes the shared manager; later instances keep their own
         // sources but are not used by the static calls.
         if (audioManager == null)
@@ -464,8 +473,12 @@ public class MyAudioManager : MonoBehaviour
     /// </summary>
     IEnumerator ClearAudioObject(int ID, float duration)
     {
+        int playId = ++audioObject[ID].m_PlayId;
         yield return new WaitForSeconds(duration);
-        audioObject[ID].m_bBusy = false;
+        if (audioObject[ID].m_PlayId == playId)
+        {
+            audioObject[ID].m_bBusy = false;
+        }
     }
 
     /// <summary>
@@ -485,10 +498,10 @@ public class MyAudioManager : MonoBehaviour
         }
 
         int ID = -1;
-        float time = 0f;
+        float time = float.MaxValue;
         for (int i = 0, count = audioObject.Length; i < count; i++)
         {
-            if (audioObject[i].m_AudioSource.clip == clip)
+            if (audioObject[i].m_bBusy && audioObject[i].m_AudioSource.clip == clip)
             {
                 if (time >= audioObject[i].m_AudioSource.time)
                 {
@@ -515,6 +528,7 @@ public class MyAudioObject
     public AudioSource m_AudioSource;
     public bool m_bBusy; // 사용중 여부.
     public ObjectTypeEnum m_SoundType = ObjectTypeEnum.NONE;
+    public int m_PlayId;
 
     public MyAudioObject(AudioSource audiosource)
     {
