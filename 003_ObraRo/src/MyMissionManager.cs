@@ -17,6 +17,10 @@ public class MyMissionManager : MonoBehaviour
                     go = new GameObject("MyMissionManager");
                     _instance = go.AddComponent<MyMissionManager>();
                 }
+                else
+                {
+                    _instance = go.GetComponent<MyMissionManager>();
+                }
             }
             return _instance;
         }
