@@ -524,12 +524,14 @@ public class MyProjectile : MonoBehaviour {
 		}
 
 		Vector3 startPos = thisT.position;
+		Vector3 aimPos = _targetPos;
 
 		while( hit == false ) {
 			if( m_NoTarget == false ) {
 				target = IsoMapManager.instance.m_IsoObjectManager.GetAIObject( _target );
 				if( target != null ) {
 					Vector3 taragetPos = GetProjectileTargetPoint( target );
+					aimPos = taragetPos;
 					thisT.LookAt( taragetPos ); //Update  Rotation first
 				}
 			} else {
@@ -543,13 +545,13 @@ public class MyProjectile : MonoBehaviour {
 				break;
 			}
 
-			// Distance is measured to the stored hit point while steering follows the live target
-			// point, so the shot lands where _targetPos was captured.
-			Vector3 localDist = thisT.position - _targetPos; 
+			// Distance is measured to the same point the shot steers at, so the step never
+			// overshoots it.
+			Vector3 localDist = thisT.position - aimPos; 
 			localDist.y = 0;
 			float localDistMagnitude = localDist.magnitude;
 			thisT.Translate( Vector3.forward * Mathf.Min( m_Speed * Time.deltaTime, localDistMagnitude )  );
-			localDist = thisT.position - _targetPos; 
+			localDist = thisT.position - aimPos; 
 			localDist.y = 0;
 
 			if( m_NoTarget == false ) {
