@@ -620,7 +620,7 @@ public class MySerializer
                 IsoDefObjectSet defSet = IsoMapManager.m_ObjectLayer.GetObjectSet();
 
                 GameObject go = defSet.GetPrefabByGuid(strGuid);
-                IsoObject io = go.GetComponent<IsoObject>();
+                IsoObject io = (null != go) ? go.GetComponent<IsoObject>() : null;
                 IsoObject retObject = null;
 
                 bool isAlive = false;
