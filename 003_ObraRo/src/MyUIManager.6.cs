@@ -395,8 +395,11 @@ public partial class MyUIManager : MonoBehaviour
             ItemXml itemdata = MyGameManager.instance.m_XmlDb.m_ItemXmlDb.GetData(objtype, ilevel + 1);
             if (itemdata == null)
             {
-                string sMsg = Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY");
-                CreateMsgBox(sMsg);
+                if (bShowErrMsg == true)
+                {
+                    string sMsg = Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY");
+                    CreateMsgBox(sMsg);
+                }
                 return false;
             }
         }
@@ -405,8 +408,11 @@ public partial class MyUIManager : MonoBehaviour
             BuffSkillXml itemdata = MyGameManager.instance.m_XmlDb.m_BuffSkillXmlDb.GetBuffSkill(objtype, ilevel + 1);
             if (itemdata == null)
             {
-                string sMsg = Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY");
-                CreateMsgBox(sMsg);
+                if (bShowErrMsg == true)
+                {
+                    string sMsg = Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY");
+                    CreateMsgBox(sMsg);
+                }
                 return false;
             }
         }
@@ -418,8 +424,11 @@ public partial class MyUIManager : MonoBehaviour
             // applies.
             if (datarecord != null && datarecord.m_MaxLevel <= ilevel)
             {
-                string sMsg = Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY");
-                CreateMsgBox(sMsg);
+                if (bShowErrMsg == true)
+                {
+                    string sMsg = Localization.instance.Get("ERR_ITEMUPGRADE_MAXLEVEL_ALREADY");
+                    CreateMsgBox(sMsg);
+                }
                 return false;
             }
         }
@@ -428,8 +437,11 @@ public partial class MyUIManager : MonoBehaviour
         // different message from one at the absolute max.
         if (IsMaxLevelInGrade(objtype, ilevel) == true)
         {
-            string sMsg = Localization.instance.Get("ERR_UPGRADE_MAX_LEVEN_IN_GRADE");
-            CreateMsgBox(sMsg);
+            if (bShowErrMsg == true)
+            {
+                string sMsg = Localization.instance.Get("ERR_UPGRADE_MAX_LEVEN_IN_GRADE");
+                CreateMsgBox(sMsg);
+            }
             return false;
         }
 
