@@ -352,6 +352,9 @@ public partial class MyUIManager:MonoBehaviour
                     break;
                 }
             }
+            // The last used camp is no longer a candidate, so the rotation starts over.
+            if (reducedAi == null)
+                reducedAi = list[0];
         }
 		
 		if(reducedAi == null)//만족하는 캠프가 없음
