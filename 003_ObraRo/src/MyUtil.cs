@@ -289,7 +289,7 @@ public class MyUtil
         float tileAngle = 360.0f / tileCount;
         tt_angle -= (tileAngle / 2.0f);
 
-        int retValue = (int)(tt_angle / tileAngle);
+        int retValue = Mathf.FloorToInt(tt_angle / tileAngle);
 
         retValue += 1;
         retValue += correctNum;
