@@ -263,6 +263,9 @@ public static class NGUIMath
             }
         }
 
+        if (minCorners.x > maxCorners.x)
+            return new Bounds(trans.position, Vector3.zero);
+
         Bounds bounds = new Bounds(minCorners, Vector3.zero);
         bounds.Encapsulate(maxCorners);
         return bounds;
@@ -300,6 +303,9 @@ public static class NGUIMath
                 minCorners = Vector3.Min(corners[j], minCorners);
             }
         }
+
+        if (minCorners.x > maxCorners.x)
+            return new Bounds(trans.position, Vector3.zero);
 
         Bounds bounds = new Bounds(minCorners, Vector3.zero);
         bounds.Encapsulate(maxCorners);
@@ -588,7 +594,7 @@ public static class NGUIMath
 
     public static void ResizeWidget(UIWidget w, UIWidget.Pivot pivot, float x, float y, int mw, int mh)
     {
-        ResizeWidget(w, pivot, x, y, 2, 2, 100000, 100000);
+        ResizeWidget(w, pivot, x, y, mw, mh, 100000, 100000);
     }
 
     public static void ResizeWidget(UIWidget w, UIWidget.Pivot pivot, float x, float y, int minWidth, int minHeight, int maxWidth, int maxHeight)
