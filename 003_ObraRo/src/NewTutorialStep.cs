@@ -37,6 +37,8 @@ public int					m_endCondCnt		= 1;
 
 	bool			m_bWaitFlowLabel		= false;
 
+	Coroutine		m_talkContCor			= null;
+
 	List<ToUpdatePosObject>		m_UpdatePosSteps = new List<ToUpdatePosObject>();
 
 GameObject 			m_Target = null;
@@ -293,12 +295,14 @@ GameObject 			m_Target = null;
 					{
 						UILabel lbl = evt.m_Target.GetComponent<UILabel>();
 
-						// Stops typing coroutines by name. Ones started with an IEnumerator, as
-						// here, are not affected by a string stop.
+						// Stops the previous typing coroutine through its saved handle. The
+						// name-based stops do not affect ones started with an IEnumerator.
+						if(null != m_talkContCor)
+							StopCoroutine(m_talkContCor);
 						StopCoroutine("SetTalkContent");
 						StopCoroutine("SetLabelWaitTalk");
 
-						Coroutine talkContCor = StartCoroutine(SetTalkContent(lbl, Localization.Localize(evt.m_Params[0])));
+						m_talkContCor = StartCoroutine(SetTalkContent(lbl, Localization.Localize(evt.m_Params[0])));
 					}
 				}
 				break;
