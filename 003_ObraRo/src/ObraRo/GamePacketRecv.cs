@@ -134,7 +134,7 @@ namespace ObraRo
                     byte pushfrom = packet.readUByte();
                     ObjectPool<FPacket>.Instance._freePacket_(packet);
                     recv_packet_ntf_srv_idle(kClient);
-                    if (kClient.m_PlayerSessionProxy._check_reconnect_(kClient))
+                    if (kClient.m_PlayerSessionProxy != null && kClient.m_PlayerSessionProxy._check_reconnect_(kClient))
                     {
                         DLogDebug.normal("get from server reconnect");
                     }
@@ -148,7 +148,7 @@ namespace ObraRo
                 {
                     // 应在服务器端把SessionProxy重连对象指向真实
                     ObjectPool<FPacket>.Instance._freePacket_(packet);
-                    if (kClient.m_PlayerSessionProxy._check_reconnect_(kClient))
+                    if (kClient.m_PlayerSessionProxy != null && kClient.m_PlayerSessionProxy._check_reconnect_(kClient))
                     {
                         DLogDebug.normal("get reconnect success in server");
                     }
