@@ -60,6 +60,7 @@ namespace ObraRo
                     BinaryPool.Instance._freeBuffer_(entry.Array);
                 }
                 m_Segments.Clear();
+                m_TotalLength = -1;
             }
         }
 
