@@ -34,6 +34,10 @@ namespace ObraRo
             // player-key entry is never added.
             bool flag = ecm.ContainsKey(sessionKey);
             bool flag2 = ecn.ContainsKey(playerKey);
+            if (flag2 && !flag)
+            {
+                throw new ArgumentException("An item with the same key has already been added.", "playerKey");
+            }
             ecm.Add(sessionKey, player);
             ecn.Add(playerKey, player);
             // Returns true only if both keys already existed, which cannot happen without Add
