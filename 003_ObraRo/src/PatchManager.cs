@@ -124,7 +124,7 @@ public class PatchManager : DMonoSingleton< PatchManager >
 	{
         foreach (VersionInfo version in fileList)
         {
-            if (!Caching.IsVersionCached( GetDataUrl() + version.file, (int)version.minExeVersion) == true)
+            if (!Caching.IsVersionCached( GetDataUrl() + version.file, (int)version.fileVersion) == true)
             {
                 totalCount++;
             }
@@ -147,13 +147,13 @@ public class PatchManager : DMonoSingleton< PatchManager >
             int crc = fileList[0].crc;
 			fileList.RemoveAt(0);
 			
-            if (Caching.IsVersionCached(url, minVersion) == false)
+            if (Caching.IsVersionCached(url, version) == false)
             {
 				isDownload = true;
 				updateTimer = 0.0f;
 				eventListener.SendMessage("OnPatchDownloadStarted", ++curCount);
 			}
-			NeverDieMonoSingleton<ABundleManager>.Instance.LoadWWWBundle(url, minVersion, crc, this.gameObject, "onABundleLoaded");
+			NeverDieMonoSingleton<ABundleManager>.Instance.LoadWWWBundle(url, version, crc, this.gameObject, "onABundleLoaded");
 		}
 	}
 
