@@ -167,7 +167,7 @@ namespace Pathfinding.Nodes
 		 **/
 		public override bool ContainsConnection (Node node) {
 			// This has side effects: it rebuilds this node's links. When node is one of the eight
-			// grid neighbours, it also clears the plain link bit toward it before returning true.
+			// grid neighbours, the plain link bit toward it decides the result.
 			bool contains = base.ContainsConnection (node);
 			IsoGridGraph gridGraph = IsoGridNode.isoGridGraphs[nodeIndexInGraph >> 24];
 			int nodeIndexInGraph1 = nodeIndexInGraph & 0xFFFFFF;
@@ -190,8 +190,7 @@ namespace Pathfinding.Nodes
 				IsoGridNode otherNode = ( IsoGridNode )gridGraph.nodes[nodeIndexInGraph1 + neighbourOffsets[i]];
 				
 				if ( otherNode == node ) {
-					SetConnectivity(i, 0);
-					return true;
+					return HasConnectionInDirection(i) || contains;
 				}
 			}
 			
