@@ -147,9 +147,8 @@ namespace Pathfinding {
 
 		/** Clips a polygon against the plane multi0*x + multi1*z + offset = 0, keeping the side where the value is not negative */
 		public static int ClipPolygon (float[] vIn, int n, float[] vOut, float multi0, float multi1, float offset) {
-			// Distances are stored for at most 12 vertices, so n must not exceed 12 here; the
-			// other overloads size this array to n instead.
-			float[] inputDistances = new float[12];
+			// Distances are stored for all n vertices, as in the other overloads.
+			float[] inputDistances = new float[n];
 			
 			for (int i=0;i<n;i++) {
 				inputDistances[i] = multi0*vIn[i*3]+multi1*vIn[i*3+2]+offset;
