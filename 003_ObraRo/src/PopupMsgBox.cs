@@ -189,7 +189,7 @@ public class PopupMsgBox : BasePopupWindow
         {
             if (m_EventReceiver != null)
             {
-                if (m_MsgBoxParam.strOkEventName.Length > 0)
+                if (!string.IsNullOrEmpty(m_MsgBoxParam.strOkEventName))
                 {
                     m_EventReceiver.SendMessage(m_MsgBoxParam.strOkEventName, m_MsgBoxParam, SendMessageOptions.DontRequireReceiver);
                 }
@@ -215,7 +215,7 @@ public class PopupMsgBox : BasePopupWindow
         {
             if (m_EventReceiver != null)
             {
-                if (m_MsgBoxParam.strCancelEventName.Length > 0)
+                if (!string.IsNullOrEmpty(m_MsgBoxParam.strCancelEventName))
                 {
                     m_EventReceiver.SendMessage(m_MsgBoxParam.strCancelEventName, m_MsgBoxParam, SendMessageOptions.DontRequireReceiver);
                 }
