@@ -74,7 +74,7 @@ public class PriorityQueue<T> : IPriorityQueue<T>
 
 	/// <summary>
 	/// Scans the whole list and removes the last item that compares equal, not one that is the same
-	/// reference. RemoveAt shifts later items and does not re-heapify, so the heap order can break
+	/// reference. The last item is moved into the freed slot and re-sifted, so the heap order holds
 	/// after a removal.
 	/// </summary>
 	public void Remove(T item)
@@ -89,7 +89,13 @@ public class PriorityQueue<T> : IPriorityQueue<T>
 		}
 
 		if( -1 != removeIndex )
-			this.m_hpList.RemoveAt( removeIndex );
+		{
+			int lastIndex = this.m_hpList.Count - 1;
+			this.m_hpList[removeIndex] = this.m_hpList[lastIndex];
+			this.m_hpList.RemoveAt( lastIndex );
+			if( removeIndex < lastIndex )
+				FixUp( removeIndex );
+		}
 	}
     /// <summary>
     /// i번째의 원소를 반환한다
