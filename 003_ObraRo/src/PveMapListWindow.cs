@@ -286,7 +286,10 @@ public class PveMapListWindow : BasePopupWindow
         NGUITools.SetActive(m_MapListItemGO, false);
 
         // setdefault
-        m_lblClearCnt.text = "0/0";
+        if (m_lblClearCnt)
+        {
+            m_lblClearCnt.text = "0/0";
+        }
         m_lblInfoTitle.text = "-";
         m_lblInfoAchiveRate.text = "-";
         m_lblInfoRewardGold.text = "-";
