@@ -114,10 +114,10 @@ public class PveWarResultWindow : NewWarResultWindow
         base.UpdateEnemyInfo();
 
         CombatResult combatResult = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
-        if (m_LabelEnemyNameGO)
+        if (m_LabelEnemyNameGO && combatResult != null)
         {
             UILabel lblEnemyName = m_LabelEnemyNameGO.GetComponent<UILabel>();
-            // The enemy name is replaced with the map title; this assumes a combat result exists.
+            // The enemy name is replaced with the map title when a combat result exists.
             lblEnemyName.text = PveMapHelper.GetStageName(combatResult.m_PveMapID);
 
         }
