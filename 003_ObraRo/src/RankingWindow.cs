@@ -137,8 +137,9 @@ public class RankingWindow : MonoBehaviour
 		
 		NGUITools.SetActive(m_RankerScrollItem, true);
 		
-		// The ten rows are labelled 0 to 9. Earlier rows are never destroyed here, so each
-		// OpenWindow adds ten more unless Reset runs.
+		// The ten rows are labelled 0 to 9. Earlier rows are destroyed first by Reset, so each
+		// OpenWindow shows exactly ten.
+		Reset();
 		int count = 10;
 		for(int i=0; i<count; i++)
 		{
