@@ -175,8 +175,9 @@ public class ReplayHud : MonoBehaviour
         NGUITools.SetActive(this.m_Btn1Speed, false);
         NGUITools.SetActive(this.m_Btn2Speed, true);
         NGUITools.SetActive(this.m_Btn4Speed, false);
-        // Play and Replay stay hidden until a pause shows them. The pause button's own visibility
-        // is not reset here.
+        // Play and Replay stay hidden until a pause shows them. The pause button is shown again
+        // here.
+        NGUITools.SetActive(this.m_BtnPause, true);
         NGUITools.SetActive(this.m_BtnPlay, false);
         NGUITools.SetActive(this.m_BtnReplay, false);
     }
@@ -214,10 +215,11 @@ public class ReplayHud : MonoBehaviour
     
     private void OnPlayBtn()
     {
-        // The pause button is not shown again here, so it stays hidden after resuming.
+        // The pause button is shown again here, so the replay can be paused after resuming.
         PeldeRixTime.instance.m_bPause = false;
         ReplayManager.Instance.SetPause(false);
         NGUITools.SetActive(this.m_BtnPlay, false);
+        NGUITools.SetActive(this.m_BtnPause, true);
     }
     
     /// <summary>
