@@ -31,6 +31,8 @@ public class ReplayWindowItem : MonoBehaviour
     private List<ItemIcon> m_CandidateItems = new List<ItemIcon>();
     [NonSerialized]
     private int m_SimpleOkWindowID;
+    [NonSerialized]
+    private Coroutine m_RevengeCoroutine;
     
     // Use this for initialization
     private void Start()
@@ -272,8 +274,12 @@ public class ReplayWindowItem : MonoBehaviour
     private void OnContinueOpenAttackWin()
     {
         // Stopping first means a repeated press never runs two revenge attempts at once.
-        base.StopCoroutine("TryRevenge");
+        if (this.m_RevengeCoroutine != null)
+        {
+            base.StopCoroutine(this.m_RevengeCoroutine);
+        }
         Coroutine coroutine = base.StartCoroutine(this.TryRevenge());
+        this.m_RevengeCoroutine = coroutine;
     }
     
     private IEnumerator TryRevenge()
