@@ -54,7 +54,7 @@ public class RscSilo : AIBuilding
         }
         if (MyGameManager.instance.m_ActivePlayer.m_Zone.CheckFirstInit())
         {
-            throw new System.Exception();
+            yield return null;
         }
         yield return TryRandomGlitterDollars();
     }
