@@ -141,6 +141,9 @@ public class SelectItemWindow : BasePopupWindow
 			if (refItem.m_InvenState != GachaItemInvenState.NONE)
 				continue;
 			
+			if (m_ListHideItem.Contains(refItem))
+				continue;
+			
 			if (refItem.m_ObjectGroup != ObjectGroupEnum.MOVEUNIT
 				&& refItem.m_ObjectGroup != ObjectGroupEnum.HERO)
 				continue;
