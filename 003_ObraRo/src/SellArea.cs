@@ -186,6 +186,11 @@ public class SellArea : MonoBehaviour {
 
 	void OnAddBtn(GameObject sender)
 	{
+		if (m_item == null)
+		{
+			return;
+		}
+
 		m_iCurSellCount += 1;
 		// Clamped to the stack size; this dereferences m_item, so it needs an item to be set.
 		if (m_iCurSellCount > m_item.m_Stack)
