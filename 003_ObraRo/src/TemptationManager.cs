@@ -499,7 +499,7 @@ public class TemptationManager : MonoBehaviour
                     if (null == academy_dic)
                     {
                         MyUIManager.instance.CreateMsgBox(string.Format(strErrmsg, levelData.m_CastleLevelRequired.ToString()), false);
-                        return true;
+                        return false;
                     }
 
                     IsoObject isoAcademy = null;
