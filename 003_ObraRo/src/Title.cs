@@ -396,11 +396,15 @@ public class Title : MonoBehaviour
         }
 
         // The lock is set before the platform call so repeated taps are ignored. ReleaseButtonLock
-        // clears it; in this class only OnClickGuestLogin clears it directly, and only when
-        // TryGuestLogin returns false.
+        // clears it; in this class only OnClickGuestLogin and this method clear it directly, and
+        // only when TryGuestLogin returns false.
         m_bButtonLock = true;
 
         bool res = PlatformManager.TryGuestLogin();
+        if ( !res ) {
+            UpdateLoginBtnByQUATALIAState();
+            m_bButtonLock = false;
+        }
     }
 
     public void OnClickHubLoginOk()
