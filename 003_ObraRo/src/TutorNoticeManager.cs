@@ -28,6 +28,8 @@ public class TutorNoticeManager : MonoBehaviour
     /// </summary>
     public void AddNotice(TutorNoticeItem noticeItem)
     {
+        m_items.Add(noticeItem);
+
         switch (noticeItem.m_type)
         {
 		case TNTargetType.UI:		// Arrorw & parent is UI
@@ -40,8 +42,6 @@ public class TutorNoticeManager : MonoBehaviour
 			StartCoroutine("SetArrowToTargetedBuildingTarget", noticeItem);
 			break;			
 		}
-
-        m_items.Add(noticeItem);
     }
 
     /// <summary>
@@ -106,6 +106,9 @@ public class TutorNoticeManager : MonoBehaviour
 	{
 		yield return StartCoroutine(SetUITarget(noticeItem));
 
+		if (!m_items.Contains(noticeItem))
+			yield break;
+
 		// 사용가능한 화살표 구하기
 		GameObject arrow = GetUseableArraow();
 		if (null != arrow)
@@ -121,6 +124,9 @@ public class TutorNoticeManager : MonoBehaviour
 	{
 		yield return StartCoroutine(SetBuildingTarget(noticeItem));
 
+		if (!m_items.Contains(noticeItem))
+			yield break;
+
 		// 사용가능한 화살표 구하기
 		GameObject arrow = GetUseableArraow();
 		if (null != arrow)
@@ -135,6 +141,9 @@ public class TutorNoticeManager : MonoBehaviour
 	public IEnumerator SetArrowToTargetedBuildingTarget(TutorNoticeItem noticeItem)
 	{
 		yield return StartCoroutine(SetTargetedBuildingTarget(noticeItem));
+
+		if (!m_items.Contains(noticeItem))
+			yield break;
 
 		// 사용가능한 화살표 구하기
 		GameObject arrow = GetUseableArraow();
