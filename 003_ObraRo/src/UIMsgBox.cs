@@ -39,7 +39,7 @@ public class UIMsgBox : MonoBehaviour
             {
                 // The timer restarts in ShowMsgLabel, so every new message gets the full
                 // m_fShowTime.
-                if (m_fElapsedTime > m_fShowTime)
+                if (m_bAutoDelete && m_fElapsedTime > m_fShowTime)
                 {
                     NGUITools.SetActive(m_LabelMsg, false);
                     if (m_BG != null)
