@@ -12,6 +12,14 @@ namespace UnityClient
         private static ManualResetEvent s_ConnectDone = new ManualResetEvent(false);
         private static Exception s_ConnectException;
 
+        private sealed class ConnectState
+        {
+            public TcpClient Client;
+            public bool IsConnected;
+            public Exception ConnectException;
+            public readonly ManualResetEvent ConnectDone = new ManualResetEvent(false);
+        }
+
         public TimeOutSocket()
         {
         }
@@ -22,20 +30,22 @@ namespace UnityClient
             // wait at once.
             s_ConnectDone.Reset();
             s_ConnectException = null;
+            ConnectState state = new ConnectState();
             string text = Convert.ToString(remoteEndPoint.Address);
             int port = remoteEndPoint.Port;
             TcpClient tcpClient = new TcpClient();
-            IAsyncResult asyncResult = tcpClient.BeginConnect(text, port, new AsyncCallback(ConnectCallback), tcpClient);
-            bool signaled = s_ConnectDone.WaitOne(timeoutMs, false);
+            state.Client = tcpClient;
+            IAsyncResult asyncResult = tcpClient.BeginConnect(text, port, new AsyncCallback(ConnectCallback), state);
+            bool signaled = state.ConnectDone.WaitOne(timeoutMs, false);
             if (signaled)
             {
-                if (TimeOutSocket.s_IsConnected)
+                if (state.IsConnected)
                 {
                     return tcpClient;
                 }
                 // A completed but failed connect rethrows the callback's exception; on timeout the
                 // client is closed instead, which may still fire the callback later.
-                throw TimeOutSocket.s_ConnectException;
+                throw state.ConnectException;
             }
             else
             {
@@ -46,29 +56,30 @@ namespace UnityClient
 
         private static void ConnectCallback(IAsyncResult asyncResult)
         {
+            ConnectState state = asyncResult.AsyncState as ConnectState;
             try
             {
-                TimeOutSocket.s_IsConnected = false;
-                TcpClient tcpClient = asyncResult.AsyncState as TcpClient;
+                state.IsConnected = false;
+                TcpClient tcpClient = state.Client;
                 // Client is null once the TcpClient was closed by a timeout, so EndConnect is
                 // skipped and the result stays unconnected.
                 if (tcpClient.Client != null)
                 {
                     tcpClient.EndConnect(asyncResult);
-                    TimeOutSocket.s_IsConnected = true;
+                    state.IsConnected = true;
                 }
                     
             }
             catch (Exception ex)
             {
-                TimeOutSocket.s_IsConnected = false;
-                TimeOutSocket.s_ConnectException = ex;
+                state.IsConnected = false;
+                state.ConnectException = ex;
             }
             finally
             {
                 // Always signals, so the waiting thread wakes on success, failure or a closed
                 // client.
-                TimeOutSocket.s_ConnectDone.Set();
+                state.ConnectDone.Set();
             }
         }
     }
