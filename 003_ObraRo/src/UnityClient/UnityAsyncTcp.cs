@@ -433,7 +433,19 @@ namespace UnityClient
 
             // The next read is started only after the chunk has been fully parsed, so chunks are
             // handled one at a time and in order.
-            IAsyncResult tmpTcpResult = _stream.BeginRead(buffer, 0, buffer.Length, _Read_CallBack, buffer);
+            try
+            {
+                IAsyncResult tmpTcpResult = _stream.BeginRead(buffer, 0, buffer.Length, _Read_CallBack, buffer);
+            }
+            catch(ObjectDisposedException)
+            {
+
+            }
+            catch(Exception e )
+            {
+                Close(CloseEventCode.Abnormal, e.ToString());
+                this.lastErrorMsg = e.Message;
+            }
         }
 
         #endregion
