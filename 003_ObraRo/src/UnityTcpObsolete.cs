@@ -331,8 +331,10 @@ public class UnityTcpObsolete
         }
 
         // 소켓 정리
-        stream.Close();
-        mTcpClient.Close();
+        if (stream != null)
+            stream.Close();
+        if (mTcpClient != null)
+            mTcpClient.Close();
         stream = null;
         mTcpClient = null;
 
@@ -401,7 +403,7 @@ public class UnityTcpObsolete
         while (m_ConnectState == ConnectState.CONNECTED)
         {
             if (stream.CanRead == false) break;
-            int receivedLength = 0;
+            int receivedLength = -1;
             try
             {
                 receivedLength = stream.Read(receivedBuffer, 0, receivedBuffer.Length);
@@ -444,9 +446,14 @@ public class UnityTcpObsolete
                 // available; a false return means the session was already closed.
                 if (OnParseMessage(remainedReceives) == false)
                 {
-                    mReceiveTheadFinished = true;
                     return;
                 }
+            }
+            else if (receivedLength == 0)
+            {
+                mReceiveTheadFinished = true;
+                Close(CloseEventCode.Normal, "closed by server");
+                return;
             }
 
         }
