@@ -26,6 +26,8 @@ public class Web : MonoBehaviour
         public string failMethod;
         public int retry;
         public bool isTimeout;
+        public Coroutine getCo;
+        public Coroutine timeoutCo;
 
         public object Clone()
         {
@@ -77,8 +79,8 @@ public class Web : MonoBehaviour
 
         Debug.Log(data.url);
 
-        Coroutine get = StartCoroutine("GetCo", data);
-        Coroutine timeout = StartCoroutine("TimeoutCo", data);
+        Coroutine get = data.getCo = StartCoroutine(GetCo(data));
+        Coroutine timeout = data.timeoutCo = StartCoroutine(TimeoutCo(data));
     }
 
     private void LoadTitleLevel()
@@ -90,8 +92,8 @@ public class Web : MonoBehaviour
         data_.isTimeout = false;
         data_.retry = MAX_RETRY;
 
-        Coroutine get = StartCoroutine("GetCo", data_);
-        Coroutine timeout = StartCoroutine("TimeoutCo", data_);
+        Coroutine get = data_.getCo = StartCoroutine(GetCo(data_));
+        Coroutine timeout = data_.timeoutCo = StartCoroutine(TimeoutCo(data_));
     }
 
     private void Retry(WWWData data)
@@ -103,7 +105,7 @@ public class Web : MonoBehaviour
             data.www = null;
             data.isTimeout = false;
             Debug.Log("WWW Retry (" + data.retry + ")");
-            Coroutine get = StartCoroutine("GetCo", data);
+            Coroutine get = data.getCo = StartCoroutine(GetCo(data));
         }
         else
         {
@@ -120,9 +122,9 @@ public class Web : MonoBehaviour
 
         yield return data.www;
 
-        // Stops every TimeoutCo on this component by name, not just the one paired with this
-        // request, so overlapping requests cancel each other's timeouts.
-        StopCoroutine("TimeoutCo");
+        // Stops only the TimeoutCo paired with this request.
+        if (data.timeoutCo != null)
+            StopCoroutine(data.timeoutCo);
 
         if (data.www != null && string.IsNullOrEmpty(data.www.error) && data.www.isDone)
         {
@@ -152,9 +154,9 @@ public class Web : MonoBehaviour
 
         if (!data.isTimeout)
         {
-            // Stops every GetCo on this component, which includes other requests that are still
-            // running.
-            StopCoroutine("GetCo");
+            // Stops only the GetCo paired with this request.
+            if (data.getCo != null)
+                StopCoroutine(data.getCo);
 
             data.isTimeout = true;
             if (data.www != null)
