@@ -67,7 +67,9 @@ public class WebViewWindow : BasePopupWindow
 						for (int i = 0; i < m_CloseButtonGO.transform.childCount; ++i)
 						{
 							Transform child = m_CloseButtonGO.transform.GetChild(i);
-							cButtonSprite = child.gameObject.GetComponent<UISprite>();
+							UISprite childSprite = child.gameObject.GetComponent<UISprite>();
+							if (null != childSprite)
+								cButtonSprite = childSprite;
 						}
 					}
 					
@@ -90,10 +92,11 @@ public class WebViewWindow : BasePopupWindow
 					{
 						// Maps the sprite's lower corner y from the -1..1 range to pixels from the
 						// top; with height 1000 and y 0.8, ntop is 500 - 400 = 100. corners is
-						// null when no close sprite was found.
-						int ntop = (int)(Screen.height / 2 - corners[0].y * Screen.height / 2);
+						// null when no close sprite was found, and the view then starts at the top.
+						float cornerY = (null != corners) ? corners[0].y : 1f;
+						int ntop = (int)(Screen.height / 2 - cornerY * Screen.height / 2);
 						Coroutine co = StartCoroutine( ShowLoadingAndWeb(m_strUrl, m_WebViewExtraSpace, ntop + m_WebViewExtraSpace * 2, m_WebViewExtraSpace, m_WebViewExtraSpace, this.gameObject, "OnClickWebViewClose", "OnWebLoaded"));
-						m_strLog = Screen.height.ToString() + ", " + corners[0].y.ToString() + ", " + (corners[0].y * Screen.height / 2).ToString() + ", " +  ntop .ToString();
+						m_strLog = Screen.height.ToString() + ", " + cornerY.ToString() + ", " + (cornerY * Screen.height / 2).ToString() + ", " +  ntop .ToString();
 						// Back-button closing stays off while a web view is live.
 						m_bCanCloseByBack = false;
 					}
