@@ -216,6 +216,8 @@ public static class InAppMgr
 			} 
 			else if( JsonWrapper.IsObject( reader ) )
 			{
+				if( _item != null )
+					retrievedInAppItemList.Add( _item );
 				_item = new InAppItem();
 				continue;
 			} 
