@@ -107,6 +107,26 @@ namespace ObraRo.Tests
         });
 
         [Fact]
+        public void Replay_ThePauseButtonIsBackAfterPlayingOn() => Village.Run(v =>
+        {
+            // The war on the village replayed from the defence tab: paused, played on, and paused again.
+            Attacked(v);
+            Settled(v);
+            MyUIManager.instance.OpenCommunityWindow();
+            MyUIManager.instance.CommunityWin.gameObject.SendMessage("OnClickDefenceHistoryTab");
+            Assert.True(v.Until(() => UnityEngine.GameObject.Find("BattleHistoryItem_000") != null));
+            UnityEngine.GameObject.Find("BattleHistoryItem_000").SendMessage("OnReplayBtn", null);
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowReplay), 900));
+            ReplayHud hud = MyUIManager.instance.m_CReplayHud;
+            hud.SendMessage("OnPauseBtn");
+            Assert.False(hud.m_BtnPause.activeSelf);
+            Assert.True(hud.m_BtnPlay.activeSelf);
+            hud.SendMessage("OnPlayBtn");
+            Assert.True(hud.m_BtnPause.activeSelf);
+            Assert.False(hud.m_BtnPlay.activeSelf);
+        });
+
+        [Fact]
         public void Replay_TheUnitThatStartsTheWarIsRecordedWhenTheServerAnswersFramesLater() => Village.Run(v =>
         {
             v.Train(global::ObjectTypeEnum.KNIGHT, 1);
