@@ -105,6 +105,33 @@ namespace ObraRo.Tests
         });
 
         [Fact]
+        public void PatchFetchesANewerVersionOfABundleKeptFromAnEarlierRun() => Village.Alone(() =>
+        {
+            // The first listed bundle kept in the cache at version 1 from an earlier run; the server now lists version 2.
+            GameServer.StandInServer server = new GameServer.StandInServer { Log = s => { } };
+            server.Start(0, 0);
+            try
+            {
+                ObraRoStart.Assets.Serve(server);
+                GameServer.PatchFile bundle = server.PatchFiles[0];
+                string url = server.PatchUrl + "DownloadFile/" + bundle.File;
+                string kept = (string)typeof(Caching).GetMethod("FileFor", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { url, 1 });
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(kept));
+                System.IO.File.Copy(System.IO.Path.Combine(server.PatchDir, bundle.File), kept);
+                bundle.FileVersion = 2;
+                ObraRoStart.Program.Run(server, 1500, () => ABundleLoader.s_Patch == PATCH.PATCH_END);
+                Assert.Equal(PATCH.PATCH_END, ABundleLoader.s_Patch);
+                Assert.Equal(url, PatchManager.GetDataUrl() + bundle.File);
+                // The newer version was fetched and cached.
+                Assert.True(Caching.IsVersionCached(url, 2));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        });
+
+        [Fact]
         public void PolicyAndTermsShowInTheWebViewsFromThisMachine() => Village.Run(v =>
         {
             // The option tab's privacy policy button opens the web view over its area.
