@@ -242,10 +242,10 @@ public class AICanal : AIBuilding
 
     IEnumerator BIdle_EnterState()
     {
-        // Reaching idle while experience setup is pending is treated as a hard failure.
+        // Reaching idle while experience setup is pending waits a frame before the module check.
         if (MyGameManager.instance.m_ActivePlayer.m_Exp.IsSetupPending())
         {
-            throw new Exception();
+            yield return null;
         }
         GetProperModule(m_IO.m_CurrentMapLocIndex, true);
         yield return null;
