@@ -191,6 +191,7 @@ public class AIArrowTower : AIDefenseTower
                         val2.__ndbc1b4c900ffe48d575b5da5 = 10;
                 val2.__n051e035252be9931151b6eb5 = (uint) m_IO.m_UniqueId;
                 val2.__n084fed08b978af4d7d196a74 = (uint) targetguid;
+                val2.__ne52d9c508c502347344d8c07 = (uint) TempSkillIndex;
                 bool b = ReplayManager.Instance.Add(val2);
             }
         }
