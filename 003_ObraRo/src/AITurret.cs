@@ -501,6 +501,7 @@ public class AITurret : AIDefenseTower
 					addcmd.__ndbc1b4c900ffe48d575b5da5 = 10;
 					addcmd.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
 					addcmd.__n084fed08b978af4d7d196a74 = (uint)targetguid;
+					addcmd.__ne52d9c508c502347344d8c07 = (uint)TempSkillIndex;
 					ReplayManager.Instance.Add( addcmd );
 				}
 			}
