@@ -148,6 +148,7 @@ public class AICatapult : AITurret
                     // duplicate events.
                     atkEvent.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
                     atkEvent.__n084fed08b978af4d7d196a74 = (uint)targetguid;
+                    atkEvent.__ne52d9c508c502347344d8c07 = (uint)TempSkillIndex;
                     ReplayManager.Instance.Add(atkEvent);
                 }
             }
