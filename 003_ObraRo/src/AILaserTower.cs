@@ -88,6 +88,7 @@ public class AILaserTower : AITurret
                     cmd.__ndbc1b4c900ffe48d575b5da5 = (uint)StateCommandEnum.TowerSkillExecute;
                     cmd.__n051e035252be9931151b6eb5 = (uint)m_IO.m_UniqueId;
                     cmd.__n084fed08b978af4d7d196a74 = (uint)targetguid;
+                    cmd.__ne52d9c508c502347344d8c07 = (uint)TempSkillIndex;
                     bool ret = ReplayManager.Instance.Add(cmd);
                 }
             }
