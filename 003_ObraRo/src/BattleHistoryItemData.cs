@@ -39,7 +39,7 @@ public class BattleHistoryItemData
     public bool m_WinningDollarAttendPlayer;
     public bool realworlddollar;
 
-    // Filled from SNBattleListResponse.battleInfoRecord (GamePacketRecvDef.6), one field per
+    // Filled from SNBattleListResponse.battleInfoRecord (GamePacketRecvDef.BuildAndBattle), one field per
     // message field.
     public int m_Index;
     public int m_DateCreated;

@@ -1424,7 +1424,7 @@ public enum ObjectTypeEnum
     ITEM_ITEM_EXP_UP_1 = 10006,
     ITEM_ITEM_EXP_UP_2 = 10007,
     ITEM_ITEM_EXP_UP_3 = 10008,
-    // Names the item icons (MyUIManager.7), the common-type table (AIRecordHelper) and the bomb
+    // Names the item icons (MyUIManager.IconNames), the common-type table (AIRecordHelper) and the bomb
     // and supply checks use; numbered after the largest id above.
     ADVANCED_HEALING = 20001,
     ARROWMAN_PROFILE = 20002,

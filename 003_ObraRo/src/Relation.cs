@@ -15,7 +15,7 @@ public enum Relation
 	Relation_Self = ME,
 	COMBAT_ME = ME,
 	PLAYER_SIDE = ME,
-	// The own-village handlers (GamePacketRecvDef.11: end of build/upgrade, item exp, guild create)
+	// The own-village handlers (GamePacketRecvDef.GuildMembership: end of build/upgrade, item exp, guild create)
 	// build the ids of the player's own buildings with this name; LoadZone spawns them as OWN.
 	MY_ENEMY = ME,
 

@@ -1,6 +1,6 @@
 // Stand-in of the game's servers: the game requests it answers, in a table by request id
 // (GameProtocol.PROTODEF). A reply goes out under its request id + 400 with the class the client
-// registers there (GamePacketRecvDef.2.cs); the fields set are the ones the client's handler reads.
+// registers there (GamePacketRecvDef.RegisterHandlers.cs); the fields set are the ones the client's handler reads.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -54,7 +54,7 @@ namespace GameServer
         };
 
         /// <summary>
-        /// Replies registered away from request id + 400 (paired by name in GamePacketRecvDef.2.cs).
+        /// Replies registered away from request id + 400 (paired by name in GamePacketRecvDef.RegisterHandlers.cs).
         /// </summary>
         private static readonly Dictionary<int, int> s_ReplyIds = new Dictionary<int, int>
         {

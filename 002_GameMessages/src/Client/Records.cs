@@ -373,7 +373,7 @@ namespace GameProtocol
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
         { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
     }
-    // An entry of SNGuildRankingListResponse.guildRankInfos, read by GamePacketRecvDef.12
+    // An entry of SNGuildRankingListResponse.guildRankInfos, read by GamePacketRecvDef.GuildChatMail
     // (MyRankManager.OnSetMyGuildRankInfo / OnAddGuildRank argument order).
     [global::ProtoBuf.ProtoContract]
     public sealed class __n662bb6846ad57116d123d130 : global::ProtoBuf.IExtensible

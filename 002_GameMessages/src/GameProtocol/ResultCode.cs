@@ -10,7 +10,7 @@ namespace GameProtocol
 	{
 		// ERROR FLAG
 		
-		// Codes the client's error handling (GamePacketRecvDef.15/.17) compares against, numbered on
+		// Codes the client's error handling (GamePacketRecvDef.PveResultWallsCash, GamePacketRecvDef.LoginAndErrors) compares against, numbered on
 		// from -37 in the order that handling names them.
 		ERR_PURCHASE_EMPTY_RECEIPT = -65,
 		ERR_PURCHASE_GET_RECEIPT = -64,

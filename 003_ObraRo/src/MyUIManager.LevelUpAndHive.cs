@@ -772,7 +772,7 @@ public partial class MyUIManager:MonoBehaviour
 		PlatformManager.ShowQUATALIANotice(true);   
 	}	
 	
-#if false // repeats of the two methods built from MyUIManager.10.cs (see README)
+#if false // repeats of the two methods built from MyUIManager.DelayedActions.cs (see README)
 	IEnumerator WaitInitAndShowPGS()
 	{
 		while( PlatformManager.instance.m_bGPG_init == false)

@@ -464,7 +464,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         MyGuildManager.Instance.OnSetGuildMarkBuilding();
     }
 
-    // The guild replies in GamePacketRecvDef.11 reach _UpdateGuildInfoToActivePlayer under this name.
+    // The guild replies in GamePacketRecvDef.GuildMembership reach _UpdateGuildInfoToActivePlayer under this name.
     private void Handle_SNGuildCreateResponse(int nGuildUniqueKey, int nGuildID, string sGuildName, GuildPositionEnum positionType, GuildMemberStateEnum stateType)
     {
         _UpdateGuildInfoToActivePlayer(nGuildUniqueKey, nGuildID, sGuildName, positionType, stateType);

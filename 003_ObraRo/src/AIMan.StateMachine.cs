@@ -1361,7 +1361,7 @@ public partial class AIMan : AIObject
         yield break;
     }
 
-#if false // repeat of ReturnToBaseInner in AIMan.5.cs, whose callers (ProtectSim/ProtectTrue) fit that one
+#if false // repeat of ReturnToBaseInner in AIMan.AIStates.cs, whose callers (ProtectSim/ProtectTrue) fit that one
     IEnumerator ReturnToBaseInner(bool real, AIManStates returnstate)
     {
         Vector3 worldpos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter((int)m_IO.m_CurrentMapLocIndex.x, (int)m_IO.m_CurrentMapLocIndex.y);

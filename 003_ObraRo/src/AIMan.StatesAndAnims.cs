@@ -343,7 +343,7 @@ public partial class AIMan : AIObject
 
     #region STATE : Wait
 
-#if false // repeat of Sleep(): callers (AIHeroAltar) fit the void Sleep() in AIMan.4.cs
+#if false // repeat of Sleep(): callers (AIHeroAltar) fit the void Sleep() in AIMan.Damage.cs
     public IEnumerator Sleep()
     {
         bool loop = true;

@@ -84,7 +84,7 @@ public partial class AIMan : AIObject
                                     prefab.transform.localRotation);
         }
 
-#if false // repeat of DeadInner in AIMan.6.cs, whose callers (Dead/DeadByStateCommand) fit that one
+#if false // repeat of DeadInner in AIMan.AttackAndDead.cs, whose callers (Dead/DeadByStateCommand) fit that one
         /// <summary>
         /// Handles the end of a death. real picks the full path: a wait, a quest arrow, a result
         /// broadcast and a possible respawn. If real is false, only the body, the effect and the
