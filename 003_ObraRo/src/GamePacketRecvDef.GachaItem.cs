@@ -15,7 +15,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		// Result code 1 is the only success value every handler here accepts; any other code is
 		// reported and the local state is left untouched.
-		if (data.eRes != (GameProtocol.RET)1)
+		if (data.eRes != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool b = CheckErrorRes(data.eRes);
 			ObraRo.FPacket.Logger.Log("Recv Handle_SNEndWithdrawResponse error!!");
@@ -66,7 +66,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		SNProcessGachaItemResponse data = arg as SNProcessGachaItemResponse;
 
-		if (data.eRes != (GameProtocol.RET)1)
+		if (data.eRes != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool b = CheckErrorRes(data.eRes);
 			ObraRo.FPacket.Logger.Log("Recv Handle_SNProcessGachaItemResponse error!!");
@@ -177,7 +177,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		SNSellGachaItemResponse data = arg as SNSellGachaItemResponse;
 
-		if (data.eRes != (GameProtocol.RET)1)
+		if (data.eRes != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool b = CheckErrorRes(data.eRes);
 			ObraRo.FPacket.Logger.Log("Recv Handle_SNSellGachaItemResponse error!!");
@@ -208,7 +208,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		SNReduceTimeResponse data = arg as SNReduceTimeResponse;
 
-		if (data.eRes != (GameProtocol.RET)1)
+		if (data.eRes != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool b = CheckErrorRes(data.eRes);
 			ObraRo.FPacket.Logger.Log("Recv Handle_SNReduceTimeResponse error!!");
@@ -243,7 +243,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		SNUpgradeGachaItemResponse data = arg as SNUpgradeGachaItemResponse;
 
-		if (data.eRes != (GameProtocol.RET)1)
+		if (data.eRes != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool b = CheckErrorRes(data.eRes);
 			ObraRo.FPacket.Logger.Log("Recv Handle_SNUpgradeGachaItemResponse error!!");
@@ -325,7 +325,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		SNImmediatelyUpgradeGachaItemResponse data = arg as SNImmediatelyUpgradeGachaItemResponse;
 
-		if (data.eRes != (GameProtocol.RET)1)
+		if (data.eRes != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool b = CheckErrorRes(data.eRes);
 			ObraRo.FPacket.Logger.Log("Recv Handle_SNImmediatelyUpgradeGachaItemResponse error!!");
@@ -382,7 +382,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		SNCancelUpgradeGachaItemResponse data = arg as SNCancelUpgradeGachaItemResponse;
 
-		if (data.eRes != (GameProtocol.RET)1)
+		if (data.eRes != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool b = CheckErrorRes(data.eRes);
 			ObraRo.FPacket.Logger.Log("Recv Handle_SNCancelUpgradeGachaItemResponse error!!");
@@ -441,7 +441,7 @@ public partial class GamePacketRecvDef : ObraRo.IGamePacketRecvDef
 
 		SNEndUpgradeGachaItemResponse data = arg as SNEndUpgradeGachaItemResponse;
 
-		if (data.eRes != (GameProtocol.RET)1)
+		if (data.eRes != GameProtocol.RET.RET_SUCCESS)
 		{
 			bool b = CheckErrorRes(data.eRes);
 			ObraRo.FPacket.Logger.Log("Recv Handle_SNEndUpgradeGachaItemResponse error!!");

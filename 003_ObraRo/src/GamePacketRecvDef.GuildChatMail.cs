@@ -427,7 +427,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 
         // When an invite is accepted, the position is set to 0 and the state to Invited.
         _UpdateGuildInfoToActivePlayer(msg.nGuildUniqueKey, msg.__n084fed08b978af4d7d196a74, msg.sGuildName,
-                                    (GuildPositionEnum)0, GuildMemberStateEnum.Invited);
+                                    GuildPositionEnum.NONE, GuildMemberStateEnum.Invited);
     }
 
     void Handle_SNGuildApprovalServerSend(PlayerSessionProxy ss, object obj, Action<PlayerSessionProxy, object> preHandleUserRelateFunc)
@@ -445,7 +445,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
         }
 
         _UpdateGuildInfoToActivePlayer(msg.nGuildUniqueKey, msg.__n084fed08b978af4d7d196a74, msg.sGuildName,
-                                    (GuildPositionEnum)0, GuildMemberStateEnum.Invited);
+                                    GuildPositionEnum.NONE, GuildMemberStateEnum.Invited);
     }
 
     /// <summary>
