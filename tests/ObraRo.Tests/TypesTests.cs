@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ObraRo.Tests
 {
-    // The client's own small types written from their callers (issue 5). The fade test runs
+    // The client's own small types written from their callers. The fade test runs
     // frames of the shared engine loop, so it sits in the "Engine" collection (not in parallel).
     [Collection("Engine")]
     public class TypesTests

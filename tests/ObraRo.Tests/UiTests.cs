@@ -2,7 +2,7 @@ using Xunit;
 
 namespace ObraRo.Tests
 {
-    // UI-side helpers (issue 8): the diamond price of missing resources and the store's product list.
+    // UI-side helpers: the diamond price of missing resources and the store's product list.
     public class UiTests
     {
         // Each band rounds a started step up: 1900 is 900 over 1000, two steps of 450 on top of 5.
