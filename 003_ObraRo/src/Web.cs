@@ -79,8 +79,8 @@ public class Web : MonoBehaviour
 
         Debug.Log(data.url);
 
-        Coroutine get = data.getCo = StartCoroutine(GetCo(data));
-        Coroutine timeout = data.timeoutCo = StartCoroutine(TimeoutCo(data));
+        data.getCo = StartCoroutine(GetCo(data));
+        data.timeoutCo = StartCoroutine(TimeoutCo(data));
     }
 
     private void LoadTitleLevel()
@@ -92,8 +92,8 @@ public class Web : MonoBehaviour
         data_.isTimeout = false;
         data_.retry = MAX_RETRY;
 
-        Coroutine get = data_.getCo = StartCoroutine(GetCo(data_));
-        Coroutine timeout = data_.timeoutCo = StartCoroutine(TimeoutCo(data_));
+        data_.getCo = StartCoroutine(GetCo(data_));
+        data_.timeoutCo = StartCoroutine(TimeoutCo(data_));
     }
 
     private void Retry(WWWData data)
@@ -105,7 +105,7 @@ public class Web : MonoBehaviour
             data.www = null;
             data.isTimeout = false;
             Debug.Log("WWW Retry (" + data.retry + ")");
-            Coroutine get = data.getCo = StartCoroutine(GetCo(data));
+            data.getCo = StartCoroutine(GetCo(data));
         }
         else
         {

@@ -435,7 +435,7 @@ namespace UnityClient
             // handled one at a time and in order.
             try
             {
-                IAsyncResult tmpTcpResult = _stream.BeginRead(buffer, 0, buffer.Length, _Read_CallBack, buffer);
+                _stream.BeginRead(buffer, 0, buffer.Length, _Read_CallBack, buffer);
             }
             catch(ObjectDisposedException)
             {
