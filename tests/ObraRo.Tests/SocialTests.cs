@@ -380,30 +380,8 @@ namespace ObraRo.Tests
                 Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId == lions.Id));
                 Assert.Equal(lions.Id, v.Player.GuildId);
                 Assert.Equal(1, lions.Members[v.Player.DbKey]);
-            });
-        }
-
-        [Fact]
-        public void GuildMemberSeesTheGuildChatTab()
-        {
-            Village.Run(v =>
-            {
-                // A player who joined another's guild (a member, not its leader) gets the guild
-                // window's chat tab beside league and info; the member search stays the leader's.
-                GameServer.Guild lions = RivalGuild(v, "Lions");
-                BuildGuildHouse(v);
-                GuildMainWindow win = MyUIManager.instance.GuildMainWin;
-                win.OpenWindow(null);
-                win.gameObject.SendMessage("OnClickSearchGuildTab");
-                win.m_SearchInputGO.GetComponent<UIInput>().value = "lio";
-                win.gameObject.SendMessage("OnClickSearchGuild");
-                GuildListItem row = null;
-                Assert.True(v.Until(() => (row = Object.FindObjectsOfType<GuildListItem>().FirstOrDefault(i => i.gameObject.activeInHierarchy && i.GuildId == lions.Id)) != null));
-                GuildInfoPanel info = MyUIManager.instance.GuildInfoWin.m_GuildInfoGO.GetComponent<GuildInfoPanel>();
-                win.OnClickGuildItem(row.gameObject);
-                Assert.True(v.Until(() => info.m_curGuildId == lions.Id));
-                info.gameObject.SendMessage("OnClickJoinBtn");
-                Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.GuildId == lions.Id));
+                // A member (not the leader) gets the guild window's chat tab beside league and
+                // info; the member search stays the leader's.
                 win.UpdateMain();
                 Assert.True(win.m_JoinedGuildInfoTabGO.activeSelf);
                 Assert.False(win.m_JoinedSearchGuildTabGO.activeSelf);
