@@ -97,26 +97,7 @@ namespace ObraRo.Tests
             Assert.Equal(new[] { 1, 3 }, seen.ConvertAll(s => s.Item1));
             Assert.InRange(seen[0].Item2, 0f, 0.5f);
             Assert.InRange(seen[1].Item2 - seen[0].Item2, batch - 0.5f, batch + 0.5f);
-            MyUIManager.instance.m_CReplayHud.SendMessage("On4SpeedBtn");
-            AIObject castle = System.Linq.Enumerable.Single(zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE).Values).m_AIO;
-            // The recording's end: the castle falls as it did, then the replay's end (REPLAYEND) brings the village back.
-            Assert.True(v.Until(() => castle == null || castle.IsDead(), 20000));
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 20000));
-            Assert.Contains(v.Log, l => l.Contains("REPLAYEND_REQ -> "));
-            Assert.IsType<MyZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
-        });
-
-        [Fact]
-        public void Replay_ThePauseButtonIsBackAfterPlayingOn() => Village.Run(v =>
-        {
-            // The war on the village replayed from the defence tab: paused, played on, and paused again.
-            Attacked(v);
-            Settled(v);
-            MyUIManager.instance.OpenCommunityWindow();
-            MyUIManager.instance.CommunityWin.gameObject.SendMessage("OnClickDefenceHistoryTab");
-            Assert.True(v.Until(() => UnityEngine.GameObject.Find("BattleHistoryItem_000") != null));
-            UnityEngine.GameObject.Find("BattleHistoryItem_000").SendMessage("OnReplayBtn", null);
-            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowReplay), 900));
+            // Paused and played on: the pause button is back.
             ReplayHud hud = MyUIManager.instance.m_CReplayHud;
             hud.SendMessage("OnPauseBtn");
             Assert.False(hud.m_BtnPause.activeSelf);
@@ -124,6 +105,13 @@ namespace ObraRo.Tests
             hud.SendMessage("OnPlayBtn");
             Assert.True(hud.m_BtnPause.activeSelf);
             Assert.False(hud.m_BtnPlay.activeSelf);
+            hud.SendMessage("On4SpeedBtn");
+            AIObject castle = System.Linq.Enumerable.Single(zone.GetObjectTypeList(Relation.ENEMY, global::ObjectTypeEnum.CASTLE).Values).m_AIO;
+            // The recording's end: the castle falls as it did, then the replay's end (REPLAYEND) brings the village back.
+            Assert.True(v.Until(() => castle == null || castle.IsDead(), 20000));
+            Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld), 20000));
+            Assert.Contains(v.Log, l => l.Contains("REPLAYEND_REQ -> "));
+            Assert.IsType<MyZone>(MyGameManager.instance.m_ActivePlayer.m_Zone);
         });
 
         [Fact]
