@@ -348,9 +348,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
                 GuildMemberInfo guildMember = MyGuildManager.Instance.GetGuildMember(guildInfo.GuildID, MyGameManager.instance.m_ActivePlayer.m_PlayerDbKey);
                 if (guildMember != null)
                 {
-                    // The third argument here is LeaderName, whereas the create and join handlers
-                    // pass GuildName in the same place.
-                    Handle_SNGuildCreateResponse(guildInfo.GuildID, guildInfo.CurrMembers, guildInfo.LeaderName, guildMember.m_GuildPosition, guildMember.m_MemberState);
+                    Handle_SNGuildCreateResponse(guildInfo.GuildID, guildInfo.CurrMembers, guildInfo.GuildName, guildMember.m_GuildPosition, guildMember.m_MemberState);
                 }
                 else
                 {

@@ -665,6 +665,7 @@ namespace ObraRo.Tests
                 // The master makes the member sub-master, then puts it out of the guild (it gets a GuildKick mail).
                 GameServer.Player rival = GuildWithAMember(v);
                 GameServer.Guild guild = v.Server.World.FindGuild(v.Player.GuildId);
+                Assert.Equal("Knights", MyGameManager.instance.m_ActivePlayer.m_GuildName); // the own guild's member list keeps its name
                 OnMember(rival, "OnClickGiveBtn");
                 Assert.True(v.Until(() => guild.Members[rival.DbKey] == (int)GuildPositionEnum.SubMaster));
                 Assert.Equal((int)GuildPositionEnum.Master, guild.Members[v.Player.DbKey]);
