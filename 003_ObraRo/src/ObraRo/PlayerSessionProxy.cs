@@ -260,12 +260,13 @@ namespace ObraRo
                 else // 经分析，此时客户端已经断开服务器，而服务器连接一直有效,TCP有发包说明存在数据
                 {
                     // Data is still queued but progress was made, so the watch is re-armed by
-                    // clearing edp before calling moc.
+                    // clearing edp before calling moc; the new timer keeps the flag set.
                     if (moe())
                     {
                         FPacket.eav.Info("register timer again");
                         this.edp = false;
                         moc();
+                        yield break;
                     }
                     else
                     {
@@ -274,7 +275,6 @@ namespace ObraRo
                 }
             }
    
-            // Also reached after the re-arm above, which clears the flag the new timer just set.
             edp = false;
         }
 
