@@ -330,7 +330,13 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 					// info below use the same id.
 					p.m_iMapID = PveMapFileManager.instance.serverPveMapID; // update pvemap id
 
-					playerData = p.m_stPvePlayerInfo;
+					// The map's owner and buildings are read from the local map file, the one whose
+					// checksum went to the server.
+					GameProtocol.SNPlayer localMap = PveMapFileManager.instance.m_MapMaxInfo;
+					playerData = new GameProtocol.__PVE_PLAYER_DATA__ { m_iOwnerPID = localMap.info.PlayerDbKey, m_iOwnerPlayerLevel = localMap.info.PlayerLevel, m_strOwnerPlayerName = localMap.nick ?? localMap.info.PlayerName, m_iOwnerPlayerRP = localMap.info.Trophy };
+					foreach (GameProtocol.ZoneInfoAck.ZoneObject zoneObject in localMap.info.Objects)
+						playerData.m_stListBuildingInfo.Add(new GameProtocol.__PVE_BUILDING_DATA__ { m_iBuildingInfoID = zoneObject.Type });
+					p.m_stPvePlayerInfo = playerData;
 					PveMapFileManager.instance.CommitCurrentFile();
 				}
 				else
