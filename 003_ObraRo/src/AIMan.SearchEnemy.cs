@@ -139,6 +139,7 @@ public partial class AIMan : AIObject
 				}
 			}
 		} else {
+			obj = IsoMapManager.instance.m_IsoObjectManager.GetIsoObject (TargetGuid);
 			if (obj && m_AIRecord.m_AttackRangeEnum == ATTACKRANGE.LONG) {
 				if (AttackHelper.IsInLongAttackDoorArea (m_IO.m_CurrentMapLocIndex, this, obj.m_AIO)) {
 					ChangeState (AIManStates.LongAttack);

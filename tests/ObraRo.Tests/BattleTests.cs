@@ -230,6 +230,13 @@ namespace ObraRo.Tests
             Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NowWarPreview), 900));
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
             MyUIManager.instance.m_AttackMenuManager.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
+            // Sent back to its search while it hits a building (as at a polymorph's end), the knight hits on where it stands.
+            AIMan k = null;
+            Assert.True(v.Until(() => (k = System.Linq.Enumerable.FirstOrDefault(MyGameManager.instance.m_ActivePlayer.m_Zone.GetObjectTypeList(Relation.ME, global::ObjectTypeEnum.KNIGHT).Values)?.m_AIO as AIMan) != null
+                && k.currentState.Equals(AIMan.AIManStates.ShortAttack), 3000));
+            k.ChangeState(AIMan.AIManStates.SearchEnemy);
+            Assert.True(v.Until(() => !k.currentState.Equals(AIMan.AIManStates.SearchEnemy)));
+            Assert.Equal(AIMan.AIManStates.ShortAttack, k.currentState);
             CombatResult result = MyGameManager.instance.m_ActivePlayer.m_CombatResult;
             Assert.True(v.Until(() => result.m_CurrentDestructBuildingSize == 1, 3000));
             // The one knight takes the other building too: the village falls.
