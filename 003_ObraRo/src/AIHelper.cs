@@ -364,17 +364,17 @@ public class AIHelper
 
 
     /// <summary>
-    /// These offsets are the reverse of TargetRsrcType: the "resource" helper adds the mine base
-    /// 1200, and the "mine" helper adds the resource base 1100.
+    /// These offsets are the reverse of TargetRsrcType: the "resource" helper adds the resource
+    /// base 1100, and the "mine" helper adds the mine base 1200.
     /// </summary>
     public static ObjectTypeEnum GetObjectTypeByRscType( RscTypeEnum target)
     {
-        return (ObjectTypeEnum)((int)target + 1200);
+        return (ObjectTypeEnum)((int)target + 1100);
     }
 
     public static ObjectTypeEnum GetResourceMineTypeEnum( RscTypeEnum target)
     {
-        return (ObjectTypeEnum)((int)target + 1100);
+        return (ObjectTypeEnum)((int)target + 1200);
     }
 
     // 데코시설인지 체크
