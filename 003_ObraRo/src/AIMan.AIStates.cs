@@ -211,10 +211,10 @@ public partial class AIMan : AIObject
 		if (m_BaseCamp == null)
 			throw new System.Exception();
 		Vector2 trainPoint = m_BaseCamp.GetTrainPoint();
-		// Already on the train tile, so the Train state is entered again.
+		// Already on the train tile, so the unit idles instead of asking for a path.
 		if (trainPoint == posInQuestion)
 		{
-			ChangeState(AIManStates.Train);
+			ChangeState(AIManStates.Idle);
 			yield break;
 		}
 		if (! Agent.SetGoalPosIndex((int) trainPoint.x, (int) trainPoint.y, AttackHelper.GetMaxCalSearch(), null))
