@@ -67,8 +67,7 @@ public class Web : MonoBehaviour
 
         data.www = null;
 
-        if (param.StartsWith("http://"))//on the net
-            data.url = param;
+        data.url = param;//on the net (http or https), or a local file
 
         data.receiver = receiver;
         data.successMethod = successMethod;

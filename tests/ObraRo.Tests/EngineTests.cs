@@ -89,6 +89,13 @@ namespace ObraRo.Tests
             WebReceiver receiver = GetThroughWeb("/answer");
             Assert.Equal("{\"err\":0}", receiver.answer);
             Assert.False(receiver.failed);
+            // An address other than plain http (a local file's) is fetched as it is given.
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "{\"err\":0}");
+            WebReceiver local = new GameObject("local").AddComponent<WebReceiver>();
+            Web.instance.Get(new System.Uri(file).AbsoluteUri, local.gameObject, "OnAnswer", "OnFailed");
+            for (int i = 0; i < 500 && local.answer == null && !local.failed; i++) { EngineLoop.RunFrame(0.02f); Thread.Sleep(5); }
+            Assert.Equal("{\"err\":0}", local.answer);
         }
 
         [Fact]
