@@ -51,10 +51,8 @@ public class UIStaticData : MonoBehaviour {
 	void Start () {
         DontDestroyOnLoad(this.gameObject);
         
-        // The stored sound volume is read but overwritten on the next line, so every start uses
-        // 0.2.
+        // The stored sound volume is read; 0.2 only when none was stored.
         m_fSoundVolume = PlayerPrefs.GetFloat("SoundVolume", 0.2F);
-        m_fSoundVolume = 0.2F;                      // for Debug
         m_fMusicVolume = PlayerPrefs.GetFloat("MusicVolume", 1.0F);
         
         // Flags are stored as 1/0 ints; a missing key reads as 1, so every option defaults to on.

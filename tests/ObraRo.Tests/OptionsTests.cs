@@ -82,6 +82,26 @@ namespace ObraRo.Tests
         });
 
         [Fact]
+        public void TheSoundVolumeSetInAnEarlierRunIsKeptAtTheStart() => Village.Alone(() =>
+        {
+            // The option window's slider kept 0.5 (ChangeSoundVolume) in an earlier run.
+            PlayerPrefs.SetFloat("SoundVolume", 0.5f);
+            GameServer.StandInServer server = new GameServer.StandInServer { Log = s => { } };
+            server.Start(0, 0);
+            try
+            {
+                ObraRoStart.Assets.Serve(server);
+                ObraRoStart.Program.Run(server, 300, () => UIStaticData.m_bDoneInitLang);
+                Assert.Equal(0.5f, UIStaticData.m_fSoundVolume);
+                Assert.Equal(0.5f, AudioListener.volume);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        });
+
+        [Fact]
         public void PatchCachesTheListedBundlesAndRefusesOneWhoseCrcDoesNotMatch() => Village.Alone(() =>
         {
             // The start, with the first listed bundle's crc off by one bit (it is fetched last).
