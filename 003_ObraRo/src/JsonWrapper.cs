@@ -9,12 +9,12 @@ public class JsonWrapper
   public static string GetString(JsonReader reader)
   {
     // On a property name, step to its value first. On any other token, the current value is
-    // returned as is.
+    // returned as is; a number is written with a point, whatever the device's culture.
     if (reader.Token.ToString() == "PropertyName")
     {
       bool flag = reader.Read();
     }
-    return reader.Value.ToString();
+    return ((System.IConvertible)reader.Value).ToString(System.Globalization.CultureInfo.InvariantCulture);
   }
 
   public static int GetInteger(JsonReader reader)
@@ -32,8 +32,8 @@ public class JsonWrapper
 
   public static float getFloat(JsonReader reader)
   {
-    // float.Parse uses the current culture's decimal separator.
-    return float.Parse(JsonWrapper.GetString(reader));
+    // The data's decimal separator is a point, whatever the device's culture.
+    return float.Parse(JsonWrapper.GetString(reader), System.Globalization.CultureInfo.InvariantCulture);
   }
 
   public static long getLong(JsonReader reader)

@@ -40,6 +40,18 @@ namespace ObraRo.Tests
             Assert.Equal("a.unity3d", file);
             Assert.Equal(5, crc);
             Assert.True(clear);
+            // Decimal numbers, as text and as numbers, on a device whose culture writes a comma.
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                reader = new JsonReader("{\"scale\":\"1.5\",\"speed\":2.5}");
+                Assert.True(JsonWrapper.IsPropertyName(reader, "scale"));
+                Assert.Equal(1.5f, JsonWrapper.getFloat(reader));
+                Assert.True(JsonWrapper.IsPropertyName(reader, "speed"));
+                Assert.Equal(2.5f, JsonWrapper.getFloat(reader));
+            }
+            finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]
