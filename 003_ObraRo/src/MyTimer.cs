@@ -65,7 +65,7 @@ public class MyTimer : MonoBehaviour
         }
     }
 
-    void Register(TimerTaskBase task)
+    public void Register(TimerTaskBase task)
     {
         task.mOldWorkTime = Counter;
         m_TimerElements.Add(task);
@@ -74,7 +74,7 @@ public class MyTimer : MonoBehaviour
     /// <summary>
     /// Drops every task whose owner is io, without calling OnTimer.
     /// </summary>
-    void UnRegister(IsoObject io)
+    public void UnRegister(IsoObject io)
     {
         List<TimerTaskBase> removeList = null;
         foreach (TimerTaskBase task in m_TimerElements)
