@@ -84,8 +84,8 @@ namespace ObraRo.Tests
         [Fact]
         public void TheSoundVolumeSetInAnEarlierRunIsKeptAtTheStart() => Village.Alone(() =>
         {
-            // The option window's slider kept 0.5 (ChangeSoundVolume) in an earlier run.
-            PlayerPrefs.SetFloat("SoundVolume", 0.5f);
+            // The option window's slider set 0.5 in an earlier run.
+            UIStaticData.ChangeSoundVolume(0.5f);
             GameServer.StandInServer server = new GameServer.StandInServer { Log = s => { } };
             server.Start(0, 0);
             try
