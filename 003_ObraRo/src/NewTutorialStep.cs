@@ -57,11 +57,11 @@ GameObject 			m_Target = null;
 		{
 			if(null != updatePosObj.m_evtInfo)
 			{
-				if(float.TryParse(updatePosObj.m_evtInfo.m_Params[1], out extraX))
+				if(float.TryParse(updatePosObj.m_evtInfo.m_Params[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out extraX))
 				{
-					if(float.TryParse(updatePosObj.m_evtInfo.m_Params[2], out extraY))
+					if(float.TryParse(updatePosObj.m_evtInfo.m_Params[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out extraY))
 					{
-						if(float.TryParse(updatePosObj.m_evtInfo.m_Params[3], out extraZ))
+						if(float.TryParse(updatePosObj.m_evtInfo.m_Params[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out extraZ))
 						{
 							extraOffsetVec.Set(extraX, extraY, extraZ);
 						}
@@ -143,7 +143,7 @@ GameObject 			m_Target = null;
 		{
 			MyUIManager.instance.m_NewTutorialMgr.DelTutorNotice(m_ParentTutorial.m_tutorialType);
 
-			yield return new WaitForSeconds(float.Parse(m_StartCondition.m_val));
+			yield return new WaitForSeconds(float.Parse(m_StartCondition.m_val, System.Globalization.CultureInfo.InvariantCulture));
 
 			StartFirstEvent();
 		}
@@ -182,7 +182,7 @@ GameObject 			m_Target = null;
 	{
 		if(ProcConditionType.PROCCOND_SECOND == m_EndCondition.m_conditionType)
 		{
-			yield return new WaitForSeconds(float.Parse(m_EndCondition.m_val));
+			yield return new WaitForSeconds(float.Parse(m_EndCondition.m_val, System.Globalization.CultureInfo.InvariantCulture));
 
 			Complete();
 		}
@@ -951,7 +951,7 @@ GameObject 			m_Target = null;
 					destPos.y = Camera.main.transform.localPosition.y; 
 
 					// The single parameter is the move duration in seconds.
-					float willTakeTime = float.Parse( stepEvt.m_Params[0] );
+					float willTakeTime = float.Parse( stepEvt.m_Params[0], System.Globalization.CultureInfo.InvariantCulture);
 
 					Coroutine camMoveCoro = StartCoroutine( MoveCameraPos( destPos, willTakeTime ));
 
