@@ -229,10 +229,10 @@ public class AISkill : AIMan
             throw new Exception();
         Vector2 pos = pio.m_CurrentMapLocIndex;
         pos = IsoMapManager.m_ObjectLayer.GetFreeCellAround((int)pos.x, (int)pos.y);
-        // GetFreeCellAround reports no free cell as -1, and the revive is aborted with an
-        // exception.
+        // GetFreeCellAround gives the unit's own cell when no neighbour is free, and -1 only for a
+        // unit off the map; then nothing is revived and the skill runs on to its end.
         if (pos.x == -1 || pos.y == -1)
-            throw new Exception();
+            return;
         IsoObject loadedObject = null;
         int lvl = 1;
         // The unit is created at level 1 and raised by LevelUp to the fallen unit's level, so its
@@ -242,9 +242,9 @@ public class AISkill : AIMan
         loadedObject.m_AIO.LevelUp(pio.m_AIO.Level);
         float percent = m_ObjectLevelRecord.m_AbnormalValue2;
         // The value is a fraction of max HP no higher than 1: with 1000 hit points and 0.4 the
-        // revived unit gets 400 max HP.
+        // revived unit gets 400 max HP; a record above 1 gives full HP.
         if (percent > 1)
-            throw new Exception();
+            percent = 1;
         float hp = pio.m_AIO.m_ObjectLevelRecord.m_HitPoints * percent;
         loadedObject.m_AIO.m_Health.SetMaxHP((int)hp);
         loadedObject.m_AIO.m_ResurrectionState = AIResurrectionState.RESURRECT;
