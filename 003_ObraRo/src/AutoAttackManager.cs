@@ -156,7 +156,8 @@ public partial class AutoAttackManager
 		List<UsedUnitInfo> listUsedObject = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList;
 
 		// Takes the first eligible deck slot of the class. Heroes, empty slots, level 0 or below,
-		// and slots not from the server are skipped. The slot index is passed through to the UI.
+		// slots with no unit left and slots not from the server are skipped. The slot index is
+		// passed through to the UI.
 		for (int i = 0; i < listUsedObject.Count; i++) {
 		
 			if (listUsedObject[i].m_ObjType == ObjectTypeEnum.NONE)
@@ -171,6 +172,9 @@ public partial class AutoAttackManager
 				continue;
 
 			if (listUsedObject[i].m_UnitLevel <= 0)
+				continue;
+
+			if (listUsedObject[i].m_CurUnitCount <= 0)
 				continue;
 
 			if (listUsedObject[i].m_IsFromServer == false)

@@ -284,6 +284,9 @@ namespace ObraRo.Tests
             int knight = MyGameManager.instance.m_ActivePlayer.userDeck.UsedObjectList.FindIndex(u => u.m_ObjType == global::ObjectTypeEnum.KNIGHT);
             menu.TryAutoDeploy(knight, 0, new UnityEngine.Vector2(8, 8));
             Assert.Equal((left - 1).ToString(), count(knights));
+            // Auto deploy puts down the archer, then goes on to the knight left.
+            AutoAttackManager.Instance.StartAutoDeploy();
+            Assert.True(v.Until(() => count(archers) == "0" && count(knights) == "0", 10));
         });
         [Fact]
         public void Attack_KnightsWalkDestroyTheVillageAndTheWarEnds() => Village.Run(v =>
