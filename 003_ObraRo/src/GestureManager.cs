@@ -34,6 +34,8 @@ public class GestureManager : MonoBehaviour
     public float m_fCamMoveScale = 1.0f;
     private float pinchScaleFactor = 40.0f;
     private float TriggerMin = 600.0f;
+    // The running swipe inertia, so a new drag or a second finger can stop it.
+    private Coroutine m_SwipeCo;
     /// <summary>
     /// Returns true when a swipe must not pan the camera, so the swipe handlers feed the deploy
     /// logic instead.
@@ -277,9 +279,8 @@ public class GestureManager : MonoBehaviour
     /// </summary>
     void On_TouchStart2Fingers(Gesture gesture)
     {
-        string methodName = "SwipeEnum";
-
-        StopCoroutine(methodName);
+        if (m_SwipeCo != null)
+            StopCoroutine(m_SwipeCo);
 
         Pinching = true;
         m_GestureState = GestureStateEnum.Pinch;
@@ -368,9 +369,8 @@ public class GestureManager : MonoBehaviour
             PinchSimul = false;
         }
 
-        string methodName = "SwipeEnum";
-
-        StopCoroutine(methodName);
+        if (m_SwipeCo != null)
+            StopCoroutine(m_SwipeCo);
         
         dragFingerIndex = gesture.fingerIndex;
         // The drag is absolute, measured from these start values rather than summed from deltas,
@@ -462,9 +462,8 @@ public class GestureManager : MonoBehaviour
                 if (Speed > 3000.0f)
                     Speed = 3000.0f;
 
-                string methodName = "SwipeEnum";
-
-                StopCoroutine(methodName);
+                if (m_SwipeCo != null)
+                    StopCoroutine(m_SwipeCo);
 
                 float Acc = Speed * 2;
 
@@ -472,7 +471,7 @@ public class GestureManager : MonoBehaviour
                 Vector2 v2Dir = -MoveMove;
                 v2Dir.Normalize();
 
-                StartCoroutine(SwipeEnum(v2Dir, Speed, Acc));
+                m_SwipeCo = StartCoroutine(SwipeEnum(v2Dir, Speed, Acc));
 
             }
             dragFingerIndex = -1;
@@ -480,7 +479,8 @@ public class GestureManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Started through the method form of StartCoroutine, while the stops use the name "SwipeEnum".
+    /// Started through the method form of StartCoroutine and kept in m_SwipeCo, by which the stops
+    /// end it (a stop by name ends only a coroutine started by name).
     /// </summary>
     IEnumerator SwipeEnum(Vector2 movement, float speed, float acc)
     {

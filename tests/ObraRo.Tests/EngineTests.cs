@@ -105,5 +105,28 @@ namespace ObraRo.Tests
             Assert.True(receiver.failed);
             Assert.Null(receiver.answer);
         }
+
+        // GestureManager: a fling of the village's map leaves the camera gliding, and a new drag stops it.
+        [Fact]
+        public void AFlingsGlideStopsAtTheNextDrag() => Village.Run(v =>
+        {
+            // The village settled (its loading clouds gone, the camera still), the player drags the map fast and lets go.
+            Assert.True(v.Until(() => !MyUIManager.instance.m_InGameLoadManager.m_Loading1.activeSelf));
+            GameObject gm = Object.FindObjectOfType<GestureManager>().gameObject;
+            System.Func<float, Gesture> at = x => new Gesture { position = new Vector2(x, 300), startPosition = new Vector2(400, 300) };
+            gm.SendMessage("On_SwipeStart", at(400));
+            gm.SendMessage("On_Swipe", at(380));
+            v.Until(() => false, 1);
+            gm.SendMessage("On_Swipe", at(330));
+            v.Until(() => false, 1);
+            gm.SendMessage("On_SwipeEnd", at(330));
+            Vector3 cam = Camera.main.transform.localPosition;
+            v.Until(() => false, 2);
+            Assert.NotEqual(cam, Camera.main.transform.localPosition);
+            gm.SendMessage("On_SwipeStart", at(400));
+            cam = Camera.main.transform.localPosition;
+            v.Until(() => false, 20);
+            Assert.Equal(cam, Camera.main.transform.localPosition);
+        });
     }
 }
