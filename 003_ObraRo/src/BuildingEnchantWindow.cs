@@ -476,12 +476,13 @@ public class BuildingEnchantWindow : BasePopupWindow
             int iRequireCount=0;
             if (MyUIManager.instance.GetEnchantScrollNeedCount(m_CandidateItem.m_ObjectType, m_ParentAI.Level, out iRequireCount))
             {
-                // The count check shows its message box even when bShowMsg is false, unlike the
-                // level and cost checks.
                 if (iRequireCount > m_CandidateItem.m_Stack)
                 {
-                    string szMsg = Localization.instance.Get("ERR_ENCHANT_COUNT");
-                    MyUIManager.instance.CreateMsgBox(string.Format(szMsg, iRequireCount.ToString()), false);
+                    if (bShowMsg)
+                    {
+                        string szMsg = Localization.instance.Get("ERR_ENCHANT_COUNT");
+                        MyUIManager.instance.CreateMsgBox(string.Format(szMsg, iRequireCount.ToString()), false);
+                    }
                     return false;
                 }
             }
