@@ -38,6 +38,7 @@ public class GuildLeagueListItem : MonoBehaviour
 		m_changedRank.SetInfo(curRank, prevRank);
 		m_lblLeagueRank.text = curRank.ToString();
 		m_guildDraw.SetGuild(guildMarkId, name);
+		m_lblName.SetText(name);
 		m_lblAchive.text = battleCnt.ToString();
 		m_lblRank.text = honorPoint.ToString();
 		// Shown against the fixed maximum, for example 12 members and a max of 30 gives "12/30".
