@@ -530,9 +530,9 @@ public class ItemChangeTabWindow : ItemTabWindowBase
 						continue;
 					}
 
-					// An enchant is only listed if its level is at least the building's level; for
-					// example a level 3 enchant is left out for a level 4 building.
-					if(iter.m_Level < targetAi.Level)
+					// An enchant is only listed if its level (the building level it requires) is at most
+					// the building's level; for example a level 5 enchant is left out for a level 4 building.
+					if(iter.m_Level > targetAi.Level)
 					{
 						continue;
 					}
