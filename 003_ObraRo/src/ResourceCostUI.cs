@@ -35,6 +35,8 @@ public class ResourceCostUI : MonoBehaviour
 	private int			m_LastChangedCost = 0;
 	[System.NonSerialized]
 	private string		m_LastPostString = string.Empty;
+	[System.NonSerialized]
+	private int			m_LastDcRate = -1;	// SetDcCost's rate, -1 after a plain SetCost
 	
 	[System.NonSerialized]
 	public bool			m_bShowNotEnoughCost = true;
@@ -109,6 +111,7 @@ public class ResourceCostUI : MonoBehaviour
 			m_bLastSetIsChangeCost = false;
 			m_LastRscType = rsctype;
 			m_LastOriginalCost = icost;
+			m_LastDcRate = -1;
 			
 			if(false == m_bUseBitmapFont)
 			{
@@ -178,6 +181,7 @@ public class ResourceCostUI : MonoBehaviour
 	public void SetDcCost(RscTypeEnum rsctype, int icost, int iDcRate)
 	{
 		SetCost(rsctype, icost);
+		m_LastDcRate = iDcRate;
         
         if(null != m_LabelCost)
 		{
@@ -371,6 +375,10 @@ public class ResourceCostUI : MonoBehaviour
 		if( m_bLastSetIsChangeCost )
 		{
 			SetChangedCost(m_LastRscType, m_LastOriginalCost, m_LastChangedCost, m_LastPostString, m_bShowNotEnoughCost);
+		}
+		else if( m_LastDcRate >= 0 )
+		{
+			SetDcCost(m_LastRscType, m_LastOriginalCost, m_LastDcRate);
 		}
 		else
 		{
