@@ -342,18 +342,13 @@ namespace ObraRo.Tests
                 UIGuildLeagueStateDraw entry = win.m_GuildInfoGO.GetComponentInChildren<UIGuildLeagueStateDraw>();
                 Assert.True(entry.m_EntryGO.activeSelf);
                 Assert.Equal("2", entry.m_RankLabelGO.GetComponent<UILabel>().text);
-                // The row's name label carries its label selector, as the window's row does.
-                GameObject nameGO = win.m_GuildLeagueGO.GetComponent<GuildLeaguePanel>().m_LeagueListItemGO.GetComponent<GuildLeagueListItem>().m_LblNameGO;
-                LabelSelector nameSel = nameGO.AddComponent<LabelSelector>();
-                nameSel.m_bForceNonSysLabel = true;
-                nameSel.m_Label = nameGO;
                 win.gameObject.SendMessage("OnClickJoinedLeagueTab");
                 GuildLeaguePanel panel = win.m_GuildLeagueGO.GetComponent<GuildLeaguePanel>();
                 Assert.Equal("2", panel.m_LeagueChallengeLblGO.GetComponent<UILabel>().text);
                 int[] rows = Object.FindObjectsOfType<GuildLeagueListItem>().Where(i => i.gameObject.activeInHierarchy).Select(i => i.GuildId).ToArray();
                 Assert.Equal(new[] { lions.Id, v.Player.GuildId }, rows);
                 // Each row names its guild.
-                string[] names = Object.FindObjectsOfType<GuildLeagueListItem>().Where(i => i.gameObject.activeInHierarchy).Select(i => i.m_LblNameGO.GetComponent<UILabel>().text).ToArray();
+                string[] names = Object.FindObjectsOfType<GuildLeagueListItem>().Where(i => i.gameObject.activeInHierarchy).Select(i => i.m_LblNameGO.GetComponent<LabelSelector>().m_Label.GetComponent<UILabel>().text).ToArray();
                 Assert.Equal(new[] { "Lions", "Knights" }, names);
             });
         }
