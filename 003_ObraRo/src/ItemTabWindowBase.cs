@@ -147,7 +147,7 @@ public class ItemTabWindowBase : MonoBehaviour
 							m_TabType == ItemWinTabType.ADD_EXP)
 						{
 							AIObject aiObj = GetParentAI();
-							if (null != aiObj && defItm.m_Level < aiObj.Level)
+							if (null != aiObj && defItm.m_Level > aiObj.Level)
 							{
 								bEnableItemIcon = false;
 							}
@@ -471,10 +471,10 @@ public class ItemTabWindowBase : MonoBehaviour
 						}
 
 						// 레벨된 아이템은 비활성화
-						if (curItm.m_Level < aiObj.Level)
+						if (curItm.m_Level > aiObj.Level)
 						{
-							// bEnable marks items below the parent's level; such items are passed
-							// as disabled.
+							// bEnable marks items whose level (the building level they require) is
+							// above the parent's level; such items are passed as disabled.
 							bEnable = true;
 						}
 					}
