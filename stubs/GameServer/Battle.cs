@@ -158,7 +158,7 @@ namespace GameServer
             }
             if (!p.WarDestroyed.Contains(b.Id)) p.WarDestroyed.Add(b.Id);
             if (req.UpdateSiloType == 0) p.WarLootGold += req.UpdateSiloGold;
-            else if (req.UpdateSiloType == 1) p.WarLootElixir += req.UpdateSiloGold;
+            else if (req.UpdateSiloType == 2) p.WarLootElixir += req.UpdateSiloGold;
             return null;
         }
 

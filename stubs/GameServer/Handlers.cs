@@ -235,12 +235,12 @@ namespace GameServer
         /// <summary>
         /// A price of the data as the client reads it (MyUIManager.GetUpgradePrice, ShopItemBase's
         /// shop price): fields names its columns with {0} for Gold, Lumber and Cash; the gold if any,
-        /// else the lumber, else the gems; rsc its RscTypeEnum (0 gold, 1 lumber, 2 gems).
+        /// else the lumber, else the gems; rsc its RscTypeEnum (0 gold, 2 lumber, 3 gems).
         /// </summary>
         static int PriceOf(JsonElement? row, string fields, out int rsc)
         {
             int gold = XmlDb.Int(row, string.Format(fields, "Gold")), lumber = XmlDb.Int(row, string.Format(fields, "Lumber"));
-            rsc = gold > 0 ? 0 : lumber > 0 ? 1 : 2;
+            rsc = gold > 0 ? 0 : lumber > 0 ? 2 : 3;
             return gold > 0 ? gold : lumber > 0 ? lumber : XmlDb.Int(row, string.Format(fields, "Cash"));
         }
 
@@ -252,7 +252,7 @@ namespace GameServer
         static bool PayPrice(Player p, int rsc, int price, int gem, int gold, int lumber)
         {
             int paid = rsc == 0 ? gold : lumber;
-            if (rsc == 2 ? gem != price || gold != 0 || lumber != 0
+            if (rsc == 3 ? gem != price || gold != 0 || lumber != 0
                 : (rsc == 0 ? lumber : gold) != 0 || paid > price || gem != (paid < price ? GemsFor(price - paid) : 0))
                 return false;
             return Pay(p, gem, gold, lumber);
@@ -280,8 +280,8 @@ namespace GameServer
                 reply.errorCode = (int)RET.FAILED;
                 return reply;
             }
-            int rsc = 2, price = item != null ? 0 : PriceOf(shop, "m_{0}ForBuy", out rsc);
-            int gold = req.UseResourceType == 0 ? req.AddGold : 0, lumber = req.UseResourceType == 1 ? req.AddGold : 0;
+            int rsc = 3, price = item != null ? 0 : PriceOf(shop, "m_{0}ForBuy", out rsc);
+            int gold = req.UseResourceType == 0 ? req.AddGold : 0, lumber = req.UseResourceType == 2 ? req.AddGold : 0;
             if (gold + lumber != req.AddGold || !PayPrice(p, rsc, price, req.UseGem, gold, lumber))
             {
                 reply.errorCode = (int)RET.ERR_Packet_NotEnough_Rsc;
@@ -455,7 +455,7 @@ namespace GameServer
                 return CancelEnvRemoval(p, env, req, reply);
             // What comes back (SelectManager's cancel button): a tenth of the upgrade's price of the
             // data (the client has no cancel for a construction: nothing), or less.
-            int rsc = 2, refund = b == null || !b.Upgrading ? 0 : (int)(PriceOf(XmlDb.Level(b.Type, b.Level - 1), "m_{0}ForUpgrade", out rsc) * 0.1f);
+            int rsc = 3, refund = b == null || !b.Upgrading ? 0 : (int)(PriceOf(XmlDb.Level(b.Type, b.Level - 1), "m_{0}ForUpgrade", out rsc) * 0.1f);
             if (b == null || !b.Busy || req.ReturnResourceValue < 0 || req.ReturnResourceValue > refund || req.ReturnResourceValue > 0 && req.ResourceType != rsc)
             {
                 reply.ret = RET.FAILED;
@@ -518,8 +518,8 @@ namespace GameServer
             SSellBuildingResponse reply = new SSellBuildingResponse { PlayerId = (ulong)ObjectId(req.ObjId), IsoObjectId = req.ObjType, ResourceType = req.UseResourceType };
             Building b = p.Find(ObjectId(req.ObjId), req.ObjType);
             // Its price, the level's row of ObjectLevelXmlDb (MyUIManager.GetSellPrice: gold, else lumber).
-            int rsc = 2, price = b == null ? 0 : PriceOf(XmlDb.Level(b.Type, b.Level), "m_{0}ForSell", out rsc);
-            if (b == null || req.cost != (rsc == 2 ? 0 : price) || req.cost > 0 && req.UseResourceType != rsc)
+            int rsc = 3, price = b == null ? 0 : PriceOf(XmlDb.Level(b.Type, b.Level), "m_{0}ForSell", out rsc);
+            if (b == null || req.cost != (rsc == 3 ? 0 : price) || req.cost > 0 && req.UseResourceType != rsc)
             {
                 reply.Ret = RET.FAILED;
                 return reply;
@@ -548,12 +548,12 @@ namespace GameServer
                 return reply;
             }
             int collected = b.Counter - req.GachaCounter;
-            p.AddResource(b.Type == 1100 ? 0 : 1, collected);
+            p.AddResource(b.Type == 1100 ? 0 : 2, collected);
             b.Counter = req.GachaCounter;
             // The player's total of the resource now (RscMine.ChangeRscFromServer sets it) and the
             // silos the request names, those the mine's kind went into, as the server counts them
             // (CheckSilosWithServer).
-            reply.Resource.Add(new SResourceCollectResponse.ResourceRecord { RscAmount = p.ResourceOf(b.Type == 1100 ? 0 : 1) });
+            reply.Resource.Add(new SResourceCollectResponse.ResourceRecord { RscAmount = p.ResourceOf(b.Type == 1100 ? 0 : 2) });
             foreach (GachaInfo named in req.VisitorGachaCollectionList)
             {
                 Building silo = p.Find(ObjectId(named.Id), named.ObjType);
@@ -585,8 +585,8 @@ namespace GameServer
             }
             e.Busy = true;
             e.WorkEnd = DateTime.UtcNow.AddSeconds(XmlDb.Int(row, "m_RemoveTime"));
-            // What was paid, given back if the removal is given up (RscTypeEnum: 0 gold, 1 lumber, 2 gems).
-            e.PaidType = req.UseGold > 0 ? 0 : req.UseWood > 0 ? 1 : 2;
+            // What was paid, given back if the removal is given up (RscTypeEnum: 0 gold, 2 lumber, 3 gems).
+            e.PaidType = req.UseGold > 0 ? 0 : req.UseWood > 0 ? 2 : 3;
             e.Paid = req.UseGold > 0 ? req.UseGold : req.UseWood > 0 ? req.UseWood : req.GemReduceValue;
             reply.ret = (int)RET.RET_SUCCESS;
             return reply;

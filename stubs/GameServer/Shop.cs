@@ -64,7 +64,7 @@ namespace GameServer
         /// <summary>ObjectGroupEnum of an item the row sells (0: none, the row gives Gives).</summary>
         public int Group;
 
-        public int Price(int rscType) { return rscType == 0 ? Gold : rscType == 1 ? Lumber : rscType == 2 ? Gem : -1; }
+        public int Price(int rscType) { return rscType == 0 ? Gold : rscType == 2 ? Lumber : rscType == 3 ? Gem : -1; }
     }
 
     public static partial class Handlers
@@ -179,7 +179,7 @@ namespace GameServer
                 reply.RetCode = RET.FAILED;
                 return reply;
             }
-            if (!Pay(p, req.RscType == 2 ? row.Gem : 0, req.RscType == 0 ? row.Gold : 0, req.RscType == 1 ? row.Lumber : 0))
+            if (!Pay(p, req.RscType == 3 ? row.Gem : 0, req.RscType == 0 ? row.Gold : 0, req.RscType == 2 ? row.Lumber : 0))
             {
                 reply.RetCode = RET.ERR_Packet_NotEnough_Rsc;
                 return reply;
@@ -308,7 +308,7 @@ namespace GameServer
             Item item = p.FindItem(req.GachaId);
             // What one gives back: gems (ObjectLevelXmlDb m_CashForSell).
             int sellGem = item == null ? 0 : XmlDb.Int(XmlDb.Level(item.Type, item.Level), "m_CashForSell");
-            if (item == null || item.Building != 0 || req.ReturnResourceValue != 1 || sellGem == 0 || req.ResourceType != 2 || req.ItemId != sellGem)
+            if (item == null || item.Building != 0 || req.ReturnResourceValue != 1 || sellGem == 0 || req.ResourceType != 3 || req.ItemId != sellGem)
             {
                 reply.eRes = RET.FAILED;
                 return reply;

@@ -178,23 +178,23 @@ namespace GameServer
         /// <summary>Resources beyond gold, lumber and gems (food, medals), by RscTypeEnum.</summary>
         public Dictionary<int, int> OtherResources = new Dictionary<int, int>();
 
-        /// <summary>The amount of a resource by RscTypeEnum (0 gold, 1 lumber, 2 cash/gems, others kept apart).</summary>
+        /// <summary>The amount of a resource by RscTypeEnum (0 gold, 2 lumber, 3 cash/gems, others kept apart).</summary>
         public int ResourceOf(int rscType)
         {
             int n;
             if (rscType == 0) return Gold;
-            if (rscType == 1) return Elixir;
-            if (rscType == 2) return Gem;
+            if (rscType == 2) return Elixir;
+            if (rscType == 3) return Gem;
             OtherResources.TryGetValue(rscType, out n);
             return n;
         }
 
-        /// <summary>Adds amount of a resource by RscTypeEnum (0 gold, 1 lumber, 2 cash/gems, others kept apart).</summary>
+        /// <summary>Adds amount of a resource by RscTypeEnum (0 gold, 2 lumber, 3 cash/gems, others kept apart).</summary>
         public void AddResource(int rscType, int amount)
         {
             if (rscType == 0) Gold += amount;
-            else if (rscType == 1) Elixir += amount;
-            else if (rscType == 2) Gem += amount;
+            else if (rscType == 2) Elixir += amount;
+            else if (rscType == 3) Gem += amount;
             else
             {
                 int n;

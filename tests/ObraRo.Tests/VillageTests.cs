@@ -190,6 +190,21 @@ namespace ObraRo.Tests
                 v.Until(() => false, 30);
                 Assert.Equal(1000, MyGameManager.instance.m_ActivePlayer.m_Lumber);
                 Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
+                // A lumber mill holding 200 lumber (the server's, seen at a relogin): collected, the
+                // lumber goes into the lumber silo and the player's lumber; his gems stay.
+                GameServer.Building mill = v.Player.Add((int)global::ObjectTypeEnum.RSC_MINE_LUMBER, 26, 26, 1);
+                mill.Counter = 200;
+                Village.Relogin();
+                ai = IsoMapManager.instance.m_IsoObjectManager.GetAIObject(GenerateID.MakeGuid((ulong)mill.Id, Relation.OWN, mill.Type));
+                sm = MyUIManager.instance.m_SelectManager;
+                sm.RegisterSelected(ai);
+                sm.SendMessage("OnSelectButtonClick", sm.m_ButtonCollectMine);
+                Assert.True(v.Until(() => mill.Counter == 0));
+                v.Until(() => false, 30);
+                Assert.Equal(1200, v.Player.Elixir);
+                Assert.Equal(1200, MyGameManager.instance.m_ActivePlayer.m_Lumber);
+                Assert.Equal(v.Player.Gem, MyGameManager.instance.m_ActivePlayer.GetCash());
+                Assert.DoesNotContain(Object.FindObjectsOfType<RMsgBox>(), b => b.gameObject.activeInHierarchy);
             });
         }
 
