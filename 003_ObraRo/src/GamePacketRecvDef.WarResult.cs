@@ -126,7 +126,7 @@ public partial class GamePacketRecvDef : IGamePacketRecvDef
 			if (MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_UsedHeros != null)
 			{
 				// The used-hero list is rebuilt from the server, so any local entries are
-				// discarded. Each hero is also removed from the item manager.
+				// discarded. Each hero's item takes the server's exp and level.
 				MyGameManager.instance.m_ActivePlayer.m_CombatResult.m_UsedHeros.Clear();
 				for (int i = 0; i < msg.listUsedHero.Count; ++i)
 				{
