@@ -136,11 +136,12 @@ public partial class AIMan : AIObject
                         Vector2 v = AttackHelper.GetBestPositionFromAttackRange(target, m_IO.m_CurrentMapLocIndex);
                         Vector3 pos = IsoMapManager.m_ObjectLayer.GetTilePixelIsoCenter(v.x, v.y);
                         // If the best attack cell is the cell the unit already stands on, its
-                        // centre is used directly. Otherwise DoubleAttack is asked for a slot, and
-                        // ret reports whether one was found.
+                        // centre is used directly and counts as found. Otherwise FormManager is
+                        // asked for a slot, and ret reports whether one was found.
                         if (v == m_IO.m_CurrentMapLocIndex)
                         {
                             finalattackposition = pos;
+                            ret = true;
                         }
                         else
                         {
