@@ -489,7 +489,11 @@ public class GestureManager : MonoBehaviour
         // Runs until speed reaches zero or below, stepping once per frame with Time.deltaTime.
         while (speed > 0)
         {
-            Camera.main.transform.Translate(movement * speed * Time.deltaTime, Space.World);
+            // The frame's step on screen becomes a move along the ground as the drag's does; dropping
+            // y keeps the camera height fixed.
+            Vector3 f3Movement = IsoMapLayer.GetWorldPosFromScreenCoord(MoveFingerPos0 + movement * speed * Time.deltaTime) - IsoMapLayer.GetWorldPosFromScreenCoord(MoveFingerPos0);
+            f3Movement.y = 0.0f;
+            Camera.main.transform.Translate(f3Movement, Space.World);
             newMove = Camera.main.transform.localPosition;
             MyUtil.SetCameraPos(newMove);
 

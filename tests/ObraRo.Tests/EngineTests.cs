@@ -127,6 +127,21 @@ namespace ObraRo.Tests
             cam = Camera.main.transform.localPosition;
             v.Until(() => false, 20);
             Assert.Equal(cam, Camera.main.transform.localPosition);
+            // A fling up the screen, the camera looking down on the ground as the game's does: the glide goes on
+            // along the ground the way the drag went, at the camera's height.
+            gm.SendMessage("On_SwipeEnd", at(400));
+            Camera.main.transform.rotation = Quaternion.Euler(30, 0, 0);
+            System.Func<float, Gesture> up = y => new Gesture { position = new Vector2(400, y), startPosition = new Vector2(400, 300) };
+            gm.SendMessage("On_SwipeStart", up(300));
+            gm.SendMessage("On_Swipe", up(320));
+            v.Until(() => false, 1);
+            gm.SendMessage("On_Swipe", up(370));
+            v.Until(() => false, 1);
+            cam = Camera.main.transform.localPosition;
+            gm.SendMessage("On_SwipeEnd", up(370));
+            v.Until(() => false, 20);
+            Assert.Equal(cam.y, Camera.main.transform.localPosition.y);
+            Assert.True(Camera.main.transform.localPosition.z < cam.z);
         });
     }
 }
