@@ -786,28 +786,27 @@ public class GameMenuManager : MonoBehaviour {
             return;
         }
 
-        // The cost is stored before the shield check so that the confirmation path still carries
-        // it.
+        // The cost, target, revenge flag and server ID are stored before the shield check so that
+        // the confirmation path still carries them.
         MyUIManager.instance.m_InGameLoadManager.m_iSearchCash      = toUseCash;
         MyUIManager.instance.m_InGameLoadManager.m_iSearchGold      = iCostGold;
 
+        MyUIManager.instance.m_InGameLoadManager.m_SearchTargetEnemy    = nEnemy;
+        MyUIManager.instance.m_InGameLoadManager.m_bIsRevenge           = bIsRevenge;
+        MyUIManager.instance.m_InGameLoadManager.m_iEnemyServerID       = nEnemyServerID;
+
+        MyGameManager.instance.m_ActivePlayer.m_kVeteranInfo.m_bIsRevenge = bIsRevenge;
+
         // With a shield active the player is asked to confirm first; ContinueAttack is the
-        // confirmation callback and moves to war preview without setting the target, revenge flag
-        // or server ID below.
+        // confirmation callback and moves to war preview with what is stored above.
         if (MyGameManager.instance.m_ActivePlayer.m_bShield)
         {
             MyUIManager.instance.OpenShiedWarMsgBox( null, base.gameObject, "ContinueAttack" );
             return;
         }
 
-        MyUIManager.instance.m_InGameLoadManager.m_SearchTargetEnemy    = nEnemy;
-        MyUIManager.instance.m_InGameLoadManager.m_bIsRevenge           = bIsRevenge;
-        MyUIManager.instance.m_InGameLoadManager.m_iEnemyServerID       = nEnemyServerID;
-
         MyUIManager.instance.m_InGameLoadManager.m_iSearchCash          = toUseCash;
         MyUIManager.instance.m_InGameLoadManager.m_iSearchGold          = iCostGold;
-
-        MyGameManager.instance.m_ActivePlayer.m_kVeteranInfo.m_bIsRevenge = bIsRevenge;
 
         MyGameManager.instance.GameStage.currentState = GameStageFsm.GameStageState.ChangeToWarPreview;
     }

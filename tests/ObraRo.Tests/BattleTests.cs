@@ -144,6 +144,15 @@ namespace ObraRo.Tests
                 Assert.True(v.Until(() => System.Array.IndexOf(Notices(), Localization.instance.Get("ERR_Packet_Fail_SearchEnemy")) >= 0, 900));
                 Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
                 Assert.Null(v.Player.WarEnemy);
+                // Under a shield, the revenge goes on to the same enemy once the player confirms the shield's warning.
+                Assert.True(v.Until(() => Notices().Length == 0));
+                MyGameManager.instance.m_ActivePlayer.m_IsShieldOn = true;
+                MyUIManager.instance.m_GameMenuManager.SearchEnemy(true, 987654, 0, 0, 0);
+                PopupSpecialWindow warning = System.Linq.Enumerable.Last(UnityEngine.Object.FindObjectsOfType<PopupSpecialWindow>(), w => w.gameObject.activeInHierarchy);
+                warning.SendMessage("OnOKBtn", warning.gameObject);
+                Assert.True(v.Until(() => System.Array.IndexOf(Notices(), Localization.instance.Get("ERR_Packet_Fail_SearchEnemy")) >= 0, 900));
+                Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
+                Assert.Null(v.Player.WarEnemy);
             });
         }
         [Fact]
