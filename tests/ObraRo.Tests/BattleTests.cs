@@ -144,12 +144,17 @@ namespace ObraRo.Tests
                 Assert.True(v.Until(() => System.Array.IndexOf(Notices(), Localization.instance.Get("ERR_Packet_Fail_SearchEnemy")) >= 0, 900));
                 Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
                 Assert.Null(v.Player.WarEnemy);
-                // Under a shield, the revenge goes on to the same enemy once the player confirms the shield's warning.
+                // Under a shield bought in the shop, the revenge goes on to the same enemy once the player confirms the
+                // shield's warning.
                 Assert.True(v.Until(() => Notices().Length == 0));
-                MyGameManager.instance.m_ActivePlayer.m_IsShieldOn = true;
+                MyUIManager.instance.OpenStaminaShop(null);
+                MyUIManager.instance.mShopWin.OnShopItemSelected(ShopTests.Entry(global::ObjectTypeEnum.ITEM_SHIELD_1DAY));
+                Assert.True(v.Until(() => System.Linq.Enumerable.Any(UnityEngine.Object.FindObjectsOfType<PopupSpecialWindow>(), w => w.gameObject.activeInHierarchy), 30));
+                ShopTests.Press("OnOKBtn");
+                Assert.True(v.Until(() => MyGameManager.instance.m_ActivePlayer.m_IsShieldOn));
                 MyUIManager.instance.m_GameMenuManager.SearchEnemy(true, 987654, 0, 0, 0);
-                PopupSpecialWindow warning = System.Linq.Enumerable.Last(UnityEngine.Object.FindObjectsOfType<PopupSpecialWindow>(), w => w.gameObject.activeInHierarchy);
-                warning.SendMessage("OnOKBtn", warning.gameObject);
+                Assert.True(v.Until(() => System.Linq.Enumerable.Any(UnityEngine.Object.FindObjectsOfType<PopupSpecialWindow>(), w => w.gameObject.activeInHierarchy), 30));
+                ShopTests.Press("OnOKBtn");
                 Assert.True(v.Until(() => System.Array.IndexOf(Notices(), Localization.instance.Get("ERR_Packet_Fail_SearchEnemy")) >= 0, 900));
                 Assert.True(v.Until(() => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld)));
                 Assert.Null(v.Player.WarEnemy);

@@ -8,13 +8,13 @@ namespace ObraRo.Tests
     public class ShopTests
     {
         /// <summary>The shop's entry of a type, on the page the shop opens with.</summary>
-        static GameObject Entry(global::ObjectTypeEnum type)
+        internal static GameObject Entry(global::ObjectTypeEnum type)
         {
             return MyUIManager.instance.mShopWin.GetListScrollItems().First(go => go.GetComponent<ShopItemBase>().m_ShopXml.m_ObjType == type);
         }
 
         /// <summary>The confirmation the client opened last (PopupSpecialWindow), answered as the player would.</summary>
-        static void Press(string button)
+        internal static void Press(string button)
         {
             PopupSpecialWindow win = Object.FindObjectsOfType<PopupSpecialWindow>().Last(w => w.gameObject.activeInHierarchy);
             win.SendMessage(button, win.gameObject);
