@@ -252,9 +252,9 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 
 				AIObject pAI = GetParentAI();
 
-				// "Enough" holds when the building's level is at or below the item's level; an
+				// "Enough" holds when the building's level is at or above the item's level; an
 				// equal level counts as enough.
-				if (pAI.Level <= targetItem.m_Level)
+				if (pAI.Level >= targetItem.m_Level)
 				{
 					NGUITools.SetActiveSelf(m_EnchantEnoughGO, true);
 					NGUITools.SetActiveSelf(m_EnchantNotEnoughGO, false);

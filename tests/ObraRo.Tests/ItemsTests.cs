@@ -15,13 +15,13 @@ namespace ObraRo.Tests
 
         /// <summary>
         /// Starts the client against a server whose start village also has an item warehouse (the
-        /// inventory's room) and a tower (a BASIC_WATCHTOWER unless told), to the village.
+        /// inventory's room) and a tower (a BASIC_WATCHTOWER at level 1 unless told), to the village.
         /// </summary>
-        static GameServer.StandInServer VillageWithTower(global::ObjectTypeEnum type = global::ObjectTypeEnum.BASIC_WATCHTOWER)
+        static GameServer.StandInServer VillageWithTower(global::ObjectTypeEnum type = global::ObjectTypeEnum.BASIC_WATCHTOWER, int level = 1)
         {
             var server = new GameServer.StandInServer { Log = s => { } };
             server.World.StartVillage.Add(new[] { (int)global::ObjectTypeEnum.WAREHOUSE, 26, 26, 1 });
-            server.World.StartVillage.Add(new[] { (int)type, 30, 22, 1 });
+            server.World.StartVillage.Add(new[] { (int)type, 30, 22, level });
             server.Start(0, 0);
             ObraRoStart.Assets.Serve(server);
             ObraRoStart.Program.Run(server, 3000, () => Village.InStage(GameStageFsm.GameStageState.NormalMyWorld));
@@ -125,9 +125,10 @@ namespace ObraRo.Tests
         {
             Village.Alone(() =>
             {
-                GameServer.StandInServer server = VillageWithTower();
+                // An arrow tower at level 2: the enchant item (level 1) asks for a level it has.
+                GameServer.StandInServer server = VillageWithTower(global::ObjectTypeEnum.ARROWTOWER, 2);
                 GameServer.Player player = server.World.Find(PlatformManager.GetLoginID());
-                GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.BASIC_WATCHTOWER);
+                GameServer.Building tower = player.Buildings.Single(b => b.Type == (int)global::ObjectTypeEnum.ARROWTOWER);
                 AIObject ai = ClientObject(tower);
                 BuyItem(global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
                 // The tower's enchant button (select menu) opens the item window on its enchant slot;
@@ -149,9 +150,13 @@ namespace ObraRo.Tests
                 UsingGachaItem equipped = Assert.Single(items.m_UsingItems, i => i.m_ObjectType == global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
                 Assert.Equal(ai.m_IO.m_UniqueId, equipped.m_ParentAIO);
                 Assert.Equal((ulong)item.Id, equipped.m_UniqueID);
-                // Back on the info tab, the equipped item is taken off the tower: back in the inventory.
+                // Back on the info tab, the tower's level meets the item's; the equipped item is
+                // taken off the tower: back in the inventory.
                 change.OnClickBackBtn();
-                main.m_ItemInfoTabWinGO.GetComponent<ItemInfoTabWindow>().OnClickWithdrawBtn();
+                ItemInfoTabWindow info = main.m_ItemInfoTabWinGO.GetComponent<ItemInfoTabWindow>();
+                Assert.True(info.m_EnchantEnoughGO.activeSelf);
+                Assert.False(info.m_EnchantNotEnoughGO.activeSelf);
+                info.OnClickWithdrawBtn();
                 Assert.True(Until(() => item.Building == 0 && !MyUIManager.instance.m_bNetLock));
                 Assert.Equal((ulong)item.Id, Assert.Single(items.m_GachaItems).m_UniqueID);
                 Assert.DoesNotContain(items.m_UsingItems, i => i.m_ObjectType == global::ObjectTypeEnum.TORCH_WATCHTOWER_ENCHANT);
