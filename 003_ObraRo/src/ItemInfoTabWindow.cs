@@ -197,10 +197,8 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 		if (usingitem != null)
 			infoguid = (int)usingitem.m_UniqueID;
 
-		// The lock is set even when no packet goes out (a missing hero or parent, or another
-		// window type); nothing here clears it.
-		MyUIManager.instance.m_bNetLock = true;
-
+		// The lock is set only where a packet goes out (not for a missing hero or parent, or
+		// another window type); the reply clears it.
 		ItemWinType parentType = GetWinType();
 		if (parentType == ItemWinType.HERO)
 		{
@@ -208,6 +206,7 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 			GachaItem hero = GetParentHero();
 			if (hero != null)
 			{
+				MyUIManager.instance.m_bNetLock = true;
 				GamePacketSend.instance.SendItemSlot((int)hero.m_UniqueID, hero.m_ObjectType, 0, 0, infoguid);
 			}
 		}
@@ -220,6 +219,7 @@ public class ItemInfoTabWindow : ItemTabWindowBase
 				// Packs the building's unique id, the PARENT relation and its type into one int to
 				// identify the receiving building.
 				int userdata = (int)GenerateID.MakeUID(parentAI.m_IO.m_UniqueId, Relation.PARENT, (int)parentAI.m_AIRecord.m_ObjectTypeEnum);
+				MyUIManager.instance.m_bNetLock = true;
 				GamePacketSend.instance.SendEnchantRequest(0, (int)target.m_UniqueID, userdata, (int)parentAI.m_AIRecord.m_ObjectTypeEnum);
 			}
 		}
