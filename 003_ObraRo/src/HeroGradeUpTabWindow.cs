@@ -280,13 +280,14 @@ public class HeroGradeUpTabWindow : HeroTabWindowBase
 			{
 				if (0 < m_SelectedCandidateItemss.Count)
 				{
-					GachaItem item = m_SelectedCandidateItemss[0].m_DataItem;
+					// The target hero as the grade up leaves it: its type, one level up.
+					GachaItem item = m_TargetItem;
 					NGUITools.SetActive(m_AfterItemIcon, true);
 					HeroIcon heroIcon = m_AfterItemIcon.GetComponent<HeroIcon>();
 					if (heroIcon)
 					{
 						heroIcon.SetState(GachaIconState.NORMAL);
-						heroIcon.SetHero(item.m_ObjectType, item.m_Level);
+						heroIcon.SetHero(item.m_ObjectType, item.m_Level + 1);
 					}
 				}
 			}

@@ -316,7 +316,11 @@ namespace ObraRo.Tests
                 // of the same grade lifts it to level 2.
                 BuyHero(global::ObjectTypeEnum.ARCHERHERO);
                 AIObject altar = EquipHero();
-                GradeUpWith(global::ObjectTypeEnum.ARCHERHERO);
+                HeroGradeUpTabWindow gradeUp = GradeUpWith(global::ObjectTypeEnum.ARCHERHERO);
+                // The tab's after-preview is the altar's archer at level 2.
+                HeroIcon after = gradeUp.m_AfterItemIcon.GetComponent<HeroIcon>();
+                Assert.Equal(global::ObjectTypeEnum.ARCHERHERO, after.m_DataType);
+                Assert.Equal(2, after.m_DataLevel);
                 UsingGachaItem hero = MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_UsingItems.Single(i => i.m_ParentAIO == altar.m_IO.m_UniqueId);
                 Assert.True(Until(() => hero.m_Level == 2));
                 Assert.Empty(MyGameManager.instance.m_ActivePlayer.m_ItemManager.m_GachaItems);
