@@ -254,17 +254,17 @@ public class GachaRunWindow : BasePopupWindow
 		// Charges the amount CheckRsc leaves in m_iCash, not iCash itself.
 		int iRscValue = TemptationManager.m_iCash;
 
-		// The selection animation starts before the net lock check. If the lock is held, only the
-		// message box follows and the window stays in animation state.
-		NGUITools.SetActiveSelf(m_ResourcesGO, false);
-		PlaySelPreminumGacha();
-
+		// The selection animation starts after the net lock check. If the lock is held, only the
+		// message box follows and the window stays as it was.
 		if (MyUIManager.instance.m_bNetLock == true)
 		{
 			string msg = Localization.instance.Get("ERR_INVALID_NET_STATE_FOR_GACHA");
 			MyUIManager.instance.CreateMsgBox(msg);
 			yield break;
 		}
+
+		NGUITools.SetActiveSelf(m_ResourcesGO, false);
+		PlaySelPreminumGacha();
 
 		// For premium draws, cash is deducted locally before the request is sent.
 		bool bRet = MyGameManager.instance.m_ActivePlayer.ItemReduceResource(iRscValue);
@@ -323,14 +323,14 @@ public class GachaRunWindow : BasePopupWindow
 			yield break;
 		}
 
-		NGUITools.SetActiveSelf(m_ResourcesGO, false);
-		PlaySelNormalGacha();
 		if (MyUIManager.instance.m_bNetLock == true)
 		{
 			string msg = Localization.instance.Get("ERR_INVALID_NET_STATE_FOR_GACHA");
 			MyUIManager.instance.CreateMsgBox(msg);
 			yield break;
 		}
+		NGUITools.SetActiveSelf(m_ResourcesGO, false);
+		PlaySelNormalGacha();
 
 		MyUIManager.instance.m_bNetLock = true;
 		MyUIManager.instance.m_bSuccGachaRes = false;

@@ -123,6 +123,13 @@ namespace ObraRo.Tests
                 sel.SendMessage("OnClickSelGacha", sel.m_btnItemNormalGO);
                 GachaRunWindow run = MyUIManager.instance.GachaRunWin;
                 Assert.True(run.IsActivated());
+                // Tapped while another request still holds the network lock, the draw is refused
+                // before its selection animation: the draw panel stays, no picking lock opens.
+                MyUIManager.instance.m_bNetLock = true;
+                run.OnClickOneNormalGacha();
+                Assert.True(run.m_NormalGachaGO.activeSelf);
+                Assert.False(MyUIManager.instance.LockHUDPickWin.IsActivated());
+                MyUIManager.instance.m_bNetLock = false;
                 run.OnClickOneNormalGacha();
                 Assert.True(until(() => MyUIManager.instance.m_bSuccGachaRes));
                 // The selection animation ends (its event calls FinishSelAnim) and the result shows.
