@@ -36,6 +36,8 @@ public class ResourceCostUI : MonoBehaviour
 	[System.NonSerialized]
 	private string		m_LastPostString = string.Empty;
 	[System.NonSerialized]
+	private bool		m_bLastPlusShow = false;
+	[System.NonSerialized]
 	private int			m_LastDcRate = -1;	// SetDcCost's rate, -1 after a plain SetCost
 	
 	[System.NonSerialized]
@@ -226,6 +228,7 @@ public class ResourceCostUI : MonoBehaviour
 		m_LastOriginalCost = iOriginCost;
 		m_LastChangedCost = iChangedCost;
 		m_LastPostString = szPostAdd;
+		m_bLastPlusShow = bPlusShow;
 		
         if(null != m_SpriteRsc)
 		{
@@ -374,7 +377,7 @@ public class ResourceCostUI : MonoBehaviour
 		
 		if( m_bLastSetIsChangeCost )
 		{
-			SetChangedCost(m_LastRscType, m_LastOriginalCost, m_LastChangedCost, m_LastPostString, m_bShowNotEnoughCost);
+			SetChangedCost(m_LastRscType, m_LastOriginalCost, m_LastChangedCost, m_LastPostString, m_bShowNotEnoughCost, m_bLastPlusShow);
 		}
 		else if( m_LastDcRate >= 0 )
 		{

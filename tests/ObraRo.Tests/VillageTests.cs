@@ -164,6 +164,12 @@ namespace ObraRo.Tests
                 sm.SendMessage("OnSelectButtonClick", sm.m_ButtonUpgrade);
                 BuildingEnchantWindow win = MyUIManager.instance.BuildingEnchantWin;
                 Assert.True(v.Until(() => win.gameObject.activeInHierarchy, 30));
+                // Its cost widget shown in plus mode (as the shop's gem row shows a bonus) stays so
+                // when the silos change.
+                ResourceCostUI cost = win.m_UpgradeCostUIGO.GetComponent<ResourceCostUI>();
+                cost.SetChangedCost(RscTypeEnum.RSC_CASH, 300, 330, string.Empty, true, true);
+                MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
+                Assert.True(cost.m_LabelCost.activeSelf && cost.m_LabelPlusCost.activeSelf && !cost.m_LabelPostDcCost.activeSelf);
                 win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
                 Assert.True(v.Until(() => castle.Level == 2 && !castle.Busy, 300));
                 Assert.Equal(200, v.Player.Elixir);
