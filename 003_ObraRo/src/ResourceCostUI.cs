@@ -82,6 +82,10 @@ public class ResourceCostUI : MonoBehaviour
 		{
 			NGUITools.SetActive(m_SpriteRedLine, false);
 		}
+		if(null != m_LabelPlusCost)
+		{
+			NGUITools.SetActive(m_LabelPlusCost, false);
+		}
 		
 		if(rsctype == RscTypeEnum.RSC_NONE)
 		{
@@ -284,6 +288,10 @@ public class ResourceCostUI : MonoBehaviour
 			if(null != m_LabelCost)
 			{
 				NGUITools.SetActive(m_LabelCost, false);
+			}
+			if(null != m_LabelPlusCost)
+			{
+				NGUITools.SetActive(m_LabelPlusCost, false);
 			}
 			
 			

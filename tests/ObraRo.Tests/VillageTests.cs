@@ -170,6 +170,12 @@ namespace ObraRo.Tests
                 cost.SetChangedCost(RscTypeEnum.RSC_CASH, 300, 330, string.Empty, true, true);
                 MyUIManager.instance.m_GameMenuManager.UpdateMyInfo(MyGameManager.instance.m_ActivePlayer);
                 Assert.True(cost.m_LabelCost.activeSelf && cost.m_LabelPlusCost.activeSelf && !cost.m_LabelPostDcCost.activeSelf);
+                // A struck-through or plain cost drawn next (the window's own price) hides the plus label.
+                cost.SetChangedCost(RscTypeEnum.RSC_LUMBER, 800, 700, string.Empty);
+                Assert.False(cost.m_LabelPlusCost.activeSelf);
+                cost.SetChangedCost(RscTypeEnum.RSC_CASH, 300, 330, string.Empty, true, true);
+                cost.SetChangedCost(RscTypeEnum.RSC_LUMBER, 800, 800, string.Empty);
+                Assert.False(cost.m_LabelPlusCost.activeSelf);
                 win.StartCoroutine("OnUpgradeBtnClick", win.gameObject);
                 Assert.True(v.Until(() => castle.Level == 2 && !castle.Busy, 300));
                 Assert.Equal(200, v.Player.Elixir);
