@@ -172,8 +172,10 @@ public class ResourceCostUI : MonoBehaviour
 
 	public void SetCostString(RscTypeEnum rsctype, string strCost)
 	{
-		// Resets every part of the display first, then overwrites the label text.
+		// Resets every part of the display first, then overwrites the label text; the string has no
+		// cost for UpdateCostUI to replay.
 		SetCost(rsctype, 0);
+		m_bHaveValidSetting = false;
 
         if (null != m_LabelCost)
 		{
